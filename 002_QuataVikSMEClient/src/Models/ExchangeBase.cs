@@ -1,0 +1,9 @@
+namespace QuataVik.SME.Client.Models
+{
+    /// <summary>
+    /// Exchange base
+    /// </summary>
+    public class ExchangeBase
+    {
+    }
+}

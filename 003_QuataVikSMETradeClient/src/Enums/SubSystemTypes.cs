@@ -1,0 +1,18 @@
+namespace QuataVik.SME.Trade.Client.Enums;
+
+/// <summary>
+/// The values are stored as short. PointOfSaleSS is 7 and eInvoicingSS is 8, even though
+/// eInvoicingSS is listed first.
+/// </summary>
+public enum SubSystemTypes : short
+{
+  PurchasesSS = 1,
+  SalesSS = 2,
+  StorageSS = 3,
+  CashBankSS = 4,
+  AnalysisReports = 5,
+  b2bSS = 6,
+  eInvoicingSS = 8,
+  PointOfSaleSS = 7,
+  AdminTools = 9
+}

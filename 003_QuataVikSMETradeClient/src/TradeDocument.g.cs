@@ -1,0 +1,29 @@
+namespace QuataVik.SME.Trade.Client;
+
+using System.Net.Http;
+using System.Net.Http.Json;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.Runtime.CompilerServices;
+using System.ComponentModel.DataAnnotations;
+using QuataVik.SME.Client;
+using Ardalis.SmartEnum;
+using QuataVik.SME.Common.Models;
+using QuataVik.SME.Trade.Client.Models;
+using QuataVik.SME.Trade.Common;
+using QuataVik.SME.Trade.Common.Data;
+using QuataVik.SME.Trade.Common.Data.CashBank;
+public class TradeDocumentRoutes : DocumentRoutes
+{
+    protected override string ControllerName => "TradeDocument";
+
+    public TradeDocumentRoutes(TradeClient client)
+        : base(client)
+    {
+    }
+
+    protected override void UpdateJsonSerializerOptions(JsonSerializerOptions options)
+    {
+        options.TypeInfoResolver = new JsonSerialization.TradeDocumentTypeResolver();
+    }
+}

@@ -1,0 +1,23 @@
+using QuataVik.OnlineBanking.Common.Enums;
+
+namespace QuataVik.InternetBank.Web.API.Common
+{
+    /// <summary>
+    /// Selects document info for an account-opening application type.
+    /// </summary>
+    public class OpenAccountApplicationDocumentInfoParams
+	{
+        private int? _OpenAccountTypeId;
+
+        public OpenAccountApplicationDocumentInfoParams()
+        {
+        }
+        #region Public Properties
+
+        /// <summary>
+        /// Nullable so the type can be omitted instead of read as zero.
+        /// </summary>
+        public int? OpenAccountTypeId { get => _OpenAccountTypeId; set => _OpenAccountTypeId = value; }
+        #endregion
+    }
+}

@@ -1,0 +1,123 @@
+using QuataVik.SME.Common.Models.SmartEnums;
+using QuataVik.SME.Common.PersistableObject;
+using QuataVik.SME.Common.PersistableObject.Queries;
+using QuataVik.SME.Trade.Common.PersistableObjects;
+using QuataVik.SME.Trade.Common.SmartEnums;
+
+namespace QuataVik.SME.Trade.Common.Directories.Definition;
+
+public static partial class TradeDefinitionCreation
+{
+    public static TradeDirectoryDefinition CreateDiscountGroup()
+    {
+        // Field names are matched case-insensitively because the dictionary uses
+        // StringComparer.OrdinalIgnoreCase; two fields whose names differ only in case would
+        // collide.
+        var definition = new TradeDirectoryDefinition(DirectoryTypeSE.DiscountGroup)
+        {
+            NextCodeParamId = 10184,
+            HelpId = "Sales_Lists_DiscountsGroups",
+            IsExchangeable = true,
+            Fields = new Dictionary<string, FieldDefinition>(StringComparer.OrdinalIgnoreCase),                
+            RelatedProvidersAccessIds = [UserAccessIdSE.DiscountGroups.Value],
+            RelatedCacheIds = [CacheIdSE.DiscountGroups.Value]
+        };
+
+        // Field names come from nameof on the record type, so renaming a property keeps the layout
+        // in step; labels are lambdas so they are read from resources when shown, not when the
+        // layout is built.
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzDiscountGroups.Code), () => QuataVik.SME.Common.Resources.Code, 5));
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzDiscountGroups.Name), () => QuataVik.SME.Common.Resources.Name, 50));
+        // Merge method is taken from DiscountsMergeMethodsSE; the passed flags and default of 0
+        // sit alongside the other smart-enum fields in this file, which differ only in the first
+        // flag.
+        definition.AddFieldDefinition(new SmartEnumFieldDefinition(nameof(gzDiscountGroups.Type), () => Resources.DiscountsMergeMethod, typeof(DiscountsMergeMethodsSE), true, true, 0, null, null));
+        // Priority is limited to 0–99 and stored as a byte, so the range fits the storage type
+        // with room to spare.
+        definition.AddFieldDefinition(new SpinFieldDefinition(nameof(gzDiscountGroups.Priority), () => Resources.Priority, false, 0, 99, false, typeof(byte)));
+        return definition;
+    }
+
+    /// <summary>
+    /// This layout sets no RelatedCacheIds and no IsExchangeable, unlike discount groups and
+    /// employees.
+    /// </summary>
+    public static TradeDirectoryDefinition CreateElScaleOrTerminal()
+    {
+        var definition = new TradeDirectoryDefinition(DirectoryTypeSE.ElScaleOrTerminal)
+        {
+            NextCodeParamId = 163,
+            HelpId = "Sales_lists_el_scales_terminals(off-line)",
+            Fields = new Dictionary<string, FieldDefinition>(StringComparer.OrdinalIgnoreCase),                
+            RelatedProvidersAccessIds = [UserAccessIdSE.ElScalesAndTerminals.Value],     
+        };
+
+        // Code here allows only 3 characters, against 5 for discount groups and 12 for employees.
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzElScaleOrTerminal.Code), () => QuataVik.SME.Common.Resources.Code, 3));
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzElScaleOrTerminal.Name), () => QuataVik.SME.Common.Resources.Name, 50));
+        definition.AddFieldDefinition(new BoolFieldDefinition(nameof(gzElScaleOrTerminal.IsActive), () => Resources.IsActive));
+        definition.AddFieldDefinition(new SmartEnumFieldDefinition(nameof(gzElScaleOrTerminal.ElType), () => Resources.DeviceType, typeof(DeviceTypesSE), true, true, 0, null, null));
+        // Model, price list and the alternative-unit export field are kept to 2, 2 and 1
+        // characters; values longer than that do not fit the layout.
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzElScaleOrTerminal.ElModel), () => Resources.DeviceModel, 2));
+        // Unlike the device type above, this smart-enum field passes false as its first flag, as
+        // does the export-code field below.
+        definition.AddFieldDefinition(new SmartEnumFieldDefinition(nameof(gzElScaleOrTerminal.AsNameChoose), () => Resources.NameInterpretation, typeof(NameInterpretationsSE), false, true, 0, null, null));
+        // The label resource is a format string; "\r\n" is passed as its argument so the caption
+        // can break across two lines, and the lambda rebuilds it on each read so it follows the
+        // current culture.
+        definition.AddFieldDefinition(new SmartEnumFieldDefinition(nameof(gzElScaleOrTerminal.AsCodeExport), () => string.Format(Resources.ExportElScaleNextCodeAs, "\r\n"), typeof(ElScaleExportNextCodesSE), false, true, 0, null, null));
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzElScaleOrTerminal.Group), () => QuataVik.SME.Common.Resources.Group, 5, required: false));
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzElScaleOrTerminal.Segment), () => Resources.Segment, 5, required: false));
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzElScaleOrTerminal.PriceList), () => QuataVik.SME.Common.Resources.PriceList, 2));
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzElScaleOrTerminal.ExportForAdditionalQntUnit), () => Resources.ExportForAltUnit, 1, required: false));
+        definition.AddFieldDefinition(new BoolFieldDefinition(nameof(gzElScaleOrTerminal.DeleteAllItemsBeforeExporting), () => Resources.EraseBeforeExporting));
+        definition.AddFieldDefinition(new DateFieldDefinition(nameof(gzElScaleOrTerminal.ExportDate), () => Resources.ExportDate, required: false));
+        return definition;
+    }
+
+    /// <summary>
+    /// This layout has no HelpId and no cache link, and holds only a code and a name.
+    /// </summary>
+    public static TradeDirectoryDefinition CreateEMarkReceipt()
+    {
+        var definition = new TradeDirectoryDefinition(DirectoryTypeSE.EMarkReceipt)
+        {
+            NextCodeParamId = 10200,
+            Fields = new Dictionary<string, FieldDefinition>(StringComparer.OrdinalIgnoreCase),               
+            RelatedProvidersAccessIds = [UserAccessIdSE.EMarkReceiptApp.Value],   
+        };
+
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(zdEMarkReceipt.Code), () => QuataVik.SME.Common.Resources.Code, 3));
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(zdEMarkReceipt.Name), () => QuataVik.SME.Common.Resources.Name, 50));
+        return definition;
+    }
+
+    /// <summary>
+    /// Employees are the only layout here with AllowLog set.
+    /// </summary>
+    public static TradeDirectoryDefinition CreateEmployee()
+    {
+        var definition = new TradeDirectoryDefinition(DirectoryTypeSE.Employee)
+        {
+            NextCodeParamId = 88,
+            HelpId = "Sales_Lists_Employees",
+            IsExchangeable = true,
+            AllowLog = true,
+            Fields = new Dictionary<string, FieldDefinition>(StringComparer.OrdinalIgnoreCase),               
+            RelatedProvidersAccessIds = [UserAccessIdSE.Employees.Value],
+            RelatedCacheIds = [CacheIdSE.Employees.Value]
+        };
+
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzEmployee.Code), () => QuataVik.SME.Common.Resources.Code, 12));
+        // The name field uses the FIO resource as its label rather than the general Name label.
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzEmployee.Name), () => QuataVik.SME.Common.Resources.FIO, 50));
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzEmployee.Address), () => QuataVik.SME.Common.Resources.Address, 255, required: false));
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzEmployee.Phone), () => QuataVik.SME.Common.Resources.Phone, 50, required: false));
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzEmployee.Passport), () => QuataVik.SME.Common.Resources.PassportNum, 25, required: false));
+        // The employee card field is labelled with the discount card code resource.
+        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzEmployee.EmployeeCard), () => Resources.DiscountCardCode, 50, required: false));
+        definition.AddFieldDefinition(new BoolFieldDefinition(nameof(gzEmployee.IsSalesConsultant), () => Resources.SalesConsultant));
+        return definition;
+    }
+}

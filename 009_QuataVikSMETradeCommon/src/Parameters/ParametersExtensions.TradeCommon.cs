@@ -1,0 +1,3 @@
+namespace QuataVik.SME.Trade.Common.Parameters
+{
+}

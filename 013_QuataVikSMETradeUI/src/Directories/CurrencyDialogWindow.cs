@@ -1,0 +1,25 @@
+using System.Windows;
+using QuataVik.SME.Core.UI;
+using QuataVik.SME.Core.UI.Directories;
+using QuataVik.SME.Trade.Common.Models.Directories;
+
+namespace QuataVik.SME.Trade.UI.Directories;
+
+/// <summary>
+/// Валюты. Карточка.
+/// </summary>
+[DirectoryWindow(DirectoryType.Currency)]
+public class CurrencyDialogWindow : CurrencyBaseDialogWindow<Currency>
+{
+    /// <summary>
+    /// Takes no record, so the base class gets only the mode and owner.
+    /// </summary>
+    public CurrencyDialogWindow(DialogWindowMode mode, Window owner = null) : base(mode, owner) { }
+
+    /// <summary>
+    /// Passing a currency without a mode opens it in Edit mode; pass View explicitly for read-only.
+    /// </summary>
+    public CurrencyDialogWindow(Currency directory, DialogWindowMode mode = DialogWindowMode.Edit, Window owner = null) :
+        base(directory, mode, owner)
+    { }
+}

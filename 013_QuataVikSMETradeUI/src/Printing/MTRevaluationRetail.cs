@@ -1,0 +1,34 @@
+using System.ComponentModel;
+using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Common.Types;
+using QuataVik.SME.Trade.Interfaces.Common.Enums;
+
+namespace QuataVik.SME.Trade.UI.Printing
+{
+	/// <summary>
+	/// Retail revaluation print model; it adds the storage row and drops the comment field of
+	/// MTRevaluation.
+	/// </summary>
+	[PrintModel(PrintModelId.MTRevaluationRetail)]
+	public class MTRevaluationRetail : TradeDocumentPrintWrapper
+	{
+		[PrintDataMember("Company")]
+		public CompanyRequisites? Company { get; set; }
+		[PrintDataMember("DocNumber")]
+		public string? DocNum { get; set; }
+		[PrintDataMember("DocumentState")]
+		public string? DocState { get; set; }
+		[PrintDataMember("DocOwner")]
+		public string? Owner { get; set; }
+		[PrintDataMember("DateWord")]
+		public DateOnly DocDate { get; set; }
+		/// <summary>
+		/// Exposed as "Storage"; it names the storage the document refers to.
+		/// </summary>
+		[PrintDataMember("Storage")]
+		public StorageRow? Storage { get; set; }
+
+		[PrintDataMember("MTLIST", typeof(MTRevaluationRetailGridRow))]
+		public BindingList<MTRevaluationRetailGridRow>? MTList { get; set; }
+	}
+}

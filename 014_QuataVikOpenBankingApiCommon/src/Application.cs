@@ -1,0 +1,10 @@
+using QuataVik.OnlineBanking.Common.Enums;
+
+namespace QuataVik.OpenBanking.Api.Common;
+
+/// <summary>
+/// Abstract base for all applications (requests).
+/// </summary>
+public class Application : Document
+{
+}

@@ -1,0 +1,10 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace QuataVik.OpenBanking.Api.Common;
+
+/// <summary>
+/// Open credit application.
+/// </summary>
+public class OpenCreditApplication : Application
+{
+}

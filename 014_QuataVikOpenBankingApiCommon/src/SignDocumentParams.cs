@@ -1,0 +1,38 @@
+using QuataVik.OnlineBanking.Common.Enums;
+using System.ComponentModel;
+
+namespace QuataVik.OpenBanking.Api.Common;
+
+/// <summary>
+/// Parameter model for the method ApiServices.SignDocument.
+/// </summary>
+public class SignDocumentParams
+{
+    /// <summary>
+    /// Payment ID.
+    /// </summary>
+    [DefaultValue("")]
+    public Guid Id { get; set; }
+
+    /// <summary>
+    /// Payment signature or token serial, based on <see cref="SecurityProvider"/>.
+    /// </summary>
+    [DefaultValue("")]
+    public string Signature { get; set; } = string.Empty;
+
+    /// <summary>
+    /// Security provider challenge-response code.
+    /// </summary>
+    [DefaultValue("")]
+    public string SecurityProviderChallenge { get; set; } = string.Empty;
+
+    /// <summary>
+    /// Payment concurrency control field for documents version check.
+    /// </summary>
+    public byte[] Version { get; set; } = [];
+
+    /// <summary>
+    /// Model for <see cref="ApiServices.GetDocumentSignatureOptions"/>.
+    /// </summary>
+    public UserSignatureMode UserSignatureMode { get; set; }
+}

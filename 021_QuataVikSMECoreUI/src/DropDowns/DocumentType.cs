@@ -1,0 +1,17 @@
+using QuataVik.SME.Common.Exceptions;
+using QuataVik.SME.Common.SmartEnums;
+using QuataVik.SME.Core.UI.DataViews.Accountant;
+using QuataVik.SME.Core.UI.DataViews.CashRegister;
+using QuataVik.SME.Core.UI.DataViews.Warehouse;
+using QuataVik.SME.Core.UI.GridWindow;
+using QuataVik.SME.Core.UI.StandartWindow;
+
+namespace QuataVik.SME.Core.UI.DropDowns;
+
+/// <summary>
+/// The drop-down attribute number identifies this list. The type defines no values of its own.
+/// </summary>
+[DropDown(11)]
+public class DocumentType : SmartEnum
+{
+}

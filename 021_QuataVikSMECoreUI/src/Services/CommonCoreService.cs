@@ -1,0 +1,22 @@
+using QuataVik.SME.Client;
+using QuataVik.SME.Common.Models.Database;
+
+namespace QuataVik.SME.Core.UI.Services;
+
+/// <summary>
+/// Database connection operations. GetDatabaseUsers is left for overriding types.
+/// </summary>
+public class CommonCoreService : ICommonCoreService
+{
+    protected virtual ApiClient Client => Settings.CreateApiClient();
+
+    public void DeleteDbConnection(short id)
+    {
+        Client.CommonCoreRoutes.DeleteDbConnection(id);
+    }
+    
+    public virtual List<int> GetDatabaseUsers()
+    {
+        throw new NotSupportedException();
+    }
+}

@@ -1,0 +1,13 @@
+namespace QuataVik.SME.Common.MetaData;
+
+/// <summary>
+/// Kind of command in the navigator.
+/// </summary>
+public enum AWPCommandType {
+	SystemCall = 0,
+	UserReport = 1,
+	/// <summary>
+	/// Команда для работы с деревом.
+	/// </summary>
+	Tree = 2
+}

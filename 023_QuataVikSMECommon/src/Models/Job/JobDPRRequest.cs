@@ -1,0 +1,11 @@
+using System.Text.Json;
+
+namespace QuataVik.SME.Common.Models.Job;
+
+public class JobDPRRequest: JobUIRequest
+{
+    /// <summary>
+    /// Request holds raw JSON for the receiver to interpret.
+    /// </summary>
+    public JsonElement Request { get; set; }
+}

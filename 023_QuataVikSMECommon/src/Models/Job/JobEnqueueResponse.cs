@@ -1,0 +1,9 @@
+namespace QuataVik.SME.Common.Models.Job;
+
+public class JobEnqueueResponse
+{ 
+    /// <summary>
+    /// The id of the job that was enqueued.
+    /// </summary>
+    public Guid Id { get; set; }
+}

@@ -1,0 +1,9 @@
+namespace QuataVik.SME.Common.Models;
+
+/// <summary>
+/// Request carrying only a tree definition name.
+/// </summary>
+public class TreeDefinitionRequestModel
+{
+    public string Name { get; set; }
+}

@@ -1,0 +1,33 @@
+using Ardalis.SmartEnum;
+
+namespace QuataVik.SME.Common.SmartEnums
+{
+    /// <summary>
+    /// Lookup list of tax document kinds; each value is the matching TaxDocType number cast to
+    /// short, so the two lists must stay in step.
+    /// </summary>
+    [SmartEnumProviderSupport(
+        id: (short)SmartEnumProviderType.TaxDocTypes,
+        name: "TaxDocTypes")]
+    public class TaxDocTypeSE(
+        string name,
+        short value,
+        Func<string> caption)
+        : ASSmartEnum<TaxDocTypeSE, short>(name, value, caption)
+    {
+        /// <summary>
+        /// Caption is read through a delegate so it follows the current resource culture.
+        /// </summary>
+        public static readonly TaxDocTypeSE InvoiceDocs = new(
+            nameof(InvoiceDocs),
+            (short)TaxDocType.InvoiceDocs,
+            () => Resources.TaxInvoices
+        );
+
+        public static readonly TaxDocTypeSE AccDocs = new(
+            nameof(AccDocs),
+            (short)TaxDocType.AccDocs,
+            () => Resources.TaxAccDocs
+        );
+    }
+}

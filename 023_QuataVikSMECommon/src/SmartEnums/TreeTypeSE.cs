@@ -1,0 +1,27 @@
+using Ardalis.SmartEnum;
+using System.Text.Json.Serialization;
+
+namespace QuataVik.SME.Common.SmartEnums
+{
+    [SmartEnumProviderSupport(
+        id: (short)SmartEnumProviderType.TreeDefs,
+        name: "TreeDefs")]
+    [SmartEnumPartial(SmartEnumType.Base)]
+    public partial class TreeTypeSE
+        : ASSmartEnum<TreeTypeSE, string>
+    {
+        /// <summary>
+        /// Delegates are not serialised; FullCaption carries the evaluated text instead.
+        /// </summary>
+        [JsonIgnore]
+        public readonly Func<string> fullCaptionDelegate;
+
+        public string FullCaption => fullCaptionDelegate();
+
+        protected TreeTypeSE(string name, string value, Func<string> caption, Func<string>? fullCaption = null) : base(name, value, caption)
+        {
+            // With no full caption given, FullCaption falls back to the short caption.
+            this.fullCaptionDelegate = fullCaption ?? caption;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace QuataVik.EMarkReceiptClient.Properties
+{
+    public static class ConstantsEnglish
+    {
+        public const string BadRequest = "Bad Request";
+        public const string InternalServerError = "Internal Server Error";
+        public const string NotFound = "Not Found";
+        public const string Unauthorized = "Unauthorized";
+        /// <summary>
+        /// The trailing space is part of the value and shows up in any message built from it.
+        /// </summary>
+        public const string UnprocessableEntity = "Unprocessable Entity ";
+        public const string RCT_001_CodeNotFound = "Code not found";
+        public const string RCT_002_InvalidReceiptCode = "Receipt contains invalid code(s)";
+        public const string RCT_004_WithdrawnReceiptCode = "Receipt code is withdrawn";
+        public const string RCT_003_UnknownReceiptCode = "Receipt code is unknown";
+        public const string RCT_007_AlreadyPrintedCode = "Receipt code is already printed";
+        public const string RCT_005_IntroducedReceiptCode = "Receipt code is introduced";
+        public const string RCT_006_IntroducedReturnedCode = "Receipt code is introduced returned";
+        public const string RCT_009_NotLocalCode = "Receipt code is not local";
+        public const string RCT_010_CorruptedCode = "Receipt code is corrupted";
+        public const string RCT_011_EmittedCode = "Receipt code is emitted";
+        public const string RCT_012_AppliedCode = "Receipt code status is applied";
+        public const string RCT_013_WrittenOffCode = "Receipt code status is written off";
+        public const string UnknownError = "Unknown Error";
+        public const string RCT_008_AlreadyReturned = "Receipt code is already returned";
+        /// <summary>
+        /// The embedded CRLF breaks make this message span several lines when shown.
+        /// </summary>
+        public const string RCT_014_DisaggregatedCode = "Receipt code status is\r\ndisaggregated\r\n";
+    }
+}
