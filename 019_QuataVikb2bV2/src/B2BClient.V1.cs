@@ -196,7 +196,7 @@ namespace QuataVik.b2b.V2
         }
 
 
-        internal static HttpWebRequest CreateRequest(string method, string url, string token, object requestObject, TimeSpan? timeout = null)
+        internal static HttpWebRequest CreateRequest(string method, string url, string token, object requestObject = null, TimeSpan? timeout = null)
         {
             // Process-wide setting: it raises the per-host connection limit for every
             // HttpWebRequest in the application, never lowers it, and only affects requests

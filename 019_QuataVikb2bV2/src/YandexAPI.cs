@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json;
+using QuataVik.b2b.Entity;
 
 namespace QuataVik.b2b.V2
 {

@@ -11,9 +11,9 @@ public class SystemTypeAttribute : Attribute
     /// The parameter is stored in HasAccessToMainApi; the public setter lets a usage change it
     /// later.
     /// </summary>
-    public SystemTypeAttribute(bool hasApiAccess)
+    public SystemTypeAttribute(bool isStaticValue)
     {
-        HasAccessToMainApi = hasApiAccess;
+        HasAccessToMainApi = isStaticValue;
     }
 
     public bool HasAccessToMainApi { get; set; }

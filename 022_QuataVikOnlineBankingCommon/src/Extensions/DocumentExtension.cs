@@ -1,5 +1,4 @@
 using System;
-using QuataVik.OnlineBanking.Common.Interfaces;
 
 namespace QuataVik.OnlineBanking.Common.Extensions;
 

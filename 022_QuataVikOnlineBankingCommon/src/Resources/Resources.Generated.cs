@@ -5,12 +5,6 @@ namespace QuataVik.OnlineBanking.Common.Resources
 	internal static partial class Resources
 	{
 
-		/// <summary>
-		/// Explicit language choice, shared by every thread in the process because the field is
-		/// static. While it holds null or an empty string, the getter falls back to the calling
-		/// thread's UI culture.
-		/// </summary>
-		static string language;
 
 		/// <summary>
 		/// Culture name that every text property below passes to its lookup method. It is read

@@ -202,6 +202,10 @@ namespace QuataVik.OnlineBanking.Common.Resources
         internal static string Address { get { return GetAddress(Language); } }
 
         internal static string StatementDeliveryMethod { get { return GetStatementDeliveryMethod(Language); } }
+        internal static string RegistrationFieldAddress { get { return GetAddress(Language); } }
+        internal static string RegistrationFieldPhoneNumber { get { return GetPhoneNumber(Language); } }
+        internal static string RegistrationFieldEmail { get { return GetEmail(Language); } }
+        internal static string RegistrationFieldStatementDeliveryMethod { get { return GetStatementDeliveryMethod(Language); } }
         internal static string Mail { get { return GetMail(Language); } }
         internal static string Manually { get { return GetManually(Language); } }
 

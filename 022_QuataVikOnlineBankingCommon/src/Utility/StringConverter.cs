@@ -397,8 +397,8 @@ namespace QuataVik.OnlineBanking.Common.Utility
                 // c and n are the previous and next characters. A space stands in at either end,
                 // so a Latin letter at the start or end of the text counts as bordered by a
                 // non-letter.
-                var c = i == 0 ? ' ' : text[i - 1];
-                var n = i == text.Length - 1 ? ' ' : text[i + 1];
+                int c = i == 0 ? ' ' : text[i - 1];
+                int n = i == text.Length - 1 ? ' ' : text[i + 1];
 
                 int s = System.Convert.ToChar(str);
 
