@@ -91,7 +91,7 @@ namespace QuataVik.Cloud.Client.PRIVIDEX
             licenseId = response.LicenseId;
             return response.LicenseId != Guid.Empty;
         }
-        public bool GetOnlineLicense(String key, string sqlServer, string database, String workStaition, string version, Int32 terminalId, Int32 processId, ref Guid licenseId, ref String message, ref int status)
+        public bool GetOnlineLicense(String key, string sqlServer, string database, String workStaition, string version, Int32 terminalId, Int32 processId, out Guid licenseId, out String message, out int status)
         {
             OnlineLicenseRequestV2 request = new OnlineLicenseRequestV2
             {
@@ -186,7 +186,7 @@ namespace QuataVik.Cloud.Client.PRIVIDEX
             return client.Send<bool>("POST", url.ToString(), request);
         }
 
-        public List<OnlineLicenseInfo> GetOnlineLicenses(Guid? LicenseId)
+        public List<OnlineLicenseInfo> GetOnlineLicenses(Guid? LicenseId = null)
         {
             UrlQuery q = new UrlQuery();
             q.Add("licenseId", LicenseId);

@@ -1,0 +1,10 @@
+namespace QuataVik.Cloud.Client.Directories
+{
+    /// <summary>
+    /// Reporting period of an accounting report template.
+    /// </summary>
+    public enum PeriodEnum
+    {
+        Monthly
+    }
+}
