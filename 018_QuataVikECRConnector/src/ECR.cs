@@ -8,7 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using QuataVik.ECRConnector.Helpers;
-using QuataVik.ECRConnector.Utilities;
+using static QuataVik.ECRConnector.Utilities;
 
 namespace QuataVik.ECRConnector
 {

@@ -172,6 +172,7 @@ namespace QuataVik.ECRConnector
 
         public enum FiscalReportTransactionTypes : int
         {
+            NullReport = 0,
             ByCash = 1,
             ByCard = 2,
         };

@@ -377,7 +377,7 @@ public class Digi
             }
             set
             {
-                _pluSize = BitConverter.GetBytes(value).Reverse().ToArray();
+                _pluSize = BitConverter.GetBytes(value).AsEnumerable().Reverse().ToArray();
             } 
         }
         public byte[] PluStatus {
@@ -888,8 +888,8 @@ public class Digi
             byteData.Add(BarCodeN);
             byteData.AddRange(EanData);
             // The day counts are big-endian on the wire.
-            byteData.AddRange(BitConverter.GetBytes(SellByDays).Reverse());
-            byteData.AddRange(BitConverter.GetBytes(UseByDays).Reverse());
+            byteData.AddRange(BitConverter.GetBytes(SellByDays).AsEnumerable().Reverse());
+            byteData.AddRange(BitConverter.GetBytes(UseByDays).AsEnumerable().Reverse());
             byteData.Add(Name1FontSize);
             byteData.Add(Name1Len);
             // Throws if Name1 was never set, because _name1 is then null.

@@ -1,4 +1,3 @@
-using Digi;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.Encodings.Web;
