@@ -181,7 +181,7 @@ namespace QuataVik.PrintTemplates
                 foreach (string gridKeys in this.PrintTemplateSubstitution.GridSubstitutions.Substitutions.Keys)
                 {
                     string subsName = gridKeys;
-                    xmlIdNodes?.Dispose();
+                    (xmlIdNodes as IDisposable)?.Dispose();
                     xmlIdNodes = xmlDoc.SelectNodes("//table[thead and @id='%" + subsName.Trim() + "']");
                     foreach (XmlNode xmlNode in xmlIdNodes)
                     {
@@ -196,7 +196,7 @@ namespace QuataVik.PrintTemplates
                 foreach (var imgSubs in this.PrintTemplateSubstitution.ImageSubstitutions.Substitutions.Keys)
                 {
                     string subsName = imgSubs;
-                    xmlIdNodes?.Dispose();
+                    (xmlIdNodes as IDisposable)?.Dispose();
                     xmlIdNodes = xmlDoc.SelectNodes("//img[@id='#" + Strings.Trim(subsName) + "']");
                     foreach (XmlNode xmlNode in xmlIdNodes)
                     {
@@ -425,7 +425,7 @@ namespace QuataVik.PrintTemplates
                 foreach (string gridKeys in this.PrintTemplateSubstitution.GridSubstitutions.Substitutions.Keys)
                 {
                     var subsName = gridKeys;
-                    dataNodes?.Dispose();
+                    (dataNodes as IDisposable)?.Dispose();
                     dataNodes = xmlDoc.SelectNodes($"//*[@data-table='%{subsName}']");
                     foreach (XmlNode xmlNode in dataNodes)
                     {
@@ -440,7 +440,7 @@ namespace QuataVik.PrintTemplates
                 foreach (var imgSubs in this.PrintTemplateSubstitution.ImageSubstitutions.Substitutions.Keys)
                 {
                     var subsName = imgSubs;
-                    dataNodes?.Dispose();
+                    (dataNodes as IDisposable)?.Dispose();
                     dataNodes = xmlDoc.SelectNodes($"//img[@data-image='#{subsName}']");
                     foreach (XmlNode xmlNode in dataNodes)
                     {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using QuataVik.PrintTemplates.Spread.SheetCellStyle;
+using Spread.SheetCellStyle;
 
 namespace QuataVik.PrintTemplates
 {

@@ -118,6 +118,8 @@ namespace QuataVik.PrintTemplates
                     gridName,
                     match.Value);
                 findStart = match.Index + match.Length;
+                // The rows end with their own line breaks, so the template line's break is skipped.
+                if (findStart < fileContent.Length && fileContent[findStart] == '\n') findStart++;
             }
 
             ResultBuilder.Append(fileContent.Substring(findStart, fileContent.Length - findStart));

@@ -1,0 +1,51 @@
+// Stand-in for DevExpress.Xpf.LayoutControl (not served): layout control and groups as stacking
+// panels, flow and tile layouts as wrapping panels, items and tiles as content controls. No sizing,
+// drag or customization logic; nothing is drawn.
+using System.Windows;
+using System.Windows.Controls;
+
+namespace DevExpress.Xpf.LayoutControl
+{
+    public enum LayoutGroupView { Group, GroupBox }
+
+    /// <summary>A group of items stacked in its Orientation.</summary>
+    public class LayoutGroup : StackPanel
+    {
+        public static readonly DependencyProperty PaddingProperty =
+            DependencyProperty.Register(nameof(Padding), typeof(Thickness), typeof(LayoutGroup));
+
+        public Thickness Padding { get => (Thickness)GetValue(PaddingProperty); set => SetValue(PaddingProperty, value); }
+        public LayoutGroupView View { get; set; }
+        public object Header { get; set; }
+    }
+
+    public class LayoutControl : LayoutGroup
+    {
+        public static readonly DependencyProperty AllowVerticalSizingProperty =
+            DependencyProperty.RegisterAttached("AllowVerticalSizing", typeof(bool), typeof(LayoutControl));
+
+        public static bool GetAllowVerticalSizing(UIElement element) => (bool)element.GetValue(AllowVerticalSizingProperty);
+        public static void SetAllowVerticalSizing(UIElement element, bool value) => element.SetValue(AllowVerticalSizingProperty, value);
+    }
+
+    public class LayoutItem : ContentControl
+    {
+        public object Label { get; set; }
+        public VerticalAlignment LabelVerticalAlignment { get; set; } = VerticalAlignment.Center;
+    }
+
+    public class FlowLayoutControl : WrapPanel
+    {
+        public static readonly DependencyProperty PaddingProperty =
+            DependencyProperty.Register(nameof(Padding), typeof(Thickness), typeof(FlowLayoutControl));
+
+        public Thickness Padding { get => (Thickness)GetValue(PaddingProperty); set => SetValue(PaddingProperty, value); }
+    }
+
+    public class TileLayoutControl : FlowLayoutControl { }
+
+    public class Tile : ContentControl
+    {
+        public object Header { get; set; }
+    }
+}
