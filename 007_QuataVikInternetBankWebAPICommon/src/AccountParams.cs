@@ -7,7 +7,7 @@ using QuataVik.OnlineBanking.Common.Enums;
 namespace QuataVik.InternetBank.Web.API.Common
 {
     /// <summary>
-    /// Account listing options. By default access is BalanceAndMovements and links are included,
+    /// Account listing options. By default access is View and links are included,
     /// while balances and card accounts are not.
     /// </summary>
     public class AccountParams
@@ -21,7 +21,7 @@ namespace QuataVik.InternetBank.Web.API.Common
 
         public AccountParams()
         {
-            this.DesiredAccess = AccountAccessLevels.BalanceAndMovements;
+            this.DesiredAccess = AccountAccessLevels.View;
             this.IncludeLinks = true;
         }
 

@@ -3,7 +3,7 @@ using QuataVik.OnlineBanking.Common.Enums;
 namespace QuataVik.InternetBank.Web.API.Common
 {
     /// <summary>
-    /// DesiredAccess defaults to BalanceMovements, not to the enum's zero member.
+    /// DesiredAccess defaults to View, not to the enum's zero member.
     /// </summary>
     public class BondsParams
     {
@@ -11,7 +11,7 @@ namespace QuataVik.InternetBank.Web.API.Common
 
         public BondsParams()
         {
-            this.DesiredAccess = BondAccessLevels.BalanceMovements;
+            this.DesiredAccess = BondAccessLevels.View;
         }
 
         public BondAccessLevels DesiredAccess

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using QuataVik.OnlineBanking.Common.Models;
 using QuataVik.InternetBank.Web.API.Common.Models;
 
 namespace QuataVik.InternetBank.Web.API.Common

@@ -1,7 +1,5 @@
 using QuataVik.OnlineBanking.Common.Enums;
-using QuataVik.OnlineBanking.Common.Models.CreditPackage; 
 using System.Collections.Generic;
-using QuataVik.OnlineBanking.Common.Models;
 
 
 namespace QuataVik.InternetBank.Web.API.Common

@@ -12,9 +12,9 @@ namespace QuataVik.InternetBank.Web.API.Common
         private BondIssuanceType _IssuedBondType;
         public IssuedBondParams()
         {
-            // Empty currency and All type start the filter with no narrowing.
+            // Empty currency and NotSet type start the filter with no narrowing.
             Currency = String.Empty;
-            IssuedBondType = BondIssuanceType.All;
+            IssuedBondType = BondIssuanceType.NotSet;
         }
 
         #region Public Properties

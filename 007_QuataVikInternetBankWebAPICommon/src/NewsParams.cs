@@ -1,5 +1,4 @@
 using QuataVik.OnlineBanking.Common.Enums;
-using QuataVik.OnlineBanking.Common.Models;
 
 namespace QuataVik.InternetBank.Web.API.Common
 {

@@ -88,8 +88,8 @@ namespace QuataVik.InternetBank.Web.API.Common
             IsForCharge = false;
             DocumentType = null;
             IsForPercentAccount = false;
-            // Read is the default level; callers that need more access must raise it explicitly.
-            AccessLevel = AccountAccessLevels.Read;
+            // View is the default level; callers that need more access must raise it explicitly.
+            AccessLevel = AccountAccessLevels.View;
         }
 
         #endregion

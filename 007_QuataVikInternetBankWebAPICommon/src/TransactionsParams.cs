@@ -19,7 +19,7 @@ namespace QuataVik.InternetBank.Web.API.Common
         {
             // These defaults apply to every derived request unless it overrides them.
             ShowAMD = false;
-            FilterOption = TransactionFilterOption.AllTransactions;
+            FilterOption = TransactionFilterOption.All;
         }
 
         #region Public Properties

@@ -261,7 +261,7 @@ namespace QuataVik.InternetBank.APIClient.Core
         /// <returns>Parsed Response as <see cref="T"/></returns>
         public T Post<T>(
             string path,
-            bool requireAuthorization,
+            bool requireAuthorization = true,
             Dictionary<string, object> formParams = null,
             Dictionary<string, object> queryParams = null,
             object postBody = null,
@@ -284,7 +284,7 @@ namespace QuataVik.InternetBank.APIClient.Core
         /// <returns>Parsed Response as string</returns>
         public string Post(
             string path,
-            bool requireAuthorization,
+            bool requireAuthorization = true,
             Dictionary<string, object> formParams = null,
             Dictionary<string, object> queryParams = null,
             object postBody = null,
@@ -299,7 +299,7 @@ namespace QuataVik.InternetBank.APIClient.Core
         /// </summary>
         public async Task<T> PostAsync<T>(
             string path,
-            bool requireAuthorization,
+            bool requireAuthorization = true,
             Dictionary<string, object> formParams = null,
             Dictionary<string, object> queryParams = null,
             object postBody = null,
@@ -314,7 +314,7 @@ namespace QuataVik.InternetBank.APIClient.Core
         /// </summary>
         public async Task<String> PostAsync(
             string path,
-            bool requireAuthorization,
+            bool requireAuthorization = true,
             Dictionary<string, object> formParams = null,
             Dictionary<string, object> queryParams = null,
             object postBody = null,
@@ -336,7 +336,7 @@ namespace QuataVik.InternetBank.APIClient.Core
         /// <returns>Parsed Response as string</returns>
         public string Get(
             string path,
-            bool requireAuthorization,
+            bool requireAuthorization = true,
             Dictionary<string, object> formParams = null,
             Dictionary<string, object> queryParams = null,
             Dictionary<string, string> headers = null,
@@ -358,7 +358,7 @@ namespace QuataVik.InternetBank.APIClient.Core
         /// <returns>Parsed Response as <see cref="T"/></returns>
         public T Get<T>(
             string path,
-            bool requireAuthorization,
+            bool requireAuthorization = true,
             Dictionary<string, object> formParams = null,
             Dictionary<string, object> queryParams = null,
             Dictionary<string, string> headers = null,
@@ -372,7 +372,7 @@ namespace QuataVik.InternetBank.APIClient.Core
         /// </summary>
         public async Task<String> GetAsync(
             string path,
-            bool requireAuthorization,
+            bool requireAuthorization = true,
             Dictionary<string, object> formParams = null,
             Dictionary<string, object> queryParams = null,
             Dictionary<string, string> headers = null,
@@ -386,7 +386,7 @@ namespace QuataVik.InternetBank.APIClient.Core
         /// </summary>
         public async Task<T> GetAsync<T>(
             string path,
-            bool requireAuthorization,
+            bool requireAuthorization = true,
             Dictionary<string, object> formParams = null,
             Dictionary<string, object> queryParams = null,
             Dictionary<string, string> headers = null,

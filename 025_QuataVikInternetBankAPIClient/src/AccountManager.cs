@@ -20,7 +20,7 @@ namespace QuataVik.InternetBank.APIClient
             {
                 ["DateFrom"] = dateFrom,
                 ["DateTo"] = dateTo,
-                ["Period"] = Period.Month,
+                ["Period"] = Period.CurrentMonth,
                 ["ShowAMD"] = true,
                 ["FilterOption"] = filterOption
             };
@@ -60,7 +60,7 @@ namespace QuataVik.InternetBank.APIClient
             {
                 ["DateFrom"] = dateFrom,
                 ["DateTo"] = dateTo,
-                ["Period"] = Period.Month,
+                ["Period"] = Period.CurrentMonth,
                 ["ShowAMD"] = true,
                 ["FilterOption"] = filterOption
             };
@@ -210,7 +210,7 @@ namespace QuataVik.InternetBank.APIClient
             return await client.GetAsync($"accounts/{accountNumber}/currency", true);
         }
 
-        public async Task<List<PayerAccountData>> GetPayerAccountsAsync(string currency = null, bool includeAccountBalances = false, bool includeCardOnlineBalances = false, bool isForCharge = false, string documentType = null, bool isForPercentAccount = false, AccountAccessLevels accessLevels = AccountAccessLevels.IncludeReadOnly)
+        public async Task<List<PayerAccountData>> GetPayerAccountsAsync(string currency = null, bool includeAccountBalances = false, bool includeCardOnlineBalances = false, bool isForCharge = false, string documentType = null, bool isForPercentAccount = false, AccountAccessLevels accessLevels = AccountAccessLevels.View)
         {
             var parameters = new Dictionary<string, object>
             {

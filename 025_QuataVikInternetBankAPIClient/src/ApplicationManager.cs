@@ -23,8 +23,8 @@ namespace QuataVik.InternetBank.APIClient {
 		/// <summary>
 		/// Gets the list of applications.
 		/// </summary>
-		public List<Application> GetApplications(DateTime? dateFrom = null, DateTime? dateTo = null, string number = null, string type = null, int? count = null, DocumentState state = DocumentState.None) {
-			// Period is always sent as Interval, so the date range decides which applications come
+		public List<Application> GetApplications(DateTime? dateFrom = null, DateTime? dateTo = null, string number = null, string type = null, int? count = null, DocumentState state = DocumentState.NotSet) {
+			// Period is always sent as Custom, so the date range decides which applications come
 			// back. Null entries are passed to the client as they are, and how they are dropped or
 			// encoded is up to it.
 			var queryParams = new Dictionary<string, object> {
@@ -32,7 +32,7 @@ namespace QuataVik.InternetBank.APIClient {
 				{ "Type", type },
 				{ "DateFrom", dateFrom },
 				{ "DateTo", dateTo },
-				{ "Period", Period.Interval },
+				{ "Period", Period.Custom },
 				{ "State", state },
 				{ "Count", count }
 			};
@@ -51,14 +51,14 @@ namespace QuataVik.InternetBank.APIClient {
 		/// <param name="count"></param>
 		/// <param name="state"></param>
 		/// <returns></returns>
-		public async Task<List<Application>> GetApplicationsAsync(DateTime? dateFrom = null, DateTime? dateTo = null, string number = null, string type = null, int? count = null, DocumentState state = DocumentState.None) {
+		public async Task<List<Application>> GetApplicationsAsync(DateTime? dateFrom = null, DateTime? dateTo = null, string number = null, string type = null, int? count = null, DocumentState state = DocumentState.NotSet) {
 			// Keep these keys and values in step with GetApplications above.
 			var queryParams = new Dictionary<string, object> {
 				{ "Number", number },
 				{ "Type", type },
 				{ "DateFrom", dateFrom },
 				{ "DateTo", dateTo },
-				{ "Period", Period.Interval },
+				{ "Period", Period.Custom },
 				{ "State", state },
 				{ "Count", count }
 			};
@@ -84,7 +84,7 @@ namespace QuataVik.InternetBank.APIClient {
 			};
 			// The true argument is passed the same way as in the other authorised calls in this
 			// file, while registration calls pass false.
-			return await client.PostAsync<T>("document/new", true, data: data);
+			return await client.PostAsync<T>("document/new", true, queryParams: data);
 		}
 
 		/// <summary>
@@ -98,7 +98,7 @@ namespace QuataVik.InternetBank.APIClient {
 			var data = new Dictionary<string, object> { { "forceUpdate", ignoreWarnings } };
 			// The route segment is the CLR type name of T and not the runtime type of the object.
 			// A subclass passed as its base type will be posted under the base name.
-			await client.PostAsync($"applications/{typeof(T).Name}/create", true, data: data, body: application);
+			await client.PostAsync($"applications/{typeof(T).Name}/create", true, queryParams: data, postBody: application);
 		}
 
 		/// <summary>
@@ -113,7 +113,7 @@ namespace QuataVik.InternetBank.APIClient {
 				{ "applicationType", typeof(T).Name },
 				{ "docId", docId }
 			};
-			return await client.PostAsync<T>("applications/existing", true, data: data);
+			return await client.PostAsync<T>("applications/existing", true, queryParams: data);
 		}
 
 		/// <summary>
@@ -135,7 +135,7 @@ namespace QuataVik.InternetBank.APIClient {
 			};
 			// Both the type name of T and DocId are part of the route, so the document must
 			// already exist on the server.
-			await client.PostAsync($"applications/{typeof(T).Name}/{application.DocId}/update", true, data: data, body: application, headers: headers);
+			await client.PostAsync($"applications/{typeof(T).Name}/{application.DocId}/update", true, queryParams: data, postBody: application, headers: headers);
 		}
 
 		/// <summary>
@@ -175,7 +175,7 @@ namespace QuataVik.InternetBank.APIClient {
 			};
 			// This v2 endpoint wraps its list in ResponseResult, unlike the plain list from the
 			// unversioned usableTypes routes.
-			var resp = await client.PostAsync<ResponseResult<List<ApplicationType>>>("v2/applications/usableTypesForObject", body: args);
+			var resp = await client.PostAsync<ResponseResult<List<ApplicationType>>>("v2/applications/usableTypesForObject", postBody: args);
 			return resp.Value;
 		}
 
@@ -194,7 +194,7 @@ namespace QuataVik.InternetBank.APIClient {
 			};
 			// The three values travel in the JSON body, despite the variable name. The raw string
 			// response is returned without parsing.
-			return await client.PostAsync("applications/ca/urlDataSource", body: queryParams);
+			return await client.PostAsync("applications/ca/urlDataSource", postBody: queryParams);
 		}
 
 		/// <summary>
@@ -205,7 +205,7 @@ namespace QuataVik.InternetBank.APIClient {
 		public async Task<CADetails> GetCustomizedApplicationDetails(Guid documentId) {
 			// The server expects the id under the key "Id" inside a body object.
 			var queryParams = new Dictionary<string, object> { { "Id", documentId } };
-			var response = await client.PostAsync<ResponseResult<CADetails>>("applications/ca/view", body: queryParams);
+			var response = await client.PostAsync<ResponseResult<CADetails>>("applications/ca/view", postBody: queryParams);
 			return response.Value;
 		}
 
@@ -222,7 +222,7 @@ namespace QuataVik.InternetBank.APIClient {
 		public async Task SendToEditAsync(Guid documentId) {
 			// The bare Guid is serialized as the whole request body, and the object response is
 			// thrown away.
-			await client.PostAsync<object>("document/sendToEdit", body: documentId);
+			await client.PostAsync<object>("document/sendToEdit", postBody: documentId);
 		}
 
 		/// <summary>
@@ -238,7 +238,7 @@ namespace QuataVik.InternetBank.APIClient {
 				DocumentId = documentId,
 				FieldName = fieldName
 			};
-			var response = await client.PostAsync<ResponseResult<byte[]>>("applications/ca/getDocumentAttachment", body: args);
+			var response = await client.PostAsync<ResponseResult<byte[]>>("applications/ca/getDocumentAttachment", postBody: args);
 			return response.Value;
 		}
 	}

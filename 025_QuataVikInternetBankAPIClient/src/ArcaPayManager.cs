@@ -27,7 +27,7 @@ namespace QuataVik.InternetBank.APIClient {
 			var args = new ArCaP2PReceiverInfoParams() { Mobile = mobileNumber, BankArCaCode = bankArcaCode };
 			// Only Value is returned, so any status held in the ResponseResult wrapper is not seen
 			// by callers.
-			var resp = await client.PostAsync<ResponseResult<ArCaP2PReceiverInfo>>("payments/at/receiverInfo", body: args);
+			var resp = await client.PostAsync<ResponseResult<ArCaP2PReceiverInfo>>("payments/at/receiverInfo", postBody: args);
 			return resp.Value;
 		}
 	}

@@ -29,7 +29,7 @@ namespace QuataVik.InternetBank.APIClient {
 				{ "PlateNumber", plateNumber },
 				{ "OwnerIdNumber", ownerIdNumber }
 			};
-			var response = await client.PostAsync<ResponseResult<VehicleAswaInformation>>("aswa/searchVehicle", body: queryParams);
+			var response = await client.PostAsync<ResponseResult<VehicleAswaInformation>>("aswa/searchVehicle", postBody: queryParams);
 			return response.Value;
 		}
 
@@ -66,7 +66,7 @@ namespace QuataVik.InternetBank.APIClient {
 				{ "Token", token },
 			};
 			// Only the unwrapped list is returned, as in the other calls of this manager.
-			var response = await client.PostAsync<ResponseResult<List<AswaInsuranceOffer>>>("aswa/getInsuranceOffers", body: queryParams);
+			var response = await client.PostAsync<ResponseResult<List<AswaInsuranceOffer>>>("aswa/getInsuranceOffers", postBody: queryParams);
 			return response.Value;
 		}
 	}

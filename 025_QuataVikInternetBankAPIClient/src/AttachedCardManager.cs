@@ -24,7 +24,7 @@ namespace QuataVik.InternetBank.APIClient {
 		/// <returns>Url for opening in a browser that will perform the card attachment procedure</returns>
 		public async Task<string> AttachCardAsync(string returnUrl = null) {
 			// A null returnUrl is still posted as the body.
-			return await client.PostAsync("attachcard", body: returnUrl);
+			return await client.PostAsync("attachcard", postBody: returnUrl);
 		}
 
 		/// <summary>
@@ -35,7 +35,7 @@ namespace QuataVik.InternetBank.APIClient {
 		public async Task<int> AttachCardResultV2Async(string orderId) {
 			// The order id is posted as the raw body. The integer result code is passed through
 			// with no interpretation.
-			return await client.PostAsync<int>("v2/attachcardresult", body: orderId);
+			return await client.PostAsync<int>("v2/attachcardresult", postBody: orderId);
 		}
 
 		/// <summary>

@@ -36,7 +36,7 @@ namespace QuataVik.InternetBank.APIClient {
 		/// <returns>Bank client registration information id</returns>
 		public async Task<Guid> ValidateUserInfoAsync(UserInfoForClientRegistration userInfo) {
 			// The Guid returned here is the registration information id used by the later steps.
-			return await client.PostAsync<Guid>("registration/validateUserInfo", false, body: userInfo);
+			return await client.PostAsync<Guid>("registration/validateUserInfo", false, postBody: userInfo);
 		}
 
 		/// <summary>
@@ -52,7 +52,7 @@ namespace QuataVik.InternetBank.APIClient {
 				{ "clientsBankInformationOption", clientsBankInformationOption },
 				{ "clientsBankInformation", clientsBankInformation }
 			};
-			return await client.PostAsync("registration/sendVerificationCodeForBankClientRegistration", false, data: queryParams);
+			return await client.PostAsync("registration/sendVerificationCodeForBankClientRegistration", false, queryParams: queryParams);
 		}
 
 
@@ -70,7 +70,7 @@ namespace QuataVik.InternetBank.APIClient {
 				{ "verificationType", verificationType },
 				{ "bankClientRegistrationInformationId", bankClientRegistrationInformationId }
 			};
-			return await client.PostAsync<Guid>("registration/validateVerificationCodeForBankClientRegistration", false, data: queryParams, body: userInfo);
+			return await client.PostAsync<Guid>("registration/validateVerificationCodeForBankClientRegistration", false, queryParams: queryParams, postBody: userInfo);
 		}
 
 
@@ -83,7 +83,7 @@ namespace QuataVik.InternetBank.APIClient {
 			var queryParams = new Dictionary<string, object> { { "bankClientRegistrationInformationId", bankClientRegistrationInformationId } };
 			// This is the last step of the flow. It needs the id returned by
 			// ValidateVerificationCodeAsync.
-			return await client.PostAsync("registration/registerUser", false, data: queryParams, body: userInfo);
+			return await client.PostAsync("registration/registerUser", false, queryParams: queryParams, postBody: userInfo);
 		}
 	}
 }

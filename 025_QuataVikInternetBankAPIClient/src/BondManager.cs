@@ -21,11 +21,11 @@ namespace QuataVik.InternetBank.APIClient {
 		/// </summary>
 		/// <param name="desiredAccess">CurrentUser access level to needed Bonds (Selected value and below selected will be returned)</param>
 		/// <returns>List of user Bonds</returns>
-		public List<Bond> GetBonds(BondAccessLevels desiredAccess = BondAccessLevels.OwnCustomers) {
+		public List<Bond> GetBonds(BondAccessLevels desiredAccess = BondAccessLevels.View) {
 			// The server returns bonds at the chosen access level and every level below it.
 			var args = new BondsParams() { DesiredAccess = desiredAccess };
 			// This blocking call mirrors GetBondsAsync, so keep the arguments in step.
-			return client.Post<List<Bond>>("bonds", body: args);
+			return client.Post<List<Bond>>("bonds", postBody: args);
 		}
 
 		/// <summary>
@@ -33,9 +33,9 @@ namespace QuataVik.InternetBank.APIClient {
 		/// </summary>
 		/// <param name="desiredAccess">CurrentUser access level to needed Bonds (Selected value and below selected will be returned)</param>
 		/// <returns>List of user Bonds</returns>
-		public async Task<List<Bond>> GetBondsAsync(BondAccessLevels desiredAccess = BondAccessLevels.OwnCustomers) {
+		public async Task<List<Bond>> GetBondsAsync(BondAccessLevels desiredAccess = BondAccessLevels.View) {
 			var args = new BondsParams() { DesiredAccess = desiredAccess };
-			return await client.PostAsync<List<Bond>>("bonds", body: args);
+			return await client.PostAsync<List<Bond>>("bonds", postBody: args);
 		}
 
 		/// <summary>
@@ -47,7 +47,7 @@ namespace QuataVik.InternetBank.APIClient {
 			var args = new BondDetailsParams() { ContractNumber = contractNumber };
 			// This is the blocking twin of GetBondDetailsAsync. The reply is a plain Bond, not
 			// wrapped in ResponseResult.
-			return client.Post<Bond>("bonds/details", body: args);
+			return client.Post<Bond>("bonds/details", postBody: args);
 		}
 
 		/// <summary>
@@ -57,7 +57,7 @@ namespace QuataVik.InternetBank.APIClient {
 		/// <returns>Bond details.</returns>
 		public async Task<Bond> GetBondDetailsAsync(string contractNumber) {
 			var args = new BondDetailsParams() { ContractNumber = contractNumber };
-			return await client.PostAsync<Bond>("bonds/details", body: args);
+			return await client.PostAsync<Bond>("bonds/details", postBody: args);
 		}
 
 		/// <summary>
@@ -69,7 +69,7 @@ namespace QuataVik.InternetBank.APIClient {
 		public List<BondSchedule> GetBondSchedule(string contractNumber, int? count = null) {
 			// A null count is passed through, and the server decides what that means.
 			var args = new BondScheduleParams() { ContractNumber = contractNumber, Count = count };
-			return client.Post<List<BondSchedule>>("bonds/schedule", body: args);
+			return client.Post<List<BondSchedule>>("bonds/schedule", postBody: args);
 		}
 
 		/// <summary>
@@ -81,7 +81,7 @@ namespace QuataVik.InternetBank.APIClient {
 		public async Task<List<BondSchedule>> GetBondScheduleAsync(string contractNumber, int? count = null) {
 			// Keep this in step with GetBondSchedule above.
 			var args = new BondScheduleParams() { ContractNumber = contractNumber, Count = count };
-			return await client.PostAsync<List<BondSchedule>>("bonds/schedule", body: args);
+			return await client.PostAsync<List<BondSchedule>>("bonds/schedule", postBody: args);
 		}
 	}
 }

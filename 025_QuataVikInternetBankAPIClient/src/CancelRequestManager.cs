@@ -47,7 +47,7 @@ namespace QuataVik.InternetBank.APIClient
             await client.PostAsync("cancelRequests/create", true, null, parameters, cancelRequest);
         }
 
-        public List<CancelRequest> GetCancelRequests(DateTime? dateFrom = null, DateTime? dateTo = null, string number = null, DocumentState state = DocumentState.Any)
+        public List<CancelRequest> GetCancelRequests(DateTime? dateFrom = null, DateTime? dateTo = null, string number = null, DocumentState state = DocumentState.NotSet)
         {
 
             // Period is always sent as Custom so the server filters by DateFrom and DateTo; a null
@@ -64,7 +64,7 @@ namespace QuataVik.InternetBank.APIClient
         }
 
 
-        public async Task<List<CancelRequest>> GetCancelRequestsAsync(DateTime? dateFrom = null, DateTime? dateTo = null, string number = null, DocumentState state = DocumentState.Any)
+        public async Task<List<CancelRequest>> GetCancelRequestsAsync(DateTime? dateFrom = null, DateTime? dateTo = null, string number = null, DocumentState state = DocumentState.NotSet)
         {
 
             var parameters = new Dictionary<string, object>
@@ -138,7 +138,7 @@ namespace QuataVik.InternetBank.APIClient
         /// non-empty, so a null or empty value leaves that header out rather than sending a blank
         /// one.
         /// </summary>
-        public void SignCancelRequest(Guid cancelRequestId, byte[] timestamp, UserSignatureMode userSignatureMode = UserSignatureMode.All, string securityProviderChallenge = null, string securityProviderResponse = null)
+        public void SignCancelRequest(Guid cancelRequestId, byte[] timestamp, UserSignatureMode userSignatureMode = UserSignatureMode.NotSet, string securityProviderChallenge = null, string securityProviderResponse = null)
         {
             var headers = new Dictionary<string, string>();
 

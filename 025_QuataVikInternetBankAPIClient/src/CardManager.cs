@@ -58,12 +58,12 @@ namespace QuataVik.InternetBank.APIClient
         /// stored value with that default (for example an empty mobile or email).
         /// </summary>
         public void UpdateCardSettings(string cardNumber,
-            CardReceiveTransactionInfoOption cardReceiveTransactionInfoOption = CardReceiveTransactionInfoOption.Disable,
+            CardReceiveTransactionInfoOption cardReceiveTransactionInfoOption = CardReceiveTransactionInfoOption.NotToReceive,
             bool receive3DSecureMessagesViaEmail = false,
             decimal? transactionMinAmount = null,
             string mobile = "",
-            CardSmsFormat smsFormat = CardSmsFormat.Long,
-            CardSmsLanguage smsLanguage = CardSmsLanguage.Russian,
+            CardSmsFormat smsFormat = CardSmsFormat.NotSet,
+            CardSmsLanguage smsLanguage = CardSmsLanguage.NotSet,
             string email = "")
         {
             var parameters = new Dictionary<string, object>

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using QuataVik.InternetBank.APIClient.Core;
 using QuataVik.OnlineBanking.Common.Enums;
 using QuataVik.InternetBank.APIClient.Common;
+using ClientSystemType = QuataVik.InternetBank.APIClient.Common.ClientSystemType;
 
 namespace QuataVik.InternetBank.APIClient
 {

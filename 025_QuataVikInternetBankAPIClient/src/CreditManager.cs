@@ -13,9 +13,9 @@ namespace QuataVik.InternetBank.APIClient
         internal CreditManager(Client client) : base(client) { }
 
         /// <summary>
-        /// Defaults to Readable access, so callers that need wider rights must ask for them.
+        /// Defaults to View access, so callers that need wider rights must ask for them.
         /// </summary>
-        public List<Credit> GetCredits(CreditAccessLevels desiredAccess = CreditAccessLevels.Readable)
+        public List<Credit> GetCredits(CreditAccessLevels desiredAccess = CreditAccessLevels.View)
         {
             CreditsParams creditsParams = new CreditsParams
             {
@@ -26,7 +26,7 @@ namespace QuataVik.InternetBank.APIClient
                 creditsParams);
         }
 
-        public async Task<List<Credit>> GetCreditsAsync(CreditAccessLevels desiredAccess = CreditAccessLevels.Readable)
+        public async Task<List<Credit>> GetCreditsAsync(CreditAccessLevels desiredAccess = CreditAccessLevels.View)
         {
             CreditsParams creditsParams = new CreditsParams
             {

@@ -17,37 +17,37 @@ public class DepositManager : BaseManager
     /// The default access level is Debit, so callers that omit it get only deposits the server
     /// returns for that level.
     /// </summary>
-    public List<Deposit> GetDeposits(DepositAccessLevels desiredAccess = DepositAccessLevels.Debit)
+    public List<Deposit> GetDeposits(DepositAccessLevels desiredAccess = DepositAccessLevels.View)
     {
         var sendParams = new DepositsParams { DesiredAccess = desiredAccess };
         // The second argument true is passed on every deposit call, unlike the map point calls,
         // which pass false.
-        return client.Post<List<Deposit>>("deposits", true, content: sendParams);
+        return client.Post<List<Deposit>>("deposits", true, postBody: sendParams);
     }
 
-    public async Task<List<Deposit>> GetDepositsAsync(DepositAccessLevels desiredAccess = DepositAccessLevels.Debit)
+    public async Task<List<Deposit>> GetDepositsAsync(DepositAccessLevels desiredAccess = DepositAccessLevels.View)
     {
         var sendParams = new DepositsParams { DesiredAccess = desiredAccess };
-        return await client.PostAsync<List<Deposit>>("deposits", true, content: sendParams);
+        return await client.PostAsync<List<Deposit>>("deposits", true, postBody: sendParams);
     }
 
     public Deposit GetDepositDetails(string contractNumber)
     {
         var sendParams = new DepositDetailsParams { ContractNumber = contractNumber };
-        return client.Post<Deposit>("deposits/details", true, content: sendParams);
+        return client.Post<Deposit>("deposits/details", true, postBody: sendParams);
     }
 
     public async Task<Deposit> GetDepositDetailsAsync(string contractNumber)
     {
         var sendParams = new DepositDetailsParams { ContractNumber = contractNumber };
-        return await client.PostAsync<Deposit>("deposits/details", true, content: sendParams);
+        return await client.PostAsync<Deposit>("deposits/details", true, postBody: sendParams);
     }
 
     /// <summary>
-    /// Period defaults to Month and is sent alongside dateFrom and dateTo; all three reach the
+    /// Period defaults to CurrentMonth and is sent alongside dateFrom and dateTo; all three reach the
     /// server together, so passing explicit dates does not clear the period.
     /// </summary>
-    public List<DepositTransaction> GetDepositTransactions(string contractNumber, Period? period = Period.Month, DateTime? dateFrom = null, DateTime? dateTo = null,
+    public List<DepositTransaction> GetDepositTransactions(string contractNumber, Period? period = Period.CurrentMonth, DateTime? dateFrom = null, DateTime? dateTo = null,
         bool showAmd = false, int? count = null, TransactionFilterOption filterOption = TransactionFilterOption.All)
     {
         // Keep this parameter set identical to the async overload so both return the same rows for
@@ -63,10 +63,10 @@ public class DepositManager : BaseManager
             FilterOption = filterOption,
         };
 
-        return client.Post<List<DepositTransaction>>("deposits/transactions", true, content: sendParams);
+        return client.Post<List<DepositTransaction>>("deposits/transactions", true, postBody: sendParams);
     }
 
-    public async Task<List<DepositTransaction>> GetDepositTransactionsAsync(string contractNumber, Period? period = Period.Month, DateTime? dateFrom = null, DateTime? dateTo = null,
+    public async Task<List<DepositTransaction>> GetDepositTransactionsAsync(string contractNumber, Period? period = Period.CurrentMonth, DateTime? dateFrom = null, DateTime? dateTo = null,
         bool showAmd = false, int? count = null, TransactionFilterOption filterOption = TransactionFilterOption.All)
     {
         var sendParams = new DepositTransactionsParams
@@ -80,7 +80,7 @@ public class DepositManager : BaseManager
             FilterOption = filterOption,
         };
 
-        return await client.PostAsync<List<DepositTransaction>>("deposits/transactions", true, content: sendParams);
+        return await client.PostAsync<List<DepositTransaction>>("deposits/transactions", true, postBody: sendParams);
     }
 
     public List<DepositTemplate> GetDepositTemplates()
@@ -104,7 +104,7 @@ public class DepositManager : BaseManager
             Count = count
         };
 
-        return client.Post<List<DepositSchedule>>("deposits/schedule", true, content: sendParams);
+        return client.Post<List<DepositSchedule>>("deposits/schedule", true, postBody: sendParams);
     }
 
     public async Task<List<DepositSchedule>> GetDepositScheduleAsync(string contractNumber, int? count = null)
@@ -115,7 +115,7 @@ public class DepositManager : BaseManager
             Count = count
         };
 
-        return await client.PostAsync<List<DepositSchedule>>("deposits/schedule", true, content: sendParams);
+        return await client.PostAsync<List<DepositSchedule>>("deposits/schedule", true, postBody: sendParams);
     }
 
     /// <summary>
@@ -140,7 +140,7 @@ public class DepositManager : BaseManager
             Rate = rate
         };
 
-        return client.Post<DepositCalculatedInterestAmount>("depositCalculatedInterestAmount", true, content: sendParams);
+        return client.Post<DepositCalculatedInterestAmount>("depositCalculatedInterestAmount", true, postBody: sendParams);
     }
 
     public async Task<DepositCalculatedInterestAmount> GetDepositCalculatedInterestAmountAsync(DateTime dateBegin, DateTime dateEnd, decimal amount, string currency,
@@ -161,6 +161,6 @@ public class DepositManager : BaseManager
             Rate = rate
         };
 
-        return await client.PostAsync<DepositCalculatedInterestAmount>("depositCalculatedInterestAmount", true, content: sendParams);
+        return await client.PostAsync<DepositCalculatedInterestAmount>("depositCalculatedInterestAmount", true, postBody: sendParams);
     }
 }

@@ -19,18 +19,18 @@ public class IssuedBondManager : BaseManager
     public List<IssuedBond> GetIssuedBonds(string currency, BondIssuanceType issuedBondType)
     {
         var sendParams = new IssuedBondParams { Currency = currency, IssuedBondType = issuedBondType };
-        return client.Post<List<IssuedBond>>("issuedBonds", true, content: sendParams);
+        return client.Post<List<IssuedBond>>("issuedBonds", true, postBody: sendParams);
     }
 
     public async Task<List<IssuedBond>> GetIssuedBondsAsync(string currency, BondIssuanceType issuedBondType)
     {
         var sendParams = new IssuedBondParams { Currency = currency, IssuedBondType = issuedBondType };
-        return await client.PostAsync<List<IssuedBond>>("issuedBonds", true, content: sendParams);
+        return await client.PostAsync<List<IssuedBond>>("issuedBonds", true, postBody: sendParams);
     }
 
     public IssuedBondPrice GetIssuedBondPrice(string issuanceNumber)
     {
         var sendParams = new IssuedBondPriceParams { IssuanceNumber = issuanceNumber };
-        return client.Post<IssuedBondPrice>("issuedBondPrice", true, content: sendParams);
+        return client.Post<IssuedBondPrice>("issuedBondPrice", true, postBody: sendParams);
     }
 }

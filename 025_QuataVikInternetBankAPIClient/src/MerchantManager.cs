@@ -21,7 +21,7 @@ public class MerchantManager : BaseManager
     {
         var sendParams = new MerchantParams() { AccountNumber = accountNumber };
 
-        return client.Post<ResponseResult<List<Merchant>>>("merchants/accountMerchants", true, content: sendParams).Value;
+        return client.Post<ResponseResult<List<Merchant>>>("merchants/accountMerchants", true, postBody: sendParams).Value;
     }
 
 
@@ -34,6 +34,6 @@ public class MerchantManager : BaseManager
     {
         var sendParams = new MerchantTransactionParams() { StartDate = startDate, EndDate = endDate, MerchantIds = merchantIds, TerminalIds = terminalIds, AccountNumber = accountNumber };
 
-        return client.Post<ResponseResult<List<MerchantTransaction>>>("merchants/transactions", true, content: sendParams).Value;
+        return client.Post<ResponseResult<List<MerchantTransaction>>>("merchants/transactions", true, postBody: sendParams).Value;
     }
 }

@@ -9,7 +9,7 @@ public class MessageManager : BaseManager
 {
     internal MessageManager(Client client) : base(client) {}
 
-    public async Task<List<Message>> GetMessagesAsync(DateTime? dateFrom = null, DateTime? dateTo = null, MessageType type = MessageType.Export, string searchText = null)
+    public async Task<List<Message>> GetMessagesAsync(DateTime? dateFrom = null, DateTime? dateTo = null, MessageType type = MessageType.Incoming, string searchText = null)
     {
         // Period is always sent as its default value, so only the dates, type and search text vary
         // between calls.
@@ -22,19 +22,19 @@ public class MessageManager : BaseManager
             { "SearchText", searchText }
         };
 
-        return await client.GetAsync<List<Message>>("messages", true, query: query);
+        return await client.GetAsync<List<Message>>("messages", true, queryParams: query);
     }
 
     public async Task<Message> GetNewMessageAsync(Guid? baseMessageId)
     {
         var query = new Dictionary<string, object>() { { "baseMessageId", baseMessageId }};
 
-        return await client.GetAsync<Message>("messages/create", true, query: query);
+        return await client.GetAsync<Message>("messages/create", true, queryParams: query);
     }
 
     public async Task CreateMessageAsync(Message message)
     {
-        await client.PostAsync("messages/create", true, content: message);
+        await client.PostAsync("messages/create", true, postBody: message);
     }
 
     public async Task UpdateMessageAsync(Message message, bool updateAttachment = true)
@@ -53,7 +53,7 @@ public class MessageManager : BaseManager
 
         // Message id goes in the route, the attachment flag in the query and the whole message in
         // the body.
-        await client.PostAsync($"messages/{message.MessageId}/update", true, query: query, content: message, headers: headers);
+        await client.PostAsync($"messages/{message.MessageId}/update", true, queryParams: query, postBody: message, headers: headers);
     }
 
     public async Task DeleteMessageAsync(Guid id, byte[] timestamp)
@@ -95,7 +95,7 @@ public class MessageManager : BaseManager
     /// </summary>
     public async Task<Challenge> GetSignatureOptionsAsync(List<Guid> messageIds)
     {
-        return await client.PostAsync<Challenge>("messages/signatureoptions", true, content: messageIds);
+        return await client.PostAsync<Challenge>("messages/signatureoptions", true, postBody: messageIds);
     }
 
     public async Task<Message> GetMessageAsync(Guid messageId)

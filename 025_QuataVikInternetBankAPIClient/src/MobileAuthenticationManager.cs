@@ -25,6 +25,6 @@ public class MobileAuthenticationManager : BaseManager
             SessionId = deviceId
         };
 
-        await client.PostAsync("mobileAuthentications/disconnect", true, content: sendParams);
+        await client.PostAsync("mobileAuthentications/disconnect", true, postBody: sendParams);
     }
 }

@@ -23,9 +23,9 @@ public class NewsManager : BaseManager
 
         // The route is versioned, and the list is unwrapped from ResponseResult.
         return (await client.PostAsync<ResponseResult<List<NewsInfo>>>("v2/news",
-            token: true,
-            query: null,
-            content: query,
+            requireAuthorization: true,
+            queryParams: null,
+            postBody: query,
             headers: null,
             contentType: "application/json")).Value;
     }

@@ -74,7 +74,7 @@ namespace QuataVik.InternetBank.APIClient
         public async Task<CalculatedAmountResponse> CalculateMaxAmountAsync(Guid documentId, Duration duration)
         {
             var body = new Dictionary<string, object> { { "DocumentId", documentId }, { "Duration", duration } };
-            var response = await client.PostAsync<ResponseResult<CalculatedAmountResponse>>("applications/oc/calculateMaxAmount", bodyModel: body);
+            var response = await client.PostAsync<ResponseResult<CalculatedAmountResponse>>("applications/oc/calculateMaxAmount", postBody: body);
             return response.Value;
         }
 
@@ -85,7 +85,7 @@ namespace QuataVik.InternetBank.APIClient
         public async Task<CalculatedMonthlyAmountResponse> CalculateMonthlyAmountAsync(Guid documentId, decimal amount, Duration duration)
         {
             var body = new Dictionary<string, object> { { "DocumentId", documentId }, { "Duration", duration }, { "Amount", amount } };
-            var response = await client.PostAsync<ResponseResult<CalculatedMonthlyAmountResponse>>("applications/oc/calculateMonthlyAmount", bodyModel: body);
+            var response = await client.PostAsync<ResponseResult<CalculatedMonthlyAmountResponse>>("applications/oc/calculateMonthlyAmount", postBody: body);
             return response.Value;
         }
 
@@ -107,14 +107,14 @@ namespace QuataVik.InternetBank.APIClient
         public async Task<OpenCreditApplicationReceiverInfo> GetReceiverInfoAsync(ClientStatus receiverStatus, string receiverInfo)
         {
             var body = new Dictionary<string, object> { { "ReceiverStatus", receiverStatus }, { "ReceiverInfo", receiverInfo } };
-            var response = await client.PostAsync<ResponseResult<OpenCreditApplicationReceiverInfo>>("applications/oc/receiverInfo", bodyModel: body);
+            var response = await client.PostAsync<ResponseResult<OpenCreditApplicationReceiverInfo>>("applications/oc/receiverInfo", postBody: body);
             return response.Value;
         }
 
         public async Task<QrData> GetQrData(string text)
         {
             var body = new Dictionary<string, object> { { "Text", text } };
-            var response = await client.PostAsync<ResponseResult<QrData>>("applications/oc/getqr", bodyModel: body);
+            var response = await client.PostAsync<ResponseResult<QrData>>("applications/oc/getqr", postBody: body);
             return response.Value;
         }
 

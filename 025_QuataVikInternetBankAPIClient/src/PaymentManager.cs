@@ -5,6 +5,7 @@ using QuataVik.OnlineBanking.Common.Enums;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using PaymentGroup = QuataVik.InternetBank.Web.API.Common.Models.PaymentGroup;
 
 namespace QuataVik.InternetBank.APIClient
 {
@@ -35,11 +36,11 @@ namespace QuataVik.InternetBank.APIClient
         /// <param name="receiver">The receiver.</param>
         /// <returns></returns>
         public List<Payment> GetPayments(DateTime? dateFrom = null, DateTime? dateTo = null, string number = null,
-            string type = null, int? count = null, DocumentState state = DocumentState.Notdefined,
+            string type = null, int? count = null, DocumentState state = DocumentState.NotSet,
             decimal? amountFrom = null, decimal? amountTo = null, string currency = null, string account = null,
             string receiver = null)
         {
-            // Every filter is always sent, even when null; Period is fixed to NotDefined so only
+            // Every filter is always sent, even when null; Period is fixed to Custom so only
             // the explicit DateFrom and DateTo bound the range.
             var queryParams = new Dictionary<string, object>
             {
@@ -47,7 +48,7 @@ namespace QuataVik.InternetBank.APIClient
                 {"Type", type},
                 {"DateFrom", dateFrom},
                 {"DateTo", dateTo},
-                {"Period", Period.NotDefined},
+                {"Period", Period.Custom},
                 {"State", state},
                 {"AmountFrom", amountFrom},
                 {"AmountTo", amountTo},
@@ -77,7 +78,7 @@ namespace QuataVik.InternetBank.APIClient
         /// <param name="receiver">The receiver.</param>
         /// <returns></returns>
         public async Task<List<Payment>> GetPaymentsAsync(DateTime? dateFrom = null, DateTime? dateTo = null,
-            string number = null, string type = null, int? count = null, DocumentState state = DocumentState.Notdefined,
+            string number = null, string type = null, int? count = null, DocumentState state = DocumentState.NotSet,
             decimal? amountFrom = null, decimal? amountTo = null, string currency = null, string account = null,
             string receiver = null)
         {
@@ -89,7 +90,7 @@ namespace QuataVik.InternetBank.APIClient
                 {"Type", type},
                 {"DateFrom", dateFrom},
                 {"DateTo", dateTo},
-                {"Period", Period.NotDefined},
+                {"Period", Period.Custom},
                 {"State", state},
                 {"AmountFrom", amountFrom},
                 {"AmountTo", amountTo},
@@ -152,7 +153,7 @@ namespace QuataVik.InternetBank.APIClient
         /// <param name="securityProviderResponse">The security provider response.</param>
         /// <param name="userSignatureMode">User signature mode.</param>
         public void SignPayment(Guid paymentId, byte[] timestamp, string securityProviderChallenge = null,
-            string securityProviderResponse = null, UserSignatureMode userSignatureMode = UserSignatureMode.Default)
+            string securityProviderResponse = null, UserSignatureMode userSignatureMode = UserSignatureMode.NotSet)
         {
             // Headers are only added when a value is present, so a null or empty challenge or
             // token is left out rather than sent blank.
@@ -662,9 +663,9 @@ namespace QuataVik.InternetBank.APIClient
         public async Task SendToEditAsync(Guid documentId)
         {
             // The bare Guid is posted as the body, with no wrapper object.
-            await client.PostAsync<object>(route: "document/sendToEdit", 
-                                           useToken: true, 
-                                           body: documentId);
+            await client.PostAsync<object>(path: "document/sendToEdit", 
+                                           requireAuthorization: true, 
+                                           postBody: documentId);
         }
     }
 }

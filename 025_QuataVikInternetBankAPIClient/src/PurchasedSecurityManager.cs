@@ -17,6 +17,6 @@ namespace QuataVik.InternetBank.APIClient
         /// Gets schedule rows of the purchased security by the given identifier.
         /// </summary>
         /// <returns>List of <see cref="PurchasedSecurityScheduleRow"/></returns>
-        public List<PurchasedSecurityScheduleRow> GetPurchasedSecuritySchedule(int id) => client.Post<List<PurchasedSecurityScheduleRow>>("purchasedSecurities/schedule", true, body: new { Id = id });
+        public List<PurchasedSecurityScheduleRow> GetPurchasedSecuritySchedule(int id) => client.Post<List<PurchasedSecurityScheduleRow>>("purchasedSecurities/schedule", true, postBody: new { Id = id });
     }
 }

@@ -62,7 +62,7 @@ namespace QuataVik.InternetBank.APIClient
 
 			var url = "qrAuthentication/check";
 
-			QrAuthenticationCheckResult result = client.Post<QrAuthenticationCheckResult>(url, requireAuthorization: false, body: param, contentType: "application/json");
+			QrAuthenticationCheckResult result = client.Post<QrAuthenticationCheckResult>(url, requireAuthorization: false, postBody: param, contentType: "application/json");
 
 			return result;
 		}
@@ -76,7 +76,7 @@ namespace QuataVik.InternetBank.APIClient
 
 			var url = "qrAuthentication/check";
 
-			QrAuthenticationCheckResult result = await client.PostAsync<QrAuthenticationCheckResult>(url, requireAuthorization: false, body: param, contentType: "application/json");
+			QrAuthenticationCheckResult result = await client.PostAsync<QrAuthenticationCheckResult>(url, requireAuthorization: false, postBody: param, contentType: "application/json");
 
 			return result;
 		}
@@ -137,7 +137,7 @@ namespace QuataVik.InternetBank.APIClient.Core
 				["onlyAllowedForCashWithdrawal"] = onlyAllowedForCashWithdrawal
 			};
 
-			List<Branch> result = client.Get<List<Branch>>($"directories/branches", true, parameters: parameters, contentType: "application/json");
+			List<Branch> result = client.Get<List<Branch>>($"directories/branches", true, queryParams: parameters, contentType: "application/json");
 
 			return result;
 		}
@@ -149,7 +149,7 @@ namespace QuataVik.InternetBank.APIClient.Core
 				["onlyAllowedForCashWithdrawal"] = onlyAllowedForCashWithdrawal
 			};
 
-			List<Branch> result = await client.GetAsync<List<Branch>>($"directories/branches", true, parameters: parameters, contentType: "application/json");
+			List<Branch> result = await client.GetAsync<List<Branch>>($"directories/branches", true, queryParams: parameters, contentType: "application/json");
 
 			return result;
 		}
@@ -265,7 +265,7 @@ namespace QuataVik.InternetBank.APIClient.Core
 				["swift"] = swift
 			};
 
-			var result = await client.GetAsync<SwiftBank>("directories/swiftBanks", true, parameters: parameters, contentType: "application/json");
+			var result = await client.GetAsync<SwiftBank>("directories/swiftBanks", true, queryParams: parameters, contentType: "application/json");
 
 			return result;
 		}
@@ -304,10 +304,10 @@ namespace QuataVik.InternetBank.APIClient.Core
 		internal FriendLoanManager(Client client) : base(client) { }
 
 		/// <summary>
-		/// This call uses the v2 route. SearchType defaults to FriendLoanPayment, and all three
+		/// This call uses the v2 route. SearchType defaults to ContractCode, and all three
 		/// values are sent as query parameters.
 		/// </summary>
-		public async Task<FCContract> GetFriendLoanContractAsync(string contractNumber, string passportNumber, FriendCreditSearchType searchType = FriendCreditSearchType.FriendLoanPayment)
+		public async Task<FCContract> GetFriendLoanContractAsync(string contractNumber, string passportNumber, FriendCreditSearchType searchType = FriendCreditSearchType.ContractCode)
 		{
 			var parameters = new Dictionary<string, object>
 			{
@@ -316,7 +316,7 @@ namespace QuataVik.InternetBank.APIClient.Core
 				["SearchType"] = searchType
 			};
 
-			var result = await client.GetAsync<FCContract>("v2/payments/fc/contractDetails", true, parameters: parameters, contentType: "application/json");
+			var result = await client.GetAsync<FCContract>("v2/payments/fc/contractDetails", true, queryParams: parameters, contentType: "application/json");
 
 			return result;
 		}
@@ -346,8 +346,8 @@ namespace QuataVik.InternetBank.APIClient
 			// Two sequential blocking requests with the same currency pair. The plain bank rate
 			// supplies RateValue and RateLabel; everything else in ClientRate comes from the
 			// deviation call. If either request throws, no ClientRate is built.
-			var responseRate = client.Get<Rate>("exchangeRates/bankRate", true, parameters: parameters, contentType: "application/json");
-			var responseDeviationRate = client.Get<Rate>("exchangeRates/bankRateByDeviation", true, parameters: parameters, contentType: "application/json");
+			var responseRate = client.Get<Rate>("exchangeRates/bankRate", true, queryParams: parameters, contentType: "application/json");
+			var responseDeviationRate = client.Get<Rate>("exchangeRates/bankRateByDeviation", true, queryParams: parameters, contentType: "application/json");
 			
 			// Reads only the first entry of AppliedRateDeviationsByAmount, so the server must
 			// return at least one deviation. An empty list throws ArgumentOutOfRangeException
@@ -403,7 +403,7 @@ namespace QuataVik.InternetBank.APIClient
 		/// </summary>
 		public async Task<TaxAuthority> GetTaxAuthorityCodeAsync(string accountNumber, string taxCode)
 		{
-			TaxAuthority result = await client.PostAsync<TaxAuthority>("payments/bp/authorityCode", true, body: new{accountNumber, taxCode}, contentType: "application/json");
+			TaxAuthority result = await client.PostAsync<TaxAuthority>("payments/bp/authorityCode", true, postBody: new{accountNumber, taxCode}, contentType: "application/json");
 
 			return result;
 		}
@@ -426,7 +426,7 @@ namespace QuataVik.InternetBank.APIClient
 		/// </summary>
 		public async Task UpdateIndexesAsync(TemplatesIndexesParams indexesParams)
 		{
-			await client.PostAsync<List<UserAccountIndex>>("templates/updateIndexes", true, body: indexesParams, contentType: "application/json");
+			await client.PostAsync<List<UserAccountIndex>>("templates/updateIndexes", true, postBody: indexesParams, contentType: "application/json");
 		}
 	}
 	#endregion
@@ -449,7 +449,7 @@ namespace QuataVik.InternetBank.APIClient
 
 		public async Task SaveUserPhotoAsync(UserPhoto userPhoto)
 		{
-			await client.PostAsync("userInfo/savePhoto", true, body: userPhoto, contentType: "application/json");
+			await client.PostAsync("userInfo/savePhoto", true, postBody: userPhoto, contentType: "application/json");
 		}
 
 		/// <summary>
@@ -463,7 +463,7 @@ namespace QuataVik.InternetBank.APIClient
 				["PhotoVersion"] = -1
 			};
 
-			UserPhoto? result = await client.GetAsync<UserPhoto>("userInfo/photo", true, parameters: parameters, contentType: "application/json");
+			UserPhoto? result = await client.GetAsync<UserPhoto>("userInfo/photo", true, queryParams: parameters, contentType: "application/json");
 
 			return result;
 		}
@@ -497,7 +497,7 @@ namespace QuataVik.InternetBank.APIClient
 				["DateTo"] = dateTo
 			};
 
-			List<AuditLog> result = client.Get<List<AuditLog>>("auditlog", true, parameters: parameters, contentType: "application/json");
+			List<AuditLog> result = client.Get<List<AuditLog>>("auditlog", true, queryParams: parameters, contentType: "application/json");
 
 			return result;
 		}
@@ -511,7 +511,7 @@ namespace QuataVik.InternetBank.APIClient
 				["DateTo"] = dateTo
 			};
 
-			var result = await client.GetAsync<List<AuditLog>>("auditlog", true, parameters: parameters, contentType: "application/json");
+			var result = await client.GetAsync<List<AuditLog>>("auditlog", true, queryParams: parameters, contentType: "application/json");
 
 			return result;
 		}
@@ -533,7 +533,7 @@ namespace QuataVik.InternetBank.APIClient
 		/// </summary>
 		public async Task SetUserDefaultAccountAsync(string accountNumber)
 		{
-			await client.PostAsync("userParams/updateDefaultAccount", true, body: accountNumber, contentType: "application/json");
+			await client.PostAsync("userParams/updateDefaultAccount", true, postBody: accountNumber, contentType: "application/json");
 		}
 	}
 	#endregion
@@ -576,7 +576,7 @@ namespace QuataVik.InternetBank.APIClient
 				["IgnoreWarnings"] = ignoreWarnings
 			};
 
-			await client.PostAsync("vehicles/save", true, parameters: parameters, body: vehicle, contentType: "application/json");
+			await client.PostAsync("vehicles/save", true, queryParams: parameters, postBody: vehicle, contentType: "application/json");
 		}
 
 		/// <summary>
@@ -584,7 +584,7 @@ namespace QuataVik.InternetBank.APIClient
 		/// </summary>
 		public async Task DeleteVehicleAsync(Vehicle vehicle)
 		{
-			await client.PostAsync("vehicles/delete", true, body: vehicle, contentType: "application/json");
+			await client.PostAsync("vehicles/delete", true, postBody: vehicle, contentType: "application/json");
 		}
 
 	}
@@ -610,7 +610,7 @@ namespace QuataVik.InternetBank.APIClient
 				["Date"] = date
 			};
 
-			ResponseResult<Workday?> result = await client.PostAsync<ResponseResult<Workday?>>("workday/nextWorkDay", true, body: parameters, contentType: "application/json");
+			ResponseResult<Workday?> result = await client.PostAsync<ResponseResult<Workday?>>("workday/nextWorkDay", true, postBody: parameters, contentType: "application/json");
 
 			return result.Value;
 		}
@@ -627,7 +627,7 @@ namespace QuataVik.InternetBank.APIClient
 				["ConsiderCurrentDay"] = considerCurrentDay
 			};
 
-			ResponseResult<Workday?> result = await client.PostAsync<ResponseResult<Workday?>>("workday/nextWorkDayWithoutTime", true, body: parameters, contentType: "application/json");
+			ResponseResult<Workday?> result = await client.PostAsync<ResponseResult<Workday?>>("workday/nextWorkDayWithoutTime", true, postBody: parameters, contentType: "application/json");
 
 			return result.Value;
 		}
@@ -659,7 +659,7 @@ namespace QuataVik.InternetBank.APIClient.Core
 				{"SocialCard", param.SocialCard },
 				{"TaxCode", param.TaxCode },
 			};
-			var result = await client.PostAsync<ResponseResult<List<TaxProperty>>>("garbageCollectionProperties", requireAuthorization: true, body: parameters, contentType: "application/json");
+			var result = await client.PostAsync<ResponseResult<List<TaxProperty>>>("garbageCollectionProperties", requireAuthorization: true, postBody: parameters, contentType: "application/json");
 			return result.Value;
 		}
 
@@ -673,7 +673,7 @@ namespace QuataVik.InternetBank.APIClient.Core
 			{
 				{"Id", param.Id}
 			};
-			var result = await client.PostAsync<ResponseResult<List<TaxDebt>>>("garbageCollectionDebts", requireAuthorization: true, body: parameters, contentType: "application/json");
+			var result = await client.PostAsync<ResponseResult<List<TaxDebt>>>("garbageCollectionDebts", requireAuthorization: true, postBody: parameters, contentType: "application/json");
 			return result.Value;
 		}
 	}

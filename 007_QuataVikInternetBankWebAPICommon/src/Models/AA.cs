@@ -2,6 +2,7 @@ using QuataVik.OnlineBanking.Common.Enums;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using QuataVik.InternetBank.Web.API.Common.Models.Fentevex;
 
 namespace QuataVik.InternetBank.Web.API.Common.Models
 {

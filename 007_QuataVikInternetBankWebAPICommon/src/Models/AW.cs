@@ -1,5 +1,4 @@
 using System;
-using static QuataVik.OnlineBanking.Common.Constants.Ebanking;
 
 namespace QuataVik.InternetBank.Web.API.Common.Models
 {

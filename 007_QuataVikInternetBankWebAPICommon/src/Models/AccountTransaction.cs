@@ -1,5 +1,4 @@
 using QuataVik.OnlineBanking.Common.Enums;
-using QuataVik.OnlineBanking.Common.Structures.Entities;
 using Newtonsoft.Json;
 using System;
 using System.Runtime.InteropServices;

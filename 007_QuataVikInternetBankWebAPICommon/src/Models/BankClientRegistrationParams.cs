@@ -27,17 +27,15 @@ namespace QuataVik.InternetBank.Web.API.Common.Models
         {
             ClientCode = null;
             IpAddress = null;
-            // FailedStep defaults to Success rather than to a "none" value, so a fresh filter
-            // already carries Success for this criterion.
-            FailedStep = RegistrationFailedStep.Success;
-            SelectedClientBankInformationOption = BankClientRegistrationInformationOption.NotSelected;
+            FailedStep = RegistrationFailedStep.NotSet;
+            SelectedClientBankInformationOption = BankClientRegistrationInformationOption.NotSet;
             ClientBankInformation = null;
-            SystemType = SystemType.Default;
+            SystemType = SystemType.NotSet;
             // Both date bounds are nullable, so either end of the range can be left open. Nothing
             // here checks that DateFrom comes before DateTo.
             DateFrom = null;
             DateTo = null;
-            ClientStatus = ClientStatus.None;
+            ClientStatus = ClientStatus.NotSet;
             Mobile = null;
             // GroupId is nullable so that "no group" stays distinct from Guid.Empty.
             GroupId = null;

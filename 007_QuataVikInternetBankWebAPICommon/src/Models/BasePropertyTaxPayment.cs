@@ -2,7 +2,6 @@ using QuataVik.OnlineBanking.Common;
 using QuataVik.OnlineBanking.Common.Enums;
 using Newtonsoft.Json;
 using System.Collections.Generic;
-using static QuataVik.InternetBank.Web.API.Common.Models.Payment12Finance;
 
 namespace QuataVik.InternetBank.Web.API.Common.Models
 {

@@ -21,15 +21,15 @@ namespace QuataVik.InternetBank.Web.API.Common.Models
             // 3-D Secure messages go by SMS unless the payload turns this off, while email starts
             // off.
             Receive3DSecureMessagesViaSms = true;
-            TransactionInfoReceivingOption = CardReceiveTransactionInfoOption.None;
+            TransactionInfoReceivingOption = CardReceiveTransactionInfoOption.NotToReceive;
             Receive3DSecureMessagesViaEmail = false;
             // Null means no minimum amount has been set for transaction alerts.
             TransactionMinAmount = null;
             // Empty strings rather than null, so code can read the contact fields without null
             // checks.
             Mobile = string.Empty;
-            SmsFormat = CardSmsFormat.None;
-            SmsLanguage = CardSmsLanguage.System;
+            SmsFormat = CardSmsFormat.NotSet;
+            SmsLanguage = CardSmsLanguage.NotSet;
             Email = string.Empty;
         }
 

@@ -1,4 +1,3 @@
-using QuataVik.OnlineBanking.Common.Contracts;
 using QuataVik.OnlineBanking.Common.Enums;
 using Newtonsoft.Json;
 using System;

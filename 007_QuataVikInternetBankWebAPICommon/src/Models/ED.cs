@@ -1,4 +1,3 @@
-using QuataVik.OnlineBanking.Common.WebApi;
 
 namespace QuataVik.InternetBank.Web.API.Common.Models
 {

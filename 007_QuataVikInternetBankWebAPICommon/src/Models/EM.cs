@@ -1,5 +1,4 @@
 using QuataVik.OnlineBanking.Common.Alronor;
-using QuataVik.OnlineBanking.Common.WebApi;
 using System;
 
 namespace QuataVik.InternetBank.Web.API.Common.Models

@@ -1,4 +1,3 @@
-using QuataVik.OnlineBanking.Web.API.Common.Param.Constructs;
 
 namespace QuataVik.InternetBank.Web.API.Common.Models
 {

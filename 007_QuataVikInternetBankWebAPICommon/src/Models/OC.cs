@@ -1,6 +1,5 @@
 using QuataVik.OnlineBanking.Common;
 using QuataVik.OnlineBanking.Common.Enums;
-using CalcService;
 using System.Collections.Generic;
 
 namespace QuataVik.InternetBank.Web.API.Common.Models

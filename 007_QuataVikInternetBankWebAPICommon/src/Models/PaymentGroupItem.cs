@@ -9,12 +9,11 @@ namespace QuataVik.InternetBank.Web.API.Common.Models
     public class PaymentGroupItem
     {
         /// <summary>
-        /// UtilityType starts as None so that items which are not utilities do not depend on the
-        /// enum's zero member.
+        /// UtilityType starts as Unknown, the enum's zero member, for items which are not utilities.
         /// </summary>
         public PaymentGroupItem()
         {
-            this.UtilityType = UtilityType.None;
+            this.UtilityType = UtilityType.Unknown;
         }
 
         private string _Code;

@@ -266,7 +266,7 @@ namespace QuataVik.InternetBank.Web.API.Common.Models
         /// </summary>
         public PF()
         {
-            ReceiverLegalStatus = ClientStatus.Individual;
+            ReceiverLegalStatus = ClientStatus.Natural;
         }
 
         string _PayerPartyIdentifierCode;

@@ -13,14 +13,14 @@ namespace QuataVik.InternetBank.Web.API.Common.Models
         private string _TaxCode;
 
         /// <summary>
-        /// Every string starts empty rather than null and Type starts as NotSpecified. A fresh
+        /// Every string starts empty rather than null and Type starts as NotSet. A fresh
         /// criteria object therefore serializes with all fields present, and callers can test for
         /// empty without a null check.
         /// </summary>
         public TaxPropertyCriteria()
         {
             Id = string.Empty;
-            Type = TaxPropertyType.NotSpecified;
+            Type = TaxPropertyType.NotSet;
             TransportPlateNo = string.Empty;
             TransportTechPassportNo = string.Empty;
             PassportNo = string.Empty;

@@ -1,5 +1,7 @@
 namespace ServiceReference1
 {
+    using QuataVik.TaxService.Models.XML.AccDoc;
+
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]

@@ -11,8 +11,8 @@ namespace ServiceReference1
         
         // CODEGEN: Generating message contract since the operation registerSignedAccDoc is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="registerSignedAccDoc", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericAuthenticatedRequest))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericResponse))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericAuthenticatedRequest))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericResponse))]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         registerSignedAccDocResponse1 registerSignedAccDoc(registerSignedAccDocRequest1 request);
         
@@ -21,8 +21,8 @@ namespace ServiceReference1
         
         // CODEGEN: Generating message contract since the operation resignAccDocBySupplier is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="resignAccDocBySupplier", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericAuthenticatedRequest))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericResponse))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericAuthenticatedRequest))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericResponse))]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         resignAccDocBySupplierResponse1 resignAccDocBySupplier(resignAccDocBySupplierRequest1 request);
         
@@ -31,8 +31,8 @@ namespace ServiceReference1
         
         // CODEGEN: Generating message contract since the operation checkInvalidateAccDoc is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="checkInvalidateAccDoc", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericAuthenticatedRequest))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericResponse))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericAuthenticatedRequest))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericResponse))]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         checkInvalidateAccDocResponse1 checkInvalidateAccDoc(checkInvalidateAccDocRequest1 request);
         
@@ -41,8 +41,8 @@ namespace ServiceReference1
         
         // CODEGEN: Generating message contract since the operation checkAccDocDeletePermition is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="checkAccDocDeletePermition", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericAuthenticatedRequest))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericResponse))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericAuthenticatedRequest))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericResponse))]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         checkAccDocDeletePermitionResponse1 checkAccDocDeletePermition(checkAccDocDeletePermitionRequest1 request);
         
@@ -51,8 +51,8 @@ namespace ServiceReference1
         
         // CODEGEN: Generating message contract since the operation invalidateAccDoc is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="invalidateAccDoc", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericAuthenticatedRequest))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericResponse))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericAuthenticatedRequest))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericResponse))]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         invalidateAccDocResponse1 invalidateAccDoc(invalidateAccDocRequest1 request);
         
@@ -61,8 +61,8 @@ namespace ServiceReference1
         
         // CODEGEN: Generating message contract since the operation confirmAccDocInvalidationRequest is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="confirmAccDocInvalidationRequest", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericAuthenticatedRequest))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericResponse))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericAuthenticatedRequest))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericResponse))]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         confirmAccDocInvalidationRequestResponse1 confirmAccDocInvalidationRequest(confirmAccDocInvalidationRequestRequest1 request);
         
@@ -71,8 +71,8 @@ namespace ServiceReference1
         
         // CODEGEN: Generating message contract since the operation rejectAccDocInvalidationRequest is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="rejectAccDocInvalidationRequest", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericAuthenticatedRequest))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericResponse))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericAuthenticatedRequest))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericResponse))]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         rejectAccDocInvalidationRequestResponse1 rejectAccDocInvalidationRequest(rejectAccDocInvalidationRequestRequest1 request);
         
@@ -81,8 +81,8 @@ namespace ServiceReference1
         
         // CODEGEN: Generating message contract since the operation deleteAccDocRequest is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="deleteAccDocRequest", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericAuthenticatedRequest))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericResponse))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericAuthenticatedRequest))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericResponse))]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         deleteAccDocRequestResponse1 deleteAccDocRequest(deleteAccDocRequestRequest1 request);
         
@@ -91,8 +91,8 @@ namespace ServiceReference1
         
         // CODEGEN: Generating message contract since the operation checkOverdueInvalidateAccDoc is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="checkOverdueInvalidateAccDoc", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericAuthenticatedRequest))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericResponse))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericAuthenticatedRequest))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericResponse))]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         checkOverdueInvalidateAccDocResponse1 checkOverdueInvalidateAccDoc(checkOverdueInvalidateAccDocRequest1 request);
         
@@ -101,8 +101,8 @@ namespace ServiceReference1
         
         // CODEGEN: Generating message contract since the operation overdueInvalidateAccDoc is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="overdueInvalidateAccDoc", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericAuthenticatedRequest))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericResponse))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericAuthenticatedRequest))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericResponse))]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         overdueInvalidateAccDocResponse1 overdueInvalidateAccDoc(overdueInvalidateAccDocRequest1 request);
         
@@ -111,8 +111,8 @@ namespace ServiceReference1
         
         // CODEGEN: Generating message contract since the operation checkRevokeAccDocSignature is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="checkRevokeAccDocSignature", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericAuthenticatedRequest))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericResponse))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericAuthenticatedRequest))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericResponse))]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         checkRevokeAccDocSignatureResponse checkRevokeAccDocSignature(checkRevokeAccDocSignatureRequest1 request);
         
@@ -121,8 +121,8 @@ namespace ServiceReference1
         
         // CODEGEN: Generating message contract since the operation revokeAccDocSignature is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="revokeAccDocSignature", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericAuthenticatedRequest))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(QuataVik.TaxService.Models.XML.AccDoc.GenericResponse))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericAuthenticatedRequest))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(GenericResponse))]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         revokeAccDocSignatureResponse revokeAccDocSignature(revokeAccDocSignatureRequest1 request);
         

@@ -1,4 +1,6 @@
 namespace ServiceReference1 {
+    using QuataVik.TaxService.Models.XML;
+
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]

@@ -1,4 +1,8 @@
 namespace ServiceReference1 {
+    using QuataVik.TaxService.Models.XML.AccDoc;
+    using SignableData = QuataVik.TaxService.Models.XML.SignableData;
+    using OnBehalfOfSupplierInfo = QuataVik.TaxService.Models.XML.OnBehalfOfSupplierInfo;
+
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]

@@ -109,6 +109,21 @@ namespace QuataVik.OnlineBanking.Common.Enums
         [SystemType(true)]
         OwnApplication,
 
+        /// <summary> Kinds the internet-bank API client sends in X-System (011 ClientBase, 025 Client) </summary>
+        Desktop,
+        InternetBankingMobile,
+        InternetBankingMobileJs,
+        InternetBankingMobileWeb,
+        InternetBankingMobileReact,
+        InternetBankingMobileWindows,
+        InternetBankingMobileWP,
+        InternetBankingMobileAndroid,
+        InternetBankingMobileiOS,
+        InternetBankingMobileMiniIOS,
+        InternetBankingMobileMiniAndroid,
+        ApiClients,
+        ApiClientsHarcelenmish,
+
         /// <summary> Все интерфейсы </summary>
         All = 255
     }

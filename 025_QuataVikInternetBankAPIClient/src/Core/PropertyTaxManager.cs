@@ -26,7 +26,7 @@ public class PropertyTaxManager : BaseManager
         };
         // Posted as a JSON body despite the queryParams name, with the second argument set to true
         // like every other call here.
-        var response = await client.PostAsync<ResponseResult<List<PropertyTaxDebt>>>("propertyTaxDebts", true, body: queryParams, contentType: "application/json");
+        var response = await client.PostAsync<ResponseResult<List<PropertyTaxDebt>>>("propertyTaxDebts", true, postBody: queryParams, contentType: "application/json");
         // Only the Value of the ResponseResult wrapper is returned; any other fields in the
         // wrapper are dropped.
         return response.Value;

@@ -14,7 +14,7 @@ public class RubTransferManager : BaseManager
     /// </summary>
     public async Task<PR> TransliterateFromRussianToEnglish(PR document)
     {
-        var result = await client.PostAsync<PR>("payments/pr/transliterateFromRussianToEnglish", true, body: document, contentType: "application/json");
+        var result = await client.PostAsync<PR>("payments/pr/transliterateFromRussianToEnglish", true, postBody: document, contentType: "application/json");
         return result;
     }
 
@@ -23,7 +23,7 @@ public class RubTransferManager : BaseManager
     /// </summary>
     public async Task<PR> TransliterateFromEnglishToRussian(PR document)
     {
-        var result = await client.PostAsync<PR>("payments/pr/transliterateFromEnglishToRussian", true, body: document, contentType: "application/json");
+        var result = await client.PostAsync<PR>("payments/pr/transliterateFromEnglishToRussian", true, postBody: document, contentType: "application/json");
         return result;
     }
 }

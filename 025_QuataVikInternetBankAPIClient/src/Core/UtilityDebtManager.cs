@@ -22,7 +22,7 @@ public class UtilityDebtManager: BaseManager
     /// </summary>
     public async Task<List<CommunalDebt>> GetUtilityDebtsV2Async(CommunalDebtParams communalDebtParams)
     {
-        var response = await this.client.PostAsync<List<CommunalDebt>>("v2/communaldebts", true, body: communalDebtParams, contentType: "application/json");
+        var response = await this.client.PostAsync<List<CommunalDebt>>("v2/communaldebts", true, postBody: communalDebtParams, contentType: "application/json");
         return response;
     }
 }

@@ -25,8 +25,11 @@ namespace QuataVik.TaxService
     public class ApiClient
     {
         public const String Bearer = "Bearer";
-        public const String BaseUrl = "https://e-invoicing.taxservice.am";
-        public const String BaseUrlTest = "https://pl-e-invoicing.taxservice.am";
+        /// <summary>
+        /// Addresses of the live and the test server; a setting may point them elsewhere.
+        /// </summary>
+        public static String BaseUrl = "https://e-invoicing.taxservice.am";
+        public static String BaseUrlTest = "https://pl-e-invoicing.taxservice.am";
         /// <summary>
         /// Sent as the cookie value for ordinary requests; while null, the cookie goes out as
         /// "jwt-auth-token=" with nothing after it.

@@ -388,7 +388,7 @@ namespace QuataVik.TaxService
 			{
 				tin, checkDate
 			};
-			var result = await ExecuteAsync<TINInfo>(HttpMethod.Post, url.ToString(), cancellationToken, body: model);
+			var result = await ExecuteAsync<TINInfo>(HttpMethod.Post, url.ToString(), cancellationToken, requestObject: model);
 			// Exit code "11" means the service did not recognise the taxpayer number, so the
 			// caller gets null instead of an error object.
 			if (result.ExitCode == wrongTinExitCode)

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace QuataVik.TaxService
 {
-	public class UrlQuery
+	public class UrlQuery : System.Collections.IEnumerable
 	{
 		/// <summary>
 		/// A list is used instead of a dictionary so that repeated names and insertion order are
@@ -90,6 +90,8 @@ namespace QuataVik.TaxService
 		{
 			parameters.Add(new Tuple<string, string>(name, value.ToString()));
 		}
+
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => parameters.GetEnumerator();
 
 		public override string ToString()
 		{

@@ -365,6 +365,8 @@ namespace QuataVik.TaxService
 								return TaxDocType.Invoice;
 							case "ExportedAccDocData":
 								return TaxDocType.AccDoc;
+							default:
+								return TaxDocType.None;
 						}
 					}
 				}

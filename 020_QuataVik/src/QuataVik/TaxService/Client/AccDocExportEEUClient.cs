@@ -150,7 +150,7 @@ public class AccDocExportEEUClient
 
             // For plain invoices the caption comes from the invoice subtype, for other accounting
             // documents from the document type.
-            string accDocType = existDoc.AccDocType == AccDocType.Invoice ? EncodeDecodeTypes.GetInvoiceCaption(existDoc.InvoiceType) : EncodeDecodeTypes.GetAccDocCaption(existDoc.AccDocType);
+            string accDocType = existDoc.AccDocType == AccDocType.None ? EncodeDecodeTypes.GetInvoiceCaption(existDoc.InvoiceType) : EncodeDecodeTypes.GetAccDocCaption(existDoc.AccDocType);
 
             // Reached only when the id already belongs to a document of another type; the message
             // names that type and its delivery date, read from the existing document rather than

@@ -3,6 +3,8 @@ using QuataVik.TaxService.Extensions;
 using QuataVik.TaxService.Models;
 using QuataVik.TaxService.Models.AccDocs;
 using QuataVik.TaxService.Models.XML;
+using IdentityType = QuataVik.TaxService.Enums.IdentityType;
+using SocialCostType = QuataVik.TaxService.Enums.SocialCostType;
 
 namespace QuataVik.TaxService.Client
 {

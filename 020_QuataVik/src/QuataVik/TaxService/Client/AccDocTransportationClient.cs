@@ -188,7 +188,7 @@ namespace QuataVik.TaxService.Client
                 {
                     // Invoices are captioned by their invoice type, other documents by their
                     // accounting-document type.
-                    string err = res.AccDocType == Enums.AccDocType.Invoice ? Enums.EncodeDecodeTypes.GetInvoiceCaption(res.InvoiceType) : Enums.EncodeDecodeTypes.GetAccDocCaption(res.AccDocType);
+                    string err = res.AccDocType == Enums.AccDocType.None ? Enums.EncodeDecodeTypes.GetInvoiceCaption(res.InvoiceType) : Enums.EncodeDecodeTypes.GetAccDocCaption(res.AccDocType);
                     // DeliveredAt is read through .Value, so a conflicting document without a
                     // delivery date raises InvalidOperationException here instead of the
                     // ApiException.

@@ -267,7 +267,7 @@ public class InvoiceExciseClient
 
             // For Acc invoices the caption comes from AccDocType; for other types it comes from
             // InvoiceType.
-            var doctype = existDoc.InvoiceType == InvoiceType.Acc ? existDoc.AccDocType.GetAccDocCaption() : existDoc.InvoiceType.GetInvoiceCaption();
+            var doctype = existDoc.InvoiceType == InvoiceType.None ? existDoc.AccDocType.GetAccDocCaption() : existDoc.InvoiceType.GetInvoiceCaption();
 
             // DeliveredAt of the existing invoice is read with .Value, so a null there throws
             // InvalidOperationException instead of ApiException.

@@ -3,6 +3,7 @@ using QuataVik.TaxService.Extensions;
 using QuataVik.TaxService.Models;
 using QuataVik.TaxService.Models.Invoices;
 using QuataVik.TaxService.Models.XML;
+using Good = QuataVik.TaxService.Models.Invoices.Good;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -348,7 +349,7 @@ public class InvoiceGoodsClient
                 {
                     // For regular invoices the accounting document type gives the caption; other
                     // types use the invoice type caption.
-                    var findDocDesc = findDoc.InvoiceType == InvoiceType.Regular
+                    var findDocDesc = findDoc.InvoiceType == InvoiceType.None
                         ? EncodeDecodeTypes.GetAccDocCaption(findDoc.AccDocType)
                         : EncodeDecodeTypes.GetInvoiceCaption(findDoc.InvoiceType);
                     throw new ApiException(string.Format(Resources.Get(ResourceKey.OtherTypeDocAlreadyExist), findDoc.DeliveredAt.Value.FormatDDMMYY(), findDocDesc, doc.Id.ToString()));

@@ -214,7 +214,7 @@ namespace QuataVik.TaxService.Client
                 {
                     // Accountant documents are captioned by their sub-type; every other type by
                     // the invoice type.
-                    string docTypeCaption = taxDoc.InvoiceType == InvoiceType.AccountantDocument ? EncodeDecodeTypes.GetAccDocCaption(taxDoc.AccDocType) : EncodeDecodeTypes.GetInvoiceCaption(taxDoc.InvoiceType);
+                    string docTypeCaption = taxDoc.InvoiceType == InvoiceType.None ? EncodeDecodeTypes.GetAccDocCaption(taxDoc.AccDocType) : EncodeDecodeTypes.GetInvoiceCaption(taxDoc.InvoiceType);
                     // DeliveredAt of the stored document is read through Value, so a stored
                     // document without that date throws here instead of giving this message.
                     throw new ApiException(String.Format(Resources.Get(ResourceKey.OtherTypeDocAlreadyExist), taxDoc.DeliveredAt.Value.FormatDDMMYY(), docTypeCaption, doc.Id));

@@ -5,6 +5,8 @@ namespace QuataVik.TaxService.Client
     using QuataVik.TaxService.Models;
     using QuataVik.TaxService.Models.Invoices;
     using QuataVik.TaxService.Models.XML;
+    using IdentityType = QuataVik.TaxService.Enums.IdentityType;
+    using SocialCostType = QuataVik.TaxService.Enums.SocialCostType;
     using System;
     using System.Collections.Generic;
     using System.Net.Http;
@@ -221,7 +223,7 @@ namespace QuataVik.TaxService.Client
                 {
                     // Accountant documents are captioned by their sub-type; other types by the
                     // invoice type.
-                    string docTypeCaption = taxDoc.InvoiceType == InvoiceType.AccountantDocument ? EncodeDecodeTypes.GetAccDocCaption(taxDoc.AccDocType) : EncodeDecodeTypes.GetInvoiceCaption(taxDoc.InvoiceType);
+                    string docTypeCaption = taxDoc.InvoiceType == InvoiceType.None ? EncodeDecodeTypes.GetAccDocCaption(taxDoc.AccDocType) : EncodeDecodeTypes.GetInvoiceCaption(taxDoc.InvoiceType);
                     // DeliveredAt of the stored document is read through Value, so a stored
                     // document without that date throws here instead of giving this message.
                     throw new ApiException(String.Format(Resources.Get(ResourceKey.OtherTypeDocAlreadyExist), taxDoc.DeliveredAt.Value.FormatDDMMYY(), docTypeCaption, doc.Id));

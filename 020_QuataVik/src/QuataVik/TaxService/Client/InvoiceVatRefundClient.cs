@@ -204,7 +204,7 @@ namespace QuataVik.TaxService.Client
 
                 // Accounting documents are captioned by their sub-type, since the invoice type
                 // alone would only say they are accounting documents.
-                string docType = taxDoc.InvoiceType == InvoiceType.AccDocs ?
+                string docType = taxDoc.InvoiceType == InvoiceType.None ?
                     taxDoc.AccDocType.GetAccDocCaption() : taxDoc.InvoiceType.GetInvoiceCaption();
 
                 // DeliveredAt is read with .Value here, so an existing document of another type

@@ -1,9 +1,9 @@
 using QuataVik.TaxService.Models.AccDocs;
 using QuataVik.TaxService.Models.Invoices;
 using QuataVik.TaxService.Models.XML;
+using Good = QuataVik.TaxService.Models.Invoices.Good;
 using QuataVik.TaxService.Models.XML.AccDoc;
 using QuataVik.TaxService.Models;
-using QuataVik.TaxService.Models.XML.EEUDoc;
 using QuataVik.TaxService.Models.Dispatcher;
 using QuataVik.TaxService.Enums;
 
@@ -981,22 +981,22 @@ namespace QuataVik.TaxService.Client
         public List<InvoiceBase> GetInvoicesFromXML(string fileFullName)
         {
             List<InvoiceBase> invoiceBases = new List<InvoiceBase>();
-            InvoiceApiXML xml = XMLExport.GetInvoiceFromXMLFile(fileFullName);
+            ExportedData xml = XMLExport.GetInvoiceFromXMLFile(fileFullName);
             // Only signed invoice entries are converted. Other item kinds and unknown invoice
             // types are skipped without error, so the result can be shorter than the file.
             foreach (object item in xml.Items)
                 if (item is SignedData data && data.Data.SignableData is Invoice inv)
                 {
-                    if (inv.Type == (int)Enums.DocumentType.Goods)
+                    if (inv.Type == (int)Enums.XMLInvoiceDocType.Goods)
                         invoiceBases.Add(Converter.ConvertXMLInvoiceToGood(data));
 
-                    else if (inv.Type == (int)Enums.DocumentType.Excise)
+                    else if (inv.Type == (int)Enums.XMLInvoiceDocType.Excise)
                         invoiceBases.Add(Converter.ConvertXMLInvoiceToExcise(data));
 
-                    else if (inv.Type == (int)Enums.DocumentType.Services)
+                    else if (inv.Type == (int)Enums.XMLInvoiceDocType.Services)
                         invoiceBases.Add(Converter.ConvertXMLInvoiceToService(data));
 
-                    else if (inv.Type == (int)Enums.DocumentType.Leasing)
+                    else if (inv.Type == (int)Enums.XMLInvoiceDocType.Leasing)
                         invoiceBases.Add(Converter.ConvertXMLInvoiceToLeasing(data));
                 }
 
@@ -1083,17 +1083,17 @@ namespace QuataVik.TaxService.Client
         public List<AccDocBase> GetAccDocsFromXML(string fileFullName)
         {
             List<AccDocBase> accDocBase = new List<AccDocBase>();
-            AccDocApiXML xmlFile = XMLExport.GetAccDocFromXMLFile(fileFullName);
+            ExportedAccDocData xmlFile = XMLExport.GetAccDocFromXMLFile(fileFullName);
             // Only signed accounting document entries of the three known types are converted.
             // Everything else is skipped.
             foreach (object xmlItem in xmlFile.Items)
                 if (xmlItem is SignedAccDocData data && data.Data.SignableData is AccountingDocument acc)
                 {
-                    if (acc.Type == (int)Enums.AccDocumentType.Goods)
+                    if (acc.Type == (int)Enums.XMLAccDocType.AccDocGoods)
                         accDocBase.Add(Converter.ConvertXMLAccDocToAccDocGood(data));
-                    else if (acc.Type == (int)Enums.AccDocumentType.Services)
+                    else if (acc.Type == (int)Enums.XMLAccDocType.AccDocServices)
                         accDocBase.Add(Converter.ConvertXMLAccDocToAccDocService(data));
-                    else if (acc.Type == (int)Enums.AccDocumentType.Transportation)
+                    else if (acc.Type == (int)Enums.XMLAccDocType.AccDocTransportation)
                         accDocBase.Add(Converter.ConvertXMLAccDocToAccDocTransportation(data));
                 }
 

@@ -189,7 +189,7 @@ public static class EncodeDecodeTypes
     /// <param name="value"></param>
     /// <returns></returns>
     /// <exception cref="ArgumentException"></exception>
-    public static string GetInvoiceCaption(InvoiceType value)
+    public static string GetInvoiceCaption(this InvoiceType value)
     {
         // Captions are looked up per call through Resources, so the text follows whatever culture
         // that lookup uses.
@@ -255,7 +255,7 @@ public static class EncodeDecodeTypes
     /// <param name="value"></param>
     /// <returns></returns>
     /// <exception cref="ArgumentException"></exception>
-    public static string GetAccDocCaption(AccDocType value)
+    public static string GetAccDocCaption(this AccDocType value)
     {
         // None gives an empty caption, and values outside the enum throw.
         return value switch
@@ -324,7 +324,7 @@ public static class EncodeDecodeTypes
     /// <param name="value"></param>
     /// <returns></returns>
     /// <exception cref="ArgumentException"></exception>
-    public static string GetStatusCaption(Status value)
+    public static string GetStatusCaption(this Status value)
     {
         // The caption keys differ from the member names. Issued shows as SubjectToApproval and
         // Approved as ApprovedByBuyer. WaitingInvalidationAcceptance shares the PendingCnclSt

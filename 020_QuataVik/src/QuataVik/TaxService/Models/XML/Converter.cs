@@ -271,7 +271,7 @@ namespace QuataVik.TaxService.Models.XML
 
 
         //API excise invoice to xml invoice
-        public static Invoice ConvertExciseToXMLInvoice(Models.Invoices.Excise apiModel)
+        public static Invoice ConvertExciseToXMLInvoice(this Models.Invoices.Excise apiModel)
         {
             return ConvertExciseToXMLInvoice(new List<Models.Invoices.Excise>() { apiModel })[0];
         }
@@ -279,7 +279,7 @@ namespace QuataVik.TaxService.Models.XML
         /// Same shape as the goods converter, with excise amounts and rates added per item and in
         /// the total.
         /// </summary>
-        public static List<Invoice> ConvertExciseToXMLInvoice(List<Models.Invoices.Excise> apiModels)
+        public static List<Invoice> ConvertExciseToXMLInvoice(this List<Models.Invoices.Excise> apiModels)
         {
             List<Invoice> xmlModels = new List<Invoice>();
             foreach (Models.Invoices.Excise apiModel in apiModels)
@@ -1040,7 +1040,7 @@ namespace QuataVik.TaxService.Models.XML
             //correction type
             if (xmlModel.GeneralInfo.AdjustmentDiffFlagSpecified)
             {
-                apiModel.CorrectionType = xmlModel.GeneralInfo.AdjustmentDiffFlag == 1 ? Enums.CorrectionType.Additive : Enums.CorrectionType.Subtractive;
+                apiModel.CorrectionType = xmlModel.GeneralInfo.AdjustmentDiffFlag == 1 ? Enums.CorrectionType.Increasing : Enums.CorrectionType.Decreasing;
             }
 
             //Invoice Items
@@ -1208,7 +1208,7 @@ namespace QuataVik.TaxService.Models.XML
             //correction type
             if (xmlModel.GeneralInfo.AdjustmentDiffFlagSpecified)
             {
-                apiModel.CorrectionType = xmlModel.GeneralInfo.AdjustmentDiffFlag == 1 ? Enums.CorrectionType.Additive : Enums.CorrectionType.Subtractive;
+                apiModel.CorrectionType = xmlModel.GeneralInfo.AdjustmentDiffFlag == 1 ? Enums.CorrectionType.Increasing : Enums.CorrectionType.Decreasing;
             }
 
             //Invoice Items
@@ -1377,7 +1377,7 @@ namespace QuataVik.TaxService.Models.XML
             //correction type
             if (xmlModel.GeneralInfo.AdjustmentDiffFlagSpecified)
             {
-                apiModel.CorrectionType = xmlModel.GeneralInfo.AdjustmentDiffFlag == 1 ? Enums.CorrectionType.Additive : Enums.CorrectionType.Subtractive;
+                apiModel.CorrectionType = xmlModel.GeneralInfo.AdjustmentDiffFlag == 1 ? Enums.CorrectionType.Increasing : Enums.CorrectionType.Decreasing;
             }
 
             //Invoice Items
@@ -1731,7 +1731,7 @@ namespace QuataVik.TaxService.Models.XML
 
 
         //API Service accounting document to xml accounting document
-        public static AccDoc.AccountingDocument ConvertServiceToXMLAccDoc(Models.AccDocs.AccDocServices apiModel)
+        public static AccDoc.AccountingDocument ConvertServiceToXMLAccDoc(this Models.AccDocs.AccDocServices apiModel)
         {
             return ConvertServiceToXMLAccDoc(new List<Models.AccDocs.AccDocServices>() { apiModel })[0];
         }
@@ -1739,7 +1739,7 @@ namespace QuataVik.TaxService.Models.XML
         /// Services accounting document: same insuring-employer and social-cost rules as the
         /// service invoice.
         /// </summary>
-        public static List<AccDoc.AccountingDocument> ConvertServiceToXMLAccDoc(List<Models.AccDocs.AccDocServices> apiModels)
+        public static List<AccDoc.AccountingDocument> ConvertServiceToXMLAccDoc(this List<Models.AccDocs.AccDocServices> apiModels)
         {
             List<AccDoc.AccountingDocument> xmlModels = new List<AccDoc.AccountingDocument>();
             foreach (Models.AccDocs.AccDocServices apiModel in apiModels)
@@ -2161,7 +2161,7 @@ namespace QuataVik.TaxService.Models.XML
             //correction type
             if (xmlModel.GeneralInfo.AdjustmentDiffFlagSpecified)
             {
-                apiModel.CorrectionType = xmlModel.GeneralInfo.AdjustmentDiffFlag == 1 ? Enums.CorrectionType.Additive : Enums.CorrectionType.Subtractive;
+                apiModel.CorrectionType = xmlModel.GeneralInfo.AdjustmentDiffFlag == 1 ? Enums.CorrectionType.Increasing : Enums.CorrectionType.Decreasing;
             }
 
             //Accounting document Items
@@ -2311,7 +2311,7 @@ namespace QuataVik.TaxService.Models.XML
             //correction type
             if (xmlModel.GeneralInfo.AdjustmentDiffFlagSpecified)
             {
-                apiModel.CorrectionType = xmlModel.GeneralInfo.AdjustmentDiffFlag == 1 ? Enums.CorrectionType.Additive : Enums.CorrectionType.Subtractive;
+                apiModel.CorrectionType = xmlModel.GeneralInfo.AdjustmentDiffFlag == 1 ? Enums.CorrectionType.Increasing : Enums.CorrectionType.Decreasing;
             }
 
             //Accounting document Items

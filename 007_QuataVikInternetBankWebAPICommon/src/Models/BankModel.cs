@@ -1,0 +1,9 @@
+namespace QuataVik.InternetBank.Web.API.Common.Models
+{
+    /// <summary>
+    /// A bank of the directories/banks list; no member is read by the client.
+    /// </summary>
+    public class BankModel
+    {
+    }
+}
