@@ -8,9 +8,7 @@ using System.Text.Json;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
 using QuataVik.SME.Trade.AddIn.Client;
-using QuataVik.SME.Trade.AddIn.Client.Models.Common;
 using System.Reflection.Emit;
-using QuataVik.SME.Trade.AddIn.Client.DataAccess.Common;
 using System.Runtime.InteropServices;
 
 namespace QuataVik.SME.Trade.AddIn

@@ -2490,7 +2490,7 @@ namespace QuataVik.SME.Trade.AddIn
                     partner.SettlementAccounts.Add(splAcc);
                 }
 
-                Client.TradeApiClient oApiClient = TradeSettings.CreateApiClient();
+                TradeAddInClient oApiClient = TradeSettings.CreateApiClient();
                 oApiClient.ExchangeRoutes.Import(partner);
 
                 // Reached only when the import did not throw.
@@ -2546,7 +2546,7 @@ namespace QuataVik.SME.Trade.AddIn
                     }
                 }
 
-                Client.TradeApiClient oApiClient = TradeSettings.CreateApiClient();
+                TradeAddInClient oApiClient = TradeSettings.CreateApiClient();
                 // The partner object is sent with whatever other fields the caller set, including
                 // ones left at their defaults.
                 oApiClient.ExchangeRoutes.Edit(partner);
@@ -2634,7 +2634,7 @@ namespace QuataVik.SME.Trade.AddIn
                     BonusCardCanceled = bonusCardCanceled
                 };
 
-                Client.TradeApiClient oApiClient = TradeSettings.CreateApiClient();
+                TradeAddInClient oApiClient = TradeSettings.CreateApiClient();
                 oApiClient.ExchangeRoutes.Import(contract);
 
                 _lastErrorMessage = "";
@@ -2737,7 +2737,7 @@ namespace QuataVik.SME.Trade.AddIn
                     contract.BonusCardValidPeriodEnd = bonCardValEndDate;
                 }
 
-                Client.TradeApiClient oApiClient = TradeSettings.CreateApiClient();
+                TradeAddInClient oApiClient = TradeSettings.CreateApiClient();
                 oApiClient.ExchangeRoutes.Edit(contract);
 
                 _lastErrorMessage = "";
@@ -2781,7 +2781,7 @@ namespace QuataVik.SME.Trade.AddIn
                 }
                 partner.SettlementAccounts.Add(partnerSettlementAccount);
 
-                Client.TradeApiClient oApiClient = TradeSettings.CreateApiClient();
+                TradeAddInClient oApiClient = TradeSettings.CreateApiClient();
                 oApiClient.ExchangeRoutes.ImportSettlementAccount(partner);
 
                 _lastErrorMessage = "";
@@ -2841,7 +2841,7 @@ namespace QuataVik.SME.Trade.AddIn
                     good.Image = Convert.ToBase64String(ReadFileToByteArray(imagePath));
                 }
 
-                Client.TradeApiClient oApiClient = TradeSettings.CreateApiClient();
+                TradeAddInClient oApiClient = TradeSettings.CreateApiClient();
                 oApiClient.ExchangeRoutes.Import(good);
 
                 _lastErrorMessage = "";
@@ -2975,7 +2975,7 @@ namespace QuataVik.SME.Trade.AddIn
                 // Unlike the other fields, BarCode is always assigned. A blank or null barCode
                 // argument therefore overwrites whatever the caller set on the model.
                 good.BarCode = barCode;
-                Client.TradeApiClient oApiClient = TradeSettings.CreateApiClient();
+                TradeAddInClient oApiClient = TradeSettings.CreateApiClient();
                 oApiClient.ExchangeRoutes.Edit(good);
 
                 _lastErrorMessage = "";

@@ -7,6 +7,10 @@ namespace QuataVik.SME.Core.AddIn
     {
         PreserveState = 0,
         MakeDraft = 1,
-        MakeRegistered = 2
+        MakeRegistered = 2,
+        /// <summary>
+        /// What the add-in's exchange routes send for a new entity: its state as imported.
+        /// </summary>
+        Create = PreserveState
     }
 }

@@ -273,6 +273,15 @@ namespace QuataVik.SME.Core.AddIn {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to PLU code can not be negative.
+        /// </summary>
+        public static string PLUCodeNegetivValueErrorMessage {
+            get {
+                return ResourceManager.GetString("PLUCodeNegetivValueErrorMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Intermediate reports&amp;Balans.
         /// </summary>
         public static string ReportPeriod {

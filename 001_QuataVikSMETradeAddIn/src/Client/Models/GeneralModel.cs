@@ -2,7 +2,7 @@ namespace QuataVik.SME.Trade.AddIn.Client.Models
 {
     using System;
     using System.Collections.Generic;
-    using QuataVik.SME.Trade.AddIn.Client.Enums;
+    using static QuataVik.SME.Trade.AddIn.Enums;
     using QuataVik.SME.Trade.AddIn.Client.Models;
 
     /// <summary>

@@ -2,7 +2,6 @@ namespace QuataVik.SME.Trade.AddIn.Client.Models
 {
     using System;
     using System.Collections.Generic;
-    using QuataVik.SME.Trade.AddIn.Client.Enums;
     using QuataVik.SME.Trade.AddIn.Client.Models;
 
     /// <summary>

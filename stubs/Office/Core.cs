@@ -1,0 +1,21 @@
+// Stand-in for Office core (Microsoft.Office.Core): the ribbon types the add-in implements and
+// receives. The host side is in Tools.cs (AddInBase.LoadRibbon, Ribbon.Click).
+namespace Microsoft.Office.Core
+{
+    public interface IRibbonExtensibility
+    {
+        string GetCustomUI(string RibbonID);
+    }
+
+    public interface IRibbonUI
+    {
+        void Invalidate();
+    }
+
+    public interface IRibbonControl
+    {
+        string Id { get; }
+        object Context { get; }
+        string Tag { get; }
+    }
+}
