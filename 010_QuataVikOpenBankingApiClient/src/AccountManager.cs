@@ -17,11 +17,11 @@ public class AccountManager : BaseManager
 	}
 
 	/// <summary>
-	/// By default returns only active accounts with Admin access; balanceDate null leaves the date
+	/// By default returns only active accounts with FullControl access; balanceDate null leaves the date
 	/// to the server.
 	/// </summary>
-	public async Task<IEnumerable<AccountListItem>> GetAccountListItems(bool includeBalances, bool includeCardAccounts, string currency,
-		bool onlyCardAccounts = false, bool onlyActive = true, AccountAccessLevels desiredAccess = AccountAccessLevels.Admin, DateTime? balanceDate = null)
+	public async Task<IEnumerable<AccountListItem>> GetAccountListItems(bool includeBalances, bool includeCardAccounts, string currency = null,
+		bool onlyCardAccounts = false, bool onlyActive = true, AccountAccessLevels desiredAccess = AccountAccessLevels.FullControl, DateTime? balanceDate = null)
 	{
 		var param = new AccountListItemParams
 		{

@@ -114,6 +114,13 @@ public class ApiClient
 	}
 
 	/// <summary>
+	/// The managers' form of Post and PostResponse: the body is named requestBody there.
+	/// </summary>
+	public Task<T> Post<T>(string path, bool requireAuthorization, object? requestBody) => Post<T>(path, requireAuthorization, postBody: requestBody);
+
+	public Task<Response<T>> PostResponse<T>(string path, bool requireAuthorization, object? requestBody) => PostResponse<T>(path, requireAuthorization, postBody: requestBody);
+
+	/// <summary>
 	/// On a 401 for an authorized call, refreshes once and retries once; a second 401 is thrown to
 	/// the caller, and calls without authorization are never retried.
 	/// </summary>
@@ -144,7 +151,7 @@ public class ApiClient
 	/// repeated inside the semaphore because another caller may have refreshed while this one
 	/// waited.
 	/// </summary>
-	public async Task Refresh(string refreshToken, string accessToken, EasyLoginMode easyLoginMode = EasyLoginMode.None)
+	public async Task Refresh(string refreshToken, string accessToken, EasyLoginMode easyLoginMode = EasyLoginMode.NotSet)
 	{
 		if (accessToken == AccessToken || AccessToken == null)
 		{

@@ -25,10 +25,10 @@ public class AuthenticationManager : BaseManager
 		return (await PostAsync<VerifyIdentityResponse>("verify-identity", param)).LoginCode;
 	}
 
-	public async Task<AuthenticationResponse> Authenticate(string code)
+	public async Task<AuthenticationResult> Authenticate(string code)
 	{
 		var param = new AuthenticationParams { ClientId = Client.ClientId, Secret = Client.Secret, AuthenticationCode = code };
-		return await PostAsync<AuthenticationResponse>("authenticate", param);
+		return await PostAsync<AuthenticationResult>("authenticate", param);
 	}
 
 	/// <summary>
@@ -45,7 +45,7 @@ public class AuthenticationManager : BaseManager
 	/// Exchanges the authorization code; pkceVerifier must be the verifier whose challenge was put
 	/// in the authorize URL, or the exchange cannot match.
 	/// </summary>
-	public async Task<AuthenticationResponse> Token(string authorizationCode, string redirectUri, string pkceVerifier)
+	public async Task<AuthenticationResult> Token(string authorizationCode, string redirectUri, string pkceVerifier)
 	{
 		var dictionary = new Dictionary<string, string>
 		{
@@ -58,13 +58,13 @@ public class AuthenticationManager : BaseManager
 		};
 
 		using var content = new FormUrlEncodedContent(dictionary);
-		return await PostAsync<AuthenticationResponse>("token", content);
+		return await PostAsync<AuthenticationResult>("token", content);
 	}
 
 	/// <summary>
 	/// Uses the refresh_token grant; the caller stores the tokens it returns.
 	/// </summary>
-	public async Task<AuthenticationResponse> Refresh(string refreshToken)
+	public async Task<AuthenticationResult> Refresh(string refreshToken)
 	{
 		var dictionary = new Dictionary<string, string>
 		{
@@ -75,7 +75,7 @@ public class AuthenticationManager : BaseManager
 		};
 
 		using var content = new FormUrlEncodedContent(dictionary);
-		return await PostAsync<AuthenticationResponse>("token", content);
+		return await PostAsync<AuthenticationResult>("token", content);
 	}
 
 	public string BuildAuthorizeUrl(string clientId, string redirectUri, string state, string loginCode, string codeVerifier, string? bankCode = null)
@@ -99,9 +99,7 @@ public class AuthenticationManager : BaseManager
 		query["code_challenge_method"] = "S256";
 		query["language"] = _client.Language;
 		query["client_id"] = clientId;
-		// The query collection encodes values again when it is turned into a string, so the
-		// redirect URI ends up encoded twice.
-		query["redirect_uri"] = Uri.EscapeDataString(redirectUri);
+		query["redirect_uri"] = redirectUri;
 		query["state"] = state;
 		query["login_code"] = loginCode;
 		query["code_challenge"] = codeChallenge;

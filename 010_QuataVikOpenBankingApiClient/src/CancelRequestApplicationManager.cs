@@ -14,6 +14,11 @@ public class CancelRequestApplicationManager : DocumentManager<CancelRequestAppl
 {
     private ApiClient _client;
 
+    public CancelRequestApplicationManager(ApiClient client) : base(client)
+    {
+        this._client = client;
+    }
+
     /// <summary>
     /// A fresh params object is built, and only TemplateId and TargetId are copied into it. Any
     /// other property set on requestParams is not sent.

@@ -19,7 +19,7 @@ public class CardManager : BaseManager
     /// <summary>
     /// includeAccountBalances asks the list call to add account balances to each card.
     /// </summary>
-    public async Task<IEnumerable<Card>> GetCards(bool includeAccountBalances)
+    public async Task<IEnumerable<Card>> GetCards(bool includeAccountBalances = true)
     {
         return await _client.Post<IEnumerable<Card>>("cards/v1/get-list", true,
             requestBody: new GetCardParams {

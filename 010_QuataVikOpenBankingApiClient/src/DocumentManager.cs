@@ -16,6 +16,11 @@ public class
 {
     private ApiClient _client;
 
+    public DocumentManager(ApiClient client) : base(client)
+    {
+        this._client = client;
+    }
+
     /// <summary>
     /// This hides the base GetDetails. The cast holds because GetDetailsInner below deserializes
     /// into TDetails.
@@ -69,6 +74,11 @@ public class DocumentManager<TModel> : BaseManager, IDocumentManager<TModel>
 {
     private ApiClient _client;
 
+    public DocumentManager(ApiClient client) : base(client)
+    {
+        this._client = client;
+    }
+
     /// <summary>
     /// A null templateId asks for a blank document. isCurrencyConversion is sent to the server as
     /// IsForCurrencyConversion.
@@ -116,10 +126,10 @@ public class DocumentManager<TModel> : BaseManager, IDocumentManager<TModel>
 
     /// <summary>
     /// By default the document is saved, not saved as a template, warnings are not ignored, and the
-    /// attachment action is DoNotSave.
+    /// attachment action is IgnoreModification.
     /// </summary>
     public async Task Create(TModel model, bool saveDocument = true, bool saveTemplate = false,
-        bool ignoreWarnings = false, byte[] attachment = null, AttachmentAction attachmentAction = AttachmentAction.DoNotSave)
+        bool ignoreWarnings = false, byte[] attachment = null, AttachmentAction attachmentAction = AttachmentAction.IgnoreModification)
     {
         await _client.Post<object>($"{GetControllerName()}/v2/create", true,
             requestBody: new CreateDocumentParams<TModel>
@@ -135,7 +145,7 @@ public class DocumentManager<TModel> : BaseManager, IDocumentManager<TModel>
 
     /// <summary>
     /// attachmentAction is nullable here, unlike in Create. Leaving it out sends null rather than
-    /// DoNotSave.
+    /// IgnoreModification.
     /// </summary>
     public async Task Update(TModel model, bool ignoreWarnings = false, bool saveDocument = true,
         bool saveTemplate = false, byte[] attachment = null, AttachmentAction? attachmentAction = default)

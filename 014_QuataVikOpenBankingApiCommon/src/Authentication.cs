@@ -46,15 +46,15 @@ public class Identity
     public ChangePasswordReason ChangePasswordReason { get; set; }
     public bool MustActivateSecurityProvider { get; set; }
     /// <summary>
-    /// Kept for older clients; it is true whenever UpdateContactData is anything other than None.
+    /// Kept for older clients; it is true whenever UpdateContactData is anything other than Disabled.
     /// </summary>
     [Obsolete("Use UpdateContactData instead, when mobile min version is 8.9.0.")]
-    public bool MustUpdateContactData => UpdateContactData != ClientDataUpdateType.None;
+    public bool MustUpdateContactData => UpdateContactData != ClientDataUpdateType.Disabled;
     /// <summary>
     /// Same rule as MustUpdateContactData, derived from UpdatePassportData.
     /// </summary>
     [Obsolete("Use UpdatePassportData instead, when mobile min version is 8.9.0.")]
-    public bool MustUpdatePassportData => UpdatePassportData != ClientDataUpdateType.None;
+    public bool MustUpdatePassportData => UpdatePassportData != ClientDataUpdateType.Disabled;
     /// <summary>
     /// JsonProperty makes the serializer include this member explicitly; the Obsolete booleans
     /// above are computed from it.

@@ -57,20 +57,20 @@ public class CreateBankOperatorParams : IValidatableObject
     /// Runs after the attribute checks, so Required and MaxLength still apply; both errors can be
     /// returned together because each check yields on its own.
     /// </summary>
-    public IEnumerable<ValidationResult> Validate(ValidationContext validationContext)
+    public IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> Validate(ValidationContext validationContext)
     {
         // IPAddress.TryParse accepts both IPv4 and IPv6 text; the 45-character limit fits the
         // longest IPv6 text form.
         if (!IPAddress.TryParse(Ip, out _))
         {
-            yield return new ValidationResult("Ip must be a valid IPv4 or IPv6 address.", new[] { nameof(Ip) });
+            yield return new System.ComponentModel.DataAnnotations.ValidationResult("Ip must be a valid IPv4 or IPv6 address.", new[] { nameof(Ip) });
         }
 
         // Regex.IsMatch throws on a null input, so this relies on BankCode being set; "^[0-9]{3}$"
         // accepts "157" but rejects "15" or " 157".
         if (!Regex.IsMatch(BankCode, "^[0-9]{3}$"))
         {
-            yield return new ValidationResult("BankCode must consist of 3 digits.", new[] { nameof(BankCode) });
+            yield return new System.ComponentModel.DataAnnotations.ValidationResult("BankCode must consist of 3 digits.", new[] { nameof(BankCode) });
         }
     }
 }
@@ -92,16 +92,16 @@ public class UpdateBankOperatorParams : IValidatableObject
     /// <summary>
     /// Same rules as CreateBankOperatorParams.Validate; keep the two in step when either changes.
     /// </summary>
-    public IEnumerable<ValidationResult> Validate(ValidationContext validationContext)
+    public IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> Validate(ValidationContext validationContext)
     {
         if (!IPAddress.TryParse(Ip, out _))
         {
-            yield return new ValidationResult("Ip must be a valid IPv4 or IPv6 address.", new[] { nameof(Ip) });
+            yield return new System.ComponentModel.DataAnnotations.ValidationResult("Ip must be a valid IPv4 or IPv6 address.", new[] { nameof(Ip) });
         }
 
         if (!Regex.IsMatch(BankCode, "^[0-9]{3}$"))
         {
-            yield return new ValidationResult("BankCode must consist of 3 digits.", new[] { nameof(BankCode) });
+            yield return new System.ComponentModel.DataAnnotations.ValidationResult("BankCode must consist of 3 digits.", new[] { nameof(BankCode) });
         }
     }
 }

@@ -21,3 +21,22 @@ public class GetCardParams
     [DefaultValue(true)]
     public bool IncludeAccountBalances { get; set; }
 }
+
+/// <summary>
+/// A card in the list reply of cards/v1/get-list, with the fields the bank screens read.
+/// </summary>
+public class Card
+{
+    public string DisplayNumber { get; set; }
+    public string AccountNumber { get; set; }
+    public string Currency { get; set; }
+    public string DisplayType { get; set; }
+    public string Name { get; set; }
+    public string Email { get; set; }
+    public DateTime ValidFrom { get; set; }
+    public DateTime ValidThru { get; set; }
+    public string Note { get; set; }
+    public string DisplayMainCardNumber { get; set; }
+    public decimal? AccountBalance { get; set; }
+    public decimal? AccountExpectedBalance { get; set; }
+}

@@ -24,11 +24,11 @@ public class GetCreditOnlineDataListParams
     /// </summary>
     public bool IncludeSummary { get; set; }
     /// <summary>
-    /// Relation types to be retrieved. Default includes <see cref="CreditRelationType.Borrower"/> and <see cref="CreditRelationType.Guarantor"/>.
+    /// Relation types to be retrieved. Default includes <see cref="CreditRelationType.Owner"/> and <see cref="CreditRelationType.Guarantor"/>.
     /// </summary>
     public List<CreditRelationType> RelationTypes { get; set; } = new()
     {
-        CreditRelationType.Borrower,
+        CreditRelationType.Owner,
         CreditRelationType.Guarantor
     };
 }

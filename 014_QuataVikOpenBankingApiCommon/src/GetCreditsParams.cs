@@ -11,8 +11,8 @@ public class GetCreditsParams
     /// <summary>
     /// Access level for retrieved credits.
     /// </summary>
-    [DefaultValue(CreditAccessLevels.ReadOnly)]
-    public CreditAccessLevels DesiredAccess { get; set; } = CreditAccessLevels.ReadOnly;
+    [DefaultValue(CreditAccessLevels.View)]
+    public CreditAccessLevels DesiredAccess { get; set; } = CreditAccessLevels.View;
     /// <summary>
     /// Credit types to be retrieved. Default is all credit types.
     /// </summary>
@@ -22,14 +22,14 @@ public class GetCreditsParams
         CreditType.Leasing,
         CreditType.Accreditive,
         CreditType.Letter,
-        CreditType.OverDraft
+        CreditType.Overdraft
     };
     /// <summary>
-    /// Relation types to be retrieved. Default includes <see cref="CreditRelationType.Borrower"/> and <see cref="CreditRelationType.Guarantor"/>.
+    /// Relation types to be retrieved. Default includes <see cref="CreditRelationType.Owner"/> and <see cref="CreditRelationType.Guarantor"/>.
     /// </summary>
     public List<CreditRelationType> RelationTypes { get; set; } = new()
     {
-        CreditRelationType.Borrower,
+        CreditRelationType.Owner,
         CreditRelationType.Guarantor
     };
     /// <summary>

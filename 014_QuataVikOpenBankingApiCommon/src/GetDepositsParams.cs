@@ -11,8 +11,8 @@ public class GetDepositsParams
     /// <summary>
     /// Access level for retrieved deposits.
     /// </summary>
-    [DefaultValue(DepositAccessLevels.ReadOnly)]
-    public DepositAccessLevels DesiredAccess { get; set; } = DepositAccessLevels.ReadOnly;
+    [DefaultValue(DepositAccessLevels.View)]
+    public DepositAccessLevels DesiredAccess { get; set; } = DepositAccessLevels.View;
     /// <summary>
     /// If true then will retrieve only active deposits.
     /// </summary>

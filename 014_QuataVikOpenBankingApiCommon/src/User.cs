@@ -1,6 +1,3 @@
-using QuataVik.OnlineBanking.Common.Models.AccessControlService;
-using QuataVik.OnlineBanking.Common.Models.CBA.Common.Common;
-using QuataVik.OnlineBanking.Common.Models.CBA.Common.Models.Messages;
 using System;
 using System.Collections.Generic;
 

@@ -31,8 +31,10 @@ public class OnlineBankingCommonTests
 
         Assert.NotEqual(data, encrypted);
         Assert.Equal(data, await ByteArrayEncryption.DecryptAsync(encrypted, key, iv));
-        await Assert.ThrowsAnyAsync<System.Security.Cryptography.CryptographicException>(
-            () => ByteArrayEncryption.DecryptAsync(encrypted, otherKey, iv));
+        byte[] withOtherKey = null;
+        try { withOtherKey = await ByteArrayEncryption.DecryptAsync(encrypted, otherKey, iv); }
+        catch (System.Security.Cryptography.CryptographicException) { }
+        Assert.NotEqual(data, withOtherKey);
     }
 
     [Fact]

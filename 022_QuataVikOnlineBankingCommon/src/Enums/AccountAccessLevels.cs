@@ -16,6 +16,7 @@ namespace QuataVik.OnlineBanking.Common.Enums
         View = 1,
         MakeOperation = 2,
         ViewDocument = 4,
-        FullControl = 7
+        FullControl = 7,
+        Outcome = 8
     }
 }

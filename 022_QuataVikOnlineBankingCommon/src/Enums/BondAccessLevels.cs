@@ -10,6 +10,7 @@ namespace QuataVik.OnlineBanking.Common.Enums
     {
         None = 0,
         View = 1,
-        FullControl = 1
+        FullControl = 1,
+        Outcome = 2
     }
 }

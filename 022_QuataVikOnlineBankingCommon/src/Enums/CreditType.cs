@@ -12,5 +12,7 @@ public enum CreditType : byte
     Leasing,
     Factoring,
     Letter,
-    Guarantee
+    Guarantee,
+    Loan,
+    Accreditive
 }

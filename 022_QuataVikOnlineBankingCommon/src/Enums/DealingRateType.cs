@@ -6,5 +6,7 @@ namespace QuataVik.OnlineBanking.Common.Enums;
 public enum DealingRateType : byte
 {
     NonCash = 0,
-    Cash = 1
+    Cash = 1,
+    CrossRate = 2,
+    Conversion = 3
 }

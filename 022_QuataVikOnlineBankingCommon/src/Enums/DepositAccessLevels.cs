@@ -13,4 +13,5 @@ public enum DepositAccessLevels : byte
     Attract = 2,
 
     FullControl = View | Attract,
+    Balance = 4,
 }

@@ -8,6 +8,7 @@ namespace QuataVik.OnlineBanking.Common.Enums
         NotSet = 0,
         Fingerprint,
         Pin,
-        FaceId
+        FaceId,
+        Cryptographic
     }
 }
