@@ -67,11 +67,18 @@ namespace QuataVik.SME.Trade.Host
 				PreloadControlResources();
 			}
 		}
+		private static void PreloadControlResources()
+		{
+			// Loads the theme resources of the controls the main window is built of (ribbon, bars,
+			// docking, grids, layout), so it opens without loading them itself.
+			ApplicationThemeHelper.Preload(PreloadCategories.Core, PreloadCategories.Ribbon, PreloadCategories.Docking,
+				PreloadCategories.Grid, PreloadCategories.LayoutControl);
+		}
 		private void App_DispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e)
 		{
 			Log.Error(e.Exception, "Unhandled exception");
 
-			MessageBoxHelper.ShowError(e.Exception.Message, QuataVik.SME.Common.Resources.UnhandledExceptionWord);
+			QuataVik.SME.Core.UI.MessageBox.Show(e.Exception.Message, QuataVik.SME.Common.Resources.UnhandledExceptionWord, MessageBoxButton.OK, MessageBoxImage.Error);
 
 			// Shutdown is requested before marking the exception handled, so the application
 			// closes rather than carrying on after an unknown failure.

@@ -19,6 +19,7 @@ using QuataVik.SME.Core.UI.Constants;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Converters;
 using QuataVik.SME.Core.UI.DataViews;
+using QuataVik.SME.Core.UI.Enums;
 using QuataVik.SME.Core.UI.Extensions;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.Navigation;
@@ -225,15 +226,15 @@ public partial class MainWindow : MainWindowBase
                         // was saved.
                         if (Settings.IsOffline)
                         {
-                            mainNavigationWindow.NavigateToCommandByKey(nameof(UserAccessIdSE.PointOfSaleModel));
+                            mainNavigationWindow.NavigateToCommandByKey(nameof(UI.MetroNavigation.ViewModel.PointOfSaleModel));
                         }
                         else
                         {
                             // When only the user workstation may be shown, the saved module is
                             // reopened only if it is the workstation or the point of sale.
                             if (!Settings.ParametersService.ShowOnlyUserAWP() ||
-                                homePanel.Tag.ToString() == nameof(UserAccessIdSE.UserAWPModel) ||
-                                homePanel.Tag.ToString() == nameof(UserAccessIdSE.PointOfSaleModel))
+                                homePanel.Tag.ToString() == nameof(UI.MetroNavigation.ViewModel.UserAWPModel) ||
+                                homePanel.Tag.ToString() == nameof(UI.MetroNavigation.ViewModel.PointOfSaleModel))
                                 mainNavigationWindow.NavigateToCommandByKey(homePanel.Tag.ToString());
                         }
                     }
@@ -1039,8 +1040,22 @@ public partial class MainWindow : MainWindowBase
 
     public override string GetDocumentDescription(Guid exceptionDocISN)
     {
-        return TradeSettings.CreateTradeClient().CommonServices.GetDocumentDescription(exceptionDocISN);
+        return TradeSettings.CreateTradeClient().CommonServices.GetDocumentDescription(exceptionDocISN, SME.Common.Constants.Common.DocumentDescriptionMode.TypeNum);
     }
+
+    public override void ShowDocument(Guid docISN, short docType = 0, bool isReadOnly = false, bool forCreateCopy = false, int dvpId = -1)
+    {
+        var viewMode = isReadOnly ? WindowViewMode.View : forCreateCopy ? WindowViewMode.Copy : WindowViewMode.Edit;
+        // Without a type the document service loads the document first and opens the window of
+        // its type.
+        if (docType == 0)
+            Settings.DocumentService.ShowWindow(docISN, viewMode, dvpId);
+        else
+            Settings.DocumentService.ShowWindow(docISN, docType, viewMode, dvpId);
+    }
+
+    // Operations run only once logged in, as ShowOptionsWindow requires.
+    public override bool CheckOperationAccess() => Settings.LoginService.IsLoggedIn;
 
     public override void ShowOptionsWindow()
     {
@@ -1251,7 +1266,7 @@ public partial class MainWindow : MainWindowBase
 
     public static object CreatePayOrder()
     {
-        DocumentHelpers.CreatePaymentOrderDoc();
+        UI.Helpers.DocumentHelpers.CreatePaymentOrderDoc();
         return true;
     }
 

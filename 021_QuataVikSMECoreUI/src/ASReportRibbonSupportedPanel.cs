@@ -9,7 +9,6 @@ using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Ribbon;
 
 using QuataVik.SME.Common;
-using QuataVik.SME.Client.Infrastructure;
 
 namespace QuataVik.SME.Core.UI;
 

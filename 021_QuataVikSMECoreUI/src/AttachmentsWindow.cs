@@ -4,7 +4,6 @@ using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Exceptions;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Attachments;
-using QuataVik.SME.Common.Models.Reports;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Controls;

@@ -22,7 +22,6 @@ using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.HelpClasses;
 using QuataVik.SME.Core.UI.Localizers;
 using QuataVik.SME.Core.UI.Services;
-using ClientUI.Properties;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
 using Microsoft.Extensions.Configuration;
@@ -1350,6 +1349,19 @@ namespace QuataVik.SME.Core.UI
             public ImageSource Image { get; set; }
             public string LanguageCode { get; set; }
             public string LanguageCaption { get; set; }
+        }
+
+        /// <summary>
+        /// One entry of the login list: a saved login (Name, Mail) or the "another user" entry (Other).
+        /// </summary>
+        public class User
+        {
+            public ImageSource Image { get; set; }
+            public string Name { get; set; }
+            public string Mail { get; set; }
+            public string Other { get; set; }
+            public string UserVisible { get; set; }
+            public string OtherVisible { get; set; }
         }
 
         private readonly int _lastCloudDBId;

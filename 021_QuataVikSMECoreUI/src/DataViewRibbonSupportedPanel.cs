@@ -1,3 +1,9 @@
+using System.Windows.Controls;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Ribbon;
+
 namespace QuataVik.SME.Core.UI;
 
 /// <summary>

@@ -1,6 +1,4 @@
-using QuataVik.SME.Core.UI.GridColumns;
-using QuataVik.SME.Core.UI.GridColumns.Editors;
-using QuataVik.SME.Core.UI.Helpers.CellEditors;
+using QuataVik.SME.Core.UI.Controls;
 using DevExpress.Xpf.Grid;
 using System.Windows;
 using System.Windows.Controls;

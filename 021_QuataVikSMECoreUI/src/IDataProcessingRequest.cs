@@ -1,5 +1,4 @@
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Errors.Base;
 using System;
 using System.Windows.Threading;
 

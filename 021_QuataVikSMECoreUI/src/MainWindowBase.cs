@@ -9,7 +9,7 @@ using QuataVik.SME.Common.Models.Cloud;
 using QuataVik.SME.Common.Models.Directories;
 using QuataVik.SME.Core.UI.BackgroundWorks;
 using QuataVik.SME.Core.UI.Caches;
-using QuataVik.SME.Core.UI.Cash;
+using QuataVik.SME.Core.UI.Constants;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
@@ -53,7 +53,6 @@ using QuataVik.SME.Core.UI.Report;
 using System.ComponentModel;
 using System.Windows.Interop;
 using System.IO;
-using QuataVik.SME.Core.UI.Interfaces;
 
 namespace QuataVik.SME.Core.UI
 {

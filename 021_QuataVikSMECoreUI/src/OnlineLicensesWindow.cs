@@ -5,7 +5,6 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Client;
 using DevExpress.Xpf.Editors;
 using QuataVik.SME.Client.Data;
-using QuataVik.SME.Client.Parameters;
 using QuataVik.SME.Core.UI.Controls;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Ribbon;
@@ -17,12 +16,7 @@ using QuataVik.Cloud.Client.PRIVIDEX;
 using QuataVik.SME.Common.Helpers;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Core.UI.HelpClasses;
-using QuataVik.SME.Client.Model;
-using QuataVik.SME.Common.InterfacesHelpers;
 using DevExpress.Xpf.LayoutControl;
-using QuataVik.SME.Client.MetaData;
-using QuataVik.SME.Client.Conversion;
-using QuataVik.SME.Client.MetaData.Conversion;
 using QuataVik.SME.Core.UI.DataViewsData;
 
 namespace QuataVik.SME.Core.UI

@@ -21,10 +21,8 @@ using System.Xml.Schema;
 
 using QuataVik.b2b.V2;
 using QuataVik.Cloud.Client;
-using QuataVik.ECRConnector.Utilities;
+using static QuataVik.ECRConnector.Utilities;
 using QuataVik.InternetBank.APIClient.Core;
-using QuataVik.InternetBank.APIClient.Enums;
-using QuataVik.InternetBank.APIClient.Models.PaymentService;
 using QuataVik.OpenBanking.Api.Client.Core;
 using QuataVik.SME.Client;
 using QuataVik.SME.Common;
@@ -361,7 +359,7 @@ namespace QuataVik.SME.Core.UI
             return LoginService.CreateClient();
         }
 
-        public static TaxService TaxService => ServiceProvider.GetRequiredService<TaxService>();
+        public static Services.TaxService TaxService => ServiceProvider.GetRequiredService<Services.TaxService>();
 
         public static QuataVik.SME.Core.UI.HelpClasses.ITaxServiceHelper TaxServiceHelper => ServiceProvider.GetRequiredService<HelpClasses.ITaxServiceHelper>();
 
@@ -619,7 +617,7 @@ namespace QuataVik.SME.Core.UI
                 return new SerilogLoggerFactory(null, false, null);
             });
 
-            services.AddSingleton<TaxService>();
+            services.AddSingleton<Services.TaxService>();
             services.AddSingleton<IInternetBankService, InternetBankService>();
             services.AddSingleton<IOpenBankingService, OpenBankingService>();
 

@@ -6,13 +6,9 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
-using QuataVik.SME.Client.Schema;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Enums;
-using QuataVik.SME.Common.Interfaces;
 using QuataVik.SME.Common.Services;
-using QuataVik.SME.Core.DataView;
-using QuataVik.SME.Core.UI.PermissionGeneration;
 using QuataVik.SME.Core.UI.PersistableObject;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils.Drawing;
@@ -23,7 +19,6 @@ using DevExpress.Xpf.Ribbon;
 using DevExpress.Xpf.Spreadsheet;
 using DevExpress.XtraSpreadsheet;
 using DevExpress.XtraSpreadsheet.Services;
-using QuataVik.SME.Core.UI.Print;
 using DevExpress.XtraSpreadsheet.Forms;
 
 namespace QuataVik.SME.Core.UI

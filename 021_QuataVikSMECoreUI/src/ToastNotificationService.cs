@@ -1,5 +1,3 @@
-using QuataVik.SME.Core.UI.DataViews.Accountant;
-using QuataVik.SME.Core.UI.GridWindow;
 using QuataVik.SME.Core.UI.StandartWindow;
 using DevExpress.Data;
 using DevExpress.Mvvm.UI;

@@ -1,5 +1,4 @@
 using QuataVik.SME.Core.UI.StandartWindow;
-using QuataVik.SME.Core.UI.UserSettings;
 using DevExpress.Mvvm;
 using System.Windows.Media;
 

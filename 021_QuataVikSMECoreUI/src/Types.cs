@@ -2,7 +2,6 @@ using System.Net.Http;
 using System.Windows;
 using QuataVik.SME.Client;
 using QuataVik.SME.Common.Models;
-using QuataVik.SME.Core.UI.Controls.Info;
 using DevExpress.Xpf.Ribbon;
 using Microsoft.Extensions.DependencyInjection;
 

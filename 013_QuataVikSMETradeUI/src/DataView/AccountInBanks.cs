@@ -3,7 +3,6 @@ using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Common;
-using QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using ClientModel = QuataVik.SME.Trade.Client.Models.AccountInBanks;
 

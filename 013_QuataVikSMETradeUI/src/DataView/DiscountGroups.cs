@@ -4,12 +4,10 @@ using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.DropDowns;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Client.Data.Directories;
-using QuataVik.SME.Trade.UI.Utils;
 using QuataVik.SME.Trade.Client.Data.Directories;
 
 #pragma warning disable 1591

@@ -3,7 +3,6 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.DropDowns;
-using QuataVik.SME.Core.UI.Messages;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common.Parameters;
 using DataRow = QuataVik.SME.Trade.Client.Data.Reports.DiscountLogsDataProvider.DataRow;

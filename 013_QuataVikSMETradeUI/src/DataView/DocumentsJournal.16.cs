@@ -1,5 +1,4 @@
 using System;
-using QuataVik.ECRConnector.DTO;
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
@@ -19,12 +18,6 @@ using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.TaxService.Models.Invoices;
 using DataRow = QuataVik.SME.Trade.Client.Data.Reports.DocumentsJournalDataProvider.DataRow;
 using Param = QuataVik.SME.Trade.Client.Data.Reports.DocumentsJournalDataProvider.Param;
-using QuataVik.SME.Common.Models.Exceptions;
-using QuataVik.SME.Core.UI.Messages;
-using QuataVik.SME.Trade.Client.Documents;
-using QuataVik.SME.Trade.Common.Interfaces;
-using DevExpress.Xpf.Core.Native;
-using QuataVik.SME.Common.Properties;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {

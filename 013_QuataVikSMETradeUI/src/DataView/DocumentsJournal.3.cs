@@ -10,11 +10,8 @@ using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Client;
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Models;
-using QuataVik.SME.Common.Queries;
 using QuataVik.SME.Common.Documents;
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Presets;
-using QuataVik.SME.Common.Settings;
 using QuataVik.SME.Common.Models.Documents;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;
@@ -22,7 +19,6 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.UI.Services;
-using QuataVik.SME.Client.Data.Definitions;
 using Resources = QuataVik.SME.Common.Resources;
 
 public abstract partial class DocumentsJournal<R, P>

@@ -10,7 +10,6 @@ namespace QuataVik.SME.Trade.UI.DataView
     using QuataVik.SME.Core.UI.Services;
     using static QuataVik.SME.Core.UI.Settings;
     using QuataVik.SME.Trade.Client.Data.Reports;
-    using QuataVik.SME.Trade.Client.UIReadingModels;
     using QuataVik.SME.Trade.Common;
     using QuataVik.SME.Trade.Common.Models.Documents;
     using QuataVik.SME.Trade.Common.Parameters;

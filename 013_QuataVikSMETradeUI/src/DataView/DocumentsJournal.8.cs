@@ -2,7 +2,7 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.DataViews;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Documents;

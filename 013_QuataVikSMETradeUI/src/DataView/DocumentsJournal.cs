@@ -4,7 +4,6 @@ using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
-using QuataVik.SME.Core.UI.Infrastructure.LoginSvc;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Helpers;

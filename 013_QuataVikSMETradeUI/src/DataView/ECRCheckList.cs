@@ -7,16 +7,12 @@ using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.DataViews;
-using QuataVik.SME.Core.UI.LookUpDataViews;
 using QuataVik.SME.Core.UI.DropDowns;
-using QuataVik.SME.Core.UI.Messages;
-using QuataVik.SME.Trade.Client.Data.Common;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DropDown;
-using QuataVik.SME.Trade.UI.LookUpDataViews;
 using DataRow = QuataVik.SME.Trade.Client.Data.Reports.ECRCheckListDataProvider.DataRow;
 using Param = QuataVik.SME.Trade.Client.Data.Reports.ECRCheckListDataProvider.Param;
 

@@ -7,7 +7,7 @@ using QuataVik.SME.Common.Models.Directories;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Client.Models;
 using QuataVik.SME.Trade.Common.Parameters;

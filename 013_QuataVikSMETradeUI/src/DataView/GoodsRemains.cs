@@ -23,9 +23,8 @@ namespace QuataVik.SME.Trade.UI.DataView {
     using QuataVik.SME.Trade.Common.Models.Caches;
     using QuataVik.SME.Trade.Common.Models.Directories;
     using QuataVik.SME.Trade.Common.Models.Documents;
-    using QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
+    using static QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
     using QuataVik.SME.Trade.Common.Parameters;
-    using QuataVik.SME.Trade.Common.Publications;
     using QuataVik.SME.Trade.Common.SmartEnums;
     using QuataVik.SME.Trade.UI.Cache;
     using QuataVik.SME.Trade.UI.CustomUIElements;

@@ -17,8 +17,7 @@ using QuataVik.SME.Core.UI.Services;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.UI.DropDown;
-using QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
-using QuataVik.SME.Common.Resources;
+using static QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
 using Resource = QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Common.CustomTypes;
@@ -33,14 +32,11 @@ using CommonResources = QuataVik.SME.Common.Resources;
 using static QuataVik.SME.Trade.Common.Models.Documents.MTInvoiceBase;
 using Ardalis.SmartEnum;
 using System.Collections.Concurrent;
-using QuataVik.SME.Common.Models.Keys;
 using System.Data;
 using System.Timers;
-using QuataVik.SME.Client.Documents;
 using QuataVik.SME.Trade.Client;
 using static QuataVik.SME.Trade.Common.Models.Documents.MTStockTakingBase;
 using static QuataVik.SME.Trade.Common.Models.Documents.MTReturnToSupplier;
-using QuataVik.SME.Trade.Common.Models.PrintableElements.TurnoverBalanceForGoods;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {

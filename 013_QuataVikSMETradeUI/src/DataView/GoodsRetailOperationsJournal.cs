@@ -22,7 +22,6 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Client.Data;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Services.CacheService;
 using static QuataVik.SME.Core.UI.Settings;
 using System.Windows;
 using Resources = QuataVik.SME.Trade.Common.Resources;

@@ -7,7 +7,6 @@ using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Core.UI.Helpers;
-using QuataVik.SME.Core.UI.Printables;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
@@ -28,9 +27,8 @@ using QuataVik.SME.Trade.Common.Parameters;
 using System.Windows;
 using System.Windows.Controls;
 using CommunityToolkit.Mvvm.Input;
-using QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
+using static QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Trade.Common.Models.Caches.ProducerCache;
 using System.Text.RegularExpressions;
 
 namespace QuataVik.SME.Trade.UI.DataView;

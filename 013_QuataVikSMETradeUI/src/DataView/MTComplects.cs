@@ -3,7 +3,7 @@ using System.IO;
 using QuataVik.SME.Client.Models;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Documents;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Client.Models.Exchange;

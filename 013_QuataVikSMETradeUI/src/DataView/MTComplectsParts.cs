@@ -2,7 +2,7 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Directories;

@@ -1,13 +1,11 @@
 using QuataVik.SME.Client.Data;
-using QuataVik.SME.Common.Providers;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Services;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
-using QuataVik.SME.Trade.Common.Providers;
 using System;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using DevExpress.Xpf.LayoutControl;

@@ -1,14 +1,12 @@
 using System;
 using QuataVik.SME.Client.Data;
-using QuataVik.SME.Common.Providers;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Controls;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Providers;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.Directories;
 using QuataVik.SME.Trade.UI.DropDown;

@@ -30,7 +30,6 @@ using QuataVik.SME.Trade.UI.Reports.Directory;
 using QuataVik.SME.Trade.UI.DialogParameters.Partners;
 using SmartEnumName = QuataVik.SME.Trade.Common.SmartEnums.SmartEnumName;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
-using QuataVik.SME.Trade.UI.DataView.Contracts;
 using QuataVik.SME.Trade.UI.Services;
 
 namespace QuataVik.SME.Trade.UI.DataView

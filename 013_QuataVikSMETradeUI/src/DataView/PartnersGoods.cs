@@ -7,7 +7,6 @@ using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Helpers;
-using QuataVik.SME.Core.UI.Models;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;

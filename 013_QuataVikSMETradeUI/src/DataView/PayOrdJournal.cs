@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using QuataVik.SME.Client.Data;
-using QuataVik.SME.Client.Linq;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Parameters;

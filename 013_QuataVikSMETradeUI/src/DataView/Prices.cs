@@ -7,7 +7,7 @@ using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Services;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
+using static QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.Directory;

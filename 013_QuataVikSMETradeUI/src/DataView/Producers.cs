@@ -1,5 +1,4 @@
 using QuataVik.SME.Client.Data;
-using QuataVik.SME.Client.Data.BaseDataProviders;
 using QuataVik.SME.Common;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI;

@@ -11,10 +11,7 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using System.Collections.Generic;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Common.Models.SmartEnums;
-using QuataVik.SME.Core.UI.DataViews.Filters;
 using QuataVik.SME.Trade.Common.Parameters;
-using QuataVik.SME.Trade.UI.Extensions;
-using QuataVik.SME.Trade.UI.Helpers.DropDownHelpers;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 

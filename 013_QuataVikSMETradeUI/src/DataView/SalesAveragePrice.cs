@@ -12,7 +12,7 @@ using QuataVik.SME.Trade.Client.Data;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
-using QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
+using static QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;

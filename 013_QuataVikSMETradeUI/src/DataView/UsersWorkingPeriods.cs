@@ -3,9 +3,6 @@ using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Common.Data;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Trade.Client.Data.Directories;
-using QuataVik.SME.Trade.Client.Documents;
-using QuataVik.SME.Trade.Common.Data;
-using QuataVik.SME.Trade.UI.Controls;
 using DevExpress.Data;
 
 namespace QuataVik.SME.Trade.UI.DataView

@@ -9,7 +9,7 @@ using QuataVik.SME.Client.Models.b2b;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.SmartEnums;

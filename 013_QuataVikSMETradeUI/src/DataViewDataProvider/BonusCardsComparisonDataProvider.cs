@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Models.Data;
-using QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Caches;

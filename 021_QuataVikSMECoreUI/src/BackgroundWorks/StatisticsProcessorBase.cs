@@ -1,3 +1,5 @@
+using QuataVik.SME.Core.UI.Helpers;
+
 namespace QuataVik.SME.Core.UI.BackgroundWorks;
 
 public class StatisticsProcessorBase

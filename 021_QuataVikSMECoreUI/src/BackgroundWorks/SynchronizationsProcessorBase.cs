@@ -11,6 +11,7 @@ using QuataVik.SME.Core.UI.DataViews.Directories;
 using QuataVik.SME.Core.UI.DataViews.Reports;
 using QuataVik.SME.Core.UI.DPR;
 using QuataVik.SME.Core.UI.DropDownsData;
+using QuataVik.SME.Core.UI.DataViewsData;
 using DevExpress.Data;
 
 namespace QuataVik.SME.Core.UI.BackgroundWorks;

@@ -1,6 +1,5 @@
 using QuataVik.SME.Client;
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Entities.Client;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Report;

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using QuataVik.SME.Common;
 using QuataVik.SME.Client;
 using QuataVik.SME.Core.UI.DataViews;
-using QuataVik.SME.ProcessClient;
-using QuataVik.SME.Security;
 using DevExpress.Xpf.LayoutControl;
 using System.Windows.Media;
 using System.Windows.Controls;

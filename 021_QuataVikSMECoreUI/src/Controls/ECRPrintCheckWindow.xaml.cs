@@ -1,9 +1,7 @@
 using QuataVik.ECRConnector;
-using QuataVik.ECRConnector.Utilities;
+using static QuataVik.ECRConnector.Utilities;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Core.UI.Resources;
-using QuataVik.SME.Infrastructure.Providers;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
@@ -13,6 +11,8 @@ using System.Windows.Threading;
 
 namespace QuataVik.SME.Core.UI.Controls
 {
+    using ECR = QuataVik.ECRConnector.ECR;
+
     /// <summary>
     /// Interaction logic for ECRPrintCheckWindow.xaml
     /// </summary>

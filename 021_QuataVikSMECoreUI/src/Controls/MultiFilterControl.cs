@@ -17,7 +17,6 @@ using System.Windows.Media;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Exceptions;
-using QuataVik.SME.Common.Model;
 using QuataVik.SME.Common.SmartEnums;
 
 namespace QuataVik.SME.Core.UI.Controls

@@ -18,7 +18,6 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Parameter;
 using QuataVik.SME.Common.Parameters;
-using QuataVik.SME.Common.Print;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;

@@ -5,7 +5,6 @@ using DevExpress.Xpf.Editors;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using DevExpress.Xpf.Editors.Validation;
-using QuataVik.SME.Core.UI.Controls.Grid;
 using QuataVik.SME.Core.UI.Helpers;
 
 namespace QuataVik.SME.Core.UI.Controls;

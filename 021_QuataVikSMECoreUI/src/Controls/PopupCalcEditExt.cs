@@ -7,7 +7,6 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using DevExpress.Xpf.Editors.Validation;
 using DevExpress.Xpf.Grid;
-using QuataVik.SME.Core.UI.Controls.Grid;
 using QuataVik.SME.Core.UI.Helpers;
 
 namespace QuataVik.SME.Core.UI.Controls;

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using QuataVik.SME.Client.Services;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Core.UI.Services;
-using QuataVik.SME.Core.UI.Services.UIServices;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Ribbon;
 

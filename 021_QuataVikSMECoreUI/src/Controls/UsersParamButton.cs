@@ -1,15 +1,10 @@
 using QuataVik.SME.Core.UI.Converters;
 using QuataVik.SME.Core.UI.DataViews;
-using QuataVik.SME.Core.UI.Styles;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Attributes;
-using QuataVik.SME.Common.Clients.Core;
-using QuataVik.SME.Common.Clients.Params;
-using QuataVik.SME.Common.Clients.SysModules;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Caches;

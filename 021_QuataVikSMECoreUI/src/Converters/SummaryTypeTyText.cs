@@ -2,6 +2,7 @@ using System.Globalization;
 using System.Windows.Data;
 using DevExpress.Data;
 using DevExpress.Xpf.Grid;
+using Resources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.Converters;
 

@@ -12,6 +12,7 @@ using System.ComponentModel;
 using System.Text.Json;
 using System.Threading;
 using System.Windows;
+using ApiClient = QuataVik.SME.Client.ApiClient;
 
 namespace QuataVik.SME.Core.UI.DPR
 {

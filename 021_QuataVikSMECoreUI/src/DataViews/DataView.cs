@@ -3,7 +3,6 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.Data;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.IClientData;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Models.Data;

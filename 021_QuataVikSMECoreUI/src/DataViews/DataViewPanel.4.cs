@@ -14,14 +14,10 @@ using System.ComponentModel;
 using DevExpress.Xpf.Charts;
 using System.Data;
 using DevExpress.Xpf.Editors;
-using QuataVik.SME.Core.UI.Utils;
 using DevExpress.Xpf.Printing;
 using QuataVik.SME.Core.UI.MetaData;
 using System.Windows.Media.Imaging;
 using QuataVik.SME.Common.Models.Data;
-using QuataVik.SME.Client.V2.Models.Dto;
-using QuataVik.SME.Common.DomainServices;
-using QuataVik.SME.Core.UI.Resources;
 using DevExpress.Data;
 using DevExpress.Xpf.PivotGrid;
 using DevExpress.XtraPivotGrid;
@@ -29,7 +25,6 @@ using Point = System.Windows.Point;
 using ImageService = QuataVik.SME.Core.UI.Services.ImageService;
 using DevExpress.Utils;
 using System.Data.Common;
-using QuataVik.SME.Core.UI.ViewManagement.PanelKinds;
 
 namespace QuataVik.SME.Core.UI.DataViews
 {

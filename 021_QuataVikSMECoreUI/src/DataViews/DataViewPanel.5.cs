@@ -7,8 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Components;
-using QuataVik.SME.Core.UI.Components;
 using QuataVik.SME.Core.UI.Extensions;
 using QuataVik.SME.Core.UI.MetaData;
 using DevExpress.Mvvm.UI.Interactivity;
@@ -30,23 +28,6 @@ public partial class DataViewPanel : DataViewRibbonSupportedPanel, INotifyProper
     public BarButtonItemLink PreviewFunction;
     public BarButtonItemLink DocumentHistoryFunction;
 
-    public bool ShowTransactionsMode;
-    private bool _treeViewIsDefault;
-
-    #region Свойства
-
-    public AsRibbon CategoryRibbon { get; set; }
-
-    private List<GridLayoutItem> _arrLayouts;
-    private List<GridLayoutItem> _arrLayoutsGroupBy;
-
-    private SerializableGroupingInfo _columnsGroupingInfo;
-    private string _groupingInfoJson;
-
-    private CardView CardView { get; set; }
-
-    #endregion Свойства
-
     private void ShowCustomSummary(object sender, ItemClickEventArgs e)
     {
         // The Tag must hold the GridSummaryItem; clicking switches its visibility and marks the
@@ -62,29 +43,6 @@ public partial class DataViewPanel : DataViewRibbonSupportedPanel, INotifyProper
         si.Visible = !si.Visible;
         e.Handled = true;
     }
-
-    public bool DialogSupported => true;
-
-    public bool RefreshSupported => true;
-
-    public bool AllowAdd => IDV.Add();
-
-    public bool AllowEdit => IDV.Edit();
-
-    public bool AllowView => IDV.View();
-
-    public bool AllowDelete => IDV.Delete();
-
-    public bool AllowCreateCopy => IDV.CreateCopy();
-
-    public bool AllowPreview => IDV.Preview();
-
-    public bool AllowExport => IDV.Export();
-
-    public bool AllowDocumentHistory => IDV.DocumentHistory();
-    public int SearchDelay => IDV.SearchDelay;
-    public bool ShowFilterRow { get; set; }
-    public bool ShowGroupPanel { get; set; }
 
     public void ClearFilter()
     {

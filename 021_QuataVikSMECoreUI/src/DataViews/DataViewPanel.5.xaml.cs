@@ -1,19 +1,10 @@
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Classes;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Helpers;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Layout;
-using QuataVik.SME.Common.Models.Report;
-using QuataVik.SME.Core.UI.BaseClasses;
 using QuataVik.SME.Core.UI.Controls;
-using QuataVik.SME.Core.UI.Classes;
-using QuataVik.SME.Core.UI.DataViews.Classes;
-using QuataVik.SME.Core.UI.DataViews.GridManipulation;
-using QuataVik.SME.Core.UI.DataViews.ViewModel;
 using QuataVik.SME.Core.UI.MetaData;
-using QuataVik.SME.Core.UI.Models;
-using QuataVik.SME.Core.UI.Validators;
 using DevExpress.Data;
 using DevExpress.Mvvm.Native;
 using DevExpress.Xpf.Bars;
@@ -38,7 +29,6 @@ using ImageSource = System.Windows.Media.ImageSource;
 using Size = System.Windows.Size;
 using DefaultBoolean = DevExpress.Utils.DefaultBoolean;
 using CommonResources = QuataVik.SME.Common.Resources;
-using QuataVik.SME.Core.UI.Classes.TreeList;
 
 namespace QuataVik.SME.Core.UI.DataViews
 {

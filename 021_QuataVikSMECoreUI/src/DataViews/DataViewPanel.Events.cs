@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Models.Nodes;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Constants;
 using QuataVik.SME.Core.UI.Controls;

@@ -27,7 +27,6 @@ namespace QuataVik.SME.Core.UI.DataViews
 
         private string _defaultLayout = "";
         private string _currentLayout = "";
-		public bool showTotalsAtRight = false;
 		private readonly Dictionary<string, string> _unboundExpressions = new Dictionary<string, string>();
 		internal HashSet<int> selectedRows = new HashSet<int>();		
 

@@ -1,12 +1,8 @@
 using QuataVik.SME.Client;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models;
-using QuataVik.SME.Common.Models.DocGen;
-using QuataVik.SME.Common.Models.GenericObject;
-using QuataVik.SME.Common.Models.IdPasses;
 using QuataVik.SME.Common.Models.UnboundColumns;
 using QuataVik.SME.Core.UI.Extensions;
-using QuataVik.SME.Core.UI.Routines.NavigationRoutines;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Grid.TreeList;
 using Microsoft.Win32;
@@ -19,9 +15,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Models.DocGen;
 using QuataVik.SME.Core.UI.Extensions;
-using QuataVik.SME.Core.UI.WindowsFunctions;
 using DevExpress.Xpf.Controls;
 using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Dialogs;
@@ -30,7 +24,6 @@ using DevExpress.Xpf.Grid.TreeList;
 using DevExpress.Xpf.Printing;
 using DevExpress.Xpf.Ribbon;
 using QuataVik.SME.Core.UI.MetaData;
-using QuataVik.SME.Core.UI.WindowsFunctions;
 using DerivationMode = QuataVik.SME.Common.Models.DerivationMode;
 using PrintPageOrientation = QuataVik.SME.Common.Models.PrintPageOrientation;
 using PrintSettingsModel = QuataVik.SME.Core.UI.Settings.PrintSettings.PrintSettingsModel;
@@ -44,25 +37,6 @@ public partial class DataViewPanel : DataViewRibbonSupportedPanel, INotifyProper
     /// stored column settings are read.
     /// </summary>
     public bool showTotalsAtRight = false;
-    private readonly bool _isAutoFilterRowOldStyle;
-    /// <summary>
-    /// Grouping layout as stored in the user's settings. It is set to an empty string when the
-    /// settings key exists but holds no grouping.
-    /// </summary>
-    private string _groupingInfoJson;
-    private CardView CardView { get; set; }
-        
-        
-    public bool ShowGroupPanel { get; set; }
-
-    public double TotalsPanelRightWidth { get; set; }
-    
-    public double TotalsPanelHeight { get; set; }
-    
-    public bool ColumnHeadersShowIn2Lines { get; set; }
-    
-    public bool IsAutoWidthMode { get; set; }
-    
     /// <summary>
     /// The tree view is built once and reused. Its handlers are attached only on that first build,
     /// so calling this again does not subscribe them twice. The view is reassigned to the grid on

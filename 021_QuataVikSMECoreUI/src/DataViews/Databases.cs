@@ -7,7 +7,6 @@ namespace QuataVik.SME.Core.UI.DataViews
     using System.Windows;
     using System.Collections.Concurrent;
     using System;
-    using QuataVik.SME.Core.UI.Settings.ARMSettings;
     using QuataVik.SME.Client;
     using QuataVik.SME.Common.Models.AppManager;
 

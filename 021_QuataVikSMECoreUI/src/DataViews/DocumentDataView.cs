@@ -7,9 +7,7 @@ using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Common.Models.Exchange;
 using QuataVik.SME.Common.MetaData;
-using QuataVik.SME.Common.Service;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Common.Models.Reports;
 using QuataVik.SME.Core.UI.Report;
 using QuataVik.SME.Core.UI.MetaData;
 using System.Windows;
@@ -20,17 +18,13 @@ using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Common.Documents;
 using System.Windows.Controls;
 using DevExpress.XtraPrinting.Native;
-using QuataVik.SME.Common.Classes;
 using QuataVik.SME.Core.UI.DPR;
 using System.Windows.Input;
 using QuataVik.SME.Common.Models.Documents;
 using QuataVik.SME.Common.Models.UIRequests;
 using QuataVik.SME.Common.Helpers;
-using QuataVik.SME.Common.Service.Security;
 using QuataVik.SME.Common.Enums;
-using QuataVik.SME.Core.UI.Enums.ActionTemplates;
 using DetachedElementType = QuataVik.SME.Core.UI.Enums.DetachedElementType;
-using QuataVik.SME.Common.Service.Validations;
 using QuataVik.SME.Core.UI.Services;
 
 namespace QuataVik.SME.Core.UI.DataViews

@@ -1,7 +1,5 @@
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.MetaData;
-using QuataVik.SME.Common.MetaData.Constants;
-using QuataVik.SME.Common.Service;
 using QuataVik.SME.Core.UI.Report;
 using QuataVik.SME.Client.Data;
 using System.Collections.Generic;
@@ -11,9 +9,7 @@ using QuataVik.SME.Core.UI.DPR;
 using System;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Enums;
-using QuataVik.SME.Core.UI.Properties;
 using QuataVik.SME.Core.UI.MetaData;
-using QuataVik.SME.Core.UI.DataViews.Action;
 using QuataVik.SME.Common.Models.UIRequests;
 using QuataVik.SME.Core.UI.Caches;
 using QuataVik.SME.Core.UI.Services;

@@ -1,7 +1,6 @@
 namespace QuataVik.SME.Core.UI.DataViews
 {
     using QuataVik.Cloud.Client;
-    using QuataVik.SME.Client.CloudManager;
     using QuataVik.SME.Common;
     using QuataVik.SME.Core.UI.DataViewsData;
     using QuataVik.SME.Core.UI.Documents;

@@ -3,7 +3,6 @@ using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DropDowns;
-using QuataVik.SME.Core.UI.Dialogs;
 using DevExpress.Xpf.Editors;
 using System.Collections.Generic;
 using System.Linq;

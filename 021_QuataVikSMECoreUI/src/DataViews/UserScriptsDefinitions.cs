@@ -1,7 +1,6 @@
 using QuataVik.SME.Client.Data.MetaData;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.MetaData;
-using QuataVik.SME.Core.UI.ViewTabPages;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace QuataVik.SME.Core.UI.DataViews;

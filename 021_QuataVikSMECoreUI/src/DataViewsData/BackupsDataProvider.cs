@@ -8,7 +8,7 @@ using QuataVik.SME.Common.Models.Cloud;
 using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Helpers;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using Ardalis.SmartEnum;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using System;
 using System.Collections.Generic;
 using System.Linq;

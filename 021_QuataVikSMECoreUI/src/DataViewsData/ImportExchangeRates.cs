@@ -7,7 +7,6 @@ using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Common.Models.Directories;
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Core.UI.DataViews.Directories;
-using QuataVik.SME.Client.Data.Filters;
 using CBA.ExchangeRates;
 using QuataVik.SME.Core.UI.Report;
 using QuataVik.SME.Core.UI.DPR;

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QuataVik.SME.Client.Adapter;
 using QuataVik.SME.Common;
 using QuataVik.SME.Client;
-using QuataVik.SME.Client.ServiceProvider;
 using QuataVik.Cloud.Client;
 using QuataVik.Cloud.Client.PRIVIDEX;
 using QuataVik.Cloud.Client.Edge;

@@ -170,7 +170,7 @@ namespace QuataVik.SME.Core.UI.Directories
         /// Runs on confirm. Any exception marks the dialog invalid so it stays open; an ASException
         /// naming a field also moves focus to that field's control.
         /// </summary>
-        protected override void DialogValidation(Common.Models.DialogWindowValidationArgs args)
+        protected override void DialogValidation(DialogWindowValidationArgs args)
         {
             try
             {
@@ -214,7 +214,7 @@ namespace QuataVik.SME.Core.UI.Directories
             }
         }
 
-        protected virtual void Validate(Common.Models.DialogWindowValidationArgs eventArg) { }
+        protected virtual void Validate(DialogWindowValidationArgs eventArg) { }
 
         protected virtual void ConstructUI() { }
 

@@ -14,6 +14,7 @@ using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Editors;
 using System;
 using System.IO;
+using Directory = QuataVik.SME.Common.Models.Directories.Directory;
 
 namespace QuataVik.SME.Core.UI.Directories;
 

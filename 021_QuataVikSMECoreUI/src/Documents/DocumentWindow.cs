@@ -9,7 +9,6 @@ using QuataVik.SME.Common.Models.SmartEnums;
 using QuataVik.SME.Common.Models.UserAccess;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Common.UserAccess;
 using QuataVik.SME.Core.UI.Constants;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;

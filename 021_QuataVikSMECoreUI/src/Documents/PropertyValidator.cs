@@ -4,14 +4,11 @@ using System.Data;
 using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
-using QuataVik.SME.Client.Services.Core;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Helpers;
-using QuataVik.SME.Common.Interfaces;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.PersistableObject;
-using QuataVik.SME.Common.Services.Parameters;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Caches;
 using QuataVik.SME.Core.UI.Controls;
@@ -19,7 +16,6 @@ using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.PersistableObject;
 using DevExpress.XtraEditors.DXErrorProvider;
 using PWin = System.Windows;
-using Const = QuataVik.SME.Common.Constants.Const;
 using TreeCacheRow = QuataVik.SME.Common.Models.Caches.TreeCacheRow;
 
 namespace QuataVik.SME.Core.UI.Documents

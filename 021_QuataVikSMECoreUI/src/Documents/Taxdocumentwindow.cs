@@ -3,8 +3,6 @@ using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Directories;
 using QuataVik.SME.Common.Models.Documents;
-using QuataVik.SME.Common.Network.Caching;
-using QuataVik.SME.Common.Network.Caching.Definitions;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core;

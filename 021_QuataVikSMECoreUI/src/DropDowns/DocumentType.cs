@@ -1,9 +1,5 @@
 using QuataVik.SME.Common.Exceptions;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Core.UI.DataViews.Accountant;
-using QuataVik.SME.Core.UI.DataViews.CashRegister;
-using QuataVik.SME.Core.UI.DataViews.Warehouse;
-using QuataVik.SME.Core.UI.GridWindow;
 using QuataVik.SME.Core.UI.StandartWindow;
 
 namespace QuataVik.SME.Core.UI.DropDowns;

@@ -12,7 +12,7 @@ namespace QuataVik.SME.Core.UI.DropDowns
     /// <summary>
     /// DropDown для SmartEnums
     /// </summary>
-    [DropDown((short)DropDownCodes.SmartEnum)]
+    [DropDown(DropDownTypeSE.SmartEnumConst)]
     public class SmartEnum : DropDownView<SmartEnumDataProvider.DataRow, SmartEnumDataProvider.Param>
     {
         #region Fields
@@ -23,12 +23,12 @@ namespace QuataVik.SME.Core.UI.DropDowns
         #endregion Fields
 
         /// <param name="allSubTypes">Для типов Part (служебные) отображает данные всех типов, унаследованных от нее.</param>
-        public SmartEnum(Type type, List<string> values = null, bool padLeft = false, char paddingChar = '0', bool allSubTypes = false, ValueMember valueMember = ValueMember.Code, CaptionMember captionMember = CaptionMember.Caption, string codeColumnCaption = null, string captionColumnCaption = null, bool orderByCode = true, List<string> excludeValues = null)
+        public SmartEnum(Type type, List<string> values = null, bool padLeft = false, char paddingChar = '0', bool allSubTypes = false, ValueMember valueMember = Common.Models.SmartEnums.ValueMember.Code, CaptionMember captionMember = CaptionMember.Caption, string codeColumnCaption = null, string captionColumnCaption = null, bool orderByCode = true, List<string> excludeValues = null)
         {
             // The type must carry SmartEnumProviderSupportAttribute; its caption resource and
             // value length drive Caption and ValueMemberLength for the whole view.
             _smartEnumAttribute = (SmartEnumProviderSupportAttribute)Attribute.GetCustomAttribute(type, typeof(SmartEnumProviderSupportAttribute));
-            _isValueUIMember = valueMember == ValueMember.ValueUI;
+            _isValueUIMember = valueMember == Common.Models.SmartEnums.ValueMember.ValueUI;
 
             if (_smartEnumAttribute == null)
             {

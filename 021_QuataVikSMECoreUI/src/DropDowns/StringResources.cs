@@ -12,7 +12,7 @@ namespace QuataVik.SME.Core.UI.DropDowns
     /// <summary>
     /// DropDown для пользовательских строковых ресурсов
     /// </summary>
-    [DropDown((short)DropDownCodes.StringResource)]
+    [DropDown(Common.SmartEnums.DropDownTypeSE.StringResourcesConst)]
     public class StringResources : DropDownView<UserResourcesDataProvider.DataRow, ExtendableParameter>
     {
         public StringResources()

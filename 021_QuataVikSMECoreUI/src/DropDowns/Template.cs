@@ -7,7 +7,7 @@ using QuataVik.SME.Core.UI.DropDownsData;
 
 namespace QuataVik.SME.Core.UI.DropDowns
 {
-    [DropDown((short)DropDownCodes.Template)]
+    [DropDown(DropDownTypeSE.TemplatesConst)]
     public class Template : DropDownView<TemplateDataProvider.DataRow, TemplateDataProvider.Param>
     {
         private readonly short _docType;

@@ -7,13 +7,14 @@ using QuataVik.SME.Core.UI.Services;
 using QuataVik.SME.Core.UI.TreeNode;
 using Microsoft.Extensions.DependencyInjection;
 using System.Windows;
+using TreeNodesDataProvider = QuataVik.SME.Core.UI.DropDownsData.TreeNodesDataProvider;
 
 namespace QuataVik.SME.Core.UI.DropDowns
 {
     /// <summary>
     /// DropDown для справочников
     /// </summary>
-    [DropDown((short)DropDownCodes.Tree)]
+    [DropDown(Common.SmartEnums.DropDownTypeSE.TreeNodesConst)]
     public class TreeNodes : DropDownView<TreeNodesDataProvider.DataRow, TreeNodesDataProvider.Param>
     {
         #region Fields

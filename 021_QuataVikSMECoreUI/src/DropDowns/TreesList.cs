@@ -7,7 +7,7 @@ using System.Windows;
 
 namespace QuataVik.SME.Core.UI.DropDowns
 {
-    [DropDown((short)DropDownCodes.Trees)]
+    [DropDown(Common.SmartEnums.DropDownTypeSE.TreesConst)]
     public class TreesList : DropDownView<TreesListDataProvider.DataRow, TreesListDataProvider.Param>
     {
         public TreesList()

@@ -12,7 +12,7 @@ namespace QuataVik.SME.Core.UI.DropDowns
     /// <summary>
     /// DropDown фильтра для выбора пользователей
     /// </summary>
-    [DropDown((short)DropDownCodes.UsersFilter)]
+    [DropDown(Common.SmartEnums.DropDownTypeSE.UsersConst)]
     public class UsersFilter : DropDownView<UserDataProvider.DataRow, UserDataProvider.Param>
     {
         public UsersFilter()
@@ -46,7 +46,7 @@ namespace QuataVik.SME.Core.UI.DropDowns
     /// <summary>
     /// This variant returns the numeric user id as the value instead of the name.
     /// </summary>
-    [DropDown((short)DropDownCodes.UsersFilterFilterByIds)]
+    [DropDown(Common.SmartEnums.DropDownTypeSE.UsersFiltersByIdsConst)]
     public class UsersFiltersByIds : UsersFilter
     {
         public override string ValueMember(int index) => Data[index].UserId.ToString();

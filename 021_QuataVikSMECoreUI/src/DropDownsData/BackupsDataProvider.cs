@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuataVik.SME.Client.Data;
-using QuataVik.SME.Client.WCF;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Data;

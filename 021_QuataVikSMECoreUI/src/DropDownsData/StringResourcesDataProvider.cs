@@ -1,6 +1,5 @@
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Client.Data.Reports;
-using QuataVik.SME.Client.Shared;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Common.SmartEnums;

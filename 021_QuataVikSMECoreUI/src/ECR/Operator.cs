@@ -1,4 +1,4 @@
-using QuataVik.ECRConnector.Utilities;
+using static QuataVik.ECRConnector.Utilities;
 
 namespace QuataVik.SME.Core.UI.ECR
 {

@@ -1,7 +1,6 @@
 using QuataVik.SME.Client;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models.Exchange;
-using QuataVik.SME.Common.Models.Transfer;
 using QuataVik.SME.Core.UI.HelpClasses;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Editors.Settings;

@@ -23,7 +23,6 @@ using QuataVik.SME.Core.UI.MetaData;
 using QuataVik.SME.Core.UI.MetaData.DocumentExtension;
 using QuataVik.SME.Core.UI.MetaData.UI_Definition;
 using QuataVik.SME.Core.UI.PersistableObject;
-using QuataVik.SME.Core.UI.Reports.ReportEdit;
 using QuataVik.SME.Core.UI.Services;
 using QuataVik.SME.Core.UI.SmartEnums;
 using UIElement = QuataVik.SME.Core.UI.MetaData.UIElement;

@@ -1,6 +1,5 @@
 using System.Text.Json;
 using Microsoft.Win32;
-using QuataVik.EventLogging;
 using System.Windows;
 using System.Collections.Generic;
 using System.IO;

@@ -5,7 +5,6 @@ using QuataVik.SME.Common.Helpers;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.ASReport;
 using QuataVik.SME.Common.Models.Documents;
-using QuataVik.SME.Common.Models.Security;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Common.Services;
 using QuataVik.SME.Common.SmartEnums;
@@ -23,7 +22,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using TaxServiceTaxDocument = QuataVik.TaxService.Models.Invoices.TaxDocument;
 using TaxDocument = QuataVik.SME.Common.Models.Documents.TaxDocument;
 
 namespace QuataVik.SME.Core.UI.HelpClasses

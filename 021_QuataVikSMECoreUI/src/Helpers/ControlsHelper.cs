@@ -1,15 +1,10 @@
 using QuataVik.SME.Client;
-using QuataVik.SME.Client.Framework;
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Attributes;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.CustomTypes;
-using QuataVik.SME.Common.DataTypes;
 using QuataVik.SME.Common.Exceptions;
-using QuataVik.SME.Common.Log;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
-using QuataVik.SME.Core.UI.Core.Common;
 using QuataVik.SME.Core.UI.Extensions;
 using DevExpress.Mvvm;
 using DevExpress.Spreadsheet.Commands;

@@ -5,7 +5,7 @@ namespace QuataVik.SME.Core.UI.Helpers
     using QuataVik.SME.Common.Models.Caches;
     using QuataVik.SME.Common.Models.Cloud;
     using QuataVik.SME.Common.SmartEnums;
-    using QuataVik.SME.Core.UI.Directories.Database;
+    using static QuataVik.SME.Core.UI.Directories.Database;
     using System.Collections.Generic;
     using System.Linq;
 

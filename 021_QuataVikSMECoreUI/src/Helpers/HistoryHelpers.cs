@@ -2,7 +2,6 @@ namespace QuataVik.SME.Core.UI.Helpers
 {
     using QuataVik.SME.Common.Extensions;
     using QuataVik.SME.Common.Models.Directories;
-    using QuataVik.SME.Common.Models.PropertyValues;
     using QuataVik.SME.Common.SmartEnums;
     using QuataVik.SME.Core.UI.StandartWindow;
     using System;

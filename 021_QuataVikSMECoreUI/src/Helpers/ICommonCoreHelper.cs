@@ -14,7 +14,7 @@ namespace QuataVik.SME.Core.UI.Helpers
         string GetExportDirectory();
         string GetFileNameFromExportDialog(string defaultExt, string filter, string fileName, bool overwritePrompt = true);
         string GetFileNameFromImportDialog(string defaultExt, string filter, string initialDirectory = "");
-        (string outputPath, string inputPath) GetFileNamesFromImportDialog(string defaultExt, string filter, string initialDirectory = "");
+        (string InitialDirectory, string FileNames) GetFileNamesFromImportDialog(string defaultExt, string filter, string initialDirectory = "");
         void SaveXMLToFile(XmlDocument xmlDoc, string fileName);
         void CopyToFile(string filename, MemoryStream ms);
 

@@ -1,15 +1,13 @@
 using QuataVik.OnlineBanking.Common.Utility;
 using QuataVik.SME.Client;
-using QuataVik.SME.Client.Models.Response;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Log;
 using QuataVik.SME.Common.Models.InternetBank;
 using QuataVik.SME.Common.Parameters;
+using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.HelpClasses;
 using QuataVik.SME.Core.UI.InternetBank;
-using QuataVik.SME.Core.UI.InternetBank.Docs.GeneralUI;
 using QuataVik.SME.Core.UI.Report;
 using QuataVik.SME.Core.UI.Services;
 using QuataVik.SME.Core.UI.SmartEnums;

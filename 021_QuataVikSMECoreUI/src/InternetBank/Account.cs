@@ -1,4 +1,3 @@
-using QuataVik.SME.Client.Api;
 using System;
 using System.Collections.Generic;
 

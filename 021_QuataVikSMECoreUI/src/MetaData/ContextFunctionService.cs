@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using QuataVik.SME.Client.Interaction;
-using QuataVik.SME.Client.MetaData;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.MetaData;
 using QuataVik.SME.Common.SmartEnums;

@@ -1,5 +1,4 @@
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Interfaces.Services.CommonServices;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Helpers;
 using System;

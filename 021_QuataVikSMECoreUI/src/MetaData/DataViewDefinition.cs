@@ -6,16 +6,8 @@ using System.Linq;
 using System.Xml;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.MetaData;
-using QuataVik.SME.Common.MetaData.ClientOptions;
 using QuataVik.SME.Client;
 using QuataVik.SME.Client.Data;
-using CustomValidationRule = QuataVik.SME.Common.MetaData.CustomValidationRule;
-using FormulaError = QuataVik.SME.Common.MetaData.FormulaError;
-using FormulaRule = QuataVik.SME.Common.MetaData.FormulaRule;
-using IValidationRule = QuataVik.SME.Common.MetaData.IValidationRule;
-using RequiredSelectionValidationRule = QuataVik.SME.Common.MetaData.RequiredSelectionValidationRule;
-using ScriptError = QuataVik.SME.Common.MetaData.ScriptError;
-using ValidationRule = QuataVik.SME.Common.MetaData.ValidationRule;
 
 #endregion
 
@@ -189,7 +181,7 @@ namespace QuataVik.SME.Core.UI.MetaData
     {
         public Dictionary<string, DataItem> DataItems { get; set; }
 
-        public List<UI_Definition.UIElement> Elements { get; set; }
+        public List<UIElement> Elements { get; set; }
         
         public Dictionary<string, object> Values { get; set; }
         

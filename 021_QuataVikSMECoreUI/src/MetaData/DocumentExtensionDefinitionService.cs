@@ -1,5 +1,3 @@
-using QuataVik.SME.Common.Enums.Document;
-using QuataVik.SME.Common.Interfaces.Services.CommonServices;
 using QuataVik.SME.Common.MetaData.Document;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Models.Documents;

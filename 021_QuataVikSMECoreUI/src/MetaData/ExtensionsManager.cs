@@ -85,7 +85,7 @@ namespace QuataVik.SME.Core.UI.MetaData
         /// control of a type not matched for its field is skipped for string and tree fields, but
         /// throws for the other field kinds.
         /// </summary>
-        public void FillExtension(DocumentExtension extension)
+        public void FillExtension(Common.MetaData.DocumentExtension extension)
         {
             foreach (var control in _extensionControls)
             {
@@ -252,7 +252,7 @@ namespace QuataVik.SME.Core.UI.MetaData
         /// Fills the controls when a document is copied: a field marked SaveValueOnCopy takes the
         /// source document's value, any other field falls back to its default.
         /// </summary>
-        public void SetExtensionValues(DocumentExtension extension)
+        public void SetExtensionValues(Common.MetaData.DocumentExtension extension)
         {
             foreach (var control in _extensionControls)
             {
@@ -342,7 +342,7 @@ namespace QuataVik.SME.Core.UI.MetaData
         /// Loads a document's stored values into every registered control and sets each control's
         /// read-only state from its own source, overriding any earlier SetExtensionUIReadOnly call.
         /// </summary>
-        public void LoadDataToExtensionControls(DocumentExtension extension)
+        public void LoadDataToExtensionControls(Common.MetaData.DocumentExtension extension)
         {
             bool readOnly;
             foreach (var control in _extensionControls)

@@ -3,7 +3,6 @@ using QuataVik.SME.Common.MetaData;
 using QuataVik.SME.Common.MetaData.Document;
 using QuataVik.SME.Common.MetaData.Tree;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Common.StringResources;
 using QuataVik.SME.Core.UI.MetaData.Tree;
 using QuataVik.SME.Core.UI.Services;
 using Microsoft.Extensions.DependencyInjection;

@@ -23,10 +23,8 @@ using QuataVik.SME.Common.MetaData;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Exchange;
-using QuataVik.SME.Core.UI.Exchange.ProviderSettings.Controls;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.MetaData;
-using QuataVik.SME.Core.UI.Navigation.NavigationControllers;
 using QuataVik.SME.Core.UI.Services;
 using QuataVik.SME.Core.UI.StandartWindow;
 

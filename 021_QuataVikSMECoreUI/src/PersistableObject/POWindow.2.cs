@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Ardalis.SmartEnum;
 using QuataVik.ECRConnector;
-using QuataVik.SME.Client.Core.Helpers;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Extensions;
@@ -16,21 +15,12 @@ using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Core.UI.Attachments;
-using QuataVik.SME.Core.UI.CloudSyncServices.SyncServiceAdditional;
-using QuataVik.SME.Core.UI.CloudSyncServices.SyncServices;
-using QuataVik.SME.Core.UI.Common;
 using QuataVik.SME.Core.UI.Controls;
-using QuataVik.SME.Core.UI.Data;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Core.UI.Helpers;
-using QuataVik.SME.Core.UI.MappersStorage;
-using QuataVik.SME.Core.UI.Messages;
 using QuataVik.SME.Core.UI.MetaData;
-using QuataVik.SME.Core.UI.Prev91Misc.Prev91Misc.BankClientHelpers;
 using QuataVik.SME.Core.UI.Services;
-using QuataVik.SME.Core.UI.Services.Cache;
 using DevExpress.ClipboardSource.SpreadsheetML;
 using DevExpress.Printing;
 using DevExpress.Xpf.Bars;
@@ -52,6 +42,8 @@ using DockLayoutManager = DevExpress.Xpf.Docking.DockLayoutManager;
 using FolderBrowserDialog = System.Windows.Forms.FolderBrowserDialog;
 using HorizontalAlignment = System.Windows.HorizontalAlignment;
 using UIElement = QuataVik.SME.Core.UI.MetaData.UIElement;
+using DocumentExtensionDefinition = QuataVik.SME.Core.UI.MetaData.DocumentExtensionDefinition;
+using LayoutGroup = DevExpress.Xpf.LayoutControl.LayoutGroup;
 
 namespace QuataVik.SME.Core.UI.PersistableObject
 {
@@ -344,7 +336,6 @@ namespace QuataVik.SME.Core.UI.PersistableObject
 
         public DocumentExtension Extension { get; set; }
 
-        private DocumentExtensionDefinition _extensionDefinition = null;
 
         /// <summary>
         /// Setting null clears the definition, the Extension object and PO.ExtensionValues

@@ -1,13 +1,8 @@
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Logging;
-using QuataVik.SME.Common.MetaData.Sequences;
 using QuataVik.SME.Common.Models.Documents;
-using QuataVik.SME.Common.Models.Print;
-using QuataVik.SME.Common.MoneyHelper;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Common.SysRegistry;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;

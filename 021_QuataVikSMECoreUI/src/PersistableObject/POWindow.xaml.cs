@@ -4,8 +4,6 @@ using System;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
-using QuataVik.Cloud.Client.Dropbox;
-using QuataVik.Printing.XtraReport;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Helpers;
@@ -29,10 +27,7 @@ using QuataVik.OpenBanking.Api.Client.Core;
 using System.Security.Policy;
 using System.Text.Json;
 using QuataVik.Cloud.Client;
-using QuataVik.SME.Common.Base;
 using Microsoft.Extensions.DependencyInjection;
-using QuataVik.SME.Common.Modules.PersistableObjects;
-using QuataVik.SME.Common.Modules.PersistableObjects.Logic;
 
 namespace QuataVik.SME.Core.UI.PersistableObject
 {

@@ -7,12 +7,6 @@ using System.Windows;
 namespace QuataVik.SME.Core.UI.Progress
 {
     /// <summary>
-    /// Delegate
-    /// </summary>
-    /// <typeparam name="R"></typeparam>
-    public delegate void ProcessDataProviderEventHandler<R>(object sender, ProcessDataProviderEventArgs<R> e) where R : ExtendableRow, new();
-
-    /// <summary>
     /// Arguments for the data processing event
     /// </summary>
     public class ProcessDataProviderEventArgs<R> where R : ExtendableRow, new()
@@ -32,12 +26,6 @@ namespace QuataVik.SME.Core.UI.Progress
         /// </summary>
         public Action<int> ProcessPhaseRow { get; internal set; }
     }
-
-    /// <summary>
-    /// Delegate
-    /// </summary>
-    /// <typeparam name="R"></typeparam>
-    public delegate DPProgressPhase PrepareProcessingDataPhaseEventHandler<R>(object sender, PrepareProcessingDataPhaseArgs<R> e) where R : ExtendableRow, new();
 
     /// <summary>
     /// Arguments for the data processing phase preparation event

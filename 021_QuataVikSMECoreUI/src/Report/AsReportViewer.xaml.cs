@@ -16,8 +16,6 @@ using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Map;
 using DevExpress.Xpf.Printing;
-using QuataVik.SME.Common.Attributes;
-using QuataVik.SME.Common.DataModels.Report;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models;

@@ -8,7 +8,7 @@ using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Exceptions;
 using QuataVik.SME.Core.UI.Enums;
 using QuataVik.TaxService;
-using QuataVik.ECRConnector.Utilities;
+using static QuataVik.ECRConnector.Utilities;
 using QuataVik.b2b.V2;
 using System.ServiceModel;
 using System.Xml.Schema;

@@ -10,11 +10,8 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Enums.DocumentType;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Parameters;
-using QuataVik.SME.Core.UI.Forms;
-using QuataVik.SME.Core.UI.XtraReports;
 
 using Microsoft.Extensions.DependencyInjection;
 using QuataVik.SME.Core.UI.Services;

@@ -10,7 +10,7 @@ using QuataVik.SME.Core.UI.Report;
 using QuataVik.SME.Core.UI.Services;
 using Microsoft.Extensions.DependencyInjection;
 using DevExpress.Xpf.LayoutControl;
-using Settings = QuataVik.SME.Core.UI.HelpClasses.Settings;
+using Settings = QuataVik.SME.Core.UI.Settings;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

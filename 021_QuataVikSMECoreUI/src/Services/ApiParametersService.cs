@@ -1,6 +1,5 @@
 using System.Data;
 using System.Data.SQLite;
-using QuataVik.SME.Client.Shared;
 using QuataVik.SME.Common.Models.Parameter;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Core.UI.Helpers;

@@ -1,5 +1,4 @@
 using QuataVik.SME.Client;
-using QuataVik.SME.Client.Services;
 using QuataVik.SME.Common.Models.UnboundColumns;
 
 namespace QuataVik.SME.Core.UI.Services;

@@ -1,7 +1,6 @@
 using System.Net.Http;
 using System.Runtime.InteropServices;
 using QuataVik.SME.Client;
-using QuataVik.SME.Client.Shared;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models.Authentication;
 using QuataVik.SME.Core.UI.Helpers;

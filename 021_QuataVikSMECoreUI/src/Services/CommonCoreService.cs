@@ -1,5 +1,4 @@
 using QuataVik.SME.Client;
-using QuataVik.SME.Common.Models.Database;
 
 namespace QuataVik.SME.Core.UI.Services;
 

@@ -14,7 +14,6 @@ using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.DPR;
 using QuataVik.SME.Core.UI.Enums;
 using QuataVik.SME.Core.UI.Helpers;
-using QuataVik.SME.Core.UI.Interfaces;
 using QuataVik.SME.Core.UI.PersistableObject;
 using QuataVik.SME.Core.UI.Report;
 using QuataVik.SME.Core.UI.SmartEnums;

@@ -2,9 +2,8 @@ using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Helpers;
 using System;
 using QuataVik.SME.Common.Exceptions;
-using QuataVik.SME.Common.Definitions;
-using QuataVik.SME.Common.Resources;
 using QuataVik.SME.Common.SmartEnums;
+using Resources = QuataVik.SME.Common.Resources;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace QuataVik.SME.Core.UI.Services;

@@ -1,5 +1,4 @@
 using QuataVik.SME.Common.Models.Directories;
-using QuataVik.SME.Common.Models.Directories.Banks;
 using QuataVik.SME.Core.UI.PersistableObject;
 using System.Collections.Generic;
 using QuataVik.SME.Common.Enums;

@@ -3,17 +3,12 @@ using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Directories;
 using QuataVik.SME.Common.Models.Documents;
-using QuataVik.SME.Common.Models.POManagers;
 using QuataVik.SME.Common.Models.SmartEnums;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Enums;
 using QuataVik.SME.Core.UI.PersistableObject;
 using QuataVik.SME.Core.UI.Report;
-using QuataVik.SME.Core.UI.SignalrServices.Data.DSmartEnums;
 using QuataVik.SME.Core.UI.SmartEnums;
-using QuataVik.SME.Core.UI.Utils;
-using QuataVik.SME.Core.UI.ViewModels;
-using QuataVik.SME.Core.UI.Windows;
 using System.Windows;
 
 namespace QuataVik.SME.Core.UI.Services;

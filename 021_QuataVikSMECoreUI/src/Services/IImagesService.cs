@@ -1,3 +1,5 @@
+using System.IO;
+
 namespace QuataVik.SME.Core.UI.Services;
 
 /// <summary>

@@ -2,6 +2,8 @@ using QuataVik.InternetBank.Web.API.Common.Models;
 using QuataVik.SME.Core.UI.InternetBank;
 using QuataVik.SME.Core.UI.SmartEnums;
 using QuataVik.OnlineBanking.Common.Enums;
+using Account = QuataVik.InternetBank.Web.API.Common.Models.Account;
+using AccountDetails = QuataVik.InternetBank.Web.API.Common.Models.AccountDetails;
 
 namespace QuataVik.SME.Core.UI.Services;
 

@@ -1,11 +1,6 @@
 using QuataVik.SME.Common.Models.Authentication;
-using QuataVik.SME.Common.Providers;
-using QuataVik.SME.Common.Sessions;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Core.UI.DataBase;
 using QuataVik.SME.Core.UI.SmartEnums;
-using QuataVik.SME.Core.UI.Utils;
-using Registry = QuataVik.SME.Common.LocalUtils.RegistryUtils;
 
 namespace QuataVik.SME.Core.UI.Services;
 

@@ -4,6 +4,7 @@ using QuataVik.OpenBanking.Api.Common;
 using QuataVik.SME.Core.UI.InternetBank;
 using System;
 using System.Collections.Generic;
+using Account = QuataVik.OpenBanking.Api.Common.Account;
 
 namespace QuataVik.SME.Core.UI.Services;
 

@@ -21,5 +21,5 @@ public interface ITemplateService
     object InitDesignerByDocumentType(short printModelType, out string displayName);
     void ImportFile(string name, string templateType, string fileName);
     byte[] ExportFile(string name, string templateType);
-    (PrintTemplateFileFormatSE OutputFileFormat, byte[] GeneratedData) LoadTemplateFileOffline(string name);
+    (PrintTemplateFileFormatSE FileFormat, byte[] File) LoadTemplateFileOffline(string name);
 }

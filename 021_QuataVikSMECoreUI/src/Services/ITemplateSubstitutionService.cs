@@ -36,7 +36,7 @@ public interface ITemplateSubstitutionService
 
     //PrintOffline
     void PrintPreviewOffline(PrintableElement printableElement, PrintMode mode, string templateName = null, string printerName = null, int count = 1, bool includePrintInfo = true, string fileNamePrephix = "");
-    (PrintTemplateFileFormatSE OutputFileFormat, byte[] GeneratedData) CreateAndReturnTemplateOffline(DocumentPrintWrapper printWrapper, PrintTemplateFileFormatSE outputFileFormat, bool printASInfo, bool printDate);
+    (PrintTemplateFileFormatSE FileFormat, byte[] File) CreateAndReturnTemplateOffline(DocumentPrintWrapper printWrapper, PrintTemplateFileFormatSE outputFileFormat, bool printASInfo, bool printDate);
     /// <summary>
     /// Builds the print data from a template that was cached earlier, with no call to the server.
     /// </summary>

@@ -1,10 +1,12 @@
 using QuataVik.SME.Common.Models;
-using QuataVik.SME.Common.Models.POManagers;
 using QuataVik.SME.Common.Models.TreeNodes;
 using QuataVik.SME.Core.UI.Enums;
 using QuataVik.SME.Core.UI.PersistableObject;
 
 namespace QuataVik.SME.Core.UI.Services;
+
+using TreeNode = QuataVik.SME.Common.Models.TreeNodes.TreeNode;
+
 /// <summary>
 /// Tree-shaped directories; each node is identified by its treeId together with its code.
 /// </summary>

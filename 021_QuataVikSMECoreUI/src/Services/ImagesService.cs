@@ -7,8 +7,8 @@ using System.Linq;
 using Serilog;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Common.Parameters;
-using QuataVik.SME.Common.Resources;
 using QuataVik.SME.Common.SmartEnums;
+using Resources = QuataVik.SME.Common.Resources;
 using QuataVik.SME.Common.Models;
 
 namespace QuataVik.SME.Core.UI.Services;
@@ -83,6 +83,12 @@ public class ImagesService : IImagesService
             throw new ASException(Resources.FileDoesNotExistWithoutName);
         }
     }
+
+    /// <summary>
+    /// Saves the pictures of every item type this program knows; a part with its own item types
+    /// overrides it.
+    /// </summary>
+    public virtual bool SaveItemsImages() => ImageItemTypeSE.List.All(itemType => SaveItemsImages(itemType.Value));
 
     public bool SaveItemsImages(short itemType)
     {

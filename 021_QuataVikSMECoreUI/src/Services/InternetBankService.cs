@@ -1,6 +1,14 @@
 using QuataVik.InternetBank.APIClient.Core;
 using QuataVik.SME.Core.UI.InternetBank;
 using System.Windows.Input;
+using QuataVik.OnlineBanking.Common.Enums;
+using QuataVik.SME.Common;
+using QuataVik.SME.Core.UI.HelpClasses;
+using QuataVik.SME.Core.UI.Helpers;
+using QuataVik.SME.Core.UI.SmartEnums;
+using ClientSystemType = QuataVik.InternetBank.APIClient.Common.ClientSystemType;
+using InternetBankAPIClient = QuataVik.InternetBank.APIClient;
+using InternetBankWebAPICommonModels = QuataVik.InternetBank.Web.API.Common.Models;
 
 namespace QuataVik.SME.Core.UI.Services;
 

@@ -3,13 +3,12 @@ using QuataVik.InternetBank.APIClient;
 using QuataVik.InternetBank.APIClient.Core;
 using QuataVik.SME.Client;
 using QuataVik.SME.Common.Models.Authentication;
-using QuataVik.SME.Common.ServiceContracts;
-using QuataVik.SME.Common.Settings;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
+using Role = QuataVik.SME.Common.Models.Authentication.Role;
 
 namespace QuataVik.SME.Core.UI.Services;
 /// <summary>

@@ -17,6 +17,8 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Windows;
 using System.Windows.Controls;
+using Account = QuataVik.OpenBanking.Api.Common.Account;
+using ApiClient = QuataVik.OpenBanking.Api.Client.ApiClient;
 
 namespace QuataVik.SME.Core.UI.Services
 {

@@ -2,10 +2,10 @@ using QuataVik.SME.Common.Constants;
 using QuataVik.SME.Common.Exceptions;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Parameters;
-using QuataVik.SME.Common.Parameters.Models;
-using QuataVik.SME.Common.Models.DomainTransmit;
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using QuataVik.SME.Common.Models.Parameter;
 
 namespace QuataVik.SME.Core.UI.Services
@@ -178,5 +178,52 @@ namespace QuataVik.SME.Core.UI.Services
 
         public abstract Dictionary<short, string> GetGeneralValuesFromService();
 
+        #region New stand: the async calls answer through the calls above, on the caller's thread
+
+        public void SetPrintTemplate(short docType, string parValue) => SetPrintTemplate(docType, parValue, -1);
+
+        public Task SetStringParamAsync(short parId, string parValue, int userId = -1, bool isDefault = true) => Done(() => SetStringParam(parId, parValue, userId, isDefault));
+        public Task SetDateParamAsync(short parId, DateTime? parValue, int userId = -1, bool isDefault = false) => Done(() => SetDateParam(parId, parValue, userId, isDefault));
+        public Task SetDateOnlyParamAsync(short parId, DateOnly? parValue, int userId = -1, bool isDefault = false) => Done(() => SetDateOnlyParam(parId, parValue, userId, isDefault));
+        public Task SetIntegerParamAsync(short parId, int parValue, int userId = -1, bool isDefault = false) => Done(() => SetIntegerParam(parId, parValue, userId, isDefault));
+        public Task SetBoolParamAsync(short parId, bool parValue, int userId = -1, bool isDefault = false) => Done(() => SetBoolParam(parId, parValue, userId, isDefault));
+        public Task SetDecimalParamAsync(short parId, decimal parValue, int userId = -1, bool isDefault = false) => Done(() => SetDecimalParam(parId, parValue, userId, isDefault));
+        public Task SetPrintTemplateAsync(short docType, string parValue) => Done(() => SetPrintTemplate(docType, parValue));
+
+        public Task<string> GetCurrentUserStringParamAsync(ParameterDefinition<string> definition) => Task.FromResult(GetCurrentUserStringParam(definition));
+        public Task<DateTime?> GetCurrentUserDateParamAsync(ParameterDefinition<DateTime?> definition) => Task.FromResult(GetCurrentUserDateParam(definition));
+        public Task<DateOnly?> GetCurrentUserDateOnlyParamAsync(ParameterDefinition<DateOnly?> definition) => Task.FromResult(GetCurrentUserDateOnlyParam(definition));
+        public Task<int> GetCurrentUserIntegerParamAsync(ParameterDefinition<int> definition) => Task.FromResult(GetCurrentUserIntegerParam(definition));
+        public Task<decimal> GetCurrentUserDecimalParamAsync(ParameterDefinition<decimal> definition) => Task.FromResult(GetCurrentUserDecimalParam(definition));
+        public Task<bool> GetCurrentUserBoolParamAsync(ParameterDefinition<bool> definition) => Task.FromResult(GetCurrentUserBoolParam(definition));
+        public Task<string> GetCurrentUserPrintTemplateAsync(short docType) => Task.FromResult(GetCurrentUserPrintTemplate(docType));
+        public Task<string> GetStringParamAsync(ParameterDefinition<string> definition, int userId = -1) => Task.FromResult(GetStringParam(definition, userId));
+        public Task<string> GetValueAsync(ParameterDefinition parameterDefinition, int userId = -1) => Task.FromResult(GetValue(parameterDefinition, userId));
+        public Task<List<ParameterForUsersResponseModel>> GetValuesForUsersAsync(short paramId) => Task.FromResult(GetValuesForUsersFromService(paramId));
+        public Task<List<ParameterResponseModel>> GetValuesAsync(int userId, bool alsoRoleParams = false) => Task.FromResult(ToResponse(GetValuesFromService(userId, alsoRoleParams)));
+        public Task<List<ParameterResponseModel>> GetGeneralValuesAsync() => Task.FromResult(ToResponse(GetGeneralValuesFromService()));
+        public Task SetValuesAsync(List<ParameterStoreRequestModel> parameters) => Done(() => SetValues(parameters));
+        public Task SetValueAsync(short paramId, string paramValue, int userId = -1, bool isDefault = false) => Done(() => SetValue(paramId, paramValue, userId, isDefault));
+
+        private static Task Done(Action action)
+        {
+            action();
+            return Task.CompletedTask;
+        }
+
+        private static List<ParameterResponseModel> ToResponse(Dictionary<short, string> values) => values.Select(v => new ParameterResponseModel { Id = v.Key, Value = v.Value }).ToList();
+
+        // Nothing in the program calls these, and no call above answers them.
+        public Task<string> GetStringParamAsync(short parId, string defaultValue, bool fromCache = false, bool userParam = false, int userId = -1) => throw new NotSupportedException();
+        public Task<string> GetValueFromParamsAsync(short id, bool fromCache, string defaultValue, bool userParam, int userId = -1) => throw new NotSupportedException();
+        public Task SetUserValuesAsync(List<ParametrUpdateModel> updateParams) => throw new NotSupportedException();
+        public Task SetUserValuesAsync(ParametrUpdateModel updateParam) => throw new NotSupportedException();
+        public Task<bool> ExistAsync(short paramId) => throw new NotSupportedException();
+        public Task<string> GetRoleValueAsync(int id, string roleCode) => throw new NotSupportedException();
+        public Task SetRoleValueAsync(int id, string roleCode, string value) => throw new NotSupportedException();
+        public Task DeleteParamFromDB(short parId) => throw new NotSupportedException();
+        public int AnalyticsCount(short paramId) => throw new NotSupportedException();
+
+        #endregion
     }
 }

@@ -1,7 +1,7 @@
 using QuataVik.SME.Common.Helpers;
 using QuataVik.SME.Common.Models.Dialog;
-using QuataVik.SME.Common.Parameters.Models;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using QuataVik.SME.Core.UI.Helpers;
 
@@ -78,5 +78,13 @@ namespace QuataVik.SME.Core.UI.Services
                 }
             }
         }
+
+        // Value templates are kept on the server only; the local database has no table for them.
+        public List<DialogValuesTemplate> GetTemplates(string group, bool forCurrentUser) => throw new NotSupportedException();
+        public int StoreTemplate(string group, DialogValuesTemplate template) => throw new NotSupportedException();
+        public void UpdateTemplates(string group, List<DialogValuesTemplate> templates) => throw new NotSupportedException();
+        public List<int> CopyTemplate(int id, IEnumerable<string> userNames) => throw new NotSupportedException();
+        public void DeleteTemplate(int id) => throw new NotSupportedException();
+        public void DeleteTemplates(IEnumerable<int> ids) => throw new NotSupportedException();
     }
 }

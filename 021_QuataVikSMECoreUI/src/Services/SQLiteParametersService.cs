@@ -151,6 +151,26 @@ namespace QuataVik.SME.Core.UI.Services
 		/// userId -1 targets the general row; isDefault removes the user override so reads fall
 		/// back to the general value.
 		/// </summary>
+		public override void SetValues(List<ParameterStoreRequestModel> requestModel)
+		{
+			foreach (var parameter in requestModel)
+				SetValue(parameter.Id, parameter.Value, parameter.UserId);
+		}
+
+		/// <summary>
+		/// A UserId of -1 stores a value that is not tied to a user, as the service does.
+		/// </summary>
+		public override void SetCurrentUserValues(Dictionary<ParameterDefinition, string> values)
+		{
+			foreach (var item in values)
+				SetValue(item.Key.Id, item.Value, item.Key.UserParam ? Settings.LoginService.UserId : -1);
+		}
+
+		// The service's lists of values are not kept in the local database.
+		public override Dictionary<short, string> GetValuesFromService(int userId = -1, bool alsoRoleParams = false) => throw new NotSupportedException();
+		public override Dictionary<short, string> GetGeneralValuesFromService() => throw new NotSupportedException();
+		public override List<ParameterForUsersResponseModel> GetValuesForUsersFromService(short paramId) => throw new NotSupportedException();
+
 		public override void SetValue(short id, string value, int userId = -1, bool isDefault = false)
 		{
 			if (userId == -1)

@@ -1,6 +1,5 @@
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Helpers;
-using QuataVik.SME.Core.UI.Views.Platform.TaxService;
 
 namespace QuataVik.SME.Core.UI.Services
 {

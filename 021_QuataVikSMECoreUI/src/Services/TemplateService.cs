@@ -70,7 +70,7 @@ namespace QuataVik.SME.Core.UI.Services
 		/// Offline loading always reads "&lt;name&gt;.xml" from LocalTemplatesPath and reports XML
 		/// format; a missing file throws.
 		/// </summary>
-		public (PrintTemplateFileFormatSE templateFormatEnum, byte[] templateFile) LoadTemplateFileOffline(string name)
+		public (PrintTemplateFileFormatSE FileFormat, byte[] File) LoadTemplateFileOffline(string name)
 		{
 			return (PrintTemplateFileFormatSE.XML, File.ReadAllBytes(Path.Combine(Settings.LocalTemplatesPath, name + ".xml")));
 		}

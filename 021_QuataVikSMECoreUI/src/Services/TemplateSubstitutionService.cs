@@ -467,6 +467,14 @@ public partial class TemplateSubstitutionService : ITemplateSubstitutionService
         return ts;
     }
 
+    /// <summary>
+    /// The element builds its own wrapper; a part whose elements do not do so overrides this.
+    /// </summary>
+    public virtual DocumentPrintWrapper GetDocumentPrintWrapperOffline(PrintableElement printableElement, TemplatesCacheRow template)
+    {
+        return ((IPrintable)printableElement).GetDocumentPrintWrapper(template);
+    }
+
     public void PrintPreviewOffline(PrintableElement printableElement, PrintMode mode, string templateName = null, string printerName = null, int count = 1, bool includePrintInfo = true, string fileNamePrephix = "")
     {
         PrintInfo printInfo = new PrintInfo("");

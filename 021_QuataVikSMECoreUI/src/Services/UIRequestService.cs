@@ -1,3 +1,9 @@
+using System.Text.Json;
+using QuataVik.SME.Common.Enums;
+using QuataVik.SME.Common.Models;
+using QuataVik.SME.Common.Models.UIRequests;
+using Application = System.Windows.Application;
+
 namespace QuataVik.SME.Core.UI.Services;
 
 /// <summary>

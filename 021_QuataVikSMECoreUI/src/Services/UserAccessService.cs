@@ -1,3 +1,5 @@
+using QuataVik.SME.Common.Models.UserAccess;
+
 namespace QuataVik.SME.Core.UI.Services;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using QuataVik.Cloud.Client;
 using QuataVik.SME.Common;
 using QuataVik.SME.Core.UI.Controls;
-using QuataVik.SME.Core.UI.ExceptionHandling;
 using DevExpress.Xpf.Editors;
 using System.Windows;
 using System.Windows.Controls;

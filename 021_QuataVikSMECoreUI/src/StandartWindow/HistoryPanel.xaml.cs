@@ -1,7 +1,5 @@
-using QuataVik.SME.Client.Deployment;
-using QuataVik.SME.Common.Contexts;
 using QuataVik.SME.Common.Helpers;
-using QuataVik.SME.Common.Interfaces;
+using QuataVik.SME.Common;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Common.Services;
 using QuataVik.SME.Core.UI.Helpers;

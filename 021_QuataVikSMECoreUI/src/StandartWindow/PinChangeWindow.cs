@@ -1,10 +1,5 @@
-using QuataVik.SME.Common.Contexts;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Parameters;
-using QuataVik.SME.Common.Types.Sources;
-using QuataVik.SME.Common.Types.Sources.Erp;
-using QuataVik.SME.Common.UIDataQuery;
-using QuataVik.SME.Core.UI.Adapter;
 using QuataVik.SME.Core.UI.Services;
 using QuataVik.SME.Core.UI.StandartWindow;
 using DevExpress.Xpf.Editors;

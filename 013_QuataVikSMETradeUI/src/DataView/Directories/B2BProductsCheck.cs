@@ -8,7 +8,7 @@ using QuataVik.SME.Core.UI.Constants;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DataViewDataProvider;
 using QuataVik.SME.Trade.UI.DropDown;

@@ -1,13 +1,9 @@
 using System;
 using QuataVik.SME.Common;
-using QuataVik.SME.Core.Traits;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
-using QuataVik.SME.Core.UI.Settings;
-using QuataVik.SME.Trade.UI.Settings;
-using QuataVik.SME.Trade.UI.UserControls.POS.Helpers;
 using DevExpress.Xpf.LayoutControl;
 using static QuataVik.SME.Trade.UI.DataViewDataProvider.BonusSumsComparisonDataProvider;
 

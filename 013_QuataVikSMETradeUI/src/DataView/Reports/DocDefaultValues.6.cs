@@ -1,22 +1,11 @@
 using System;
 using System.Windows;
-using QuataVik.SME.Client.Service;
-using QuataVik.SME.Client.Cash;
 using QuataVik.SME.Client;
-using QuataVik.SME.Client.View;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Models.Application;
 using QuataVik.SME.Common.Models.Parameter;
-using QuataVik.SME.Common.Structures;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
-using QuataVik.SME.Core.UI.Notification;
-using QuataVik.SME.Core.UI.Reports;
-using QuataVik.SME.Core.UI.Views;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Models.ECR;
-using QuataVik.SME.Trade.UI.DataView.Common;
-using QuataVik.SME.Trade.Common.Models.Storage;
 
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;

@@ -6,7 +6,7 @@ using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Report;
 using QuataVik.SME.Trade.Client;
-using QuataVik.SME.Trade.Client.Data.Directories.Goods;
+using static QuataVik.SME.Trade.Client.Data.Directories.Goods;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;

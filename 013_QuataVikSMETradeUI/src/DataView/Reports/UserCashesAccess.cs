@@ -4,7 +4,6 @@ using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Core.UI.DataViews;
-using QuataVik.SME.Core.UI.Toolbar;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 

@@ -1,19 +1,14 @@
 using System.Collections.Generic;
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Common;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Client.Data.Reports;
-using QuataVik.SME.Client.Data.Reports.Base;
 using QuataVik.SME.Core.UI;
 using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Core.UI.DataViews.Reports;
-using QuataVik.SME.Core.UI.Toolbar;
 using QuataVik.SME.Trade.UI.DataViews.Reports;
 using QuataVik.SME.Trade.UI.Directories;
 using QuataVik.SME.Trade.UI.Navigation;
 using QuataVik.SME.Trade.Client.Data.Directories;
-using QuataVik.SME.Client.Data.Settings;
-using QuataVik.SME.Client.Data.Directories;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView.Reports

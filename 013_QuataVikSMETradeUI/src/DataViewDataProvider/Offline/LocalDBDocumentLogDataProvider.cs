@@ -1,7 +1,7 @@
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Core.UI.SmartEnums;
 using Ardalis.SmartEnum;
 using System.Data.Common;

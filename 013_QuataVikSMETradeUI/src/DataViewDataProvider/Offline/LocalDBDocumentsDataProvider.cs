@@ -6,7 +6,6 @@ using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Core.UI.SmartEnums;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;

@@ -1,20 +1,16 @@
 using QuataVik.InternetBank.Web.API.Common.Models;
 using QuataVik.SME.Client;
 using QuataVik.SME.Client.Data;
-using QuataVik.SME.Client.ViewModels;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Logging;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Helpers;
-using QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Models;
 using QuataVik.SME.Trade.Common.Parameters;
-using QuataVik.SME.Trade.UI.ViewModels;
 
 namespace QuataVik.SME.Trade.UI.DataViewDataProvider.Reports
 {

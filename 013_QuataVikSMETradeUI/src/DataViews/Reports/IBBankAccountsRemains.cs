@@ -1,13 +1,12 @@
 using System;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Resources.Properties;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.HelpClasses;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.UI.DataViewDataProvider.Reports;
 using QuataVik.SME.Trade.UI.DropDown;
 using DevExpress.Xpf.LayoutControl;

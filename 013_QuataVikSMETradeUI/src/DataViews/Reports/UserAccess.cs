@@ -5,7 +5,7 @@ using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Navigation;
 using QuataVik.SME.Trade.UI.Navigation;
 using QuataVik.SME.Client.Models;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 
 
 namespace QuataVik.SME.Trade.UI.DataViews.Reports

@@ -2,11 +2,9 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Core.UI.Documents;
 using System.Windows;
 using System.Windows.Input;
-using QuataVik.SME.Client.Config;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models.Directories;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Client.UI;
 
 namespace QuataVik.SME.Core.UI.DataViews.Directories;
 

@@ -7,7 +7,6 @@ using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.DPR;
 using QuataVik.SME.Core.UI.Report;
-using QuataVik.SME.Client.UI;
 
 namespace QuataVik.SME.Core.UI.DataViews.Directories;
 

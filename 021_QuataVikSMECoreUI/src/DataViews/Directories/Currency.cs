@@ -2,7 +2,6 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Documents;
-using QuataVik.SME.Client.UI;
 
 namespace QuataVik.SME.Core.UI.DataViews.Directories;
 

@@ -3,9 +3,7 @@ using System.Linq;
 using System.Printing;
 using System.ComponentModel.DataAnnotations;
 using QuataVik.SME.Client.Data;
-using QuataVik.SME.Client.Data.Filters;
 using QuataVik.SME.Common;
-using QuataVik.SME.Core.UI.DataViews.Services.Export;
 
 namespace QuataVik.SME.Core.UI.DataViews.Directories
 {

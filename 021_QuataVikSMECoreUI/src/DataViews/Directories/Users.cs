@@ -4,7 +4,6 @@ using QuataVik.SME.Client.Data.Reports;
 using QuataVik.SME.Common;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Common.Models.Authentication;
-using QuataVik.SME.Common.Models.Reports;
 using DevExpress.Data;
 using QuataVik.SME.Core.UI.Helpers;
 

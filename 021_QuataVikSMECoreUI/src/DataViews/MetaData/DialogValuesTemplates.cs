@@ -4,8 +4,6 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.DropDowns;
-using QuataVik.SME.Client.Config;
-using QuataVik.SME.Client.UI;
 using QuataVik.SME.Common;
 
 namespace QuataVik.SME.Core.UI.DataViews.MetaData;

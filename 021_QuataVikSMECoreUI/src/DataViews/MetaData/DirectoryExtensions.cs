@@ -1,7 +1,6 @@
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Documents;
-using QuataVik.SME.Client.UI;
 using QuataVik.SME.Client.Data;
 
 namespace QuataVik.SME.Core.UI.DataViews.MetaData;

@@ -9,12 +9,8 @@ using QuataVik.SME.Common.MetaData.Document;
 using QuataVik.SME.Common.Models.Documents;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Documents;
-using QuataVik.SME.Core.UI.Documents.ExtMethod;
-using QuataVik.SME.Core.UI.Documents.LogicValidators;
-using QuataVik.SME.Core.UI.Documents.Validators;
 using QuataVik.SME.Core.UI.MetaData.DocumentExtension;
 using QuataVik.SME.Core.UI.Services;
-using QuataVik.SME.Client.UI;
 using QuataVik.SME.Client.Data;
 using Microsoft.Extensions.DependencyInjection;
 

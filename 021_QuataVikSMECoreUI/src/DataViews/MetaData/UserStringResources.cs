@@ -1,7 +1,6 @@
 using System.Windows;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.MetaData;
-using QuataVik.SME.Client.UI;
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.MetaData;

@@ -1,6 +1,5 @@
 using QuataVik.SME.Client.Data.Reports;
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Helpers.DatabaseTypes;
 using QuataVik.SME.Common.Models.Layout;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DropDowns;

@@ -1,7 +1,6 @@
 using QuataVik.SME.Client.Data.Reports;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Helpers.DatabaseTypes;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Helpers;
 

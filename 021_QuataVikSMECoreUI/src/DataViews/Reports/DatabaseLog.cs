@@ -1,6 +1,5 @@
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Helpers.DatabaseTypes;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViewsData;
 using QuataVik.SME.Core.UI.Documents;

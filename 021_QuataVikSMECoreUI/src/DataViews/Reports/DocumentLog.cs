@@ -1,8 +1,5 @@
 using QuataVik.SME.Client.Data.Reports;
 using QuataVik.SME.Common;
-using QuataVik.SME.Core.UI.DataViews.DocProcs;
-using QuataVik.SME.Core.UI.DataViews.Mandatory;
-using QuataVik.SME.Core.UI.NavBarMenu;
 using DevExpress.Xpf.Docking;
 using System;
 using System.ComponentModel.DataAnnotations;

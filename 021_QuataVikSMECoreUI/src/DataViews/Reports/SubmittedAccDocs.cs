@@ -7,7 +7,6 @@ using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.ASReport;
 using QuataVik.SME.Common.Models.Documents;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Core.UI.Commands;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViewsData.Reports;
 using QuataVik.SME.Core.UI.Documents;

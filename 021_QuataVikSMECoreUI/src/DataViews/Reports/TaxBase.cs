@@ -1,4 +1,3 @@
-using QuataVik.SME.Common.Models.Reports.Parameters;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViewsData.Reports;
 using QuataVik.SME.Core.UI.Documents;
@@ -7,7 +6,6 @@ using SmartEnums = QuataVik.SME.Common.SmartEnums;
 
 namespace QuataVik.SME.Core.UI.DataViews.Reports
 {
-    using HelpClasses.DataManagement.FilesFolders;
     using System;
     using System.Collections.Generic;
     using System.Linq;

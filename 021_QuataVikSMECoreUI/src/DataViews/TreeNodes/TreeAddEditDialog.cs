@@ -12,16 +12,12 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Core.UI.Enums;
-using QuataVik.SME.Core.UI.HelpSystem;
 using QuataVik.SME.Core.UI.MetaData;
 using QuataVik.SME.Core.UI.PersistableObject;
-using QuataVik.SME.Core.UI.Styles;
 using DevExpress.Xpf.Editors;
 using Microsoft.Extensions.DependencyInjection;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Models.TreeNodes;
-using QuataVik.SME.Core.UI.DataViews.Actions;
-using QuataVik.SME.Core.UI.DataViews.Actions.Enums;
 using DevExpress.Xpf.Bars;
 
 namespace QuataVik.SME.Core.UI.DataViews.TreeNodes

@@ -9,7 +9,6 @@ using XAction = QuataVik.SME.Core.UI.Action;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Enums;
 using QuataVik.SME.Core.UI.Extensions;
-using QuataVik.SME.Core.UI.HelpSystem;
 using QuataVik.SME.Core.UI.MetaData;
 using QuataVik.SME.Core.UI.MetaData.Tree;
 using QuataVik.SME.Core.UI.PersistableObject;

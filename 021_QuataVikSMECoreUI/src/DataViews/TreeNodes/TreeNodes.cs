@@ -17,12 +17,9 @@ using QuataVik.SME.Core.UI.MetaData;
 using QuataVik.SME.Core.UI.PersistableObject;
 using QuataVik.SME.Core.UI.Report;
 using QuataVik.SME.Core.UI.Services;
-using QuataVik.SME.Core.UI.Styles;
 using MessageBox = System.Windows.MessageBox;
 using DevExpress.Xpf.Core;
-using QuataVik.SME.Common.Models.DataProcessingRequests;
 using QuataVik.SME.Common.Enums;
-using QuataVik.SME.Core.UI.DPR.Stages;
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Exceptions;
 

@@ -1,7 +1,6 @@
 using QuataVik.SME.Client.Data.Trees;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Exceptions;
-using QuataVik.SME.Common.Helpers.DatabaseTypes;
 using QuataVik.SME.Common.MetaData.Tree;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.MetaData;

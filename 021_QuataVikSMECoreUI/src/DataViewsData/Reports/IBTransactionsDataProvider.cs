@@ -10,7 +10,6 @@ using QuataVik.SME.Common.Models.InternetBank;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.HelpClasses;
-using QuataVik.SME.Core.UI.IB;
 
 namespace QuataVik.SME.Core.UI.DataViewsData.Reports
 {

@@ -4,7 +4,7 @@ using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.TaxService.Enums;
 
 namespace QuataVik.SME.Core.UI.DataViewsData.Reports

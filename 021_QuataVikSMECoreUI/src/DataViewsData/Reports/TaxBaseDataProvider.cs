@@ -4,7 +4,7 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.TaxService.Enums;
 using Ardalis.SmartEnum;
 using System;

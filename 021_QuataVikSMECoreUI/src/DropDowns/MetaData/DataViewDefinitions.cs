@@ -3,7 +3,6 @@ using QuataVik.SME.Client.Data.MetaData;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.DataViews;
-using QuataVik.SME.Core.UI.DataViews.Header;
 using QuataVik.SME.Core.UI.MetaData;
 using QuataVik.SME.Core.UI.Services;
 using Microsoft.Extensions.DependencyInjection;
@@ -16,7 +15,7 @@ namespace QuataVik.SME.Core.UI.DropDowns.MetaData
     /// <summary>
     /// Представление настроек внешнего вида для списочных форм
     /// </summary>
-    [DropDown((short)DropDownCodes.DataViewDefinitions)]
+    [DropDown(DropDownTypeSE.DataViewDefinitionsConst)]
     public class DataViewDefinitions : DropDownView<DataViewDefinitionsDataProvider.DataRow, DataViewDefinitionsDataProvider.Param>
     {
         #region Fields

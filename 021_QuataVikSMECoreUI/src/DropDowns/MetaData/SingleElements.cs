@@ -8,7 +8,7 @@ namespace QuataVik.SME.Core.UI.DropDowns.MetaData
     /// <summary>
     /// Представление одиночных элементов "устаревшей" реализации таблицы/справочника.
     /// </summary>
-    [DropDown((short)DropDownCodes.SingleElements)]
+    [DropDown(Common.SmartEnums.DropDownTypeSE.SingleElementsConst)]
     public class SingleElements : DropDownView<SingleElementsDataProvider.DataRow, QuataVik.SME.Client.Data.ExtendableParameter>
     {
         private const short _valueLength = 20;

@@ -1,4 +1,3 @@
-using QuataVik.SME.Common.Models.Backups;
 
 namespace QuataVik.SME.Core.UI.Helpers.Backups
 {

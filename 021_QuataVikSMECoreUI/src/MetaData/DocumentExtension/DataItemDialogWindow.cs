@@ -1,5 +1,4 @@
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Interfaces;
 using QuataVik.SME.Common.MetaData;
 using QuataVik.SME.Core.UI.Controls;
 using System;

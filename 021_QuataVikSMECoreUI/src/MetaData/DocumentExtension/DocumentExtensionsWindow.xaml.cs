@@ -1,4 +1,3 @@
-using QuataVik.SME.Client.Helpers;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Directories;
 using QuataVik.SME.Common.Documents;

@@ -1,4 +1,3 @@
-using QuataVik.SME.Client.Helpers;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Documents;
 using QuataVik.SME.Common.MetaData;

@@ -17,7 +17,7 @@ public class TreeExtensionDefinitionEx : TreeExtensionDefinition
 
 	public TreeExtensionDefinitionEx(XmlElement element, Environment environment) : base(element, environment) {}
 
-	protected override void InnerParse(XmlElement node, Environment env)
+	protected override void InnerParse(XmlElement node, Common.MetaData.Environment env)
 	{
 		// Reset before parsing so a reparse does not keep elements from an earlier XML.
 		Elements = [];

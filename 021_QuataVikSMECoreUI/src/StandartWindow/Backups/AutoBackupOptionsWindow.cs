@@ -1,5 +1,4 @@
 using QuataVik.Cloud.Client.PRIVIDEX;
-using QuataVik.SME.Common.Contexts;
 using QuataVik.SME.Common.Helpers;
 using QuataVik.SME.Core.UI.DataViewsData;
 using DevExpress.Xpf.Editors;

@@ -22,27 +22,11 @@ using System.Collections.Generic;
 using System.Windows.Automation;
 using System.Windows.Controls;
 using DevExpress.Xpf.Editors.Settings;
-using QuataVik.SME.Common.Interfaces;
 using QuataVik.SME.Common.Models.Caches;
-using QuataVik.SME.Common.SmartEnums.Caches;
-using QuataVik.SME.Core.UI.Controls.Menu;
-using QuataVik.SME.Core.UI.Controls.MyCalendar;
-using QuataVik.SME.Core.UI.Core.SmartEnums;
-using QuataVik.SME.Core.UI.DataViews.Interfaces;
-using QuataVik.SME.Core.UI.Documents.Models;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Core.UI.UserControls;
 using QuataVik.SME.Trade.Client.Data.Directories;
-using QuataVik.SME.Trade.Client.Data.WarehouseFunctions;
-using QuataVik.SME.Trade.Common.Interfaces;
 using QuataVik.SME.Trade.Common.Models;
-using QuataVik.SME.Trade.Common.Models.Docs.StockTaking;
-using QuataVik.SME.Trade.Common.Models.TrickOfTheTrade;
-using QuataVik.SME.Trade.Common.Utils;
-using QuataVik.SME.Trade.UI.DataView.Reports.Controls;
-using DevExpress.Xpf.Ribbon.Customization;
-using JetBrains.Annotations;
-using DevExpress.Xpf.Controls;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 
 namespace QuataVik.SME.Trade.UI.DataView.Directories.Goods

@@ -17,7 +17,6 @@ using Trade.Common.SmartEnums;
 using Trade.Client.Data.Reports;
 using Trade.UI.DropDown;
 using Trade.UI.Helpers;
-using Ribbon;
 using DropDownControl = Core.UI.Controls.DropDownControl;
 using Resources = SME.Common.Resources;
 using DataRow = Trade.Client.Data.Reports.ABCAnalysisDataProvider.DataRow;

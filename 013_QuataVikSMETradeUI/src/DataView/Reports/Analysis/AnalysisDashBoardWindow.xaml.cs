@@ -1,11 +1,10 @@
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Dialog;
-using QuataVik.SME.Common.Services.HostingEnvironment;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.Report;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using DevExpress.Xpf.Bars;

@@ -1,5 +1,4 @@
 using QuataVik.SME.Client;
-using QuataVik.SME.Client.Data.TableData;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.SmartEnums;
@@ -9,7 +8,6 @@ using QuataVik.SME.Core.UI.Report;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.Enums;
 using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Xpf.Charts;
 using System;

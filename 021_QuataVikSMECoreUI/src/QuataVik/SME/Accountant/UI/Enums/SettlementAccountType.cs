@@ -1,4 +1,3 @@
-using QuataVik.SME.Accountant.UI.Common;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.DropDowns;

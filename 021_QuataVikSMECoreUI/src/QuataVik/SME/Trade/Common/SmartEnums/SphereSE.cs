@@ -8,7 +8,7 @@ namespace QuataVik.SME.Trade.Common.SmartEnums
     /// Each member pairs a fixed string value with a caption that is read from resources on each
     /// call, so it follows the current UI language.
     /// </summary>
-    [SmartEnumProviderSupport(SmartEnumProvider.Server, "TypeWord")]
+    [SmartEnumProviderSupport(1, "TypeWord")]
     public class SphereSE : ASSmartEnum<SphereSE, string>
     {
         /// <summary>
