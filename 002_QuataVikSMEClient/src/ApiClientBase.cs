@@ -1,5 +1,4 @@
 using QuataVik.SME.Client;
-using QuataVik.SME.Client.Resources;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models.Error;
 using Microsoft.Extensions.Logging;
@@ -166,12 +165,12 @@ namespace QuataVik.SME.Client
         public async Task<T> ExecuteAsync<T>(
             HttpMethod method,
             string url,
-            CancellationToken cancellationToken,
-            object requestObject = null,
+            CancellationToken cancellationToken = default,
+            object model = null,
             IEnumerable<KeyValuePair<string, string>> headers = null,
             string version = "1.0")
         {
-            HttpRequestMessage request = CreateRequest(method, url, requestObject, headers: headers, version: version);
+            HttpRequestMessage request = CreateRequest(method, url, model, headers: headers, version: version);
             try
             {
                 Logger.LogInformation("{method} {url}", method, url);
@@ -238,12 +237,12 @@ namespace QuataVik.SME.Client
         public async Task ExecuteAsync(
             HttpMethod method,
             string url,
-            CancellationToken cancellationToken,
-            object requestObject = null,
+            CancellationToken cancellationToken = default,
+            object model = null,
             IEnumerable<KeyValuePair<string, string>> headers = null,
             string version = "1.0")
         {
-            HttpRequestMessage request = CreateRequest(method, url, requestObject, headers: headers, version: version);
+            HttpRequestMessage request = CreateRequest(method, url, model, headers: headers, version: version);
             try
             {
                 Logger.LogInformation("{method} {url}", method, url);

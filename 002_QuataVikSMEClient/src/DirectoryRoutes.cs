@@ -7,7 +7,7 @@ using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Models.Directories;
 using global::QuataVik.SME.Common.Models.Common;
 using QuataVik.SME.Client.Models.Directories;
-using QuataVik.SME.Client.Models.Common;
+using DirectoryDeleteRequestModel = QuataVik.SME.Client.Models.Directories.DirectoryDeleteRequestModel;
 
 /// <summary>
 /// Client wrapper for the directory controller. Most operations come in pairs: an async method and

@@ -1,4 +1,3 @@
-using QuataVik.SME.Client.Exceptions;
 using QuataVik.SME.Client.Models;
 using QuataVik.SME.Client.Models.Documents;
 
@@ -7,8 +6,6 @@ using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Documents;
 using QuataVik.SME.Common.Models.DPR;
-using QuataVik.SME.Common.Reports;
-using QuataVik.SME.Common.Security.LicensesChecker;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -632,7 +629,7 @@ public class DocumentRoutes
         var handler = new QuataVik.SME.Client.DPR.DataProcessingRequestHandler(this._client);
         // The last argument, true, is passed to the handler unchanged. The meaning of that flag
         // lives in the handler.
-        var (lResult, lResponse) = handler.Execute<CreateDocumentFromSelectedRowsRequest<T, P>, CreateDocumentFromSelectedRowsResponse>(DPRType.CreateDocumentFromSelectedRows, dprName, request, true);
+        var (lResult, lResponse) = handler.Execute<CreateDocumentFromSelectedRowsRequest<T, P>, CreateDocumentFromSelectedRowsResponse>(DPRType.Other, dprName, request, true);
 
         // When the handler reports failure, an empty response is returned and lResponse is never
         // looked at. Any error details in the response are therefore not returned to the caller.

@@ -1,4 +1,3 @@
-using QuataVik.SME.Client.Resources;
 using QuataVik.SME.Common.Models.Error;
 using System.Collections.Generic;
 

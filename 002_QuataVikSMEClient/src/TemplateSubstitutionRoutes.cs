@@ -8,6 +8,8 @@ using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.PrintableElements;
 using QuataVik.SME.Common.Models.TemplateSubstitution;
 using QuataVik.SME.Common.SmartEnums;
+using DocumentSubstituteRequest = QuataVik.SME.Client.Models.TemplateSubstitution.DocumentSubstituteRequest;
+using SelectedDocumentsSubstituteRequest = QuataVik.SME.Client.Models.TemplateSubstitution.SelectedDocumentsSubstituteRequest;
 
 namespace QuataVik.SME.Client;
 

@@ -9,7 +9,7 @@ namespace QuataVik.SME.Client;
 /// Collects query values in insertion order and writes them as "?a=1&amp;b=2"; names are appended
 /// as given and never escaped.
 /// </summary>
-public class UrlQuery
+public class UrlQuery : System.Collections.IEnumerable
 {
     /// <summary>
     /// A list rather than a dictionary, so the same name may be added twice and both values are
@@ -21,97 +21,114 @@ public class UrlQuery
     /// Empty or null values are skipped unless addEmpty is true; with addEmpty and a null value,
     /// EscapeDataString throws.
     /// </summary>
-    public void Add(string name, string value, bool addEmpty = false)
+    public UrlQuery Add(string name, string value, bool addEmpty = false, bool escapeValue = true)
     {
         if (addEmpty || !string.IsNullOrEmpty(value))
-            parameters.Add(new Tuple<string, string>(name, Uri.EscapeDataString(value)));
+            parameters.Add(new Tuple<string, string>(name, escapeValue ? Uri.EscapeDataString(value) : value));
+        return this;
     }
 
     /// <summary>
     /// Nullable overloads add nothing when the value is null, so optional filters simply drop out
     /// of the query.
     /// </summary>
-    public void Add(string name, long? value)
+    public UrlQuery Add(string name, long? value)
     {
         if (value.HasValue)
             Add(name, value.Value);
+        return this;
     }
 
-    public void Add(string name, long value)
+    public UrlQuery Add(string name, long value)
     {
         parameters.Add(new Tuple<string, string>(name, Uri.EscapeDataString(value.ToString(CultureInfo.InvariantCulture))));
+        return this;
     }
 
-    public void Add(string name, decimal value)
+    public UrlQuery Add(string name, decimal value)
     {
         parameters.Add(new Tuple<string, string>(name, Uri.EscapeDataString(value.ToString(CultureInfo.InvariantCulture))));
+        return this;
     }
 
-    public void Add(string name, decimal? value)
+    public UrlQuery Add(string name, decimal? value)
     {
         if (value.HasValue)
             Add(name, value.Value);
+        return this;
     }
 
-    public void Add(string name, int? value)
+    public UrlQuery Add(string name, int? value)
     {
         if (value.HasValue)
             Add(name, value.Value);
+        return this;
     }
 
-    public void Add(string name, int value)
+    public UrlQuery Add(string name, int value)
     {
         parameters.Add(new Tuple<string, string>(name, Uri.EscapeDataString(value.ToString(CultureInfo.InvariantCulture))));
+        return this;
     }
 
-    public void Add(string name, DateTime? value)
+    public UrlQuery Add(string name, DateTime? value)
     {
         if (value.HasValue)
             Add(name, value.Value);
+        return this;
     }
 
-    public void Add(string name, DateTime value)
+    public UrlQuery Add(string name, DateTime value)
     {
         // The "s" format gives a sortable local time with no zone, e.g. 2024-03-05T14:07:09; any
         // offset or Kind is lost.
         parameters.Add(new Tuple<string, string>(name, Uri.EscapeDataString(value.ToString("s", CultureInfo.InvariantCulture))));
+        return this;
     }
 
-    public void Add(string name, DateOnly? value)
+    public UrlQuery Add(string name, DateOnly? value)
     {
         if (value.HasValue)
             Add(name, value.Value);
+        return this;
     }
 
-    public void Add(string name, DateOnly value)
+    public UrlQuery Add(string name, DateOnly value)
     {
         // The "o" format for DateOnly yields yyyy-MM-dd, e.g. 2024-03-05.
         parameters.Add(new Tuple<string, string>(name, Uri.EscapeDataString(value.ToString("o", CultureInfo.InvariantCulture))));
+        return this;
     }
 
-    public void Add(string name, bool? value)
+    public UrlQuery Add(string name, bool? value)
     {
         if (value.HasValue)
             Add(name, value.Value);
+        return this;
     }
 
-    public void Add(string name, bool value)
+    public UrlQuery Add(string name, bool value)
     {
         // Written as lowercase literals rather than bool.ToString, which gives "True"/"False".
         parameters.Add(new Tuple<string, string>(name, value ? "true" : "false"));
+        return this;
     }
 
-    public void Add(string name, Guid? value)
+    public UrlQuery Add(string name, Guid? value)
     {
         if (value.HasValue)
             Add(name, value.Value);
+        return this;
     }
 
-    public void Add(string name, Guid value)
+    public UrlQuery Add(string name, Guid value)
     {
         // "N" gives 32 hex digits without hyphens or braces, which need no escaping.
         parameters.Add(new Tuple<string, string>(name, value.ToString("N")));
+        return this;
     }
+
+    System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => parameters.GetEnumerator();
 
     /// <inheritdoc/>
     public override string ToString()

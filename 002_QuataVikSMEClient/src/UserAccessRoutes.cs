@@ -9,6 +9,7 @@ namespace QuataVik.SME.Client;
 public class UserAccessRoutes
 {
     private readonly ApiClient _client;
+    private const string UserAccess = "UserAccess";
 
     public UserAccessRoutes(ApiClient client)
     {

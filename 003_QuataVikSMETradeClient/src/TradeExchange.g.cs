@@ -11,8 +11,6 @@ using Ardalis.SmartEnum;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Trade.Client.Models;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Data;
-using QuataVik.SME.Trade.Common.Data.CashBank;
 public class TradeExchangeRoutes : ExchangeRoutes
 {
     protected override string ControllerName => "TradeExchange";

@@ -1,4 +1,3 @@
-using QuataVik.Helpers.Localization;
 using QuataVik.SME.Common.Data;
 using System.Linq;
 

@@ -1,5 +1,4 @@
 using System.Resources;
-using QuataVik.ApplicationServices;
 
 namespace QuataVik.SME.Common
 {

@@ -1,6 +1,5 @@
 using System.Resources;
 
-using QuataVik.SME.Application;
 
 namespace QuataVik.SME.Common
 

@@ -1,4 +1,3 @@
-using QuataVik.SME.Common.Schema;
 
 namespace QuataVik.SME.Common;
 

@@ -206,7 +206,7 @@ public class DataProcessingRequestRoutes
         urlBuilder_.Replace("{name}", global::System.Uri.EscapeDataString(name is null ? "null" : name.ToString()));
         global::QuataVik.SME.Client.UrlQuery uri_enableUIRequest = new global::QuataVik.SME.Client.UrlQuery();
         uri_enableUIRequest.Add("enableUIRequest", enableUIRequest);
-        urlBuilder_.Query(uri_enableUIRequest.ToString());
+        uri_enableUIRequest.AppendTo(urlBuilder_);
 
 
         // The body carries the prompt answers given beforehand together with the job request

@@ -50,14 +50,14 @@ namespace QuataVik.SME.Client.Data
                     Name = "IsBlocked",
                     Caption = Resources.IsBlocked,
                     Source = "IsBlocked",
-                    Type = SupportedType.TFlag
+                    Type = SupportedType.Boolean
                 },
                 new Column
                 {
                     Name = "DisableOldUI",
                     Caption = Resources.OldUIDisabled,
                     Source = "DisableOldUI",
-                    Type = SupportedType.TFlag
+                    Type = SupportedType.Boolean
                 }
             };
             schema.Columns =  Columns;

@@ -187,7 +187,7 @@ public abstract class DataProvider<R, P>
 
         // Row schemas are attached only when a custom SQL column is present; otherwise rows keep
         // whatever Schema deserialization gave them.
-        if (schema.Columns.Where(p => p.SourceType == ColumnSourceType.CustomSQL).ToList().Count() > 0)
+        if (schema.Columns.Where(p => p.SourceType == ColumnSourceType.Dynamic).ToList().Count() > 0)
         {
             var rowSchema = new ExtendableRow.RowSchema(typeof(R), schema.Columns.ToList(), columns);
             foreach (var row in result.Rows)
@@ -317,7 +317,7 @@ public abstract class DataProvider<R, P>
                     if (progress != null)
                         state = progress.State;
 
-                } while (state != JobState.Completed && state != JobState.Error);
+                } while (state != JobState.Finished && state != JobState.Failed);
 
                 // The extra load-data phase added to the phase list above is reported through
                 // these args, with rows and total updated as chunks arrive.
@@ -359,7 +359,7 @@ public abstract class DataProvider<R, P>
                 var progress = await GetProgressAsync(progressRequest, cancellationToken);
                 if (progress != null)
                     state = progress.State;
-            } while (state != JobState.Completed && state != JobState.Error);
+            } while (state != JobState.Finished && state != JobState.Failed);
 
             rowSchema = new ExtendableRow.RowSchema(typeof(R), Schema.Columns, columns);
             using (var resultContent = await GetResultAsync(new JobResultRequest() { Id = JobId, Delete = true }, cancellationToken))
@@ -531,9 +531,9 @@ public abstract class DataProvider<R, P>
         }
     }
 
-    private Common.Data.DataProviderResult<R> Parse(JsonDocument doc, ExtendableRow.RowSchema rowSchema)
+    private DataProviderResult<R> Parse(JsonDocument doc, ExtendableRow.RowSchema rowSchema)
     {
-        Common.Data.DataProviderResult<R> result = new();
+        DataProviderResult<R> result = new();
 
         // The progress property is required whenever ShowProgress is on; GetProperty throws if the
         // server leaves it out.
@@ -576,7 +576,7 @@ public abstract class DataProvider<R, P>
         }
 
         DataProviderRowsBinaryReader reader = new(value, true);
-        if (reader.CurrentValueType == BinaryValueType.Null)
+        if (reader.CurrentValueType == EncodedSupportedType.EndOfData)
         {
             return result;
         }
@@ -598,7 +598,7 @@ public abstract class DataProvider<R, P>
         var count = reader.GetInteger(); //PropertyValue 
         reader.Read();
 
-        while (reader.CurrentValueType != BinaryValueType.Null)
+        while (reader.CurrentValueType != EncodedSupportedType.EndOfData)
         {
             R itemRow = new() { Schema = rowSchema };
             itemRow.Load(reader);
@@ -644,7 +644,7 @@ public abstract class DataProvider<R, P>
         // against the growth since the part began, e.g. 500 rows already held plus a count of 250
         // must leave 750.
         var rowsNumber = result.Rows.Count;
-        while (reader.CurrentValueType != BinaryValueType.Null)
+        while (reader.CurrentValueType != EncodedSupportedType.EndOfData)
         {
             R itemRow = new() { Schema = schema };
             itemRow.Load(reader);

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Reflection.Emit;
 using QuataVik.SME.Common.Data;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Models.Configurations;
 using QuataVik.SME.Common.Models.Data;
 
 namespace QuataVik.SME.Client.Data;
@@ -70,7 +69,7 @@ public partial class ExtendableRow : IDynamicValue
             ed.Setter = supportedType switch
             {
                 SupportedType.String => dm.CreateDelegate(typeof(StringSetterDelegate)),
-                SupportedType.Image => dm.CreateDelegate(typeof(ByteArraySetterDelegate)),
+                SupportedType.ByteArray => dm.CreateDelegate(typeof(ByteArraySetterDelegate)),
                 SupportedType.Decimal => dm.CreateDelegate(typeof(DecimalSetterDelegate)),
                 SupportedType.DecimalNullable => dm.CreateDelegate(typeof(DecimalNullableSetterDelegate)),
                 SupportedType.DateTime => dm.CreateDelegate(typeof(DateTimeSetterDelegate)),
@@ -227,7 +226,7 @@ public partial class ExtendableRow : IDynamicValue
             return SupportedType.ByteNullable;
 
         if (pi.PropertyType == byteArrayType)
-            return SupportedType.Image;
+            return SupportedType.ByteArray;
 
         if (pi.PropertyType == listOfStringType)
             return SupportedType.ListOfString;
@@ -326,7 +325,7 @@ public partial class ExtendableRow : IDynamicValue
 
             if (columns != null)
             {
-                var dynamicColumns = columns.Where(p => p.SourceType == ColumnSourceType.Extension).ToList();
+                var dynamicColumns = columns.Where(p => p.SourceType == ColumnSourceType.Extender).ToList();
                 for (var i = 0; i < dynamicColumns.Count; i++)
                 {
                     DynamicColumns.Add(dynamicColumns[i].Name, new Column(dynamicColumns[i], null, i, rowType));
@@ -397,6 +396,14 @@ public partial class ExtendableRow : IDynamicValue
     }
 
     /// <summary>
+    /// A row with cached references overrides this to give a reference column's value.
+    /// </summary>
+    public virtual object ReferenceValue(string name, string source)
+    {
+        return null;
+    }
+
+    /// <summary>
     /// Tries the reference value first. Only when that gives null, the name starts with
     /// "DocumentExtension" and the index is not negative does it fall back to the stored extension
     /// value.
@@ -419,7 +426,7 @@ public partial class ExtendableRow : IDynamicValue
     {
         return columnType switch
         {
-            SupportedType.Boolean or SupportedType.BooleanNullable => string.IsNullOrWhiteSpace(value) ? null : StringExtensions.ToBoolean(value),
+            SupportedType.Boolean or SupportedType.BooleanNullable => string.IsNullOrWhiteSpace(value) ? null : value.CBool(),
             SupportedType.Byte or SupportedType.ByteNullable => string.IsNullOrWhiteSpace(value) ? null : Convert.ToByte(value),
             SupportedType.Decimal or SupportedType.DecimalNullable => string.IsNullOrWhiteSpace(value) ? null : Convert.ToDecimal(value),
             SupportedType.Double or SupportedType.DoubleNullable => string.IsNullOrWhiteSpace(value) ? null : Convert.ToDouble(value),
@@ -442,7 +449,7 @@ public partial class ExtendableRow : IDynamicValue
     {
         return columnType switch
         {
-            SupportedType.Boolean or SupportedType.BooleanNullable => Convert.ToString(value).ToBoolean(),
+            SupportedType.Boolean or SupportedType.BooleanNullable => Convert.ToString(value).CBool(),
             SupportedType.Byte or SupportedType.ByteNullable => Convert.ToByte(value),
             SupportedType.Decimal or SupportedType.DecimalNullable => Convert.ToDecimal(value),
             SupportedType.Double or SupportedType.DoubleNullable => Convert.ToDouble(value),
@@ -541,7 +548,7 @@ public partial class ExtendableRow : IDynamicValue
 					((StringSetterDelegate)c.setter)(this, v);
 					break;
 				}
-				case SupportedType.Image:
+				case SupportedType.ByteArray:
 				{
 					var v = reader.GetByteArray();
 					((ByteArraySetterDelegate)c.setter)(this, v);

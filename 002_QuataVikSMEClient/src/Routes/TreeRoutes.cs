@@ -9,6 +9,8 @@ namespace QuataVik.SME.Client.Routes
     using QuataVik.SME.Common.Models.TreeNodes;
     using QuataVik.SME.Common.Models.Directories;
     using QuataVik.SME.Client.Models.TreeNodes;
+    using TreeNodeDeleteRequestModel = QuataVik.SME.Client.Models.TreeNodes.TreeNodeDeleteRequestModel;
+    using TreeNodeDeleteResponseModel = QuataVik.SME.Client.Models.TreeNodes.TreeNodeDeleteResponseModel;
 
     /// <summary>
     /// Tree nodes are sent and received as JSON strings embedded in envelope models. They are

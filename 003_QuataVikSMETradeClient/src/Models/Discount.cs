@@ -1,4 +1,4 @@
-using QuataVik.SME.Trade.Common.Models.Directories.Discount;
+using static QuataVik.SME.Trade.Common.Models.Directories.Discount;
 using System;
 using System.Collections.Generic;
 

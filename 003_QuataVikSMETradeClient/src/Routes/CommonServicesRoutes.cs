@@ -1,5 +1,5 @@
 using QuataVik.SME.Client;
-using QuataVik.SME.Common.Constants.Common;
+using static QuataVik.SME.Common.Constants.Common;
 using QuataVik.SME.Common.CustomTypes;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common.CustomTypes;

@@ -1,3 +1,5 @@
+using System.Text;
+using QuataVik.SME.Common.Extensions;
 using static QuataVik.SME.Common.Constants.Common;
 
 namespace QuataVik.SME.Trade.Common.Helpers;

@@ -69,15 +69,15 @@ public class ECRPaymentTypesDataHelper
         switch (Type)
         {
             case 1:
-                return $"{SME.Common.Constants.Common.NonCashPaymentType.CashCard}";
+                return $"{SME.Common.Constants.Common.NonCashPaymentType.ARCA}";
             case 2:
-                return $"{SME.Common.Constants.Common.NonCashPaymentType.PrintButton}";
+                return $"{SME.Common.Constants.Common.NonCashPaymentType.VISA}";
             case 3:
-                return $"{SME.Common.Constants.Common.NonCashPaymentType.TEXTELSMS}";
+                return $"{SME.Common.Constants.Common.NonCashPaymentType.MASTER}";
             case 4:
-                return $"{SME.Common.Constants.Common.NonCashPaymentType.UCom}";
+                return $"{SME.Common.Constants.Common.NonCashPaymentType.AMEX}";
             case 10:
-                return $"{SME.Common.Constants.Common.NonCashPaymentType.Budget_Pay}";
+                return $"{SME.Common.Constants.Common.NonCashPaymentType.MIR}";
             case 5:
                 return SME.Common.Resources.PayX;
             case 6:

@@ -1,3 +1,4 @@
+using QuataVik.SME.Common.Extensions;
 using Ardalis.SmartEnum;
 using QuataVik.SME.Common.CustomTypes;
 using QuataVik.SME.Trade.Common.SmartEnums;

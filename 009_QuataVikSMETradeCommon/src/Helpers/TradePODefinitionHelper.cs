@@ -1,3 +1,6 @@
+using QuataVik.SME.Common.Directories;
+using QuataVik.SME.Trade.Common.Directories.Definition;
+using QuataVik.SME.Common.Helpers;
 using static QuataVik.SME.Trade.Common.Directories.Definition.TradeAllDirectoryDefinitions;
 
 namespace QuataVik.SME.Trade.Common.Helpers;

@@ -1003,7 +1003,7 @@ public class Definitions : AllParamDefinitions
     /// constructor's defaults. Documents are kept for 30 days by default.
     /// </summary>
     public static ParameterDefinition<int> OfflineDocumentsKeepDaysCount =>
-        new(10197, () => QuataVik.SME.Common.Resources.OfflineDocumentsKeepDaysCount, hidden: true,showOnServer:true, defaultValue: 30);
+        new(10197, () => QuataVik.SME.Common.Resources.OfflineDocumentsKeepDaysCount, defaultValue: 30);
 
     /// <summary>
     /// Passes true for the third and fourth optional arguments, as do the e-mark receipt counters

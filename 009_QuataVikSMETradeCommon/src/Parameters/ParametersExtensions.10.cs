@@ -3,7 +3,7 @@ using QuataVik.SME.Trade.Common.Models.Other;
 
 namespace QuataVik.SME.Trade.Common.Parameters
 {
-    public static class ParametersExtensions
+    public static partial class ParametersExtensions
     {
         /// <summary>
         /// Stores the flag under the given user; with the defaults userId -1 and isDefault false,

@@ -1,3 +1,4 @@
+using ParameterSmarts = QuataVik.SME.Trade.Common.Parameters.ParameterId;
 using QuataVik.SME.Common.Parameters;
 
 namespace QuataVik.SME.Trade.Common.Parameters;

@@ -1,5 +1,5 @@
 using QuataVik.SME.Common.PersistableObject;
-using QuataVik.SME.Trade.Common.Models.Directories.Discount;
+using static QuataVik.SME.Trade.Common.Models.Directories.Discount;
 
 namespace QuataVik.SME.Trade.Common.PersistableObject;
 

@@ -14,8 +14,8 @@ public class PartnerFieldDefinition : StringFieldDefinition {
   public PartnerFieldDefinition(
       string name,
       Func<string> captionDelegate,
-      bool isSupplier,
-      bool isCustomer,
+      bool isSupplier = false,
+      bool isCustomer = false,
       bool isRequired = false
   ) : base(name, captionDelegate, 20, isRequired) {
     IsSupplier = isSupplier;

@@ -8,7 +8,7 @@ namespace QuataVik.SME.Trade.Common.SmartEnums
     /// Values are stored as short and are not in calendar order: Week was added as 3 after Year, so
     /// sort by meaning, not by stored value.
     /// </summary>
-    [SmartEnumProviderSupport((short)SmartEnumProviderKind.Enum, "TimeMrsUnit")]
+    [SmartEnumProviderSupport(1, "TimeMrsUnit")]
     public class DatePeriodTypeSE : ASSmartEnum<DatePeriodTypeSE, short>
     {
         public static readonly DatePeriodTypeSE Day = new DatePeriodTypeSE("Day", 0, () => { return SME.Common.Resources.Day; });

@@ -8,7 +8,7 @@ namespace QuataVik.SME.Trade.Common.SmartEnums
     /// Stored values are strings, so "1" and "2" must match the stored text exactly, not as
     /// numbers.
     /// </summary>
-    [SmartEnumProviderSupport((short)SmartEnumProviderKind.Enum, "DeviceType")]
+    [SmartEnumProviderSupport(1, "DeviceType")]
     public class DeviceTypesSE : ASSmartEnum<DeviceTypesSE, string>
     {
         /// <summary>

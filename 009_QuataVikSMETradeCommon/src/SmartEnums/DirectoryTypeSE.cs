@@ -8,7 +8,7 @@ namespace QuataVik.SME.Trade.Common.SmartEnums;
 /// <summary>
 /// Registered as a directory provider, unlike the other lists here, which register as plain enums.
 /// </summary>
-[SmartEnumProviderSupport((short)SmartEnumProviderKind.Directory, "DirectoryType")]
+[SmartEnumProviderSupport(3, "DirectoryType")]
 [SmartEnumPartial(SmartEnumType.Construct)]
 [SmartEnumPartial(SmartEnumType.Export)]
 public class DirectoryTypeSE : ASSmartEnum<DirectoryTypeSE, short>

@@ -7,7 +7,7 @@ namespace QuataVik.SME.Trade.Common.SmartEnums
     /// This file keeps nullable reference types enabled, unlike the other lists, so caption
     /// delegates are non-nullable here.
     /// </summary>
-    [SmartEnumProviderSupport((short)SmartEnumProviderKind.Enum, "DiscountConditionTypes")]
+    [SmartEnumProviderSupport(1, "DiscountConditionTypes")]
     public class DiscountConditionTypesSE : ASSmartEnum<DiscountConditionTypesSE, string>
     {
         /// <summary>

@@ -8,7 +8,7 @@ namespace QuataVik.SME.Trade.Common.SmartEnums
     /// Registered under the provider key "DocumentTypes", yet it holds only the two document kinds
     /// listed here.
     /// </summary>
-    [SmartEnumProviderSupport((short)SmartEnumProviderKind.Enum, "DocumentTypes")]
+    [SmartEnumProviderSupport(1, "DocumentTypes")]
     public class DiscountDocTypesSE : ASSmartEnum<DiscountDocTypesSE, short>
     {
         /// <summary>

@@ -8,7 +8,7 @@ namespace QuataVik.SME.Trade.Common.SmartEnums
     /// The values "1" to "4" are written inline with no constants, so switch statements cannot
     /// refer to them by name.
     /// </summary>
-    [SmartEnumProviderSupport((short)SmartEnumProviderKind.Enum, "DiscountsMergeMethod")]
+    [SmartEnumProviderSupport(1, "DiscountsMergeMethod")]
     public class DiscountsMergeMethodsSE : ASSmartEnum<DiscountsMergeMethodsSE, string>
     {
         /// <summary>

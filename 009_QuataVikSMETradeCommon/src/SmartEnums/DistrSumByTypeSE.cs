@@ -7,7 +7,7 @@ namespace QuataVik.SME.Trade.Common.SmartEnums
     /// <summary>
     /// Basis on which a total is spread over document rows.
     /// </summary>
-    [SmartEnumProviderSupport((short)SmartEnumProviderKind.Enum, "DistributionBases")]
+    [SmartEnumProviderSupport(1, "DistributionBases")]
     public class DistrSumByTypeSE : ASSmartEnum<DistrSumByTypeSE, string>
     {
         public const string SumConst = "1";

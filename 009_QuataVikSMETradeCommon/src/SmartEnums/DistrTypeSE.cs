@@ -7,7 +7,7 @@ namespace QuataVik.SME.Trade.Common.SmartEnums
     /// <summary>
     /// Tells whether the distribution is calculated by the program or entered by hand.
     /// </summary>
-    [SmartEnumProviderSupport((short)SmartEnumProviderKind.Enum, "DistributionType")]
+    [SmartEnumProviderSupport(1, "DistributionType")]
     public class DistrTypeSE : ASSmartEnum<DistrTypeSE, string>
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace QuataVik.SME.Trade.Common.SmartEnums
     /// an existing member.
     /// </summary>
     [SmartEnumPartial(SmartEnumType.Construct)]
-    [SmartEnumProviderSupport((short)SmartEnumProviderKind.Doccument, "DocumentStates")]
+    [SmartEnumProviderSupport(2, "DocumentStates")]
     [SmartEnumPartial(SmartEnumType.Export)]
     public class DocumentStateSE : ASSmartEnum<DocumentStateSE, byte>
     {

@@ -26,8 +26,8 @@ public class NonCashPaymentMethodsSE : ASSmartEnum<NonCashPaymentMethodsSE, shor
   /// </summary>
   public static readonly NonCashPaymentMethodsSE ARCA = new NonCashPaymentMethodsSE(nameof(ARCA), (short)QuataVik.SME.Common.Constants.Common.NonCashPaymentType.ARCA, () => QuataVik.SME.Common.Constants.Common.NonCashPaymentType.ARCA.ToString(), "arca_16.svg");
   public static readonly NonCashPaymentMethodsSE VISA = new NonCashPaymentMethodsSE(nameof(VISA), (short)QuataVik.SME.Common.Constants.Common.NonCashPaymentType.VISA, () => QuataVik.SME.Common.Constants.Common.NonCashPaymentType.VISA.ToString(), "visa_16.svg");
-  public static readonly NonCashPaymentMethodsSE MASTER = new NonCashPaymentMethodsSE(nameof(MASTER), (short)QuataVik.SME.Common.Constants.Common.NonCashPaymentType.MasterCard, () => QuataVik.SME.Common.Constants.Common.NonCashPaymentType.MasterCard.ToString(), "mastercard_16.svg");
-  public static readonly NonCashPaymentMethodsSE AMEX = new NonCashPaymentMethodsSE(nameof(AMEX), (short)QuataVik.SME.Common.Constants.Common.NonCashPaymentType.AmericanExpress, () => QuataVik.SME.Common.Constants.Common.NonCashPaymentType.AmericanExpress.ToString(), "amex_16.svg");
+  public static readonly NonCashPaymentMethodsSE MASTER = new NonCashPaymentMethodsSE(nameof(MASTER), (short)QuataVik.SME.Common.Constants.Common.NonCashPaymentType.MASTER, () => QuataVik.SME.Common.Constants.Common.NonCashPaymentType.MASTER.ToString(), "mastercard_16.svg");
+  public static readonly NonCashPaymentMethodsSE AMEX = new NonCashPaymentMethodsSE(nameof(AMEX), (short)QuataVik.SME.Common.Constants.Common.NonCashPaymentType.AMEX, () => QuataVik.SME.Common.Constants.Common.NonCashPaymentType.AMEX.ToString(), "amex_16.svg");
   public static readonly NonCashPaymentMethodsSE MIR = new NonCashPaymentMethodsSE(nameof(MIR), (short)QuataVik.SME.Common.Constants.Common.NonCashPaymentType.MIR, () => QuataVik.SME.Common.Constants.Common.NonCashPaymentType.MIR.ToString(), "mir_16.svg");
   /// <summary>
   /// The literal codes are stored, so keep them fixed even where they leave gaps.

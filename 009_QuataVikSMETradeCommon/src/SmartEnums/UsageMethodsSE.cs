@@ -7,7 +7,7 @@ namespace QuataVik.SME.Trade.Common.SmartEnums
    /// Registers the enum under the trade entity group with the key "UsageMethods", so any provider
    /// lookup by that key depends on this string staying unchanged.
    /// </summary>
-   [SmartEnumProviderSupport((byte)EntityGroups.Trade, "UsageMethods")]
+   [SmartEnumProviderSupport(2, "UsageMethods")]
    public class UsageMethodsSE : ASSmartEnum<UsageMethodsSE, string>
    {
       #region Constants

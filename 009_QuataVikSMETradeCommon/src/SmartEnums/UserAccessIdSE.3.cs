@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Base;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Trade.Common.SmartEnums.Base;
 
 namespace QuataVik.SME.Trade.Common.SmartEnums;
 
@@ -28,5 +26,8 @@ public partial class UserAccessIdSE : ASSmartEnum<UserAccessIdSE, short> {
     RefObjectType = refObjectType;
     RefObjectId = refObjectId;
     SubsystemIds = subsystemIds;
+  }
+
+  protected UserAccessIdSE(string name, short value, string caption) : base(name, value, () => caption) {
   }
 }

@@ -1,5 +1,4 @@
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Common.WebScriptingEnvironment.ImageSources;
 
 namespace QuataVik.SME.Trade.Common.SmartEnums;
 

@@ -24,7 +24,12 @@ public static class Common
 		TypeDateNum = 1,
 		DateNum = 2,
 		ChangeDayOrderNumber = 3,
-		ChangeActualnessDay = 4
+		ChangeActualnessDay = 4,
+		// The cash-document forms of DocumentHelpers.ConfigureDocumentDescription.
+		Default = TypeNum,
+		CashIn = 5,
+		CashOut = 6,
+		CashRegister = 7
 	}
 
 	/// <summary>

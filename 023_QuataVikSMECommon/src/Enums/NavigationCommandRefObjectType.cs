@@ -8,5 +8,6 @@ public enum NavigationCommandRefObjectType
   DataProvider = 1,
   Document,
   Directory,
+  Navigator = Document,
   TreeNodesDataProvider
 }

@@ -39,6 +39,11 @@ public static class DecimalExtension
         return value.ToString(nf);
     }
 
+    /// <summary>
+    /// An amount in the format of a sum field: 16 digits, 2 of them after the point.
+    /// </summary>
+    public static string CurrencyFormat(this decimal value) => value.CurrencyFormat(16, 2);
+
     public static string CurrencyFormat(this decimal value, short length, short precision) {
         var fmt = GetCurrencyFormat(length, precision);
         return value.ToString(fmt);

@@ -5,6 +5,7 @@ namespace QuataVik.SME.Common.Parameters
 	using global::QuataVik.SME.Common.Constants;
 	using global::QuataVik.SME.Common.Helpers;
 	using global::QuataVik.SME.Common.Models.SmartEnums;
+	using ParametersEnum = global::QuataVik.SME.Common.Parameters.CoreParameterId;
 
 	/// <summary>
 	/// Catalogue of stored settings. Each property uses "=&gt;", so every access builds a new
@@ -347,7 +348,7 @@ namespace QuataVik.SME.Common.Parameters
 			defaultValue:  3);
 
 		public static ParameterDefinition<string> UserPIN => new (
-			(short)ParametersEnum.UserPin,
+			(short)ParametersEnum.UserPIN,
 			() => Resources.PINCode,
 			userParam: true, 
 			roleParam: false, 
@@ -496,11 +497,11 @@ namespace QuataVik.SME.Common.Parameters
 		public ParameterDefinition(
 			short id,
 			Func<string> captionDelegate,
-			bool userParam,
-			bool roleParam,
-			bool useFromCacheService,
-			bool useFromCacheUI,
-			T defaultValue)
+			bool userParam = false,
+			bool roleParam = false,
+			bool useFromCacheService = false,
+			bool useFromCacheUI = false,
+			T defaultValue = default!)
 			: base(id, captionDelegate, userParam, roleParam, useFromCacheService, useFromCacheUI, GetDefaultValueString(defaultValue), typeof(T))
 		{
 		}
@@ -517,6 +518,22 @@ namespace QuataVik.SME.Common.Parameters
 			bool useFromCacheUI) : base(id, captionDelegate, userParam, roleParam, useFromCacheService,
 			useFromCacheUI, "", typeof(T))
 		{
+		}
+
+		/// <summary>
+		/// The stored form of a typed default: flags as "1"/"0", dates as the Convertor writes them,
+		/// null as "", anything else as its text.
+		/// </summary>
+		private static string GetDefaultValueString(T defaultValue)
+		{
+			return defaultValue switch
+			{
+				null => "",
+				bool value => value ? "1" : "0",
+				DateTime value => Convertor.ConvertDateToString(value),
+				DateOnly value => Convertor.ConvertDateOnlyToString(value),
+				_ => defaultValue.ToString()!
+			};
 		}
 	}
 
@@ -537,6 +554,11 @@ namespace QuataVik.SME.Common.Parameters
 		/// Evaluated on each read, so the caption follows the current resource culture.
 		/// </summary>
 		public string Caption => _captionDelegate();
+
+		/// <summary>
+		/// A definition stands for its id where a setting is stored by id.
+		/// </summary>
+		public static implicit operator short(ParameterDefinition definition) => definition.Id;
 
 		public readonly bool UseFromCacheService;
 		public readonly bool UseFromCacheUI;

@@ -1,5 +1,5 @@
-using QuataVik.SME.Common.DTO;
 using System;
+using ServerParamId = QuataVik.SME.Common.Parameters.CoreParameterId;
 using System.Threading.Tasks;
 
 namespace QuataVik.SME.Common.Parameters

@@ -10,25 +10,28 @@ namespace QuataVik.SME.Common.PersistableObject
         /// <summary>
         /// Dictionary.Add throws on a duplicate Name.
         /// </summary>
-        public static void AddFieldDefinition(this PODefinition definition, FieldDefinition fieldDefinition)
+        public static T AddFieldDefinition<T>(this T definition, FieldDefinition fieldDefinition) where T : PODefinition
         {
             definition.Fields.Add(fieldDefinition.Name, fieldDefinition);
+            return definition;
         }
 
         /// <summary>
         /// The Columns dictionary ignores case, so names that differ only by case clash.
         /// </summary>
-        public static void AddFieldDefinition(this GridDefinition definition, FieldDefinition fieldDefinition)
+        public static GridDefinition AddFieldDefinition(this GridDefinition definition, FieldDefinition fieldDefinition)
         {
             definition.Columns.Add(fieldDefinition.Name, fieldDefinition);
+            return definition;
         }
 
         /// <summary>
         /// Throws on a duplicate grid name.
         /// </summary>
-        public static void AddGridDefinition(this PODefinition definition, GridDefinition fieldDefinition)
+        public static T AddGridDefinition<T>(this T definition, GridDefinition fieldDefinition) where T : PODefinition
         {
             definition.Grids.Add(fieldDefinition.Name, fieldDefinition);
+            return definition;
         }
     }
     /// <summary>

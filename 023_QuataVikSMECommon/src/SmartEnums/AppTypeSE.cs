@@ -3,7 +3,7 @@ namespace QuataVik.SME.Common.SmartEnums {
     /// Values are stored as short codes, so an existing number must never be reassigned. Other sits
     /// at 100, leaving 8 to 99 free for new application kinds.
     /// </summary>
-    [SmartEnumProviderSupport(1, nameof(ApplicationType))]
+    [SmartEnumProviderSupport(1, nameof(Resources.ApplicationType))]
     public class AppTypeSE : ASSmartEnum<AppTypeSE, short> {
         /// <summary>
         /// The constructor is public, so further instances can be created outside this class.

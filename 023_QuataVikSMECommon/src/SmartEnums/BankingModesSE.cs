@@ -3,7 +3,7 @@ namespace QuataVik.SME.Common.SmartEnums {
     /// The constants let callers use these codes where a compile-time value is required, such as
     /// switch labels or attribute arguments.
     /// </summary>
-    [SmartEnumProviderSupport(2, nameof(ElSupportSystems))]
+    [SmartEnumProviderSupport(2, nameof(Resources.ElSupportSystems))]
     public class BankingModesSE : ASSmartEnum<BankingModesSE, string> {
         public const string InternetBankConst = "1";
         public const string ClientBankConst = "2";

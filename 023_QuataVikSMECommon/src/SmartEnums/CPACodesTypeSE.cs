@@ -4,7 +4,7 @@ namespace QuataVik.SME.Common.SmartEnums {
     /// <summary>
     /// Each code type carries a short caption for lists and a separate full caption.
     /// </summary>
-    [SmartEnumProviderSupport(2, nameof(CPAClassification))]
+    [SmartEnumProviderSupport(2, nameof(Resources.CPAClassification))]
     public class CPACodesTypeSE : ASSmartEnum<CPACodesTypeSE, string> {
         /// <summary>
         /// The full-caption delegate is excluded from JSON, so only FullCaption is serialized.

@@ -2,7 +2,7 @@ namespace QuataVik.SME.Common.SmartEnums {
     /// <summary>
     /// ՄՀ-ի ստուգման անվանումների տեսակը
     /// </summary>
-    [SmartEnumProviderSupport(1, nameof(ASECRCheckNamesHeader))]
+    [SmartEnumProviderSupport(1, nameof(Resources.ASECRCheckNamesHeader))]
     public class CaptionSE : ASSmartEnum<CaptionSE, string> {
         /// <summary>
         /// The constructor is private, so ItemCaption and ItemFullCaption are the only instances.

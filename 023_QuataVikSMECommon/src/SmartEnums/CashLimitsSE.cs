@@ -2,7 +2,7 @@ namespace QuataVik.SME.Common.SmartEnums {
     /// <summary>
     /// The codes "1" to "3" are compared as strings, so they must be stored exactly as written.
     /// </summary>
-    [SmartEnumProviderSupport(1, nameof(CashLimits))]
+    [SmartEnumProviderSupport(1, nameof(Resources.CashLimits))]
     public class CashLimitsSE : ASSmartEnum<CashLimitsSE, string> {
         public CashLimitsSE(string name, string value, Func<string> caption) : base(name, value, caption) { }
         /// <summary>

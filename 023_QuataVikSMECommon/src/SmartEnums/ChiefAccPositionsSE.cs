@@ -3,7 +3,7 @@ namespace QuataVik.SME.Common.SmartEnums {
     /// These position codes are strings starting at "10", and the three entries take consecutive
     /// codes.
     /// </summary>
-    [SmartEnumProviderSupport(1, nameof(ChAccFIO))]
+    [SmartEnumProviderSupport(1, nameof(Resources.ChAccFIO))]
     public class ChiefAccPositionsSE : ASSmartEnum<ChiefAccPositionsSE, string> {
         public ChiefAccPositionsSE(string name, string value, Func<string> caption) : base(name, value, caption) { }
         /// <summary>

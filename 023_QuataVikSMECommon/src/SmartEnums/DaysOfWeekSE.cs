@@ -3,7 +3,7 @@ namespace QuataVik.SME.Common.SmartEnums {
     /// The numbering runs from Monday = 1 to Sunday = 7. This does not match System.DayOfWeek,
     /// where Sunday is 0, so convert explicitly between the two.
     /// </summary>
-    [SmartEnumProviderSupport(1, nameof(DaysOfWeek))]
+    [SmartEnumProviderSupport(1, nameof(Resources.DaysOfWeek))]
     public class DaysOfWeekSE : ASSmartEnum<DaysOfWeekSE, int> {
         public DaysOfWeekSE(string name, int value, Func<string> caption) : base(name, value, caption) { }
         /// <summary>

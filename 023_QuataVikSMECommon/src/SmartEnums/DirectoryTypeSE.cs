@@ -4,7 +4,7 @@ namespace QuataVik.SME.Common.SmartEnums {
     /// <summary>
     /// Directory type codes start at 231 and are held as public constants.
     /// </summary>
-    [SmartEnumProviderSupport(2, nameof(DirectoryType))]
+    [SmartEnumProviderSupport(2, nameof(Resources.DirectoryType))]
     [SmartEnumPartial(SmartEnumType.Base)]
     public class DirectoryTypeSE : ASSmartEnum<DirectoryTypeSE, short> {
         [JsonIgnore]

@@ -1,10 +1,9 @@
 using Ardalis.SmartEnum;
-using Ardalis.SmartEnum.AutoGenerate;
 
 namespace QuataVik.SME.Common.SmartEnums;
 
 /// <summary> Состояние документа </summary>
-[SmartEnumProviderSupport(SmartEnumProviderTypes.Dropdown | SmartEnumProviderTypes.Values, DropdownKey = "DocumentStates")]
+[SmartEnumProviderSupport(2, "DocumentStates")]
 [SmartEnumPartial(SmartEnumType.Base)]
 public class DocumentStateSE : ASSmartEnum<DocumentStateSE, byte>
 {

@@ -1,11 +1,10 @@
 using System.Text.Json.Serialization;
 using Ardalis.SmartEnum;
-using Ardalis.SmartEnum.AutoGenerate;
 
 namespace QuataVik.SME.Common.SmartEnums;
 
 /// <summary> Определения видов документов(таблица DOCU)  </summary>
-[SmartEnumProviderSupport(SmartEnumProviderTypes.Dropdown | SmartEnumProviderTypes.Values, DropdownKey = "DocumentType", SmartEnumKeyType = typeof(short))]
+[SmartEnumProviderSupport(3, "DocumentType")]
 [SmartEnumPartial(SmartEnumType.Base)]
 public class DocumentTypeSE : ASSmartEnum<DocumentTypeSE, short>
 {

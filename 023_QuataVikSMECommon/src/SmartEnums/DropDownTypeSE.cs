@@ -1,11 +1,10 @@
 using System.Text.Json.Serialization;
 using Ardalis.SmartEnum;
-using Ardalis.SmartEnum.AutoGenerate;
 
 namespace QuataVik.SME.Common.SmartEnums;
 
 /// <summary>  Типы справочников, выпадающих в Control </summary>
-[SmartEnumProviderSupport(SmartEnumProviderTypes.Dropdown | SmartEnumProviderTypes.Values, DropdownKey = "DropDownTypes", SmartEnumKeyType = typeof(short))]
+[SmartEnumProviderSupport(2, "DropDownTypes")]
 [SmartEnumPartial(SmartEnumType.Base)]
 public class DropDownTypeSE : ASSmartEnum<DropDownTypeSE, short>
 {

@@ -1,10 +1,9 @@
 using Ardalis.SmartEnum;
-using Ardalis.SmartEnum.AutoGenerate;
 
 namespace QuataVik.SME.Common.SmartEnums;
 
 /// <summary> Состояние ETL объекта </summary>
-[SmartEnumProviderSupport(SmartEnumProviderTypes.Dropdown, DropdownKey = "ETLStates")] 
+[SmartEnumProviderSupport(1, "ETLStates")] 
 public class ETLStateSE : ASSmartEnum<ETLStateSE, string>
 {
     /// <summary>

@@ -1,10 +1,9 @@
 using Ardalis.SmartEnum;
-using Ardalis.SmartEnum.AutoGenerate;
 
 namespace QuataVik.SME.Common.SmartEnums;
 
 /// <summary> Типы реплицируемых справочников</summary>
-[SmartEnumProviderSupport(SmartEnumProviderTypes.Dropdown, DropdownKey = "QuataVik.SME.Common.Resources.ExchangeTypes")] 
+[SmartEnumProviderSupport(15, "ExchangeTypes")] 
 [SmartEnumPartial(SmartEnumType.Base)]
 public class ExchangeTypeSE : ASSmartEnum<ExchangeTypeSE, string>
 {   

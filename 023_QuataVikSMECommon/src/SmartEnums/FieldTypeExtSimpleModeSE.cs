@@ -1,11 +1,10 @@
 using Ardalis.SmartEnum;
-using Ardalis.SmartEnum.AutoGenerate;
 using QuataVik.SME.Common.Models.Data;
 
 namespace QuataVik.SME.Common.SmartEnums;
 
 /// <summary> Типы полей </summary>
-[SmartEnumProviderSupport(SmartEnumProviderTypes.Dropdown, DropdownKey = "FieldTypes")]
+[SmartEnumProviderSupport(8, "FieldTypes")]
 public class FieldTypeExtSimpleModeSE : ASSmartEnum<FieldTypeExtSimpleModeSE, string>
 { 
 #region consts

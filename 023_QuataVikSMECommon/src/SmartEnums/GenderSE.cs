@@ -1,12 +1,11 @@
 using Ardalis.SmartEnum;
-using Ardalis.SmartEnum.AutoGenerate;
 
 namespace QuataVik.SME.Common.SmartEnums;
 
 /// <summary>
 /// The dropdown key is "Sex" though the type is GenderSE, so callers must ask for that key.
 /// </summary>
-[SmartEnumProviderSupport(SmartEnumProviderTypes.Dropdown, DropdownKey = "Sex")]
+[SmartEnumProviderSupport(1, "Sex")]
 public class GenderSE : ASSmartEnum<GenderSE, string>
 { 
     /// <summary>

@@ -6,7 +6,7 @@ namespace QuataVik.SME.Common.SmartEnums;
 /// Every hot key is a fixed instance below. Both its value and its caption are the key-combination
 /// text itself, for example "Ctrl+F3".
 /// </summary>
-[SmartEnumProviderSupport(warningDuplicateCode: 15, "HotKey")]
+[SmartEnumProviderSupport(15, "HotKey")]
 public class HotKeysSE : ASSmartEnum<HotKeysSE, string>
 {
     /// <summary>

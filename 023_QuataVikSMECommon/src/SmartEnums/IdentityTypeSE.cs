@@ -5,7 +5,7 @@ namespace QuataVik.SME.Common.SmartEnums;
 /// <summary>
 /// Կազմակերպության կամ անհատի  փաստաթղթի տեսակը
 /// </summary>
-[SmartEnumProviderSupport(warningDuplicateCode: 1, "IdentityDoc")]
+[SmartEnumProviderSupport(1, "IdentityDoc")]
 public class IdentityTypeSE : ASSmartEnum<IdentityTypeSE, string>
 {
     /// <summary>

@@ -5,7 +5,7 @@ namespace QuataVik.SME.Common.SmartEnums;
 /// <summary>
 /// Նկարի տեսակը
 /// </summary>
-[SmartEnumPartial(type: SmartEnumType.Base)]
+[SmartEnumPartial(SmartEnumType.Base)]
 public class ImageItemTypeSE : SmartEnum<ImageItemTypeSE, short>
 {
     /// <summary>

@@ -3,7 +3,7 @@ namespace QuataVik.SME.Common.SmartEnums;
 /// <summary>
 /// Հաշվիվարկի գործարքի ձևը
 /// </summary>
-[SmartEnumProviderSupport(warningDuplicateCode: 1, "DealTypes")]
+[SmartEnumProviderSupport(1, "DealTypes")]
 public class InvoiceDealTypesSE : ASSmartEnum<InvoiceDealTypesSE, short>
 {
     /// <summary>

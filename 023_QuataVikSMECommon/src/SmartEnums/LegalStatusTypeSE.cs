@@ -3,7 +3,7 @@ namespace QuataVik.SME.Common.SmartEnums;
 /// <summary>
 /// Կազմակերպության կամ անհատի կարգավիճակը ըստ իրավաբանական կարգավիճակի
 /// </summary>
-[SmartEnumProviderSupport(warningDuplicateCode: 1, "LegalStatuses")]
+[SmartEnumProviderSupport(1, "LegalStatuses")]
 public class LegalStatusTypeSE : ASSmartEnum<LegalStatusTypeSE, string>
 {
     /// <summary>

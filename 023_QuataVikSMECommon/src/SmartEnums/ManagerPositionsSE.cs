@@ -3,7 +3,7 @@ namespace QuataVik.SME.Common.SmartEnums;
 /// <summary>
 /// Պաշտոնատար անձ
 /// </summary>
-[SmartEnumProviderSupport(warningDuplicateCode: 1, "ManagerPost")]
+[SmartEnumProviderSupport(1, "ManagerPost")]
 public class ManagerPositionsSE : ASSmartEnum<ManagerPositionsSE, string>
 {
     /// <summary>

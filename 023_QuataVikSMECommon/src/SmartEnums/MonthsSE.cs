@@ -3,7 +3,7 @@ namespace QuataVik.SME.Common.SmartEnums;
 /// <summary>
 /// Ամիսները
 /// </summary>
-[SmartEnumProviderSupport(warningDuplicateCode: 1, "Months")]
+[SmartEnumProviderSupport(1, "Months")]
 public class MonthsSE : ASSmartEnum<MonthsSE, string>
 {
     /// <summary>

@@ -3,8 +3,8 @@ namespace QuataVik.SME.Common.SmartEnums;
 /// <summary>
 /// Օնլայն փաստաթղթի տեսակը
 /// </summary>
-[SmartEnumProviderSupport(warningDuplicateCode: 20,"DocumentTypes")]
-[SmartEnumPartial(type: SmartEnumType.Base)]
+[SmartEnumProviderSupport(20,"DocumentTypes")]
+[SmartEnumPartial(SmartEnumType.Base)]
 public class OnlineReportTemplateTypeSE : ASSmartEnum<OnlineReportTemplateTypeSE, string>
 {
     /// <summary>

@@ -6,7 +6,7 @@ namespace QuataVik.SME.Common.SmartEnums;
 /// <summary>
 /// Նշում է անսարքության ստուգումը կատարելու համար օգտագործվող հավասարության արձանագրումը 
 /// </summary>
-[SmartEnumProviderSupport(warningDuplicateCode: 1, "TypeWord")]
+[SmartEnumProviderSupport(1, "TypeWord")]
 public class ParitiesSE : SmartEnum<ParitiesSE, string>
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using QuataVik.SME.Common.Resource;
 
 namespace QuataVik.SME.Common.SmartEnums;
 

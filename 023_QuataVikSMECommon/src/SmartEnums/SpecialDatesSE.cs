@@ -1,6 +1,5 @@
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Helpers;
-using QuataVik.SME.Common.Resource_Detail;
 
 namespace QuataVik.SME.Common.SmartEnums;
 

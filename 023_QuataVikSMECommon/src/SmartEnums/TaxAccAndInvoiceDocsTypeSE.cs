@@ -1,4 +1,3 @@
-using QuataVik.SME.Common.Resource_Detail;
 
 namespace QuataVik.SME.Common.SmartEnums;
 

@@ -1,4 +1,5 @@
 using Ardalis.SmartEnum;
+using QuataVik.TaxService.Enums;
 
 namespace QuataVik.SME.Common.SmartEnums
 {
@@ -6,9 +7,7 @@ namespace QuataVik.SME.Common.SmartEnums
     /// Lookup list of tax document kinds; each value is the matching TaxDocType number cast to
     /// short, so the two lists must stay in step.
     /// </summary>
-    [SmartEnumProviderSupport(
-        id: (short)SmartEnumProviderType.TaxDocTypes,
-        name: "TaxDocTypes")]
+    [SmartEnumProviderSupport(1, "TaxDocTypes")]
     public class TaxDocTypeSE(
         string name,
         short value,
@@ -20,13 +19,13 @@ namespace QuataVik.SME.Common.SmartEnums
         /// </summary>
         public static readonly TaxDocTypeSE InvoiceDocs = new(
             nameof(InvoiceDocs),
-            (short)TaxDocType.InvoiceDocs,
+            (short)TaxDocType.Invoice,
             () => Resources.TaxInvoices
         );
 
         public static readonly TaxDocTypeSE AccDocs = new(
             nameof(AccDocs),
-            (short)TaxDocType.AccDocs,
+            (short)TaxDocType.AccDoc,
             () => Resources.TaxAccDocs
         );
     }

@@ -2,9 +2,7 @@ using Ardalis.SmartEnum;
 
 namespace QuataVik.SME.Common.SmartEnums
 {
-    [SmartEnumProviderSupport(
-        id: (short)SmartEnumProviderType.InvalidationTypeName,
-        name: "InvalidationTypeName")]
+    [SmartEnumProviderSupport(1, "InvalidationTypeName")]
     public class TaxInvoiceApprovalStateSE(
         string name,
         string value,

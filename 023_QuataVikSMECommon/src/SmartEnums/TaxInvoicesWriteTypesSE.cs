@@ -2,9 +2,7 @@ using Ardalis.SmartEnum;
 
 namespace QuataVik.SME.Common.SmartEnums
 {
-    [SmartEnumProviderSupport(
-        id: (short)SmartEnumProviderType.TaxInvoiceExportForm,
-        name: "TaxInvoiceExportForm")]
+    [SmartEnumProviderSupport(1, "TaxInvoiceExportForm")]
     public class TaxInvoicesWriteTypesSE(
         string name,
         string value,

@@ -1,10 +1,9 @@
 using Ardalis.SmartEnum;
+using QuataVik.SME.Common.Enums;
 
 namespace QuataVik.SME.Common.SmartEnums
 {
-    [SmartEnumProviderSupport(
-        id: (short)SmartEnumProviderType.ImportExportSources,
-        name: "ImportExportSources")]
+    [SmartEnumProviderSupport(1, "ImportExportSources")]
     public class TaxServiceSourceTypeSE : ASSmartEnum<TaxServiceSourceTypeSE, short>
     {
         /// <summary>

@@ -3,9 +3,7 @@ using System.Text.Json.Serialization;
 
 namespace QuataVik.SME.Common.SmartEnums
 {
-    [SmartEnumProviderSupport(
-        id: (short)SmartEnumProviderType.TreeDefs,
-        name: "TreeDefs")]
+    [SmartEnumProviderSupport(8, "TreeDefs")]
     [SmartEnumPartial(SmartEnumType.Base)]
     public partial class TreeTypeSE
         : ASSmartEnum<TreeTypeSE, string>

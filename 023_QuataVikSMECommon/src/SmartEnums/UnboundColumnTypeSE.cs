@@ -1,10 +1,9 @@
 using Ardalis.SmartEnum;
+using QuataVik.SME.Common.Enums;
 
 namespace QuataVik.SME.Common.SmartEnums
 {
-    [SmartEnumProviderSupport(
-        id: (short)SmartEnumProviderType.Types,
-        name: "Types")]
+    [SmartEnumProviderSupport(1, "Types")]
     public class UnboundColumnTypeSE : ASSmartEnum<UnboundColumnTypeSE, short>
     {
         /// <summary>

@@ -89,7 +89,7 @@ namespace QuataVik.SME.Client.DPR.EventArgs
                 CheckIsEnqueued();
                 // A job counts as finished in either terminal state. Check IsFailed to tell the
                 // two apart.
-                return progress != null && (progress.State == JobState.Failed || progress.State == JobState.Succeeded);
+                return progress != null && (progress.State == JobState.Failed || progress.State == JobState.Finished);
             }
         }
 

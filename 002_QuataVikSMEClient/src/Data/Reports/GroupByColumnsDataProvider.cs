@@ -37,7 +37,7 @@ public class GroupByColumnsDataProvider : DataProvider<ExtendableRow, object>
 		Column column;
 		foreach (var item in _rowScheme.DynamicColumns.Values)
 		{
-			column = new Column() { Name = item.Name, Source = item.Name, Type = item.Type, Caption = item.Caption, SourceType = Common.Data.ColumnSourceType.Column };
+			column = new Column() { Name = item.Name, Source = item.Name, Type = item.Type, Caption = item.Caption, SourceType = Common.Data.ColumnSourceType.Property };
 			columns.Add(column);
 		}
 		result.Columns = columns;

@@ -4,6 +4,7 @@ using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using Resources = QuataVik.SME.Common.Resources;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
 
 namespace QuataVik.SME.Trade.Client.Data.DropDowns
 {

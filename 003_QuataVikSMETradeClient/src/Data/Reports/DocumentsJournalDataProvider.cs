@@ -1,24 +1,21 @@
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Client.Models;
 using QuataVik.SME.Client;
-using QuataVik.SME.Common.Models.Compilation;
 using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using System.ComponentModel.DataAnnotations;
-using QuataVik.SME.Client.Data.Caching;
-using QuataVik.SME.Client.Data.Reflection;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Client.Data.Context;
 using QuataVik.SME.Common.Models;
 
 namespace QuataVik.SME.Trade.Client.Data.Reports;
 
 /// <summary>
-/// Supplies the rows and filter parameters for the documents journal report; unlike the other
-/// providers here it does not override Name.
+/// Supplies the rows and filter parameters for the documents journal report.
 /// </summary>
 public class DocumentsJournalDataProvider(TradeClient client) : DataProvider<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>(client)
 {
+  public override string Name => "DocumentsJournal";
+
   /// <summary>
   /// One journal line per trade document, with partner, employee, storage, payment and tax invoice
   /// details.

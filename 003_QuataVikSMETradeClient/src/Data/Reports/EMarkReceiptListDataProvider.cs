@@ -1,6 +1,5 @@
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Client;
-using QuataVik.SME.Client.Data.Context;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Trade.Common.SmartEnums;
 

@@ -3,7 +3,6 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Client;
 
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Client.Data.Context;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Enums;
 

@@ -6,7 +6,6 @@ using QuataVik.SME.Client;
 
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Client.Data.Context;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Enums;
 

@@ -3,8 +3,6 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Client;
 
 using System.ComponentModel.DataAnnotations;
-using QuataVik.SME.Client.Extensions;
-using QuataVik.SME.Client.Data.Context;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Trade.Common.Models.Caches;

@@ -55,7 +55,7 @@ public static partial class TradeDefinitionCreation
 				typeof(GoodsTypesSE),
 				true,
 				true,
-				ValueMember.Value));
+				ValueMember.Code));
 
 		definition.AddFieldDefinition(
 			new StringFieldDefinition(
@@ -209,7 +209,7 @@ public static partial class TradeDefinitionCreation
 				2,
 				true,
 				true,
-				"Code"));
+				publicApiProperty: "Code"));
 
 		definition.AddFieldDefinition(
 			new StringFieldDefinition(
@@ -218,7 +218,7 @@ public static partial class TradeDefinitionCreation
 				50,
 				true,
 				true,
-				"Name"));
+				publicApiProperty: "Name"));
 
 		definition.AddFieldDefinition(
 			new StringFieldDefinition(
@@ -227,9 +227,9 @@ public static partial class TradeDefinitionCreation
 				3,
 				true,
 				true,
-				"Currency"));
+				publicApiProperty: "Currency"));
 
-		// The value of RoundDegreesSE is stored, not its name, because of ValueMember.Value.
+		// The value of RoundDegreesSE is stored, not its name, because of ValueMember.Code.
 		// Renumbering that enum changes the meaning of saved data.
 		definition.AddFieldDefinition(
 			new SmartEnumFieldDefinition(
@@ -238,7 +238,7 @@ public static partial class TradeDefinitionCreation
 				typeof(RoundDegreesSE),
 				true,
 				true,
-				ValueMember.Value,
+				ValueMember.Code,
 				null,
 				null,
 				"RoundingDegree"));

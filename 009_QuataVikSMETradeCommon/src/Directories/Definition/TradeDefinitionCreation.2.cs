@@ -27,30 +27,22 @@ public static partial class TradeDefinitionCreation
         definition.AddFieldDefinition(new SumFieldDefinition(
             "BeginSumma",
             () => Resources.StartingSumm,
-            isRequired: false,
-            isVisible: true,
-            canBeEditedInForm: true));
+            isRequired: false));
 
         definition.AddFieldDefinition(new SumFieldDefinition(
             "EndSumma",
             () => Resources.EndSumma,
-            isRequired: true,
-            isVisible: true,
-            canBeEditedInForm: true));
+            isRequired: true));
 
         definition.AddFieldDefinition(new PercentFieldDefinition(
             "Percent",
             () => QuataVik.SME.Common.Resources.Percent,
-            isRequired: false,
-            isVisible: true,
-            canBeEditedInForm: true));
+            isRequired: false));
 
         definition.AddFieldDefinition(new SumFieldDefinition(
             "Point",
             () => Resources.Point,
-            isRequired: false,
-            isVisible: true,
-            canBeEditedInForm: true));
+            isRequired: false));
 
         return definition;
     }

@@ -2,6 +2,9 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Trade.Common.SmartEnums;
+using CacheIdSE = QuataVik.SME.Trade.Common.SmartEnums.CacheIdSE;
+using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
+using UserAccessIdSE = QuataVik.SME.Trade.Common.SmartEnums.UserAccessIdSE;
 
 namespace QuataVik.SME.Trade.Common.Directories.Definition;
 
@@ -32,17 +35,13 @@ public static partial class TradeDefinitionCreation
             "Code",
             () => QuataVik.SME.Common.Resources.Code,
             8,
-            isRequired: true,
-            isVisible: true,
-            serverFieldName: "Code"));
+            isRequired: true));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             "Name",
             () => QuataVik.SME.Common.Resources.Name,
             50,
-            isRequired: true,
-            isVisible: true,
-            serverFieldName: "Name"));
+            isRequired: true));
 
         // The next document numbers are kept as 12-character strings, so they may hold prefixes as
         // well as digits.
@@ -50,71 +49,55 @@ public static partial class TradeDefinitionCreation
             "NextNumIn",
             () => QuataVik.SME.Common.Resources.DocNextCashInNumbers,
             12,
-            isRequired: false,
-            isVisible: true,
-            serverFieldName: "NextCashInputOrderNumber"));
+            isRequired: false));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             "NextNumOut",
             () => QuataVik.SME.Common.Resources.DocNextCashOutNumbers,
             12,
-            isRequired: false,
-            isVisible: true,
-            serverFieldName: "NextCashOutputOrderNumber"));
+            isRequired: false));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             "NextMTBillNum",
             () => Resources.DocNextMTBillNumber,
             12,
-            isRequired: false,
-            isVisible: true,
-            serverFieldName: "NextSaleNumber"));
+            isRequired: false));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             "NextMTBillReturnNum",
             () => Resources.DocNextMTBillReturnNumber,
             12,
-            isRequired: false,
-            isVisible: true,
-            serverFieldName: "NextSaleReturnNumber"));
+            isRequired: false));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             "NextCashierShiftNum",
             () => Resources.CashierShiftNextNum,
             12,
-            isRequired: false,
-            isVisible: true,
-            serverFieldName: "NextShiftNumber"));
+            isRequired: false));
 
         // IsDefault and IsECR are sent to the server as Default and ECR.
         definition.AddFieldDefinition(new BoolFieldDefinition(
             "IsDefault",
             () => QuataVik.SME.Common.Resources.Default,
-            isRequired: false,
-            isVisible: true,
-            serverFieldName: "Default"));
+            isRequired: false));
 
         definition.AddFieldDefinition(new BoolFieldDefinition(
             "IsECR",
             () => QuataVik.SME.Common.Resources.ECR,
-            isRequired: false,
-            isVisible: true,
-            serverFieldName: "ECR"));
+            isRequired: false));
 
         // ECR fields from here on give no serverFieldName and are sent under their own names.
         definition.AddFieldDefinition(new StringFieldDefinition(
             "ECRSN",
             () => Resources.ECRSN,
             20,
-            isRequired: false,
-            isVisible: true));
+            isRequired: false));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             "ECRCrn",
             () => QuataVik.SME.Common.Resources.ECRCrn,
             12,
-            isRequired: false,
-            isVisible: true));
+            isRequired: false));
 
         // The caption is built from two resources each time it is read, so it follows the current
         // language.
@@ -122,16 +105,14 @@ public static partial class TradeDefinitionCreation
             "ECRIP",
             () => $"{QuataVik.SME.Common.Resources.ECR} {QuataVik.SME.Common.Resources.IPAddress}",
             15,
-            isRequired: false,
-            isVisible: true));
+            isRequired: false));
 
         // Five characters fits any TCP port from 0 to 65535.
         definition.AddFieldDefinition(new StringFieldDefinition(
             "ECRPort",
             () => QuataVik.SME.Common.Resources.TCPPort,
             5,
-            isRequired: false,
-            isVisible: true));
+            isRequired: false));
 
         // Seventeen characters fits a MAC address written as six hex pairs with separators, as in
         // 00:1A:2B:3C:4D:5E.
@@ -139,50 +120,43 @@ public static partial class TradeDefinitionCreation
             "ECRMacAddress",
             () => QuataVik.SME.Common.Resources.ECRMacAddress,
             17,
-            isRequired: false,
-            isVisible: true));
+            isRequired: false));
 
         // Both ECR passwords are stored as ordinary string fields.
         definition.AddFieldDefinition(new StringFieldDefinition(
             "ECRPassword",
             () => QuataVik.SME.Common.Resources.Password,
             20,
-            isRequired: false,
-            isVisible: true));
+            isRequired: false));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             "ECROperator",
             () => QuataVik.SME.Common.Resources.ECROperator,
             12,
-            isRequired: false,
-            isVisible: true));
+            isRequired: false));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             "ECROperatorPassword",
             () => QuataVik.SME.Common.Resources.ECROperatorPassword,
             16,
-            isRequired: false,
-            isVisible: true));
+            isRequired: false));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             "ECRDepWithVAT",
             () => Resources.ECRDepWithVAT,
             20,
-            isRequired: false,
-            isVisible: true));
+            isRequired: false));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             "ECRDepWithOutVAT",
             () => Resources.ECRDepWithOutVAT,
             20,
-            isRequired: false,
-            isVisible: true));
+            isRequired: false));
 
         definition.AddFieldDefinition(new BoolFieldDefinition(
             "ShowECRTracking",
             () => QuataVik.SME.Common.Resources.ShowPrintTrackingWindow,
-            isRequired: false,
-            isVisible: true));
+            isRequired: false));
 
         // Passed by position, the two true values are isRequired and isVisible, so a cash limit
         // type must be chosen; its values come from CashLimitsSE and it is sent as CashLimit.
@@ -191,8 +165,7 @@ public static partial class TradeDefinitionCreation
                 () => QuataVik.SME.Common.Resources.CashLimit,
             typeof(CashLimitsSE),
             true,
-            true,
-            serverFieldName: "CashLimit"));
+            true));
 
         return definition;
     }

@@ -25,36 +25,30 @@ public static partial class TradeDefinitionCreation
             "CashDesk",
             () => QuataVik.SME.Common.Resources.Cash,
             8,
-            isRequired: true,
-            isVisible: true));
+            isRequired: true));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             "ShiftNumber",
             () => Resources.CashierShiftNum,
             12,
-            isRequired: true,
-            isVisible: true));
+            isRequired: true));
 
         // A start date is required; an empty end date is allowed.
         definition.AddFieldDefinition(new DateFieldDefinition(
             "StartDate",
             () => Resources.CashierShiftStart,
-            isRequired: true,
-            isVisible: true));
+            isRequired: true));
 
         definition.AddFieldDefinition(new DateFieldDefinition(
             "EndDate",
             () => Resources.CashierShiftEnd,
-            isRequired: false,
-            isVisible: true));
+            isRequired: false));
 
         // An empty opening balance is allowed and can be changed in the form.
         definition.AddFieldDefinition(new SumFieldDefinition(
             "InitialRemain",
             () => Resources.InitRem,
-            isRequired: false,
-            isVisible: true,
-            canBeEditedInForm: true));
+            isRequired: false));
 
         return definition;
     }

@@ -127,7 +127,7 @@ public static partial class TradeDefinitionCreation
 
         definition.AddFieldDefinition(new PercentFieldDefinition("Percent", () => CommonResources.DiscountPercent, false, true, true));
         // Amount passes isTabShift by name. Its positional numbers are 16 and 0.
-        definition.AddFieldDefinition(new NumberFieldDefinition("Amount", () => Resources.DiscountSumm, 16, 0, true, isTabShift: true));
+        definition.AddFieldDefinition(new NumberFieldDefinition("Amount", () => Resources.DiscountSumm, 16, 0, true));
         definition.AddFieldDefinition(new QuantityFieldDefinition("GiftQuantity", () => Resources.GiftQuantity, false, true, true));
         // The caption is the literal "%" and is not read from resources.
         definition.AddFieldDefinition(new PercentFieldDefinition("GiftDiscountPercent", () => "%", false, true, true));

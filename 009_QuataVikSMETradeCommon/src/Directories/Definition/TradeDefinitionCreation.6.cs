@@ -1,7 +1,5 @@
 using QuataVik.SME.Common.Models.SmartEnums;
 using QuataVik.SME.Common.PersistableObject;
-using QuataVik.SME.Common.PersistableObject.Queries;
-using QuataVik.SME.Trade.Common.PersistableObjects;
 using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.Common.Directories.Definition;
@@ -26,15 +24,15 @@ public static partial class TradeDefinitionCreation
         // Field names come from nameof on the record type, so renaming a property keeps the layout
         // in step; labels are lambdas so they are read from resources when shown, not when the
         // layout is built.
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzDiscountGroups.Code), () => QuataVik.SME.Common.Resources.Code, 5));
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzDiscountGroups.Name), () => QuataVik.SME.Common.Resources.Name, 50));
+        definition.AddFieldDefinition(new StringFieldDefinition("Code", () => QuataVik.SME.Common.Resources.Code, 5));
+        definition.AddFieldDefinition(new StringFieldDefinition("Name", () => QuataVik.SME.Common.Resources.Name, 50));
         // Merge method is taken from DiscountsMergeMethodsSE; the passed flags and default of 0
         // sit alongside the other smart-enum fields in this file, which differ only in the first
         // flag.
-        definition.AddFieldDefinition(new SmartEnumFieldDefinition(nameof(gzDiscountGroups.Type), () => Resources.DiscountsMergeMethod, typeof(DiscountsMergeMethodsSE), true, true, 0, null, null));
+        definition.AddFieldDefinition(new SmartEnumFieldDefinition("Type", () => Resources.DiscountsMergeMethod, typeof(DiscountsMergeMethodsSE), true, true, 0, null, null));
         // Priority is limited to 0–99 and stored as a byte, so the range fits the storage type
         // with room to spare.
-        definition.AddFieldDefinition(new SpinFieldDefinition(nameof(gzDiscountGroups.Priority), () => Resources.Priority, false, 0, 99, false, typeof(byte)));
+        definition.AddFieldDefinition(new SpinFieldDefinition("Priority", () => Resources.Priority, false, 0, 99, false, typeof(byte)));
         return definition;
     }
 
@@ -53,26 +51,26 @@ public static partial class TradeDefinitionCreation
         };
 
         // Code here allows only 3 characters, against 5 for discount groups and 12 for employees.
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzElScaleOrTerminal.Code), () => QuataVik.SME.Common.Resources.Code, 3));
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzElScaleOrTerminal.Name), () => QuataVik.SME.Common.Resources.Name, 50));
-        definition.AddFieldDefinition(new BoolFieldDefinition(nameof(gzElScaleOrTerminal.IsActive), () => Resources.IsActive));
-        definition.AddFieldDefinition(new SmartEnumFieldDefinition(nameof(gzElScaleOrTerminal.ElType), () => Resources.DeviceType, typeof(DeviceTypesSE), true, true, 0, null, null));
+        definition.AddFieldDefinition(new StringFieldDefinition("Code", () => QuataVik.SME.Common.Resources.Code, 3));
+        definition.AddFieldDefinition(new StringFieldDefinition("Name", () => QuataVik.SME.Common.Resources.Name, 50));
+        definition.AddFieldDefinition(new BoolFieldDefinition("IsActive", () => Resources.IsActive));
+        definition.AddFieldDefinition(new SmartEnumFieldDefinition("ElType", () => Resources.DeviceType, typeof(DeviceTypesSE), true, true, 0, null, null));
         // Model, price list and the alternative-unit export field are kept to 2, 2 and 1
         // characters; values longer than that do not fit the layout.
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzElScaleOrTerminal.ElModel), () => Resources.DeviceModel, 2));
+        definition.AddFieldDefinition(new StringFieldDefinition("ElModel", () => Resources.DeviceModel, 2));
         // Unlike the device type above, this smart-enum field passes false as its first flag, as
         // does the export-code field below.
-        definition.AddFieldDefinition(new SmartEnumFieldDefinition(nameof(gzElScaleOrTerminal.AsNameChoose), () => Resources.NameInterpretation, typeof(NameInterpretationsSE), false, true, 0, null, null));
+        definition.AddFieldDefinition(new SmartEnumFieldDefinition("AsNameChoose", () => Resources.NameInterpretation, typeof(NameInterpretationsSE), false, true, 0, null, null));
         // The label resource is a format string; "\r\n" is passed as its argument so the caption
         // can break across two lines, and the lambda rebuilds it on each read so it follows the
         // current culture.
-        definition.AddFieldDefinition(new SmartEnumFieldDefinition(nameof(gzElScaleOrTerminal.AsCodeExport), () => string.Format(Resources.ExportElScaleNextCodeAs, "\r\n"), typeof(ElScaleExportNextCodesSE), false, true, 0, null, null));
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzElScaleOrTerminal.Group), () => QuataVik.SME.Common.Resources.Group, 5, required: false));
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzElScaleOrTerminal.Segment), () => Resources.Segment, 5, required: false));
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzElScaleOrTerminal.PriceList), () => QuataVik.SME.Common.Resources.PriceList, 2));
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzElScaleOrTerminal.ExportForAdditionalQntUnit), () => Resources.ExportForAltUnit, 1, required: false));
-        definition.AddFieldDefinition(new BoolFieldDefinition(nameof(gzElScaleOrTerminal.DeleteAllItemsBeforeExporting), () => Resources.EraseBeforeExporting));
-        definition.AddFieldDefinition(new DateFieldDefinition(nameof(gzElScaleOrTerminal.ExportDate), () => Resources.ExportDate, required: false));
+        definition.AddFieldDefinition(new SmartEnumFieldDefinition("AsCodeExport", () => string.Format(Resources.ExportElScaleNextCodeAs, "\r\n"), typeof(ElScaleExportNextCodesSE), false, true, 0, null, null));
+        definition.AddFieldDefinition(new StringFieldDefinition("Group", () => QuataVik.SME.Common.Resources.Group, 5, isRequired: false));
+        definition.AddFieldDefinition(new StringFieldDefinition("Segment", () => Resources.Segment, 5, isRequired: false));
+        definition.AddFieldDefinition(new StringFieldDefinition("PriceList", () => QuataVik.SME.Common.Resources.PriceList, 2));
+        definition.AddFieldDefinition(new StringFieldDefinition("ExportForAdditionalQntUnit", () => Resources.ExportForAltUnit, 1, isRequired: false));
+        definition.AddFieldDefinition(new BoolFieldDefinition("DeleteAllItemsBeforeExporting", () => Resources.EraseBeforeExporting));
+        definition.AddFieldDefinition(new DateFieldDefinition("ExportDate", () => Resources.ExportDate, isRequired: false));
         return definition;
     }
 
@@ -88,8 +86,8 @@ public static partial class TradeDefinitionCreation
             RelatedProvidersAccessIds = [UserAccessIdSE.EMarkReceiptApp.Value],   
         };
 
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(zdEMarkReceipt.Code), () => QuataVik.SME.Common.Resources.Code, 3));
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(zdEMarkReceipt.Name), () => QuataVik.SME.Common.Resources.Name, 50));
+        definition.AddFieldDefinition(new StringFieldDefinition("Code", () => QuataVik.SME.Common.Resources.Code, 3));
+        definition.AddFieldDefinition(new StringFieldDefinition("Name", () => QuataVik.SME.Common.Resources.Name, 50));
         return definition;
     }
 
@@ -109,15 +107,15 @@ public static partial class TradeDefinitionCreation
             RelatedCacheIds = [CacheIdSE.Employees.Value]
         };
 
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzEmployee.Code), () => QuataVik.SME.Common.Resources.Code, 12));
+        definition.AddFieldDefinition(new StringFieldDefinition("Code", () => QuataVik.SME.Common.Resources.Code, 12));
         // The name field uses the FIO resource as its label rather than the general Name label.
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzEmployee.Name), () => QuataVik.SME.Common.Resources.FIO, 50));
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzEmployee.Address), () => QuataVik.SME.Common.Resources.Address, 255, required: false));
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzEmployee.Phone), () => QuataVik.SME.Common.Resources.Phone, 50, required: false));
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzEmployee.Passport), () => QuataVik.SME.Common.Resources.PassportNum, 25, required: false));
+        definition.AddFieldDefinition(new StringFieldDefinition("Name", () => QuataVik.SME.Common.Resources.FIO, 50));
+        definition.AddFieldDefinition(new StringFieldDefinition("Address", () => QuataVik.SME.Common.Resources.Address, 255, isRequired: false));
+        definition.AddFieldDefinition(new StringFieldDefinition("Phone", () => QuataVik.SME.Common.Resources.Phone, 50, isRequired: false));
+        definition.AddFieldDefinition(new StringFieldDefinition("Passport", () => QuataVik.SME.Common.Resources.PassportNum, 25, isRequired: false));
         // The employee card field is labelled with the discount card code resource.
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(gzEmployee.EmployeeCard), () => Resources.DiscountCardCode, 50, required: false));
-        definition.AddFieldDefinition(new BoolFieldDefinition(nameof(gzEmployee.IsSalesConsultant), () => Resources.SalesConsultant));
+        definition.AddFieldDefinition(new StringFieldDefinition("EmployeeCard", () => Resources.DiscountCardCode, 50, isRequired: false));
+        definition.AddFieldDefinition(new BoolFieldDefinition("IsSalesConsultant", () => Resources.SalesConsultant));
         return definition;
     }
 }

@@ -111,13 +111,13 @@ namespace QuataVik.SME.Trade.Common.Directories.Definition
             // Every field here carries a defKeyName, and the two caption fields map to keys
             // ("NameEN", "NameRU") that differ from their field names, so renaming either side
             // breaks that mapping.
-            def.AddFieldDefinition(new StringFieldDefinition("Code", () => SME.Common.Resources.Code, 5, true, true, defKeyName: "Code"));
-            def.AddFieldDefinition(new StringFieldDefinition("Name", () => SME.Common.Resources.Name, 50, true, true, defKeyName: "Name"));
-            def.AddFieldDefinition(new StringFieldDefinition("CaptionEn", () => Resources.MTNameEn, 200, false, true, defKeyName: "NameEN"));
-            def.AddFieldDefinition(new StringFieldDefinition("CaptionRu", () => Resources.MTNameRu, 200, false, true, defKeyName: "NameRU"));
+            def.AddFieldDefinition(new StringFieldDefinition("Code", () => SME.Common.Resources.Code, 5, true, true));
+            def.AddFieldDefinition(new StringFieldDefinition("Name", () => SME.Common.Resources.Name, 50, true, true));
+            def.AddFieldDefinition(new StringFieldDefinition("CaptionEn", () => Resources.MTNameEn, 200, false, true));
+            def.AddFieldDefinition(new StringFieldDefinition("CaptionRu", () => Resources.MTNameRu, 200, false, true));
             // Parent has the same length of 5 as Code, so it can hold another group's code and
             // form a hierarchy.
-            def.AddFieldDefinition(new StringFieldDefinition("Parent", () => SME.Common.Resources.Parent, 5, false, true, defKeyName: "Parent"));
+            def.AddFieldDefinition(new StringFieldDefinition("Parent", () => SME.Common.Resources.Parent, 5, false, true));
 
             return def;
         }

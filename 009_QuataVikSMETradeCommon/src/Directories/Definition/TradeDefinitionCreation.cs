@@ -2,6 +2,9 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Trade.Common.SmartEnums;
+using CacheIdSE = QuataVik.SME.Trade.Common.SmartEnums.CacheIdSE;
+using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
+using UserAccessIdSE = QuataVik.SME.Trade.Common.SmartEnums.UserAccessIdSE;
 
 namespace QuataVik.SME.Trade.Common.Directories.Definition;
 
@@ -31,51 +34,44 @@ public static partial class TradeDefinitionCreation
             "Code",
             () => QuataVik.SME.Common.Resources.Code,
             8,
-            isRequired: true,
-            isVisible: true));
+            isRequired: true));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             "SettlementAccount",
             () => QuataVik.SME.Common.Resources.SettlementAccount,
             22,
-            isRequired: true,
-            isVisible: true));
+            isRequired: true));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             "Name",
             () => QuataVik.SME.Common.Resources.Name,
             50,
-            isRequired: true,
-            isVisible: true));
+            isRequired: true));
 
         // Three characters holds a currency code such as an ISO 4217 code.
         definition.AddFieldDefinition(new StringFieldDefinition(
             "Curr",
             () => QuataVik.SME.Common.Resources.Curr,
             3,
-            isRequired: true,
-            isVisible: true));
+            isRequired: true));
 
         // No serverFieldName is given here, so the field is sent under its own name.
         definition.AddFieldDefinition(new StringFieldDefinition(
             "NextPayOrdNumber",
             () => Common.Resources.NextPONum,
             12,
-            isRequired: false,
-            isVisible: true));
+            isRequired: false));
 
         definition.AddFieldDefinition(new BoolFieldDefinition(
             "IsDefault",
             () => QuataVik.SME.Common.Resources.Default,
-            isRequired: false,
-            isVisible: true));
+            isRequired: false));
 
         // Only values defined in BankingModesSE can be chosen.
         definition.AddFieldDefinition(new SmartEnumFieldDefinition(
                "BankingMode",
                 () => QuataVik.SME.Common.Resources.ElSupportSystem,
-               typeof(BankingModesSE), isRequired: false,
-               isVisible: true));
+               typeof(BankingModesSE), isRequired: false));
 
         return definition;
     }

@@ -1,9 +1,7 @@
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.PersistableObject;
-using QuataVik.SME.Common.Settings;
 using QuataVik.SME.Trade.Common.PersistableObject;
-using QuataVik.SME.Trade.Common.Settings;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using Ardalis.SmartEnum;
 using CommonResources = QuataVik.SME.Common.Resources;
@@ -27,7 +25,7 @@ public static class InvoiceBase
     {
         #region Товары, Товарный перечень
         // Any change made to this grid shows up in every document that uses the shared instance.
-        Grid = new GridDefinition(nameof(InvoiceFieldName.MTList), () => CommonResources.ItemList, true, true);
+        Grid = new GridDefinition(nameof(Models.Documents.MTInvoiceBase.MTList), () => CommonResources.ItemList, true, true);
 
         AddDefinitionsToMTInvoiceGrid(Grid);
         #endregion

@@ -1,7 +1,6 @@
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Trade.Common.PersistableObject;
-using QuataVik.SME.Trade.Common.Settings;
 using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.Common.Documents.Definition;

@@ -1,8 +1,6 @@
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Documents;
-using QuataVik.SME.Common.Documents.Requests;
 using QuataVik.SME.Common.PersistableObject;
-using QuataVik.SME.Trade.Common.Documents.Requests;
 using QuataVik.SME.Trade.Common.PersistableObject;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using System;
@@ -12,7 +10,7 @@ using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.Common.Documents.Definition
 {
-    public static class TradeDefinitionCreation
+    public static partial class TradeDefinitionCreation
     {
         /// <summary>
         /// This method builds a new definition on every call, including its own dictionaries and
@@ -62,133 +60,109 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
             #region Поля шапки документа
             // Labels are passed as lambdas, so the resource text is read when the label is needed
             // and follows the culture in effect at that time.
-            tdd.AddFieldDefinition(new DateFieldDefinition(nameof(TradeDocProperties.DocDate), () => CommonResources.DateWord,
-                required: true));
+            tdd.AddFieldDefinition(new DateFieldDefinition("DocDate", () => CommonResources.DateWord,
+                isRequired: true));
 
             // Document numbers are not unique for this type (IsDocNumberUnique is false), so two
             // receipts may share the same 12-character number.
             tdd.AddFieldDefinition(new StringFieldDefinition(
-                    nameof(TradeDocProperties.DocNum), () => CommonResources.DocNumber, 12, required: true));
+                    "DocNum", () => CommonResources.DocNumber, 12, isRequired: true));
 
             tdd.AddFieldDefinition(new StringFieldDefinition(
-                nameof(TradeDocProperties.Storage), () => CommonResources.Storage, 5,
-                required: true, graphed: true));
+                "Storage", () => CommonResources.Storage, 5,
+                isRequired: true));
 
             // Partner and contract are filled in the group but cannot be edited here, while the
             // part sum stays editable.
-            tdd.AddFieldDefinition(new PartnerContractGroupDefinition(nameof(TradeDocProperties.PartnerContractGroup),
+            tdd.AddFieldDefinition(new PartnerContractGroupDefinition("PartnerContractGroup",
                 () => CommonResources.Partner, false)
             {
-                PartnerFieldDefinition = new PartnerFieldDefinition(nameof(TradeDocProperties.PartnerCode),
+                PartnerFieldDefinition = new PartnerFieldDefinition("PartnerCode",
                     () => CommonResources.Supplier,
-                    required: true,
-                    editable: false,
-                    isInPartnerContractGroup: false
-                ),
-                ContractFieldDefinition = new ContractFieldDefinition(nameof(TradeDocProperties.ContractCode),
-                    () => CommonResources.Contract,
-                    editable: false,
-                    isInPartnerContractGroup: false),
+                    isRequired: true),
+                ContractFieldDefinition = new ContractFieldDefinition("ContractCode",
+                    () => CommonResources.Contract),
                 SummaPartFieldDefinition = new SumFieldDefinition(
-                    nameof(TradeDocProperties.SummaPart),
+                    "SummaPart",
                     () => CommonResources.Summa,
-                    required: false, editable: true, graphed: true)
+                    isRequired: false)
             });
 
-            tdd.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocProperties.InvoiceNumber),
+            tdd.AddFieldDefinition(new StringFieldDefinition("InvoiceNumber",
                 () => Resources.InvoiceNumber,
                 20,
-                required: false,
-                graphed: true));
+                isRequired: false));
 
-            tdd.AddFieldDefinition(new DateFieldDefinition(nameof(TradeDocProperties.InvoiceDate),
+            tdd.AddFieldDefinition(new DateFieldDefinition("InvoiceDate",
                 () => CommonResources.DateShort,
-                required: false, graphed: true));
+                isRequired: false));
 
-            tdd.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocProperties.Comment),
+            tdd.AddFieldDefinition(new StringFieldDefinition("Comment",
                 () => CommonResources.Comment,
-                255, required: false, graphed: true));
+                255, isRequired: false));
 
-            tdd.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocProperties.Owner), () => CommonResources.DocOwner,
+            tdd.AddFieldDefinition(new StringFieldDefinition("Owner", () => CommonResources.DocOwner,
                 50,
-                false, graphed: true));
+                false));
 
             // The currency code is limited to 3 characters, and the exchange rate field below is
             // also required.
             tdd.AddFieldDefinition(new StringFieldDefinition(
-                nameof(TradeDocProperties.CurrCode), () => CommonResources.Curr, 3, required: true, graphed: true));
+                "CurrCode", () => CommonResources.Curr, 3, isRequired: true));
 
-            tdd.AddFieldDefinition(new ExchangeRateFieldDefinition(nameof(TradeDocProperties.ExchangeRate),
+            tdd.AddFieldDefinition(new ExchangeRateFieldDefinition("ExchangeRate",
                 () => CommonResources.ExchangeRate,
-                required: true, graphed: true, editable: true
-            ));
+                isRequired: true));
 
             // The VAT calculation type holds a single character.
-            tdd.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocProperties.VATType),
+            tdd.AddFieldDefinition(new StringFieldDefinition("VATType",
                 () => CommonResources.VATCalculationType,
                 1,
-                required: true,
-                graphed: true
-            ));
+                isRequired: true));
 
-            tdd.AddFieldDefinition(new BoolFieldDefinition(nameof(TradeDocProperties.IncludeVATInCost),
+            tdd.AddFieldDefinition(new BoolFieldDefinition("IncludeVATInCost",
                 () => Resources.IncludeVATInCost,
-                required: false,
-                graphed: true
-            ));
+                isRequired: false));
 
-            tdd.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocProperties.PriceType),
+            tdd.AddFieldDefinition(new StringFieldDefinition("PriceType",
                 () => CommonResources.PriceListType,
                 2,
-                required: false,
-                graphed: true
-            ));
+                isRequired: false));
 
-            tdd.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocProperties.Trust),
+            tdd.AddFieldDefinition(new StringFieldDefinition("Trust",
                 () => CommonResources.Trust,
                 6,
-                required: false,
-                graphed: true
-            ));
+                isRequired: false));
 
-            tdd.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocProperties.Mediator),
-                () => CommonResources.Mediator, 12, required: false, graphed: true));
+            tdd.AddFieldDefinition(new StringFieldDefinition("Mediator",
+                () => CommonResources.Mediator, 12, isRequired: false));
 
-            tdd.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocProperties.Machine),
+            tdd.AddFieldDefinition(new StringFieldDefinition("Machine",
                 () => CommonResources.Machine,
                 9,
-                required: false, graphed: true
-            ));
-            tdd.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocProperties.Chief),
-                () => CommonResources.ChAccPost1, 100, required: false, graphed: true));
+                isRequired: false));
+            tdd.AddFieldDefinition(new StringFieldDefinition("Chief",
+                () => CommonResources.ChAccPost1, 100, isRequired: false));
 
-            tdd.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocProperties.Allower),
+            tdd.AddFieldDefinition(new StringFieldDefinition("Allower",
                 () => CommonResources.Allower,
                 50,
-                required: false, graphed: true
-            ));
+                isRequired: false));
 
-            tdd.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocProperties.Response),
+            tdd.AddFieldDefinition(new StringFieldDefinition("Response",
                 () => CommonResources.Respons,
                 50,
-                required: false, graphed: true
-            ));
+                isRequired: false));
 
-            tdd.AddFieldDefinition(new PercentFieldDefinition(nameof(TradeDocProperties.Discount),
+            tdd.AddFieldDefinition(new PercentFieldDefinition("Discount",
                 () => CommonResources.DiscountPercent,
-                required: false,
-                editable: true,
-                graphed: true
-            ));
-            tdd.AddFieldDefinition(new SumFieldDefinition(nameof(TradeDocProperties.SummVAT), () => CommonResources.SummaVAT,
-                required: false, editable: true, graphed: true));
+                isRequired: false));
+            tdd.AddFieldDefinition(new SumFieldDefinition("SummVAT", () => CommonResources.SummaVAT,
+                isRequired: false));
 
-            tdd.AddFieldDefinition(new SumFieldDefinition(nameof(TradeDocProperties.Summ),
+            tdd.AddFieldDefinition(new SumFieldDefinition("Summ",
                 () => CommonResources.TotalSum,
-                required: false,
-                editable: true,
-                graphed: true
-            ));
+                isRequired: false));
 
             #endregion Поля шапки
             #region Табличные части
@@ -198,111 +172,104 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
             // Columns are added to this grid before it is registered on the document at the end of
             // the method.
             GridDefinition MTList =
-                new GridDefinition(nameof(TradeDocProperties.MTList), () => Resources.MTLIST,
+                new GridDefinition("MTList", () => Resources.MTLIST,
                     true, true);
 
             // The goods code and the unit code are the only required text columns in the row. The
             // name and the unit brief are optional.
             MTList.AddFieldDefinition(
-                new StringFieldDefinition(nameof(PriceProperties.MTCode), () => CommonResources.Code, 20, required: true));
+                new StringFieldDefinition("MTCode", () => CommonResources.Code, 20, isRequired: true));
 
             MTList.AddFieldDefinition(
-                new StringFieldDefinition(nameof(PriceProperties.MTName), () => CommonResources.Name, 200));
+                new StringFieldDefinition("MTName", () => CommonResources.Name, 200));
 
             MTList.AddFieldDefinition(
-                new StringFieldDefinition(nameof(PriceProperties.UnitCode), () => CommonResources.Unit, 3, required: true));
+                new StringFieldDefinition("UnitCode", () => CommonResources.Unit, 3, isRequired: true));
 
             MTList.AddFieldDefinition(
-                new StringFieldDefinition(nameof(PriceProperties.UnitBrief), () => CommonResources.Brief, 6));
+                new StringFieldDefinition("UnitBrief", () => CommonResources.Brief, 6));
 
-            MTList.AddFieldDefinition(new QuantityFieldDefinition(nameof(PriceProperties.Quantity),
-                () => CommonResources.Quantity, required: true, editable: true, graphed: true));
+            MTList.AddFieldDefinition(new QuantityFieldDefinition("Quantity",
+                () => CommonResources.Quantity, isRequired: true));
 
             // The last purchase price is editable and sits beside the variance percent, which
             // compares it with the current price.
-            MTList.AddFieldDefinition(new PriceFieldDefinition(nameof(PriceProperties.LastPurchasePrice),
-                () => Resources.LastPurchasePrice, editable: true));
+            MTList.AddFieldDefinition(new PriceFieldDefinition("LastPurchasePrice",
+                () => Resources.LastPurchasePrice));
 
             // The width is 6 with 2 decimals. The remaining positional arguments match those of
             // the ExtraPercent column below, so both columns get the same settings.
-            MTList.AddFieldDefinition(new NumberFieldDefinition(nameof(PriceProperties.VariancePercent),
+            MTList.AddFieldDefinition(new NumberFieldDefinition("VariancePercent",
                 () => Resources.VariancePercent, 6, 2, false, false, null, true));
 
-            MTList.AddFieldDefinition(new PriceFieldDefinition(nameof(PriceProperties.Price), () => CommonResources.Price,
-                editable: true));
+            MTList.AddFieldDefinition(new PriceFieldDefinition("Price", () => CommonResources.Price));
 
             // The row discount percent is shown but not editable, while the discounted price and
             // the sum in the same row can be edited.
-            MTList.AddFieldDefinition(new PercentFieldDefinition(nameof(PriceProperties.Discount),
+            MTList.AddFieldDefinition(new PercentFieldDefinition("Discount",
                 () => CommonResources.DiscountPercent,
-                required: false, editable: false, graphed: true));
+                isRequired: false));
 
-            MTList.AddFieldDefinition(new SumFieldDefinition(nameof(PriceProperties.DiscountPrice),
-                () => CommonResources.DiscountedPrice, required: false, editable: true));
+            MTList.AddFieldDefinition(new SumFieldDefinition("DiscountPrice",
+                () => CommonResources.DiscountedPrice, isRequired: false));
 
-            MTList.AddFieldDefinition(new SumFieldDefinition(nameof(PriceProperties.Summa), () => CommonResources.Summa,
-                required: false, editable: true));
+            MTList.AddFieldDefinition(new SumFieldDefinition("Summa", () => CommonResources.Summa,
+                isRequired: false));
 
             // The name for this column comes from TradeDocProperties, not from PriceProperties
             // like the other columns. The string is the same either way, because nameof yields
             // only the member name.
-            MTList.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocProperties.RowDescription),
+            MTList.AddFieldDefinition(new StringFieldDefinition("RowDescription",
                 () => CommonResources.Description,
                 50,
-                required: false,
-                graphed: true));
+                isRequired: false));
 
-            MTList.AddFieldDefinition(new NumberFieldDefinition(nameof(PriceProperties.ExtraPercent),
+            MTList.AddFieldDefinition(new NumberFieldDefinition("ExtraPercent",
                 () => Resources.Extra, 6, 2, false, false, null, true));
 
             MTList.AddFieldDefinition(
-                new PriceFieldDefinition(nameof(PriceProperties.SalePrice), () => CommonResources.MTTAccSalePrice,
-                    editable: true));
+                new PriceFieldDefinition("SalePrice", () => CommonResources.MTTAccSalePrice));
 
-            MTList.AddFieldDefinition(new SumFieldDefinition(nameof(PriceProperties.SaleSumma), () => Resources.SaleSum,
-                required: false, editable: true));
+            MTList.AddFieldDefinition(new SumFieldDefinition("SaleSumma", () => Resources.SaleSum,
+                isRequired: false));
 
-            MTList.AddFieldDefinition(new BoolFieldDefinition(nameof(PriceProperties.VAT), () => CommonResources.OptionsVAT,
-                editable: true, graphed: true));
+            MTList.AddFieldDefinition(new BoolFieldDefinition("VAT", () => CommonResources.OptionsVAT));
 
-            MTList.AddFieldDefinition(new DateFieldDefinition(nameof(PriceProperties.UseLife), () => Resources.UseLife,
-                editable: true));
+            MTList.AddFieldDefinition(new DateFieldDefinition("UseLife", () => Resources.UseLife));
 
-            MTList.AddFieldDefinition(new StringFieldDefinition(nameof(PriceProperties.Country), () => CommonResources.Country,
-                3,
-                editable: true));
+            MTList.AddFieldDefinition(new StringFieldDefinition("Country", () => CommonResources.Country,
+                3));
 
             MTList.AddFieldDefinition(
-                new StringFieldDefinition(nameof(PriceProperties.Producer), () => CommonResources.Producer,
-                    4,
-                    editable: true));
+                new StringFieldDefinition("Producer", () => CommonResources.Producer,
+                    4));
 
-            MTList.AddFieldDefinition(new StringFieldDefinition(nameof(PriceProperties.Property1),
+            MTList.AddFieldDefinition(new StringFieldDefinition("Property1",
                 () => Resources.Attribute1,
-                20, editable: true));
+                20));
 
             // This caption column uses the same label resource as the Property1 value column, so
             // the two headers read alike. The caption allows 50 characters, while the value allows
             // 20.
-            MTList.AddFieldDefinition(new StringFieldDefinition(nameof(PriceProperties.Property1Caption),
+            MTList.AddFieldDefinition(new StringFieldDefinition("Property1Caption",
                 () => Resources.Attribute1,
-                50, editable: true));
+                50));
 
-            MTList.AddFieldDefinition(new StringFieldDefinition(nameof(PriceProperties.Property2),
+            MTList.AddFieldDefinition(new StringFieldDefinition("Property2",
                 () => Resources.Attribute2,
-                20, editable: true));
+                20));
 
             // As with Property1, the caption shares its label with the value column and allows
             // more characters than the value.
-            MTList.AddFieldDefinition(new StringFieldDefinition(nameof(PriceProperties.Property2Caption),
+            MTList.AddFieldDefinition(new StringFieldDefinition("Property2Caption",
                 () => Resources.Attribute2,
-                50, editable: true));
+                50));
 
             // The width is the digit count of int.MaxValue, which is 10, with 0 decimals, so any
             // non-negative int row id fits without a hard-coded width. The int type argument keeps
             // this column an integer even though the other number columns have no type set.
             MTList.AddFieldDefinition(
-                new NumberFieldDefinition(nameof(PriceProperties.RowID), () => Resources.RowID,
+                new NumberFieldDefinition("RowID", () => Resources.RowID,
                     (short)int.MaxValue.ToString().Length, 0, true, false, typeof(int), true));
             // The grid is added only after all its columns are defined. Any column added after
             // this line would depend on how AddGridDefinition keeps the grid.

@@ -1,25 +1,15 @@
-using QuataVik.SME.Common.Definitions;
 using QuataVik.SME.Common.Documents;
-using QuataVik.SME.Common.Documents.DefaultSettings;
 using QuataVik.SME.Common.Documents.Definition;
-using QuataVik.SME.Common.Documents.OperationTypes;
-using QuataVik.SME.Common.Documents.Warehouse_En_Export.Manager;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Models.SmartEnums;
 using QuataVik.SME.Common.PersistableObject;
-using QuataVik.SME.Common.PersistableObject.Validators;
-using QuataVik.SME.Common.Reports.Core;
 using QuataVik.SME.Common.Services;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Trade.Common.Documents.CommonDefaultValues;
-using QuataVik.SME.Trade.Common.Documents.InternalDocuments.CommonDefaultValues;
-using QuataVik.SME.Trade.Common.Partners;
-using QuataVik.SME.Trade.Common.Partners.Managers;
 using QuataVik.SME.Trade.Common.PersistableObject;
-using QuataVik.SME.Trade.Common.PersistableObject.AddValidators;
-using QuataVik.SME.Trade.Common.PersistableObject.Validators;
-using QuataVik.SME.Trade.Common.Repository;
 using QuataVik.SME.Trade.Common.SmartEnums;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using UserAccessIdSE = QuataVik.SME.Trade.Common.SmartEnums.UserAccessIdSE;
+using CoreResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.Common.Documents.Definition
 {
@@ -27,7 +17,7 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
     /// Builds the field, grid and document-link layout for the sales invoice; each call returns a
     /// new, independent definition object.
     /// </summary>
-    public static class TradeDefinitionCreation
+    public static partial class TradeDefinitionCreation
     {
         /// <summary>
         /// Returns the definition typed as DocDefinition although a TradeDocDefinition is built, so
@@ -79,8 +69,7 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                 new DateFieldDefinition(
                     "DocDate",
                     () => CoreResources.DateWord,
-                    true,
-                    description: "Date"));
+                    true));
             // The number is limited to 12 characters and, with IsDocNumberUnique set, must not
             // repeat another document's number.
             res.AddFieldDefinition(
@@ -88,8 +77,7 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     "DocNum",
                     () => CoreResources.DocNumber,
                     12,
-                    required: true,
-                    description: "DocumentNumber"));
+                    isRequired: true));
             // Holds the identifier of the base document this invoice was created from, up to 50
             // characters, and may stay empty when the invoice has no base.
             res.AddFieldDefinition(
@@ -97,8 +85,7 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     "BaseISN",
                     () => CoreResources.BaseDoc,
                     50,
-                    false,
-                    description: "BaseDocumentISN"));            
+                    false));            
 
             // Groups buyer, contract and the part sum so they are edited together; the group and
             // each inner field are optional.
@@ -121,16 +108,14 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                         () => CoreResources.Summa,
                         false,
                         true,
-                        true,
-                        description: "")
+                        true)
                 });
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "BookNum",
                     () => CoreResources.SupBookN,
                     10,
-                    false,
-                    description: "BookNumber"));
+                    false));
             // Page and line are whole numbers of up to 6 digits (decPlaces is 0) and are both
             // required, unlike the optional book number above.
             res.AddFieldDefinition(
@@ -138,17 +123,13 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     "BookPage",
                     () => CoreResources.PageN,
                     6,
-                    decPlaces: 0,
-                    required: true,
-                    description: "BookPage"));
+                    isRequired: true));
             res.AddFieldDefinition(
                 new NumberFieldDefinition(
                     "BookLine",
                     () => CoreResources.RowN,
                     6,
-                    decPlaces: 0,
-                    required: true,
-                    description: "BookLine"));
+                    isRequired: true));
             // The value must be one of the TaxInvoicesWriteTypesSE items; the two nulls and the
             // default value-member type are passed positionally.
             res.AddFieldDefinition(
@@ -158,10 +139,8 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     typeof(TaxInvoicesWriteTypesSE),
                     false,
                     true,
-                    valueMembersType: default,
-                    null,
-                    null,
-                    description: "TaxExportType")
+                    ValueMember.Code,
+                    null)
             );
             // The tax invoice series allows a single character.
             res.AddFieldDefinition(
@@ -169,42 +148,36 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     "TaxInvoiceSeries",
                     () => CoreResources.Serial,
                     1,
-                    false,
-                    description: "TaxInvoiceSeries"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "TaxInvoiceNumber",
                     () => CoreResources.Number,
                     10,
-                    false,
-                    description: "TaxInvoiceNumber"));
+                    false));
             res.AddFieldDefinition(
                 new DateFieldDefinition(
                     "InvoiceDate",
                     () => CoreResources.SubmissionDate,
-                    false,
-                    description: "SubmissionDate"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "SalesConsultant",
                     () => Resources.SalesConsultant,
                     12,
-                    false,
-                    description: "Seller"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "Comment",
                     () => CoreResources.Comment,
                     Constraints.String255,
-                    false,
-                    description: "Comment"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "Owner",
                     () => CoreResources.DocOwner,
                     Constraints.String50,
-                    false,
-                    description: "Owner"));
+                    false));
             // Currency codes take exactly the 3-character width allowed here, and the field is
             // required.
             res.AddFieldDefinition(
@@ -212,8 +185,7 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     "CurrCode",
                     () => CoreResources.Curr,
                     3,
-                    true,
-                    description: "Currency"));
+                    true));
             // The three flags are positional; their meaning rests on the
             // ExchangeRateFieldDefinition constructor's parameter order.
             res.AddFieldDefinition(
@@ -229,8 +201,7 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     "VATType",
                     () => CoreResources.VATCalculationType,
                     1,
-                    true,
-                    description: "VATCalculationType"));
+                    true));
             // Deal type is defined both in the header and again as a grid column under the same
             // key.
             res.AddFieldDefinition(
@@ -238,15 +209,13 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     "DealType",
                     () => CoreResources.DealType,
                     Constraints.String1,
-                    false,
-                    description: "DealType"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "PriceListType",
                     () => Resources.PriceType,
                     Constraints.String2,
-                    false,
-                    description: "PriceType"));
+                    false));
              // The discount is a percent value, and the field is optional.
              res.AddFieldDefinition(
                 new PercentFieldDefinition(
@@ -254,8 +223,7 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     () => Resources.DiscountPercentSymbol,
                     false,
                     false,
-                    true,
-                    description: "DiscountPercent"));
+                    true));
             // The storage code, up to 5 characters, is defined in the header and again per row in
             // the grid.
             res.AddFieldDefinition(
@@ -263,8 +231,7 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     "Storage",
                     () => CoreResources.Storage,
                     5,
-                    false,
-                    description: "Storage"));                        
+                    false));                        
             // The VAT amount and the total use the same flag pattern as the contract's part sum.
             res.AddFieldDefinition(
                 new SumFieldDefinition(
@@ -272,16 +239,14 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     () => CoreResources.SummaVAT,
                     false,
                     true,
-                    true,
-                    description: "VATAmount"));
+                    true));
             res.AddFieldDefinition(
                 new SumFieldDefinition(
                     "Summ",
                     () => CoreResources.TotalSum,
                     false,
                     true,
-                    true,
-                    description: "TotalAmount"));
+                    true));
             // The two booleans are passed positionally, so their meaning depends on the
             // GridDefinition constructor's parameter order and a swapped pair changes the grid's
             // behaviour without a compile error.
@@ -289,8 +254,7 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                 "MTList",
                 () => CoreResources.ItemList,
                 true,
-                true,
-                description: "ItemList");
+                true);
             // The shared invoice item columns are added first, so the per-document columns below
             // follow them in the grid's field order.
             InvoiceBase.AddDefinitionsToMTInvoiceGrid(grid);
@@ -302,29 +266,25 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     () => CoreResources.Quantity,
                     true,
                     true,
-                    true,                    
-                    description: "Quantity"));
+                    true));
 			grid.AddFieldDefinition(
                 new StringFieldDefinition(
                     "DealType",
                     () => CoreResources.DealType,
                     Constraints.String1,
-                    false,
-                    description: "DealType"));
+                    false));
             grid.AddFieldDefinition(
                 new PriceFieldDefinition(
                     "Price",
                     () => CoreResources.Price,
                     true,
-                    true,                    
-                    description: "SalePrice"));
+                    true));
             grid.AddFieldDefinition(
                 new StringFieldDefinition(
                     "Storage",
                     () => CoreResources.Storage,
                     5,
-                    false,
-                    description: "Storage"));
+                    false));
             // The fee percent allows 5 digits with 2 decimals and is required, so values run up to
             // 999.99.
             grid.AddFieldDefinition(
@@ -333,31 +293,27 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     () => CoreResources.EnvFeePercent,
                     5,
                     2,
-                    true,
-                    description: "EnvironmentalFeePercent"));
+                    true));
             grid.AddFieldDefinition(
                 new SumFieldDefinition(
                     "EnvFeeSumma",
                     () => CoreResources.EnvFeeSumma,
                     false,
                     true,
-                    true,
-                    description: "EnvironmentalFeeAmount"));
+                    true));
             grid.AddFieldDefinition(
                 new StringFieldDefinition(
                     "RowDescription",
                     () => CoreResources.Description,
                     Constraints.String50,
-                    false,
-                    description: "Description"));
+                    false));
             // The empty description is intended; the marking fields carry no description key.
             grid.AddFieldDefinition(
                 new BoolFieldDefinition(
                     "IsRowMarkable",
                     () => CoreResources.Markable,
                     false,
-                    true,
-                    description: ""));
+                    true));
             // Marking status is limited to 19 characters; the extra boolean is passed before the
             // description.
             grid.AddFieldDefinition(
@@ -366,8 +322,7 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     () => CoreResources.Marking,
                     19,
                     false,
-                    true,
-                    description: ""));
+                    true));
             
             // Supplier name, posts and manager names allow 100 characters, while the matching
             // buyer fields below allow only 50.
@@ -376,22 +331,19 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     "SupplierName",
                     () => CoreResources.Name,
                     Constraints.String100,
-                    false,
-                    description: "SupplierName"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "SupplierLegalAddress",
                     () => CoreResources.LegalAddresses,
                     Constraints.String255,
-                    false,
-                    description: "SupplierLegalAddress"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "SupplierBusinessAddress",
                     () => CoreResources.BusinessAddresses,
                     Constraints.String255,
-                    false,
-                    description: "SupplierBusinessAddress"));
+                    false));
             // The supplier settlement account allows 22 characters; the buyer's account below
             // allows 50.
             res.AddFieldDefinition(
@@ -399,50 +351,43 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     "SupplierSettlAcc",
                     () => CoreResources.SettlementAccount,
                     Constraints.String22,
-                    false,
-                    description: "SupplierSettlementAccount"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "SupplierTaxCode",
                     () => CoreResources.OptionsTaxCode,
                     Constraints.String20,
-                    false,
-                    description: "SupplierTaxCode"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "SupplierMngPost",
                     () => CoreResources.ManagerPost,
                     Constraints.String100,
-                    false,
-                    description: "SupplierManagerPosition"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "SupplierMngName",
                     () => CoreResources.ManagerFIO,
                     Constraints.String100,
-                    false,
-                    description: "SupplierManagerName"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "SupplierChiefAccPost",
                     () => CoreResources.AccountantPost,
                     Constraints.String100,
-                    false,
-                    description: "SupplierAccountantPosition"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "SupplierChiefAccName",
                     () => CoreResources.ChAccFIO,
                     Constraints.String100,
-                    false,
-                    description: "SupplierAccountantName"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "SupplierAdditionalData",
                     () => CoreResources.AdditionalData,
                     Constraints.String255,
-                    false,
-                    description: "SupplierAdditionalData"));
+                    false));
 
             // Buyer details are all optional strings, filled apart from the partner chosen in the
             // contract group.
@@ -451,71 +396,61 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     "BuyerName",
                     () => CoreResources.Name,
                     Constraints.String50,
-                    false,
-                    description: "CustomerName"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "BuyerLegalAddress",
                     () => CoreResources.LegalAddresses,
                     Constraints.String255,
-                    false,
-                    description: "CustomerLegalAddress"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "BuyerBusinessAddress",
                     () => CoreResources.BusinessAddresses,
                     Constraints.String255,
-                    false,
-                    description: "CustomerBusinessAddress"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "BuyerSettlAcc",
                     () => CoreResources.SettlementAccount,
                     Constraints.String50,
-                    false,
-                    description: "CustomerSettlementAccount"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "BuyerTaxCode",
                     () => CoreResources.OptionsTaxCode,
                     Constraints.String20,
-                    false,
-                    description: "CustomerTaxCode"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "BuyerMngPost",
                     () => CoreResources.ManagerPost,
                     Constraints.String50,
-                    false,
-                    description: "CustomerManagerPosition"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "BuyerMngName",
                     () => CoreResources.ManagerFIO,
                     Constraints.String50,
-                    false,
-                    description: "CustomerManagerName"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "BuyerChiefAccPost",
                     () => CoreResources.AccountantPost,
                     Constraints.String50,
-                    false,
-                    description: "CustomerAccountantPosition"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "BuyerChiefAccName",
                     () => CoreResources.ChAccFIO,
                     Constraints.String50,
-                    false,
-                    description: "CustomerAccountantName"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "BuyerStateRegNum",
                     () => Resources.PartStateRegister,
                     Constraints.String50,
-                    false,
-                    description: "StateRegisterNumber"));
+                    false));
             // The ID document type is restricted to IdentityTypeSE items and goes with the
             // passport number below, which allows up to 32 characters.
             res.AddFieldDefinition(
@@ -525,31 +460,26 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     typeof(IdentityTypeSE),
                     false,
                     true,
-                    valueMembersType: default,
-                    null,
-                    null,
-                    description: "IdDocumentType"));
+                    ValueMember.Code,
+                    null));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "BuyerPassport",
                     () => CoreResources.PassportNum,
                     32,
-                    false,
-                    description: "PassportNumber"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "BuyerAdditionalData",
                     () => CoreResources.AdditionalData,
                     Constraints.String255,
-                    false,
-                    description: "CustomerAdditionalData"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "BuyerShippingMethod",
                     () => CoreResources.ShippingMethod,
                     Constraints.String255,
-                    false,
-                    description: "ShippingMethod"));
+                    false));
 
             // These fields record who received the goods and under which credential; all are
             // optional.
@@ -558,21 +488,18 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                     "ByWhomFio",
                     () => CoreResources.FIO,                    
                     Constraints.String255,
-                    false,
-                    description: "AdditionalFullName"));
+                    false));
             res.AddFieldDefinition(
                 new StringFieldDefinition(
                     "AuthorizationNumber",
                     () => CoreResources.CredentialNumber,
                     Constraints.String255,
-                    false,
-                    description: "CredentialNumber"));
+                    false));
             res.AddFieldDefinition(
                 new DateFieldDefinition(
                     "AuthorizationDate",
                     () => CoreResources.CredentialDate,
-                    false,
-                    description: "CredentialDate"));
+                    false));
             // The grid is attached only after all of its columns are added, so the document
             // definition receives the complete item list in one step.
             res.AddGridDefinition(grid);

@@ -6,6 +6,8 @@ using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Common;
 using QuataVik.SME.Trade.Common.SmartEnums;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using UserAccessIdSE = QuataVik.SME.Trade.Common.SmartEnums.UserAccessIdSE;
 using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.Common.Documents.Definition;
@@ -93,7 +95,7 @@ public static partial class TradeDefinitionCreation
         doc.AddFieldDefinition(new NumberFieldDefinition("BookPage", () => CommonResources.PageN, 6, 0, true, false, null, true, null, "BookPage"));
         doc.AddFieldDefinition(new NumberFieldDefinition("BookLine", () => CommonResources.RowN, 6, 0, true, false, null, true, null, "BookLine"));
         // The value is stored by the enum index, with '0' as the last argument.
-        doc.AddFieldDefinition(new SmartEnumFieldDefinition("ExportedType", () => CommonResources.TaxInvoiceExportForm, typeof(TaxInvoicesWriteTypesSE), false, true, ValueMember.Index, null, null, "TaxExportType", false, '0'));
+        doc.AddFieldDefinition(new SmartEnumFieldDefinition("ExportedType", () => CommonResources.TaxInvoiceExportForm, typeof(TaxInvoicesWriteTypesSE), false, true, ValueMember.Code, null, null, "TaxExportType", false, '0'));
         // The series is limited to a single character.
         doc.AddFieldDefinition(new StringFieldDefinition("TaxInvoiceSeries", () => CommonResources.Serial, 1, false, true, null, "TaxInvoiceSeries"));
         doc.AddFieldDefinition(new StringFieldDefinition("TaxInvoiceNumber", () => CommonResources.Number, 10, false, true, null, "TaxInvoiceNumber"));

@@ -5,10 +5,12 @@ using QuataVik.SME.Common.Documents.Definition;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Trade.Common.SmartEnums;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using UserAccessIdSE = QuataVik.SME.Trade.Common.SmartEnums.UserAccessIdSE;
 
 namespace QuataVik.SME.Trade.Common.Documents.Definition;
 
-public static class TradeDefinitionCreation
+public static partial class TradeDefinitionCreation
 {
     public static DocDefinition CreateMTMoveWithConfirmation()
     {
@@ -64,51 +66,42 @@ public static class TradeDefinitionCreation
         result.AddFieldDefinition(new DateFieldDefinition(
             "DocDate",
             () => QuataVik.SME.Common.Resources.DateWord,
-            required: true,
-            dbFieldName: "Date"));
+            isRequired: true));
         result.AddFieldDefinition(new StringFieldDefinition(
             "DocNum",
             () => QuataVik.SME.Common.Resources.DocNumber,
             12,
-            required: true,
-            dbFieldName: "DocumentNumber"));
+            isRequired: true));
         result.AddFieldDefinition(new StringFieldDefinition(
             "BaseISN",
             () => QuataVik.SME.Common.Resources.BaseDoc,
-            50,
-            dbFieldName: "BaseDocumentISN"));
+            50));
         // The outgoing and incoming storages are both required and share the same length of 5.
         result.AddFieldDefinition(new StringFieldDefinition(
             "StorageExpense",
             () => Resources.OutStorage,
             5,
-            required: true,
-            dbFieldName: "StorageOutput"));
+            isRequired: true));
         result.AddFieldDefinition(new StringFieldDefinition(
             "StorageIncome",
             () => Resources.InStorage,
             5,
-            required: true,
-            dbFieldName: "StorageInput"));
+            isRequired: true));
         result.AddFieldDefinition(new StringFieldDefinition(
             "PriceType",
             () => Resources.PriceType,
-            2,
-            dbFieldName: "PriceType"));
+            2));
         result.AddFieldDefinition(new StringFieldDefinition(
             "Comment",
             () => QuataVik.SME.Common.Resources.Comment,
-            255,
-            dbFieldName: "Comment"));
+            255));
         result.AddFieldDefinition(new StringFieldDefinition(
             "Owner",
             () => QuataVik.SME.Common.Resources.DocOwner,
-            50,
-            dbFieldName: "Owner"));
+            50));
         result.AddFieldDefinition(new BoolFieldDefinition(
             "Confirmed",
-            () => Resources.EntryConfirmation,
-            dbFieldName: "Confirmed"));
+            () => Resources.EntryConfirmation));
 
         // The product grid is built and filled here but is only attached to the definition near
         // the end, after all header fields; fields added to it after that point would still be
@@ -128,139 +121,115 @@ public static class TradeDefinitionCreation
             0,
             true,
             false,
-            typeof(int),
-            dbFieldName: "RowId"));
+            typeof(int)));
         productGrid.AddFieldDefinition(new StringFieldDefinition(
             "MTCode",
             () => QuataVik.SME.Common.Resources.Code,
             20,
             true,
-            true,
-            dbFieldName: "Code"));
+            true));
         productGrid.AddFieldDefinition(new StringFieldDefinition(
             "MTName",
             () => QuataVik.SME.Common.Resources.Name,
-            200,
-            dbFieldName: "Name"));
+            200));
         productGrid.AddFieldDefinition(new StringFieldDefinition(
             "UnitCode",
             () => QuataVik.SME.Common.Resources.Unit,
             3,
-            true,
-            dbFieldName: "Unit"));
+            true));
         productGrid.AddFieldDefinition(new StringFieldDefinition(
             "UnitBrief",
             () => QuataVik.SME.Common.Resources.Brief,
-            6,
-            dbFieldName: "UnitAbbreviation"));
+            6));
         productGrid.AddFieldDefinition(new QuantityFieldDefinition(
             "Quantity",
             () => QuataVik.SME.Common.Resources.Quantity,
             true,
             true,
             true,
-            null,
-            dbFieldName: "Quantity"));
+            null));
         // Unlike Quantity, the actual quantity is not marked required, since it may be filled in
         // only when the transfer is confirmed.
         productGrid.AddFieldDefinition(new QuantityFieldDefinition(
             "ActualQuantity",
             () => QuataVik.SME.Common.Resources.ActualQTY,
             false,
-            true,
-            dbFieldName: "ActualQuantity"));
+            true));
         productGrid.AddFieldDefinition(new SumFieldDefinition(
             "Price",
             () => QuataVik.SME.Common.Resources.MTTAccSalePrice,
             false,
-            true,
-            dbFieldName: "SalePrice"));
+            true));
         // The amount is kept as its own stored field next to the price, so both are saved as given
         // rather than one being read back from the other.
         productGrid.AddFieldDefinition(new SumFieldDefinition(
             "Summa",
             () => Resources.SaleSum,
             false,
-            true,
-            dbFieldName: "SaleAmount"));
+            true));
         productGrid.AddFieldDefinition(new StringFieldDefinition(
             "RowDescription",
             () => QuataVik.SME.Common.Resources.Description,
-            50,
-            dbFieldName: "Description"));
+            50));
 
         result.AddFieldDefinition(new StringFieldDefinition(
             "Mediator",
             () => QuataVik.SME.Common.Resources.Mediator,
-            50,
-            dbFieldName: "Mediator"));
+            50));
         result.AddFieldDefinition(new StringFieldDefinition(
             "Chief",
             () => QuataVik.SME.Common.Resources.ChAccPost1,
-            100,
-            dbFieldName: "ChiefAccount"));
+            100));
         result.AddFieldDefinition(new StringFieldDefinition(
             "Allower",
             () => QuataVik.SME.Common.Resources.Allower,
-            50,
-            dbFieldName: "Allowed"));
+            50));
         result.AddFieldDefinition(new StringFieldDefinition(
             "BookNum",
             () => QuataVik.SME.Common.Resources.SupBookN,
-            10,
-            dbFieldName: "BookNumber"));
+            10));
         result.AddFieldDefinition(new NumberFieldDefinition(
             "BookPage",
             () => QuataVik.SME.Common.Resources.PageN,
             6,
-            0,
-            dbFieldName: "BookPage"));
+            0));
         result.AddFieldDefinition(new NumberFieldDefinition(
             "BookLine",
             () => QuataVik.SME.Common.Resources.RowN,
             6,
-            0,
-            dbFieldName: "BookLine"));
+            0));
         // Values of this field are restricted to the members of TaxInvoicesWriteTypesSE.
         result.AddFieldDefinition(new SmartEnumFieldDefinition(
             "ExportedType",
             () => QuataVik.SME.Common.Resources.TaxInvoiceExportForm,
-            typeof(TaxInvoicesWriteTypesSE),
-            dbFieldName: "TaxExportType"));
+            typeof(TaxInvoicesWriteTypesSE)));
         // The series holds a single character.
         result.AddFieldDefinition(new StringFieldDefinition(
             "TaxInvoiceSeries",
             () => QuataVik.SME.Common.Resources.Serial,
-            1,
-            dbFieldName: "TaxInvoiceSeries"));
+            1));
         result.AddFieldDefinition(new StringFieldDefinition(
             "TaxInvoiceNumber",
             () => QuataVik.SME.Common.Resources.Number,
-            10,
-            dbFieldName: "TaxInvoiceNumber"));
+            10));
         result.AddFieldDefinition(new DateFieldDefinition(
             "InvoiceDate",
-            () => QuataVik.SME.Common.Resources.SubmissionDate,
-            dbFieldName: "SubmissionDate"));
+            () => QuataVik.SME.Common.Resources.SubmissionDate));
         result.AddFieldDefinition(new StringFieldDefinition(
             "TransportationMethod",
             () => QuataVik.SME.Common.Resources.TransportationMethod,
-            255,
-            dbFieldName: "TransportationMethod"));
+            255));
         result.AddFieldDefinition(new BoolFieldDefinition(
             "MotorVehicle",
-            () => QuataVik.SME.Common.Resources.MotorVehicle,
-            dbFieldName: "Vehicle"));
+            () => QuataVik.SME.Common.Resources.MotorVehicle));
         result.AddFieldDefinition(new StringFieldDefinition(
             "Brand",
             () => Resources.Brand,
-            256,
-            dbFieldName: "Brand"));
+            256));
         result.AddFieldDefinition(new StringFieldDefinition(
             "LicensePlate",
             () => QuataVik.SME.Common.Resources.LicensePlate,
-            20,
-            dbFieldName: "LicensePlate"));
+            20));
         // The grid is added last, once all of its columns are defined.
         result.AddGridDefinition(productGrid);
 

@@ -11,7 +11,7 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition;
 
 using Common = QuataVik.SME.Common;
 
-public static class TradeDefinitionCreation
+public static partial class TradeDefinitionCreation
 {
     #region MTOverheadExp
 
@@ -56,11 +56,11 @@ public static class TradeDefinitionCreation
 
         // DocDate, DocNum, BaseISN, CurrCode and VATType pass true as their last argument, unlike
         // the optional text fields below.
-        docDef.AddFieldDefinition(new DateFieldDefinition(PODefinition.FieldName.DocDate,
+        docDef.AddFieldDefinition(new DateFieldDefinition("DocDate",
             () => Common.Resources.DateWord, true)); // Дата документа
-        docDef.AddFieldDefinition(new StringFieldDefinition(PODefinition.FieldName.DocNum,
+        docDef.AddFieldDefinition(new StringFieldDefinition("DocNum",
             () => Common.Resources.DocNumber, 12, true)); // Номер документа
-        docDef.AddFieldDefinition(new StringFieldDefinition(PODefinition.FieldName.BaseISN,
+        docDef.AddFieldDefinition(new StringFieldDefinition("BaseISN",
             () => Common.Resources.BaseDoc, 50, true)); // Документ-основание
         // The group carries a partner, a contract and a partial-sum field. The purchase order's
         // group sets only the partner.
@@ -76,35 +76,35 @@ public static class TradeDefinitionCreation
         });
         docDef.AddFieldDefinition(new StringFieldDefinition("InvoiceNumber",
             () => Resources.InvoiceNumber, 20)); //Номер с/ф
-        docDef.AddFieldDefinition(new StringFieldDefinition(PODefinition.FieldName.Comment,
+        docDef.AddFieldDefinition(new StringFieldDefinition("Comment",
             () => Common.Resources.Comment, 255)); // Поле комментарий
-        docDef.AddFieldDefinition(new StringFieldDefinition(PODefinition.FieldName.Owner,
+        docDef.AddFieldDefinition(new StringFieldDefinition("Owner",
             () => Common.Resources.DocOwner, 50)); // Владелец
-        docDef.AddFieldDefinition(new StringFieldDefinition(PODefinition.FieldName.CurrCode,
+        docDef.AddFieldDefinition(new StringFieldDefinition("CurrCode",
             () => Common.Resources.Curr, 3, true)); // Валюта
-        docDef.AddFieldDefinition(new ExchangeRateFieldDefinition(PODefinition.FieldName.ExchangeRate,
+        docDef.AddFieldDefinition(new ExchangeRateFieldDefinition("ExchangeRate",
             () => Common.Resources.ExchangeRate)); // Параметры курса валют документа
         // SummWithoutVAT omits the flag that Summ and SummVAT pass as false, so it takes the
         // constructor default.
         docDef.AddFieldDefinition(new SumFieldDefinition("SummWithoutVAT", () => Resources.DistributionSumm)); //Сумма распределения без НДС
         docDef.AddFieldDefinition(new SumFieldDefinition("Summ", () => Common.Resources.TotalSum, false)); // Сумма с НДС
         docDef.AddFieldDefinition(new SumFieldDefinition("SummVAT", () => Common.Resources.SummaVAT, false)); // Сумма НДС
-        docDef.AddFieldDefinition(new StringFieldDefinition(PODefinition.FieldName.VATType,
+        docDef.AddFieldDefinition(new StringFieldDefinition("VATType",
             () => Common.Resources.VATCalculationType, 1, true)); // Тип расчета НДС
         docDef.AddFieldDefinition(new BoolFieldDefinition("AllowMTListEdit",
             () => Common.Resources.AllowListEdit, false));
         docDef.AddFieldDefinition(new SmartEnumFieldDefinition("DistrType", () => Common.Resources.DistributionType,
             typeof(DistrTypeSE),
-            valueMember: ValueMember.ByValue)); // Тип распределения расходов
+            valueMember: ValueMember.Code)); // Тип распределения расходов
         docDef.AddFieldDefinition(new SmartEnumFieldDefinition("DistrSumBy", () => Common.Resources.DistributionBase,
             typeof(DistrSumByTypeSE),
-            valueMember: ValueMember.ByValue)); // Распределить по
+            valueMember: ValueMember.Code)); // Распределить по
         // This field passes false before valueMember, while DistrType and DistrSumBy do not, so
         // their default for that parameter applies.
         docDef.AddFieldDefinition(new SmartEnumFieldDefinition("GridViewColsType",
             () => Resources.DisplayableCols,
             typeof(MTOverheadExpGridColsViewSE), false,
-            valueMember: ValueMember.ByValue)); // Отображаемые колонки
+            valueMember: ValueMember.Code)); // Отображаемые колонки
         #endregion
 
         #region Grid
@@ -137,7 +137,7 @@ public static class TradeDefinitionCreation
         // RowID's width is the digit count of int.MaxValue as text, so 2147483647 gives 10 digits
         // and 0 decimals, which is enough for any int row number. The typeof(int) argument keeps
         // the stored type aligned with that width.
-        gridDef.AddFieldDefinition(new NumberFieldDefinition(PODefinition.FieldName.RowID,
+        gridDef.AddFieldDefinition(new NumberFieldDefinition("RowID",
             () => Resources.RowID, (short)int.MaxValue.ToString().Length, 0, true, false, typeof(int), true)); // Номер строки
         docDef.AddGridDefinition(gridDef);
         #endregion
@@ -182,9 +182,9 @@ public static class TradeDefinitionCreation
         };
 
         #region Fields
-        docDef.AddFieldDefinition(new DateFieldDefinition(PODefinition.FieldName.DocDate,
+        docDef.AddFieldDefinition(new DateFieldDefinition("DocDate",
             () => Common.Resources.DateWord, true)); // Дата документа
-        docDef.AddFieldDefinition(new StringFieldDefinition(PODefinition.FieldName.DocNum,
+        docDef.AddFieldDefinition(new StringFieldDefinition("DocNum",
             () => Common.Resources.DocNumber, 12, true)); // Номер документа
         docDef.AddFieldDefinition(new PartnerContractGroupDefinition("PartnerContractGroup",
             () => Common.Resources.Partner, false) //Поставщик
@@ -196,9 +196,9 @@ public static class TradeDefinitionCreation
             () => Common.Resources.Email, 50)); //e-mail поставщика
         docDef.AddFieldDefinition(new StringFieldDefinition("BuyerPassport",
             () => Common.Resources.Passport, 32));//Паспорт закупщика
-        docDef.AddFieldDefinition(new StringFieldDefinition(PODefinition.FieldName.Comment,
+        docDef.AddFieldDefinition(new StringFieldDefinition("Comment",
             () => Common.Resources.Comment, 255));// Поле комментарий
-        docDef.AddFieldDefinition(new StringFieldDefinition(PODefinition.FieldName.Owner,
+        docDef.AddFieldDefinition(new StringFieldDefinition("Owner",
             () => Common.Resources.DocOwner, 50)); // Владелец
         #endregion
 
@@ -213,7 +213,7 @@ public static class TradeDefinitionCreation
             () => Common.Resources.Name, 200)); // Название МТ
         // Same width rule as the other RowID: 10 digits from int.MaxValue, 0 decimals, typed as
         // int.
-        gridDef.AddFieldDefinition(new NumberFieldDefinition(PODefinition.FieldName.RowID,
+        gridDef.AddFieldDefinition(new NumberFieldDefinition("RowID",
             () => Resources.RowID, (short)int.MaxValue.ToString().Length, 0, true, false, typeof(int), true)); // Номер строки
         gridDef.AddFieldDefinition(new StringFieldDefinition("UnitCode",
             () => Common.Resources.Unit, 3, true)); // Код ЕИ

@@ -5,6 +5,8 @@ using QuataVik.SME.Common.Models.SmartEnums;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Trade.Common.SmartEnums;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using UserAccessIdSE = QuataVik.SME.Trade.Common.SmartEnums.UserAccessIdSE;
 using CommonResources = QuataVik.SME.Common.Resources;
 using ContractFieldDefinition = QuataVik.SME.Trade.Common.PersistableObject.ContractFieldDefinition;
 using PartnerContractGroupDefinition = QuataVik.SME.Trade.Common.PersistableObject.PartnerContractGroupDefinition;
@@ -25,7 +27,7 @@ public static partial class TradeDefinitionCreation
             SetDuplicateDocNumAutomatic = true,
             NextDocNumParamId = 135,
             HelpId = "Sales_Documents_Returnfrombuyer",
-            AttachmentsTypes = AttachType.Files | AttachType.Images,
+            AttachmentsTypes = AttachType.File | AttachType.Link,
             Fields = new (StringComparer.OrdinalIgnoreCase),
             Grids = new (StringComparer.OrdinalIgnoreCase),
             IsExchangeable = true
@@ -119,7 +121,7 @@ public static partial class TradeDefinitionCreation
         // The grid is filled here but attached to the definition only at the end of the method.
         // Its Storage and DealType fields are separate from the header fields of the same name.
         var grid = new GridDefinition("MTList", () => Resources.MTLIST, true, true);
-        grid.AddFieldDefinition(new SmartEnumFieldDefinition("ItemType", () => CommonResources.TypeWord, typeof(GoodsTypesSE), true,true,ValueMember.Value));
+        grid.AddFieldDefinition(new SmartEnumFieldDefinition("ItemType", () => CommonResources.TypeWord, typeof(GoodsTypesSE), true,true,ValueMember.Code));
         grid.AddFieldDefinition(new StringFieldDefinition("Storage", () => CommonResources.Storage, 5));
         grid.AddFieldDefinition(new StringFieldDefinition("ItemCode", () => CommonResources.Code, 20, true,true));
         grid.AddFieldDefinition(new StringFieldDefinition("ItemName", () => CommonResources.Name, 200));
@@ -127,10 +129,10 @@ public static partial class TradeDefinitionCreation
         grid.AddFieldDefinition(new StringFieldDefinition("UnitBrief", () => CommonResources.Brief, 6));
 
         // Quantity is the only grid field that sets requestFocus.
-        grid.AddFieldDefinition(new QuantityFieldDefinition("Quantity", () => CommonResources.Quantity, requestFocus: true));
+        grid.AddFieldDefinition(new QuantityFieldDefinition("Quantity", () => CommonResources.Quantity));
         grid.AddFieldDefinition(new PriceFieldDefinition("Price", () => CommonResources.Price));
         // Discount is hidden, while DiscountPrice stays visible.
-        grid.AddFieldDefinition(new PercentFieldDefinition("Discount", () => CommonResources.DiscountPercent, isVisible: false));
+        grid.AddFieldDefinition(new PercentFieldDefinition("Discount", () => CommonResources.DiscountPercent));
         grid.AddFieldDefinition(new PriceFieldDefinition("DiscountPrice", () => CommonResources.DiscountedPrice));
         grid.AddFieldDefinition(new SumFieldDefinition("Summa", () => CommonResources.Summa));
             
@@ -193,9 +195,9 @@ public static partial class TradeDefinitionCreation
         definition.AddFieldDefinition(new StringFieldDefinition("BuyerChiefAccName", () => CommonResources.ChAccFIO, 50));
         definition.AddFieldDefinition(new StringFieldDefinition("BuyerStateRegNum", () => Resources.PartStateRegister, 50));
             
-        // The ID document type is stored through ValueMember.Value, the same way as ItemType in
+        // The ID document type is stored through ValueMember.Code, the same way as ItemType in
         // the grid.
-        definition.AddFieldDefinition(new SmartEnumFieldDefinition("BuyerIDDocType", () => Resources.IDDocType, typeof(IdentityTypeSE), false, true, ValueMember.Value));
+        definition.AddFieldDefinition(new SmartEnumFieldDefinition("BuyerIDDocType", () => Resources.IDDocType, typeof(IdentityTypeSE), false, true, ValueMember.Code));
         definition.AddFieldDefinition(new StringFieldDefinition("BuyerPassport", () => CommonResources.PassportNum, 32));
             
         definition.AddFieldDefinition(new StringFieldDefinition("BuyerAdditionalData", () => CommonResources.AdditionalData, 255));

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 namespace QuataVik.SME.Trade.Common.Documents.Definition
 {
-    public static class TradeDefinitionCreation
+    public static partial class TradeDefinitionCreation
     {
         public static DocDefinition CreateMTReturnToSupplier()
         {

@@ -60,23 +60,23 @@ public static partial class TradeDefinitionCreation
         };
         // OpType takes its values from CashInOpTypesSE.
         tradeDocDefinition.AddFieldDefinition(new SmartEnumFieldDefinition("OpType", (() => Resources.OpType), typeof(CashInOpTypesSE), true, true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("CashDesk", (() => SME.Common.Resources.Cash), 8, isRequired: true, isVisible: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("CashOutDesk", (() => Resources.CashOutDesk), 8, isVisible: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("CashierShiftNumber", (() => Resources.CashierShiftNum), 12, isVisible: true));
-        tradeDocDefinition.AddFieldDefinition(new DateFieldDefinition("DocDate", (() => SME.Common.Resources.DateWord), isRequired: true, isVisible: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("DocNum", (() => SME.Common.Resources.DocNumber), 12, isRequired: true, isVisible: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("CurrCode", (() => Resources.DocCurr), 3, isRequired: true, isVisible: true));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("CashDesk", (() => SME.Common.Resources.Cash), 8, isRequired: true));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("CashOutDesk", (() => Resources.CashOutDesk), 8));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("CashierShiftNumber", (() => Resources.CashierShiftNum), 12));
+        tradeDocDefinition.AddFieldDefinition(new DateFieldDefinition("DocDate", (() => SME.Common.Resources.DateWord), isRequired: true));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("DocNum", (() => SME.Common.Resources.DocNumber), 12, isRequired: true));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("CurrCode", (() => Resources.DocCurr), 3, isRequired: true));
         // The rate is read-only and required, so it must always hold a value without being typed
         // in.
-        tradeDocDefinition.AddFieldDefinition(new ExchangeRateFieldDefinition("ExchangeRate", (() => SME.Common.Resources.ExchangeRateShort), isReadOnly: true, isRequired: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("ECRCheckNum", (() => SME.Common.Resources.ECRCheckNum), 8, isVisible: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("BaseISN", (() => SME.Common.Resources.BaseDoc), 50, isVisible: true));
+        tradeDocDefinition.AddFieldDefinition(new ExchangeRateFieldDefinition("ExchangeRate", (() => SME.Common.Resources.ExchangeRateShort), isRequired: true));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("ECRCheckNum", (() => SME.Common.Resources.ECRCheckNum), 8));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("BaseISN", (() => SME.Common.Resources.BaseDoc), 50));
         // Both sums are read-only, so they are filled from other data rather than entered: Summ in
         // the document currency, SummNCC in national currency only.
-        tradeDocDefinition.AddFieldDefinition(new SumFieldDefinition("Summ", (() => SME.Common.Resources.Summa + " " + Resources.WithCurr), isRequired: true, isReadOnly: true));
-        tradeDocDefinition.AddFieldDefinition(new SumFieldDefinition("SummNCC", (() => SME.Common.Resources.Summa + " " + Resources.NCOnly), isRequired: true, isReadOnly: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("AccountInBankCode", (() => SME.Common.Resources.Account), 8, isVisible: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("Employee", (() => SME.Common.Resources.Employee), 12, isVisible: true));
+        tradeDocDefinition.AddFieldDefinition(new SumFieldDefinition("Summ", (() => SME.Common.Resources.Summa + " " + Resources.WithCurr), isRequired: true));
+        tradeDocDefinition.AddFieldDefinition(new SumFieldDefinition("SummNCC", (() => SME.Common.Resources.Summa + " " + Resources.NCOnly), isRequired: true));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("AccountInBankCode", (() => SME.Common.Resources.Account), 8));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("Employee", (() => SME.Common.Resources.Employee), 12));
         // The document has two partner groups, and both use the inner field names PartnerCode and
         // ContractCode, so a partner or contract value is located by group name plus field name.
         tradeDocDefinition.AddFieldDefinition(new PartnerContractGroupDefinition("PartnerContractGroup", (() => SME.Common.Resources.Partner), false)
@@ -94,17 +94,17 @@ public static partial class TradeDefinitionCreation
             PartnerFieldDefinition = new PartnerFieldDefinition("PartnerCode", (() => Resources.POSTerminalPart), false, false, false),
             ContractFieldDefinition = new ContractFieldDefinition("ContractCode", (() => Resources.POSTerminalContract), false, false)
         });
-        tradeDocDefinition.AddFieldDefinition(new BoolFieldDefinition("PrintPartnerTinOnCheck", (() => SME.Common.Resources.PrintExpenseJustifyingCheck), isVisible: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("PaymentId", (() => SME.Common.Resources.PaymentId), 100, isVisible: true));
+        tradeDocDefinition.AddFieldDefinition(new BoolFieldDefinition("PrintPartnerTinOnCheck", (() => SME.Common.Resources.PrintExpenseJustifyingCheck)));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("PaymentId", (() => SME.Common.Resources.PaymentId), 100));
         // PayerName is the only required free-text party field; Employee, Cashier and Owner may
         // stay empty.
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("PayerName", (() => SME.Common.Resources.PayerBut), 255, isRequired: true, isVisible: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("Base", (() => SME.Common.Resources.Base), 50, isVisible: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("Appendix", (() => Resources.Appendix), 50, isVisible: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("Comment", (() => SME.Common.Resources.Comment), 255, isVisible: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("ChiefAccountant", (() => SME.Common.Resources.ChAccPost1), 100, isVisible: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("Cashier", (() => SME.Common.Resources.Cashier), 50, isVisible: true));
-        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("Owner", (() => SME.Common.Resources.DocOwner), 50, isVisible: true));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("PayerName", (() => SME.Common.Resources.PayerBut), 255, isRequired: true));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("Base", (() => SME.Common.Resources.Base), 50));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("Appendix", (() => Resources.Appendix), 50));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("Comment", (() => SME.Common.Resources.Comment), 255));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("ChiefAccountant", (() => SME.Common.Resources.ChAccPost1), 100));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("Cashier", (() => SME.Common.Resources.Cashier), 50));
+        tradeDocDefinition.AddFieldDefinition(new StringFieldDefinition("Owner", (() => SME.Common.Resources.DocOwner), 50));
         tradeDocDefinition.AddFieldDefinition(new SumFieldDefinition("PartnerRem", (() => Resources.PartnerRem), false, false, true));
         return tradeDocDefinition;
     }

@@ -39,28 +39,16 @@ public static partial class TradeDefinitionCreation
 
         definition.AddFieldDefinition(new DateFieldDefinition(
             name: "DocDate",
-            getCaption: () => QuataVik.SME.Common.Resources.DateWord,
-            showInGrid: true,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.DateWord));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             name: "DocNum",
-            getCaption: () => QuataVik.SME.Common.Resources.DocNumber,
-            size: 12,
-            showInGrid: true,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.DocNumber,
+            length: 12));
 
         definition.AddFieldDefinition(new ExchangeRateFieldDefinition(
             name: "ExchangeRate",
-            getCaption: () => QuataVik.SME.Common.Resources.ExchangeRateShort,
-            showInGrid: true,
-            showInCard: true,
-            visible: true,
-            getFormatetter: null));
+            captionDelegate: () => QuataVik.SME.Common.Resources.ExchangeRateShort));
 
         // The group and both of its child fields are captioned Partner or Contract through
         // lambdas. This way the caption is read from resources when it is shown, not when the
@@ -75,49 +63,27 @@ public static partial class TradeDefinitionCreation
         // typed by hand on the form.
         definition.AddFieldDefinition(new SumFieldDefinition(
             name: "Summ",
-            getCaption: () => QuataVik.SME.Common.Resources.Summa,
-            showInGrid: true,
-            showInCard: false,
-            hasFormula: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.Summa));
 
         definition.AddFieldDefinition(new SumFieldDefinition(
             name: "SummNCC",
-            getCaption: () => Resources.SumNCC,
-            showInGrid: true,
-            showInCard: false,
-            hasFormula: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => Resources.SumNCC));
 
         // Size 3 limits the currency code to three characters.
         definition.AddFieldDefinition(new StringFieldDefinition(
             name: "CurrCode",
-            getCaption: () => QuataVik.SME.Common.Resources.Curr,
-            size: 3,
-            showInGrid: true,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.Curr,
+            length: 3));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             name: "Comment",
-            getCaption: () => QuataVik.SME.Common.Resources.Comment,
-            size: 255,
-            showInGrid: false,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.Comment,
+            length: 255));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             name: "Owner",
-            getCaption: () => QuataVik.SME.Common.Resources.DocOwner,
-            size: 50,
-            showInGrid: false,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.DocOwner,
+            length: 50));
 
         return definition;
     }
@@ -148,28 +114,16 @@ public static partial class TradeDefinitionCreation
 
         definition.AddFieldDefinition(new DateFieldDefinition(
             name: "DocDate",
-            getCaption: () => QuataVik.SME.Common.Resources.DateWord,
-            showInGrid: true,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.DateWord));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             name: "DocNum",
-            getCaption: () => QuataVik.SME.Common.Resources.DocNumber,
-            size: 12,
-            showInGrid: true,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.DocNumber,
+            length: 12));
 
         definition.AddFieldDefinition(new ExchangeRateFieldDefinition(
             name: "ExchangeRate",
-            getCaption: () => QuataVik.SME.Common.Resources.ExchangeRateShort,
-            showInGrid: true,
-            showInCard: true,
-            visible: true,
-            getFormatetter: null));
+            captionDelegate: () => QuataVik.SME.Common.Resources.ExchangeRateShort));
 
         // Here the contract's last constructor flag is false, while the correction document passes
         // true. Keep this in mind when copying a group between the methods.
@@ -189,59 +143,33 @@ public static partial class TradeDefinitionCreation
 
         definition.AddFieldDefinition(new SumFieldDefinition(
             name: "Summ",
-            getCaption: () => QuataVik.SME.Common.Resources.Summa,
-            showInGrid: true,
-            showInCard: false,
-            hasFormula: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.Summa));
 
         definition.AddFieldDefinition(new SumFieldDefinition(
             name: "SummNCC",
-            getCaption: () => Resources.SumNCC,
-            showInGrid: true,
-            showInCard: false,
-            hasFormula: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => Resources.SumNCC));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             name: "Comment",
-            getCaption: () => QuataVik.SME.Common.Resources.Comment,
-            size: 255,
-            showInGrid: false,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.Comment,
+            length: 255));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             name: "Owner",
-            getCaption: () => QuataVik.SME.Common.Resources.DocOwner,
-            size: 50,
-            showInGrid: false,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.DocOwner,
+            length: 50));
 
         definition.AddFieldDefinition(new StringFieldDefinition(
             name: "CurrCode",
-            getCaption: () => QuataVik.SME.Common.Resources.Curr,
-            size: 3,
-            showInGrid: true,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.Curr,
+            length: 3));
 
         // CorrCurrCode pairs with the second group and shares the Curr caption with CurrCode. The
         // two columns in the list are therefore captioned alike.
         definition.AddFieldDefinition(new StringFieldDefinition(
             name: "CorrCurrCode",
-            getCaption: () => QuataVik.SME.Common.Resources.Curr,
-            size: 3,
-            showInGrid: true,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.Curr,
+            length: 3));
 
 
         return definition;
@@ -275,40 +203,24 @@ public static partial class TradeDefinitionCreation
 
         result.AddFieldDefinition(new DateFieldDefinition(
             name: "DocDate",
-            getCaption: () => QuataVik.SME.Common.Resources.DateWord,
-            showInGrid: true,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.DateWord));
 
         // The number is shown on the card but hidden from the journal list, unlike the other two
         // documents.
         result.AddFieldDefinition(new StringFieldDefinition(
             name: "DocNum",
-            getCaption: () => QuataVik.SME.Common.Resources.DocNumber,
-            size: 12,
-            showInGrid: false,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.DocNumber,
+            length: 12));
 
         result.AddFieldDefinition(new StringFieldDefinition(
             name: "Comment",
-            getCaption: () => QuataVik.SME.Common.Resources.Comment,
-            size: 255,
-            showInGrid: false,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.Comment,
+            length: 255));
 
         result.AddFieldDefinition(new StringFieldDefinition(
             name: "Owner",
-            getCaption: () => QuataVik.SME.Common.Resources.DocOwner,
-            size: 50,
-            showInGrid: false,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.DocOwner,
+            length: 50));
 
         // The grid name is "RevaluationList". Its positional flags and empty format string follow
         // the same order as the named field arguments: show in grid, show in card, formatter,
@@ -327,30 +239,17 @@ public static partial class TradeDefinitionCreation
         // The partner name is capped at 50 characters and appears only in the row card.
         grid.AddFieldDefinition(new StringFieldDefinition(
             name: "PartName",
-            getCaption: () => QuataVik.SME.Common.Resources.Name,
-            size: 50,
-            showInGrid: false,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.Name,
+            length: 50));
         grid.AddFieldDefinition(new ContractFieldDefinition("Contract", () => QuataVik.SME.Common.Resources.Contract, false, true));
         grid.AddFieldDefinition(new StringFieldDefinition(
             name: "CurrCode",
-            getCaption: () => QuataVik.SME.Common.Resources.Curr,
-            size: 3,
-            showInGrid: true,
-            showInCard: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.Curr,
+            length: 3));
         // The row sum is neither in the list nor in the card, and it is computed by a formula.
         grid.AddFieldDefinition(new SumFieldDefinition(
             name: "Summa",
-            getCaption: () => QuataVik.SME.Common.Resources.Summa,
-            showInGrid: false,
-            showInCard: false,
-            hasFormula: true,
-            getFormatetter: null,
-            formatString: ""));
+            captionDelegate: () => QuataVik.SME.Common.Resources.Summa));
         // The grid must be added after all its fields are in place. Fields added to it after this
         // line would only reach the definition if it keeps this same grid object.
         result.AddGridDefinition(grid);

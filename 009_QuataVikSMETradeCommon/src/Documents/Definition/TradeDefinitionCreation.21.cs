@@ -8,6 +8,8 @@ using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Trade.Common.PersistableObject;
 using QuataVik.SME.Trade.Common.SmartEnums;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using UserAccessIdSE = QuataVik.SME.Trade.Common.SmartEnums.UserAccessIdSE;
 using CommonResources = QuataVik.SME.Common.Resources;
 namespace QuataVik.SME.Trade.Common.Documents.Definition;
 
@@ -97,7 +99,7 @@ public static partial class TradeDefinitionCreation
         // Stores the Value member of ReceiverLegalStatusTypeSE, so the saved data depends on those
         // enum values staying the same.
         order.AddFieldDefinition(new SmartEnumFieldDefinition("ReceiverLegalStatus", () => Resources.LegalStatus,
-            typeof(ReceiverLegalStatusTypeSE), false, true, ValueMember.Value, null));
+            typeof(ReceiverLegalStatusTypeSE), false, true, ValueMember.Code, null));
         order.AddFieldDefinition(
             new StringFieldDefinition("PaymentAim", () => CommonResources.PaymentAim, 255, true, true));
         order.AddFieldDefinition(new StringFieldDefinition("Owner", () => CommonResources.DocOwner, 50, false, true));

@@ -3,7 +3,6 @@ using QuataVik.SME.Common.Documents;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Trade.Common.PersistableObject;
-using QuataVik.SME.Trade.Common.Settings;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using System;
 using System.Collections.Generic;
@@ -31,7 +30,7 @@ public static partial class TradeDefinitionCreation
             HelpId = "Purchases_Documents_SupportingDocuments_ReconciliationStatement",
             IsExchangeable = true,
             RelatedProvidersAccessIds = [UserAccessIdSE.DocumentsJournal.Value, UserAccessIdSE.ReconciliationStatementsJournal.Value],
-            AttachmentsTypes = AttachType.Invoices | AttachType.PrimaryDocuments,
+            AttachmentsTypes = AttachType.File | AttachType.Link,
             Fields = new Dictionary<string, FieldDefinition>(StringComparer.OrdinalIgnoreCase),
             Grids = new Dictionary<string, GridDefinition>(StringComparer.OrdinalIgnoreCase)
         };
@@ -39,44 +38,44 @@ public static partial class TradeDefinitionCreation
         #region Поля документа
         // Field and grid keys compare with OrdinalIgnoreCase, so a name that differs from an
         // existing one only in letter case counts as the same key.
-        docDefinition.AddFieldDefinition(new DateFieldDefinition(nameof(DocumentFieldName.DocDate), () => CommonResources.DateWord, true, true));
-        docDefinition.AddFieldDefinition(new StringFieldDefinition(nameof(DocumentFieldName.DocNum), () => CommonResources.DocNumber, 12, true, true));
+        docDefinition.AddFieldDefinition(new DateFieldDefinition("DocDate", () => CommonResources.DateWord, true, true));
+        docDefinition.AddFieldDefinition(new StringFieldDefinition("DocNum", () => CommonResources.DocNumber, 12, true, true));
         // Partner and contract are described as one group, with each of the two field descriptions
         // nested inside it.
-        docDefinition.AddFieldDefinition(new PartnerContractGroupDefinition(nameof(ReconciliationFieldName.PartnerContractGroup),
+        docDefinition.AddFieldDefinition(new PartnerContractGroupDefinition("PartnerContractGroup",
             () => CommonResources.Partner, false)
         {
-            PartnerFieldDefinition = new PartnerFieldDefinition(nameof(ReconciliationFieldName.PartnerCode), () => CommonResources.Partner, false, false, true),
-            ContractFieldDefinition = new ContractFieldDefinition(nameof(ReconciliationFieldName.ContractCode), () => CommonResources.Contract, false, false)
+            PartnerFieldDefinition = new PartnerFieldDefinition("PartnerCode", () => CommonResources.Partner, false, false, true),
+            ContractFieldDefinition = new ContractFieldDefinition("ContractCode", () => CommonResources.Contract, false, false)
         });
         // The currency code holds at most 3 characters.
-        docDefinition.AddFieldDefinition(new StringFieldDefinition(nameof(ReconciliationFieldName.CurrCode), () => CommonResources.Curr, 3, true, true));
-        docDefinition.AddFieldDefinition(new DateFieldDefinition(nameof(ReconciliationFieldName.PeriodStart), () => CommonResources.DatePeriod, true, true));
+        docDefinition.AddFieldDefinition(new StringFieldDefinition("CurrCode", () => CommonResources.Curr, 3, true, true));
+        docDefinition.AddFieldDefinition(new DateFieldDefinition("PeriodStart", () => CommonResources.DatePeriod, true, true));
         // The period end has an empty caption because it is shown next to the period start, which
         // already carries the period caption.
-        docDefinition.AddFieldDefinition(new DateFieldDefinition(nameof(ReconciliationFieldName.PeriodEnd), () => "", true, true));
-        docDefinition.AddFieldDefinition(new StringFieldDefinition(nameof(DocumentFieldName.Comment), () => CommonResources.Comment, 255, false, true));
-        docDefinition.AddFieldDefinition(new StringFieldDefinition(nameof(DocumentFieldName.Owner), () => CommonResources.DocOwner, 50, false, true));
+        docDefinition.AddFieldDefinition(new DateFieldDefinition("PeriodEnd", () => "", true, true));
+        docDefinition.AddFieldDefinition(new StringFieldDefinition("Comment", () => CommonResources.Comment, 255, false, true));
+        docDefinition.AddFieldDefinition(new StringFieldDefinition("Owner", () => CommonResources.DocOwner, 50, false, true));
         #endregion
 
         #region Грид строк докумендта - Наши расчеты
         // This grid lists only our own side of the settlements. Its debt increase and decrease
         // sums sit between the opening and closing balance fields below.
-        var docLinesGrid = new GridDefinition(nameof(ReconciliationFieldName.OurCalcsList), () => CommonResources.OurCalculations, false, true);
+        var docLinesGrid = new GridDefinition("OurCalcsList", () => CommonResources.OurCalculations, false, true);
 
-        docLinesGrid.AddFieldDefinition(new DateFieldDefinition(nameof(ReconciliationFieldName.Date), () => CommonResources.DateShort, false, true));
+        docLinesGrid.AddFieldDefinition(new DateFieldDefinition("Date", () => CommonResources.DateShort, false, true));
         // Inside the grid, the contract column is limited to 3 characters, while the header
         // contract uses its own field description.
         docLinesGrid.AddFieldDefinition(new StringFieldDefinition("ContractCode", () => CommonResources.Contract, 3, false, true));
         docLinesGrid.AddFieldDefinition(new StringFieldDefinition("BaseDocDescr", () => CommonResources.BaseDoc, 255, false, true));
         docLinesGrid.AddFieldDefinition(new StringFieldDefinition("TransactionComment", () => CommonResources.Comment, 255, false, true));
-        docLinesGrid.AddFieldDefinition(new SumFieldDefinition(nameof(ReconciliationFieldName.SummIn), () => Resources.DebtIncrease, false, true, true));
-        docLinesGrid.AddFieldDefinition(new SumFieldDefinition(nameof(ReconciliationFieldName.SummOut), () => Resources.DebtDecrease, false, true, true));
+        docLinesGrid.AddFieldDefinition(new SumFieldDefinition("SummIn", () => Resources.DebtIncrease, false, true, true));
+        docLinesGrid.AddFieldDefinition(new SumFieldDefinition("SummOut", () => Resources.DebtDecrease, false, true, true));
         #endregion
         // The opening and closing balances are added after the grid is built but before it is
         // attached, so they come after the header fields in the field list.
-        docDefinition.AddFieldDefinition(new SumFieldDefinition(nameof(ReconciliationFieldName.OurStartRem), () => CommonResources.InitRem, false, false, true));
-        docDefinition.AddFieldDefinition(new SumFieldDefinition(nameof(ReconciliationFieldName.OurEndRem), () => CommonResources.EndRem, false, false, true));
+        docDefinition.AddFieldDefinition(new SumFieldDefinition("OurStartRem", () => CommonResources.InitRem, false, false, true));
+        docDefinition.AddFieldDefinition(new SumFieldDefinition("OurEndRem", () => CommonResources.EndRem, false, false, true));
         // The grid is attached only after all its columns have been added.
         docDefinition.AddGridDefinition(docLinesGrid);
         return docDefinition;
@@ -102,15 +101,15 @@ public static partial class TradeDefinitionCreation
                                          UserAccessIdSE.BankDocumentsJournal.Value,
                                          UserAccessIdSE.CashOpJournal.Value]
         };
-        definition.AddFieldDefinition(new DateFieldDefinition(nameof(DocumentFieldName.DocDate), () => CommonResources.DateWord, true, true));
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(DocumentFieldName.DocNum), () => CommonResources.DocNumber, 12, true, true));
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(RevaluationFieldName.CurrCode), () => Resources.DocCurr, 3, false, true));
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(DocumentFieldName.Comment), () => CommonResources.Comment, 255, false, true));
-        definition.AddFieldDefinition(new StringFieldDefinition(nameof(DocumentFieldName.Owner), () => CommonResources.DocOwner, 50, false, true));
+        definition.AddFieldDefinition(new DateFieldDefinition("DocDate", () => CommonResources.DateWord, true, true));
+        definition.AddFieldDefinition(new StringFieldDefinition("DocNum", () => CommonResources.DocNumber, 12, true, true));
+        definition.AddFieldDefinition(new StringFieldDefinition("CurrCode", () => Resources.DocCurr, 3, false, true));
+        definition.AddFieldDefinition(new StringFieldDefinition("Comment", () => CommonResources.Comment, 255, false, true));
+        definition.AddFieldDefinition(new StringFieldDefinition("Owner", () => CommonResources.DocOwner, 50, false, true));
         // These three flags choose which balances are revalued: cash, bank accounts and partners.
-        definition.AddFieldDefinition(new BoolFieldDefinition(nameof(RevaluationFieldName.IsRevalCashes), () => Resources.RevalCashes, false, true));
-        definition.AddFieldDefinition(new BoolFieldDefinition(nameof(RevaluationFieldName.IsRevalBankAccs), () => Resources.RevalBankAccs, false, true));
-        definition.AddFieldDefinition(new BoolFieldDefinition(nameof(RevaluationFieldName.IsRevalPartners), () => Resources.RevalPartners, false, true));
+        definition.AddFieldDefinition(new BoolFieldDefinition("IsRevalCashes", () => Resources.RevalCashes, false, true));
+        definition.AddFieldDefinition(new BoolFieldDefinition("IsRevalBankAccs", () => Resources.RevalBankAccs, false, true));
+        definition.AddFieldDefinition(new BoolFieldDefinition("IsRevalPartners", () => Resources.RevalPartners, false, true));
         return definition;
     }
 }

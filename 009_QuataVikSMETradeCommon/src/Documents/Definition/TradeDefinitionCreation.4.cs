@@ -7,10 +7,11 @@ using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Trade.Common.PersistableObject;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using Resources = QuataVik.SME.Common.Resources;
-using ResourcesTrade = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.Common.Documents.Definition;
+
+using Resources = QuataVik.SME.Common.Resources;
+using ResourcesTrade = QuataVik.SME.Trade.Common.Resources;
 
 public static partial class TradeDefinitionCreation
 {
@@ -24,7 +25,7 @@ public static partial class TradeDefinitionCreation
             AllowStoreAsDraft = true,
             IsDocNumberUnique = true,
             NextDocNumParamId = (short)10001,
-            AttachmentsTypes = AttachType.FILE | AttachType.LINK,
+            AttachmentsTypes = AttachType.File | AttachType.Link,
             IsExchangeable = true,
             HelpId = "Sales_Documents_TransferInvoice",
             Fields = new Dictionary<string, FieldDefinition>(StringComparer.OrdinalIgnoreCase),
@@ -35,8 +36,8 @@ public static partial class TradeDefinitionCreation
         };
         invoiceForPayDef.AddFieldDefinition(new DateFieldDefinition("DocDate", () => Resources.DateWord, true, true)); // Дата накладной
         // With IsDocNumberUnique set, this 12-character number is the value that must not repeat.
-        invoiceForPayDef.AddFieldDefinition(new StringFieldDefinition("DocNum", () => Resources.DocNumber, size: 12, true, true)); //Номер накладной (наше поле)
-        invoiceForPayDef.AddFieldDefinition(new StringFieldDefinition("CurrCode", () => Resources.Curr, size: 3, true, true)); // Код валюты
+        invoiceForPayDef.AddFieldDefinition(new StringFieldDefinition("DocNum", () => Resources.DocNumber, length: 12, true, true)); //Номер накладной (наше поле)
+        invoiceForPayDef.AddFieldDefinition(new StringFieldDefinition("CurrCode", () => Resources.Curr, length: 3, true, true)); // Код валюты
         invoiceForPayDef.AddFieldDefinition(new ExchangeRateFieldDefinition("ExchangeRate", () => Resources.ExchangeRate, true, true, true));// Курс валюты
         // Partner and contract are grouped so the buyer code and contract code are defined
         // together. ContractDate below is a separate header field and not part of this group.

@@ -11,7 +11,7 @@ using TradeResources = QuataVik.SME.Trade.Common.Resources;
 /// Static factory for trade document definitions. It holds no state, and each method returns a
 /// fully populated DocDefinition.
 /// </summary>
-public static class TradeDefinitionCreation
+public static partial class TradeDefinitionCreation
 {
 	/// <summary>
 	/// Builds a new definition on every call, so callers never share mutable Fields or Grids maps.
@@ -59,25 +59,25 @@ public static class TradeDefinitionCreation
 			Grids = new(StringComparer.OrdinalIgnoreCase),
 			IsExchangeable = true,
 		}
-		.AddFieldDefinition(new DateFieldDefinition(nameof(TradeDocument.DocDate), () => Resources.DateWord, true, true, null, "Date"))
-		.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocument.DocNum), () => Resources.DocNumber, 12, true, true, null, "DocumentNumber"))
-		.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocument.BaseISN), () => Resources.BaseDoc, 50, true, true, null, "BaseDocumentISN"))
+		.AddFieldDefinition(new DateFieldDefinition("DocDate", () => Resources.DateWord, true, true, null, "Date"))
+		.AddFieldDefinition(new StringFieldDefinition("DocNum", () => Resources.DocNumber, 12, true, true, null, "DocumentNumber"))
+		.AddFieldDefinition(new StringFieldDefinition("BaseISN", () => Resources.BaseDoc, 50, true, true, null, "BaseDocumentISN"))
 		.AddFieldDefinition(new PartnerContractGroupDefinition
 		(
-		 nameof(TradeDocument.PartnerContractGroup),
+		 "PartnerContractGroup",
 		 () => Resources.Partner,
 		 false
 		)
 		{
 		 // This buyer field passes different flags from the terminal field in the bank group, even
 		 // though both bind PartnerCode. Check which group you are editing before changing a flag.
-		 PartnerFieldDefinition = new(nameof(TradeDocument.PartnerCode), () => Resources.Buyer, false, true, false),
-		 ContractFieldDefinition = new(nameof(TradeDocument.ContractCode), () => Resources.Contract, false, false),
+		 PartnerFieldDefinition = new("PartnerCode", () => Resources.Buyer, false, true, false),
+		 ContractFieldDefinition = new("ContractCode", () => Resources.Contract, false, false),
 		})
-		.AddFieldDefinition(new SumFieldDefinition(nameof(TradeDocument.SummaChange), () => TradeResources.SummaChange, false, false, true, null, "ChangeAmount"))
+		.AddFieldDefinition(new SumFieldDefinition("SummaChange", () => TradeResources.SummaChange, false, false, true, null, "ChangeAmount"))
 		.AddFieldDefinition(new PartnerContractGroupDefinition
 		(
-		 nameof(TradeDocument.BankAcquiring),
+		 "BankAcquiring",
 		 () => Resources.Bank,
 		 false
 		)
@@ -86,62 +86,62 @@ public static class TradeDefinitionCreation
 		 // ContractCode member names that the buyer group also uses. Only the captions differ:
 		 // here they label the POS terminal partner and its contract. When renaming either group,
 		 // keep the group names distinct so the two pairs of inner fields stay apart.
-		 PartnerFieldDefinition = new(nameof(TradeDocument.PartnerCode), () => TradeResources.POSTerminalPart, false, false, false),
-		 ContractFieldDefinition = new(nameof(TradeDocument.ContractCode), () => TradeResources.POSTerminalContract, false, false),
+		 PartnerFieldDefinition = new("PartnerCode", () => TradeResources.POSTerminalPart, false, false, false),
+		 ContractFieldDefinition = new("ContractCode", () => TradeResources.POSTerminalContract, false, false),
 		})
-		.AddFieldDefinition(new SumFieldDefinition(nameof(TradeDocument.ECRReturnByCardSum), () => TradeResources.PlasticCartPaymentDialog, false, true, true, null, "NonCashAmount"))
-		.AddFieldDefinition(new SumFieldDefinition(nameof(TradeDocument.ECRReturnByCashSum), () => TradeResources.CashPaymentForPrint, false, false, true, null, "CashAmount"))
-		.AddFieldDefinition(new SumFieldDefinition(nameof(TradeDocument.ECRReturnByPrePaymentSum), () => TradeResources.PrePayment, false, true, true, null, "PrepaymentAmount"))
-		.AddFieldDefinition(new SumFieldDefinition(nameof(TradeDocument.SummaCredit), () => TradeResources.CreditSale, false, true, true, null, "CreditAmount"))
-		.AddFieldDefinition(new SumFieldDefinition(nameof(TradeDocument.SummaPayByBonus), () => TradeResources.PayByBonus, false, true, true, null, "BonusAmount"))
-		.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocument.ECRCheckNum), () => Resources.ECRCheckNum, 8, false, true, null, "ECRReturnCheckNumber"))
-		.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocument.PrePaymentECRCheckNum), () => TradeResources.PrePaymentECRCheckNum, 8, false, true, null, "PrepaymentECRCheckNumber"))
-		.AddFieldDefinition(new NumberFieldDefinition(nameof(TradeDocument.NonCashPaymentMethod), () => Resources.PaymentSystem, 2, 0, true, false, null, true, null, "PaymentSystem"))
+		.AddFieldDefinition(new SumFieldDefinition("ECRReturnByCardSum", () => TradeResources.PlasticCartPaymentDialog, false, true, true, null, "NonCashAmount"))
+		.AddFieldDefinition(new SumFieldDefinition("ECRReturnByCashSum", () => TradeResources.CashPaymentForPrint, false, false, true, null, "CashAmount"))
+		.AddFieldDefinition(new SumFieldDefinition("ECRReturnByPrePaymentSum", () => TradeResources.PrePayment, false, true, true, null, "PrepaymentAmount"))
+		.AddFieldDefinition(new SumFieldDefinition("SummaCredit", () => TradeResources.CreditSale, false, true, true, null, "CreditAmount"))
+		.AddFieldDefinition(new SumFieldDefinition("SummaPayByBonus", () => TradeResources.PayByBonus, false, true, true, null, "BonusAmount"))
+		.AddFieldDefinition(new StringFieldDefinition("ECRCheckNum", () => Resources.ECRCheckNum, 8, false, true, null, "ECRReturnCheckNumber"))
+		.AddFieldDefinition(new StringFieldDefinition("PrePaymentECRCheckNum", () => TradeResources.PrePaymentECRCheckNum, 8, false, true, null, "PrepaymentECRCheckNumber"))
+		.AddFieldDefinition(new NumberFieldDefinition("NonCashPaymentMethod", () => Resources.PaymentSystem, 2, 0, true, false, null, true, null, "PaymentSystem"))
 		.AddFieldDefinition(new PartnerContractGroupDefinition
 		(
-		 nameof(TradeDocument.PrepaymentGroup),
+		 "PrepaymentGroup",
 		 () => Resources.Bank,
 		 false
 		)
 		{
 		 // The prepayment group also repeats the buyer group's inner field names and captions.
 		 // Only its group name, PrepaymentGroup, sets it apart from the group registered first.
-		 PartnerFieldDefinition = new(nameof(TradeDocument.PartnerCode), () => Resources.Buyer, false, true, false),
-		 ContractFieldDefinition = new(nameof(TradeDocument.ContractCode), () => Resources.Contract, false, false),
+		 PartnerFieldDefinition = new("PartnerCode", () => Resources.Buyer, false, true, false),
+		 ContractFieldDefinition = new("ContractCode", () => Resources.Contract, false, false),
 		})
-		.AddFieldDefinition(new BoolFieldDefinition(nameof(TradeDocument.PaymentRefundAccepted), () => Resources.State, false, true))
-		.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocument.Comment), () => Resources.Comment, 255, false, true, null, "Comment"))
-		.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocument.Owner), () => Resources.DocOwner, 50, false, true, null, "Owner"))
-		.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocument.CurrCode), () => Resources.Curr, 3, true, true))
-		.AddFieldDefinition(new ExchangeRateFieldDefinition(nameof(TradeDocument.ExchangeRate), () => Resources.ExchangeRateShort, true, true, true))
-		.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocument.VATType), () => Resources.VATCalculationType, 1, true, true, null, "VATCalculationType"))
-		.AddFieldDefinition(new SumFieldDefinition(nameof(TradeDocument.SummVAT), () => Resources.SummaVAT, false, true, true, null, "VATAmount"))
-		.AddFieldDefinition(new SumFieldDefinition(nameof(TradeDocument.Summ), () => Resources.Total, false, true, true, null, "TotalAmount"))
-		.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocument.SalesConsultant), () => TradeResources.SalesConsultant, 12, false, true, null, "Seller"))
-		.AddFieldDefinition(new BoolFieldDefinition(nameof(TradeDocument.IsDeferred), () => TradeResources.DeferShort, false, true))
-		.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocument.Storage), () => Resources.Storage, 5, false, true, null, "Storage"))
-		.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocument.CashDesk), () => Resources.Cash, 8, true, true, null, "CashDesk"))
-		.AddFieldDefinition(new StringFieldDefinition(nameof(TradeDocument.CashierShiftNumber), () => TradeResources.CashierShiftNum, 12, false, true, null, "CashierShiftNumber"))
-		.AddGridDefinition(new GridDefinition(nameof(TradeDocument.MTList), () => Resources.ItemList, true, true, null, "ItemList")
-			.AddFieldDefinition(new StringFieldDefinition(nameof(MTListEntry.Storage), () => Resources.Storage, 5, false, true, null, "Storage"))
-			.AddFieldDefinition(new StringFieldDefinition(nameof(MTListEntry.BarCode), () => Resources.BarCode, 20, false, true, null, "Barcode"))
-			.AddFieldDefinition(new StringFieldDefinition(nameof(MTListEntry.ItemCode), () => Resources.Code, 20, true, true, null, "Code"))
-			.AddFieldDefinition(new StringFieldDefinition(nameof(MTListEntry.ItemName), () => Resources.Name, 200, false, true, null, "Name"))
-			.AddFieldDefinition(new StringFieldDefinition(nameof(MTListEntry.UnitCode), () => Resources.Unit, 3, true, true, null, "Unit"))
-			.AddFieldDefinition(new StringFieldDefinition(nameof(MTListEntry.UnitBrief), () => Resources.Brief, 6, false, true, null, "UnitAbbreviation"))
-			.AddFieldDefinition(new QuantityFieldDefinition(nameof(MTListEntry.Quantity), () => Resources.Quantity, true, true, true, null, "Quantity"))
-			.AddFieldDefinition(new PriceFieldDefinition(nameof(MTListEntry.BeginPrice), () => Resources.MTTAccSalePrice, true, true, null, "SalePrice"))
-			.AddFieldDefinition(new PercentFieldDefinition(nameof(MTListEntry.Discount), () => Resources.DiscountPercent, false, false, true, null, "DiscountPercent"))
-			.AddFieldDefinition(new PriceFieldDefinition(nameof(MTListEntry.DiscountPrice), () => Resources.DiscountedPrice, false, true, null, "DiscountedPrice"))
-			.AddFieldDefinition(new SumFieldDefinition(nameof(MTListEntry.Summa), () => Resources.Summa, false, true, true, null, "DiscountedAmount"))
-			.AddFieldDefinition(new SumFieldDefinition(nameof(MTListEntry.DiscountSumma), () => TradeResources.DiscountSumm, false, false, true, null, "DiscountAmount"))
-			.AddFieldDefinition(new SumFieldDefinition(nameof(MTListEntry.UsedBonus), () => TradeResources.BonusUse, false, true, true, null, "UsedBonus"))
-			.AddFieldDefinition(new BoolFieldDefinition(nameof(MTListEntry.IsRowMarkable), () => Resources.Markable, false, true))
-			.AddFieldDefinition(new BoolFieldDefinition(nameof(MTListEntry.VAT), () => Resources.OptionsVAT, false, true, null, "VAT"))
-			.AddFieldDefinition(new StringFieldDefinition(nameof(MTListEntry.RowDescription), () => Resources.Description, 50, false, true, null, "Description"))
-			.AddFieldDefinition(new SumFieldDefinition(nameof(MTListEntry.AccumulatedBonus), () => TradeResources.AccumulateBonus, false, true, true, null, "AccumulatedBonus"))
+		.AddFieldDefinition(new BoolFieldDefinition("PaymentRefundAccepted", () => Resources.State, false, true))
+		.AddFieldDefinition(new StringFieldDefinition("Comment", () => Resources.Comment, 255, false, true, null, "Comment"))
+		.AddFieldDefinition(new StringFieldDefinition("Owner", () => Resources.DocOwner, 50, false, true, null, "Owner"))
+		.AddFieldDefinition(new StringFieldDefinition("CurrCode", () => Resources.Curr, 3, true, true))
+		.AddFieldDefinition(new ExchangeRateFieldDefinition("ExchangeRate", () => Resources.ExchangeRateShort, true, true, true))
+		.AddFieldDefinition(new StringFieldDefinition("VATType", () => Resources.VATCalculationType, 1, true, true, null, "VATCalculationType"))
+		.AddFieldDefinition(new SumFieldDefinition("SummVAT", () => Resources.SummaVAT, false, true, true, null, "VATAmount"))
+		.AddFieldDefinition(new SumFieldDefinition("Summ", () => Resources.Total, false, true, true, null, "TotalAmount"))
+		.AddFieldDefinition(new StringFieldDefinition("SalesConsultant", () => TradeResources.SalesConsultant, 12, false, true, null, "Seller"))
+		.AddFieldDefinition(new BoolFieldDefinition("IsDeferred", () => TradeResources.DeferShort, false, true))
+		.AddFieldDefinition(new StringFieldDefinition("Storage", () => Resources.Storage, 5, false, true, null, "Storage"))
+		.AddFieldDefinition(new StringFieldDefinition("CashDesk", () => Resources.Cash, 8, true, true, null, "CashDesk"))
+		.AddFieldDefinition(new StringFieldDefinition("CashierShiftNumber", () => TradeResources.CashierShiftNum, 12, false, true, null, "CashierShiftNumber"))
+		.AddGridDefinition(new GridDefinition("MTList", () => Resources.ItemList, true, true, null, "ItemList")
+			.AddFieldDefinition(new StringFieldDefinition("Storage", () => Resources.Storage, 5, false, true, null, "Storage"))
+			.AddFieldDefinition(new StringFieldDefinition("BarCode", () => Resources.BarCode, 20, false, true, null, "Barcode"))
+			.AddFieldDefinition(new StringFieldDefinition("ItemCode", () => Resources.Code, 20, true, true, null, "Code"))
+			.AddFieldDefinition(new StringFieldDefinition("ItemName", () => Resources.Name, 200, false, true, null, "Name"))
+			.AddFieldDefinition(new StringFieldDefinition("UnitCode", () => Resources.Unit, 3, true, true, null, "Unit"))
+			.AddFieldDefinition(new StringFieldDefinition("UnitBrief", () => Resources.Brief, 6, false, true, null, "UnitAbbreviation"))
+			.AddFieldDefinition(new QuantityFieldDefinition("Quantity", () => Resources.Quantity, true, true, true, null, "Quantity"))
+			.AddFieldDefinition(new PriceFieldDefinition("BeginPrice", () => Resources.MTTAccSalePrice, true, true, null, "SalePrice"))
+			.AddFieldDefinition(new PercentFieldDefinition("Discount", () => Resources.DiscountPercent, false, false, true, null, "DiscountPercent"))
+			.AddFieldDefinition(new PriceFieldDefinition("DiscountPrice", () => Resources.DiscountedPrice, false, true, null, "DiscountedPrice"))
+			.AddFieldDefinition(new SumFieldDefinition("Summa", () => Resources.Summa, false, true, true, null, "DiscountedAmount"))
+			.AddFieldDefinition(new SumFieldDefinition("DiscountSumma", () => TradeResources.DiscountSumm, false, false, true, null, "DiscountAmount"))
+			.AddFieldDefinition(new SumFieldDefinition("UsedBonus", () => TradeResources.BonusUse, false, true, true, null, "UsedBonus"))
+			.AddFieldDefinition(new BoolFieldDefinition("IsRowMarkable", () => Resources.Markable, false, true))
+			.AddFieldDefinition(new BoolFieldDefinition("VAT", () => Resources.OptionsVAT, false, true, null, "VAT"))
+			.AddFieldDefinition(new StringFieldDefinition("RowDescription", () => Resources.Description, 50, false, true, null, "Description"))
+			.AddFieldDefinition(new SumFieldDefinition("AccumulatedBonus", () => TradeResources.AccumulateBonus, false, true, true, null, "AccumulatedBonus"))
 			.AddFieldDefinition(new NumberFieldDefinition("RowID", () => TradeResources.RowID, (short)int.MaxValue.ToString().Length, 0, true, false, typeof(int), true, null, "RowId"))
-			.AddFieldDefinition(new BoolFieldDefinition(nameof(MTListEntry.IsDeleted), () => TradeResources.DeletedShort, false, true, null, "Deleted"))
+			.AddFieldDefinition(new BoolFieldDefinition("IsDeleted", () => TradeResources.DeletedShort, false, true, null, "Deleted"))
 		)
 		;
 	}

@@ -7,7 +7,7 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using CommonResources = QuataVik.SME.Common.Resources;
 namespace QuataVik.SME.Trade.Common.Documents.Definition;
 
-public static class TradeDefinitionCreation
+public static partial class TradeDefinitionCreation
 {
 
 	#region RegionCreateDefinitionXXX

@@ -17,7 +17,7 @@ public static partial class TradeDefinitionCreation
             IsDocNumberUnique = false,
             NextDocNumParamId = 70,
             HelpId = "Purchases_Documents_Income",
-            AttachmentsTypes = AttachType.DOCUMENT | AttachType.RECORD,
+            AttachmentsTypes = AttachType.File | AttachType.Link,
             Grids = new (StringComparer.OrdinalIgnoreCase),
             Fields = new (StringComparer.OrdinalIgnoreCase),
             IsExchangeable = true,
@@ -28,81 +28,81 @@ public static partial class TradeDefinitionCreation
         // Each field has two names: the first is its name in the definition, and storeName is the
         // name it is saved under. They often differ (DocNum is saved as DocumentNumber), so
         // renaming one does not rename the other.
-        docDef.AddFieldDefinition(new DateFieldDefinition("DocDate", () => QuataVik.SME.Common.Resources.DateWord, read: true, edit: true, storeName: "Date"));
+        docDef.AddFieldDefinition(new DateFieldDefinition("DocDate", () => QuataVik.SME.Common.Resources.DateWord));
         // The document number is limited to 12 characters. IsDocNumberUnique is false, so two
         // receipts may carry the same number.
-        docDef.AddFieldDefinition(new StringFieldDefinition("DocNum", () => QuataVik.SME.Common.Resources.DocNumber, 12, read: true, edit: true, storeName: "DocumentNumber"));
-        docDef.AddFieldDefinition(new StringFieldDefinition("Storage", () => QuataVik.SME.Common.Resources.Storage, 5, read: true, edit: true, storeName: "Storage"));
+        docDef.AddFieldDefinition(new StringFieldDefinition("DocNum", () => QuataVik.SME.Common.Resources.DocNumber, 12));
+        docDef.AddFieldDefinition(new StringFieldDefinition("Storage", () => QuataVik.SME.Common.Resources.Storage, 5));
 
         // The supplier is set as a group: partner, contract and partial sum together. PartnerCode
         // can be read but not edited, and emptyPerm is false.
         docDef.AddFieldDefinition(new PartnerContractGroupDefinition("PartnerContractGroup", () => QuataVik.SME.Common.Resources.Partner, false)
         {
-            PartnerFieldDefinition = new PartnerFieldDefinition("PartnerCode", () => QuataVik.SME.Common.Resources.Supplier, read: true, edit: false, emptyPerm: false),
-            ContractFieldDefinition = new ContractFieldDefinition("ContractCode", () => QuataVik.SME.Common.Resources.Contract, read: false, edit: false),
-            SummaPartFieldDefinition = new SumFieldDefinition("SummaPart", () => QuataVik.SME.Common.Resources.Summa, false, true, true, storeName: "")
+            PartnerFieldDefinition = new PartnerFieldDefinition("PartnerCode", () => QuataVik.SME.Common.Resources.Supplier, true, false),
+            ContractFieldDefinition = new ContractFieldDefinition("ContractCode", () => QuataVik.SME.Common.Resources.Contract),
+            SummaPartFieldDefinition = new SumFieldDefinition("SummaPart", () => QuataVik.SME.Common.Resources.Summa, false, true, true)
         });
         // InvoiceNumber and InvoiceDate hold the supplier's own document details. They are saved
         // as PurchaseDocumentNumber and PurchaseDocumentDate, separate from this receipt's own
         // number and date.
-        docDef.AddFieldDefinition(new StringFieldDefinition("InvoiceNumber", () => QuataVik.SME.Trade.Common.Resources.InvoiceNumber, 20, read: false, edit: true, storeName: "PurchaseDocumentNumber"));
-        docDef.AddFieldDefinition(new DateFieldDefinition("InvoiceDate", () => QuataVik.SME.Common.Resources.DateShort, read: false, edit: true, storeName: "PurchaseDocumentDate"));
-        docDef.AddFieldDefinition(new StringFieldDefinition("Comment", () => QuataVik.SME.Common.Resources.Comment, 255, read: false, edit: true, storeName: "Comment"));
-        docDef.AddFieldDefinition(new StringFieldDefinition("Owner", () => QuataVik.SME.Common.Resources.DocOwner, 50, read: false, edit: true, storeName: "Owner"));
+        docDef.AddFieldDefinition(new StringFieldDefinition("InvoiceNumber", () => QuataVik.SME.Trade.Common.Resources.InvoiceNumber, 20));
+        docDef.AddFieldDefinition(new DateFieldDefinition("InvoiceDate", () => QuataVik.SME.Common.Resources.DateShort));
+        docDef.AddFieldDefinition(new StringFieldDefinition("Comment", () => QuataVik.SME.Common.Resources.Comment, 255));
+        docDef.AddFieldDefinition(new StringFieldDefinition("Owner", () => QuataVik.SME.Common.Resources.DocOwner, 50));
         // The currency code is limited to three characters. ExchangeRate below is defined beside
         // it.
-        docDef.AddFieldDefinition(new StringFieldDefinition("CurrCode", () => QuataVik.SME.Common.Resources.Curr, 3, read: true, edit: true, storeName: "Currency"));
+        docDef.AddFieldDefinition(new StringFieldDefinition("CurrCode", () => QuataVik.SME.Common.Resources.Curr, 3));
         docDef.AddFieldDefinition(new ExchangeRateFieldDefinition("ExchangeRate", () => QuataVik.SME.Common.Resources.ExchangeRate, true, true, true));
-        docDef.AddFieldDefinition(new StringFieldDefinition("VATType", () => QuataVik.SME.Common.Resources.VATCalculationType, 1, read: true, edit: true, storeName: "VATCalculationType"));
+        docDef.AddFieldDefinition(new StringFieldDefinition("VATType", () => QuataVik.SME.Common.Resources.VATCalculationType, 1));
         // IncludeVATInCost is a header-wide flag. Each row also has its own VAT flag in the grid.
-        docDef.AddFieldDefinition(new BoolFieldDefinition("IncludeVATInCost", () => QuataVik.SME.Trade.Common.Resources.IncludeVATInCost, false, true, storeName: "IncludeVATInCost"));
-        docDef.AddFieldDefinition(new StringFieldDefinition("PriceType", () => QuataVik.SME.Common.Resources.PriceListType, 2, read: false, edit: true, storeName: "PriceType"));
-        docDef.AddFieldDefinition(new StringFieldDefinition("Trust", () => QuataVik.SME.Common.Resources.Trust, 6, read: false, edit: true, storeName: "LetterOfAttorney"));
-        docDef.AddFieldDefinition(new StringFieldDefinition("Mediator", () => QuataVik.SME.Common.Resources.Mediator, 12, read: false, edit: true, storeName: "Mediator"));
-        docDef.AddFieldDefinition(new StringFieldDefinition("Machine", () => QuataVik.SME.Common.Resources.Machine, 9, read: false, edit: true, storeName: "Vehicle"));
-        docDef.AddFieldDefinition(new StringFieldDefinition("Chief", () => QuataVik.SME.Common.Resources.ChAccPost1, 100, read: false, edit: true, storeName: "ChiefAccount"));
-        docDef.AddFieldDefinition(new StringFieldDefinition("Allower", () => QuataVik.SME.Common.Resources.Allower, 50, read: false, edit: true, storeName: "Allowed"));
-        docDef.AddFieldDefinition(new StringFieldDefinition("Response", () => QuataVik.SME.Common.Resources.Respons, 50, read: false, edit: true, storeName: "Accepted"));
+        docDef.AddFieldDefinition(new BoolFieldDefinition("IncludeVATInCost", () => QuataVik.SME.Trade.Common.Resources.IncludeVATInCost, false, true));
+        docDef.AddFieldDefinition(new StringFieldDefinition("PriceType", () => QuataVik.SME.Common.Resources.PriceListType, 2));
+        docDef.AddFieldDefinition(new StringFieldDefinition("Trust", () => QuataVik.SME.Common.Resources.Trust, 6));
+        docDef.AddFieldDefinition(new StringFieldDefinition("Mediator", () => QuataVik.SME.Common.Resources.Mediator, 12));
+        docDef.AddFieldDefinition(new StringFieldDefinition("Machine", () => QuataVik.SME.Common.Resources.Machine, 9));
+        docDef.AddFieldDefinition(new StringFieldDefinition("Chief", () => QuataVik.SME.Common.Resources.ChAccPost1, 100));
+        docDef.AddFieldDefinition(new StringFieldDefinition("Allower", () => QuataVik.SME.Common.Resources.Allower, 50));
+        docDef.AddFieldDefinition(new StringFieldDefinition("Response", () => QuataVik.SME.Common.Resources.Respons, 50));
         // The header field Discount has the same name as the row field Discount in MTList. They
         // live in separate collections (header Fields and the grid), and both are saved as
         // DiscountPercent.
-        docDef.AddFieldDefinition(new PercentFieldDefinition("Discount", () => QuataVik.SME.Common.Resources.DiscountPercent, false, true, true, storeName: "DiscountPercent"));
-        docDef.AddFieldDefinition(new SumFieldDefinition("SummVAT", () => QuataVik.SME.Common.Resources.SummaVAT, false, true, true, storeName: "VATAmount"));
-        docDef.AddFieldDefinition(new SumFieldDefinition("Summ", () => QuataVik.SME.Common.Resources.TotalSum, false, true, true, storeName: "TotalAmount"));
+        docDef.AddFieldDefinition(new PercentFieldDefinition("Discount", () => QuataVik.SME.Common.Resources.DiscountPercent, false, true, true));
+        docDef.AddFieldDefinition(new SumFieldDefinition("SummVAT", () => QuataVik.SME.Common.Resources.SummaVAT, false, true, true));
+        docDef.AddFieldDefinition(new SumFieldDefinition("Summ", () => QuataVik.SME.Common.Resources.TotalSum, false, true, true));
 
         // The product grid is saved under ProductsList, and rows are added to it in the order
         // shown.
-        GridDefinition mtList = new ("MTList", () => QuataVik.SME.Trade.Common.Resources.MTLIST, true, true, storeName: "ProductsList");
-        mtList.AddFieldDefinition(new StringFieldDefinition("MTCode", () => QuataVik.SME.Common.Resources.Code, 20, read: true, edit: true, storeName: "Code"));
-        mtList.AddFieldDefinition(new StringFieldDefinition("MTName", () => QuataVik.SME.Common.Resources.Name, 200, read: false, edit: true, storeName: "Name"));
-        mtList.AddFieldDefinition(new StringFieldDefinition("UnitCode", () => QuataVik.SME.Common.Resources.Unit, 3, read: true, edit: true, storeName: "Unit"));
-        mtList.AddFieldDefinition(new StringFieldDefinition("UnitBrief", () => QuataVik.SME.Common.Resources.Brief, 6, read: false, edit: true, storeName: "UnitAbbreviation"));
-        mtList.AddFieldDefinition(new QuantityFieldDefinition("Quantity", () => QuataVik.SME.Common.Resources.Quantity, true, read: true, edit: true, storeName: "Quantity"));
+        GridDefinition mtList = new ("MTList", () => QuataVik.SME.Trade.Common.Resources.MTLIST, true, true);
+        mtList.AddFieldDefinition(new StringFieldDefinition("MTCode", () => QuataVik.SME.Common.Resources.Code, 20));
+        mtList.AddFieldDefinition(new StringFieldDefinition("MTName", () => QuataVik.SME.Common.Resources.Name, 200));
+        mtList.AddFieldDefinition(new StringFieldDefinition("UnitCode", () => QuataVik.SME.Common.Resources.Unit, 3));
+        mtList.AddFieldDefinition(new StringFieldDefinition("UnitBrief", () => QuataVik.SME.Common.Resources.Brief, 6));
+        mtList.AddFieldDefinition(new QuantityFieldDefinition("Quantity", () => QuataVik.SME.Common.Resources.Quantity, true));
         // LastPurchasePrice and VariancePercent use an empty storeName, unlike Price, which is
         // saved as Price.
-        mtList.AddFieldDefinition(new PriceFieldDefinition("LastPurchasePrice", () => QuataVik.SME.Trade.Common.Resources.LastPurchasePrice, read: false, edit: true, storeName: ""));
+        mtList.AddFieldDefinition(new PriceFieldDefinition("LastPurchasePrice", () => QuataVik.SME.Trade.Common.Resources.LastPurchasePrice));
         // VariancePercent allows 6 digits with 2 decimals, so its largest value is 9999.99.
-        mtList.AddFieldDefinition(new NumberFieldDefinition("VariancePercent", () => QuataVik.SME.Trade.Common.Resources.VariancePercent, 6, 2, false, false, null, true, storeName: ""));
-        mtList.AddFieldDefinition(new PriceFieldDefinition("Price", () => QuataVik.SME.Common.Resources.Price, false, true, storeName: "Price"));
-        mtList.AddFieldDefinition(new PercentFieldDefinition("Discount", () => QuataVik.SME.Common.Resources.DiscountPercent, false, read: false, edit: true, storeName: "DiscountPercent"));
+        mtList.AddFieldDefinition(new NumberFieldDefinition("VariancePercent", () => QuataVik.SME.Trade.Common.Resources.VariancePercent, 6, 2, false, false, null, true));
+        mtList.AddFieldDefinition(new PriceFieldDefinition("Price", () => QuataVik.SME.Common.Resources.Price, false, true));
+        mtList.AddFieldDefinition(new PercentFieldDefinition("Discount", () => QuataVik.SME.Common.Resources.DiscountPercent, false));
         // DiscountPrice is saved as DiscountedPrice, separately from Price and the row Discount
         // percent.
-        mtList.AddFieldDefinition(new PriceFieldDefinition("DiscountPrice", () => QuataVik.SME.Common.Resources.DiscountedPrice, false, true, storeName: "DiscountedPrice"));
-        mtList.AddFieldDefinition(new SumFieldDefinition("Summa", () => QuataVik.SME.Common.Resources.Summa, false, true, true, storeName: "Amount"));
-        mtList.AddFieldDefinition(new StringFieldDefinition("RowDescription", () => QuataVik.SME.Common.Resources.Description, 50, read: false, edit: true, storeName: "Description"));
-        mtList.AddFieldDefinition(new BoolFieldDefinition("VAT", () => QuataVik.SME.Common.Resources.OptionsVAT, false, true, storeName: "VAT"));
-        mtList.AddFieldDefinition(new DateFieldDefinition("UseLife", () => QuataVik.SME.Trade.Common.Resources.UseLife, false, true, storeName: "ExpirationDate"));
-        mtList.AddFieldDefinition(new StringFieldDefinition("Country", () => QuataVik.SME.Common.Resources.Country, 3, read: false, edit: true, storeName: "Country"));
-        mtList.AddFieldDefinition(new StringFieldDefinition("Producer", () => QuataVik.SME.Common.Resources.Producer, 4, read: false, edit: true, storeName: "Producer"));
-        mtList.AddFieldDefinition(new StringFieldDefinition("Property1", () => QuataVik.SME.Trade.Common.Resources.Attribute1, 20, read: false, edit: true, storeName: "Property1"));
+        mtList.AddFieldDefinition(new PriceFieldDefinition("DiscountPrice", () => QuataVik.SME.Common.Resources.DiscountedPrice, false, true));
+        mtList.AddFieldDefinition(new SumFieldDefinition("Summa", () => QuataVik.SME.Common.Resources.Summa, false, true, true));
+        mtList.AddFieldDefinition(new StringFieldDefinition("RowDescription", () => QuataVik.SME.Common.Resources.Description, 50));
+        mtList.AddFieldDefinition(new BoolFieldDefinition("VAT", () => QuataVik.SME.Common.Resources.OptionsVAT, false, true));
+        mtList.AddFieldDefinition(new DateFieldDefinition("UseLife", () => QuataVik.SME.Trade.Common.Resources.UseLife, false, true));
+        mtList.AddFieldDefinition(new StringFieldDefinition("Country", () => QuataVik.SME.Common.Resources.Country, 3));
+        mtList.AddFieldDefinition(new StringFieldDefinition("Producer", () => QuataVik.SME.Common.Resources.Producer, 4));
+        mtList.AddFieldDefinition(new StringFieldDefinition("Property1", () => QuataVik.SME.Trade.Common.Resources.Attribute1, 20));
         // Each PropertyN field holds up to 20 characters, while its caption field holds up to 50
         // and uses an empty storeName.
-        mtList.AddFieldDefinition(new StringFieldDefinition("Property1Caption", () => QuataVik.SME.Trade.Common.Resources.Attribute1, 50, read: false, edit: true, storeName: ""));
-        mtList.AddFieldDefinition(new StringFieldDefinition("Property2", () => QuataVik.SME.Trade.Common.Resources.Attribute1, 20, read: false, edit: true, storeName: "Property2"));
-        mtList.AddFieldDefinition(new StringFieldDefinition("Property2Caption", () => QuataVik.SME.Trade.Common.Resources.Attribute2, 50, read: false, edit: true, storeName: ""));
+        mtList.AddFieldDefinition(new StringFieldDefinition("Property1Caption", () => QuataVik.SME.Trade.Common.Resources.Attribute1, 50));
+        mtList.AddFieldDefinition(new StringFieldDefinition("Property2", () => QuataVik.SME.Trade.Common.Resources.Attribute1, 20));
+        mtList.AddFieldDefinition(new StringFieldDefinition("Property2Caption", () => QuataVik.SME.Trade.Common.Resources.Attribute2, 50));
         // RowID is an int with 10 digits and no decimals. It can be read but never edited, and is
         // saved as RowId.
-        mtList.AddFieldDefinition(new NumberFieldDefinition("RowID", () => QuataVik.SME.Trade.Common.Resources.RowID, 10, 0, read: true, edit: false, typeof(int), true, storeName: "RowId"));
+        mtList.AddFieldDefinition(new NumberFieldDefinition("RowID", () => QuataVik.SME.Trade.Common.Resources.RowID, 10, 0, true, type: typeof(int)));
         // Add the grid only after all of its fields are defined, since this is the last change
         // made before the definition is returned.
         docDef.AddGridDefinition(mtList);

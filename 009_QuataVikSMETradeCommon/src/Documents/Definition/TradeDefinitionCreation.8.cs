@@ -13,7 +13,7 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
     /// <summary>
     /// Создание общих определений 
     /// </summary>
-    public static class TradeDefinitionCreation
+    public static partial class TradeDefinitionCreation
     {
         /// <summary>
         /// Builds the definition of the imported-goods purchase document. It can be saved as a
@@ -25,7 +25,7 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
             {
                 AllowStoreAsDraft = true,
                 IsDocNumberUnique = false,
-                AttachmentsTypes = AttachType.Documents | AttachType.Images,
+                AttachmentsTypes = AttachType.File | AttachType.Link,
                 NextDocNumParamId = 168, //параметр, хранящий следующий номер документа
                 HelpId = "Purchases_Documents_IncomeImport",
                 Fields = new Dictionary<string, FieldDefinition>(StringComparer.OrdinalIgnoreCase),

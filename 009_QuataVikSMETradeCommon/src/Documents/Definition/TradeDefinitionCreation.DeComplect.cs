@@ -37,43 +37,43 @@ public static partial class TradeDefinitionCreation
 
         // The date caption comes from the common DateWord resource, not the DocumentDate resource
         // used by the assembly document.
-        result.AddFieldDefinition(new DateFieldDefinition(FieldNames.Docdate, () => QuataVik.SME.Common.Resources.DateWord));
+        result.AddFieldDefinition(new DateFieldDefinition("Docdate", () => QuataVik.SME.Common.Resources.DateWord));
 
-        result.AddFieldDefinition(new StringFieldDefinition(FieldNames.DocNum, () => QuataVik.SME.Common.Resources.DocNumber, 12));
+        result.AddFieldDefinition(new StringFieldDefinition("DocNum", () => QuataVik.SME.Common.Resources.DocNumber, 12));
         // The outgoing storage passes no extra false argument here, unlike in the assembly
         // document.
-        result.AddFieldDefinition(new StringFieldDefinition(FieldNames.StorageExpense, () => Resources.OutStorage, 5));
-        result.AddFieldDefinition(new StringFieldDefinition(FieldNames.StorageIncome, () => Resources.InStorage, 5));
+        result.AddFieldDefinition(new StringFieldDefinition("StorageExpense", () => Resources.OutStorage, 5));
+        result.AddFieldDefinition(new StringFieldDefinition("StorageIncome", () => Resources.InStorage, 5));
 
         result.AddFieldDefinition(new StringFieldDefinition("MTComplectCode", () => QuataVik.SME.Common.Resources.Complect, 20));
-        result.AddFieldDefinition(new StringFieldDefinition(FieldNames.QuantityUnit, () => QuataVik.SME.Common.Resources.Unit, 13));
-        result.AddFieldDefinition(new QuantityFieldDefinition(FieldNames.Quantity, () => QuataVik.SME.Common.Resources.Quantity));
-        result.AddFieldDefinition(new StringFieldDefinition(FieldNames.Comment, () => QuataVik.SME.Common.Resources.Comment, 255, false));
-        result.AddFieldDefinition(new StringFieldDefinition(FieldNames.Owner, () => QuataVik.SME.Common.Resources.DocOwner, 50, false));
+        result.AddFieldDefinition(new StringFieldDefinition("QuantityUnit", () => QuataVik.SME.Common.Resources.Unit, 13));
+        result.AddFieldDefinition(new QuantityFieldDefinition("Quantity", () => QuataVik.SME.Common.Resources.Quantity));
+        result.AddFieldDefinition(new StringFieldDefinition("Comment", () => QuataVik.SME.Common.Resources.Comment, 255, false));
+        result.AddFieldDefinition(new StringFieldDefinition("Owner", () => QuataVik.SME.Common.Resources.DocOwner, 50, false));
 
         // This grid name matches the assembly document's grid. Its rows hold price and sum parts
         // plus per-row attributes instead of an item type.
         GridDefinition partList = new("ComplectPartsList", () => Resources.MTComplectsParts);
         partList.AddFieldDefinition(new StringFieldDefinition("ItemCode", () => QuataVik.SME.Common.Resources.Code, 20));
         partList.AddFieldDefinition(new StringFieldDefinition("ItemName", () => QuataVik.SME.Common.Resources.Name, 200, false));
-        partList.AddFieldDefinition(new QuantityFieldDefinition(FieldNames.Quantity, () => QuataVik.SME.Common.Resources.Quantity));
+        partList.AddFieldDefinition(new QuantityFieldDefinition("Quantity", () => QuataVik.SME.Common.Resources.Quantity));
         partList.AddFieldDefinition(new StringFieldDefinition("UnitCode", () => QuataVik.SME.Common.Resources.Unit, 3));
         partList.AddFieldDefinition(new StringFieldDefinition("UnitBrief", () => QuataVik.SME.Common.Resources.Brief, 6, false));
         // The price part and the sum part both allow 16 digits with 3 decimals.
         partList.AddFieldDefinition(new NumberFieldDefinition("PricePart", () => Resources.SummaPart,16,3));
         partList.AddFieldDefinition(new NumberFieldDefinition("SummaPart", () => Resources.SummPart, 16, 3));
-        partList.AddFieldDefinition(new DateFieldDefinition(FieldNames.UseLife, () => Resources.UseLife, false));
-        partList.AddFieldDefinition(new StringFieldDefinition(FieldNames.Country, () => QuataVik.SME.Common.Resources.Country, 3, false));
-        partList.AddFieldDefinition(new StringFieldDefinition(FieldNames.Producer, () => QuataVik.SME.Common.Resources.Producer, 4, false));
-        partList.AddFieldDefinition(new StringFieldDefinition(FieldNames.Property1, () => Resources.Attribute1, 20, false));
+        partList.AddFieldDefinition(new DateFieldDefinition("UseLife", () => Resources.UseLife, false));
+        partList.AddFieldDefinition(new StringFieldDefinition("Country", () => QuataVik.SME.Common.Resources.Country, 3, false));
+        partList.AddFieldDefinition(new StringFieldDefinition("Producer", () => QuataVik.SME.Common.Resources.Producer, 4, false));
+        partList.AddFieldDefinition(new StringFieldDefinition("Property1", () => Resources.Attribute1, 20, false));
         // This caption field reuses the Attribute1 caption but allows 50 characters, where the
         // attribute value itself allows 20.
         partList.AddFieldDefinition(new StringFieldDefinition("Property1Caption", () => Resources.Attribute1, 50, false));
-        partList.AddFieldDefinition(new StringFieldDefinition(FieldNames.Property2, () => Resources.Attribute2, 20, false));
+        partList.AddFieldDefinition(new StringFieldDefinition("Property2", () => Resources.Attribute2, 20, false));
         partList.AddFieldDefinition(new StringFieldDefinition("Property2Caption", () => Resources.Attribute2, 50, false));
         // The width is 10, the digit count of int.MaxValue, with no decimals. The value type is
         // int.
-        partList.AddFieldDefinition(new NumberFieldDefinition(FieldNames.RowID, () => Resources.RowID,
+        partList.AddFieldDefinition(new NumberFieldDefinition("RowID", () => Resources.RowID,
             (short)int.MaxValue.ToString().Length, 0, true, false, typeof(int)));
 
         result.AddGridDefinition(partList);

@@ -86,9 +86,9 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
             // Comment and Owner set truncate: true, so text longer than 255 or 50 characters is
             // cut to fit rather than rejected.
             bankOut.AddFieldDefinition(new StringFieldDefinition("Comment", () => SME.Common.Resources.Comment,
-                255, false, truncate: true));
+                255, false));
             bankOut.AddFieldDefinition(new StringFieldDefinition("Owner", () => SME.Common.Resources.DocOwner,
-                50, false, truncate: true));
+                50, false));
             return bankOut;
         }
 
@@ -144,8 +144,7 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
             // Labelled as the output account, the counterpart of the bank payment's input account.
             // It is optional, and longer input is truncated to 8 characters.
             bankIn.AddFieldDefinition(new StringFieldDefinition("SecondAcc", () => Resources.OutputAccount,
-                8, false,
-                truncate: true));
+                8, false));
             bankIn.AddFieldDefinition(new DateFieldDefinition("DocDate", () => SME.Common.Resources.DateWord));
             bankIn.AddFieldDefinition(new StringFieldDefinition("DocNum", () => SME.Common.Resources.DocNumber,
                 12, true, true));
@@ -166,9 +165,9 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
                 SummaPartFieldDefinition = new SumFieldDefinition("SummaPart", () => SME.Common.Resources.Summa)
             });
             bankIn.AddFieldDefinition(new StringFieldDefinition("Comment", () => SME.Common.Resources.Comment,
-                255, false, truncate: true));
+                255, false));
             bankIn.AddFieldDefinition(new StringFieldDefinition("Owner", () => SME.Common.Resources.DocOwner,
-                50, false, truncate: true));
+                50, false));
             return bankIn;
         }
 
@@ -223,9 +222,9 @@ namespace QuataVik.SME.Trade.Common.Documents.Definition
             // Comment/Owner.
             bonusGroupCorrect.AddGridDefinition(partRemList);
             bonusGroupCorrect.AddFieldDefinition(new StringFieldDefinition("Comment", () => SME.Common.Resources.Comment,
-                255, false, truncate: true));
+                255, false));
             bonusGroupCorrect.AddFieldDefinition(new StringFieldDefinition("Owner", () => SME.Common.Resources.DocOwner,
-                50, false, truncate: true));
+                50, false));
             return bonusGroupCorrect;
         }
     }

@@ -1,5 +1,4 @@
 using QuataVik.SME.Common.Documents;
-using QuataVik.SME.Common.Settings;
 using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.Common.Documents.Definition;

@@ -1,7 +1,7 @@
 using System;
 using System.Text.Json;
 using QuataVik.SME.Common.Models.Caches;
-using QuataVik.SME.Trade.Common.Models.Directories.Discount;
+using static QuataVik.SME.Trade.Common.Models.Directories.Discount;
 using System.Collections.Generic;
 
 namespace QuataVik.SME.Trade.Common.Models.Caches;

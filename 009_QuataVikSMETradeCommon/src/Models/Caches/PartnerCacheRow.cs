@@ -154,7 +154,7 @@ namespace QuataVik.SME.Trade.Common.Models.Caches
             // A status code unknown to the smart enum gets the localized "unknown" text instead of
             // throwing.
             B2BStatusName = PartnerStatusInB2BSE.TryFromValue(b2bStatusCode, out PartnerStatusInB2BSE? val) ?
-				val.Caption : Resources.Unknown;
+				val.Caption : SME.Common.Resources.Unknown;
             TS = ts;
 
             SettlementAccounts = settlementAccounts;

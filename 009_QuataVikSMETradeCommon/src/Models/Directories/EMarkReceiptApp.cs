@@ -1,4 +1,3 @@
-using QuataVik.SME.Trade.Common.Models.Enums;
 
 namespace QuataVik.SME.Trade.Common.Models.Directories
 {

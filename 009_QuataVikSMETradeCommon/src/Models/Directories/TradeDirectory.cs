@@ -5,6 +5,6 @@ namespace QuataVik.SME.Trade.Common.Models.Directories;
 /// <summary>
 /// Класс DirectoryBase инкапсулирует поля и методы, общие для распространенных справочников.
 /// </summary>
-public class TradeDirectory : Directory
+public class TradeDirectory : QuataVik.SME.Common.Models.Directories.Directory
 {
 }

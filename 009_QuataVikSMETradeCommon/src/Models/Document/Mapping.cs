@@ -14,7 +14,7 @@ namespace QuataVik.SME.Trade.Common.Models.Document
         {
             switch (docType)
             {
-                case (short)TradeDocTypes.MTBill:
+                case SmartEnums.DocumentTypeSE.MTBillConst:
                     return typeof(MTBill);
                 default:
                     throw new ArgumentException("Wrong document type");

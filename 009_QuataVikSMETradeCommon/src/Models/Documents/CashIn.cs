@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using QuataVik.SME.Common.Models.InternetBank;
 using QuataVik.SME.Trade.Common.CustomTypes;
-using QuataVik.SME.Trade.Common.Params;
 
 namespace QuataVik.SME.Trade.Common.Models.Documents
 {

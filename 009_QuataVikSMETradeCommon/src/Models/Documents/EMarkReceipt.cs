@@ -1,5 +1,3 @@
-using QuataVik.SME.Common.Services.Abstract;
-using QuataVik.SME.Trade.Common.Params;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 

@@ -1,4 +1,3 @@
-using QuataVik.SME.Trade.Common.Params;
 
 namespace QuataVik.SME.Trade.Common.Models.Documents
 {

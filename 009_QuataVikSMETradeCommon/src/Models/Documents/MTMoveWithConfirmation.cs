@@ -1,4 +1,3 @@
-using QuataVik.SME.Trade.Common.Controllers;
 using QuataVik.SME.Trade.Common.Db.Entities;
 using System.Text.Json.Serialization;
 

@@ -1,7 +1,4 @@
-using QuataVik.SME.Trade.Common.Controllers;
 using QuataVik.SME.Trade.Common.Db.Entities;
-using QuataVik.SME.Trade.Common.Domain.Embedded;
-using QuataVik.SME.Trade.Common.Enums;
 using System.Text.Json.Serialization;
 
 namespace QuataVik.SME.Trade.Common.Models.Documents

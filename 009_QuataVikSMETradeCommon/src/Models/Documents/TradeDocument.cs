@@ -7,7 +7,7 @@ namespace QuataVik.SME.Trade.Common.Models.Documents;
 /// <summary>
 /// Common base for trade documents. Nullable flags keep "not set" apart from false.
 /// </summary>
-public class TradeDocument : Document
+public class TradeDocument : QuataVik.SME.Common.Models.Documents.Document
 {
     public bool? ChangingActualnessDate { get; set; }
     public bool? MakeAccTransaction { get; set; }

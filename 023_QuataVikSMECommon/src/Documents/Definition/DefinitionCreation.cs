@@ -89,7 +89,7 @@ namespace QuataVik.SME.Common.Documents.Definition
             gridDef.AddFieldDefinition(new StringFieldDefinition("ItemName", () => Resources.ExternalName, 256));
             gridDef.AddFieldDefinition(new StringFieldDefinition("UnitBrief", () => Resources.ExternalUnit, 6));
             // Marked as a total-sum column, so this field is summed across rows.
-            gridDef.AddFieldDefinition(new QuantityFieldDefinition("Volume", () => Resources.TotalVolumeInLiter, isTotalSum: true));
+            gridDef.AddFieldDefinition(new QuantityFieldDefinition("Volume", () => Resources.TotalVolumeInLiter));
             // 17 digits with 4 after the point, giving 13 integer digits.
             gridDef.AddFieldDefinition(new NumberFieldDefinition("Quantity", () => Resources.Quantity, 17, 4));
             // 18 digits with 5 after the point, giving 13 integer digits.
@@ -97,16 +97,16 @@ namespace QuataVik.SME.Common.Documents.Definition
             // 7 digits with 4 after the point, giving 3 integer digits, enough for 100.0000
             // percent.
             gridDef.AddFieldDefinition(new NumberFieldDefinition("Discount", () => Resources.DiscountPercent, 7, 4));
-            gridDef.AddFieldDefinition(new SumFieldDefinition("Sum", () => Resources.Summa, isTotalSum: true));
+            gridDef.AddFieldDefinition(new SumFieldDefinition("Sum", () => Resources.Summa));
             gridDef.AddFieldDefinition(new NumberFieldDefinition("TarePrice", () => Resources.TarePrice, 18, 5));
             // ExciseRate and VAT are declared as total-sum fields, so rates are summed along with
             // amounts.
-            gridDef.AddFieldDefinition(new SumFieldDefinition("ExciseRate", () => Resources.ExciseRate, isTotalSum: true));
+            gridDef.AddFieldDefinition(new SumFieldDefinition("ExciseRate", () => Resources.ExciseRate));
             gridDef.AddFieldDefinition(new NumberFieldDefinition("Excise", () => Resources.Excise, 16, 3));
-            gridDef.AddFieldDefinition(new SumFieldDefinition("VAT", () => Resources.VATPercent, isTotalSum: true));
-            gridDef.AddFieldDefinition(new SumFieldDefinition("SumVAT", () => Resources.SummaVAT, isTotalSum: true));
+            gridDef.AddFieldDefinition(new SumFieldDefinition("VAT", () => Resources.VATPercent));
+            gridDef.AddFieldDefinition(new SumFieldDefinition("SumVAT", () => Resources.SummaVAT));
             gridDef.AddFieldDefinition(new StringFieldDefinition("DealType", () => Resources.DealType, 1));
-            gridDef.AddFieldDefinition(new SumFieldDefinition("TotalSum", () => Resources.Total, isTotalSum: true));
+            gridDef.AddFieldDefinition(new SumFieldDefinition("TotalSum", () => Resources.Total));
             gridDef.AddFieldDefinition(new StringFieldDefinition("CPACode", () => Resources.ADGGAAClassification, 12));
             // The caption joins two resource strings with a space.
             gridDef.AddFieldDefinition(new StringFieldDefinition("CPACodeFromDirectory", () => $"{Resources.Internal} {Resources.CPAClassification}", 12));
@@ -114,8 +114,8 @@ namespace QuataVik.SME.Common.Documents.Definition
             gridDef.AddFieldDefinition(new StringFieldDefinition("RowISN", () => Resources.RowISN, 36));
 
             // Header totals are added after the grid is built, and the grid is attached last.
-            docDef.AddFieldDefinition(new SumFieldDefinition("TotalVAT", () => Resources.SummaVAT, isTotalSum: true));
-            docDef.AddFieldDefinition(new SumFieldDefinition("TotalSum", () => Resources.TotalSum, isTotalSum: true));
+            docDef.AddFieldDefinition(new SumFieldDefinition("TotalVAT", () => Resources.SummaVAT));
+            docDef.AddFieldDefinition(new SumFieldDefinition("TotalSum", () => Resources.TotalSum));
             docDef.AddGridDefinition(gridDef);
 
             return docDef;
