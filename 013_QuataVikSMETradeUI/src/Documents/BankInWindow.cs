@@ -1,7 +1,6 @@
 #region
 
 using QuataVik.SME.Client;
-using QuataVik.SME.Common.ViewSettings;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Trade.UI.Documents;
 using QuataVik.SME.Trade.Common.Models.Documents;

@@ -1,7 +1,6 @@
 using System;
 using DevExpress.Xpf.LayoutControl;
 using QuataVik.SME.Common.CustomTypes;
-using QuataVik.SME.Common.Managers.Caches;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Models.Documents;
@@ -28,7 +27,6 @@ using DevExpress.Xpf.Editors;
 using QuataVik.SME.Trade.Common.Helpers;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.Common.Models.Caches;
-using QuataVik.SME.Core.UI.DataViews.Browsers;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {

@@ -26,7 +26,6 @@ using QuataVik.SME.Core.UI.Extensions;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.PersistableObject;
 using QuataVik.SME.Core.UI.StandartWindow;
-using QuataVik.SME.Trade.Client.Caches;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Documents.Definition;
 using QuataVik.SME.Trade.Common.Models.Caches;

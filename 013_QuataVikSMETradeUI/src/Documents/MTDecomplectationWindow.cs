@@ -24,25 +24,18 @@ using QuataVik.SME.Core.UI.Enums;
 using QuataVik.SME.Core.UI.Extensions;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.PersistableObject;
-using QuataVik.SME.Core.UI.Services.Language;
 using QuataVik.SME.Core.UI.SmartEnums;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Caching.Extensions;
 using QuataVik.SME.Trade.Common.Documents.Definition;
 using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
-using QuataVik.SME.Trade.Common.Models.Filters;
-using QuataVik.SME.Trade.Common.Models.Grids;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.CustomUIElements;
-using QuataVik.SME.Trade.UI.DataProviders;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.OtherWindows;
-using QuataVik.SME.Trade.UI.PODefinitions;
-using QuataVik.SME.Trade.UI.Reports;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -57,7 +50,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
 
     [DocumentWindow((short)12)]
-    public class MTDecomplectationWindow : TradeDocumentWindow<MTDecomplectation>
+    public partial class MTDecomplectationWindow : TradeDocumentWindow<MTDecomplectation>
     {
         #region Controls
 

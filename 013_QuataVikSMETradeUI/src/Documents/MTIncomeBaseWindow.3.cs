@@ -16,8 +16,6 @@ using QuataVik.SME.Trade.UI;
 using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.DataView;
 using QuataVik.SME.Trade.UI.Documents.Goods;
-using QuataVik.SME.Trade.UI.Documents.SalesAndPurchases;
-using QuataVik.SME.Trade.UI.Documents.Transfers;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.DataProcessing;

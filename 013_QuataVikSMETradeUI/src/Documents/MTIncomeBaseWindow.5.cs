@@ -1,16 +1,13 @@
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Documents;
-using QuataVik.SME.Core.Infrastructure.ErrorHandler;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
-using QuataVik.SME.Core.UI.Controls.ContainersBindingClasses;
 using QuataVik.SME.Core.UI.PersistableObject;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.CustomUIElements;
-using QuataVik.SME.Trade.UI.CustomUIElements.TradeUIElements;
 using DevExpress.Mvvm.Native;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Grid;

@@ -5,10 +5,8 @@ using System.Windows;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Core.UI.Extensions;
-using QuataVik.SME.Trade.UI.Properties;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.PersistableObject;
-using QuataVik.SME.Trade.Common.Extensions;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.OtherWindows;
@@ -16,21 +14,18 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using System.Collections.ObjectModel;
 using QuataVik.SME.Common;
 using QuataVik.SME.Trade.UI.Helpers;
-using QuataVik.SME.Trade.UI.Helpers.TerminalHelper;
+using static QuataVik.SME.Trade.UI.Helpers.TerminalHelper;
 using System;
 using DevExpress.Xpf.Grid;
 using Ardalis.SmartEnum;
 using QuataVik.SME.Trade;
 using DevExpress.Xpf.Printing;
 using DevExpress.XtraPrinting;
-using QuataVik.SME.Trade.UI.CustomUIElements.Reports.ControlWithSave;
-using QuataVik.SME.Trade.UI.CustomUIElements.UserControls.Dependences;
 using System.Collections.Generic;
 using System.Linq;
 using QuataVik.SME.Common.Models.Exchange;
 using QuataVik.SME.Trade.Client;
 using QuataVik.SME.Trade.Common.CustomTypes;
-using QuataVik.SME.Trade.UI.CustomUIElements.UserControls.GroupColumn;
 using System.IO;
 using System.Windows.Automation;
 using System.Windows.Controls;
@@ -43,37 +38,12 @@ using NavigationControlView = DevExpress.Xpf.NavBar.NavigationControlView;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Editors.Validation.Native;
 using DevExpress.Data.Filtering;
-using QuataVik.SME.Trade.UI.Documents.MTExpense;
 using DevExpress.Xpf.Editors.Helpers;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
 	public partial class MTIncomeBaseWindow<T> : TradeDocumentWindow<T> where T : MTIncomeBase, new()
 	{
-		#region Fields
-
-		protected bool _isMTIncomeDoc;
-		protected DropDownControl _storage;
-		protected PartnerContractGroupControls _supplierContractContainer;
-		protected InfoDisplayControls _infoDisplayControls;
-
-		public DropDownControl _currCode;
-		public DropDownControl _vatType;
-		public DropDownControl _priceListType;
-		public DocumentGridControl _mtIncomeGrid;
-		protected TableView _mtIncomeTableView;
-		public ObservableCollection<MTIncomeSpecificationRow> _mtIncomeList;
-
-		protected DocumentGridColumn _lastPurchasePriceCol;
-		protected DocumentGridColumn _variancePercentCol;
-		public PopupCalcEditExt _discountPercent;
-
-		public int _maxRowId;
-		public bool ShowGoodsListWithPrices = false;
-		protected bool ShowLastPurchasePrices = false;
-
-		#endregion
-
 		#region Methods
 
 		/// <summary>

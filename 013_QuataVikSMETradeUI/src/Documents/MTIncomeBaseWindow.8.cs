@@ -12,18 +12,15 @@ using QuataVik.SME.Trade.Client;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Trade.UI.UserControls;
 using Microsoft.Win32;
 using System.Data;
 using System.ComponentModel;
 using DevExpress.Xpf.Editors;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Models.Persistence;
 using System.ServiceModel;
-using QuataVik.SME.Trade.Common.Resources;
+using static QuataVik.SME.Trade.Common.Resources;
 using DevExpress.Xpf.Editors.Popups;
 using System.Windows.Media.TextFormatting;
-using QuataVik.SME.Trade.Common.Models.Plugin;
 using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Documents

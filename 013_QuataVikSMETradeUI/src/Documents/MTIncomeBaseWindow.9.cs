@@ -1,8 +1,6 @@
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Helpers;
-using QuataVik.SME.Core.UI.XamlResources.AttachedProperties;
-using QuataVik.SME.Core.UI.XamlResources.Utils;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.CustomTypes;
 using QuataVik.SME.Common.Extensions;
@@ -11,9 +9,7 @@ using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
-using QuataVik.SME.Trade.Common.Models.Documents.Params;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.Common.Settings;
 
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.OtherWindows;
@@ -27,8 +23,6 @@ using DevExpress.Xpf.Grid;
 using System;
 using System.Windows;
 using System.Linq;
-using QuataVik.SME.Trade.Common.Settings.Clients.PriceClients;
-using QuataVik.SME.Common.Settings;
 
 using EntrySettings = QuataVik.SME.Core.UI.Settings;
 using Parameters = QuataVik.SME.Trade.Common.Parameters;

@@ -16,7 +16,6 @@ using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Trade.Common.Constants;
-using QuataVik.SME.Trade.Common.Models.SpecialTypes;
 using QuataVik.SME.Trade.Common.Documents;
 using System.Collections.ObjectModel;
 using QuataVik.SME.Common.Constants;

@@ -7,40 +7,21 @@ using DevExpress.Utils;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Core.Native;
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.ExtensionMethods.Documents;
-using QuataVik.SME.Common.ExtensionMethods.EnumerableExtension;
 using QuataVik.SME.Common.PersistableObject;
-using QuataVik.SME.Common.Types;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
-using QuataVik.SME.Core.UI.EventArgs;
-using QuataVik.SME.Core.UI.ExtensionMethods.Controls;
 using QuataVik.SME.Core.UI.HelpClasses;
 using QuataVik.SME.Core.UI.PersistableObject;
-using QuataVik.SME.Core.UI.Resources;
-using QuataVik.SME.Core.UI.VisualComponents.Dialogs;
-using QuataVik.SME.Core.UI.VisualComponents.Dialogs.ExtendedMessageBoxDialog;
-using QuataVik.SME.Trade.Client.EventArgs;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Document;
 using QuataVik.SME.Trade.Common.Models.Documents;
-using QuataVik.SME.Trade.Common.Models.Item;
-using QuataVik.SME.Trade.Common.Models.Settings;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.PersistableObject;
-using QuataVik.SME.Trade.Common.PersistentObject;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.Common.WebApiNet.Models.Common;
-using QuataVik.SME.Trade.Common.WebApiNet.DTOs.Avail;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
-using QuataVik.SME.Trade.UI.DocumentLoaders;
 using QuataVik.SME.Trade.UI.DropDown;
-using QuataVik.SME.Trade.UI.HelpClasses;
-using QuataVik.SME.Trade.UI.SearchMode;
-using QuataVik.SME.Trade.UI.SearchMode.SearchModes.Item.GoodsAndServices;
-using QuataVik.SME.Trade.UI.SearchMode.SearchModes.Item.ItemAvailableAndTurnover;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
@@ -49,7 +30,6 @@ using QuataVik.SME.Core.UI.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
-    [DocumentWindow((short)19)]
     public partial class MTIncomeImportWindow : TradeDocumentWindow<MTIncomeImport>
     {
         protected override void ConstructUI()

@@ -11,7 +11,7 @@ using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.CustomUIElements;
-using QuataVik.SME.Trade.UI.CustomUIElements.ActualQuantitiesCheck;
+using static QuataVik.SME.Trade.UI.CustomUIElements.ActualQuantitiesCheck;
 using QuataVik.SME.Trade.UI.DataView;
 using QuataVik.SME.Trade.UI.DropDown;
 using static QuataVik.SME.Trade.UI.Helpers.DocumentHelpers;

@@ -14,7 +14,6 @@ using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Extensions;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Parameters;

@@ -9,7 +9,6 @@ using QuataVik.SME.Trade.Common.Documents.Definition;
 using QuataVik.SME.Trade.Common.Helpers;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Parameters;
-using QuataVik.SME.Trade.UI.Controls;
 using CommunityToolkit.Mvvm.ComponentModel;
 using DevExpress.Xpf.Editors;
 using System;

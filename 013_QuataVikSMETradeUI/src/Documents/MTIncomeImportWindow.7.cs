@@ -5,7 +5,6 @@ using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
-using QuataVik.SME.Trade.Common.Settings;
 using QuataVik.SME.Trade.UI.CustomUIElements;
 using DevExpress.Data.Extensions;
 using CommonResources = QuataVik.SME.Common.Resources;

@@ -18,9 +18,7 @@ using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.PersistableObject;
 using QuataVik.SME.Core.UI.Services;
 using QuataVik.SME.Core.UI.SmartEnums;
-using QuataVik.SME.Core.UI.Validators;
 using QuataVik.SME.Trade.Client;
-using QuataVik.SME.Trade.Client.Types;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Documents;
 using QuataVik.SME.Trade.Common.Documents.Definition;
@@ -59,7 +57,7 @@ using Resources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 [DocumentWindow(24)]
-public class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
+public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
 {
     public DropDownControl _storage;
     TextEditExt _barCode;

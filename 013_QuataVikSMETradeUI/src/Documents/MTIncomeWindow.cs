@@ -6,7 +6,7 @@ using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.CustomUIElements;
-using QuataVik.SME.Trade.UI.CustomUIElements.ActualQuantitiesCheck;
+using static QuataVik.SME.Trade.UI.CustomUIElements.ActualQuantitiesCheck;
 using QuataVik.SME.Trade.UI.Helpers;
 using System.Windows;
 

@@ -1,5 +1,4 @@
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Abstraction;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Caches;
@@ -21,7 +20,7 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
-using QuataVik.SME.Trade.UI.Helpers.TerminalHelper;
+using static QuataVik.SME.Trade.UI.Helpers.TerminalHelper;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;

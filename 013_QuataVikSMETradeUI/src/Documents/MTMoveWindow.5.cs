@@ -6,7 +6,6 @@ using QuataVik.SME.Core.UI.PersistableObject;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
-using QuataVik.SME.Trade.Common.Models.DocumentsSpecificationRows;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using DevExpress.Xpf.Bars;
 using System;

@@ -1,25 +1,16 @@
 #pragma warning disable CA1845, CA1863, IDE0005
 #region Using
 
-using QuataVik.SME.BasisOrganizations.Common.Resources;
 using QuataVik.SME.Client;
-using QuataVik.SME.Common.DataViews;
 using QuataVik.SME.Common.Exceptions;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Models.Documents;
-using QuataVik.SME.Core.Client.Data;
-using QuataVik.SME.Core.UI.Bars;
 using QuataVik.SME.Core.UI.Caches;
-using QuataVik.SME.Core.UI.CustomUIElements;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Helpers;
-using QuataVik.SME.Core.UI.Models;
-using QuataVik.SME.Core.UI.Settings;
-using QuataVik.SME.Core.UI.Settings.CommonParam;
 using QuataVik.SME.Trade.Client;
-using QuataVik.SME.Trade.Client.Caches;
 using QuataVik.SME.Trade.Client.Data.DropDowns;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;
@@ -27,10 +18,10 @@ using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Parameters;
-using QuataVik.SME.Trade.Common.Resources;
+using static QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.CustomUIElements;
-using QuataVik.SME.Trade.UI.CustomUIElements.ActualQuantitiesCheck;
+using static QuataVik.SME.Trade.UI.CustomUIElements.ActualQuantitiesCheck;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.OtherWindows;

@@ -11,22 +11,17 @@ using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Enums;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Routes;
-using QuataVik.SME.Trade.Common.Models.Barcodes;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.UI.Documents.Printing;
 using QuataVik.SME.Trade.UI.Helpers;
-using QuataVik.SME.Trade.UI.Validation;
-using QuataVik.SME.Trade.UI.Windows;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
 using Microsoft.Extensions.DependencyInjection;
-using ReportSettingsKey = QuataVik.SME.Common.Constants.SettingsKey.Report;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {

@@ -9,7 +9,6 @@ using QuataVik.SME.Trade.Client;
 using QuataVik.SME.Trade.Client.Data.DropDowns;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
-using QuataVik.SME.Trade.Common.Models.NonDocuments;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Xpf.Editors;

@@ -2,14 +2,8 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.Exceptions;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Documents;
-using QuataVik.SME.Common.Models.Other;
-using QuataVik.SME.Common.Models.Requests;
-using QuataVik.SME.Common.Models.Responses;
 using QuataVik.SME.Common.PersistableObject;
-using QuataVik.SME.Common.Services.Document;
-using QuataVik.SME.Common.Settings;
 using QuataVik.SME.Core.UI.Controls;
-using QuataVik.SME.Core.UI.Controls.Windows.Dialogs;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Trade.Common.Documents;
 using QuataVik.SME.Trade.Common.Documents.Definition;
@@ -17,7 +11,6 @@ using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Models.Other;
 using QuataVik.SME.Trade.UI.CustomUIElements;
-using QuataVik.SME.Trade.UI.CustomUIElements.Grids;
 using DevExpress.Data.Extensions;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Core.Native;
@@ -31,7 +24,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
-using QuataVik.SME.Common.Extensions.ExceptionHandling;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {

@@ -4,7 +4,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Windows;
 using QuataVik.ECRConnector;
-using QuataVik.ECRConnector.Utilities;
+using static QuataVik.ECRConnector.Utilities;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models;
@@ -13,12 +13,10 @@ using QuataVik.SME.Common.SmartEnums;
 
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
-using QuataVik.SME.Core.UI.Controls.MultipleKeywordBar;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Enums;
 
 using QuataVik.SME.Core.UI.PersistableObject;
-using QuataVik.SME.Trade.Common.Models.Bills.ErrorInterpreter;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Parameters;

@@ -1,19 +1,9 @@
-using QuataVik.SME.Client.CallCenter;
-using QuataVik.SME.Client.Connection;
-using QuataVik.SME.Common.FillerAndSubFillerValidator;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
-using QuataVik.SME.Core.UI.DataGridBehaviors.ContextStack.Providers;
 using QuataVik.SME.Core.UI.Documents;
-using QuataVik.SME.Core.UI.Infrastructure;
-using QuataVik.SME.Core.UI.Interfaces;
-using QuataVik.SME.Core.UI.Metadata;
 using QuataVik.SME.Core.UI.Services;
-using QuataVik.SME.SimpleDialogs;
-using QuataVik.SME.Trade.Client.CashRegisterConnect;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models;
-using QuataVik.SME.Trade.Common.Models.Catalogs;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.Services;
@@ -26,7 +16,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;
-using TaxClasses;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -34,56 +23,6 @@ namespace QuataVik.SME.Trade.UI.Documents
     {
         public partial class MTRetFromCustSpecificationRow : DocumentGridRow, ISaleRow
         {
-
-            [ObservableProperty] private decimal _costPriceVAT;
-            [ObservableProperty] private decimal _currCostPrice;
-
-            /// <summary>
-            /// This field is public, unlike the other fields. The generated VATCodeForConvert
-            /// property still raises change notifications only when the value is set through the
-            /// property.
-            /// </summary>
-            [ObservableProperty]
-            public string vATCodeForConvert;
-
-            /// <summary>
-            /// The value is nullable, so a VAT state that has not been set is kept apart from an
-            /// explicit false.
-            /// </summary>
-            [ObservableProperty] private bool? vAT;
-
-            [ObservableProperty]
-            private string _dealType;
-
-            [ObservableProperty] private int baseRowID;
-            [ObservableProperty] private string _rowDescription;
-            [ObservableProperty] private bool _isStorageRequired;
-            [ObservableProperty] private bool _mDeleted;
-            [ObservableProperty] private bool _isGift;
-            [ObservableProperty] private bool _deleted;
-            [ObservableProperty] private bool gift;
-            [ObservableProperty] private DateOnly? useLife;
-            [ObservableProperty] private string country;
-            [ObservableProperty] private string producer;
-            [ObservableProperty] private string property1;
-            [ObservableProperty] private string property2;
-            [ObservableProperty] private Guid partyBase;
-            [ObservableProperty] private int partyRow;
-            [ObservableProperty] private string fullName;
-            [ObservableProperty] private string producerCaption;
-            [ObservableProperty] private string property1Caption;
-            [ObservableProperty] private string property2Caption;
-            [ObservableProperty] private decimal usedBonus;
-            [ObservableProperty] private decimal accumulatedBonus;
-            [ObservableProperty] private bool isDeleted;
-            [ObservableProperty] private string markingStatus;
-            /// <summary>
-            /// Replacing the whole set raises a change notification. Adding to or removing from the
-            /// existing set does not.
-            /// </summary>
-            [ObservableProperty] private HashSet<string> markingList;
-            [ObservableProperty] private bool? isPartySelected;
-            [ObservableProperty] private bool isRowMarkable;
             #region Property-полєй по яким треба скидати ForceValidationBit при ReCacheRow()
             /// <summary>
             /// Each handler here runs after its generated property setter stores a changed value,

@@ -1,18 +1,15 @@
-using QuataVik.ECRConnector.MessageProcessing.FiscalChekWithMoney;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.CustomTypes;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.Common;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Enums;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
-using QuataVik.SME.Trade.UI.Common;
 using DevExpress.Xpf.Layout.Core;
 using DevExpress.Xpf.Docking;
 using System;
@@ -28,10 +25,7 @@ using Microsoft.Win32;
 using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Grid.Themes;
-using QuataVik.SME.Trade.UI.Controls;
-using QuataVik.SME.Trade.Common.Interfaces;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Client.Configuration;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {

@@ -1,6 +1,5 @@
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Documents;
-using QuataVik.SME.Trade.UI.WindowClasses;
 using System;
 using System.Windows;
 using QuataVik.SME.Trade.UI.DropDown;
@@ -20,7 +19,6 @@ using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Common.Models.SmartEnums;
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.BusinessTypes;
 using QuataVik.SME.Trade.Common;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 

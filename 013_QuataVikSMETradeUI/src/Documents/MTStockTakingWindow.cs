@@ -14,7 +14,6 @@ using QuataVik.SME.Core.UI.SmartEnums;
 using QuataVik.SME.Trade.Client;
 using QuataVik.SME.Trade.Client.Data;
 using QuataVik.SME.Trade.Client.Data.Reports;
-using QuataVik.SME.Trade.Client.Extensions;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Trade.Common.Models.Caches;

@@ -12,7 +12,6 @@ using QuataVik.SME.Core.UI.Enums;
 using QuataVik.SME.Core.UI.Extensions;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.PersistableObject;
-using QuataVik.SME.Core.UI.Reports;
 using QuataVik.SME.Trade.Client.Routes;
 using QuataVik.SME.Trade.Common.Helpers;
 using QuataVik.SME.Trade.Common.Models.Caches;

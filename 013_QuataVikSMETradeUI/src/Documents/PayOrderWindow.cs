@@ -16,7 +16,6 @@ using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
-using QuataVik.SME.Trade.UI.Kettle.DataSourceProviders;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Trade.Common.PersistableObject;
 using QuataVik.SME.Common.Constants;

@@ -1,8 +1,5 @@
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.Attributes;
-using QuataVik.SME.Core.UI.Base;
-using QuataVik.SME.Core.UI.Commands;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.PersistableObject;
 using QuataVik.SME.Trade.Client;

@@ -3,29 +3,17 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Documents;
-using QuataVik.SME.Core.UI.ExceptionHandling;
-using QuataVik.SME.Core.UI.Reports;
-using QuataVik.SME.Core.UI.Storage.Serialization;
-using QuataVik.SME.Core.UI.Utilities;
-using QuataVik.SME.Core.UI.ViewModels.Lookups;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Definition;
 using QuataVik.SME.Trade.Common.Documents;
 using QuataVik.SME.Trade.Common.Documents.Definition;
-using QuataVik.SME.Trade.Common.DTOs.SearchMaterials;
 using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Trade.Common.Models.Documents;
-using QuataVik.SME.Trade.Common.Models.Lookup;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.UI.ViewModels.Lookups;
-using QuataVik.SME.Trade.UI.ViewModels.MTReturnFromCustomerRows;
-using QuataVik.SME.Trade.UI.ViewModels.MTReturnFromCustomerViews;
 using QuataVik.SME.Trade.UI;
 using System.Collections.Generic;
 using System;
 using CommunityToolkit.Mvvm.ComponentModel;
-using QuataVik.SME.Trade.Common.DTOs.ItemDeclarations;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace QuataVik.SME.Trade.UI.Documents {
@@ -142,33 +130,6 @@ namespace QuataVik.SME.Trade.UI.Documents {
 					TradePropertyValidator.ValidatePropertyValue(row.Property2Caption, row.ItemCode, false, info, TradeAllDocDefinitions.MTReturnFromCustomer.Grids["MTList"].Columns["Property2Caption"]);
 				}
 			}
-
-			/// <summary>
-			/// ItemType is compared with ItemTypesSE.Goods.Value, so goods rows must store exactly
-			/// that value.
-			/// </summary>
-			[ObservableProperty] private string itemType;
-			[ObservableProperty] private string storage;
-			[ObservableProperty] private string barCode;
-			[ObservableProperty] private int itemID;
-			[ObservableProperty] private string itemCode;
-			[ObservableProperty] private string itemName;
-			[ObservableProperty] private string unitCode;
-			[ObservableProperty] private string unitBrief;
-			[ObservableProperty] private short rowNum;
-			[ObservableProperty] private int rowID;
-			[ObservableProperty] private decimal quantity;
-			[ObservableProperty] private decimal price;
-			/// <summary>
-			/// Discount equal to 100 marks a full discount and allows a zero amount.
-			/// </summary>
-			[ObservableProperty] private decimal discount;
-			[ObservableProperty] private decimal discountPrice;
-			[ObservableProperty] private decimal summa;
-			[ObservableProperty] private decimal discountSumma;
-			[ObservableProperty] private decimal beginPrice;
-			[ObservableProperty] private decimal beginSumma;
-			[ObservableProperty] private decimal costPrice;
 		}
 	}
 	#endregion

@@ -6,7 +6,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
     using System.Windows;
     using QuataVik.Arcus2Client;
     using QuataVik.ECRConnector;
-    using QuataVik.ECRConnector.Utilities;
+    using static QuataVik.ECRConnector.Utilities;
     using QuataVik.SME.Client;
     using QuataVik.SME.Common;
     using QuataVik.SME.Common.Extensions;
@@ -15,18 +15,15 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
     using QuataVik.SME.Core.UI.Controls;
     using QuataVik.SME.Core.UI.Documents;
     using QuataVik.SME.Trade.Common;
-    using QuataVik.SME.Trade.Common.Extensions;
     using QuataVik.SME.Trade.Common.Models.Caches;
     using QuataVik.SME.Trade.Common.Models.Documents;
     using QuataVik.SME.Trade.Common.Parameters;
     using QuataVik.SME.Trade.Common.SmartEnums;
     using QuataVik.SME.Trade.UI.Helpers;
     using QuataVik.SME.Trade.UI.Models;
-    using QuataVik.SME.Trade.UI.Properties;
     using DevExpress.Xpf.Editors;
     using MessageBox = QuataVik.SME.Core.UI.MessageBox;
     using static QuataVik.SME.Core.UI.Settings;
-    using static QuataVik.SME.Trade.UI.Settings;
     using static QuataVik.SME.Trade.UI.Helpers.MarkingHelpers;
 
     public partial class MTBillReturnWindow : TradeDocumentWindow<MTBillReturn>

@@ -10,54 +10,22 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
     using System.Windows.Data;
 
     using QuataVik.SME.Common;
-    using QuataVik.SME.Common.Catalogs.Users;
-    using QuataVik.SME.Common.Excel;
     using QuataVik.SME.Common.Documents;
-    using QuataVik.SME.Common.Documents.PriceLists;
-    using QuataVik.SME.Common.Documents.MTBill;
     using QuataVik.SME.Common.Extensions;
-    using QuataVik.SME.Common.Information;
-    using QuataVik.SME.Common.Logger;
     using QuataVik.SME.Common.PersistableObject;
-    using QuataVik.SME.Common.Documents.Promotions;
-    using QuataVik.SME.Client.Http;
-    using QuataVik.SME.Client.Http.Exceptions;
     using QuataVik.SME.Core.UI;
     using QuataVik.SME.Core.UI.Documents;
     using QuataVik.SME.Core.UI.PersistableObject;
     using QuataVik.SME.Core.UI.Controls;
     using QuataVik.SME.Core.UI.DataViews;
     using QuataVik.SME.Core.UI.HelpClasses;
-    using QuataVik.SME.Core.UI.MessageBoxes;
     using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
-    using QuataVik.SME.Trade.UI.Dialogs;
-    using QuataVik.SME.Trade.UI.Dialogs.Goods;
     using QuataVik.SME.Trade.UI.DropDown;
-    using QuataVik.SME.Trade.UI.InfoDisplaying;
-    using QuataVik.SME.Trade.UI.MessageBoxes;
-    using QuataVik.SME.Trade.UI.RibbonFavorites;
-    using QuataVik.SME.Trade.UI.ServiceClasses;
-    using QuataVik.SME.Trade.UI.UserSettings;
-    using QuataVik.SME.Trade.Common.Catalogs.Cashes;
-    using QuataVik.SME.Trade.Common.Catalogs.Partners;
-    using QuataVik.SME.Trade.Common.Catalogs.PriceLists;
-    using QuataVik.SME.Trade.Common.Catalogs.Storages;
     using QuataVik.SME.Trade.Common.Documents;
-    using QuataVik.SME.Trade.Common.Extensions;
-    using QuataVik.SME.Trade.Common.FiscalPrinter;
-    using QuataVik.SME.Trade.Common.HoReCa;
-    using QuataVik.SME.Trade.Common.Models.Contracts;
     using QuataVik.SME.Trade.Common.Models.Documents;
-    using QuataVik.SME.Trade.Common.Models.Documents.PriceLists;
-    using QuataVik.SME.Trade.Common.MTBillInstruments;
     using QuataVik.SME.Trade.Common.Parameters;
     using QuataVik.SME.Trade.Common.SmartEnums;
-    using QuataVik.SME.Trade.Common.TradeCache;
-    using QuataVik.SME.Trade.Common.ItemRemains;
-    using QuataVik.SME.Trade.Common.UserSettingsKeys;
-    using QuataVik.SME.Trade.Common.Documents.Tax;
     using QuataVik.ECRConnector;
-    using QuataVik.ECRConnector.Communicator;
     using DevExpress.Utils;
     using DevExpress.Xpf.Bars;
     using DevExpress.Xpf.Editors;
@@ -65,7 +33,6 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
     using DevExpress.Xpf.Editors.Helpers;
     using DevExpress.Xpf.Grid;
     using DevExpress.Xpf.LayoutControl;
-    using Severity = Common.Logger.Severity;
 
     public partial class MTBillReturnWindow : TradeDocumentWindow<MTBillReturn>
     {

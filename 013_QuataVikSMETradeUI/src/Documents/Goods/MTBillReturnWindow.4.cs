@@ -8,7 +8,6 @@ using QuataVik.SME.Common.Models.Documents;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Enums;
-using QuataVik.SME.Trade.Common.Enums;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Parameters;
@@ -16,7 +15,6 @@ using static QuataVik.SME.Core.UI.Settings;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
-[DocumentWindow(POType.MTBillReturn)]
 public partial class MTBillReturnWindow : TradeDocumentWindow<MTBillReturn>
 {
     /// <summary>

@@ -1,12 +1,11 @@
 using QuataVik.SME.Common.Models.Documents;
-using QuataVik.SME.Trade.Common.Enums.Marking;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.Helpers;
-using QuataVik.SME.Trade.UI.Helpers.TerminalHelper;
-using QuataVik.SME.Trade.UI.Helpers.MarkingHelpers;
+using static QuataVik.SME.Trade.UI.Helpers.TerminalHelper;
+using static QuataVik.SME.Trade.UI.Helpers.MarkingHelpers;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.LayoutControl;

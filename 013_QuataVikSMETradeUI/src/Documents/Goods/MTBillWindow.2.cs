@@ -14,12 +14,8 @@ using QuataVik.EMarkReceiptClient;
 using QuataVik.SME.Client;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Constants;
-using QuataVik.SME.Common.Models.CloudDataCollection;
 using QuataVik.SME.Common.PersistableObject;
-using QuataVik.SME.Common.Reports;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.Components;
-using QuataVik.SME.Core.UI.Components.InfoboxControl;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
@@ -28,24 +24,16 @@ using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.HelpClasses;
 using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client;
-using QuataVik.SME.Trade.Client.IxvotraPay;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.CustomTypes;
-using QuataVik.SME.Trade.Common.CustomTypes.Approvals;
 using QuataVik.SME.Trade.Common.Models;
-using QuataVik.SME.Trade.Common.Models.Promotions;
-using QuataVik.SME.Trade.Common.Parameters.AdditionalParameters.Discounts;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.UI.Views.ServicesSite;
 using QuataVik.TaxService.Client;
-using QuataVik.TaxService.Serialization.Models;
-using QuataVik.TaxService.Serialization.Models.SupportiveTypes;
-using QuataVik.TaxService.Serialization.Models.SupportiveTypes.Models;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Controls;
 using DevExpress.Xpf.Editors;
@@ -58,7 +46,6 @@ using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
-    [DocumentWindow(18)]
     public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
     {
         /// <summary>

@@ -8,21 +8,17 @@ using DevExpress.Mvvm.POCO;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Core.Common;
-using QuataVik.SME.Core.Common.Extensions;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Helpers;
-using QuataVik.SME.ECRConnector;
 using QuataVik.SME.Trade.Client.Routes;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
-using QuataVik.SME.Trade.UI.Messaging;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 

@@ -4,19 +4,14 @@ using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Enums;
-using QuataVik.SME.Core.UI.Windows;
 using QuataVik.SME.Trade.Client;
-using QuataVik.SME.Trade.Client.Exceptions;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.CustomTypes;
 using QuataVik.SME.Trade.Common.Helpers;
 using QuataVik.SME.Trade.Common.Models.Caches;
-using QuataVik.SME.Trade.Common.Models.Docs;
 using QuataVik.SME.Trade.Common.Models.Documents;
-using QuataVik.SME.Trade.Common.Models.Documents.Goods;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.UI.Catalogs;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.Services;
 using DevExpress.Xpf.Bars;
@@ -32,7 +27,6 @@ using System.Windows.Controls.Primitives;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
-    [DocumentWindow(18)]
     public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
     {
         /// <summary>

@@ -11,13 +11,11 @@ using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Extensions;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.CommonConst;
+using static QuataVik.SME.Trade.Common.CommonConst;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.Common.Models.Lists;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.UI.CustomUIElements;
-using QuataVik.SME.Trade.UI.Reports;
 using QuataVik.SME.Trade.UI.Services;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
@@ -28,8 +26,6 @@ using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Layout.Core;
 using DevExpress.Xpf.Ribbon;
-using QuataVik.SME.Trade.UI.Import.EMark;
-using QuataVik.SME.Trade.UI.CustomUIElements.BarCodeInput;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

@@ -1,7 +1,7 @@
 using QuataVik.Arcus2Client;
-using QuataVik.ECRConnector.Utilities;
+using static QuataVik.ECRConnector.Utilities;
 using QuataVik.TorviLia;
-using QuataVik.SME.Common.Constants.Common;
+using static QuataVik.SME.Common.Constants.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Core.UI;

@@ -12,7 +12,6 @@ using DevExpress.XtraPrinting;
 using Microsoft.Win32;
 using AS = QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Trade.UI.Barcodes;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.Common.Parameters;
 using Ardalis.SmartEnum;

@@ -3,10 +3,8 @@ using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.Attributes;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Enums;
-using QuataVik.SME.Trade.Client.Attributes;
 using QuataVik.SME.Trade.Client.Data.DropDowns;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
@@ -21,7 +19,6 @@ using QuataVik.SME.Core.UI.Helpers;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
-    [DocumentWindow(DocType.MTBill)]
     public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
     {
         private void MTBillGrid_RefreshButtons(object sender, EventArgs e)

@@ -14,7 +14,6 @@ using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.UI.Documents.Common;
 using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Xpf.Editors;
 using Microsoft.Win32;

@@ -10,24 +10,20 @@ using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Core.UI.Enums;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
-using QuataVik.SME.Trade.Common.Models.Operations;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.UI.Documents.Warehouse;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.OtherWindows;
-using QuataVik.SME.Trade.UI.SurePOS;
 using DevExpress.Xpf.Grid;
 using System.Windows;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
-[DocumentWindow((short)DocTypes.MTInvoiceRetail)]
 public partial class MTInvoiceRetailWindow : MTInvoiceBaseWindow<MTInvoiceRetail>
 {
     #region Fill

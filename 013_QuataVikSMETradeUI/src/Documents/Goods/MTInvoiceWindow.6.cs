@@ -5,8 +5,6 @@ using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Documents;
-using QuataVik.SME.Core.UI.EditProjects;
-using QuataVik.SME.Core.UI.Interface;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Trade.Common.Parameters;
@@ -16,7 +14,6 @@ using DevExpress.Xpf.Grid;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.UI.Helpers;
-using QuataVik.SME.Trade.UI.HelpWindows.GoodsSelect;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
@@ -24,7 +21,6 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 	/// <summary>
 	/// Interaction logic for MTInvoiceWindow.xaml
 	/// </summary>
-	[DocumentWindow(TradeDocs.MTInvoice)]
 	public partial class MTInvoiceWindow : MTInvoiceBaseWindow<MTInvoice>
 	{
 		/// <summary>

@@ -10,15 +10,10 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Costs;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
-using QuataVik.SME.Trade.Common.Models.Documents.TradeDocuments.Goods;
 using QuataVik.SME.Trade.Common.Parameters;
-using QuataVik.SME.Trade.Common.Responses;
-using QuataVik.SME.Trade.Common.Structs;
 using QuataVik.SME.Trade.UI.DropDown;
-using QuataVik.SME.Trade.UI.Extensions;
 using QuataVik.SME.Trade.UI.Helpers;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
@@ -32,11 +27,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
     using QuataVik.SME.Core.UI.DataViews;
     using QuataVik.SME.Core.UI.Documents;
     using QuataVik.SME.Core.UI.Extensions;
-    using QuataVik.SME.Core.UI.Templates;
-    using QuataVik.SME.Trade.Common.Models.Documents.TradeDocuments;
     using QuataVik.SME.Trade.Common.SmartEnums;
-    using Common.Models.Documents.TradeDocuments.Goods.MTReturnToSupplier;
-    using Common.Validators;
 
     /// <summary>
     /// Окно документа Возврат материальных ценностей поставщику

@@ -7,10 +7,7 @@ using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Services;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Contracts.Services;
-using QuataVik.SME.Trade.Common.Contracts.Services.Documents.Dialog;
 using QuataVik.SME.Trade.Common.Documents.Definition;
-using QuataVik.SME.Trade.Common.Documents.Implementation.Goods;
 using QuataVik.SME.Trade.Common.Helpers;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Parameters;
@@ -228,7 +225,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             }
         }
 
-        public class MTReturnToSupplierFilteredSearchList : IResultList
+        public partial class MTReturnToSupplierFilteredSearchList : IResultList
         {
             private readonly MTReturnToSupplierWindow _doc;
             private readonly ObservableCollection<MTRetToSupSpecificationRow> _itemsSource;

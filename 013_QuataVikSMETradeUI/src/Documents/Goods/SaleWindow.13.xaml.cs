@@ -1,7 +1,4 @@
-using QuataVik.AppLife.WPF.AutoUpdate;
-using QuataVik.AppLife.WPF.Common;
 
-using QuataVik.ECRConnectorClient;
 
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
@@ -10,23 +7,15 @@ using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.Providers;
 using QuataVik.SME.Core.UI.SmartEnums;
 using QuataVik.SME.Trade.Client;
-using QuataVik.SME.Trade.Client.Base;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
-using QuataVik.SME.Trade.Common.Models.Caches.Interfaces;
-using QuataVik.SME.Trade.Common.Models.Markings;
-using QuataVik.SME.Trade.Common.Models.Markings.Interfaces;
-using QuataVik.SME.Trade.Common.Models.POSGoods;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.CustomUIElements;
-using QuataVik.SME.Trade.UI.CustomUIElements.Controls;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Trade.UI.Documents.Base;
 using QuataVik.SME.Trade.UI.Helpers;
-using QuataVik.SME.Trade.UI.Providers;
 using QuataVik.SME.Trade.UI.SmartEnums;
 
 using DevExpress.Xpf.Editors;

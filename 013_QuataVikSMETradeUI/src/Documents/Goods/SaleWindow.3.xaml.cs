@@ -9,18 +9,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
     using QuataVik.SME.Client;
     using QuataVik.SME.Common;
-    using QuataVik.SME.Common.CustomEventArgs;
-    using QuataVik.SME.Common.Helpers.MaterialsMarking;
-    using QuataVik.SME.Common.Interfaces;
-    using QuataVik.SME.Common.Interfaces.Dialogs;
-    using QuataVik.SME.Common.Models.Card;
     using QuataVik.SME.Common.Models.Documents;
-    using QuataVik.SME.Common.Models.ItemPacks;
     using QuataVik.SME.Core.UI;
     using QuataVik.SME.Core.UI.Enums;
-    using QuataVik.SME.Core.UI.Forms.ProviderRemark;
     using QuataVik.SME.Core.UI.Helpers;
-    using QuataVik.SME.Core.UI.Models;
     using QuataVik.SME.Trade.Client;
     using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
     using QuataVik.SME.Trade.UI.Documents.Base;
@@ -31,7 +23,6 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
     using DevExpress.Xpf.Editors;
     using DevExpress.Xpf.Grid;
     using UserControl = System.Windows.Controls.UserControl;
-    using QuataVik.SME.Client.DataServiceClient;
 
     using QuataVik.SME.Trade.Common;
     using QuataVik.SME.Trade.Common.Models;

@@ -1,7 +1,6 @@
 #region namespace
 
 using QuataVik.SME.Client.Data;
-using QuataVik.SME.Client.Data.CurrencyDataProvider;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Documents;

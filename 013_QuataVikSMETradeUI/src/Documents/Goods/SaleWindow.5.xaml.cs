@@ -10,7 +10,6 @@ using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Trade.UI.Documents.Base;
 using QuataVik.SME.Trade.UI.Helpers;
-using QuataVik.SME.Trade.UI.Helpers.CacheHelpers;
 using QuataVik.SME.Trade.UI.SmartEnums;
 using static QuataVik.SME.Core.UI.Settings;
 

@@ -1,4 +1,4 @@
-using QuataVik.ECRConnector.Utilities;
+using static QuataVik.ECRConnector.Utilities;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models;

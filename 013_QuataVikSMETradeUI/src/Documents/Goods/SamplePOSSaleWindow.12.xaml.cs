@@ -1,4 +1,4 @@
-using QuataVik.SME.Common.Constants.Common;
+using static QuataVik.SME.Common.Constants.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Documents;

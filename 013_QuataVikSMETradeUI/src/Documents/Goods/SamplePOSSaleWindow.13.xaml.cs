@@ -1,45 +1,31 @@
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Editors.Settings;
 using QuataVik.ECRConnector;
-using QuataVik.ECRConnector.Utilities;
+using static QuataVik.ECRConnector.Utilities;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Documents;
 using QuataVik.SME.Common.SmartEnums;
-using QuataVik.SME.Common.Services.PersistableObjects;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.UI.CustomUIElements.Tables;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Trade.UI.Documents.Base;
-using QuataVik.SME.Trade.UI.Exchange;
-using QuataVik.SME.Trade.UI.Exchange.Models.Request.Keeper.Tax.AddReceipt;
-using QuataVik.SME.Trade.UI.Exchange.Requests;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.Models;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using DevExpress.Xpf.Grid;
-using WindowCloseHelper = QuataVik.SME.Core.UI.Helpers.WindowCloseHelper;
 using Arcus2 = QuataVik.SME.Trade.UI.Helpers.Arcus2Helpers;
 using ASettings = QuataVik.SME.Core.UI.Settings;
 using System.Windows.Controls;
-using QuataVik.SME.Trade.UI.Documents.GoodsReturns;
-using QuataVik.SME.Trade.UI.Documents.Bonuses;
-using QuataVik.SME.Trade.UI.Documents.GoodsOut;
-using QuataVik.SME.Trade.UI.Exchange.Legacy.ConfirmClaim;
-using QuataVik.SME.Trade.UI.Helpers.EMark;
-using b2bClient = AppLife.Api.b2bClient;
-using QuataVik.SME.Trade.UI.Documents.CashInAndOut;
 
-using QuataVik.SME.Common.Models.Views;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

@@ -1,14 +1,11 @@
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Trade.Client.SmartEnums;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Documents;
 using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Trade.Common.Models.Caches;
-using QuataVik.SME.Trade.Common.Models.Responses;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.Common.Validations;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Trade.UI.CustomUIElements.Windows;
 using QuataVik.SME.Trade.UI.Documents.Base;

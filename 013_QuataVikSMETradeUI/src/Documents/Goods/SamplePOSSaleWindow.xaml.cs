@@ -4,12 +4,9 @@ using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.Core;
 using QuataVik.SME.Core.UI.HelpClasses;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.Services;
-using QuataVik.SME.Data.Models.ECRData;
-using QuataVik.SME.Framework.UI;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
@@ -17,13 +14,7 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Trade.UI.Documents.Base;
-using QuataVik.SME.Trade.UI.Documents.Goods.ClientCard;
-using QuataVik.SME.Trade.UI.Documents.Goods.GoodMoving;
-using QuataVik.SME.Trade.UI.Documents.Goods.SaleableGood;
-using QuataVik.SME.Trade.UI.Documents.POSWindows.POSWaitingListWindow;
-using QuataVik.SME.Trade.UI.Documents.UserCashCard;
 using QuataVik.SME.Trade.UI.Helpers;
-using QuataVik.SME.Trade.UI.ModernPOS;
 using QuataVik.SME.Trade.UI.SmartEnums;
 using DevExpress.DataAccess.DataFederation.Native;
 using DevExpress.Mvvm;
@@ -52,7 +43,6 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
     {
         #region Events
 
-        private delegate void RowInfoChangedEventHandler(MTBillGood row, object args);
 
         private event RowInfoChangedEventHandler RowInfoChangedEvent;
 
