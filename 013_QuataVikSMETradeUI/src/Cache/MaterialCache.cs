@@ -12,6 +12,7 @@ using System.Linq;
 using COR = QuataVik.SME.Common.Resources;
 using SCO = QuataVik.SME.Common.SmartEnums;
 using TRO = QuataVik.SME.Trade.Common.Resources;
+using QuataVik.SME.Core.UI.MetaData;
 
 namespace QuataVik.SME.Trade.UI.Cache
 {

@@ -7,6 +7,7 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Common.Exceptions;
 using Resources = QuataVik.SME.Common.Resources;
 using QuataVik.SME.Trade.Common;
+using QuataVik.SME.Core.UI.MetaData;
 
 namespace QuataVik.SME.Trade.UI.Cache;
 

@@ -5,27 +5,8 @@ using CommunityToolkit.Mvvm.DependencyInjection;
 using QuataVik.SME.Common;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
-using QuataVik.SME.Core.UI.Mvvm.ViewModel;
-using QuataVik.SME.Core.UI.Options;
-using QuataVik.SME.Core.UI.Options.Description;
 using QuataVik.SME.Core.UI.Services;
-using QuataVik.SME.Core.UI.Services.MessageBox;
-using QuataVik.SME.Core.UI.Mvvm.Collections;
-using QuataVik.SME.Core.UI.Options.Attributes;
 using QuataVik.SME.Core.UI.Documents;
-using QuataVik.SME.Core.Parameters;
-using QuataVik.SME.Trade.Client.Common;
-using QuataVik.SME.Trade.Client.Filters;
-using QuataVik.SME.Trade.Client.Gateway;
-using QuataVik.SME.Trade.Common.Common;
-using QuataVik.SME.Trade.Common.QueryParameters;
-using QuataVik.SME.Trade.Common.Util;
-using QuataVik.SME.Trade.Common.References.Entities;
-using QuataVik.SME.Trade.Common.References.QueryParameters;
-using QuataVik.SME.Trade.Common.Options;
-using QuataVik.SME.Core.UI.Mvvm.ViewModel.References;
-using QuataVik.SME.Trade.UI.Modules.MaterialValues;
-using QuataVik.SME.Trade.Client.References;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements

@@ -9,7 +9,7 @@ using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.Documents;
 using QuataVik.SME.Trade.UI.Documents.Goods;
-using QuataVik.SME.Trade.UI.Documents.MTIncomeImportWindow;
+using static QuataVik.SME.Trade.UI.Documents.MTIncomeImportWindow;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Utils;

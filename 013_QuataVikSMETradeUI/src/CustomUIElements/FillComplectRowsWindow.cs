@@ -5,12 +5,12 @@ using QuataVik.SME.Core.UI.Controls;
 using System.Collections.ObjectModel;
 using QuataVik.SME.Trade.UI.DropDown;
 using DevExpress.Xpf.Editors;
-using QuataVik.SME.Trade.UI.Documents.Goods.MTInvoiceWindow;
+using static QuataVik.SME.Trade.UI.Documents.Goods.MTInvoiceWindow;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI.DataViews;
-using QuataVik.SME.Trade.UI.Documents.Goods.MTInvoiceRetailWindow;
+using static QuataVik.SME.Trade.UI.Documents.Goods.MTInvoiceRetailWindow;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.Documents;
@@ -18,6 +18,7 @@ using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Client.Data.DropDowns;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Core.UI.PersistableObject;
+using QuataVik.SME.Trade.UI.Documents.Goods;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements
 {

@@ -17,7 +17,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Text;
-using QuataVik.SME.Trade.UI.ViewModels.EInvoice;
 using QuataVik.SME.Trade.Common.Parameters;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements

@@ -13,7 +13,6 @@ using QuataVik.SME.Trade.Common.Models.Documents;
 using System.Windows.Forms;
 using System.Drawing;
 using QuataVik.SME.Trade.Common.Parameters;
-using QuataVik.SME.Trade.UI.CustomUIElements.UserControls.Forms;
 using System.IO;
 using QuataVik.SME.Common;
 using QuataVik.SME.Trade.Common;
@@ -21,7 +20,6 @@ using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using Core = QuataVik.SME.Core;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.Common.Models.Documents.Base;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements
 {

@@ -1,11 +1,9 @@
 using System;
 using System.Windows;
 using QuataVik.SME.Common;
-using QuataVik.SME.Core.BaseObjects;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Models.MainEntities;
 using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Xpf.Editors;
 

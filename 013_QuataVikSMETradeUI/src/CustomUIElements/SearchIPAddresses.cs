@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
 using System.Windows;
-using QuataVik.ElScaleConnector.Digi;
+using static QuataVik.ElScaleConnector.Digi;
 using QuataVik.SME.Client;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models.Job;

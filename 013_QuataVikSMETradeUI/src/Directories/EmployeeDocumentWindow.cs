@@ -1,13 +1,10 @@
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models.Directories;
-using QuataVik.SME.Common.Models.Sql;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Directories;
 using QuataVik.SME.Core.UI.Extensions;
-using QuataVik.SME.Core.UI.Interfaces;
-using QuataVik.SME.Trade.Client.Reports;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Trade.Common.Models.Directories;
@@ -18,6 +15,7 @@ using DevExpress.Xpf.Ribbon;
 using System.Windows;
 using System.Windows.Controls;
 using static QuataVik.SME.Trade.UI.ResourcesTrade;
+using QuataVik.SME.Core.UI.Enums;
 
 namespace QuataVik.SME.Trade.UI.Directories
 {

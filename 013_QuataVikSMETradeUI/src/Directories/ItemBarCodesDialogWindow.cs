@@ -2,7 +2,6 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Models.Directories;
-using QuataVik.SME.Common.Models.Sql;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;

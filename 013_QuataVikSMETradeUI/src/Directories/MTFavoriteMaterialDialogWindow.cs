@@ -1,5 +1,4 @@
 using QuataVik.SME.Common.Models.Directories;
-using QuataVik.SME.Common.Models.Sql;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
@@ -12,6 +11,7 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
 using static QuataVik.SME.Trade.UI.ResourcesTrade;
+using QuataVik.SME.Trade.Common.Models.Directories;
 
 namespace QuataVik.SME.Trade.UI.Directories
 {

@@ -8,9 +8,8 @@ namespace QuataVik.SME.Trade.UI.Directories
     using QuataVik.SME.Common;
     using QuataVik.SME.Core.UI;
     using QuataVik.SME.Core.UI.Controls;
-    using QuataVik.SME.Core.UI.Data;
     using QuataVik.SME.Core.UI.Directories;
-    using QuataVik.SME.Core.UI.Settings;
+    using static QuataVik.SME.Core.UI.Settings;
     using QuataVik.SME.Core.UI.DataViews;
     using QuataVik.SME.Trade.Client.Data.Directories;
     using QuataVik.SME.Trade.Common.Models.Directories;

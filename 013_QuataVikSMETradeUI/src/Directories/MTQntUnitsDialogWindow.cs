@@ -1,6 +1,7 @@
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
+using QuataVik.SME.Trade.Common.Models.Directories;
 
 namespace QuataVik.SME.Trade.UI.Directories
 {
@@ -8,11 +9,10 @@ namespace QuataVik.SME.Trade.UI.Directories
     using QuataVik.SME.Common;
     using QuataVik.SME.Common.Models.Directories;
     using QuataVik.SME.Core.UI;
-    using QuataVik.SME.Core.UI.Common;
     using QuataVik.SME.Core.UI.Controls;
     using QuataVik.SME.Core.UI.DataViews;
     using QuataVik.SME.Core.UI.Directories;
-    using QuataVik.SME.Core.UI.Settings;
+    using static QuataVik.SME.Core.UI.Settings;
     using QuataVik.SME.Trade.Client.Data.Directories;
     using QuataVik.SME.Trade.Common.Models.Caches;
     using QuataVik.SME.Trade.Common.SmartEnums;

@@ -7,9 +7,8 @@ namespace QuataVik.SME.Trade.UI.Directories
 {
     using QuataVik.SME.Common.Models.Directories;
     using QuataVik.SME.Core.UI;
-    using QuataVik.SME.Core.UI.Data;
     using QuataVik.SME.Core.UI.Directories;
-    using QuataVik.SME.Core.UI.Settings;
+    using static QuataVik.SME.Core.UI.Settings;
     using QuataVik.SME.Core.UI.DataViews;
     using QuataVik.SME.Trade.Client.Data.Directories;
     using QuataVik.SME.Trade.Common.Models.Caches;

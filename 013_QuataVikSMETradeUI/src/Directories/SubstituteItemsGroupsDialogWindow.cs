@@ -5,6 +5,7 @@ using QuataVik.SME.Core.UI.Directories;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common.Models.Directories;
 using System.Windows;
+using QuataVik.SME.Common.PersistableObject;
 
 namespace QuataVik.SME.Trade.UI.Directories
 {

@@ -1,7 +1,6 @@
 #nullable enable
 
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.ASExceptions;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Core.UI;
@@ -18,10 +17,9 @@ using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Filtering;
 using DevExpress.Xpf.LayoutControl;
 using QuataVik.ECRConnector;
-using QuataVik.ECRConnector.Utilities;
+using static QuataVik.ECRConnector.Utilities;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

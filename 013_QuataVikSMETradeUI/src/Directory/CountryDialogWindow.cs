@@ -1,9 +1,8 @@
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Directories;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Routes;
-using QuataVik.SME.Trade.Common.CompoundKeyDefinitions;
 using QuataVik.SME.Trade.Common.Models.Directories;
 
 namespace QuataVik.SME.Trade.UI.Directory

@@ -67,7 +67,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                     };
                     AddControl("DataMatrix", "", image);
                     
-                    var blueBrush = Constants.ColorsAS.Foreground.BlueBrush;
+                    var blueBrush = Core.UI.Constants.ColorsAS.Foreground.BlueBrush;
                     
                     var scanInstruction = AddTextBlock(null, Common.Resources.EMarkReceiptAddText);
                     scanInstruction.Foreground = blueBrush;

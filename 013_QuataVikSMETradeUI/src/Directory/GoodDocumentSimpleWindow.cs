@@ -34,16 +34,15 @@ using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.PersistableObject;
 using QuataVik.SME.Core.UI.Services;
 using static QuataVik.SME.Core.UI.Settings;
-using QuataVik.SME.Trade.Client.Data.Directories.MaterialDataProvider;
-using QuataVik.SME.Trade.Client.Data.Directories.OrderMinMaxDataProvider;
-using QuataVik.SME.Trade.Client.Data.Directories.PricesDataProvider;
+using static QuataVik.SME.Trade.Client.Data.Directories.OrderMinMaxDataProvider;
+using static QuataVik.SME.Trade.Client.Data.Directories.PricesDataProvider;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Directories;
 using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Directories;
 using QuataVik.SME.Trade.Common.Models.DPR;
-using QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
+using static QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.CustomUIElements;
@@ -62,11 +61,9 @@ using DevExpress.Xpf.LayoutControl;
 using DevExpress.Xpf.Ribbon;
 using DevExpress.XtraEditors.DXErrorProvider;
 using Ardalis.SmartEnum;
-using QuataVik.SME.Core.UI.DataViews.EntityDataProvider;
 
 using SR = QuataVik.SME.Trade.Common.Resources;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
-using QuataVik.SME.Core.UI.Controls.SignalR;
 
 #endregion
 

@@ -27,7 +27,7 @@ using QuataVik.SME.Core.UI.Services;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Directories;
 using QuataVik.SME.Trade.Common.Models.Caches;
-using QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
+using static QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.Helpers;

@@ -1,10 +1,7 @@
 using System.Windows;
 using DevExpress.Xpf.LayoutControl;
-using QuataVik.SME.Common.Dynamic.PersistableObject;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Models.Attributes;
-using QuataVik.SME.Common.Resources;
-using QuataVik.SME.Core.Client.Data.PersistableObjects;
+using static QuataVik.SME.Common.Resources;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
@@ -12,7 +9,7 @@ using QuataVik.SME.Core.UI.Directories;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common.Models.Directories;
-using QuataVik.SME.Trade.Common.Resources;
+using static QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DropDown;
 

@@ -1,19 +1,16 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using QuataVik.SME.Common.Dynamic.PersistableObject;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Caches;
-using QuataVik.SME.Common.Models.Logic;
-using QuataVik.SME.Common.Resources;
-using QuataVik.SME.Core.Client.Data.PersistableObjects;
+using static QuataVik.SME.Common.Resources;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Directories;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common.Models.Directories;
-using QuataVik.SME.Trade.Common.Resources;
+using static QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DropDown;
 

@@ -1,10 +1,8 @@
 using System.Windows;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.LayoutControl;
-using QuataVik.SME.Common.Dynamic.PersistableObject;
 using QuataVik.SME.Common.Models.Caches;
-using QuataVik.SME.Common.Resources;
-using QuataVik.SME.Core.Client.Data.PersistableObjects;
+using static QuataVik.SME.Common.Resources;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
@@ -12,7 +10,7 @@ using QuataVik.SME.Core.UI.Directories;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common.Models.Directories;
-using QuataVik.SME.Trade.Common.Resources;
+using static QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Trade.UI.DropDown;
 
 namespace QuataVik.SME.Trade.UI.Directory

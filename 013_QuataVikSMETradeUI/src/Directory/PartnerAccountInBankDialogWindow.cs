@@ -1,9 +1,8 @@
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Directories;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Trade.Common.Models.Enums;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.Common.Models.Directories;
 using DevExpress.Xpf.Editors;

@@ -6,7 +6,7 @@ using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Directories;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Trade.Client;
-using QuataVik.SME.Trade.Client.Data.Directories.PricesDataProvider.DataRow;
+using static QuataVik.SME.Trade.Client.Data.Directories.PricesDataProvider.DataRow;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Directories;
 using QuataVik.SME.Trade.Common.SmartEnums;

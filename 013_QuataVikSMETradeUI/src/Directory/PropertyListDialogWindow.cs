@@ -4,7 +4,7 @@ using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Directories;
 using QuataVik.SME.Trade.Client;
-using QuataVik.SME.Trade.Client.Data.Directories.PropertyListDataProvider.DataRow;
+using static QuataVik.SME.Trade.Client.Data.Directories.PropertyListDataProvider.DataRow;
 using QuataVik.SME.Trade.Common.Models.Directories;
 using QuataVik.SME.Trade.UI.DropDown;
 using System.Windows;

@@ -3,7 +3,6 @@ using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Models.Reports.Sale;
 using Resources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDown

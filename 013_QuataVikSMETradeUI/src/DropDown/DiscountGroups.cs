@@ -1,6 +1,5 @@
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.DataViews;
-using QuataVik.SME.Client.Data.Select;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common;
 using Resources = QuataVik.SME.Trade.Common.Resources;

@@ -1,7 +1,7 @@
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI.DataViews;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.UI.DropDownDataProvider;
 using System.Windows;
 using static QuataVik.SME.Trade.UI.DropDownDataProvider.ECRChecksListInsidePOSDataProvider;

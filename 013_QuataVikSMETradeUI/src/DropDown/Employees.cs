@@ -3,7 +3,7 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Core.UI.PersistableObject;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.Directories;

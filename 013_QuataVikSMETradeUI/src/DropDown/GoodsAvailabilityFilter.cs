@@ -2,7 +2,7 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Trade.Client.Data.DropDowns;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using static QuataVik.SME.Trade.Client.Data.DropDowns.GoodsAvailabilityFilter;
 
 namespace QuataVik.SME.Trade.UI.DropDown

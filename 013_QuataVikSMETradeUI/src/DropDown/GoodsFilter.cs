@@ -9,10 +9,11 @@ using QuataVik.SME.Trade.Common.Models.Directories;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.Directory;
-using QuataVik.SME.Trade.UI.DropDownDataProvider.GoodsFilterDataProvider;
+using static QuataVik.SME.Trade.UI.DropDownDataProvider.GoodsFilterDataProvider;
 using CommonResources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Core.UI;
+using QuataVik.SME.Trade.UI.DropDownDataProvider;
 
 namespace QuataVik.SME.Trade.UI.DropDown
 {

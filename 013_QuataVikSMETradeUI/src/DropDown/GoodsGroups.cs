@@ -8,10 +8,11 @@ using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Directories;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.Directory;
-using QuataVik.SME.Trade.UI.DropDownDataProvider.GoodGroupDataProvider;
+using static QuataVik.SME.Trade.UI.DropDownDataProvider.GoodGroupDataProvider;
 using CommonResources = QuataVik.SME.Trade.Common.Resources;
 using Settings = QuataVik.SME.Trade.UI.Common.Settings;
 using QuataVik.SME.Core.UI;
+using QuataVik.SME.Trade.UI.DropDownDataProvider;
 
 namespace QuataVik.SME.Trade.UI.DropDown
 {

@@ -2,9 +2,9 @@ using System;
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
-using QuataVik.SME.Trade.Client.Data.Reports.GoodsPartiesAvailibilityListByProperty1DataProvider;
+using static QuataVik.SME.Trade.Client.Data.Reports.GoodsPartiesAvailibilityListByProperty1DataProvider;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.UI.Common;
+using QuataVik.SME.Trade.Client.Data.Reports;
 
 namespace QuataVik.SME.Trade.UI.DropDown
 {

@@ -4,8 +4,9 @@ using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.UI.CustomUIElements;
-using QuataVik.SME.Trade.UI.DropDownDataProvider.IPAddressDataProvider;
+using static QuataVik.SME.Trade.UI.DropDownDataProvider.IPAddressDataProvider;
 using CommonResources = QuataVik.SME.Common.Resources;
+using QuataVik.SME.Trade.UI.DropDownDataProvider;
 
 namespace QuataVik.SME.Trade.UI.DropDown
 {

@@ -1,7 +1,8 @@
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.UI.DropDownDataProvider.MTBarCodeDataProvider;
+using static QuataVik.SME.Trade.UI.DropDownDataProvider.MTBarCodeDataProvider;
+using QuataVik.SME.Trade.UI.DropDownDataProvider;
 
 namespace QuataVik.SME.Trade.UI.DropDown;
 

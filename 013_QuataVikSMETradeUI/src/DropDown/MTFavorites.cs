@@ -1,7 +1,7 @@
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.SmartEnums;

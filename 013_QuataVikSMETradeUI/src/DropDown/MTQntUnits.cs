@@ -1,8 +1,9 @@
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
-using QuataVik.SME.Trade.UI.DropDownDataProvider.MTQntUnitDataProvider;
+using static QuataVik.SME.Trade.UI.DropDownDataProvider.MTQntUnitDataProvider;
 using QuataVik.SME.Trade.Common.SmartEnums;
+using QuataVik.SME.Trade.UI.DropDownDataProvider;
 
 namespace QuataVik.SME.Trade.UI.DropDown;
 

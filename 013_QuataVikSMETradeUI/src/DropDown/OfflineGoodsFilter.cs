@@ -1,7 +1,7 @@
 using QuataVik.SME.Trade.UI.DropDownDataProvider;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
-using QuataVik.SME.Trade.UI.DropDownDataProvider.OfflineGoodsFilterDataProvider;
+using static QuataVik.SME.Trade.UI.DropDownDataProvider.OfflineGoodsFilterDataProvider;
 
 namespace QuataVik.SME.Trade.UI.DropDown;
 

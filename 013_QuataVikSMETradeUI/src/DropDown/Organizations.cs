@@ -1,6 +1,7 @@
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
-using QuataVik.SME.Trade.UI.DropDownDataProvider.OrganizationsDataProvider;
+using static QuataVik.SME.Trade.UI.DropDownDataProvider.OrganizationsDataProvider;
+using QuataVik.SME.Trade.UI.DropDownDataProvider;
 
 namespace QuataVik.SME.Trade.UI.DropDown;
 

@@ -1,7 +1,7 @@
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.UI.DropDownDataProvider.PartnerAccountsInBankDataProvider;
+using static QuataVik.SME.Trade.UI.DropDownDataProvider.PartnerAccountsInBankDataProvider;
 
 namespace QuataVik.SME.Trade.UI.DropDown;
 

@@ -1,7 +1,7 @@
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.UI.DropDownDataProvider.PartnerGroupDataProvider;
+using static QuataVik.SME.Trade.UI.DropDownDataProvider.PartnerGroupDataProvider;
 
 namespace QuataVik.SME.Trade.UI.DropDown;
 

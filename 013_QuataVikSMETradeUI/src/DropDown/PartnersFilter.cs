@@ -8,7 +8,6 @@ using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
-using QuataVik.SME.Core.UI.UIManagers;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Directories;
@@ -18,6 +17,7 @@ using QuataVik.SME.Trade.UI.Directory;
 using QuataVik.SME.Trade.UI.DropDownDataProvider;
 using DevExpress.Xpf.Core;
 using static QuataVik.SME.Trade.UI.DropDownDataProvider.PartnersFilterDataProvider;
+using QuataVik.SME.Core.UI.Enums;
 
 namespace QuataVik.SME.Trade.UI.DropDown
 {

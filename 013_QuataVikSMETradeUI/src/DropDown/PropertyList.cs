@@ -4,7 +4,6 @@ using QuataVik.SME.Trade.UI.DropDownDataProvider;
 using QuataVik.SME.Trade.UI.Directory;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.DataViews;
-using QuataVik.SME.Core.UI.UIManagers;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.SmartEnums;

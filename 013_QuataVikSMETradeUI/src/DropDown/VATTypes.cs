@@ -1,7 +1,6 @@
 using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Common.Services;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Trade.UI.Class;
 using QuataVik.SME.Common;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Core.UI.DataViews;

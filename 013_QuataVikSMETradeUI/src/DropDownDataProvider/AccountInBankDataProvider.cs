@@ -2,12 +2,10 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Common.Services;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Trade.UI.Class;
 using System.Linq;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Common;
 using System.Collections.Generic;
-using QuataVik.SME.Common.Models.Permissions;
 
 namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 {

@@ -6,11 +6,9 @@ using QuataVik.SME.Core.UI;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.UI.Class;
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using QuataVik.SME.Common.Models.Permissions;
 
 namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 {

@@ -1,6 +1,5 @@
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Models.Data;
-using QuataVik.SME.Common.Utils;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using System;

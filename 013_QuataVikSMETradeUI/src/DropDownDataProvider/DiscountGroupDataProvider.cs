@@ -2,7 +2,6 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Trade.UI;
-using QuataVik.SME.Trade.Common.Extensions;
 using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Trade.Common.Models.Caches;
 

@@ -3,7 +3,6 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Trade.Client.Data;
-using QuataVik.SME.Trade.Client.Models.UI.Print;
 using QuataVik.SME.Trade.UI;
 
 

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Models.Data;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Data;
-using QuataVik.SME.Trade.Client.Models.UI.Print;
-using QuataVik.SME.Trade.Client.Models.UI.PrintConstructor.ConditionElements;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI;
 

@@ -1,9 +1,6 @@
 using QuataVik.SME.Client;
 using QuataVik.SME.Client.Data;
-using QuataVik.SME.Client.Query;
-using QuataVik.SME.Client.Query.Linq;
 using QuataVik.SME.Common.Models.Data;
-using QuataVik.SME.Core.ClientAPI.Data;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Trade.Client;
 using QuataVik.SME.Trade.Client.Data;

@@ -1,15 +1,10 @@
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Models.Data;
-using QuataVik.SME.Common.Models.Metadata;
-using QuataVik.SME.Common.Models.ViewModels;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.Common.Interfaces;
 using System.Collections.Generic;
-using QuataVik.SME.Common.Models.Filters;
-using QuataVik.SME.Core.ClientAPI.Data;
 using QuataVik.SME.Common;
 using QuataVik.SME.Client;
 using QuataVik.SME.Trade.UI.CustomUIElements;

@@ -1,6 +1,6 @@
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Models.Data;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.SmartEnums;

@@ -8,7 +8,6 @@ using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.ViewSettings.Mapping;
 using System.ComponentModel.DataAnnotations;
 using Resources = QuataVik.SME.Common.Resources;
 using TradeCommonResources = QuataVik.SME.Trade.Common.Resources;

@@ -6,10 +6,8 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Threading;
 using QuataVik.SME.Common.Models.Data;
-using QuataVik.SME.Common.ViewSettings.Mapping;
 using System;
 using QuataVik.SME.Common.Models.Caches;
-using QuataVik.SME.Common.ViewSettings;
 using Resources = QuataVik.SME.Common.Resources;
 using TradeCommonResources = QuataVik.SME.Trade.Common.Resources;
 

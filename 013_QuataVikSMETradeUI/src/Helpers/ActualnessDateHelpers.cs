@@ -1,6 +1,6 @@
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.Documents;

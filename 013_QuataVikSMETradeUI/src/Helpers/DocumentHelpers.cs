@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using QuataVik.Cloud.Client.PRIVIDEX;
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Constants.Common;
+using static QuataVik.SME.Common.Constants.Common;
 using QuataVik.SME.Common.Documents;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Documents;
@@ -32,7 +32,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
 using Document = QuataVik.SME.Common.Models.Documents.Document;
-using QuataVik.SME.Common.Util;
 
 namespace QuataVik.SME.Trade.UI.Helpers
 {

@@ -310,7 +310,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
         /// </summary>
         private static void CorrectDepartmentsSums<T>(ECRCheckInfo<T> printDataSource)
         {
-            if (printDataSource.ECRDepWithVAT.Type.Code != QuataVik.ECRConnector.Utilities.DepartmentTypes.WithVat.ToString())
+            if (printDataSource.ECRDepWithVAT.Type.Code != ((int)QuataVik.ECRConnector.Utilities.DepartmentTypes.WithVAT).ToString())
             {
                 printDataSource.ECRDepWithVAT.SummaVAT = Decimal.Zero;
             }

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows;
 
 using QuataVik.ElScaleConnector;
-using QuataVik.ElScaleConnector.MassaK;
+using static QuataVik.ElScaleConnector.MassaK;
 using QuataVik.SME.Client.Data.MetaData;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
@@ -114,7 +114,7 @@ public class ElScaleAndTerminalHelper
         bool doExport = true;
         // If the folder part of ExportFile does not exist, nothing is written. The message becomes
         // the path error, but it is still reported below.
-        if (!Directory.Exists(Path.GetDirectoryName(row.ExportFile)))
+        if (!System.IO.Directory.Exists(Path.GetDirectoryName(row.ExportFile)))
         {
             message = string.Format(Resources.IncorrectDirectoryPath, row.ExportFile);
             doExport = false;
@@ -125,7 +125,7 @@ public class ElScaleAndTerminalHelper
             // default file name appended, and row.ExportFile is changed to the full path. For
             // example, "C:\out\" becomes "C:\out\" plus ExportedFileName plus
             // ExportedFileExtension.
-            if (Directory.Exists(row.ExportFile) || string.IsNullOrWhiteSpace(Path.GetFileName(row.ExportFile.TrimEnd('\\'))))
+            if (System.IO.Directory.Exists(row.ExportFile) || string.IsNullOrWhiteSpace(Path.GetFileName(row.ExportFile.TrimEnd('\\'))))
                 row.ExportFile = row.ExportFile.TrimEnd('\\') + @"\" + ElScaleTypes[row.ElModel.Trim()].ExportedFileName + ElScaleTypes[row.ElModel.Trim()].ExportedFileExtension;
             // This creates an empty file so the handler can open an existing path. Close releases
             // the handle at once.
@@ -161,7 +161,7 @@ public class ElScaleAndTerminalHelper
     {
         string message = Resources.OlapExpDone;
         bool doExport = true;
-        if (!Directory.Exists(Path.GetDirectoryName(row.ExportFile)))
+        if (!System.IO.Directory.Exists(Path.GetDirectoryName(row.ExportFile)))
         {
             message = string.Format(Resources.IncorrectDirectoryPath, row.ExportFile);
             doExport = false;
@@ -169,7 +169,7 @@ public class ElScaleAndTerminalHelper
         else if (!File.Exists(row.ExportFile))
         {
             // The default terminal file name is "scanin" plus the handler's extension.
-            if (Directory.Exists(row.ExportFile) || string.IsNullOrWhiteSpace(Path.GetFileName(row.ExportFile.TrimEnd('\\'))))
+            if (System.IO.Directory.Exists(row.ExportFile) || string.IsNullOrWhiteSpace(Path.GetFileName(row.ExportFile.TrimEnd('\\'))))
                 row.ExportFile = row.ExportFile.TrimEnd('\\') + @"\scanin" + _terminalTypes[row.ElModel.Trim()].FileExtension;
             File.Create(row.ExportFile).Close();
         }

@@ -3,7 +3,6 @@ using QuataVik.SME.Common.Models.Documents;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.Core;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;

@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
-using QuataVik.SME.Common.Business.SmartEnums;
-using QuataVik.SME.Common.Tools;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Enums;
 using QuataVik.SME.Core.UI.PersistableObject;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Commands;
 using QuataVik.SME.Trade.Common.Models.Caches;
-using QuataVik.SME.Trade.Common.Models.Goods;
 using H = QuataVik.SME.Core.UI.Settings.HostingEnvironment;
 using P = QuataVik.SME.Core.UI.Settings.Persister;
 using S = QuataVik.SME.Core.UI.Settings;
@@ -22,12 +18,10 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common;
 using QuataVik.SME.Trade.Client.Data;
 using QuataVik.SME.Trade.Client.Data.Reports;
-using QuataVik.SME.Trade.Common.Models.Caches.GC;
 using QuataVik.SME.Trade.UI.DataView;
 using QuataVik.SME.Trade.UI.Documents;
 using System.Linq;
 using QuataVik.SME.Trade.Common.Parameters;
-using QuataVik.SME.Common.Dynamic;
 
 namespace QuataVik.SME.Trade.UI.Helpers
 {

@@ -11,8 +11,6 @@ using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.UI.Windows.TradeWindows;
-using QuataVik.SME.Trade.UI.Windows.TradeWindows.Documents.MaterialWindow;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,28 +1,21 @@
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Exceptions;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.Controls.Grid;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.UI.Views.Catalogs;
-using QuataVik.SME.Trade.UI.Views.TurnOversAndBalances.Panels;
-using QuataVik.SME.Trade.UI.Views.TurnOversAndBalances.Panels.Goods;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using QuataVik.SME.Trade.UI.ViewModels.Reports;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Documents;
 using QuataVik.SME.Trade.Client.Data.DropDowns;
-using QuataVik.SME.Trade.Common.Controls;
 using QuataVik.SME.Trade.Common.Models;
-using QuataVik.SME.Trade.UI.Views.Reports.Panels;
 
 namespace QuataVik.SME.Trade.UI.Helpers
 {

@@ -1,4 +1,4 @@
-using QuataVik.SME.Common.Constants.Common;
+using static QuataVik.SME.Common.Constants.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
@@ -7,8 +7,6 @@ using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using DevExpress.Xpf.Printing;
-using EndArcus2;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Printing;

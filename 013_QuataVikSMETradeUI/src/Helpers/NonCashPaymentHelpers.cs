@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
-using QuataVik.SME.Common.Constants.Common;
+using static QuataVik.SME.Common.Constants.Common;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Trade.Common.SmartEnums;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Trade.Client.TradeCacheModel;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.SmartEnums;

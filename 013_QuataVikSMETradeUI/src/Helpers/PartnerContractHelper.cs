@@ -2,7 +2,7 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Models.Directories.Partner;
+using static QuataVik.SME.Trade.Common.Models.Directories.Partner;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 

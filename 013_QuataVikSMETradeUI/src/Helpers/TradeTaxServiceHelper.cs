@@ -7,7 +7,7 @@ using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.HelpClasses;
-using QuataVik.SME.Core.UI.TaxDocumentReportViewer;
+using static QuataVik.SME.Core.UI.TaxDocumentReportViewer;
 using QuataVik.SME.Core.UI.DataViews.Reports;
 using QuataVik.SME.Client;
 using QuataVik.SME.Core.UI.DataViews;

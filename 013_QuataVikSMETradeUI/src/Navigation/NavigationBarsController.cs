@@ -42,6 +42,7 @@ using AppResources = QuataVik.SME.Common.Resources;
 using AppTradeResources = QuataVik.SME.Trade.Common.Resources;
 using ASFramework = QuataVik.SME.Core.UI;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using QuataVik.SME.Core.UI.DataViewsData;
 
 namespace QuataVik.SME.Trade.UI.Navigation;
 

@@ -3,12 +3,8 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.MetaData;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.MetaData;
-using QuataVik.SME.Trade.Common.ClientCalls.Methods;
 using QuataVik.SME.Core.UI.Navigation;
-using QuataVik.SME.Trade.Client.ClientCalls;
 
-using CLComponents;
-using QuataVik.SME.Core.Common;
 
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Client;

@@ -1,12 +1,8 @@
 using Ardalis.SmartEnum;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.MetaData;
-using QuataVik.SME.Common.Options;
 using QuataVik.SME.Core.UI.Navigation;
-using QuataVik.SME.Core.UI.Navigation.CottageTolling;
 using QuataVik.SME.Core.UI.SmartEnums;
-using QuataVik.SME.Core.UI.ViewModels.Persons;
-using QuataVik.SME.Core.UI.Views.Persons;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using Resources = QuataVik.SME.Common.Resources;

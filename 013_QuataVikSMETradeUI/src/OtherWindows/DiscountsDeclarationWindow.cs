@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using System.Xml;
-using QuataVik.SME.Client.DataExtension;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Core.UI;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Controls;
 using QuataVik.ECRConnector;
-using QuataVik.ECRConnector.Utilities;
+using static QuataVik.ECRConnector.Utilities;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
@@ -50,8 +50,8 @@ public class ECRPrintReportWindow : DialogWindow
         // filter.
         _ECRTransactionTypes = new Dictionary<string, FiscalReportTransactionTypes> {
             {"", FiscalReportTransactionTypes.NullReport},
-            {Common.Resources.CashSum, FiscalReportTransactionTypes.CheckCash},
-            {Common.Resources.PlCardSum, FiscalReportTransactionTypes.CheckCard},
+            {Common.Resources.CashSum, FiscalReportTransactionTypes.ByCash},
+            {Common.Resources.PlCardSum, FiscalReportTransactionTypes.ByCard},
         };
 
         // Touch and sample screen modes get taller buttons for finger use.

@@ -1,17 +1,13 @@
 using QuataVik.ECRConnector;
-using QuataVik.ECRConnector.Utilities;
+using static QuataVik.ECRConnector.Utilities;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Settings;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
-using QuataVik.SME.Core.UI.StorableDefaults;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Parameters;
-using QuataVik.SME.Trade.Common.TradeCache.Caches;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
-using QuataVik.SME.Trade.UI.DBDataAction;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.SmartEnums;

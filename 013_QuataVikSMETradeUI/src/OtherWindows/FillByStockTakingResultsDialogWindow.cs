@@ -1,6 +1,4 @@
-using QuataVik.SME.Common.Attributes;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Trade.Client.Models.Contracts.Information;
 using CommonResources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 

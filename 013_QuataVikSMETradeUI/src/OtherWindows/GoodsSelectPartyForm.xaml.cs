@@ -1,6 +1,5 @@
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Utils;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Trade.UI.Documents;
@@ -23,63 +22,6 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 {
     public partial class GoodsSelectPartyWindow : ThemedWindow
     {
-        #region Private vars
-        private readonly List<PartyRow> _mtExpDocSelectedPartiesList;
-        private DropDownControl _storage;
-        private PopupCalcEditExt _discountPercent;
-        private readonly DialogWindowMode _mode;
-        private readonly DateOnly _docDate;
-        private readonly string _docStorage;
-        private readonly decimal _docDiscountPercent;
-        private int _maxRowId;
-        private readonly short _docType;
-        private readonly DocumentGridControl _mtDocGrid;
-        private bool _storageRetail;
-        private readonly bool _storedInDbAndAlsoNotIsDraft;
-        private readonly bool _sourceRowIsNull;
-        private readonly bool _vatEnabled;
-        private readonly bool _useDiscount;
-        private readonly decimal _usedDiscount;
-        private readonly bool _allowChangeSalePrices;
-        private readonly bool _distrByFEFO;
-        private readonly bool _storageIncomeRetail;
-
-        #region MTMove
-        private readonly MTMoveWindow _mtMove;
-        private readonly ObservableCollection<MTMoveWindow.MTMoveSpecificationRow> _mtMoveList;
-        private readonly MTMoveWindow.MTMoveSpecificationRow _mtMoveSourceRow;
-        #endregion
-
-        #region MTMoveWithConfirmation
-        private readonly MTMoveWithConfirmationWindow _mtMoveWithConfirmation;
-        private readonly ObservableCollection<MTMoveWithConfirmationWindow.MTMoveSpecificationRow> _mtMoveWithConfirmationList;
-        private readonly MTMoveWithConfirmationWindow.MTMoveSpecificationRow _mtMoveWithConfirmationSourceRow;
-        #endregion
-
-        #region MTExpense
-        private readonly MTExpenseWindow _mtExpense;
-        private readonly ObservableCollection<MTExpenseWindow.MTExpenseSpecificationRow> _mtExpenseList;
-        private readonly MTExpenseWindow.MTExpenseSpecificationRow _mtExpenseSourceRow;
-        #endregion
-
-        #region MTComplectation
-        private readonly MTComplectationWindow _mtComplectation;
-        private readonly ObservableCollection<MTComplectationWindow.MTComplectationSpecificationRow> _mtComplectationList;
-        private readonly MTComplectationWindow.MTComplectationSpecificationRow _mtComplectationSourceRow;
-        #endregion
-
-        #region MTReturnToSupplier
-        private readonly MTReturnToSupplierWindow _mtReturnToSupplier;
-        private readonly ObservableCollection<MTReturnToSupplierWindow.MTRetToSupSpecificationRow> _mtReturnToSupplierList;
-        private readonly MTReturnToSupplierWindow.MTRetToSupSpecificationRow _mtReturnToSupplierSourceRow;
-        #endregion
-
-        private readonly string _currCode;
-        private readonly string _complectCode;
-        private readonly string _vatType;
-        private readonly string _priceListType;
-        #endregion
-
         #region Constructor
 
         /// <summary>

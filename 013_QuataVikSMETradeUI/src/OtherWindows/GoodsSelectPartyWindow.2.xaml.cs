@@ -7,7 +7,6 @@ using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.DataViews;
-using QuataVik.SME.Core.UI.DropDown;
 using QuataVik.SME.Trade.Client;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;

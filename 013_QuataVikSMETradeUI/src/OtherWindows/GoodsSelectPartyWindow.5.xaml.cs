@@ -1,16 +1,12 @@
-using QuataVik.SME.Client.AppSettingsManager;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.ViewModels;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Trade.Client.Forms.CustomEditors;
-using QuataVik.SME.Trade.Client.Routes.GoodsEngineServicesRoutes;
-using QuataVik.SME.Trade.Common.ConstantsDb;
+using static QuataVik.SME.Trade.Client.Routes.GoodsEngineServicesRoutes;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.Documents;
 using QuataVik.SME.Trade.UI.Documents.Goods;
-using QuataVik.SME.Trade.UI.Documents.MTComplectationWindow;
+using static QuataVik.SME.Trade.UI.Documents.MTComplectationWindow;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
 using System;

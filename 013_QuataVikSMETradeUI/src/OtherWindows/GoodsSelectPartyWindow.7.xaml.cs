@@ -1,7 +1,7 @@
 using QuataVik.SME.Common;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.Documents;
 using QuataVik.SME.Trade.UI.Documents.Goods;
@@ -17,9 +17,7 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Extensions;
-using QuataVik.SME.Trade.Common.Models.Documents.Invoices;
-using QuataVik.SME.Trade.Common.Models.Documents.MTMoveWithConfirmation;
-using QuataVik.SME.Trade.UI.Extensions;
+using static QuataVik.SME.Trade.Common.Models.Documents.MTMoveWithConfirmation;
 using DevExpress.Xpf.Editors.Settings;
 
 namespace QuataVik.SME.Trade.UI.OtherWindows

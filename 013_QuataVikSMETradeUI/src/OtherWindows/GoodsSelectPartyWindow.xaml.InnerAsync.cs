@@ -11,7 +11,6 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
    using QuataVik.SME.Common.Models.SmartEnums;
    using QuataVik.SME.Core.UI;
    using QuataVik.SME.Core.UI.Controls;
-   using QuataVik.SME.Core.UI.Controls.Layout;
    using QuataVik.SME.Core.UI.DataViews;
    using QuataVik.SME.Core.UI.DropDowns;
    using QuataVik.SME.Trade.Common.Models.Caches;

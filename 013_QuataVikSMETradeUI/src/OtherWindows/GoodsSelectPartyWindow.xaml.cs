@@ -1,29 +1,18 @@
-using QuataVik.SME.Common.AppSettings;
-using QuataVik.SME.Common.AppSettings.Enums;
-using QuataVik.SME.Common.AppSettings.Helpers;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Helpers;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
-using QuataVik.SME.Core.UI.DataAccess;
 using QuataVik.SME.Core.UI.Extensions;
 using QuataVik.SME.Core.UI.Helpers;
-using QuataVik.SME.Core.UI.Settings;
-using QuataVik.SME.Trade.Client.DataAccess;
-using QuataVik.SME.Trade.Client.DataAccess.Queries;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common.Constants;
-using QuataVik.SME.Trade.Common.Enums;
-using QuataVik.SME.Trade.Common.Extensions;
 using QuataVik.SME.Trade.Common.Helpers;
-using QuataVik.SME.Trade.Common.Models.Cache.Main;
 using QuataVik.SME.Trade.Common.Models.Documents;
-using QuataVik.SME.Trade.Common.Models.Documents.SpecificationRows;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.Documents;
 using QuataVik.SME.Trade.UI.Documents.Goods;
 using QuataVik.SME.Trade.UI.Helpers;
-using QuataVik.SME.Trade.UI.Services.Cache;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
 using System;
@@ -32,7 +21,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
-using QuataVik.SME.Trade.UI.Documents.Sales;
 
 namespace QuataVik.SME.Trade.UI.OtherWindows;
 

@@ -11,7 +11,6 @@ using QuataVik.SME.Trade.UI.DataView.Reports;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DataView.Directories.Goods;
 using QuataVik.SME.Client.Data;
-using QuataVik.ECRConnector.Devices.ElScales;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Client.DataProviders.Directories;
 using DevExpress.Xpf.Editors.Settings;

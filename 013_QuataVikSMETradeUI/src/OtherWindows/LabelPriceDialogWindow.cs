@@ -1,9 +1,7 @@
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.Common;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
-using QuataVik.SME.Core.UI.DocumentsManagement;
 using QuataVik.SME.Trade.Common.Models.Directories;
 using QuataVik.SME.Trade.UI.DropDown;
 using DevExpress.Xpf.Core;
@@ -55,7 +53,7 @@ public class LabelPriceDialogWindow : DialogWindow
         captionGr.Children.Add(new System.Windows.Controls.TextBlock
         {
             Text = Common.Resources.LabelPriceCalcText,
-            Foreground = Constants.ColorsAS.Foreground.BlueBrush,
+            Foreground = Core.UI.Constants.ColorsAS.Foreground.BlueBrush,
             TextWrapping = TextWrapping.Wrap,
             FontWeight = FontWeights.Thin,
             Margin = new Thickness(0, -6, 0, 0)

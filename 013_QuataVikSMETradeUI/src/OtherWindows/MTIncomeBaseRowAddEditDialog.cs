@@ -22,6 +22,7 @@ using DevExpress.Xpf.LayoutControl;
 using System;
 using System.Windows;
 using static DevExpress.Xpf.Grid.DataViewBase;
+using QuataVik.SME.Trade.Client;
 namespace QuataVik.SME.Trade.UI.OtherWindows
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using QuataVik.SME.Common.DataObjects;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Common.Printing;
@@ -10,9 +9,6 @@ using QuataVik.SME.Trade.Common.Models.PrintableElements;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.Cache;
 using QuataVik.SME.Trade.UI.Helpers;
-using QuataVik.SME.Trade.UI.Passport;
-using QuataVik.SME.Trade.Utils;
-using QuataVik.SME.Trade.Utils.Common;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.Collections.Generic;

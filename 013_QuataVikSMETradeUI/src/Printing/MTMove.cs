@@ -1,9 +1,5 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
-using QuataVik.SME.Common.Types;
-using QuataVik.SME.Core.Interfaces.Enums;
-using QuataVik.SME.Trade.Common.Enums;
-using QuataVik.SME.Trade.Interfaces.Common.Enums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {

@@ -1,7 +1,5 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
-using QuataVik.SME.Common.Types;
-using QuataVik.SME.Trade.Interfaces.Common.Enums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {

@@ -1,6 +1,4 @@
 using QuataVik.SME.Common.Printing;
-using QuataVik.SME.Common.Types;
-using QuataVik.SME.Trade.Interfaces.Common.Enums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {

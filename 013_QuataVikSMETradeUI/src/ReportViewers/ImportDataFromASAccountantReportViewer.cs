@@ -3,7 +3,7 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models.Exchange;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Report;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Trade.Common.Models.ASReport;

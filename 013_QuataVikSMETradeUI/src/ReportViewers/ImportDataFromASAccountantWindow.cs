@@ -4,7 +4,7 @@ using QuataVik.SME.Client;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models.Exchange;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.ASReport;
 using QuataVik.SME.Trade.Common.SmartEnums;

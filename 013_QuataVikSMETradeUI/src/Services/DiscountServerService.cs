@@ -8,7 +8,6 @@ using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Directories;
 using QuataVik.SME.Trade.Common.Models.Other;
-using QuataVik.SME.Trade.Common.Models.Response;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.DataViewDataProvider;

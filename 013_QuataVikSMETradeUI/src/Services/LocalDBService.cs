@@ -144,9 +144,9 @@ public class LocalDBService : ILocalDB, ILocalDBLoginInfo, ILocalDBUserAccessSer
 	{
 		// The storage folder is created first so the file can be created inside it.
 		var fileName = GetDataFile(_database); 
-		if (!Directory.Exists(Settings.LocalStoragePath))
+		if (!System.IO.Directory.Exists(Settings.LocalStoragePath))
 		{
-			Directory.CreateDirectory(Settings.LocalStoragePath);
+			System.IO.Directory.CreateDirectory(Settings.LocalStoragePath);
 		}
 		// The file check has to run before any command. The first command opens the connection,
 		// and opening it creates the file, so checking afterwards would always find it.

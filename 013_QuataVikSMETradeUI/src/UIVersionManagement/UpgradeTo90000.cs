@@ -1,11 +1,8 @@
 using System.Data.SqlTypes;
 using QuataVik.SME.Client;
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Core;
-using QuataVik.SME.Common.Reports;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.VersionManagement;
-using QuataVik.SME.Core.UI.VersionManagement.ChangeInfo;
 using QuataVik.SME.Trade.Common;
 
 namespace QuataVik.SME.Trade.UI.UIVersionManagement;

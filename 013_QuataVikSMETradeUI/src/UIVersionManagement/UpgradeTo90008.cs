@@ -2,12 +2,9 @@ using System;
 using System.Data.SqlTypes;
 using QuataVik.SME.Client;
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Core;
-using QuataVik.SME.Common.Reports;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.HelpClasses;
 using QuataVik.SME.Core.UI.VersionManagement;
-using QuataVik.SME.Core.UI.VersionManagement.ChangeInfo;
 using Microsoft.Win32;
 
 namespace QuataVik.SME.Trade.UI.UIVersionManagement;

@@ -2,11 +2,8 @@ using System.Data.SqlTypes;
 using System.IO;
 using QuataVik.SME.Client;
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Core;
-using QuataVik.SME.Common.Reports;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.VersionManagement;
-using QuataVik.SME.Core.UI.VersionManagement.ChangeInfo;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using Microsoft.Win32;
 
@@ -23,11 +20,11 @@ public class UpgradeTo90010 : UpgradeTo
     {
         // Uses the Materials enum Name, not its Value, as the folder name.
         var folderPath=Path.Combine(Settings.LocalImagesPath, ImageItemTypeSE.Materials.Name);
-        if (Directory.Exists(folderPath))
+        if (System.IO.Directory.Exists(folderPath))
         {
             // Deletes recursively with no catch, so a locked file makes this change throw. A
             // missing folder is skipped.
-            Directory.Delete(folderPath,true);
+            System.IO.Directory.Delete(folderPath,true);
         }
     }
 }

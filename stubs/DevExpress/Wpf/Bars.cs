@@ -5,13 +5,19 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using System.Windows.Markup;
 using DevExpress.Xpf.Editors.Settings;
 
 namespace DevExpress.Xpf.Bars
 {
     /// <summary>What a bar, menu, ribbon group or status bar holds: items and links to items.</summary>
-    public interface IBarItem { }
+    public interface IBarItem
+    {
+        string Name { get; set; }
+        object Tag { get; set; }
+        bool IsVisible { get; set; }
+    }
 
     public class BarItemCollection : ObservableCollection<IBarItem> { }
 
@@ -24,35 +30,135 @@ namespace DevExpress.Xpf.Bars
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
-    public abstract class BarItem : FrameworkContentElement, IBarItem
+    public enum BarItemMergeType { Default, Add, AddSeparator, Append, Copy, Replace, Remove, MergeItems, Merge, MergeWithSameItem, Root }
+
+    public enum BarItemAlignment { Default, Near, Far }
+
+    public enum BarItemAutoSizeMode { None, Content, Fill, MinWidth }
+
+    public enum GlyphSize { Default, Small, Large, Custom }
+
+    /// <summary>The tooltip of a bar item: its header and content items.</summary>
+    public class SuperTip
+    {
+        public ObservableCollection<SuperTipItemBase> Items { get; } = new ObservableCollection<SuperTipItemBase>();
+    }
+
+    public abstract class SuperTipItemBase
     {
         public object Content { get; set; }
-        public object Glyph { get; set; }
-        public bool IsEnabled { get; set; } = true;
-        public event ItemClickEventHandler ItemClick;
     }
 
-    public class BarButtonItem : BarItem { }
+    public class SuperTipHeaderItem : SuperTipItemBase { }
 
-    public class BarCheckItem : BarItem
+    public class SuperTipItem : SuperTipItemBase { }
+
+    public abstract class BarItem : FrameworkContentElement, IBarItem
     {
-        public bool? IsChecked { get; set; } = false;
+        public static readonly DependencyProperty GlyphProperty =
+            DependencyProperty.Register(nameof(Glyph), typeof(object), typeof(BarItem));
+        public static readonly DependencyProperty LargeGlyphProperty =
+            DependencyProperty.Register(nameof(LargeGlyph), typeof(object), typeof(BarItem));
+        public static readonly DependencyProperty IsVisibleProperty =
+            DependencyProperty.Register(nameof(IsVisible), typeof(bool), typeof(BarItem), new FrameworkPropertyMetadata(true));
+
+        public object Content { get; set; }
+        public DataTemplate ContentTemplate { get; set; }
+        public object Glyph { get => GetValue(GlyphProperty); set => SetValue(GlyphProperty, value); }
+        public object LargeGlyph { get => GetValue(LargeGlyphProperty); set => SetValue(LargeGlyphProperty, value); }
+        public KeyGesture KeyGesture { get; set; }
+        public ICommand Command { get; set; }
+        public string CategoryName { get; set; }
+        public object Hint { get; set; }
+        public SuperTip SuperTip { get; set; }
+        public BarItemMergeType MergeType { get; set; }
+        public bool IsEnabled { get; set; } = true;
+        public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
+        public event ItemClickEventHandler ItemClick;
+
+        /// <summary>A new link to this item, for a menu, group or toolbar.</summary>
+        public virtual BarItemLink CreateLink() => new BarButtonItemLink { Item = this, BarItemName = Name };
+
+        /// <summary>Raises ItemClick as a click on the item would.</summary>
+        public void PerformClick() => ItemClick?.Invoke(this, new ItemClickEventArgs(this, null));
     }
 
-    public class BarStaticItem : BarItem { }
+    public class BarButtonItem : BarItem
+    {
+        public new BarButtonItemLink CreateLink() => new BarButtonItemLink { Item = this, BarItemName = Name };
+    }
+
+    /// <summary>A menu item that holds links to other items.</summary>
+    public class BarSubItem : BarItem
+    {
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        public BarItemCollection Items { get; } = new BarItemCollection();
+    }
+
+    public class BarCheckItem : BarButtonItem
+    {
+        private bool? _isChecked = false;
+
+        public bool IsThreeState { get; set; }
+        public bool? IsChecked
+        {
+            get => _isChecked;
+            set
+            {
+                if (_isChecked == value) return;
+                _isChecked = value;
+                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null));
+            }
+        }
+
+        public event ItemClickEventHandler CheckedChanged;
+    }
+
+    public class BarStaticItem : BarItem
+    {
+        public BarItemAlignment Alignment { get; set; }
+        public BarItemAutoSizeMode AutoSizeMode { get; set; }
+        public HorizontalAlignment ContentAlignment { get; set; }
+        public GlyphSize GlyphSize { get; set; }
+        public double ItemMinWidth { get; set; }
+        public bool ShowBorder { get; set; } = true;
+        public event ItemClickEventHandler ItemDoubleClick;
+    }
 
     public class BarEditItem : BarItem
     {
         public double EditWidth { get; set; }
+        public double EditHeight { get; set; }
         public BaseEditSettings EditSettings { get; set; }
         public object EditValue { get; set; }
     }
 
-    /// <summary>A place for the item named BarItemName.</summary>
-    public abstract class BarItemLink : FrameworkContentElement, IBarItem
+    public abstract class BarItemLinkBase : FrameworkContentElement, IBarItem
     {
+        public bool IsVisible { get; set; } = true;
         public string BarItemName { get; set; }
+        public BarItem Item { get; set; }
+        public BarItemMergeType MergeType { get; set; }
+        public int MergeOrder { get; set; }
+        public VerticalAlignment VerticalAlignment { get; set; }
+        public DevExpress.Xpf.Ribbon.RibbonItemStyles RibbonStyle { get; set; }
     }
+
+    public class BarItemLinkCollection : ObservableCollection<BarItemLinkBase>
+    {
+        /// <summary>Adds a new link to the item.</summary>
+        public BarItemLink Add(BarItem item)
+        {
+            var link = item.CreateLink();
+            Add(link);
+            return link;
+        }
+    }
+
+    public class BarItemLinkSeparator : BarItemLinkBase { }
+
+    /// <summary>A place for the item named BarItemName.</summary>
+    public abstract class BarItemLink : BarItemLinkBase { }
 
     public class BarButtonItemLink : BarItemLink { }
 
@@ -65,7 +171,26 @@ namespace DevExpress.Xpf.Bars
     /// <summary>Holds the bar items of a window part and shows its content.</summary>
     public class BarManager : ContentControl
     {
+        public static readonly DependencyProperty DXContextMenuProperty =
+            DependencyProperty.RegisterAttached("DXContextMenu", typeof(PopupMenu), typeof(BarManager));
+
+        public static readonly DependencyProperty ShowGlyphsInPopupMenusProperty =
+            DependencyProperty.RegisterAttached("ShowGlyphsInPopupMenus", typeof(bool), typeof(BarManager), new FrameworkPropertyMetadata(true));
+
         public BarItemCollection Items { get; } = new BarItemCollection();
+        public UIElement Child { get => Content as UIElement; set => Content = value; }
+        public bool AllowCustomization { get; set; } = true;
+        public bool AllowHotCustomization { get; set; } = true;
+        public bool AllowQuickCustomization { get; set; } = true;
+        public bool ShowShortcutInScreenTips { get; set; }
+
+        public event ItemClickEventHandler ItemClick;
+
+        public static void SetShowGlyphsInPopupMenus(DependencyObject element, bool value) => element.SetValue(ShowGlyphsInPopupMenusProperty, value);
+        public static bool GetShowGlyphsInPopupMenus(DependencyObject element) => (bool)element.GetValue(ShowGlyphsInPopupMenusProperty);
+
+        public static void SetDXContextMenu(UIElement element, PopupMenu menu) => element.SetValue(DXContextMenuProperty, menu);
+        public static PopupMenu GetDXContextMenu(UIElement element) => (PopupMenu)element.GetValue(DXContextMenuProperty);
     }
 
     [ContentProperty(nameof(Items))]
@@ -78,6 +203,39 @@ namespace DevExpress.Xpf.Bars
     public class PopupMenu : Control
     {
         public BarItemCollection Items { get; } = new BarItemCollection();
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        public bool IsOpen { get; set; }
+        public System.Windows.Controls.Primitives.PlacementMode Placement { get; set; }
+        public UIElement PlacementTarget { get; set; }
         public event CancelEventHandler Opening;
+
+        /// <summary>Opens the menu for the element; the stand-in only records that it is open.</summary>
+        public void ShowPopup(UIElement placementTarget)
+        {
+            PlacementTarget = placementTarget;
+            IsOpen = true;
+        }
+
+        public void ClosePopup() => IsOpen = false;
+    }
+
+    public class BarContainerControl : ContentControl
+    {
+        public Orientation Orientation { get; set; }
+    }
+
+    public class BarItemMenuHeader : BarItem
+    {
+        public bool ShowContentHeader { get; set; } = true;
+        public BarItemCollection Items { get; } = new BarItemCollection();
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+    }
+
+    public delegate void BarMergeEventHandler(object sender, BarMergeEventArgs e);
+
+    public class BarMergeEventArgs : RoutedEventArgs
+    {
+        public BarManager ChildBarManager { get; init; }
+        public bool Cancel { get; set; }
     }
 }

@@ -7,14 +7,29 @@ using System.Windows.Media;
 
 namespace DevExpress.Xpf.Core
 {
+    [Flags]
+    public enum ControlBoxButtons { None = 0, Close = 1, Minimize = 2, Maximize = 4, Default = Close | Minimize | Maximize }
+
+    public enum WindowTitleAlignment { Left, Center }
+
     public class ThemedWindow : Window
     {
         public bool ShowIcon { get; set; } = true;
+        public ControlBoxButtons ControlBoxButtonSet { get; set; } = ControlBoxButtons.Default;
+        public WindowTitleAlignment TitleAlignment { get; set; }
+        public System.Collections.ObjectModel.ObservableCollection<object> HeaderItems { get; } = new System.Collections.ObjectModel.ObservableCollection<object>();
     }
 
     public class SplashScreenWindow : Window { }
 
-    public class SimpleButton : Button { }
+    public class SimpleButton : Button
+    {
+        public ImageSource Glyph { get; set; }
+        public Dock GlyphAlignment { get; set; } = Dock.Left;
+        public double? GlyphHeight { get; set; }
+        public double? GlyphWidth { get; set; }
+        public double GlyphToContentOffset { get; set; }
+    }
 
     public class DXImage : Image { }
 
@@ -29,15 +44,64 @@ namespace DevExpress.Xpf.Core
         public DXImageExtension(string image) => Image = image;
 
         public string Image { get; set; }
+        public string ImagePath => Image;
 
-        public override object ProvideValue(IServiceProvider serviceProvider) => null;
+        public override object ProvideValue(IServiceProvider serviceProvider) => GetImageSource();
+
+        /// <summary>The image the extension names; the stand-in ships no image library.</summary>
+        protected virtual ImageSource GetImageSource() => null;
     }
 
     public class DXBorder : Border { }
 
-    public class DXTabControl : TabControl { }
+    public enum ScrollBars { None, Horizontal, Vertical, Both, Auto }
 
-    public class DXTabItem : TabItem { }
+    public class TabControlSelectionChangedEventArgs : RoutedEventArgs
+    {
+        public TabControlSelectionChangedEventArgs(int oldSelectedIndex, int newSelectedIndex) =>
+            (OldSelectedIndex, NewSelectedIndex) = (oldSelectedIndex, newSelectedIndex);
+        public int OldSelectedIndex { get; }
+        public int NewSelectedIndex { get; }
+    }
+
+    public delegate void TabControlSelectionChangedEventHandler(object sender, TabControlSelectionChangedEventArgs e);
+
+    /// <summary>A tab control; SelectedContainer is the selected tab, and SelectionChanged reports a change of it.</summary>
+    public class DXTabControl : TabControl
+    {
+        private int _lastIndex = -1;
+
+        public DXTabItem SelectedContainer
+        {
+            get => SelectedItem as DXTabItem ?? ItemContainerGenerator.ContainerFromIndex(SelectedIndex) as DXTabItem;
+            set => SelectedItem = value;
+        }
+
+        public new event TabControlSelectionChangedEventHandler SelectionChanged;
+
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            var old = _lastIndex;
+            _lastIndex = SelectedIndex;
+            SelectionChanged?.Invoke(this, new TabControlSelectionChangedEventArgs(old, SelectedIndex));
+        }
+    }
+
+    public class DropDownButton : SimpleButton
+    {
+        public object PopupContent { get; set; }
+        public Thickness ArrowPadding { get; set; }
+    }
+
+    public class SplitButton : DropDownButton { }
+
+    public class HeaderItemControl : Button { }
+
+    public class DXTabItem : TabItem
+    {
+        public DXTabControl Owner => ItemsControl.ItemsControlFromItemContainer(this) as DXTabControl;
+    }
 
     public class LoadingDecorator : Decorator
     {
@@ -52,4 +116,10 @@ namespace DevExpress.Xpf.Core
     }
 
     public class ScrollViewerBase : ScrollViewer { }
+}
+
+namespace DevExpress.Xpf.Core.Native
+{
+    /// <summary>Brushes by colour name that recolour the vector images; the stand-in recolours nothing.</summary>
+    public class WpfSvgPalette : Dictionary<string, Brush> { }
 }

@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.Xpf.Editors (not served): the editors and edit settings the project
-// names, on a BaseEdit derived from WPF's Control, each with an EditValue and its change event.
-// No templates, masks, popups or validation logic of their own; nothing is drawn.
+// names, on a BaseEdit derived from WPF's Control, each with an EditValue and its change event;
+// DoValidate runs the project's Validate handlers. No templates, masks or popups; nothing is drawn.
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Windows;
@@ -21,9 +21,70 @@ namespace DevExpress.Xpf.Editors
 
     public delegate void EditValueChangedEventHandler(object sender, EditValueChangedEventArgs e);
 
-    public enum MaskType { None, Numeric }
+    public class EditValueChangingEventArgs : RoutedEventArgs
+    {
+        public EditValueChangingEventArgs(object oldValue, object newValue) => (OldValue, NewValue) = (oldValue, newValue);
+        public object OldValue { get; }
+        public object NewValue { get; }
+        public bool IsCancel { get; set; }
+    }
 
-    public enum GlyphKind { None, DropDown, Search, Cancel }
+    public delegate void EditValueChangingEventHandler(object sender, EditValueChangingEventArgs e);
+
+    public class ValidationEventArgs : RoutedEventArgs
+    {
+        public ValidationEventArgs(RoutedEvent routedEvent, object source, object value, System.Globalization.CultureInfo culture,
+            DevExpress.Xpf.Editors.Validation.Native.UpdateEditorSource updateSource) : base(routedEvent, source) =>
+            (Value, Culture, UpdateSource) = (value, culture, updateSource);
+        public object Value { get; }
+        public System.Globalization.CultureInfo Culture { get; }
+        public DevExpress.Xpf.Editors.Validation.Native.UpdateEditorSource UpdateSource { get; }
+        public bool IsValid { get; set; } = true;
+        public object ErrorContent { get; set; }
+        public DevExpress.XtraEditors.DXErrorProvider.ErrorType ErrorType { get; set; } = DevExpress.XtraEditors.DXErrorProvider.ErrorType.Default;
+    }
+
+    public delegate void ValidationEventHandler(object sender, ValidationEventArgs e);
+
+    public class SpinEventArgs : RoutedEventArgs
+    {
+        public SpinEventArgs(bool isSpinUp) => IsSpinUp = isSpinUp;
+        public bool IsSpinUp { get; }
+    }
+
+    public class OpenPopupEventArgs : RoutedEventArgs
+    {
+        public bool Cancel { get; set; }
+    }
+
+    public enum PopupCloseMode { Normal, Cancel }
+
+    public class ClosePopupEventArgs : RoutedEventArgs
+    {
+        public ClosePopupEventArgs(PopupCloseMode closeMode, object editValue) => (CloseMode, EditValue) = (closeMode, editValue);
+        public PopupCloseMode CloseMode { get; }
+        public object EditValue { get; set; }
+    }
+
+    public class EditorEventArgs : RoutedEventArgs
+    {
+        public EditorEventArgs(BaseEdit editor) => Editor = editor;
+        public BaseEdit Editor { get; }
+    }
+
+    public enum EditMode { Standalone, InplaceActive, InplaceInactive }
+
+    public enum PostMode { Immediate, Delayed }
+
+    public enum SearchPanelParseMode { Mixed, And, Or, Exact }
+
+    public enum ShowLoadDialogOnClickMode { Default, Auto, Always, Never }
+
+    public enum ShowMenuMode { Hover, Always, Never }
+
+    public enum MaskType { None, Numeric, RegEx, DateTime, Simple }
+
+    public enum GlyphKind { None, DropDown, Search, Cancel, Apply, Next, Refresh, Reload, User, Backward, Blank, Down, Edit, Ellipsis, Find, First, Forward, Info, Last, More, Plus, Regular, Right }
 
     internal static class Property
     {
@@ -46,12 +107,42 @@ namespace DevExpress.Xpf.Editors
         public static readonly DependencyProperty ShowBorderProperty = Property.Register<BaseEdit>(nameof(ShowBorder), typeof(bool), true);
         public static readonly DependencyProperty DisplayFormatStringProperty = Property.Register<BaseEdit>(nameof(DisplayFormatString), typeof(string));
         public static readonly DependencyProperty IsPrintingModeProperty = Property.Register<BaseEdit>(nameof(IsPrintingMode), typeof(bool));
+        public static readonly DependencyProperty HasValidationErrorProperty = Property.Register<BaseEdit>(nameof(HasValidationError), typeof(bool));
+        public static readonly RoutedEvent ValidateEvent = EventManager.RegisterRoutedEvent(
+            nameof(Validate), RoutingStrategy.Direct, typeof(ValidationEventHandler), typeof(BaseEdit));
 
         public object EditValue { get => GetValue(EditValueProperty); set => SetValue(EditValueProperty, value); }
         public bool IsReadOnly { get => (bool)GetValue(IsReadOnlyProperty); set => SetValue(IsReadOnlyProperty, value); }
         public bool ShowBorder { get => (bool)GetValue(ShowBorderProperty); set => SetValue(ShowBorderProperty, value); }
         public string DisplayFormatString { get => (string)GetValue(DisplayFormatStringProperty); set => SetValue(DisplayFormatStringProperty, value); }
         public bool IsPrintingMode { get => (bool)GetValue(IsPrintingModeProperty); set => SetValue(IsPrintingModeProperty, value); }
+        public bool HasValidationError { get => (bool)GetValue(HasValidationErrorProperty); private set => SetValue(HasValidationErrorProperty, value); }
+        public object ValidationError { get; private set; }
+        public EditMode EditMode { get; set; }
+        public DevExpress.Xpf.Editors.Validation.InvalidValueBehavior InvalidValueBehavior { get; set; }
+
+        /// <summary>Selects the whole text; the stand-in has no text selection of its own.</summary>
+        public virtual void SelectAll() { }
+
+        /// <summary>The value as a check box holds it.</summary>
+        public bool? IsChecked { get => EditValue as bool?; set => EditValue = value; }
+
+        public event ValidationEventHandler Validate
+        {
+            add => AddHandler(ValidateEvent, value);
+            remove => RemoveHandler(ValidateEvent, value);
+        }
+
+        /// <summary>Runs the Validate handlers on the current value and keeps their verdict.</summary>
+        public bool DoValidate()
+        {
+            var args = new ValidationEventArgs(ValidateEvent, this, EditValue, System.Globalization.CultureInfo.CurrentCulture,
+                DevExpress.Xpf.Editors.Validation.Native.UpdateEditorSource.DoValidate);
+            RaiseEvent(args);
+            HasValidationError = !args.IsValid;
+            ValidationError = args.IsValid ? null : args.ErrorContent;
+            return args.IsValid;
+        }
 
         public event EditValueChangedEventHandler EditValueChanged
         {
@@ -77,6 +168,35 @@ namespace DevExpress.Xpf.Editors
         public static readonly DependencyProperty MaskUseAsDisplayFormatProperty = Property.Register<TextEdit>(nameof(MaskUseAsDisplayFormat), typeof(bool));
 
         public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value); }
+        public string DisplayText => Text;
+        public string NullText { get; set; }
+        public int MaxLength { get; set; }
+        public bool MaskShowPlaceHolders { get; set; } = true;
+        public int EditValuePostDelay { get; set; }
+        public PostMode EditValuePostMode { get; set; }
+
+        public void Clear() => EditValue = null;
+
+        public override void SelectAll()
+        {
+            SelectionStart = 0;
+            SelectionLength = Text.Length;
+        }
+        public int CaretIndex { get; set; }
+        public int SelectionStart { get; set; }
+        public int SelectionLength { get; set; }
+
+        /// <summary>The selected part of Text; setting it replaces that part.</summary>
+        public string SelectedText
+        {
+            get => Text.Substring(Math.Min(SelectionStart, Text.Length), Math.Min(SelectionLength, Math.Max(0, Text.Length - SelectionStart)));
+            set
+            {
+                var start = Math.Min(SelectionStart, Text.Length);
+                Text = Text.Remove(start, Math.Min(SelectionLength, Text.Length - start)).Insert(start, value ?? string.Empty);
+                SelectionLength = (value ?? string.Empty).Length;
+            }
+        }
         public bool AcceptsReturn { get => (bool)GetValue(AcceptsReturnProperty); set => SetValue(AcceptsReturnProperty, value); }
         public TextWrapping TextWrapping { get => (TextWrapping)GetValue(TextWrappingProperty); set => SetValue(TextWrappingProperty, value); }
         public ScrollBarVisibility VerticalScrollBarVisibility { get => (ScrollBarVisibility)GetValue(VerticalScrollBarVisibilityProperty); set => SetValue(VerticalScrollBarVisibilityProperty, value); }
@@ -102,6 +222,8 @@ namespace DevExpress.Xpf.Editors
     public class ButtonInfo : FrameworkContentElement
     {
         public object Content { get; set; }
+        public System.Windows.Input.ICommand Command { get; set; }
+        public object CommandParameter { get; set; }
         public GlyphKind GlyphKind { get; set; }
         public bool IsLeft { get; set; }
         public event RoutedEventHandler Click;
@@ -111,11 +233,27 @@ namespace DevExpress.Xpf.Editors
     {
         public bool AllowDefaultButton { get; set; } = true;
         public bool ShowText { get; set; } = true;
+        public bool? IsTextEditable { get; set; } = true;
         public ObservableCollection<ButtonInfo> Buttons { get; } = new ObservableCollection<ButtonInfo>();
+        public IEnumerable<ButtonInfo> RightButtons => Buttons.Where(b => !b.IsLeft);
         public event RoutedEventHandler DefaultButtonClick;
     }
 
-    public class PopupBaseEdit : ButtonEdit { }
+    public class PopupBaseEdit : ButtonEdit
+    {
+        protected override void OnPreviewKeyDown(System.Windows.Input.KeyEventArgs e)
+        {
+            BeforePreviewKeyDown(e);
+            base.OnPreviewKeyDown(e);
+        }
+
+        /// <summary>Sees a key before the editor handles it.</summary>
+        protected virtual void BeforePreviewKeyDown(System.Windows.Input.KeyEventArgs e) { }
+
+        public bool IsPopupOpen { get; private set; }
+        public void ShowPopup() => IsPopupOpen = true;
+        public void ClosePopup() => IsPopupOpen = false;
+    }
 
     public class PopupCalcEdit : PopupBaseEdit
     {
@@ -124,6 +262,8 @@ namespace DevExpress.Xpf.Editors
 
     public class SpinEdit : ButtonEdit
     {
+        public decimal? MinValue { get; set; }
+        public decimal? MaxValue { get; set; }
         public bool IsFloatValue { get; set; } = true;
         public decimal Value { get => Convert.ToDecimal(EditValue ?? 0m); set => EditValue = value; }
     }
@@ -142,8 +282,25 @@ namespace DevExpress.Xpf.Editors
         public IEnumerable ItemsSource { get => (IEnumerable)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
         public object SelectedItem { get => GetValue(SelectedItemProperty); set => SetValue(SelectedItemProperty, value); }
         public string DisplayMember { get; set; }
-        public bool IsTextEditable { get; set; } = true;
         public DataTemplate ItemTemplate { get; set; }
+        public bool ApplyItemTemplateToSelectedItem { get; set; }
+        public ObservableCollection<object> Items { get; } = new ObservableCollection<object>();
+
+        private IList<object> Choices => (ItemsSource?.Cast<object>() ?? Items).ToList();
+
+        /// <summary>The index of SelectedItem among the items; -1 when none is selected.</summary>
+        public int SelectedIndex
+        {
+            get => SelectedItem == null ? -1 : Choices.IndexOf(SelectedItem);
+            set
+            {
+                var old = SelectedIndex;
+                SelectedItem = value >= 0 && value < Choices.Count ? Choices[value] : null;
+                if (old != SelectedIndex) SelectedIndexChanged?.Invoke(this, new RoutedEventArgs());
+            }
+        }
+
+        public event RoutedEventHandler SelectedIndexChanged;
     }
 
     /// <summary>A check box editor; EditValue and IsChecked are kept equal.</summary>
@@ -180,11 +337,44 @@ namespace DevExpress.Xpf.Editors
 
     public class ToggleSwitch : System.Windows.Controls.Primitives.ToggleButton { }
 
+    /// <summary>An image editor: EditValue holds the image; no load dialog or menu opens.</summary>
+    public class ImageEdit : BaseEdit
+    {
+        public void Copy() { if (Source is System.Windows.Media.Imaging.BitmapSource bitmap) Clipboard.SetImage(bitmap); }
+        public void Paste() { if (Clipboard.ContainsImage()) Source = Clipboard.GetImage(); }
+        public ImageSource Source { get => EditValue as ImageSource; set => EditValue = value; }
+        public ShowLoadDialogOnClickMode ShowLoadDialogOnClickMode { get; set; }
+        public ShowMenuMode ShowMenuMode { get; set; }
+        public bool ShowMenu { get; set; } = true;
+        public Stretch Stretch { get; set; } = Stretch.Uniform;
+    }
+
+    public class DateEdit : PopupBaseEdit
+    {
+        public DateTime DateTime { get => EditValue is DateTime date ? date : default; set => EditValue = value; }
+    }
+
+    public class PopupColorEdit : PopupBaseEdit
+    {
+        public Color Color { get => EditValue is Color color ? color : Colors.Transparent; set => EditValue = value; }
+    }
+
+    public class SpinButtonInfo : ButtonInfo
+    {
+        public event RoutedEventHandler SpinUpClick;
+        public event RoutedEventHandler SpinDownClick;
+    }
+
     public class ListBoxEdit : BaseEdit
     {
         public static readonly DependencyProperty ItemsSourceProperty = Property.Register<ListBoxEdit>(nameof(ItemsSource), typeof(IEnumerable));
 
         public IEnumerable ItemsSource { get => (IEnumerable)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
+        public object SelectedItem { get => EditValue; set => EditValue = value; }
+        public ObservableCollection<object> SelectedItems { get; } = new ObservableCollection<object>();
+        public ObservableCollection<object> Items { get; } = new ObservableCollection<object>();
+        public string DisplayMember { get; set; }
+        public bool ShowCustomItems { get; set; }
         public SelectionMode SelectionMode { get; set; }
         public DataTemplate ItemTemplate { get; set; }
         public BaseItemsControlStyleSettings StyleSettings { get; set; }
@@ -199,6 +389,7 @@ namespace DevExpress.Xpf.Editors
 
     public class ColorEdit : BaseEdit
     {
+        public Color DefaultColor { get; set; }
         public Color Color { get => EditValue is Color color ? color : Colors.Transparent; set => EditValue = value; }
     }
 
@@ -210,17 +401,87 @@ namespace DevExpress.Xpf.Editors
         public string SearchText { get => (string)GetValue(SearchTextProperty); set => SetValue(SearchTextProperty, value); }
     }
 
+    public class HyperlinkEditRequestNavigationEventArgs : RoutedEventArgs
+    {
+        public HyperlinkEditRequestNavigationEventArgs(object value, object navigationUrl) => (Value, NavigationUrl) = (value, navigationUrl);
+        public object Value { get; }
+        public object NavigationUrl { get; }
+    }
+
     public abstract class BaseItemsControlStyleSettings : DependencyObject { }
 
-    public class CheckedListBoxEditStyleSettings : BaseItemsControlStyleSettings { }
+    public class CheckedListBoxEditStyleSettings : BaseItemsControlStyleSettings
+    {
+        /// <summary>Makes the list show check boxes and select several items.</summary>
+        public void ApplyToEdit(ListBoxEdit edit)
+        {
+            edit.StyleSettings = this;
+            edit.SelectionMode = SelectionMode.Multiple;
+        }
+    }
 }
 
 namespace DevExpress.Xpf.Editors.Settings
 {
-    /// <summary>How a grid cell or a bar item edits its value.</summary>
-    public abstract class BaseEditSettings : FrameworkContentElement { }
+    using DevExpress.Xpf.Editors;
 
-    public class TextEditSettings : BaseEditSettings { }
+    public enum EditSettingsHorizontalAlignment { Default, Left, Center, Right, Stretch }
+
+    /// <summary>How a grid cell or a bar item edits its value.</summary>
+    public abstract class BaseEditSettings : FrameworkContentElement
+    {
+        public string DisplayFormat { get; set; }
+        public EditSettingsHorizontalAlignment HorizontalContentAlignment { get; set; }
+        public bool? IsTextEditable { get; set; } = true;
+        public bool AllowNullInput { get; set; } = true;
+        public double MaxWidth { get; set; } = double.PositiveInfinity;
+    }
+
+    public class TextEditSettings : BaseEditSettings
+    {
+        public int MaxLength { get; set; }
+        public object NullValue { get; set; }
+        public string Mask { get; set; }
+        public MaskType MaskType { get; set; }
+        public TextWrapping TextWrapping { get; set; }
+    }
+
+    public class ButtonEditSettings : TextEditSettings
+    {
+        public bool AllowDefaultButton { get; set; } = true;
+        public ObservableCollection<ButtonInfo> Buttons { get; } = new ObservableCollection<ButtonInfo>();
+    }
+
+    public class CalcEditSettings : ButtonEditSettings
+    {
+        public int Precision { get; set; } = 6;
+        public bool SelectAllOnMouseUp { get; set; }
+        public bool ShowPopupIfReadOnly { get; set; } = true;
+        public bool MaskUseAsDisplayFormat { get; set; }
+        public bool AllowNullInput { get; set; }
+        public bool AllowSpinOnMouseWheel { get; set; } = true;
+        public bool ValidateOnTextInput { get; set; } = true;
+    }
+
+    public class DateEditSettings : ButtonEditSettings
+    {
+        public bool MaskUseAsDisplayFormat { get; set; }
+        public bool AllowSpinOnMouseWheel { get; set; } = true;
+        public bool ValidateOnTextInput { get; set; } = true;
+    }
+
+    public class ComboBoxEditSettings : ButtonEditSettings
+    {
+        public IEnumerable ItemsSource { get; set; }
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
+        public DataTemplate ItemTemplate { get; set; }
+    }
+
+    public class HyperlinkEditSettings : TextEditSettings
+    {
+        public event EventHandler<HyperlinkEditRequestNavigationEventArgs> RequestNavigation;
+    }
 
     public class CheckEditSettings : BaseEditSettings { }
 
@@ -235,4 +496,31 @@ namespace DevExpress.Xpf.Editors.Settings
         public double Minimum { get; set; }
         public double Maximum { get; set; } = 100;
     }
+}
+
+namespace DevExpress.Xpf.Editors.Validation.Native
+{
+    public enum UpdateEditorSource { DoValidate, EnterKeyPressed, LostFocus, TextInput, ValueChanging, ValueSaving }
+}
+
+namespace DevExpress.Xpf.Editors.Validation
+{
+    public enum InvalidValueBehavior { AllowLeaveEditor, WaitForValidValue }
+}
+
+namespace DevExpress.Xpf.Editors.DateNavigator
+{
+    public enum DateNavigatorCalendarView { Month, Year, Years, YearsRange }
+
+    public class DateNavigator : Control
+    {
+        public static readonly DependencyProperty CalendarViewProperty = DevExpress.Xpf.Editors.Property.Register<DateNavigator>("CalendarView", typeof(DateNavigatorCalendarView));
+        public static readonly DependencyProperty IsMultiSelectProperty = DevExpress.Xpf.Editors.Property.Register<DateNavigator>("IsMultiSelect", typeof(bool));
+        public static readonly DependencyProperty ShowWeekNumbersProperty = DevExpress.Xpf.Editors.Property.Register<DateNavigator>("ShowWeekNumbers", typeof(bool));
+        public static readonly DependencyProperty SelectedDatesProperty = DevExpress.Xpf.Editors.Property.Register<DateNavigator>(nameof(SelectedDates), typeof(IList<DateTime>));
+
+        public DateTime FocusedDate { get; set; }
+        public IList<DateTime> SelectedDates { get => (IList<DateTime>)GetValue(SelectedDatesProperty); set => SetValue(SelectedDatesProperty, value); }
+    }
+
 }

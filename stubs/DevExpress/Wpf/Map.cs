@@ -10,6 +10,8 @@ namespace DevExpress.Xpf.Map
     [ContentProperty(nameof(Layers))]
     public class MapControl : Control
     {
+        public CoordPoint CenterPoint { get; set; }
+        public bool ToolTipEnabled { get; set; }
         public ObservableCollection<LayerBase> Layers { get; } = new ObservableCollection<LayerBase>();
     }
 
@@ -21,9 +23,62 @@ namespace DevExpress.Xpf.Map
         public MapDataProviderBase DataProvider { get; set; }
     }
 
-    public class VectorLayer : LayerBase { }
+    public class VectorLayer : LayerBase
+    {
+        public MapItemStorage Data { get; set; }
+    }
 
     public abstract class MapDataProviderBase : FrameworkContentElement { }
 
-    public class OpenStreetMapDataProvider : MapDataProviderBase { }
+    public class MapWebRequestEventArgs : EventArgs
+    {
+        public string Referer { get; set; }
+        public string UserAgent { get; set; }
+    }
+
+    public delegate void MapWebRequestEventHandler(object sender, MapWebRequestEventArgs e);
+
+    public class OpenStreetMapDataProvider : MapDataProviderBase
+    {
+        public string TileUriTemplate { get; set; }
+        public event MapWebRequestEventHandler WebRequest;
+    }
+
+    public abstract class CoordPoint
+    {
+        public abstract double GetX();
+        public abstract double GetY();
+    }
+
+    public class GeoPoint : CoordPoint
+    {
+        public GeoPoint() { }
+        public GeoPoint(double latitude, double longitude) => (Latitude, Longitude) = (latitude, longitude);
+        public double Latitude { get; set; }
+        public double Longitude { get; set; }
+        public override double GetX() => Longitude;
+        public override double GetY() => Latitude;
+    }
+
+    public abstract class MapItem : FrameworkContentElement { }
+
+    public class MapPushpin : MapItem
+    {
+        public System.Windows.Media.Brush Brush { get; set; }
+        public CoordPoint Location { get; set; }
+        public bool CanMove { get; set; } = true;
+        public string Text { get; set; }
+        public object Information { get; set; }
+    }
+
+    public class MapItemStorage
+    {
+        public ObservableCollection<MapItem> Items { get; } = new ObservableCollection<MapItem>();
+    }
+
+    public class MapItemSelectionChangedEventArgs : EventArgs
+    {
+        public MapItemSelectionChangedEventArgs(IList<object> selection) => Selection = selection;
+        public IList<object> Selection { get; }
+    }
 }

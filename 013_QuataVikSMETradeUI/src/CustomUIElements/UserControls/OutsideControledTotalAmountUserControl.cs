@@ -1,4 +1,3 @@
-using QuataVik.SME.Trade.Common.BusinessObjects;
 using QuataVik.SME.Trade.UI.Helpers;
 using System.Windows.Controls;
 

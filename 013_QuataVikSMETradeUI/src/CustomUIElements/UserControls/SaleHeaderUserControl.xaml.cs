@@ -8,7 +8,6 @@ using System.Windows.Media;
 using static QuataVik.SME.Core.UI.Settings;
 using static QuataVik.SME.Trade.UI.Helpers.SaleWindowHelper;
 using QuataVik.SME.Trade.Common.Helpers;
-using QuataVik.SME.Common.Utility.Runtime;
 using QuataVik.SME.Common;
 using QuataVik.SME.Trade.Common;
 

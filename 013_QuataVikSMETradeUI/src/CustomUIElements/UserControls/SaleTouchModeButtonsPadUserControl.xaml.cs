@@ -1,10 +1,7 @@
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.CustomBindings;
-using QuataVik.SME.Core.UI.CustomControls;
 using QuataVik.SME.Core.UI.CustomWindowControls;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.CustomControls;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.Converters;
 using QuataVik.SME.Trade.UI.Helpers;

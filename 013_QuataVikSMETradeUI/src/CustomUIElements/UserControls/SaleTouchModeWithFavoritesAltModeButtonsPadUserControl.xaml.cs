@@ -6,7 +6,6 @@ using QuataVik.SME.Core.UI.CustomWindowControls;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Parameters;
-using QuataVik.SME.Trade.UI.CustomUIElements.UserControls.NumericTouchPad;
 using QuataVik.SME.Trade.UI.Helpers;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements.UserControls;

@@ -3,7 +3,7 @@ using QuataVik.SME.Core.UI.CustomWindowControls;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Parameters;
-using QuataVik.SME.Trade.UI.Helpers.SaleWindowHelper;
+using static QuataVik.SME.Trade.UI.Helpers.SaleWindowHelper;
 using SaleWindowHelper = QuataVik.SME.Trade.UI.Helpers.SaleWindowHelper;
 using System.Windows;
 using System.Windows.Controls;

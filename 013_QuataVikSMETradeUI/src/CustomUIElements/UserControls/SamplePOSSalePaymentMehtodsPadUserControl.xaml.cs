@@ -4,6 +4,7 @@ using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.SmartEnums;
 using System.Windows;
 using System.Windows.Controls;
+using QuataVik.SME.Core.UI.Helpers;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements.UserControls
 {

@@ -1,7 +1,6 @@
 using QuataVik.SME.Core.UI.Helpers;
-using QuataVik.SME.Trade.Common.Extensions;
-using QuataVik.SME.Trade.Common.Models.Documents.MTInvoiceBase;
-using QuataVik.SME.Trade.UI.Helpers.SaleWindowHelper;
+using static QuataVik.SME.Trade.Common.Models.Documents.MTInvoiceBase;
+using static QuataVik.SME.Trade.UI.Helpers.SaleWindowHelper;
 using SaleWindowHelper = QuataVik.SME.Trade.UI.Helpers.SaleWindowHelper;
 using System.Windows;
 using System.Windows.Controls;

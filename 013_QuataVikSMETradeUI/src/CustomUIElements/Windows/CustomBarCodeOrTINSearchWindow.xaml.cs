@@ -112,7 +112,7 @@ public partial class CustomBarCodeOrTINSearchWindow : ThemedWindow
 		{
 			// Escape cancels with DialogResult false; setting DialogResult also closes a modal
 			// dialog.
-			if (Constants.HotKeys.Single.Escape.Matches(this, e))
+			if (Core.UI.Constants.HotKeys.Single.Escape.Matches(this, e))
 			{
 				DialogResult = false;
 				e.Handled = true;

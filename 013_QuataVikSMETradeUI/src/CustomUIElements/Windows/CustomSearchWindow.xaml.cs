@@ -88,7 +88,7 @@ public partial class CustomSearchWindow : ThemedWindow
 		try
 		{
 			// Escape is the only key handled here; other keys reach the search control unchanged.
-			if (Constants.HotKeys.Single.Escape.Matches(this, e))
+			if (Core.UI.Constants.HotKeys.Single.Escape.Matches(this, e))
 			{
 				DialogResult = false;
 				e.Handled = true;

@@ -6,7 +6,6 @@ using System.Windows.Media;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Helpers;
-using QuataVik.SME.Core.UI.Models;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Trade.UI.Helpers;
 
@@ -162,7 +161,7 @@ public partial class FromPrePaymentTouchWindow : ThemedWindow
 	{
 		try
 		{
-			if (Constants.HotKeys.Single.Escape.Matches(this, e))
+			if (Core.UI.Constants.HotKeys.Single.Escape.Matches(this, e))
 			{
 				DialogResult = false;
 				e.Handled = true;

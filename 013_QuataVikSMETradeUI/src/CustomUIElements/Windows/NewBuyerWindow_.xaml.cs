@@ -7,26 +7,21 @@ using QuataVik.SME.Core.UI.Constants;
 using QuataVik.SME.Core.UI.CustomWindowControls;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Trade.Common.Models.Directories;
-using QuataVik.SME.Trade.UI.CustomUIElements.ColumnDisplayFilters;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.DropDownDataProvider;
 using System.Linq;
-using QuataVik.SME.Common.Extensions.DevEx;
 using QuataVik.SME.Core.UI.SmartEnums;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.UI.DropDownDataProvider.BuyerDropDown;
-using QuataVik.SME.Trade.UI.DropDownDataProvider.PartnerBalanceGroupDataProvider;
-using QuataVik.SME.Trade.UI.DropDownDataProvider.PartnerDebtGroupDataProvider;
-using QuataVik.SME.Trade.UI.DropDownDataProvider.PartnerGroupDataProvider;
-using QuataVik.SME.Trade.UI.DropDownDataProvider.PartnerTypeDataProvider;
+using static QuataVik.SME.Trade.UI.DropDownDataProvider.PartnerGroupDataProvider;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.Services;
 using DevExpress.Xpf.Grid;
 
 using static QuataVik.SME.Trade.UI.Helpers.SaleWindowHelper;
+using QuataVik.SME.Common.Models.Directories;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 {

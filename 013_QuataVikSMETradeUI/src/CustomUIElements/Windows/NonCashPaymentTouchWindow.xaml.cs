@@ -1,4 +1,4 @@
-using QuataVik.SME.Common.Constants.Common;
+using static QuataVik.SME.Common.Constants.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Constants;
@@ -7,7 +7,7 @@ using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.Helpers;
-using QuataVik.SME.Trade.UI.Helpers.SaleWindowHelper;
+using static QuataVik.SME.Trade.UI.Helpers.SaleWindowHelper;
 using System;
 using System.Windows;
 using System.Windows.Input;

@@ -285,7 +285,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
         {
             try
             {
-                if (Constants.HotKeys.Single.Escape.Matches(this, e))
+                if (Core.UI.Constants.HotKeys.Single.Escape.Matches(this, e))
                 {
                     // Setting DialogResult on a modal window also closes it.
                     DialogResult = false;

@@ -136,12 +136,12 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
             try
             {
                 // Escape closes without applying, with DialogResult set to false.
-                if (Constants.HotKeys.Single.Escape.Matches(this, e))
+                if (Core.UI.Constants.HotKeys.Single.Escape.Matches(this, e))
                 {
                     DialogResult = false;
                     Close();
                 }
-                else if (Constants.HotKeys.WithModifier.Control_Enter.Matches(this, e))
+                else if (Core.UI.Constants.HotKeys.WithModifier.Control_Enter.Matches(this, e))
                 {
                     // The key is marked handled so Ctrl+Enter does not also reach the focused
                     // editor.

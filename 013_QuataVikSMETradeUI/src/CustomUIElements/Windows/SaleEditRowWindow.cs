@@ -1,9 +1,7 @@
-using AppLife.Api.Dto;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Events;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
@@ -45,7 +43,7 @@ public partial class SaleEditRowWindow : ThemedWindow, ASCore.UI.IScanable
     private readonly string _currCode;
 
     private readonly MaterialCacheRow _materialCacheRow;
-    private readonly Brush _foregroundBlue = Constants.ColorsAS.Foreground.BlueBrush;
+    private readonly Brush _foregroundBlue = Core.UI.Constants.ColorsAS.Foreground.BlueBrush;
     private readonly Brush _foregroundRed = (SolidColorBrush)new BrushConverter().ConvertFrom(Settings.IsDarkTheme ? "#f07174" : "#dd0326")!;
     private readonly Brush _foregroundGreen = (SolidColorBrush)new BrushConverter().ConvertFrom(Settings.IsDarkTheme ? "#4fad77" : "#217346")!;
     private readonly bool _weightButtonVisible = !string.IsNullOrWhiteSpace(ElScaleInfo.GetInstance().ElScaleType);
@@ -392,23 +390,23 @@ public partial class SaleEditRowWindow : ThemedWindow, ASCore.UI.IScanable
     {
         try
         {
-            if (Constants.HotKeys.Functional.F2.Matches(this, e))
+            if (Core.UI.Constants.HotKeys.Functional.F2.Matches(this, e))
             {
                 HotKeyRedirector("F2");
                 e.Handled = true;
             }
-            else if (Constants.HotKeys.Single.Escape.Matches(this, e))
+            else if (Core.UI.Constants.HotKeys.Single.Escape.Matches(this, e))
             {
                 // Escape closes the dialog as cancelled, so no changes are written to SaleRow.
                 DialogResult = false;
                 Close();
             }
-            else if (Constants.HotKeys.WithModifier.Control_Enter.Matches(this, e))
+            else if (Core.UI.Constants.HotKeys.WithModifier.Control_Enter.Matches(this, e))
             {
                 e.Handled = true;
                 OnConfirmButtonPress();
             }
-            else if (Constants.HotKeys.Single.Enter.Matches(this, e))
+            else if (Core.UI.Constants.HotKeys.Single.Enter.Matches(this, e))
             {
                 e.Handled = true;
                 // Enter adds a marking code only when the marking field is editable, focused and

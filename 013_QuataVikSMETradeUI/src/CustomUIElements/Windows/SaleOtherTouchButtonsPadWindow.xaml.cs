@@ -4,7 +4,6 @@ using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI;
 using System.Windows;
 using QuataVik.SME.Core.UI.CustomWindowControls;
-using QuataVik.SME.Core.UI.Helpers.Extensions;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Parameters;

@@ -1,7 +1,6 @@
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Directories;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.CustomModels;
 using QuataVik.SME.Core.UI.Extensions;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.Services;
@@ -13,15 +12,12 @@ using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.DropDownDataProvider;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.Services;
-using QuataVik.SME.Trade.UI.TradeObjects.Document;
 using DevExpress.Xpf.Core;
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
-using QuataVik.SME.Trade.Common.Services;
-using QuataVik.SME.Trade.UI.Services.EMarkReceipt.Models;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 {
@@ -159,7 +155,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
             {
                 // Marked handled so Ctrl+Enter confirms the form and does not reach the focused
                 // editor.
-                if (Constants.HotKeys.WithModifier.Control_Enter.Matches(this, e))
+                if (Core.UI.Constants.HotKeys.WithModifier.Control_Enter.Matches(this, e))
                 {
                     e.Handled = true;
                     OnConfirmButtonPress();

@@ -7,7 +7,7 @@ using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.CommonConst;
+using static QuataVik.SME.Trade.Common.CommonConst;
 using QuataVik.SME.Trade.UI.Helpers;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows

@@ -6,7 +6,7 @@ using QuataVik.SME.Common.Models.Job;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.ExceptionDispatch;
 using QuataVik.SME.Core.UI.Progress;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Client.DataProviders.Directories;
 using QuataVik.SME.Trade.Common.Models.Caches;

@@ -1,35 +1,25 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QuataVik.ElScaleConnector.MassaK;
-using QuataVik.SME.Client.Product.Trade;
+using static QuataVik.ElScaleConnector.MassaK;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Models.Directories;
 using QuataVik.SME.Common.Models.Job;
-using QuataVik.SME.Common.Models.Requests;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.ExceptionDispatch;
 using QuataVik.SME.Core.UI.Progress;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Client.DataProviders.Directories;
-using QuataVik.SME.Trade.Client.DataProviders.Directories.BarCode;
-using QuataVik.SME.Trade.Client.Models.Принт.ЭтикеткаWithGrid;
-using QuataVik.SME.Trade.Client.Models.Принт.ЭтикеткаWithGrid.WithUnitOnQntUnitPrintEntities;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.Common.Interfaces.Принт.ЭтикеткаWithGrid;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Directories;
-using QuataVik.SME.Trade.Common.Models.Documents.Sh.Attached;
-using QuataVik.SME.Trade.Common.Service;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Trade.UI.DataViewDataProvider;
 using QuataVik.SME.Trade.UI.Devices.ElScale;
 using QuataVik.SME.Trade.UI.Helpers;
-using QuataVik.SME.Trade.UI.Print;
-using QuataVik.SME.Trade.UI.Speciality;
 using Ardalis.SmartEnum;
 
 namespace QuataVik.SME.Trade.UI.Devices.ElScale

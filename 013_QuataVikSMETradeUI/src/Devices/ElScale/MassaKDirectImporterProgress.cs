@@ -1,4 +1,4 @@
-using QuataVik.ElScaleConnector.MassaK;
+using static QuataVik.ElScaleConnector.MassaK;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI;

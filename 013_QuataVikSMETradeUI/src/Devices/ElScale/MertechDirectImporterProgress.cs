@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using QuataVik.ElScaleConnector;
 using QuataVik.SME.Common;
-using QuataVik.SME.Client.Product.Trade;
 using QuataVik.SME.Common.Models.Job;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.ExceptionDispatch;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Data.Filtering;
 using QuataVik.SME.Common;
 
 namespace QuataVik.SME.Trade.UI.MetroNavigation.View

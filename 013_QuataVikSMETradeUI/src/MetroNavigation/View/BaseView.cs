@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Data.Filtering;
 using QuataVik.SME.Trade.UI.MetroNavigation.ViewModel;
 using DevExpress.Xpf.Navigation;
 using QuataVik.SME.Common;

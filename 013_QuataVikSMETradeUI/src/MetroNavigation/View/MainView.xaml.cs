@@ -16,16 +16,12 @@ using QuataVik.SME.Core.UI.HelpClasses;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.Common.Parameters;
-using QuataVik.SME.Trade.UI.Extensions;
 using QuataVik.SME.Trade.UI.MetroNavigation.ViewModel;
 using DevExpress.Xpf.LayoutControl;
 using DevExpress.Xpf.Ribbon;
 using System.Windows.Data;
 using DevExpress.Xpf.Core;
 using QuataVik.SME.Common.Parameters;
-using QuataVik.SME.Client.Parameters;
-using QuataVik.SME.Client.Settings;
-using QuataVik.EMarkReceiptClient.Api;
 using Ardalis.SmartEnum;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 
@@ -532,7 +528,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
             // not View.
             if (Settings.UserAccessService.GetDocumentPermission(DocumentTypeSE.MTIncome).AllowAdd == true)
             {
-                Settings.DocumentService.ShowWindow(Settings.DocumentService.Create(DocumentTypeSE.MTIncome), Enums.WindowViewMode.Modal, -1);
+                Settings.DocumentService.ShowWindow(Settings.DocumentService.Create(DocumentTypeSE.MTIncome), Core.UI.Enums.WindowViewMode.Modal, -1);
             }
             else
             {
@@ -566,7 +562,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
             // well.
             if (Settings.UserAccessService.GetDocumentPermission(DocumentTypeSE.PartnerRemGroupCorrect).AllowAdd == true)
             {
-                Settings.DocumentService.ShowWindow(Settings.DocumentService.Create(DocumentTypeSE.PartnerRemGroupCorrect), Enums.WindowViewMode.Modal, -1);
+                Settings.DocumentService.ShowWindow(Settings.DocumentService.Create(DocumentTypeSE.PartnerRemGroupCorrect), Core.UI.Enums.WindowViewMode.Modal, -1);
             }
             else
             {

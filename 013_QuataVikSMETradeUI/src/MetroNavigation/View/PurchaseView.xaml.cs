@@ -1,7 +1,6 @@
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Trade.UI.Settings;
 using System.Windows;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 

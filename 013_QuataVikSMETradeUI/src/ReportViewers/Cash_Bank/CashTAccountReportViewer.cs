@@ -2,11 +2,10 @@ using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.DPR;
 using QuataVik.SME.Core.UI.Report;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.ASReport;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.Data.Reports;
 using QuataVik.SME.Trade.UI.DataView;
 
 namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank

@@ -10,7 +10,6 @@ using QuataVik.SME.Core.UI.DPR;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Core.UI.Report;
 using QuataVik.SME.Core.UI.Services;
-using QuataVik.SME.Core.UI.TouchUI.Controls;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.ASReport;
 using QuataVik.SME.Trade.Common.Models.Caches;

@@ -8,7 +8,7 @@ using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DPR;
 using QuataVik.SME.Core.UI.Report;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.ASReport;
 using QuataVik.SME.Trade.Common.Resources.Properties;

@@ -3,7 +3,7 @@ using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Models.UserAccess;
 using QuataVik.SME.Core.UI.Caches;
 using QuataVik.SME.Core.UI.Controls;
-using QuataVik.SME.Core.UI.Settings;
+using static QuataVik.SME.Core.UI.Settings;
 using ResXTrade = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.Directories;

@@ -1,5 +1,4 @@
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.AuxModels;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Controls;
@@ -9,8 +8,7 @@ using QuataVik.SME.Core.UI.DataViewsData.Reports;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Core.UI.Enums;
-using QuataVik.SME.Core.UI.Settings;
-using QuataVik.SME.Core.UI.ViewModel;
+using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.UI.DropDown;
 using DevExpress.Xpf.NavBar;
 using System.Windows;

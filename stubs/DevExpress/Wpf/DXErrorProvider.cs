@@ -1,0 +1,27 @@
+// Stand-in for DevExpress.XtraEditors.DXErrorProvider (not served): the error description a data row
+// fills in and the interfaces and attributes the project's rows carry. No validation logic of its own.
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+    public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
+
+    public class ErrorInfo
+    {
+        public string ErrorText { get; set; } = string.Empty;
+        public ErrorType ErrorType { get; set; } = ErrorType.None;
+    }
+
+    /// <summary>A row that reports its own errors, as a whole and per property.</summary>
+    public interface IDXDataErrorInfo
+    {
+        void GetPropertyError(string propertyName, ErrorInfo info);
+        void GetError(ErrorInfo info);
+    }
+
+    /// <summary>Marks a property whose change is to be validated.</summary>
+    [AttributeUsage(AttributeTargets.Property)]
+    public class NotifyPropertyValidationAttribute : Attribute { }
+
+    /// <summary>Marks a property whose validation is forced when the row is validated.</summary>
+    [AttributeUsage(AttributeTargets.Property)]
+    public class NotifyForceValidationAttribute : Attribute { }
+}

@@ -1,0 +1,75 @@
+// Stand-in for DevExpress.Mvvm (not served): the property-change base and the notification types
+// the project's view models name. Property changes are raised for real; no notification is shown.
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace DevExpress.Mvvm
+{
+    public abstract class BindableBase : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged([CallerMemberName] string propertyName = null) =>
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
+        protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(storage, value)) return false;
+            storage = value;
+            RaisePropertyChanged(propertyName);
+            return true;
+        }
+    }
+
+    public abstract class ViewModelBase : BindableBase { }
+
+    public enum NotificationResult { Activated, UserCanceled, TimedOut, ApplicationHidden, Dropped }
+
+    public interface INotification
+    {
+        Task<NotificationResult> ShowAsync();
+        void Hide();
+    }
+}
+
+namespace DevExpress.Data
+{
+    public interface IDisplayNameProvider
+    {
+        string GetDataSourceDisplayName();
+        string GetFieldDisplayName(string[] fieldAccessors);
+    }
+}
+
+namespace DevExpress.Data.Filtering
+{
+    /// <summary>A filter condition in its text form; conditions join with And and are negated with Not.</summary>
+    public class CriteriaOperator
+    {
+        private readonly string _text;
+        protected CriteriaOperator(string text) => _text = text;
+        public static CriteriaOperator Parse(string text) => string.IsNullOrEmpty(text) ? null : new CriteriaOperator(text);
+
+        public static CriteriaOperator And(params CriteriaOperator[] operands)
+        {
+            var parts = operands.Where(o => o is not null).Select(o => "(" + o + ")").ToList();
+            return parts.Count == 0 ? null : new CriteriaOperator(string.Join(" And ", parts));
+        }
+
+        public override string ToString() => _text;
+    }
+
+    public class NotOperator : CriteriaOperator
+    {
+        public NotOperator(CriteriaOperator operand) : base("Not (" + operand + ")") { }
+    }
+}
+
+namespace DevExpress.Mvvm.UI
+{
+    /// <summary>What the system calls when a toast notification of the program is clicked.</summary>
+    public abstract class ToastNotificationActivator
+    {
+        public abstract void OnActivate(string arguments, Dictionary<string, string> data);
+    }
+}
