@@ -1,9 +1,11 @@
 // Stand-in for Excel (Microsoft.Office.Interop.Excel), which is not served: only the members the
-// add-in calls, plus the cell access a host example needs. Workbooks keep their cells in memory;
-// nothing is drawn, saved or recalculated.
+// add-in and the trade UI's scale export and report templates call, plus the cell access a host
+// example needs. Workbooks keep their cells in memory; nothing is drawn or recalculated, no macro
+// is run, and a saved sheet is written as tab-separated text whatever the format asked for.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -14,6 +16,17 @@ namespace Microsoft.Office.Interop.Excel
     public enum XlFindLookIn { xlFormulas = -4123, xlValues = -4163, xlComments = -4144 }
 
     public enum XlLinkType { xlLinkTypeExcelLinks = 1, xlLinkTypeOLELinks = 2 }
+
+    public enum XlWindowState { xlMaximized = -4137, xlNormal = -4143 }
+
+    public enum XlFileFormat { xlExcel8 = 56 }
+
+    /// <summary>
+    /// The class a caller creates to start Excel.
+    /// </summary>
+    public class ApplicationClass : Application
+    {
+    }
 
     public class Application
     {
@@ -35,6 +48,26 @@ namespace Microsoft.Office.Interop.Excel
         public bool DisplayAlerts { get; set; } = true;
         public bool ScreenUpdating { get; set; } = true;
         public XlCalculation Calculation { get; set; } = XlCalculation.xlCalculationAutomatic;
+        public bool Visible { get; set; }
+
+        /// <summary>
+        /// The window of the active workbook; null when no workbook is open.
+        /// </summary>
+        public Window ActiveWindow => ActiveWorkbook?.Window;
+
+        /// <summary>
+        /// Stand-in: VBA is not rebuilt, so the macro ("Book!Module.Procedure") is not run.
+        /// </summary>
+        public object Run(object Macro, params object[] Args) => null;
+
+        /// <summary>
+        /// Closes every workbook without saving.
+        /// </summary>
+        public void Quit()
+        {
+            foreach (Workbook workbook in Workbooks.Cast<Workbook>().ToList())
+                workbook.Close();
+        }
 
         /// <summary>
         /// The smallest rectangle holding both ranges of one sheet.
@@ -44,6 +77,11 @@ namespace Microsoft.Office.Interop.Excel
             return new Range(Arg1.Worksheet, Math.Min(Arg1.Row, Arg2.Row), Math.Min(Arg1.Column, Arg2.Column),
                 Math.Max(Arg1.LastRow, Arg2.LastRow), Math.Max(Arg1.LastColumn, Arg2.LastColumn));
         }
+    }
+
+    public class Window
+    {
+        public XlWindowState WindowState { get; set; } = XlWindowState.xlNormal;
     }
 
     public class AddIn
@@ -99,7 +137,24 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         public Workbook Add(object Template = null)
         {
-            var workbook = new Workbook(_application, "Book" + (_items.Count + 1));
+            return Opened(new Workbook(_application, "Book" + (_items.Count + 1)));
+        }
+
+        /// <summary>
+        /// Opens a file as a workbook named after it, with one empty sheet: the stand-in reads no
+        /// workbook format. It becomes the active workbook.
+        /// </summary>
+        public Workbook Open(string Filename, object UpdateLinks = null, object ReadOnly = null, object Format = null, object Password = null,
+            object WriteResPassword = null, object IgnoreReadOnlyRecommended = null, object Origin = null, object Delimiter = null, object Editable = null,
+            object Notify = null, object Converter = null, object AddToMru = null, object Local = null, object CorruptLoad = null)
+        {
+            if (!File.Exists(Filename))
+                throw new FileNotFoundException("Excel cannot find the file", Filename);
+            return Opened(new Workbook(_application, Path.GetFileName(Filename)));
+        }
+
+        private Workbook Opened(Workbook workbook)
+        {
             _items.Add(workbook);
             _application.ActiveWorkbook = workbook;
             return workbook;
@@ -129,6 +184,8 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         public string Name { get; }
+        public Application Application => _application;
+        internal Window Window { get; } = new Window();
         public Sheets Worksheets { get; }
         public Worksheet ActiveSheet { get; internal set; }
         public bool IsAddin { get; set; }
@@ -180,7 +237,14 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Worksheet
     {
-        internal readonly Dictionary<(int Row, int Column), Cell> Cells = new Dictionary<(int, int), Cell>();
+        internal const int RowCount = 1048576, ColumnCount = 16384;
+
+        internal readonly Dictionary<(int Row, int Column), Cell> CellData = new Dictionary<(int, int), Cell>();
+
+        /// <summary>
+        /// Formats set on rectangles, in the order they were set: the last one holding a cell wins.
+        /// </summary>
+        internal readonly List<(Range Area, string Name, object Value)> Formats = new List<(Range, string, object)>();
 
         internal Worksheet(Workbook workbook, string name)
         {
@@ -198,14 +262,92 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// A cell or rectangle by address, e.g. "B2" or "A1:C3".
+        /// A cell or rectangle by address, e.g. "B2" or "A1:C3"; with two cells or addresses, the
+        /// rectangle spanning both.
         /// </summary>
-        public Range get_Range(string address)
+        public Range get_Range(object Cell1, object Cell2 = null)
+        {
+            Range first = Cell1 as Range ?? ParseAddress((string)Cell1);
+            Range last = Cell2 == null || Cell2 is System.Reflection.Missing ? first : Cell2 as Range ?? ParseAddress((string)Cell2);
+            return new Range(this, Math.Min(first.Row, last.Row), Math.Min(first.Column, last.Column),
+                Math.Max(first.LastRow, last.LastRow), Math.Max(first.LastColumn, last.LastColumn));
+        }
+
+        private Range ParseAddress(string address)
         {
             var parts = address.Replace("$", "").Split(':');
-            var first = Range.ParseCell(parts[0]);
-            var last = parts.Length > 1 ? Range.ParseCell(parts[1]) : first;
+            var first = Interop.Excel.Range.ParseCell(parts[0]);
+            var last = parts.Length > 1 ? Interop.Excel.Range.ParseCell(parts[1]) : first;
             return new Range(this, first.Row, first.Column, last.Row, last.Column);
+        }
+
+        /// <summary>
+        /// The indexed property Range[Cell1, Cell2].
+        /// </summary>
+        public RangeIndexer Range => new RangeIndexer(this);
+
+        public class RangeIndexer
+        {
+            private readonly Worksheet _sheet;
+            internal RangeIndexer(Worksheet sheet) { _sheet = sheet; }
+            public Range this[object Cell1, object Cell2 = null] => _sheet.get_Range(Cell1, Cell2);
+        }
+
+        /// <summary>
+        /// Every cell of the sheet; Cells[row, column] is one cell.
+        /// </summary>
+        public Range Cells => new Range(this, 1, 1, RowCount, ColumnCount);
+
+        public Range Columns => Cells.Columns;
+
+        /// <summary>
+        /// Puts the clipboard's text at Destination (A1 when none is given, as the stand-in keeps
+        /// no selection): a line a row, a tab a column. Text that reads as a number becomes one,
+        /// unless the cell's number format is text ("@").
+        /// </summary>
+        public void Paste(object Destination = null, object Link = null)
+        {
+            string text = ClipboardText();
+            if (string.IsNullOrEmpty(text))
+                return;
+            Range start = Destination as Range ?? get_Range("A1");
+            string[] lines = text.Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
+            for (int r = 0; r < lines.Length; r++)
+            {
+                string[] fields = lines[r].Split('\t');
+                for (int c = 0; c < fields.Length; c++)
+                {
+                    Range cell = start[r + 1, c + 1];
+                    bool asText = Equals(cell.NumberFormat, "@");
+                    string field = fields[c];
+                    cell.Formula = field.Length == 0 || asText ? null : double.TryParse(field, out double number) ? number : (object)field;
+                    if (asText && field.Length > 0)
+                        cell.Value2 = field;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The host program's clipboard text: WPF's where it is loaded, else Windows Forms'.
+        /// </summary>
+        private static string ClipboardText()
+        {
+            Type clipboard = Type.GetType("System.Windows.Clipboard, PresentationCore") ?? Type.GetType("System.Windows.Forms.Clipboard, System.Windows.Forms");
+            return clipboard?.GetMethod("GetText", Type.EmptyTypes)?.Invoke(null, null) as string;
+        }
+
+        /// <summary>
+        /// Writes the used cells as tab-separated text, a line a row, whatever FileFormat asks for:
+        /// the stand-in writes no workbook format.
+        /// </summary>
+        public void SaveAs(string Filename, object FileFormat = null)
+        {
+            Range used = UsedRange;
+            var lines = new List<string>();
+            for (int r = used.Row; r <= used.LastRow; r++)
+                lines.Add(string.Join("\t", Enumerable.Range(used.Column, used.LastColumn - used.Column + 1)
+                    .Select(c => CellData.TryGetValue((r, c), out var cell) ? Convert.ToString(cell.Value) : "")));
+            File.WriteAllLines(Filename, lines);
         }
 
         /// <summary>
@@ -215,11 +357,27 @@ namespace Microsoft.Office.Interop.Excel
         {
             get
             {
-                var used = Cells.Where(c => !c.Value.IsEmpty).Select(c => c.Key).ToList();
+                var used = CellData.Where(c => !c.Value.IsEmpty).Select(c => c.Key).ToList();
                 if (used.Count == 0)
                     return new Range(this, 1, 1, 1, 1);
                 return new Range(this, used.Min(c => c.Row), used.Min(c => c.Column), used.Max(c => c.Row), used.Max(c => c.Column));
             }
+        }
+    }
+
+    /// <summary>
+    /// The font of a range: Bold reads the first cell and sets the whole rectangle.
+    /// </summary>
+    public class Font
+    {
+        private readonly Range _range;
+
+        internal Font(Range range) { _range = range; }
+
+        public object Bold
+        {
+            get => _range.GetFormat("Bold") ?? false;
+            set => _range.Worksheet.Formats.Add((_range, "Bold", value));
         }
     }
 
@@ -236,13 +394,16 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Range : IEnumerable
     {
-        internal Range(Worksheet worksheet, int row, int column, int lastRow, int lastColumn)
+        private readonly bool _byColumns;
+
+        internal Range(Worksheet worksheet, int row, int column, int lastRow, int lastColumn, bool byColumns = false)
         {
             Worksheet = worksheet;
             Row = row;
             Column = column;
             LastRow = lastRow;
             LastColumn = lastColumn;
+            _byColumns = byColumns;
         }
 
         public Worksheet Worksheet { get; }
@@ -255,8 +416,8 @@ namespace Microsoft.Office.Interop.Excel
         {
             get
             {
-                if (!Worksheet.Cells.TryGetValue((Row, Column), out var cell))
-                    Worksheet.Cells[(Row, Column)] = cell = new Cell();
+                if (!Worksheet.CellData.TryGetValue((Row, Column), out var cell))
+                    Worksheet.CellData[(Row, Column)] = cell = new Cell();
                 return cell;
             }
         }
@@ -305,7 +466,52 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>
         /// Every cell of the rectangle, row by row.
         /// </summary>
-        public Range Cells => this;
+        public Range Cells => new Range(Worksheet, Row, Column, LastRow, LastColumn);
+
+        /// <summary>
+        /// The same rectangle, counted by columns.
+        /// </summary>
+        public Range Columns => new Range(Worksheet, Row, Column, LastRow, LastColumn, true);
+
+        /// <summary>
+        /// The number of cells, or of columns for a range taken through Columns.
+        /// </summary>
+        public int Count => _byColumns ? LastColumn - Column + 1 : checked((LastRow - Row + 1) * (LastColumn - Column + 1));
+
+        /// <summary>
+        /// The cell at this row and column, counted from the range's top-left cell (1, 1).
+        /// </summary>
+        public Range this[object RowIndex, object ColumnIndex]
+        {
+            get
+            {
+                int row = Row + Convert.ToInt32(RowIndex) - 1, column = Column + Convert.ToInt32(ColumnIndex) - 1;
+                return new Range(Worksheet, row, column, row, column);
+            }
+        }
+
+        /// <summary>
+        /// The number format of the first cell ("General" unless one was set); setting it formats
+        /// the whole rectangle.
+        /// </summary>
+        public object NumberFormat
+        {
+            get => GetFormat(nameof(NumberFormat)) ?? "General";
+            set => Worksheet.Formats.Add((this, nameof(NumberFormat), value));
+        }
+
+        public Font Font => new Font(this);
+
+        internal object GetFormat(string name)
+        {
+            var set = Worksheet.Formats.LastOrDefault(f => f.Name == name && f.Area.Row <= Row && Row <= f.Area.LastRow && f.Area.Column <= Column && Column <= f.Area.LastColumn);
+            return set.Area == null ? null : set.Value;
+        }
+
+        /// <summary>
+        /// Stand-in: nothing is drawn, so no column width is kept.
+        /// </summary>
+        public object AutoFit() => null;
 
         public string Address => "$" + ColumnName(Column) + "$" + Row + (LastRow != Row || LastColumn != Column ? ":$" + ColumnName(LastColumn) + "$" + LastRow : "");
 
@@ -340,7 +546,7 @@ namespace Microsoft.Office.Interop.Excel
             for (int i = 1; i <= cells.Count; i++)
             {
                 var cell = cells[(start + i) % cells.Count];
-                if (!Worksheet.Cells.TryGetValue((cell.Row, cell.Column), out var data) || data.IsEmpty)
+                if (!Worksheet.CellData.TryGetValue((cell.Row, cell.Column), out var data) || data.IsEmpty)
                     continue;
                 string text = _lastLookIn == XlFindLookIn.xlValues ? Convert.ToString(data.Value) : data.Formula ?? Convert.ToString(data.Value);
                 if (text != null && text.Contains(_lastWhat))
