@@ -33,5 +33,10 @@ public enum DecimalPrecisionType : short
   /// <summary>
   /// Настраиваемая точность количества (значение определяется пользовательским параметром)
   /// </summary>
-  Quantity = 5
+  Quantity = 5,
+
+  /// <summary>
+  /// Наибольшая сумма (13 знаков, 3 после запятой)
+  /// </summary>
+  MaximumSum = 6
 }

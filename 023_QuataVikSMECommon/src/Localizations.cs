@@ -6,4 +6,5 @@ namespace QuataVik.SME.Common;
 public enum Localizations : short{
   Armenia = 1,
   Georgia = 2,
+  English = 3,
 }

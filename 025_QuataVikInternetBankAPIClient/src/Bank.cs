@@ -12,6 +12,11 @@ namespace QuataVik.InternetBank.APIClient
         Obroza = 5,
         Converse = 6,
         Alronor = 7,
-        Demo = 8
+        Demo = 8,
+        Ameria = 9,
+        Ararat = 10,
+        ArmSwiss = 11,
+        Byblos = 12,
+        AEB = 13
     }
 }

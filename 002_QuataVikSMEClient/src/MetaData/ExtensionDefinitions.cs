@@ -43,6 +43,7 @@ namespace QuataVik.SME.Common.MetaData
     public class DocumentExtensionModel : DocumentExtensionModelBase
     {
         public string Description { get; set; }
+        public List<DocumentValidatorExpressionRow> DocumentValidators { get; set; }
     }
 }
 
@@ -64,6 +65,7 @@ namespace QuataVik.SME.Common.MetaData.Tree
         public bool System { get; set; }
         public bool IsLogAvailable { get; set; }
         public bool IsClosedAvailable { get; set; }
+        public Enums.AttachType AttachmentsTypes { get; set; }
         public short CodeLen { get; set; }
         public short CaptionLen { get; set; }
         public short SpecLen { get; set; }

@@ -1,5 +1,6 @@
 using QuataVik.SME.Client;
 using static QuataVik.SME.Common.Constants.Common;
+using static QuataVik.SME.Trade.Common.CommonConst;
 using QuataVik.SME.Common.CustomTypes;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common.CustomTypes;

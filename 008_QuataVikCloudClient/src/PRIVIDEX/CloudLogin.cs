@@ -25,6 +25,8 @@ namespace QuataVik.Cloud.Client.PRIVIDEX
         public string DBService { get; set; }
         public bool AllowNewUI { get; set; }
         public bool PSMode { get; set; }
+        public bool IsBlocked { get; set; }
+        public bool DisableOldUI { get; set; }
     }
 
     public class UserDBSelectionRequest

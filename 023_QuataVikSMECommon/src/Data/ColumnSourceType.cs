@@ -8,5 +8,7 @@ public enum ColumnSourceType : short{
 	Dynamic = 2,
 	Reference = 3,
 	Extender = 4,
-	XML = 5
+	XML = 5,
+	// Calculated in the client by a method of the row (DataView's calculated columns).
+	CLRExtension = 6
 }

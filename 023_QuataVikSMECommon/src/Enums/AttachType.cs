@@ -27,5 +27,10 @@ public enum AttachType : byte
 	/// <summary>
 	///Все 
 	/// </summary>
-	All = 0x7
+	All = 0x7,
+
+	/// <summary>
+	///Файл в облаке
+	/// </summary>
+	Cloud = 8
 }

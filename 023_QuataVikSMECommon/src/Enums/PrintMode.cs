@@ -16,5 +16,9 @@ public enum PrintMode
 		///<summary>В Word</summary>
 		ExportToWord,
 		///<summary>В Pdf</summary>
-		ExportToPdf
+		ExportToPdf,
+		///<summary>По шаблону XML (PRNX)</summary>
+		XML,
+		///<summary>Сохранить в файл</summary>
+		Save
 	}

@@ -107,4 +107,12 @@ public static class StringExtensions
         value = value?.Trim();
         return value == "1" || string.Equals(value, "true", StringComparison.OrdinalIgnoreCase);
     }
+
+    /// <summary>
+    /// Pads with spaces or truncates to exactly length characters; the text stays on the left.
+    /// </summary>
+    public static string LeftAlign(this string value, int length)
+    {
+        return value.PadRight(length).Substring(0, length);
+    }
 }

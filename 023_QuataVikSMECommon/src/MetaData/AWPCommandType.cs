@@ -9,5 +9,8 @@ public enum AWPCommandType {
 	/// <summary>
 	/// Команда для работы с деревом.
 	/// </summary>
-	Tree = 2
+	Tree = 2,
+	UserCommand = 3,
+	ActionAWP = 4,
+	ASWindowType = 5
 }

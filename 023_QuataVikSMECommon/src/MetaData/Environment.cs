@@ -1,5 +1,6 @@
 using System.Globalization;
 using System.Reflection;
+using QuataVik.SME.Common.Models.Caches;
 
 namespace QuataVik.SME.Common.MetaData
 {
@@ -15,6 +16,14 @@ namespace QuataVik.SME.Common.MetaData
     public static bool ParseBoolean(string text)
     {
       return text == "1" || string.Equals(text, "true", StringComparison.OrdinalIgnoreCase);
+    }
+
+    /// <summary>
+    /// Names ("File, Link") or the number of the flags.
+    /// </summary>
+    public static Enums.AttachType ParseAttachType(string text)
+    {
+      return Enum.Parse<Enums.AttachType>(text, true);
     }
 
     public static decimal ParseDecimal(string text)
@@ -47,6 +56,29 @@ namespace QuataVik.SME.Common.MetaData
     {
       var property = typeof(Resources).GetProperty(id, BindingFlags.Public | BindingFlags.Static);
       return property?.GetValue(null) as string ?? id;
+    }
+
+    /// <summary>
+    /// The folder of the extension file being read; script file names are relative to it.
+    /// </summary>
+    public string CurrentDirectory { get; set; }
+
+    /// <summary>
+    /// Named constants the extension file defines, by name.
+    /// </summary>
+    public Dictionary<string, string> Constants { get; } = new();
+
+    public virtual string LoadScriptFromFile(string fileRelativeName)
+    {
+      return File.ReadAllText(Path.Combine(CurrentDirectory ?? "", fileRelativeName));
+    }
+
+    /// <summary>
+    /// The tree of that id; without a tree cache here, none is known.
+    /// </summary>
+    public virtual TreeCacheRow Tree(string treeId)
+    {
+      return null;
     }
   }
 }

@@ -123,6 +123,17 @@ namespace QuataVik.SME.Trade.Common.Models.Caches
         [JsonIgnore]
         public static Func<int, PartnerCacheRow>? MainSupplierRowUIResolver { get; set; }
 
+        // The related rows' values under the names GetReferenceValue resolves (group caption,
+        // unit briefs, main supplier's code), for the cache's view columns.
+        [JsonIgnore]
+        public string? GroupRowCaption => GroupRow?.Caption;
+        [JsonIgnore]
+        public string? UnitRowBrief => UnitRow?.Brief;
+        [JsonIgnore]
+        public string? AltUnitRowBrief => AltUnitRow?.Brief;
+        [JsonIgnore]
+        public string? MainSupplierRowPartCode => MainSupplierRow?.PartCode;
+
 		// Для кэшей с дополнительными атрибутами
 		[JsonIgnore]
         public static Func<string, string, object?>? ExtensionUIResolver { get; set; }

@@ -22,7 +22,9 @@ namespace QuataVik.SME.Trade.Common.Models.Documents
         public string? Base { get; set; }
         public string? Appendix { get; set; }
         public string? ECRCheckNum { get; set; }
+        public const string PropECRCheckNum = nameof(ECRCheckNum);
         public string? PaymentId { get; set; }
+        public const string PropPaymentId = nameof(PaymentId);
         public bool PrintPartnerTinOnCheck { get; set; }
         public string? ChiefAccountant { get; set; }
         public string? Cashier { get; set; }
@@ -30,6 +32,7 @@ namespace QuataVik.SME.Trade.Common.Models.Documents
         /// Nullable, so an unanswered state is kept apart from false.
         /// </summary>
         public bool? PaymentAccepted { get; set; }
+        public const string PropPaymentAccepted = nameof(PaymentAccepted);
         public decimal PartnerRem { get; set; }
         /// <summary>
         /// Starts as an empty group, while CashOut's is nullable.

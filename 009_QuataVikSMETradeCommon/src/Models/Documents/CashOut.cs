@@ -24,6 +24,7 @@ namespace QuataVik.SME.Trade.Common.Models.Documents
         public string? Appendix { get; set; }
         public string? NPassport { get; set; }
         public string? ECRReturnCheckNum { get; set; }
+        public const string PropECRReturnCheckNum = nameof(ECRReturnCheckNum);
         public decimal PartnerRem { get; set; }
         /// <summary>
         /// Not nullable, unlike PaymentAccepted in CashIn.

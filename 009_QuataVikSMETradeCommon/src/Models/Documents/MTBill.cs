@@ -26,7 +26,9 @@ namespace QuataVik.SME.Trade.Common.Models.Documents
         public string? POSTerminalType { get; set; }
         public string? POSCRN { get; set; }
         public string? ECRCheckNum { get; set; }
+        public const string PropECRCheckNum = nameof(ECRCheckNum);
         public string? PrePaymentECRCheckNum { get; set; }
+        public const string PropPrePaymentECRCheckNum = nameof(PrePaymentECRCheckNum);
         //Признак того, что операция безнал проводится по терминалу
         public short NonCashPaymentMethod { get; set; }
         public string? PriceListType { get; set; }
@@ -38,12 +40,15 @@ namespace QuataVik.SME.Trade.Common.Models.Documents
         public string OnlineStoreOrderNumber { get; set; } = string.Empty;
         public string OnlineStoreOrderStatus { get; set; } = string.Empty;
         public string? PaymentId { get; set; }
+        public const string PropPaymentId = nameof(PaymentId);
         /// <summary>
         /// Both groups start empty, never null.
         /// </summary>
         public PartnerContractGroup BankAcquiring { get; set; } = new();
         public PartnerContractGroup PrepaymentGroup { get; set; } = new();
         public bool PaymentAccepted { get; set; }
+        public const string PropPaymentAccepted = nameof(PaymentAccepted);
+        public const string PropIsCheckLimitAnswerYes = nameof(IsCheckLimitAnswerYes);
         /// <summary>
         /// Discount log, empty by default.
         /// </summary>

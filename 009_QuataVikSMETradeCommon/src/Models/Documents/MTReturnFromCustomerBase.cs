@@ -16,6 +16,7 @@ public class MTReturnFromCustomerBase : TradeDocument
     public string ECRBaseCheckNum { get; set; } = "";
     public string ECRCheckNum { get; set; } = "";
     public string ECRReturnCheckNum { get; set; } = "";
+    public const string PropECRReturnCheckNum = nameof(ECRReturnCheckNum);
     public decimal ECRReturnByPrePaymentSum { get; set; }
     public string SalesConsultant { get; set; } = "";
     public string DealType { get; set; } = "";
@@ -29,6 +30,7 @@ public class MTReturnFromCustomerBase : TradeDocument
     /// </summary>
     public List<MTRetFromCustSpecificationRow> MTList { get; set; } = [];
     public bool PaymentRefundAccepted { get; set; }
+    public const string PropPaymentRefundAccepted = nameof(PaymentRefundAccepted);
     /// <summary>
     /// Written with the namespace prefix but the same type as PrepaymentGroup, since CustomTypes is
     /// already imported.

@@ -17,5 +17,10 @@ public enum CloudDBUserLogAction : short{
   /// <summary>
   /// Выход из системы
   /// </summary>
-  Logout = 2
+  Logout = 2,
+
+  /// <summary>
+  /// Вход через учётную запись Microsoft (AD)
+  /// </summary>
+  ADUserLogIn = 3
 }

@@ -11,5 +11,7 @@ public enum DataColumnType : short {
   Boolean = 4,
   ButtonToolTip = 5,
   Unknown = 6,
-  DateOnly = 7
+  DateOnly = 7,
+  Numeric4Digit = 8,
+  Image = 9
 }

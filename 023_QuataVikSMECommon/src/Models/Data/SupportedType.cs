@@ -40,6 +40,8 @@ public enum SupportedType : short{
   
   // ANY SMART LIST
   // not mapped type
-  List = 27
+  List = 27,
+  DecimalForPrintDecOptions = 28,
+  DocTypes = 29
   
 }

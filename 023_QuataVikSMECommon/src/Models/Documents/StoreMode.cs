@@ -7,5 +7,6 @@ public enum StoreMode : int {
 	TimeStamp = 1,
 	All = 2,
 	WithRegenerateSystemEntriesOrDeleteEntries = 3,
-	ReProcessingDoc = 4
+	ReProcessingDoc = 4,
+	AfterCallProcedure = 5
 }

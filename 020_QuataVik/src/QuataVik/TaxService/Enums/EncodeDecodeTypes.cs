@@ -125,7 +125,7 @@ public static class EncodeDecodeTypes
     /// <param name="value"></param>
     /// <returns></returns>
     /// <exception cref="ArgumentException"></exception>
-    public static string GetBehalfOfCaption(BehalfOfType value)
+    public static string GetBehalfOfCaption(this BehalfOfType value)
     {
         // None gives an empty caption without a resource lookup. The other values share resource
         // keys with the InvoiceSort captions of the same names.
