@@ -3,6 +3,7 @@ using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.UI;
+using AppLife.Api;
 using DevExpress.Xpf.Core;
 using System;
 using System.Linq;

@@ -22,6 +22,8 @@ using Definitions = QuataVik.SME.Trade.Common.Parameters.Definitions;
 using DialogResult = System.Windows.Forms.DialogResult;
 using FolderBrowserDialog = System.Windows.Forms.FolderBrowserDialog;
 using SmartEnumDropDown = QuataVik.SME.Core.UI.DropDowns.SmartEnum;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using PrintTemplateDocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.PrintTemplateDocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI
 {

@@ -18,6 +18,7 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.LayoutControl;
 using PartnersFilter = QuataVik.SME.Trade.UI.DropDown.PartnersFilter;
 using Contracts = QuataVik.SME.Trade.UI.DropDown.Contracts;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 #endregion
 
@@ -129,7 +130,7 @@ public class PartnerContractGroupControls : UserControl {
 
 		//Группа контрагента для документа
 		PartnerGroup = ownerDocWindow.AddDropDownControl(lgPartCont,
-			Core.UI.Resources.Group,
+			CommonResources.Group,
 			false,
 			new PartnerGroups(""),
 			false,
@@ -141,7 +142,7 @@ public class PartnerContractGroupControls : UserControl {
 		//Контрагент для документа
 		partnersFilter = new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "",
 			_isFilterBySuppliers, _isFilterByCustomers);
-		partnerCaption = string.IsNullOrWhiteSpace(partnerCaption) ? Core.UI.Resources.Partner : partnerCaption;
+		partnerCaption = string.IsNullOrWhiteSpace(partnerCaption) ? CommonResources.Partner : partnerCaption;
 		PartnerCode = ownerDocWindow.AddDropDownControl(lgPartCont,
 			partnerCaption,
 			false,
@@ -156,7 +157,7 @@ public class PartnerContractGroupControls : UserControl {
 
 
 		//Контракт для документа
-		contractCaption = string.IsNullOrWhiteSpace(contractCaption) ? Core.UI.Resources.Contract : contractCaption;
+		contractCaption = string.IsNullOrWhiteSpace(contractCaption) ? CommonResources.Contract : contractCaption;
 		// With showOnlyCurCodeNCC set, contracts are limited to the "AMD" currency code. The same
 		// code is reused each time the contract list is rebuilt.
 		contractsDropDown = new Contracts("",
@@ -178,7 +179,7 @@ public class PartnerContractGroupControls : UserControl {
 		//Сумма для документа
 		if (_isVisibleSummaPart) {
 			SummaPart = ownerDocWindow.AddNumericControl(lgPartCont,
-				Core.UI.Resources.Summa,
+				CommonResources.Summa,
 				false,
 				16,
 				2,
@@ -217,7 +218,7 @@ public class PartnerContractGroupControls : UserControl {
 				"refresh_32.svg",
 				null,
 				null,
-				Core.UI.Resources.Refresh,
+				CommonResources.Refresh,
 				false,
 				HorizontalAlignment.Left,
 				dataItemName + "PartDebtRefresh");
@@ -234,7 +235,7 @@ public class PartnerContractGroupControls : UserControl {
 			// control. lgCur is null when the debt row is hidden, so the two options must be
 			// chosen together.
 			ContractCurrCode = ownerDocWindow.AddDropDownControl(_currCode == null ? lgPartCont : lgCur,
-				Core.UI.Resources.Curr,
+				CommonResources.Curr,
 				false,
 				new Currency(),
 				false,
@@ -308,8 +309,8 @@ public class PartnerContractGroupControls : UserControl {
 		_connectTob2bquatavikb2bServerforBonusBalance = connectTob2bQuatavikDiscountServerforBonusSum;
 
 		//Устанавливаем Caption для контролов
-		partnerCaption = string.IsNullOrWhiteSpace(partnerCaption) ? Core.UI.Resources.Partner : partnerCaption;
-		contractCaption = string.IsNullOrWhiteSpace(contractCaption) ? Core.UI.Resources.Contract : contractCaption;
+		partnerCaption = string.IsNullOrWhiteSpace(partnerCaption) ? CommonResources.Partner : partnerCaption;
+		contractCaption = string.IsNullOrWhiteSpace(contractCaption) ? CommonResources.Contract : contractCaption;
 		summaDebtCaption = string.IsNullOrWhiteSpace(summaDebtCaption)
 			? Trade.Common.Resources.PartnerRem
 			: summaDebtCaption;
@@ -317,7 +318,7 @@ public class PartnerContractGroupControls : UserControl {
 		//Группа контрагента для диалога
 		PartnerGroup = ownerDlgWindow.AddDropDownControl(lgPartCont,
 			namePrefix + nameof(PartnerGroup),
-			Core.UI.Resources.Group,
+			CommonResources.Group,
 			new PartnerGroups(""), false, false, storeValue);
 		PartnerGroup.EditValueChanged += ownerDlgWindow.EventHandler<EditValueChangedEventArgs>(PartnerGroup_EditValueChanged).Handler;
 
@@ -348,7 +349,7 @@ public class PartnerContractGroupControls : UserControl {
 		if (isShowContractCurrCode)
 			ContractCurrCode = ownerDlgWindow.AddDropDownControl(lgPartCont,
 				namePrefix + "CurrCode",
-				Core.UI.Resources.Curr,
+				CommonResources.Curr,
 				new Currency(), false, false, storeValue);
 		else
 			_isExistContractCurrCodeControl = false;
@@ -374,9 +375,9 @@ public class PartnerContractGroupControls : UserControl {
 			_partDebt = ownerDlgWindow.AddButton(lgCur,
 				namePrefix + "Refresh",
 				"refresh_32.svg",
-				showRefreshButtonCaption ? Core.UI.Resources.Refresh : "",
+				showRefreshButtonCaption ? CommonResources.Refresh : "",
 				"",
-				Core.UI.Resources.Refresh);
+				CommonResources.Refresh);
 			// Unlike the document form, the refresh button here starts enabled, because
 			// ContractEditValueChanged never disables it for dialogs.
 			_partDebt.IsEnabled = true;

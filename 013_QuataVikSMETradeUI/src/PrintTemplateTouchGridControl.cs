@@ -6,6 +6,7 @@ using QuataVik.SME.Core.UI.CustomWindowControls;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.UI.Helpers;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI
 {
@@ -48,7 +49,7 @@ namespace QuataVik.SME.Trade.UI
         /// </summary>
         private void AddPrintCount()
         {
-            var textBlock = new TextBlock {Text = Resources.PrintCopies, FontSize = 14, Margin = new Thickness(5, 10, 5, 0)};
+            var textBlock = new TextBlock {Text = TradeResources.PrintCopies, FontSize = 14, Margin = new Thickness(5, 10, 5, 0)};
             Grid.SetColumn(textBlock, 1);
             Grid.SetRow(textBlock, 1);
             ButtonsPanelGrid.Children.Add(textBlock);
@@ -70,7 +71,7 @@ namespace QuataVik.SME.Trade.UI
                 Height = 40,
                 Margin = new Thickness(5, 10, 5, 0),
                 UseLayoutRounding = true,
-                Content = Resources.QtyPlus
+                Content = TradeResources.QtyPlus
             };
             _qtyPlusButton.Click += QtyPlusButton_Click;
 
@@ -87,7 +88,7 @@ namespace QuataVik.SME.Trade.UI
                 Height = 40,
                 Margin = new Thickness(5, 10, 5, 0),
                 UseLayoutRounding = true,
-                Content = Resources.QtyMinus
+                Content = TradeResources.QtyMinus
             };
             _qtyMinusButton.Click += QtyMinusButton_Click;
 

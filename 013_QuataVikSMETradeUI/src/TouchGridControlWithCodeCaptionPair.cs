@@ -10,6 +10,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Common = QuataVik.SME.Common;
 using CoreUI = QuataVik.SME.Core.UI;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI
 {
@@ -60,7 +61,7 @@ namespace QuataVik.SME.Trade.UI
 			{
 				Name = "Name",
 				FieldName = "Name",
-				Header = Common.Resources.Name
+				Header = CommonResources.Name
 			});
 
 			AddingEvents();

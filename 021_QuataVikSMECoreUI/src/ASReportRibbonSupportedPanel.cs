@@ -9,6 +9,7 @@ using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Ribbon;
 
 using QuataVik.SME.Common;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI;
 
@@ -47,31 +48,31 @@ public class ASReportRibbonSupportedPanel : RibbonSupportedPanelBase
 
         // The base items are built first. Items added here can then sit beside them, and links
         // like the Excel one below can refer to them.
-        ExportDocumentWordBarButtonItem = AddBarButtonItem("bExportDocumentWord", Resources.ExportToWord, ImageService.GetImage("doc_export_word_16.svg"), ImageService.GetImage("doc_export_word_32.svg"), new KeyGesture(Key.F7, ModifierKeys.Control));
-        _bExportDocumentXML = AddBarButtonItem("bExportDocumentXML", Resources.ExportToXML, ImageService.GetImage("doc_export_xml_16.svg"), ImageService.GetImage("doc_export_xml_32.svg"));
-        ExportDocumentPDFBarButtonItem = AddBarButtonItem("bExportDocumentPDF", Resources.ExportToPDF, ImageService.GetImage("doc_export_pdf_16.svg"), ImageService.GetImage("doc_export_pdf_32.svg"));
-        _cmdColors = AddBarButtonItem("cmdColors", Resources.Colors, null, null, new KeyGesture(Key.Q, ModifierKeys.Control));
+        ExportDocumentWordBarButtonItem = AddBarButtonItem("bExportDocumentWord", CommonResources.ExportToWord, ImageService.GetImage("doc_export_word_16.svg"), ImageService.GetImage("doc_export_word_32.svg"), new KeyGesture(Key.F7, ModifierKeys.Control));
+        _bExportDocumentXML = AddBarButtonItem("bExportDocumentXML", CommonResources.ExportToXML, ImageService.GetImage("doc_export_xml_16.svg"), ImageService.GetImage("doc_export_xml_32.svg"));
+        ExportDocumentPDFBarButtonItem = AddBarButtonItem("bExportDocumentPDF", CommonResources.ExportToPDF, ImageService.GetImage("doc_export_pdf_16.svg"), ImageService.GetImage("doc_export_pdf_32.svg"));
+        _cmdColors = AddBarButtonItem("cmdColors", CommonResources.Colors, null, null, new KeyGesture(Key.Q, ModifierKeys.Control));
 
-        _bExportPDF = AddBarButtonItem("bExportPDF", Resources.ExportToPDF, ImageService.GetImage("table_export_pdf_16.svg"), ImageService.GetImage("table_export_pdf_32.svg"));
+        _bExportPDF = AddBarButtonItem("bExportPDF", CommonResources.ExportToPDF, ImageService.GetImage("table_export_pdf_16.svg"), ImageService.GetImage("table_export_pdf_32.svg"));
         // _bExportXlsX and _bExportToExcel are not created in this method, so the base call above
         // must run first or this line meets null items. The link reuses the XLSX item inside the
         // Excel sub-item, so that one command shows in both places.
         var barItemLink = _bExportXlsX.CreateLink(); barItemLink.MergeType = BarItemMergeType.MergeItems;
         _bExportToExcel.ItemLinks.Add(barItemLink);
 
-        _cmdCopy = AddBarButtonItem("cmdCopy", Resources.Copy, ImageService.GetImage("copy_16.svg"), ImageService.GetImage("copy_32.svg"), new KeyGesture(Key.C, ModifierKeys.Control));
+        _cmdCopy = AddBarButtonItem("cmdCopy", CommonResources.Copy, ImageService.GetImage("copy_16.svg"), ImageService.GetImage("copy_32.svg"), new KeyGesture(Key.C, ModifierKeys.Control));
         // ApplicationCommands.Copy is a routed command, so it acts on whichever element has
         // keyboard focus, such as text selected in the body viewer. This bar item adds no copy
         // logic of its own.
         _cmdCopy.Command = ApplicationCommands.Copy;
-        _chkReportDetails = AddBarCheckItem("chkReportDetails", Resources.ReportDetails, ImageService.GetImage("table_show_details_16.svg"), ImageService.GetImage("table_show_details_32.svg"));
+        _chkReportDetails = AddBarCheckItem("chkReportDetails", CommonResources.ReportDetails, ImageService.GetImage("table_show_details_16.svg"), ImageService.GetImage("table_show_details_32.svg"));
 
-        _cmdSelectAll = AddBarButtonItem("cmdSelectAll", Resources.SelectAll, null, null, new KeyGesture(Key.A, ModifierKeys.Control));
+        _cmdSelectAll = AddBarButtonItem("cmdSelectAll", CommonResources.SelectAll, null, null, new KeyGesture(Key.A, ModifierKeys.Control));
         // Routed like Copy above. Ctrl+A selects within the focused element, not across the whole
         // report.
         _cmdSelectAll.Command = ApplicationCommands.SelectAll;
-        _cmdSelectMarked = AddBarButtonItem("cmdSelectMarked", Resources.SelectMarked, null, null);
-        _bSelect = AddBarSubItem("bSelect", Resources.SelectRow, ImageService.GetImage("select_all_16.svg"), ImageService.GetImage("select_all_32.svg"));
+        _cmdSelectMarked = AddBarButtonItem("cmdSelectMarked", CommonResources.SelectMarked, null, null);
+        _bSelect = AddBarSubItem("bSelect", CommonResources.SelectRow, ImageService.GetImage("select_all_16.svg"), ImageService.GetImage("select_all_32.svg"));
         // barItemLink is reused. Each CreateLink call returns a new link, so the Excel link added
         // above is not affected.
         barItemLink = _cmdSelectAll.CreateLink(); barItemLink.MergeType = BarItemMergeType.MergeItems;
@@ -123,9 +124,9 @@ public class ASReportRibbonSupportedPanel : RibbonSupportedPanelBase
         RibbonControl.Categories.Add(RibbonDefaultPageCategory);
 
         #region Домашняя страница ленты
-        var ribbonPage = CreateRibbonPage("RibbonPageHome", Resources.Home);
+        var ribbonPage = CreateRibbonPage("RibbonPageHome", CommonResources.Home);
         #region РЕдактирование
-        RibbonPageGroupRecords = CreateRibbonPageGroup(ribbonPage, "RibbonPageGroupRecords", Resources.Records, ImageService.GetImage("add_small_32.svg"), false);
+        RibbonPageGroupRecords = CreateRibbonPageGroup(ribbonPage, "RibbonPageGroupRecords", CommonResources.Records, ImageService.GetImage("add_small_32.svg"), false);
         AddLink(RibbonPageGroupRecords, "bDataViewAdd", RibbonItemStyles.Large, BarItemMergeType.MergeItems);
         AddLink(RibbonPageGroupRecords, "bDataViewEdit", RibbonItemStyles.SmallWithText, BarItemMergeType.MergeItems);
         AddLink(RibbonPageGroupRecords, "bDataViewDelete", RibbonItemStyles.SmallWithText, BarItemMergeType.MergeItems);
@@ -133,7 +134,7 @@ public class ASReportRibbonSupportedPanel : RibbonSupportedPanelBase
         #endregion
 
         #region Таблица
-        var ribbonPageGroup = CreateRibbonPageGroup(ribbonPage, "RibbonPageGroupDataView", Resources.DataView, ImageService.GetImage("table_16.svg"), false);
+        var ribbonPageGroup = CreateRibbonPageGroup(ribbonPage, "RibbonPageGroupDataView", CommonResources.DataView, ImageService.GetImage("table_16.svg"), false);
         AddLink(ribbonPageGroup, "bShowDataViewDialog", RibbonItemStyles.Large, BarItemMergeType.MergeItems);
         AddLink(ribbonPageGroup, "bRefreshDataView", RibbonItemStyles.SmallWithText, BarItemMergeType.MergeItems);
         AddSubLink(ribbonPageGroup, "bExportToExcel", RibbonItemStyles.SmallWithText, BarItemMergeType.MergeItems);
@@ -145,13 +146,13 @@ public class ASReportRibbonSupportedPanel : RibbonSupportedPanelBase
         #endregion
 
         #region Печать
-        var ribbonPageGroupPrint = CreateRibbonPageGroup(ribbonPage, "RibbonPagePrint", Resources.Print, ImageService.GetImage("print_16.svg"), false);
+        var ribbonPageGroupPrint = CreateRibbonPageGroup(ribbonPage, "RibbonPagePrint", CommonResources.Print, ImageService.GetImage("print_16.svg"), false);
         AddLink(ribbonPageGroupPrint, "bPrintPreview", RibbonItemStyles.Large, BarItemMergeType.MergeItems);
         AddLink(ribbonPageGroupPrint, "bPrint", RibbonItemStyles.SmallWithText, BarItemMergeType.MergeItems);
         AddLink(ribbonPageGroupPrint, "bPrintOptions", RibbonItemStyles.SmallWithText, BarItemMergeType.MergeItems);
         #endregion
         #region Документ
-        RibbonPageGroupDocument = CreateRibbonPageGroup(ribbonPage, "RibbonPageGroupDocument", Resources.Documents, ImageService.GetImage("print_16.svg"), false);
+        RibbonPageGroupDocument = CreateRibbonPageGroup(ribbonPage, "RibbonPageGroupDocument", CommonResources.Documents, ImageService.GetImage("print_16.svg"), false);
         AddCheckItemLink(RibbonPageGroupDocument, "cmdShowTransactions", RibbonItemStyles.Large, BarItemMergeType.MergeItems);
         AddLink(RibbonPageGroupDocument, "bDataViewDocument", RibbonItemStyles.SmallWithText, BarItemMergeType.MergeItems);
         AddLink(RibbonPageGroupDocument, "bExportDocumentExcel", RibbonItemStyles.SmallWithText, BarItemMergeType.MergeItems);
@@ -159,14 +160,14 @@ public class ASReportRibbonSupportedPanel : RibbonSupportedPanelBase
         #endregion
         #endregion
         #region Страница ленты: данные
-        var ribbonPageData = CreateRibbonPage("RibbonPageData", Resources.DataView);
+        var ribbonPageData = CreateRibbonPage("RibbonPageData", CommonResources.DataView);
 
-        var ribbonPageGroupView = CreateRibbonPageGroup(ribbonPageData, "RibbonPageGroupView", Resources.Face, ImageService.GetImage("table_16.svg"), false);
+        var ribbonPageGroupView = CreateRibbonPageGroup(ribbonPageData, "RibbonPageGroupView", CommonResources.Face, ImageService.GetImage("table_16.svg"), false);
         AddCheckItemLink(ribbonPageGroupView, "chkReportDetails", RibbonItemStyles.Large, BarItemMergeType.MergeItems);
         AddLink(ribbonPageGroupView, "cmdColors", RibbonItemStyles.Default, BarItemMergeType.MergeItems);
 
         #region PageSelect
-        var ribbonPageGroupSelect = CreateRibbonPageGroup(ribbonPageData, "RibbonPageGroupSelect", Resources.SelectingWord, ImageService.GetImage("group_panel_16.svg"), false);
+        var ribbonPageGroupSelect = CreateRibbonPageGroup(ribbonPageData, "RibbonPageGroupSelect", CommonResources.SelectingWord, ImageService.GetImage("group_panel_16.svg"), false);
         // With MergeItems, a same-named group from a host ribbon is combined with this one rather
         // than added as a second group.
         ribbonPageGroupSelect.MergeType = RibbonMergeType.MergeItems;
@@ -175,12 +176,12 @@ public class ASReportRibbonSupportedPanel : RibbonSupportedPanelBase
         #endregion
         #endregion
         #region Страница ленты: папка "Экспорт"
-        var pageExport = CreateRibbonPage("RibbonPageExport", Resources.Export);
+        var pageExport = CreateRibbonPage("RibbonPageExport", CommonResources.Export);
         // Merges by name with a host Export page, so export commands from both sides end up on one
         // page.
         pageExport.MergeType = RibbonMergeType.MergeItems;
 
-        var pageGroupExport = CreateRibbonPageGroup(pageExport, "RibbonPageGroupExport", Resources.Export, null, false);
+        var pageGroupExport = CreateRibbonPageGroup(pageExport, "RibbonPageGroupExport", CommonResources.Export, null, false);
         AddLink(pageGroupExport, "bExportDocumentWord", RibbonItemStyles.Default, BarItemMergeType.MergeItems);
         AddLink(pageGroupExport, "bExportDocumentExcel", RibbonItemStyles.Default, BarItemMergeType.MergeItems);
         AddLink(pageGroupExport, "bExportDocumentXML", RibbonItemStyles.Default, BarItemMergeType.MergeItems);
@@ -190,11 +191,11 @@ public class ASReportRibbonSupportedPanel : RibbonSupportedPanelBase
         #endregion
 
         #region Страница ленты: папка helper
-        var ribbonPageHelp = CreateRibbonPage("RibbonPageHelp", Resources.Help);
+        var ribbonPageHelp = CreateRibbonPage("RibbonPageHelp", CommonResources.Help);
         // MergeOrder 4 sets where the Help page lands among pages merged in from a host ribbon.
         ribbonPageHelp.MergeOrder = 4;
 
-        var pageGroupHelp = CreateRibbonPageGroup(ribbonPageHelp, "RibbonPageGroupHelp", Resources.Help, null, false);
+        var pageGroupHelp = CreateRibbonPageGroup(ribbonPageHelp, "RibbonPageGroupHelp", CommonResources.Help, null, false);
         // The Help group never collapses, so its button stays visible when the ribbon is narrow.
         pageGroupHelp.AllowCollapse = false;
         AddLink(pageGroupHelp, "barButtonHelp", RibbonItemStyles.Default, BarItemMergeType.MergeItems);
@@ -260,18 +261,18 @@ public class ASReportRibbonSupportedPanel : RibbonSupportedPanelBase
         System.Windows.Controls.Grid.SetRow(SearchPanelCheckEditPanel, 0);
         System.Windows.Controls.Grid.SetColumn(SearchPanelCheckEditPanel, 1);
 
-        FindNextButton = new System.Windows.Controls.Button() { Content = Resources.FindNext, Margin = new Thickness(5), HorizontalContentAlignment = HorizontalAlignment.Center };
+        FindNextButton = new System.Windows.Controls.Button() { Content = CommonResources.FindNext, Margin = new Thickness(5), HorizontalContentAlignment = HorizontalAlignment.Center };
         FindNextButton.TabIndex = 1;
         SearchPanelCheckEditPanel.Children.Add(FindNextButton);
 
-        SearchUpCheckEdit = new DevExpress.Xpf.Editors.CheckEdit() { Content = Resources.SearchUp, Margin = new Thickness(5) };
+        SearchUpCheckEdit = new DevExpress.Xpf.Editors.CheckEdit() { Content = CommonResources.SearchUp, Margin = new Thickness(5) };
         SearchUpCheckEdit.TabIndex = 3;
         SearchPanelCheckEditPanel.Children.Add(SearchUpCheckEdit);
-        IgnoreCaseCheckEdit = new DevExpress.Xpf.Editors.CheckEdit() { Content = Resources.IgnoreCase, Margin = new Thickness(5) };
+        IgnoreCaseCheckEdit = new DevExpress.Xpf.Editors.CheckEdit() { Content = CommonResources.IgnoreCase, Margin = new Thickness(5) };
         IgnoreCaseCheckEdit.TabIndex = 3;
         SearchPanelCheckEditPanel.Children.Add(IgnoreCaseCheckEdit);
 
-        MatchWholeWordCheckEdit = new DevExpress.Xpf.Editors.CheckEdit() { Content = Resources.FindWholeWord, Margin = new Thickness(5, 5, 10, 5) };
+        MatchWholeWordCheckEdit = new DevExpress.Xpf.Editors.CheckEdit() { Content = CommonResources.FindWholeWord, Margin = new Thickness(5, 5, 10, 5) };
         MatchWholeWordCheckEdit.TabIndex = 4;
         SearchPanelCheckEditPanel.Children.Add(MatchWholeWordCheckEdit);
 

@@ -10,6 +10,7 @@ using System.Net.Http;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI
 {
@@ -64,16 +65,16 @@ namespace QuataVik.SME.Core.UI
 			Owner = Settings.HostingEnvironment;
 			_useTestUpdate = Settings.IsBetaVersion;
 			ASFontHelper.SetFontSettings(this);
-			Title = Resources.UpdateSystem;
+			Title = CommonResources.UpdateSystem;
 			TBApplicationName.Text = Settings.ProgramName;
-			TBCurrentVersion.Text = Resources.VersionCapital + " " + Settings.AppVersionString + (_useTestUpdate ? $".{Settings.AppVersion.Revision}" : "");
-			TBKey.Text = Resources.HardwareKey + " " + Settings.LoginService.Key;
-			TBUpdateInformation.Text = Resources.UpdateInformation;
-			LIVersion.Label = Resources.VersionCapital;
-			LIPublished.Label = Resources.Published;
-			LISize.Label = Resources.Size;
-			LISummary.Label = Resources.Details;
-			CancelButton.Content = Resources.Cancel;
+			TBCurrentVersion.Text = CommonResources.VersionCapital + " " + Settings.AppVersionString + (_useTestUpdate ? $".{Settings.AppVersion.Revision}" : "");
+			TBKey.Text = CommonResources.HardwareKey + " " + Settings.LoginService.Key;
+			TBUpdateInformation.Text = CommonResources.UpdateInformation;
+			LIVersion.Label = CommonResources.VersionCapital;
+			LIPublished.Label = CommonResources.Published;
+			LISize.Label = CommonResources.Size;
+			LISummary.Label = CommonResources.Details;
+			CancelButton.Content = CommonResources.Cancel;
 			_state = UpdateState.ReadyToCheckUpdate;
 			SizeCalculator.ConfigureLine(this, Line1);
 			SetUI();
@@ -110,7 +111,7 @@ namespace QuataVik.SME.Core.UI
 					ElevationType = UpdateElevationType.FullElevation
 				};
 			}
-			else if (Settings.SystemType == SystemTypes.Marketplace)
+			else if (Settings.SystemType == SystemTypes.MarketPlace)
 			{
 				Controller = new UpdateController
 				{
@@ -142,7 +143,7 @@ namespace QuataVik.SME.Core.UI
 			try
 			{
 				_state = UpdateState.GetUpdateInfo;
-				TBUpdateState.Text = Resources.CheckForUpdates;
+				TBUpdateState.Text = CommonResources.CheckForUpdates;
 				SetUI();
 				_worker.RunWorkerAsync();
 			}
@@ -172,7 +173,7 @@ namespace QuataVik.SME.Core.UI
 				// makes no call to the update server.
 				if (_useTestUpdate || Settings.AppVersion < RecommendedUIVersion)
 				{
-					TBUpdateState.Text = Resources.UpdateAvailable;
+					TBUpdateState.Text = CommonResources.UpdateAvailable;
 					TBVersion.Text = _recommendedUIVersionString;
 					// This handler is removed again at the start of
 					// Controller_CheckForUpdateCompleted. Without that removal, each repeated
@@ -184,11 +185,11 @@ namespace QuataVik.SME.Core.UI
 				{
 					if (string.IsNullOrWhiteSpace(_message))
 					{
-						TBUpdateState.Text = Resources.NoUpdatesAreFound;
+						TBUpdateState.Text = CommonResources.NoUpdatesAreFound;
 					}
 					else
 					{
-						MessageBox.Show(_message, Resources.CheckForUpdates);
+						MessageBox.Show(_message, CommonResources.CheckForUpdates);
 						TBUpdateState.Text = "";
 					}
 					_state = UpdateState.ReadyToCheckUpdate;
@@ -220,11 +221,11 @@ namespace QuataVik.SME.Core.UI
 					{
 						OkButton.IsEnabled = true;
 						CancelButton.IsEnabled = true;
-						OkButton.Content = Resources.Check;
+						OkButton.Content = CommonResources.Check;
 						// The success icon depends on the status text being exactly the "no
 						// updates" resource. If that text is changed elsewhere, the default icon
 						// is shown.
-						if (TBUpdateState.Text == Resources.NoUpdatesAreFound)
+						if (TBUpdateState.Text == CommonResources.NoUpdatesAreFound)
 						{
 							popupStaticImage.Source = ImageService.GetImage("accept_32.svg");
 						}
@@ -254,7 +255,7 @@ namespace QuataVik.SME.Core.UI
 						OkButton.IsEnabled = true;
 						CancelButton.IsEnabled = true;
 						popupStaticImage.Source = ImageService.GetImage("software_update_available_32.svg");
-						OkButton.Content = Resources.Download;
+						OkButton.Content = CommonResources.Download;
 						break;
 					}
 				case UpdateState.VersionInfoNoFound:
@@ -262,7 +263,7 @@ namespace QuataVik.SME.Core.UI
 						OkButton.IsEnabled = false;
 						CancelButton.IsEnabled = true;
 						popupStaticImage.Source = ImageService.GetImage("error_32.svg");
-						TBUpdateState.Text = string.Format(Resources.UpdateDescriptionNotFound, _recommendedUIVersionString);
+						TBUpdateState.Text = string.Format(CommonResources.UpdateDescriptionNotFound, _recommendedUIVersionString);
 						break;
 					}
 				case UpdateState.Downloading:
@@ -271,7 +272,7 @@ namespace QuataVik.SME.Core.UI
 						CancelButton.IsEnabled = true;
 						DownloadAnimation48.Visibility = Visibility.Visible;
 						popupStaticImage.Visibility = Visibility.Hidden;
-						TBUpdateState.Text = Resources.Downloaded + " 0%";
+						TBUpdateState.Text = CommonResources.Downloaded + " 0%";
 						break;
 					}
 				case UpdateState.DownloadError:
@@ -279,7 +280,7 @@ namespace QuataVik.SME.Core.UI
 						OkButton.IsEnabled = false;
 						CancelButton.IsEnabled = true;
 						popupStaticImage.Source = ImageService.GetImage("error_32.svg");
-						TBUpdateState.Text = Resources.DownloadError;
+						TBUpdateState.Text = CommonResources.DownloadError;
 						break;
 					}
 				case UpdateState.ReadyToApplyUpdate:
@@ -287,8 +288,8 @@ namespace QuataVik.SME.Core.UI
 						OkButton.IsEnabled = true;
 						CancelButton.IsEnabled = true;
 						popupStaticImage.Source = ImageService.GetImage("software_update_available_32.svg");
-						TBUpdateState.Text = Resources.ReadyToInstallUpdate;
-						OkButton.Content = Resources.Install;
+						TBUpdateState.Text = CommonResources.ReadyToInstallUpdate;
+						OkButton.Content = CommonResources.Install;
 						break;
 					}
 			}
@@ -534,7 +535,7 @@ namespace QuataVik.SME.Core.UI
 			{
 				if (Process.GetProcessesByName("excel").Length > 0)
 				{
-					throw new ASException(Resources.CloseMSExcel);
+					throw new ASException(CommonResources.CloseMSExcel);
 				}
 			}
 			catch (Win32Exception)
@@ -571,7 +572,7 @@ namespace QuataVik.SME.Core.UI
 
 					if (NormalizeProcessPath(processPath).Equals(currentProcessPath, StringComparison.OrdinalIgnoreCase))
 					{
-						throw new ASException(String.Format(Resources.CloseOtherRunningApplications, Settings.ProgramName));
+						throw new ASException(String.Format(CommonResources.CloseOtherRunningApplications, Settings.ProgramName));
 					}
 				}
 				catch (AccessViolationException)
@@ -606,7 +607,7 @@ namespace QuataVik.SME.Core.UI
 
 		private void Controller_DownloadUpdateProgressChanged(object sender, DownloadUpdateProgressChangedEventArgs e)
 		{
-			TBUpdateState.Text = Resources.Downloaded + " " + e.ProgressPercentage.ToString() + "%";
+			TBUpdateState.Text = CommonResources.Downloaded + " " + e.ProgressPercentage.ToString() + "%";
 		}
 		private void Controller_DownloadUpdateCompleted(object sender, AsyncCompletedEventArgs e)
 		{

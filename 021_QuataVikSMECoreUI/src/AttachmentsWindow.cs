@@ -105,11 +105,11 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
 
             string docType;
 
-            if (_attachType == AttachType.Files)
+            if (_attachType == AttachType.File)
             {
                 docType = CommonResources.Files;
             }
-            else if (_attachType == AttachType.Links)
+            else if (_attachType == AttachType.Link)
             {
                 docType = CommonResources.Links;
             }
@@ -282,7 +282,7 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
 
         // The extra columns depend on the attachment type. Description, user, workstation and date
         // are shown for both.
-        if (_attachType == AttachType.Files)
+        if (_attachType == AttachType.File)
         {
             TextEditSettings textEditSettingMedium1 = GetTextEditSetting(50);
             GridColumn file = GetGridColumn(nameof(FileRow.FileName), CommonResources.File, textEditSettingMedium1, DevExpress.Data.UnboundColumnType.String);
@@ -301,7 +301,7 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
             _grid.TotalSummary.Add(totalSummary);
             _grid.Columns.Add(file);
         }
-        else if (_attachType == AttachType.Links)
+        else if (_attachType == AttachType.Link)
         {
             TextEditSettings textEditSettingMedium1 = GetTextEditSetting(256);
             GridColumn link = GetGridColumn(nameof(LinkRow.Link), CommonResources.Link, textEditSettingMedium1, DevExpress.Data.UnboundColumnType.String);
@@ -332,7 +332,7 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
             ShowGroupedColumns = false,
             IsGroupPanelMenuEnabled = false,
             AutoWidth = true,
-            ShowTotalSummary = _attachType == AttachType.Files,
+            ShowTotalSummary = _attachType == AttachType.File,
             SearchPanelPosition = SearchPanelPosition.OverGroupPanel,
             VerticalScrollbarVisibility = ScrollBarVisibility.Auto
         };
@@ -443,8 +443,8 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
         _barButtonSaveAndClose.IsVisible = !_isReadOnly;
         _barButtonAdd.IsVisible = !_isReadOnly;
         _barButtonDelete.IsVisible = !_isReadOnly;
-        _barButtonFileSaveAs.IsVisible = _attachType == AttachType.Files;
-        _barButtonFileSaveAsAll.IsVisible = _attachType == AttachType.Files;
+        _barButtonFileSaveAs.IsVisible = _attachType == AttachType.File;
+        _barButtonFileSaveAsAll.IsVisible = _attachType == AttachType.File;
 
         _ribbon.IsMinimized = _ribbonIsMinimized;
         _ribbon.ToolbarShowMode = _ribbonToolbarShowAbove ? RibbonQuickAccessToolbarShowMode.Default : RibbonQuickAccessToolbarShowMode.ShowBelow;
@@ -453,10 +453,10 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
         MinWidth = SizeCalculator.Width(300);
         // Files gets 25 extra units of height for the total-summary row, and links get 80 extra
         // width for the link column.
-        MinHeight = SizeCalculator.Height(200 + (_attachType == AttachType.Files ? 25 : 0));
+        MinHeight = SizeCalculator.Height(200 + (_attachType == AttachType.File ? 25 : 0));
         Icon = Settings.HostingEnvironment.Icon;
-        Width = 971 + (_attachType == AttachType.Links ? 80 : 0);
-        Height = 300 + (_attachType == AttachType.Files ? 25 : 0);
+        Width = 971 + (_attachType == AttachType.Link ? 80 : 0);
+        Height = 300 + (_attachType == AttachType.File ? 25 : 0);
 
         RestoreSettings(Width, Height);
     }
@@ -859,7 +859,7 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
     {
         _lastModifyDate = _attachmentsService.GetLastModifyDate(DocISN);
 
-        if (_attachType == AttachType.Files)
+        if (_attachType == AttachType.File)
         {
             BindingList<FileRow> filesList = [];
             var rows = _attachmentsService.GetFiles(DocISN);
@@ -870,7 +870,7 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
             _filesList = filesList;
             _grid.ItemsSource = _filesList;
         }
-        else if (_attachType == AttachType.Links)
+        else if (_attachType == AttachType.Link)
         {
             BindingList<LinkRow> linksList = [];
             var rows = _attachmentsService.GetLinks(DocISN);
@@ -957,7 +957,7 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
         { 
         }
         int index = 0;
-        if (_attachType == AttachType.Files)
+        if (_attachType == AttachType.File)
         {
             string fileName = "";
             try
@@ -1017,7 +1017,7 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
                 e.ThrowStorageException(fileName);
             }
         }
-        else if (_attachType == AttachType.Links)
+        else if (_attachType == AttachType.Link)
         {
             LinkRow linkRow = new();
             linkRow.CompName = compName;
@@ -1074,7 +1074,7 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
 
     private void FileSaveAs()
     {
-        if (_attachType == AttachType.Files)
+        if (_attachType == AttachType.File)
         {
             FileRow? row = (FileRow?)_grid.GetFocusedRow();
 
@@ -1169,7 +1169,7 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
 
     private void FileSaveAsAll()
     {
-        if (_attachType == AttachType.Files)
+        if (_attachType == AttachType.File)
         {
             if (_filesList.Count > 0)
             {
@@ -1225,7 +1225,7 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
         _tableView.CommitEditing();
         _tableView.HideEditor();
 
-        if (_attachType == AttachType.Files)
+        if (_attachType == AttachType.File)
         {
             FileRow? row = (FileRow?)_grid.GetFocusedRow();
 
@@ -1294,7 +1294,7 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
                 }
             }
         }
-        else if (_attachType == AttachType.Links)
+        else if (_attachType == AttachType.Link)
         {
             LinkRow? row = (LinkRow?)_grid.GetFocusedRow();
 
@@ -1341,7 +1341,7 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
 
         // Row metadata is stored first. After that, only rows that are new and still have a local
         // path upload their file bytes, so unchanged files are never re-sent.
-        if (_attachType == AttachType.Files)
+        if (_attachType == AttachType.File)
         {
             AttachmentRequestModel requestModel = new AttachmentRequestModel()
             {
@@ -1368,7 +1368,7 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
                 }
             }
         }
-        else if (_attachType == AttachType.Links)
+        else if (_attachType == AttachType.Link)
         {
             _attachmentsService.StoreLinks(new AttachmentRequestModel() { ISN = DocISN, LinkRows = _linksList.ToList() });
         }
@@ -1442,7 +1442,7 @@ public class AttachmentsWindow : ThemedWindow, INotifyPropertyChanged
 
         // A link counts as new when it is cleared or when its trimmed text differs from the old
         // value. Whitespace-only edits therefore leave the flag alone.
-        if (_attachType == AttachType.Links && row != null && e.Column.Name == "Link")
+        if (_attachType == AttachType.Link && row != null && e.Column.Name == "Link")
         {
             if (e.Value == null || string.IsNullOrWhiteSpace(e.Value.ToString()) || e.OldValue == null || e.OldValue.ToString()!.Trim() != e.Value.ToString()!.Trim())
             {

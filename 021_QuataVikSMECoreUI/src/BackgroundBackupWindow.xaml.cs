@@ -261,7 +261,7 @@ namespace QuataVik.SME.Core.UI
         {
             // Builds the toast for each database. With no exception it shows the backup image;
             // otherwise it shows the error image and puts the exception message in Details.
-            BackgroundWorks.ToastNotificationViewModel vm = new BackgroundWorks.ToastNotificationViewModel();
+            ToastNotificationViewModel vm = new ToastNotificationViewModel();
             vm.Caption = caption;
             vm.Text = message;
             vm.HistoryItem = new StandartWindow.HistoryItem(StandartWindow.HistoryItem.ItemCategory.Notification);
@@ -275,7 +275,7 @@ namespace QuataVik.SME.Core.UI
                 vm.Image = ImageService.GetImage("error_32.svg");
                 vm.HistoryItem.Icon = "error_16.svg";
             }
-            vm.HistoryItem.Type = StandartWindow.HistoryItem.ItemType.Info;
+            vm.HistoryItem.Type = (int)StandartWindow.HistoryItem.ItemCategory.Info;
             if (ex == null)
             {
                 vm.HistoryItem.Description = message;

@@ -10,6 +10,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI
 {
@@ -23,7 +24,7 @@ namespace QuataVik.SME.Core.UI
 
         public BarcodeFromb2bCloudDialogWindow() : base()
         {
-            Caption = Resources.AddNewMT;
+            Caption = CommonResources.AddNewMT;
             BorderBrush = (Brush)Brushes.Black;
             Width = 2000;
 
@@ -49,7 +50,7 @@ namespace QuataVik.SME.Core.UI
                 Height = SizeCalculator.Height(50),
                 Content = new TextBlock
                 {
-                    Text = Resources.Unitedb2bCloudGoodsCatalog,
+                    Text = CommonResources.Unitedb2bCloudGoodsCatalog,
                     HorizontalAlignment = HorizontalAlignment.Center,
                     TextWrapping = TextWrapping.Wrap,
                     FontSize = 26,
@@ -71,7 +72,7 @@ namespace QuataVik.SME.Core.UI
                 Height = SizeCalculator.Height(120),
                 Content = new TextBlock
                 {
-                    Text = string.Format(Resources.Unitedb2bCloudGoodsCatalogText, Settings.ProgramName),
+                    Text = string.Format(CommonResources.Unitedb2bCloudGoodsCatalogText, Settings.ProgramName),
                     TextWrapping = TextWrapping.Wrap,
                     HorizontalAlignment = HorizontalAlignment.Center,
                     TextAlignment = TextAlignment.Center,
@@ -101,7 +102,7 @@ namespace QuataVik.SME.Core.UI
             {
                 Content = new TextBlock
                 {
-                    Text = Resources.FillBarCode,
+                    Text = CommonResources.FillBarCode,
                     TextWrapping = TextWrapping.Wrap,
                     HorizontalAlignment = HorizontalAlignment.Center,
                     TextAlignment = TextAlignment.Center,
@@ -133,7 +134,7 @@ namespace QuataVik.SME.Core.UI
                 viewType: LayoutGroupView.Default);
             stackGrp.Margin = new Thickness(72, 0, 0, 0);
 
-            _barCode = AddStringControl(stackGrp, "BarCode", Resources.BarCode + " (F2)", 20, labelPosition: LayoutItemLabelPosition.Left);
+            _barCode = AddStringControl(stackGrp, "BarCode", CommonResources.BarCode + " (F2)", 20, labelPosition: LayoutItemLabelPosition.Left);
 
             label = new Label();
             _statusTextBlock = new TextBlock()
@@ -149,7 +150,7 @@ namespace QuataVik.SME.Core.UI
             #region Do not show again
             var grpText = AddHorizontalLayoutGroup(parent: stackItemGrp, viewType: LayoutGroupView.Default);
             grpText.Margin = new Thickness(72, 0, 0, 0);
-            _chkNotShowAgain = AddBooleanControl(grpText, "NotShowAgain", Resources.DontShowNextTimeThisWindow);
+            _chkNotShowAgain = AddBooleanControl(grpText, "NotShowAgain", CommonResources.DontShowNextTimeThisWindow);
             _chkNotShowAgain.IsTabStop = false;
             #endregion
 
@@ -228,12 +229,12 @@ namespace QuataVik.SME.Core.UI
                     // A miss clears the previous product, so the caller never receives a product
                     // whose barcode differs from BarCode.
                     CloudUnitedProduct = null;
-                    _statusTextBlock.Text = Resources.NothingWasFound;
+                    _statusTextBlock.Text = CommonResources.NothingWasFound;
                 }
             }
             else
             {
-                _statusTextBlock.Text = Resources.NothingWasFound;
+                _statusTextBlock.Text = CommonResources.NothingWasFound;
                 BarCode = "";
                 CloudUnitedProduct = null;
             }
@@ -260,11 +261,11 @@ namespace QuataVik.SME.Core.UI
             }
             catch (System.ServiceModel.EndpointNotFoundException enfe)
             {
-                throw new ASException(Resources.IBEndpointNotFound);
+                throw new ASException(CommonResources.IBEndpointNotFound);
             }
             catch (QuataVik.Cloud.Client.RESTException ex) when (ex.StatusCode == System.Net.HttpStatusCode.BadRequest)
             {
-                throw new ASException(Resources.ProductWithBarCodeDoesNotExistInB2B);                
+                throw new ASException(CommonResources.ProductWithBarCodeDoesNotExistInB2B);                
             } 
             catch (Exception ex)
             {
@@ -299,7 +300,7 @@ namespace QuataVik.SME.Core.UI
             }
             catch (System.ServiceModel.EndpointNotFoundException enfe)
             {
-                throw new ASException(Resources.IBEndpointNotFound);
+                throw new ASException(CommonResources.IBEndpointNotFound);
             }
             catch (Exception ex)
             {
@@ -360,7 +361,7 @@ namespace QuataVik.SME.Core.UI
             }
             catch (System.ServiceModel.EndpointNotFoundException enfe)
             {
-                throw new ASException(Resources.IBEndpointNotFound);
+                throw new ASException(CommonResources.IBEndpointNotFound);
             }
             catch (Exception ex)
             {

@@ -402,7 +402,7 @@ namespace QuataVik.SME.Core.UI
         private void SetOfferInfo()
         {
             OfferStack.Visibility = Visibility.Collapsed;
-            if (Settings.SystemType == SystemTypes.Account 
+            if (Settings.SystemType == SystemTypes.Accountant 
                 || Settings.SystemType == SystemTypes.Trade
                 || Settings.SystemType == SystemTypes.SalesManagement)
             {
@@ -412,7 +412,7 @@ namespace QuataVik.SME.Core.UI
                 Hyperlink linkOffer = new Hyperlink(new Run(Common.Resources.Open));
                 linkOffer.Tag = Common.Resources.Open;
                 linkOffer.Click += new SafeEventHandler<RoutedEventArgs>(NavigateToOffer).Handler;
-                if (Settings.SystemType == SystemTypes.Account)
+                if (Settings.SystemType == SystemTypes.Accountant)
                 {
                     TBOffer.Inlines.Add(new Run(Common.Resources.AgreeWithTermsAndConditionsAcc));
                 }
@@ -931,7 +931,7 @@ namespace QuataVik.SME.Core.UI
                             {
                                 if (errorCode == V1REST.ErrorCodes.eCloudLicenseLimited)
                                 {
-                                    if (Settings.SystemType == SystemTypes.Account || Settings.SystemType == SystemTypes.Trade)
+                                    if (Settings.SystemType == SystemTypes.Accountant || Settings.SystemType == SystemTypes.Trade)
                                     {
                                         // A key with WSLimit 0 that reports the limit error is
                                         // allowed to continue without a license id (Guid.Empty);
@@ -961,7 +961,7 @@ namespace QuataVik.SME.Core.UI
                     else
                     {
                         Mouse.OverrideCursor = null;
-                        if (Settings.SystemType == SystemTypes.Account || Settings.SystemType == SystemTypes.Trade)
+                        if (Settings.SystemType == SystemTypes.Accountant || Settings.SystemType == SystemTypes.Trade)
                         {
                             if (MessageBox.Show(string.Format(Common.Resources.KeyIsDisabled, selectedDatabaseInfo.Key.Serial.ToString()), "", MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.Yes) == MessageBoxResult.Yes)
                             {
@@ -1334,7 +1334,7 @@ namespace QuataVik.SME.Core.UI
             {
                 case SystemTypes.Trade:
                     return SystemType.Trade;
-                case SystemTypes.Account:
+                case SystemTypes.Accountant:
                     return SystemType.Account;
                 case SystemTypes.SalesManagement:
                     return SystemType.SalesManagement;

@@ -139,6 +139,28 @@ namespace QuataVik.SME.Core.UI
                 break;
             }
         }
+        /// <summary>
+        /// Re-encodes the editor's new image (a bitmap or its bytes) as JPEG at the given quality
+        /// (1-100), so the stored picture stays small. No image gives null.
+        /// </summary>
+        private static byte[] ConvertImageToByteArray(object image, int qualityLevel)
+        {
+            System.Windows.Media.Imaging.BitmapSource source = image switch
+            {
+                System.Windows.Media.Imaging.BitmapSource bitmap => bitmap,
+                byte[] bytes when bytes.Length > 0 => System.Windows.Media.Imaging.BitmapFrame.Create(new System.IO.MemoryStream(bytes)),
+                _ => null
+            };
+            if (source == null)
+            {
+                return null;
+            }
+            var encoder = new System.Windows.Media.Imaging.JpegBitmapEncoder { QualityLevel = qualityLevel };
+            encoder.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(source));
+            using var stream = new System.IO.MemoryStream();
+            encoder.Save(stream);
+            return stream.ToArray();
+        }
         public static void ConvertImageEditValueChanged(object sender, ImageEditValueChangedEventArgs e)
         {
             byte[] arrImage = ConvertImageToByteArray(e.NewValue, e.QualityLevel);

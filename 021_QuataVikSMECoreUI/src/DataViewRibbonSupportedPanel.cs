@@ -1,8 +1,12 @@
+using System.Windows.Input;
 using System.Windows.Controls;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Ribbon;
+using CommonResources = QuataVik.SME.Common.Resources;
+using System.Windows;
+using System.Windows.Media;
 
 namespace QuataVik.SME.Core.UI;
 
@@ -114,24 +118,24 @@ public class DataViewRibbonSupportedPanel : RibbonSupportedPanelBase
         // here.
         base.BuildBarManagerItems();
         ExportDocumentWordBarButtonItem = AddBarButtonItem("bExportDocumentWord",
-            Resources.ExportToWord, ImageService.GetImage("doc_export_word_16.svg"),
+            CommonResources.ExportToWord, ImageService.GetImage("doc_export_word_16.svg"),
             ImageService.GetImage("doc_export_word_32.svg"),
             new KeyGesture(Key.F7, ModifierKeys.Control));
         _bExportDocumentXML = AddBarButtonItem("bExportDocumentXML",
-            Resources.ExportToXML, ImageService.GetImage("doc_export_xml_16.svg"),
+            CommonResources.ExportToXML, ImageService.GetImage("doc_export_xml_16.svg"),
             ImageService.GetImage("doc_export_xml_32.svg"), null);
         ExportDocumentPDFBarButtonItem = AddBarButtonItem("bExportDocumentPDF",
-            Resources.ExportToPDF, ImageService.GetImage("doc_export_pdf_16.svg"),
+            CommonResources.ExportToPDF, ImageService.GetImage("doc_export_pdf_16.svg"),
             ImageService.GetImage("doc_export_pdf_32.svg"), null);
 
         // The caption is two resource strings joined with a space, for example "Export to Excel" +
         // " " + "Large data". There are no images, so the item shows text only wherever it is
         // linked.
         _bExportXlsXLargeData = AddBarButtonItem("bExportXlsXLargeData",
-            Resources.ExportToExcel + " " + Resources.LargeData, null,
+            CommonResources.ExportToExcel + " " + CommonResources.LargeData, null,
             null, new KeyGesture(Key.F2, ModifierKeys.Control | ModifierKeys.Shift));
         _bExportPDF = AddBarButtonItem("bExportPDF",
-            Resources.ExportToPDF, ImageService.GetImage("table_export_pdf_16.svg"),
+            CommonResources.ExportToPDF, ImageService.GetImage("table_export_pdf_16.svg"),
             ImageService.GetImage("table_export_pdf_32.svg"), null);
 
         // The same item can sit in several containers, but each container needs its own link. A
@@ -146,63 +150,63 @@ public class DataViewRibbonSupportedPanel : RibbonSupportedPanelBase
         link.MergeType = BarItemMergeType.Copy;
         _bExportToExcel.ItemLinks.Add(link);
 
-        _cmdCopy = AddBarButtonItem("cmdCopy", Resources.Copy,
+        _cmdCopy = AddBarButtonItem("cmdCopy", CommonResources.Copy,
             ImageService.GetImage("copy_16.svg"), ImageService.GetImage("copy_32.svg"),
             new KeyGesture(Key.C, ModifierKeys.Control));
         // Binding to the routed ApplicationCommands makes the grid with keyboard focus handle the
         // action. The KeyGesture above is passed in alongside the command.
         _cmdCopy.Command = ApplicationCommands.Copy;
-        _cmdPaste = AddBarButtonItem("cmdPaste", Resources.Paste,
+        _cmdPaste = AddBarButtonItem("cmdPaste", CommonResources.Paste,
             ImageService.GetImage("paste_16.svg"), ImageService.GetImage("paste_32.svg"),
             new KeyGesture(Key.V, ModifierKeys.Control));
         _cmdPaste.Command = ApplicationCommands.Paste;
 
-        _chkReportDetails = AddBarCheckItem("chkReportDetails", Resources.ReportDetails,
+        _chkReportDetails = AddBarCheckItem("chkReportDetails", CommonResources.ReportDetails,
             ImageService.GetImage("table_show_details_16.svg"),
             ImageService.GetImage("table_show_details_32.svg"), null);
 
         // The third KeyGesture argument is the display string. Key.OemPeriod and Key.OemComma are
         // the keys that carry ">" and "<" on a US layout, so the text shows those symbols instead
         // of the key names.
-        _cmdExpandGroups = AddBarButtonItem("cmdExpandGroups", Resources.ExpandGroups,
+        _cmdExpandGroups = AddBarButtonItem("cmdExpandGroups", CommonResources.ExpandGroups,
             ImageService.GetImage("plus_16.svg"), ImageService.GetImage("plus_32.svg"),
             new KeyGesture(Key.OemPeriod, ModifierKeys.Control, "Ctrl + >"));
-        _cmdExpandGroupLevel = AddBarSubItem("cmdExpandGroupLevel", Resources.ExpandLevel,
+        _cmdExpandGroupLevel = AddBarSubItem("cmdExpandGroupLevel", CommonResources.ExpandLevel,
             ImageService.GetImage("plus_minus_16.svg"), ImageService.GetImage("plus_minus_32.svg"), null);
-        _cmdCollapseGroups = AddBarButtonItem("cmdCollapseGroups", Resources.CollapseGroups,
+        _cmdCollapseGroups = AddBarButtonItem("cmdCollapseGroups", CommonResources.CollapseGroups,
             ImageService.GetImage("minus_16.svg"), ImageService.GetImage("minus_32.svg"),
             new KeyGesture(Key.OemComma, ModifierKeys.Control, "Ctrl + <"));
-        _chkShowGroupSummaryEditor = AddBarCheckItem("chkShowGroupSummaryEditor", Resources.ShowSubTotals,
+        _chkShowGroupSummaryEditor = AddBarCheckItem("chkShowGroupSummaryEditor", CommonResources.ShowSubTotals,
             ImageService.GetImage("report_16.svg"), ImageService.GetImage("report_32.svg"), null);
 
-        _btnGroupColumns = AddBarButtonItem("btnGroupColumns", Resources.GroupByColumns,
+        _btnGroupColumns = AddBarButtonItem("btnGroupColumns", CommonResources.GroupByColumns,
             ImageService.GetImage("grouping_16.svg"), ImageService.GetImage("grouping_32.svg"),
             new KeyGesture(Key.G, ModifierKeys.Control | ModifierKeys.Shift));
 
-        _cmdSelectAll = AddBarButtonItem("cmdSelectAll", Resources.SelectAll,
+        _cmdSelectAll = AddBarButtonItem("cmdSelectAll", CommonResources.SelectAll,
             null, null,
             new KeyGesture(Key.A, ModifierKeys.Control));
         _cmdSelectAll.Command = ApplicationCommands.SelectAll;
 
-        _cmdSelectMarked = AddBarButtonItem("cmdSelectMarked", Resources.SelectMarked, null, null, null);
-        _cmdSelectByMask = AddBarButtonItem("cmdSelectByMask", Resources.SelectByCondition,
+        _cmdSelectMarked = AddBarButtonItem("cmdSelectMarked", CommonResources.SelectMarked, null, null, null);
+        _cmdSelectByMask = AddBarButtonItem("cmdSelectByMask", CommonResources.SelectByCondition,
                 ImageService.GetImage("select_row_condition_16.svg"),
                 ImageService.GetImage("select_row_condition_32.svg"), null);
         // This hint only describes the shortcut. No KeyGesture is passed for this item, so Ctrl +
         // "+" is not bound by this call.
         _cmdSelectByMask.Hint = @"(Ctrl + ""+"")";
-        _cmdUnSelectByMask = AddBarButtonItem("cmdUnSelectByMask", Resources.UnSelectByCondition,
+        _cmdUnSelectByMask = AddBarButtonItem("cmdUnSelectByMask", CommonResources.UnSelectByCondition,
                 ImageService.GetImage("select_row_condition_16.svg"),
                 ImageService.GetImage("select_row_condition_32.svg"), null);
         _cmdUnSelectByMask.Hint = @"(Ctrl + ""-"")";
-        _cmdCardView = AddBarCheckItem("cmdCardView", Resources.CardView,
+        _cmdCardView = AddBarCheckItem("cmdCardView", CommonResources.CardView,
                 ImageService.GetImage("Card_View_16.svg"),
                 ImageService.GetImage("Card_View_32.svg"), null);
-        _cmdTreeView = AddBarCheckItem("cmdTreeView", Resources.TreeView,
+        _cmdTreeView = AddBarCheckItem("cmdTreeView", CommonResources.TreeView,
                 ImageService.GetImage("TreeView16.svg"),
                 ImageService.GetImage("TreeView32.svg"), null);
 
-        _bSelect = AddBarSubItem("bSelect", Resources.SelectRow,
+        _bSelect = AddBarSubItem("bSelect", CommonResources.SelectRow,
             ImageService.GetImage("select_all_16.svg"), ImageService.GetImage("select_all_32.svg"), null);
         link = _cmdSelectAll.CreateLink();
         link.MergeType = BarItemMergeType.Copy;
@@ -211,14 +215,14 @@ public class DataViewRibbonSupportedPanel : RibbonSupportedPanelBase
         link.MergeType = BarItemMergeType.Copy;
         _bSelect.ItemLinks.Add(link);
 
-        _cmdFindData = AddBarButtonItem("cmdFindData", Resources.Find,
+        _cmdFindData = AddBarButtonItem("cmdFindData", CommonResources.Find,
             ImageService.GetImage("find_16.svg"), ImageService.GetImage("find_32.svg"),
             new KeyGesture(Key.F, ModifierKeys.Control));
-        _cmdFilter = AddBarButtonItem("cmdFilter", Resources.Filter,
+        _cmdFilter = AddBarButtonItem("cmdFilter", CommonResources.Filter,
             ImageService.GetImage("filter_16.svg"), ImageService.GetImage("filter_32.svg"), null);
-        _cmdClearGroup = AddBarButtonItem("cmdClearGroup", Resources.ClearGrouping,
+        _cmdClearGroup = AddBarButtonItem("cmdClearGroup", CommonResources.ClearGrouping,
             ImageService.GetImage("ungroup_16.svg"), ImageService.GetImage("ungroup_32.svg"), null);
-        _cmdFilterCurrent = AddBarButtonItem("cmdFilterCurrent", Resources.FilterByCurrentValue,
+        _cmdFilterCurrent = AddBarButtonItem("cmdFilterCurrent", CommonResources.FilterByCurrentValue,
             ImageService.GetImage("filter_equal_16.svg"), ImageService.GetImage("filter_equal_32.svg"), null);
         // These three items are created with a null caption. Their text must be assigned later, or
         // they show only an icon, and cmdCopyFilter shows nothing.
@@ -226,33 +230,33 @@ public class DataViewRibbonSupportedPanel : RibbonSupportedPanelBase
             ImageService.GetImage("filter_not_equal_16.svg"), ImageService.GetImage("filter_not_equal_32.svg"), null);
         _cmdCopyCurrent = AddBarButtonItem("cmdCopyCurrent", null,
             ImageService.GetImage("copy_16.svg"), ImageService.GetImage("copy_32.svg"), null);
-        _btnFilterSelectedData = AddBarButtonItem("btnFilterSelectedData", Resources.FilterSelected,
+        _btnFilterSelectedData = AddBarButtonItem("btnFilterSelectedData", CommonResources.FilterSelected,
             ImageService.GetImage("Filter_selected_16.svg"), ImageService.GetImage("Filter_selected_32.svg"),
             new KeyGesture(Key.I, ModifierKeys.Control));
         _cmdCopyFilter = AddBarButtonItem("cmdCopyFilter", null, null, null, null);
-        _btnClearFilter = AddBarButtonItem("btnClearFilter", Resources.ClearFilter,
+        _btnClearFilter = AddBarButtonItem("btnClearFilter", CommonResources.ClearFilter,
             ImageService.GetImage("Filter_clear_16.svg"), ImageService.GetImage("Filter_clear_32.svg"), null);
-        _cmdColumnChooser = AddBarButtonItem("cmdColumnChooser", Resources.SelectColumns,
+        _cmdColumnChooser = AddBarButtonItem("cmdColumnChooser", CommonResources.SelectColumns,
             ImageService.GetImage("select_column_16.svg"),
             ImageService.GetImage("select_column_32.svg"), null);
-        _cmdAddUnboundColumns = AddBarButtonItem("cmdAddUnboundColumns", Resources.UnboundColumns,
+        _cmdAddUnboundColumns = AddBarButtonItem("cmdAddUnboundColumns", CommonResources.UnboundColumns,
             ImageService.GetImage("table_functions_16.svg"),
             ImageService.GetImage("table_functions_32.svg"), null);
-        _bLayoutSave = AddBarButtonItem("bLayoutSave", Resources.Save,
+        _bLayoutSave = AddBarButtonItem("bLayoutSave", CommonResources.Save,
             ImageService.GetImage("layout_add16.svg"), ImageService.GetImage("layout_add32.svg"), null);
-        _bLayoutEdit = AddBarButtonItem("bLayoutEdit", Resources.Edit,
+        _bLayoutEdit = AddBarButtonItem("bLayoutEdit", CommonResources.Edit,
             ImageService.GetImage("layout_edit16.svg"), ImageService.GetImage("layout_edit32.svg"), null);
-        _bLayoutLoad = AddBarButtonItem("bLayoutLoad", Resources.LayoutLoad,
+        _bLayoutLoad = AddBarButtonItem("bLayoutLoad", CommonResources.LayoutLoad,
             ImageService.GetImage("layout_icon16.svg"), ImageService.GetImage("layout_icon32.svg"),
             new KeyGesture(Key.Q, ModifierKeys.Control | ModifierKeys.Shift));
         // Load and Default use Add rather than Copy, so when ribbons merge they are appended to
         // the target as separate items. Their links inside bGridLayout below still use Copy.
         _bLayoutLoad.MergeType = BarItemMergeType.Add;
-        _bLayoutDefault = AddBarButtonItem("bLayoutDefault", Resources.LayoutRestoreDefault,
+        _bLayoutDefault = AddBarButtonItem("bLayoutDefault", CommonResources.LayoutRestoreDefault,
             ImageService.GetImage("layout_green_16.svg"), ImageService.GetImage("layout_green_32.svg"),
             null);
         _bLayoutDefault.MergeType = BarItemMergeType.Add;
-        _bGridLayout = AddBarSubItem("bGridLayout", Resources.LayoutTitle,
+        _bGridLayout = AddBarSubItem("bGridLayout", CommonResources.LayoutTitle,
             ImageService.GetImage("layout_icon16.svg"), ImageService.GetImage("layout_icon32.svg"), null);
         // The order of these links is the order of the layout menu: load, restore default, save,
         // edit.
@@ -331,9 +335,9 @@ public class DataViewRibbonSupportedPanel : RibbonSupportedPanelBase
         RibbonDefaultPageCategory = new RibbonDefaultPageCategory();
         RibbonControl.Categories.Add(RibbonDefaultPageCategory);
 
-        RibbonPage ribbonPageHome = CreateRibbonPage("RibbonPageHome", Resources.Home);
+        RibbonPage ribbonPageHome = CreateRibbonPage("RibbonPageHome", CommonResources.Home);
         RibbonPageGroupRecords = RibbonSupportedPanelBase.CreateRibbonPageGroup(ribbonPageHome,
-            "RibbonPageGroupRecords", Resources.Records,
+            "RibbonPageGroupRecords", CommonResources.Records,
                 ImageService.GetImage("add_small_32.svg"));
         // Links are resolved by item name. Names such as bDataViewAdd or cmdGroupPanel must match
         // items registered in BarManager, including those the base class creates.
@@ -344,7 +348,7 @@ public class DataViewRibbonSupportedPanel : RibbonSupportedPanelBase
             RibbonItemStyles.SmallWithoutText, BarItemMergeType.Copy);
 
         var ribbonPageGroupDataView = RibbonSupportedPanelBase.CreateRibbonPageGroup(ribbonPageHome,
-            "RibbonPageGroupDataView", Resources.DataView, ImageService.GetImage("table_16.svg"));
+            "RibbonPageGroupDataView", CommonResources.DataView, ImageService.GetImage("table_16.svg"));
         AddLink(ribbonPageGroupDataView, "bShowDataViewDialog", RibbonItemStyles.Large, BarItemMergeType.Copy);
         AddLink(ribbonPageGroupDataView, "bRefreshDataView", RibbonItemStyles.SmallWithoutText, BarItemMergeType.Copy);
         AddSubLink(ribbonPageGroupDataView, "bExportToExcel", RibbonItemStyles.SmallWithoutText, BarItemMergeType.Copy);
@@ -359,7 +363,7 @@ public class DataViewRibbonSupportedPanel : RibbonSupportedPanelBase
 
         // Page Print
         var ribbonPageGroupPrint = RibbonSupportedPanelBase.CreateRibbonPageGroup(ribbonPageHome,
-            "RibbonPagePrint", Resources.Print,
+            "RibbonPagePrint", CommonResources.Print,
                 ImageService.GetImage("print_16.svg"));
         AddLink(ribbonPageGroupPrint, "bPrintPreview", RibbonItemStyles.Large, BarItemMergeType.Copy);
         AddLink(ribbonPageGroupPrint, "bPrint", RibbonItemStyles.SmallWithoutText, BarItemMergeType.Copy);
@@ -367,18 +371,18 @@ public class DataViewRibbonSupportedPanel : RibbonSupportedPanelBase
 
         // Page DataForms
         RibbonPageGroupDocument = RibbonSupportedPanelBase.CreateRibbonPageGroup(ribbonPageHome,
-            "RibbonPageGroupDocument", Resources.Documents, ImageService.GetImage("print_16.svg"));
+            "RibbonPageGroupDocument", CommonResources.Documents, ImageService.GetImage("print_16.svg"));
         AddCheckItemLink(RibbonPageGroupDocument, "cmdShowTransactions", RibbonItemStyles.Large,
             BarItemMergeType.Copy);
         AddLink(RibbonPageGroupDocument, "bDataViewDocument", RibbonItemStyles.SmallWithoutText, BarItemMergeType.Copy);
         AddLink(RibbonPageGroupDocument, "bExportDocumentExcel", RibbonItemStyles.SmallWithoutText,
             BarItemMergeType.Copy);
         AddLink(RibbonPageGroupDocument, "bDocumentHistory", RibbonItemStyles.SmallWithoutText, BarItemMergeType.Copy);
-        DevExpress.Xpf.Ribbon.RibbonPage ribbonPageData = CreateRibbonPage("RibbonPageData", Resources.DataView);
+        DevExpress.Xpf.Ribbon.RibbonPage ribbonPageData = CreateRibbonPage("RibbonPageData", CommonResources.DataView);
 
         // Page DataView
         var ribbonPageGroupView = RibbonSupportedPanelBase.CreateRibbonPageGroup(ribbonPageData,
-            "RibbonPageGroupView", Resources.Face, ImageService.GetImage("table_16.svg"));
+            "RibbonPageGroupView", CommonResources.Face, ImageService.GetImage("table_16.svg"));
         AddCheckItemLink(ribbonPageGroupView, "chkReportDetails", RibbonItemStyles.Large, BarItemMergeType.Copy);
         AddLink(ribbonPageGroupView, "cmdClearSort", RibbonItemStyles.Large, BarItemMergeType.Copy);
         AddLink(ribbonPageGroupView, "cmdColumnChooser", RibbonItemStyles.Large, BarItemMergeType.Copy);
@@ -389,7 +393,7 @@ public class DataViewRibbonSupportedPanel : RibbonSupportedPanelBase
 
         // Page DataViewFilter
         var ribbonPageGroupDataFilter = RibbonSupportedPanelBase.CreateRibbonPageGroup(ribbonPageData,
-            "RibbonPageGroupDataFilter", Resources.Filtering, ImageService.GetImage("filter_small_32.svg"));
+            "RibbonPageGroupDataFilter", CommonResources.Filtering, ImageService.GetImage("filter_small_32.svg"));
         AddLink(ribbonPageGroupDataFilter, "cmdFindData", RibbonItemStyles.Large, BarItemMergeType.Copy);
         AddCheckItemLink(ribbonPageGroupDataFilter, "cmdAutoFilter", RibbonItemStyles.Large, BarItemMergeType.Copy);
         AddLink(ribbonPageGroupDataFilter, "cmdFilter", RibbonItemStyles.SmallWithoutText, BarItemMergeType.Copy);
@@ -398,7 +402,7 @@ public class DataViewRibbonSupportedPanel : RibbonSupportedPanelBase
 
         // Page DataViewGroup
         var ribbonPageGroupDataGroup = RibbonSupportedPanelBase.CreateRibbonPageGroup(ribbonPageData,
-            "RibbonPageGroupDataGroup", Resources.Grouping,
+            "RibbonPageGroupDataGroup", CommonResources.Grouping,
                 ImageService.GetImage("group_panel_16.svg"));
         AddCheckItemLink(ribbonPageGroupDataGroup, "cmdGroupPanel", RibbonItemStyles.SmallWithoutText, BarItemMergeType.Copy);
         AddLink(ribbonPageGroupDataGroup, "btnGroupColumns", RibbonItemStyles.SmallWithoutText, BarItemMergeType.Copy);
@@ -411,7 +415,7 @@ public class DataViewRibbonSupportedPanel : RibbonSupportedPanelBase
 
         // Select
         var ribbonPageSelect = RibbonSupportedPanelBase.CreateRibbonPageGroup(ribbonPageData,
-            "RibbonPageGroupSelect", Resources.SelectingWord,
+            "RibbonPageGroupSelect", CommonResources.SelectingWord,
                 ImageService.GetImage("group_panel_16.svg"));
         AddLink(ribbonPageSelect, "cmdCopy", RibbonItemStyles.SmallWithText, BarItemMergeType.Copy);
         AddSubLink(ribbonPageSelect, "bSelect", RibbonItemStyles.SmallWithText, BarItemMergeType.Copy);
@@ -422,7 +426,7 @@ public class DataViewRibbonSupportedPanel : RibbonSupportedPanelBase
         // Page Export
         var ribbonPageGroupExport = RibbonSupportedPanelBase.CreateRibbonPageGroup(CreateRibbonPage(
             "RibbonPageExport",
-            Resources.Export), "RibbonPageGroupExport", Resources.Export, null);
+            CommonResources.Export), "RibbonPageGroupExport", CommonResources.Export, null);
         AddLink(ribbonPageGroupExport, "bExportDocumentWord", RibbonItemStyles.SmallWithText, BarItemMergeType.Copy);
         AddLink(ribbonPageGroupExport, "bExportDocumentExcel", RibbonItemStyles.SmallWithText, BarItemMergeType.Copy);
         AddLink(ribbonPageGroupExport, "bExportDocumentXML", RibbonItemStyles.SmallWithText, BarItemMergeType.Copy);
@@ -431,12 +435,12 @@ public class DataViewRibbonSupportedPanel : RibbonSupportedPanelBase
         AddLink(ribbonPageGroupExport, "bExportPDF", RibbonItemStyles.SmallWithText, BarItemMergeType.Copy);
 
         // Page Help
-        DevExpress.Xpf.Ribbon.RibbonPage ribbonPageHelp = CreateRibbonPage("RibbonPageHelp", Resources.Help);
+        DevExpress.Xpf.Ribbon.RibbonPage ribbonPageHelp = CreateRibbonPage("RibbonPageHelp", CommonResources.Help);
         // A MergeOrder of 4 positions the Help page among merged pages. It has no effect on the
         // pages of this ribbon alone.
         ribbonPageHelp.MergeOrder = 4;
         var ribbonPageGroupHelp = RibbonSupportedPanelBase.CreateRibbonPageGroup(ribbonPageHelp,
-            "RibbonPageGroupHelp", Resources.Help, null);
+            "RibbonPageGroupHelp", CommonResources.Help, null);
         // Help stays expanded when the ribbon narrows.
         ribbonPageGroupHelp.AllowCollapse = false;
         AddLink(ribbonPageGroupHelp, "barButtonHelp", RibbonItemStyles.SmallWithText, BarItemMergeType.Copy);
@@ -548,7 +552,7 @@ public class DataViewRibbonSupportedPanel : RibbonSupportedPanelBase
             AllowHide = false,
             ClosingBehavior = ClosingBehavior.ImmediatelyRemove,
             ItemHeight = GridLength.Auto,
-            Caption = Resources.ReportDetails,
+            Caption = CommonResources.ReportDetails,
             ItemWidth = new GridLength(1, GridUnitType.Star),
             Visibility = Visibility.Collapsed,
         };

@@ -1984,21 +1984,21 @@ public class DialogWindow : ThemedWindow, IScanable, IMagneticCardReadable
     #endregion
 
     #region Добавление контейнеров
-    public LayoutGroupExt AddHorizontalLayoutGroup(LayoutGroup container = null, LayoutGroupView view = LayoutGroupView.Group, string header = "", double itemSpace = 4)
+    public LayoutGroupExt AddHorizontalLayoutGroup(LayoutGroup parent = null, LayoutGroupView viewType = LayoutGroupView.Group, string header = "", double itemSpace = 4)
     {
         LayoutGroupExt lg = new LayoutGroupExt
         {
-            View = view,
+            View = viewType,
             Orientation = Orientation.Horizontal,
             ItemSpace = itemSpace,
         };
 
         if (!string.IsNullOrWhiteSpace(header)) lg.Header = header;
 
-        if (container == null)
+        if (parent == null)
             _layoutControl.Children.Add(lg);
         else
-            container.Children.Add(lg);
+            parent.Children.Add(lg);
 
         return lg;
     }
@@ -2053,7 +2053,7 @@ public class DialogWindow : ThemedWindow, IScanable, IMagneticCardReadable
     #endregion
 
     #region TabControls
-    public DXTabControl AddTabControl(LayoutGroup container)
+    public DXTabControl AddTabControl(LayoutGroup container = null)
     {
         var tc = new DXTabControl();
 
@@ -2925,6 +2925,16 @@ public class DialogWindow : ThemedWindow, IScanable, IMagneticCardReadable
         dw.ShowDialog();
     }
 
+
+    /// <summary>
+    /// The name of the member the expression reads, e.g. x => x.CreateForSurplus gives
+    /// "CreateForSurplus"; a value-type member comes wrapped in a conversion to object.
+    /// </summary>
+    protected static string GetPropertyName<T>(System.Linq.Expressions.Expression<Func<T, object>> property)
+    {
+        var body = property.Body is System.Linq.Expressions.UnaryExpression unary ? unary.Operand : property.Body;
+        return ((System.Linq.Expressions.MemberExpression)body).Member.Name;
+    }
 
     /// <summary>
     /// Looks up by the control's Name as is, so it finds only controls whose registered key matches

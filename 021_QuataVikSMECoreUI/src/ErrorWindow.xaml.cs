@@ -14,6 +14,7 @@ using QuataVik.SME.Common.Models.Error;
 using DevExpress.Xpf.Core;
 
 using Microsoft.Win32;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 /// <summary>
 /// Interaction logic for ErrorWindow.xaml
@@ -26,13 +27,13 @@ public partial class ErrorWindow
         ExceptionInfo = exceptionInfo ?? new ExceptionInfo();
         // A blank ExceptionInfo title falls back to the generic error word. An ASException title
         // later overrides both.
-        Title = string.IsNullOrWhiteSpace(ExceptionInfo.Title) ? Resources.ErrorWord : ExceptionInfo.Title;
+        Title = string.IsNullOrWhiteSpace(ExceptionInfo.Title) ? CommonResources.ErrorWord : ExceptionInfo.Title;
         // ex is dereferenced when ExceptionInfo has no message, so ex must not be null in that
         // case.
         MsgTextBlock.Text = ExceptionInfo.Message ?? ex.Message;
         MsgTextBlock.Foreground = Settings.GetForegroundBrush();
-        LabelSave.Content = Resources.Save;
-        LabelSend.Content = Resources.Send;
+        LabelSave.Content = CommonResources.Save;
+        LabelSend.Content = CommonResources.Send;
         LabelOk.Content = "Ok";
         FontFamily = Settings.FontFamily;
         FontSize = Settings.GetFontSize();
@@ -90,7 +91,7 @@ public partial class ErrorWindow
         }
         else
         {
-            DetailsExpander.Header = Resources.Details;
+            DetailsExpander.Header = CommonResources.Details;
             TextBoxDetails.Text = GetMessage(ex);
         }
 

@@ -331,7 +331,7 @@ namespace QuataVik.SME.Core.UI
 
             // The "EMPTY" marker becomes "Nothing" for typed columns and "" for text, and callers
             // use these two results to choose the null check or the empty-string check.
-            if (colType == DataColumnType.Int)
+            if (colType == DataColumnType.Integer)
             {
                 if (formattedValue == "EMPTY")
                 {
@@ -341,7 +341,7 @@ namespace QuataVik.SME.Core.UI
                 // does not catch it.
                 returnValue = Convert.ToString(Convert.ToInt32(formattedValue));
             }
-            else if (colType == DataColumnType.Numeric)
+            else if (colType == DataColumnType.Decimal)
             {
                 if (formattedValue == "EMPTY")
                 {
@@ -381,7 +381,7 @@ namespace QuataVik.SME.Core.UI
                 }
 
                 // Only Varchar values are upper-cased; other text-like types keep their case.
-                if (!caseSensitive & colType == DataColumnType.Varchar)
+                if (!caseSensitive & colType == DataColumnType.String)
                 {
                     formattedValue = formattedValue.ToUpper();
                 }
@@ -468,7 +468,7 @@ namespace QuataVik.SME.Core.UI
                         // The case-insensitive path upper-cases both the typed values and the
                         // column ([upper(trim(col))]), so comparisons match regardless of letter
                         // case; ExpressionValue upper-cases again, which is harmless.
-                        if (!caseSensitive & row.ColumnType == DataColumnType.Varchar)
+                        if (!caseSensitive & row.ColumnType == DataColumnType.String)
                         {
                             value1 = value1.ToUpper();
                             value2 = value2.ToUpper();
@@ -504,7 +504,7 @@ namespace QuataVik.SME.Core.UI
                                 {
                                     m = "";
                                 }
-                                else if (row.ColumnType == DataColumnType.Varchar)
+                                else if (row.ColumnType == DataColumnType.String)
                                 {
                                     if (!caseSensitive)
                                     {
@@ -528,7 +528,7 @@ namespace QuataVik.SME.Core.UI
                                 {
                                     m = "";
                                 }
-                                else if (row.ColumnType == DataColumnType.Varchar)
+                                else if (row.ColumnType == DataColumnType.String)
                                 {
                                     if (!caseSensitive)
                                     {
@@ -579,7 +579,7 @@ namespace QuataVik.SME.Core.UI
                                 {
                                     string[] arrTemp = value1.Split(",");
 
-                                    if (row.ColumnType == DataColumnType.Varchar)
+                                    if (row.ColumnType == DataColumnType.String)
                                     {
                                         if (!caseSensitive)
                                         {
@@ -626,7 +626,7 @@ namespace QuataVik.SME.Core.UI
                             default:
                                 value1 = ExpressionValue(value1.Trim(), row.ColumnType, caseSensitive);
 
-                                if (row.ColumnType == DataColumnType.Varchar)
+                                if (row.ColumnType == DataColumnType.String)
                                 {
                                     m = !caseSensitive ? "(upper(trim([" + columnName + "])) " + op + " " + value1 + ")" : "(Trim([" + columnName + "]) " + op + " " + value1 + ")";
                                 }

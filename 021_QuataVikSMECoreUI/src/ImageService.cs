@@ -114,7 +114,7 @@ public static class ImageService
     /// This parameter can be used to provide a path to the image's nested folder, if any.
     /// Example: "GenericImages.CheckBox".
     /// </param>
-    public static ImageSource GetImage(string image, bool isAppPathPreferred = false, string additionalPath = null, Size size = default, bool usePalette = true)
+    public static ImageSource GetImage(string image, bool isAppPathPreferred = false, string additionalPath = null, Size size = default, bool usePalette = true, bool returnNullOnNotFound = true)
     {
         ImageSource imageSource = null;
 

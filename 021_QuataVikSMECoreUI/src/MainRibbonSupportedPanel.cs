@@ -18,6 +18,11 @@ using QuataVik.SME.Core.UI.Report;
 using QuataVik.SME.Core.UI.Services;
 using QuataVik.SME.Core.UI.StandartWindow;
 using System.IO;
+using static QuataVik.SME.Core.UI.ImageService;
+using CommonResources = QuataVik.SME.Common.Resources;
+using System.Windows;
+using System.Windows.Controls;
+using QuataVik.SME.Core.UI.Extensions;
 
 namespace QuataVik.SME.Core.UI;
 
@@ -103,30 +108,30 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
 
         #region Ribbon tab File
 
-        LoginBarButtonItem = AddBarButtonItem("bLogin", Resources.Login, GetImage("power_button_on_16.svg"),
+        LoginBarButtonItem = AddBarButtonItem("bLogin", CommonResources.Login, GetImage("power_button_on_16.svg"),
             GetImage("power_button_on_32.svg"));
-        LoginOffLineBarButtonItem = AddBarButtonItem("bLoginOffLine", Resources.LoginOffline,
+        LoginOffLineBarButtonItem = AddBarButtonItem("bLoginOffLine", CommonResources.LoginOffline,
             GetImage("power_button_on_16.svg"), GetImage("power_button_on_32.svg"));
-        LogoutBarButtonItem = AddBarButtonItem("bLogout", Resources.Logout, GetImage("power_button_off_16.svg"),
+        LogoutBarButtonItem = AddBarButtonItem("bLogout", CommonResources.Logout, GetImage("power_button_off_16.svg"),
             GetImage("power_button_off_32.svg"));
-        _bChangePassword = AddBarButtonItem("bChangePassword", Resources.UserProperties, GetImage("user_16.svg"),
+        _bChangePassword = AddBarButtonItem("bChangePassword", CommonResources.UserProperties, GetImage("user_16.svg"),
             GetImage("user_32.svg"));
-        OptionsWindowBarButtonItem = AddBarButtonItem("bOptionsWindow", Resources.Options, GetImage("options_16.svg"),
+        OptionsWindowBarButtonItem = AddBarButtonItem("bOptionsWindow", CommonResources.Options, GetImage("options_16.svg"),
             GetImage("options_32.svg"), new KeyGesture(Key.O, ModifierKeys.Control));
-        ExitBarButtonItem = AddBarButtonItem("bExit", Resources.ExitWord, GetImage("close_16.svg"),
+        ExitBarButtonItem = AddBarButtonItem("bExit", CommonResources.ExitWord, GetImage("close_16.svg"),
             GetImage("close_32.svg"), new KeyGesture(Key.F4, ModifierKeys.Alt));
 
-        ExplorerPanelBarItem = AddBarButtonItem("explorerPanelBarItem", Resources.Explorer,
+        ExplorerPanelBarItem = AddBarButtonItem("explorerPanelBarItem", CommonResources.Explorer,
             GetImage("pane_expand_16.svg"), GetImage("pane_expand_32.svg"), new KeyGesture(Key.F11, ModifierKeys.Control));
-        RecentPanelBarItem = AddBarButtonItem("recentPanelBarItem", Resources.History, GetImage("recent_16.svg"),
+        RecentPanelBarItem = AddBarButtonItem("recentPanelBarItem", CommonResources.History, GetImage("recent_16.svg"),
             GetImage("recent_32.svg"), new KeyGesture(Key.F10, ModifierKeys.Control));
-        HomePanelItemBarButtonItem = AddBarButtonItem("homePanelItem", Resources.HomePanel, GetImage("home_16.svg"),
+        HomePanelItemBarButtonItem = AddBarButtonItem("homePanelItem", CommonResources.HomePanel, GetImage("home_16.svg"),
             GetImage("home_32.svg"), new KeyGesture(Key.F11));
         #endregion
 
         #region Ribbon tab Home
 
-        DatesBarButtonItem = AddBarButtonItem("btnDates", Resources.Dates, null, null);
+        DatesBarButtonItem = AddBarButtonItem("btnDates", CommonResources.Dates, null, null);
         DatesBarButtonItem.KeyGesture =
             HotKeys.WithModifier.Control_F12;
         // Both glyphs are drawn from the CurrentDate of the nearest ancestor Window. Until the
@@ -149,29 +154,29 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
                 Mode = BindingMode.OneWay
             });
 
-        _btnCalc = AddBarButtonItem("btnCalc", Resources.Calculator, GetImage("Calculator_16.svg"),
+        _btnCalc = AddBarButtonItem("btnCalc", CommonResources.Calculator, GetImage("Calculator_16.svg"),
             GetImage("Calculator_32.svg"));
         _btnCalc.KeyGesture = HotKeys.WithModifier.Control_F9;
 
-        CloseWindowsBarButtonItem = AddBarButtonItem("btnCloseWindows", Resources.RibbonCloseAllWnds,
+        CloseWindowsBarButtonItem = AddBarButtonItem("btnCloseWindows", CommonResources.RibbonCloseAllWnds,
             GetImage("close_all_windows_16.svg"), GetImage("close_all_windows_32.svg"),
             new KeyGesture(Key.F4, ModifierKeys.Shift));
 
-        ExplorerPanelBarButtonItem = AddBarButtonItem("btnExplorerPanel", Resources.Explorer,
+        ExplorerPanelBarButtonItem = AddBarButtonItem("btnExplorerPanel", CommonResources.Explorer,
             GetImage("pane_expand_16.svg"), GetImage("pane_expand_32.svg"), new KeyGesture(Key.F11, ModifierKeys.Control));
-        HomePanelBarButtonItem = AddBarButtonItem("btnHomePanel", Resources.HomePanel, GetImage("home_16.svg"),
+        HomePanelBarButtonItem = AddBarButtonItem("btnHomePanel", CommonResources.HomePanel, GetImage("home_16.svg"),
             GetImage("home_32.svg"), new KeyGesture(Key.F11));
 
-        _btnSpreadSheet = AddBarButtonItem("btnSpreadSheet", Resources.NewSpreadSheet, GetImage("spreadsheet_16.svg"),
+        _btnSpreadSheet = AddBarButtonItem("btnSpreadSheet", CommonResources.NewSpreadSheet, GetImage("spreadsheet_16.svg"),
             GetImage("spreadsheet_32.svg"));
         ChangeOnlineStatusBarButtonItem = AddBarButtonItem("btnChangeOnlineStatus", "",
             GetImage("network_cloud_16.svg"), GetImage("network_cloud_32.svg"));
-        _btnChangePin = AddBarButtonItem("btnChangePin", Resources.ChangePinCode, GetImage("key_16.svg"),
+        _btnChangePin = AddBarButtonItem("btnChangePin", CommonResources.ChangePinCode, GetImage("key_16.svg"),
             GetImage("key_32.svg"));
-        _btnSpreadSheetOpen = AddBarButtonItem("btnSpreadSheetOpen", Resources.OpenSpreadSheet,
+        _btnSpreadSheetOpen = AddBarButtonItem("btnSpreadSheetOpen", CommonResources.OpenSpreadSheet,
             GetImage("open_16.svg"), GetImage("open_32.svg"));
 
-        _barButtonRefreshUICache = AddBarButtonItem("barButtonRefreshUICache", Resources.Refresh,
+        _barButtonRefreshUICache = AddBarButtonItem("barButtonRefreshUICache", CommonResources.Refresh,
             GetImage("refresh_all_16.svg"), GetImage("refresh_all_32.svg"));
 
         #endregion
@@ -180,7 +185,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
 
         AboutBarButtonItem = AddBarButtonItem("barButtonAbout", "", GetImage("information_16.svg"),
             GetImage("information_32.svg"));
-        BarButtonKB = AddBarButtonItem("barButtonKB", Resources.KnowledgeBase, GetImage("books_stack_16.svg"),
+        BarButtonKB = AddBarButtonItem("barButtonKB", CommonResources.KnowledgeBase, GetImage("books_stack_16.svg"),
             GetImage("books_stack_32.svg"));
 
         _barButtonTeamViewer = AddBarButtonItem("barButtonTeamViewer", "TeamViewer", GetImage("TeamViewer_16.svg"),
@@ -198,36 +203,36 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
 
         LiveChatBarButtonItem = AddBarButtonItem("barButtonLiveChat",
             Settings.Localization == Localizations.Armenian
-                ? Resources.QuataVikLiveChat
-                : Resources.MibeNorLiveChat, GetImage("Chat_16.svg"), GetImage("Chat_32.svg"));
-        WebDownloadBarButtonItem = AddBarButtonItem("barButtonWebDownload", Resources.TempSmall,
+                ? CommonResources.QuataVikLiveChat
+                : CommonResources.MibeNorLiveChat, GetImage("Chat_16.svg"), GetImage("Chat_32.svg"));
+        WebDownloadBarButtonItem = AddBarButtonItem("barButtonWebDownload", CommonResources.TempSmall,
             GetImage("download_16.svg"), GetImage("download_32.svg"));
         _barButtonWebSite = AddBarButtonItem("barButtonWebSite",
             Settings.Localization == Localizations.Armenian
-                ? Resources.QuataVikHomePage
-                : Resources.MibeNorHomePage, GetImage("AS_Logo_32.svg"), GetImage("AS_Logo_32.svg"));
+                ? CommonResources.QuataVikHomePage
+                : CommonResources.MibeNorHomePage, GetImage("AS_Logo_32.svg"), GetImage("AS_Logo_32.svg"));
 
-        BarButtonCheckForUpdate = AddBarButtonItem("barButtonCheckForUpdate", Resources.CheckForUpdates,
+        BarButtonCheckForUpdate = AddBarButtonItem("barButtonCheckForUpdate", CommonResources.CheckForUpdates,
             GetImage("update_16.svg"), GetImage("update_32.svg"));
 
-        _barButtonCheckOnlineServices = AddBarButtonItem("barButtonCheckOnlineServices", Resources.CheckOnlineServices,
+        _barButtonCheckOnlineServices = AddBarButtonItem("barButtonCheckOnlineServices", CommonResources.CheckOnlineServices,
             GetImage("acs_check_16.svg"), GetImage("acs_check_32.svg"));
-        UpdateAvailableBarButtonItem = AddBarButtonItem("barButtonUpdateAvailable", Resources.UpdateAvailable,
+        UpdateAvailableBarButtonItem = AddBarButtonItem("barButtonUpdateAvailable", CommonResources.UpdateAvailable,
             GetImage("software_update_available_16.svg"), GetImage("software_update_available_32.svg"));
-        MobileBarButtonItem = AddBarStaticItem("barButtonMobile", Resources.MobileVersion,
+        MobileBarButtonItem = AddBarStaticItem("barButtonMobile", CommonResources.MobileVersion,
             GetImage("smartphone_16.svg"), GetImage("smartphone_16.svg"));
         MobileBarButtonItem.GlyphSize = GlyphSize.Small;
         MobileBarButtonItem.Alignment = BarItemAlignment.Far;
-        _barButtonYouTube = AddBarButtonItem("barButtonYouTube", Resources.YouTube, GetImage("Youtube_16.svg"),
+        _barButtonYouTube = AddBarButtonItem("barButtonYouTube", CommonResources.YouTube, GetImage("Youtube_16.svg"),
             GetImage("Youtube_32.svg"));
 
         #endregion
 
         #region Others
 
-        AddToFavoritesBarButtonItem = AddBarButtonItem("btnAddToFavorites", Resources.AddToFavorites,
+        AddToFavoritesBarButtonItem = AddBarButtonItem("btnAddToFavorites", CommonResources.AddToFavorites,
             GetImage("favorite_16.svg"), GetImage("favorite_32.svg"));
-        RemoveFromFavoritesBarButtonItem = AddBarButtonItem("btnRemoveFromFavorites", Resources.RemoveFromFavorites,
+        RemoveFromFavoritesBarButtonItem = AddBarButtonItem("btnRemoveFromFavorites", CommonResources.RemoveFromFavorites,
             GetImage("favorite_delete_16.svg"), GetImage("favorite_delete_32.svg"));
 
         // BarButtonRecordUserCalls stays null unless call recording is available. The Help group
@@ -336,13 +341,13 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         _ribbonPageHome = new RibbonPage { Name = "RibbonPageHome" };
         _ribbonPageHome.CaptionTemplate = (DataTemplate)Settings.GenericResources["RibbonPageHeaderTemplate"];
         RibbonDefaultPageCategory.Pages.Add(_ribbonPageHome);
-        _ribbonPageHome.Caption = Resources.Home;
+        _ribbonPageHome.Caption = CommonResources.Home;
         _ribbonPageHome.MergeOrder = 0;
 
         #region _ribbonPageGroupRecords
 
         _ribbonPageGroupRecords = new RibbonPageGroup
-            { Caption = Resources.Records, AllowCollapse = false, Glyph = GetImage("add_small_32.svg") };
+            { Caption = CommonResources.Records, AllowCollapse = false, Glyph = GetImage("add_small_32.svg") };
         MergingProperties.SetName(_ribbonPageGroupRecords, "RibbonPageGroupRecords");
 
         link = DataViewAddBarButtonItem.CreateLink();
@@ -368,7 +373,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         #region _ribbonPageGroupDataView
 
         _ribbonPageGroupDataView = new RibbonPageGroup
-            { Caption = Resources.DataView, AllowCollapse = false, Glyph = GetImage("table_16.svg") };
+            { Caption = CommonResources.DataView, AllowCollapse = false, Glyph = GetImage("table_16.svg") };
         _ribbonPageGroupDataView.Name = "RibbonPageGroupDataView";
 
         link = ShowDataViewDialogBarButtonItem.CreateLink();
@@ -411,7 +416,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         #region _ribbonPageGroupPrint
 
         _ribbonPageGroupPrint = new RibbonPageGroup
-            { Caption = Resources.Print, AllowCollapse = false, Glyph = GetImage("print_16.svg") };
+            { Caption = CommonResources.Print, AllowCollapse = false, Glyph = GetImage("print_16.svg") };
         _ribbonPageGroupPrint.Name = "RibbonPageGroupPrint";
 
         link = _bPrintPreview.CreateLink();
@@ -433,7 +438,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         #region _ribbonPageGroupDocument
 
         _ribbonPageGroupDocument = new RibbonPageGroup
-            { Caption = Resources.Documents, AllowCollapse = false, Glyph = GetImage("doc_preview_16.svg") };
+            { Caption = CommonResources.Documents, AllowCollapse = false, Glyph = GetImage("doc_preview_16.svg") };
         _ribbonPageGroupDocument.Name = "RibbonPageGroupDocument";
 
         link = ShowTransactionsCheckItem.CreateLink();
@@ -461,7 +466,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         #region _ribbonPageGroupDirectory
 
         _ribbonPageGroupDirectory = new RibbonPageGroup
-            { Caption = Resources.Directories, AllowCollapse = false, Glyph = GetImage("doc_preview_16.svg") };
+            { Caption = CommonResources.Directories, AllowCollapse = false, Glyph = GetImage("doc_preview_16.svg") };
         _ribbonPageGroupDirectory.Name = "RibbonPageGroupDirectory";
 
         link = _barButtonRefreshUICache.CreateLink();
@@ -473,7 +478,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
 
         #region _ribbonPageDates
 
-        _ribbonPageDates = new RibbonPageGroup { Caption = Resources.Tools, AllowCollapse = false };
+        _ribbonPageDates = new RibbonPageGroup { Caption = CommonResources.Tools, AllowCollapse = false };
         _ribbonPageDates.Name = "RibbonPageDates";
 
         link = DatesBarButtonItem.CreateLink();
@@ -490,7 +495,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
 
         #region _ribbonPageWindows
 
-        _ribbonPageWindows = new RibbonPageGroup { Caption = Resources.RibbonPageWindows, AllowCollapse = false };
+        _ribbonPageWindows = new RibbonPageGroup { Caption = CommonResources.RibbonPageWindows, AllowCollapse = false };
         _ribbonPageWindows.Name = "RibbonPageWindows";
 
         link = CloseWindowsBarButtonItem.CreateLink();
@@ -508,7 +513,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         RibbonPageFavorites = new RibbonPage { Name = nameof(RibbonPageFavorites) };
         RibbonPageFavorites.CaptionTemplate = (DataTemplate)Settings.GenericResources["RibbonFavoritePageHeaderTemplate"];
         RibbonPageFavorites.AllowDrop = true;
-        RibbonPageFavorites.Caption = Resources.RibbonPageFavorites;
+        RibbonPageFavorites.Caption = CommonResources.RibbonPageFavorites;
         RibbonPageFavorites.Groups.Add(new RibbonPageGroup { AllowCollapse = false });
         RibbonDefaultPageCategory.Pages.Add(RibbonPageFavorites);
 
@@ -519,7 +524,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         #region Ribbon tab Help
 
         _ribbonPageHelp = new RibbonPage { Name = "RibbonPageHelp" };
-        _ribbonPageHelp.Caption = Resources.Help;
+        _ribbonPageHelp.Caption = CommonResources.Help;
         _ribbonPageHelp.CaptionTemplate = (DataTemplate)Settings.GenericResources["RibbonPageHeaderTemplate"];
         RibbonDefaultPageCategory.Pages.Add(_ribbonPageHelp);
         #region _ribbonPageGroupQuatavikOnline
@@ -527,8 +532,8 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         var bgroup = new RibbonPageGroup
         {
             Caption = Settings.Localization == Localizations.Armenian
-                ? Resources.QuatavikOnline
-                : Resources.MibeNorOnline,
+                ? CommonResources.QuatavikOnline
+                : CommonResources.MibeNorOnline,
             AllowCollapse = false
         };
 
@@ -547,7 +552,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
 
         #region _ribbonPageGroupRemoteSupport
 
-        bgroup = new RibbonPageGroup { Caption = Resources.RemoteSupport, AllowCollapse = false };
+        bgroup = new RibbonPageGroup { Caption = CommonResources.RemoteSupport, AllowCollapse = false };
         _ribbonPageGroupRemoteSupport = bgroup;
         _ribbonPageGroupRemoteSupport.Name = "RibbonPageGroupRemoteSupport";
         _ribbonPageGroupRemoteSupport.ItemLinks.Add(_barButtonTeamViewer.CreateLink());
@@ -564,14 +569,14 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
 
         #region _ribbonPageGroupHelp
 
-        _ribbonPageGroupHelp = new RibbonPageGroup { Caption = Resources.Help, AllowCollapse = false };
+        _ribbonPageGroupHelp = new RibbonPageGroup { Caption = CommonResources.Help, AllowCollapse = false };
         _ribbonPageGroupHelp.ItemLinks.Add(HelpBarButtonItem.CreateLink());
         _ribbonPageGroupHelp.ItemLinks.Add(AboutBarButtonItem.CreateLink());
         // Built directly instead of through AddBarButtonItem, so it must be registered with the
         // bar manager under a merge name below.
         RegExcelBarButtonItem = new BarButtonItem
         {
-            Content = Resources.RegisterExcelAddin,
+            Content = CommonResources.RegisterExcelAddin,
             Glyph = GetImage("excelAddin_16.svg"),
             LargeGlyph = GetImage("excelAddin_32.svg")
         };
@@ -581,7 +586,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
 
         _barButtonOpenImport = new BarButtonItem
         {
-            Content = Resources.ImportFiles,
+            Content = CommonResources.ImportFiles,
             Glyph = GetImage("folder_excel_16.svg"),
             LargeGlyph = GetImage("folder_excel_32.svg")
         };
@@ -634,7 +639,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         var importDirectoryPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Import");
         if(!Directory.Exists(importDirectoryPath))
         {
-            throw new ASException(string.Format(Resources.IncorrectDirectoryPath, importDirectoryPath));
+            throw new ASException(string.Format(CommonResources.IncorrectDirectoryPath, importDirectoryPath));
         }
 
         var psi = new ProcessStartInfo("explorer.exe", importDirectoryPath) { UseShellExecute = true };
@@ -653,12 +658,12 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         var principal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
         if (!principal.IsInRole(WindowsBuiltInRole.Administrator))
         {
-            throw new ASException(Resources.RunPrilaLoristrator);
+            throw new ASException(CommonResources.RunPrilaLoristrator);
         }
 
         if (!File.Exists(addInPath))
         {
-            throw new ASException(string.Format(Resources.FileDoesNotExist, addInPath));
+            throw new ASException(string.Format(CommonResources.FileDoesNotExist, addInPath));
         }
 
         // The add-in name is the file name without its extension, for example "Tools.dll" gives
@@ -670,7 +675,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         var manifestFile = addInPath + ".manifest";
         if (!File.Exists(manifestFile))
         {
-            throw new ASException(string.Format(Resources.FileDoesNotExist, manifestFile));
+            throw new ASException(string.Format(CommonResources.FileDoesNotExist, manifestFile));
         }
 
         // The deployment manifest comes from the AddIn folder under the application directory, not
@@ -678,7 +683,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         var vstoFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AddIn", addInName + ".vsto");
         if (!File.Exists(vstoFile))
         {
-            throw new ASException(string.Format(Resources.FileDoesNotExist, vstoFile));
+            throw new ASException(string.Format(CommonResources.FileDoesNotExist, vstoFile));
         }
 
         // The key is created, or opened if it exists, so running again overwrites the values
@@ -687,7 +692,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         {
             if (localAddInKey == null)
             {
-                throw new ASException(Resources.ErrorCreatingRegKeyInLocalMachine);
+                throw new ASException(CommonResources.ErrorCreatingRegKeyInLocalMachine);
             }
             localAddInKey.SetValue("Description", addInName, RegistryValueKind.String);
             localAddInKey.SetValue("FriendlyName", addInName, RegistryValueKind.String);
@@ -703,7 +708,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         {
             if (currentUserAddInKey == null)
             {
-                throw new ASException(Resources.ErrorCreatingRegKeyInCurrentUser);
+                throw new ASException(CommonResources.ErrorCreatingRegKeyInCurrentUser);
             }
             currentUserAddInKey.SetValue("Description", addInName, RegistryValueKind.String);
             currentUserAddInKey.SetValue("FriendlyName", addInName, RegistryValueKind.String);
@@ -719,7 +724,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
             {
                 if (local64AddInKey == null)
                 {
-                    throw new ASException(Resources.ErrorCreatingRegKeyInLocalMachine);
+                    throw new ASException(CommonResources.ErrorCreatingRegKeyInLocalMachine);
                 }
                 local64AddInKey.SetValue("Description", addInName, RegistryValueKind.String);
                 local64AddInKey.SetValue("FriendlyName", addInName, RegistryValueKind.String);
@@ -731,7 +736,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
             {
                 if (currentUser64AddInKey == null)
                 {
-                    throw new ASException(Resources.ErrorCreatingRegKeyInCurrentUser);
+                    throw new ASException(CommonResources.ErrorCreatingRegKeyInCurrentUser);
                 }
                 currentUser64AddInKey.SetValue("Description", addInName, RegistryValueKind.String);
                 currentUser64AddInKey.SetValue("FriendlyName", addInName, RegistryValueKind.String);
@@ -741,7 +746,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         }
 
         // The success message is shown only when every key was written without throwing.
-        MessageBox.Show(Resources.OperationSucceeded, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
+        MessageBox.Show(CommonResources.OperationSucceeded, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
     }
 
     private static void BarButtonTelegram_ItemClick()
@@ -888,71 +893,71 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
     /// </summary>
     public void ReloadControlCaptions()
     {
-        _ribbonPageHome.Caption = Resources.Home;
-        _ribbonPageGroupRecords.Caption = Resources.Records;
-        _ribbonPageGroupDataView.Caption = Resources.DataView;
-        _ribbonPageGroupDocument.Caption = Resources.Documents;
-        _ribbonPageDates.Caption = Resources.Tools;
-        _ribbonPageWindows.Caption = Resources.RibbonPageWindows;
-        _ribbonPageGroupPrint.Caption = Resources.Print;
-        RibbonPageFavorites.Caption = Resources.RibbonPageFavorites;
+        _ribbonPageHome.Caption = CommonResources.Home;
+        _ribbonPageGroupRecords.Caption = CommonResources.Records;
+        _ribbonPageGroupDataView.Caption = CommonResources.DataView;
+        _ribbonPageGroupDocument.Caption = CommonResources.Documents;
+        _ribbonPageDates.Caption = CommonResources.Tools;
+        _ribbonPageWindows.Caption = CommonResources.RibbonPageWindows;
+        _ribbonPageGroupPrint.Caption = CommonResources.Print;
+        RibbonPageFavorites.Caption = CommonResources.RibbonPageFavorites;
 
         //Ribbon Page Help
-        _ribbonPageHelp.Caption = Resources.Help;
+        _ribbonPageHelp.Caption = CommonResources.Help;
         _ribbonPageGroupQuatavikOnline.Caption = Settings.Localization == Localizations.Armenian
-            ? Resources.QuatavikOnline
-            : Resources.MibeNorOnline;
-        _ribbonPageGroupRemoteSupport.Caption = Resources.RemoteSupport;
-        _ribbonPageGroupHelp.Caption = Resources.Help;
+            ? CommonResources.QuatavikOnline
+            : CommonResources.MibeNorOnline;
+        _ribbonPageGroupRemoteSupport.Caption = CommonResources.RemoteSupport;
+        _ribbonPageGroupHelp.Caption = CommonResources.Help;
 
         //AppMenu
-        _ribbonPageGroupDirectory.Caption = Resources.Directories;
-        LoginBarButtonItem.Content = Resources.Login;
-        LoginOffLineBarButtonItem.Content = Resources.LoginOffline;
-        LogoutBarButtonItem.Content = Resources.Logout;
-        _bChangePassword.Content = Resources.UserProperties;
-        OptionsWindowBarButtonItem.Content = Resources.Options;
-        ExitBarButtonItem.Content = Resources.ExitWord;
-        ExplorerPanelBarItem.Content = Resources.Explorer;
-        RecentPanelBarItem.Content = Resources.History;
-        HomePanelItemBarButtonItem.Content = Resources.HomePanel;
+        _ribbonPageGroupDirectory.Caption = CommonResources.Directories;
+        LoginBarButtonItem.Content = CommonResources.Login;
+        LoginOffLineBarButtonItem.Content = CommonResources.LoginOffline;
+        LogoutBarButtonItem.Content = CommonResources.Logout;
+        _bChangePassword.Content = CommonResources.UserProperties;
+        OptionsWindowBarButtonItem.Content = CommonResources.Options;
+        ExitBarButtonItem.Content = CommonResources.ExitWord;
+        ExplorerPanelBarItem.Content = CommonResources.Explorer;
+        RecentPanelBarItem.Content = CommonResources.History;
+        HomePanelItemBarButtonItem.Content = CommonResources.HomePanel;
 
-        _btnCalc.Content = Resources.Calculator;
-        DatesBarButtonItem.Content =  Resources.Dates;
-        CloseWindowsBarButtonItem.Content = Resources.RibbonCloseAllWnds;
-        ExplorerPanelBarButtonItem.Content = Resources.Explorer;
-        HomePanelBarButtonItem.Content = Resources.Home;
-        _btnSpreadSheet.Content = Resources.NewSpreadSheet;
-        _btnSpreadSheetOpen.Content = Resources.OpenSpreadSheet;
+        _btnCalc.Content = CommonResources.Calculator;
+        DatesBarButtonItem.Content =  CommonResources.Dates;
+        CloseWindowsBarButtonItem.Content = CommonResources.RibbonCloseAllWnds;
+        ExplorerPanelBarButtonItem.Content = CommonResources.Explorer;
+        HomePanelBarButtonItem.Content = CommonResources.Home;
+        _btnSpreadSheet.Content = CommonResources.NewSpreadSheet;
+        _btnSpreadSheetOpen.Content = CommonResources.OpenSpreadSheet;
 
         //ClientWindow
-        DataViewAddBarButtonItem.Content = Resources.NewAdd;
-        DataViewEditBarButtonItem.Content = Resources.Edit;
-        DataViewDeleteBarButtonItem.Content = Resources.Delete;
-        DataViewCreateCopyBarButtonItem.Content = Resources.Copy;
-        ShowDataViewDialogBarButtonItem.Content = Resources.ShowDialog;
-        RefreshDataViewBarButtonItem.Content = Resources.Refresh;
-        _bExportToExcel.Content = Resources.ExportToExcel;
-        _cmdGroupPanel.Content = Resources.Grouping;
-        _cmdFind.Content = Resources.Find;
-        _cmdClearSort.Content = Resources.ClearSortShort;
-        _btnFilterSelected.Content = Resources.FilterSelected;
-        _cmdAutoFilter.Content = Resources.ShowFilterRow;
+        DataViewAddBarButtonItem.Content = CommonResources.NewAdd;
+        DataViewEditBarButtonItem.Content = CommonResources.Edit;
+        DataViewDeleteBarButtonItem.Content = CommonResources.Delete;
+        DataViewCreateCopyBarButtonItem.Content = CommonResources.Copy;
+        ShowDataViewDialogBarButtonItem.Content = CommonResources.ShowDialog;
+        RefreshDataViewBarButtonItem.Content = CommonResources.Refresh;
+        _bExportToExcel.Content = CommonResources.ExportToExcel;
+        _cmdGroupPanel.Content = CommonResources.Grouping;
+        _cmdFind.Content = CommonResources.Find;
+        _cmdClearSort.Content = CommonResources.ClearSortShort;
+        _btnFilterSelected.Content = CommonResources.FilterSelected;
+        _cmdAutoFilter.Content = CommonResources.ShowFilterRow;
 
-        _bPrintPreview.Content = Resources.PrintPreview;
-        _bPrint.Content = Resources.Print;
-        PrintOptionsBarButtonItem.Content = Resources.PreviewOptions;
+        _bPrintPreview.Content = CommonResources.PrintPreview;
+        _bPrint.Content = CommonResources.Print;
+        PrintOptionsBarButtonItem.Content = CommonResources.PreviewOptions;
 
         ShowTransactionsCheckItem.Content = Settings.SystemType == SystemTypes.Payroll
-            ? Resources.ViewMoreDetails
-            : Resources.ViewTrans;
-        DataViewDocumentBarButtonItem.Content = Resources.PrintPreview;
-        ExportDocumentExcelBarButtonItem.Content = Resources.ExportToExcel;
-        DocumentHistoryBarButtonItem.Content = Resources.History;
-        _barButtonRefreshUICache.Content = Resources.Refresh;
+            ? CommonResources.ViewMoreDetails
+            : CommonResources.ViewTrans;
+        DataViewDocumentBarButtonItem.Content = CommonResources.PrintPreview;
+        ExportDocumentExcelBarButtonItem.Content = CommonResources.ExportToExcel;
+        DocumentHistoryBarButtonItem.Content = CommonResources.History;
+        _barButtonRefreshUICache.Content = CommonResources.Refresh;
 
-        HelpBarButtonItem.Content = Resources.Help;
-        BarButtonKB.Content = Resources.KnowledgeBase;
+        HelpBarButtonItem.Content = CommonResources.Help;
+        BarButtonKB.Content = CommonResources.KnowledgeBase;
         _barButtonTeamViewer.Content = "TeamViewer";
         _barButtonAnyDesk.Content = "AnyDesk";
         // The Telegram button may not exist for this system type or language.
@@ -961,22 +966,22 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
             _barButtonTelegram.Content = "Telegram";
         }
         LiveChatBarButtonItem.Content = Settings.Localization == Localizations.Armenian
-            ? Resources.QuataVikLiveChat
-            : Resources.MibeNorLiveChat;
-        WebDownloadBarButtonItem.Content = Resources.TempSmall;
+            ? CommonResources.QuataVikLiveChat
+            : CommonResources.MibeNorLiveChat;
+        WebDownloadBarButtonItem.Content = CommonResources.TempSmall;
         _barButtonWebSite.Content = Settings.Localization == Localizations.Armenian
-            ? Resources.QuataVikHomePage
-            : Resources.MibeNorHomePage;
-        BarButtonCheckForUpdate.Content = Resources.CheckForUpdates;
-        _barButtonCheckOnlineServices.Content = Resources.CheckOnlineServices;
-        UpdateAvailableBarButtonItem.Content = Resources.UpdateAvailable;
-        MobileBarButtonItem.Content = Resources.MobileVersion;
-        _barButtonYouTube.Content = Resources.YouTube;
+            ? CommonResources.QuataVikHomePage
+            : CommonResources.MibeNorHomePage;
+        BarButtonCheckForUpdate.Content = CommonResources.CheckForUpdates;
+        _barButtonCheckOnlineServices.Content = CommonResources.CheckOnlineServices;
+        UpdateAvailableBarButtonItem.Content = CommonResources.UpdateAvailable;
+        MobileBarButtonItem.Content = CommonResources.MobileVersion;
+        _barButtonYouTube.Content = CommonResources.YouTube;
 
-        AddToFavoritesBarButtonItem.Content = Resources.AddToFavorites;
-        RemoveFromFavoritesBarButtonItem.Content = Resources.RemoveFromFavorites;
-        RegExcelBarButtonItem.Content = Resources.RegisterExcelAddin;
-        _barButtonOpenImport.Content = Resources.ImportFiles;
+        AddToFavoritesBarButtonItem.Content = CommonResources.AddToFavorites;
+        RemoveFromFavoritesBarButtonItem.Content = CommonResources.RemoveFromFavorites;
+        RegExcelBarButtonItem.Content = CommonResources.RegisterExcelAddin;
+        _barButtonOpenImport.Content = CommonResources.ImportFiles;
     }
 
     /// <summary>
@@ -989,7 +994,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         if (Settings.IsOffline)
         {
             ChangeOnlineStatusBarButtonItem.IsEnabled = Settings.LoginService.IsLoggedIn && disconnectedAfterLoggingIntoCloud;
-            ChangeOnlineStatusBarButtonItem.Content = Resources.RestoreCloudConnection;
+            ChangeOnlineStatusBarButtonItem.Content = CommonResources.RestoreCloudConnection;
             _btnChangePin.IsEnabled = false;
         }
         else
@@ -1005,7 +1010,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
                 _btnChangePin.IsEnabled = false;
             }
 
-            ChangeOnlineStatusBarButtonItem.Content = Resources.CloseCloudConnection;
+            ChangeOnlineStatusBarButtonItem.Content = CommonResources.CloseCloudConnection;
         }
 
         // Offline login follows availability of offline mode alone, whatever the current login
@@ -1168,7 +1173,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         var nc = (NavigationCommand)((BarButtonItem)sender).Tag;
         if (!navigationBarsController.CheckUserAccess(nc.Command))
         {
-            MessageBox.Show(Resources.AccessDenied, "", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+            MessageBox.Show(CommonResources.AccessDenied, "", MessageBoxButton.OK, MessageBoxImage.Exclamation);
             return;
         }
         navigationBarsController.ExecuteCommand(nc);

@@ -53,6 +53,8 @@ using QuataVik.SME.Core.UI.Report;
 using System.ComponentModel;
 using System.Windows.Interop;
 using System.IO;
+using Environment = System.Environment;
+using RatesOfExchange = QuataVik.SME.Core.UI.DataViews.Directories.RatesOfExchange;
 
 namespace QuataVik.SME.Core.UI
 {
@@ -1097,7 +1099,7 @@ namespace QuataVik.SME.Core.UI
 			LogOut(true);
 		}
 
-		public virtual void LogOut(bool bSaveSettings)
+		public virtual void LogOut(bool bSaveSettings = true)
 		{
 			if (!Settings.LoginService.IsLoggedIn)
 			{
@@ -1353,7 +1355,7 @@ namespace QuataVik.SME.Core.UI
 				// tick fired before the assignment, Wait on null would throw, and the outer catch
 				// would drop that tick.
 				_notificationsSemaphore = new SemaphoreSlim(1);
-				_synchronizationsTimer = new Timer(SynchronizationsTimerEventHandler, null, TimerStart.Synchronization, TimerInterval.Synchronization);
+				_synchronizationsTimer = new Timer(SynchronizationsTimerEventHandler, null, TimerStart.B2BSynchronization, TimerInterval.B2BSynchronization);
 				_synchronizationsSemaphore = new SemaphoreSlim(1);
 				if (Settings.OfflineModeIsAvailable)
 				{
@@ -1474,7 +1476,7 @@ namespace QuataVik.SME.Core.UI
 							string message = "";
 							int activeUserCount = 0;
 							int sessionId = 0;
-							Settings.ProcessIdToSessionId(Settings.ProcessId(), ref sessionId);
+							Settings.ProcessIdToSessionId(Settings.ProcessId(), out sessionId);
 							using (QuataVik.Cloud.Client.CloudClient cloudClient = Settings.CloudClient)
 							{
 								cloudClient.PRIVIDEX.GetOnlineLicense(Settings.LoginService.Key, Settings.LoginService.ServerName, Settings.LoginService.Database, Environment.MachineName + "/" + Settings.GetHostName(), Settings.AppVersionString, sessionId, Settings.ProcessId(), out licenseId, out message, out activeUserCount);

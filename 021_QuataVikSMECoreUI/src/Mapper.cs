@@ -82,7 +82,7 @@ public class Mapper
           }
           myGridColumn.EditSettings.DisplayFormat = sourceColumn.Format;
           break;
-        case DataColumnType.Date:
+        case DataColumnType.DateOnly:
           if (sourceColumn.IsDynamic)
             myGridColumn.UnboundType = UnboundColumnType.DateTime;
           myGridColumn.EditSettings = new DateEditSettings();

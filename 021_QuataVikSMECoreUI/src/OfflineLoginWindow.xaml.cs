@@ -10,6 +10,7 @@ using QuataVik.SME.Core.UI.Services;
 using QuataVik.SME.Common;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Win32;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 public partial class OfflineLoginWindow : DevExpress.Xpf.Core.ThemedWindow
 {
@@ -85,7 +86,7 @@ public partial class OfflineLoginWindow : DevExpress.Xpf.Core.ThemedWindow
                 if (!string.IsNullOrWhiteSpace(PBPin.Text) || !string.IsNullOrWhiteSpace(_pin))
                 {
                     PBPin.Focus();
-                    throw new ASException(Resources.PINIsIncorrect);
+                    throw new ASException(CommonResources.PINIsIncorrect);
                 }
             }
             Mouse.OverrideCursor = Cursors.Wait;

@@ -516,7 +516,7 @@ namespace QuataVik.SME.Core.UI
         /// <returns>
         /// Созданную статичную кнопку
         /// </returns>
-        protected BarStaticItem AddBarStaticItem(string name, string content, ImageSource glyph, ImageSource largeGlyph,
+        protected BarStaticItem AddBarStaticItem(string name, string content = "", ImageSource glyph = null, ImageSource largeGlyph = null,
             KeyGesture keyGesture = null)
         {
             BarStaticItem item = new BarStaticItem

@@ -139,7 +139,7 @@ public class SelectByConditionGridRow : DocumentGridRow
         // Pattern and prefix or suffix matching are allowed only on text columns.
         if ((Operation is SelectCompareOperations.LikeMask or SelectCompareOperations.NotLikeMask or
                 SelectCompareOperations.StartsWith or SelectCompareOperations.EndsWith) &&
-            ColumnType != DataColumnType.TextBox)
+            ColumnType != DataColumnType.String)
         {
             info.ErrorType = ErrorType.Critical;
             info.ErrorText = Resources.CompareOpInvalidCondition;
@@ -156,19 +156,19 @@ public class SelectByConditionGridRow : DocumentGridRow
                 {
                     switch (ColumnType)
                     {
-                        case DataColumnType.IntegerButtons:
+                        case DataColumnType.Integer:
                             Convert.ToInt32(value);
                             break;
-                        case DataColumnType.DecimalBox:
+                        case DataColumnType.Decimal:
                             Convert.ToDecimal(value);
                             break;
-                        case DataColumnType.DateBox:
+                        case DataColumnType.DateTime:
                             Convert.ToDateTime(value);
                             break;
-                        case DataColumnType.DateOnlyBox:
+                        case DataColumnType.DateOnly:
                             Convert.ToDateTime(value).ToDateOnly();
                             break;
-                        case DataColumnType.CheckBox:
+                        case DataColumnType.Boolean:
                             Convert.ToBoolean(value);
                             break;
                     }
@@ -190,19 +190,19 @@ public class SelectByConditionGridRow : DocumentGridRow
                 {
                     switch (ColumnType)
                     {
-                        case DataColumnType.IntegerButtons:
+                        case DataColumnType.Integer:
                             Convert.ToInt32(value);
                             break;
-                        case DataColumnType.DecimalBox:
+                        case DataColumnType.Decimal:
                             Convert.ToDecimal(value);
                             break;
-                        case DataColumnType.DateBox:
+                        case DataColumnType.DateTime:
                             Convert.ToDateTime(value);
                             break;
-                        case DataColumnType.DateOnlyBox:
+                        case DataColumnType.DateOnly:
                             Convert.ToDateTime(value).ToDateOnly();
                             break;
-                        case DataColumnType.CheckBox:
+                        case DataColumnType.Boolean:
                             Convert.ToBoolean(value);
                             break;
                     }

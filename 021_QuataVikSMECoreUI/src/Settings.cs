@@ -56,6 +56,7 @@ using QuataVik.SME.Core.UI.Localizers;
 using Microsoft.Web.WebView2.Wpf;
 using Microsoft.Web.WebView2.Core;
 using QuataVik.SME.Common.Parameters;
+using Environment = System.Environment;
 
 namespace QuataVik.SME.Core.UI
 {
@@ -103,7 +104,7 @@ namespace QuataVik.SME.Core.UI
 
         #region Kernel32
         [DllImport("Kernel32.dll")]
-        public static extern bool ProcessIdToSessionId(int processID, ref int sessionID);
+        public static extern bool ProcessIdToSessionId(int processID, out int sessionID);
         #endregion
 
         #region Interop
@@ -168,16 +169,16 @@ namespace QuataVik.SME.Core.UI
                 var value = @"Software\LandeNix\";
                 switch (SystemType)
                 {
-                    case SystemTypes.QuataVik_Trade:
+                    case SystemTypes.Trade:
                         value += "AS Trade 9";
                         break;
-                    case SystemTypes.QuataVik_Accountant:
+                    case SystemTypes.Accountant:
                         value += "AS Accountant 9";
                         break;
-                    case SystemTypes.QuataVik_SalesManagement:
+                    case SystemTypes.SalesManagement:
                         value += "AS SalesManagement 9";
                         break;
-                    case SystemTypes.QuataVik_Cabinet:
+                    case SystemTypes.Cabinet:
                         value += "Cabinet";
                         break;
                     default:
@@ -196,16 +197,16 @@ namespace QuataVik.SME.Core.UI
                 var name = "";
                 switch (SystemType)
                 {
-                    case SystemTypes.QuataVik_Trade:
+                    case SystemTypes.Trade:
                         name = SME.Common.Resources.ProgramNameTrade;
                         break;
-                    case SystemTypes.QuataVik_SalesManagement:
+                    case SystemTypes.SalesManagement:
                         name = SME.Common.Resources.ProgramNameSalesManagement;
                         break;
-                    case SystemTypes.QuataVik_Accountant:
+                    case SystemTypes.Accountant:
                         name = SME.Common.Resources.ProgramNameAccountant + (ConfigHelper.IsPublicSector ? " (" + StringResourceService.GetStringResource("PublicSector") + ")" : "");
                         break;
-                    case SystemTypes.QuataVik_Cabinet:
+                    case SystemTypes.Cabinet:
                         name = SME.Common.Resources.ProgramNameCabinet;
                         break;
                     default:
@@ -232,16 +233,16 @@ namespace QuataVik.SME.Core.UI
                 var name = "";
                 switch (SystemType)
                 {
-                    case SystemTypes.QuataVik_Trade:
+                    case SystemTypes.Trade:
                         name = "Trade";
                         break;
-                    case SystemTypes.QuataVik_Accountant:
+                    case SystemTypes.Accountant:
                         name = "Accountant";
                         break;
-                    case SystemTypes.QuataVik_SalesManagement:
+                    case SystemTypes.SalesManagement:
                         name = "SalesManagement";
                         break;
-                    case SystemTypes.QuataVik_Cabinet:
+                    case SystemTypes.Cabinet:
                         name = "Cabinet";
                         break;
                     default:
@@ -266,15 +267,15 @@ namespace QuataVik.SME.Core.UI
             {
                 if (string.IsNullOrWhiteSpace(_localDataFolderPath))
                 {
-                    if (Settings.SystemType == SystemTypes.QuataVik_SalesManagement)
+                    if (Settings.SystemType == SystemTypes.SalesManagement)
                     {
                         _localDataFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\LandeNix\SalesManagement\";
                     }
-                    else if (Settings.SystemType == SystemTypes.QuataVik_Trade)
+                    else if (Settings.SystemType == SystemTypes.Trade)
                     {
                         _localDataFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\LandeNix\Trade\";
                     }
-                    else if (Settings.SystemType == SystemTypes.QuataVik_Accountant)
+                    else if (Settings.SystemType == SystemTypes.Accountant)
                     {
                         _localDataFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\LandeNix\Accountant\";
                     }
@@ -493,19 +494,19 @@ namespace QuataVik.SME.Core.UI
 
             switch (SystemType)
             {
-                case SystemTypes.QuataVik_Trade:
+                case SystemTypes.Trade:
                     AppIconPath = "ASTrade.ico";
                     _tempPath = "ASTrade9";
                     break;
-                case SystemTypes.QuataVik_SalesManagement:
+                case SystemTypes.SalesManagement:
                     AppIconPath = "SalesManagement.ico";
                     _tempPath = "ASSalesManagement9";
                     break;
-                case SystemTypes.QuataVik_Accountant:
+                case SystemTypes.Accountant:
                     AppIconPath = "ASAccountant.ico";
                     _tempPath = "ASAccountant9";
                     break;
-                case SystemTypes.QuataVik_Cabinet:
+                case SystemTypes.Cabinet:
                     AppIconPath = "acs.ico";
                     _tempPath = "ACSCabinet";
                     break;
@@ -583,7 +584,7 @@ namespace QuataVik.SME.Core.UI
             services.AddSingleton<IAttachmentsService, AttachmentsService>();
             services.AddSingleton<IUIRequestService, UIRequestService>();
 
-            if (SystemType is SystemTypes.QuataVik_Cabinet)
+            if (SystemType is SystemTypes.Cabinet)
             {
                 services.AddSingleton<IDialogService, SQLiteDialogService>();
                 services.AddSingleton<ILayoutService, SQLiteLayoutService>();
@@ -741,11 +742,11 @@ namespace QuataVik.SME.Core.UI
 
                 AddRowStyleForWin11();
             }
-            else if (SystemType == SystemTypes.QuataVik_Trade)
+            else if (SystemType == SystemTypes.Trade)
             {
                 ApplicationThemeHelper.ApplicationThemeName = IsDarkTheme ? LightweightTheme.Office2019BlackSpruceLeaves.Name : LightweightTheme.Office2019ColorfulSpruceLeaves.Name;
             }
-            else if (SystemType == SystemTypes.QuataVik_SalesManagement)
+            else if (SystemType == SystemTypes.SalesManagement)
             {
                 ApplicationThemeHelper.ApplicationThemeName = IsDarkTheme ? LightweightTheme.Office2019BlackBrickwork.Name : LightweightTheme.Office2019ColorfulBrickwork.Name;
             }
@@ -792,11 +793,11 @@ namespace QuataVik.SME.Core.UI
         {
             switch (SystemType)
             {
-                case SystemTypes.QuataVik_Trade:
+                case SystemTypes.Trade:
                     return IsDarkTheme ? (System.Windows.Media.Color)LightweightTheme.Office2019BlackSpruceLeaves.Palette["Color.Focused"] : (System.Windows.Media.Color)LightweightTheme.Office2019ColorfulSpruceLeaves.Palette["Color.Focused"];
-                case SystemTypes.QuataVik_Accountant:
+                case SystemTypes.Accountant:
                     return IsDarkTheme ? (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString("#80c3fa") : (System.Windows.Media.Color)LightweightTheme.Office2019Colorful.Palette["Color.Focused"];
-                case SystemTypes.QuataVik_SalesManagement:
+                case SystemTypes.SalesManagement:
                     return IsDarkTheme ? (System.Windows.Media.Color)LightweightTheme.Office2019BlackBrickwork.Palette["Color.Focused"] : (System.Windows.Media.Color)LightweightTheme.Office2019ColorfulBrickwork.Palette["Color.Focused"];
                 default:
                     return IsDarkTheme ? (System.Windows.Media.Color)LightweightTheme.Office2019Black.Palette["Color.Focused"] : (System.Windows.Media.Color)LightweightTheme.Office2019Colorful.Palette["Color.Focused"];
@@ -807,9 +808,9 @@ namespace QuataVik.SME.Core.UI
         {
             switch (SystemType)
             {
-                case SystemTypes.QuataVik_Trade:
+                case SystemTypes.Trade:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019BlackSpruceLeaves.Palette["Brush.Window.Background"] : (Brush)LightweightTheme.Office2019ColorfulSpruceLeaves.Palette["Brush.Window.Background"];
-                case SystemTypes.QuataVik_SalesManagement:
+                case SystemTypes.SalesManagement:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019BlackBrickwork.Palette["Brush.Window.Background"] : (Brush)LightweightTheme.Office2019ColorfulBrickwork.Palette["Brush.Window.Background"];
                 default:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019Black.Palette["Brush.Window.Background"] : (Brush)LightweightTheme.Office2019Colorful.Palette["Brush.Window.Background"];
@@ -820,9 +821,9 @@ namespace QuataVik.SME.Core.UI
         {
             switch (SystemType)
             {
-                case SystemTypes.QuataVik_Trade:
+                case SystemTypes.Trade:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019BlackSpruceLeaves.Palette["Brush.Control.Background"] : (Brush)LightweightTheme.Office2019ColorfulSpruceLeaves.Palette["Brush.Control.Background"];
-                case SystemTypes.QuataVik_SalesManagement:
+                case SystemTypes.SalesManagement:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019BlackBrickwork.Palette["Brush.Control.Background"] : (Brush)LightweightTheme.Office2019ColorfulBrickwork.Palette["Brush.Control.Background"];
                 default:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019Black.Palette["Brush.Control.Background"] : (Brush)LightweightTheme.Office2019Colorful.Palette["Brush.Control.Background"];
@@ -833,9 +834,9 @@ namespace QuataVik.SME.Core.UI
         {
             switch (SystemType)
             {
-                case SystemTypes.QuataVik_Trade:
+                case SystemTypes.Trade:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019BlackSpruceLeaves.Palette["Brush.Border"] : (Brush)LightweightTheme.Office2019ColorfulSpruceLeaves.Palette["Brush.Border"];
-                case SystemTypes.QuataVik_SalesManagement:
+                case SystemTypes.SalesManagement:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019BlackBrickwork.Palette["Brush.Border"] : (Brush)LightweightTheme.Office2019ColorfulBrickwork.Palette["Brush.Border"];
                 default:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019Black.Palette["Brush.Border"] : (Brush)LightweightTheme.Office2019Colorful.Palette["Brush.Border"];
@@ -846,9 +847,9 @@ namespace QuataVik.SME.Core.UI
         {
             switch (SystemType)
             {
-                case SystemTypes.QuataVik_Trade:
+                case SystemTypes.Trade:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019BlackSpruceLeaves.Palette["Brush.Editor.Background"] : (Brush)LightweightTheme.Office2019ColorfulSpruceLeaves.Palette["Brush.Editor.Background"];
-                case SystemTypes.QuataVik_SalesManagement:
+                case SystemTypes.SalesManagement:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019BlackBrickwork.Palette["Brush.Editor.Background"] : (Brush)LightweightTheme.Office2019ColorfulBrickwork.Palette["Brush.Editor.Background"];
                 default:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019Black.Palette["Brush.Editor.Background"] : (Brush)LightweightTheme.Office2019Colorful.Palette["Brush.Editor.Background"];
@@ -859,9 +860,9 @@ namespace QuataVik.SME.Core.UI
         {
             switch (SystemType)
             {
-                case SystemTypes.QuataVik_Trade:
+                case SystemTypes.Trade:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019BlackSpruceLeaves.Palette["Brush.Foreground"] : (Brush)LightweightTheme.Office2019ColorfulSpruceLeaves.Palette["Brush.Foreground"];
-                case SystemTypes.QuataVik_SalesManagement:
+                case SystemTypes.SalesManagement:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019BlackBrickwork.Palette["Brush.Foreground"] : (Brush)LightweightTheme.Office2019ColorfulBrickwork.Palette["Brush.Foreground"];
                 default:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019Black.Palette["Brush.Foreground"] : (Brush)LightweightTheme.Office2019Colorful.Palette["Brush.Foreground"];
@@ -872,9 +873,9 @@ namespace QuataVik.SME.Core.UI
         {
             switch (SystemType)
             {
-                case SystemTypes.QuataVik_Trade:
+                case SystemTypes.Trade:
                     return IsDarkTheme ? (System.Windows.Media.Color)LightweightTheme.Office2019BlackSpruceLeaves.Palette["Color.Foreground"] : (System.Windows.Media.Color)LightweightTheme.Office2019ColorfulSpruceLeaves.Palette["Color.Foreground"];
-                case SystemTypes.QuataVik_SalesManagement:
+                case SystemTypes.SalesManagement:
                     return IsDarkTheme ? (System.Windows.Media.Color)LightweightTheme.Office2019BlackBrickwork.Palette["Color.Foreground"] : (System.Windows.Media.Color)LightweightTheme.Office2019ColorfulBrickwork.Palette["Color.Foreground"];
                 default:
                     return IsDarkTheme ? (System.Windows.Media.Color)LightweightTheme.Office2019Black.Palette["Color.Foreground"] : (System.Windows.Media.Color)LightweightTheme.Office2019Colorful.Palette["Color.Foreground"];
@@ -893,9 +894,9 @@ namespace QuataVik.SME.Core.UI
         {
             switch (SystemType)
             {
-                case SystemTypes.QuataVik_Trade:
+                case SystemTypes.Trade:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019BlackSpruceLeaves.Palette["Brush.HoverBorder"] : (Brush)LightweightTheme.Office2019ColorfulSpruceLeaves.Palette["Brush.HoverBorder"];
-                case SystemTypes.QuataVik_SalesManagement:
+                case SystemTypes.SalesManagement:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019BlackBrickwork.Palette["Brush.HoverBorder"] : (Brush)LightweightTheme.Office2019ColorfulBrickwork.Palette["Brush.HoverBorder"];
                 default:
                     return IsDarkTheme ? (Brush)LightweightTheme.Office2019Black.Palette["Brush.HoverBorder"] : (Brush)LightweightTheme.Office2019Colorful.Palette["Brush.HoverBorder"];
@@ -906,9 +907,9 @@ namespace QuataVik.SME.Core.UI
         {
             switch (SystemType)
             {
-                case SystemTypes.QuataVik_Trade:
+                case SystemTypes.Trade:
                     return IsDarkTheme ? (System.Windows.Media.Color)LightweightTheme.Office2019BlackSpruceLeaves.Palette["Color.HoverBorder"] : (System.Windows.Media.Color)LightweightTheme.Office2019ColorfulSpruceLeaves.Palette["Color.HoverBorder"];
-                case SystemTypes.QuataVik_SalesManagement:
+                case SystemTypes.SalesManagement:
                     return IsDarkTheme ? (System.Windows.Media.Color)LightweightTheme.Office2019BlackBrickwork.Palette["Color.HoverBorder"] : (System.Windows.Media.Color)LightweightTheme.Office2019ColorfulBrickwork.Palette["Color.HoverBorder"];
                 default:
                     return IsDarkTheme ? (System.Windows.Media.Color)LightweightTheme.Office2019Black.Palette["Color.HoverBorder"] : (System.Windows.Media.Color)LightweightTheme.Office2019Colorful.Palette["Color.HoverBorder"];
@@ -1246,11 +1247,11 @@ namespace QuataVik.SME.Core.UI
             Serilog.Debugging.SelfLog.Enable(Console.Error);
         }
 
-        public static void ErrorHandler(Exception ex, bool interactive = true)
+        public static void ErrorHandler(Exception ex, bool showMessage = true)
         {
             ExceptionInfo info = null;
             bool faultException = false;
-            if (interactive)
+            if (showMessage)
             {
                 if (Mouse.OverrideCursor != null)
                 {
@@ -1356,7 +1357,7 @@ namespace QuataVik.SME.Core.UI
                 ex = new ASException(ex.Message, rex.FieldName) { ErrorCode = rex.Code };
             }
 
-            if (interactive && ex is not InvisibleException && ex is not SME.Common.Exceptions.InvisibleException)
+            if (showMessage && ex is not InvisibleException && ex is not SME.Common.Exceptions.InvisibleException)
             {
                 ErrorWindow errorWindow = new ErrorWindow(ex, faultException, info);
                 errorWindow.ShowDialog();
@@ -1367,7 +1368,7 @@ namespace QuataVik.SME.Core.UI
         {
             return SystemType switch
             {
-                SystemTypes.QuataVik_Accountant or SystemTypes.QuataVik_Bank or SystemTypes.QuataVik_SalesManagement or SystemTypes.QuataVik_Store or SystemTypes.QuataVik_Trade => true,
+                SystemTypes.Accountant or SystemTypes.Bank or SystemTypes.SalesManagement or SystemTypes.MarketPlace or SystemTypes.Trade => true,
                 _ => false,
             };
         }
@@ -1454,17 +1455,17 @@ namespace QuataVik.SME.Core.UI
             {
                 switch (SystemType)
                 {
-                    case SystemTypes.QuataVik_Trade:
+                    case SystemTypes.Trade:
                         return "ast";
-                    case SystemTypes.QuataVik_Store:
+                    case SystemTypes.MarketPlace:
                         return "asmp";
-                    case SystemTypes.QuataVik_Accountant:
+                    case SystemTypes.Accountant:
                         return ConfigHelper.IsPublicSector ? "asps" : "asb";
-                    case SystemTypes.QuataVik_SalesManagement:
+                    case SystemTypes.SalesManagement:
                         return "assm";
-                    case SystemTypes.QuataVik_ShopAccount:
+                    case SystemTypes.ShopAccount:
                         return "assa";
-                    case SystemTypes.QuataVik_Bank:
+                    case SystemTypes.Bank:
                         return "asbk";
                     default:
                         return "asnn";
@@ -1486,11 +1487,11 @@ namespace QuataVik.SME.Core.UI
             {
                 switch (SystemType)
                 {
-                    case SystemTypes.QuataVik_Trade:
+                    case SystemTypes.Trade:
                         return "YOUR_DROPBOX_APP_KEY_TRADE";
-                    case SystemTypes.QuataVik_Accountant:
+                    case SystemTypes.Accountant:
                         return "YOUR_DROPBOX_APP_KEY_ACCOUNTANT";
-                    case SystemTypes.QuataVik_SalesManagement:
+                    case SystemTypes.SalesManagement:
                         return "YOUR_DROPBOX_APP_KEY_SALESMANAGEMENT";
                     default:
                         return string.Empty;
@@ -1543,7 +1544,7 @@ namespace QuataVik.SME.Core.UI
             {
                 return SystemType switch
                 {
-                    SystemTypes.QuataVik_Trade => true,
+                    SystemTypes.Trade => true,
                     _ => false,
                 };
             }

@@ -20,6 +20,7 @@ using DevExpress.Xpf.Spreadsheet;
 using DevExpress.XtraSpreadsheet;
 using DevExpress.XtraSpreadsheet.Services;
 using DevExpress.XtraSpreadsheet.Forms;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI
 {
@@ -48,13 +49,13 @@ namespace QuataVik.SME.Core.UI
 
             // Only the Word export gets a shortcut, Ctrl+F7. Missing icons come back as null
             // instead of failing, so the buttons still appear without images.
-            ExportDocumentWordBarButtonItem = AddBarButtonItem("bExportDocumentWord", Resources.ExportToWord, ImageService.GetImage("doc_export_word_16.svg", returnNullOnNotFound: true), ImageService.GetImage("doc_export_word_32.svg", returnNullOnNotFound: true), new KeyGesture(Key.F7, ModifierKeys.Control));
-            ExportDocumentPDFBarButtonItem = AddBarButtonItem("bExportDocumentPDF", Resources.ExportToPDF, ImageService.GetImage("doc_export_pdf_16.svg", returnNullOnNotFound: true), ImageService.GetImage("doc_export_pdf_32.svg", returnNullOnNotFound: true));
+            ExportDocumentWordBarButtonItem = AddBarButtonItem("bExportDocumentWord", CommonResources.ExportToWord, ImageService.GetImage("doc_export_word_16.svg", returnNullOnNotFound: true), ImageService.GetImage("doc_export_word_32.svg", returnNullOnNotFound: true), new KeyGesture(Key.F7, ModifierKeys.Control));
+            ExportDocumentPDFBarButtonItem = AddBarButtonItem("bExportDocumentPDF", CommonResources.ExportToPDF, ImageService.GetImage("doc_export_pdf_16.svg", returnNullOnNotFound: true), ImageService.GetImage("doc_export_pdf_32.svg", returnNullOnNotFound: true));
 
-            _bExportPDF = AddBarButtonItem("bExportPDF", Resources.ExportToPDF, ImageService.GetImage("table_export_pdf_16.svg", returnNullOnNotFound: true), ImageService.GetImage("table_export_pdf_32.svg", returnNullOnNotFound: true));
-            _bExportDocumentXML = AddBarButtonItem("bExportDocumentXML", Resources.ExportToXML, ImageService.GetImage("doc_export_xml_16.svg", returnNullOnNotFound: true), ImageService.GetImage("doc_export_xml_32.svg", returnNullOnNotFound: true));
+            _bExportPDF = AddBarButtonItem("bExportPDF", CommonResources.ExportToPDF, ImageService.GetImage("table_export_pdf_16.svg", returnNullOnNotFound: true), ImageService.GetImage("table_export_pdf_32.svg", returnNullOnNotFound: true));
+            _bExportDocumentXML = AddBarButtonItem("bExportDocumentXML", CommonResources.ExportToXML, ImageService.GetImage("doc_export_xml_16.svg", returnNullOnNotFound: true), ImageService.GetImage("doc_export_xml_32.svg", returnNullOnNotFound: true));
 
-            _chkReportDetails = AddBarCheckItem("chkReportDetails", Resources.ReportDetails, ImageService.GetImage("table_show_details_16.svg", returnNullOnNotFound: true), ImageService.GetImage("table_show_details_32.svg", returnNullOnNotFound: true));
+            _chkReportDetails = AddBarCheckItem("chkReportDetails", CommonResources.ReportDetails, ImageService.GetImage("table_show_details_16.svg", returnNullOnNotFound: true), ImageService.GetImage("table_show_details_32.svg", returnNullOnNotFound: true));
             // The current-row item fills the free width of the status bar but never shrinks below
             // 150. It cannot take focus, so clicking it leaves keyboard focus in the sheet.
             _statusBarCurrentRow = AddBarStaticItem("statusBarCurrentRow");
@@ -148,19 +149,19 @@ namespace QuataVik.SME.Core.UI
             RibbonPage ribbonPageHome = new RibbonPage
             {
                 Name = "RibbonPageHome",
-                Caption = Resources.Home,
+                Caption = CommonResources.Home,
                 MergeType = RibbonMergeType.Repeated,
                 CaptionTemplate = (DataTemplate)Settings.GenericResources["RibbonPageHeaderTemplate"],
             IsSelected = true };
 
             #region Page 1
-            RibbonPageGroupRecords = CreateRibbonPageGroup(ribbonPageHome, "RibbonPageGroupRecords", Resources.Records, ImageService.GetImage("add_small_32.svg"), false);
+            RibbonPageGroupRecords = CreateRibbonPageGroup(ribbonPageHome, "RibbonPageGroupRecords", CommonResources.Records, ImageService.GetImage("add_small_32.svg"), false);
             AddLink(RibbonPageGroupRecords, "bDataViewAdd", RibbonItemStyles.Large);
             AddLink(RibbonPageGroupRecords, "bDataViewEdit");
             AddLink(RibbonPageGroupRecords, "bDataViewDelete");
             AddLink(RibbonPageGroupRecords, "bDataViewCreateCopy");
 
-            var ribbonPageGroupDataView = CreateRibbonPageGroup(ribbonPageHome, "RibbonPageGroupDataView", Resources.DataView,
+            var ribbonPageGroupDataView = CreateRibbonPageGroup(ribbonPageHome, "RibbonPageGroupDataView", CommonResources.DataView,
                 ImageService.GetImage("table_16.svg"), false);
             ribbonPageGroupDataView.AllowCollapse = false;
             // Name merge lets a host ribbon group with the same name absorb this group's links
@@ -170,14 +171,14 @@ namespace QuataVik.SME.Core.UI
             AddLink(ribbonPageGroupDataView, "bRefreshDataView");
             AddCheckItemLink(ribbonPageGroupDataView, "chkReportDetails");
 
-            var ribbonPageGroupPrint = CreateRibbonPageGroup(ribbonPageHome, "RibbonPagePrint", Resources.Print,
+            var ribbonPageGroupPrint = CreateRibbonPageGroup(ribbonPageHome, "RibbonPagePrint", CommonResources.Print,
                 ImageService.GetImage("print_16.svg"), false);
             ribbonPageGroupPrint.AllowCollapse = false;
             AddLink(ribbonPageGroupPrint, "bPrintPreview", RibbonItemStyles.Large);
             AddLink(ribbonPageGroupPrint, "bPrint");
             AddLink(ribbonPageGroupPrint, "bPrintOptions");
 
-            RibbonPageGroupDocument = CreateRibbonPageGroup(ribbonPageHome, "RibbonPageGroupDocument", Resources.Documents,
+            RibbonPageGroupDocument = CreateRibbonPageGroup(ribbonPageHome, "RibbonPageGroupDocument", CommonResources.Documents,
                 ImageService.GetImage("print_16.svg"), false);
             RibbonPageGroupDocument.AllowCollapse = false;
             RibbonPageGroupDocument.MergeType = RibbonMergeType.Name;
@@ -186,7 +187,7 @@ namespace QuataVik.SME.Core.UI
             AddLink(RibbonPageGroupDocument, "bDocumentHistory");
 
 
-            var ribbonPageGroupExport = CreateRibbonPageGroup(ribbonPageHome, "RibbonPageGroupExport", Resources.Export);
+            var ribbonPageGroupExport = CreateRibbonPageGroup(ribbonPageHome, "RibbonPageGroupExport", CommonResources.Export);
             ribbonPageGroupExport.AllowCollapse = false;
             AddLink(ribbonPageGroupExport, "bExportDocumentWord", RibbonItemStyles.Default);
             // "bExportDocumentExcel" is also linked in the Documents group, so it shows in two

@@ -4,6 +4,7 @@ using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.Report;
 using static QuataVik.SME.Core.UI.ImageService;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI;
 
@@ -35,10 +36,10 @@ public partial class WndPageSetup
     public WndPageSetup()
     {
         InitializeComponent();
-        Title = Resources.PreviewOptions;
+        Title = CommonResources.PreviewOptions;
 
-        OkButton.Content = Resources.Ok;
-        CancelButton.Content = Resources.Cancel;
+        OkButton.Content = CommonResources.Ok;
+        CancelButton.Content = CommonResources.Cancel;
 
         Owner = Settings.HostingEnvironment;
         Icon = GetImage("page_setup_16.svg", false, null, default, true);

@@ -30,7 +30,7 @@ public partial class ContractInformationWindow
         TBDays.Text = dayRemains.ToString();
         ASFontHelper.SetFontSettings(this);
         CreatePayOrderDelegate = createPayOrderDelegate;
-        CreatePayOrdButton.Visibility = Settings.SystemType == Common.SystemTypes.Quatavik || Settings.SystemType == Common.SystemTypes.Server ? Visibility.Visible : Visibility.Collapsed;
+        CreatePayOrdButton.Visibility = Settings.SystemType == Common.SystemTypes.QuataVik || Settings.SystemType == Common.SystemTypes.Server ? Visibility.Visible : Visibility.Collapsed;
     }
 
     #endregion

@@ -8,6 +8,7 @@ using System.Linq;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.SmartEnums;
 using Ardalis.SmartEnum;
+using CacheIdSE = QuataVik.SME.Trade.Common.SmartEnums.CacheIdSE;
 
 namespace QuataVik.SME.Trade.UI.Cache
 {

@@ -12,7 +12,6 @@ using System.Linq;
 using COR = QuataVik.SME.Common.Resources;
 using SCO = QuataVik.SME.Common.SmartEnums;
 using TRO = QuataVik.SME.Trade.Common.Resources;
-using QuataVik.SME.Core.UI.MetaData;
 
 namespace QuataVik.SME.Trade.UI.Cache
 {
@@ -282,56 +281,56 @@ namespace QuataVik.SME.Trade.UI.Cache
                 if (includeCode)
                 {
                     columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.MTCode), captionPrefix + COR.Code,
-                                                nameof(MaterialCacheRow.MTCode), DataColumnType.SimpleString, group, nameof(MaterialCache)));
+                                                nameof(MaterialCacheRow.MTCode), DataColumnType.String, group, nameof(MaterialCache)));
                 }
                 if (includeCaption)
                 {
                     columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.Caption), captionPrefix + COR.Name,
-                                               nameof(MaterialCacheRow.Caption), DataColumnType.SimpleString, group, nameof(MaterialCache)));
+                                               nameof(MaterialCacheRow.Caption), DataColumnType.String, group, nameof(MaterialCache)));
                 }
                 // Full caption, group caption, type and the other columns without a flag are
                 // always included unless onlyExtendedFields is set.
                 columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.FullCaption), captionPrefix + COR.FullCaption,
-                                           nameof(MaterialCacheRow.FullCaption), DataColumnType.SimpleString, group, nameof(MaterialCache)));
+                                           nameof(MaterialCacheRow.FullCaption), DataColumnType.String, group, nameof(MaterialCache)));
 
                 if (includeGroup)
                 {
                     columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.GroupCode), captionPrefix + COR.Group,
-                                           nameof(MaterialCacheRow.GroupCode), DataColumnType.SimpleString, group, nameof(MaterialCache)));
+                                           nameof(MaterialCacheRow.GroupCode), DataColumnType.String, group, nameof(MaterialCache)));
                 }
                 columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.GroupRowCaption), captionPrefix + COR.GroupName,
-                                           nameof(MaterialCacheRow.GroupRowCaption), DataColumnType.SimpleString, group, nameof(MaterialCache)));
+                                           nameof(MaterialCacheRow.GroupRowCaption), DataColumnType.String, group, nameof(MaterialCache)));
 
                 columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.Type), captionPrefix + COR.TypeWord,
-                                           nameof(MaterialCacheRow.Type), DataColumnType.SimpleString, group, nameof(MaterialCache)));
+                                           nameof(MaterialCacheRow.Type), DataColumnType.String, group, nameof(MaterialCache)));
 
                 columns.Add(new ViewColumn(namePrefix + $"{nameof(MaterialCacheRow.MainSupplierRowPartCode)}", captionPrefix + TRO.MainSupplier,
-                                          $"{nameof(MaterialCacheRow.MainSupplierRowPartCode)}", DataColumnType.SimpleString, group, nameof(MaterialCache)));
+                                          $"{nameof(MaterialCacheRow.MainSupplierRowPartCode)}", DataColumnType.String, group, nameof(MaterialCache)));
 
                 if (includeUnitBrief)
                 {
                     columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.UnitRowBrief), captionPrefix + TRO.BaseQUNIT,
-                                               nameof(MaterialCacheRow.UnitRowBrief), DataColumnType.SimpleString, group, nameof(MaterialCache)));
+                                               nameof(MaterialCacheRow.UnitRowBrief), DataColumnType.String, group, nameof(MaterialCache)));
                 }
                 columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.AltUnitRowBrief), captionPrefix + TRO.ALTQUNIT,
-                                           nameof(MaterialCacheRow.AltUnitRowBrief), DataColumnType.SimpleString, group, nameof(MaterialCache)));
+                                           nameof(MaterialCacheRow.AltUnitRowBrief), DataColumnType.String, group, nameof(MaterialCache)));
 
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.BarCode), captionPrefix + COR.BarCode, nameof(MaterialCacheRow.BarCode), DataColumnType.SimpleString, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.BarCode), captionPrefix + COR.BarCode, nameof(MaterialCacheRow.BarCode), DataColumnType.String, group, nameof(MaterialCache)));
 
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.Country), captionPrefix + COR.Country, nameof(MaterialCacheRow.Country), DataColumnType.SimpleString, group, nameof(MaterialCache)));
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.Producer), captionPrefix + COR.Producer, nameof(MaterialCacheRow.Producer), DataColumnType.SimpleString, group, nameof(MaterialCache)));
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.Property1), captionPrefix + TRO.Attribute1, nameof(MaterialCacheRow.Property1), DataColumnType.SimpleString, group, nameof(MaterialCache)));
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.Property2), captionPrefix + TRO.Attribute2, nameof(MaterialCacheRow.Property2), DataColumnType.SimpleString, group, nameof(MaterialCache)));
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.CPACode), captionPrefix + COR.CPACodeShort, nameof(MaterialCacheRow.CPACode), DataColumnType.SimpleString, group, nameof(MaterialCache)));
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.VAT), captionPrefix + COR.OptionsVAT, nameof(MaterialCacheRow.VAT), DataColumnType.Check, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.Country), captionPrefix + COR.Country, nameof(MaterialCacheRow.Country), DataColumnType.String, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.Producer), captionPrefix + COR.Producer, nameof(MaterialCacheRow.Producer), DataColumnType.String, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.Property1), captionPrefix + TRO.Attribute1, nameof(MaterialCacheRow.Property1), DataColumnType.String, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.Property2), captionPrefix + TRO.Attribute2, nameof(MaterialCacheRow.Property2), DataColumnType.String, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.CPACode), captionPrefix + COR.CPACodeShort, nameof(MaterialCacheRow.CPACode), DataColumnType.String, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.VAT), captionPrefix + COR.OptionsVAT, nameof(MaterialCacheRow.VAT), DataColumnType.Boolean, group, nameof(MaterialCache)));
 
                 if (includeSpecification)
                 {
-                    columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.Description), captionPrefix + COR.Specification, nameof(MaterialCacheRow.Description), DataColumnType.SimpleString, group, nameof(MaterialCache)));
+                    columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.Description), captionPrefix + COR.Specification, nameof(MaterialCacheRow.Description), DataColumnType.String, group, nameof(MaterialCache)));
                 }
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.ExternalCode), captionPrefix + COR.ExternalCode, nameof(MaterialCacheRow.ExternalCode), DataColumnType.SimpleString, group, nameof(MaterialCache)));
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.ExpenseMethod), captionPrefix + COR.MTExpenseMethod, nameof(MaterialCacheRow.ExpenseMethod), DataColumnType.SimpleString, group, nameof(MaterialCache)));
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.ShowInPriceList), captionPrefix + TRO.ShowInPriceListes, nameof(MaterialCacheRow.ShowInPriceList), DataColumnType.Check, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.ExternalCode), captionPrefix + COR.ExternalCode, nameof(MaterialCacheRow.ExternalCode), DataColumnType.String, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.ExpenseMethod), captionPrefix + COR.MTExpenseMethod, nameof(MaterialCacheRow.ExpenseMethod), DataColumnType.String, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.ShowInPriceList), captionPrefix + TRO.ShowInPriceListes, nameof(MaterialCacheRow.ShowInPriceList), DataColumnType.Boolean, group, nameof(MaterialCache)));
 
                 columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.MinQty), captionPrefix + COR.MinQty, nameof(MaterialCacheRow.MinQty), DataColumnType.Numeric4Digit, group, nameof(MaterialCache)));
                 columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.MaxQty), captionPrefix + COR.MaxQty, nameof(MaterialCacheRow.MaxQty), DataColumnType.Numeric4Digit, group, nameof(MaterialCache)));
@@ -357,23 +356,23 @@ namespace QuataVik.SME.Trade.UI.Cache
                 columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.Discount), captionPrefix + TRO.Discount + " (%)",
                                                         nameof(MaterialCacheRow.Discount), DataColumnType.Numeric4Digit, group, nameof(MaterialCache)));
 
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.IsWeight), captionPrefix + TRO.WeightItem, nameof(MaterialCacheRow.IsWeight), DataColumnType.Check, group, nameof(MaterialCache)));
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.PLUCode), captionPrefix + TRO.PLUCodeInElScale, nameof(MaterialCacheRow.PLUCode), DataColumnType.NumericInt, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.IsWeight), captionPrefix + TRO.WeightItem, nameof(MaterialCacheRow.IsWeight), DataColumnType.Boolean, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.PLUCode), captionPrefix + TRO.PLUCodeInElScale, nameof(MaterialCacheRow.PLUCode), DataColumnType.Integer, group, nameof(MaterialCache)));
                 // Marking and substitute group columns follow the same settings that enable those
                 // features, so views built before a setting changes keep their old column set.
                 if (Settings.ParametersService.UseMarking())
                 {
-                    columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.CheckMarking), captionPrefix + TRO.CheckMarking, nameof(MaterialCacheRow.CheckMarking), DataColumnType.Check, group, nameof(MaterialCache)));
+                    columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.CheckMarking), captionPrefix + TRO.CheckMarking, nameof(MaterialCacheRow.CheckMarking), DataColumnType.Boolean, group, nameof(MaterialCache)));
                 }
                 if (Settings.ParametersService.EnableSubstituteItems())
                 {
-                    columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.SubstituteItemsGroup), captionPrefix + TRO.SubstituteItemsGroup, nameof(MaterialCacheRow.SubstituteItemsGroup), DataColumnType.SimpleString, group, nameof(MaterialCache)));
+                    columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.SubstituteItemsGroup), captionPrefix + TRO.SubstituteItemsGroup, nameof(MaterialCacheRow.SubstituteItemsGroup), DataColumnType.String, group, nameof(MaterialCache)));
                 }
 
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.CaptionEn), captionPrefix + TRO.MTNameEn, nameof(MaterialCacheRow.CaptionEn), DataColumnType.SimpleString, group, nameof(MaterialCache)));
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.CaptionRu), captionPrefix + TRO.MTNameRu, nameof(MaterialCacheRow.CaptionRu), DataColumnType.SimpleString, group, nameof(MaterialCache)));
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.AdditionalDescr1), captionPrefix + TRO.AdditionalDescription + "1", nameof(MaterialCacheRow.AdditionalDescr1), DataColumnType.SimpleString, group, nameof(MaterialCache)));
-                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.AdditionalDescr2), captionPrefix + TRO.AdditionalDescription + "2", nameof(MaterialCacheRow.AdditionalDescr2), DataColumnType.SimpleString, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.CaptionEn), captionPrefix + TRO.MTNameEn, nameof(MaterialCacheRow.CaptionEn), DataColumnType.String, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.CaptionRu), captionPrefix + TRO.MTNameRu, nameof(MaterialCacheRow.CaptionRu), DataColumnType.String, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.AdditionalDescr1), captionPrefix + TRO.AdditionalDescription + "1", nameof(MaterialCacheRow.AdditionalDescr1), DataColumnType.String, group, nameof(MaterialCache)));
+                columns.Add(new ViewColumn(namePrefix + nameof(MaterialCacheRow.AdditionalDescr2), captionPrefix + TRO.AdditionalDescription + "2", nameof(MaterialCacheRow.AdditionalDescr2), DataColumnType.String, group, nameof(MaterialCache)));
             }
 
             // The extension columns are always appended last, after any built-in columns.

@@ -7,7 +7,8 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Common.Exceptions;
 using Resources = QuataVik.SME.Common.Resources;
 using QuataVik.SME.Trade.Common;
-using QuataVik.SME.Core.UI.MetaData;
+using CacheIdSE = QuataVik.SME.Trade.Common.SmartEnums.CacheIdSE;
+using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
 
 namespace QuataVik.SME.Trade.UI.Cache;
 
@@ -210,7 +211,7 @@ public class PartnerCache : CacheDefinition<PartnerCacheRow, string>
                 result.Add(new ViewColumn(nameof(PartnerCacheRow.ContractRow.PriceType), 
                     captionPrefix + Resources.PriceListType, nameof(PartnerCacheRow.ContractRow.PriceType), dependedGroup: group, dependedEntity: nameof(ContractCache)));
                 result.Add(new ViewColumn(nameof(PartnerCacheRow.ContractRow.ReceivablesLimit), 
-                    captionPrefix + Trade.Common.Resources.ReceivablesLimit, nameof(PartnerCacheRow.ContractRow.ReceivablesLimit), DataColumnType.Num, dependedGroup: group, dependedEntity: nameof(ContractCache)));
+                    captionPrefix + Trade.Common.Resources.ReceivablesLimit, nameof(PartnerCacheRow.ContractRow.ReceivablesLimit), DataColumnType.Decimal, dependedGroup: group, dependedEntity: nameof(ContractCache)));
                 result.Add(new ViewColumn(nameof(PartnerCacheRow.ContractRow.ContractDate), 
                     captionPrefix + Resources.ContractDate, nameof(PartnerCacheRow.ContractRow.ContractDate), DataColumnType.DateTime, dependedGroup: group, dependedEntity: nameof(ContractCache)));
             }

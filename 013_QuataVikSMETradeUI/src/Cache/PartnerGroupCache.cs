@@ -3,7 +3,6 @@ using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Services;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Core.UI.MetaData;
 
 namespace QuataVik.SME.Trade.UI.Cache;
 

@@ -6,6 +6,7 @@ using QuataVik.SME.Trade.Common.Models.Caches;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements
 {
@@ -70,14 +71,14 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
         /// </summary>
         private void InnerInitialize()
         {
-            Caption = Resources.BonusUse;
+            Caption = TradeResources.BonusUse;
             Name = "BonusUse";
             LayoutGroupExt vert = AddVerticalLayoutGroup();
 
             BuyerContainer = new PartnerContractGroupControls(this);
             BuyerContainer.ConstructDlgUI(vert, true, SME.Common.Resources.Buyer, false, true, true, true, "", Common.Resources.AccumulatedBonus, true, false, _connectTob2bquatavikDiscountServerforBonusSum, "");
             BuyerContainer.PartnerGroup.Parent.Visibility = Visibility.Collapsed; //movedTobePartnerGroup - Hide
-            _bonusCard = AddStringControl("DiscountCard", Resources.DiscountCardCode, 50, false);
+            _bonusCard = AddStringControl("DiscountCard", TradeResources.DiscountCardCode, 50, false);
             _bonusCard.IsReadOnly = true;
             if (!String.IsNullOrWhiteSpace(_buyerCode))
             {
@@ -111,7 +112,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                 _loadSumm.IsEnabled = false;
                 // Edit mode only views an existing payment, so every input is locked and the fill
                 // button is disabled.
-                Mode = DialogWindowMode.Show;
+                Mode = DialogWindowMode.None;
             }
 
             SetFocusOnActivation = _usedBonusSumm;
@@ -151,13 +152,13 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                         // Example: 150 of 1000 is 15.00, which fails against a limit of 10. A zero
                         // total makes the decimal division throw, which also ends in the catch.
                         if ((UsedBonusSumm * 100 / _totalSum).RoundAs(2) > _bonusUseMaxPercent)
-                            throw new ASException(String.Format(Resources.UsedMaxBonusValidate, _sum));
+                            throw new ASException(String.Format(TradeResources.UsedMaxBonusValidate, _sum));
                         else _usedBonusSumm.EditValue = 0;
                     }
                     else _usedBonusSumm.EditValue = 0;
                 }
                 else
-                    throw new ASException(Resources.UsedBonusValidate);
+                    throw new ASException(TradeResources.UsedBonusValidate);
             }
             catch (Exception ex)
             {

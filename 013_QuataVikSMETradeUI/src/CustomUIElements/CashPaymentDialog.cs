@@ -4,6 +4,7 @@ using QuataVik.SME.Core.UI.Controls;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements
 {
@@ -49,18 +50,18 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
         /// </summary>
         private void InnerInitialize()
         {
-            Caption = Resources.Cash;
+            Caption = CommonResources.Cash;
             Name = "Cash";
             LayoutGroupExt horiz = AddHorizontalLayoutGroup();
-            _cashSum = AddNumericControl(horiz, "CashPaymentSum", Resources.Summa, 16, 2, false, true, true);
+            _cashSum = AddNumericControl(horiz, "CashPaymentSum", CommonResources.Summa, 16, 2, false, true, true);
             // The stored sum may be signed; the editor always shows its absolute value.
             _cashSum.EditValue = Math.Abs(EnteredCashSum);
-            _loadSum = AddButton(horiz, "Fill", "fill_left_16.svg", "", "", Resources.ButtonLoad, false, HorizontalAlignment.Left, 16, 16);
+            _loadSum = AddButton(horiz, "Fill", "fill_left_16.svg", "", "", CommonResources.ButtonLoad, false, HorizontalAlignment.Left, 16, 16);
             _loadSum.Click += LoadSum_Click;
             if (_editMode)
             {
                 _cashSum.IsReadOnly = true;
-                Mode = DialogWindowMode.Show;
+                Mode = DialogWindowMode.None;
             }
             SetFocusOnActivation = _cashSum;
             WindowValidation += new WindowValidationEventHandler(CashPaymentDialog_WindowValidation);

@@ -5,6 +5,7 @@ using QuataVik.SME.Trade.Common.Models.Caches;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements
 {
@@ -58,7 +59,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
         /// </summary>
         private void InnerInitialize()
         {
-            Caption = Resources.CreditSale;
+            Caption = TradeResources.CreditSale;
             Name = "CreditSale";
             LayoutGroupExt vert = AddVerticalLayoutGroup();
 
@@ -66,7 +67,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
             _buyerContainer = new PartnerContractGroupControls(this);
             _buyerContainer.ConstructDlgUI(vert, true, SME.Common.Resources.Buyer, false, true, true, true, "", "", false, true, false, "", true);
             _buyerContainer.PartnerGroup.Parent.Visibility = Visibility.Collapsed; //movedTobePartnerGroup - Hide
-            _discountCard = AddStringControl("DiscountCard", Resources.DiscountCardCode, 50, false);
+            _discountCard = AddStringControl("DiscountCard", TradeResources.DiscountCardCode, 50, false);
             _discountCard.IsReadOnly = true;
             // A card is looked up only when a buyer code exists. With no buyer or no matching
             // contract the card field stays empty.
@@ -101,7 +102,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                 // Edit mode only views an existing credit payment, so all inputs are locked. The
                 // fill button is left enabled and relies on the read-only check in SumAutoFill.
                 _buyerContainer.ContractCurrCode.IsReadOnly = true;
-                Mode = DialogWindowMode.Show;
+                Mode = DialogWindowMode.None;
             }
 
             SetFocusOnActivation = _creditSum;

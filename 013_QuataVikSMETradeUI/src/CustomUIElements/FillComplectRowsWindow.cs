@@ -93,7 +93,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
         private void InnerInitialize()
         {
             AddedRows = 0;
-            Mode = DialogWindowMode.Edit;
+            Mode = DialogWindowMode.EditMode;
             Caption = SME.Common.Resources.Complect;
             Name = "Complect";
             HelpId = HelpId;

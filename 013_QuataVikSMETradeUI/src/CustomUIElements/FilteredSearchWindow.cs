@@ -26,7 +26,6 @@ using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Trade.Client.Data;
 using static QuataVik.SME.Trade.UI.Documents.Goods.MTInvoiceWindow;
 using QuataVik.SME.Trade.UI.Helpers;
-using DataColumn = QuataVik.SME.Common.Models.DataColumn;
 using QuataVik.SME.Trade.Common;
 using CommonResources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
@@ -455,7 +454,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                         gridColumn.EditSettings.DisplayFormat = viewColumn.Format;
                     }
                     break;
-                case DataColumnType.Date:
+                case DataColumnType.DateOnly:
                     if (viewColumn.IsDynamic)
                     {
                         gridColumn.UnboundType = DevExpress.Data.UnboundColumnType.DateTime;
@@ -470,7 +469,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                         gridColumn.EditSettings.DisplayFormat = viewColumn.Format;
                     }
                     break;
-                case DataColumnType.Float:
+                case DataColumnType.Decimal:
                     if (viewColumn.IsDynamic)
                     {
                         gridColumn.UnboundType = DevExpress.Data.UnboundColumnType.Decimal;
@@ -488,7 +487,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                         gridColumn.EditSettings.DisplayFormat = viewColumn.Format;
                     }
                     break;
-                case DataColumnType.Int:
+                case DataColumnType.Integer:
                     if (viewColumn.IsDynamic)
                     {
                         gridColumn.UnboundType = DevExpress.Data.UnboundColumnType.Integer;
@@ -502,7 +501,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                         gridColumn.EditSettings.DisplayFormat = viewColumn.Format;
                     }
                     break;
-                case DataColumnType.Bool:
+                case DataColumnType.Boolean:
                     if (viewColumn.IsDynamic)
                     {
                         gridColumn.UnboundType = DevExpress.Data.UnboundColumnType.Boolean;

@@ -201,7 +201,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                 _posTerminalTypes.IsReadOnly = true;
                 _posTerminalTypes.IsEnabled = false;
                 _cashDeskPOSTerminals.IsEnabled = false;
-                Mode = DialogWindowMode.View;
+                Mode = DialogWindowMode.ViewMode;
             }
             SetFocusOnActivation = _nonCashPaySum;
             // Codes are assigned before the partner-change handler is attached at the end.

@@ -126,7 +126,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                 _vatType.IsReadOnly = true;
                 _priceListType.IsReadOnly = true;
                 _discountPriceType.IsReadOnly = true;
-                Mode = DialogWindowMode.View;
+                Mode = DialogWindowMode.ViewMode;
             }
             else
             {

@@ -496,7 +496,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
             }
             else
             {
-                Core.UI.Settings.ServiceProvider.GetRequiredService<Core.UI.Services.ITemplateSubstitutionService>().PrintPreview(labelPanel, PrintMode.OnlyView, _template.Code,
+                Core.UI.Settings.ServiceProvider.GetRequiredService<Core.UI.Services.ITemplateSubstitutionService>().PrintPreview(labelPanel, PrintMode.PrintPreview, _template.Code,
                     UserControls.LabelPrinterInfo.GetInstance().LabelPrinterName);
             }
         }

@@ -13,6 +13,8 @@ using QuataVik.SME.Core.UI.DataViews.Directories;
 using QuataVik.SME.Common.Parameters;
 using System.Windows.Controls;
 using QuataVik.SME.Core.UI.Helpers;
+using Definitions = QuataVik.SME.Trade.Common.Parameters.Definitions;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements;
 
@@ -29,9 +31,9 @@ public class UserAuthenticationDialogWindow : DialogWindow, IScanable, IMagnetic
 
     void InnerInitialize()
     {
-        Caption = Resources.ConfirmUser;
-        Name = nameof(Resources.ConfirmUser);
-        HelpId = nameof(Resources.ConfirmUser);
+        Caption = TradeResources.ConfirmUser;
+        Name = nameof(TradeResources.ConfirmUser);
+        HelpId = nameof(TradeResources.ConfirmUser);
         var image = new ImageEdit
         {
             Source = ImageService.GetImage("employee_card_96.svg"),
@@ -45,7 +47,7 @@ public class UserAuthenticationDialogWindow : DialogWindow, IScanable, IMagnetic
         {
             Content = new TextBlock()
             {
-                Text = Resources.PassMagneticCard,
+                Text = TradeResources.PassMagneticCard,
                 TextWrapping = TextWrapping.Wrap,
                 VerticalAlignment = VerticalAlignment.Center,
                 FontSize = 14
@@ -102,7 +104,7 @@ public class UserAuthenticationDialogWindow : DialogWindow, IScanable, IMagnetic
             }
         }
         // Data that is not a valid card format leaves the dialog open and reports the raw input.
-        throw new ASException($"{Resources.InvalidCardCode} {mcrData}");
+        throw new ASException($"{TradeResources.InvalidCardCode} {mcrData}");
     }
     /// <summary>
     /// Returns true only when the card's user may log in and holds the permission named by the
@@ -117,7 +119,7 @@ public class UserAuthenticationDialogWindow : DialogWindow, IScanable, IMagnetic
 
         var user = SME.Core.UI.Settings.CoreCacheService.User.GetItem(userId);
         if (user is null)
-            throw new ASException($"{Resources.InvalidCardCode} {code}");
+            throw new ASException($"{TradeResources.InvalidCardCode} {code}");
 
         if (!user.Login)
             throw new ASException(QuataVik.SME.Common.Resources.UsersAccessDenied);

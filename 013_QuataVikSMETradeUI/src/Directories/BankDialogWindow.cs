@@ -19,7 +19,7 @@ public class BankDialogWindow : BankBaseDialogWindow<Bank>
     /// <summary>
     /// Passing a bank without a mode opens it in Edit mode; pass View explicitly for read-only.
     /// </summary>
-    public BankDialogWindow(Bank directory, DialogWindowMode mode = DialogWindowMode.Edit, Window owner = null) :
+    public BankDialogWindow(Bank directory, DialogWindowMode mode = DialogWindowMode.EditMode, Window owner = null) :
         base(directory, mode, owner)
     { }
 }

@@ -19,7 +19,7 @@ public class CPACodesWindow : CPACodesBaseDialogWindow<CPACodes>
     /// <summary>
     /// Passing a code without a mode opens it in Edit mode; pass View explicitly for read-only.
     /// </summary>
-    public CPACodesWindow(CPACodes directory, DialogWindowMode mode = DialogWindowMode.Edit, Window owner = null) :
+    public CPACodesWindow(CPACodes directory, DialogWindowMode mode = DialogWindowMode.EditMode, Window owner = null) :
         base(directory, mode, owner)
     { }
 }

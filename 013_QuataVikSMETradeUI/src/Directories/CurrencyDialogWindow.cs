@@ -19,7 +19,7 @@ public class CurrencyDialogWindow : CurrencyBaseDialogWindow<Currency>
     /// <summary>
     /// Passing a currency without a mode opens it in Edit mode; pass View explicitly for read-only.
     /// </summary>
-    public CurrencyDialogWindow(Currency directory, DialogWindowMode mode = DialogWindowMode.Edit, Window owner = null) :
+    public CurrencyDialogWindow(Currency directory, DialogWindowMode mode = DialogWindowMode.EditMode, Window owner = null) :
         base(directory, mode, owner)
     { }
 }

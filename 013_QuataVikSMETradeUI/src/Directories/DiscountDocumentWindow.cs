@@ -33,6 +33,7 @@ using DevExpress.Xpf.LayoutControl;
 using DevExpress.Xpf.Core;
 using DevExpress.XtraEditors.DXErrorProvider;
 using QuataVik.SME.Trade.Client.Data.Directories;
+using Segments = QuataVik.SME.Trade.UI.DropDown.Segments;
 
  namespace QuataVik.SME.Trade.UI.Directories;
 
@@ -1140,7 +1141,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
 
       // When a new record is added after saving, OnNewAfterSave resets the defaults itself, so
       // they are only set here for other new-record modes.
-      if (_viewMode != WindowViewMode.AddNewAfterSave)
+      if (_viewMode != WindowViewMode.NewAfterSave)
       {
          _useType.Code = UsageMethodsSE.GoodDiscountPercent.Value;
          _conditionType.Code = DiscountConditionTypesSE.OneTimeSaleSumma.Value;
@@ -1226,7 +1227,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
       var isNotSaved = State == DocumentStateSE.Draft.Value || State == DocumentStateSE.Deleted.Value;
       // The code can only be edited on new or draft/deleted records. Once a record is saved, its
       // code is locked while editing.
-      var isEdit = _viewMode == WindowViewMode.EditRecord && !isNotSaved;
+      var isEdit = _viewMode == WindowViewMode.Edit && !isNotSaved;
 
       _code.IsReadOnly = isEdit;
    }

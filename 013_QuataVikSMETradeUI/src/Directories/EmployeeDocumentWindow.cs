@@ -14,15 +14,16 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Ribbon;
 using System.Windows;
 using System.Windows.Controls;
-using static QuataVik.SME.Trade.UI.ResourcesTrade;
+using static QuataVik.SME.Core.UI.Constants.ImageURIs;
 using QuataVik.SME.Core.UI.Enums;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directories
 {
     /// <summary>
     /// Registers this window as the card form for the Employee directory entries.
     /// </summary>
-    [DirectoryDocumentWindow((short)SC.Employee)]
+    [DirectoryDocumentWindow(Trade.Common.SmartEnums.DirectoryTypeSE.EmployeeConst)]
     public class EmployeeDocumentWindow : DirectoryDocumentWindow<Employee>
     {
         private TextEditExt _fullName;
@@ -113,7 +114,7 @@ namespace QuataVik.SME.Trade.UI.Directories
         protected override void AddToolbarItems()
         {
             base.AddToolbarItems();
-            Ribbon.ToolbarItemLinks.Add(_barSubItemJournals.ConvertForToolbar(R_T_journal_16_16));
+            Ribbon.ToolbarItemLinks.Add(_barSubItemJournals.ConvertForToolbar(TJournal16));
         }
 
         protected override void AddItemsToRibbon()
@@ -123,12 +124,12 @@ namespace QuataVik.SME.Trade.UI.Directories
             AddRibbonPageGroupJournals();
 
             _barSubItemJournals.Content = "";
-            _barSubItemJournals.Glyph = ImageService.GetImage(R_journal_16);
-            _barSubItemJournals.LargeGlyph = ImageService.GetImage(R_journal_32);
+            _barSubItemJournals.Glyph = ImageService.GetImage(Journal16);
+            _barSubItemJournals.LargeGlyph = ImageService.GetImage(Journal32);
 
             // The documents-journal report is filtered by this employee's code, which is set just
             // before each run.
-            _barButtonDocumentsJournal = new ReportBarButtonItem((short)Client.Reports.DataProviderTypeSE.AllDocumentsJournal, true, Common.Resources.DocumentsJournal);
+            _barButtonDocumentsJournal = new ReportBarButtonItem((short)Client.Reports.DataProviderTypeSE.AllDocumentsJournal, true, CommonResources.DocumentsJournal);
             _barButtonDocumentsJournal.AddInBarSubItem(ref _ribbonPageGroupJournals, ref _barSubItemJournals);
         }
 

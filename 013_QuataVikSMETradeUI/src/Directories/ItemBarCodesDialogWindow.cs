@@ -14,14 +14,13 @@ using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Xpf.Editors;
 using System;
 using System.Windows;
-using static QuataVik.SME.Trade.UI.ResourcesTrade;
 
 namespace QuataVik.SME.Trade.UI.Directories
 {
     /// <summary>
     /// Dialog that links a barcode to a goods item and one of its units.
     /// </summary>
-    [DirectoryWindow((short)SC.ItemCode)]
+    [DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.MTBarCodeConst)]
     public class ItemBarCodesDialogWindow : DirectoryDialogWindow<MTBarCode>
     {
         private DropDownControl _itemCode;
@@ -36,7 +35,7 @@ namespace QuataVik.SME.Trade.UI.Directories
 
         public ItemBarCodesDialogWindow(DialogWindowMode mode, Window owner = null) : base(mode, owner) { }
 
-        public ItemBarCodesDialogWindow(MTBarCode directory, DialogWindowMode mode = DialogWindowMode.Create, Window owner = null) : base(directory, mode, owner) { }
+        public ItemBarCodesDialogWindow(MTBarCode directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null) : base(directory, mode, owner) { }
 
         protected override void Validate(DialogWindowValidationArgs eventArg)
         {
@@ -71,7 +70,7 @@ namespace QuataVik.SME.Trade.UI.Directories
             _barCode = AddButtonEditControl(Definition.Fields["BarCode"], 1, false);
             _barCode.AllowMagicButton = true;
             _barCode.MagicToolTip = QuataVik.SME.Trade.Common.Resources.NewBarcode;
-            _barCode.IsReadOnly = Mode == DialogWindowMode.View;
+            _barCode.IsReadOnly = Mode == DialogWindowMode.ViewMode;
             _barCode.MagicClick += new ButtonEditExt.MagicClickEventHandler(BarCode_MagicClick);
         }
 

@@ -10,7 +10,6 @@ using System;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
-using static QuataVik.SME.Trade.UI.ResourcesTrade;
 using QuataVik.SME.Trade.Common.Models.Directories;
 
 namespace QuataVik.SME.Trade.UI.Directories
@@ -18,7 +17,7 @@ namespace QuataVik.SME.Trade.UI.Directories
     /// <summary>
     /// Dialog for one favourite goods entry of a user, with an optional hotkey.
     /// </summary>
-    [DirectoryWindow((short)SC.FavoriteGoods)]
+    [DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.MTFavoriteMaterialConst)]
     public class MTFavoriteMaterialDialogWindow : DirectoryDialogWindow<MTFavoriteMaterial>
     {
         private DropDownControl _code;
@@ -39,7 +38,7 @@ namespace QuataVik.SME.Trade.UI.Directories
         {
             Directory.UserId = userID;
         }
-        public MTFavoriteMaterialDialogWindow(MTFavoriteMaterial directory, DialogWindowMode mode = DialogWindowMode.Create, Window owner = null) : base(directory, mode, owner) { }
+        public MTFavoriteMaterialDialogWindow(MTFavoriteMaterial directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null) : base(directory, mode, owner) { }
 
         protected override void ConstructUI()
         {
@@ -77,7 +76,7 @@ namespace QuataVik.SME.Trade.UI.Directories
 
             // Existing entries keep their original code, unit and hotkey so the stored row can be
             // found after they change.
-            if (Mode != DialogWindowMode.Create)
+            if (Mode != DialogWindowMode.NewMode)
             {
                 _qntUnit.DataView = new MTQntUnits(Directory.Code);
                 _oldCode = Directory.Code;

@@ -14,6 +14,7 @@ namespace QuataVik.SME.Trade.UI.Directories
     using QuataVik.SME.Trade.Client.Data.Directories;
     using QuataVik.SME.Trade.Common.Models.Directories;
     using DevExpress.Xpf.Editors;
+    using CommonResources = QuataVik.SME.Common.Resources;
 
     /// <summary>
     /// Диалог группы избранного "МТРМ".
@@ -47,7 +48,7 @@ namespace QuataVik.SME.Trade.UI.Directories
         /// <param name="directory">Объект класса <see cref="MTFavoritesGroup"/>.</param>
         /// <param name="mode">Режим диалога: Создание, редактирование, просмотр, удаление.</param>
         /// <param name="owner">Родительское окно.</param>
-        public MTFavoritesGroupDialogWindow(MTFavoritesGroup directory, DialogWindowMode mode = DialogWindowMode.Create, Window owner = null) : base(directory, mode, owner) { }
+        public MTFavoritesGroupDialogWindow(MTFavoritesGroup directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null) : base(directory, mode, owner) { }
 
         /// <summary>
         /// Строит UI на основе определения директории.
@@ -58,7 +59,7 @@ namespace QuataVik.SME.Trade.UI.Directories
             // does not have to pick one by hand.
             _code = AddButtonEditControl(Definition.Fields["Code"], 1);
             _code.AllowMagicButton = true;
-            _code.MagicToolTip = Resources.CodeNextNumbers;
+            _code.MagicToolTip = CommonResources.CodeNextNumbers;
             _code.MagicClick += Code_MagicClick;
 
             _groupCaption = AddStringControl(Definition.Fields["Name"]);
@@ -90,7 +91,7 @@ namespace QuataVik.SME.Trade.UI.Directories
         {
             base.LoadDataToControls();
 
-            if (Mode != DialogWindowMode.Create)
+            if (Mode != DialogWindowMode.NewMode)
             {
                 // In edit, view and delete modes the stored shortcut is remembered so it can be
                 // sent back as HotKeyOld, letting the save step tell a changed shortcut from the
@@ -117,7 +118,7 @@ namespace QuataVik.SME.Trade.UI.Directories
         protected override void SetControlsReadOnlyInner()
         {
             base.SetControlsReadOnlyInner();
-            _code.IsReadOnly = Mode == DialogWindowMode.View;
+            _code.IsReadOnly = Mode == DialogWindowMode.ViewMode;
         }
 
         /// <summary>

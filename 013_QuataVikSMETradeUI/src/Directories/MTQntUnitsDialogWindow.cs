@@ -87,10 +87,10 @@ namespace QuataVik.SME.Trade.UI.Directories
         protected override void SetControlsReadOnlyInner()
         {
             base.SetControlsReadOnlyInner();
-            _mtCode.IsReadOnly = Mode == DialogWindowMode.View;
+            _mtCode.IsReadOnly = Mode == DialogWindowMode.ViewMode;
             // The unit code can only be chosen when creating; after that it is fixed, while the
             // goods field stays editable in every mode except view.
-            _qntUnit.IsReadOnly = Mode != DialogWindowMode.Create;
+            _qntUnit.IsReadOnly = Mode != DialogWindowMode.NewMode;
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace QuataVik.SME.Trade.UI.Directories
         /// <param name="directory">Объект класса <see cref="OrderMinMax"/>.</param>
         /// <param name="mode">Режим диалога: Создание, редактирование, просмотр, удаление.</param>
         /// <param name="owner">Родительское окно.</param>
-        public OrderMinMaxDialogWindow(OrderMinMax directory, DialogWindowMode mode = DialogWindowMode.Edit, Window owner = null) : base(directory, mode, owner) { }
+        public OrderMinMaxDialogWindow(OrderMinMax directory, DialogWindowMode mode = DialogWindowMode.EditMode, Window owner = null) : base(directory, mode, owner) { }
 
         /// <summary>
         /// Выполняет проверку диалогового окна на корректность.
@@ -112,7 +112,7 @@ namespace QuataVik.SME.Trade.UI.Directories
 
                 // In create and edit modes the new code is then written back to the control, even
                 // right after the old code was restored above.
-                if (Mode == DialogWindowMode.Create || Mode == DialogWindowMode.Edit)
+                if (Mode == DialogWindowMode.NewMode || Mode == DialogWindowMode.EditMode)
                 {
                     _storage.Code = e.NewValue.ToString();
                 }
@@ -137,8 +137,8 @@ namespace QuataVik.SME.Trade.UI.Directories
         protected override void SetControlsReadOnlyInner()
         {
             base.SetControlsReadOnlyInner();
-            _storage.IsReadOnly = Mode == DialogWindowMode.View;
-            _code.IsReadOnly = Mode == DialogWindowMode.View;
+            _storage.IsReadOnly = Mode == DialogWindowMode.ViewMode;
+            _code.IsReadOnly = Mode == DialogWindowMode.ViewMode;
         }
 
         /// <summary>

@@ -25,6 +25,7 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Ribbon;
 using static QuataVik.SME.Core.UI.Settings;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directories;
 
@@ -92,7 +93,7 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
         }
     }
 
-    protected override string Caption => Resources.Partner;
+    protected override string Caption => CommonResources.Partner;
 
     protected override void ConstructUI()
     {
@@ -117,7 +118,7 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
 
         _code = AddButtonEditControl(null, Definition.Fields["Code"], 1, HorizontalAlignment.Left);
         _code.AllowMagicButton = true;
-        _code.MagicToolTip = Resources.CodeNextNumbers;
+        _code.MagicToolTip = CommonResources.CodeNextNumbers;
 
         _name = AddStringControl(null, Definition.Fields["Name"]);
         _phone = AddStringControl(null, Definition.Fields["Phone"]);
@@ -218,7 +219,7 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
 
         // The code stays editable in normal edit mode. It is locked only when viewing history or a
         // stored version.
-        _code.IsReadOnly = ViewMode == WindowViewMode.ViewWithHistory || ViewMode == WindowViewMode.ViewVersion;
+        _code.IsReadOnly = ViewMode == WindowViewMode.View || ViewMode == WindowViewMode.View;
 
         // In read-only mode the report and request buttons are disabled regardless of whether the
         // partner is stored.
@@ -468,14 +469,14 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
 
         _barButtonPartnerChangeRequest = new BarButtonItem
         {
-            Content = Resources.SendDataTob2b,
+            Content = CommonResources.SendDataTob2b,
             Glyph = ImageService.GetImage("Import_16.svg"),
             LargeGlyph = ImageService.GetImage("Import_32.svg")
         };
         _barButtonPartnerChangeRequest.ItemClick += new ItemClickEventHandler(BarButtonPartnerChangeRequest_ItemClick).SafeDocumentEventHandler(this);
         _barManager.Items.Add(_barButtonPartnerChangeRequest);
         _ribbonPageGroupActions.ItemLinks.Add(_barButtonPartnerChangeRequest.CreateLink());
-        _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.Partners, false, Resources.JumpToDirectory, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
+        _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.Partners, false, CommonResources.JumpToDirectory, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
         _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
         _barSubItemReports.Content = "";
         _barSubItemReports.Glyph = ImageService.GetImage("report_16.svg");
@@ -509,11 +510,11 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
 
         _barButtonPartnerOpJournal = new ReportBarButtonItem(DataProviderTypeSE.PartOpJournal, true, TradeResources.PartnerOpJournalShort, null, "report_16.svg", "report_32.svg");
         _barButtonPartnerOpJournal.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemReports);
-        _barButtonDocumentsJournal = new ReportBarButtonItem(DataProviderTypeSE.AllDocumentsJournal, true, Resources.Documents, null, "journal_16.svg", "journal_32.svg");
+        _barButtonDocumentsJournal = new ReportBarButtonItem(DataProviderTypeSE.AllDocumentsJournal, true, CommonResources.Documents, null, "journal_16.svg", "journal_32.svg");
         _barButtonDocumentsJournal.AddInBarSubItem(ref _ribbonPageGroupJournals, ref _barSubItemJournals);
-        _barButtonPartAccInBank = new ReportBarButtonItem(DataProviderTypeSE.PartnerAccountsInBank, false, Resources.SettlementAccounts, null, "table_16.svg", "table_32.svg");
+        _barButtonPartAccInBank = new ReportBarButtonItem(DataProviderTypeSE.PartnerAccountsInBank, false, CommonResources.SettlementAccounts, null, "table_16.svg", "table_32.svg");
         _barButtonPartAccInBank.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
-        _barButtonPartContracts = new ReportBarButtonItem(DataProviderTypeSE.PartContracts, false, Resources.Contracts, null, "report_16.svg", "report_32.svg");
+        _barButtonPartContracts = new ReportBarButtonItem(DataProviderTypeSE.PartContracts, false, CommonResources.Contracts, null, "report_16.svg", "report_32.svg");
         _barButtonPartContracts.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
         _barButtonPartnersMT = new ReportBarButtonItem(DataProviderTypeSE.PartnersMT, false, TradeResources.PartnersMTDirectory, null, "report_16.svg", "report_32.svg");
         _barButtonPartnersMT.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
@@ -608,7 +609,7 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
                 AllowCollapse = false,
             };
             _ribbonPageOther.Groups.Add(_ribbonPageGroupJournals);
-            _ribbonPageGroupJournals.Caption = Resources.Journals;
+            _ribbonPageGroupJournals.Caption = CommonResources.Journals;
         }
     }
 
@@ -621,7 +622,7 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
 
         if (string.IsNullOrWhiteSpace(PO.TaxCode))
         {
-            throw new ASException(string.Format(Resources.FieldIsEmpty, Resources.OptionsTaxCode));
+            throw new ASException(string.Format(CommonResources.FieldIsEmpty, CommonResources.OptionsTaxCode));
         }
     }
 

@@ -11,6 +11,7 @@ using QuataVik.SME.Trade.Common.Models.Directories;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DropDown;
 using System.Windows;
+using QntUnits = QuataVik.SME.Trade.UI.DropDown.QntUnits;
 
 namespace QuataVik.SME.Trade.UI.Directories
 {
@@ -68,7 +69,7 @@ namespace QuataVik.SME.Trade.UI.Directories
 
       _tin = AddStringControl(PODefinition.Fields["PartTIN"], false);
 
-      _itemType = AddSmartEnumDropDownControl(PODefinition.Fields["Type"], Mode == DialogWindowMode.Edit);
+      _itemType = AddSmartEnumDropDownControl(PODefinition.Fields["Type"], Mode == DialogWindowMode.EditMode);
       _itemType.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(ItemType_EditValueChanged);
 
       _partItemCode = AddStringControl(PODefinition.Fields["PartItemCode"], false);
@@ -108,9 +109,9 @@ namespace QuataVik.SME.Trade.UI.Directories
 
       // New links default to goods; on Copy or AssignMode the type is read back from the chosen
       // item, since the type is not taken from a stored value.
-      if (Mode == DialogWindowMode.New)
+      if (Mode == DialogWindowMode.NewMode)
         _itemType.Code = GoodsTypesSE.Good.Value;
-      else if (Mode == DialogWindowMode.Copy || Mode == DialogWindowMode.AssignMode)
+      else if (Mode == DialogWindowMode.CreateCopyMode || Mode == DialogWindowMode.AssignMode)
       {
         var item = TradeSettings.TradeCacheService.Material.GetItem(_item.Code, false);
         if (item != null)
@@ -149,10 +150,10 @@ namespace QuataVik.SME.Trade.UI.Directories
       _tin.IsReadOnly = true;
       // On Copy without an item there is no item to take units from, so the internal unit stays
       // locked.
-      _itemType.IsReadOnly = Mode == DialogWindowMode.Copy;
+      _itemType.IsReadOnly = Mode == DialogWindowMode.CreateCopyMode;
 
       // Вычисление доступности элементов на Copy
-      if (Mode == DialogWindowMode.Copy && string.IsNullOrWhiteSpace(_item.Code))
+      if (Mode == DialogWindowMode.CreateCopyMode && string.IsNullOrWhiteSpace(_item.Code))
         _internalQntUnit.IsReadOnly = true;
     }    
 

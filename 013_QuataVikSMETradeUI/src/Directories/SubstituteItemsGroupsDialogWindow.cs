@@ -22,7 +22,7 @@ namespace QuataVik.SME.Trade.UI.Directories
     {
     }
 
-    public SubstituteItemsGroupsDialogWindow(SubstituteItemsGroups directory, DialogWindowMode mode = DialogWindowMode.Edit, Window owner = null) :
+    public SubstituteItemsGroupsDialogWindow(SubstituteItemsGroups directory, DialogWindowMode mode = DialogWindowMode.EditMode, Window owner = null) :
       base(directory, mode, owner)
     {
     }
@@ -38,14 +38,14 @@ namespace QuataVik.SME.Trade.UI.Directories
       _name = AddStringControl(PODefinition.Fields["Name"], false);
 
       // On Copy the code is locked, so focus starts on the name.
-      if (Mode == DialogWindowMode.Copy)
+      if (Mode == DialogWindowMode.CreateCopyMode)
         SetFocusOnActivation = _name;
     }
 
     protected override void SetControlsReadOnlyInner()
     {
       base.SetControlsReadOnlyInner();
-      _code.IsReadOnly = Mode == DialogWindowMode.Copy;
+      _code.IsReadOnly = Mode == DialogWindowMode.CreateCopyMode;
     }
   }
 }

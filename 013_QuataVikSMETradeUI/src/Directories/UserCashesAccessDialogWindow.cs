@@ -24,7 +24,7 @@ namespace QuataVik.SME.Trade.UI.Directories
     {
     }
 
-    public UserCashesAccessDialogWindow(UserCashesAccess directory, DialogWindowMode mode = DialogWindowMode.Edit, Window owner = null) :
+    public UserCashesAccessDialogWindow(UserCashesAccess directory, DialogWindowMode mode = DialogWindowMode.EditMode, Window owner = null) :
       base(directory, mode, owner)
     {
     }

@@ -28,7 +28,7 @@ namespace QuataVik.SME.Trade.UI.Directories
     {
     }
 
-    public UserStorageOptionsDialogWindow(UserStorageOptions directory, DialogWindowMode mode = DialogWindowMode.Edit, Window owner = null) :
+    public UserStorageOptionsDialogWindow(UserStorageOptions directory, DialogWindowMode mode = DialogWindowMode.EditMode, Window owner = null) :
       base(directory, mode, owner)
     {
     }

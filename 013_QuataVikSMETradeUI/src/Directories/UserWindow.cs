@@ -63,9 +63,9 @@ namespace QuataVik.SME.Trade.UI.Directories
         protected override void SetControlsReadOnly()
         {
             base.SetControlsReadOnly();
-            _cardNumber.IsReadOnly = (Mode == DialogWindowMode.Show);
-            _pin.IsReadOnly = (Mode == DialogWindowMode.Show);
-            _confirmPin.IsReadOnly = (Mode == DialogWindowMode.Show);
+            _cardNumber.IsReadOnly = (Mode == DialogWindowMode.None);
+            _pin.IsReadOnly = (Mode == DialogWindowMode.None);
+            _confirmPin.IsReadOnly = (Mode == DialogWindowMode.None);
         }
         // ---------------------------------------------------------------------
         protected override void LoadData()
@@ -73,13 +73,13 @@ namespace QuataVik.SME.Trade.UI.Directories
             base.LoadData();
             // Copy takes over the card number but never the PIN, so a copied user starts without
             // one.
-            if (Mode == DialogWindowMode.Edit || Mode == DialogWindowMode.Show ||
-                Mode == DialogWindowMode.Copy)
+            if (Mode == DialogWindowMode.EditMode || Mode == DialogWindowMode.None ||
+                Mode == DialogWindowMode.CreateCopyMode)
             {
                 var apiClient = Settings.CreateApiClient();
                 _cardNumber.EditValue = apiClient.Parameter.GetValue(
                     Definitions.UserCardNumber.Id, _userRow.LocalUserId ?? _userRow.UserId);
-                if (Mode == DialogWindowMode.Edit || Mode == DialogWindowMode.Show)
+                if (Mode == DialogWindowMode.EditMode || Mode == DialogWindowMode.None)
                 {
                     // Only whether a PIN exists is read here; the stored value is a hash and is
                     // never shown.
@@ -136,7 +136,7 @@ namespace QuataVik.SME.Trade.UI.Directories
                 string cardNumber = _cardNumber.Text;
                 // A card number must be unique across user cards, discount cards and employee
                 // cards; each check is expected to throw when it is not.
-                if (Mode == DialogWindowMode.New)
+                if (Mode == DialogWindowMode.NewMode)
                 {
                     if (!string.IsNullOrWhiteSpace(cardNumber))
                     {
@@ -145,7 +145,7 @@ namespace QuataVik.SME.Trade.UI.Directories
                         TradeSettings.CreateTradeClient().CommonServices.CheckEmployeeCardForUnique(cardNumber, -1);
                     }
                 }
-                else if (Mode == DialogWindowMode.Edit)
+                else if (Mode == DialogWindowMode.EditMode)
                 {
                     if (!string.IsNullOrWhiteSpace(cardNumber))
                     {
@@ -162,7 +162,7 @@ namespace QuataVik.SME.Trade.UI.Directories
                 // record writes no card number or PIN.
                 base.DialogValidation(args);
 
-                if (Mode == DialogWindowMode.New || Mode == DialogWindowMode.Edit)
+                if (Mode == DialogWindowMode.NewMode || Mode == DialogWindowMode.EditMode)
                 {
                     SME.Common.Parameters.ParametersExtensions.UserCardNumber_set(Settings.ParametersService, cardNumber,
                         Convert.ToInt32(_innerUserID.EditValue));

@@ -10,10 +10,11 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
 using System;
 using System.Windows;
+using Currency = QuataVik.SME.Core.UI.DropDowns.Currency;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
-    [DirectoryWindowAttribute((short)SME.Common.Directories.AccountsInBank)]
+    [DirectoryWindowAttribute(Trade.Common.SmartEnums.DirectoryTypeSE.AccountInBankConst)]
     public class AccountInBankDialogWindow : DirectoryDialogWindow<AccountInBank>
     {
         #region Вспомогательные
@@ -36,7 +37,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         { }
 
 
-        public AccountInBankDialogWindow(AccountInBank directory, DialogWindowMode mode = DialogWindowMode.New, Window owner = null)
+        public AccountInBankDialogWindow(AccountInBank directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null)
             : base(directory, mode, owner)
         { }
         // ---------------------------------------------------------------------
@@ -54,7 +55,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _isDefault = AddBooleanControl(Definition.Fields["IsDefault"], false);
             _settlAccount.EditValueChanged += new SafeEventHandler<RoutedEventArgs>(SettlAccount_EditValueChanged).Handler;
             // On edit the code is locked, so focus starts on the name.
-            if (Mode == DialogWindowMode.Edit)
+            if (Mode == DialogWindowMode.EditMode)
             {
                 SetFocusOnActivation = _name;
             }
@@ -62,19 +63,19 @@ namespace QuataVik.SME.Trade.UI.Directory
         protected override void SetControlsReadOnlyInner()
         {
             base.SetControlsReadOnlyInner();
-            _code.IsReadOnly = (Mode == DialogWindowMode.Edit);
+            _code.IsReadOnly = (Mode == DialogWindowMode.EditMode);
             // On edit the currency is locked once entries exist for this account, so posted
             // amounts keep their currency.
-            _currCode.IsReadOnly = Mode == DialogWindowMode.Edit && TradeSettings.CreateTradeClient().CommonServices.CheckEntriesExistenceByBank((string)_settlAccount.EditValue);
+            _currCode.IsReadOnly = Mode == DialogWindowMode.EditMode && TradeSettings.CreateTradeClient().CommonServices.CheckEntriesExistenceByBank((string)_settlAccount.EditValue);
             // An account that is already the default cannot be cleared from here on edit; only
             // another account can become default.
-            _isDefault.IsReadOnly = Mode == DialogWindowMode.Edit && Convert.ToBoolean(_isDefault.IsChecked);
+            _isDefault.IsReadOnly = Mode == DialogWindowMode.EditMode && Convert.ToBoolean(_isDefault.IsChecked);
         }
         private void SettlAccount_EditValueChanged(object sender, RoutedEventArgs e)
         {
             // The name is filled in only for new or copied records, so a name edited earlier is
             // never overwritten.
-            if (Mode == DialogWindowMode.New || Mode == DialogWindowMode.Copy)
+            if (Mode == DialogWindowMode.NewMode || Mode == DialogWindowMode.CreateCopyMode)
             {
                 if (!string.IsNullOrWhiteSpace(_settlAccount.Text))
                 {

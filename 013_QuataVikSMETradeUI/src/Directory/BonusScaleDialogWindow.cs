@@ -10,7 +10,7 @@ namespace QuataVik.SME.Trade.UI.Directory
     /// <summary>
     /// Edit dialog for one row of the bonus scale: a sum range and the bonus for it.
     /// </summary>
-    [DirectoryWindowAttribute((short)SME.Common.Directories.BonusScale)]
+    [DirectoryWindowAttribute(Trade.Common.SmartEnums.DirectoryTypeSE.BonusScaleConst)]
     public class BonusScaleDialogWindow : DirectoryDialogWindow<BonusScale>
     {
         #region Вспомогательные
@@ -24,7 +24,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             : base(mode, owner)
         { }
 
-        public BonusScaleDialogWindow(BonusScale directory, DialogWindowMode mode = DialogWindowMode.New, Window owner = null)
+        public BonusScaleDialogWindow(BonusScale directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null)
             : base(directory, mode, owner)
         { }
         // ---------------------------------------------------------------------

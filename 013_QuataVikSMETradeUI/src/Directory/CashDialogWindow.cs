@@ -36,6 +36,9 @@ using Department = QuataVik.SME.Core.UI.ECR.Department;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Resources = QuataVik.SME.Common.Resources;
 using ASException = QuataVik.SME.Core.UI.ASException;
+using StringField = QuataVik.SME.Common.PersistableObject.StringFieldDefinition;
+using BooleanField = QuataVik.SME.Common.PersistableObject.BoolFieldDefinition;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory;
 
@@ -149,15 +152,15 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 	{
 		public ECROperatorsAndDepsDialogWindow(Window owner, GetOperatorsAndDepsResponse result) : base(owner)
 		{
-			Caption = Resources.ECROpersAndDeps;
-			Mode = DialogWindowMode.Review;
+			Caption = CommonResources.ECROpersAndDeps;
+			Mode = DialogWindowMode.ViewMode;
 			var mainGroup = AddVerticalLayoutGroup();
 			// Операторы
 			var operatorsGrid = AddGridControl(mainGroup, "ECROperatorsGrid");
-			operatorsGrid.Caption = Resources.Operators;
-			operatorsGrid.AddStringColumn("Id", Resources.ECROperator, 10, true);
-			operatorsGrid.AddStringColumn("Name", Resources.Name, 10, true);
-			operatorsGrid.AddStringColumn("AvailableDepartments", Resources.ECRAvailableDepartments, 10, true);
+			operatorsGrid.Caption = CommonResources.Operators;
+			operatorsGrid.AddStringColumn("Id", CommonResources.ECROperator, 10, true);
+			operatorsGrid.AddStringColumn("Name", CommonResources.Name, 10, true);
+			operatorsGrid.AddStringColumn("AvailableDepartments", CommonResources.ECRAvailableDepartments, 10, true);
 			operatorsGrid.IsReadOnly = true;
 			operatorsGrid.ShowButtons = false;
 			var operators = new BindingList<Operator>();
@@ -168,11 +171,11 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 			operatorsGrid.ItemsSource = operators;
 			// Отделы
 			var departmentsGrid = AddGridControl(mainGroup, "ECRDepartmentsGrid");
-			departmentsGrid.Caption = Resources.Departments;
-			departmentsGrid.AddStringColumn("Id", Resources.ECRDep, 10, true);
-			departmentsGrid.AddStringColumn("Name", Resources.Name, 10, true);
-			departmentsGrid.AddStringColumn("Type", Resources.TypeWord, 10, true);
-			departmentsGrid.AddStringColumn("DepartmentType", Resources.ECRDepartmentType, 20, true);
+			departmentsGrid.Caption = CommonResources.Departments;
+			departmentsGrid.AddStringColumn("Id", CommonResources.ECRDep, 10, true);
+			departmentsGrid.AddStringColumn("Name", CommonResources.Name, 10, true);
+			departmentsGrid.AddStringColumn("Type", CommonResources.TypeWord, 10, true);
+			departmentsGrid.AddStringColumn("DepartmentType", CommonResources.ECRDepartmentType, 20, true);
 			departmentsGrid.IsReadOnly = true;
 			departmentsGrid.ShowButtons = false;
 			var departments = new BindingList<Department>();
@@ -200,7 +203,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 	/// <param name="directory"><see cref="Cash"/></param>
 	/// <param name="mode"><see cref="DialogWindowMode"/></param>
 	/// <param name="owner"><see cref="Window"/></param>
-	public CashDialogWindow(Cash directory, DialogWindowMode mode = DialogWindowMode.AddNew, Window? owner = null) : base(directory, mode, owner) { }
+	public CashDialogWindow(Cash directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window? owner = null) : base(directory, mode, owner) { }
 	/// <summary>
 	/// <see cref="DialogWindow"/>
 	/// </summary>
@@ -208,7 +211,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 	/// <param name="mode"><see cref="DialogWindowMode"/></param>
 	/// <param name="owner"><see cref="Window"/></param>
 	/// <param name="fromPOS">Метод вызван из POS </param>
-	public CashDialogWindow(Cash directory, DialogWindowMode mode = DialogWindowMode.AddNew, Window? owner = null, bool fromPOS = false) : base(directory, mode, owner)
+	public CashDialogWindow(Cash directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window? owner = null, bool fromPOS = false) : base(directory, mode, owner)
 	{
 		_fromPOS = fromPOS;
 	}
@@ -224,7 +227,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 	{
 		_code = AddButtonEditControl((StringField)Definition.Fields["Code"]);
 		_code.AllowMagicButton = true;
-		_code.MagicToolTip = Resources.CodeNextNumbers;
+		_code.MagicToolTip = CommonResources.CodeNextNumbers;
 		_code.MagicClick += Code_MagicClick;
 
 		_name = AddStringControl((StringField)Definition.Fields["Name"]);
@@ -237,7 +240,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 
 		var tabControl = AddTabControl();
 
-		var ecrTab = AddTabedGroup(tabControl, Resources.ECR);
+		var ecrTab = AddTabedGroup(tabControl, CommonResources.ECR);
 		_isECR = AddBooleanControl(ecrTab, (BooleanField)Definition.Fields["IsECR"]);
 		this.AddStringControl(ecrTab, (StringField)Definition.Fields["ECRSN"]);
 		this.AddStringControl(ecrTab, (StringField)Definition.Fields["ECRCrn"]);
@@ -248,16 +251,16 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 		// three octets may be 0 to 255.
 		_ecrIP.Mask = @"([1-9]|[1-9][0-9]|1[0-9][0-9]|2[0-4][0-9]|25[0-5])(\.([0-9]|[1-9][0-9]|1[0-9][0-9]|2[0-4][0-9]|25[0-5])){3}";
 		_ecrIP.Width = 122;
-		_checkECRIP = AddButton(groupIP, "CheckIP", "", Resources.ECRCheckConnection);
+		_checkECRIP = AddButton(groupIP, "CheckIP", "", CommonResources.ECRCheckConnection);
 		_checkECRIP.Click += CheckECRIP_Click;
-		_searchECR = AddButton(groupIP, "SearchECR", "", Resources.SearchECR);
+		_searchECR = AddButton(groupIP, "SearchECR", "", CommonResources.SearchECR);
 		_searchECR.Click += SearchECR_Click;
 		_searchECR.Width = 120;
 		var groupECRAddress = AddHorizontalLayoutGroup(ecrTab, LayoutGroupView.Group);
 		_ecrMacAddress = AddStringControl(groupECRAddress, (StringField)Definition.Fields["ECRMacAddress"], HorizontalAlignment.Stretch);
 		_ecrMacAddress.MaskType = MaskType.RegEx;
 		_ecrMacAddress.Mask = @"([0-9A-Fa-f]{2}-){5}[0-9A-Fa-f]{2}";
-		_updateECRIP = AddButton(groupECRAddress, "UpdateIP", "", Resources.UpdateIP);
+		_updateECRIP = AddButton(groupECRAddress, "UpdateIP", "", CommonResources.UpdateIP);
 		_updateECRIP.Click += UpdateECR_Click;
 		_updateECRIP.Width = 120;
 		_ecrPort = AddStringControl(ecrTab, (StringField)Definition.Fields["ECRPort"]);
@@ -266,24 +269,24 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 		_ecrPort.Mask = @"([1-9][0-9]{0,3}|[1-5][0-9]{4}|6[0-4][0-9]{3}|65[0-4][0-9]{2}|655[0-2][0-9]|6553[0-5])";
 		_ecrPassword = AddStringControl(ecrTab, (StringField)Definition.Fields["ECRPassword"]);
 		var ipLocal = GetLocalIPAddresses();
-		var comboCompIPAddesses = AddComboBoxControl(ecrTab, "CompIPAddesses", Resources.ECRCompIP, 15, ipLocal,false, false, HorizontalAlignment.Left);
+		var comboCompIPAddesses = AddComboBoxControl(ecrTab, "CompIPAddesses", CommonResources.ECRCompIP, 15, ipLocal,false, false, HorizontalAlignment.Left);
 		comboCompIPAddesses.IsTextEditable = false;
 		// The local address is chosen automatically only when the machine has exactly one IPv4
 		// address.
 		if (ipLocal.Count() == 1) comboCompIPAddesses.SelectedIndex = 0;
-		_ecrDeps = AddButton(ecrTab, "ECRDeps", "", Resources.ViewECROpersAndDeps, HorizontalAlignment.Left);
+		_ecrDeps = AddButton(ecrTab, "ECRDeps", "", CommonResources.ViewECROpersAndDeps, HorizontalAlignment.Left);
 		_ecrDeps.Click += ECRDeps_Click;
 		AddStringControl(ecrTab, (StringField)Definition.Fields["ECRDepWithVAT"]);
 		AddStringControl(ecrTab, (StringField)Definition.Fields["ECRDepWithOutVAT"]);
-		AddSmartEnumDropDownControl(ecrTab, (SmartEnumField<CashSummLimitTypes, short>)Definition.Fields["CashSummLimitType"]);
+		AddSmartEnumDropDownControl(ecrTab, (SmartEnumFieldDefinition)Definition.Fields["CashSummLimitType"]);
 		AddBooleanControl(ecrTab, (BooleanField)Definition.Fields["ShowECRTracking"]);
 		_ecrOperator = AddStringControl(ecrTab, (StringField)Definition.Fields["ECROperator"]);
 		_ecrOperatorPassword = AddStringControl(ecrTab, (StringField)Definition.Fields["ECROperatorPassword"]);
-		_printTestCheck = AddButton(ecrTab, "PrintTestCheck", "", Resources.ECRPrintTestCheck);
+		_printTestCheck = AddButton(ecrTab, "PrintTestCheck", "", CommonResources.ECRPrintTestCheck);
 		_printTestCheck.Click += PrintTestCheck_Click;
 
 		AddPOSTerminalsTab(tabControl, this);
-		if (Mode == DialogWindowMode.Edit)
+		if (Mode == DialogWindowMode.EditMode)
 		{
 			SetFocusOnActivation = _name;
 		}
@@ -296,7 +299,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 		// and overwrite the stored contract with the partner's default one.
 		RemoveEditValueChangedHandlers(); //убираем обработчики, чтобы в процессе загрузки не вызывались лишние события. 
 		base.LoadDataToControls();
-		if (Mode != DialogWindowMode.AddNew)
+		if (Mode != DialogWindowMode.NewMode)
 		{
 			ConfigurePosTerminalValues();
 		}
@@ -385,7 +388,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 		base.SetControlsReadOnlyInner();
 		// The code is fixed once the record exists; the other fields lock only when the form is
 		// opened from POS.
-		_code.IsReadOnly = Mode == DialogWindowMode.Edit;
+		_code.IsReadOnly = Mode == DialogWindowMode.EditMode;
 		_name.IsReadOnly = _fromPOS;
 		_nextNumIn.IsReadOnly = _fromPOS;
 		_nextNumOut.IsReadOnly = _fromPOS;
@@ -408,10 +411,10 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 		// The ping runs only when the IP passes the field mask and is not blank.
 		if (!_ecrIP.DoValidate() || string.IsNullOrWhiteSpace(_ecrIP.Text)) return;
 		if (PingIP(_ecrIP.Text, out var pingReply))
-			MessageBox.Show(string.Format(Resources.PingECRIPOK, _ecrIP.Text.Trim())
+			MessageBox.Show(string.Format(CommonResources.PingECRIPOK, _ecrIP.Text.Trim())
 				+ "\r\nReply from " + _ecrIP.Text.Trim() + ": bytes=" + pingReply!.Buffer.Length + " time=" + pingReply.RoundtripTime + "ms TTL=" + pingReply.Options!.Ttl);
 		else
-			MessageBox.Show(string.Format(Resources.PingECRIPNotOK, _ecrIP.Text.Trim()), "", MessageBoxButton.OK, MessageBoxImage.Error);
+			MessageBox.Show(string.Format(CommonResources.PingECRIPNotOK, _ecrIP.Text.Trim()), "", MessageBoxButton.OK, MessageBoxImage.Error);
 	}
 
 	private void SearchECR_Click(object sender, RoutedEventArgs e)
@@ -420,7 +423,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 		// 1025.
 		if (!int.TryParse(_ecrPort.Text, out var тcpPort)) тcpPort = 1025;
 		var sipadd = new SearchIPAddresses(тcpPort, this);
-		var ipDD = new QuataVik.SME.Trade.UI.DropDown.IPAddress(Resources.ECR);
+		var ipDD = new QuataVik.SME.Trade.UI.DropDown.IPAddress(CommonResources.ECR);
 		ipDD.ParamIPEndPoints = sipadd.ResultIPList;
 		if (!sipadd.Canceled)
 		{
@@ -447,8 +450,8 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 		}
 		else
 		{
-			var res = MessageBox.Show(string.Format(Resources.NothingWasFound + "\r\n" + Resources.PerformՕperationQuestion, Resources.SearchECR),
-				Resources.UpdateIP, MessageBoxButton.YesNo, MessageBoxImage.Question);
+			var res = MessageBox.Show(string.Format(CommonResources.NothingWasFound + "\r\n" + CommonResources.PerformՕperationQuestion, CommonResources.SearchECR),
+				CommonResources.UpdateIP, MessageBoxButton.YesNo, MessageBoxImage.Question);
 			if (res == MessageBoxResult.No)
 				return;
 			if (!int.TryParse(_ecrPort.Text, out var тcpPort)) тcpPort = 1025;
@@ -463,7 +466,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 			}
 			else
 			{
-				MessageBox.Show(Resources.NothingWasFound, Resources.SearchECR);
+				MessageBox.Show(CommonResources.NothingWasFound, CommonResources.SearchECR);
 			}
 		}
 	}
@@ -543,7 +546,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 			InitECR();
 			if (_ecr == null)
 			{
-				MessageBox.Show(Resources.ECRInitFailed, Resources.ViewECROpersAndDeps, MessageBoxButton.OK, MessageBoxImage.Information);
+				MessageBox.Show(CommonResources.ECRInitFailed, CommonResources.ViewECROpersAndDeps, MessageBoxButton.OK, MessageBoxImage.Information);
 				return;
 			}
 			_ecr.Connect();
@@ -591,20 +594,20 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 			{
 				MessageBox.Show(
 					string.Format(Trade.Common.Resources.ValidateECROperatorOrECROperatorPin, _code.Text),
-					Resources.ECRPrintTemplate, MessageBoxButton.OK, MessageBoxImage.Information);
+					CommonResources.ECRPrintTemplate, MessageBoxButton.OK, MessageBoxImage.Information);
 				return;
 			}
 			// The operator code must be numeric because it is passed to OperatorLogin as an int.
 			if (!ecrOperator.IsNumeric())
 			{
-				MessageBox.Show(Resources.ECRInitFailed, Resources.ECRPrintTemplate, MessageBoxButton.OK, MessageBoxImage.Information);
+				MessageBox.Show(CommonResources.ECRInitFailed, CommonResources.ECRPrintTemplate, MessageBoxButton.OK, MessageBoxImage.Information);
 				return;
 			}
 
 			InitECR();
 			if (_ecr == null)
 			{
-				MessageBox.Show(Resources.ECRInitFailed, Resources.ECRPrintTemplate, MessageBoxButton.OK, MessageBoxImage.Information);
+				MessageBox.Show(CommonResources.ECRInitFailed, CommonResources.ECRPrintTemplate, MessageBoxButton.OK, MessageBoxImage.Information);
 				return;
 			}
 			_ecr.Connect();
@@ -613,7 +616,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 			logged = true;
 
 			_ecr.PrintTemplate();
-			MessageBox.Show(Trade.Common.Resources.IsDone, Resources.ECRPrintTemplate, MessageBoxButton.OK, MessageBoxImage.Information);
+			MessageBox.Show(Trade.Common.Resources.IsDone, CommonResources.ECRPrintTemplate, MessageBoxButton.OK, MessageBoxImage.Information);
 		}
 		catch (ECRException ex)
 		{
@@ -657,13 +660,13 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 		{
 			if (!tcpPort.IsNumeric())
 			{
-				throw new ASException(Resources.ECRInitFailed);
+				throw new ASException(CommonResources.ECRInitFailed);
 			}
 			_ecr = new ECR(ipAddress, int.Parse(tcpPort), ecrPassword);
 		}
 		else
 		{
-			throw new ASException(Resources.ECRInitFailed);
+			throw new ASException(CommonResources.ECRInitFailed);
 		}
 	}
 
@@ -699,7 +702,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 		terminalHeader.IsCollapsible = true;
 		terminalHeader.IsCollapsed = true;
 
-		dialog.AddStringControl(terminalHeader, $"{termName}Caption", Resources.Name, 50, false);
+		dialog.AddStringControl(terminalHeader, $"{termName}Caption", CommonResources.Name, 50, false);
 
 		switch (termName)
 		{
@@ -741,7 +744,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 			ItemTemplate = (DataTemplate)System.Windows.Application.Current.Resources["PlasticCardTemplate"],
 			ItemsSource = NonCashPaymentHelpers.GetNonCashPayments(),
 		};
-		dialog.AddControl(terminalHeader, termName + "ECRTerminal", Resources.ECR + " " + Resources.PaymentSystem, paymentSystems);
+		dialog.AddControl(terminalHeader, termName + "ECRTerminal", CommonResources.ECR + " " + CommonResources.PaymentSystem, paymentSystems);
 		paymentSystems.IsEnabled = true;
 		// The payment-system combo is made 18 units narrower than the device combo.
 		paymentSystems.Width = terminalDevice.Width - 18;
@@ -751,12 +754,12 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 		contactTerminalCode.ControlVisibility = Visibility.Collapsed;
 
 		var ipAndPort = dialog.AddStringControl(terminalHeader, termName + "TerminalAddress",
-			Resources.IPAddress + " : " + Resources.TCPPort.ToLower(), 21);
+			CommonResources.IPAddress + " : " + CommonResources.TCPPort.ToLower(), 21);
 		ipAndPort.MaskType = MaskType.RegEx;
 		ipAndPort.Mask = @"([1-9]|[1-9][0-9]|1[0-9][0-9]|2[0-4][0-9]|25[0-5])(\.([0-9]|[1-9][0-9]|1[0-9][0-9]|2[0-4][0-9]|25[0-5])){3}(:([0-9]|[1-9][0-9]{1,3}|[1-5][0-9]{4}|6([0-4][0-9]{3}|5([0-4][0-9]{2}|5([0-2][0-9]|3[0-5])))))";
 		ipAndPort.ControlVisibility = Visibility.Collapsed;
 
-		var printPOSReport = dialog.AddButton(terminalHeader, termName + "PRINTPOSREPORT", "", $"POS {Resources.Report}");
+		var printPOSReport = dialog.AddButton(terminalHeader, termName + "PRINTPOSREPORT", "", $"POS {CommonResources.Report}");
 		printPOSReport.Click += PrintPosReport_Click;
 	}
 

@@ -17,6 +17,8 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.DropDown;
 using Cashes = QuataVik.SME.Trade.UI.DropDown.Cashes;
 using CashierShiftCacheRow = QuataVik.SME.Trade.Common.Models.Caches.CashierShiftCacheRow;
+using CashierShift = QuataVik.SME.Trade.Common.Models.Directories.CashierShift;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
@@ -57,14 +59,14 @@ namespace QuataVik.SME.Trade.UI.Directory
             //MainLayout
             {
                 _cashDesk = AddDropDownControl(Definition.Fields[nameof(CashDeskKey.CashDesk)], new Cashes(), false, true, -1);
-                _cashDesk.IsReadOnly = Mode == DialogWindowMode.Delete || Mode == DialogWindowMode.View;
+                _cashDesk.IsReadOnly = Mode == DialogWindowMode.DeleteMode || Mode == DialogWindowMode.ViewMode;
 
                 _shiftNum = AddButtonEditControl(Definition.Fields[nameof(ShiftNumberKey.ShiftNumber)], -1, false);
                 // The shift number is part of the row key (cash desk plus shift number), so it can
                 // only be typed when a shift is being added.
-                _shiftNum.IsReadOnly = !(Mode == DialogWindowMode.Add);
+                _shiftNum.IsReadOnly = !(Mode == DialogWindowMode.NewMode);
                 _shiftNum.AllowMagicButton = true;
-                _shiftNum.MagicToolTip = Common.Resources.DocNextNumbers;
+                _shiftNum.MagicToolTip = CommonResources.DocNextNumbers;
                 _shiftNum.MagicClick += new SafeEventHandler<MagicClickEventArgs>(ShiftNum_MagicClick).Handler;
 
                 {
@@ -72,12 +74,12 @@ namespace QuataVik.SME.Trade.UI.Directory
                     _startDate = AddDateControl(gr, nameof(_startDate), TradeDirectoryDefinitions.CashierShift.ShortFieldsDescriptors[MemberToStringConverter.MemberNameForLayoutPropertyKey(() => TradeDirectoryDefinitions.CashierShift.StartDate)].Caption);
                     // When a shift is being closed, its start moment and opening balance are
                     // fixed. Only the end fields stay editable.
-                    _startDate.IsReadOnly = Mode == DialogWindowMode.View || ForClosingCashierShift;
+                    _startDate.IsReadOnly = Mode == DialogWindowMode.ViewMode || ForClosingCashierShift;
 
                     _startTime = AddTimeControl(gr, nameof(_startTime), null, defaultTime: true);
-                    _startTime.IsReadOnly = Mode == DialogWindowMode.View || ForClosingCashierShift;
+                    _startTime.IsReadOnly = Mode == DialogWindowMode.ViewMode || ForClosingCashierShift;
 
-                    if (Mode == DialogWindowMode.Add)
+                    if (Mode == DialogWindowMode.NewMode)
                     {
                         // Preset to the server's clock rather than the local one, so new shifts do
                         // not depend on the workstation time.
@@ -88,14 +90,14 @@ namespace QuataVik.SME.Trade.UI.Directory
                 {
                     var gr = AddHorizontalLayoutGroup();
                     _endDate = AddDateControl(gr, nameof(_endDate), TradeDirectoryDefinitions.CashierShift.ShortFieldsDescriptors[MemberToStringConverter.MemberNameForLayoutPropertyKey(() => TradeDirectoryDefinitions.CashierShift.EndDate)].Caption);
-                    _endDate.IsReadOnly = Mode == DialogWindowMode.View;
+                    _endDate.IsReadOnly = Mode == DialogWindowMode.ViewMode;
 
                     _endTime = AddTimeControl(gr, nameof(_endTime));
-                    _endTime.IsReadOnly = Mode == DialogWindowMode.View;
+                    _endTime.IsReadOnly = Mode == DialogWindowMode.ViewMode;
                 }
 
                 _initRem = AddNumericControl(Definition.Fields[nameof(CashierShiftDocumentKey.InitialRemain)], true);
-                _initRem.IsReadOnly = Mode == DialogWindowMode.View || ForClosingCashierShift;
+                _initRem.IsReadOnly = Mode == DialogWindowMode.ViewMode || ForClosingCashierShift;
             }
         }
 
@@ -124,7 +126,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             // and reset the shift number and balance.
             _cashDesk.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(CashDesk_EditValueChanged).Handler;
 
-            if (Mode == DialogWindowMode.Add)
+            if (Mode == DialogWindowMode.NewMode)
             {
                 // Run once by hand in Add mode, so a new shift gets its next number and opening
                 // balance for the preselected desk.
@@ -166,7 +168,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             : base(mode, owner)
         { }
 
-        public CashierShiftDialogWindow(CashierShift directory, DialogWindowMode mode = DialogWindowMode.Add, System.Windows.Window owner = null)
+        public CashierShiftDialogWindow(CashierShift directory, DialogWindowMode mode = DialogWindowMode.NewMode, System.Windows.Window owner = null)
             : base(directory, mode, owner)
         { }
 
@@ -185,7 +187,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             }
             // The opening balance is read from the cash account balance on the start date. This
             // happens only when adding, so editing never replaces a stored balance.
-            if ((Mode == DialogWindowMode.Add) && (_startDate.EditValue.HasValue))
+            if ((Mode == DialogWindowMode.NewMode) && (_startDate.EditValue.HasValue))
             {
                 var remainBeginDocument = TradeSettings.CreateTradeClient().CommonServices.GetAccRem(CommonConst.AccountingsTypes.Cash,
                     _cashDesk.Code,-1,"AMD" , _startDate.EditValue.Value);

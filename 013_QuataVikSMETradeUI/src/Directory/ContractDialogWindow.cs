@@ -17,6 +17,8 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Trade.UI;
+using Currency = QuataVik.SME.Core.UI.DropDowns.Currency;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 
 namespace QuataVik.SME.Trade.UI.Directory
@@ -55,7 +57,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             : base(mode, owner)
         { }
 
-        public ContractDialogWindow(Contract directory, DialogWindowMode mode = DialogWindowMode.Add, System.Windows.Window owner = null)
+        public ContractDialogWindow(Contract directory, DialogWindowMode mode = DialogWindowMode.NewMode, System.Windows.Window owner = null)
             : base(directory, mode, owner)
         { }
 
@@ -77,7 +79,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             _code = AddButtonEditControl(Definition.Fields[nameof(ContractKey.Code)], -1, false);
             _code.AllowMagicButton = true;
-            _code.MagicToolTip = Common.Resources.CodeNextNumbers;
+            _code.MagicToolTip = CommonResources.CodeNextNumbers;
             _code.MagicClick += new SafeEventHandler<MagicClickEventArgs>(Code_MagicClick).Handler;
 
             _name = AddTextEditControl(Definition.Fields[nameof(ContractKey.Name)]);
@@ -129,7 +131,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 #endregion
             }
 
-            if (Mode == DialogWindowMode.Add)
+            if (Mode == DialogWindowMode.NewMode)
             {
                 SetFocusOnActivation = _name;
             }
@@ -193,19 +195,19 @@ namespace QuataVik.SME.Trade.UI.Directory
         protected override void SetControlsReadOnlyInner()
         {
             base.SetControlsReadOnlyInner();
-            _partCode.IsReadOnly = (Mode == DialogWindowMode.Edit);
-            _code.IsReadOnly = Mode == DialogWindowMode.Edit;
+            _partCode.IsReadOnly = (Mode == DialogWindowMode.EditMode);
+            _code.IsReadOnly = Mode == DialogWindowMode.EditMode;
             // In Add mode the limit starts read-only and is unlocked only by ticking receivables
             // control. The casts assume the check boxes are never in their null state.
-            _receivablesLimit.IsReadOnly = Mode == DialogWindowMode.Add ? true : !(bool)_controlReceivables.IsChecked;
+            _receivablesLimit.IsReadOnly = Mode == DialogWindowMode.NewMode ? true : !(bool)_controlReceivables.IsChecked;
             // Once a contract is saved as the default, it cannot be unset here. Only another
             // contract can take the default over.
-            _isDefault.IsReadOnly = Mode == DialogWindowMode.Edit && _isDefault.IsChecked.Value;
+            _isDefault.IsReadOnly = Mode == DialogWindowMode.EditMode && _isDefault.IsChecked.Value;
             // In modes other than Add, the read-only state set by the currency handler is kept.
-            _isBonusCard.IsReadOnly = (Mode == DialogWindowMode.Add ? true : _isBonusCard.IsReadOnly);
-            _bonus.IsReadOnly = (Mode == DialogWindowMode.Add) || !(bool)_isBonusCard.IsChecked;
-            _bonusCardCanceled.IsReadOnly = Mode == DialogWindowMode.Add;
-            if (Mode == DialogWindowMode.Edit)
+            _isBonusCard.IsReadOnly = (Mode == DialogWindowMode.NewMode ? true : _isBonusCard.IsReadOnly);
+            _bonus.IsReadOnly = (Mode == DialogWindowMode.NewMode) || !(bool)_isBonusCard.IsChecked;
+            _bonusCardCanceled.IsReadOnly = Mode == DialogWindowMode.NewMode;
+            if (Mode == DialogWindowMode.EditMode)
             {
                 var partnerRow = TradeSettings.TradeCacheService.Partner.GetItem(_partCode.Code);
                 if (partnerRow != null)

@@ -4,6 +4,7 @@ using QuataVik.SME.Core.UI.Directories;
 using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Routes;
 using QuataVik.SME.Trade.Common.Models.Directories;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
@@ -19,7 +20,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 		public CountryDialogWindow(DialogWindowMode mode, System.Windows.Window owner = null)
 			: base(mode, owner){}
 			
-		public CountryDialogWindow(Countries directory, DialogWindowMode mode = DialogWindowMode.Add, System.Windows.Window owner = null)
+		public CountryDialogWindow(Countries directory, DialogWindowMode mode = DialogWindowMode.NewMode, System.Windows.Window owner = null)
 			: base(directory, mode, owner)
 	    { }
 
@@ -28,13 +29,13 @@ namespace QuataVik.SME.Trade.UI.Directory
 			// The code field gets a button that fills in the next free code.
 			_code = AddButtonEditControl(Definition.Fields[nameof(CountryKey.Code)], -1, false);
 			_code.AllowMagicButton = true;
-			_code.MagicToolTip = Common.Resources.CodeNextNumbers;
+			_code.MagicToolTip = CommonResources.CodeNextNumbers;
 			_code.MagicClick += new SafeEventHandler<MagicClickEventArgs>(Code_MagicClick).Handler;
 
             _name = AddTextEditControl(Definition.Fields[nameof(CountryKey.Name)]);
 
             // When adding, focus goes to the name, since the code can be filled with the button.
-            if (Mode == DialogWindowMode.Add)
+            if (Mode == DialogWindowMode.NewMode)
             {
                 SetFocusOnActivation = _name;
             }
@@ -45,7 +46,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             base.SetControlsReadOnlyInner();
             // The country code identifies the record, so it is fixed once the record is saved and
             // open for editing.
-            _code.IsReadOnly = (Mode == DialogWindowMode.Edit);
+            _code.IsReadOnly = (Mode == DialogWindowMode.EditMode);
         }
 	}
 }

@@ -18,7 +18,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
         }
 
-        public DiscountGroupDialogWindow(DiscountGroup directory, DialogWindowMode mode = DialogWindowMode.Insert, Window owner = null) : base(directory, mode, owner)
+        public DiscountGroupDialogWindow(DiscountGroup directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null) : base(directory, mode, owner)
         {
         }
 
@@ -38,7 +38,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             // When editing, focus starts on the name, because the code field is read-only in that
             // mode.
-            if (Mode == DialogWindowMode.Edit)
+            if (Mode == DialogWindowMode.EditMode)
                 SetFocusOnActivation = _name;
 
             base.ConstructUI();
@@ -49,14 +49,14 @@ namespace QuataVik.SME.Trade.UI.Directory
             base.SetControlsReadOnlyInner();
             // The code can be typed only while inserting; once the group exists, the code stays
             // fixed.
-            _code.IsReadOnly = Mode == DialogWindowMode.Edit;
+            _code.IsReadOnly = Mode == DialogWindowMode.EditMode;
         }
 
         protected override void LoadDataToControls()
         {
             base.LoadDataToControls();
 
-            if (Mode == DialogWindowMode.Insert)
+            if (Mode == DialogWindowMode.NewMode)
             {
                 // A new group starts with the summation merge method and priority zero, so both
                 // required fields hold a value before the user touches them.

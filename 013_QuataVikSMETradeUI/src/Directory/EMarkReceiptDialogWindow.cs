@@ -34,7 +34,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
         }
 
-        public EMarkReceiptDialogWindow(EMarkReceiptApp directory, DialogWindowMode mode = DialogWindowMode.Insert, Window owner = null) : base(directory, mode, owner)
+        public EMarkReceiptDialogWindow(EMarkReceiptApp directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null) : base(directory, mode, owner)
         {
         }
 
@@ -48,7 +48,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             try
             {
 
-                if (Mode == DialogWindowMode.Insert)
+                if (Mode == DialogWindowMode.NewMode)
                 {
                     // In insert mode a fresh scan code is requested from the service; its file id
                     // later becomes the record's DeviceId.
@@ -87,7 +87,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                     };
                 }
                 
-                if (Mode == DialogWindowMode.Insert)
+                if (Mode == DialogWindowMode.NewMode)
                 {
                     _activationTimer = new DispatcherTimer
                     {
@@ -112,7 +112,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             // Polling starts only after the window is drawn, so the five-minute window is measured
             // from when the scan code is visible.
-            if (Mode == DialogWindowMode.Insert)
+            if (Mode == DialogWindowMode.NewMode)
             {
                 _activationStartTime = DateTime.Now;
                 _activationTimer.Start();
@@ -156,7 +156,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             // The timer exists only in insert mode, so it is released only there; the handler is
             // detached so no tick runs against a closed window.
-            if (Mode == DialogWindowMode.Insert)
+            if (Mode == DialogWindowMode.NewMode)
             {
                 _activationTimer.Stop();
                 _activationTimer.Tick -= ActivationTimer_Tick;
@@ -169,26 +169,26 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             base.LoadDataToControls();
 
-            if (Mode == DialogWindowMode.Insert)
+            if (Mode == DialogWindowMode.NewMode)
             {
                 // A new link is named after the program by default, and the user can change it
                 // before saving.
                 _name.Text = Core.UI.Settings.ProgramName;
             }
 
-            SetFocusOnActivation = Mode == DialogWindowMode.Insert ? _code : _name;
+            SetFocusOnActivation = Mode == DialogWindowMode.NewMode ? _code : _name;
         }
 
         protected override void DialogValidation(DialogWindowValidationArgs args)
         {
             try
             {
-                if (Mode == DialogWindowMode.Insert)
+                if (Mode == DialogWindowMode.NewMode)
                 {
                     // A new record takes its device id from the scan code shown in this dialog.
                     Directory.DeviceId = _datamatrixResponse.datamatrix_file_id;
                 }
-                else if (Mode == DialogWindowMode.Edit)
+                else if (Mode == DialogWindowMode.EditMode)
                 {
                     // An existing record rebuilds the client around its stored device id, because
                     // no scan code was requested for it.
@@ -214,7 +214,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                     return;
                 }
                 
-                if (Mode == DialogWindowMode.Edit)
+                if (Mode == DialogWindowMode.EditMode)
                 {
                     // In edit mode a fresh token pair replaces the one returned by the activation
                     // check.
@@ -256,7 +256,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             base.SetControlsReadOnlyInner();
 
-            _code.IsReadOnly = Mode == DialogWindowMode.Edit;
+            _code.IsReadOnly = Mode == DialogWindowMode.EditMode;
         }
 
         protected override void UpdateDataViewPanel(DataViewPanel dvp)

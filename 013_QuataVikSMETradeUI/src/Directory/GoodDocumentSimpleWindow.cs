@@ -64,6 +64,10 @@ using Ardalis.SmartEnum;
 
 using SR = QuataVik.SME.Trade.Common.Resources;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using CPACodes = QuataVik.SME.Core.UI.DropDowns.CPACodes;
+using MessageBoxResult = System.Windows.MessageBoxResult;
+using QntUnits = QuataVik.SME.Trade.UI.DropDown.QntUnits;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 #endregion
 
@@ -194,11 +198,11 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             _code = AddButtonEditControl(lg1_1, ((PODefinition)Definition).Fields["Code"], 25);
             _code.AllowMagicButton = true;
-            _code.MagicToolTip = SR.CodeNextNumbers;
+            _code.MagicToolTip = CommonResources.CodeNextNumbers;
 
             ImageSource imgSource = ImageService.GetImage("cloud_14_gray.svg");
             _img = new DXImage() { Source = imgSource, Width = 14, Height = 14, Margin = new Thickness(-2, 0, -2, 0) };
-            _b2bCaptionButton = new ButtonInfo() { GlyphKind = GlyphKind.User, Content = _img, ToolTip = $"{SR.FillProductInfoFromb2bByName} (Ctrl+Shift+M)" };
+            _b2bCaptionButton = new ButtonInfo() { GlyphKind = GlyphKind.User, Content = _img, ToolTip = $"{CommonResources.FillProductInfoFromb2bByName} (Ctrl+Shift+M)" };
 
             _name = AddButtonEditControl(lg1_1, ((PODefinition)Definition).Fields["Name"], 25, HorizontalAlignment.Stretch);
             _name.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(Caption_EditValueChanged).Handler;
@@ -210,7 +214,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _img = new DXImage() { Source = imgSource, Width = 14, Height = 14, Margin = new Thickness(-2, 0, -2, 0) };
 
             _fullCaption = AddButtonEditControl(lg1_1, ((PODefinition)Definition).Fields["FullName"], 25, HorizontalAlignment.Stretch);
-            _b2bFullCaptionButton = new ButtonInfo() { GlyphKind = GlyphKind.User, Content = _img, ToolTip = $"{SR.FillProductInfoFromb2bByName} (Ctrl+Shift+M)" };
+            _b2bFullCaptionButton = new ButtonInfo() { GlyphKind = GlyphKind.User, Content = _img, ToolTip = $"{CommonResources.FillProductInfoFromb2bByName} (Ctrl+Shift+M)" };
             _fullCaption.Buttons.Add(_b2bFullCaptionButton);
             _b2bFullCaptionButton.Click += new SafeEventHandler<RoutedEventArgs>(B2BFullCaptionButton_Click).Handler;
             _fullCaption.PreviewKeyDown += new SafeDocumentEventHandler<KeyEventArgs>(B2BFullCaptionButton_PreviewKeyDown, this).Handler;
@@ -223,7 +227,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             var tabControl = AddTabControl(null);
 
-            _lgGeneral = AddTabbedGroup(tabControl, SR.General, "General", "Tab");
+            _lgGeneral = AddTabbedGroup(tabControl, CommonResources.General, "General", "Tab");
             _group = AddDropDownControl(_lgGeneral, ((PODefinition)Definition).Fields["Group"],
                 new GoodsGroups(), isDictionaryByCode: true);
 
@@ -277,9 +281,9 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             imgSource = ImageService.GetImage("cloud_14_gray.svg");
             _img = new DXImage() { Source = imgSource, Width = 14, Height = 14, Margin = new Thickness(-2, 0, -2, 0) };
-            _b2bBarCodeButton = AddButtonInfoToButtonEdit(_barCode, glyphKind: GlyphKind.User, tooltip: $"{SR.FillProductInfoFromb2bByBarCode} (Ctrl+Shift+M)", content: _img);
+            _b2bBarCodeButton = AddButtonInfoToButtonEdit(_barCode, glyphKind: GlyphKind.User, tooltip: $"{CommonResources.FillProductInfoFromb2bByBarCode} (Ctrl+Shift+M)", content: _img);
             _b2bBarCodeButton.Click += new SafeEventHandler<RoutedEventArgs>(B2BBarCodeButton_Click).Handler;
-            _b2bCompareButton = AddButtonInfoToButtonEdit(_barCode, glyphKind: GlyphKind.Reload, tooltip: SR.ViewGoodFromB2B, content: null);
+            _b2bCompareButton = AddButtonInfoToButtonEdit(_barCode, glyphKind: GlyphKind.Reload, tooltip: CommonResources.ViewGoodFromB2B, content: null);
             _b2bCompareButton.Click += new SafeEventHandler<RoutedEventArgs>(B2BCompareButton_Click).Handler;
 
             _vat = AddBooleanControl(_lgGeneral, ((PODefinition)Definition).Fields["VAT"]);
@@ -353,7 +357,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 VerticalAlignment = VerticalAlignment.Top
             });
 
-            var lg = AddTabbedGroup(tabControl, SR.BarCodes, "BarCodes", "Tab");
+            var lg = AddTabbedGroup(tabControl, CommonResources.BarCodes, "BarCodes", "Tab");
             _barCodesGrid = AddGrid(lg, ((PODefinition)Definition).Grids["GoodBarCodes"]);
             _barCodesTableView = _barCodesGrid.View;
 
@@ -379,7 +383,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _barCodesGrid.DuplicatingRow += new SafeEventHandler<DocumentGridDuplicatingRowEventArgs>(BarCodesGrid_DuplicatingRow).Handler;
             _newBarCode.Click += new SafeEventHandler<RoutedEventArgs>(NewBarCode_Click).Handler;
 
-            var lg1_1_1 = AddTabbedGroup(tabControl, SR.Prices, "Prices", "Tab");
+            var lg1_1_1 = AddTabbedGroup(tabControl, CommonResources.Prices, "Prices", "Tab");
 
             var pricesGridHeader = AddLayoutGroup(lg1_1_1);
 
@@ -391,7 +395,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _pricesGrid.AddNumberColumn("UnitPrice", SR.NewPrices).AllowEditing = DefaultBoolean.False;
             // The alternative-unit price column is editable only outside history view and only for
             // users allowed to operate the prices data provider.
-            bool isReadOnly = (_viewMode == WindowViewMode.ViewHistory) || !UserAccessService.GetProviderPermission((short)DataProviderTypeSE.MTPrices).AllowOperation;
+            bool isReadOnly = (_viewMode == WindowViewMode.View) || !UserAccessService.GetProviderPermission((short)DataProviderTypeSE.MTPrices).AllowOperation;
             _pricesGrid.AddNumberColumn("AltUnitPrice", SR.NewPrices).AllowEditing = isReadOnly ? DefaultBoolean.False : DefaultBoolean.True;
             // Hidden until a distinct alternative unit is chosen; the unit change handlers toggle
             // it.
@@ -441,7 +445,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             base.CreateRibbonPageGroupActions();
 
-            _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.Goods, false, SR.JumpToDirectory, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
+            _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.Goods, false, CommonResources.JumpToDirectory, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
 
             _barSubItemActions = new DevExpress.Xpf.Bars.BarSubItem
@@ -538,19 +542,19 @@ namespace QuataVik.SME.Trade.UI.Directory
             _barSubItemSubDirectories.Glyph = ImageService.GetImage("table_16.svg");
             _barSubItemSubDirectories.LargeGlyph = ImageService.GetImage("table_32.svg");
 
-            _barButtonPrices = new ReportBarButtonItem((short)DataProviderTypeSE.MTPrices, true, SR.Prices, null, "report_16.svg", "report_32.svg");
+            _barButtonPrices = new ReportBarButtonItem((short)DataProviderTypeSE.MTPrices, true, CommonResources.Prices, null, "report_16.svg", "report_32.svg");
             _barButtonPrices.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
 
-            _barButtonMTQntUnits = new ReportBarButtonItem((short)DataProviderTypeSE.MTQntUnits, false, SR.MeasureUnits, null, "report_16.svg", "report_32.svg");
+            _barButtonMTQntUnits = new ReportBarButtonItem((short)DataProviderTypeSE.MTQntUnits, false, CommonResources.MeasureUnits, null, "report_16.svg", "report_32.svg");
             _barButtonMTQntUnits.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
 
-            _barButtonMTBarCodes = new ReportBarButtonItem((short)DataProviderTypeSE.MTBarCodes, false, SR.BarCodes, null, "report_16.svg", "report_32.svg");
+            _barButtonMTBarCodes = new ReportBarButtonItem((short)DataProviderTypeSE.MTBarCodes, false, CommonResources.BarCodes, null, "report_16.svg", "report_32.svg");
             _barButtonMTBarCodes.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
 
             _barButtonComplectPart = new ReportBarButtonItem((short)DataProviderTypeSE.MTComplectsParts, false, SR.MTComplectation, null, "report_16.svg", "report_32.svg");
             _barButtonComplectPart.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
 
-            _barButtonPartnersMT = new ReportBarButtonItem((short)DataProviderTypeSE.PartnersMT, false, SR.Suppliers, null, "report_16.svg", "report_32.svg");
+            _barButtonPartnersMT = new ReportBarButtonItem((short)DataProviderTypeSE.PartnersMT, false, CommonResources.Suppliers, null, "report_16.svg", "report_32.svg");
             _barButtonPartnersMT.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
 
             _barButtonSegments = new ReportBarButtonItem((short)DataProviderTypeSE.GoodsBySegment, false, SR.Segments, null, "report_16.svg", "report_32.svg");
@@ -924,7 +928,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             }
             if (goods.Count == 0)
             {
-                throw new ASException(SR.ProductWithNameDoesNotExistInB2B);
+                throw new ASException(CommonResources.ProductWithNameDoesNotExistInB2B);
             }
             if (goods.Count == 1)
             {
@@ -1037,7 +1041,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 }
                 else
                 {
-                    throw new ASException(SR.ProductWithBarCodeDoesNotExistInB2B);
+                    throw new ASException(CommonResources.ProductWithBarCodeDoesNotExistInB2B);
                 }
             }
             catch (Exception ex)
@@ -1058,21 +1062,21 @@ namespace QuataVik.SME.Trade.UI.Directory
             {
                 if (BarcodeFromb2bCloudDialogWindow.GetGoodFromBarCode(_barCode.Text) is b2bUnitedProductRowBase good)
                 {
-                    DialogWindow window = new() { Caption = SR.ProductDataFromB2B, Name = "B2B", Mode = DialogWindowMode.OkCancel, Owner = this, HelpId = ((PODefinition)Definition).HelpId };
+                    DialogWindow window = new() { Caption = SR.ProductDataFromB2B, Name = "B2B", Mode = DialogWindowMode.None, Owner = this, HelpId = ((PODefinition)Definition).HelpId };
 
-                    TextEditExt codeControl = window.AddStringControl(null, "Code", SR.Code, 20);
+                    TextEditExt codeControl = window.AddStringControl(null, "Code", CommonResources.Code, 20);
                     codeControl.EditValue = _code.EditValue;
                     codeControl.IsReadOnly = true;
 
-                    TextEditExt barCodeControl = window.AddStringControl(null, "BarCode", SR.BarCode, 20);
+                    TextEditExt barCodeControl = window.AddStringControl(null, "BarCode", CommonResources.BarCode, 20);
                     barCodeControl.EditValue = _barCode.Text;
                     barCodeControl.IsReadOnly = true;
 
                     LayoutGroupExt horizont = window.AddHorizontalLayoutGroup(relationalName: "");
-                    LayoutGroupExt vertLG1_1 = window.AddVerticalLayoutGroup(horizont, LayoutGroupView.GroupBox, SR.DataStoredInDB);
-                    LayoutGroupExt vertLG1_2 = window.AddVerticalLayoutGroup(horizont, LayoutGroupView.GroupBox, SR.DataStoredInB2B);
+                    LayoutGroupExt vertLG1_1 = window.AddVerticalLayoutGroup(horizont, LayoutGroupView.GroupBox, CommonResources.DataStoredInDB);
+                    LayoutGroupExt vertLG1_2 = window.AddVerticalLayoutGroup(horizont, LayoutGroupView.GroupBox, CommonResources.DataStoredInB2B);
 
-                    TextEditExt nameControl = window.AddStringControl(vertLG1_1, "Caption", SR.Name, 255);
+                    TextEditExt nameControl = window.AddStringControl(vertLG1_1, "Caption", CommonResources.Name, 255);
                     // The database side shows the full name when present, otherwise the short
                     // name. This matches what is compared against the catalogue's name.
                     nameControl.EditValue = string.IsNullOrWhiteSpace(_fullCaption.Text) ? _name.EditValue : _fullCaption.EditValue;
@@ -1082,15 +1086,15 @@ namespace QuataVik.SME.Trade.UI.Directory
                     fullNameControl_B2B.EditValue = good.Name;
                     fullNameControl_B2B.IsReadOnly = true;
 
-                    TextEditExt measureUnitControl = window.AddStringControl(vertLG1_1, "QuantityUnit", SR.QuantityUnitShort, 50);
+                    TextEditExt measureUnitControl = window.AddStringControl(vertLG1_1, "QuantityUnit", CommonResources.QuantityUnitShort, 50);
                     measureUnitControl.EditValue = _unit.Comment;
                     measureUnitControl.IsReadOnly = true;
 
                     TextEditExt measureUnitControl_B2B = window.AddStringControl(vertLG1_2, "QuantityUnit_B2B", "", 50);
-                    measureUnitControl_B2B.EditValue = good.IsWeight == true ? SR.Weight : SR.Piece;
+                    measureUnitControl_B2B.EditValue = good.IsWeight == true ? SR.Weight : CommonResources.Piece;
                     measureUnitControl_B2B.IsReadOnly = true;
 
-                    TextEditExt cPACodeControl = window.AddStringControl(vertLG1_1, "CPACode", SR.CPACodeShort, 255);
+                    TextEditExt cPACodeControl = window.AddStringControl(vertLG1_1, "CPACode", CommonResources.CPACodeShort, 255);
                     var cpaCode = CoreCacheService.CPACode.GetItem(_cpaCode.Code);
                     cPACodeControl.EditValue = cpaCode == null ? _cpaCode.Code : _cpaCode.Code + " - " + cpaCode.Name;
                     cPACodeControl.IsReadOnly = true;
@@ -1100,7 +1104,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                     cPACodeControl_B2B.EditValue = cpaCode == null ? good.CPACode : good.CPACode + " - " + cpaCode.Name;
                     cPACodeControl_B2B.IsReadOnly = true;
 
-                    CheckEditExt vatControl = window.AddBooleanControl(vertLG1_1, "VAT", SR.OptionsVAT);
+                    CheckEditExt vatControl = window.AddBooleanControl(vertLG1_1, "VAT", CommonResources.OptionsVAT);
                     vatControl.IsChecked = _vat.IsChecked;
                     vatControl.IsReadOnly = true;
 
@@ -1112,7 +1116,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 }
                 else
                 {
-                    throw new ASException(string.Format(SR.ProductNotExistInB2B, _barCode.Text));
+                    throw new ASException(string.Format(CommonResources.ProductNotExistInB2B, _barCode.Text));
                 }
             }
             catch (Exception ex)
@@ -1483,7 +1487,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             // History view keeps everything the base class made read-only, so none of the
             // unlocking below applies.
-            if (_viewMode == WindowViewMode.ViewHistory)
+            if (_viewMode == WindowViewMode.View)
             {
                 return;
             }
@@ -1858,7 +1862,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             private static void ValidateBarCode(GoodBarCode row, ErrorInfo info)
             {
-                PropertyValidator.EmptyStringValidate(row.BarCode, info, SR.BarCode);
+                PropertyValidator.EmptyStringValidate(row.BarCode, info, CommonResources.BarCode);
             }
         }
 

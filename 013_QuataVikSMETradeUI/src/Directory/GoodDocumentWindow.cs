@@ -35,6 +35,7 @@ using QuataVik.SME.Trade.UI.OtherWindows;
 using QuataVik.SME.Trade.UI.ReportViewers;
 using QuataVik.SME.Trade.UI.ReportViewers.Goods;
 using Resources = QuataVik.SME.Trade.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
@@ -288,7 +289,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _barCode = AddButtonEditControl(_lgGeneral, Definition.Fields[nameof(Common.Models.Directories.Good.BarCode)], 1,
                 HorizontalAlignment.Stretch, false);
             _barCode.AllowMagicButton = true;
-            _barCode.MagicToolTip = Resources.NewBarcode;
+            _barCode.MagicToolTip = TradeResources.NewBarcode;
             _barCode.MagicClick += new SafeEventHandler<MagicClickEventArgs>(BarCode_MagicClick).Handler;
             _barCode.PreviewKeyDown += new SafeDocumentEventHandler<KeyEventArgs>(B2BBarCode_PreviewKeyDown, this).Handler;
 
@@ -392,7 +393,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             });
             warningHelp.Children.Add(new TextBlock()
             {
-                Text = String.Format(Resources.LabelPriceLawText, "²", "³"),
+                Text = String.Format(TradeResources.LabelPriceLawText, "²", "³"),
                 Foreground = Core.UI.Constants.ColorsAS.Foreground.BlueBrush,
                 TextWrapping = TextWrapping.Wrap,
                 Margin = new Thickness(0, -6, 0, 0),
@@ -409,7 +410,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                                         true, HorizontalAlignment.Left, "");
             _maxQTY = AddNumericControl(poFormingGroup, Definition.Fields[nameof(Common.Models.Directories.Good.MaxQTY)],
                                         true, HorizontalAlignment.Left, "");
-            _byStorages = AddButton(poFormingPanel, "", Resources.ByStorages, "", Resources.ByStorages, true, HorizontalAlignment.Left);
+            _byStorages = AddButton(poFormingPanel, "", TradeResources.ByStorages, "", TradeResources.ByStorages, true, HorizontalAlignment.Left);
             _byStorages.Click += new SafeDocumentEventHandler<RoutedEventArgs>(ByStorages_Click, this).Handler;
             // Other information
 
@@ -516,7 +517,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 HorizontalAlignment.Stretch, VerticalAlignment.Stretch, false);
             _barCodesTableView = _barCodesGrid.View;
 
-            _newBarCode = _barCodesGrid.AddButton("", Resources.NewBarcodeShort, Resources.NewBarcode, 110);
+            _newBarCode = _barCodesGrid.AddButton("", TradeResources.NewBarcodeShort, TradeResources.NewBarcode, 110);
 
             _barCodeQntUnitCodeColumn = _barCodesGrid.AddDropDownColumn(
                 Definition.Grids[nameof(Common.Models.Directories.Good.GoodBarCodes)].Columns[nameof(Common.Models.Directories.Good.GoodBarCode.UnitCode)],
@@ -543,19 +544,19 @@ namespace QuataVik.SME.Trade.UI.Directory
             DevExpress.Xpf.LayoutControl.LayoutGroup _lgPrices = AddTabbedGroup(group, SME.Common.Resources.Prices, "Prices", "Tab", null);
 
             LayoutGroupExt hLayout = AddLayoutGroup(_lgPrices);
-            _fillCurrentPrices = AddButton(hLayout, "", Resources.FillCurrentPrices, "", Resources.FillCurrentPrices, true, HorizontalAlignment.Left);
+            _fillCurrentPrices = AddButton(hLayout, "", TradeResources.FillCurrentPrices, "", TradeResources.FillCurrentPrices, true, HorizontalAlignment.Left);
             _fillCurrentPrices.Click += new SafeEventHandler<RoutedEventArgs>(FillCurrentPrices_Click).Handler;
-            _journalPrices = AddButton(hLayout, "", Resources.JournalPrices, "", Resources.JournalPrices, true, HorizontalAlignment.Left);
+            _journalPrices = AddButton(hLayout, "", TradeResources.JournalPrices, "", TradeResources.JournalPrices, true, HorizontalAlignment.Left);
             _journalPrices.Click += new SafeEventHandler<RoutedEventArgs>(JournalPrices_Click).Handler;
             pricesGrid = AddGrid(_lgPrices, "", HorizontalAlignment.Stretch, VerticalAlignment.Stretch, false, "PriceGrid", false);
-            pricesGrid.AddStringColumn(nameof(PricesGridRow.Caption), Resources.PriceType, 50, true).AllowEditing = DevExpress.Utils.DefaultBoolean.True;
-            pricesGrid.AddNumberColumn(nameof(PricesGridRow.OldPrice), Resources.CurrentPrices, 16, 2, false, false, true, false)
+            pricesGrid.AddStringColumn(nameof(PricesGridRow.Caption), TradeResources.PriceType, 50, true).AllowEditing = DevExpress.Utils.DefaultBoolean.True;
+            pricesGrid.AddNumberColumn(nameof(PricesGridRow.OldPrice), TradeResources.CurrentPrices, 16, 2, false, false, true, false)
                 .AllowEditing = DevExpress.Utils.DefaultBoolean.True;
             // Decides whether the new-price column starts editable; SetControlsReadonly locks it
             // again for stored goods.
             var hasRight = _viewMode == WindowViewMode.Select || !Core.UI.Settings.UserAccessService.GetProviderPermission(DataProviderTypeSE.MTPrices.Value).AllowOperation;
 
-            pricesGrid.AddNumberColumn(nameof(PricesGridRow.NewPrice), Resources.NewPrices, 16, 2, false, false, true, false)
+            pricesGrid.AddNumberColumn(nameof(PricesGridRow.NewPrice), TradeResources.NewPrices, 16, 2, false, false, true, false)
                 .AllowEditing = hasRight ? DevExpress.Utils.DefaultBoolean.True : DevExpress.Utils.DefaultBoolean.False;
             _prices = new BindingList<PricesGridRow>
             {
@@ -577,7 +578,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 });
             }
 
-            var _onlineShopGroup = AddTabbedGroup(group, Resources.OnlineShop, "OnlineShop", "Tab", null);
+            var _onlineShopGroup = AddTabbedGroup(group, TradeResources.OnlineShop, "OnlineShop", "Tab", null);
 
             _mtNameEn = AddStringControl(_onlineShopGroup, Definition.Fields[nameof(Common.Models.Directories.Good.CaptionEN)],
                                          HorizontalAlignment.Left);
@@ -654,7 +655,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _barSubItemActions.ItemLinks.Add(barButtonSubPriceFormation);
 
             _barButtonPrintLabel = new DevExpress.Xpf.Bars.BarButtonItem();
-            _barButtonPrintLabel.Content = Resources.PrintLabel;
+            _barButtonPrintLabel.Content = TradeResources.PrintLabel;
             _barButtonPrintLabel.KeyGesture = new KeyGesture(Key.L, ModifierKeys.Control);
             _barButtonPrintLabel.Glyph = Core.UI.ImageService.GetImage("action_16.svg");
             _barButtonPrintLabel.LargeGlyph = Core.UI.ImageService.GetImage("action_32.svg");
@@ -677,12 +678,12 @@ namespace QuataVik.SME.Trade.UI.Directory
             _barSubItemReports.Glyph = Core.UI.ImageService.GetImage("report_16.svg");
             _barSubItemReports.LargeGlyph = Core.UI.ImageService.GetImage("report_32.svg");
 
-            _barButtonSalesAnalysis = new ReportBarButtonItem(DataProviderTypeSE.MatRepSalesAnalysis.Value, true, Resources.MTRepSalesAnalysis, null,
+            _barButtonSalesAnalysis = new ReportBarButtonItem(DataProviderTypeSE.MatRepSalesAnalysis.Value, true, TradeResources.MTRepSalesAnalysis, null,
                 "report_16.svg", "report_32.svg");
             _barButtonSalesAnalysis.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemReports);
 
             _barButtonTAccount = new DevExpress.Xpf.Bars.BarButtonItem();
-            _barButtonTAccount.Content = Resources.TAccount;
+            _barButtonTAccount.Content = TradeResources.TAccount;
             _barButtonTAccount.Glyph = Core.UI.ImageService.GetImage("report_16.svg");
             _barButtonTAccount.LargeGlyph = Core.UI.ImageService.GetImage("report_32.svg");
             _barButtonTAccount.ItemClick += new SafeDocumentEventHandler<DevExpress.Xpf.Bars.ItemClickEventArgs>(BarButtonTAccount_ItemClick, this).Handler;
@@ -692,43 +693,43 @@ namespace QuataVik.SME.Trade.UI.Directory
             barButtonTaccountMenuItem.MergeType = DevExpress.Xpf.Bars.BarItemMergeType.Replace;
             _barSubItemReports.ItemLinks.Add(barButtonTaccountMenuItem);
 
-            _barSubItemReportsRetail.Content = Resources.RetailWord;
+            _barSubItemReportsRetail.Content = TradeResources.RetailWord;
             _barSubItemReportsRetail.Glyph = Core.UI.ImageService.GetImage("report_16.svg");
             _barSubItemReportsRetail.LargeGlyph = Core.UI.ImageService.GetImage("report_32.svg");
 
-            _barSubItemReportsWhole.Content = Resources.WholeSaleWord;
+            _barSubItemReportsWhole.Content = TradeResources.WholeSaleWord;
             _barSubItemReportsWhole.Glyph = Core.UI.ImageService.GetImage("report_16.svg");
             _barSubItemReportsWhole.LargeGlyph = Core.UI.ImageService.GetImage("report_32.svg");
             _ribbonPageGroupReports.ItemLinks.Add(_barSubItemReportsWhole);
             _ribbonPageGroupReports.ItemLinks.Add(_barSubItemReportsRetail);
 
             _barButtonMatRepAvail = new ReportBarButtonItem(DataProviderTypeSE.MatRepAvailability.Value, true,
-                Resources.MatRepAvailShort, null, "report_16.svg", "report_32.svg");
+                TradeResources.MatRepAvailShort, null, "report_16.svg", "report_32.svg");
             _barButtonMatRepAvail.AddInBarSubItem(ref _barSubItemReports);
             _barButtonMatRepAvail.AddInBarSubItem(ref _barSubItemReportsWhole);
 
             _barButtonMatRepTurn = new ReportBarButtonItem(DataProviderTypeSE.GoodsTurnOver.Value, true,
-                Resources.MatRepTurnShort, null, "report_16.svg", "report_32.svg");
+                TradeResources.MatRepTurnShort, null, "report_16.svg", "report_32.svg");
             _barButtonMatRepTurn.AddInBarSubItem(ref _barSubItemReports);
             _barButtonMatRepTurn.AddInBarSubItem(ref _barSubItemReportsWhole);
 
             _barButtonMatRepJournal = new ReportBarButtonItem(DataProviderTypeSE.GoodsRepOperations.Value, true,
-                Resources.MatRepJournalShort, null, "report_16.svg", "report_32.svg");
+                TradeResources.MatRepJournalShort, null, "report_16.svg", "report_32.svg");
             _barButtonMatRepJournal.AddInBarSubItem(ref _barSubItemReports);
             _barButtonMatRepJournal.AddInBarSubItem(ref _barSubItemReportsWhole);
 
             _barButtonMTRepRetailAvail = new ReportBarButtonItem(DataProviderTypeSE.MatRepAvailabilityRetail.Value, true,
-                Resources.MatRepAvailShort, null, "report_16.svg", "report_32.svg");
+                TradeResources.MatRepAvailShort, null, "report_16.svg", "report_32.svg");
             _barButtonMTRepRetailAvail.AddInBarSubItem(ref _barSubItemReports);
             _barButtonMTRepRetailAvail.AddInBarSubItem(ref _barSubItemReportsRetail);
 
             _barButtonMTRepRetailTurn = new ReportBarButtonItem(DataProviderTypeSE.MatRepTurnOverRetail.Value, true,
-                Resources.MatRepTurnShort, null, "report_16.svg", "report_32.svg");
+                TradeResources.MatRepTurnShort, null, "report_16.svg", "report_32.svg");
             _barButtonMTRepRetailTurn.AddInBarSubItem(ref _barSubItemReports);
             _barButtonMTRepRetailTurn.AddInBarSubItem(ref _barSubItemReportsRetail);
 
             _barButtonMTRepRetailOpJournal = new ReportBarButtonItem(DataProviderTypeSE.MatRepOperationsRetail.Value, true,
-                Resources.MatRepJournalShort, null, "report_16.svg", "report_32.svg");
+                TradeResources.MatRepJournalShort, null, "report_16.svg", "report_32.svg");
             _barButtonMTRepRetailOpJournal.AddInBarSubItem(ref _barSubItemReports);
             _barButtonMTRepRetailOpJournal.AddInBarSubItem(ref _barSubItemReportsRetail);
         }
@@ -752,7 +753,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 "report_32.svg");
             _barButtonMTBarCodes.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
 
-            _barButtonComplectPart = new ReportBarButtonItem(DataProviderTypeSE.MTComplectsParts.Value, false, Resources.MTComplectation, null,
+            _barButtonComplectPart = new ReportBarButtonItem(DataProviderTypeSE.MTComplectsParts.Value, false, TradeResources.MTComplectation, null,
                 "report_16.svg", "report_32.svg");
             _barButtonComplectPart.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
 
@@ -760,11 +761,11 @@ namespace QuataVik.SME.Trade.UI.Directory
                 "report_32.svg");
             _barButtonPartnersMT.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
 
-            _barButtonSegments = new ReportBarButtonItem(DataProviderTypeSE.GoodsBySegment.Value, false, Resources.Segments, null, "report_16.svg",
+            _barButtonSegments = new ReportBarButtonItem(DataProviderTypeSE.GoodsBySegment.Value, false, TradeResources.Segments, null, "report_16.svg",
                 "report_32.svg");
             _barButtonSegments.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
 
-            _barButtonOrderMinMax = new ReportBarButtonItem(DataProviderTypeSE.OrderMinMax.Value, false, Resources.MTOrderMinMax, null, "report_16.svg",
+            _barButtonOrderMinMax = new ReportBarButtonItem(DataProviderTypeSE.OrderMinMax.Value, false, TradeResources.MTOrderMinMax, null, "report_16.svg",
                 "report_32.svg");
             _barButtonOrderMinMax.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
         }
@@ -887,7 +888,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 };
 
                 _ribbonPageOther.Groups.Add(_ribbonPageGroupSubDirectories);
-                _ribbonPageGroupSubDirectories.Caption = Resources.SubDirectories;
+                _ribbonPageGroupSubDirectories.Caption = TradeResources.SubDirectories;
             }
         }
 
@@ -1238,7 +1239,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             // Confirmation is asked only when a valid barcode is already present. "No" is the
             // default answer and keeps the existing barcode.
             if (_barCode.DoValidate() && !string.IsNullOrWhiteSpace(_barCode.Text)
-                && Core.UI.MessageBox.Show(string.Format(Resources.GenerateBarcodeConfirm, _barCode.Text.Trim()), Core.UI.Settings.ProgramName,
+                && Core.UI.MessageBox.Show(string.Format(TradeResources.GenerateBarcodeConfirm, _barCode.Text.Trim()), Core.UI.Settings.ProgramName,
                     MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.No)
                 return;
             try
@@ -1318,7 +1319,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
                     DialogWindow dw = new DialogWindow(null) { Caption = SME.Common.Resources.ProductDataFromB2B };
                     dw.Name = "B2B";
-                    dw.Mode = DialogWindowMode.View;
+                    dw.Mode = DialogWindowMode.ViewMode;
                     dw.Owner = this;
                     dw.HelpId = Definition.HelpId;
 
@@ -1445,7 +1446,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             bool _needAddNewRow = true;
             if (PO.StoredInDb == false)
             {
-                if (Core.UI.MessageBox.Show(Resources.MustStoreGoodDocForAddUnits, Core.UI.Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
+                if (Core.UI.MessageBox.Show(TradeResources.MustStoreGoodDocForAddUnits, Core.UI.Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
                 {
                     if (!SaveDocument(false))
                         _needAddNewRow = false;
@@ -1573,7 +1574,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             if (!PO.StoredInDb)
             {
-                if (Core.UI.MessageBox.Show(Resources.MustStoreGoodDocForEditUnits, Core.UI.Settings.ProgramName,
+                if (Core.UI.MessageBox.Show(TradeResources.MustStoreGoodDocForEditUnits, Core.UI.Settings.ProgramName,
                                       MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
                 {
                     SaveDocument(false);
@@ -1620,7 +1621,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             if (!PO.StoredInDb)
             {
-                if (Core.UI.MessageBox.Show(Resources.MustStoreGoodDocForEditUnits, Core.UI.Settings.ProgramName,
+                if (Core.UI.MessageBox.Show(TradeResources.MustStoreGoodDocForEditUnits, Core.UI.Settings.ProgramName,
                                       MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
                 {
                     SaveDocument(false);
@@ -1638,14 +1639,14 @@ namespace QuataVik.SME.Trade.UI.Directory
                     // cannot be deleted.
                     if (gr.IsDefault)
                     {
-                        QuataVik.SME.Core.UI.MessageBox.Show(string.Format(Resources.CantDeleteDef, Resources.BaseQUNIT), Core.UI.Settings.ProgramName, MessageBoxButton.OK);
+                        QuataVik.SME.Core.UI.MessageBox.Show(string.Format(TradeResources.CantDeleteDef, TradeResources.BaseQUNIT), Core.UI.Settings.ProgramName, MessageBoxButton.OK);
                         e.Cancel = true;
                         return;
                     }
                     if (gr.Code == _altUnit.Code)
                     {
                         e.Cancel = true;
-                        throw new ASException(Resources.CantDeleteAlt);
+                        throw new ASException(TradeResources.CantDeleteAlt);
                     }
                     try
                     {
@@ -1678,7 +1679,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             if (!PO.StoredInDb)
             {
-                if (Core.UI.MessageBox.Show(Resources.MustStoreGoodDocForEditUnits, Core.UI.Settings.ProgramName,
+                if (Core.UI.MessageBox.Show(TradeResources.MustStoreGoodDocForEditUnits, Core.UI.Settings.ProgramName,
                                       MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
                 {
                     SaveDocument(false);
@@ -1723,7 +1724,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             bool _needAddNewRow = true;
             if (!PO.StoredInDb)
             {
-                if (Core.UI.MessageBox.Show(Resources.MustStoreGoodDocForAddUnits, Core.UI.Settings.ProgramName,
+                if (Core.UI.MessageBox.Show(TradeResources.MustStoreGoodDocForAddUnits, Core.UI.Settings.ProgramName,
                                       MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
                 {
                     if (!SaveDocument(false))
@@ -1999,8 +2000,8 @@ namespace QuataVik.SME.Trade.UI.Directory
             // change mode.
             var hasRight = Core.UI.Settings.UserAccessService.GetProviderPermission(DataProviderTypeSE.MTPrices.Value).AllowView;
 
-            _journalPrices.IsEnabled = _viewMode == WindowViewMode.Change && hasRight;
-            _fillCurrentPrices.IsEnabled = _viewMode == WindowViewMode.Change && hasRight;
+            _journalPrices.IsEnabled = _viewMode == WindowViewMode.Edit && hasRight;
+            _fillCurrentPrices.IsEnabled = _viewMode == WindowViewMode.Edit && hasRight;
         }
 
         /// <summary>
@@ -2123,7 +2124,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
                 if (mtr != null)
                 {
-                    if (Core.UI.MessageBox.Show(string.Format(Resources.MaterialNameAlreadyExist, _name.Text.Trim(), mtr.MTCode), Core.UI.Settings.ProgramName,
+                    if (Core.UI.MessageBox.Show(string.Format(TradeResources.MaterialNameAlreadyExist, _name.Text.Trim(), mtr.MTCode), Core.UI.Settings.ProgramName,
                         MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.No)
                     {
                         ControlsHelper.SetFocus(_name);
@@ -2192,7 +2193,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 return;
 
             DialogWindow _unitCoeff = new DialogWindow(this);
-            _unitCoeff.Caption = Resources.AltUnitCoeff;
+            _unitCoeff.Caption = TradeResources.AltUnitCoeff;
             var hGroup = _unitCoeff.AddHorizontalLayoutGroup(null);
             var coeffEditOutput = _unitCoeff.AddNumericControl(hGroup, "Coeff", $"1 {TradeSettings.TradeCacheService.QntUnit.GetItem(_unit.Code)?.Brief} = ",
                 19, 10, true, false, true);
@@ -2222,7 +2223,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 return;
 
             DialogWindow _unitCoeff = new DialogWindow(this);
-            _unitCoeff.Caption = Resources.AltUnitCoeff;
+            _unitCoeff.Caption = TradeResources.AltUnitCoeff;
             var hGroup = _unitCoeff.AddHorizontalLayoutGroup(null);
             var coeffEditOutput = _unitCoeff.AddNumericControl(hGroup, "Coeff", $"1 {TradeSettings.TradeCacheService.QntUnit.GetItem(_altUnit.Code)?.Brief} = ",
                 19, 10, true, false, true);

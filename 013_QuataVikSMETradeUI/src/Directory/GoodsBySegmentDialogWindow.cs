@@ -12,6 +12,8 @@ using QuataVik.SME.Trade.Common.Models.Directories;
 using static QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DropDown;
+using CommonResources = QuataVik.SME.Common.Resources;
+using GoodsBySegment = QuataVik.SME.Trade.Common.Models.Directories.GoodsBySegment;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
@@ -33,7 +35,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
         }
 
-        public GoodsBySegmentDialogWindow(GoodsBySegment directory, DialogWindowMode mode = DialogWindowMode.New, Window owner = null) : base(directory, mode, owner)
+        public GoodsBySegmentDialogWindow(GoodsBySegment directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null) : base(directory, mode, owner)
         {
             _segment = directory.Code;
         }
@@ -127,11 +129,11 @@ namespace QuataVik.SME.Trade.UI.Directory
         protected override void LoadDataToControls()
         {
             base.LoadDataToControls();
-            if (Mode == DialogWindowMode.New || Mode == DialogWindowMode.Create)
+            if (Mode == DialogWindowMode.NewMode || Mode == DialogWindowMode.NewMode)
             {
                 _itemType.Code = ItemTypesSE.Goods.Value;
             }
-            else if (Mode == DialogWindowMode.Edit || Mode == DialogWindowMode.Delete)
+            else if (Mode == DialogWindowMode.EditMode || Mode == DialogWindowMode.DeleteMode)
             {
                 // In Edit or Delete the type is not stored on this record, so it is taken from the
                 // cached material; if the material is missing the type keeps its default.

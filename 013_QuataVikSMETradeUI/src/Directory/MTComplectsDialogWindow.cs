@@ -13,6 +13,8 @@ using QuataVik.SME.Trade.Common.Models.Directories;
 using static QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DropDown;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
@@ -33,7 +35,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
         }
 
-        public MTComplectsDialogWindow(MTComplectsPart directory, DialogWindowMode mode = DialogWindowMode.Create, Window owner = null) : base(directory, mode, owner)
+        public MTComplectsDialogWindow(MTComplectsPart directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null) : base(directory, mode, owner)
         {
         }
 
@@ -157,7 +159,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             SetFocusOnActivation = _itemType;
 
-            if (Mode == DialogWindowMode.Create)
+            if (Mode == DialogWindowMode.NewMode)
             {
                 _itemType.Code = ItemTypesSE.Goods.Value;
                 _quantity.EditValue = (decimal)1;
@@ -171,9 +173,9 @@ namespace QuataVik.SME.Trade.UI.Directory
             
             // Type, bundle and component form the row key, so they are locked while editing; only
             // units, quantities and sums can change.
-            _itemType.IsReadOnly = Mode == DialogWindowMode.Edit;
-            _mtDest.IsReadOnly = Mode == DialogWindowMode.Edit;
-            _mtSource.IsReadOnly = Mode == DialogWindowMode.Edit;
+            _itemType.IsReadOnly = Mode == DialogWindowMode.EditMode;
+            _mtDest.IsReadOnly = Mode == DialogWindowMode.EditMode;
+            _mtSource.IsReadOnly = Mode == DialogWindowMode.EditMode;
         }
         
         protected override void FillDocument()
@@ -185,14 +187,14 @@ namespace QuataVik.SME.Trade.UI.Directory
             Directory.Id = mt.Id;
 
             // In Edit the stored codes are kept, since the key fields are read-only.
-            if (Mode != DialogWindowMode.Edit)
+            if (Mode != DialogWindowMode.EditMode)
             {
                 Directory.Code = mt.MTCode;
             }
                       
             mt = TradeSettings.TradeCacheService.Material.GetItem(_mtSource.Code, true);
             Directory.MTID = mt.Id;
-            if (Mode != DialogWindowMode.Edit)
+            if (Mode != DialogWindowMode.EditMode)
             {
                 Directory.MTCode = mt.MTCode;
             }

@@ -12,6 +12,8 @@ using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common.Models.Directories;
 using static QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Trade.UI.DropDown;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
@@ -30,7 +32,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
         }
 
-        public MTGroupDialogWindow(MTGroup directory, DialogWindowMode mode = DialogWindowMode.New, Window owner = null) : base(directory, mode, owner)
+        public MTGroupDialogWindow(MTGroup directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null) : base(directory, mode, owner)
         {
         }
 
@@ -55,11 +57,11 @@ namespace QuataVik.SME.Trade.UI.Directory
         protected override void LoadDataToControls()
         {
             base.LoadDataToControls();
-            if (Mode != DialogWindowMode.New)
+            if (Mode != DialogWindowMode.NewMode)
             {
                 SetFocusOnActivation = _name;
             }
-            if (Mode == DialogWindowMode.Edit || Mode == DialogWindowMode.Delete)
+            if (Mode == DialogWindowMode.EditMode || Mode == DialogWindowMode.DeleteMode)
             {
                 _parentOld = Directory.Parent;
                 _codeOld = Directory.Code;
@@ -72,9 +74,9 @@ namespace QuataVik.SME.Trade.UI.Directory
             Directory.NewCode = _code.Text.Trim();
             // Code keeps the loaded code except in New and Copy, and NewCode carries the code from
             // the editor, so a changed code is saved as a rename of the existing group.
-            Directory.Code = Mode == DialogWindowMode.New || Mode == DialogWindowMode.Copy ? _code.Text.Trim() : _codeOld.Trim();
+            Directory.Code = Mode == DialogWindowMode.NewMode || Mode == DialogWindowMode.CreateCopyMode ? _code.Text.Trim() : _codeOld.Trim();
             // In Delete the parent saved at load is used rather than the control value.
-            Directory.Parent = Mode == DialogWindowMode.New || Mode == DialogWindowMode.Copy || Mode == DialogWindowMode.Edit ? _parent.Code.Trim() : _parentOld.Trim();
+            Directory.Parent = Mode == DialogWindowMode.NewMode || Mode == DialogWindowMode.CreateCopyMode || Mode == DialogWindowMode.EditMode ? _parent.Code.Trim() : _parentOld.Trim();
         }
         
         protected override void DialogValidation(DialogWindowValidationArgs args)

@@ -8,6 +8,7 @@ using QuataVik.SME.Trade.Common.Models.Directories;
 using DevExpress.Xpf.Editors;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Client.Data.Directories;
+using PartnerAccountInBank = QuataVik.SME.Trade.Common.Models.Directories.PartnerAccountInBank;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
@@ -27,7 +28,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         }
 
 
-        public PartnerAccountInBankDialogWindow(PartnerAccountInBank directory, DialogWindowMode mode = DialogWindowMode.View, System.Windows.Window owner = null) : base(directory, mode, owner)
+        public PartnerAccountInBankDialogWindow(PartnerAccountInBank directory, DialogWindowMode mode = DialogWindowMode.ViewMode, System.Windows.Window owner = null) : base(directory, mode, owner)
         {
         }
 
@@ -48,7 +49,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             // Skipped when adding by copy so the copied bank name is not overwritten while the
             // loaded number is set into the field.
-            if (Mode != DialogWindowMode.AddByCopy && !string.IsNullOrWhiteSpace(_settlementAccount.Text))
+            if (Mode != DialogWindowMode.CreateCopyMode && !string.IsNullOrWhiteSpace(_settlementAccount.Text))
             {
                 string bankName = "";
                 string bankCaption = CoreCacheService.Bank.GetBankCaptionBySettlementAccount(_settlementAccount.Text, out bankName);
@@ -66,10 +67,10 @@ namespace QuataVik.SME.Trade.UI.Directory
             base.SetControlsReadOnlyInner();
             // The partner is part of the row key, so it is fixed when editing or when the dialog
             // is opened for one partner.
-            _code.IsReadOnly = Mode == DialogWindowMode.Update || IsFilteredPartner;
+            _code.IsReadOnly = Mode == DialogWindowMode.EditMode || IsFilteredPartner;
             // A default account being edited cannot be unchecked here; the flag can only be set,
             // not cleared, in this mode.
-            _isDefault.IsReadOnly = Mode == DialogWindowMode.Update && _isDefault.IsChecked.Value;
+            _isDefault.IsReadOnly = Mode == DialogWindowMode.EditMode && _isDefault.IsChecked.Value;
         }
 
         protected override void UpdateDataViewPanel(DataViewPanel dvp)
@@ -106,7 +107,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             // Remembers the number as loaded, used later to detect a key change and passed as the
             // old key on save.
-            if (Mode == DialogWindowMode.Update || Mode == DialogWindowMode.AddByCopy)
+            if (Mode == DialogWindowMode.EditMode || Mode == DialogWindowMode.CreateCopyMode)
             {
                 _oldAccCode = Directory.SettlementAccount;
             }

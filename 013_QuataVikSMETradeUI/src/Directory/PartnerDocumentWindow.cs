@@ -32,6 +32,9 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.ServiceModel;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
@@ -149,7 +152,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             _code = AddButtonEditControl(null, Definition.Fields[nameof(Partner.Code)], 1, System.Windows.HorizontalAlignment.Left, false, "");
             _code.AllowMagicButton = true;
-            _code.MagicToolTip = Resources.CodeNextNumbers;
+            _code.MagicToolTip = CommonResources.CodeNextNumbers;
 
             _taxCode = AddButtonEditControl(null, Definition.Fields[nameof(Partner.TaxCode)], 1, System.Windows.HorizontalAlignment.Left, false, "");
             var img = ImageService.GetImage("cloud_14_gray.svg", raiseExceptionIfComparablePrefixImagesDoesntExist: false);
@@ -163,7 +166,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _b2bTaxCodeButton = new DevExpress.Xpf.Editors.ButtonInfo()
             {
                 GlyphKind = DevExpress.Xpf.Editors.GlyphKind.User,
-                ToolTip = Resources.LoadPartnerFromTIN + " (Ctrl+Shift+M)",
+                ToolTip = CommonResources.LoadPartnerFromTIN + " (Ctrl+Shift+M)",
                 Content = b2bClientImage
             };
             _taxCode.Buttons.Add(_b2bTaxCodeButton);
@@ -173,7 +176,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _b2bButton = new DevExpress.Xpf.Editors.ButtonInfo
             {
                 GlyphKind = DevExpress.Xpf.Editors.GlyphKind.Cancel,
-                ToolTip = Resources.ViewOrganizationFromB2B
+                ToolTip = CommonResources.ViewOrganizationFromB2B
             };
             _taxCode.Buttons.Add(_b2bButton);
             _b2bButton.Click += new SafeDocumentEventHandler<System.Windows.RoutedEventArgs>(B2bButton_Click, this).Handler;
@@ -193,7 +196,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _b2bCaptionButton = new DevExpress.Xpf.Editors.ButtonInfo
             {
                 GlyphKind = DevExpress.Xpf.Editors.GlyphKind.User,
-                ToolTip = Resources.LoadPartnerFromName + " (Ctrl+Shift+M)",
+                ToolTip = CommonResources.LoadPartnerFromName + " (Ctrl+Shift+M)",
                 Content = b2bClientImage
             };
             _name.Buttons.Add(_b2bCaptionButton);
@@ -206,7 +209,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             var ctrlTab = AddTabControl(null);
 
             // General group
-            var groupGeneral = AddTabbedGroup(ctrlTab, Resources.General, "General");
+            var groupGeneral = AddTabbedGroup(ctrlTab, CommonResources.General, "General");
 
             _supplier = AddBooleanControl(groupGeneral, Definition.Fields[nameof(Partner.Supplier)], System.Windows.HorizontalAlignment.Left, false, false, "");
             _customer = AddBooleanControl(groupGeneral, Definition.Fields[nameof(Partner.Customer)], System.Windows.HorizontalAlignment.Left, false, false, "");
@@ -220,7 +223,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _chAccPost = AddComboBoxControl(groupGeneral, Definition.Fields[nameof(Partner.ChiefaccPost)], Ardalis.SmartEnum.SmartEnum<ChiefAccPositionsSE, string>.List.Select(p => p.Caption), System.Windows.HorizontalAlignment.Stretch, false, "");
             // The state register field exists only in this localization, and other code accesses
             // _partStateRegister only behind the same check.
-            if (Settings.Localization == Localizations.hy_AM)
+            if (Settings.Localization == Localizations.Armenia)
             {
                 _partStateRegister = AddStringControl(groupGeneral, Definition.Fields["PartStateRegister"], System.Windows.HorizontalAlignment.Stretch, false, "");
             }
@@ -231,7 +234,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _mainAim = AddStringControl(groupGeneral, Definition.Fields[nameof(Partner.MainAIM)], System.Windows.HorizontalAlignment.Stretch, false, "");
 
             // Contracts group
-            var groupContracts = AddTabbedGroup(ctrlTab, Resources.Contracts, "Contracts");
+            var groupContracts = AddTabbedGroup(ctrlTab, CommonResources.Contracts, "Contracts");
 
             _contractsGrid = AddGrid(groupContracts, Definition.Grids[nameof(Partner.PartnerContracts)], System.Windows.HorizontalAlignment.Stretch, System.Windows.VerticalAlignment.Stretch, false);
             _contractsTableView = _contractsGrid.View;
@@ -284,7 +287,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             // Contract grid item source is filled in function LoadDataToControls
 
             // Accounts group
-            var groupAccounts = AddTabbedGroup(ctrlTab, Resources.SettlementAccounts, "SettlementAccounts");
+            var groupAccounts = AddTabbedGroup(ctrlTab, CommonResources.SettlementAccounts, "SettlementAccounts");
 
             _settlementAccountsGrid = AddGrid(groupAccounts, Definition.Grids[nameof(Partner.SettlementAccounts)], System.Windows.HorizontalAlignment.Stretch, System.Windows.VerticalAlignment.Stretch, false);
             _settlementAccountsGrid.AddingRow += new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(SettlementAccountsGrid_AddingRow, this).Handler;
@@ -302,7 +305,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _settlementAccountsList = new ObservableCollection<PartnerSettlementAccount>();
 
             // Additional Business Addresses
-            var groupPartnerAdditionalBusAddresses = AddTabbedGroup(ctrlTab, Resources.AdditionalBusAddrList, "AdditionalBusAddresses");
+            var groupPartnerAdditionalBusAddresses = AddTabbedGroup(ctrlTab, CommonResources.AdditionalBusAddrList, "AdditionalBusAddresses");
 
             _businessAddressesGrid = AddGrid(groupPartnerAdditionalBusAddresses, Definition.Grids[nameof(Partner.PartnerBusinessAddresses)], System.Windows.HorizontalAlignment.Stretch, System.Windows.VerticalAlignment.Stretch, false);
             _businessAddressesTableView = _businessAddressesGrid.View;
@@ -338,7 +341,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             _barButtonPartnerChangeRequest = new DevExpress.Xpf.Bars.BarButtonItem
             {
-                Content = Resources.SendDataTob2b,
+                Content = CommonResources.SendDataTob2b,
                 Glyph = ImageService.GetImage("Import_16.svg", raiseExceptionIfComparablePrefixImagesDoesntExist: false),
                 LargeGlyph = ImageService.GetImage("Import_32.svg", raiseExceptionIfComparablePrefixImagesDoesntExist: false)
             };
@@ -346,7 +349,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _barManager.Items.Add(_barButtonPartnerChangeRequest);
             _ribbonPageGroupActions.ItemLinks.Add(_barButtonPartnerChangeRequest.CreateLink());
 
-            _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.Partners, false, Resources.JumpToDirectory, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
+            _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.Partners, false, CommonResources.JumpToDirectory, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
 
             _barSubItemReports.Content = "";
@@ -379,12 +382,12 @@ namespace QuataVik.SME.Trade.UI.Directory
             _barButtonPartnerOpJournal = new ReportBarButtonItem((short)DataProviderTypeSE.PartOpJournal, true, Trade.Common.Resources.PartnerOpJournalShort, null, "report_16.svg", "report_32.svg");
             _barButtonPartnerOpJournal.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemReports);
             
-            _barButtonDocumentsJournal = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, true, Resources.Documents, null, "journal_16.svg", "journal_32.svg");
+            _barButtonDocumentsJournal = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, true, CommonResources.Documents, null, "journal_16.svg", "journal_32.svg");
             _barButtonDocumentsJournal.AddInBarSubItem(ref _ribbonPageGroupJournals, ref _barSubItemJournals);
 
-            _barButtonPartAccInBank = new ReportBarButtonItem((short)DataProviderTypeSE.PartnerAccountsInBank, false, Resources.SettlementAccounts, null, "table_16.svg", "table_32.svg");
+            _barButtonPartAccInBank = new ReportBarButtonItem((short)DataProviderTypeSE.PartnerAccountsInBank, false, CommonResources.SettlementAccounts, null, "table_16.svg", "table_32.svg");
             _barButtonPartAccInBank.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
-            _barButtonPartContracts = new ReportBarButtonItem((short)DataProviderTypeSE.PartContracts, false, Resources.Contracts, null, "report_16.svg", "report_32.svg");
+            _barButtonPartContracts = new ReportBarButtonItem((short)DataProviderTypeSE.PartContracts, false, CommonResources.Contracts, null, "report_16.svg", "report_32.svg");
             _barButtonPartContracts.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
             _barButtonPartnersMT = new ReportBarButtonItem((short)DataProviderTypeSE.PartnersMT, false, Trade.Common.Resources.PartnersMTDirectory, null, "report_16.svg", "report_32.svg");
             _barButtonPartnersMT.AddInBarSubItem(ref _ribbonPageGroupSubDirectories, ref _barSubItemSubDirectories);
@@ -454,7 +457,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 _ribbonPageGroupJournals = new DevExpress.Xpf.Ribbon.RibbonPageGroup();
                 _ribbonPageGroupJournals.AllowCollapse = false;
                 _ribbonPageOther.Groups.Add(_ribbonPageGroupJournals);
-                _ribbonPageGroupJournals.Caption = Resources.Journals;
+                _ribbonPageGroupJournals.Caption = CommonResources.Journals;
             }
         }
 
@@ -696,7 +699,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                     {
                         if (rowList.Count == 0)
                         {
-                            throw new ASException(Resources.PartnerWithNameDoesNotExistInB2B);
+                            throw new ASException(CommonResources.PartnerWithNameDoesNotExistInB2B);
                         }
                         else if (rowList.Count == 1)
                         {
@@ -742,11 +745,11 @@ namespace QuataVik.SME.Trade.UI.Directory
                 {
                     if (_taxCode.Text.Length != 8)
                     {
-                        throw new ASException(string.Format(Resources.FieldLengthMustBeEqualTo, Resources.OptionsTaxCode, 8) + ": " + _taxCode.Text);
+                        throw new ASException(string.Format(CommonResources.FieldLengthMustBeEqualTo, CommonResources.OptionsTaxCode, 8) + ": " + _taxCode.Text);
                     }
                     Organization org;
 
-                    string statusInB2B = Resources.Partnerb2bStatusNotFound;
+                    string statusInB2B = CommonResources.Partnerb2bStatusNotFound;
                     using (var b2bClient = Settings.B2BClient)
                     {
                         org = b2bClient.BusinessUnits.GetOrganization(_taxCode.Text);
@@ -765,25 +768,25 @@ namespace QuataVik.SME.Trade.UI.Directory
                         {
                             Caption = TradeResources.PartnerDataFromB2B,
                             Name = "B2B",
-                            Mode = QuataVik.SME.Core.UI.DialogWindowMode.OkCancel,
+                            Mode = QuataVik.SME.Core.UI.DialogWindowMode.None,
                             Owner = this,
                             HelpId = Definition.HelpId,
                         };
 
-                        var codeTextEdit = modalBrowser.AddStringControl(null, "Code", Resources.Code, 20, false, false, "", System.Windows.HorizontalAlignment.Left);
+                        var codeTextEdit = modalBrowser.AddStringControl(null, "Code", CommonResources.Code, 20, false, false, "", System.Windows.HorizontalAlignment.Left);
                         codeTextEdit.EditValue = _code.EditValue;
                         codeTextEdit.IsReadOnly = true;
 
-                        var taxCodeTextEdit = modalBrowser.AddStringControl(null, "TaxCode", Resources.OptionsTaxCode, 20, false, false, "", System.Windows.HorizontalAlignment.Left);
+                        var taxCodeTextEdit = modalBrowser.AddStringControl(null, "TaxCode", CommonResources.OptionsTaxCode, 20, false, false, "", System.Windows.HorizontalAlignment.Left);
                         taxCodeTextEdit.EditValue = _taxCode.Text;
                         taxCodeTextEdit.IsReadOnly = true;
 
                         var groupHorzDatas = modalBrowser.AddHorizontalLayoutGroup(null, DevExpress.Xpf.LayoutControl.LayoutGroupView.Group);
 
-                        var groupData = modalBrowser.AddVerticalLayoutGroup(groupHorzDatas, DevExpress.Xpf.LayoutControl.LayoutGroupView.GroupBox, Resources.DataStoredInDB);
-                        var groupData_B2B = modalBrowser.AddVerticalLayoutGroup(groupHorzDatas, DevExpress.Xpf.LayoutControl.LayoutGroupView.GroupBox, Resources.DataStoredInB2B);
+                        var groupData = modalBrowser.AddVerticalLayoutGroup(groupHorzDatas, DevExpress.Xpf.LayoutControl.LayoutGroupView.GroupBox, CommonResources.DataStoredInDB);
+                        var groupData_B2B = modalBrowser.AddVerticalLayoutGroup(groupHorzDatas, DevExpress.Xpf.LayoutControl.LayoutGroupView.GroupBox, CommonResources.DataStoredInB2B);
 
-                        var statusTextEdit = modalBrowser.AddStringControl(groupData, "Status", Resources.Partnerb2bStatus, 255, false, false, "", System.Windows.HorizontalAlignment.Left);
+                        var statusTextEdit = modalBrowser.AddStringControl(groupData, "Status", CommonResources.Partnerb2bStatus, 255, false, false, "", System.Windows.HorizontalAlignment.Left);
                         statusTextEdit.EditValue = PO is null ? "" : (PartnerStatusInB2BSE.TryFromValue(PO.B2BStatusCode, out var partnerStatusInB2bSE) ? partnerStatusInB2bSE.Caption : "");
                         statusTextEdit.IsReadOnly = true;
 
@@ -791,7 +794,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                         statusB2BTextEdit.EditValue = statusInB2B;
                         statusB2BTextEdit.IsReadOnly = true;
 
-                        var fullNameTextEdit = modalBrowser.AddStringControl(groupData, "FullCaption", Resources.LegalName, 255, false, false, "", System.Windows.HorizontalAlignment.Left);
+                        var fullNameTextEdit = modalBrowser.AddStringControl(groupData, "FullCaption", CommonResources.LegalName, 255, false, false, "", System.Windows.HorizontalAlignment.Left);
                         // This field has just been created and is still empty, so the test always
                         // chooses _name.EditValue, the short name, rather than the full caption.
                         fullNameTextEdit.EditValue = string.IsNullOrWhiteSpace(fullNameTextEdit.Text) ? _name.EditValue : fullNameTextEdit.EditValue;
@@ -800,35 +803,35 @@ namespace QuataVik.SME.Trade.UI.Directory
                         fullNameTextEdit_B2B.EditValue = org.FullName;
                         fullNameTextEdit_B2B.IsReadOnly = true;
 
-                        var legalAddressTextEdit = modalBrowser.AddStringControl(groupData, "LegAdd", Resources.Address, 255, false, false, "", System.Windows.HorizontalAlignment.Left);
+                        var legalAddressTextEdit = modalBrowser.AddStringControl(groupData, "LegAdd", CommonResources.Address, 255, false, false, "", System.Windows.HorizontalAlignment.Left);
                         legalAddressTextEdit.EditValue = _address.EditValue;
                         legalAddressTextEdit.IsReadOnly = true;
                         var legalAddressTextEdit_B2B = modalBrowser.AddStringControl(groupData_B2B, "LegAdd_B2B", "", 255, false, false, "", System.Windows.HorizontalAlignment.Left);
                         legalAddressTextEdit_B2B.EditValue = org.LegalAddress.FullPath.ToString(); ;
                         legalAddressTextEdit_B2B.IsReadOnly = true;
 
-                        var businessAddressTextEdit = modalBrowser.AddStringControl(groupData, "BusAdd", Resources.BusinessAddresses, 255, false, false, "", System.Windows.HorizontalAlignment.Left);
+                        var businessAddressTextEdit = modalBrowser.AddStringControl(groupData, "BusAdd", CommonResources.BusinessAddresses, 255, false, false, "", System.Windows.HorizontalAlignment.Left);
                         businessAddressTextEdit.EditValue = _businessAddress.EditValue;
                         businessAddressTextEdit.IsReadOnly = true;
                         var businessAddressTextEdit_B2B = modalBrowser.AddStringControl(groupData_B2B, "BusAdd_B2B", "", 255, false, false, "", System.Windows.HorizontalAlignment.Left);
                         businessAddressTextEdit_B2B.EditValue = org.BusinessAddress.FullPath.ToString();
                         businessAddressTextEdit_B2B.IsReadOnly = true;
 
-                        var managerFIOTextEdit = modalBrowser.AddStringControl(groupData, "MngName", Resources.ManagerFIO, 50, false, false, "", System.Windows.HorizontalAlignment.Left);
+                        var managerFIOTextEdit = modalBrowser.AddStringControl(groupData, "MngName", CommonResources.ManagerFIO, 50, false, false, "", System.Windows.HorizontalAlignment.Left);
                         managerFIOTextEdit.EditValue = _managerFIO.EditValue;
                         managerFIOTextEdit.IsReadOnly = true;
                         var managerFIOTextEdit_B2B = modalBrowser.AddStringControl(groupData_B2B, "MngName_B2B", "", 50, false, false, "", System.Windows.HorizontalAlignment.Left);
                         managerFIOTextEdit_B2B.EditValue = org.Manager.Name;
                         managerFIOTextEdit_B2B.IsReadOnly = true;
 
-                        var managerPostTextEdit = modalBrowser.AddStringControl(groupData, "MngPost", Resources.ManagerPost, 50, false, false, "", System.Windows.HorizontalAlignment.Left);
+                        var managerPostTextEdit = modalBrowser.AddStringControl(groupData, "MngPost", CommonResources.ManagerPost, 50, false, false, "", System.Windows.HorizontalAlignment.Left);
                         managerPostTextEdit.EditValue = _managerPost.EditValue;
                         managerPostTextEdit.IsReadOnly = true;
                         var managerPostTextEdit_B2B = modalBrowser.AddStringControl(groupData_B2B, "MngPost_B2B", "", 50, false, false, "", System.Windows.HorizontalAlignment.Left);
                         managerPostTextEdit_B2B.EditValue = org.Manager.Position;
                         managerPostTextEdit_B2B.IsReadOnly = true;
 
-                        var chAccFIOTextEdit = modalBrowser.AddStringControl(groupData, "ChAccName", Resources.ChAccFIO, 50, false, false, "", System.Windows.HorizontalAlignment.Left);
+                        var chAccFIOTextEdit = modalBrowser.AddStringControl(groupData, "ChAccName", CommonResources.ChAccFIO, 50, false, false, "", System.Windows.HorizontalAlignment.Left);
                         chAccFIOTextEdit.EditValue = _chAccFIO.EditValue;
                         chAccFIOTextEdit.IsReadOnly = true;
 
@@ -836,7 +839,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                         chAccFIOTextEdit_B2B.EditValue = org.Accountant.Name;
                         chAccFIOTextEdit_B2B.IsReadOnly = true;
 
-                        var chAccPostTextEdit = modalBrowser.AddStringControl(groupData, "ChAccPost", Resources.AccountantPost, 50, false, false, "", System.Windows.HorizontalAlignment.Left);
+                        var chAccPostTextEdit = modalBrowser.AddStringControl(groupData, "ChAccPost", CommonResources.AccountantPost, 50, false, false, "", System.Windows.HorizontalAlignment.Left);
                         chAccPostTextEdit.EditValue = _chAccPost.EditValue;
                         chAccPostTextEdit.IsReadOnly = true;
 
@@ -846,25 +849,25 @@ namespace QuataVik.SME.Trade.UI.Directory
 
 
 
-                        modalBrowser.AddTextBlock(Resources.SettlementAccountsStoredInDB, TextBlockImage.Question);
+                        modalBrowser.AddTextBlock(CommonResources.SettlementAccountsStoredInDB, TextBlockImage.Question);
                         var settlAccGrid = modalBrowser.AddGridControl("SettlAcc");
-                        settlAccGrid.Caption = Resources.SettlementAccountsStoredInDB;
+                        settlAccGrid.Caption = CommonResources.SettlementAccountsStoredInDB;
                         settlAccGrid.AllowAdd = false;
                         settlAccGrid.AllowDelete = false;
                         settlAccGrid.AllowDuplicate = false;
                         settlAccGrid.ShowButtons = false;
                         settlAccGrid.Height = 80;
-                        var settlAccGridColumn_SettlAcc = settlAccGrid.AddStringColumn("SettlAccount", Resources.SettlementAccount, 50, true);
+                        var settlAccGridColumn_SettlAcc = settlAccGrid.AddStringColumn("SettlAccount", CommonResources.SettlementAccount, 50, true);
                         settlAccGridColumn_SettlAcc.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                         settlAccGridColumn_SettlAcc.AllowFocus = false;
                         settlAccGridColumn_SettlAcc.AllowResizing = DevExpress.Utils.DefaultBoolean.False;
                         settlAccGridColumn_SettlAcc.AllowMoving = DevExpress.Utils.DefaultBoolean.False;
-                        var settlAccGridColumn_Caption = settlAccGrid.AddStringColumn("Caption", Resources.Name, 255, true);
+                        var settlAccGridColumn_Caption = settlAccGrid.AddStringColumn("Caption", CommonResources.Name, 255, true);
                         settlAccGridColumn_Caption.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                         settlAccGridColumn_Caption.AllowFocus = false;
                         settlAccGridColumn_Caption.AllowResizing = DevExpress.Utils.DefaultBoolean.False;
                         settlAccGridColumn_Caption.AllowMoving = DevExpress.Utils.DefaultBoolean.False;
-                        var settlAccGridColumn_Default = settlAccGrid.AddBooleanColumn("IsDefault", Resources.Default);
+                        var settlAccGridColumn_Default = settlAccGrid.AddBooleanColumn("IsDefault", CommonResources.Default);
                         settlAccGridColumn_Default.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                         settlAccGridColumn_Default.AllowFocus = false;
                         settlAccGridColumn_Default.AllowResizing = DevExpress.Utils.DefaultBoolean.False;
@@ -877,7 +880,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                     }
                     else
                     {
-                        throw new ASException(string.Format(Resources.PartnerNotExistInB2B, _taxCode.Text));
+                        throw new ASException(string.Format(CommonResources.PartnerNotExistInB2B, _taxCode.Text));
                     }
                 }
                 catch (Exception ex)
@@ -918,7 +921,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             {
                 if (tin.Length != 8)
                 {
-                    throw new ASException(string.Format(Resources.FieldLengthMustBeEqualTo, Resources.OptionsTaxCode, 8) + ": " + tin);
+                    throw new ASException(string.Format(CommonResources.FieldLengthMustBeEqualTo, CommonResources.OptionsTaxCode, 8) + ": " + tin);
                 }
 
                 using (var b2bClient = Settings.B2BClient)
@@ -930,13 +933,13 @@ namespace QuataVik.SME.Trade.UI.Directory
                     }
                     else
                     {
-                        throw new ASException(string.Format(Resources.PartnerNotExistInB2B, tin));
+                        throw new ASException(string.Format(CommonResources.PartnerNotExistInB2B, tin));
                     }
                 }
             }
             catch (EndpointNotFoundException)
             {
-                throw new ASException(Resources.IBEndpointNotFound);
+                throw new ASException(CommonResources.IBEndpointNotFound);
             }
             catch (Exception ex)
             {
@@ -1047,7 +1050,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             FillDocument(new StoreRequest());
             if (string.IsNullOrWhiteSpace(PO.TaxCode))
             {
-                throw new ASException(string.Format(Resources.FieldIsEmpty, Resources.OptionsTaxCode));
+                throw new ASException(string.Format(CommonResources.FieldIsEmpty, CommonResources.OptionsTaxCode));
             }
         }
 
@@ -1316,7 +1319,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             base.OnNew();
             if (string.IsNullOrWhiteSpace(_name.Text))
-                _chAccPost.Text = Resources.ChAccPost1;
+                _chAccPost.Text = CommonResources.ChAccPost1;
 
             if (_viewMode == Core.UI.Enums.WindowViewMode.Select)
             {
@@ -1360,7 +1363,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _managerFIO.EditValue = "";
             _managerPost.Text = "";
             _chAccFIO.EditValue = "";
-            if (Settings.Localization == Localizations.hy_AM)
+            if (Settings.Localization == Localizations.Armenia)
                 _partStateRegister.EditValue = "";
 
             _passportNum.EditValue = "";
@@ -1564,7 +1567,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                     else for (int i = 0; i < similarPartners.Count; i++)
                             strSimilarPartners += (i + 1).ToString() + ". " + similarPartners[i] + " \r\n";
 
-                    strSimilarPartners += Resources.AskContinue;
+                    strSimilarPartners += CommonResources.AskContinue;
 
                     if (QuataVik.SME.Core.UI.MessageBox.Show(strSimilarPartners, Settings.ProgramName, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question, System.Windows.MessageBoxResult.No) == System.Windows.MessageBoxResult.No)
                     {
@@ -1777,12 +1780,12 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             private static void ValidateSettlAccount(PartnerSettlementAccount row, ErrorInfo info)
             {
-                PropertyValidator.EmptyStringValidate(row.SettlAccount, info, Resources.Account);
+                PropertyValidator.EmptyStringValidate(row.SettlAccount, info, CommonResources.Account);
             }
 
             private static void ValidateCaption(PartnerSettlementAccount row, ErrorInfo info)
             {
-                PropertyValidator.EmptyStringValidate(row.Caption, info, Resources.Name);
+                PropertyValidator.EmptyStringValidate(row.Caption, info, CommonResources.Name);
             }
         }
 
@@ -1811,7 +1814,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             private static void ValidateCaption(PartnerBusinessAddressRow row, ErrorInfo info)
             {
-                PropertyValidator.EmptyStringValidate(row.Caption, info, Resources.BusinessAddresses);
+                PropertyValidator.EmptyStringValidate(row.Caption, info, CommonResources.BusinessAddresses);
             }
         }
     }

@@ -9,6 +9,7 @@ using QuataVik.SME.Trade.UI.DropDown;
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory;
 
@@ -39,7 +40,7 @@ public class PartnerGroupDialogWindow : DirectoryDialogWindow<PartnerGroup>
     {
     }
 
-    public PartnerGroupDialogWindow(PartnerGroup directory, DialogWindowMode mode = DialogWindowMode.New, Window owner = null) : base(directory, mode, owner)
+    public PartnerGroupDialogWindow(PartnerGroup directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null) : base(directory, mode, owner)
     {
     }
 
@@ -47,12 +48,12 @@ public class PartnerGroupDialogWindow : DirectoryDialogWindow<PartnerGroup>
     {
         _code = AddButtonEditControl(Definition.Fields["Code"]);
         _code.AllowMagicButton = true;
-        _code.MagicToolTip = Resources.CodeNextNumbers;
+        _code.MagicToolTip = CommonResources.CodeNextNumbers;
         _code.MagicClick += new ButtonEditExt.MagicClickEventHandler(base.Code_MagicClick);
         _name = AddStringControl(Definition.Fields["Name"]);
         _parent = AddDropDownControl(Definition.Fields["Parent"], new PartnerGroups());
         // In Edit mode the name gets first focus.
-        if (base.Mode == DialogWindowMode.Edit)
+        if (base.Mode == DialogWindowMode.EditMode)
         {
             base.SetFocusOnActivation = _name;
         }
@@ -64,7 +65,7 @@ public class PartnerGroupDialogWindow : DirectoryDialogWindow<PartnerGroup>
         base.LoadDataToControls();
         // In Edit and Show modes the stored parent is looked up in the partner group cache, and
         // its Code is what the drop-down shows; if no row is found, the drop-down is left empty.
-        if (base.Mode == DialogWindowMode.Edit || base.Mode == DialogWindowMode.Show)
+        if (base.Mode == DialogWindowMode.EditMode || base.Mode == DialogWindowMode.None)
         {
             _parentOld = base.Directory.Parent;
             _codeOld = base.Directory.Code;
@@ -92,9 +93,9 @@ public class PartnerGroupDialogWindow : DirectoryDialogWindow<PartnerGroup>
         base.Directory.NewCode = _code.Text.Trim();
         // Only New and Copy take the typed code as Code; Edit and Show keep the loaded one. Both
         // of those modes assign _codeOld at load time.
-        base.Directory.Code = base.Mode == DialogWindowMode.New || base.Mode == DialogWindowMode.Copy ? _code.Text.Trim() : _codeOld.Trim();
+        base.Directory.Code = base.Mode == DialogWindowMode.NewMode || base.Mode == DialogWindowMode.CreateCopyMode ? _code.Text.Trim() : _codeOld.Trim();
         // Show mode writes back the loaded parent, so a drop-down change there is not saved.
-        base.Directory.Parent = base.Mode == DialogWindowMode.New || base.Mode == DialogWindowMode.Copy || base.Mode == DialogWindowMode.Edit ? (_parent.Code.Trim()) : _parentOld.Trim();
+        base.Directory.Parent = base.Mode == DialogWindowMode.NewMode || base.Mode == DialogWindowMode.CreateCopyMode || base.Mode == DialogWindowMode.EditMode ? (_parent.Code.Trim()) : _parentOld.Trim();
     }
 
     protected override void DialogValidation(DialogWindowValidationArgs args)

@@ -16,6 +16,7 @@ using DevExpress.Xpf.Editors;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using Currency = QuataVik.SME.Core.UI.DropDowns.Currency;
 
 namespace QuataVik.SME.Trade.UI.Directory;
 
@@ -66,7 +67,7 @@ public class PriceDialogWindow : DirectoryDialogWindow<Price>
     {
     }
 
-    public PriceDialogWindow(Price directory, DialogWindowMode mode = DialogWindowMode.New, Window owner = null) : base(directory, mode, owner)
+    public PriceDialogWindow(Price directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null) : base(directory, mode, owner)
     {
     }
 
@@ -186,7 +187,7 @@ public class PriceDialogWindow : DirectoryDialogWindow<Price>
         _priceTypeOld = _priceType.Code;
         _unitCodeOld = _qntUnit.Code;
         _dateOld = _date.EditValue.Value;
-        if (base.Mode == DialogWindowMode.New || base.Mode == DialogWindowMode.NewNext)
+        if (base.Mode == DialogWindowMode.NewMode || base.Mode == DialogWindowMode.NewModeWithNext)
         {
             _date.EditValue = Settings.HostingEnvironment.CurrentDate;
         }

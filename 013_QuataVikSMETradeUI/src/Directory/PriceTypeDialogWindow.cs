@@ -8,6 +8,8 @@ using QuataVik.SME.Trade.Common.Models.Directories;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using Ardalis.SmartEnum;
 using System.Windows;
+using Currency = QuataVik.SME.Core.UI.DropDowns.Currency;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory;
 
@@ -28,7 +30,7 @@ public class PriceTypeDialogWindow : DirectoryDialogWindow<PriceType>
     {
     }
 
-    public PriceTypeDialogWindow(PriceType directory, DialogWindowMode mode = DialogWindowMode.New, Window owner = null) : base(directory, mode, owner)
+    public PriceTypeDialogWindow(PriceType directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null) : base(directory, mode, owner)
     {
     }
 
@@ -38,7 +40,7 @@ public class PriceTypeDialogWindow : DirectoryDialogWindow<PriceType>
         base.ConstructUI();
         _code = AddButtonEditControl(Definition.Fields["Code"]);
         _code.AllowMagicButton = true;
-        _code.MagicToolTip = Resources.CodeNextNumbers;
+        _code.MagicToolTip = CommonResources.CodeNextNumbers;
         _code.MagicClick += new ButtonEditExt.MagicClickEventHandler(base.Code_MagicClick);
         AddStringControl(Definition.Fields["Name"]);
         _curr = AddDropDownControl(Definition.Fields["Curr"], new Currency());
@@ -49,7 +51,7 @@ public class PriceTypeDialogWindow : DirectoryDialogWindow<PriceType>
     protected override void LoadDataToControls()
     {
         base.LoadDataToControls();
-        if (base.Mode == DialogWindowMode.New)
+        if (base.Mode == DialogWindowMode.NewMode)
         {
             // New price types default to AMD, Round10 rounding and prices including VAT.
             _curr.Code = "AMD";
@@ -62,7 +64,7 @@ public class PriceTypeDialogWindow : DirectoryDialogWindow<PriceType>
     {
         base.SetControlsReadOnlyInner();
         // The code is fixed once the record exists.
-        _code.IsReadOnly = base.Mode == DialogWindowMode.Edit;
+        _code.IsReadOnly = base.Mode == DialogWindowMode.EditMode;
         // Once contracts or prices use this type, the currency is locked, since stored prices are
         // expressed in it.
         _curr.IsReadOnly = base.Directory.PriceTypeExistenceIntoContracts || base.Directory.PriceTypeExistenceIntoPrices;

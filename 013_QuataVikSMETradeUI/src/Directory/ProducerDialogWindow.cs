@@ -4,6 +4,7 @@ using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Directories;
 using QuataVik.SME.Trade.Common.Models.Directories;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory;
 
@@ -20,7 +21,7 @@ public class ProducerDialogWindow : DirectoryDialogWindow<QuataVik.SME.Trade.Com
     {
     }
 
-    public ProducerDialogWindow(Producers directory, DialogWindowMode mode = DialogWindowMode.New, Window owner = null) : base(directory, mode, owner)
+    public ProducerDialogWindow(Producers directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null) : base(directory, mode, owner)
     {
     }
 
@@ -28,12 +29,12 @@ public class ProducerDialogWindow : DirectoryDialogWindow<QuataVik.SME.Trade.Com
     {
         _code = AddButtonEditControl(Definition.Fields["Code"]);
         _code.AllowMagicButton = true;
-        _code.MagicToolTip = Resources.CodeNextNumbers;
+        _code.MagicToolTip = CommonResources.CodeNextNumbers;
         _code.MagicClick += new ButtonEditExt.MagicClickEventHandler(base.Code_MagicClick);
         _name = AddStringControl(Definition.Fields["Name"]);
         // Focus is set here and again in SetControlsReadOnlyInner, whichever runs later takes
         // effect; both pick the name field in Edit mode.
-        if (base.Mode == DialogWindowMode.Edit)
+        if (base.Mode == DialogWindowMode.EditMode)
         {
             base.SetFocusOnActivation = _name;
         }
@@ -42,9 +43,9 @@ public class ProducerDialogWindow : DirectoryDialogWindow<QuataVik.SME.Trade.Com
     {
         base.SetControlsReadOnlyInner();
         // A producer's code cannot change after creation.
-        _code.IsReadOnly = base.Mode == DialogWindowMode.Edit;
+        _code.IsReadOnly = base.Mode == DialogWindowMode.EditMode;
 
-        if (Mode == DialogWindowMode.Edit)
+        if (Mode == DialogWindowMode.EditMode)
             SetFocusOnActivation = _name;
     }
 

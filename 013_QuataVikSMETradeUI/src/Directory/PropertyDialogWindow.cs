@@ -5,6 +5,7 @@ using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Directories;
 using QuataVik.SME.Trade.Common.Models.Directories;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory;
 
@@ -21,7 +22,7 @@ public class PropertyDialogWindow : DirectoryDialogWindow<Property>
     {
     }
 
-    public PropertyDialogWindow(Property directory, DialogWindowMode mode = DialogWindowMode.New, Window owner = null) : base(directory, mode, owner)
+    public PropertyDialogWindow(Property directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window owner = null) : base(directory, mode, owner)
     {
     }
 
@@ -29,7 +30,7 @@ public class PropertyDialogWindow : DirectoryDialogWindow<Property>
     {
         _code = AddButtonEditControl(Definition.Fields["Code"]);
         _code.AllowMagicButton = true;
-        _code.MagicToolTip = Resources.CodeNextNumbers;
+        _code.MagicToolTip = CommonResources.CodeNextNumbers;
         _code.MagicClick += new ButtonEditExt.MagicClickEventHandler(base.Code_MagicClick);
         _name = AddStringControl(Definition.Fields["Name"]);
     }
@@ -38,9 +39,9 @@ public class PropertyDialogWindow : DirectoryDialogWindow<Property>
     {
         base.SetControlsReadOnlyInner();
         // The code is fixed in Edit mode, and focus moves to the name.
-        _code.IsReadOnly = base.Mode == DialogWindowMode.Edit;
+        _code.IsReadOnly = base.Mode == DialogWindowMode.EditMode;
 
-        if (Mode == DialogWindowMode.Edit)
+        if (Mode == DialogWindowMode.EditMode)
             SetFocusOnActivation = _name;
     }
 
@@ -49,7 +50,7 @@ public class PropertyDialogWindow : DirectoryDialogWindow<Property>
         base.LoadDataToControls();
         // A new property starts its value numbering from the number after "0000", with four
         // digits.
-        if (base.Mode == DialogWindowMode.New)
+        if (base.Mode == DialogWindowMode.NewMode)
         {
             base.Directory.NextProperty = new string('0', 4).NextDocNum(4);
         }

@@ -8,6 +8,8 @@ using static QuataVik.SME.Trade.Client.Data.Directories.PropertyListDataProvider
 using QuataVik.SME.Trade.Common.Models.Directories;
 using QuataVik.SME.Trade.UI.DropDown;
 using System.Windows;
+using PropertyList = QuataVik.SME.Trade.Common.Models.Directories.PropertyList;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory;
 
@@ -38,7 +40,7 @@ public class PropertyListDialogWindow : DirectoryDialogWindow<PropertyList>
     {
     }
 
-    public PropertyListDialogWindow(PropertyList directory, DialogWindowMode mode = DialogWindowMode.NewNext, Window owner = null) : base(directory, mode, owner)
+    public PropertyListDialogWindow(PropertyList directory, DialogWindowMode mode = DialogWindowMode.NewModeWithNext, Window owner = null) : base(directory, mode, owner)
     {
     }
 
@@ -48,7 +50,7 @@ public class PropertyListDialogWindow : DirectoryDialogWindow<PropertyList>
         _destCode.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(DestCode_EditValueChanged);
         _code = AddButtonEditControl(Definition.Fields["Code"]);
         _code.AllowMagicButton = true;
-        _code.MagicToolTip = Resources.CodeNextNumbers;
+        _code.MagicToolTip = CommonResources.CodeNextNumbers;
         _code.MagicClick += new ButtonEditExt.MagicClickEventHandler(base.Code_MagicClick);
         _name = AddStringControl(Definition.Fields["Name"]);
     }
@@ -57,14 +59,14 @@ public class PropertyListDialogWindow : DirectoryDialogWindow<PropertyList>
     {
         base.SetControlsReadOnlyInner();
         // The owning property is fixed in Edit mode or when the list is filtered by property.
-        _destCode.IsReadOnly = base.Mode == DialogWindowMode.Edit || IsFilteredProperty;
-        _code.IsReadOnly = base.Mode == DialogWindowMode.Edit;
+        _destCode.IsReadOnly = base.Mode == DialogWindowMode.EditMode || IsFilteredProperty;
+        _code.IsReadOnly = base.Mode == DialogWindowMode.EditMode;
     }
 
     protected override void LoadDataToControls()
     {
         base.LoadDataToControls();
-        if (base.Mode == DialogWindowMode.NewNext)
+        if (base.Mode == DialogWindowMode.NewModeWithNext)
         {
             // In NewNext mode, focus goes to the code if it is empty; otherwise it goes to the
             // name.

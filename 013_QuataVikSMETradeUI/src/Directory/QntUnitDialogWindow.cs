@@ -19,7 +19,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         public QntUnitDialogWindow(DialogWindowMode mode, Window owner = null) : base( mode, owner)
         {
         }
-        public QntUnitDialogWindow(QntUnits directory, DialogWindowMode mode = DialogWindowMode.Update, Window owner = null) : base(directory, mode, owner)
+        public QntUnitDialogWindow(QntUnits directory, DialogWindowMode mode = DialogWindowMode.EditMode, Window owner = null) : base(directory, mode, owner)
         {
         }
 
@@ -35,7 +35,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _brief = AddStringControl(Definition.Fields["Brief"]);
 
             // In read-only mode the code field is locked, so focus starts on the name instead.
-            if (Mode == DialogWindowMode.ReadOnly)
+            if (Mode == DialogWindowMode.ViewMode)
             {
                 SetFocusOnActivation = _name;
             }
@@ -46,7 +46,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         protected override void SetControlsReadOnlyInner()
         {
             base.SetControlsReadOnlyInner();
-            _code.IsReadOnly = (Mode == DialogWindowMode.ReadOnly);
+            _code.IsReadOnly = (Mode == DialogWindowMode.ViewMode);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         public SegmentDialogWindow(DialogWindowMode mode, Window owner = null) : base( mode, owner)
         {
         }
-        public SegmentDialogWindow(Segments directory, DialogWindowMode mode = DialogWindowMode.Update, Window owner = null) : base(directory, mode, owner)
+        public SegmentDialogWindow(Segments directory, DialogWindowMode mode = DialogWindowMode.EditMode, Window owner = null) : base(directory, mode, owner)
         {
         }
 
@@ -33,7 +33,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _name = AddStringControl(Definition.Fields["Name"]);
 
             // In read-only mode the code field is locked, so focus starts on the name.
-            if (Mode == DialogWindowMode.ReadOnly)
+            if (Mode == DialogWindowMode.ViewMode)
             {
                 SetFocusOnActivation = _name;
             }
@@ -42,7 +42,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         protected override void SetControlsReadOnlyInner()
         {
             base.SetControlsReadOnlyInner();
-            _code.IsReadOnly = (Mode == DialogWindowMode.ReadOnly);
+            _code.IsReadOnly = (Mode == DialogWindowMode.ViewMode);
         }
     }
 }

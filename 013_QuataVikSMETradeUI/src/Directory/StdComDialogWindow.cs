@@ -21,7 +21,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         public StdComDialogWindow(DialogWindowMode mode, Window owner = null) : base( mode, owner)
         {
         }
-        public StdComDialogWindow(StdCom directory, DialogWindowMode mode = DialogWindowMode.Update, Window owner = null) : base(directory, mode, owner)
+        public StdComDialogWindow(StdCom directory, DialogWindowMode mode = DialogWindowMode.EditMode, Window owner = null) : base(directory, mode, owner)
         {
         }
 
@@ -35,7 +35,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _code.MagicClick += new SafeEventHandler<MagicClickEventArgs>(Code_MagicClick).Handler;
             _name = AddStringControl(Definition.Fields["Name"]);
 
-            if (Mode == DialogWindowMode.ReadOnly)
+            if (Mode == DialogWindowMode.ViewMode)
             {
                 SetFocusOnActivation = _name;
             }
@@ -54,7 +54,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         protected override void SetControlsReadOnlyInner()
         {
             base.SetControlsReadOnlyInner();
-            _code.IsReadOnly = (Mode == DialogWindowMode.ReadOnly);
+            _code.IsReadOnly = (Mode == DialogWindowMode.ViewMode);
         }
     }
 }

@@ -27,7 +27,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         public StorageDialogWindow(DialogWindowMode mode, Window owner = null) : base(mode, owner)
         {
         }
-        public StorageDialogWindow(QuataVik.SME.Trade.Common.Models.Directories.Storage directory, DialogWindowMode mode = DialogWindowMode.Update, Window owner = null) : base(directory, mode, owner)
+        public StorageDialogWindow(QuataVik.SME.Trade.Common.Models.Directories.Storage directory, DialogWindowMode mode = DialogWindowMode.EditMode, Window owner = null) : base(directory, mode, owner)
         {
         }
 
@@ -70,7 +70,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 lg.Children.Add(warningImage);
                 lg.Children.Add(tb);
             }
-            if (Mode == DialogWindowMode.ReadOnly)
+            if (Mode == DialogWindowMode.ViewMode)
             {
                 SetFocusOnActivation = _name;
             }
@@ -80,13 +80,13 @@ namespace QuataVik.SME.Trade.UI.Directory
         protected override void SetControlsReadOnlyInner()
         {
             base.SetControlsReadOnlyInner();
-            _code.IsReadOnly = (Mode == DialogWindowMode.ReadOnly);
+            _code.IsReadOnly = (Mode == DialogWindowMode.ViewMode);
             // This repeats the retail accounting check because _isRetail is only created under it.
             if (Settings.ParametersService.RetailAccounting())
             {
                 // The retail flag is locked only when the dialog is read-only and the storage is
                 // already used in other documents. In any other case it stays editable.
-                _isRetail.IsReadOnly = Mode == DialogWindowMode.ReadOnly && Directory.StorageExistsInOtherDocs;
+                _isRetail.IsReadOnly = Mode == DialogWindowMode.ViewMode && Directory.StorageExistsInOtherDocs;
             }
         }
     }

@@ -189,7 +189,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
             poWindow.Owner = owner;
             poWindow.Top = top;
             poWindow.Left = left;
-            if (poWindow.ShowDialog(isNew ? WindowViewMode.Add : WindowViewMode.Edit).Value) {
+            if (poWindow.ShowDialog(isNew ? WindowViewMode.NewCreate : WindowViewMode.Edit).Value) {
                 // Clearing this flag makes the next open reload, so the new or edited partner
                 // appears.
                 DataLoadedAtLeastOnce = false;

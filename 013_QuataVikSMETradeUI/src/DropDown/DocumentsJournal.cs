@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Resources = QuataVik.SME.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDown
 {
@@ -495,14 +496,14 @@ namespace QuataVik.SME.Trade.UI.DropDown
                 Top = dataView.DialogTop;
                 Left = dataView.DialogLeft;
                 Owner = owner;
-                Caption = Resources.Documents;
+                Caption = CommonResources.Documents;
                 Name = dataView.Name;
                 HelpId = dataView.HelpId;
 
                 var dateBeginGroup = AddHorizontalLayoutGroup(null, LayoutGroupView.Group, "", 4);
-                _dateBegin = AddDateControl(dateBeginGroup, "StartDate", Resources.DatePeriod, false, true, true, Resources.DatePeriodBegin, false, "");
+                _dateBegin = AddDateControl(dateBeginGroup, "StartDate", CommonResources.DatePeriod, false, true, true, CommonResources.DatePeriodBegin, false, "");
                 _dateBegin.EditValue = _dataView.StartDate;
-                _dateEnd = AddDateControl(dateBeginGroup, "EndDate", "", false, true, true, Resources.DatePeriodEnd, false, "");
+                _dateEnd = AddDateControl(dateBeginGroup, "EndDate", "", false, true, true, CommonResources.DatePeriodEnd, false, "");
                 _dateEnd.EditValue = _dataView.EndDate;
                 AddSpecialDateButton(dateBeginGroup, _dateBegin, _dateEnd);
 
@@ -511,7 +512,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
                 if (_dataView._isDeletedDocJournal)
                 {
                     var delDateGroup = AddHorizontalLayoutGroup(null, LayoutGroupView.Group, "", 4);
-                    _delDateBegin = AddDateControl(delDateGroup, "DelStartDate", Resources.RemovalDatePeriod, false, false, true, "", false, "");
+                    _delDateBegin = AddDateControl(delDateGroup, "DelStartDate", CommonResources.RemovalDatePeriod, false, false, true, "", false, "");
                     _delDateBegin.EditValue = _dataView.DelStartDate;
                     _delDateEnd = AddDateControl(delDateGroup, "DelEndDate", "", false, false, true, "", false, "");
                     _delDateEnd.EditValue = _dataView.DelEndDate;
@@ -527,7 +528,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
                     {
                         // The type list is limited to the base document types, when they were
                         // given.
-                        _docTypes = AddMultiSelectDropDownControl("DocType", Resources.TypeWord, new DocumentType(dataView._baseDocTypes, true), false);
+                        _docTypes = AddMultiSelectDropDownControl("DocType", CommonResources.TypeWord, new DocumentType(dataView._baseDocTypes, true), false);
                         _docTypes.SelectedString = _dataView.DocType;
                     }
 
@@ -537,19 +538,19 @@ namespace QuataVik.SME.Trade.UI.DropDown
                         // the ECR branch instead of reading _currCode.
                         if (!_dataView._isECRCheckDocuments && !_dataView._isPurchaseOrderDocs && !_dataView._isReconciliationStatementDoc)
                         {
-                            _currCode = AddDropDownControl("CurrCode", Resources.Curr, new Currency(true), false, false, true);
+                            _currCode = AddDropDownControl("CurrCode", CommonResources.Curr, new Currency(true), false, false, true);
                             _currCode.Code = _dataView.CurrCode;
                         }
                         if (_dataView._isCashDocsDataView)
                         {
-                            AddDropDownControl("CashCode", Resources.Cash, new Cashes(), false, false, true).Code = _dataView.CashCode;
+                            AddDropDownControl("CashCode", CommonResources.Cash, new Cashes(), false, false, true).Code = _dataView.CashCode;
                         }
 
-                        _partnerCode = AddDropDownControl("PartnerCode", Resources.Partner, new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption), false, false, true);
+                        _partnerCode = AddDropDownControl("PartnerCode", CommonResources.Partner, new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption), false, false, true);
                         _partnerCode.Code = _dataView.PartnerCode;
                         if (_dataView._isWithGoodsFilter)
                         {
-                            _goodCode = AddDropDownControl("GoodCode", Resources.ProductsAndServices, new GoodsFilter(isShowAll: true), false, false, true);
+                            _goodCode = AddDropDownControl("GoodCode", CommonResources.ProductsAndServices, new GoodsFilter(isShowAll: true), false, false, true);
                             _goodCode.Code = _dataView.GoodCode;
                         }
 
@@ -558,16 +559,16 @@ namespace QuataVik.SME.Trade.UI.DropDown
                             // For ECR checks, storage and the ECR cash desk are filtered. The cash
                             // desk control is not kept in a field, so ApplyParams does not read it
                             // back.
-                            _storageCode = AddDropDownControl("StorageCode", Resources.Storage, new Storages(null, true), false, false, true);
+                            _storageCode = AddDropDownControl("StorageCode", CommonResources.Storage, new Storages(null, true), false, false, true);
                             _storageCode.Code = _dataView.StorageCode;
-                            AddDropDownControl("CashCode", Resources.Cash + " (" + Resources.ECR + ")", new Cashes(false, true), false, false, true).Code = _dataView.CashCode;
+                            AddDropDownControl("CashCode", CommonResources.Cash + " (" + CommonResources.ECR + ")", new Cashes(false, true), false, false, true).Code = _dataView.CashCode;
                         }
 
                         if (!_dataView._isPurchaseOrderDocs && !_dataView._isSentInvoicesForPayment
                                                         && !_dataView._isReconciliationStatementDoc
                                                         && _dataView._reportType != ReportTypesSE.IBCorrespondent)
                         {
-                            _emplCode = AddDropDownControl("EmplCode", Resources.Employee, new Employees(), false, false, true);
+                            _emplCode = AddDropDownControl("EmplCode", CommonResources.Employee, new Employees(), false, false, true);
                             _emplCode.Code = _dataView.EmplCode;
                         }
 
@@ -575,12 +576,12 @@ namespace QuataVik.SME.Trade.UI.DropDown
                         // ApplyParams.
                         if (_dataView._isECRCheckDocuments)
                         {
-                            AddBooleanControl("ShowPayments", Resources.ShowPayments, true);
-                            AddBooleanControl("ShowOutSummsAsNegatives", Resources.ShowOutSumNegative, true);
+                            AddBooleanControl("ShowPayments", CommonResources.ShowPayments, true);
+                            AddBooleanControl("ShowOutSummsAsNegatives", CommonResources.ShowOutSumNegative, true);
                         }
                         else if (_dataView._isTaxInvoicesDocument)
                         {
-                            AddBooleanControl("ShowOutSummsAsNegatives", Resources.ShowOutSumNegative, true);
+                            AddBooleanControl("ShowOutSummsAsNegatives", CommonResources.ShowOutSumNegative, true);
                         }
                     }
 
@@ -588,7 +589,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
                                                         && !_dataView._isReconciliationStatementDoc
                                                         && _dataView._reportType != ReportTypesSE.IBCorrespondent)
                     {
-                        _docStates = AddDropDownControl("DocState", Resources.State, new DocumentState(), false, false, true);
+                        _docStates = AddDropDownControl("DocState", CommonResources.State, new DocumentState(), false, false, true);
                         // A null DocState falls back to the draft-or-processed state.
                         _docStates.Code = _dataView.DocState ?? DocumentStateSE.DraftOrProcessed.ValueUI;
                     }
@@ -596,7 +597,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
 
                 if (!_dataView._isReceivedTaxInvoices && _dataView._reportType != ReportTypesSE.IBCorrespondent)
                 {
-                    _docOwner = AddDropDownControl("DocOwner", Resources.DocOwner, new UsersFilter(), false, false, true, false, 50);
+                    _docOwner = AddDropDownControl("DocOwner", CommonResources.DocOwner, new UsersFilter(), false, false, true, false, 50);
                     // When the user may see other owners' documents, an empty owner means all
                     // owners. Otherwise the filter is forced to the current user.
                     if (Settings.LoginService.IsAdmin || !Settings.ParametersService.DenyAccessToOtherOwnerDocs())

@@ -38,11 +38,11 @@ namespace QuataVik.SME.Trade.UI.DropDown
         /// <summary>
         /// По умолчанию доступна опция Новый, но если редактировать Employees нельзя, то новый запись тоже нельзя создавать из выпадающего списка
         /// </summary>
-        public override bool AddNewSupported => HostingEnvironment.UserAccessService.GetDirectoryPermission((short)DirectoryTypeSE.Employee).AllowAdd;
+        public override bool AddNewSupported => Core.UI.Settings.UserAccessService.GetDirectoryPermission((short)DirectoryTypeSE.Employee).AllowAdd;
         /// <summary>
         /// По умолчанию доступна опция Редактировать, но если редактировать не можно, то опция изменить записьь будет недоступна
         /// </summary>
-        public override bool EditSupported => HostingEnvironment.UserAccessService.GetDirectoryPermission((short)DirectoryTypeSE.Employee).AllowEdit;
+        public override bool EditSupported => Core.UI.Settings.UserAccessService.GetDirectoryPermission((short)DirectoryTypeSE.Employee).AllowEdit;
 
         /// <summary>
         /// Data is fetched again whenever the list is opened.
@@ -85,13 +85,13 @@ namespace QuataVik.SME.Trade.UI.DropDown
         private bool AddOrEdit(ref string value, ref string comment, bool isNew, Window owner, double top, double left)
         {
             bool Result = false;
-            EmployeeDocumentWindow screen = isNew ? (EmployeeDocumentWindow)HostingEnvironment.DirectoryService.CreatePOWindow((short)DirectoryTypeSE.Employee) :
-                (EmployeeDocumentWindow)HostingEnvironment.DirectoryService.CreatePOWindow(HostingEnvironment.DirectoryService.Load((short)DirectoryTypeSE.Employee, value, false));
+            EmployeeDocumentWindow screen = isNew ? (EmployeeDocumentWindow)Core.UI.Settings.DirectoryService.CreatePOWindow((short)DirectoryTypeSE.Employee) :
+                (EmployeeDocumentWindow)Core.UI.Settings.DirectoryService.CreatePOWindow(Core.UI.Settings.DirectoryService.Load((short)DirectoryTypeSE.Employee, value, false));
 
             screen.Owner = owner;
             screen.Top = top;
             screen.Left = left;
-            if (screen.ShowDialog(isNew ? QuataVik.SME.Core.UI.Enums.WindowViewMode.Add : QuataVik.SME.Core.UI.Enums.WindowViewMode.Edit) == true)
+            if (screen.ShowDialog(isNew ? QuataVik.SME.Core.UI.Enums.WindowViewMode.NewCreate : QuataVik.SME.Core.UI.Enums.WindowViewMode.Edit) == true)
             {
                 // Clearing this flag forces a reload, so the added or edited employee appears the
                 // next time the list opens.

@@ -33,9 +33,9 @@ namespace QuataVik.SME.Trade.UI.DropDown
                 Columns["Quantity"].Visible = false;
             // The substitute group column is hidden when substitute items are turned off in the
             // parameters.
-            if (!HostingEnvironment.ParametersService.EnableSubstituteItems())
+            if (!Core.UI.Settings.ParametersService.EnableSubstituteItems())
                 Columns["SubstituteItemsGroup"].Visible = false;
-            if (!HostingEnvironment.ParametersService.ShowBarCodeInAvailList())
+            if (!Core.UI.Settings.ParametersService.ShowBarCodeInAvailList())
                 Columns["BarCode"].Visible = false;
 
             // The filtered search view also hides item type and substitute group, even if

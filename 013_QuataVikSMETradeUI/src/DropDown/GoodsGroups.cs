@@ -136,8 +136,8 @@ namespace QuataVik.SME.Trade.UI.DropDown
         {
             var isDataModified = false;
             var window = isNew ?
-                (MTGroupDialogWindow)Settings.DirectoryService.CreateDialogWindow((short)DirectoryTypeSE.MTGroup, DialogWindowMode.New) :
-                (MTGroupDialogWindow)Settings.DirectoryService.CreateDialogWindow(Settings.DirectoryService.Load((short)DirectoryTypeSE.MTGroup, value, false), DialogWindowMode.Edit);
+                (MTGroupDialogWindow)Settings.DirectoryService.CreateDialogWindow((short)DirectoryTypeSE.MTGroup, DialogWindowMode.NewMode) :
+                (MTGroupDialogWindow)Settings.DirectoryService.CreateDialogWindow(Settings.DirectoryService.Load((short)DirectoryTypeSE.MTGroup, value, false), DialogWindowMode.EditMode);
             window.Owner = owner;
             window.Top = top;
             window.Left = left;

@@ -77,7 +77,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
         {
             get
             {
-                var goodDirectoryPermission = Common.Settings.UserAccessService.
+                var goodDirectoryPermission = Core.UI.Settings.UserAccessService.
                     GetDirectoryPermission(DirectoryTypeSE.Goods.Value);
                 return goodDirectoryPermission.AllowAdd;
             }
@@ -87,7 +87,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
         {
             get
             {
-                var goodDirectoryPermission = Common.Settings.UserAccessService.
+                var goodDirectoryPermission = Core.UI.Settings.UserAccessService.
                     GetDirectoryPermission(DirectoryTypeSE.Goods.Value);
                 return goodDirectoryPermission.AllowEdit;
             }
@@ -161,7 +161,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
             var isDataModified = false;
             if (isNew)
             {
-                if (Common.Settings.ParametersService.GoodAddSimpleMode())
+                if (Core.UI.Settings.ParametersService.GoodAddSimpleMode())
                 {
                     var goodDocumentSimple = new GoodDocumentSimpleWindow
                     {
@@ -201,8 +201,8 @@ namespace QuataVik.SME.Trade.UI.DropDown
             else
             {
                 // Loads the good by the current value; the cast assumes Load returns a Good.
-                var good = Common.Settings.DirectoryService.Load(DirectoryTypeSE.Goods.Value, value, false);
-                if (Common.Settings.ParametersService.GoodAddSimpleMode())
+                var good = Core.UI.Settings.DirectoryService.Load(DirectoryTypeSE.Goods.Value, value, false);
+                if (Core.UI.Settings.ParametersService.GoodAddSimpleMode())
                 {
                     var goodDocumentSimple = new GoodDocumentSimpleWindow((Good)good)
                     {

@@ -4,6 +4,7 @@ using QuataVik.SME.Common.Extensions;
 using System;
 using QuataVik.SME.Trade.UI.DataViewDataProvider.Offline;
 using QuataVik.SME.Client.Data;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDown;
 public class LocalDBDocuments : DropDownView<LocalDBDocumentsDataProvider.DataRow, LocalDBDocumentsDataProvider.Param>
@@ -28,21 +29,21 @@ public class LocalDBDocuments : DropDownView<LocalDBDocumentsDataProvider.DataRo
 
     private void ConfigureColumns()
     {
-        Columns.Add(nameof(DocumentsDataRow.DocDate), Common.Resources.DateWord);
+        Columns.Add(nameof(DocumentsDataRow.DocDate), CommonResources.DateWord);
         // LastModifyDate is shown only as a time, next to the separate date column.
-        Columns.Add(nameof(DocumentsDataRow.LastModifyDate), Common.Resources.Time).Format = "H:mm:ss";
-        Columns.Add(nameof(DocumentsDataRow.DocNum), Common.Resources.DocNumber);
-        Columns.Add("ECRCheckNum", Common.Resources.ECRCheckNum);
-        Columns.Add(nameof(DocumentsDataRow.DocTypeName), Common.Resources.TypeWord);
-        Columns.Add(nameof(DocumentsDataRow.Summ), Common.Resources.Summa).Format =
+        Columns.Add(nameof(DocumentsDataRow.LastModifyDate), CommonResources.Time).Format = "H:mm:ss";
+        Columns.Add(nameof(DocumentsDataRow.DocNum), CommonResources.DocNumber);
+        Columns.Add("ECRCheckNum", CommonResources.ECRCheckNum);
+        Columns.Add(nameof(DocumentsDataRow.DocTypeName), CommonResources.TypeWord);
+        Columns.Add(nameof(DocumentsDataRow.Summ), CommonResources.Summa).Format =
             DecimalExtension.GetCurrencyFormat(16, 2);
-        Columns.Add("Cashdesk", Common.Resources.Cash);
+        Columns.Add("Cashdesk", CommonResources.Cash);
         Columns.Add(nameof(DocumentsDataRow.CashierShiftNumber), Trade.Common.Resources.CashierShiftNum);
-        Columns.Add(nameof(DocumentsDataRow.DocOwner), Common.Resources.DocOwner);
+        Columns.Add(nameof(DocumentsDataRow.DocOwner), CommonResources.DocOwner);
     }
 
     public override string Caption =>
-        Common.Resources.OfflineECRChecksJournal
+        CommonResources.OfflineECRChecksJournal
         + " "
         + StartDate.FormatDDMMYY()
         + " - "

@@ -3,6 +3,7 @@ using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Trade.Common;
 using static QuataVik.SME.Trade.UI.DropDownDataProvider.MTBarCodeDataProvider;
 using QuataVik.SME.Trade.UI.DropDownDataProvider;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDown;
 
@@ -58,7 +59,7 @@ public class MTBarCodes : DropDownView<DataRow, Param>
         }
     }
 
-    public override string Caption => Resources.BarCodes;
+    public override string Caption => CommonResources.BarCodes;
 
     public override string HelpId
     {

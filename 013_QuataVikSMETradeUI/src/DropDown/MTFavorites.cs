@@ -9,6 +9,7 @@ using QuataVik.SME.Trade.UI.Directories;
 using System;
 using System.Text.Json;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDown;
 
@@ -40,16 +41,16 @@ public class MTFavorites : DropDownView<MTFavoritesDataProvider.DataRow, MTFavor
         _date = date;
         _vatType = vatType;
         _currCode = currCode;
-        Columns.Add("MTCode", Resources.Code);
-        Columns.Add("Caption", Resources.Name);
+        Columns.Add("MTCode", CommonResources.Code);
+        Columns.Add("Caption", CommonResources.Name);
         // Group rows have no unit, so the unit columns are added only when groups are not the only
         // content.
         if (!onlyGroups)
         {
-            Columns.Add("UnitCode", Resources.Unit);
-            Columns.Add("UnitBrief", Resources.Brief);
+            Columns.Add("UnitCode", CommonResources.Unit);
+            Columns.Add("UnitBrief", CommonResources.Brief);
         }
-        Columns.Add("HotKey", Resources.HotKey);
+        Columns.Add("HotKey", CommonResources.HotKey);
         Columns.Add("OrderNum", Resources.RowNumber).Visible = false;
 
         // FavType is added only when the list mixes groups and items, since there is something to
@@ -61,8 +62,8 @@ public class MTFavorites : DropDownView<MTFavoritesDataProvider.DataRow, MTFavor
 
         if (onlyMaterials)
         {
-            Columns.Add("GroupCode", Resources.Group);
-            Columns.Add("GroupCaption", Resources.Name);
+            Columns.Add("GroupCode", CommonResources.Group);
+            Columns.Add("GroupCaption", CommonResources.Name);
         }
     }
 
@@ -142,8 +143,8 @@ public class MTFavorites : DropDownView<MTFavoritesDataProvider.DataRow, MTFavor
             // row. An item is loaded by the current value string instead, so group edit needs
             // selectedRow to be non-null.
             var window = isNew
-                ? (MTFavoritesGroupDialogWindow)DirectoryService.CreateDialogWindow((short)DirectoryTypeSE.MTFavoritesGroup, DialogWindowMode.AddNew)
-                : (MTFavoritesGroupDialogWindow)DirectoryService.CreateDialogWindow(DirectoryService.Load((short)DirectoryTypeSE.MTFavoritesGroup, JsonSerializer.Serialize(new MTFavoritesDataProvider.DataRow.MTFavoritesRowKey { UserID = _userId, MTID = selectedRow.MTID }), false), DialogWindowMode.Edit);
+                ? (MTFavoritesGroupDialogWindow)DirectoryService.CreateDialogWindow((short)DirectoryTypeSE.MTFavoritesGroup, DialogWindowMode.NewMode)
+                : (MTFavoritesGroupDialogWindow)DirectoryService.CreateDialogWindow(DirectoryService.Load((short)DirectoryTypeSE.MTFavoritesGroup, JsonSerializer.Serialize(new MTFavoritesDataProvider.DataRow.MTFavoritesRowKey { UserID = _userId, MTID = selectedRow.MTID }), false), DialogWindowMode.EditMode);
 
             window.Owner = owner;
             window.Top = top;
@@ -163,8 +164,8 @@ public class MTFavorites : DropDownView<MTFavoritesDataProvider.DataRow, MTFavor
         else
         {
             var window = isNew
-                ? (MTFavoriteMaterialDialogWindow)DirectoryService.CreateDialogWindow((short)DirectoryTypeSE.MTFavoriteMaterial, DialogWindowMode.AddNew)
-                : (MTFavoriteMaterialDialogWindow)DirectoryService.CreateDialogWindow(DirectoryService.Load((short)DirectoryTypeSE.MTFavoriteMaterial, value, false), DialogWindowMode.Edit);
+                ? (MTFavoriteMaterialDialogWindow)DirectoryService.CreateDialogWindow((short)DirectoryTypeSE.MTFavoriteMaterial, DialogWindowMode.NewMode)
+                : (MTFavoriteMaterialDialogWindow)DirectoryService.CreateDialogWindow(DirectoryService.Load((short)DirectoryTypeSE.MTFavoriteMaterial, value, false), DialogWindowMode.EditMode);
 
             window.Owner = owner;
             window.Top = top;

@@ -2,6 +2,7 @@ using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
 using static QuataVik.SME.Trade.UI.DropDownDataProvider.OrganizationsDataProvider;
 using QuataVik.SME.Trade.UI.DropDownDataProvider;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDown;
 
@@ -31,7 +32,7 @@ public class Organizations : DropDownView<DataRow, Param>
     /// <summary>
     /// The caption uses the partners resource, not an organizations one.
     /// </summary>
-    public override string Caption => Common.Resources.Partners;
+    public override string Caption => CommonResources.Partners;
 
     protected override void ApplyParametersToDataProvider()
     {

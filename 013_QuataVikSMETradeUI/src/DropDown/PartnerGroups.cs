@@ -2,6 +2,7 @@ using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Trade.Common;
 using static QuataVik.SME.Trade.UI.DropDownDataProvider.PartnerGroupDataProvider;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDown;
 
@@ -20,24 +21,24 @@ public class PartnerGroups : DropDownView<DataRow, Param>
 
         if (filteredSearch)
         {
-            Columns.Add("Code", Resources.Code);
-            Columns.Add("Caption", Resources.Name);
+            Columns.Add("Code", CommonResources.Code);
+            Columns.Add("Caption", CommonResources.Name);
         }
         else
         {
             if (showAsTree)
-                Columns.Add("CodeForTree", Resources.Code);
+                Columns.Add("CodeForTree", CommonResources.Code);
             else
-                Columns.Add("Code", Resources.Code);
-            Columns.Add("Caption", Resources.Name);
-            Columns.Add("Parent", Resources.Parent);
+                Columns.Add("Code", CommonResources.Code);
+            Columns.Add("Caption", CommonResources.Name);
+            Columns.Add("Parent", CommonResources.Parent);
             Columns.Add("Path");
             Columns["Path"].Visible = false;
             Columns.AddSorting("Path", false);
         }
     }
 
-    public override string Caption => Resources.PartnersGroups;
+    public override string Caption => CommonResources.PartnersGroups;
 
     public override string Name => "PartnerGroup";
 

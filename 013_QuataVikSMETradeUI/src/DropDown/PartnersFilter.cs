@@ -18,6 +18,8 @@ using QuataVik.SME.Trade.UI.DropDownDataProvider;
 using DevExpress.Xpf.Core;
 using static QuataVik.SME.Trade.UI.DropDownDataProvider.PartnersFilterDataProvider;
 using QuataVik.SME.Core.UI.Enums;
+using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDown
 {
@@ -80,63 +82,63 @@ namespace QuataVik.SME.Trade.UI.DropDown
       // Column order follows the mode: only TINCode puts the tax code ahead of the partner code,
       // and every mode shows the partner code.
       if (_showColumnsModeType == ShowPartnersModeType.TINCode)
-        Columns.Add(_ => _.TaxCode, Common.Resources.OptionsTaxCode);
-      Columns.Add(_ => _.PartCode, Common.Resources.Code);
+        Columns.Add(_ => _.TaxCode, CommonResources.OptionsTaxCode);
+      Columns.Add(_ => _.PartCode, CommonResources.Code);
       // The settlement-account mode returns early, so it gets neither the B2B status column nor
       // the red conditional formatting added at the end.
       if (_showColumnsModeType == ShowPartnersModeType.CodeSettlAccCaptionAim)
       {
         //Расширенный список с указанными ниже колонками
-        Columns.Add(_ => _.SettlAcc, Common.Resources.SettlementAccount);
-        Columns.Add(_ => _.Caption, Common.Resources.Name);
-        Columns.Add(_ => _.TaxCode, Common.Resources.OptionsTaxCode);
-        Columns.Add(_ => _.MainAIM, Common.Resources.PaymentMainAim);
+        Columns.Add(_ => _.SettlAcc, CommonResources.SettlementAccount);
+        Columns.Add(_ => _.Caption, CommonResources.Name);
+        Columns.Add(_ => _.TaxCode, CommonResources.OptionsTaxCode);
+        Columns.Add(_ => _.MainAIM, CommonResources.PaymentMainAim);
         return;
       }
       else
       {
-        Columns.Add(_ => _.Caption, Common.Resources.Name);
+        Columns.Add(_ => _.Caption, CommonResources.Name);
         // TINCode already added the tax code first, and FindBuyerPOS adds it after phone and
         // email, so both are skipped here to avoid a duplicate column.
         if (_showColumnsModeType != ShowPartnersModeType.TINCode && _showColumnsModeType != ShowPartnersModeType.FindBuyerPOS)
         {
-          Columns.Add(_ => _.TaxCode, Common.Resources.OptionsTaxCode);
+          Columns.Add(_ => _.TaxCode, CommonResources.OptionsTaxCode);
         }
         if (_showColumnsModeType == ShowPartnersModeType.FindBuyerPOS)
         {
-          Columns.Add(_ => _.Phone, Common.Resources.PhoneNumber);
-          Columns.Add(_ => _.Email, Common.Resources.Email);
-          Columns.Add(_ => _.TaxCode, Common.Resources.OptionsTaxCode);
-          Columns.Add(_ => _.FullCaption, Common.Resources.FullCaption);
+          Columns.Add(_ => _.Phone, CommonResources.PhoneNumber);
+          Columns.Add(_ => _.Email, CommonResources.Email);
+          Columns.Add(_ => _.TaxCode, CommonResources.OptionsTaxCode);
+          Columns.Add(_ => _.FullCaption, CommonResources.FullCaption);
         }
         // The B2B status column is needed by the conditional formatting expression, which compares
         // against this column's text.
-        Columns.Add(_ => _.B2BStatusName, Common.Resources.Partnerb2bStatus);
+        Columns.Add(_ => _.B2BStatusName, CommonResources.Partnerb2bStatus);
         if (_showColumnsModeType == ShowPartnersModeType.AllColumns)
         {
           // расширение списка, когда всем колонкам заданы параметры конфигурации
-          Columns.Add(_ => _.Type, Common.Resources.Group);
-          Columns.Add(_ => _.SettlAcc, Common.Resources.SettlementAccount);
-          Columns.Add(_ => _.Supplier, Common.Resources.Supplier);
-          Columns.Add(_ => _.Customer, Common.Resources.Buyer);
-          Columns.Add(_ => _.Address, Common.Resources.LegalAddresses);
-          Columns.Add(_ => _.BusinessAddress, Common.Resources.BusinessAddresses);
-          Columns.Add(_ => _.ManagerFIO, Common.Resources.ManagerFIO);
-          Columns.Add(_ => _.ManagerPost, Common.Resources.ManagerPost);
-          Columns.Add(_ => _.ChiefaccFIO, Common.Resources.ChAccFIO);
-          Columns.Add(_ => _.ChiefaccPost, Common.Resources.AccountantPost);
-          Columns.Add(_ => _.MainAIM, Common.Resources.PaymentMainAim);
-          Columns.Add(_ => _.Phone, Common.Resources.PhoneNumber);
-          Columns.Add(_ => _.Email, Common.Resources.Email);
+          Columns.Add(_ => _.Type, CommonResources.Group);
+          Columns.Add(_ => _.SettlAcc, CommonResources.SettlementAccount);
+          Columns.Add(_ => _.Supplier, CommonResources.Supplier);
+          Columns.Add(_ => _.Customer, CommonResources.Buyer);
+          Columns.Add(_ => _.Address, CommonResources.LegalAddresses);
+          Columns.Add(_ => _.BusinessAddress, CommonResources.BusinessAddresses);
+          Columns.Add(_ => _.ManagerFIO, CommonResources.ManagerFIO);
+          Columns.Add(_ => _.ManagerPost, CommonResources.ManagerPost);
+          Columns.Add(_ => _.ChiefaccFIO, CommonResources.ChAccFIO);
+          Columns.Add(_ => _.ChiefaccPost, CommonResources.AccountantPost);
+          Columns.Add(_ => _.MainAIM, CommonResources.PaymentMainAim);
+          Columns.Add(_ => _.Phone, CommonResources.PhoneNumber);
+          Columns.Add(_ => _.Email, CommonResources.Email);
           Columns.Add(_ => _.PartStateRegister, Trade.Common.Resources.PartStateRegister);
-          Columns.Add(_ => _.Passport, Common.Resources.PassportNum);
-          Columns.Add(_ => _.FullCaption, Common.Resources.FullCaption);
+          Columns.Add(_ => _.Passport, CommonResources.PassportNum);
+          Columns.Add(_ => _.FullCaption, CommonResources.FullCaption);
         }
         // FullCaption is added for CodeCaption and AllColumns only, never for TINCode.
         if (_showColumnsModeType == ShowPartnersModeType.CodeCaption)
         {
           // добавление поля доп.расширения списка, когда требуется отображение полного названия организации
-          Columns.Add(_ => _.FullCaption, Common.Resources.FullCaption);
+          Columns.Add(_ => _.FullCaption, CommonResources.FullCaption);
         }
       }
       AddPartnersConditionalFormatting();
@@ -149,10 +151,10 @@ namespace QuataVik.SME.Trade.UI.DropDown
         // When both flags are set or both are clear, the list covers all partners, so the general
         // caption is used.
         if (IsFilterBySuppliers && !IsFilterByCustomers)      // Поставщик
-          return Common.Resources.Suppliers;
+          return CommonResources.Suppliers;
         if (IsFilterByCustomers && !IsFilterBySuppliers)     // Покупатель
           return Trade.Common.Resources.Customers;
-        return Common.Resources.Partners;                     // Партнер
+        return CommonResources.Partners;                     // Партнер
       }
     }
 
@@ -243,7 +245,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
       wnd.Top = top;
       wnd.Left = left;
       // A null dialog result counts as cancel.
-      if (wnd.ShowDialog(isNew ? WindowViewMode.Creating : WindowViewMode.Editing) ?? false)
+      if (wnd.ShowDialog(isNew ? WindowViewMode.NewCreate : WindowViewMode.Edit) ?? false)
       {
         // Clearing this flag makes the list reload on its next use, so a new or renamed partner
         // appears.

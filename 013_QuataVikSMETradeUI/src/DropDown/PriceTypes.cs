@@ -5,6 +5,7 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common.Parameters;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDown
 {
@@ -28,7 +29,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
 
     #region Overridden Members
 
-    public override string Caption => Common.Resources.PriceListTypes;
+    public override string Caption => CommonResources.PriceListTypes;
 
     protected override void ApplyParametersToDataProvider()
     {

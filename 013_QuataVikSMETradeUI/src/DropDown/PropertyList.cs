@@ -88,7 +88,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
       PropertyListDialogWindow wnd;
       if (isNew)
       {
-        wnd = (PropertyListDialogWindow)Settings.DirectoryService.CreateDialogWindow(DirectoryTypeSE.PropertyList, DialogWindowMode.New);
+        wnd = (PropertyListDialogWindow)Settings.DirectoryService.CreateDialogWindow(DirectoryTypeSE.PropertyList, DialogWindowMode.NewMode);
         wnd.Directory.DestCode = DestCode;
       }
       else
@@ -102,7 +102,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
         };
         wnd = (PropertyListDialogWindow)Settings.DirectoryService.CreateDialogWindow(
           Settings.DirectoryService.Load(DirectoryTypeSE.PropertyList, JsonSerializer.Serialize(key),
-            false), DialogWindowMode.Edit);
+            false), DialogWindowMode.EditMode);
       }
       // The dialog is marked as filtered whenever the list is bound to a property.
       wnd.IsFilteredProperty = !string.IsNullOrWhiteSpace(DestCode);

@@ -13,6 +13,7 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.Directories;
 using QuataVik.SME.Trade.UI.DropDownDataProvider;
 using QuataVik.SME.Client.Data;
+using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
 
 namespace QuataVik.SME.Trade.UI.DropDown
 {
@@ -88,8 +89,8 @@ namespace QuataVik.SME.Trade.UI.DropDown
             // The cast assumes the directory service makes a SubstituteItemsGroupsDialogWindow for
             // this directory type; any other type throws InvalidCastException.
             var window = isNew
-                ? (SubstituteItemsGroupsDialogWindow)DirectoryService.CreateDialogWindow(DirectoryTypeSE.SubstituteItemsGroups, DialogWindowMode.Add)
-                : (SubstituteItemsGroupsDialogWindow)DirectoryService.CreateDialogWindow(DirectoryService.Load(DirectoryTypeSE.SubstituteItemsGroups, value, false), DialogWindowMode.Edit);
+                ? (SubstituteItemsGroupsDialogWindow)DirectoryService.CreateDialogWindow(DirectoryTypeSE.SubstituteItemsGroups, DialogWindowMode.NewMode)
+                : (SubstituteItemsGroupsDialogWindow)DirectoryService.CreateDialogWindow(DirectoryService.Load(DirectoryTypeSE.SubstituteItemsGroups, value, false), DialogWindowMode.EditMode);
 
             window.Owner = owner;
             window.Top = top;

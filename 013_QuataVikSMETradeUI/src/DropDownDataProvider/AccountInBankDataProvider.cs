@@ -60,7 +60,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
                             },
                             new Column()
                             {
-                                Name = "IsDefault", Caption = QuataVik.SME.Common.Resources.Default, Source = "IsDefault", Type = SupportedType.Bool
+                                Name = "IsDefault", Caption = QuataVik.SME.Common.Resources.Default, Source = "IsDefault", Type = SupportedType.Boolean
                             }
                         }
             };

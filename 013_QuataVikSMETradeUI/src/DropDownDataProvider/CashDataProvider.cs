@@ -61,11 +61,11 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
                             },
                             new Column()
                             {
-                                Name = "IsDefault", Caption = QuataVik.SME.Common.Resources.Default, Source = "IsDefault", Type = SupportedType.Bool
+                                Name = "IsDefault", Caption = QuataVik.SME.Common.Resources.Default, Source = "IsDefault", Type = SupportedType.Boolean
                             },
                             new Column()
                             {
-                                Name = "IsECR", Caption = QuataVik.SME.Common.Resources.ECR, Source = "IsECR", Type = SupportedType.Bool
+                                Name = "IsECR", Caption = QuataVik.SME.Common.Resources.ECR, Source = "IsECR", Type = SupportedType.Boolean
                             },
                             new Column()
                             {
@@ -88,12 +88,12 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
             // offline mode wins over asking the server.
             if (param.WithoutCheckAccess)
                 FillWithoutCheckAccess(result);
-            else if (Settings.IsOffline)
+            else if (Core.UI.Settings.IsOffline)
             {
                 // Offline, only the default cash desk is offered. GetItem can return null, in
                 // which case reading its fields throws, unlike the online branch, which checks for
                 // null.
-                var item = TradeSettings.TradeCacheService.Cash.GetItem(Settings.ParametersService.DefaultCash());
+                var item = TradeSettings.TradeCacheService.Cash.GetItem(Core.UI.Settings.ParametersService.DefaultCash());
                 var dataRow = new DataRow(item.Code, item.Caption, item.IsDefault, item.NextNumIn, item.NextNumOut, item.NextMTBillNum, item.NextMTBillReturnNum,
                     item.NextCashierShiftNum, item.IsECR, item.CashSummLimitType, item.TS);
                 result.Rows.Add(dataRow);

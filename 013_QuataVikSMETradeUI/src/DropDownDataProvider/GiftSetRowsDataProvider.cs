@@ -122,7 +122,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
                 {
                     Name = "Quantity",
                     Caption = SME.Common.Resources.Quantity,
-                    Type = SupportedType.Numeric,
+                    Type = SupportedType.Decimal,
                     Source = "Quantity",
                     Format = DecimalExtension.GetCurrencyFormat(16, 3)
                 },
@@ -131,7 +131,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
                     Name = "Summ",
                     Caption = SME.Common.Resources.Price,
                     Source = "Summ",
-                    Type = SupportedType.Numeric,
+                    Type = SupportedType.Decimal,
                     Format = DecimalExtension.GetCurrencyFormat(16, 2)
                 },
             };

@@ -93,7 +93,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
                     cacheResult = cacheResult.Where(p => param.Group == p.GroupCode || p.GroupRow.Path.StartsWith(groupRow.Path.Trim() + "!"));
                 }
                 // Определим список товароврассчитанные на показ в прайс-листах
-                if (param.IsShowOnlyInPriceList && Settings.ParametersService.ShowMTInclInPrList())
+                if (param.IsShowOnlyInPriceList && Core.UI.Settings.ParametersService.ShowMTInclInPrList())
                     cacheResult = cacheResult.Where(p => param.IsShowOnlyInPriceList == p.ShowInPriceList);
                 // Определим итоговый рассчитанный список по фильтру, введенному пользователем
                 if (!string.IsNullOrWhiteSpace(param.LikeName))
@@ -166,7 +166,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
                                 // When the global parameter hides price-list inclusion, asking for
                                 // price-list-only goods returns no partner goods at all, whereas
                                 // the unfiltered branch ignores the request in that case.
-                                if (!param.IsShowOnlyInPriceList || (Settings.ParametersService.ShowMTInclInPrList() && material.ShowInPriceList))
+                                if (!param.IsShowOnlyInPriceList || (Core.UI.Settings.ParametersService.ShowMTInclInPrList() && material.ShowInPriceList))
                                 {
                                     if (string.IsNullOrWhiteSpace(param.LikeName) || material.Caption.Contains(param.LikeName.Trim(), StringComparison.CurrentCultureIgnoreCase))
                                     {

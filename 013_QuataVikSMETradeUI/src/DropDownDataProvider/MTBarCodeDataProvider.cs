@@ -58,7 +58,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
                     Name = "MTShowInPriceList",
                     Caption = QuataVik.SME.Common.Resources.Name,
                     Source = "MTShowInPriceList",
-                     Type = SupportedType.Bool
+                     Type = SupportedType.Boolean
                 },
                 new Column
                 {
@@ -77,7 +77,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
                     Name = "IsWeight",
                     Caption = Resources.WeightItem,
                     Source = "IsWeight",
-                     Type = SupportedType.Bool
+                     Type = SupportedType.Boolean
                 },
                 new Column
                 {

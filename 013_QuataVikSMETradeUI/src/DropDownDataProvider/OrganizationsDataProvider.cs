@@ -47,7 +47,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 			var result = new DataProviderResult<DataRow>();
 			result.Rows = new List<DataRow>();
 			// The registry client is disposed when the block ends, so every call opens a new one.
-			using (var filter = Settings.B2BClient)
+			using (var filter = Core.UI.Settings.B2BClient)
 			{
 				var orgs = filter.BusinessUnits.GetOrganizations(new OrganizationRequest
 				{

@@ -29,7 +29,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
                 new() { Name = "Caption", Caption = SME.Common.Resources.Name, Source = "Caption" },
                 new() { Name = "CurrCode", Caption = SME.Common.Resources.Curr, Source = "CurrCode" },
                 new() { Name = "Round", Caption = SME.Common.Resources.DegreeOfRound, Source = "Round" },
-                new() { Name = "VAT", Caption = SME.Common.Resources.CostWithInVAT, Source = "VAT", Type = SupportedType.Bool }
+                new() { Name = "VAT", Caption = SME.Common.Resources.CostWithInVAT, Source = "VAT", Type = SupportedType.Boolean }
             };
             schema.Columns = columns;
             return schema;

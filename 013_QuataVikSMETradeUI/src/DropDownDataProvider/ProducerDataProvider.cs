@@ -6,6 +6,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using System.Collections.Generic;
 using System.Linq;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 {
@@ -28,10 +29,10 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
             Schema schema = new()
             {
                 Name = Name,
-                Caption = Common.Resources.Producer,
+                Caption = CommonResources.Producer,
                 Columns = [
-                        new Column { Name="Code", Caption = Common.Resources.Code, Source = "Code" },
-                        new Column {  Name="Caption", Caption = Common.Resources.Name, Source = "Caption" },
+                        new Column { Name="Code", Caption = CommonResources.Code, Source = "Code" },
+                        new Column {  Name="Caption", Caption = CommonResources.Name, Source = "Caption" },
                     ]
             };
             return schema;

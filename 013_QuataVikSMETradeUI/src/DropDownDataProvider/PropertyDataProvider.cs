@@ -3,6 +3,7 @@ using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Models.Data;
 using System.Collections.Generic;
 using System.Linq;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 {
@@ -52,8 +53,8 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
                 Caption = QuataVik.SME.Trade.Common.Resources.Properties,
                 Columns = [
                     new Column { Name="NextProperty", Caption = "NextProperty", Source = "NextProperty" },
-                    new Column { Name="Code", Caption = Common.Resources.Code, Source = "Code" },
-                    new Column {  Name="Caption", Caption = Common.Resources.Name, Source = "Caption" },
+                    new Column { Name="Code", Caption = CommonResources.Code, Source = "Code" },
+                    new Column {  Name="Caption", Caption = CommonResources.Name, Source = "Caption" },
                     ]
             };
             return schema;

@@ -2,6 +2,7 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Models.Data;
 using System.Collections.Generic;
 using System.Linq;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 {
@@ -58,8 +59,8 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
                 Caption = QuataVik.SME.Trade.Common.Resources.PropertiesListsValues,
                 Columns = [
                     new Column { Name="DestCode", Caption = QuataVik.SME.Trade.Common.Resources.AttributeType, Source = "DestCode" },
-                    new Column { Name="Code", Caption = Common.Resources.Code, Source = "Code" },
-                    new Column {  Name="Caption", Caption = Common.Resources.Name, Source = "Caption" },
+                    new Column { Name="Code", Caption = CommonResources.Code, Source = "Code" },
+                    new Column {  Name="Caption", Caption = CommonResources.Name, Source = "Caption" },
                     ]
             };
             return schema;

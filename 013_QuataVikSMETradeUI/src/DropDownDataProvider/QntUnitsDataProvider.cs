@@ -5,6 +5,7 @@ using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using System.Collections.Generic;
 using System.Linq;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 {
@@ -56,11 +57,11 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
             Schema schema = new()
             {
                 Name = Name,
-                Caption = Common.Resources.MeasureUnits,
+                Caption = CommonResources.MeasureUnits,
                 Columns = [
-                        new Column { Name="Code", Caption = Common.Resources.Code, Source = "Code" },
-                        new Column {  Name="Caption", Caption = Common.Resources.Name, Source = "Caption" },
-                        new Column {  Name="Brief", Caption = Common.Resources.Brief, Source = "Brief" },
+                        new Column { Name="Code", Caption = CommonResources.Code, Source = "Code" },
+                        new Column {  Name="Caption", Caption = CommonResources.Name, Source = "Caption" },
+                        new Column {  Name="Brief", Caption = CommonResources.Brief, Source = "Brief" },
                     ]
             };
             return schema;

@@ -4,6 +4,7 @@ using QuataVik.SME.Common.Models.Data;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using System.Collections.Generic;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 {
@@ -24,8 +25,8 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
                 Name = Name,
                 Caption = QuataVik.SME.Trade.Common.Resources.Segments,
                 Columns = [
-                        new Column { Name="Code", Caption = Common.Resources.Code, Source = "Code" },
-                        new Column {  Name="Caption", Caption = Common.Resources.Name, Source = "Caption" },
+                        new Column { Name="Code", Caption = CommonResources.Code, Source = "Code" },
+                        new Column {  Name="Caption", Caption = CommonResources.Name, Source = "Caption" },
                     ]
             };
             return schema;

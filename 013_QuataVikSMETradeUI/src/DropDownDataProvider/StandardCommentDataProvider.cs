@@ -5,6 +5,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using System.Collections.Generic;
 using System.Linq;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 {
@@ -26,10 +27,10 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
             Schema schema = new()
             {
                 Name = Name,
-                Caption = Common.Resources.StandartComment,
+                Caption = CommonResources.StandartComment,
                 Columns = [
-                        new Column { Name="Code", Caption = Common.Resources.Code, Source = "Code" },
-                        new Column {  Name="Caption", Caption = Common.Resources.Name, Source = "Caption" },
+                        new Column { Name="Code", Caption = CommonResources.Code, Source = "Code" },
+                        new Column {  Name="Caption", Caption = CommonResources.Name, Source = "Caption" },
                     ]
             };
             return schema;

@@ -147,7 +147,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                         {
                             mtBillToPrint.MTBillDoc = mtBill;
                         }
-                        TradeSettings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(mtBillToPrint, PrintMode.DirectPrint, templateCode, CheckPrinterInfo.GetInstance().CheckPrinterName);
+                        TradeSettings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(mtBillToPrint, PrintMode.PrintDirect, templateCode, CheckPrinterInfo.GetInstance().CheckPrinterName);
                         break;
                     case var type when type == DocumentTypeSE.CashIn.Value:
                         CashInWithECRResponse cashInToPrint = new CashInWithECRResponse();
@@ -157,7 +157,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                         CorrectDepartmentsSums(printDataSourceCashIn);
                         cashInToPrint.CashInECRCheck = printDataSourceCashIn;
                         cashInToPrint.DocumentType = DocumentTypeSE.CashIn.Value;
-                        TradeSettings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(cashInToPrint, PrintMode.DirectPrint, templateCode, CheckPrinterInfo.GetInstance().CheckPrinterName);
+                        TradeSettings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(cashInToPrint, PrintMode.PrintDirect, templateCode, CheckPrinterInfo.GetInstance().CheckPrinterName);
                         break;
                     case var type when type == DocumentTypeSE.MTBillReturn.Value:
                         MTBillReturnWithECRResponse mtBillReturnToPrint = new MTBillReturnWithECRResponse();
@@ -178,7 +178,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                         }
                         mtBillReturnToPrint.MTBillReturnECRCheck = printDataSourceMTBillReturn;
                         mtBillReturnToPrint.DocumentType = DocumentTypeSE.MTBillReturn.Value;
-                        TradeSettings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(mtBillReturnToPrint, PrintMode.DirectPrint, templateCode, CheckPrinterInfo.GetInstance().CheckPrinterName);
+                        TradeSettings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(mtBillReturnToPrint, PrintMode.PrintDirect, templateCode, CheckPrinterInfo.GetInstance().CheckPrinterName);
                         break;
                     case var type when type == DocumentTypeSE.MTReturnFromCustomer.Value:
                         MTReturnFromCustomerWithECRResponse mtReturnFromCustomerToPrint = new MTReturnFromCustomerWithECRResponse();
@@ -188,7 +188,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                         CorrectDepartmentsSums(printDataSourceMTReturnFromCustomer);
                         mtReturnFromCustomerToPrint.MTIncomeECRCheck = printDataSourceMTReturnFromCustomer;
                         mtReturnFromCustomerToPrint.DocumentType = DocumentTypeSE.MTReturnFromCustomer.Value;
-                        TradeSettings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(mtReturnFromCustomerToPrint, PrintMode.DirectPrint, templateCode, CheckPrinterInfo.GetInstance().CheckPrinterName);
+                        TradeSettings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(mtReturnFromCustomerToPrint, PrintMode.PrintDirect, templateCode, CheckPrinterInfo.GetInstance().CheckPrinterName);
                         break;
                     case var type when type == DocumentTypeSE.CashOut.Value:
                         CashOutWithECRResponse cashOutToPrint = new CashOutWithECRResponse();
@@ -198,7 +198,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                         CorrectDepartmentsSums(printDataSourceCashOut);
                         cashOutToPrint.CashOutECRCheck = printDataSourceCashOut;
                         cashOutToPrint.DocumentType = DocumentTypeSE.CashOut.Value;
-                        TradeSettings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(cashOutToPrint, PrintMode.DirectPrint, templateCode, CheckPrinterInfo.GetInstance().CheckPrinterName);
+                        TradeSettings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(cashOutToPrint, PrintMode.PrintDirect, templateCode, CheckPrinterInfo.GetInstance().CheckPrinterName);
                         break;
                 }
             }

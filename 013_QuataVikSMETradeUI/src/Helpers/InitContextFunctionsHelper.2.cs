@@ -12,6 +12,7 @@ using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.UI.DropDown;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Ribbon;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.Helpers
 {

@@ -278,7 +278,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 return;
             }
 
-            MTIncomeRetail doc = HostingEnvironment.DocumentService.Create<MTIncomeRetail>((short)DocumentTypeSE.MTIncomeRetail);
+            MTIncomeRetail doc = Core.UI.Settings.DocumentService.Create<MTIncomeRetail>((short)DocumentTypeSE.MTIncomeRetail);
 
             int rowID = 0;
             string storage = String.Empty;
@@ -342,15 +342,15 @@ namespace QuataVik.SME.Trade.UI.Helpers
 
                 // The receipt total starts at zero, since every line is created with a zero sum.
                 doc.Summ = 0;
-                doc.Chief = TradeParameters.ChiefAccountantName(HostingEnvironment.ParametersService);
+                doc.Chief = TradeParameters.ChiefAccountantName(Core.UI.Settings.ParametersService);
                 
-                HostingEnvironment.DocumentService.CreateWindow(doc).Show();
+                Core.UI.Settings.DocumentService.CreateWindow(doc).Show();
             }
             catch (Exception ex)
             {
                 // Any failure while filling, including a validation exception, is reported through
                 // the error handler, and the document window is not shown.
-                HostingEnvironment.ErrorHandler(ex);
+                Core.UI.Settings.ErrorHandler(ex);
             }
         }
 
@@ -381,14 +381,14 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 return;
             }
 
-			MTReturnToSupplier doc = HostingEnvironment.DocumentService.Create<MTReturnToSupplier>((short)DocumentTypeSE.MTReturnToSupplier);
+			MTReturnToSupplier doc = Core.UI.Settings.DocumentService.Create<MTReturnToSupplier>((short)DocumentTypeSE.MTReturnToSupplier);
 
 			int rowID = 0;
 
 			try
 			{
 				doc.DocDate = docDate;
-				doc.SalesConsultant = TradeParameters.DefaultSalesConsultant(HostingEnvironment.ParametersService);
+				doc.SalesConsultant = TradeParameters.DefaultSalesConsultant(Core.UI.Settings.ParametersService);
 
 				// Storage and partner are filled before the lines; the lines take their storage
 				// from the source rows and are checked on their own.
@@ -401,32 +401,32 @@ namespace QuataVik.SME.Trade.UI.Helpers
 				// VAT is charged only on rows flagged with VAT, at the percentage from the
 				// parameters, and is rounded to 2 places once over the whole list. Example: VAT
 				// rows with sums 100 and 50 at a rate of 20 give 30.
-				doc.SummVAT = DecimalExtension.RoundAs(doc.MTList.Where(row => row.VAT).Sum(row => row.Summa * CommonParameters.VAT(HostingEnvironment.ParametersService) / 100), 2);
+				doc.SummVAT = DecimalExtension.RoundAs(doc.MTList.Where(row => row.VAT).Sum(row => row.Summa * CommonParameters.VAT(Core.UI.Settings.ParametersService) / 100), 2);
 				// The total is the sum of all rows plus the VAT that was already rounded, so it
 				// must be computed after SummVAT.
 				doc.Summ = DecimalExtension.RoundAs(doc.MTList.Sum(row => row.Summa) + doc.SummVAT, 2);
-                doc.SupplierName = CommonParameters.CompanyName(HostingEnvironment.ParametersService);
+                doc.SupplierName = CommonParameters.CompanyName(Core.UI.Settings.ParametersService);
 
-                doc.SupplierLegalAddress = TradeParameters.CompanyAddress(HostingEnvironment.ParametersService);
-                doc.SupplierBusinessAddress = TradeParameters.CompanyBusinessAddress(HostingEnvironment.ParametersService);
+                doc.SupplierLegalAddress = TradeParameters.CompanyAddress(Core.UI.Settings.ParametersService);
+                doc.SupplierBusinessAddress = TradeParameters.CompanyBusinessAddress(Core.UI.Settings.ParametersService);
                 doc.SupplierSettlAcc = TradeSettings.TradeCacheService.AccountInBank.GetDefaultSettlementAccount();
-                doc.SupplierTaxCode = CommonParameters.TaxCode(HostingEnvironment.ParametersService);
-                doc.SupplierMngPost = TradeParameters.ManagerPost(HostingEnvironment.ParametersService);
-                doc.SupplierMngName = TradeParameters.ManagerName(HostingEnvironment.ParametersService);
-                doc.SupplierChiefAccPost = TradeParameters.ChiefAccountantPost(HostingEnvironment.ParametersService);
-                doc.SupplierChiefAccName = TradeParameters.ChiefAccountantName(HostingEnvironment.ParametersService);
+                doc.SupplierTaxCode = CommonParameters.TaxCode(Core.UI.Settings.ParametersService);
+                doc.SupplierMngPost = TradeParameters.ManagerPost(Core.UI.Settings.ParametersService);
+                doc.SupplierMngName = TradeParameters.ManagerName(Core.UI.Settings.ParametersService);
+                doc.SupplierChiefAccPost = TradeParameters.ChiefAccountantPost(Core.UI.Settings.ParametersService);
+                doc.SupplierChiefAccName = TradeParameters.ChiefAccountantName(Core.UI.Settings.ParametersService);
 
-                HostingEnvironment.DocumentService.CreateWindow(doc).Show();
+                Core.UI.Settings.DocumentService.CreateWindow(doc).Show();
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Core.UI.Settings.ErrorHandler(ex);
             }
         }
 
         private static void FillMTReturnToSupplierStorage(MTReturnToSupplier doc)
         {
-            string storage = TradeParameters.DefaultStorage(HostingEnvironment.ParametersService);
+            string storage = TradeParameters.DefaultStorage(Core.UI.Settings.ParametersService);
             if (!String.IsNullOrWhiteSpace(storage))
             {
                 // The default storage is used only when it is a wholesale storage and is
@@ -441,7 +441,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
 
         private static void FillMTReturnToSupplierPartnerAndContract(MTReturnToSupplier doc)
         {
-            string supplier = TradeParameters.DefaultSupplier(HostingEnvironment.ParametersService);
+            string supplier = TradeParameters.DefaultSupplier(Core.UI.Settings.ParametersService);
             if (!String.IsNullOrWhiteSpace(supplier))
             {
                 PartnerCacheRow? partner = TradeSettings.TradeCacheService.Partner.GetItem(supplier);

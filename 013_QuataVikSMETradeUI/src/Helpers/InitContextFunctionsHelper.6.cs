@@ -35,6 +35,8 @@ using QuataVik.SME.Common.Models;
 using System.Collections.Concurrent;
 using CommunityToolkit.Mvvm.ComponentModel;
 using DataRow = QuataVik.SME.Trade.Client.Data.Reports.GoodsRemainsDataProvider.DataRow;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 
 namespace QuataVik.SME.Trade.UI.Helpers
@@ -49,7 +51,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             if (CommonSettings.HostingEnvironment.CurrentViewPanel == null)
                 return;
 
-            var doc = SettingsHelper.DocumentService.Create<MTInvoiceRetail>((short)DocumentTypeSE.MTInvoiceRetail);
+            var doc = Core.UI.Settings.DocumentService.Create<MTInvoiceRetail>((short)DocumentTypeSE.MTSaleRetail);
             var maxRowId = 0;
 
             // Any failure while filling, including storage-kind rejections, goes to the error
@@ -95,11 +97,11 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 doc.SupplierChiefAccPost = TradeSettings.ParametersService.ChiefAccountantPost();
                 doc.SupplierChiefAccName = TradeSettings.ParametersService.ChiefAccountantName();
 
-                SettingsHelper.DocumentService.CreateWindow((Document)doc).Show();
+                Core.UI.Settings.DocumentService.CreateWindow((Document)doc).Show();
             }
             catch (Exception ex)
             {
-                SettingsHelper.ErrorHandler(ex);
+                Core.UI.Settings.ErrorHandler(ex);
             }
         }
 
@@ -278,7 +280,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             if (CommonSettings.HostingEnvironment.CurrentViewPanel == null)
                 return;
 
-            var doc = SettingsHelper.DocumentService.Create<MTExpense>((short)DocumentTypeSE.MTExpense);
+            var doc = Core.UI.Settings.DocumentService.Create<MTExpense>((short)DocumentTypeSE.MTExpense);
             var maxRowId = 0;
 
             try
@@ -293,11 +295,11 @@ namespace QuataVik.SME.Trade.UI.Helpers
 
                 doc.Chief = TradeSettings.ParametersService.ChiefAccountantName();
 
-                SettingsHelper.DocumentService.CreateWindow((Document)doc).Show();
+                Core.UI.Settings.DocumentService.CreateWindow((Document)doc).Show();
             }
             catch (Exception ex)
             {
-                SettingsHelper.ErrorHandler(ex);
+                Core.UI.Settings.ErrorHandler(ex);
             }
         }
 
@@ -389,7 +391,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             if (CommonSettings.HostingEnvironment.CurrentViewPanel == null)
                 return;
 
-            var doc = SettingsHelper.DocumentService.Create<MTMove>((short)DocumentTypeSE.MTMove);
+            var doc = Core.UI.Settings.DocumentService.Create<MTMove>((short)DocumentTypeSE.MTMove);
             var maxRowId = 0;
 
             try
@@ -405,11 +407,11 @@ namespace QuataVik.SME.Trade.UI.Helpers
 
                 doc.Chief = TradeSettings.ParametersService.ChiefAccountantName();
 
-                SettingsHelper.DocumentService.CreateWindow((Document)doc).Show();
+                Core.UI.Settings.DocumentService.CreateWindow((Document)doc).Show();
             }
             catch (Exception ex)
             {
-                SettingsHelper.ErrorHandler(ex);
+                Core.UI.Settings.ErrorHandler(ex);
             }
         }
 
@@ -419,7 +421,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             if (CommonSettings.HostingEnvironment.CurrentViewPanel == null)
                 return;
 
-            var doc = SettingsHelper.DocumentService.Create<MTMoveWithConfirmation>((short)DocumentTypeSE.MTMoveWithConfirmation);
+            var doc = Core.UI.Settings.DocumentService.Create<MTMoveWithConfirmation>((short)DocumentTypeSE.MTMoveWithConfirmation);
             var maxRowId = 0;
 
             try
@@ -434,11 +436,11 @@ namespace QuataVik.SME.Trade.UI.Helpers
 
                 doc.Chief = TradeSettings.ParametersService.ChiefAccountantName();
 
-                SettingsHelper.DocumentService.CreateWindow((Document)doc).Show();
+                Core.UI.Settings.DocumentService.CreateWindow((Document)doc).Show();
             }
             catch (Exception ex)
             {
-                SettingsHelper.ErrorHandler(ex);
+                Core.UI.Settings.ErrorHandler(ex);
             }
         }
 

@@ -16,6 +16,7 @@ using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Documents;
 using QuataVik.SME.Trade.Client.Data.DropDowns;
 using QuataVik.SME.Trade.Common.Models;
+using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 
 namespace QuataVik.SME.Trade.UI.Helpers
 {
@@ -159,7 +160,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Core.UI.Settings.ErrorHandler(ex);
             }
         }
 
@@ -280,7 +281,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Core.UI.Settings.ErrorHandler(ex);
             }
         }
 
@@ -408,7 +409,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 // row has method "3". The default answer is No.
                 if (!isAvgWeight)
                 {
-                    isAvailToRevaluate = MessageBox.Show(Resources.FillAllAvailability, HostingEnvironment.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, defaultResult: MessageBoxResult.No) == MessageBoxResult.Yes;
+                    isAvailToRevaluate = MessageBox.Show(Resources.FillAllAvailability, Core.UI.Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, defaultResult: MessageBoxResult.No) == MessageBoxResult.Yes;
                 }
                 // The selection is read a second time here. Row order follows GetSelectedRows, and
                 // RowID follows that order, starting at 0.
@@ -467,7 +468,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 {
                     if (currentRow.MTExpMethod != "3")
                     {
-                        isAvailToRevaluate = MessageBox.Show(Resources.FillAllAvailability, HostingEnvironment.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, defaultResult: MessageBoxResult.No) == MessageBoxResult.Yes;
+                        isAvailToRevaluate = MessageBox.Show(Resources.FillAllAvailability, Core.UI.Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, defaultResult: MessageBoxResult.No) == MessageBoxResult.Yes;
                     }
 
                     var materialObject = TradeSettings.TradeCacheService.Material.GetItem(currentRow.MTCode);

@@ -458,7 +458,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                     newGoodsRow.VAT = unitedProductsRow.IsVatTaxable;
                     newGoodsRow.IsWeight = false;          // défaut
                     newGoodsRow.BarCode = unitedProductsRow.Barcode;
-                    Settings.DirectoryService.ShowWindow(newGoodsRow, true, WindowViewMode.Dialog, windowDvpID != -1 ? windowDvpID : -1);
+                    Settings.DirectoryService.ShowWindow(newGoodsRow, true, WindowViewMode.NewCreate, windowDvpID != -1 ? windowDvpID : -1);
                 }
                 else
                 {

@@ -30,6 +30,8 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Core.UI.Enums;
 using QuataVik.SME.Common.Enums;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.Helpers;
 

@@ -11,6 +11,7 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using Microsoft.Extensions.DependencyInjection;
+using Resources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Helpers;
 
@@ -93,7 +94,7 @@ internal static class PrintingHelper
             // The preview goes to the configured receipt printer with the requested number of
             // copies.
             Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(tradeDocument,
-                PrintMode.DevExpressPreview, templateCode, CheckPrinterInfo.GetInstance().CheckPrinterName, printCopies);
+                PrintMode.PrintPreview, templateCode, CheckPrinterInfo.GetInstance().CheckPrinterName, printCopies);
         }
         catch (Exception e)
         {

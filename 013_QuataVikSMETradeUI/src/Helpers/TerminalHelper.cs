@@ -65,7 +65,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
 					if (_handlers.Count > 1)
 					{
 						var smartEnum = new SmartEnum(
-							typeof(VatTypesSE), _handlers.Keys.ToList(), false, '0', false, ValueMember.Value, CaptionMember.Description);
+							typeof(VatTypesSE), _handlers.Keys.ToList(), false, '0', false, ValueMember.Code, CaptionMember.Caption);
 						var browser =
 							new ModalBrowser(
 							(IDropDownView)smartEnum, false, true) { WindowStartupLocation = WindowStartupLocation.CenterOwner, Owner = _owner };

@@ -29,6 +29,7 @@ using System.Xml;
 using EnumF = QuataVik.TaxService.Enums;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Helpers;
 
@@ -110,7 +111,7 @@ public class TradeTaxServiceHelper : TaxServiceHelper
             }
             else
             {
-                Caption = Resources.AssignTaxInvNums;
+                Caption = CommonResources.AssignTaxInvNums;
                 HelpId = "Sale_Operations_SeriaNumbersSynchronization";
             }
 
@@ -120,12 +121,12 @@ public class TradeTaxServiceHelper : TaxServiceHelper
             AddStoreValuesButton(layoutGroup);
 
             _importType = AddDropDownControl(layoutGroup, "ImportType",
-                Resources.Import, new SmartEnum(typeof(TaxServiceSourceTypeSE)), true, false, true, true);
+                CommonResources.Import, new SmartEnum(typeof(TaxServiceSourceTypeSE)), true, false, true, true);
 
             _importType.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(ImportType_EditValueChanged).Handler);
 
             layoutGroup = AddHorizontalLayoutGroup();
-            _path = AddButtonEditControl(layoutGroup, "InputPath", Resources.ImportFileSelection, 512, isRequired: false);
+            _path = AddButtonEditControl(layoutGroup, "InputPath", CommonResources.ImportFileSelection, 512, isRequired: false);
             _path.IsTextEditable = false;
             _path.AllowDefaultButton = true;
             // This is the starting state only. ImportType_EditValueChanged resets the path's flags
@@ -133,7 +134,7 @@ public class TradeTaxServiceHelper : TaxServiceHelper
             _path.IsReadOnly = _importType.Code != TaxServiceSourceTypeSE.File.ToString();
             _path.DefaultButtonClick += new RoutedEventHandler(new SafeEventHandler<RoutedEventArgs>(PathButton_Click).Handler);
 
-            _accType = AddDropDownControl("ACCType", Resources.AccType,
+            _accType = AddDropDownControl("ACCType", CommonResources.AccType,
                 new SmartEnum(typeof(TaxDocTypeSE)), true, false, true, true);
 
             if (isAccDoc)
@@ -146,15 +147,15 @@ public class TradeTaxServiceHelper : TaxServiceHelper
 
             layoutGroup = AddHorizontalLayoutGroup();
 
-            _date1 = AddDateControl(layoutGroup, "StartDate", Resources.DatePeriod, false, false, true, Resources.DatePeriodEnd);
-            _date2 = AddDateControl(layoutGroup, "EndDate", "", false, false, true, Resources.DatePeriodEnd);
+            _date1 = AddDateControl(layoutGroup, "StartDate", CommonResources.DatePeriod, false, false, true, CommonResources.DatePeriodEnd);
+            _date2 = AddDateControl(layoutGroup, "EndDate", "", false, false, true, CommonResources.DatePeriodEnd);
             AddSpecialDateButton(layoutGroup, _date1, _date2);
 
-            _buyerTin = AddStringControl("BuyerTin", Resources.BuyerTaxCode, 20, false, false);
-            _buyerName = AddStringControl("BuyerName", Resources.BuyerName, 255, false, false);
-            _invSerialNumber = AddStringControl("InvSerialNumber", Resources.TaxSerialNumber, 11, false, false);
+            _buyerTin = AddStringControl("BuyerTin", CommonResources.BuyerTaxCode, 20, false, false);
+            _buyerName = AddStringControl("BuyerName", CommonResources.BuyerName, 255, false, false);
+            _invSerialNumber = AddStringControl("InvSerialNumber", CommonResources.TaxSerialNumber, 11, false, false);
 
-            _assignInvNumToDocNum = AddBooleanControl("AssignAccInvNumToDocNum", Resources.AssignTaxInvNumToDocNum, true);
+            _assignInvNumToDocNum = AddBooleanControl("AssignAccInvNumToDocNum", CommonResources.AssignTaxInvNumToDocNum, true);
 
             // Validation occurs when the 'Save' button is pressed.
             WindowValidation += new WindowValidationEventHandler(new SafeEventHandler<DialogWindowValidationArgs>(Validation).Handler);
@@ -253,7 +254,7 @@ public class TradeTaxServiceHelper : TaxServiceHelper
                 && !File.Exists(Convert.ToString(_path.EditValue)))
             {
                 args.isValid = false;
-                MessageBox.Show(string.Format(Resources.FileDoesNotExist, Convert.ToString(_path.EditValue)));
+                MessageBox.Show(string.Format(CommonResources.FileDoesNotExist, Convert.ToString(_path.EditValue)));
                 // The missing path is cleared so the user has to pick the file again.
                 _path.EditValue = "";
                 args.SetFocusWhenInvalidSave = _path;
@@ -263,9 +264,9 @@ public class TradeTaxServiceHelper : TaxServiceHelper
             ValidationService.OnlyOneNotEmpty(
                 new List<(string Name, string Value)>
                 {
-                    new (Resources.BuyerTaxCode, (string)dialog["BuyerTin"]),
-                    new (Resources.BuyerName, (string)dialog["BuyerName"]),
-                    new (Resources.TaxSerialNumber, (string)dialog["InvSerialNumber"])
+                    new (CommonResources.BuyerTaxCode, (string)dialog["BuyerTin"]),
+                    new (CommonResources.BuyerName, (string)dialog["BuyerName"]),
+                    new (CommonResources.TaxSerialNumber, (string)dialog["InvSerialNumber"])
                 }
             );
         }
@@ -379,19 +380,19 @@ public class TradeTaxServiceHelper : TaxServiceHelper
         public bool PrepareAndShow()
         {
             Name = "ReceivedTaxInvImport";
-            Caption = Resources.ReceivedTaxInvImport;
+            Caption = CommonResources.ReceivedTaxInvImport;
             HelpId = "Purchases_Operations_Import";
 
             var layoutGroup = AddHorizontalLayoutGroup();
             AddStoreValuesButton(layoutGroup);
 
             _importType = AddDropDownControl(layoutGroup, "ImportType",
-                Resources.Import, new SmartEnum(typeof(TaxServiceSourceTypeSE)), true, false, true, true);
+                CommonResources.Import, new SmartEnum(typeof(TaxServiceSourceTypeSE)), true, false, true, true);
 
             _importType.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(ImportType_EditValueChanged).Handler);
 
             layoutGroup = AddHorizontalLayoutGroup();
-            _path = AddButtonEditControl(layoutGroup, "InputPath", Resources.ImportFileSelection, 512, isRequired: false);
+            _path = AddButtonEditControl(layoutGroup, "InputPath", CommonResources.ImportFileSelection, 512, isRequired: false);
             _path.IsTextEditable = false;
             _path.AllowDefaultButton = true;
             _path.IsReadOnly = _importType.Code != TaxServiceSourceTypeSE.File.ToString();
@@ -409,8 +410,8 @@ public class TradeTaxServiceHelper : TaxServiceHelper
             _supplyDate2 = AddDateControl(layoutGroup, "SupplyEndDate", "", false, false, true);
             AddSpecialDateButton(layoutGroup, _supplyDate1, _supplyDate2);
 
-            _importReceivedInvDocs = AddBooleanControl("ImportReceivedInvDocs", Resources.TaxInvoices, true);
-            _importReceivedAccDocs = AddBooleanControl("ImportReceivedAccDocs", Resources.TaxAccDocs, true);
+            _importReceivedInvDocs = AddBooleanControl("ImportReceivedInvDocs", CommonResources.TaxInvoices, true);
+            _importReceivedAccDocs = AddBooleanControl("ImportReceivedAccDocs", CommonResources.TaxAccDocs, true);
 
             // Validation occurs when the 'Save' button is pressed.
             WindowValidation += new WindowValidationEventHandler(new SafeEventHandler<DialogWindowValidationArgs>(Validation).Handler);
@@ -436,7 +437,7 @@ public class TradeTaxServiceHelper : TaxServiceHelper
                 && !File.Exists(Convert.ToString(_path.EditValue)))
             {
                 args.isValid = false;
-                MessageBox.Show(string.Format(Resources.FileDoesNotExist, Convert.ToString(_path.EditValue)));
+                MessageBox.Show(string.Format(CommonResources.FileDoesNotExist, Convert.ToString(_path.EditValue)));
                 _path.EditValue = "";
                 args.SetFocusWhenInvalidSave = _path;
             }

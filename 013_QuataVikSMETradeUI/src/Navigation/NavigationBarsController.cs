@@ -43,6 +43,9 @@ using AppTradeResources = QuataVik.SME.Trade.Common.Resources;
 using ASFramework = QuataVik.SME.Core.UI;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using QuataVik.SME.Core.UI.DataViewsData;
+using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
+using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
+using UserAccessIdSE = QuataVik.SME.Trade.Common.SmartEnums.UserAccessIdSE;
 
 namespace QuataVik.SME.Trade.UI.Navigation;
 
@@ -607,7 +610,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 		{
 			// Loading throws on error and also shows conversion errors, so a default cash code
 			// that doesn't resolve surfaces as an error instead of an empty dialog.
-			new CashDialogWindow(ASFramework.Settings.DirectoryService.Load<Cash>((short)DirectoryTypeSE.Cash, text, throwExceptionOnError: true, showErrorMessageOnConvertError: true), DialogWindowMode.Edit).ShowDialog();
+			new CashDialogWindow(ASFramework.Settings.DirectoryService.Load<Cash>((short)DirectoryTypeSE.Cash, text, throwExceptionOnError: true, showErrorMessageOnConvertError: true), DialogWindowMode.EditMode).ShowDialog();
 		}
 	}
 }

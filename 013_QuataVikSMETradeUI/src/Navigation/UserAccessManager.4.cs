@@ -15,19 +15,19 @@ namespace QuataVik.SME.Trade.UI.Navigation
 		{
 			// Every child below is checked against StorePos, even when entry came through the
 			// RetailTrade path.
-			const short asId = (short)ApplicationSubsystemType.StorePos;
+			const short asId = SubsystemTypesSE.PointOfSaleConst;
 			bool processMSTransfer = false;
 
 			// The section is built when the StorePos subsystem is accessible. Failing that, an
 			// offline user still gets it if RetailTrade is accessible and its MTBill node allows
 			// viewing; every other case returns with nothing added.
 			if (!IsSubsystemAccessible(asId, out processMSTransfer))
-				if (Settings.IsOffline && Settings.UserAccessService.IsSubsystemAccessible((short)ApplicationSubsystemType.RetailTrade))
+				if (Settings.IsOffline && Settings.UserAccessService.IsSubsystemAccessible(SubsystemTypesSE.SalesConst))
 				{
 					// In the offline path processMSTransfer stays false, because only a successful
 					// IsSubsystemAccessible call sets it, and every later AddChild receives that
 					// false.
-					if (!Settings.UserAccessService.GetNavigatorNodePermission((short)ApplicationSubsystemType.RetailTrade, (short)UserAccessIdSE.MTBill).AllowView)
+					if (!Settings.UserAccessService.GetNavigatorNodePermission(SubsystemTypesSE.SalesConst, (short)UserAccessIdSE.MTBill).AllowView)
 						return;//Если есть доступ к накладной, нам это подходит. Доступ к самой подсистеме PointOfSale не нужен
 				}
 				else
@@ -35,7 +35,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
 
 			// Root node of the section. Children are added after it is created and before it is
 			// registered.
-			QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode nodePointOfSale = new QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode((short)ApplicationSubsystemType.StorePos, QuataVik.SME.Trade.Common.Resources.PointOfSalePOS, "POS_SS_24.svg",
+			QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode nodePointOfSale = new QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode(SubsystemTypesSE.PointOfSaleConst, QuataVik.SME.Trade.Common.Resources.PointOfSalePOS, "POS_SS_24.svg",
 				false, false, true, "", AWPCommandType.DefaultCommand, "", false, null, false);
 
 			//Документы
@@ -88,7 +88,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
 
 			// The root is keyed by SubSystem.PointOfSale, while the node itself is built with the
 			// StorePos id.
-			SubSystemRoots.Add((short)SubSystem.PointOfSale, nodePointOfSale);
+			SubSystemRoots.Add(SubsystemTypesSE.PointOfSaleConst, nodePointOfSale);
 		}
 	}
 }

@@ -44,7 +44,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             // stands out among the moves.
             if (_mtMoveWithConfirmation)
             {
-                storageDocumentsNode.AddChild(new AsNavigationTreeNode(UserAccessIdSE.MTMoveWithConfirmation.Value, Resources.MTMoveWithConfirmation, _docUriNew, true, featureStatus: FeatureStatusTypeSE.New), STORAGE_TREE, isAdmin);
+                storageDocumentsNode.AddChild(new AsNavigationTreeNode(UserAccessIdSE.MTMoveWithConfirmation.Value, Resources.MTMoveWithConfirmation, _docUriNew, true, treeNodeType: FeatureStatusTypeSE.New), STORAGE_TREE, isAdmin);
             } 
 
             storageDocumentsNode.AddChild(new AsNavigationTreeNode(UserAccessIdSE.MTMoveOrder.Value, Resources.MTMoveOrder, "doc_new_16.svg"), STORAGE_TREE, isAdmin);
@@ -81,7 +81,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
                 // the one item here built with isSupportFormatting and the New status.
                 if (_useMarking)
                 {
-                    subDocumentsNode.AddChild(new AsNavigationTreeNode(UserAccessIdSE.EMarkReceiptDoc.Value, Resources.EMarkReceiptDoc, "doc_new_16_new.svg", isSupportFormatting: true, featureStatus: FeatureStatusTypeSE.New), STORAGE_TREE, isAdmin);
+                    subDocumentsNode.AddChild(new AsNavigationTreeNode(UserAccessIdSE.EMarkReceiptDoc.Value, Resources.EMarkReceiptDoc, "doc_new_16_new.svg", treeNodeType: FeatureStatusTypeSE.New), STORAGE_TREE, isAdmin);
                 }
             }
             // Group nodes are attached with an extra true argument, while leaf items are not. A
@@ -142,7 +142,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
                 // among the reports whenever marking is on.
                 if (_useMarking)
                 {
-                   storageReports.AddChild(new AsNavigationTreeNode(UserAccessIdSE.EMarkReceipListJournal.Value, Resources.EMarkReceipListJournal, _newReportUri, true, true, featureStatus: FeatureStatusTypeSE.New), STORAGE_TREE, isAdmin);
+                   storageReports.AddChild(new AsNavigationTreeNode(UserAccessIdSE.EMarkReceipListJournal.Value, Resources.EMarkReceipListJournal, _newReportUri, true, true, treeNodeType: FeatureStatusTypeSE.New), STORAGE_TREE, isAdmin);
                 }
             }
 

@@ -2,7 +2,6 @@
 
 using QuataVik.SME.Core.UI.Navigation;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using static QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNodeExtensions;
 
 #endregion
 

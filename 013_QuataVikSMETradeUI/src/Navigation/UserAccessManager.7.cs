@@ -26,7 +26,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             // The subsystem id does two jobs. It is the root node's own id, and it is the key
             // under which the finished tree is stored. Every AddChild call in this method also
             // receives it.
-            short SubSystemId = (short)SubSystemTypeSE.Analysis; //5             
+            short SubSystemId = SubsystemTypesSE.AnalysisReportsConst; //5             
             AsNavigationTreeNode newNode;
             AsNavigationTreeNode workTableNode;
             
@@ -42,14 +42,8 @@ namespace QuataVik.SME.Trade.UI.Navigation
             // only groups the tree under the subsystem caption and the 24-pixel icon.
             var root = new AsNavigationTreeNode(SubSystemId,
                                                 Resources.AnalysisCaption,
-                                                "Analysis_green_24.svg", 
-                                                isFolder: false,
-                                                isControl: false, 
-                                                isVisible: true, 
-                                                metaName: "",
-                                                commandType:AWPCommandType.None, 
-                                                viewName:"" ,
-                                                isFeature: false);
+                                                "Analysis_green_24.svg",
+                                                commandType:AWPCommandType.None );
 
 
             // This is the only node in the method built with isFeature set to true. The other
@@ -57,13 +51,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             workTableNode = new AsNavigationTreeNode((short)UserAccessIdSE.AnalysisReports,
                                                      Resources.Reports,
                                                      "report_16.svg",
-                                                     isFolder: false,
-                                                     isControl: false,
-                                                     isVisible:true, 
-                                                     metaName: "",
-                                                     commandType: AWPCommandType.None, 
-                                                     viewName: "",
-                                                     isFeature: true);
+                                                     commandType: AWPCommandType.None);
 
 
          
@@ -73,12 +61,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.AnalysisDashBoard, 
                                                Resources.DashBoardWnd1,
                                                "Analysis_16.svg",
-                                               isFolder: true,
-                                               isControl: true,
-                                               isVisible: true,
-                                               metaName: "",
-                                               commandType: AWPCommandType.None,
-                                               viewName: "");
+                                               commandType: AWPCommandType.None);
             // The last argument to AddChild is false for report leaves and true when a group node
             // is attached to its parent. Keep that pattern when adding items.
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
@@ -87,24 +70,14 @@ namespace QuataVik.SME.Trade.UI.Navigation
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.SalesAnalysisDiagram, 
                                                Resources.Sales,
                                                "report_16.svg",
-                                               isFolder: true,
-                                               isControl: true,
-                                               isVisible: true,
-                                               metaName: "",
-                                               commandType: AWPCommandType.None, 
-                                               viewName: "");
+                                               commandType: AWPCommandType.None);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
             
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.SalesAnalysisBestSellersReport,
                                                Resources.BestSellers,
-                                               "report_16.svg",
-                                               isFolder: true,
-                                               isControl: true, 
-                                               isVisible: true, 
-                                               metaName: "", 
-                                               commandType: AWPCommandType.None,
-                                               viewName: "");
+                                               "report_16.svg", 
+                                               commandType: AWPCommandType.None);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
             
@@ -113,47 +86,27 @@ namespace QuataVik.SME.Trade.UI.Navigation
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.GoodsABCAnalysisReport, 
                                                TradeResources.ABCAnalysisByGoods,
                                                "report_16.svg",
-                                               isFolder: true,
-                                               isControl: true, 
-                                               isVisible: true, 
-                                               metaName: "",
-                                               commandType: AWPCommandType.None, 
-                                               viewName: "");
+                                               commandType: AWPCommandType.None);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
             
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.PartnersABCAnalysisReport,
                                                TradeResources.ABCAnalysisByPartners,
-                                               "report_16.svg",
-                                               isFolder: true,
-                                               isControl: true, 
-                                               isVisible: true, 
-                                               metaName: "", 
-                                               commandType: AWPCommandType.None, 
-                                               viewName: "");
+                                               "report_16.svg", 
+                                               commandType: AWPCommandType.None);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
 
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.AnalysisDebtorsCreditorsRems,
                                                Resources.DbCrRems,
                                                "report_16.svg",
-                                               isFolder: true,
-                                               isControl: true,
-                                               isVisible: true,
-                                               metaName: "",
-                                               commandType: AWPCommandType.None,
-                                               viewName: "");
+                                               commandType: AWPCommandType.None);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.CashBankAnalysisReport,
                                                Resources.CashBankReport,
                                                "report_16.svg",
-                                               isFolder: true,
-                                               isControl: true,
-                                               isVisible: true,
-                                               metaName: "",
-                                               commandType: AWPCommandType.None,
-                                               viewName: "");
+                                               commandType: AWPCommandType.None);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             
             // The group is attached to the root only after all its children are added. Every leaf
@@ -175,7 +128,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
         /// </summary>
         private void BuildTaxServiceTree()
         {
-            short SubSystemId = (short)SubSystemTypeSE.TaxService; //8
+            short SubSystemId = SubsystemTypesSE.EInvoicingConst; //8
             AsNavigationTreeNode newNode;
             AsNavigationTreeNode workTableNode;
             // childNode is reused for two different purposes. First it holds leaves of the
@@ -193,12 +146,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             var root = new AsNavigationTreeNode(SubSystemId,
                                                 Resources.EInvoicing,
                                                 "TaxService_line_24.svg", 
-                                                isFolder: false,
-                                                isControl: false, 
-                                                isVisible: true, 
-                                                metaName: "", 
-                                                commandType: AWPCommandType.None, 
-                                                viewName: "");
+                                                commandType: AWPCommandType.None);
 
             #region Работа с ТН
 
@@ -207,22 +155,12 @@ namespace QuataVik.SME.Trade.UI.Navigation
             workTableNode = new AsNavigationTreeNode((short)UserAccessIdSE.eInvWriteOffJournals, 
                                                      Resources.WorkWithSubmittedDocs,
                                                      "journal_16.svg", 
-                                                     isFolder: true,
-                                                     isControl: true, 
-                                                     isVisible: true, 
-                                                     metaName: "", 
-                                                     commandType: AWPCommandType.None, 
-                                                     viewName: "");
+                                                     commandType: AWPCommandType.None);
 
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.TaxInvoicesJournal,
                                                TradeResources.WriteOffTaxInvoicesJournal,
                                                "journal_16.svg",
-                                               isFolder: true,
-                                               isControl: true, 
-                                               isVisible: true, 
-                                               metaName: "",
-                                               commandType: AWPCommandType.None, 
-                                               viewName: "");
+                                               commandType: AWPCommandType.None);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
             
@@ -232,12 +170,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             childNode = new AsNavigationTreeNode((short)UserAccessIdSE.TransportationDocumentsJournal,
                                                  Resources.TransportationDocumentsJournal,
                                                  "journal_16.svg",
-                                                 isFolder: true, 
-                                                 isControl: true, 
-                                                 isVisible: true, 
-                                                 metaName: "",
-                                                 commandType: AWPCommandType.None,
-                                                 viewName: "");
+                                                 commandType: AWPCommandType.None);
             workTableNode.AddChild(childNode, SubSystemId, isControlAwp, false);
 
 
@@ -246,24 +179,14 @@ namespace QuataVik.SME.Trade.UI.Navigation
             childNode = new AsNavigationTreeNode((short)UserAccessIdSE.AssignTaxInvNums,
                                                  Resources.AssignTaxInvNums,
                                                  "action_16.svg",
-                                                 isFolder: true, 
-                                                 isControl: true, 
-                                                 isVisible: true, 
-                                                 metaName: "",
-                                                 commandType: AWPCommandType.None, 
-                                                 viewName: "");
+                                                 commandType: AWPCommandType.None);
             workTableNode.AddChild(childNode, SubSystemId, isControlAwp, false);
             
             
             childNode = new AsNavigationTreeNode((short)UserAccessIdSE.AssignAccDocInvNums,
                                                  Resources.AssignAccDocTransportationInvNums,
                                                  "action_16.svg",
-                                                 isFolder: true, 
-                                                 isControl: true, 
-                                                 isVisible: true, 
-                                                 metaName: "",
-                                                 commandType: AWPCommandType.None, 
-                                                 viewName: "");
+                                                 commandType: AWPCommandType.None);
             workTableNode.AddChild(childNode, SubSystemId, isControlAwp, false);           
 
 
@@ -277,46 +200,26 @@ namespace QuataVik.SME.Trade.UI.Navigation
             // journal, import and purchase journal, have those flags set.
             workTableNode = new AsNavigationTreeNode((short)UserAccessIdSE.eInvReceivedJournals, 
                                                      Resources.WorkWithReceivedDocs,
-                                                     "journal_16.svg", 
-                                                     isFolder: false,
-                                                     isControl: false, 
-                                                     isVisible: true, 
-                                                     metaName: "",
-                                                     commandType: AWPCommandType.None, 
-                                                     viewName: "");
+                                                     "journal_16.svg",
+                                                     commandType: AWPCommandType.None);
            
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.ReceivedInvoicesJournal,
                                                TradeResources.ReceivedTaxInvoicesJournal,
                                                "journal_16.svg",
-                                               isFolder: true,
-                                               isControl: true, 
-                                               isVisible: true, 
-                                               metaName: "",
-                                               commandType: AWPCommandType.None,
-                                               viewName: "");
+                                               commandType: AWPCommandType.None);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.ImportTaxInvoice,
                                                Resources.ReceivedTaxInvImport,
                                                "action_16.svg",
-                                               isFolder: true,
-                                               isControl: true, 
-                                               isVisible: true, 
-                                               metaName: "",
-                                               commandType: AWPCommandType.None, 
-                                               viewName: "");
+                                               commandType: AWPCommandType.None);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             
             
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.PurchaseDocumentsJournal,
                                                TradeResources.PurchaseDocumentsJournal,
                                                "journal_16.svg",
-                                               isFolder: true,
-                                               isControl: true, 
-                                               isVisible: true, 
-                                               metaName: "",
-                                               commandType: AWPCommandType.None, 
-                                               viewName: "");
+                                               commandType: AWPCommandType.None);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
             
@@ -332,12 +235,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             workTableNode = new AsNavigationTreeNode((short)UserAccessIdSE.TaxService, 
                                                      Resources.OnlineView + " "  + Resources.DirrectConnection, 
                                                      "table_16.svg", 
-                                                     isFolder: false,
-                                                     isControl: false, 
-                                                     isVisible: true, 
-                                                     metaName: "", 
-                                                     commandType: AWPCommandType.None, 
-                                                     viewName: "");
+                                                     commandType: AWPCommandType.None);
 
             #region Invoices
             // This is a three-level branch: the online view group contains this Invoices group,
@@ -346,41 +244,21 @@ namespace QuataVik.SME.Trade.UI.Navigation
             childNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceTaxInvoices,
                                                  Resources.TaxInvoices,
                                                  "table_16.svg",
-                isFolder: false,
-                isControl: false, 
-                                                 isVisible: true, 
-                                                 metaName: "",
-                                                 commandType: AWPCommandType.None, 
-                                                 viewName: "");
+                                                 commandType: AWPCommandType.None);
             newNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceTaxInvoicesSubmitted,
                                                Resources.EInvoicingSubmitted,
                 "table_16.svg",
-                isFolder: true,
-                isControl: true, 
-                isVisible: true, 
-                metaName: "",
-                commandType: AWPCommandType.None, 
-                viewName: "");
+                commandType: AWPCommandType.None);
             childNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             newNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceTaxInvoicesReceived,
                 Resources.EInvoicingReceived,
                 "table_16.svg",
-                isFolder: true,
-                isControl: true, 
-                isVisible: true, 
-                metaName: "",
-                commandType: AWPCommandType.None, 
-                viewName: "");
+                commandType: AWPCommandType.None);
             childNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             newNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceTaxInvoicesDraft,
                 Resources.EInvoicingDraft,
                 "table_16.svg",
-                isFolder: true,
-                isControl: true, 
-                isVisible: true, 
-                metaName: "",
-                commandType: AWPCommandType.None, 
-                viewName: "");
+                commandType: AWPCommandType.None);
             childNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             // The Invoices group is passed to AddChild with true, the value used for group nodes.
             // It is attached only after its three leaves are in place.
@@ -393,41 +271,21 @@ namespace QuataVik.SME.Trade.UI.Navigation
             childNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceAccDocs,
                                                  Resources.TaxAccDocs,
                                                  "table_red_16.svg",
-                isFolder: false,
-                isControl: false, 
-                                                 isVisible: true, 
-                                                 metaName: "",
-                commandType: AWPCommandType.None, 
-                viewName: "");
+                commandType: AWPCommandType.None);
             newNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceAccDocsSubmitted,
                                                Resources.EInvoicingSubmitted,
                 "table_red_16.svg",
-                isFolder: true,
-                isControl: true, 
-                isVisible: true, 
-                metaName: "",
-                commandType: AWPCommandType.None, 
-                viewName: "");
+                commandType: AWPCommandType.None);
             childNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             newNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceAccDocsReceived,
                 Resources.EInvoicingReceived,
                 "table_red_16.svg",
-                isFolder: true,
-                isControl: true, 
-                isVisible: true, 
-                metaName: "",
-                commandType: AWPCommandType.None, 
-                viewName: "");
+                commandType: AWPCommandType.None);
             childNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             newNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceAccDocsDraft,
                 Resources.EInvoicingDraft,
                 "table_red_16.svg",
-                isFolder: true,
-                isControl: true, 
-                isVisible: true, 
-                metaName: "",
-                commandType: AWPCommandType.None, 
-                viewName: "");
+                commandType: AWPCommandType.None);
             childNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             // AccDocs is attached to the online view group after Invoices, so it is the second
             // item added there.

@@ -11,6 +11,8 @@ using QuataVik.SME.Core.UI.SmartEnums;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Common;
+using DocumentStateSE = QuataVik.SME.Common.SmartEnums.DocumentStateSE;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.Notifications;
 

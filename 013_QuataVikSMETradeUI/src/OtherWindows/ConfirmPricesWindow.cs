@@ -26,6 +26,7 @@ using System.Windows;
 using System.Windows.Input;
 using Resources = QuataVik.SME.Trade.Common.Resources;
 using Settings = QuataVik.SME.Core.UI.Settings;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 
 namespace QuataVik.SME.Trade.UI.OtherWindows
@@ -57,7 +58,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
         public ConfirmPricesWindow(List<SelectedMaterialsRow> rows, string operType, string basePriceType) : base(null)
         {
-            Caption = Resources.PricesFormation;
+            Caption = TradeResources.PricesFormation;
             _rows = [];
             _operType = operType;
             // Decides whether ProcessRow sends only one price per item and unit when rows differ
@@ -161,7 +162,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             _mtNameCol.AllowFocus = false;
             _mtNameCol.AllowSorting = DevExpress.Utils.DefaultBoolean.False;
 
-            _qntUnitCol = _priceFormingGrid.AddStringColumn("QntUnitName", Resources.QU, 3, allowEditing: true);
+            _qntUnitCol = _priceFormingGrid.AddStringColumn("QntUnitName", TradeResources.QU, 3, allowEditing: true);
             _qntUnitCol.Width = 50;
             _qntUnitCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
             _qntUnitCol.HorizontalHeaderContentAlignment = HorizontalAlignment.Center;
@@ -181,7 +182,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             }
             // In automatic forming, the header describes the base price type and currency.
             // Otherwise it uses the target price type and currency, and the column stays hidden.
-            _basePriceCol = _priceFormingGrid.AddNumberColumn("BasePrice", string.Format(Resources.BasePriceCurrVAT, GetPriceTypeCaption(autoForming ? basePriceType : _priceType), autoForming ? basePriceCurrCode : _currCode, columnName), 16, 2, false, false);
+            _basePriceCol = _priceFormingGrid.AddNumberColumn("BasePrice", string.Format(TradeResources.BasePriceCurrVAT, GetPriceTypeCaption(autoForming ? basePriceType : _priceType), autoForming ? basePriceCurrCode : _currCode, columnName), 16, 2, false, false);
             _basePriceCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
             _basePriceCol.Width = 155;
             _basePriceCol.Visible = autoForming;
@@ -195,7 +196,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             _basePriceCol.AllowFocus = false;
             _basePriceCol.AllowSorting = DevExpress.Utils.DefaultBoolean.False;
 
-            _oldPriceCol = _priceFormingGrid.AddNumberColumn("OldPrice", Resources.FormingPriceOldValues, 16, 2, false, false);
+            _oldPriceCol = _priceFormingGrid.AddNumberColumn("OldPrice", TradeResources.FormingPriceOldValues, 16, 2, false, false);
             _oldPriceCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
             _oldPriceCol.Width = 155;
             _oldPriceCol.HorizontalHeaderContentAlignment = HorizontalAlignment.Center;
@@ -212,7 +213,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 _percentCol.AllowSorting = DevExpress.Utils.DefaultBoolean.False;
             }
 
-            _newPriceCol = _priceFormingGrid.AddNumberColumn("NewPrice", string.Format(Resources.FormingPriceCurrVAT, GetPriceTypeCaption(_priceType), _currCode, vat), 16, 2, false, false);
+            _newPriceCol = _priceFormingGrid.AddNumberColumn("NewPrice", string.Format(TradeResources.FormingPriceCurrVAT, GetPriceTypeCaption(_priceType), _currCode, vat), 16, 2, false, false);
             _newPriceCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             _newPriceCol.Width = 155;
             _newPriceCol.HorizontalHeaderContentAlignment = HorizontalAlignment.Center;
@@ -385,7 +386,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                                 // Asked once at most. Yes applies to every later row that
                                 // overwrites. No leaves overwrite false, which drops all later
                                 // overwriting rows but still sends rows with no existing price.
-                                if (Core.UI.MessageBox.Show(string.Format(Resources.OverwritePrices, _date.FormatDDMMYY()), Resources.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.Yes) == MessageBoxResult.Yes)
+                                if (Core.UI.MessageBox.Show(string.Format(TradeResources.OverwritePrices, _date.FormatDDMMYY()), TradeResources.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.Yes) == MessageBoxResult.Yes)
                                 {
                                     overwriteQuestionShown = true;
                                     ProcessRow(row);
@@ -542,7 +543,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 materialStrGrp = string.Format(", {0}` {1}", SME.Common.Resources.Group, SME.Common.Resources.All);
             }
 
-            return string.Format("{0} - {1} ({2}, {3}` - {4}{5})", Resources.PricesFormation, _date.FormatDDMMYY(), GetPriceTypeCaption(_priceType), SME.Common.Resources.Curr, _currCode, materialStrGrp);
+            return string.Format("{0} - {1} ({2}, {3}` - {4}{5})", TradeResources.PricesFormation, _date.FormatDDMMYY(), GetPriceTypeCaption(_priceType), SME.Common.Resources.Curr, _currCode, materialStrGrp);
         }
 
         private string GetPriceTypeCaption(string priceType)
@@ -551,26 +552,26 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             switch (priceType)
             {
                 case "S1":
-                    priceTypeCaption = Resources.CostSummaNCC + " " + Resources.WithoutNDS;
+                    priceTypeCaption = TradeResources.CostSummaNCC + " " + TradeResources.WithoutNDS;
                     break;
                 case "S2":
-                    priceTypeCaption = Resources.CostSummaNCC + " " + Resources.WithNDS;
+                    priceTypeCaption = TradeResources.CostSummaNCC + " " + TradeResources.WithNDS;
                     break;
                 case "S3":
-                    priceTypeCaption = string.Format(Resources.CostSummaCurr, Settings.ParametersService.MTCurr());
+                    priceTypeCaption = string.Format(TradeResources.CostSummaCurr, Settings.ParametersService.MTCurr());
                     break;
                 case "S4":
-                    priceTypeCaption = Resources.PurchasePrice;
+                    priceTypeCaption = TradeResources.PurchasePrice;
                     break;
                 case "S5":
-                    priceTypeCaption = Resources.SalePrice;
+                    priceTypeCaption = TradeResources.SalePrice;
                     break;
                 case "S6":
-                    priceTypeCaption = Resources.RetailAvailabilityPrice;
+                    priceTypeCaption = TradeResources.RetailAvailabilityPrice;
                     break;
                 case "S7":
                     // Returns directly. The result is the same as the other cases.
-                    return Resources.DocDiscountPrice;
+                    return TradeResources.DocDiscountPrice;
                 default:
                     // Unknown codes show as code, dash and caption. The caption of the current
                     // price type comes from the dialog properties rather than the cache, and a

@@ -10,6 +10,8 @@ using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.OtherWindows;
 
@@ -68,18 +70,18 @@ public class DiscountsDeclarationWindow : DialogWindow
 		_mtListGrid.View.AutoWidth = true;
 		_mtListGrid.Width = 770;
 
-		var mtCode = _mtListGrid.AddStringColumn("MTCode", Common.Resources.Code, 20);
+		var mtCode = _mtListGrid.AddStringColumn("MTCode", CommonResources.Code, 20);
 		mtCode.Width = 125;
 		mtCode.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
 
-		var mtName = _mtListGrid.AddStringColumn("MTName", Common.Resources.Name, 200);
+		var mtName = _mtListGrid.AddStringColumn("MTName", CommonResources.Name, 200);
 		mtName.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
 
 		var discount = _mtListGrid.AddStringColumn("Discount", TradeResources.DiscountDescription, 250);
 		discount.Width = 200;
 
-		_mtListGrid.AddDateColumn("DateBegin", Common.Resources.BeginOfPeriodShort, false);
-		_mtListGrid.AddDateColumn("DateEnd", Common.Resources.EndOfPeriodShort, false);
+		_mtListGrid.AddDateColumn("DateBegin", CommonResources.BeginOfPeriodShort, false);
+		_mtListGrid.AddDateColumn("DateEnd", CommonResources.EndOfPeriodShort, false);
 
 		_mtListGrid.ItemsSource = _mtList;
 		_mtListView = _mtListGrid.View;

@@ -11,6 +11,7 @@ using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Xpf.Editors;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.OtherWindows;
 
@@ -39,7 +40,7 @@ public class ECRPrintReportWindow : DialogWindow
     {
         _touchMode = CashierDisplayInfo.GetInstance().TouchMode;
         HelpId = "PrintERCReport";
-        Caption = Common.Resources.PrintECRReport;
+        Caption = CommonResources.PrintECRReport;
 
         _ECRReportTypes = new Dictionary<string, FiscalReportTypes> {
             {"X", FiscalReportTypes.X},
@@ -50,8 +51,8 @@ public class ECRPrintReportWindow : DialogWindow
         // filter.
         _ECRTransactionTypes = new Dictionary<string, FiscalReportTransactionTypes> {
             {"", FiscalReportTransactionTypes.NullReport},
-            {Common.Resources.CashSum, FiscalReportTransactionTypes.ByCash},
-            {Common.Resources.PlCardSum, FiscalReportTransactionTypes.ByCard},
+            {CommonResources.CashSum, FiscalReportTransactionTypes.ByCash},
+            {CommonResources.PlCardSum, FiscalReportTransactionTypes.ByCard},
         };
 
         // Touch and sample screen modes get taller buttons for finger use.
@@ -65,7 +66,7 @@ public class ECRPrintReportWindow : DialogWindow
         }
 
         var dateLayoutGroup = AddHorizontalLayoutGroup();
-        _startDate = AddDateControl(dateLayoutGroup, "DateBegin", Common.Resources.DatePeriod);
+        _startDate = AddDateControl(dateLayoutGroup, "DateBegin", CommonResources.DatePeriod);
         _startDate.EditValue = HostingEnvironment.CurrentDate.ToDateOnly();
 
         _endDate = AddDateControl(dateLayoutGroup, "DateEnd", "");
@@ -73,10 +74,10 @@ public class ECRPrintReportWindow : DialogWindow
 
         _cashes = AddDropDownControl(
             "Cashes",
-            Common.Resources.Cash,
+            CommonResources.Cash,
             new Cashes());
-        _ECRDepartment = AddStringControl("ECRDepartment", Common.Resources.SectionShort);
-        _ECRCashier = AddStringControl("ECRCashier", Common.Resources.ECROperator);
+        _ECRDepartment = AddStringControl("ECRDepartment", CommonResources.SectionShort);
+        _ECRCashier = AddStringControl("ECRCashier", CommonResources.ECROperator);
         // Subscribed before the cash desk code is set, so the assignment below also fills the
         // operator field from that desk.
         _cashes.EditValueChanged += Cashes_EditValueChanged;
@@ -92,14 +93,14 @@ public class ECRPrintReportWindow : DialogWindow
 
         // SelectedIndex 0 picks the empty entry, i.e. NullReport.
         _ECRTransactionType = new ComboBoxExt { Width = 100, ItemsSource = _ECRTransactionTypes.Keys, SelectedIndex = 0 };
-        AddControl("ECRTransactionType", Common.Resources.Transaction, _ECRTransactionType);
+        AddControl("ECRTransactionType", CommonResources.Transaction, _ECRTransactionType);
 
         _ECRReportType = new ComboBoxExt { Width = 50, ItemsSource = _ECRReportTypes.Keys, SelectedValue = FiscalReportTypes.X, SelectedIndex = 0 };
-        AddControl("ECRReportType", Common.Resources.Report, _ECRReportType);
+        AddControl("ECRReportType", CommonResources.Report, _ECRReportType);
         _ECRReportType.SelectionChanged += ECRReportType_SelectionChanged;
 
         // Offline, the cash desk cannot be changed from the one preset.
-        if (HostingEnvironment.IsOffline)
+        if (Core.UI.Settings.IsOffline)
         {
             _cashes.IsReadOnly = true;
         }
@@ -150,19 +151,19 @@ public class ECRPrintReportWindow : DialogWindow
             // record.
             if (string.IsNullOrWhiteSpace(row.ECROperator) || string.IsNullOrWhiteSpace(row.ECROperatorPassword))
             {
-                throw new ASException(string.Format(TradeCommonResources.ValidateECROperatorOrECROperatorPin, _cashes.Code), Common.Resources.PrintECRCheck);
+                throw new ASException(string.Format(TradeCommonResources.ValidateECROperatorOrECROperatorPin, _cashes.Code), CommonResources.PrintECRCheck);
             }
 
             // Checked here because the operator is parsed with int.Parse for the login below.
             if (!row.ECROperator.IsNumeric())
             {
-                throw new ASException(Common.Resources.ECRInitFailed, Common.Resources.PrintECRCheck);
+                throw new ASException(CommonResources.ECRInitFailed, CommonResources.PrintECRCheck);
             }
 
             ECRHelpers.InitECR(ref _ECR, _cashes.Code);
             if (_ECR == null)
             {
-                throw new ASException(Common.Resources.ECRInitFailed, Common.Resources.PrintECRCheck);
+                throw new ASException(CommonResources.ECRInitFailed, CommonResources.PrintECRCheck);
             }
 
             _ECR.Connect();

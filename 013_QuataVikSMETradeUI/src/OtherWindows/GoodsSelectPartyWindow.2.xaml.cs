@@ -18,6 +18,7 @@ using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.OtherWindows
 {
@@ -66,19 +67,19 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
             switch (_mode)
             {
-                case DialogWindowMode.New:
-                case DialogWindowMode.NewByCopy:
+                case DialogWindowMode.NewMode:
+                case DialogWindowMode.CreateCopyMode:
                     res += SME.Common.Resources.CaptionNew;
                     break;
-                case DialogWindowMode.Edit:
+                case DialogWindowMode.EditMode:
                     // In edit mode with adding disallowed or in view mode, the title reads as
                     // view.
                     res += _allowAddRowAndNotViewMode ? SME.Common.Resources.CaptionEdit : SME.Common.Resources.CaptionView;
                     break;
-                case DialogWindowMode.View:
+                case DialogWindowMode.ViewMode:
                     res += SME.Common.Resources.CaptionView;
                     break;
-                case DialogWindowMode.Delete:
+                case DialogWindowMode.DeleteMode:
                     res += SME.Common.Resources.CaptionDelete;
                     break;
             }
@@ -109,7 +110,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                     case var _ when _docType == DocumentTypeSE.MTReturnToSupplier.Value:
                         // A copy gets a new row id and leaves _oldItemCode unset; only an edit
                         // keeps the source row id and its item code.
-                        if (_mode == DialogWindowMode.NewByCopy)
+                        if (_mode == DialogWindowMode.CreateCopyMode)
                             _rowId = _maxRowId;
                         else
                         {
@@ -175,7 +176,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                         PartyMethodName = PartySelectedForInvoice ? SME.Common.Resources.PartySelected : SME.Common.Resources.AutoSelection;
                         break;
 
-                    case var _ when _docType == DocumentTypeSE.MTInvoiceRetail.Value:
+                    case var _ when _docType == DocumentTypeSE.MTSaleRetail.Value:
                         InnerLoadForInvoiceRetail(out var isPartySelected1);
                         PartyMethodName = isPartySelected1 ? SME.Common.Resources.PartySelected : SME.Common.Resources.AutoSelection;
                         break;
@@ -185,9 +186,9 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                         PartyMethodName = bool1 ? SME.Common.Resources.PartySelected : SME.Common.Resources.AutoSelection;
                         break;
 
-                    case var _ when _docType == DocumentTypeSE.MTPrixod.Value:
+                    case var _ when _docType == DocumentTypeSE.MTIncome.Value:
 
-                        if (_mode == DialogWindowMode.NewByCopy)
+                        if (_mode == DialogWindowMode.CreateCopyMode)
                             _rowId = _maxRowId;
                         else
                         {
@@ -202,7 +203,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                         PartyMethodName = _mtExpenseSourceRow.PartyMethodName;
                         // A copied row must not carry over the original row's lot choice, so it
                         // falls back to automatic selection.
-                        if (_mode == DialogWindowMode.NewByCopy && PartyMethodName == SME.Common.Resources.PartySelected)
+                        if (_mode == DialogWindowMode.CreateCopyMode && PartyMethodName == SME.Common.Resources.PartySelected)
                             PartyMethodName = SME.Common.Resources.AutoSelection;
                         if (_allowAddRowAndNotViewMode)
                         {
@@ -229,7 +230,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                         PartyMethodName = isPartySelected ? SME.Common.Resources.PartySelected : SME.Common.Resources.AutoSelection;
                         break;
 
-                    case var _ when _docType == DocumentTypeSE.MTMove_WithConfirmation.Value:
+                    case var _ when _docType == DocumentTypeSE.MTMoveWithConfirmation.Value:
                         InnerLoadForMTMoveWithConfirmation(out var isPartySelectedForMonthMove);
                         PartyMethodName = isPartySelectedForMonthMove ? SME.Common.Resources.PartySelected : SME.Common.Resources.AutoSelection;
                         break;
@@ -242,7 +243,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                         _itemType.Code = _mtComplectationSourceRow.ItemType;
                         _iItemTypeCode = _mtComplectationSourceRow.ItemType;
 
-                        if (_mode == DialogWindowMode.NewByCopy)
+                        if (_mode == DialogWindowMode.CreateCopyMode)
                             _rowId = _maxRowId;
                         else
                         {
@@ -290,7 +291,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                     // For a line already stored and not a draft, or when viewing with lots picked,
                     // only the lots saved with the document are shown. Stock is not re-read, so no
                     // shortage warning can appear on this path.
-                    if ((_storedInDbAndAlsoNotIsDraft) || (_mode == DialogWindowMode.View && _party.IsChecked.Value))
+                    if ((_storedInDbAndAlsoNotIsDraft) || (_mode == DialogWindowMode.ViewMode && _party.IsChecked.Value))
                     {
                         // FindAll returns an empty list when nothing matches, so the null fallback
                         // never fires on this path.
@@ -308,7 +309,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                         {
                             // This only warns in automatic mode, and only outside view mode. In
                             // view mode the quantity stays as loaded.
-                            if (!CanDivideByParties(_quantity.Value) && _mode != DialogWindowMode.View)
+                            if (!CanDivideByParties(_quantity.Value) && _mode != DialogWindowMode.ViewMode)
                             {
                                 // The available total is read from the grid's footer summary, so
                                 // FillPartiesGrid must have filled the grid first; the line
@@ -443,7 +444,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
         /// </summary>
         private void InnerLoadForInvoice(out bool isPartySelected)
         {
-            if (_mode == DialogWindowMode.NewByCopy)
+            if (_mode == DialogWindowMode.CreateCopyMode)
                 _rowId = _maxRowId;
             else
             {

@@ -10,6 +10,7 @@ using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Trade.Common.SmartEnums;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.OtherWindows
 {
@@ -22,7 +23,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
         #region InnerLoad
         private void InnerLoadForInvoiceRetail(out bool isPartySelected)
         {
-            if (_mode == DialogWindowMode.New)
+            if (_mode == DialogWindowMode.NewMode)
             {
                 // A new row takes the next free row id; existing rows keep their own id and
                 // remember the old item code so a change of item can be detected.
@@ -104,7 +105,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
         private void InnerLoadForBill(out bool isPartySelected)
         {
-            if (_mode == DialogWindowMode.New)
+            if (_mode == DialogWindowMode.NewMode)
             {
                 _rowId = _maxRowId;
             }
@@ -176,7 +177,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
         private void InnerLoadForMTMove(out bool isPartySelected)
         {
-            if (_mode == DialogWindowMode.New)
+            if (_mode == DialogWindowMode.NewMode)
             {
                 _rowId = _maxRowId;
             }
@@ -219,7 +220,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
         }
         private void InnerLoadForMTMoveWithConfirmation(out bool isPartySelected)
         {
-            if (_mode == DialogWindowMode.New)
+            if (_mode == DialogWindowMode.NewMode)
             {
                 _rowId = _maxRowId;
             }
@@ -527,17 +528,17 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                     e.Handled = true;
                     // Ctrl+Enter follows the mode: view just confirms, edit saves, and new saves
                     // the row and opens the next one.
-                    if (_mode == DialogWindowMode.View)
+                    if (_mode == DialogWindowMode.ViewMode)
                     {
                         DialogResult = true;
                     }
                     else 
-                    if (_mode== DialogWindowMode.Edit)
+                    if (_mode== DialogWindowMode.EditMode)
                     {
                         OkButton_Click(sender, e);
                     }
                     else 
-                    if (_mode == DialogWindowMode.New)
+                    if (_mode == DialogWindowMode.NewMode)
                     {
                         NextButton_Click(sender, e);
                     }

@@ -44,7 +44,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                     {
                         _itemName.IsReadOnly = true;
                         // The locked name box stays enabled only in view mode.
-                        _itemName.IsEnabled = _mode == DialogWindowMode.View;
+                        _itemName.IsEnabled = _mode == DialogWindowMode.ViewMode;
                     }
                     else
                     {
@@ -62,8 +62,8 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                         _envFeeSumma.EditValue = 0m;
                         _envFeePercent.IsReadOnly = true;
                         _envFeeSumma.IsReadOnly = true;
-                        _envFeePercent.IsEnabled = _mode == DialogWindowMode.View;
-                        _envFeeSumma.IsEnabled = _mode == DialogWindowMode.View;
+                        _envFeePercent.IsEnabled = _mode == DialogWindowMode.ViewMode;
+                        _envFeeSumma.IsEnabled = _mode == DialogWindowMode.ViewMode;
                     }
                     else
                     {

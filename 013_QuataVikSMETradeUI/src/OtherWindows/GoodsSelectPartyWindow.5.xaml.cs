@@ -17,6 +17,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.OtherWindows
 {
@@ -59,7 +60,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                             // In view mode, or where rows cannot be added, the column stays locked
                             // even though manual selection is on.
                             _expQuantityCol.AllowEditing = !_allowAddRowAndNotViewMode ? DevExpress.Utils.DefaultBoolean.False : DevExpress.Utils.DefaultBoolean.Default;
-                            _liParty.Label = Resources.PartySelected;
+                            _liParty.Label = CommonResources.PartySelected;
                             if (_editableMode)
                             {
                                 // Puts the cursor straight into the expense column so the user can
@@ -70,7 +71,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                         }
                         else
                         {
-                            _liParty.Label = Resources.AutoSelection;
+                            _liParty.Label = CommonResources.AutoSelection;
                             _expQuantityCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                             if (_editableMode)
                             {
@@ -89,7 +90,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                     }
                     else
                     {
-                        _liParty.Label = Resources.AutoSelection;
+                        _liParty.Label = CommonResources.AutoSelection;
                         _expQuantityCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                         if (_editableMode)
                         {
@@ -558,7 +559,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                     if (!InnerCheckRepeatedInListInvoice())
                         return false;
                     break;
-                case var docType when docType == DocumentTypeSE.MTInvoiceRetail.Value:
+                case var docType when docType == DocumentTypeSE.MTSaleRetail.Value:
                     if (!InnerCheckRepeatedInListInvoiceRetail())
                         return false;
                     break;
@@ -575,9 +576,9 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                             // counts only when the code was changed and the match is another row,
                             // so re-saving an unchanged line never warns.
                             if (((row.RowID != _rowId) &&
-                                 (_mode == DialogWindowMode.Edit) &&
+                                 (_mode == DialogWindowMode.EditMode) &&
                                  (_itemCode.Code != _oldItemCode)) ||
-                                (_mode == DialogWindowMode.Add))
+                                (_mode == DialogWindowMode.NewMode))
                             {
                                 // Answering Yes, or closing the prompt, accepts the duplicate and
                                 // stops the search. Only No sends the focus back to the code.
@@ -590,11 +591,11 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                         }
                     }
                     break;
-                case var docType when docType == DocumentTypeSE.MTMovement.Value:
+                case var docType when docType == DocumentTypeSE.MTMove.Value:
                     if (!InnerCheckRepeatedInMTMoveList())
                         return false;
                     break;
-                case var docType when docType == DocumentTypeSE.MTMovementWithConfirmation.Value:
+                case var docType when docType == DocumentTypeSE.MTMoveWithConfirmation.Value:
                     if (!InnerCheckRepeatedInMTMoveWithConfirmationList())
                         return false;
                     break;
@@ -604,9 +605,9 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                         if (_itemCode.Code == row.ItemCode)
                         {
                             if (((row.RowID != _rowId) &&
-                                 (_mode == DialogWindowMode.Edit) &&
+                                 (_mode == DialogWindowMode.EditMode) &&
                                  (_itemCode.Code != _oldItemCode)) ||
-                                (_mode == DialogWindowMode.Add))
+                                (_mode == DialogWindowMode.NewMode))
                             {
                                 // A complectation cannot hold the same part twice, so the user
                                 // gets a warning with no option to continue.
@@ -644,7 +645,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 if (_showPartyColInBill &&
                     !_storageAllowNegExp &&
                     Convert.ToDecimal(_expQuantityCol.TotalSummaries[0].Value) == 0)
-                    throw new ASException(string.Format(Resources.FieldValueGraterZero, Resources.Quantity));
+                    throw new ASException(string.Format(CommonResources.FieldValueGraterZero, CommonResources.Quantity));
             }
             else
             {
@@ -665,9 +666,9 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 if (_itemCode.Code == row.ItemCode)
                 {
                     if (((row.RowID != _rowId) &&
-                         (_mode == DialogWindowMode.Edit) &&
+                         (_mode == DialogWindowMode.EditMode) &&
                          (_itemCode.Code != _oldItemCode)) ||
-                        (_mode == DialogWindowMode.Add))
+                        (_mode == DialogWindowMode.NewMode))
                     {
                         if (MessageBox.Show(string.Format(Common.Resources.MTExistInMTList, _itemCode.Code), Common.Resources.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.Yes) !=
                             MessageBoxResult.No)
@@ -688,9 +689,9 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 if (_itemCode.Code == row.ItemCode)
                 {
                     if (((row.RowID != _rowId) &&
-                         (_mode == DialogWindowMode.Edit) &&
+                         (_mode == DialogWindowMode.EditMode) &&
                          (_itemCode.Code != _oldItemCode)) ||
-                        (_mode == DialogWindowMode.Add))
+                        (_mode == DialogWindowMode.NewMode))
                     {
                         if (MessageBox.Show(string.Format(Common.Resources.MTExistInMTList, _itemCode.Code), Common.Resources.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.Yes) !=
                             MessageBoxResult.No)

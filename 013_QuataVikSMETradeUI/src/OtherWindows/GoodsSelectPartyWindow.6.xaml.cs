@@ -39,7 +39,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 // the row being edited, when the mode is not Edit, or when the code is unchanged
                 // from the code before editing, so only a changed code that now equals another
                 // row's code warns in Edit.
-                if ((mtBillSpecRow.RowID == _rowId || _mode != DialogWindowMode.Edit || _itemCode.Code == _oldItemCode) && _mode != DialogWindowMode.Add) continue;
+                if ((mtBillSpecRow.RowID == _rowId || _mode != DialogWindowMode.EditMode || _itemCode.Code == _oldItemCode) && _mode != DialogWindowMode.NewMode) continue;
                 
                 // The default button is Yes, so pressing Enter accepts the duplicate. Any answer
                 // other than No leaves the loop, so at most one warning is shown per check.
@@ -70,7 +70,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 if (_itemCode.Code != mtMoveSpecRow.MTCode) continue;
                 // Add warns on any match; Edit warns only when the code was changed to one used by
                 // a different row.
-                if ((mtMoveSpecRow.RowID == _rowId || _mode != DialogWindowMode.Edit || _itemCode.Code == _oldItemCode) && _mode != DialogWindowMode.Add) continue;
+                if ((mtMoveSpecRow.RowID == _rowId || _mode != DialogWindowMode.EditMode || _itemCode.Code == _oldItemCode) && _mode != DialogWindowMode.NewMode) continue;
                 if (MessageBox.Show(string.Format(
                         QuataVik.SME.Trade.Common.Resources.MTExistInMTList, 
                         _itemCode.Code), 
@@ -93,7 +93,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             foreach (MTMoveWithConfirmationWindow.MTMoveSpecificationRow mtMoveSpecRow in _mtMoveWithConfirmationList)
             {
                 if (_itemCode.Code != mtMoveSpecRow.MTCode) continue;
-                if ((mtMoveSpecRow.RowID == _rowId || _mode != DialogWindowMode.Edit || _itemCode.Code == _oldItemCode) && _mode != DialogWindowMode.Add) continue;
+                if ((mtMoveSpecRow.RowID == _rowId || _mode != DialogWindowMode.EditMode || _itemCode.Code == _oldItemCode) && _mode != DialogWindowMode.NewMode) continue;
                 if (MessageBox.Show(string.Format(
                         QuataVik.SME.Trade.Common.Resources.MTExistInMTList, 
                         _itemCode.Code), 
@@ -151,7 +151,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                             _mtInvoice.PO.MTExpDocSelectedPartiesList.Add(srcPartyRow.Clone());
                         }
                     }
-                    else if (_mode == DialogWindowMode.Edit)
+                    else if (_mode == DialogWindowMode.EditMode)
                     {
                         // The discard only drops entries whose grid row matches this row; other
                         // rows keep their batches.
@@ -187,7 +187,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                             _mtInvoiceRetail.PO.MTExpDocSelectedPartiesList.Add(srcPartyRow.Clone());
                         }
                     }
-                    else if (_mode == DialogWindowMode.Edit)
+                    else if (_mode == DialogWindowMode.EditMode)
                     {
                         _ = _mtInvoiceRetail.PO.MTExpDocSelectedPartiesList.RemoveAll(FindGridRowInList);
                     }
@@ -218,7 +218,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                             _mtBill.PO.MTExpDocSelectedPartiesList.Add(srcPartyRow.Clone());
                         }
                     }
-                    else if (_mode == DialogWindowMode.Edit)
+                    else if (_mode == DialogWindowMode.EditMode)
                     {
                         _ = _mtBill.PO.MTExpDocSelectedPartiesList.RemoveAll(FindGridRowInList);
                     }
@@ -231,7 +231,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                     MTExpenseWindow.MTExpenseSpecificationRow mtExpenseSpecRow;
                     // Add appends a new row and records its index; Edit writes into the row the
                     // dialog was opened for.
-                    if (_mode == DialogWindowMode.Add)
+                    if (_mode == DialogWindowMode.NewMode)
                     {
                         mtExpenseSpecRow = new MTExpenseWindow.MTExpenseSpecificationRow(_mtExpense);
                         _mtExpenseList.Add(mtExpenseSpecRow);
@@ -409,7 +409,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 case DocTypes.MTComplectation:
                     MTComplectationWindow.MTComplectationSpecificationRow mtComplectationSpecRow;
 
-                    if (_mode == DialogWindowMode.Add)
+                    if (_mode == DialogWindowMode.NewMode)
                     {
                         mtComplectationSpecRow = new MTComplectationWindow.MTComplectationSpecificationRow();
                         _mtComplectationList.Add(mtComplectationSpecRow);
@@ -497,7 +497,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 case DocTypes.MTReturnToSupplier:
                     MTReturnToSupplierWindow.MTRetToSupSpecificationRow mtRetToSupSpecRow;
 
-                    if (_mode == DialogWindowMode.Add)
+                    if (_mode == DialogWindowMode.NewMode)
                     {
                         mtRetToSupSpecRow = new MTReturnToSupplierWindow.MTRetToSupSpecificationRow();
                         _mtReturnToSupplierList.Add(mtRetToSupSpecRow);
@@ -591,7 +591,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
             // The id counter and the count of added rows go up only for new rows. The grid gets
             // the index of the appended row so it can place it there.
-            if (_mode == DialogWindowMode.Add)
+            if (_mode == DialogWindowMode.NewMode)
             {
                 DocumentGridAddingRowEventArgs e = new DocumentGridAddingRowEventArgs(_mtDocGrid);
                 ++_maxRowId;

@@ -19,6 +19,7 @@ using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Extensions;
 using static QuataVik.SME.Trade.Common.Models.Documents.MTMoveWithConfirmation;
 using DevExpress.Xpf.Editors.Settings;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.OtherWindows
 {
@@ -36,7 +37,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
         /// </summary>
         private void InnerSaveForInvoice(MTInvoiceWindow doc, out MTInvoiceWindow.MTInvoiceSpecificationRow mtInvoiceRow, ref int mtListCount)
         {
-            if (_mode == DialogWindowMode.Add)
+            if (_mode == DialogWindowMode.NewMode)
             {
                 mtInvoiceRow = new MTInvoiceWindow.MTInvoiceSpecificationRow(doc);
                 _mtInvoicesList.Add(mtInvoiceRow);
@@ -149,7 +150,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
         /// </summary>
         private void InnerSaveForInvoiceRetail(MTInvoiceRetailWindow doc, out MTInvoiceRetailWindow.MTInvoiceRetailSpecificationRow mtInvoiceRetailRow, ref int mtListCount)
         {
-            if (_mode == DialogWindowMode.Add)
+            if (_mode == DialogWindowMode.NewMode)
             {
                 mtInvoiceRetailRow = new MTInvoiceRetailWindow.MTInvoiceRetailSpecificationRow(doc);
                 _mtInvoiceRetailList.Add(mtInvoiceRetailRow);
@@ -263,7 +264,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
         /// </summary>
         private void InnerSaveForBill(out MTBillWindow.MTBillSpecificationRow mtBillRow, ref int mtListCount)
         {
-            if (_mode == DialogWindowMode.Add)
+            if (_mode == DialogWindowMode.NewMode)
             {
                 mtBillRow = new MTBillWindow.MTBillSpecificationRow();
                 _mtBillList.Add(mtBillRow);
@@ -360,7 +361,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
         /// </summary>
         private void InnerSaveForMTMove(MTMoveWindow doc, ref MTMoveWindow.MTMoveSpecificationRow mtMoveRow, ref int mtListCount)
         {
-            if (_mode == DialogWindowMode.Add)
+            if (_mode == DialogWindowMode.NewMode)
             {
                 mtMoveRow = new MTMoveWindow.MTMoveSpecificationRow(doc);
                 _mtMoveList.Add(mtMoveRow);
@@ -412,7 +413,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
         /// </summary>
         private void InnerSaveForMTMoveWithConfirmation(MTMoveWithConfirmationWindow doc, ref MTMoveWithConfirmationWindow.MTMoveSpecificationRow mtMoveWithConfirmationRow, ref int mtListCount)
         {
-            if (_mode == DialogWindowMode.Add)
+            if (_mode == DialogWindowMode.NewMode)
             {
                 mtMoveWithConfirmationRow = new MTMoveWithConfirmationWindow.MTMoveSpecificationRow(doc);
                 _mtMoveWithConfirmationList.Add(mtMoveWithConfirmationRow);

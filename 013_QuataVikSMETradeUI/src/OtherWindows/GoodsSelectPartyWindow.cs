@@ -27,6 +27,9 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media.Effects;
+using GoodsAvailabilityFilter = QuataVik.SME.Trade.UI.DropDown.GoodsAvailabilityFilter;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using IParameters = QuataVik.SME.Common.Parameters.IParametersService;
 
 namespace QuataVik.SME.Trade.UI.OtherWindows;
 
@@ -327,7 +330,7 @@ public partial class GoodsSelectPartyWindow : ThemedWindow, IComponentConnector
 		}
 		if (_showPartyColInBill)
 		{
-			((DataControlBase)(object)((MTSelectedPartiesTab)_partiesGrid).Grid).RefreshData();
+			((DataControlBase)(object)_partiesGrid.Grid).RefreshData();
 		}
 	}
 
@@ -362,7 +365,7 @@ public partial class GoodsSelectPartyWindow : ThemedWindow, IComponentConnector
 						// reset to zero below without a message.
 						if (((BaseEdit)(object)_quantity).DoValidate())
 						{
-							Core.UI.MessageBox.Show(Resources.ForRowSelectedParties, Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+							Core.UI.MessageBox.Show(TradeResources.ForRowSelectedParties, TradeResources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Asterisk);
 						}
 						_party.IsChecked = false;
 					}

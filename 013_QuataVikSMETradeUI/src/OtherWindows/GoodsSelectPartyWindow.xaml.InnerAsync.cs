@@ -19,6 +19,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
    using Resources = QuataVik.SME.Common.Resources;
    using TradeResources = QuataVik.SME.Trade.Common.Resources;
+   using CommonResources = QuataVik.SME.Common.Resources;
 
    partial class GoodsSelectPartyWindow
    {
@@ -36,12 +37,12 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          // Read-only mode is derived once here; when false the group selector is not created, the
          // unit and goods lists use their plain data views, and the OK and Next buttons are hidden
          // after Load.
-         _allowAddRowAndNotViewMode = _mtDocGrid.AllowAdd && _mode != DialogWindowMode.View;
+         _allowAddRowAndNotViewMode = _mtDocGrid.AllowAdd && _mode != DialogWindowMode.ViewMode;
       _docTypeHasDiscount = _docType.InList(DocumentTypeSE.MTInvoice, DocumentTypeSE.MTSaleRetail, DocumentTypeSE.MTBill, DocumentTypeSE.MTReturnToSupplier);
       // The percent editor exists only for discount document types when discounts are in use or
       // one is already applied to the row, and in Edit mode it is suppressed when the discount is
       // calculated automatically.
-      _existDiscountPercentControl = _docTypeHasDiscount && (_useDiscount || _usedDiscount != 0) && (!_calcDiscountAuto || _mode != DialogWindowMode.Edit);
+      _existDiscountPercentControl = _docTypeHasDiscount && (_useDiscount || _usedDiscount != 0) && (!_calcDiscountAuto || _mode != DialogWindowMode.EditMode);
       // The discounted price editor also appears when the document carries a nonzero discount
       // percent, even if the percent editor itself is absent.
       _existDiscountPriceControl = _docTypeHasDiscount && (_existDiscountPercentControl || _docDiscountPercent != 0M);
@@ -72,9 +73,9 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
          Title = GetTitle();
 
-         NextButton.Content = Resources.NextWord;
-         OkButton.Content = Resources.Ok;
-         CancelButton.Content = Resources.Cancel;
+         NextButton.Content = CommonResources.NextWord;
+         OkButton.Content = CommonResources.Ok;
+         CancelButton.Content = CommonResources.Cancel;
 
          DevExpress.Xpf.LayoutControl.LayoutGroup layoutGroupMaterial = null;
          DevExpress.Xpf.LayoutControl.LayoutGroup layoutGroupMaterialService = null;
@@ -104,7 +105,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          if (_docType == DocumentTypeSE.MTInvoice || _docType == DocumentTypeSE.MTComplectation)
          {
             _itemType = new DropDownControl();
-            layoutItem = AddLayoutItem(Resources.TypeWord, layoutGroupMaterialService);
+            layoutItem = AddLayoutItem(CommonResources.TypeWord, layoutGroupMaterialService);
             _itemType.AddIsRequiredBinding(layoutItem);
 
             _itemType.DataView = new SmartEnum(typeof(GoodsTypesSE));
@@ -121,7 +122,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          if (_allowAddRowAndNotViewMode)
          {
             _group = new DropDownControl();
-            layoutItem = AddLayoutItem(Resources.Group, layoutGroupMaterialService);
+            layoutItem = AddLayoutItem(CommonResources.Group, layoutGroupMaterialService);
             _group.AddIsRequiredBinding(layoutItem);
 
             _group.DataView = new GoodsGroups(true, false);
@@ -137,7 +138,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          _storage = new DropDownControl();
          // With price controls the warehouse goes into the boxed material group; otherwise into
          // the single top group. The same choice is repeated for code, name and unit.
-         layoutItem = AddLayoutItem(Resources.Storage, (_existPriceSummControls ? layoutGroupMaterialService : layoutGroupMaterial));
+         layoutItem = AddLayoutItem(CommonResources.Storage, (_existPriceSummControls ? layoutGroupMaterialService : layoutGroupMaterial));
          _storage.AddIsRequiredBinding(layoutItem);
 
          // Storages(false) is used for the types where the user may pick the warehouse; the
@@ -171,7 +172,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          _storage.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(Storage_EditValueChanged).Handler;
 
          _itemCode = new DropDownControl();
-         layoutItem = AddLayoutItem(Resources.Code, (_existPriceSummControls ? layoutGroupMaterialService : layoutGroupMaterial));
+         layoutItem = AddLayoutItem(CommonResources.Code, (_existPriceSummControls ? layoutGroupMaterialService : layoutGroupMaterial));
          _itemCode.AddIsRequiredBinding(layoutItem);
 
          _itemCode.AllowAdditionButtons = true;
@@ -201,7 +202,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          _itemCode.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(ItemCode_EditValueChanged).Handler;
          _itemCode.EditAdditionalValueChanged += new SafeEventHandler<EventArgs>(ItemCode_EditAdditionalValueChanged).Handler;
 
-         layoutItem = AddLayoutItem(Resources.Name, (_existPriceSummControls ? layoutGroupMaterialService : layoutGroupMaterial));
+         layoutItem = AddLayoutItem(CommonResources.Name, (_existPriceSummControls ? layoutGroupMaterialService : layoutGroupMaterial));
 
          _itemName = new TextEditExt();
          _itemName.AddIsRequiredBinding(layoutItem);
@@ -225,7 +226,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          layoutItem.Content = _itemName;
 
          // Единица измерения
-         layoutItem = AddLayoutItem(Resources.Unit, (_existPriceSummControls ? layoutGroupMaterialService : layoutGroupMaterial));
+         layoutItem = AddLayoutItem(CommonResources.Unit, (_existPriceSummControls ? layoutGroupMaterialService : layoutGroupMaterial));
          _unit = new DropDownControl();
          _unit.AddIsRequiredBinding(layoutItem);
 
@@ -248,7 +249,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          _unit.ClickDropDown += new SafeEventHandler<QuataVik.SME.Core.UI.Controls.DropDownControlEventArgs>(Unit_ClickDropDown).Handler;
          _unit.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(Unit_EditValueChanged).Handler;
 
-         layoutItem = AddLayoutItem(Resources.Quantity, (!_existPriceSummControls ? layoutGroupMaterial : layoutGroupPriceSumm));
+         layoutItem = AddLayoutItem(CommonResources.Quantity, (!_existPriceSummControls ? layoutGroupMaterial : layoutGroupPriceSumm));
          _quantity = new PopupCalcEditExt();// Кол-во
          _quantity.AddIsRequiredBinding(layoutItem);
 
@@ -270,16 +271,16 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
             if (_docType.InList(DocumentTypeSE.MTExpense, DocumentTypeSE.MTMove, DocumentTypeSE.MTMoveWithConfirmation))
             {
-               caption = Resources.MTTAccSalePrice;
+               caption = CommonResources.MTTAccSalePrice;
             }
             else
             {
-               caption = Resources.Price;
+               caption = CommonResources.Price;
 
                // A currency other than AMD switches the caption to the foreign currency price.
                if (_docType == DocumentTypeSE.MTInvoice && _currCode != "AMD")
                {
-                  caption = Resources.FCPrice;
+                  caption = CommonResources.FCPrice;
                }
             }
 
@@ -328,7 +329,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
             if (_existDiscountPercentControl)
             {
-               layoutItem = AddLayoutItem(Resources.DiscountPercent, layoutGroupPriceSumm);
+               layoutItem = AddLayoutItem(CommonResources.DiscountPercent, layoutGroupPriceSumm);
                _discountPercent = new PopupCalcEditExt();
                _discountPercent.AddIsRequiredBinding(layoutItem);
 
@@ -363,7 +364,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
             if (_existDiscountPriceControl)
             {
-               layoutItem = AddLayoutItem(Resources.DiscountedPrice, layoutGroupPriceSumm);
+               layoutItem = AddLayoutItem(CommonResources.DiscountedPrice, layoutGroupPriceSumm);
                _discountPrice = new PopupCalcEditExt();
                _discountPrice.AddIsRequiredBinding(layoutItem);
 
@@ -408,11 +409,11 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             }
             else
             {
-               summCaption = (_existDiscountPriceControl ? TradeResources.DiscountedSumm : Resources.Summa);
+               summCaption = (_existDiscountPriceControl ? TradeResources.DiscountedSumm : CommonResources.Summa);
 
                if (_docTypeHasDiscount && _currCode != "AMD")
                {
-                  summCaption = Resources.FCSumma;
+                  summCaption = CommonResources.FCSumma;
                }
             }
 
@@ -479,7 +480,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             // Environmental fee percent and sum are never negative.
             if (_useEnvFees)
             {
-               layoutItem = AddLayoutItem(Resources.EnvFeePercent, layoutGroupPriceSumm);
+               layoutItem = AddLayoutItem(CommonResources.EnvFeePercent, layoutGroupPriceSumm);
                _envFeePercent = new PopupCalcEditExt();
                _envFeePercent.AddIsRequiredBinding(layoutItem);
 
@@ -491,7 +492,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
                _envFeePercent.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(EnvFeePercent_EditValueChanged).Handler;
 
-               layoutItem = AddLayoutItem(Resources.EnvFeeSumma, layoutGroupPriceSumm);
+               layoutItem = AddLayoutItem(CommonResources.EnvFeeSumma, layoutGroupPriceSumm);
                _envFeeSumma = new PopupCalcEditExt();
                _envFeeSumma.AddIsRequiredBinding(layoutItem);
 
@@ -556,7 +557,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             // retail price above; the sale sum is display-only.
             if (_docType == DocumentTypeSE.MTReturnToSupplier)
             {
-               layoutItem = AddLayoutItem(Resources.MTTAccSalePrice, layoutGroupPriceSumm);
+               layoutItem = AddLayoutItem(CommonResources.MTTAccSalePrice, layoutGroupPriceSumm);
                _salePrice = new PopupCalcEditExt();
                _salePrice.AddIsRequiredBinding(layoutItem);
 
@@ -598,7 +599,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             if ((_docTypeHasDiscount || _docType == DocumentTypeSE.MTReturnToSupplier) &&
                _vatEnabled)
             {
-               layoutItem = AddLayoutItem(Resources.OptionsVAT, layoutGroupPriceSumm);
+               layoutItem = AddLayoutItem(CommonResources.OptionsVAT, layoutGroupPriceSumm);
                _vat = new CheckEditExt();
                _vat.AddIsRequiredBinding(layoutItem);
 
@@ -618,7 +619,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             if (_docType == DocumentTypeSE.MTInvoice ||
                _docType == DocumentTypeSE.MTSaleRetail)
             {
-               layoutItem = AddLayoutItem(Resources.DealType, layoutGroupPriceSumm);
+               layoutItem = AddLayoutItem(CommonResources.DealType, layoutGroupPriceSumm);
                _dealType = new DropDownControl() { Name = "DealType" };
                _dealType.AddIsRequiredBinding(layoutItem);
 
@@ -640,7 +641,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          }
          else if (_docType == DocumentTypeSE.MTComplectation)
          {
-            layoutItem = AddLayoutItem(Resources.Summa, layoutGroupPriceSumm);
+            layoutItem = AddLayoutItem(CommonResources.Summa, layoutGroupPriceSumm);
             _summa = new PopupCalcEditExt();
             _summa.AddIsRequiredBinding(layoutItem);
 
@@ -654,7 +655,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          DevExpress.Xpf.LayoutControl.LayoutGroup layoutGroupPartyDesc = AddLayoutGroup();
 
          // Учет по партиям
-         layoutItem = AddLayoutItem(Resources.Party, layoutGroupPartyDesc);
+         layoutItem = AddLayoutItem(CommonResources.Party, layoutGroupPartyDesc);
          if (!_showPartyColInBill)
          {
             layoutItem.Visibility = Visibility.Collapsed;
@@ -685,7 +686,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          {
             // Row description is placed into the price group, which is null when price controls
             // are absent.
-            layoutItem = AddLayoutItem(Resources.Description, layoutGroupPriceSumm);
+            layoutItem = AddLayoutItem(CommonResources.Description, layoutGroupPriceSumm);
             _rowDesc = new TextEditExt();
             _rowDesc.AddIsRequiredBinding(layoutItem);
 
@@ -719,33 +720,33 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          _partiesGrid.AllowDuplicate = false;
          _partiesGrid.ShowButtons = false;
 
-         DocumentGridColumn col = _partiesGrid.AddDateColumn("IncomeDate", Resources.IncomeDateShort, false);
+         DocumentGridColumn col = _partiesGrid.AddDateColumn("IncomeDate", CommonResources.IncomeDateShort, false);
          col.ShowInColumnChooser = false;
          col.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
-         col = _partiesGrid.AddNumberColumn("Cost", Resources.MtCurCost, 16, 2, false);
+         col = _partiesGrid.AddNumberColumn("Cost", CommonResources.MtCurCost, 16, 2, false);
          col.ShowInColumnChooser = false;
          col.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
          // Available and issued quantity columns are kept in fields because later code switches
          // them depending on the expense method.
-         _availableQuantityCol = _partiesGrid.AddNumberColumn("Qty", Resources.Availability, 13, 3, false, true, true);
+         _availableQuantityCol = _partiesGrid.AddNumberColumn("Qty", CommonResources.Availability, 13, 3, false, true, true);
          _availableQuantityCol.ShowInColumnChooser = false;
          _availableQuantityCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
-         _expQuantityCol = _partiesGrid.AddNumberColumn("ExpQty", Resources.Quantity, 13, 3, false, true, true);
+         _expQuantityCol = _partiesGrid.AddNumberColumn("ExpQty", CommonResources.Quantity, 13, 3, false, true, true);
          _expQuantityCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
          _expQuantityCol.ShowInColumnChooser = false;
 
-         col = _partiesGrid.AddStringColumn("PartnerCode", Resources.Supplier, 20, true); ;
+         col = _partiesGrid.AddStringColumn("PartnerCode", CommonResources.Supplier, 20, true); ;
          col.Width = 100.0;
          col.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
-         col = _partiesGrid.AddStringColumn("Contract", Resources.Contract, 50, true); ;
+         col = _partiesGrid.AddStringColumn("Contract", CommonResources.Contract, 50, true); ;
          col.Width = 100.0;
          col.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
-         col = _partiesGrid.AddStringColumn("Comment", Resources.IncomeDoc, 50, true); ;
+         col = _partiesGrid.AddStringColumn("Comment", CommonResources.IncomeDoc, 50, true); ;
          col.ShowInColumnChooser = false;
          col.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
@@ -753,11 +754,11 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          col.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
          col.AllowSorting = DevExpress.Utils.DefaultBoolean.True;
 
-         col = _partiesGrid.AddStringColumn("Country", Resources.Country, 50, true);
+         col = _partiesGrid.AddStringColumn("Country", CommonResources.Country, 50, true);
          col.Width = 100.0;
          col.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
-         col = _partiesGrid.AddStringColumn("Producer", Resources.Producer, 50, true);
+         col = _partiesGrid.AddStringColumn("Producer", CommonResources.Producer, 50, true);
          col.Width = 100.0;
          col.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
@@ -826,7 +827,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             OkButton.Visibility = Visibility.Collapsed;
             SetReadOnly();
          }
-         else if (_mode == DialogWindowMode.Append)
+         else if (_mode == DialogWindowMode.NewMode)
          {
             NextButton.Visibility = Visibility.Collapsed;
          }

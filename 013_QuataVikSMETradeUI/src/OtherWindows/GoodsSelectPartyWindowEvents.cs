@@ -23,6 +23,7 @@ using DevExpress.Xpf.Editors;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using PriceHelper = QuataVik.SME.Trade.Common.Helpers.PriceHelper;
 using UiPriceHelper = QuataVik.SME.Trade.UI.Helpers.PriceHelper;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 #endregion
 
@@ -196,8 +197,8 @@ public partial class GoodsSelectPartyWindow : DevExpress.Xpf.Core.ThemedWindow
         // that range the old value is restored and no totals are recalculated.
         if (Convert.ToDecimal(e.NewValue) is < -999.99m or > 100)
         {
-            MessageBox.Show(string.Format(Resources.ValidatePercent, (-999.99m).ToString(),
-                100m.ToString()), Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Error);
+            MessageBox.Show(string.Format(TradeResources.ValidatePercent, (-999.99m).ToString(),
+                100m.ToString()), TradeResources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Error);
             e.Handled = true;
             _discountPercent.EditValue = Convert.ToDecimal(e.OldValue);
             _discountPercent.DoValidate();

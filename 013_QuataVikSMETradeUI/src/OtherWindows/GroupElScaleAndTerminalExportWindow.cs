@@ -15,6 +15,8 @@ using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Client.DataProviders.Directories;
 using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.OtherWindows
 {
@@ -46,7 +48,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
         public GroupElScaleAndTerminalExportWindow(List<MaterialCacheRow> goods, List<TerminalRow> sourceDelegate, string? elType = null)
         {
             HelpId = "Sale_Operations_Export(El_Scale_Terminal)";
-            Caption = Resources.ExportProducts;
+            Caption = TradeResources.ExportProducts;
 
             // Only active devices are listed. A null elType leaves the device type unfiltered.
             var scaleList = new ElScalesAndTerminalsDataProvider(TradeSettings.CreateTradeClient()).GetRows(new() { ElType = elType, ShowOnlyActives = true }, false);
@@ -101,7 +103,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             #region Filters
 
             // Defaults to the current working date. Every exporter below receives this date.
-            _date = AddDateControl(nameof(_date), Common.Resources.DateWord, false);
+            _date = AddDateControl(nameof(_date), CommonResources.DateWord, false);
             _date.EditValue = Settings.HostingEnvironment.CurrentDate;
 
             #endregion
@@ -120,7 +122,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             _elScalesAndTerminalsGrid.AllowDrop = false;
             _elScalesAndTerminalsGrid.AllowEdit = true;
             _elScalesAndTerminalsGrid.IsRequired = true;
-            _elScalesAndTerminalsGrid.Caption = Resources.ElScalesAndTerminals;
+            _elScalesAndTerminalsGrid.Caption = TradeResources.ElScalesAndTerminals;
 
             _elScalesAndTerminalsTableView = _elScalesAndTerminalsGrid.View;
             _elScalesAndTerminalsTableView.AllowMoveColumnToDropArea = false;
@@ -136,16 +138,16 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             _selectCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
             _selectCol.AllowSorting = DevExpress.Utils.DefaultBoolean.True;
 
-            _nameCol = _elScalesAndTerminalsGrid.AddStringColumn("Name", Common.Resources.Name, 15, true);
+            _nameCol = _elScalesAndTerminalsGrid.AddStringColumn("Name", CommonResources.Name, 15, true);
             _nameCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
-            _typeCol = _elScalesAndTerminalsGrid.AddStringColumn("ElTypeCaption", Resources.DeviceType, 15, true);
+            _typeCol = _elScalesAndTerminalsGrid.AddStringColumn("ElTypeCaption", TradeResources.DeviceType, 15, true);
             _typeCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
-            _modelCol = _elScalesAndTerminalsGrid.AddStringColumn("ElModelCaption", Resources.DeviceModel, 15, true);
+            _modelCol = _elScalesAndTerminalsGrid.AddStringColumn("ElModelCaption", CommonResources.DeviceModel, 15, true);
             _modelCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
-            _exportFileCol = _elScalesAndTerminalsGrid.AddStringColumn("ExportFile", Resources.FileToExport + " / " + Common.Resources.IPAddress, 15, true);
+            _exportFileCol = _elScalesAndTerminalsGrid.AddStringColumn("ExportFile", TradeResources.FileToExport + " / " + CommonResources.IPAddress, 15, true);
             _exportFileCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             HyperlinkEditSettings editSettings = new HyperlinkEditSettings();
             editSettings.TextWrapping = System.Windows.TextWrapping.NoWrap;
@@ -167,7 +169,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             // dialog is confirmed.
             var selectedScales = _scaleList.Where(x => x.IsSelected);
 
-            var errors = new MessageWithHeaderReport(Common.Resources.Export);
+            var errors = new MessageWithHeaderReport(CommonResources.Export);
 
             // Starting set: weighed items of type Good. A group or segment filter narrows it
             // further.
@@ -253,7 +255,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             // The completion notice and report appear only when at least one problem was recorded.
             if (errors.RowsCount != 0)
             {
-                MessageBox.Show(Common.Resources.OlapExpDone, Common.Resources.Export, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
+                MessageBox.Show(CommonResources.OlapExpDone, CommonResources.Export, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
 
                 errors.Show(false);
             }

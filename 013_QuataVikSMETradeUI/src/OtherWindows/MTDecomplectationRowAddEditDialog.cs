@@ -55,7 +55,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             // and never in View mode. The kit's parts list is only loaded in that case.
             _allowAddRowAndNotViewMode = (!mtDecomplectation.PO.StoredInDb
                                           || mtDecomplectation.PO.State == DocumentStateSE.Processed.Value)
-                                         && mode != DialogWindowMode.View;
+                                         && mode != DialogWindowMode.ViewMode;
             if (_allowAddRowAndNotViewMode)
             {
                 var mt = TradeSettings.TradeCacheService.Material.GetItem(codeOfMaterial: mtDecomplectation._complect.Code, showDialogIfNotFoundedInCache: false);
@@ -111,7 +111,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             _editableMode = false;
             if (_sourceRow != null)
             {
-                if (Mode == DialogWindowMode.New)
+                if (Mode == DialogWindowMode.NewMode)
                 {
                     // A new row takes the next free id, even when it is copied from a source row.
                     // The counter is advanced only after the row is saved during validation.
@@ -128,7 +128,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 _pricePart.Value = _sourceRow.PricePart;
                 _summaPart.Value = _sourceRow.SummaPart;
 
-                if (!string.IsNullOrWhiteSpace(_mtCode.Code) && Mode != DialogWindowMode.View)
+                if (!string.IsNullOrWhiteSpace(_mtCode.Code) && Mode != DialogWindowMode.ViewMode)
                 {
                     var mt = TradeSettings.TradeCacheService.Material.GetItem(codeOfMaterial: _mtCode.Code, showDialogIfNotFoundedInCache: false);
                     if (mt != null)
@@ -146,7 +146,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                     SetControlsReadonly(true);
                 }
             }
-            else if (Mode == DialogWindowMode.New)
+            else if (Mode == DialogWindowMode.NewMode)
             {
                 _rowID = _mtDecomplectation._maxRowID;
             }
@@ -377,14 +377,14 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                     // it is rejected only if the code was changed and it belongs to another row,
                     // so saving a row with its own code passes.
                     if (_mtCode.Code == row.ItemCode
-                        && (Mode == DialogWindowMode.New
-                            || (row.RowID != _rowID && Mode == DialogWindowMode.Edit && _mtCode.Code != _sourceRow?.ItemCode)))
+                        && (Mode == DialogWindowMode.NewMode
+                            || (row.RowID != _rowID && Mode == DialogWindowMode.EditMode && _mtCode.Code != _sourceRow?.ItemCode)))
                     {
                         throw new ASException(string.Format(Trade.Common.Resources.WrongComplectPart, _mtCode.Code, _mtDecomplectation._complect.Code));
                     }
                 }
                 MTDecomplectationWindow.MTDecomplectationSpecificationRow item;
-                if (Mode == DialogWindowMode.New)
+                if (Mode == DialogWindowMode.NewMode)
                 {
                     item = new MTDecomplectationWindow.MTDecomplectationSpecificationRow();
                     // Added before the material is checked. If validation then fails, the row
@@ -420,7 +420,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 item.PricePart = _pricePart.Value;
                 item.SummaPart = _summaPart.Value;
 
-                if (Mode == DialogWindowMode.New)
+                if (Mode == DialogWindowMode.NewMode)
                 {
                     item.RowID = _rowID;
                     // Advanced only after a successful add, so a failed validation does not use up
@@ -441,7 +441,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 args.isValid = false;
                 // Any failure, including a duplicate or unknown material, keeps the dialog open.
                 // Focus goes back to the item code only for new rows.
-                if (Mode == DialogWindowMode.New)
+                if (Mode == DialogWindowMode.NewMode)
                 {
                     args.SetFocusWhenInvalidSave = _mtCode;
                 }

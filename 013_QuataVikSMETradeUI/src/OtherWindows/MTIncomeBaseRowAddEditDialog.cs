@@ -65,7 +65,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             _incomeWindow = incomeBaseWindow;
             // Rows are editable only when the grid allows adding and the dialog is not in view
             // mode.
-            _allowAddRowAndNotViewMode = _incomeWindow._mtIncomeGrid.AllowAdd && mode != DialogWindowMode.View;
+            _allowAddRowAndNotViewMode = _incomeWindow._mtIncomeGrid.AllowAdd && mode != DialogWindowMode.ViewMode;
             // Discount fields appear when purchase discounts are allowed or the document has a
             // non-zero discount setting.
             _existDiscountControls = _incomeWindow._allowDiscountInPurchase || _incomeWindow.UseDiscount!=0;
@@ -193,7 +193,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             _editableMode = false;
             if (_sourceRow is not null)
             {
-                if (Mode == DialogWindowMode.New)
+                if (Mode == DialogWindowMode.NewMode)
                 {
                     // Duplicating a source row in New mode takes a fresh row id instead of the
                     // source's.
@@ -237,7 +237,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                     _property2.Code = _sourceRow.Property2;
                 // In edit mode the unit list and property pickers are re-limited to the loaded
                 // item. A read-only view skips this.
-                if (!string.IsNullOrWhiteSpace(_mtCode.Code) && Mode != DialogWindowMode.View)
+                if (!string.IsNullOrWhiteSpace(_mtCode.Code) && Mode != DialogWindowMode.ViewMode)
                 {
                     MaterialCacheRow materialCacheRow = TradeSettings.TradeCacheService.Material.GetItem(_mtCode.Code);
                     if (materialCacheRow is not null)
@@ -250,7 +250,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 if (!_allowAddRowAndNotViewMode)
                     SetControlsReadonly(true);
             }
-            else if (Mode == DialogWindowMode.New)
+            else if (Mode == DialogWindowMode.NewMode)
             {
                 _rowID = _incomeWindow._maxRowId;
                 if (_existDiscountControls)
@@ -782,7 +782,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
 
                 MTIncomeBaseWindow<T>.MTIncomeSpecificationRow row;
-                if (Mode == DialogWindowMode.New)
+                if (Mode == DialogWindowMode.NewMode)
                 {
                     row = new MTIncomeBaseWindow<T>.MTIncomeSpecificationRow();
                     _incomeWindow._mtIncomeList.Add(row);
@@ -854,7 +854,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                     row.Property2Caption = _property2.Comment;
                 }
 
-                if (Mode == DialogWindowMode.New)
+                if (Mode == DialogWindowMode.NewMode)
                 {
                     // The row id is taken from _maxRowId, which advances only after a successful
                     // add. Each row added through the dialog counts toward AddedRows.
@@ -872,7 +872,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             {
                 Settings.ErrorHandler(ex);
                 args.isValid = false;
-                if (Mode == DialogWindowMode.New)
+                if (Mode == DialogWindowMode.NewMode)
                 {
                     args.SetFocusWhenInvalidSave = _mtCode;
                 }

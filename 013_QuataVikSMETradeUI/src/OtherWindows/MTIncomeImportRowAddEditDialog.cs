@@ -98,7 +98,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
     {
         base.Mode = mode;
         _incomeImport = incomeImportWindow;
-        _allowAddRowAndNotViewMode = _incomeImport._mtIncomeImportGrid.AllowAdd && mode != DialogWindowMode.View;
+        _allowAddRowAndNotViewMode = _incomeImport._mtIncomeImportGrid.AllowAdd && mode != DialogWindowMode.ViewMode;
         AddedRows = 0;
         base.Owner = incomeImportWindow;
         // A null source row means a blank new line. _sourceRow then stays null, and saving in any
@@ -202,7 +202,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
         _editableMode = false;
         if (_sourceRow != null)
         {
-            if (base.Mode == DialogWindowMode.FastAdd)
+            if (base.Mode == DialogWindowMode.NewMode)
             {
                 // A FastAdd that starts from a source row copies its values but takes the next
                 // free row ID, so the copy never reuses the source's ID.
@@ -245,7 +245,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
             // The unit list and property rules are refreshed from the item cache only when the row
             // can be edited. A view-only dialog keeps the stored values even if the item no longer
             // exists.
-            if (!string.IsNullOrWhiteSpace(_mtCode.Code) && base.Mode != DialogWindowMode.View)
+            if (!string.IsNullOrWhiteSpace(_mtCode.Code) && base.Mode != DialogWindowMode.ViewMode)
             {
                 MaterialCacheRow item = TradeSettings.TradeCacheService.Material.GetItem(_mtCode.Code);
                 if (item != null)
@@ -260,7 +260,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
                 SetControlsReadonly(value: true);
             }
         }
-        else if (base.Mode == DialogWindowMode.FastAdd)
+        else if (base.Mode == DialogWindowMode.NewMode)
         {
             _rowID = _incomeImport._maxRowID;
         }
@@ -650,7 +650,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
                 throw new ASException(Common.Resources.ValidatePriceIsPositive);
             }
             Documents.MTIncomeImportWindow.MTIncomeImportSpecificationRow mTIncomeImportSpecificationRow;
-            if (base.Mode == DialogWindowMode.FastAdd)
+            if (base.Mode == DialogWindowMode.NewMode)
             {
                 mTIncomeImportSpecificationRow = new Documents.MTIncomeImportWindow.MTIncomeImportSpecificationRow();
                 // The new row goes into the list before the item is checked. If the item lookup
@@ -712,7 +712,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
                 mTIncomeImportSpecificationRow.Property2 = _property2.Code;
                 mTIncomeImportSpecificationRow.Property2Caption = _property2.Comment;
             }
-            if (base.Mode == DialogWindowMode.FastAdd)
+            if (base.Mode == DialogWindowMode.NewMode)
             {
                 mTIncomeImportSpecificationRow.RowID = _rowID;
                 // The row ID and counters move forward only after every field is written.
@@ -731,7 +731,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
             args.isValid = false;
             // After a failed FastAdd, focus returns to the item code, because an invalid item is
             // the likely cause.
-            if (base.Mode == DialogWindowMode.FastAdd)
+            if (base.Mode == DialogWindowMode.NewMode)
             {
                 args.SetFocusWhenInvalidSave = _mtCode;
             }

@@ -84,7 +84,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 			_incomeWindow = incomeRemWindow;
 
 			// When the grid forbids adding, or in view mode, a loaded row is shown read-only.
-			_allowAddRowAndNotViewMode = ((_incomeWindow._mtIncomeRemGrid.AllowAdd && (mode != DialogWindowMode.View)));
+			_allowAddRowAndNotViewMode = ((_incomeWindow._mtIncomeRemGrid.AllowAdd && (mode != DialogWindowMode.ViewMode)));
 
 			AddedRows = 0;
 
@@ -253,7 +253,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 			{
 				// Adding from a source row copies its values but gives the line the next free
 				// identifier.
-				if (Mode == DialogWindowMode.Add)
+				if (Mode == DialogWindowMode.NewMode)
 					_rowID = _incomeWindow._maxRowID;
 				else
 					_rowID = _sourceRow.RowID;
@@ -286,7 +286,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 				if (_property2 != null)
 					_property2.Code = _sourceRow.Property2;
 
-				if (!string.IsNullOrWhiteSpace(_mtCode.Code) && (Mode != DialogWindowMode.View))
+				if (!string.IsNullOrWhiteSpace(_mtCode.Code) && (Mode != DialogWindowMode.ViewMode))
 				{
 					var material = TradeSettings.TradeCacheService.Material.GetItem(_mtCode.Code, false);
 
@@ -302,11 +302,11 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 			}
 			else
 			{
-				if (Mode == DialogWindowMode.Add)
+				if (Mode == DialogWindowMode.NewMode)
 					_rowID = _incomeWindow._maxRowID;
 			}
 			// A new line defaults to the warehouse of the document header.
-			if ((Mode == DialogWindowMode.Add) && string.IsNullOrWhiteSpace(_storage.Code))
+			if ((Mode == DialogWindowMode.NewMode) && string.IsNullOrWhiteSpace(_storage.Code))
 				_storage.Code = _incomeWindow._storage.Code;
 
 			_mtCode.SetFocus(true);
@@ -332,7 +332,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
 		private void Storage_EditValueChanged(object sender, EditValueChangedEventArgs e)
 		{
-			if (Mode != DialogWindowMode.View)
+			if (Mode != DialogWindowMode.ViewMode)
 			{
 				if (!string.IsNullOrWhiteSpace(_storage.Code) && _storage.DoValidate())
 				{
@@ -895,7 +895,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
 				// In Add mode, the new row is appended to the list before the fields are filled;
 				// if the goods lookup then fails, the row has already been added.
-				if (Mode == DialogWindowMode.Add)
+				if (Mode == DialogWindowMode.NewMode)
 				{
 					row = new MTIncomeRemWindow.MTIncomeRemSpecificationRow(_incomeWindow);
 					_incomeWindow._mtIncomeRemList.Add(row);
@@ -958,7 +958,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
 				// Only added rows take a new identifier and advance the window counter, and the
 				// grid row number is the last index of the list.
-				if (Mode == DialogWindowMode.Add)
+				if (Mode == DialogWindowMode.NewMode)
 				{
 					row.RowID = _rowID;
 
@@ -981,7 +981,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 				// Any failure, including a missing goods item, keeps the dialog open and, when
 				// adding, returns focus to the goods code.
 				args.isValid = false;
-				if (Mode == DialogWindowMode.Add)
+				if (Mode == DialogWindowMode.NewMode)
 					args.SetFocusWhenInvalidSave = _mtCode;
 				return;
 			}

@@ -16,6 +16,7 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Documents;
 using Resources = QuataVik.SME.Trade.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.OtherWindows
 {
@@ -89,7 +90,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 			{
 				_sourceRow = sourceRow;
 			}
-			Caption = Resources.DocMTReturnFromCustomer;
+			Caption = TradeResources.DocMTReturnFromCustomer;
 		}
 
 		public bool? Invoke()
@@ -119,7 +120,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 			LayoutGroupExt layoutControls2 = AddHorizontalLayoutGroup();
 
 			_price = AddNumericControl(layoutControls2, _mtRetFromCustWindow.Definition.Grids["MTList"].Columns["Price"], true);
-			(_price.Parent as QuataVik.SME.Core.UI.Controls.LayoutItemWithRequired).Label = _mtRetFromCustWindow._currCode.Code == "AMD" ? Resources.PriceSumma : Resources.PriceSummaCurr;
+			(_price.Parent as QuataVik.SME.Core.UI.Controls.LayoutItemWithRequired).Label = _mtRetFromCustWindow._currCode.Code == "AMD" ? TradeResources.PriceSumma : TradeResources.PriceSummaCurr;
 			_price.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(Price_EditValueChanged).Handler;
 
 			_summa = AddNumericControl(layoutControls2, _mtRetFromCustWindow.Definition.Grids["MTList"].Columns["Summa"], true);
@@ -140,7 +141,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 				_costPriceVAT.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(CostPriceVAT_EditValueChanged).Handler;
 
 				_currCostPrice = AddNumericControl(layoutControls3, _mtRetFromCustWindow.Definition.Grids["MTList"].Columns["CurrCostPrice"], true);
-				(_currCostPrice.Parent as QuataVik.SME.Core.UI.Controls.LayoutItemWithRequired).Label = string.Format(Resources.CostSummaCurr, _mtRetFromCustWindow._paramCurrCode);
+				(_currCostPrice.Parent as QuataVik.SME.Core.UI.Controls.LayoutItemWithRequired).Label = string.Format(TradeResources.CostSummaCurr, _mtRetFromCustWindow._paramCurrCode);
 			}
 
 			// Only VAT types "1", "2" and "5" show the VAT check box and use invoice deal types.
@@ -225,7 +226,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
 			if (!ReferenceEquals(_sourceRow, null))
 			{
-				if (Mode == DialogWindowMode.Add)
+				if (Mode == DialogWindowMode.NewMode)
 				{
 					// Even when a source row is given, Add mode copies the row's values but gets a
 					// fresh ID instead of reusing the source row's ID.
@@ -326,7 +327,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 					_qntUnit.IsReadOnly = true;
 				}
 			}
-			else if (Mode == DialogWindowMode.Add)
+			else if (Mode == DialogWindowMode.NewMode)
 			{
 				_rowID = _mtRetFromCustWindow._maxRowID;
 				if (string.IsNullOrWhiteSpace(_itemType.Code))
@@ -335,7 +336,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 				}
 			}
 
-			if (Mode == DialogWindowMode.Add)
+			if (Mode == DialogWindowMode.NewMode)
 			{
 				ControlsHelper.SetFocus(_storage, true);
 			}
@@ -381,7 +382,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
 			if (Mode != DialogWindowMode.Printing && !string.IsNullOrWhiteSpace(_storage.Code) && _storage.DoValidate() && !TradeSettings.CreateTradeClient().CommonServices.IsStorageAvailable(_storage.Code, -1))
 			{
-				MessageBox.Show(string.Format(Resources.StorageNotAvailForUser, Settings.LoginService.UserName, _storage.Code), Resources.ProgramName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
+				MessageBox.Show(string.Format(TradeResources.StorageNotAvailForUser, Settings.LoginService.UserName, _storage.Code), TradeResources.ProgramName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
 				// A storage the user cannot use is cleared, which leaves the required field empty
 				// so the form fails validation.
 				_storage.Code = "";
@@ -482,7 +483,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 				MaterialCacheRow material = TradeSettings.TradeCacheService.Material.GetItem(_mtCode.Code);
 				if (ReferenceEquals(material, null))
 				{
-					throw new ASException(string.Format(Resources.MaterialNotExist, _mtCode.Code));
+					throw new ASException(string.Format(TradeResources.MaterialNotExist, _mtCode.Code));
 				}
 
 				if (string.IsNullOrWhiteSpace(_mtRetFromCustWindow._priceListType.Code))
@@ -516,7 +517,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
 				if (ReferenceEquals(material, null))
 				{
-					throw new ASException(string.Format(Resources.MaterialNotExist, _mtCode.Code));
+					throw new ASException(string.Format(TradeResources.MaterialNotExist, _mtCode.Code));
 				}
 
 				_qntUnit.DataView = new DropDown.MTQntUnits(_mtCode.Code, false, false, "", _itemType.Code, true);
@@ -774,12 +775,12 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 				if (_price.Value < decimal.Zero)
 				{
 					ControlsHelper.SetFocus(_price, true);
-					throw new ASException(Resources.ValidatePriceIsPositive);
+					throw new ASException(TradeResources.ValidatePriceIsPositive);
 				}
 
 				Documents.MTReturnFromCustomerWindow.MTRetFromCustSpecificationRow mtRetFromCustRow;
 
-				if (Mode == DialogWindowMode.Add)
+				if (Mode == DialogWindowMode.NewMode)
 				{
 					// In Add mode the row is added to the list before any field is filled or the
 					// material is checked. If validation fails after this, the row stays in the
@@ -797,7 +798,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 				MaterialCacheRow mtRow = TradeSettings.TradeCacheService.Material.GetItem(_mtCode.Code);
 				if (ReferenceEquals(mtRow, null))
 				{
-					throw new ASException(string.Format(Resources.MaterialNotExist, _mtCode.Code));
+					throw new ASException(string.Format(TradeResources.MaterialNotExist, _mtCode.Code));
 				}
 
 				mtRetFromCustRow.ItemType = _itemType.Code;
@@ -866,7 +867,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 					}
 				}
 
-				if (Mode == DialogWindowMode.Add)
+				if (Mode == DialogWindowMode.NewMode)
 				{
 					// The row takes the ID reserved when the window was activated or Next was
 					// pressed. Only then is the window's counter advanced, so every added row gets
@@ -892,7 +893,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 				args.isValid = false;
 				// Focus is moved back to the item code only when adding; in edit mode the window
 				// keeps the current focus.
-				if (Mode == DialogWindowMode.Add)
+				if (Mode == DialogWindowMode.NewMode)
 				{
 					args.SetFocusWhenInvalidSave = _mtCode;
 				}

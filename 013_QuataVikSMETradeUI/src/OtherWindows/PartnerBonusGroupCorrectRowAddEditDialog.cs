@@ -46,7 +46,7 @@ public class PartnerBonusGroupCorrectRowAddEditDialog<T>
         // Rows stay editable only when the grid allows adding and the dialog is not in read mode.
         _allowAddRowAndNotViewMode =
             _partnerGroupCorrectWindow._partRemGrid.AllowAdd
-            && mode != DialogWindowMode.Read;
+            && mode != DialogWindowMode.ViewMode;
         AddedRows = 0;
         Owner = partnerBonusGroupCorrectWindow;
 
@@ -90,7 +90,7 @@ public class PartnerBonusGroupCorrectRowAddEditDialog<T>
                 partGroupCorrSpecRow;
             // In add mode the new row is put into the list before validation, so a failed partner
             // lookup below leaves it in the list without a grid row.
-            if (Mode == DialogWindowMode.Add)
+            if (Mode == DialogWindowMode.NewMode)
             {
                 partGroupCorrSpecRow =
                     new PartnerBonusGroupCorrectBaseWindow<T>.PartBonusGroupCorrectSpecificationRow();
@@ -124,7 +124,7 @@ public class PartnerBonusGroupCorrectRowAddEditDialog<T>
             partGroupCorrSpecRow.Contract = _partnerContractContainer.Contract.Code;
             partGroupCorrSpecRow.Summa = _summa.Value;
             partGroupCorrSpecRow.SummaNCC = _summaNCC.Value;
-            if (Mode == DialogWindowMode.Add)
+            if (Mode == DialogWindowMode.NewMode)
             {
                 AddedRows += 1;
                 // The grid row number is the index of the row just appended, e.g. a list of 5
@@ -141,7 +141,7 @@ public class PartnerBonusGroupCorrectRowAddEditDialog<T>
         {
             Settings.ErrorHandler(ex);
             args.isValid = false;
-            if (Mode == DialogWindowMode.Add)
+            if (Mode == DialogWindowMode.NewMode)
             {
                 args.SetFocusWhenInvalidSave = _partnerContractContainer.PartnerCode;
             }

@@ -26,6 +26,9 @@ using System.Text.Json;
 using System.Windows;
 using System.Windows.Controls;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using DirectoryDeleteSelectedRequestModel = QuataVik.SME.Common.Models.Directories.DirectoryDeleteSelectedRequestModel;
+using DirectoryDeleteSelectedResponseModel = QuataVik.SME.Common.Models.Directories.DirectoryDeleteSelectedResponseModel;
+using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
 
 namespace QuataVik.SME.Trade.UI.OtherWindows
 {

@@ -80,7 +80,7 @@ public class TerminalExportWindow : DialogWindow
                 false,
                 '0',
                 false,
-                ValueMember.Value,
+                ValueMember.Code,
                 CaptionMember.Caption
             ),
             true,

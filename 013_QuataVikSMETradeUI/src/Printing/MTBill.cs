@@ -19,6 +19,7 @@ using Document = QuataVik.SME.Common.Models.Documents.Document;
 using MTInvoiceSpecificationRow = QuataVik.SME.Trade.Common.Models.Documents.MTInvoiceBase.MTInvoiceSpecificationRow;
 using ResourcesCommon = QuataVik.SME.Common.Resources;
 using ResourcesTrade = QuataVik.SME.Trade.Common.Resources;
+using PriceHelper = QuataVik.SME.Trade.Common.Helpers.PriceHelper;
 
 namespace QuataVik.SME.Trade.UI.Printing;
 

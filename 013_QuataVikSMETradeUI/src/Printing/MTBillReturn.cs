@@ -18,6 +18,7 @@ using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.Helpers;
+using PriceHelper = QuataVik.SME.Trade.Common.Helpers.PriceHelper;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {

@@ -45,7 +45,7 @@ namespace QuataVik.SME.Trade.UI.Printing
         /// DecimalPrecisionType.Qty makes the print layer format this total with quantity precision
         /// instead of the default money precision.
         /// </summary>
-        [PrintDataMember("TotalQty", DecimalPrecisionType.Qty)]
+        [PrintDataMember("TotalQty", DecimalPrecisionType.Quantity)]
         public decimal TotalQty { get; set; }
 
         [PrintDataMember("TotalCost")]

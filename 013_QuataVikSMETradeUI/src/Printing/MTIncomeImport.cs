@@ -42,7 +42,7 @@ namespace QuataVik.SME.Trade.UI.Printing
         /// Quantity precision applies here; TotalCost and TotalSum use the default decimal
         /// formatting.
         /// </summary>
-        [PrintDataMember("TotalQty", DecimalPrecisionType.Qty)]
+        [PrintDataMember("TotalQty", DecimalPrecisionType.Quantity)]
         public decimal TotalQty { get; set; }
 
         [PrintDataMember("TotalCost")]

@@ -54,7 +54,7 @@ namespace QuataVik.SME.Trade.UI.Printing
         /// <summary>
         /// Total quantity is formatted with quantity precision, unlike the money totals below.
         /// </summary>
-        [PrintDataMember("TotalQty", DecimalPrecisionType.Qty)]
+        [PrintDataMember("TotalQty", DecimalPrecisionType.Quantity)]
         public decimal TotalQty { get; set; }
 
         [PrintDataMember("TotalCost")]

@@ -42,7 +42,7 @@ namespace QuataVik.SME.Trade.UI.Printing
         /// Formatted with quantity precision so fractional quantities print as quantities, not as
         /// currency.
         /// </summary>
-        [PrintDataMember("TotalQty", DecimalPrecisionType.Qty)]
+        [PrintDataMember("TotalQty", DecimalPrecisionType.Quantity)]
         public decimal TotalQty { get; set; }
 
         [PrintDataMember("TotalCost")]

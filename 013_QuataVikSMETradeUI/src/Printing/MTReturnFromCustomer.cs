@@ -354,7 +354,7 @@ namespace QuataVik.SME.Trade.UI.Printing
         /// "Քանակի գումարը
         ///Sinknch.Qanaki gumar"
         /// </summary>
-        [PrintDataMember("TotalQty", DecimalPrecisionType.Qty)]
+        [PrintDataMember("TotalQty", DecimalPrecisionType.Quantity)]
         public decimal TotalQty { get; set; }
 
         /// <summary>

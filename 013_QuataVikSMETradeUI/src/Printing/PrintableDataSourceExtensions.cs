@@ -325,7 +325,7 @@ namespace QuataVik.SME.Trade.UI.Printing
         /// Unlike the other decimals here, Quantity is tagged with DecimalPrecisionType.Amount.
         /// Dropping the second argument changes which precision rule the print layer gets for it.
         /// </summary>
-        [QuataVik.SME.Common.Printing.PrintDataMember("Quantity", QuataVik.SME.Common.DecimalPrecisionType.Amount)]
+        [QuataVik.SME.Common.Printing.PrintDataMember("Quantity", QuataVik.SME.Common.DecimalPrecisionType.Sum)]
         public decimal Quantity { get; set; }
         [QuataVik.SME.Common.Printing.PrintDataMember("RowN")]
         public int RowNumber { get; set; }
@@ -431,7 +431,7 @@ namespace QuataVik.SME.Trade.UI.Printing
         /// Same precision tag as InvoiceGridRow.Quantity. Keep the two in step so quantities print
         /// alike across document kinds.
         /// </summary>
-        [QuataVik.SME.Common.Printing.PrintDataMember("Quantity", QuataVik.SME.Common.DecimalPrecisionType.Amount)]
+        [QuataVik.SME.Common.Printing.PrintDataMember("Quantity", QuataVik.SME.Common.DecimalPrecisionType.Sum)]
         public decimal Quantity { get; set; }
     }
 

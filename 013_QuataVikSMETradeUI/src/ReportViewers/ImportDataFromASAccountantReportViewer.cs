@@ -12,6 +12,8 @@ using QuataVik.SME.Trade.UI.DataViewModels;
 using Microsoft.Office.Interop.Excel;
 using DataTable = System.Data.DataTable;
 using Exception = System.Exception;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using Resources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.ReportViewers;
 

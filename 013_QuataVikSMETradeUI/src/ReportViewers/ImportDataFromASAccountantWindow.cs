@@ -9,6 +9,8 @@ using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.ASReport;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DataViewModels;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using Resources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.ReportViewers;
 

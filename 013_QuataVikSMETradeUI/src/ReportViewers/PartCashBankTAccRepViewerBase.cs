@@ -1,3 +1,16 @@
+using QuataVik.SME.Common;
+using QuataVik.SME.Core.UI;
+using QuataVik.SME.Core.UI.Controls;
+using QuataVik.SME.Core.UI.Report;
+using QuataVik.SME.Trade.Common.Models.ASReport;
+using QuataVik.SME.Trade.Common.SmartEnums;
+using QuataVik.SME.Trade.Data.Reports;
+using QuataVik.SME.Trade.UI.DataView;
+using DropDowns = QuataVik.SME.Core.UI.DropDowns;
+using CCst = QuataVik.SME.Trade.Common.CommonConst;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+
 namespace QuataVik.SME.Trade.UI.ReportViewers;
 
 /// <summary>
@@ -66,13 +79,13 @@ public class PartCashBankTAccRepViewerBase : AsReport
         internal bool MyShowDialog(bool useParamValues, bool isRefreshMode)
         {
             if (_tAccountRepViewer.AccType == CCst.AccountingsTypes.Part)
-                Caption = Resources.PartnerCard;    
+                Caption = TradeResources.PartnerCard;    
             else if (_tAccountRepViewer.AccType == CCst.AccountingsTypes.Bonus)
-                Caption = Resources.BonusTAccount;
+                Caption = TradeResources.BonusTAccount;
             else if ( _tAccountRepViewer.AccType == CCst.AccountingsTypes.Bank)
-                Caption = Resources.BankTAccount;
+                Caption = TradeResources.BankTAccount;
             else
-                Caption = Resources.CashDeskTAccount;
+                Caption = TradeResources.CashDeskTAccount;
 
             Name = _tAccountRepViewer.Name;
             HelpId = _tAccountRepViewer.HelpId;
@@ -85,9 +98,9 @@ public class PartCashBankTAccRepViewerBase : AsReport
             // The date controls receive the negation of _isShowFromTurns as one of their options,
             // so opening from turnovers changes how the period controls are set up.
             bool _isShowFromTurns = _tAccountRepViewer._isShowFromTurns;
-            _dateBegin = AddDateControl(_dialogLayout, nameof(_tAccountRepViewer.DateBegin), Resources.DatePeriod, false, true, !_isShowFromTurns, AsParameterCell.GetLocalizedName(Resources.DatePeriodBegin));
+            _dateBegin = AddDateControl(_dialogLayout, nameof(_tAccountRepViewer.DateBegin), CommonResources.DatePeriod, false, true, !_isShowFromTurns, AsParameterCell.GetLocalizedName(CommonResources.DatePeriodBegin));
             _dateBegin.EditValue = useParamValues ? _tAccountRepViewer.DateBegin : Settings.HostingEnvironment.DateBegin;
-            _dateEnd = AddDateControl(_dialogLayout, nameof(_tAccountRepViewer.DateEnd), "", false, true, !_isShowFromTurns, AsParameterCell.GetLocalizedName(Resources.DatePeriodEnd));
+            _dateEnd = AddDateControl(_dialogLayout, nameof(_tAccountRepViewer.DateEnd), "", false, true, !_isShowFromTurns, AsParameterCell.GetLocalizedName(CommonResources.DatePeriodEnd));
             _dateEnd.EditValue = useParamValues ? _tAccountRepViewer.DateEnd : Settings.HostingEnvironment.DateEnd;
             AddSpecialDateButton(_dialogLayout, _dateBegin, _dateEnd);
             
@@ -99,14 +112,14 @@ public class PartCashBankTAccRepViewerBase : AsReport
                 {
                     // A cash desk has no single currency, so the currency is picked separately.
                     // For a bank account it is taken from the account after the dialog closes.
-                    _accountCode = AddDropDownControl(nameof(_tAccountRepViewer.AccountCode), Resources.Cash, new DropDown.Cashes(false), true, false, !useParamValues);
+                    _accountCode = AddDropDownControl(nameof(_tAccountRepViewer.AccountCode), CommonResources.Cash, new DropDown.Cashes(false), true, false, !useParamValues);
                     _accountCode.Code = useParamValues ? _tAccountRepViewer.AccountCode : string.Empty;
-                    _currCode = AddDropDownControl(nameof(_tAccountRepViewer.CurrCode), Resources.Curr, new DropDowns.Currency(true, false), false, false, !useParamValues);
+                    _currCode = AddDropDownControl(nameof(_tAccountRepViewer.CurrCode), CommonResources.Curr, new DropDowns.Currency(true, false), false, false, !useParamValues);
                     _currCode.Code = useParamValues ? _tAccountRepViewer.CurrCode : string.Empty;
                 }
                 else 
                 {
-                    _accountCode = AddDropDownControl(nameof(_tAccountRepViewer.AccountCode), Resources.Account, new DropDown.AccountInBanks(), true, false, !useParamValues);
+                    _accountCode = AddDropDownControl(nameof(_tAccountRepViewer.AccountCode), CommonResources.Account, new DropDown.AccountInBanks(), true, false, !useParamValues);
                     _accountCode.Code = useParamValues ? _tAccountRepViewer.AccountCode : string.Empty;
                 }
             }
@@ -157,21 +170,21 @@ public class PartCashBankTAccRepViewerBase : AsReport
             // national-currency style point columns.
             if (!_tAccountRepViewer._isByBonus)
             {
-                _reportCurrType = AddDropDownControl(nameof(_tAccountRepViewer.ReportCurrTypes), Resources.ReportCurr,
+                _reportCurrType = AddDropDownControl(nameof(_tAccountRepViewer.ReportCurrTypes), CommonResources.ReportCurr,
                     new DropDowns.SmartEnum(typeof(ReportCurrTypesSE)), true, false, !useParamValues);
                 _reportCurrType.Code = useParamValues ? _tAccountRepViewer.ReportCurrTypes : ReportCurrTypesSE.NCOnly.Value;
             }
 
             if (!_tAccountRepViewer._isByBonus && !_tAccountRepViewer._isByPartner)
             {
-                _partCode = AddDropDownControl(nameof(_tAccountRepViewer.PartnerCode), Resources.Partner, new DropDown.PartnersShort(), false, false, !useParamValues);
+                _partCode = AddDropDownControl(nameof(_tAccountRepViewer.PartnerCode), CommonResources.Partner, new DropDown.PartnersShort(), false, false, !useParamValues);
                 _partCode.Code = useParamValues ? _tAccountRepViewer.PartnerCode : string.Empty;
             }
 
             // Daily balances and grouping by contract exclude each other. Each checkbox's handler
             // makes the other read-only while it is checked.
-            _showDailyRems = AddBooleanControl(nameof(_tAccountRepViewer.ShowDailyRems), Resources.MTTAccDlgShowDailyRem, true);
-            _groupByContract = AddBooleanControl(nameof(_tAccountRepViewer.GroupByContract), _tAccountRepViewer._isByBonus || _tAccountRepViewer._isByPartner ? Resources.GroupByContract : Resources.GroupByPartner, true);
+            _showDailyRems = AddBooleanControl(nameof(_tAccountRepViewer.ShowDailyRems), TradeResources.MTTAccDlgShowDailyRem, true);
+            _groupByContract = AddBooleanControl(nameof(_tAccountRepViewer.GroupByContract), _tAccountRepViewer._isByBonus || _tAccountRepViewer._isByPartner ? TradeResources.GroupByContract : TradeResources.GroupByPartner, true);
             _showDailyRems.IsChecked = useParamValues ? _tAccountRepViewer.ShowDailyRems : (bool?)false;
             _showDailyRems.EditValueChanged += ShowDailyRems_EditValueChanged;
             _groupByContract.IsChecked = useParamValues ? _tAccountRepViewer.GroupByContract : (bool?)false;
@@ -272,7 +285,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
                 }
                 if (string.IsNullOrWhiteSpace(tmpCurrCode))
                 {
-                    throw new ASException(Resources.ValidateEmptyCurrCode);
+                    throw new ASException(TradeResources.ValidateEmptyCurrCode);
                 }
             }
         }
@@ -379,10 +392,10 @@ public class PartCashBankTAccRepViewerBase : AsReport
             AddParameter(nameof(PartnerCode), Resources.Partner, "", "", true);
         }
 
-        AddParameter(nameof(ShowDailyRems), Resources.MTTAccDlgShowDailyRem, false, "", true);
+        AddParameter(nameof(ShowDailyRems), TradeResources.MTTAccDlgShowDailyRem, false, "", true);
         // The same flag is captioned "group by contract" for partner and bonus reports and "group
         // by partner" for cash and bank reports.
-        AddParameter(nameof(GroupByContract), _isByBonus || _isByPartner ? Resources.GroupByContract : Resources.GroupByPartner, false, "", true);
+        AddParameter(nameof(GroupByContract), _isByBonus || _isByPartner ? TradeResources.GroupByContract : TradeResources.GroupByPartner, false, "", true);
 
     }
 
@@ -579,7 +592,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
             // An empty selection is reported as an error instead of producing an empty report.
             if (SelectedRows.Count == 0)
             {
-                throw new ASException(Resources.AllAccountIsAccumulate);
+                throw new ASException(TradeResources.AllAccountIsAccumulate);
             }
             foreach (var item in SelectedRows)
             {
@@ -631,8 +644,8 @@ public class PartCashBankTAccRepViewerBase : AsReport
             repColumn = new AsRepColumn(Resources.DateWord, 80) { ValuesStyle = AsRepColStyle.Text, CaptionAlignment = System.Windows.TextAlignment.Left, DataAlignment = System.Windows.TextAlignment.Left };
             result.Add(repColumn);
         }
-        var captionResources = _isByPartner ? Resources.DebtIncrease + Environment.NewLine + Resources.WithCurr : Resources.TurnInCurrency;
-        var captionResources2 = _isByPartner ? Resources.DebtDecrease + Environment.NewLine + Resources.WithCurr : Resources.TurnInCurrencyOut;
+        var captionResources = _isByPartner ? TradeResources.DebtIncrease + Environment.NewLine + TradeResources.WithCurr : TradeResources.TurnInCurrency;
+        var captionResources2 = _isByPartner ? TradeResources.DebtDecrease + Environment.NewLine + TradeResources.WithCurr : TradeResources.TurnInCurrencyOut;
         // The code column width is 3.00*18=54 for contracts and 4.20*18=75.6 for partners.
         repColumn = new AsRepColumn(_isByPartner || _isByBonus ? Resources.Contract : Resources.Partner, (_isByPartner || _isByBonus ? 3.00 : 4.20) * 18);
         result.Add(repColumn);
@@ -647,10 +660,10 @@ public class PartCashBankTAccRepViewerBase : AsReport
         }
         // Bonus reports always get this pair, captioned as points in and out. Other reports get it
         // unless the mode is currency-only.
-        if (_isByBonus || ReportCurrTypes != ReportCurrTypesSE.CurrOnly.Value)
+        if (_isByBonus || ReportCurrTypes != ReportCurrTypesSE.FCOnly.Value)
         {
-            var capResources = _isByPartner ? Resources.DebtIncrease + Environment.NewLine + Resources.WithAMD : (_isByBonus ? Resources.BonusPointsIn : Resources.TurnInAMDIn);
-            var cap2Resources = _isByPartner ? Resources.DebtDecrease + Environment.NewLine + Resources.WithAMD : (_isByBonus ? Resources.BonusPointsOut: Resources.TurnInAMDOut);
+            var capResources = _isByPartner ? TradeResources.DebtIncrease + Environment.NewLine + TradeResources.WithAMD : (_isByBonus ? TradeResources.BonusPointsIn : TradeResources.TurnInAMDIn);
+            var cap2Resources = _isByPartner ? TradeResources.DebtDecrease + Environment.NewLine + TradeResources.WithAMD : (_isByBonus ? TradeResources.BonusPointsOut: TradeResources.TurnInAMDOut);
             repColumn = new AsRepColumn(capResources, 160) { ValuesStyle = AsRepColStyle.CurrencyType, CaptionAlignment = System.Windows.TextAlignment.Right, DataBorders = [BorderType.Right] };
             result.Add(repColumn);
             repColumn = new AsRepColumn(cap2Resources, 160) { ValuesStyle = AsRepColStyle.CurrencyType, CaptionAlignment = System.Windows.TextAlignment.Right, DataBorders = [BorderType.None] };
@@ -662,7 +675,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
             result.Add(repColumn);
             repColumn = new AsRepColumn(Resources.Comment, 150);
             result.Add(repColumn);
-            repColumn = new AsRepColumn(Resources.MatRepOperationType, 150);
+            repColumn = new AsRepColumn(TradeResources.MatRepOperationType, 150);
             result.Add(repColumn);
         }
         return result;
@@ -816,7 +829,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
             repRowCell.Borders.Add(BorderType.LongLineTop);
             replistRowCell.Add(repRowCell);
         }
-        if (!_isByBonus && ReportCurrTypes != ReportCurrTypesSE.CurrOnly.Value || _isByBonus)
+        if (!_isByBonus && ReportCurrTypes != ReportCurrTypesSE.FCOnly.Value || _isByBonus)
         {
             _startRem = _reportResult[keyValueForReportResault].StartRemNCC;
             isInStartRem = true;
@@ -880,7 +893,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
                 // when a currency is set. The second is, in currency-only mode, rows with Op "RVL"
                 // whose currency sums are both zero, since they would show nothing.
                 if (!GroupByContract && tAccRow.CurrCode != currCode && !string.IsNullOrWhiteSpace(currCode) ||
-                    (!_isByBonus && ReportCurrTypes == ReportCurrTypesSE.CurrOnly.Value && tAccRow.Op == "RVL"
+                    (!_isByBonus && ReportCurrTypes == ReportCurrTypesSE.FCOnly.Value && tAccRow.Op == "RVL"
                     && tAccRow.CurrSummIn == 0 && tAccRow.CurrSummOut == 0))
                 {
                     continue;
@@ -915,7 +928,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
                             replistRowCell.Add(repRowCell);
                         }
 
-                        if (!_isByBonus && ReportCurrTypes != ReportCurrTypesSE.CurrOnly.Value)
+                        if (!_isByBonus && ReportCurrTypes != ReportCurrTypesSE.FCOnly.Value)
                         {
                             repRowCell = new ShowDailyRemsCurrencyRepRowCell();
                             repRowCell.Value = _remByDayNCC >= 0 ? _remByDayNCC : "";
@@ -980,7 +993,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
                         listValuesObject.Add("");
                     }
                 }
-                if (_isByBonus || ReportCurrTypes != ReportCurrTypesSE.CurrOnly.Value)
+                if (_isByBonus || ReportCurrTypes != ReportCurrTypesSE.FCOnly.Value)
                 {
                     if (tAccRow.SummOut != 0)
                     {
@@ -1031,7 +1044,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
             repRowCell.Borders.Add(selectedRows ? BorderType.LineBottom : BorderType.LongLineTop);
             replistRowCell.Add(repRowCell);
         }
-        if (_isByBonus || ReportCurrTypes != ReportCurrTypesSE.CurrOnly.Value)
+        if (_isByBonus || ReportCurrTypes != ReportCurrTypesSE.FCOnly.Value)
         {
             repRowCell = new SimpleCurrencyRepRowCell();
             repRowCell.Value = _reportResult[keyValueForReportResault].TurnOverInNCC;
@@ -1073,7 +1086,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
             repRowCell.Borders.Add(selectedRows ? BorderType.LineTop : BorderType.LongLineTop);
             replistRowCell.Add(repRowCell);
         }
-        if (_isByBonus || ReportCurrTypes != ReportCurrTypesSE.CurrOnly.Value)
+        if (_isByBonus || ReportCurrTypes != ReportCurrTypesSE.FCOnly.Value)
         {
             _endRemNCC = _reportResult[keyValueForReportResault].EndRemNCC;
             isInStartRem = true;
@@ -1106,7 +1119,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
     public override bool ShowDialog(bool useParamValues, bool isRefreshMode)
     {
         if (AccType == CCst.AccountingsTypes.Cash && !TradeSettings.CreateTradeClient().CommonServices.ExistsAvailableCashDesk())
-            throw new ASException(Resources.AccessToCashesDenied, 48);
+            throw new ASException(TradeResources.AccessToCashesDenied, 48);
 
         return new TAccountDialog(this).MyShowDialog(useParamValues, isRefreshMode);
     }

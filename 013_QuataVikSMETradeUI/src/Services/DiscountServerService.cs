@@ -13,6 +13,7 @@ using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.DataViewDataProvider;
 using System;
 using System.Collections.Generic;
+using Resources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Services
 {

@@ -23,6 +23,8 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.UI.Helpers;
+using DocumentStateSE = QuataVik.SME.Common.SmartEnums.DocumentStateSE;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.Services;
 

@@ -183,7 +183,7 @@ namespace QuataVik.SME.Trade.UI.Services
             {
                 // View modes not listed here, including the normal one, map to the default dialog
                 // mode; Delete maps to marking for deletion.
-                DialogWindowMode dialogWindowMode = DialogWindowMode.Default;
+                DialogWindowMode dialogWindowMode = DialogWindowMode.None;
 
                 if (viewMode == WindowViewMode.Data)
                 {
@@ -191,11 +191,11 @@ namespace QuataVik.SME.Trade.UI.Services
                 }
                 else if (viewMode == WindowViewMode.Copy)
                 {
-                    dialogWindowMode = DialogWindowMode.Copy;
+                    dialogWindowMode = DialogWindowMode.CreateCopyMode;
                 }
                 else if (viewMode == WindowViewMode.Delete)
                 {
-                    dialogWindowMode = DialogWindowMode.DeleteMark;
+                    dialogWindowMode = DialogWindowMode.DeleteMode;
                 }
                 else if (viewMode == WindowViewMode.Joining)
                 {

@@ -13,6 +13,7 @@ using QuataVik.SME.Core.UI.DPR;
 using QuataVik.SME.Core.UI.DropDownsData;
 using QuataVik.SME.Core.UI.DataViewsData;
 using DevExpress.Data;
+using RatesOfExchange = QuataVik.SME.Common.Models.Directories.RatesOfExchange;
 
 namespace QuataVik.SME.Core.UI.BackgroundWorks;
 /// <summary>

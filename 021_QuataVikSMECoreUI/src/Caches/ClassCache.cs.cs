@@ -562,7 +562,7 @@ public class BankCache : CacheDefinition<BanksCacheRow, string>
 		if (!string.IsNullOrWhiteSpace(settlementAccount))
 		{
 			string code = settlementAccount.LeftAlign(5);
-			BanksCacheRow item = GetItem(code, notThrow: false);
+			BanksCacheRow item = GetItem(code, throwExceptionNotExits: false);
 			if (item != null)
 			{
 				result = item.Name;

@@ -16,5 +16,6 @@ namespace QuataVik.SME.Core.UI.Constants
 		public static readonly TimeSpan OnlineLicense = new(0, 0, 10, 0);
 		public static readonly TimeSpan Statistics = new(30, 0, 0, 0);
 		public static readonly TimeSpan ChangeCurrentDate = new(1, 0, 0, 0);
+		public static readonly TimeSpan OfflineDocsSynchronization = new(0, 0, 5, 0);
 	}
 }

@@ -16,5 +16,6 @@ namespace QuataVik.SME.Core.UI.Constants
 		public static readonly TimeSpan Statistics = new(0, 0, 5, 0);
 		public static readonly TimeSpan Extension = new(0, 0, 1, 0);
 		public static readonly TimeSpan OnlineLicense = new(0, 0, 3, 0);
+		public static readonly TimeSpan OfflineDocsSynchronization = new(0, 0, 1, 0);
 	}
 }

@@ -96,8 +96,8 @@ namespace QuataVik.SME.Core.UI.Controls
         // Required conflicts with Blank and NotBlank, because those filters clear and disable the
         // editors. Setting false is always allowed, which the constructor relies on.
         if (value 
-        && ((_supportedFilterTypes & MultiFilterTypes.Blank) != 0 
-        || (_supportedFilterTypes & MultiFilterTypes.NotBlank) != 0)) 
+        && ((_supportedFilterTypes & MultiFilterTypes.IsBlank) != 0 
+        || (_supportedFilterTypes & MultiFilterTypes.IsNotBlank) != 0)) 
         {
           throw new Exception(string.Format(CommonResources.MultiFilterIsRequiredConflictError, Name));
         }
@@ -161,8 +161,8 @@ namespace QuataVik.SME.Core.UI.Controls
 
     public DateMultiFilterControl(MultiFilterTypes supportedFilterTypes, bool useLongDate = false, bool showSpecialDateButton = true, bool validateDateRep = false)
     {
-      var dateFilterTypes = MultiFilterTypes.IsEqual | MultiFilterTypes.NotEqual | MultiFilterTypes.Greater | MultiFilterTypes.GreaterOrEqual
-        | MultiFilterTypes.Less | MultiFilterTypes.LessOrEqual | MultiFilterTypes.Blank | MultiFilterTypes.NotBlank
+      var dateFilterTypes = MultiFilterTypes.Equals | MultiFilterTypes.DoesNotEqual | MultiFilterTypes.IsGreater | MultiFilterTypes.IsGreaterOrEqual
+        | MultiFilterTypes.IsLess | MultiFilterTypes.IsLessOrEqual | MultiFilterTypes.IsBlank | MultiFilterTypes.IsNotBlank
         | MultiFilterTypes.Between | MultiFilterTypes.NotBetween;
       // The flags must be a subset of the ten date comparisons. Any other flag makes the OR differ
       // from the full set, so construction fails before any UI is built.
@@ -257,22 +257,22 @@ namespace QuataVik.SME.Core.UI.Controls
 
     private void InitFilters()
     {
-      IsEqual.Content = GetCaption(MultiFilterTypes.IsEqual);
-      IsEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsEqual) != 0;
-      NotEqual.Content = GetCaption(MultiFilterTypes.NotEqual);
-      NotEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.NotEqual) != 0;
-      Greater.Content = GetCaption(MultiFilterTypes.Greater);
-      Greater.IsVisible = (_supportedFilterTypes & MultiFilterTypes.Greater) != 0;
-      GreaterOrEqual.Content = GetCaption(MultiFilterTypes.GreaterOrEqual);
-      GreaterOrEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.GreaterOrEqual) != 0;
-      Less.Content = GetCaption(MultiFilterTypes.Less);
-      Less.IsVisible = (_supportedFilterTypes & MultiFilterTypes.Less) != 0;
-      LessOrEqual.Content = GetCaption(MultiFilterTypes.LessOrEqual);
-      LessOrEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.LessOrEqual) != 0;
-      Blank.Content = GetCaption(MultiFilterTypes.Blank);
-      Blank.IsVisible = (_supportedFilterTypes & MultiFilterTypes.Blank) != 0;
-      NotBlank.Content = GetCaption(MultiFilterTypes.NotBlank);
-      NotBlank.IsVisible = (_supportedFilterTypes & MultiFilterTypes.NotBlank) != 0;
+      IsEqual.Content = GetCaption(MultiFilterTypes.Equals);
+      IsEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.Equals) != 0;
+      NotEqual.Content = GetCaption(MultiFilterTypes.DoesNotEqual);
+      NotEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.DoesNotEqual) != 0;
+      Greater.Content = GetCaption(MultiFilterTypes.IsGreater);
+      Greater.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsGreater) != 0;
+      GreaterOrEqual.Content = GetCaption(MultiFilterTypes.IsGreaterOrEqual);
+      GreaterOrEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsGreaterOrEqual) != 0;
+      Less.Content = GetCaption(MultiFilterTypes.IsLess);
+      Less.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsLess) != 0;
+      LessOrEqual.Content = GetCaption(MultiFilterTypes.IsLessOrEqual);
+      LessOrEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsLessOrEqual) != 0;
+      Blank.Content = GetCaption(MultiFilterTypes.IsBlank);
+      Blank.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsBlank) != 0;
+      NotBlank.Content = GetCaption(MultiFilterTypes.IsNotBlank);
+      NotBlank.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsNotBlank) != 0;
       Between.Content = GetCaption(MultiFilterTypes.Between);
       Between.IsVisible = (_supportedFilterTypes & MultiFilterTypes.Between) != 0;
       NotBetween.Content = GetCaption(MultiFilterTypes.NotBetween);
@@ -289,14 +289,14 @@ namespace QuataVik.SME.Core.UI.Controls
     {
         return multiFilterType switch
         {
-            MultiFilterTypes.IsEqual => CommonResources.IsEqual,
-            MultiFilterTypes.NotEqual => CommonResources.NotEqual,
-            MultiFilterTypes.Greater => CommonResources.Greater,
-            MultiFilterTypes.GreaterOrEqual => CommonResources.GreaterOrEqual,
-            MultiFilterTypes.Less => CommonResources.Less,
-            MultiFilterTypes.LessOrEqual => CommonResources.LessOrEqual,
-            MultiFilterTypes.Blank => CommonResources.Blank,
-            MultiFilterTypes.NotBlank => CommonResources.NotBlank,
+            MultiFilterTypes.Equals => CommonResources.IsEqual,
+            MultiFilterTypes.DoesNotEqual => CommonResources.NotEqual,
+            MultiFilterTypes.IsGreater => CommonResources.Greater,
+            MultiFilterTypes.IsGreaterOrEqual => CommonResources.GreaterOrEqual,
+            MultiFilterTypes.IsLess => CommonResources.Less,
+            MultiFilterTypes.IsLessOrEqual => CommonResources.LessOrEqual,
+            MultiFilterTypes.IsBlank => CommonResources.Blank,
+            MultiFilterTypes.IsNotBlank => CommonResources.NotBlank,
             MultiFilterTypes.Between => CommonResources.Between,
             MultiFilterTypes.NotBetween => CommonResources.NotBetween,
             _ => CommonResources.Unknown
@@ -339,7 +339,7 @@ namespace QuataVik.SME.Core.UI.Controls
 
       // Leaving Blank or NotBlank must re-enable both editors, because choosing either of those
       // disabled them.
-      if (_currentFilter == FilterTypesSE.Blank || _currentFilter == FilterTypesSE.NotBlank)
+      if (_currentFilter == FilterTypesSE.Blank || _currentFilter == FilterTypesSE.IsNotBlank)
       {
         DateEdit.IsEnabled = true;
         EndDateEdit.IsEnabled = true; 
@@ -362,7 +362,7 @@ namespace QuataVik.SME.Core.UI.Controls
       }
 
       // Blank and NotBlank compare against no date, so both editors are emptied and locked.
-      if (_currentFilter == FilterTypesSE.Blank || _currentFilter == FilterTypesSE.NotBlank)
+      if (_currentFilter == FilterTypesSE.Blank || _currentFilter == FilterTypesSE.IsNotBlank)
       {
         DateEdit.EditValue = null;
         DateEdit.IsEnabled = false;

@@ -551,7 +551,7 @@ namespace QuataVik.SME.Core.UI.Controls
             var smartEntityFieldDefinition = (SmartEnumFieldDefinition)fieldDefinition;
 
             return AddDropDownColumn(smartEntityFieldDefinition.Name, smartEntityFieldDefinition.Caption,
-                                     new SmartEnum(smartEntityFieldDefinition.SmartEnumType, smartEntityFieldDefinition.Values, false, '0', false, smartEntityFieldDefinition.ValueMember, CaptionMember.First),
+                                     new SmartEnum(smartEntityFieldDefinition.SmartEnumType, smartEntityFieldDefinition.Values, false, '0', false, smartEntityFieldDefinition.ValueMember, CaptionMember.Caption),
                                      allowAdditionButtons, isOwnProcessingClickDropDown);
         }
 
@@ -2132,7 +2132,7 @@ namespace QuataVik.SME.Core.UI.Controls
 
                 if (ColHeadersShownIn2lines())
                 {
-                    temp.Glyph = ImageService.GetImage("check_16.svg", addTheme: true);
+                    temp.Glyph = ImageService.GetImage("check_16.svg", usePalette: true);
                 }
                 else
                 {
@@ -2152,7 +2152,7 @@ namespace QuataVik.SME.Core.UI.Controls
 
                 if (IsAutoWidthMode())
                 {
-                    temp.Glyph = ImageService.GetImage("check_16.svg", addTheme: true);
+                    temp.Glyph = ImageService.GetImage("check_16.svg", usePalette: true);
                 }
                 else
                 {

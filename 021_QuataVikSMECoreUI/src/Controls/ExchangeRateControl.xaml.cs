@@ -8,6 +8,7 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Editors.Validation;
 using QuataVik.SME.Common.Extensions;
 using Resources = QuataVik.SME.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.Controls
 {
@@ -110,7 +111,7 @@ namespace QuataVik.SME.Core.UI.Controls
 
         private void ExchangeRateControl_Initialized(object sender, EventArgs e)
         {
-            LabelAt.Content = Resources.At;
+            LabelAt.Content = CommonResources.At;
 
             // Rate allows eleven digits with four decimals; Precision must match the mask's four
             // places.
@@ -165,17 +166,17 @@ namespace QuataVik.SME.Core.UI.Controls
             if (e.Value == null)
             {
                 e.IsValid = false;
-                e.ErrorContent = Resources.FieldIsEmptyWithoutName;
+                e.ErrorContent = CommonResources.FieldIsEmptyWithoutName;
             }
             else if (Convert.ToDecimal(e.Value) < 0)
             {
                 e.IsValid = false;
-                e.ErrorContent = Resources.ValueIsNegative;
+                e.ErrorContent = CommonResources.ValueIsNegative;
             }
             else if (IsRequired && _considerRequired && Convert.ToDecimal(e.Value) == 0)
             {
                 e.IsValid = false;
-                e.ErrorContent = Resources.FieldIsEmptyWithoutName;
+                e.ErrorContent = CommonResources.FieldIsEmptyWithoutName;
             }
         }
 
@@ -187,17 +188,17 @@ namespace QuataVik.SME.Core.UI.Controls
             if (e.Value == null)
             {
                 e.IsValid = false;
-                e.ErrorContent = Resources.FieldIsEmptyWithoutName;
+                e.ErrorContent = CommonResources.FieldIsEmptyWithoutName;
             }
             else if (Convert.ToDecimal(e.Value) < 0)
             {
                 e.IsValid = false;
-                e.ErrorContent = Resources.ValueIsNegative;
+                e.ErrorContent = CommonResources.ValueIsNegative;
             }
             else if (Convert.ToDecimal(e.Value) == 0)
             {
                 e.IsValid = false;
-                e.ErrorContent = Resources.FieldIsEmptyWithoutName;
+                e.ErrorContent = CommonResources.FieldIsEmptyWithoutName;
             }
         }
 

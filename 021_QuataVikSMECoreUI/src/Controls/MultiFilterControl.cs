@@ -118,8 +118,8 @@ namespace QuataVik.SME.Core.UI.Controls
 				// the code and would always fail the required check. The constructor sets
 				// IsRequired before _supportedFilterTypes is assigned, so this check does not run
 				// there.
-				if (value == true && ((_supportedFilterTypes & MultiFilterTypes.Blank) == MultiFilterTypes.Blank ||
-									  (_supportedFilterTypes & MultiFilterTypes.NotBlank) == MultiFilterTypes.NotBlank))
+				if (value == true && ((_supportedFilterTypes & MultiFilterTypes.IsBlank) == MultiFilterTypes.IsBlank ||
+									  (_supportedFilterTypes & MultiFilterTypes.IsNotBlank) == MultiFilterTypes.IsNotBlank))
 				{
 					throw new Exception(string.Format(Common.Resources.MultiFilterIsRequiredConflictError, Name)); //#87152
 				}
@@ -248,7 +248,7 @@ namespace QuataVik.SME.Core.UI.Controls
 			_idv = idv;
 			_treeId = treeId;
 			_isFullTree = isFullTree;
-			var isTree = (supportedFilterTypes & MultiFilterTypes.TreeView) == MultiFilterTypes.TreeView;
+			var isTree = (supportedFilterTypes & MultiFilterTypes.IsTree) == MultiFilterTypes.IsTree;
 			// MaxLength comes from the view only when no tree id is given. Tree codes keep the
 			// editor's default limit.
 			if (string.IsNullOrWhiteSpace(treeId) && idv != null)
@@ -259,7 +259,7 @@ namespace QuataVik.SME.Core.UI.Controls
 			CodeEdit.MinWidth = SizeCalculator.WidthForString(20);
 			// The flat tree and the multi-select tree exclude each other, so the control refuses
 			// to be built with both flags.
-			if ((supportedFilterTypes & MultiFilterTypes.TreeViewFlat) == MultiFilterTypes.TreeViewFlat && isTree)
+			if ((supportedFilterTypes & MultiFilterTypes.IsSingleSelectTree) == MultiFilterTypes.IsSingleSelectTree && isTree)
 			{
 				throw new RESTException(Common.Resources.MultiSelectAndTreeTypesIncompatible); //#90652
 			}
@@ -302,25 +302,25 @@ namespace QuataVik.SME.Core.UI.Controls
 		private void InitFilter()
 		{
 			TreeView.Content = Common.Resources.TreeViewFlat;
-			TreeView.IsVisible = (_supportedFilterTypes & MultiFilterTypes.TreeViewFlat) == MultiFilterTypes.TreeViewFlat;
-			MultiSelectTreeView.Content = GetCaption(MultiFilterTypes.TreeView);
-			MultiSelectTreeView.IsVisible = (_supportedFilterTypes & MultiFilterTypes.TreeView) == MultiFilterTypes.TreeView;
-			IsEqual.Content = GetCaption(MultiFilterTypes.IsEqual);
-			IsEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsEqual) == MultiFilterTypes.IsEqual;
-			NotEqual.Content = GetCaption(MultiFilterTypes.NotEqual);
-			NotEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.NotEqual) == MultiFilterTypes.NotEqual;
-			Greater.Content = GetCaption(MultiFilterTypes.Greater);
-			Greater.IsVisible = (_supportedFilterTypes & MultiFilterTypes.Greater) == MultiFilterTypes.Greater;
-			GreaterOrEqual.Content = GetCaption(MultiFilterTypes.GreaterOrEqual);
-			GreaterOrEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.GreaterOrEqual) == MultiFilterTypes.GreaterOrEqual;
-			Less.Content = GetCaption(MultiFilterTypes.Less);
-			Less.IsVisible = (_supportedFilterTypes & MultiFilterTypes.Less) == MultiFilterTypes.Less;
-			LessOrEqual.Content = GetCaption(MultiFilterTypes.LessOrEqual);
-			LessOrEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.LessOrEqual) == MultiFilterTypes.LessOrEqual;
-			AnyOf.Content = GetCaption(MultiFilterTypes.AnyOf);
-			AnyOf.IsVisible = (_supportedFilterTypes & MultiFilterTypes.AnyOf) == MultiFilterTypes.AnyOf;
-			NoneOf.Content = GetCaption(MultiFilterTypes.NoneOf);
-			NoneOf.IsVisible = (_supportedFilterTypes & MultiFilterTypes.NoneOf) == MultiFilterTypes.NoneOf;
+			TreeView.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsSingleSelectTree) == MultiFilterTypes.IsSingleSelectTree;
+			MultiSelectTreeView.Content = GetCaption(MultiFilterTypes.IsTree);
+			MultiSelectTreeView.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsTree) == MultiFilterTypes.IsTree;
+			IsEqual.Content = GetCaption(MultiFilterTypes.Equals);
+			IsEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.Equals) == MultiFilterTypes.Equals;
+			NotEqual.Content = GetCaption(MultiFilterTypes.DoesNotEqual);
+			NotEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.DoesNotEqual) == MultiFilterTypes.DoesNotEqual;
+			Greater.Content = GetCaption(MultiFilterTypes.IsGreater);
+			Greater.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsGreater) == MultiFilterTypes.IsGreater;
+			GreaterOrEqual.Content = GetCaption(MultiFilterTypes.IsGreaterOrEqual);
+			GreaterOrEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsGreaterOrEqual) == MultiFilterTypes.IsGreaterOrEqual;
+			Less.Content = GetCaption(MultiFilterTypes.IsLess);
+			Less.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsLess) == MultiFilterTypes.IsLess;
+			LessOrEqual.Content = GetCaption(MultiFilterTypes.IsLessOrEqual);
+			LessOrEqual.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsLessOrEqual) == MultiFilterTypes.IsLessOrEqual;
+			AnyOf.Content = GetCaption(MultiFilterTypes.IsAnyOf);
+			AnyOf.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsAnyOf) == MultiFilterTypes.IsAnyOf;
+			NoneOf.Content = GetCaption(MultiFilterTypes.IsNoneOf);
+			NoneOf.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsNoneOf) == MultiFilterTypes.IsNoneOf;
 			Contains.Content = GetCaption(MultiFilterTypes.Contains);
 			Contains.IsVisible = (_supportedFilterTypes & MultiFilterTypes.Contains) == MultiFilterTypes.Contains;
 			DoesNotContain.Content = GetCaption(MultiFilterTypes.DoesNotContain);
@@ -329,14 +329,14 @@ namespace QuataVik.SME.Core.UI.Controls
 			StartsWith.IsVisible = (_supportedFilterTypes & MultiFilterTypes.StartsWith) == MultiFilterTypes.StartsWith;
 			EndsWith.Content = GetCaption(MultiFilterTypes.EndsWith);
 			EndsWith.IsVisible = (_supportedFilterTypes & MultiFilterTypes.EndsWith) == MultiFilterTypes.EndsWith;
-			Like.Content = GetCaption(MultiFilterTypes.Like);
-			Like.IsVisible = (_supportedFilterTypes & MultiFilterTypes.Like) == MultiFilterTypes.Like;
-			NotLike.Content = GetCaption(MultiFilterTypes.NotLike);
-			NotLike.IsVisible = (_supportedFilterTypes & MultiFilterTypes.NotLike) == MultiFilterTypes.NotLike;
-			Blank.Content = GetCaption(MultiFilterTypes.Blank);
-			Blank.IsVisible = (_supportedFilterTypes & MultiFilterTypes.Blank) == MultiFilterTypes.Blank;
-			NotBlank.Content = GetCaption(MultiFilterTypes.NotBlank);
-			NotBlank.IsVisible = (_supportedFilterTypes & MultiFilterTypes.NotBlank) == MultiFilterTypes.NotBlank;
+			Like.Content = GetCaption(MultiFilterTypes.IsLike);
+			Like.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsLike) == MultiFilterTypes.IsLike;
+			NotLike.Content = GetCaption(MultiFilterTypes.IsNotLike);
+			NotLike.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsNotLike) == MultiFilterTypes.IsNotLike;
+			Blank.Content = GetCaption(MultiFilterTypes.IsBlank);
+			Blank.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsBlank) == MultiFilterTypes.IsBlank;
+			NotBlank.Content = GetCaption(MultiFilterTypes.IsNotBlank);
+			NotBlank.IsVisible = (_supportedFilterTypes & MultiFilterTypes.IsNotBlank) == MultiFilterTypes.IsNotBlank;
 			NotStartsWith.Content = GetCaption(MultiFilterTypes.NotStartsWith);
 			NotStartsWith.IsVisible = (_supportedFilterTypes & MultiFilterTypes.NotStartsWith) == MultiFilterTypes.NotStartsWith;
 			NotEndsWith.Content = GetCaption(MultiFilterTypes.NotEndsWith);
@@ -358,25 +358,25 @@ namespace QuataVik.SME.Core.UI.Controls
 		{
 			switch (multiFilterType)
 			{
-				case MultiFilterTypes.TreeViewFlat:
+				case MultiFilterTypes.IsSingleSelectTree:
 					return Common.Resources.TreeView;
-				case MultiFilterTypes.TreeView:
+				case MultiFilterTypes.IsTree:
 					return Common.Resources.TreeView;
-				case MultiFilterTypes.IsEqual:
+				case MultiFilterTypes.Equals:
 					return Common.Resources.IsEqual;
-				case MultiFilterTypes.NotEqual:
+				case MultiFilterTypes.DoesNotEqual:
 					return Common.Resources.NotEqual;
-				case MultiFilterTypes.Greater:
+				case MultiFilterTypes.IsGreater:
 					return Common.Resources.Greater;
-				case MultiFilterTypes.GreaterOrEqual:
+				case MultiFilterTypes.IsGreaterOrEqual:
 					return Common.Resources.GreaterOrEqual;
-				case MultiFilterTypes.Less:
+				case MultiFilterTypes.IsLess:
 					return Common.Resources.Less;
-				case MultiFilterTypes.LessOrEqual:
+				case MultiFilterTypes.IsLessOrEqual:
 					return Common.Resources.LessOrEqual;
-				case MultiFilterTypes.AnyOf:
+				case MultiFilterTypes.IsAnyOf:
 					return Common.Resources.AnyOf;
-				case MultiFilterTypes.NoneOf:
+				case MultiFilterTypes.IsNoneOf:
 					return Common.Resources.NoneOf;
 				case MultiFilterTypes.Contains:
 					return Common.Resources.Contains;
@@ -386,13 +386,13 @@ namespace QuataVik.SME.Core.UI.Controls
 					return Common.Resources.StartsWith;
 				case MultiFilterTypes.EndsWith:
 					return Common.Resources.EndsWith;
-				case MultiFilterTypes.Like:
+				case MultiFilterTypes.IsLike:
 					return Common.Resources.Like;
-				case MultiFilterTypes.NotLike:
+				case MultiFilterTypes.IsNotLike:
 					return Common.Resources.NotLike;
-				case MultiFilterTypes.Blank:
+				case MultiFilterTypes.IsBlank:
 					return Common.Resources.Blank;
-				case MultiFilterTypes.NotBlank:
+				case MultiFilterTypes.IsNotBlank:
 					return Common.Resources.NotBlank;
 				case MultiFilterTypes.NotStartsWith:
 					return Common.Resources.NotStartsWith;
@@ -438,7 +438,7 @@ namespace QuataVik.SME.Core.UI.Controls
 			// Leaving Blank or NotBlank must undo what line 500 applied: re-enable the drop-down,
 			// make the code editable and drop the read-only foreground, or the field stays locked
 			// under the new filter.
-			if (_currentFilter == FilterTypesSE.IsEmpty || _currentFilter == FilterTypesSE.IsNotEmpty)
+			if (_currentFilter == FilterTypesSE.Blank || _currentFilter == FilterTypesSE.IsNotBlank)
 			{
 				DropDown.IsEnabled = true;
 				CodeEdit.IsReadOnly = false;
@@ -447,11 +447,11 @@ namespace QuataVik.SME.Core.UI.Controls
 			// Order matters: the IsEmpty/IsNotEmpty reset above reads the previous filter, so
 			// _currentFilter is replaced only after the old read-only state is undone.
 			_currentFilter = FilterTypesSE.FromValue(short.Parse(barCheckItem.Tag.ToString()));
-			if (_currentFilter != FilterTypesSE.TreeViewFlat)
+			if (_currentFilter != FilterTypesSE.SingleSelectTree)
 			{
-				if (_currentFilter != FilterTypesSE.AnyOf &&
-					_currentFilter != FilterTypesSE.NoneOf &&
-					_currentFilter != FilterTypesSE.TreeView &&
+				if (_currentFilter != FilterTypesSE.IsAnyOf &&
+					_currentFilter != FilterTypesSE.IsNoneOf &&
+					_currentFilter != FilterTypesSE.Tree &&
 					ExitsView)
 				{
 					// Check values which exceed the limit
@@ -460,8 +460,8 @@ namespace QuataVik.SME.Core.UI.Controls
 					var valueMax = _idv.ValueMemberLength();
 					// Like and NotLike keep the previous MaxLength because a pattern may be longer
 					// than the code column. The text is still cut to valueMax below.
-					if (_currentFilter != FilterTypesSE.Like &&
-						_currentFilter != FilterTypesSE.NotLike)
+					if (_currentFilter != FilterTypesSE.IsLike &&
+						_currentFilter != FilterTypesSE.IsNotLike)
 					{
 						CodeEdit.MaxLength = valueMax;
 					}
@@ -485,7 +485,7 @@ namespace QuataVik.SME.Core.UI.Controls
 			}
 			// Blank and NotBlank take no operand, so the code is cleared and locked and both
 			// editors take the read-only colour.
-			if (_currentFilter == FilterTypesSE.IsEmpty || _currentFilter == FilterTypesSE.IsNotEmpty)
+			if (_currentFilter == FilterTypesSE.Blank || _currentFilter == FilterTypesSE.IsNotBlank)
 			{
 				DropDown.IsEnabled = false;
 				CodeEdit.IsReadOnly = true;
@@ -493,7 +493,7 @@ namespace QuataVik.SME.Core.UI.Controls
 				CodeEdit.Foreground = Settings.ReadOnlyBrush;
 				CommentEdit.Foreground = Settings.ReadOnlyBrush;
 			}
-			if (_currentFilter == FilterTypesSE.AnyOf || _currentFilter == FilterTypesSE.NoneOf || _currentFilter == FilterTypesSE.TreeView)
+			if (_currentFilter == FilterTypesSE.IsAnyOf || _currentFilter == FilterTypesSE.IsNoneOf || _currentFilter == FilterTypesSE.Tree)
 			{
 				// Multi-select filters hold a comma list that can be longer than a single code, so
 				// the length limit is lifted (0 means no limit for the editor).
@@ -596,9 +596,9 @@ namespace QuataVik.SME.Core.UI.Controls
 				}
 				// Tree filters are not browsed here. Only the list filters and the single-value
 				// filters with a view open a ModalBrowser.
-				if (_currentFilter != FilterTypesSE.TreeView && _currentFilter != FilterTypesSE.TreeViewFlat)
+				if (_currentFilter != FilterTypesSE.Tree && _currentFilter != FilterTypesSE.SingleSelectTree)
 				{
-					if (_currentFilter == FilterTypesSE.AnyOf || _currentFilter == FilterTypesSE.NoneOf)
+					if (_currentFilter == FilterTypesSE.IsAnyOf || _currentFilter == FilterTypesSE.IsNoneOf)
 					{
 						var multiBrowser = new ModalBrowser(_idv, false, true)
 						{
@@ -738,9 +738,9 @@ namespace QuataVik.SME.Core.UI.Controls
 			{
 				return;
 			}
-			var isMultiSelect = _currentFilter == FilterTypesSE.AnyOf ||
-								_currentFilter == FilterTypesSE.NoneOf ||
-								_currentFilter == FilterTypesSE.TreeView;
+			var isMultiSelect = _currentFilter == FilterTypesSE.IsAnyOf ||
+								_currentFilter == FilterTypesSE.IsNoneOf ||
+								_currentFilter == FilterTypesSE.Tree;
 
 			// IsRequired: если обязательное поле пустое
 			if (string.IsNullOrWhiteSpace(e.Value?.ToString()))
@@ -760,7 +760,7 @@ namespace QuataVik.SME.Core.UI.Controls
 				var val = e.Value.ToString();
 				_previousValidationValue = val;
 				CommentEdit.Text = string.Empty;
-				if (_currentFilter != FilterTypesSE.TreeViewFlat)
+				if (_currentFilter != FilterTypesSE.SingleSelectTree)
 				{
 					if (isMultiSelect)
 					{
@@ -778,8 +778,8 @@ namespace QuataVik.SME.Core.UI.Controls
 					}
 					// Only equality and list filters are checked against the view. Contains, Like,
 					// ranges and the tree filters accept any text.
-					if (_currentFilter != FilterTypesSE.TreeView &&
-						(_currentFilter == FilterTypesSE.IsEqual || _currentFilter == FilterTypesSE.NotEqual || isMultiSelect) //32221
+					if (_currentFilter != FilterTypesSE.Tree &&
+						(_currentFilter == FilterTypesSE.IsEqual || _currentFilter == FilterTypesSE.IsNotEqual || isMultiSelect) //32221
 						&& !string.IsNullOrWhiteSpace(val)
 						&& _idv != null)
 					{

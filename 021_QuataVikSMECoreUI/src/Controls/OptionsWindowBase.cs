@@ -1241,12 +1241,12 @@ namespace QuataVik.SME.Core.UI.Controls
 			if (parameterDefinition.UserParam && !showOnlyUserValue)
 			{
 				LayoutGroupExt layoutGroupExt = OptionsWindowBase.AddLayoutGroup((LayoutGroup)container, Orientation.Horizontal, "", LayoutGroupView.Group, HorizontalAlignment.Stretch, "", false, false);
-				dateEditControl = this.AddDateControl((LayoutGroup)layoutGroupExt, caption ?? parameterDefinition.Caption, isRequired, useLongDate, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString());
+				dateEditControl = OptionsWindowBase.AddDateControl((LayoutGroup)layoutGroupExt, caption ?? parameterDefinition.Caption, isRequired, useLongDate, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString());
 				usersParamButton = OptionsWindowBase.AddUserParamButton<DateTime?>((LayoutGroup)layoutGroupExt, parameterDefinition, (Control)dateEditControl);
 			}
 			else
 			{
-				dateEditControl = this.AddDateControl(container, caption ?? parameterDefinition.Caption, isRequired, useLongDate, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString());
+				dateEditControl = OptionsWindowBase.AddDateControl(container, caption ?? parameterDefinition.Caption, isRequired, useLongDate, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString());
 				usersParamButton = (UsersParamButton)null;
 			}
 			if (!showOnlyUserValue)
@@ -1341,12 +1341,12 @@ namespace QuataVik.SME.Core.UI.Controls
 			if (parameterDefinition.UserParam)
 			{
 				LayoutGroupExt layoutGroupExt = OptionsWindowBase.AddLayoutGroup(container, Orientation.Horizontal, "", LayoutGroupView.Group, isCollapsible: false, isCollapsed: false);
-				popupCalcEditExt = this.AddNumericControl(layoutGroupExt, caption ?? parameterDefinition.Caption, isRequired, length, precision, allowNegativeNumbers, useCurrencyFormat, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString(), num1);
+				popupCalcEditExt = OptionsWindowBase.AddNumericControl(layoutGroupExt, caption ?? parameterDefinition.Caption, isRequired, length, precision, allowNegativeNumbers, useCurrencyFormat, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString(), num1);
 				usersParamButton = OptionsWindowBase.AddUserParamButton<T>((LayoutGroup)layoutGroupExt, parameterDefinition, (Control)popupCalcEditExt);
 			}
 			else
 			{
-				popupCalcEditExt = this.AddNumericControl(container, caption ?? parameterDefinition.Caption, isRequired, length, precision, allowNegativeNumbers, useCurrencyFormat, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString(), num1);
+				popupCalcEditExt = OptionsWindowBase.AddNumericControl(container, caption ?? parameterDefinition.Caption, isRequired, length, precision, allowNegativeNumbers, useCurrencyFormat, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString(), num1);
 				usersParamButton = (UsersParamButton)null;
 			}
 			popupCalcEditExt.IsEnabled = Settings.LoginService.IsAdmin;
@@ -1682,12 +1682,12 @@ namespace QuataVik.SME.Core.UI.Controls
 			if (parameterDefinition.UserParam)
 			{
 				LayoutGroupExt layoutGroupExt = OptionsWindowBase.AddLayoutGroup((LayoutGroup)container, Orientation.Horizontal, "", LayoutGroupView.Group, isCollapsible: false, isCollapsed: false);
-				comboBoxEditExt = this.AddComboBoxControl((LayoutGroup)layoutGroupExt, caption ?? parameterDefinition.Caption, length, isRequired, itemsSource, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString());
+				comboBoxEditExt = OptionsWindowBase.AddComboBoxControl((LayoutGroup)layoutGroupExt, caption ?? parameterDefinition.Caption, length, isRequired, itemsSource, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString());
 				usersParamButton = OptionsWindowBase.AddUserParamButton<string>((LayoutGroup)layoutGroupExt, parameterDefinition, (Control)comboBoxEditExt);
 			}
 			else
 			{
-				comboBoxEditExt = this.AddComboBoxControl(container, caption ?? parameterDefinition.Caption, length, isRequired, itemsSource, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString());
+				comboBoxEditExt = OptionsWindowBase.AddComboBoxControl(container, caption ?? parameterDefinition.Caption, length, isRequired, itemsSource, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString());
 				usersParamButton = (UsersParamButton)null;
 			}
 			comboBoxEditExt.IsEnabled = Settings.LoginService.IsAdmin;
@@ -1737,12 +1737,12 @@ namespace QuataVik.SME.Core.UI.Controls
 			if (parameterDefinition.UserParam)
 			{
 				LayoutGroupExt layoutGroupExt = OptionsWindowBase.AddLayoutGroup((LayoutGroup)container, Orientation.Horizontal, "", LayoutGroupView.Group, isCollapsible: false, isCollapsed: false);
-				spinEditExt = this.AddSpinEditControl((LayoutGroup)layoutGroupExt, caption ?? parameterDefinition.Caption, minValue, maxValue, minWidth, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString(), false);
+				spinEditExt = OptionsWindowBase.AddSpinEditControl((LayoutGroup)layoutGroupExt, caption ?? parameterDefinition.Caption, minValue, maxValue, minWidth, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString(), false);
 				usersParamButton = OptionsWindowBase.AddUserParamButton<T>((LayoutGroup)layoutGroupExt, parameterDefinition, (Control)spinEditExt);
 			}
 			else
 			{
-				spinEditExt = this.AddSpinEditControl(container, caption ?? parameterDefinition.Caption, minValue, maxValue, minWidth, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString(), showCaptionAtRight);
+				spinEditExt = OptionsWindowBase.AddSpinEditControl(container, caption ?? parameterDefinition.Caption, minValue, maxValue, minWidth, horizontalAlignment, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString(), showCaptionAtRight);
 				usersParamButton = (UsersParamButton)null;
 			}
 			spinEditExt.IsEnabled = Settings.LoginService.IsAdmin;
@@ -1805,7 +1805,7 @@ namespace QuataVik.SME.Core.UI.Controls
 			if (parameterDefinition.UserParam && !showOnlyUserValue)
 			{
 				LayoutGroupExt layoutGroupExt = OptionsWindowBase.AddLayoutGroup((LayoutGroup)container, Orientation.Horizontal, "", LayoutGroupView.Group, isCollapsible: false, isCollapsed: false);
-				passwordBoxEditExt = this.AddPasswordControl((LayoutGroup)layoutGroupExt, caption, length, isRequired, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString());
+				passwordBoxEditExt = OptionsWindowBase.AddPasswordControl((LayoutGroup)layoutGroupExt, caption, length, isRequired, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString());
 				usersParamButton = OptionsWindowBase.AddUserParamButton<string>((LayoutGroup)layoutGroupExt, parameterDefinition, (Control)passwordBoxEditExt);
 			}
 			else
@@ -1814,11 +1814,11 @@ namespace QuataVik.SME.Core.UI.Controls
 				if (showCaptionAtRight)
 				{
 					LayoutGroupExt layoutGroupExt = OptionsWindowBase.AddLayoutGroup((LayoutGroup)container, Orientation.Horizontal, "", LayoutGroupView.Group, isCollapsible: false, isCollapsed: false);
-					passwordBoxEditExt = this.AddPasswordControl((LayoutGroup) layoutGroupExt, "", length, isRequired, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString());
+					passwordBoxEditExt = OptionsWindowBase.AddPasswordControl((LayoutGroup) layoutGroupExt, "", length, isRequired, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString());
 					OptionsWindowBase.AddTextBlock(layoutGroupExt, caption, new Thickness(0.0, 3.0, 0.0, 0.0));
 				}
 				else
-					passwordBoxEditExt = this.AddPasswordControl(container, caption, length, isRequired, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString());
+					passwordBoxEditExt = OptionsWindowBase.AddPasswordControl(container, caption, length, isRequired, OptionsWindowBase._controlNamePrefix + parameterDefinition.Id.ToString());
 			}
 			if (!showOnlyUserValue)
 				passwordBoxEditExt.IsEnabled = Settings.LoginService.IsAdmin;

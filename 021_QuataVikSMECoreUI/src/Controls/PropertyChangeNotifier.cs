@@ -15,6 +15,8 @@ namespace QuataVik.SME.Core.UI.Controls
                 .AddValueChanged(propertySource, (sender, e) => ValueChanged?.Invoke(sender, e));
         }
 
-        public event EventHandler ValueChanged;
+        public delegate void ValueChangedEventHandler(object sender, EventArgs e);
+
+        public event ValueChangedEventHandler ValueChanged;
     }
 }

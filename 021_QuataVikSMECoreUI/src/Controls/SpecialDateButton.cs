@@ -51,7 +51,7 @@ public class SpecialDateButton : Button
         if (DateControl != null && DateControl.IsReadOnly) return;
         // Without a period end editor the menu offers single dates. With one, it offers periods.
         SmartEnum source = new(DatePeriodEndControl == null ? typeof(SpecialDatesSE) : typeof(SpecialPeriodsSE), null,
-            false, '0', false, ValueMember.ValueName, CaptionMember.Caption, DatePeriodEndControl == null ? QuataVik.SME.Common.Resources.DateWord : QuataVik.SME.Common.Resources.Period);
+            false, '0', false, ValueMember.Code, CaptionMember.Caption, DatePeriodEndControl == null ? QuataVik.SME.Common.Resources.DateWord : QuataVik.SME.Common.Resources.Period);
         ModalBrowser browser = new(source);
         // If the screen position cannot be worked out, no menu is shown.
         if (!GetCoordinatesForPopup(out var top, out var left)) return;

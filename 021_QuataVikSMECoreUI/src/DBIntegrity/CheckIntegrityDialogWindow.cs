@@ -11,6 +11,7 @@ using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DPR;
 using QuataVik.SME.Core.UI.Helpers;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.DBIntegrity
 {
@@ -22,7 +23,7 @@ namespace QuataVik.SME.Core.UI.DBIntegrity
 
         public CheckIntegrityDialogWindow() : base(Settings.HostingEnvironment)
         {
-            Title = Resources.DataIntegrityChecking;
+            Title = CommonResources.DataIntegrityChecking;
             HelpId = "AdminTools_DataIntegrity";
 
             ResizeMode = System.Windows.ResizeMode.CanResize;
@@ -79,7 +80,7 @@ namespace QuataVik.SME.Core.UI.DBIntegrity
 
             if (checkResult.ErrorMessages.Count == 0)
             {
-                MessageBox.Show(Resources.OperationSucceeded, Settings.ProgramName);
+                MessageBox.Show(CommonResources.OperationSucceeded, Settings.ProgramName);
                 return;
             }
 

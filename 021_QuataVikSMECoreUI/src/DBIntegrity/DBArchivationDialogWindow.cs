@@ -27,6 +27,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
 using Resources = QuataVik.SME.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.DBIntegrity
 {
@@ -77,7 +78,7 @@ namespace QuataVik.SME.Core.UI.DBIntegrity
         {
             _dprName = dprName;
 
-            Title = Resources.Archive;
+            Title = CommonResources.Archive;
 
             Icon = ImageService.GetImage("database_lightning_16.svg");
             HelpId = "AdminTools_Archive";
@@ -88,16 +89,16 @@ namespace QuataVik.SME.Core.UI.DBIntegrity
             Width = SizeCalculator.Width(800);
             Height = SizeCalculator.Height(600);
 
-            _date = AddDateControl("ArchivationDate", Resources.DateWord, false);
-            _createFirstDb = AddBooleanControl("FirstDb", Resources.CreateFirstDb, false);
+            _date = AddDateControl("ArchivationDate", CommonResources.DateWord, false);
+            _createFirstDb = AddBooleanControl("FirstDb", CommonResources.CreateFirstDb, false);
             _createFirstDb.EditValueChanged += CreateFirstDb_EditValueChanged;
-            _firstDbName = AddStringControl("FirstDbName", Resources.ArchivationFirstDBName, 20, true);
-            _firstDbComment = AddStringControl("FirstDbComment", Resources.ArchivationFirstDBComment, 50, false);
-            _createSecondDb = AddBooleanControl("SecondDb", Resources.CreateSecondDb, false);
+            _firstDbName = AddStringControl("FirstDbName", CommonResources.ArchivationFirstDBName, 20, true);
+            _firstDbComment = AddStringControl("FirstDbComment", CommonResources.ArchivationFirstDBComment, 50, false);
+            _createSecondDb = AddBooleanControl("SecondDb", CommonResources.CreateSecondDb, false);
             _createSecondDb.EditValueChanged += CreateSecondDb_EditValueChanged;
-            _secondDbName = AddStringControl("SecondDbName", Resources.ArchivationSecondDBName, 20);
-            _secondDbComment = AddStringControl("SecondDbComment", Resources.ArchivationSecondDBComment, 50);
-            LayoutGroupExt infoLayout = AddVerticalLayoutGroup(null, LayoutGroupView.GroupBox, Resources.ArchivationResults);
+            _secondDbName = AddStringControl("SecondDbName", CommonResources.ArchivationSecondDBName, 20);
+            _secondDbComment = AddStringControl("SecondDbComment", CommonResources.ArchivationSecondDBComment, 50);
+            LayoutGroupExt infoLayout = AddVerticalLayoutGroup(null, LayoutGroupView.GroupBox, CommonResources.ArchivationResults);
             infoLayout.UseLayoutRounding = true;
             _logGrid = AddGridControl(infoLayout, "LogGrid");
             _logGrid.AllowAdd = false;
@@ -258,7 +259,7 @@ namespace QuataVik.SME.Core.UI.DBIntegrity
         {
             if (!Settings.LoginService.IsDBAdmin || Settings.LoginService.DemoMode)
             {
-                throw new ASException(string.Format(Resources.DontHavePermissionToCreatePO, Resources.Database));
+                throw new ASException(string.Format(CommonResources.DontHavePermissionToCreatePO, CommonResources.Database));
             }
             using var cloudClient = Settings.CloudClient;
             string chkResult;
@@ -356,7 +357,7 @@ namespace QuataVik.SME.Core.UI.DBIntegrity
                 DatabaseName = dbName,
                 FileName = _fileName,
                 DoNotArchiveBackup = true,
-                Comment = Resources.Archive
+                Comment = CommonResources.Archive
             };
             _backupsManager = new BackupsManager(restoreBackupModel);
             op = await StartBackupRestore(restoreBackupModel.Type);
@@ -419,7 +420,7 @@ namespace QuataVik.SME.Core.UI.DBIntegrity
                 if (string.IsNullOrWhiteSpace(value))
                 {
                     e.IsValid = false;
-                    e.ErrorContent = Resources.FieldIsEmptyWithoutName;
+                    e.ErrorContent = CommonResources.FieldIsEmptyWithoutName;
                     return;
                 }
                 value = value.Trim();
@@ -434,7 +435,7 @@ namespace QuataVik.SME.Core.UI.DBIntegrity
                     if (c > 127)
                     {
                         e.IsValid = false;
-                        e.ErrorContent = Resources.InvalidDBName;
+                        e.ErrorContent = CommonResources.InvalidDBName;
                     }
                 }
             }

@@ -13,6 +13,7 @@ using System.Text.Json;
 using System.Threading;
 using System.Windows;
 using ApiClient = QuataVik.SME.Client.ApiClient;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.DPR
 {
@@ -153,7 +154,7 @@ namespace QuataVik.SME.Core.UI.DPR
                 e.Cancel();
                 if (e.Progress?.Details == null)
                 {
-                    throw new ASException(Resources.AbortQuery);
+                    throw new ASException(CommonResources.AbortQuery);
                 }
             }
         }

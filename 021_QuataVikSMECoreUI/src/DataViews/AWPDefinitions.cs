@@ -9,7 +9,7 @@ namespace QuataVik.SME.Core.UI.DataViews;
 /// Grid of stored workstation layouts, keyed by name alone; rows are deleted and exported by that
 /// name.
 /// </summary>
-[DataView(ViewType.AWPDefinitions)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.AWPDefinitionsConst)]
 public class AWPDefinitions : DataView<AWPDefinitionsDataProvider.DataRow, AWPDefinitionsDataProvider.Param>
 {
     #region Конструктор

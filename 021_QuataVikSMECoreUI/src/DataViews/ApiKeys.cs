@@ -111,14 +111,14 @@ public class ApiKeys : DataView<ApiKeysDataProvider.DataRow, ApiKeysDataProvider
             : base(null)
         {
             Mode = mode;
-            Caption = Resources.ApiKey;
-            _apiKeyType = AddDropDownControl("ApiKeyType", Resources.TypeWord, new SmartEnum(typeof(ApiKeyTypesSE)), true);
+            Caption = Common.Resources.ApiKey;
+            _apiKeyType = AddDropDownControl("ApiKeyType", Common.Resources.TypeWord, new SmartEnum(typeof(ApiKeyTypesSE)), true);
             // Type is fixed once the key exists: the update request carries no ApiType, so a
             // changed type would be silently ignored on save.
             _apiKeyType.IsReadOnly = Mode != DialogWindowMode.NewMode;
-            _description = AddStringControl("Description", Resources.Description, 50);
-            _user = AddDropDownControl("UserName", Resources.UserName, new UsersFilter(), true);
-            _enabled = AddBooleanControl("IsEnabled", Resources.TemplateEnabled);
+            _description = AddStringControl("Description", Common.Resources.Description, 50);
+            _user = AddDropDownControl("UserName", Common.Resources.UserName, new UsersFilter(), true);
+            _enabled = AddBooleanControl("IsEnabled", Common.Resources.TemplateEnabled);
             Loaded += new SafeEventHandler<RoutedEventArgs>(ApiKeyDialogWindow_Loaded).Handler;
             WindowValidation += new SafeEventHandler<DialogWindowValidationArgs>(ApiKey_DialogWindowValidation).Handler;
         }
@@ -205,7 +205,7 @@ public class ApiKeys : DataView<ApiKeysDataProvider.DataRow, ApiKeysDataProvider
 
         public ApiSecretDialogWindow(string secretKey) : base(null)
         {
-            Caption = Resources.ApiKey;
+            Caption = Common.Resources.ApiKey;
 
             // Only OK is offered, since the secret has already been issued and there is nothing to
             // cancel.
@@ -216,14 +216,14 @@ public class ApiKeys : DataView<ApiKeysDataProvider.DataRow, ApiKeysDataProvider
             messageGroup.Children.Add(new DXImage { Width = 14, Height = 14,Source = ImageService.GetImage("information_16.svg"), Margin = new Thickness(0, -5, 0, 0) });
             messageGroup.Children.Add(new System.Windows.Controls.TextBlock
             {
-                Text = Resources.MessageForAPIConnection,
+                Text = Common.Resources.MessageForAPIConnection,
                 Foreground = ColorsAS.Foreground.BlueBrush,
                 TextWrapping = TextWrapping.Wrap,
                 FontWeight = FontWeights.Thin,
                 Margin = new Thickness(0, -5, 0, 0)
             });
 
-            var secretEdit = AddButtonEditControl("Secret", Resources.ApiKey, 20);
+            var secretEdit = AddButtonEditControl("Secret", Common.Resources.ApiKey, 20);
             secretEdit.IsReadOnly = true;
             secretEdit.Text = secretKey;
 
@@ -248,8 +248,8 @@ public class ApiKeys : DataView<ApiKeysDataProvider.DataRow, ApiKeysDataProvider
                 ToastNotificationViewModel toastNotificationViewModel = new ToastNotificationViewModel();
                 toastNotificationViewModel.Image = ImageService.GetImage("accept_32.svg");
                 toastNotificationViewModel.HistoryItem = new HistoryItem(HistoryItem.ItemCategory.Notification);
-                toastNotificationViewModel.Caption = Resources.KeyNumCopedToBufer;
-                toastNotificationViewModel.Text = Resources.ApiKey;
+                toastNotificationViewModel.Caption = Common.Resources.KeyNumCopedToBufer;
+                toastNotificationViewModel.Text = Common.Resources.ApiKey;
                 toastNotificationViewModel.HistoryItem.Description = toastNotificationViewModel.Text;
                 toastNotificationViewModel.HistoryItem.Details = toastNotificationViewModel.Text;
                 toastNotificationViewModel.HistoryItem.Icon = "accept_16.svg";

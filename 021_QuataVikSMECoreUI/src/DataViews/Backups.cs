@@ -15,11 +15,12 @@ namespace QuataVik.SME.Core.UI.DataViews
     using QuataVik.SME.Common.Extensions;
     using QuataVik.SME.Client;
     using SmartEnums = QuataVik.SME.Common.SmartEnums;
+    using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 
     /// <summary>
     /// Архивы
     /// </summary>
-    [DataView(DataViewsKind.Backups)]
+    [DataView(Common.SmartEnums.DataProviderTypeSE.BackupsConst)]
     public class Backups : DataView<DataViewsData.BackupsDataProvider.DataRow, DataViewsData.BackupsDataProvider.Param>
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace QuataVik.SME.Core.UI.DataViews;
 /// Grid of context functions, identified by group plus name; delete, export and enable changes pass
 /// both.
 /// </summary>
-[DataView(ViewType.ContextFunctionsDefinitions)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.ContextFunctionDefinitionsConst)]
 public class ContextFunctionsDefinitions : DataView<ContextFunctionsDefinitionsDataProvider.DataRow, ContextFunctionsDefinitionsDataProvider.Param>
 {
     #region Конструктор

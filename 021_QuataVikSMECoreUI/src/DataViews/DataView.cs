@@ -137,7 +137,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                     }
                     else if (param.Value == null)
                     {
-                        if (StringExtensions.InList(param.Format, new string[] { "dd/MM/yy", "dd/MM/yyyy" }))
+                        if (Common.Extensions.StringExtensions.InList(param.Format, new string[] { "dd/MM/yy", "dd/MM/yyyy" }))
                         {
                             _ = title.Append(Resources.CompareOpEmpty);
                         }
@@ -799,7 +799,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                 for (int rowIdx = lstToUpdate.Count - 1; rowIdx >= 0; rowIdx += -1)
                 {
                     Data.RemoveAt(lstToUpdate[rowIdx]);
-                    _ = dvp.RowDeleted(lstToUpdate[rowIdx]);
+                    dvp.RowDeleted(lstToUpdate[rowIdx]);
                 }
 
                 foreach (R rowUpd in lstUpdated)
@@ -910,7 +910,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                 if (dataIdx < rowToRemoveStart)
                 {
                     Data.RemoveAt(dataIdx);
-                    _ = dvp.RowDeleted(dataIdx);
+                    dvp.RowDeleted(dataIdx);
                 }
             }
             return refreshed;
@@ -931,7 +931,7 @@ namespace QuataVik.SME.Core.UI.DataViews
         /// <summary>
         /// The name is trimmed before use. An empty name, or one already added, throws.
         /// </summary>
-        protected void AddParameter(string name, string caption, object defaultValue, string format = "", bool includeCaptionToolTip = true, IDropDownView dropDownView = null)
+        protected void AddParameter(string name, string caption, object defaultValue = null, string format = "", bool includeCaptionToolTip = true, IDropDownView dropDownView = null)
         {
             if (string.IsNullOrWhiteSpace(name))
             {
@@ -1234,7 +1234,7 @@ namespace QuataVik.SME.Core.UI.DataViews
             // resumes them, even if filling or extending the rows throws.
             try
             {
-                _ = DVP.Grid.BeginDataUpdate();
+                DVP.Grid.BeginDataUpdate();
 
                 FillData(e.Result.Rows);
 
@@ -1246,7 +1246,7 @@ namespace QuataVik.SME.Core.UI.DataViews
             }
             finally
             {
-                _ = DVP.Grid.EndDataUpdate();
+                DVP.Grid.EndDataUpdate();
             }
         }
 
@@ -1306,7 +1306,7 @@ namespace QuataVik.SME.Core.UI.DataViews
         {
             if (AllowNotifications)
             {
-                NavigationBarsControllerBase.UpdateNavigatorPanelNotificationState(SmartEnumHelper.GetDataProviderUserAccessId(ProviderType));
+                NavigationBarsControllerBase.UpdateNavigatorPanelNotificationState(SmartEnumHelper.GetDataProviderUserAccessId(ProviderType), false);
             }
 
             // Provider types of zero or less skip the permission check.
@@ -1395,7 +1395,7 @@ namespace QuataVik.SME.Core.UI.DataViews
             panel.BindData();
 
             // Begins a grid update that the finally block below always ends.
-            _ = panel.Grid.BeginDataUpdate();
+            panel.Grid.BeginDataUpdate();
 
             panel.SetBarStates();
 
@@ -1403,14 +1403,14 @@ namespace QuataVik.SME.Core.UI.DataViews
 
             Settings.HostingEnvironment.AddPanelToDocumentGroup(panel, bOpenAsChild);
 
-            _ = Settings.HostingEnvironment.LayoutManager.Activate(panel);
+            Settings.HostingEnvironment.LayoutManager.Activate(panel);
 
             if (LoadingIndication == LoadIndication.None)
             {
                 panel.FitColumns();
             }
 
-            _ = Settings.HostingEnvironment.LayoutManager.Activate(panel);
+            Settings.HostingEnvironment.LayoutManager.Activate(panel);
             try
             {
                 if (LoadingIndication == LoadIndication.None)
@@ -1433,8 +1433,8 @@ namespace QuataVik.SME.Core.UI.DataViews
                 // The finally block ends the grid update and clears the selection even if loading
                 // fails.
                 Mouse.OverrideCursor = Cursors.Wait;
-                _ = panel.Grid.UnselectAll();
-                _ = panel.Grid.EndDataUpdate();
+                panel.Grid.UnselectAll();
+                panel.Grid.EndDataUpdate();
             }
 
             // In the AlwaysInside mode, the focus, expansion and recording steps happen in the
@@ -1568,7 +1568,7 @@ namespace QuataVik.SME.Core.UI.DataViews
 
             Common.Models.Data.DataColumnType dataColumnType = Common.Models.Data.DataColumnType.String;
 
-            foreach (MetaData.ViewColumn viewColumn in dvd.ViewColumns)
+            foreach (UI.MetaData.ViewColumn viewColumn in dvd.ViewColumns)
             {
                 if (viewColumn.Action == ViewColumnAction.Add)
                 {
@@ -1719,7 +1719,7 @@ namespace QuataVik.SME.Core.UI.DataViews
             if (dvd.SortOrder.Count > 0)
             {
                 Columns.ClearSorting();
-                foreach (ColumnOrder cs in dvd.SortOrder)
+                foreach (UI.MetaData.ColumnOrder cs in dvd.SortOrder)
                 {
                     _ = Columns.AddSorting(cs.Name, cs.Descending);
                 }
@@ -1808,7 +1808,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                 if (dvs.SortOrder.Count > 0)
                 {
                     Columns.ClearSorting();
-                    foreach (ColumnOrder value in dvs.SortOrder)
+                    foreach (Common.Models.Data.ColumnOrder value in dvs.SortOrder)
                     {
                         _ = Columns.AddSorting(value.Name, value.Descending);
                     }
@@ -2079,11 +2079,11 @@ namespace QuataVik.SME.Core.UI.DataViews
             public DeleteDialog() : base(null)
             {
                 _ = Name = "DeleteDoc";
-                Caption = Resources.ConfirmDocumentDelete;
+                Caption = Common.Resources.ConfirmDocumentDelete;
 
                 IDropDownService dds = Settings.ServiceProvider.GetRequiredService<IDropDownService>();
                 // Focus starts on Cancel, so pressing Enter does not confirm the delete.
-                Comment = AddDropDownCommentControl("Comment", Resources.Comment, dds.CreateDropDown(DropDownTypeSE.StdComm), false, prefferedColumnWidth: 255);
+                Comment = AddDropDownCommentControl("Comment", Common.Resources.Comment, dds.CreateDropDown(DropDownTypeSE.StdComm), false, prefferedColumnWidth: 255);
 
                 SetFocusOnActivation = _cancelButton;
             }
@@ -2093,7 +2093,7 @@ namespace QuataVik.SME.Core.UI.DataViews
         /// Create table band header
         /// </summary>
         /// <param name="header"> Custom header text</param>
-        public GridControlBand CreateGridBand(string header, HorizontalAlignment horizontalAlignment = HorizontalAlignment.Center)
+        public GridControlBand CreateGridBand(string header, System.Windows.HorizontalAlignment horizontalAlignment = System.Windows.HorizontalAlignment.Center)
         {
             GridControlBand gcb = new()
             {

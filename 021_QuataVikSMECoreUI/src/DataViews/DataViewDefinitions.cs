@@ -9,7 +9,7 @@ namespace QuataVik.SME.Core.UI.DataViews;
 /// Grid of data view definitions keyed by group and name, with enable and default flags that can be
 /// switched from the context menu.
 /// </summary>
-[DataView(ViewType.DataViewDefinitions)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.DataViewDefinitionsConst)]
 public class DataViewDefinitions : DataView<DataViewDefinitionsDataProvider.DataRow, DataViewDefinitionsDataProvider.Param>
 {
     #region Конструктор

@@ -22,16 +22,16 @@ namespace QuataVik.SME.Core.UI.DataViews
     public DataViewManage()
     {
       this.InitializeComponent();
-      this.Title = Resources.ManageDataViewSettings;
+      this.Title = Common.Resources.ManageDataViewSettings;
       this.FontFamily = Settings.FontFamily;
       this.FontSize = Settings.GetFontSize(false);
-      this.btCopy.Content = (object) Resources.Copy;
-      this.btEdit.Content = (object) Resources.Edit;
-      this.btRemove.Content = (object) Resources.Delete;
-      this.btMoveDown.Content = (object) Resources.Down;
-      this.btMoveUp.Content = (object) Resources.Up;
-      this.btSave.Content = (object) Resources.Save;
-      this.Icon = ImageService.GetImage("options_16.svg", false, (Color?) new Color?(), new Size(), true);
+      this.btCopy.Content = (object) Common.Resources.Copy;
+      this.btEdit.Content = (object) Common.Resources.Edit;
+      this.btRemove.Content = (object) Common.Resources.Delete;
+      this.btMoveDown.Content = (object) Common.Resources.Down;
+      this.btMoveUp.Content = (object) Common.Resources.Up;
+      this.btSave.Content = (object) Common.Resources.Save;
+      this.Icon = ImageService.GetImage("options_16.svg", false, null, new Size(), true);
       this.PreviewKeyDown += new KeyEventHandler(new SafeEventHandler<KeyEventArgs>(new EventHandler<KeyEventArgs>(this.DataViewManage_PreviewKeyDown)).Handler);
       this.ViewNames.SelectionChanged += new SelectionChangedEventHandler(this.ViewNames_SelectionChanged);
       this.btCopy.Click += new RoutedEventHandler(new SafeEventHandler<RoutedEventArgs>(new EventHandler<RoutedEventArgs>(this.ButtonCopy_Click)).Handler);
@@ -100,10 +100,10 @@ namespace QuataVik.SME.Core.UI.DataViews
       if (this.ViewNames.SelectedIndex < 0)
         return;
       DataViewManage.LVSetting selectedItem = (DataViewManage.LVSetting) this.ViewNames.SelectedItem;
-      DialogWindow dialogWindow = new DialogWindow((DialogWindowValidation) null);
+      DialogWindow dialogWindow = new DialogWindow((Window) null);
       dialogWindow.Owner = (Window) this;
-      dialogWindow.Title = Resources.DataViewDefinition + Resources.CaptionNew;
-      dialogWindow.AddStringControl("LayoutCaption", Resources.Name, (short) 50, true, false, "", false, "").EditValue = (object) (string) selectedItem.Content;
+      dialogWindow.Title = Common.Resources.DataViewDefinition + Common.Resources.CaptionNew;
+      dialogWindow.AddStringControl("LayoutCaption", Common.Resources.Name, (short) 50, true, false, "", false, "").EditValue = (object) (string) selectedItem.Content;
       dialogWindow.WindowValidation += new DialogWindow.WindowValidationEventHandler(this.LayoutWindowEditValidation);
       bool? nullable = dialogWindow.ShowDialog();
       if (!((bool) nullable))
@@ -215,7 +215,7 @@ namespace QuataVik.SME.Core.UI.DataViews
         // distinct.
         if (((string) lvSetting.Content).Trim() == str)
         {
-          MessageBox.Show(string.Format(Resources.DataViewNameDuplicate, (object) str));
+          MessageBox.Show(string.Format(Common.Resources.DataViewNameDuplicate, (object) str));
           args.isValid = false;
           break;
         }

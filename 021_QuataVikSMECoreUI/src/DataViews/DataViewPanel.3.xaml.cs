@@ -56,7 +56,7 @@ namespace QuataVik.SME.Core.UI.DataViews
 
                 // If the file name is not an empty string open it for saving.
                 if (!string.IsNullOrWhiteSpace(fileName))
-                    IDV.ExportToXML(fileName);
+                    IDV.ExportToXML(fileName, FocusedRow());
 
                 Mouse.OverrideCursor = null;
 
@@ -105,7 +105,7 @@ namespace QuataVik.SME.Core.UI.DataViews
         public void ShowDialog()
         {
             // Parameters are applied and data reloaded only when the dialog is confirmed.
-            if (IDV.ShowDialog())
+            if (IDV.ShowDialog(true, true, null))
             {
                 IDV.ApplyDataViewDefinitionParameters();
                 RefreshInner(RefreshType.ChangeParams);

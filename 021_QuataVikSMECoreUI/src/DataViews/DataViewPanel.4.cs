@@ -16,13 +16,14 @@ using System.Data;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Printing;
 using QuataVik.SME.Core.UI.MetaData;
+using HorizontalAlignment = System.Windows.HorizontalAlignment;
 using System.Windows.Media.Imaging;
 using QuataVik.SME.Common.Models.Data;
 using DevExpress.Data;
 using DevExpress.Xpf.PivotGrid;
 using DevExpress.XtraPivotGrid;
 using Point = System.Windows.Point;
-using ImageService = QuataVik.SME.Core.UI.Services.ImageService;
+using ImageService = QuataVik.SME.Core.UI.ImageService;
 using DevExpress.Utils;
 using System.Data.Common;
 

@@ -218,7 +218,7 @@ public partial class DataViewPanel : DataViewRibbonSupportedPanel, INotifyProper
 
         _cmdCardView.IsEnabled = IDV.CardViewAllowed();
         // The out value stores whether tree view is the default for this data view.
-        _cmdTreeView.IsEnabled = IDV.TreeViewAllowed(out _treeViewIsDefault);
+        _cmdTreeView.IsEnabled = IDV.TreeViewAllowed(ref _treeViewIsDefault);
 
         // Both are set on every call, so at most one of the two view toggles is checked.
         _cmdTreeView.IsChecked = Grid.View == TreeView;

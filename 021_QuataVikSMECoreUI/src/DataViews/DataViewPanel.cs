@@ -18,6 +18,7 @@ using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Ribbon;
 using GridColumn = DevExpress.Xpf.Grid.GridColumn;
 using ListBox = System.Windows.Controls.ListBox;
+using UIElement = System.Windows.UIElement;
 
 namespace QuataVik.SME.Core.UI.DataViews
 {

@@ -24,9 +24,7 @@ using DevExpress.Xpf.Grid.TreeList;
 using DevExpress.Xpf.Printing;
 using DevExpress.Xpf.Ribbon;
 using QuataVik.SME.Core.UI.MetaData;
-using DerivationMode = QuataVik.SME.Common.Models.DerivationMode;
-using PrintPageOrientation = QuataVik.SME.Common.Models.PrintPageOrientation;
-using PrintSettingsModel = QuataVik.SME.Core.UI.Settings.PrintSettings.PrintSettingsModel;
+using HorizontalAlignment = System.Windows.HorizontalAlignment;
 
 namespace QuataVik.SME.Core.UI.DataViews;
 

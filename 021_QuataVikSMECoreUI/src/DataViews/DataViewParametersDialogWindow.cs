@@ -21,6 +21,8 @@ using System.Windows.Data;
 using System.Windows.Input;
 using UIElement = QuataVik.SME.Core.UI.MetaData.UIElement;
 using HorizontalAlignment = System.Windows.HorizontalAlignment;
+using DataViewDefinition = QuataVik.SME.Core.UI.MetaData.DataViewDefinition;
+using ColumnOrder = QuataVik.SME.Common.Models.Data.ColumnOrder;
 
 namespace QuataVik.SME.Core.UI.DataViews
 {
@@ -64,7 +66,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                 AllowParameterTemplates = true;
             }
 
-            this.Closed += new EventHandler<EventArgs>(DataViewParametersDialogWindow_Closed).SafeHandler();
+            this.Closed += new EventHandler(new SafeEventHandler<EventArgs>(DataViewParametersDialogWindow_Closed).Handler);
         }
 
 
@@ -142,10 +144,10 @@ namespace QuataVik.SME.Core.UI.DataViews
                 }
 
 
-                var lst = new DataViewDefinitions(_idv.DataViewGroup, _idv.ProviderType, _alwaysUseDataViewDefinition || !defaultViewEnabled);
+                var lst = new DropDowns.MetaData.DataViewDefinitions(_idv.DataViewGroup, _idv.ProviderType, _alwaysUseDataViewDefinition || !defaultViewEnabled);
 
                 _extendedView = AddDropDownControl(p, "DataView", Common.Resources.DataViewDefinition, lst, true, false, true);
-                _extendedView.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(ExtendedView_EditValueChanged).SafeHandler();
+                _extendedView.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(new SafeEventHandler<EditValueChangedEventArgs>(ExtendedView_EditValueChanged).Handler);
 
                 if (isRefreshMode)
                 {
@@ -461,16 +463,16 @@ namespace QuataVik.SME.Core.UI.DataViews
 
                 switch (af.HorizontalAlignment)
                 {
-                    case MetaData.HorizontalAlignment.Stretch:
+                    case UI.MetaData.HorizontalAlignment.Stretch:
                         ha = HorizontalAlignment.Stretch;
                         break;
-                    case MetaData.HorizontalAlignment.Left:
+                    case UI.MetaData.HorizontalAlignment.Left:
                         ha = HorizontalAlignment.Left;
                         break;
-                    case MetaData.HorizontalAlignment.Right:
+                    case UI.MetaData.HorizontalAlignment.Right:
                         ha = HorizontalAlignment.Right;
                         break;
-                    case MetaData.HorizontalAlignment.Center:
+                    case UI.MetaData.HorizontalAlignment.Center:
                         ha = HorizontalAlignment.Center;
                         break;
                 }
@@ -554,7 +556,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                 }
                 else if (af.DataItem is TreeNodeDataItem tndi)
                 {
-                    var dd = new TreeNodes(tndi.Tree.Id);
+                    var dd = new DropDowns.TreeNodes(tndi.Tree.Id);
 
                     if (af.DropDownItem != null && af.DropDownItem.IsDropDownComment)
                     {
@@ -613,11 +615,11 @@ namespace QuataVik.SME.Core.UI.DataViews
 
                 if (gr.IsHorizontal)
                 {
-                    lg = AddHorizontalLayoutGroup(container, caption: gr.Caption);
+                    lg = AddHorizontalLayoutGroup(container, header: gr.Caption);
                 }
                 else
                 {
-                    lg = AddVerticalLayoutGroup(container, caption: gr.Caption);
+                    lg = AddVerticalLayoutGroup(container, header: gr.Caption);
                 }
 
                 foreach (var el1 in gr.Elements)
@@ -738,15 +740,15 @@ namespace QuataVik.SME.Core.UI.DataViews
                 _barManager.Items.Add(_barItemMenuHeader);
 
                 _barButtonSaveAs = new BarButtonItem { Content = Common.Resources.SaveAs, Glyph = ImageService.GetImage("save_as_16.svg", false) };
-                _barButtonSaveAs.ItemClick += new ItemClickEventHandler(BarButtonSaveAs_Click).SafeHandler();
+                _barButtonSaveAs.ItemClick += new ItemClickEventHandler(new SafeEventHandler<ItemClickEventArgs>(BarButtonSaveAs_Click).Handler);
                 _barItemMenuHeader.Items.Add(_barButtonSaveAs);
 
                 _barButtonManageViews = new BarButtonItem { Content = Common.Resources.ManageDataViewSettings };
-                _barButtonManageViews.ItemClick += new ItemClickEventHandler(BarButtonManageViews_Click).SafeHandler();
+                _barButtonManageViews.ItemClick += new ItemClickEventHandler(new SafeEventHandler<ItemClickEventArgs>(BarButtonManageViews_Click).Handler);
                 _barItemMenuHeader.Items.Add(_barButtonManageViews);
 
                 _barButtonEditView = new BarButtonItem { Content = Common.Resources.EditViewSetting };
-                _barButtonEditView.ItemClick += new ItemClickEventHandler(BarButtonEditView_ItemClick).SafeHandler();
+                _barButtonEditView.ItemClick += new ItemClickEventHandler(new SafeEventHandler<ItemClickEventArgs>(BarButtonEditView_ItemClick).Handler);
                 _barItemMenuHeader.Items.Add(_barButtonEditView);
 
                 _barSubItemAvailableViews = new BarSubItem { Content = Common.Resources.LayoutLoad };
@@ -908,7 +910,7 @@ namespace QuataVik.SME.Core.UI.DataViews
         void BarButtonEditView_ItemClick(object sender, ItemClickEventArgs e)
         {
             _columnsSelectionControl.Fill(_currentDVS);
-            var dvsw = new DataViewSettingsWindow(_idv, this, _currentDVS);
+            var dvsw = new DataViewSettingsWindow(_idv, this, _currentDVS, _currentDVS.Id == 0);
             if ((bool)dvsw.ShowDialog())
             {
                 _columnsSelectionControl.Configure();

@@ -13,7 +13,7 @@ namespace QuataVik.SME.Core.UI.DataViews
     /// <summary>
     /// Базы данных
     /// </summary>
-    [DataView(DataViewsKind.Databases)]
+    [DataView(Common.SmartEnums.DataProviderTypeSE.DatabasesConst)]
     public class Databases : DataView<DataViewsData.DatabasesDataProvider.DataRow, DataViewsData.DatabasesDataProvider.Param>
     {
         /// <summary>
@@ -54,10 +54,10 @@ namespace QuataVik.SME.Core.UI.DataViews
                 // Restore and reindex act on the current login's database, so they are disabled
                 // for every other row.
                 var editEnabled = row.DbId == Settings.LoginService.DatabaseId;
-                Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "RestoreDatabase", Common.Resources.Restore, RestoreDatabase, enabled: editEnabled);
-                Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "ReIndex", Common.Resources.ReIndex, ReIndex, enabled: editEnabled);
+                Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "RestoreDatabase", Common.Resources.Restore, RestoreDatabase, isEnabled: editEnabled);
+                Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "ReIndex", Common.Resources.ReIndex, ReIndex, isEnabled: editEnabled);
                 // Auto-backup options are hidden for admin logins.
-                if(! ConfigHelper.PrilaLorLogin)
+                if(! Helpers.ConfigHelper.PrilaLorLogin)
                     Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "AutoBackupOptions", Common.Resources.AutoBackupOptions, AutoBackupOptions);
             }
         }
@@ -91,8 +91,8 @@ namespace QuataVik.SME.Core.UI.DataViews
         {
             // A new database starts with default user roles; an existing one loads its roles by id
             // in ShowDatabaseWindow.
-            var record = new Directories.Database { UsersRoles = Helpers.DatabaseHelper.GetNewDatabaseUserRoles() };
-            var window = new Directories.DatabaseWindow(DialogWindowMode.NewMode, record);
+            var record = new UI.Directories.Database { UsersRoles = Helpers.DatabaseHelper.GetNewDatabaseUserRoles() };
+            var window = new UI.Directories.DatabaseWindow(DialogWindowMode.NewMode, record);
             window.ShowDialog();
         }
 
@@ -115,14 +115,14 @@ namespace QuataVik.SME.Core.UI.DataViews
 
             if (Settings.HostingEnvironment.CurrentViewPanel.FocusedRow() is DataViewsData.DatabasesDataProvider.DataRow row)
             {
-                var record = new Directories.Database
+                var record = new UI.Directories.Database
                 {
                     DbId = row.DbId,
                     Name = row.Name,
                     Caption = row.Caption,
                     UsersRoles = Helpers.DatabaseHelper.GetDatabaseUserRoles(row.DbId)
                 };
-                var window = new Directories.DatabaseWindow(mode, record);
+                var window = new UI.Directories.DatabaseWindow(mode, record);
                 window.ShowDialog();
             }
         }

@@ -23,6 +23,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows;
 using System.Windows.Input;
+using Directory = QuataVik.SME.Common.Models.Directories.Directory;
 
 namespace QuataVik.SME.Core.UI.DataViews
 {
@@ -185,7 +186,7 @@ namespace QuataVik.SME.Core.UI.DataViews
 			if (Settings.CoreCacheService.DocumentExtensions.ItemsWithKeys.TryGetValue(
 				new Common.MetaData.Document.DocumentExtensionKey(POTypeSE.Directory.Value, DirectoryType), out DocumentExtensionCacheRow documentExtensionCache))
 			{
-				_extensionDefinition = new DocumentExtensionDefinition(documentExtensionCache.Xml, new MetaData.Environment());
+				_extensionDefinition = new DocumentExtensionDefinition(documentExtensionCache.Xml, new UI.MetaData.Environment());
 			}
 
 			AddConditionalFormatting();

@@ -25,24 +25,24 @@ namespace QuataVik.SME.Core.UI.DataViews
 		public DirectoryEditCodeDialog(DirectoryDefinition directoryDefinition, string code, string name) : base()
 		{
 			_directoryDefinition = directoryDefinition;
-			Caption = Resources.EditCodeOfDirectories;
+			Caption = Common.Resources.EditCodeOfDirectories;
 
-			var NameBox = AddStringControl("Name", Resources.Name, 255);
+			var NameBox = AddStringControl("Name", Common.Resources.Name, 255);
 			NameBox.IsReadOnly = true;
 			NameBox.Text = name;
 
-			var OldCodeBox = AddStringControl("OldCode", Resources.OldCode, ((StringFieldDefinition)directoryDefinition.Fields["Code"]).Length);
+			var OldCodeBox = AddStringControl("OldCode", Common.Resources.OldCode, ((StringFieldDefinition)directoryDefinition.Fields["Code"]).Length);
 			OldCodeBox.IsReadOnly = true;
 			OldCodeBox.Text = code;
 			OldCode = code;
 
-			NewCode = AddButtonEditControl("NewCode", Resources.NewCode, ((StringFieldDefinition)directoryDefinition.Fields["Code"]).Length);
+			NewCode = AddButtonEditControl("NewCode", Common.Resources.NewCode, ((StringFieldDefinition)directoryDefinition.Fields["Code"]).Length);
 			SetFocusOnActivation = NewCode;
 
 			if (directoryDefinition.NextCodeParamId != null)
 			{
 				NewCode.AllowMagicButton = true;
-				NewCode.MagicToolTip = Resources.CodeNextNumbers;
+				NewCode.MagicToolTip = Common.Resources.CodeNextNumbers;
 				NewCode.MagicClick += new SafeEventHandler<MagicClickEventArgs>(Code_MagicClick).Handler;
 			}
 
@@ -94,7 +94,7 @@ namespace QuataVik.SME.Core.UI.DataViews
 			if (NewCode.Text.Trim() == OldCode.Trim())
 			{
 				args.isValid = false;
-				throw new ASException(Resources.NewCodeEqualToOldCode);
+				throw new ASException(Common.Resources.NewCodeEqualToOldCode);
 			}
 		}
 	}

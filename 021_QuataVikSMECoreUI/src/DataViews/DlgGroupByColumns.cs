@@ -20,7 +20,7 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Grid.DragDrop;
 using DevExpress.Xpf.LayoutControl;
-using MessageBox = QuataVik.SME.Client.Utility.MessageBox;
+using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.DataViews

@@ -24,8 +24,8 @@ using QuataVik.SME.Common.Models.Documents;
 using QuataVik.SME.Common.Models.UIRequests;
 using QuataVik.SME.Common.Helpers;
 using QuataVik.SME.Common.Enums;
-using DetachedElementType = QuataVik.SME.Core.UI.Enums.DetachedElementType;
 using QuataVik.SME.Core.UI.Services;
+using DocumentExtensionDefinition = QuataVik.SME.Core.UI.MetaData.DocumentExtensionDefinition;
 
 namespace QuataVik.SME.Core.UI.DataViews
 {
@@ -119,6 +119,13 @@ namespace QuataVik.SME.Core.UI.DataViews
         public override bool AllowPreview => true;
 
         public override bool AllowDocumentHistory => true;
+
+        /// <summary>
+        /// The definition of the focused row's document type; null without a focused row or for a
+        /// type with no definition.
+        /// </summary>
+        protected DocDefinition RowDocDefinition =>
+            Settings.HostingEnvironment.CurrentViewPanel.FocusedRow() is R row && DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out var definition) ? definition : null;
 
         /// <summary>
         /// Export is offered only when the row's document definition is marked exchangeable.

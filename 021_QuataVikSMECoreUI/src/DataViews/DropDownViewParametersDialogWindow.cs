@@ -99,7 +99,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                 dvd.DialogExtension.Values.Clear();
         }
 
-        void ApplyParams(MetaData.UIElement el, DataViewDefinition dvd)
+        void ApplyParams(UI.MetaData.UIElement el, DataViewDefinition dvd)
         {
         }
 

@@ -75,6 +75,8 @@ namespace QuataVik.SME.Core.UI.DataViews
     {
         None,
         ReloadAlways,
-        Reloadable
+        Reloadable,
+        NotReloadable = None,
+        Always = ReloadAlways
     }
 }

@@ -6,7 +6,7 @@ namespace QuataVik.SME.Core.UI.DataViews
     /// <summary>
     /// Шаблоны для он-лайн отчетов
     /// </summary>
-    [DataView(DataViewsKind.OnlineReportTemplates)]
+    [DataView(Common.SmartEnums.DataProviderTypeSE.OnlineReportTemplatesConst)]
     public class OnlineReportTemplates : TemplatesBase
     {
         /// <summary>

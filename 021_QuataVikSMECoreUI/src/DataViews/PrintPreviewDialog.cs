@@ -38,16 +38,16 @@ namespace QuataVik.SME.Core.UI.DataViews
             FontFamily = Settings.FontFamily;
             FontSize = Settings.GetFontSize();
 
-            Caption = Resources.PrintPreview;
+            Caption = Common.Resources.PrintPreview;
 
-            _selectedPrintMode = AddDropDownCommentControl(_modeConst, Resources.Print, new DropDowns.SmartEnum(typeof(PrintPreviewSelectedModeSE)), true);
+            _selectedPrintMode = AddDropDownCommentControl(_modeConst, Common.Resources.Print, new DropDowns.SmartEnum(typeof(PrintPreviewSelectedModeSE)), true);
             _selectedPrintMode.IsTextEditable = false;
-            _printTemplate = AddDropDownCommentControl(_templateConst, Resources.PrintTemplate, new DropDowns.Template(templates));
+            _printTemplate = AddDropDownCommentControl(_templateConst, Common.Resources.PrintTemplate, new DropDowns.Template(templates));
             _printTemplate.IsTextEditable = false;
             _printTemplate.Text = defaultTemplate?.Caption;
-            _insertPageBreaks = AddBooleanControl(_breaksConst, Resources.InsertPageBreaks, false);
+            _insertPageBreaks = AddBooleanControl(_breaksConst, Common.Resources.InsertPageBreaks, false);
 
-            _selectedPrintMode.Text = isForSelectedRows ? Resources.SelectedRowsMode : Resources.CurrentRowMode;
+            _selectedPrintMode.Text = isForSelectedRows ? Common.Resources.SelectedRowsMode : Common.Resources.CurrentRowMode;
             // A single current row cannot be switched to selected rows, so the mode is locked and
             // focus starts on the template.
             if (!isForSelectedRows)
@@ -80,7 +80,7 @@ namespace QuataVik.SME.Core.UI.DataViews
 
             // Current-row mode prints one record, so page breaks are forced off and locked; any
             // other mode unlocks them but keeps the user's choice.
-            if (_selectedPrintMode.Text == Resources.CurrentRowMode)
+            if (_selectedPrintMode.Text == Common.Resources.CurrentRowMode)
             {
                 _insertPageBreaks.IsReadOnly = true;
                 _insertPageBreaks.IsChecked = false;
@@ -92,7 +92,7 @@ namespace QuataVik.SME.Core.UI.DataViews
         /// <summary>
         /// Print Selected Rows
         /// </summary>
-        public bool PrintSelectedRows => _selectedPrintMode.Text == Resources.SelectedRowsMode;
+        public bool PrintSelectedRows => _selectedPrintMode.Text == Common.Resources.SelectedRowsMode;
         /// <summary>
         /// Insert Page Breaks
         /// </summary>

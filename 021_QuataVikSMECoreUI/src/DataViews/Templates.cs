@@ -6,7 +6,7 @@ namespace QuataVik.SME.Core.UI.DataViews
     /// <summary>
     /// Шаблоны для документов
     /// </summary>
-    [DataView(DataViewsKind.Templates)]
+    [DataView(Common.SmartEnums.DataProviderTypeSE.TemplatesConst)]
     public class Templates : TemplatesBase
     {
         /// <summary>

@@ -18,6 +18,7 @@ namespace QuataVik.SME.Core.UI.DataViews
     using System.IO;
     using System.Windows;
     using System.Windows.Input;
+    using Directory = System.IO.Directory;
 
     /// <summary>
     /// Lists print templates of one template type; every mutating action is limited to admins and
@@ -42,7 +43,7 @@ namespace QuataVik.SME.Core.UI.DataViews
             Columns["IsValidFileExtension"].Visible = false;
         }
 
-        public override void BeforeLoadData(ViewPanel.DataViewPanel dvp)
+        public override void BeforeLoadData(DataViewPanel dvp)
         {
             base.BeforeLoadData(dvp);
 

@@ -8,7 +8,7 @@ namespace QuataVik.SME.Core.UI.DataViews;
 /// <summary>
 /// Grid of user scripts, keyed by name alone; delete and export use the name.
 /// </summary>
-[DataView(ViewType.UserScriptsDefinitions)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.UserScriptsDefinitionsConst)]
 public class UserScriptsDefinitions : DataView<UserScriptsDefinitionsDataProvider.DataRow, UserScriptsDefinitionsDataProvider.Param>
 {
     #region Конструктор

@@ -121,7 +121,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                     Height = SizeCalculator.Height(90),
                     Content = new TextBlock
                     {
-                        Text = "    " + string.Format(Resources.CloudUnitedroductsCatalog, Settings.ProgramName),
+                        Text = "    " + string.Format(Common.Resources.CloudUnitedroductsCatalog, Settings.ProgramName),
                         HorizontalAlignment = HorizontalAlignment.Center,
                         TextAlignment = System.Windows.TextAlignment.Center,
                         TextWrapping = System.Windows.TextWrapping.Wrap,
@@ -134,10 +134,10 @@ namespace QuataVik.SME.Core.UI.DataViews
                 AddControl(lgbase, "CloudImage", "", ie_Icon);
                 AddControl(lgbase, "Title", "", lbl_Desc);
 
-                _productName = AddStringControl("ProductName", Resources.EnterProductName, 255, true);
+                _productName = AddStringControl("ProductName", Common.Resources.EnterProductName, 255, true);
                 _productName.EditValue = useParamValues ? dataView.ProductName : string.Empty;
 
-                _sphere = AddDropDownControl("Sphere", Resources.Sphere, new SmartEnum(typeof(SphereSE)), true, false, true, true);
+                _sphere = AddDropDownControl("Sphere", Common.Resources.Sphere, new SmartEnum(typeof(SphereSE)), true, false, true, true);
                 // Without saved values the sphere defaults to HouseholdAndGrocery, not an empty
                 // selection.
                 _sphere.Code = useParamValues ? dataView.Sphere : SphereSE.HouseholdAndGrocery;

@@ -4,6 +4,7 @@ using QuataVik.SME.Common.Exceptions;
 using QuataVik.SME.Common.SmartEnums;
 using System;
 using System.Collections.Generic;
+using RESTException = QuataVik.Cloud.Client.RESTException;
 
 namespace QuataVik.SME.Core.UI.DataViewsData
 {
@@ -53,10 +54,10 @@ namespace QuataVik.SME.Core.UI.DataViewsData
             {
                 // The client is disposed at the end of this scope, and the token is set on each
                 // call before the request is made.
-                using var cloudClient = Settings.CloudClient;
-                cloudClient.Token = Settings.GetApplicationToken();
+                using var cloudClient = UI.Settings.CloudClient;
+                cloudClient.Token = UI.Settings.GetApplicationToken();
                 // Keys are fetched for the database of the current login only.
-                var data = cloudClient.PRIVIDEX.GetCloudPublicApiKeys(Settings.LoginService.DatabaseId);
+                var data = cloudClient.PRIVIDEX.GetCloudPublicApiKeys(UI.Settings.LoginService.DatabaseId);
 
                 foreach (var item in data)
                 {

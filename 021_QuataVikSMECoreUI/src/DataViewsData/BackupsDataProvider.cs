@@ -114,7 +114,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData
                     // value takes the extended path, which needs the current cloud database's
                     // server id.
                     if (param.Mode == BackupModeSE.OldMode.Value)
-                        _oldBackupInfos = client.GetBackupsInfo(Settings.Settings.BackupExtension, LoginService.Key, filename);
+                        _oldBackupInfos = client.GetBackupsInfo(UI.Settings.BackupExtension, LoginService.Key, filename);
                     else
                     {
                         // The database lookup happens only on the extended path, so old mode never
@@ -126,10 +126,10 @@ namespace QuataVik.SME.Core.UI.DataViewsData
             }
             else
             {
-                using (var client = new EdgeClient(LoginService.EdgeServiceAddress, Settings.Settings.GetApplicationToken(), ADHelper.ADB2CToken))
+                using (var client = new EdgeClient(LoginService.EdgeServiceAddress, UI.Settings.GetApplicationToken(), ADHelper.ADB2CToken))
                 {
                     if (param.Mode == BackupModeSE.OldMode.Value)
-                        _oldBackupInfos = client.GetBackupsInfo(Settings.Settings.BackupExtension, filename);
+                        _oldBackupInfos = client.GetBackupsInfo(UI.Settings.BackupExtension, filename);
                     else
                     {
                         var _db = DatabaseHelper.GetCloudDatabase(LoginService.DatabaseId);
@@ -160,7 +160,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData
                         Comment = item.DbId == -1 ? item.Comment : item.Comment,
                         DateCreated = item.DateCreated,
                         UserId = item.UserId,
-                        UserName = item.UserId == 0 ? "QuataVik Admin" : item.UserId == -1 ? item.UserName : Settings.Settings.CoreCacheService.User.GetNameById(item.UserId),
+                        UserName = item.UserId == 0 ? "QuataVik Admin" : item.UserId == -1 ? item.UserName : UI.Settings.CoreCacheService.User.GetNameById(item.UserId),
                         FileName = item.FileName
                     });
                 }

@@ -90,11 +90,11 @@ namespace QuataVik.SME.Core.UI.DataViewsData
             };
 
             // The shared CloudClient from settings is disposed when this block ends.
-            using(CloudClient cloudClient = Settings.Settings.CloudClient)
+            using(CloudClient cloudClient = UI.Settings.CloudClient)
             {
                 // The application token is set on every call before the request, so each request
                 // uses the current token.
-                cloudClient.Token = Settings.Settings.GetApplicationToken();
+                cloudClient.Token = UI.Settings.GetApplicationToken();
 
                 // The service filters only by date range; user and database filters are applied
                 // here on the client.

@@ -98,7 +98,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData
             // leaving the size list empty so every row keeps Size and FreeSpace at zero.
             if (!ConfigHelper.PrilaLorLogin && showDatabasesSizes)
             {
-                using (Cloud.Client.EdgeClient edgeClient = new Cloud.Client.EdgeClient(Settings.LoginService.EdgeServiceAddress, Settings.GetApplicationToken(), ADHelper.ADB2CToken))
+                using (Cloud.Client.EdgeClient edgeClient = new Cloud.Client.EdgeClient(UI.Settings.LoginService.EdgeServiceAddress, UI.Settings.GetApplicationToken(), ADHelper.ADB2CToken))
                 {
                     Cloud.Client.Edge.DBListSizeRequest dBListSizeRequest = new Cloud.Client.Edge.DBListSizeRequest
                     {

@@ -15,6 +15,7 @@ using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Client;
 using QuataVik.SME.Core.UI.DropDowns;
 using QuataVik.SME.Common.Enums;
+using RatesOfExchange = QuataVik.SME.Core.UI.DataViews.Directories.RatesOfExchange;
 
 namespace QuataVik.SME.Core.UI.DataViewsData
 {
@@ -94,19 +95,19 @@ namespace QuataVik.SME.Core.UI.DataViewsData
         public ImportExchangeRates():
             base()
         {
-            Caption = Resources.CBAImportExchangeRates;
+            Caption = Common.Resources.CBAImportExchangeRates;
             Name = "ImportTransactions";
             HelpId = "CashBank_Operations_ImportExchangeRates";
 
             var dates = AddHorizontalLayoutGroup();
             AddStoreValuesButton(dates);
-            _dateBegin = AddDateControl(dates,"DateBegin", Resources.DatePeriod, false, true, true);
+            _dateBegin = AddDateControl(dates,"DateBegin", Common.Resources.DatePeriod, false, true, true);
             _dateBegin.EditValue = Settings.HostingEnvironment.DateBegin;
             _dateEnd = AddDateControl(dates, "DateEnd", string.Empty, false, true, true);
             _dateEnd.EditValue = Settings.HostingEnvironment.DateEnd;
             AddSpecialDateButton(dates, _dateBegin, _dateEnd);
 
-            _currencies = AddMultiSelectDropDownControl("Currencies", Resources.Currencies, new DropDowns.OurCurrenciesDataView(), true, true);
+            _currencies = AddMultiSelectDropDownControl("Currencies", Common.Resources.Currencies, new DropDowns.OurCurrenciesDataView(), true, true);
 
             ShowDialog();
         }
@@ -129,7 +130,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData
                 // Existing rates for the period trigger a yes/no question; answering No keeps the
                 // dialog open and imports nothing.
                 var existRates = new Client.Data.RatesOfExchangeDataProvider(Settings.CreateApiClient()).GetRows(new Client.Data.RatesOfExchangeDataProvider.Param() { Currencies = _currencies.SelectedString, StartDate = _dateBegin.EditValue, EndDate = _dateEnd.EditValue });
-                if (existRates.Count > 0 && MessageBox.Show(string.Format(Resources.ExistsExchangeRates, _dateBegin.EditValue.FormatDDMMYY(), _dateEnd.EditValue.FormatDDMMYY()), Caption,
+                if (existRates.Count > 0 && MessageBox.Show(string.Format(Common.Resources.ExistsExchangeRates, _dateBegin.EditValue.FormatDDMMYY(), _dateEnd.EditValue.FormatDDMMYY()), Caption,
                         System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question, System.Windows.MessageBoxResult.Yes) == System.Windows.MessageBoxResult.No)
                 {
                     args.isValid = false;
@@ -142,7 +143,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData
 
                 if (ratesOfExchange.Count > 0)
                 {
-                    var errorsReportViewer = new EnumerateErrorsReportViewer(Resources.EditErrors, "EditSelectedErrors");
+                    var errorsReportViewer = new EnumerateErrorsReportViewer(Common.Resources.EditErrors, "EditSelectedErrors");
                     var requestData = new ImportExchangeRatesRequestModel() { RatesOfExchange = new List<RatesOfExchangeDataRow>() };
                     foreach (var row in ratesOfExchange)
                         requestData.RatesOfExchange.Add(new RatesOfExchangeDataRow() { Base = row.Base, Curr = row.Curr, Rate = row.Rate, Date = row.Date });
@@ -165,7 +166,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData
                 else
                 {
                     // No rates returned for the whole period is treated as an error.
-                    throw new ASException(Resources.ExchangeRatesToImportNotFound);
+                    throw new ASException(Common.Resources.ExchangeRatesToImportNotFound);
                 }
                 // The cached current rates are refreshed only when they are kept in local storage.
                 if (Settings.CoreCacheService.CurrentExchangeRates.StoreInLocalStorage)

@@ -109,11 +109,11 @@ namespace QuataVik.SME.Core.UI.DataViewsData
             
             // The client is disposed after the single request, so the list is taken out of the
             // using block before rows are built.
-            using (var cloudClient = Settings.CloudClient)
+            using (var cloudClient = UI.Settings.CloudClient)
             {
                 // The token must be set before the PRIVIDEX call, since the request is made on that
                 // client.
-                cloudClient.Token = Settings.GetApplicationToken();
+                cloudClient.Token = UI.Settings.GetApplicationToken();
                 rows = cloudClient.PRIVIDEX.GetOnlineLicenseInstances(param.LicenseId);
             }
             

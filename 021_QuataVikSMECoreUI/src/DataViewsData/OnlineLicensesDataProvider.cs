@@ -123,9 +123,9 @@ namespace QuataVik.SME.Core.UI.DataViewsData
                 // Получение всех записей
                 List<OnlineLicenseInfo> rows = null;
                 
-                using (var cloudClient = Settings.CloudClient)
+                using (var cloudClient = UI.Settings.CloudClient)
                 {
-                    cloudClient.Token = Settings.GetApplicationToken();
+                    cloudClient.Token = UI.Settings.GetApplicationToken();
                     // Same token setup as the keyed branch below; both must stay in step if
                     // authentication changes.
                     rows = cloudClient.PRIVIDEX.GetOnlineLicenses();
@@ -142,9 +142,9 @@ namespace QuataVik.SME.Core.UI.DataViewsData
                 // Только запись с определенным ключом
                 List<OnlineLicenseInfo> rows = null;
                 
-                using (var cloudClient = Settings.CloudClient)
+                using (var cloudClient = UI.Settings.CloudClient)
                 {
-                    cloudClient.Token = Settings.GetApplicationToken();
+                    cloudClient.Token = UI.Settings.GetApplicationToken();
                     // The key is turned back into a Guid via ToString, so it must hold a parsable
                     // Guid or FormatException is thrown.
                     rows = cloudClient.PRIVIDEX.GetOnlineLicenses(Guid.Parse(keys[0].ToString()));

@@ -141,7 +141,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData
             
             // A fresh client on the B2B address is built per call, authenticated only by the user
             // token from Param.
-            using (var cloudClient = new CloudClient("", Settings.B2BCloudBaseAddress))
+            using (var cloudClient = new CloudClient("", UI.Settings.B2BCloudBaseAddress))
             {
                 cloudClient.UserToken = param.UserToken;
                 rows = cloudClient.PRIVIDEX.GetOnlineLicensesWithInstances(param.Key);

@@ -79,9 +79,9 @@ namespace QuataVik.SME.Core.UI.DataViewsData
             _result.Rows = [];
             // Available subsystems decide both which trees are walked and which access entries are
             // requested from the server.
-            var availableSubsystems = DataViews.Directories.Users.GetAvailableSubsystems(param.UserId, Settings.LoginService.DatabaseId).ToList();
+            var availableSubsystems = DataViews.Directories.Users.GetAvailableSubsystems(param.UserId, UI.Settings.LoginService.DatabaseId).ToList();
             // Subsystem ids are sent as one comma-separated string.
-            _userAccesses = Settings.CreateApiClient().UserAccessRoutes.GetUserAvailableAccessTree(param.UserId, string.Join(',', availableSubsystems));
+            _userAccesses = UI.Settings.CreateApiClient().UserAccessRoutes.GetUserAvailableAccessTree(param.UserId, string.Join(',', availableSubsystems));
             foreach (var item in param.AllNavigationTreeNodes.Where(kv => availableSubsystems.Contains(kv.Key)))
             {
                 Fill(item.Key, item.Value, string.Empty);

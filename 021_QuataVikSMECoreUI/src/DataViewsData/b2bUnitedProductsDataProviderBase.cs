@@ -94,9 +94,9 @@ namespace QuataVik.SME.Core.UI.DataViewsData
                 };
                 // The cloud client is disposed after the call, so it must not be kept from
                 // Settings afterwards.
-                using (CloudClient cloudClient = Settings.CloudClient)
+                using (CloudClient cloudClient = UI.Settings.CloudClient)
                 {
-                    cloudClient.Token = Settings.GetApplicationToken();
+                    cloudClient.Token = UI.Settings.GetApplicationToken();
                     Cloud.Client.Directories.SphereType? sphereType = null;
                     // Sphere "1" maps to Bank and "2" to LocalSearchRequest; any other value, null
                     // included, skips the search and gives an empty result.
@@ -143,7 +143,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData
                 Description = product.Description
             };
             // An unknown classifier code leaves the caption empty instead of failing.
-            var cpaCodeRow = Settings.CoreCacheService.CPACode.GetItem(b2bUnitedProductRowBase.CPACode, false);
+            var cpaCodeRow = UI.Settings.CoreCacheService.CPACode.GetItem(b2bUnitedProductRowBase.CPACode, false);
             b2bUnitedProductRowBase.CPACaption = cpaCodeRow == null ? string.Empty : cpaCodeRow.Name;
             return b2bUnitedProductRowBase;
         }

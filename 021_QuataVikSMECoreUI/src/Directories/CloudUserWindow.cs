@@ -9,6 +9,7 @@ using QuataVik.SME.Core.UI.Helpers;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.Directories
 {
@@ -50,7 +51,7 @@ namespace QuataVik.SME.Core.UI.Directories
 
         protected virtual void ConstructUI()
         {
-            Caption = Resources.UserName;
+            Caption = CommonResources.UserName;
             using (var client = Settings.CloudClient)
             {
                 // Only the owner of the customer gets the customer info, and with it the key grid;
@@ -67,7 +68,7 @@ namespace QuataVik.SME.Core.UI.Directories
                 // the stored e-mail as read-only text instead.
                 if (!isNotNewMode)
                 {
-                    _email = AddButtonEditControl("Email", Resources.Email, 50);
+                    _email = AddButtonEditControl("Email", CommonResources.Email, 50);
                     _findButton = new ButtonInfo
                     {
                         GlyphKind = GlyphKind.Find
@@ -76,34 +77,34 @@ namespace QuataVik.SME.Core.UI.Directories
                     _email.Buttons.Add(_findButton);
                 }
 
-                _name = AddStringControl("Name", Resources.LoginName, 50);
+                _name = AddStringControl("Name", CommonResources.LoginName, 50);
                 _name.IsReadOnly = true;
-                _caption = AddStringControl("NewCaption", Resources.Description, 50);
+                _caption = AddStringControl("NewCaption", CommonResources.Description, 50);
                 _caption.IsReadOnly = true;
 
                 if (isNotNewMode)
                 {
-                    _emailText = AddStringControl("Email", Resources.Email, 50);
+                    _emailText = AddStringControl("Email", CommonResources.Email, 50);
                     _emailText.IsReadOnly = true;
                 }
 
-                _userId = AddNumericControl("UserID", Resources.Number, 7);
+                _userId = AddNumericControl("UserID", CommonResources.Number, 7);
                 _userId.IsReadOnly = true;
-                _innerUserID = AddNumericControl("InnerUserID", Resources.InnerNumber, 7);
+                _innerUserID = AddNumericControl("InnerUserID", CommonResources.InnerNumber, 7);
                 // Prefers the local id, falls back to the user id, and is 0 when there is no row,
                 // as in new mode.
                 _innerUserID.EditValue = _userRow?.LocalUserId ?? _userRow?.UserId ?? 0;
 
-                _admin = AddBooleanControl("Admin", Resources.UserIsAdmin);
+                _admin = AddBooleanControl("Admin", CommonResources.UserIsAdmin);
 
-                _isOwner = AddBooleanControl("IsOwner", Resources.IsDbAdmin);
+                _isOwner = AddBooleanControl("IsOwner", CommonResources.IsDbAdmin);
                 _isOwner.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(this.IsOwner_EditValueChanged).Handler;
 
                 if (_customerInfo != null || ConfigHelper.PrilaLorLogin)
                 {
                     var availableKeysGroup = AddHorizontalLayoutGroup(null, LayoutGroupView.Group, "", 4d);
                     availableKeysGroup.View = LayoutGroupView.GroupBox;
-                    availableKeysGroup.Header = Resources.AvailableKeys;
+                    availableKeysGroup.Header = CommonResources.AvailableKeys;
                     _keysGrid = AddGridControl(availableKeysGroup, "AvailableKeys");
                     _keysGrid.Width = SizeCalculator.Width(450);
                     _keysGrid.Height = SizeCalculator.Height(120);
@@ -132,13 +133,13 @@ namespace QuataVik.SME.Core.UI.Directories
                     _keysGrid.View.AllowMoveColumnToDropArea = false;
                     _keysGrid.View.IsColumnMenuEnabled = false;
 
-                    var keyCol = _keysGrid.AddStringColumn("Serial", Resources.Key, 8, true);
+                    var keyCol = _keysGrid.AddStringColumn("Serial", CommonResources.Key, 8, true);
                     keyCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
-                    var wsLimitCol = _keysGrid.AddNumberColumn("WSLimit", Resources.WorkstationsLimit, 20);
+                    var wsLimitCol = _keysGrid.AddNumberColumn("WSLimit", CommonResources.WorkstationsLimit, 20);
                     wsLimitCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
-                    _mobileLimitColumn = _keysGrid.AddNumberColumn("MobileLimit", Resources.MobileLimit, 20);
+                    _mobileLimitColumn = _keysGrid.AddNumberColumn("MobileLimit", CommonResources.MobileLimit, 20);
                     _mobileLimitColumn.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                     _mobileLimitColumn.Visible = false;
 
@@ -151,7 +152,7 @@ namespace QuataVik.SME.Core.UI.Directories
                         PredefinedFormatName = "BoldText"
                     });
 
-                    _isAvailableCol = _keysGrid.AddBooleanColumn("IsAvailable", Resources.IsAvailable);
+                    _isAvailableCol = _keysGrid.AddBooleanColumn("IsAvailable", CommonResources.IsAvailable);
                 }
             }
         }
@@ -354,7 +355,7 @@ namespace QuataVik.SME.Core.UI.Directories
                     _email.DoValidate();
                     if (string.IsNullOrWhiteSpace(_email.Text))
                     {
-                        throw new ASException(Resources.CloudUserEMailIsEmpty);
+                        throw new ASException(CommonResources.CloudUserEMailIsEmpty);
                     }
 
                     // The lookup is repeated when the typed e-mail no longer matches the last
@@ -366,7 +367,7 @@ namespace QuataVik.SME.Core.UI.Directories
 
                     if (_cloudUserInfo == null)
                     {
-                        throw new ASException(string.Format(Resources.CloudUserWithEmailNotExists, _email.Text.Trim()));
+                        throw new ASException(string.Format(CommonResources.CloudUserWithEmailNotExists, _email.Text.Trim()));
                     }
 
                     bool exists;
@@ -387,7 +388,7 @@ namespace QuataVik.SME.Core.UI.Directories
                     // before anything is written.
                     if (exists)
                     {
-                        throw new ASException(string.Format(Resources.RowWithCodeAlreadyExists, _cloudUserInfo.Name.Trim(), Resources.UserName));
+                        throw new ASException(string.Format(CommonResources.RowWithCodeAlreadyExists, _cloudUserInfo.Name.Trim(), CommonResources.UserName));
                     }
 
                     // Save order: write the mapping, then key access, then sync users, then

@@ -11,6 +11,7 @@ using QuataVik.SME.Core.UI.Helpers;
 using DevExpress.Utils;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.Directories
 {
@@ -30,18 +31,18 @@ namespace QuataVik.SME.Core.UI.Directories
             LoadDataToControls();
             SetControlsReadOnly();
 
-            Caption = Resources.Database;
+            Caption = CommonResources.Database;
             HelpId = "AdminTools_Databases";
         }
 
         private void ConstructUI()
         {
-            _name = AddStringControl("Name", Resources.Name, 20);
-            _comment = AddStringControl("Caption", Resources.Comment, 50);
+            _name = AddStringControl("Name", CommonResources.Name, 20);
+            _comment = AddStringControl("Caption", CommonResources.Comment, 50);
 
             var groupUserList = AddHorizontalLayoutGroup();
             groupUserList.View = LayoutGroupView.Group;
-            groupUserList.Header = Resources.UserAccessEditDbLabel;
+            groupUserList.Header = CommonResources.UserAccessEditDbLabel;
             _usersRolesGrid = AddGridControl(groupUserList, "UsersRoles");
             // On payment kiosks the user access grid is hidden. Validation also skips the
             // administrator check there, since no roles can be edited.
@@ -62,16 +63,16 @@ namespace QuataVik.SME.Core.UI.Directories
             _usersRolesGrid.View.IsColumnMenuEnabled = false;
             _usersRolesGrid.View.AutoWidth = true;
             _usersRolesGrid.Grid.CustomUnboundColumnData += new SafeEventHandler<GridColumnDataEventArgs>(Grid_CustomUnboundColumnData).Handler;
-            var userName = _usersRolesGrid.AddStringColumn("UserName", Resources.UserName, 50, true);
+            var userName = _usersRolesGrid.AddStringColumn("UserName", CommonResources.UserName, 50, true);
             userName.AllowEditing = DefaultBoolean.True;
             userName.CellTemplate = Settings.GenericResources["DisabledStringCellTemplate"] as System.Windows.DataTemplate;
-            var userCaption = _usersRolesGrid.AddStringColumn("UserCaption", Resources.UserDescription, 50, true);
+            var userCaption = _usersRolesGrid.AddStringColumn("UserCaption", CommonResources.UserDescription, 50, true);
             userCaption.AllowEditing = DefaultBoolean.True;
             userCaption.CellTemplate = Settings.GenericResources["DisabledStringCellTemplate"] as System.Windows.DataTemplate;
             // Key 0 is reserved for the "All" column. Because Union works on whole key/value
             // pairs, a subsystem that also used key 0 would produce a second "Role_0" column.
             var roles = new Dictionary<short, string>();
-            roles.Add(0, Resources.All);
+            roles.Add(0, CommonResources.All);
             foreach (var role in roles.Union(Settings.HostingEnvironment.Subsystems))
             {
                 var roleColumn = _usersRolesGrid.AddBooleanColumn($"Role_{role.Key}", role.Value);
@@ -142,7 +143,7 @@ namespace QuataVik.SME.Core.UI.Directories
                     // administrator able to use it.
                     var isValidAdmin = _userRoles.Any(p => p.UserIsAdmin && p.UserLoginEnabled && p.Roles.Count > 0);
                     if (!isValidAdmin)
-                        throw new ASException(Resources.OneMustBeAdmin);
+                        throw new ASException(CommonResources.OneMustBeAdmin);
                 }
 
                 // A new database's name is checked with the cloud service before it is reserved. A

@@ -40,7 +40,7 @@ namespace QuataVik.SME.Core.UI.Directories
         /// </summary>
         private readonly HashSet<string> _dataItemNames;
 
-        protected ButtonEditExt codeEdit;
+        protected ButtonEditExt _code;
 
         private DirectoryDefinition _definition;
         /// <summary>
@@ -541,14 +541,14 @@ namespace QuataVik.SME.Core.UI.Directories
         /// </summary>
         protected void Code_MagicClick(object sender, MagicClickEventArgs e)
         {
-            if (codeEdit.IsEditorActive)
+            if (_code.IsEditorActive)
             {
-                codeEdit.ClearError();
+                _code.ClearError();
             }
             SetNextCode();
-            codeEdit.DoValidate();
+            _code.DoValidate();
             // The new code is selected so typing replaces it at once.
-            codeEdit.SelectAll();
+            _code.SelectAll();
         }
 
         /// <summary>
@@ -563,9 +563,9 @@ namespace QuataVik.SME.Core.UI.Directories
                 return;
             }
 
-            // Requires codeEdit to have been assigned in ConstructUI whenever the definition has a
+            // Requires _code to have been assigned in ConstructUI whenever the definition has a
             // next-code parameter.
-            codeEdit.EditValue = Settings.ParametersService.GetGeneralValue(_definition.NextCodeParamId.Value);
+            _code.EditValue = Settings.ParametersService.GetGeneralValue(_definition.NextCodeParamId.Value);
         }
     }
 }

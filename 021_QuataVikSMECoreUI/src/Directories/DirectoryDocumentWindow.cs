@@ -15,6 +15,7 @@ using DevExpress.Xpf.Editors;
 using System;
 using System.IO;
 using Directory = QuataVik.SME.Common.Models.Directories.Directory;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.Directories;
 
@@ -174,7 +175,7 @@ public class DirectoryDocumentWindow<T> : POWindow<T>, IDirectoryDocumentWindow
             // Having no add right is an error, with code 20008. Having no edit right only drops
             // the window to view mode.
             if (!permission.AllowAdd)
-                throw new ASException(string.Format(Resources.DontHavePermissionToCreatePO, Definition.Caption), 20008);
+                throw new ASException(string.Format(CommonResources.DontHavePermissionToCreatePO, Definition.Caption), 20008);
         }
         if (viewMode == WindowViewMode.Edit && !permission.AllowEdit)
         {
@@ -256,7 +257,7 @@ public class DirectoryDocumentWindow<T> : POWindow<T>, IDirectoryDocumentWindow
                     CallsRecordingHelper.RecordCallStepInFile(PO.POName + $" ({Definition.POType}) directory window save finished");
                 }
             }
-            else throw new ASException(string.IsNullOrWhiteSpace(errStr) ? Resources.ErrorInSave : errStr);
+            else throw new ASException(string.IsNullOrWhiteSpace(errStr) ? CommonResources.ErrorInSave : errStr);
         }
         catch (ASException aex)
         {

@@ -8,6 +8,7 @@ using QuataVik.SME.Core.UI.PersistableObject;
 using QuataVik.SME.Core.UI.Services;
 using System;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.Directories;
 
@@ -70,9 +71,9 @@ public class TemplateDialogWindow : DialogWindow
 
     private void ConstructUI()
     {
-        Caption          = Resources.PrintTemplates;
-        _name            = AddStringControl  ("Name"   , Resources.Code, 20, true, false, "", false, "");
-        _caption         = AddStringControl  ("Caption", Resources.Name, 50, true, false, "", false, "");
+        Caption          = CommonResources.PrintTemplates;
+        _name            = AddStringControl  ("Name"   , CommonResources.Code, 20, true, false, "", false, "");
+        _caption         = AddStringControl  ("Caption", CommonResources.Name, 50, true, false, "", false, "");
 
         // OnlineReportTemplateTypeSE for OnlineReport templates,
         // PrintTemplateDocumentTypeSE for print templates
@@ -80,8 +81,8 @@ public class TemplateDialogWindow : DialogWindow
             ? typeof(OnlineReportTemplateTypeSE)
             : typeof(PrintTemplateDocumentTypeSE);
 
-        _docType         = AddDropDownControl("DocType", Resources.DocumentType, new SmartEnum(enumType), false, false, false, true, -1, false, "");
-        _isEnabled       = AddBooleanControl ("Enabled", Resources.TemplateEnabled, false, "", false,"");
+        _docType         = AddDropDownControl("DocType", CommonResources.DocumentType, new SmartEnum(enumType), false, false, false, true, -1, false, "");
+        _isEnabled       = AddBooleanControl ("Enabled", CommonResources.TemplateEnabled, false, "", false,"");
 
         if (this.Mode == DialogWindowMode.EditMode)
             SetFocusOnActivation = _caption;

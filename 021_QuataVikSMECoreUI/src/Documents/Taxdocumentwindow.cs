@@ -27,6 +27,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using QuataVik.TaxService.Enums;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.Documents
 {
@@ -129,13 +130,13 @@ namespace QuataVik.SME.Core.UI.Documents
 
             // These three controls are given a null parent, so they sit outside the tabs and stay
             // visible whichever tab is open.
-            _suppDate = AddDateControl(null, Resources.DeliveryDate);
+            _suppDate = AddDateControl(null, CommonResources.DeliveryDate);
             _supplierName = AddStringControl(null, Definition.Fields["SupplierName"], System.Windows.HorizontalAlignment.Stretch);
             _supplierTaxCode = AddStringControl(null, Definition.Fields["SupplierTIN"], System.Windows.HorizontalAlignment.Stretch);
 
             var ti = AddTabControl();
 
-            var generalTab = AddTabbedGroup(ti, Resources.General, "General");
+            var generalTab = AddTabbedGroup(ti, CommonResources.General, "General");
 
             _baseInvSubMissionDate = AddDateControl(generalTab, Definition.Fields["BaseDate"]);
             var baseInvoiceGroup = AddLayoutGroup(generalTab);
@@ -144,7 +145,7 @@ namespace QuataVik.SME.Core.UI.Documents
             _submissionDate = AddDateControl(generalTab, Definition.Fields["SubMissionDate"]);
             _taxInvForm = AddNumericControl(generalTab, Definition.Fields["BehalfOf"], true);
             _taxInvForm.ControlVisibility = Visibility.Collapsed;
-            _taxInvFormName = AddStringControl(generalTab, Resources.TaxInvoicesForm, false);
+            _taxInvFormName = AddStringControl(generalTab, CommonResources.TaxInvoicesForm, false);
             // The form-of-invoice item is shown only for the four goods and services types listed
             // here, and the layout item that holds the editor is hidden for every other type. The
             // editor itself is always collapsed, because the caption field below shows the value
@@ -166,7 +167,7 @@ namespace QuataVik.SME.Core.UI.Documents
             _signed = AddBooleanControl(generalTab, Definition.Fields["IsSigned"]);
 
 
-            var supplierTab = AddTabbedGroup(ti, Resources.Supplier, "Supplier");
+            var supplierTab = AddTabbedGroup(ti, CommonResources.Supplier, "Supplier");
 
             _supplierAddress = AddStringControl(supplierTab, Definition.Fields["SupplierAddress"], System.Windows.HorizontalAlignment.Stretch);
             _supplierBusinessAddress = AddStringControl(supplierTab, Definition.Fields["SupplierBusinessAddress"], System.Windows.HorizontalAlignment.Stretch);
@@ -179,7 +180,7 @@ namespace QuataVik.SME.Core.UI.Documents
             _supplierAdditionalData = AddStringControl(supplierTab, Definition.Fields["SupplierAdditionalData"], System.Windows.HorizontalAlignment.Stretch);
 
 
-            var buyerTab = AddTabbedGroup(ti, Resources.Buyer, "Buyer");
+            var buyerTab = AddTabbedGroup(ti, CommonResources.Buyer, "Buyer");
 
             _buyerTaxCode = AddStringControl(buyerTab, Definition.Fields["BuyerTIN"], System.Windows.HorizontalAlignment.Stretch);
             _buyerPassport = AddStringControl(buyerTab, Definition.Fields["BuyerIdentityNo"], System.Windows.HorizontalAlignment.Stretch);
@@ -197,7 +198,7 @@ namespace QuataVik.SME.Core.UI.Documents
             _mediatorLicense = AddStringControl(buyerTab, Definition.Fields["MediatorLicenseNumber"], System.Windows.HorizontalAlignment.Stretch);
             _mediatorLicenseDate = AddDateControl(buyerTab, Definition.Fields["MediatorLicenseDate"]);
 
-            var inventoryTab = AddTabbedGroup(ti, Resources.ItemList, "Pricelist");
+            var inventoryTab = AddTabbedGroup(ti, CommonResources.ItemList, "Pricelist");
 
             _grid = AddGrid(inventoryTab, Definition.Grids["Items"], System.Windows.HorizontalAlignment.Stretch);
             _grid.Name = "TaxDocumentGrid";
@@ -207,7 +208,7 @@ namespace QuataVik.SME.Core.UI.Documents
             _grid.AllowDelete = false;
             _grid.AllowDuplicate = false;
             _taxDocumentTableView = _grid.View as TableView;
-            _grid.ToolTip = Resources.ItemList;
+            _grid.ToolTip = CommonResources.ItemList;
 
             // This hidden column holds the item type value for the drop-down columns. It is kept
             // out of the column chooser so that users cannot show it.
@@ -293,7 +294,7 @@ namespace QuataVik.SME.Core.UI.Documents
 
             // This column is bound by name to the computed DealTypeCaption property rather than to
             // a field of the grid definition.
-            _dealTypeCol = _grid.AddDropDownColumn("DealTypeCaption", Resources.DealType, 1, false, GlyphKind.Blank);
+            _dealTypeCol = _grid.AddDropDownColumn("DealTypeCaption", CommonResources.DealType, 1, false, GlyphKind.Blank);
             _dealTypeCol.ReadOnly = true;
             _dealTypeCol.ShowInColumnChooser = false;
 
@@ -525,7 +526,7 @@ namespace QuataVik.SME.Core.UI.Documents
                 if (string.IsNullOrWhiteSpace(row.ItemCode) && row.CheckItemCode)
                 {
                     info.ErrorType = ErrorType.Warning;
-                    info.ErrorText = string.Format(Resources.FieldIsEmpty, Resources.Code);
+                    info.ErrorText = string.Format(CommonResources.FieldIsEmpty, CommonResources.Code);
                 }
             }
             private static void ValidateCPACode(SpecificationRow row, ErrorInfo info)
@@ -537,7 +538,7 @@ namespace QuataVik.SME.Core.UI.Documents
                     if (Settings.CoreCacheService.CPACode.GetItem(row.CPACode) is null)
                     {
                         info.ErrorType = ErrorType.Warning;
-                        info.ErrorText = string.Format(Resources.CodeNotExistDir, row.CPACode, Resources.CPAClassifications);
+                        info.ErrorText = string.Format(CommonResources.CodeNotExistDir, row.CPACode, CommonResources.CPAClassifications);
                     }
             }
         }

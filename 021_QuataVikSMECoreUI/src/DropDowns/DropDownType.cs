@@ -12,7 +12,7 @@ namespace QuataVik.SME.Core.UI.DropDowns
         /// caption column is hidden.
         /// </summary>
         public DropDownType(bool onlyUsedInExtensions = false, bool showOnlyCaption = false) : base(typeof(Common.SmartEnums.DropDownTypeSE),
-            valueMember: showOnlyCaption? Common.Models.SmartEnums.ValueMember.Caption : Common.Models.SmartEnums.ValueMember.Value)
+            valueMember: showOnlyCaption? Common.Models.SmartEnums.ValueMember.Caption : Common.Models.SmartEnums.ValueMember.Code)
         {
             // Limits the list to values of DropDownTypeSE fields marked as usable in extensions.
             if (onlyUsedInExtensions)

@@ -51,10 +51,10 @@ namespace QuataVik.SME.Core.UI.DropDownsData
             };
             // The client is disposed after the single call, so each Execute opens a new
             // connection.
-            using (var client = Settings.CBAExchangeRatesClient)
+            using (var client = Core.UI.Settings.CBAExchangeRatesClient)
             {
                 var currencies = client.ISOCodes(new CBA.ExchangeRates.ISOCodesRequest()).ISOCodesResult;
-                var currenciesCache = Settings.CoreCacheService.Currency.GetList(null);
+                var currenciesCache = Core.UI.Settings.CoreCacheService.Currency.GetList(null);
                 // Output follows the cache order. Duplicate codes in the service list produce
                 // duplicate rows.
                 foreach (var curr in currenciesCache)

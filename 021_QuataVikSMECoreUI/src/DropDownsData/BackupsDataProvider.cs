@@ -63,8 +63,8 @@ namespace QuataVik.SME.Core.UI.DropDownsData
                 new() { Name = "DbCaption", Caption = Resources.Name, Source = "DbCaption" },
                 new() { Name = "Comment", Caption = Resources.Comment, Source = "Comment" },
                 new() { Name = "Size", Caption = Resources.SizeMB, Source = "Size", Type = SupportedType.Decimal, Format = DecimalExtension.GetCurrencyFormat(minMagnitude: 16, precision: 2) },
-                new() { Name = "DateCreated", Caption = Resources.DateWord, Source = "DateCreated", Type = SupportedType.Date, Format = "dd/MM/yy" },
-                new() { Name = "TimeCreated", Caption = Resources.Time, Source = "TimeCreated", Type = SupportedType.Date, Format = "HH:mm:ss" },
+                new() { Name = "DateCreated", Caption = Resources.DateWord, Source = "DateCreated", Type = SupportedType.DateTime, Format = "dd/MM/yy" },
+                new() { Name = "TimeCreated", Caption = Resources.Time, Source = "TimeCreated", Type = SupportedType.DateTime, Format = "HH:mm:ss" },
                 new() { Name = "UserName", Caption = Resources.UserName, Source = "UserName" },
                 new() { Name = "IsAutoBackup", Caption = Resources.System, Source = "IsAutoBackup", Type = SupportedType.Boolean },
             ];
@@ -93,18 +93,18 @@ namespace QuataVik.SME.Core.UI.DropDownsData
             // explicitly; other logins authenticate with the application token instead.
             if(ConfigHelper.PrilaLorLogin)
             {
-                using var client = new Cloud.Client.EdgeAdminClient(Settings.LoginService.EdgeServiceAddress, ADHelper.PrilaLorB2CToken);
-                backupsInfo = client.GetBackupsInfo(Settings.BackupExtension, Settings.LoginService.Key, fileName);
+                using var client = new Cloud.Client.EdgeAdminClient(Core.UI.Settings.LoginService.EdgeServiceAddress, ADHelper.PrilaLorB2CToken);
+                backupsInfo = client.GetBackupsInfo(Core.UI.Settings.BackupExtension, Core.UI.Settings.LoginService.Key, fileName);
                 // The extended backup list is per server, so the server of the current cloud
                 // database is looked up first.
-                int serverId = DatabaseHelper.GetCloudDatabase(Settings.LoginService.DatabaseId).ServerId;
-                backupsInfoEx = client.GetBackupsInfoEx(serverId, Settings.LoginService.Key, fileName);
+                int serverId = DatabaseHelper.GetCloudDatabase(Core.UI.Settings.LoginService.DatabaseId).ServerId;
+                backupsInfoEx = client.GetBackupsInfoEx(serverId, Core.UI.Settings.LoginService.Key, fileName);
             }
             else
             {
-                using var client = new Cloud.Client.EdgeClient(Settings.LoginService.EdgeServiceAddress, Settings.GetApplicationToken(), ADHelper.ADB2CToken);
-                backupsInfo = client.GetBackupsInfo(Settings.BackupExtension, fileName);
-                int serverId = DatabaseHelper.GetCloudDatabase(Settings.LoginService.DatabaseId).ServerId;
+                using var client = new Cloud.Client.EdgeClient(Core.UI.Settings.LoginService.EdgeServiceAddress, Core.UI.Settings.GetApplicationToken(), ADHelper.ADB2CToken);
+                backupsInfo = client.GetBackupsInfo(Core.UI.Settings.BackupExtension, fileName);
+                int serverId = DatabaseHelper.GetCloudDatabase(Core.UI.Settings.LoginService.DatabaseId).ServerId;
                 backupsInfoEx = client.GetBackupsInfoEx(serverId, fileName);
             }
 
@@ -132,7 +132,7 @@ namespace QuataVik.SME.Core.UI.DropDownsData
                         Comment = backupInfo.DbId != -1 ? (backupInfo.Comment) : (backupInfo.Comment),
                         DateCreated = backupInfo.DateCreated,
                         TimeCreated = backupInfo.DateCreated,
-                        UserName = backupInfo.UserId == 0 ? "QuataVik Admin" : backupInfo.UserId != -1 ? Settings.CoreCacheService.User.GetNameById(backupInfo.UserId) : backupInfo.UserName,
+                        UserName = backupInfo.UserId == 0 ? "QuataVik Admin" : backupInfo.UserId != -1 ? Core.UI.Settings.CoreCacheService.User.GetNameById(backupInfo.UserId) : backupInfo.UserName,
                         FileName = backupInfo.FileName,
                     });
                 }

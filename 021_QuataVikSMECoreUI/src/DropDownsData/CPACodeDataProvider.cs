@@ -56,10 +56,10 @@ namespace QuataVik.SME.Core.UI.DropDownsData
             // ReloadData refreshes the cache before reading, so the list reflects the server
             // rather than the cached copy.
             if (settings?.ReloadData == true)
-                Settings.CoreCacheService.CPACode.Refresh(formLoading: true);
+                Core.UI.Settings.CoreCacheService.CPACode.Refresh();
 
             var result = new DataProviderResult<DataRow> { Rows = [] };
-            var cpaCodes = Settings.CoreCacheService.CPACode.GetList();
+            var cpaCodes = Core.UI.Settings.CoreCacheService.CPACode.GetList();
 
             // Type is read as a string holding the allowed types: a code is kept when its type is
             // a substring of it, e.g. Type "AB" keeps types "A", "B" and "AB". A null param makes
@@ -68,7 +68,7 @@ namespace QuataVik.SME.Core.UI.DropDownsData
             {
                 List<Common.Models.Caches.CPACodesCacheRow> cpaCodesList = [];
                 cpaCodesList.AddRange(cpaCodes.Where(p => param.Type.Contains(p.Type, StringComparison.CurrentCulture)));
-                cpaCodes = new ReadOnlyList<Common.Models.Caches.CPACodesCacheRow>(cpaCodesList);
+                cpaCodes = new System.Collections.ObjectModel.ReadOnlyCollection<Common.Models.Caches.CPACodesCacheRow>(cpaCodesList);
             }
 
             foreach (var cpaCode in cpaCodes)

@@ -55,10 +55,10 @@ namespace QuataVik.SME.Core.UI.DropDownsData
         {
             // ReloadData forces a cache refresh before the list is read.
             if (settings?.ReloadData == true)
-                Settings.CoreCacheService.Currency.Refresh(formLoading: true);
+                Core.UI.Settings.CoreCacheService.Currency.Refresh();
 
             var result = new DataProviderResult<DataRow> { Rows = [] };
-            var currencies = Settings.CoreCacheService.Currency.GetList();
+            var currencies = Core.UI.Settings.CoreCacheService.Currency.GetList();
 
 
             // WithOutNCC drops the AMD row and is applied before the Currency filter.
@@ -66,7 +66,7 @@ namespace QuataVik.SME.Core.UI.DropDownsData
             {
                 List<Common.Models.Caches.CurrenciesCacheRow> currenciesList = [];
                 currenciesList.AddRange(currencies.Where(p => p.Curr != "AMD"));
-                currencies = new ReadOnlyList<Common.Models.Caches.CurrenciesCacheRow>(currenciesList);
+                currencies = new System.Collections.ObjectModel.ReadOnlyCollection<Common.Models.Caches.CurrenciesCacheRow>(currenciesList);
             }
             // Currency works as a substring match: a currency is kept when its code appears
             // anywhere in the string, e.g. "USD,EUR" keeps USD and EUR. A null param makes this
@@ -75,7 +75,7 @@ namespace QuataVik.SME.Core.UI.DropDownsData
             {
                 List<Common.Models.Caches.CurrenciesCacheRow> currenciesList = [];
                 currenciesList.AddRange(currencies.Where(p => param.Currency.Contains(p.Curr, StringComparison.CurrentCulture)));
-                currencies = new ReadOnlyList<Common.Models.Caches.CurrenciesCacheRow>(currenciesList);
+                currencies = new System.Collections.ObjectModel.ReadOnlyCollection<Common.Models.Caches.CurrenciesCacheRow>(currenciesList);
             }
 
             foreach (var currency in currencies)

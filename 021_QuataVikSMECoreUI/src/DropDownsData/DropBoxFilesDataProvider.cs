@@ -3,7 +3,6 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Common.Models.Data;
 using Dropbox.Api;
-using Dropbox.Api.FileProperties;
 using Dropbox.Api.Files;
 
 namespace QuataVik.SME.Core.UI.DropDownsData
@@ -72,7 +71,7 @@ namespace QuataVik.SME.Core.UI.DropDownsData
 
                 // The dot is prepended so that only a real extension matches and a name that
                 // merely ends in the same letters does not.
-                var backupExtension = "." + Settings.BackupExtension;
+                var backupExtension = "." + Core.UI.Settings.BackupExtension;
 
                 foreach (var item in rootFolder.Entries)
                 {

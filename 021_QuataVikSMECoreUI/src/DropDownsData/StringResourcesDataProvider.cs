@@ -43,7 +43,7 @@ namespace QuataVik.SME.Core.UI.DropDownsData
                         Name = nameof(UserResourcesDataProvider.DataRow.System),
                         Caption = Resources.System,
                         Source = nameof(UserResourcesDataProvider.DataRow.System),
-                        Type = SupportedType.Bool
+                        Type = SupportedType.Boolean
                     }
                 ],
             };
@@ -57,13 +57,13 @@ namespace QuataVik.SME.Core.UI.DropDownsData
             // data and not the earlier cache contents.
             if (settings?.ReloadData is true)
             {
-                Settings.CoreCacheService.StringResources.Refresh(true);
+                Core.UI.Settings.CoreCacheService.StringResources.Refresh(true);
             }
 
             var result = new DataProviderResult<UserResourcesDataProvider.DataRow>();
 
-            var systemResourcesKvp = Settings.StringResourceService.GetSystemStringResources();
-            var stringResources = Settings.CoreCacheService.StringResources.GetList();
+            var systemResourcesKvp = Core.UI.Settings.StringResourceService.GetSystemStringResources();
+            var stringResources = Core.UI.Settings.CoreCacheService.StringResources.GetList();
 
             // All system resources come first, sorted by key. User resources follow, sorted by
             // name. The two groups are never merged into one sort.

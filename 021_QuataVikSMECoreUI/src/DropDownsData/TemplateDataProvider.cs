@@ -48,14 +48,14 @@ namespace QuataVik.SME.Core.UI.DropDownsData
         {
             if (settings?.ReloadData is true)
             {
-                Settings.CoreCacheService.Template.Refresh(true);
+                Core.UI.Settings.CoreCacheService.Template.Refresh(true);
             }
 
             var result = new DataProviderResult<DataRow>() { Rows = [] };
 
             // DocType wins when it is positive, and in that case Templates is ignored. Without a
             // DocType, an explicit Templates list is used before the whole cache.
-            var templates = param.DocType > 0 ? Settings.CoreCacheService.Template.GetTemplates(param.DocType) : param.Templates ?? Settings.CoreCacheService.Template.GetList();
+            var templates = param.DocType > 0 ? Core.UI.Settings.CoreCacheService.Template.GetTemplates(param.DocType) : param.Templates ?? Core.UI.Settings.CoreCacheService.Template.GetList();
             if (param.FileFormat is not null)
             {
                 var filteredTemplates = new List<TemplatesCacheRow>();

@@ -16,7 +16,7 @@ namespace QuataVik.SME.Core.UI.DropDownsData
 
         public TreeNodesDataProvider(string treeId) : base(null)
         {
-            _treeCacheRow = Settings.CoreCacheService.Tree.GetItem(treeId);
+            _treeCacheRow = Core.UI.Settings.CoreCacheService.Tree.GetItem(treeId);
         }
 
         public override Schema GetSchema()
@@ -60,7 +60,7 @@ namespace QuataVik.SME.Core.UI.DropDownsData
                         Name = nameof(DataRow.IsClosed),
                         Caption = Resources.Closed,
                         Source = nameof(DataRow.IsClosed),
-                        Type = SupportedType.Bool
+                        Type = SupportedType.Boolean
                     });
 
             if (!string.IsNullOrWhiteSpace(_treeCacheRow.SpecCaption))

@@ -44,14 +44,14 @@ namespace QuataVik.SME.Core.UI.DropDownsData
                         Name = nameof(DataRow.Login),
                         Caption = Resources.UserLoginEnable,
                         Source = nameof(DataRow.Login),
-                        Type = SupportedType.Bool
+                        Type = SupportedType.Boolean
                     },
                     new()
                     {
                         Name = nameof(DataRow.Admin),
                         Caption = Resources.UserIsAdmin,
                         Source = nameof(DataRow.Admin),
-                        Type = SupportedType.Bool
+                        Type = SupportedType.Boolean
                     }
                 ],
             };
@@ -63,19 +63,19 @@ namespace QuataVik.SME.Core.UI.DropDownsData
         {
             if (settings?.ReloadData is true)
             {
-                Settings.CoreCacheService.User.Refresh(true);
+                Core.UI.Settings.CoreCacheService.User.Refresh(true);
             }
 
             var result = new DataProviderResult<DataRow>() { Rows = [] };
 
-            var users = Settings.CoreCacheService.User.GetList();
+            var users = Core.UI.Settings.CoreCacheService.User.GetList();
             List<int> dbUsers = null;
 
             if (param.OnlyDbUsers)
             {
                 // The database is queried only when the filter is on. In every other case dbUsers
                 // stays null and is never read.
-                dbUsers = Settings.CommonCoreService.GetDatabaseUsers();
+                dbUsers = Core.UI.Settings.CommonCoreService.GetDatabaseUsers();
             }
 
             foreach (var u in users)

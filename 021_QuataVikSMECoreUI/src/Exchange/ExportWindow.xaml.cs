@@ -12,6 +12,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Xml;
 using System.Xml.Linq;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.Exchange
 {
@@ -32,19 +33,19 @@ namespace QuataVik.SME.Core.UI.Exchange
 			InitializeComponent();
 
 			Owner = Settings.HostingEnvironment;
-			Title = Resources.ExportData;
+			Title = CommonResources.ExportData;
 			HelpId = "AdminTools_ExportData";
-			Data.Header = Resources.NameOfDirectories;
-			ProgressCount.Header = Resources.RepCount;
-			ErrorsCount.Header = Resources.ImportErrorsCount;
+			Data.Header = CommonResources.NameOfDirectories;
+			ProgressCount.Header = CommonResources.RepCount;
+			ErrorsCount.Header = CommonResources.ImportErrorsCount;
 			_exportDataRows = ExportDataRow.GetList();
 			ExportDataRowsGrid.ItemsSource = _exportDataRows;
 			ExportDataRowsView.AllowMoveColumnToDropArea = false;
 			ExportDataRowsView.IsColumnMenuEnabled = false;
 			ExportDataRowsView.AllowSorting = false;
 			ExportDataRowsGrid.Columns[0].AllowSorting = DevExpress.Utils.DefaultBoolean.False;
-			StartButton.Content = Resources.Ok;
-			CancelButton.Content = Resources.Cancel;
+			StartButton.Content = CommonResources.Ok;
+			CancelButton.Content = CommonResources.Cancel;
 			_worker = new BackgroundWorker();
 			_worker.DoWork += Worker_DoWork;
 			_worker.RunWorkerCompleted += Worker_RunWorkerCompleted;

@@ -8,7 +8,7 @@ using Ardalis.SmartEnum;
 
 namespace QuataVik.SME.Core.UI.HelpClasses;
 
-public class SettlementAccountHelper
+public static class SettlementAccountHelper
 {
     /// <summary>
     /// Метод формирует уникальную контрольную сумму, для РС
@@ -101,7 +101,7 @@ public class SettlementAccountHelper
     /// <summary>
     /// The bank code is the first 3 characters. Shorter input is returned whole.
     /// </summary>
-    public static string GetBankMainCode(string settlementAccount)
+    public static string GetBankMainCode(this string settlementAccount)
     {
         if (settlementAccount.Length < 3)
         {

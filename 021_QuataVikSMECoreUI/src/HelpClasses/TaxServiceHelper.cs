@@ -167,7 +167,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
             {
                 // Errors from the dialog path are logged through the shared handler and end in
                 // false, not an exception.
-                Settings.ErrorHandler(ex, logErrorMessage: true);
+                Settings.ErrorHandler(ex);
             }
             return false;
         }
@@ -269,7 +269,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                     Discount = Convert.ToDecimal(item.Discount),
                     Sum = item.TotalWithoutTaxes,
                     DealType = item.DealType.HasValue ? Convert.ToString(Convert.ToInt16(item.DealType)) : "",
-                    VAT = item.VatRate == QuataVik.TaxService.Enums.VatRate.Exempt ? 20 : 0,
+                    VAT = item.VatRate == QuataVik.TaxService.Enums.VatRate.Vat20 ? 20 : 0,
                     CPACode = item.Classifier,
                     SumVAT = item.VatAmount ?? 0,
                     TotalSum = item.Total,
@@ -353,7 +353,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                     Discount = Convert.ToDecimal(item.Discount),
                     Sum = item.TotalWithoutTaxes,
                     DealType = item.DealType.HasValue ? Convert.ToString(Convert.ToInt16(item.DealType)) : "",
-                    VAT = item.VatRate == QuataVik.TaxService.Enums.VatRate.Exempt ? 20 : 0,
+                    VAT = item.VatRate == QuataVik.TaxService.Enums.VatRate.Vat20 ? 20 : 0,
                     CPACode = item.Classifier,
                     SumVAT = item.VatAmount.HasValue ? Convert.ToDecimal(item.VatAmount) : 0,
                     TotalSum = item.Total,
@@ -437,7 +437,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                     Discount = Convert.ToDecimal(item.Discount),
                     Sum = item.TotalWithoutTaxes,
                     DealType = item.DealType.HasValue ? Convert.ToString(Convert.ToInt16(item.DealType)) : "",
-                    VAT = item.VatRate == QuataVik.TaxService.Enums.VatRate.Exempt ? 20 : 0,
+                    VAT = item.VatRate == QuataVik.TaxService.Enums.VatRate.Vat20 ? 20 : 0,
                     SumVAT = item.VatAmount.HasValue ? Convert.ToDecimal(item.VatAmount) : 0,
                     TotalSum = item.Total,
                     RowISN = (taxInvoice.IsCorrector ? item.ParentId.Value : item.Id)
@@ -499,7 +499,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                     Excise = 0,
                     Sum = item.TotalWithoutTaxes,
                     DealType = "",
-                    VAT = item.VatRate == QuataVik.TaxService.Enums.VatRate.Exempt ? 20 : 0,
+                    VAT = item.VatRate == QuataVik.TaxService.Enums.VatRate.Vat20 ? 20 : 0,
                     SumVAT = Convert.ToDecimal(item.VatAmount),
                     TotalSum = item.Total,
                     RowISN = item.Id
@@ -564,7 +564,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                     Excise = 0,
                     Sum = item.TotalWithoutTaxes,
                     DealType = "",
-                    VAT = item.VatRate == QuataVik.TaxService.Enums.VatRate.Exempt ? 20 : 0,
+                    VAT = item.VatRate == QuataVik.TaxService.Enums.VatRate.Vat20 ? 20 : 0,
                     EnvironmentalFee = 0,
                     SumVAT = Convert.ToDecimal(item.VatAmount),
                     TotalSum = item.Total,
@@ -886,7 +886,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
         {
             var goodAccDocs = new AccDocGoods
             {
-                BehalfOf = (doc.BehalfOf != 0 ? (BehalfOfType)doc.BehalfOf : BehalfOfType.Seller),
+                BehalfOf = (doc.BehalfOf != 0 ? (BehalfOfType)doc.BehalfOf : BehalfOfType.TaxPayer),
                 Id = doc.ISN,
                 CreatedAt = DateTime.Now,
                 DealtAt = doc.DealDate.ToDateTime(),
@@ -897,7 +897,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                 IsCorrector = !string.IsNullOrWhiteSpace(doc.BaseSerialNumber),
                 CorrectorNo = doc.BaseSerialNumber,
                 CorrectorWrittenOfAt = doc.BaseDate.ToDateTime(),
-                CorrectionType = string.IsNullOrWhiteSpace(doc.BaseSerialNumber) ? CorrectionType.Unknown : CorrectionType.AnnulOnly,
+                CorrectionType = string.IsNullOrWhiteSpace(doc.BaseSerialNumber) ? CorrectionType.None : CorrectionType.Decreasing,
                 SupplierTin = doc.SupplierTIN,
                 SupplierVatTin = doc.SupplierVATNumber,
                 SupplierName = doc.SupplierName,
@@ -943,7 +943,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                 {
                     goodAccDocs.BuyerTin = doc.BuyerTIN;
                     goodAccDocs.BuyerVatTin = doc.BuyerVATNumber;
-                    goodAccDocs.BuyerIdentityType = IdentityType.Unknown; //по умолчанию тип НФЛ не известен
+                    goodAccDocs.BuyerIdentityType = IdentityType.None; //по умолчанию тип НФЛ не известен
                     goodAccDocs.BuyerIdentityNo = "";
                 }
                 else
@@ -957,7 +957,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
             {
                 goodAccDocs.BuyerTin = doc.BuyerTIN;
                 goodAccDocs.BuyerIsNatural = false;
-                goodAccDocs.BuyerIdentityType = IdentityType.Unknown; 
+                goodAccDocs.BuyerIdentityType = IdentityType.None; 
                 goodAccDocs.BuyerIdentityNo = "";
             }
 
@@ -1007,7 +1007,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
         {
             var serviceAccDocs = new AccDocServices
             {
-                BehalfOf = (doc.BehalfOf != 0 ? (BehalfOfType)doc.BehalfOf : BehalfOfType.Seller),
+                BehalfOf = (doc.BehalfOf != 0 ? (BehalfOfType)doc.BehalfOf : BehalfOfType.TaxPayer),
                 Id = doc.ISN,
                 CreatedAt = DateTime.Now,
                 DealtAt = doc.DealDate.ToDateTime(),
@@ -1018,7 +1018,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                 IsCorrector = !string.IsNullOrWhiteSpace(doc.BaseSerialNumber),
                 CorrectorNo = doc.BaseSerialNumber,
                 CorrectorWrittenOfAt = doc.BaseDate.ToDateTime(),
-                CorrectionType = string.IsNullOrWhiteSpace(doc.BaseSerialNumber) ? CorrectionType.Unknown : CorrectionType.AnnulOnly,
+                CorrectionType = string.IsNullOrWhiteSpace(doc.BaseSerialNumber) ? CorrectionType.None : CorrectionType.Decreasing,
                 SupplierTin = doc.SupplierTIN,
                 SupplierVatTin = doc.SupplierVATNumber,
                 SupplierName = doc.SupplierName,
@@ -1047,7 +1047,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                 {
                     serviceAccDocs.BuyerTin = doc.BuyerTIN;
                     serviceAccDocs.BuyerVatTin = doc.BuyerVATNumber;
-                    serviceAccDocs.BuyerIdentityType = IdentityType.Unknown;//по умолчанию тип НФЛ не известен
+                    serviceAccDocs.BuyerIdentityType = IdentityType.None;//по умолчанию тип НФЛ не известен
                     serviceAccDocs.BuyerIdentityNo = "";
                 }
                 else
@@ -1061,7 +1061,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
             {
                 serviceAccDocs.BuyerTin = doc.BuyerTIN;
                 serviceAccDocs.BuyerIsNatural = false;
-                serviceAccDocs.BuyerIdentityType = IdentityType.Unknown;
+                serviceAccDocs.BuyerIdentityType = IdentityType.None;
                 serviceAccDocs.BuyerIdentityNo = "";
             }
 
@@ -1124,7 +1124,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
             var goodInvoice = new TaxService.Models.Invoices.Good
             {
                 Id = doc.ISN,
-                BehalfOf = (doc.BehalfOf != 0 ? (BehalfOfType)doc.BehalfOf : BehalfOfType.Seller),
+                BehalfOf = (doc.BehalfOf != 0 ? (BehalfOfType)doc.BehalfOf : BehalfOfType.TaxPayer),
                 CreatedAt = DateTime.Now,
                 DeliveredAt = doc.SupplyDate.ToDateTime().Value,
                 AdditionalInfo = doc.AdditionalInfo,
@@ -1134,7 +1134,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                 IsCorrector = !string.IsNullOrWhiteSpace(doc.BaseSerialNumber),
                 CorrectorNo = doc.BaseSerialNumber,
                 CorrectorWrittenOfAt = doc.BaseDate.ToDateTime(),
-                CorrectionType = string.IsNullOrWhiteSpace(doc.BaseSerialNumber) ? CorrectionType.Unknown : CorrectionType.AnnulOnly,
+                CorrectionType = string.IsNullOrWhiteSpace(doc.BaseSerialNumber) ? CorrectionType.None : CorrectionType.Decreasing,
                 SupplierTin = doc.SupplierTIN,
                 SupplierVatTin = doc.SupplierVATNumber,
                 SupplierName = doc.SupplierName,
@@ -1174,7 +1174,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                 {
                     goodInvoice.BuyerTin = doc.BuyerTIN;
                     goodInvoice.BuyerVatTin = doc.BuyerVATNumber;
-                    goodInvoice.BuyerIdentityType = IdentityType.Unknown; //по умолчанию тип НФЛ не известен
+                    goodInvoice.BuyerIdentityType = IdentityType.None; //по умолчанию тип НФЛ не известен
                     goodInvoice.BuyerIdentityNo = "";
                 }else
                 {
@@ -1190,7 +1190,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                 goodInvoice.BuyerTin = doc.BuyerTIN;
                 goodInvoice.BuyerVatTin = doc.BuyerVATNumber;
                 goodInvoice.BuyerIsNatural = false;
-                goodInvoice.BuyerIdentityType = IdentityType.Unknown;
+                goodInvoice.BuyerIdentityType = IdentityType.None;
                 goodInvoice.BuyerIdentityNo = "";
             }
 
@@ -1217,7 +1217,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                     Discount = item.Discount,
                     TotalWithoutTaxes = item.Sum,
                     ContainerValue = item.TarePrice > 0 ? item.TarePrice : null,
-                    VatRate = item.VAT > 0 ? VatRate.Exempt : VatRate.ZeroRate,
+                    VatRate = item.VAT > 0 ? VatRate.Vat20 : VatRate.NoVat,
                     VatAmount = item.VAT > 0 ? item.SumVAT : null,
                     Total = item.Sum + (item.VAT > 0 ? item.SumVAT : 0) - item.TarePrice,
                     IncEnvTax = item.EnvironmentalFee,
@@ -1240,7 +1240,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
             var exciseInvoice = new TaxService.Models.Invoices.Excise
             {
                 Id = doc.ISN,
-                BehalfOf = (doc.BehalfOf != 0 ? (BehalfOfType)doc.BehalfOf : BehalfOfType.Seller),
+                BehalfOf = (doc.BehalfOf != 0 ? (BehalfOfType)doc.BehalfOf : BehalfOfType.TaxPayer),
                 CreatedAt = DateTime.Now,
                 DeliveredAt = doc.SupplyDate.ToDateTime().Value,
                 AdditionalInfo = doc.AdditionalInfo,
@@ -1250,7 +1250,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                 IsCorrector = !string.IsNullOrWhiteSpace(doc.BaseSerialNumber),
                 CorrectorNo = doc.BaseSerialNumber,
                 CorrectorWrittenOfAt = doc.BaseDate.ToDateTime(),
-                CorrectionType = string.IsNullOrWhiteSpace(doc.BaseSerialNumber) ? CorrectionType.Unknown : CorrectionType.AnnulOnly,
+                CorrectionType = string.IsNullOrWhiteSpace(doc.BaseSerialNumber) ? CorrectionType.None : CorrectionType.Decreasing,
                 SupplierTin = doc.SupplierTIN,
                 SupplierVatTin = doc.SupplierVATNumber,
                 SupplierName = doc.SupplierName,
@@ -1288,7 +1288,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                 {
                     exciseInvoice.BuyerTin = doc.BuyerTIN;
                     exciseInvoice.BuyerVatTin = doc.BuyerVATNumber;
-                    exciseInvoice.BuyerIdentityType = IdentityType.Unknown;//по умолчанию тип НФЛ не известен
+                    exciseInvoice.BuyerIdentityType = IdentityType.None;//по умолчанию тип НФЛ не известен
                     exciseInvoice.BuyerIdentityNo = "";
                 }
                 else
@@ -1303,7 +1303,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                 exciseInvoice.BuyerTin = doc.BuyerTIN;
                 exciseInvoice.BuyerVatTin = doc.BuyerVATNumber;
                 exciseInvoice.BuyerIsNatural = false;
-                exciseInvoice.BuyerIdentityType = IdentityType.Unknown;
+                exciseInvoice.BuyerIdentityType = IdentityType.None;
                 exciseInvoice.BuyerIdentityNo = "";
             }
 
@@ -1331,7 +1331,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                     VolumeLiters = item.Volume,
                     TotalWithoutTaxes = item.Sum,
                     ContainerValue = item.TarePrice > 0 ? item.TarePrice : null,
-                    VatRate = item.VAT > 0 ? VatRate.Exempt : VatRate.ZeroRate,
+                    VatRate = item.VAT > 0 ? VatRate.Vat20 : VatRate.NoVat,
                     VatAmount = item.VAT > 0 ? item.SumVAT : null,
                     Total = item.Sum + (item.VAT > 0 ? item.SumVAT : 0) + item.Excise - item.TarePrice,
                     IncEnvTax = item.EnvironmentalFee,
@@ -1355,7 +1355,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
         {
             var serviceInvoice = new TaxService.Models.Invoices.Service
             {
-                BehalfOf = (doc.BehalfOf != 0 ? (BehalfOfType)doc.BehalfOf : BehalfOfType.Seller),
+                BehalfOf = (doc.BehalfOf != 0 ? (BehalfOfType)doc.BehalfOf : BehalfOfType.TaxPayer),
                 Id = doc.ISN,
                 CreatedAt = DateTime.Now,
                 DeliveredAt = doc.SupplyDate.ToDateTime().Value,
@@ -1366,7 +1366,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                 IsCorrector = !string.IsNullOrWhiteSpace(doc.BaseSerialNumber),
                 CorrectorNo = doc.BaseSerialNumber,
                 CorrectorWrittenOfAt = doc.BaseDate.ToDateTime(),
-                CorrectionType = string.IsNullOrWhiteSpace(doc.BaseSerialNumber) ? CorrectionType.Unknown : CorrectionType.AnnulOnly,
+                CorrectionType = string.IsNullOrWhiteSpace(doc.BaseSerialNumber) ? CorrectionType.None : CorrectionType.Decreasing,
                 SupplierTin = doc.SupplierTIN,
                 SupplierVatTin = doc.SupplierVATNumber,
                 SupplierName = doc.SupplierName,
@@ -1398,7 +1398,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                 {
                     serviceInvoice.BuyerTin = doc.BuyerTIN;
                     serviceInvoice.BuyerVatTin = doc.BuyerVATNumber;
-                    serviceInvoice.BuyerIdentityType = IdentityType.Unknown; //по умолчанию тип НФЛ не известен
+                    serviceInvoice.BuyerIdentityType = IdentityType.None; //по умолчанию тип НФЛ не известен
                     serviceInvoice.BuyerIdentityNo = "";
                 }else
                 {
@@ -1411,7 +1411,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
             {
                 serviceInvoice.BuyerTin = doc.BuyerTIN;
                 serviceInvoice.BuyerIsNatural = false;
-                serviceInvoice.BuyerIdentityType = IdentityType.Unknown;
+                serviceInvoice.BuyerIdentityType = IdentityType.None;
                 serviceInvoice.BuyerIdentityNo = "";
             }
 
@@ -1449,7 +1449,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                     UnitPrice = item.Price,
                     Discount = item.Discount,
                     TotalWithoutTaxes = item.Sum,
-                    VatRate = item.VAT > 0 ? VatRate.Exempt : VatRate.ZeroRate,
+                    VatRate = item.VAT > 0 ? VatRate.Vat20 : VatRate.NoVat,
                     VatAmount = item.VAT > 0 ? item.SumVAT : null,
                     DealType = dealType,
                     Total = item.Sum + (item.VAT > 0 ? item.SumVAT : 0),
@@ -1629,7 +1629,7 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                 }
 
             }
-            else if (taxDocType == TaxService.Enums.TaxDocType.AccountingDocument)
+            else if (taxDocType == TaxService.Enums.TaxDocType.AccDoc)
             {
                 List<TaxService.Models.AccDocs.AccDocBase> taxAccDocs = Settings.TaxService.Client.Dispatcher.GetAccDocsFromXML(xmlFileName);
                 foreach (var accDoc in taxAccDocs)

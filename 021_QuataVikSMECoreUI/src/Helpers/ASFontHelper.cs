@@ -11,13 +11,13 @@ namespace QuataVik.SME.Core.UI.Helpers;
 /// </summary>
 public static class ASFontHelper
 {
-    public static void SetFontSettings(UserControl userControl)
+    public static void SetFontSettings(this UserControl userControl)
     {
         userControl.FontFamily = Settings.FontFamily;
         userControl.FontSize   = Settings.GetFontSize();
     }
 
-    public static void SetFontSettings(Window window)
+    public static void SetFontSettings(this Window window)
     {
         window.FontFamily = Settings.FontFamily;
         window.FontSize   = Settings.GetFontSize();

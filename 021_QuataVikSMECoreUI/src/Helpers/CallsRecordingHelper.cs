@@ -130,11 +130,16 @@ namespace QuataVik.SME.Core.UI.Helpers
 
 
         /// <summary>
-        /// Empties both lists and turns recording off. The onlyRecords flag is not used by the
-        /// body, so both calls behave the same.
+        /// Empties both lists and turns recording off; with removeOnlyDurations only the recorded
+        /// durations are dropped (after the statistics processor has sent them).
         /// </summary>
-        public static void Clear(bool onlyRecords = false)
+        public static void Clear(bool removeOnlyDurations = false)
         {
+            if (removeOnlyDurations)
+            {
+                CallsDurations.Clear();
+                return;
+            }
             Calls.Clear();
             CallsDurations.Clear();
             CallsRecordingHelper.Config = null;

@@ -8,6 +8,8 @@ using System.Windows.Input;
 using System.Xml;
 using System.Security.Cryptography;
 using Cursor = System.Windows.Input.Cursor;
+using QuataVik.SME.Common.Extensions;
+using QuataVik.SME.Common.Models;
 
 namespace QuataVik.SME.Core.UI.Helpers
 {
@@ -204,6 +206,30 @@ namespace QuataVik.SME.Core.UI.Helpers
                 fileStream.Close();
             }
         }
+
+        /// <summary>
+        /// Rejects an unset date (MinValue), then a date outside the working period; both bounds are
+        /// inclusive and an empty bound leaves that end open.
+        /// </summary>
+        public virtual void CheckWorkingPeriod(DateOnly currentDate, string? controlName = null)
+        {
+            if (currentDate == DateOnly.MinValue)
+            {
+                throw new ASException(string.Format(QuataVik.SME.Common.Resources.FieldIsEmpty, QuataVik.SME.Common.Resources.DateWord), controlName);
+            }
+
+            WorkingPeriod workingPeriod = GetWorkingPeriod();
+            if (currentDate > workingPeriod.EndDate || currentDate < workingPeriod.StartDate)
+            {
+                throw new ASException(string.Format(QuataVik.SME.Common.Resources.ErrDateIsNotInPeriod, workingPeriod.StartDate.FormatDDMMYY(), workingPeriod.EndDate.FormatDDMMYY()), controlName);
+            }
+        }
+
+        /// <summary>
+        /// The core keeps no working-period parameters: the period is open at both ends until the
+        /// program's own helper, registered in its place, reads them.
+        /// </summary>
+        public virtual WorkingPeriod GetWorkingPeriod() => new WorkingPeriod();
 
         /// <summary>
         /// Every character comes from RandomNumberGenerator and is drawn evenly from 62 letters and

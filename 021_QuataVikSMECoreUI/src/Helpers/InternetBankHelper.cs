@@ -15,6 +15,7 @@ using Serilog.Core;
 using System.Text;
 using System.Text.Json;
 using IBOperation = QuataVik.Cloud.Client.PRIVIDEX.IBOperation;
+using System.IO;
 
 namespace QuataVik.SME.Core.UI.Helpers
 {
@@ -305,7 +306,7 @@ namespace QuataVik.SME.Core.UI.Helpers
             // only.
             if (debitCredit != null)
             {
-                transactionFilterType = debitCredit.Value == DebitCreditSE.Debit ? OnlineBanking.Common.Enums.TransactionFilterOption.Debit : OnlineBanking.Common.Enums.TransactionFilterOption.Credit;
+                transactionFilterType = debitCredit.Value == DebitCreditSE.Debit ? OnlineBanking.Common.Enums.TransactionFilterOption.OnlyDebits : OnlineBanking.Common.Enums.TransactionFilterOption.OnlyCredits;
             }
             foreach (string accountNumber in openBankingAccounts)
             {
@@ -1764,7 +1765,7 @@ namespace QuataVik.SME.Core.UI.Helpers
             }
             else
             {
-                return OnlineBanking.Common.Enums.ResidenceType.None;
+                return OnlineBanking.Common.Enums.ResidenceType.NotSet;
             }
         }
 
@@ -1806,7 +1807,7 @@ namespace QuataVik.SME.Core.UI.Helpers
             }
             else
             {
-                return OnlineBanking.Common.Enums.ClientStatus.None;
+                return OnlineBanking.Common.Enums.ClientStatus.NotSet;
             }
         }
 
@@ -1845,7 +1846,7 @@ namespace QuataVik.SME.Core.UI.Helpers
             }
             else
             {
-                return OnlineBanking.Common.Enums.ReceiverLegalStatus.None;
+                return OnlineBanking.Common.Enums.ReceiverLegalStatus.NotSet;
             }
         }
 
@@ -1903,7 +1904,7 @@ namespace QuataVik.SME.Core.UI.Helpers
             }
             else
             {
-                return OnlineBanking.Common.Enums.PassportType.None;
+                return OnlineBanking.Common.Enums.PassportType.NotSet;
             }
         }
 

@@ -2,6 +2,7 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Core.UI.Controls;
 using System.Collections.Generic;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.InternetBank
 {
@@ -14,7 +15,7 @@ namespace QuataVik.SME.Core.UI.InternetBank
         public PaymentHistoryDialogWindow(List<DocumentHistoryRow> list)
             : base(null)
         {
-            Title = Resources.History;
+            Title = CommonResources.History;
             Height = 450;
             Width = 700;
             WindowStyle = WindowStyle.SingleBorderWindow;
@@ -31,13 +32,13 @@ namespace QuataVik.SME.Core.UI.InternetBank
             grd.AllowEdit = false;
             grd.ShowButtons = false;
             grd.View.AutoWidth = true;
-            grd.AddStringColumn("OperationDate", Resources.DateWord, 7).ReadOnly = true;
-            grd.AddStringColumn("DisplayOperationType", Resources.Operation, 15).ReadOnly = true;
-            grd.AddStringColumn("UserName", Resources.LoginName, 7).ReadOnly = true;
-            grd.AddStringColumn("DisplaySystemType", Resources.ApplicationType, 10).ReadOnly = true;
-            grd.AddStringColumn("Location", Resources.Country, 10).ReadOnly = true;
-            grd.AddStringColumn("DeviceModel", Resources.DeviceModel, 10).ReadOnly = true;
-            grd.AddStringColumn("DevicePlatform", Resources.OperatingSystem, 10).ReadOnly = true;
+            grd.AddStringColumn("OperationDate", CommonResources.DateWord, 7).ReadOnly = true;
+            grd.AddStringColumn("DisplayOperationType", CommonResources.Operation, 15).ReadOnly = true;
+            grd.AddStringColumn("UserName", CommonResources.LoginName, 7).ReadOnly = true;
+            grd.AddStringColumn("DisplaySystemType", CommonResources.ApplicationType, 10).ReadOnly = true;
+            grd.AddStringColumn("Location", CommonResources.Country, 10).ReadOnly = true;
+            grd.AddStringColumn("DeviceModel", CommonResources.DeviceModel, 10).ReadOnly = true;
+            grd.AddStringColumn("DevicePlatform", CommonResources.OperatingSystem, 10).ReadOnly = true;
             grd.ItemsSource = dataRows;
         }
     }

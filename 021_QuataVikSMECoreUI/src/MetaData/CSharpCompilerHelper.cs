@@ -188,7 +188,7 @@ namespace QuataVik.SME.Core.UI.MetaData
                 fileName = "QuataVik.SME.Trade.UI.dll";
             else if (Settings.SystemType == SystemTypes.Accountant)
                 fileName = "QuataVik.SME.Accountant.UI.dll";
-            else if (Settings.SystemType == SystemTypes.SM)
+            else if (Settings.SystemType == SystemTypes.SalesManagement)
                 fileName = "QuataVik.SME.SM.UI.dll";
             
             if (fileName != null)

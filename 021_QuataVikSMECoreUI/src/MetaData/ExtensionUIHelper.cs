@@ -150,15 +150,15 @@ namespace QuataVik.SME.Core.UI.MetaData
                 // Any other data item type is given DataColumnType.Unknown.
                 if (dataItem is NumberDataItem)
                 {
-                    resultColumnType = DataColumnType.Number;
+                    resultColumnType = DataColumnType.Decimal;
                 }
                 else if (dataItem is DateDataItem)
                 {
-                    resultColumnType = DataColumnType.Date;
+                    resultColumnType = DataColumnType.DateTime;
                 }
                 else if (dataItem is BooleanDataItem)
                 {
-                    resultColumnType = DataColumnType.Logical;
+                    resultColumnType = DataColumnType.Boolean;
                 }
                 else if (dataItem is StringDataItem || dataItem is TreeNodeDataItem || dataItem is TimeDataItem)
                 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.MetaData;
 using DevExpress.Xpf.Editors;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.MetaData
 {
@@ -16,9 +17,9 @@ namespace QuataVik.SME.Core.UI.MetaData
             : base(owner)
         {
             Mode = mode;
-            Caption = Resources.UserResource;
+            Caption = CommonResources.UserResource;
 
-            NameEdit = AddStringControl("Name", Resources.CaptionId, 50, true);
+            NameEdit = AddStringControl("Name", CommonResources.CaptionId, 50, true);
             NameEdit.MaskType = MaskType.RegEx;
             // The mask keeps the "UD_" prefix that marks user resources; the mask's placeholder is
             // a space, which Invoke trims off.
@@ -26,9 +27,9 @@ namespace QuataVik.SME.Core.UI.MetaData
             NameEdit.Text = "UD_";
             NameEdit.MaskPlaceHolder = ' ';
 
-            CaptionEdit = AddStringControl("Caption", Resources.Name, 500, true);
-            EnglishCaptionEdit = AddStringControl("EnglishCaption", Resources.NameEn, 500);
-            RussianCaptionEdit = AddStringControl("RussianCaption", Resources.NameRU, 500);
+            CaptionEdit = AddStringControl("Caption", CommonResources.Name, 500, true);
+            EnglishCaptionEdit = AddStringControl("EnglishCaption", CommonResources.NameEn, 500);
+            RussianCaptionEdit = AddStringControl("RussianCaption", CommonResources.NameRU, 500);
 
             if (mode == DialogWindowMode.EditMode)
             {
@@ -120,8 +121,8 @@ namespace QuataVik.SME.Core.UI.MetaData
                 {
                     if (Settings.StringResourceService.Load(NameEdit.Text) != null)
                     {
-                        throw new ASException(string.Format(Resources.ElemWithCodeAlreadyExists,
-                            NameEdit.Text, Resources.UserResource));
+                        throw new ASException(string.Format(CommonResources.ElemWithCodeAlreadyExists,
+                            NameEdit.Text, CommonResources.UserResource));
                     }
                 }
             }

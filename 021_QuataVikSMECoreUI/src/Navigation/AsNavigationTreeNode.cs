@@ -10,7 +10,7 @@ public class AsNavigationTreeNode : INotifyPropertyChanged
 {
     public AsNavigationTreeNode(short command, string header, string image = "",
         bool isViewChangeable = true, bool isOperChangeable = true, bool isExpanded = true,
-        string fullHeader = "", AWPCommandType commandType = AWPCommandType.None, string commandTag = "", bool isInFirstColumnInHomePage = false, FeatureStatusTypeSE treeNodeType = null, bool isInSecondColumnInHomePage = false)
+        string fullHeader = "", AWPCommandType commandType = AWPCommandType.SystemCall, string commandTag = "", bool isInFirstColumnInHomePage = false, FeatureStatusTypeSE treeNodeType = null, bool isInSecondColumnInHomePage = false)
     {
         _children = new List<AsNavigationTreeNode>();
         Command = command;

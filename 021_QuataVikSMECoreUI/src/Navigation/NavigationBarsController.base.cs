@@ -37,6 +37,16 @@ namespace QuataVik.SME.Core.UI.Navigation
 
         protected abstract object GetUserAccessDefinition(short accessId);
 
+        /// <summary>
+        /// Fills the navigator's groups from the program's access tree (NavigatorPanel).
+        /// </summary>
+        public abstract void Fill(NavBarControl navBar, UserAccessManagerBase userAccessManager);
+
+        /// <summary>
+        /// Whether the current user may run the command (favorites and tile commands ask first).
+        /// </summary>
+        public abstract bool CheckUserAccess(short command);
+
         public NavigationBarsControllerBase()
         {
         }

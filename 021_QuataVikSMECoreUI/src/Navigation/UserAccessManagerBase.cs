@@ -152,7 +152,7 @@ namespace QuataVik.SME.Core.UI.Navigation
                 else
                 {
                     AWPNode awpNode = awpTreeNode.TreeNode;
-                    if (awpNode.CommandType == AWPCommandType.Command)
+                    if (awpNode.CommandType == AWPCommandType.SystemCall)
                     {
                         short command;
                         // Command may be given as a number or as a command name; the name is
@@ -177,6 +177,17 @@ namespace QuataVik.SME.Core.UI.Navigation
                 }
             }
         }
+
+        /// <summary>
+        /// A command's name in exported workplace metadata. The core knows no command names: the
+        /// number itself is written, which BuildUserAWPInner reads back as a number.
+        /// </summary>
+        public virtual string GetCommandName(short command) => command.ToString();
+
+        /// <summary>
+        /// The command for a name; zero means the name could not be resolved.
+        /// </summary>
+        public virtual short GetCommandByName(string name) => 0;
 
         /// <summary>
         /// Subclasses must override this; the base only throws.

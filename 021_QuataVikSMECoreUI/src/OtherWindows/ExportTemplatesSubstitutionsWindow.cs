@@ -6,6 +6,7 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Common.SmartEnums;
 using QuataVik.SME.Core.UI.DataViews;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.OtherWindows;
 
@@ -17,9 +18,9 @@ public class ExportTemplatesSubstitutionsWindow : DialogWindow
     public ExportTemplatesSubstitutionsWindow()
         : base(null)
     {
-        Caption = Resources.PrintTemplates;
+        Caption = CommonResources.PrintTemplates;
         // The chosen document type's Code is what is sent to the export.
-        _docType = AddDropDownControl("DocType", Resources.DocumentType,
+        _docType = AddDropDownControl("DocType", CommonResources.DocumentType,
             new DropDowns.SmartEnum(typeof(PrintTemplateDocumentTypeSE)));
 
         // The whole flow runs in the constructor: pick the type, then pick the file, and either

@@ -44,6 +44,8 @@ using HorizontalAlignment = System.Windows.HorizontalAlignment;
 using UIElement = QuataVik.SME.Core.UI.MetaData.UIElement;
 using DocumentExtensionDefinition = QuataVik.SME.Core.UI.MetaData.DocumentExtensionDefinition;
 using LayoutGroup = DevExpress.Xpf.LayoutControl.LayoutGroup;
+using CommonResources = QuataVik.SME.Common.Resources;
+using DataViewDefinition = QuataVik.SME.Core.UI.MetaData.DataViewDefinition;
 
 namespace QuataVik.SME.Core.UI.PersistableObject
 {
@@ -394,14 +396,14 @@ namespace QuataVik.SME.Core.UI.PersistableObject
         private void SetupPrinting()
         {
             _barButtonExportXML.IsVisible = AllowExportToXml;
-            _ribbonPagePrint.Caption = Resources.Print;
-            _ribbonPagePrintTemplate.Caption = Resources.PrintTemplate;
-            _barButtonPrint.Content = Resources.Print;
-            _barButtonPrintPreview.Content = Resources.View;
-            _barButtonExcel.Content = Resources.ExportToExcel;
-            _barButtonWord.Content = Resources.ExportToWord;
-            _barButtonPdf.Content = Resources.ExportToPDF;
-            _barSubItemExport.Content = Resources.Export;
+            _ribbonPagePrint.Caption = CommonResources.Print;
+            _ribbonPagePrintTemplate.Caption = CommonResources.PrintTemplate;
+            _barButtonPrint.Content = CommonResources.Print;
+            _barButtonPrintPreview.Content = CommonResources.View;
+            _barButtonExcel.Content = CommonResources.ExportToExcel;
+            _barButtonWord.Content = CommonResources.ExportToWord;
+            _barButtonPdf.Content = CommonResources.ExportToPDF;
+            _barSubItemExport.Content = CommonResources.Export;
             if (AllowPrint())
             {
                 _printTemplates = new BindingList<TemplatesCacheRow>();

@@ -439,7 +439,7 @@ namespace QuataVik.SME.Core.UI.PersistableObject
 			return lgp;
 		}
 
-		public DXTabControl AddTabControl(LayoutGroup container)
+		public DXTabControl AddTabControl(LayoutGroup container = null)
 		{
 			var tabControl = new DXTabControl();
 			// Only the first tab control created becomes the window's general tab control. Later

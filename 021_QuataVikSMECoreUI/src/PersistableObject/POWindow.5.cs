@@ -26,6 +26,7 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Xml.Serialization;
 using Resources = QuataVik.SME.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.PersistableObject
 {
@@ -78,7 +79,7 @@ namespace QuataVik.SME.Core.UI.PersistableObject
 				CaptionTemplate = (DataTemplate)Settings.GenericResources["RibbonPageHeaderTemplate"]
 			};
 			Ribbon.Categories[0].Pages.Add(_ribbonPageOther);
-			_ribbonPageOther.Caption = (object)Resources.Other;
+			_ribbonPageOther.Caption = (object)CommonResources.Other;
 		}
 
 		protected void AddRibbonPageGroupActions()
@@ -97,7 +98,7 @@ namespace QuataVik.SME.Core.UI.PersistableObject
 					AllowCollapse = false
 				};
 				_ribbonPageOther.Groups.Add(_ribbonPageGroupActions);
-				_ribbonPageGroupActions.Caption = Resources.Operations;
+				_ribbonPageGroupActions.Caption = CommonResources.Operations;
 			}
 		}
 
@@ -109,7 +110,7 @@ namespace QuataVik.SME.Core.UI.PersistableObject
 				_ribbonPageGroupActions = new RibbonPageGroup
 				{
 					AllowCollapse = false,
-					Caption = Resources.Operations
+					Caption = CommonResources.Operations
 				};
 			}
 		}
@@ -120,7 +121,7 @@ namespace QuataVik.SME.Core.UI.PersistableObject
 				_ribbonPageGroupReports = new RibbonPageGroup
 				{
 					AllowCollapse = false,
-					Caption = Resources.Reports
+					Caption = CommonResources.Reports
 				};
 			}
 		}

@@ -51,6 +51,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media.TextFormatting;
 using System.Xml.Serialization;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.PersistableObject;
 
@@ -71,6 +72,12 @@ where T : Common.Models.PersistableObject, new()
     protected bool _isReadOnly;
 
     protected bool _isDialog;
+
+    // True until the window is first activated (DocumentWindow_Activated); layout settings are
+    // read and saved under "Document Windows\<_registryKey>".
+    private bool _firstActivation = true;
+
+    protected string _registryKey = "";
 
     private Button _createUserDefinedFields;
 
@@ -337,8 +344,8 @@ where T : Common.Models.PersistableObject, new()
             // A stored document shows the view or edit suffix, based on the view mode. A document
             // that is not yet stored shows the "new" suffix only when it can be edited.
             return StoredInDb
-                       ? $"{Settings.LoginService.Database} - {Caption}{(_viewMode == Enums.WindowViewMode.View ? Resources.CaptionView : Resources.CaptionEdit)}"
-                       : $"{Settings.LoginService.Database} - {Caption}{(_isReadOnly ? "" : Resources.CaptionNew)}";
+                       ? $"{Settings.LoginService.Database} - {Caption}{(_viewMode == Enums.WindowViewMode.View ? CommonResources.CaptionView : CommonResources.CaptionEdit)}"
+                       : $"{Settings.LoginService.Database} - {Caption}{(_isReadOnly ? "" : CommonResources.CaptionNew)}";
         }
     }
 
@@ -388,8 +395,8 @@ where T : Common.Models.PersistableObject, new()
             DXTabControl tabControl = TabControls.Count > 0 ? (DXTabControl)TabControls[0].Parent : AddTabControl(null);
             var tabbedPageGroup = AddTabbedGroup(tabControl, Extensions.DefaultTabCaption, Extensions.DefaultTabName, "", SmartEnums.FeatureStatusTypeSE.New);
             var layoutGroup = AddLayoutGroup(tabbedPageGroup, LayoutGroupView.Group, Orientation.Horizontal, "");
-            _createUserDefinedFields = AddButton(layoutGroup, "layout_add16.svg", Resources.CreateUserDefinedFields, "", "",
-                    false, HorizontalAlignment.Left, "", true, Resources.UDFieldsCreationExplantation);
+            _createUserDefinedFields = AddButton(layoutGroup, "layout_add16.svg", CommonResources.CreateUserDefinedFields, "", "",
+                    false, System.Windows.HorizontalAlignment.Left, "", true, CommonResources.UDFieldsCreationExplantation);
             _createUserDefinedFields.Click += CreateUserDefinedFields_Click;
         }
 
@@ -498,10 +505,10 @@ where T : Common.Models.PersistableObject, new()
                 //Для создания пользовательских полей, необходимо добавить группу на первую вкладку
                 DXTabControl tabControl = TabControls.Count > 0 ? (DXTabControl)TabControls[0].Parent : AddTabControl(null);
                 var tabbedPageGroup = AddTabbedGroup(tabControl, Extensions.DefaultTabCaption, Extensions.DefaultTabName, "", null);
-                AddInfoMessageControl(tabbedPageGroup, Resources.UDFieldsCreationExplantation, "information_32.svg", HorizontalAlignment.Left,
+                AddInfoMessageControl(tabbedPageGroup, CommonResources.UDFieldsCreationExplantation, "information_32.svg", System.Windows.HorizontalAlignment.Left,
                     VerticalAlignment.Top, "");
-                _createUserDefinedFields = AddButton(tabbedPageGroup, "layout_add16.svg", Resources.CreateUserDefinedFields, "", "",
-                    false, HorizontalAlignment.Left);
+                _createUserDefinedFields = AddButton(tabbedPageGroup, "layout_add16.svg", CommonResources.CreateUserDefinedFields, "", "",
+                    false, System.Windows.HorizontalAlignment.Left);
                 _createUserDefinedFields.Click += CreateUserDefinedFields_Click;
             }
         }
@@ -600,34 +607,34 @@ where T : Common.Models.PersistableObject, new()
         Controls = new List<ControlDescriptor>();
         _extensionManager = new MetaData.ExtensionsManager();
 
-        _ribbonPageHome.Caption = Resources.Home;
-        _ribbonPageSave.Caption = Resources.Save;
+        _ribbonPageHome.Caption = CommonResources.Home;
+        _ribbonPageSave.Caption = CommonResources.Save;
         _ribbonPageExport.Caption = "";
-        _ribbonPageGridSettings.Caption = Resources.DocumentGridMode;
+        _ribbonPageGridSettings.Caption = CommonResources.DocumentGridMode;
 
-        _barButtonSave.Content = Resources.Save;
-        _barButtonSaveAndClose.Content = Resources.SaveAndClose;
-        _barButtonDraft.Content = Resources.Draft;
-        _barButtonHelp.Content = Resources.Help;
-        _barButtonReload.Content = Resources.Reload;
+        _barButtonSave.Content = CommonResources.Save;
+        _barButtonSaveAndClose.Content = CommonResources.SaveAndClose;
+        _barButtonDraft.Content = CommonResources.Draft;
+        _barButtonHelp.Content = CommonResources.Help;
+        _barButtonReload.Content = CommonResources.Reload;
 
-        _ribbonAttachmentPage.Caption = string.Format(Resources.Attachments, "...");
-        _ribbonAttachmentPageGroup.Caption = string.Format(Resources.Attachments, "...");
-        _barButtonAttachmentFiles.Content = Resources.Files;
-        _barButtonAttachmentLinks.Content = Resources.Links;
-        _barButtonAttachmentDocs.Content = Resources.Documents;
+        _ribbonAttachmentPage.Caption = string.Format(CommonResources.Attachments, "...");
+        _ribbonAttachmentPageGroup.Caption = string.Format(CommonResources.Attachments, "...");
+        _barButtonAttachmentFiles.Content = CommonResources.Files;
+        _barButtonAttachmentLinks.Content = CommonResources.Links;
+        _barButtonAttachmentDocs.Content = CommonResources.Documents;
 
         SuperTip toolTip = new SuperTip();
-        SuperTipHeaderItem toolTipHeader = new SuperTipHeaderItem { Content = $"{Resources.SaveAndClose} (Ctrl+Enter)" };
+        SuperTipHeaderItem toolTipHeader = new SuperTipHeaderItem { Content = $"{CommonResources.SaveAndClose} (Ctrl+Enter)" };
         toolTip.Items.Add(toolTipHeader);
         _barButtonSaveAndClose.SuperTip = toolTip;
 
-        _barButtonSaveAndNew.Content = Resources.SaveAndNew;
-        _barButtonClose.Content = Resources.Close;
-        _barCheckDialogMode.Content = Resources.DocumentGridModeDialog;
-        _barCheckGridRowMode.Content = Resources.DocumentGridModeRow;
-        _barButtonExportXML.Content = Resources.ExportToXML;
-        _barButtonShowISN.Content = Resources.ISN;
+        _barButtonSaveAndNew.Content = CommonResources.SaveAndNew;
+        _barButtonClose.Content = CommonResources.Close;
+        _barCheckDialogMode.Content = CommonResources.DocumentGridModeDialog;
+        _barCheckGridRowMode.Content = CommonResources.DocumentGridModeRow;
+        _barButtonExportXML.Content = CommonResources.ExportToXML;
+        _barButtonShowISN.Content = CommonResources.ISN;
 
         // Printing is not set up for offline documents.
         if (!IsOfflineDoc)
@@ -662,7 +669,7 @@ where T : Common.Models.PersistableObject, new()
         _barButtonDraft.IsVisible = AllowDraft();
         _barButtonAttachmentFiles.IsVisible = Definition.AttachmentsTypes.HasFlag(AttachType.File);
         _barButtonAttachmentLinks.IsVisible = Definition.AttachmentsTypes.HasFlag(AttachType.Link);
-        _barButtonAttachmentDocs.IsVisible = Definition.AttachmentsTypes.HasFlag(AttachType.Document);
+        _barButtonAttachmentDocs.IsVisible = Definition.AttachmentsTypes.HasFlag(AttachType.Doc);
 
         // The attachments page, its group and the attachments menu are shown only when at least
         // one attachment type is allowed by the definition.

@@ -269,12 +269,12 @@ namespace QuataVik.SME.Core.UI.PersistableObject
 
         private void BarButtonAttachmentFiles_ItemClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
-            ShowAttachmentsWindow(AttachType.Files);
+            ShowAttachmentsWindow(AttachType.File);
         }
 
         private void BarButtonAttachmentLinks_ItemClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
-            ShowAttachmentsWindow(AttachType.Links);
+            ShowAttachmentsWindow(AttachType.Link);
         }
 
         private void BarButtonAttachmentDocs_ItemClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
@@ -310,13 +310,13 @@ namespace QuataVik.SME.Core.UI.PersistableObject
         private void BarButtonPrintPreview_ItemClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             ValidateWithNoneAndAlsoFillDocumentForPrint();
-            OnPrintPreview(_printTemplate, PrintMode.Preview);
+            OnPrintPreview(_printTemplate, PrintMode.PrintPreview);
         }
 
         private void BarButtonWord_ItemClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             ValidateWithNoneAndAlsoFillDocumentForPrint();
-            OnPrintPreview(_printTemplate, PrintMode.Word);
+            OnPrintPreview(_printTemplate, PrintMode.ExportToWord);
         }
 
         protected virtual void BarButtonExportXML_ItemClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
@@ -332,13 +332,13 @@ namespace QuataVik.SME.Core.UI.PersistableObject
         private void BarButtonExcel_ItemClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             ValidateWithNoneAndAlsoFillDocumentForPrint();
-            OnPrintPreview(_printTemplate, PrintMode.Excel);
+            OnPrintPreview(_printTemplate, PrintMode.ExportToExcel);
         }
 
         private void BarButtonPdf_ItemClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             ValidateWithNoneAndAlsoFillDocumentForPrint();
-            OnPrintPreview(_printTemplate, PrintMode.Pdf);
+            OnPrintPreview(_printTemplate, PrintMode.ExportToPdf);
         }
 
         private void BarEditCurrentTemplate_EditValueChanged(object sender, RoutedEventArgs e)

@@ -126,7 +126,7 @@ namespace QuataVik.SME.Core.UI.Printing
         }
 
         private void AddAtomicSubstitution(string prephix, object value, string typePrephix, int rowNum,
-            Type valueType, DecimalPrecisionType decimalPrecisionType = DecimalPrecisionType.NotSet)
+            Type valueType, DecimalPrecisionType decimalPrecisionType = DecimalPrecisionType.TwoDigits)
         {
             // A single value's key joins its path and its name. Adding the same key again goes to
             // AtomicSubstitutions.Add as a duplicate.
@@ -162,7 +162,7 @@ namespace QuataVik.SME.Core.UI.Printing
         /// <remarks>
         /// Если значение строки/даты не заполнено, необходимо возвращать пустую строку
         /// </remarks>
-        protected virtual string ConvertToString(object value, Type valueType, DecimalPrecisionType decimalPrecisionType = DecimalPrecisionType.NotSet)
+        protected virtual string ConvertToString(object value, Type valueType, DecimalPrecisionType decimalPrecisionType = DecimalPrecisionType.TwoDigits)
         {
             if (value == null)
                 return "";
@@ -189,9 +189,9 @@ namespace QuataVik.SME.Core.UI.Printing
                 // digits with 2 decimals.
                 if (decimalPrecisionType == DecimalPrecisionType.MaximumSum)
                     return Convert.ToDecimal(value).CurrencyFormat(13, 3);
-                if (decimalPrecisionType == DecimalPrecisionType.CustomSum)
+                if (decimalPrecisionType == DecimalPrecisionType.SumFromParam)
                     return Convert.ToDecimal(value).CurrencyFormat(Common.Constants.Common.LenSumFromParam(_parametersService), Common.Constants.Common.LenSumPrecisionFromParam(_parametersService));
-                if (decimalPrecisionType == DecimalPrecisionType.BasicCurrencySum)
+                if (decimalPrecisionType == DecimalPrecisionType.TwoDigits)
                     return Convert.ToDecimal(value).CurrencyFormat(16, 2);
                 if (decimalPrecisionType == DecimalPrecisionType.Price)
                     return Convert.ToDecimal(value).CurrencyFormat(Common.Constants.Common.LenPriceFromParam(_parametersService), Common.Constants.Common.LenPricePrecisionFromParam(_parametersService));

@@ -3,6 +3,7 @@ using QuataVik.SME.Common.Models.Job;
 using QuataVik.SME.Core.UI.Helpers;
 using System.ComponentModel;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.Progress
 {
@@ -100,7 +101,7 @@ namespace QuataVik.SME.Core.UI.Progress
             // With no explicit owner, the window is owned by the hosting environment window.
             Owner = owner ?? Settings.HostingEnvironment;
 
-            ProcessingDataPhaseName = Resources.ProcessingData;
+            ProcessingDataPhaseName = CommonResources.ProcessingData;
             DataProvider = dataProvider;
 
             // The provider raises these from LongExecute on the worker thread. They feed the stage
@@ -222,7 +223,7 @@ namespace QuataVik.SME.Core.UI.Progress
                 {
                     // Thrown only when no phase details exist, to end the run with a cancellation
                     // message.
-                    throw new ASException(string.Format(Resources.DataViewProgressCanceled, DataProvider.Name));
+                    throw new ASException(string.Format(CommonResources.DataViewProgressCanceled, DataProvider.Name));
                 }
             }
         }
@@ -254,7 +255,7 @@ namespace QuataVik.SME.Core.UI.Progress
                     // that must not be interrupted.
                     Canceled = false;
                     AbortButton.IsEnabled = false;
-                    AbortButton.Name = Resources.Abort;
+                    AbortButton.Name = CommonResources.Abort;
                     return;
                 }
             }

@@ -2,6 +2,7 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Models.Job;
 using QuataVik.SME.Core.UI.Helpers;
 using System.ComponentModel;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.Progress
 {
@@ -66,7 +67,7 @@ namespace QuataVik.SME.Core.UI.Progress
         /// <inheritdoc cref="DataProviderProgressWindowInside{R, P}"/>
         public DataProviderProgressWindowInside(DataProvider<R, P> dataProvider)
         {
-            ProcessingDataPhaseName = Resources.ProcessingData;
+            ProcessingDataPhaseName = CommonResources.ProcessingData;
             DataProvider = dataProvider;
 
             // The provider raises these during LongExecute on the worker thread. They drive the
@@ -184,7 +185,7 @@ namespace QuataVik.SME.Core.UI.Progress
 
                 if (!hasPhases)
                 {
-                    throw new ASException(string.Format(Resources.DataViewProgressCanceled, DataProvider.Name));
+                    throw new ASException(string.Format(CommonResources.DataViewProgressCanceled, DataProvider.Name));
                 }
             }
         }
@@ -215,7 +216,7 @@ namespace QuataVik.SME.Core.UI.Progress
                     // phase that must not be interrupted.
                     Canceled = false;
                     AbortButton.IsEnabled = false;
-                    AbortButton.Name = Resources.Abort;
+                    AbortButton.Name = CommonResources.Abort;
                     return;
                 }
             }

@@ -16,6 +16,7 @@ using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Common.SmartEnums;
+using DataViewDefinitions = QuataVik.SME.Core.UI.DropDowns.MetaData.DataViewDefinitions;
 
 namespace QuataVik.SME.Core.UI.Services;
 

@@ -15,6 +15,7 @@ using QuataVik.SME.Core.UI.MetaData;
 using Microsoft.CodeAnalysis;
 using Microsoft.Extensions.DependencyInjection;
 using QuataVik.SME.Common.PersistableObject;
+using DataViewDefinition = QuataVik.SME.Core.UI.MetaData.DataViewDefinition;
 
 namespace QuataVik.SME.Core.UI.Services;
 public class DefinitionMappingsService

@@ -16,6 +16,7 @@ using QuataVik.SME.Core.UI.Enums;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Core.UI.PersistableObject;
 using Microsoft.Extensions.DependencyInjection;
+using DirectoryDeleteRequestModel = QuataVik.SME.Client.Models.Directories.DirectoryDeleteRequestModel;
 
 namespace QuataVik.SME.Core.UI.Services
 {

@@ -20,6 +20,7 @@ using QuataVik.SME.Core.UI.SmartEnums;
 using Microsoft.Extensions.DependencyInjection;
 using System.Text.Json;
 using System.Windows;
+using MessageBoxResult = System.Windows.MessageBoxResult;
 
 namespace QuataVik.SME.Core.UI.Services;
 
@@ -436,7 +437,7 @@ public class DocumentService : IDocumentService
     {
         // Uses the full-name captions of all types without access filtering and matches on the
         // code string, e.g. type 12 matches Code "12". Returns null if no row matches.
-        return GetDocTypes(null, false, false, CaptionMember.FullName).Find(p => p.Code == type.ToString())?.Caption;
+        return GetDocTypes(null, false, false, CaptionMember.FullCaption).Find(p => p.Code == type.ToString())?.Caption;
     }
 
     /// <summary>

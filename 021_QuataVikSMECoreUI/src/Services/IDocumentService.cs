@@ -60,16 +60,16 @@ public interface IDocumentService
                                 HashSet<short> types = null,
                                 bool checkViewAccess = false,
                                 bool checkAddAccess = false,
-                                CaptionMember captionMember = CaptionMember.FriendlyName);
+                                CaptionMember captionMember = CaptionMember.Caption);
 
     List<QuataVik.SME.Client.Data.SmartEnumDataProvider.DataRow> GetChildDocTypes(DocDefinition definition = null,
                                   bool checkViewAccess = false,
                                   bool checkAddAccess = false,
-                                CaptionMember captionMember = CaptionMember.FriendlyName);
+                                CaptionMember captionMember = CaptionMember.Caption);
     List<QuataVik.SME.Client.Data.SmartEnumDataProvider.DataRow> GetBaseDocTypes(DocDefinition definition = null,
                                                                   bool checkViewAccess = false,
                                                                   bool checkAddAccess = false,
-                                                                CaptionMember captionMember = CaptionMember.FriendlyName);
+                                                                CaptionMember captionMember = CaptionMember.Caption);
     string GetFullCaption(short type);
     void Delete(Guid isn, PODeleteRequest dr = null, Window owner = null);
     bool ValidateDelete(Guid isn);

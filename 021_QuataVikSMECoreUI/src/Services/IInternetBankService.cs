@@ -25,7 +25,7 @@ public interface IInternetBankService
     Dictionary<string, string> BanksTokens { get; }
     Dictionary<string, QuataVik.InternetBank.APIClient.Client> BanksClients { get; }
     List<InternetBankTransaction> GetTransactions(DateTime startDate, DateTime endDate, List<string> accountList,
-        TransactionFilterOption transactionFilterOption = TransactionFilterOption.Normal);
+        TransactionFilterOption transactionFilterOption = TransactionFilterOption.All);
     List<MerchantTransactionRow> GetMerchantTransactions(DateTime startDate, DateTime endDate, string account);
 
     List<Account> GetAccounts(string accountNumber, bool includeBalances);

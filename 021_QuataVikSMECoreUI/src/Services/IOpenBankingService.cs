@@ -107,7 +107,7 @@ public interface IOpenBankingService
 
 
     //Transactions
-    List<AccountTransaction> GetTransactions(DateTime startDate, DateTime endDate, string accountNumber, TransactionFilterOption transactionFilterOption = TransactionFilterOption.Normal);
+    List<AccountTransaction> GetTransactions(DateTime startDate, DateTime endDate, string accountNumber, TransactionFilterOption transactionFilterOption = TransactionFilterOption.All);
     List<MerchantTransaction> GetMerchantTransactions(DateTime startDate, DateTime endDate, string accountNumber);
 
 

@@ -102,7 +102,7 @@ public class InternetBankService : IInternetBankService
             {
                 // A null Challenge is sent as an empty string, so the first step of a two-step
                 // login passes "" and the second passes the challenge the bank returned.
-                var token = GetApiClient(request.BankCode).Login(request.User, request.Password, challenge: request.Challenge ?? "", request.SecurityKey);
+                var token = GetApiClient(request.BankCode).Login(request.User, request.Password, securityProviderChallenge: request.Challenge ?? "", request.SecurityKey);
                 loginResponse = new InternetBankLoginResponse()
                 {
                     Token = token,
@@ -188,7 +188,7 @@ public class InternetBankService : IInternetBankService
 
     #region Account's methods
 
-    public List<InternetBankTransaction> GetTransactions(DateTime startDate, DateTime endDate, List<string> accountList, TransactionFilterOption transactionFilterOption = TransactionFilterOption.Posted)
+    public List<InternetBankTransaction> GetTransactions(DateTime startDate, DateTime endDate, List<string> accountList, TransactionFilterOption transactionFilterOption = TransactionFilterOption.All)
     {
         List<InternetBankTransaction> transactions = [];
 
@@ -553,7 +553,7 @@ public class InternetBankService : IInternetBankService
     {
         var newPayment = GetNewPayment<InternetBankWebAPICommonModels.CC>(currConversionDoc.PayerAcc);
         // A conversion is always debited from the payer account.
-        newPayment.PaymentMode = QuataVik.OnlineBanking.Common.Enums.PaymentMode.FromPayerAccount;
+        newPayment.PaymentMode = QuataVik.OnlineBanking.Common.Enums.PaymentMode.MyAccount;
         newPayment.Amount = currConversionDoc.Amount;
         newPayment.Currency = currConversionDoc.Currency;
         newPayment.Details = currConversionDoc.Details;
@@ -599,7 +599,7 @@ public class InternetBankService : IInternetBankService
                 Amount = row.Amount,
                 ReceiverAccount = row.ReceiverAcc,
                 Receiver = row.Receiver,
-                ReceiverLegalStatus = OnlineBanking.Common.Enums.ReceiverLegalStatus.Unknown
+                ReceiverLegalStatus = OnlineBanking.Common.Enums.ReceiverLegalStatus.NotSet
             });
         }
         CreatePayment(newPayment, true, true, false, false);
@@ -636,7 +636,7 @@ public class InternetBankService : IInternetBankService
 
         try
         {
-            payments = client.PaymentManager.GetPayments(startDate, endDate, fromPayerAcc: accountNumber);
+            payments = client.PaymentManager.GetPayments(startDate, endDate, account: accountNumber);
         }
         catch (NotFoundException) { }
 
@@ -702,7 +702,7 @@ public class InternetBankService : IInternetBankService
         try
         {
             // Only items the user owns are requested.
-            bonds = client.BondManager.GetBonds(OnlineBanking.Common.Enums.BondAccessLevels.Own);
+            bonds = client.BondManager.GetBonds(OnlineBanking.Common.Enums.BondAccessLevels.View);
         }
         catch (NotFoundException) { }
         return bonds;
@@ -714,7 +714,7 @@ public class InternetBankService : IInternetBankService
         List<InternetBankWebAPICommonModels.Credit> credits = null;
         try
         {
-            credits = client.CreditManager.GetCredits(OnlineBanking.Common.Enums.CreditAccessLevels.Own);
+            credits = client.CreditManager.GetCredits(OnlineBanking.Common.Enums.CreditAccessLevels.View);
         }
         catch (NotFoundException) { }
         return credits;
@@ -726,7 +726,7 @@ public class InternetBankService : IInternetBankService
         List<InternetBankWebAPICommonModels.Deposit> deposits = null;
         try
         {
-            deposits = client.DepositManager.GetDeposits(OnlineBanking.Common.Enums.DepositAccessLevels.Own);
+            deposits = client.DepositManager.GetDeposits(OnlineBanking.Common.Enums.DepositAccessLevels.View);
         }
         catch (NotFoundException) { }
         return deposits;

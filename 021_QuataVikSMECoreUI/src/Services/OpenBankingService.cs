@@ -359,7 +359,7 @@ namespace QuataVik.SME.Core.UI.Services
 				return (T) await client.LocalPaymentManager.GetNew(new GetNewPaymentParams
 				{
 					PayerAccount = accountNumber,
-					PaymentMode = PaymentMode.External
+					PaymentMode = PaymentMode.Beneficiary
 				});
 			}
 
@@ -613,7 +613,7 @@ namespace QuataVik.SME.Core.UI.Services
 			}
 
 			LocalPayment localPaymenData = currConversion.Model;
-			localPaymenData.PaymentMode = PaymentMode.Conversion;
+			localPaymenData.PaymentMode = PaymentMode.MyAccount;
 			localPaymenData.Amount = currConversionDoc.Amount;
 			localPaymenData.Currency = currConversionDoc.Currency;
 			localPaymenData.Details = currConversionDoc.Details;
@@ -892,7 +892,7 @@ namespace QuataVik.SME.Core.UI.Services
 				return (T) await client.MultiplePaymentManager.GetNew(new GetNewMultiplePaymentParams
 				{
 					PayerAccount = accountNumber,
-					PaymentMode = PaymentMode.Remittance
+					PaymentMode = PaymentMode.PayeeList
 				});
 			}
 
@@ -989,7 +989,7 @@ namespace QuataVik.SME.Core.UI.Services
 						Amount = payDoc.Amount,
 						ReceiverAcc = payDoc.ReceiverAcc,
 						Receiver = payDoc.Receiver,
-						ReceiverLegalStatus = ReceiverLegalStatus.IndividualEntity
+						ReceiverLegalStatus = ReceiverLegalStatus.Natural
 					});
 				}
 
@@ -1196,7 +1196,7 @@ namespace QuataVik.SME.Core.UI.Services
 				out ApiClient UBBClient);
 
 				var bonds = await UBBClient.BondManager.GetBonds(
-					BondAccessLevels.DebitAndCreditTurnovers);
+					BondAccessLevels.View);
 				result = (List<Bond>)bonds;
 			}
 			catch (NotFoundException)
@@ -1219,7 +1219,7 @@ namespace QuataVik.SME.Core.UI.Services
 			out ApiClient UBBClient);
 
 			var bonds = await UBBClient.BondManager.GetBondsOnlineDataList(ids, 
-				BondAccessLevels.DebitAndCreditTurnovers, true);
+				BondAccessLevels.View, true);
 			return bonds;
 		}
 		 
@@ -1238,7 +1238,7 @@ namespace QuataVik.SME.Core.UI.Services
 			out ApiClient UBBClient);
 
 			var credits = await UBBClient.CreditManager.GetCredits(
-				CreditAccessLevels.DebitAndCreditTurnovers);
+				CreditAccessLevels.View);
 			return (List<Credit>)credits;
 		}
 
@@ -1254,7 +1254,7 @@ namespace QuataVik.SME.Core.UI.Services
 					out ApiClient UBBClient);
 
 			var credits = await UBBClient.CreditManager.GetCreditsOnlineDataList(ids, 
-				CreditAccessLevels.DebitAndCreditTurnovers, true, includeCustomerKind: true);
+				CreditAccessLevels.View, true, includeCustomerKind: true);
 			return credits;
 		}
 
@@ -1268,7 +1268,7 @@ namespace QuataVik.SME.Core.UI.Services
 			BanksClients.TryGetValue(bankCode,
 					out ApiClient UBBClient);
 
-			var deposits = await UBBClient.DepositManager.GetDeposits(DepositAccessLevels.DebitAndCreditTurnovers);
+			var deposits = await UBBClient.DepositManager.GetDeposits(DepositAccessLevels.View);
 			return (List<Deposit>)deposits;
 		}
 
@@ -1283,7 +1283,7 @@ namespace QuataVik.SME.Core.UI.Services
 			BanksClients.TryGetValue(bankCode,
 					out ApiClient UBBClient);
 			var deposits2 = await UBBClient.DepositManager.GetDepositsOnlineDataList(ids,
-				DepositAccessLevels.DebitAndCreditTurnovers, true, true);
+				DepositAccessLevels.View, true, true);
 			return deposits2;
 		}
 
@@ -1497,10 +1497,10 @@ namespace QuataVik.SME.Core.UI.Services
 			{
 				switch (paymentDetails.State)
 				{
-					case DocumentState.SignedAwaitingForConfirm:
+					case DocumentState.ReadyToBeSent:
 					case DocumentState.Sent:
-					case DocumentState.Scheduled:
-					case DocumentState.ForSign:
+					case DocumentState.Active:
+					case DocumentState.PartiallySigned:
 						canBeCanceled = true;
 						break;
 				}
@@ -1545,10 +1545,10 @@ namespace QuataVik.SME.Core.UI.Services
 			{
 				switch (paymentDetails.State)
 				{
-					case DocumentState.SignedAwaitingForConfirm:
+					case DocumentState.ReadyToBeSent:
 					case DocumentState.Sent:
-					case DocumentState.Scheduled:
-					case DocumentState.ForSign:
+					case DocumentState.Active:
+					case DocumentState.PartiallySigned:
 						canBeCanceled = true;
 						break;
 				}
@@ -1588,10 +1588,10 @@ namespace QuataVik.SME.Core.UI.Services
 			{
 				switch (paymentDetails.State)
 				{
-					case DocumentState.SignedAwaitingForConfirm:
+					case DocumentState.ReadyToBeSent:
 					case DocumentState.Sent:
-					case DocumentState.Scheduled:
-					case DocumentState.ForSign:
+					case DocumentState.Active:
+					case DocumentState.PartiallySigned:
 						canBeCanceled = true;
 						break;
 				}

@@ -24,6 +24,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Text.Json;
 using System.Windows;
+using DocumentSubstituteRequest = QuataVik.SME.Client.Models.TemplateSubstitution.DocumentSubstituteRequest;
+using SelectedDocumentsSubstituteRequest = QuataVik.SME.Client.Models.TemplateSubstitution.SelectedDocumentsSubstituteRequest;
 
 namespace QuataVik.SME.Core.UI.Services;
 
@@ -122,12 +124,12 @@ public partial class TemplateSubstitutionService : ITemplateSubstitutionService
     {
         return mode switch
         {
-            PrintMode.Excel => PrintTemplateFileFormatSE.XLSX,
-            PrintMode.Word => PrintTemplateFileFormatSE.DOCX,
-            PrintMode.PDF => PrintTemplateFileFormatSE.PDF,
+            PrintMode.ExportToExcel => PrintTemplateFileFormatSE.XLSX,
+            PrintMode.ExportToWord => PrintTemplateFileFormatSE.DOCX,
+            PrintMode.ExportToPdf => PrintTemplateFileFormatSE.PDF,
             PrintMode.XML => PrintTemplateFileFormatSE.PRNX,
-            PrintMode.PreviewOnly => PrintTemplateFileFormatSE.PRNX,
-            PrintMode.PrintDirectly => PrintTemplateFileFormatSE.PRNX,
+            PrintMode.PrintPreview => PrintTemplateFileFormatSE.PRNX,
+            PrintMode.PrintDirect => PrintTemplateFileFormatSE.PRNX,
             _ => throw new RESTException(Resources.InvalidFileFormat),
         };
     }
@@ -139,13 +141,13 @@ public partial class TemplateSubstitutionService : ITemplateSubstitutionService
     {
         return fileFormat.Value switch
         {
-            "XLSX" => PrintMode.Excel,
-            "XLS" => PrintMode.Excel,
-            "XLSM" => PrintMode.Excel,
-            "DOC" => PrintMode.Word,
-            "DOCX" => PrintMode.Word,
-            "DOCM" => PrintMode.Word,
-            "PDF" => PrintMode.PDF,
+            "XLSX" => PrintMode.ExportToExcel,
+            "XLS" => PrintMode.ExportToExcel,
+            "XLSM" => PrintMode.ExportToExcel,
+            "DOC" => PrintMode.ExportToWord,
+            "DOCX" => PrintMode.ExportToWord,
+            "DOCM" => PrintMode.ExportToWord,
+            "PDF" => PrintMode.ExportToPdf,
             "XML" => PrintMode.XML,
             _ => throw new RESTException(Resources.InvalidFileFormat),
         };
@@ -323,7 +325,7 @@ public partial class TemplateSubstitutionService : ITemplateSubstitutionService
                 }
             }
 
-            if (mode is PrintMode.PreviewOnly or PrintMode.PrintDirectly)
+            if (mode is PrintMode.PrintPreview or PrintMode.PrintDirect)
             {
                 // Repeats count times; a count of zero or below zero never reaches zero by
                 // decrement, so only positive values are bounded.
@@ -331,7 +333,7 @@ public partial class TemplateSubstitutionService : ITemplateSubstitutionService
                 {
                     if (fileFormat == PrintTemplateFileFormatSE.PRNX)
                     {
-                        if (mode is PrintMode.PreviewOnly)
+                        if (mode is PrintMode.PrintPreview)
                         {
                             PreviewWindow.Print(fileName);
                         }

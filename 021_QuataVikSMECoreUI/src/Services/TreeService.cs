@@ -4,6 +4,7 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models.TreeNodes;
 using QuataVik.SME.Core.UI.PersistableObject;
 using QuataVik.SME.Core.UI.TreeNode;
+using TreeNodeDeleteRequestModel = QuataVik.SME.Client.Models.TreeNodes.TreeNodeDeleteRequestModel;
 
 namespace QuataVik.SME.Core.UI.Services;
 

@@ -3,6 +3,7 @@ using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.UIRequests;
 using Application = System.Windows.Application;
+using Window = System.Windows.Window;
 
 namespace QuataVik.SME.Core.UI.Services;
 

@@ -167,7 +167,12 @@ public class HistoryItem(HistoryItem.ItemCategory itemCategory)
     public enum ItemCategory
     {
         Document = 1,
-        Notification = 2
+        Notification = 2,
+        Info = 3,
+        AdditionalInformation = 4,
+        Company = 5,
+        Common = 6,
+        Transactions = 7
     }
 
     public enum RemoveMode

@@ -22,6 +22,7 @@ using System.Windows;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Client.Data;
 using System.IO;
+using DocumentExtensionDefinition = QuataVik.SME.Core.UI.MetaData.DocumentExtensionDefinition;
 
 namespace QuataVik.SME.Core.UI.TreeNode;
 
@@ -107,7 +108,7 @@ public  class TreeNodeWindow : POWindow<Common.Models.TreeNodes.TreeNode>
     {
         base.ConstructUI();
 
-        _code = AddButtonEditControl((DevExpress.Xpf.LayoutControl.LayoutGroup)null, _definition.Fields["Code"], 1, HorizontalAlignment.Left, false);
+        _code = AddButtonEditControl((DevExpress.Xpf.LayoutControl.LayoutGroup)null, _definition.Fields["Code"], 1, System.Windows.HorizontalAlignment.Left, false);
         // The next-number button only shows when the tree has a parameter that supplies the next
         // code.
         _code.AllowMagicButton = _treeCacheRow.NextCodeParamId != null;
@@ -117,7 +118,7 @@ public  class TreeNodeWindow : POWindow<Common.Models.TreeNodes.TreeNode>
         _code.Validate += new SafeEventHandler<ValidationEventArgs>(Code_Validate).Handler;
         // Captions longer than 20 characters stretch the editor; shorter ones stay left-aligned at
         // their natural width.
-        _caption = AddStringControl((DevExpress.Xpf.LayoutControl.LayoutGroup)null, _definition.Fields["Caption"], _treeCacheRow.CaptionLen > 20 ? HorizontalAlignment.Stretch : HorizontalAlignment.Left);
+        _caption = AddStringControl((DevExpress.Xpf.LayoutControl.LayoutGroup)null, _definition.Fields["Caption"], _treeCacheRow.CaptionLen > 20 ? System.Windows.HorizontalAlignment.Stretch : System.Windows.HorizontalAlignment.Left);
         // The parent picker exists only for multilevel trees, so every later use of it is guarded
         // by the same check.
         if (_treeCacheRow.Multilevel) 
@@ -127,7 +128,7 @@ public  class TreeNodeWindow : POWindow<Common.Models.TreeNodes.TreeNode>
             _isClosed = AddBooleanControl((DevExpress.Xpf.LayoutControl.LayoutGroup)null, _definition.Fields["IsClosed"]);
 
         if (!string.IsNullOrWhiteSpace(_treeCacheRow.SpecCaption))
-            _spec = AddStringControl((DevExpress.Xpf.LayoutControl.LayoutGroup)null, _definition.Fields["Spec"], _treeCacheRow.SpecLen > 20 ? HorizontalAlignment.Stretch : HorizontalAlignment.Left);
+            _spec = AddStringControl((DevExpress.Xpf.LayoutControl.LayoutGroup)null, _definition.Fields["Spec"], _treeCacheRow.SpecLen > 20 ? System.Windows.HorizontalAlignment.Stretch : System.Windows.HorizontalAlignment.Left);
 
         if (_treeCacheRow.HasExtension)
         {

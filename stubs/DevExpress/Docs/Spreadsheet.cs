@@ -27,7 +27,15 @@ namespace DevExpress.Spreadsheet
 
     public class Workbook : IDisposable
     {
-        public Workbook() => Worksheets.Add(new Worksheet("Sheet1"));
+        public Workbook() => Worksheets.Add(new Worksheet("Sheet1") { Workbook = this });
+
+        /// <summary>The functions the program adds to the formulas of this workbook.</summary>
+        public DevExpress.Spreadsheet.Functions.CustomFunctionCollection CustomFunctions { get; } = new();
+
+        private Worksheet activeWorksheet;
+
+        /// <summary>The sheet the user works in: the first one until another is made active.</summary>
+        public Worksheet ActiveWorksheet { get => activeWorksheet ?? Worksheets.FirstOrDefault(); set => activeWorksheet = value; }
 
         public WorksheetCollection Worksheets { get; } = new WorksheetCollection();
         public IEnumerable<Worksheet> Sheets => Worksheets;
@@ -420,6 +428,8 @@ namespace DevExpress.Spreadsheet
         internal const int MaxColumnIndex = 16383;
         private readonly Dictionary<(int Row, int Column), Cell> cells = new();
 
+        public Workbook Workbook { get; internal set; }
+
         public Worksheet(string name)
         {
             Name = name;
@@ -502,5 +512,19 @@ namespace DevExpress.XtraSpreadsheet.Model
             }
             return name;
         }
+    }
+}
+
+namespace DevExpress.Spreadsheet.Functions
+{
+    /// <summary>A function a workbook's formulas may call by name.</summary>
+    public interface ICustomFunction
+    {
+        string Name { get; }
+    }
+
+    public class CustomFunctionCollection : List<ICustomFunction>
+    {
+        public bool Contains(string name) => this.Any(f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase));
     }
 }

@@ -15,8 +15,11 @@ namespace DevExpress.XtraRichEdit
     {
         public Document Document { get; } = new Document();
 
+        public bool LoadDocument(string fileName) => throw StandIn.NotSupported("loading a document");
         public bool LoadDocument(string fileName, DocumentFormat format) => throw StandIn.NotSupported("loading a " + format + " document");
         public bool LoadDocument(byte[] buffer, DocumentFormat format) => throw StandIn.NotSupported("loading a " + format + " document");
+        /// <summary>False: the stand-in has no printer.</summary>
+        public bool IsPrintingAvailable => false;
         public void SaveDocument(string fileName, DocumentFormat format) => throw StandIn.NotSupported("saving a " + format + " document");
         public byte[] SaveDocument(DocumentFormat format) => throw StandIn.NotSupported("saving a " + format + " document");
         public Task SaveDocumentAsync(string fileName, DocumentFormat format) => throw StandIn.NotSupported("saving a " + format + " document");

@@ -12,7 +12,10 @@ using DevExpress.Xpf.Editors.Settings;
 namespace DevExpress.Xpf.Bars
 {
     /// <summary>What a bar, menu, ribbon group or status bar holds: items and links to items.</summary>
-    public interface IBarItem
+    /// <summary>What a bar manager's customizations hold: items and links.</summary>
+    public interface IBarManagerControllerAction { }
+
+    public interface IBarItem : IBarManagerControllerAction
     {
         string Name { get; set; }
         object Tag { get; set; }
@@ -34,9 +37,12 @@ namespace DevExpress.Xpf.Bars
 
     public enum BarItemAlignment { Default, Near, Far }
 
-    public enum BarItemAutoSizeMode { None, Content, Fill, MinWidth }
+    public enum BarItemAutoSizeMode { Default, None, Content, Fill, MinWidth }
 
     public enum GlyphSize { Default, Small, Large, Custom }
+
+    [Flags]
+    public enum RibbonItemStyles { Default = 0, Large = 1, SmallWithText = 2, SmallWithoutText = 4, All = 7 }
 
     /// <summary>The tooltip of a bar item: its header and content items.</summary>
     public class SuperTip
@@ -56,16 +62,16 @@ namespace DevExpress.Xpf.Bars
     public abstract class BarItem : FrameworkContentElement, IBarItem
     {
         public static readonly DependencyProperty GlyphProperty =
-            DependencyProperty.Register(nameof(Glyph), typeof(object), typeof(BarItem));
+            DependencyProperty.Register(nameof(Glyph), typeof(System.Windows.Media.ImageSource), typeof(BarItem));
         public static readonly DependencyProperty LargeGlyphProperty =
-            DependencyProperty.Register(nameof(LargeGlyph), typeof(object), typeof(BarItem));
+            DependencyProperty.Register(nameof(LargeGlyph), typeof(System.Windows.Media.ImageSource), typeof(BarItem));
         public static readonly DependencyProperty IsVisibleProperty =
             DependencyProperty.Register(nameof(IsVisible), typeof(bool), typeof(BarItem), new FrameworkPropertyMetadata(true));
 
         public object Content { get; set; }
         public DataTemplate ContentTemplate { get; set; }
-        public object Glyph { get => GetValue(GlyphProperty); set => SetValue(GlyphProperty, value); }
-        public object LargeGlyph { get => GetValue(LargeGlyphProperty); set => SetValue(LargeGlyphProperty, value); }
+        public System.Windows.Media.ImageSource Glyph { get => (System.Windows.Media.ImageSource)GetValue(GlyphProperty); set => SetValue(GlyphProperty, value); }
+        public System.Windows.Media.ImageSource LargeGlyph { get => (System.Windows.Media.ImageSource)GetValue(LargeGlyphProperty); set => SetValue(LargeGlyphProperty, value); }
         public KeyGesture KeyGesture { get; set; }
         public ICommand Command { get; set; }
         public string CategoryName { get; set; }
@@ -127,6 +133,9 @@ namespace DevExpress.Xpf.Bars
 
     public class BarEditItem : BarItem
     {
+        public bool IsReadOnly { get; set; }
+        public Thickness Padding { get; set; }
+        public object Content2 { get; set; }
         public double EditWidth { get; set; }
         public double EditHeight { get; set; }
         public BaseEditSettings EditSettings { get; set; }
@@ -141,7 +150,7 @@ namespace DevExpress.Xpf.Bars
         public BarItemMergeType MergeType { get; set; }
         public int MergeOrder { get; set; }
         public VerticalAlignment VerticalAlignment { get; set; }
-        public DevExpress.Xpf.Ribbon.RibbonItemStyles RibbonStyle { get; set; }
+        public RibbonItemStyles RibbonStyle { get; set; }
     }
 
     public class BarItemLinkCollection : ObservableCollection<BarItemLinkBase>
@@ -156,6 +165,55 @@ namespace DevExpress.Xpf.Bars
     }
 
     public class BarItemLinkSeparator : BarItemLinkBase { }
+
+    /// <summary>A separator between the items of a bar or menu.</summary>
+    public class BarItemSeparator : BarItem { }
+
+    public class BarSubItemLink : BarItemLink { }
+
+    /// <summary>The name under which a bar item or group merges with those of a child window.</summary>
+    public static class MergingProperties
+    {
+        public static readonly DependencyProperty NameProperty =
+            DependencyProperty.RegisterAttached("Name", typeof(string), typeof(MergingProperties));
+
+        public static void SetName(DependencyObject element, string name) => element.SetValue(NameProperty, name);
+        public static string GetName(DependencyObject element) => (string)element.GetValue(NameProperty);
+    }
+
+    public static class ElementRegistrator
+    {
+        /// <summary>When set, bar items of the same name may stand in several places.</summary>
+        public static bool GlobalSkipUniquenessCheck { get; set; }
+    }
+
+    public enum ContextMenuOpenReason { LeftClick, RightClick, Keyboard }
+
+    public static class ContextMenuManager
+    {
+        /// <summary>Opens the context menu set on the element with BarManager.SetDXContextMenu.</summary>
+        public static void ShowElementContextMenu(object element, ContextMenuOpenReason reason = ContextMenuOpenReason.RightClick) =>
+            BarPopupBase.ShowElementContextMenu(element);
+    }
+
+    /// <summary>Where a link goes among a menu's links when the menu is merged.</summary>
+    public static class BarItemLinkActionBase
+    {
+        public static readonly DependencyProperty ItemLinkIndexProperty =
+            DependencyProperty.RegisterAttached("ItemLinkIndex", typeof(int), typeof(BarItemLinkActionBase), new FrameworkPropertyMetadata(-1));
+
+        public static void SetItemLinkIndex(DependencyObject element, int index) => element.SetValue(ItemLinkIndexProperty, index);
+        public static int GetItemLinkIndex(DependencyObject element) => (int)element.GetValue(ItemLinkIndexProperty);
+    }
+
+    public static class BarPopupBase
+    {
+        /// <summary>Opens the context menu set on the element with BarManager.SetDXContextMenu.</summary>
+        public static void ShowElementContextMenu(object element)
+        {
+            if (element is UIElement uiElement) BarManager.GetDXContextMenu(uiElement)?.ShowPopup(uiElement);
+        }
+    }
 
     /// <summary>A place for the item named BarItemName.</summary>
     public abstract class BarItemLink : BarItemLinkBase { }

@@ -12,11 +12,14 @@ namespace DevExpress.Xpf.Core
 
     public enum WindowTitleAlignment { Left, Center }
 
+    public enum WindowKind { Normal, Ribbon, Tabbed }
+
     public class ThemedWindow : Window
     {
         public bool ShowIcon { get; set; } = true;
         public ControlBoxButtons ControlBoxButtonSet { get; set; } = ControlBoxButtons.Default;
         public WindowTitleAlignment TitleAlignment { get; set; }
+        public WindowKind WindowKind { get; set; }
         public System.Collections.ObjectModel.ObservableCollection<object> HeaderItems { get; } = new System.Collections.ObjectModel.ObservableCollection<object>();
     }
 
@@ -116,10 +119,54 @@ namespace DevExpress.Xpf.Core
     }
 
     public class ScrollViewerBase : ScrollViewer { }
+
+    public enum ScrollBarMode { Standard, TouchOverlap }
+
+    /// <summary>A message box in the program's theme; the stand-in shows WPF's own.</summary>
+    public static class DXMessageBox
+    {
+        public static MessageBoxResult Show(string text) => MessageBox.Show(text);
+    }
+
+    public static class ScrollBarExtensions
+    {
+        public static readonly DependencyProperty ScrollBarModeProperty =
+            DependencyProperty.RegisterAttached("ScrollBarMode", typeof(ScrollBarMode), typeof(ScrollBarExtensions));
+
+        public static void SetScrollBarMode(DependencyObject element, ScrollBarMode mode) => element.SetValue(ScrollBarModeProperty, mode);
+        public static ScrollBarMode GetScrollBarMode(DependencyObject element) => (ScrollBarMode)element.GetValue(ScrollBarModeProperty);
+    }
 }
 
 namespace DevExpress.Xpf.Core.Native
 {
     /// <summary>Brushes by colour name that recolour the vector images; the stand-in recolours nothing.</summary>
     public class WpfSvgPalette : Dictionary<string, Brush> { }
+
+    /// <summary>A text element of a render template; the stand-in draws nothing.</summary>
+    public class RenderTextBlock
+    {
+        public string Name { get; set; }
+        public Thickness Margin { get; set; }
+    }
+
+    /// <summary>A light template of render elements, for grid cells.</summary>
+    public class RenderTemplate
+    {
+        public RenderTextBlock RenderTree { get; set; }
+    }
+
+    public static class LayoutHelper
+    {
+        /// <summary>The nearest parent of the given type, through the visual tree and, where that ends, the logical tree.</summary>
+        public static T FindParentObject<T>(DependencyObject child) where T : DependencyObject
+        {
+            for (var current = child; current != null;
+                 current = (current is Visual ? VisualTreeHelper.GetParent(current) : null) ?? LogicalTreeHelper.GetParent(current))
+            {
+                if (current is T found) return found;
+            }
+            return null;
+        }
+    }
 }

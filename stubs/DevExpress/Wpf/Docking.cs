@@ -72,7 +72,7 @@ namespace DevExpress.Xpf.Docking
         public event DockItemActivatedEventHandler DockItemActivated;
         public event DockItemCancelEventHandler DockItemActivating;
         public event DockItemClosedEventHandler DockItemClosed;
-        public event EventHandler<ItemCancelEventArgs> DockItemClosing;
+        public event DockItemCancelEventHandler DockItemClosing;
         public event DockItemEventHandler DockItemHidden;
         public event DevExpress.Xpf.Bars.BarMergeEventHandler UnMerge;
         public event EventHandler<ShowingMenuEventArgs> ShowingMenu;
@@ -101,6 +101,8 @@ namespace DevExpress.Xpf.Docking
         /// <summary>The group that holds the item.</summary>
         public new LayoutGroup Parent { get; internal set; }
         public object Caption { get => Header; set => Header = value; }
+        public System.Windows.Media.ImageSource CaptionImage { get; set; }
+        public bool AllowRestore { get; set; } = true;
         public DataTemplate CaptionTemplate { get => HeaderTemplate; set => HeaderTemplate = value; }
         public bool AllowActivate { get; set; } = true;
         public bool AllowClose { get; set; } = true;
@@ -116,7 +118,7 @@ namespace DevExpress.Xpf.Docking
         public bool AllowSizing { get; set; } = true;
         public ClosingBehavior ClosingBehavior { get; set; }
         public bool FloatOnDoubleClick { get; set; } = true;
-        public bool IsActive { get; internal set; }
+        public bool IsActive { get; set; }
         public bool IsAutoHidden => Parent is AutoHideGroup;
         public bool IsFloating => Parent is FloatGroup;
         public GridLength ItemHeight { get; set; } = new GridLength(1, GridUnitType.Star);

@@ -76,7 +76,19 @@ namespace DevExpress.Xpf.Editors
 
     public enum PostMode { Immediate, Delayed }
 
-    public enum SearchPanelParseMode { Mixed, And, Or, Exact }
+    public enum SearchPanelParseMode { Mixed, And, Or, Exact, Contains }
+
+    public enum AutoCompleteType { Default, None, Strong, Optimistic }
+
+    public enum ContentDisplayMode { None, Value, Content }
+
+    public delegate void OpenPopupEventHandler(object sender, OpenPopupEventArgs e);
+
+    public delegate void ClosePopupEventHandler(object sender, ClosePopupEventArgs e);
+
+    public delegate void SpinEventHandler(object sender, SpinEventArgs e);
+
+    public delegate void HyperlinkEditRequestNavigationEventHandler(object sender, HyperlinkEditRequestNavigationEventArgs e);
 
     public enum ShowLoadDialogOnClickMode { Default, Auto, Always, Never }
 
@@ -120,6 +132,31 @@ namespace DevExpress.Xpf.Editors
         public object ValidationError { get; private set; }
         public EditMode EditMode { get; set; }
         public DevExpress.Xpf.Editors.Validation.InvalidValueBehavior InvalidValueBehavior { get; set; }
+        public bool AllowNullInput { get; set; }
+        public bool CausesValidation { get; set; }
+        public bool ValidateOnTextInput { get; set; } = true;
+        public bool ValidateOnEnterKeyPressed { get; set; }
+        public Type EditValueType { get; set; }
+
+        /// <summary>True while the editor has the keyboard focus and edits its value.</summary>
+        public bool IsEditorActive => IsKeyboardFocusWithin;
+
+        /// <summary>Drops the error the last validation left.</summary>
+        public void ClearError()
+        {
+            HasValidationError = false;
+            ValidationError = null;
+        }
+
+        /// <summary>Raised before EditValue changes from the editor; the handlers may cancel it.</summary>
+        public event EditValueChangingEventHandler EditValueChanging;
+
+        protected bool RaiseEditValueChanging(object oldValue, object newValue)
+        {
+            var args = new EditValueChangingEventArgs(oldValue, newValue);
+            EditValueChanging?.Invoke(this, args);
+            return !args.IsCancel;
+        }
 
         /// <summary>Selects the whole text; the stand-in has no text selection of its own.</summary>
         public virtual void SelectAll() { }
@@ -155,7 +192,12 @@ namespace DevExpress.Xpf.Editors
     }
 
     /// <summary>A text editor: its Text follows EditValue.</summary>
-    public class TextEdit : BaseEdit
+    public class TextEditBase : BaseEdit
+    {
+        public static readonly DependencyProperty PrintTextWrappingProperty = Property.Register<TextEditBase>("PrintTextWrapping", typeof(TextWrapping), TextWrapping.NoWrap);
+    }
+
+    public class TextEdit : TextEditBase
     {
         public static readonly DependencyProperty TextProperty = DependencyProperty.Register(nameof(Text), typeof(string), typeof(TextEdit),
             new FrameworkPropertyMetadata(string.Empty, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((TextEdit)d).OnTextChanged((string)e.NewValue)));
@@ -174,6 +216,23 @@ namespace DevExpress.Xpf.Editors
         public bool MaskShowPlaceHolders { get; set; } = true;
         public int EditValuePostDelay { get; set; }
         public PostMode EditValuePostMode { get; set; }
+        public char MaskPlaceHolder { get; set; } = '_';
+        public AutoCompleteType MaskAutoComplete { get; set; }
+        public bool MaskIgnoreBlank { get; set; } = true;
+        public bool AllowSpinOnMouseWheel { get; set; } = true;
+        public bool SelectAllOnMouseUp { get; set; }
+
+        /// <summary>The text as the user typed it, before it is posted to EditValue.</summary>
+        public string EditText { get => Text; set => Text = value; }
+
+        /// <summary>Raised by the spin keys and the mouse wheel; the stand-in raises it from no input of its own.</summary>
+        public event SpinEventHandler Spin;
+
+        public void Select(int start, int length)
+        {
+            SelectionStart = start;
+            SelectionLength = length;
+        }
 
         public void Clear() => EditValue = null;
 
@@ -219,14 +278,25 @@ namespace DevExpress.Xpf.Editors
         }
     }
 
-    public class ButtonInfo : FrameworkContentElement
+    public abstract class ButtonInfoBase : FrameworkContentElement
+    {
+        public Visibility Visibility { get; set; }
+        public bool IsLeft { get; set; }
+    }
+
+    public abstract class EditorButton : ButtonInfoBase { }
+
+    public abstract class CommandButtonInfo : EditorButton
+    {
+        public event RoutedEventHandler Click;
+    }
+
+    public class ButtonInfo : CommandButtonInfo
     {
         public object Content { get; set; }
         public System.Windows.Input.ICommand Command { get; set; }
         public object CommandParameter { get; set; }
         public GlyphKind GlyphKind { get; set; }
-        public bool IsLeft { get; set; }
-        public event RoutedEventHandler Click;
     }
 
     public class ButtonEdit : TextEdit
@@ -234,8 +304,8 @@ namespace DevExpress.Xpf.Editors
         public bool AllowDefaultButton { get; set; } = true;
         public bool ShowText { get; set; } = true;
         public bool? IsTextEditable { get; set; } = true;
-        public ObservableCollection<ButtonInfo> Buttons { get; } = new ObservableCollection<ButtonInfo>();
-        public IEnumerable<ButtonInfo> RightButtons => Buttons.Where(b => !b.IsLeft);
+        public ObservableCollection<ButtonInfoBase> Buttons { get; } = new ObservableCollection<ButtonInfoBase>();
+        public IEnumerable<ButtonInfoBase> RightButtons => Buttons.Where(b => !b.IsLeft);
         public event RoutedEventHandler DefaultButtonClick;
     }
 
@@ -251,12 +321,35 @@ namespace DevExpress.Xpf.Editors
         protected virtual void BeforePreviewKeyDown(System.Windows.Input.KeyEventArgs e) { }
 
         public bool IsPopupOpen { get; private set; }
-        public void ShowPopup() => IsPopupOpen = true;
-        public void ClosePopup() => IsPopupOpen = false;
+        public ControlTemplate PopupContentTemplate { get; set; }
+        public bool ShowSizeGrip { get; set; }
+        public bool ShowPopupIfReadOnly { get; set; } = true;
+        public bool ImmediatePopup { get; set; }
+        public event OpenPopupEventHandler PopupOpening;
+        public event ClosePopupEventHandler PopupClosed;
+
+        /// <summary>Opens the popup unless a PopupOpening handler cancels it.</summary>
+        public void ShowPopup()
+        {
+            var args = new OpenPopupEventArgs();
+            PopupOpening?.Invoke(this, args);
+            IsPopupOpen = !args.Cancel;
+        }
+
+        public void ClosePopup() => ClosePopup(PopupCloseMode.Normal);
+        public void CancelPopup() => ClosePopup(PopupCloseMode.Cancel);
+
+        private void ClosePopup(PopupCloseMode mode)
+        {
+            if (!IsPopupOpen) return;
+            IsPopupOpen = false;
+            PopupClosed?.Invoke(this, new ClosePopupEventArgs(mode, EditValue));
+        }
     }
 
     public class PopupCalcEdit : PopupBaseEdit
     {
+        public int Precision { get; set; } = 6;
         public decimal Value { get => Convert.ToDecimal(EditValue ?? 0m); set => EditValue = value; }
     }
 
@@ -273,10 +366,23 @@ namespace DevExpress.Xpf.Editors
         public string Password { get => Text; set => Text = value; }
     }
 
-    public class ComboBoxEdit : PopupBaseEdit
+    public class ComboBoxEdit : LookUpEditBase { }
+
+    public class ComboBoxEditItemCollection : ObservableCollection<object>
     {
-        public static readonly DependencyProperty ItemsSourceProperty = Property.Register<ComboBoxEdit>(nameof(ItemsSource), typeof(IEnumerable));
-        public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(ComboBoxEdit),
+        public void AddRange(IEnumerable<object> items)
+        {
+            foreach (var item in items)
+            {
+                Add(item);
+            }
+        }
+    }
+
+    public class LookUpEditBase : PopupBaseEdit
+    {
+        public static readonly DependencyProperty ItemsSourceProperty = Property.Register<LookUpEditBase>(nameof(ItemsSource), typeof(IEnumerable));
+        public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(LookUpEditBase),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
         public IEnumerable ItemsSource { get => (IEnumerable)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
@@ -284,7 +390,8 @@ namespace DevExpress.Xpf.Editors
         public string DisplayMember { get; set; }
         public DataTemplate ItemTemplate { get; set; }
         public bool ApplyItemTemplateToSelectedItem { get; set; }
-        public ObservableCollection<object> Items { get; } = new ObservableCollection<object>();
+        public bool AutoComplete { get; set; }
+        public ComboBoxEditItemCollection Items { get; } = new ComboBoxEditItemCollection();
 
         private IList<object> Choices => (ItemsSource?.Cast<object>() ?? Items).ToList();
 
@@ -380,8 +487,21 @@ namespace DevExpress.Xpf.Editors
         public BaseItemsControlStyleSettings StyleSettings { get; set; }
     }
 
+    public abstract class BaseProgressBarStyleSettings : DependencyObject { }
+
+    public class ProgressBarStyleSettings : BaseProgressBarStyleSettings { }
+
+    public class ProgressBarMarqueeStyleSettings : BaseProgressBarStyleSettings
+    {
+        public double AccelerateRatio { get; set; }
+        public TimeSpan Duration { get; set; }
+    }
+
     public class ProgressBarEdit : BaseEdit
     {
+        public ContentDisplayMode ContentDisplayMode { get; set; }
+        public bool IsPercent { get; set; }
+        public BaseProgressBarStyleSettings StyleSettings { get; set; }
         public double Minimum { get; set; }
         public double Maximum { get; set; } = 100;
         public double Value { get => Convert.ToDouble(EditValue ?? 0d); set => EditValue = value; }
@@ -389,6 +509,13 @@ namespace DevExpress.Xpf.Editors
 
     public class ColorEdit : BaseEdit
     {
+        public event RoutedEventHandler ColorChanged;
+
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            base.OnEditValueChanged(oldValue, newValue);
+            ColorChanged?.Invoke(this, new RoutedEventArgs());
+        }
         public Color DefaultColor { get; set; }
         public Color Color { get => EditValue is Color color ? color : Colors.Transparent; set => EditValue = value; }
     }
@@ -399,7 +526,11 @@ namespace DevExpress.Xpf.Editors
             new FrameworkPropertyMetadata(string.Empty, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
         public string SearchText { get => (string)GetValue(SearchTextProperty); set => SetValue(SearchTextProperty, value); }
+        public bool GetIsKeyboardFocusWithin() => IsKeyboardFocusWithin;
     }
+
+    /// <summary>An item of a list box editor.</summary>
+    public class ListBoxEditItem : ListBoxItem { }
 
     public class HyperlinkEditRequestNavigationEventArgs : RoutedEventArgs
     {
@@ -480,7 +611,7 @@ namespace DevExpress.Xpf.Editors.Settings
 
     public class HyperlinkEditSettings : TextEditSettings
     {
-        public event EventHandler<HyperlinkEditRequestNavigationEventArgs> RequestNavigation;
+        public event HyperlinkEditRequestNavigationEventHandler RequestNavigation;
     }
 
     public class CheckEditSettings : BaseEditSettings { }
@@ -523,4 +654,35 @@ namespace DevExpress.Xpf.Editors.DateNavigator
         public IList<DateTime> SelectedDates { get => (IList<DateTime>)GetValue(SelectedDatesProperty); set => SetValue(SelectedDatesProperty, value); }
     }
 
+}
+
+namespace DevExpress.Xpf.Editors.ExpressionEditor
+{
+    public enum ExpressionEditorMode { Standard, AutoComplete }
+}
+
+namespace DevExpress.Xpf.ExpressionEditor
+{
+    /// <summary>The editor of a column's expression; the stand-in keeps the expression text.</summary>
+    public class ExpressionEditorControl : Control
+    {
+        public string Expression { get; set; }
+    }
+}
+
+namespace DevExpress.Xpf.Editors.Popups
+{
+    /// <summary>What a popup editor shows its popup content in.</summary>
+    public class PopupContentControl : ContentControl { }
+}
+
+namespace DevExpress.Xpf.Editors.Themes
+{
+    public class SpinEditThemeKeyExtension : DevExpress.Xpf.Utils.Themes.ThemeKeyExtensionBase<SpinEditThemeKeys> { }
+
+    public enum SpinEditThemeKeys { ArrowBrush }
+
+    public class InplaceBaseEditThemeKeyExtension : DevExpress.Xpf.Utils.Themes.ThemeKeyExtensionBase<InplaceBaseEditThemeKeys> { }
+
+    public enum InplaceBaseEditThemeKeys { EditorTemplate }
 }

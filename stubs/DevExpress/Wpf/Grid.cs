@@ -35,7 +35,11 @@ namespace DevExpress.Xpf.Grid
 
     public enum ShowSearchPanelMode { Default, Always, Never }
 
-    public enum SearchPanelPosition { Default, Top, OverGroupPanel }
+    public enum SearchPanelPosition { Default, Top, OverGroupPanel, Far, Bottom, Column }
+
+    public enum AutoFilterCondition { Default, Like, Equals, Contains }
+
+    public enum GroupSummaryDisplayMode { Default, AlignByColumns }
 
     public enum FilterPopupMode { Default, List, CheckedList, Custom, Excel }
 
@@ -53,9 +57,10 @@ namespace DevExpress.Xpf.Grid
 
     public enum ClipboardCopyMode { Default, None, ExcludeHeader, IncludeHeader }
 
-    public enum UseLightweightTemplates { None, Row, GroupRow, All }
+    [Flags]
+    public enum UseLightweightTemplates { None = 0, Row = 1, GroupRow = 2, SummaryRow = 4, GroupSummaryRow = 8, All = Row | GroupRow | SummaryRow | GroupSummaryRow }
 
-    public enum SelectionState { None, Focused, Selected, Highlighted }
+    public enum SelectionState { None, Focused, Selected, Highlighted, FocusedAndSelected }
 
     public class RowFilterEventArgs : RoutedEventArgs
     {
@@ -77,14 +82,30 @@ namespace DevExpress.Xpf.Grid
     public delegate void SelectedItemChangedEventHandler(object sender, SelectedItemChangedEventArgs e);
 
     /// <summary>What grid and tree columns share: field, header, editing and sorting settings.</summary>
-    public abstract class ColumnBase : FrameworkContentElement
+    public abstract class BaseColumn : FrameworkContentElement
     {
+        public static readonly DependencyProperty FixedProperty =
+            DependencyProperty.Register(nameof(Fixed), typeof(FixedStyle), typeof(BaseColumn));
+
+        public FixedStyle Fixed { get => (FixedStyle)GetValue(FixedProperty); set => SetValue(FixedProperty, value); }
+        public GridColumnWidth Width { get; set; } = double.NaN;
+    }
+
+    public abstract class ColumnBase : BaseColumn, INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged(string propertyName) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
         public static readonly DependencyProperty SortIndexProperty =
             DependencyProperty.Register(nameof(SortIndex), typeof(int), typeof(ColumnBase), new FrameworkPropertyMetadata(-1));
         public static readonly DependencyProperty SortOrderProperty =
             DependencyProperty.Register(nameof(SortOrder), typeof(ColumnSortOrder), typeof(ColumnBase), new FrameworkPropertyMetadata(ColumnSortOrder.None));
 
         public string FieldName { get; set; }
+        public AutoFilterCondition AutoFilterCondition { get; set; }
+        public DataTemplate HeaderCustomizationAreaTemplate { get; set; }
+        public Style TotalSummaryContentStyle { get; set; }
         public object Header { get; set; }
         public object HeaderCaption => Header ?? FieldName;
         public DataTemplate HeaderTemplate { get; set; }
@@ -101,10 +122,8 @@ namespace DevExpress.Xpf.Grid
         public bool ReadOnly { get; set; }
         public bool Visible { get; set; } = true;
         public int VisibleIndex { get; set; } = -1;
-        public double Width { get; set; } = double.NaN;
         public double ActualWidth => Width;
         public double ActualDataWidth => Width;
-        public FixedStyle Fixed { get; set; }
         public Type FieldType { get; set; }
         public Type UnboundDataType { get; set; }
         public UnboundColumnType UnboundType { get; set; }
@@ -125,9 +144,9 @@ namespace DevExpress.Xpf.Grid
         public bool IsSorted => SortOrder != ColumnSortOrder.None;
     }
 
-    public class GridColumnSummaryData
+    public class GridTotalSummaryData
     {
-        public GridColumnSummaryData(GridColumn column, GridSummaryItem item, object value) => (Column, Item, Value) = (column, item, value);
+        public GridTotalSummaryData(GridColumn column, GridSummaryItem item, object value) => (Column, Item, Value) = (column, item, value);
         public GridColumn Column { get; }
         public GridSummaryItem Item { get; }
         public object Value { get; }
@@ -140,7 +159,7 @@ namespace DevExpress.Xpf.Grid
         public int GroupIndex { get; set; } = -1;
         public int GroupLevel => GroupIndex;
         public bool IsGrouped => GroupIndex >= 0;
-        public ObservableCollection<GridColumnSummaryData> TotalSummaries { get; } = new ObservableCollection<GridColumnSummaryData>();
+        public ObservableCollection<GridTotalSummaryData> TotalSummaries { get; } = new ObservableCollection<GridTotalSummaryData>();
         public bool HasTotalSummaries => TotalSummaries.Count > 0;
     }
 
@@ -172,6 +191,47 @@ namespace DevExpress.Xpf.Grid
         public int RowHandle { get; }
         public object Row { get; }
     }
+
+    public delegate void FocusedRowHandleChangedEventHandler(object sender, FocusedRowHandleChangedEventArgs e);
+
+    public delegate void ShowingEditorEventHandler(object sender, ShowingEditorEventArgs e);
+
+    public delegate void GridCellValidationEventHandler(object sender, GridCellValidationEventArgs e);
+
+    /// <summary>Turns a true value to false and back.</summary>
+    public class InverseBooleanConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) => value is bool b ? !b : value;
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) => value is bool b ? !b : value;
+    }
+
+    /// <summary>A column width in pixels.</summary>
+    public readonly struct GridColumnWidth
+    {
+        public GridColumnWidth(double value) => Value = value;
+        public double Value { get; }
+        public static implicit operator GridColumnWidth(double value) => new(value);
+        public static implicit operator double(GridColumnWidth width) => width.Value;
+    }
+
+    public class GridSummaryItemCollection : ObservableCollection<GridSummaryItem> { }
+
+    /// <summary>The view of a tree view control.</summary>
+    public class TreeViewControlView : TreeListView { }
+
+    public class TreeListSummaryItem : GridSummaryItem { }
+
+    public static class TreeListSummarySettings
+    {
+        public static readonly DependencyProperty IsRecursiveProperty =
+            DependencyProperty.RegisterAttached("IsRecursive", typeof(bool), typeof(TreeListSummarySettings), new FrameworkPropertyMetadata(true));
+
+        public static void SetIsRecursive(DependencyObject item, bool value) => item.SetValue(IsRecursiveProperty, value);
+        public static bool GetIsRecursive(DependencyObject item) => (bool)item.GetValue(IsRecursiveProperty);
+    }
+
+    /// <summary>The element that shows a grid cell's content.</summary>
+    public class GridCellContentPresenter : ContentPresenter { }
 
     public class FocusedRowHandleChangedEventArgs : RoutedEventArgs
     {
@@ -270,7 +330,7 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty SelectedItemProperty =
             DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(DataControlBase),
                 new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
-                    (d, e) => ((DataControlBase)d).SelectedItemChanged?.Invoke(d, new SelectedItemChangedEventArgs(e.OldValue, e.NewValue))));
+                    (d, e) => ((DataControlBase)d).OnSelectedItemChanged(e.OldValue, e.NewValue)));
 
         public static bool AllowInfiniteGridSize { get; set; }
 
@@ -307,6 +367,13 @@ namespace DevExpress.Xpf.Grid
         public void SetFocus() => Focus();
 
         public event SelectedItemChangedEventHandler SelectedItemChanged;
+        public event CurrentItemChangedEventHandler CurrentItemChanged;
+
+        private void OnSelectedItemChanged(object oldItem, object newItem)
+        {
+            SelectedItemChanged?.Invoke(this, new SelectedItemChangedEventArgs(oldItem, newItem));
+            CurrentItemChanged?.Invoke(this, new CurrentItemChangedEventArgs(oldItem, newItem));
+        }
         public event EventHandler<GridSelectionChangedEventArgs> SelectionChanged;
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
     }
@@ -350,7 +417,7 @@ namespace DevExpress.Xpf.Grid
         public ObservableCollection<GridColumn> GroupedColumns { get; } = new ObservableCollection<GridColumn>();
         public IList<GridColumn> VisibleColumns => Grid?.Columns.Where(c => c.Visible).ToList() ?? new List<GridColumn>();
 
-        public event EventHandler<FocusedRowHandleChangedEventArgs> FocusedRowHandleChanged;
+        public event FocusedRowHandleChangedEventHandler FocusedRowHandleChanged;
         public event EventHandler<UnboundExpressionEditorEventArgs> UnboundExpressionEditorCreated;
         public event GridMenuEventHandler ShowGridMenu;
 
@@ -379,16 +446,39 @@ namespace DevExpress.Xpf.Grid
             throw new NotSupportedException("The DevExpress stand-in writes no text file.");
     }
 
+    public enum TableViewHitTest { None, Row, RowCell, Indicator, ColumnHeader, ColumnHeaderPanel, GroupPanel, FilterPanel, TotalSummary }
+
     public class TableViewHitInfo
     {
         public int RowHandle { get; init; } = DataControlBase.InvalidRowHandle;
         public ColumnBase Column { get; init; }
+        public TableViewHitTest HitTest { get; init; }
+        public bool InColumnHeader => HitTest == TableViewHitTest.ColumnHeader;
+        public bool InFilterPanel => HitTest == TableViewHitTest.FilterPanel;
         public bool InRow => RowHandle != DataControlBase.InvalidRowHandle;
         public bool InRowCell => InRow && Column != null;
     }
 
-    public class TableView : DataViewBase
+    /// <summary>The base of the views that show a grid control's rows.</summary>
+    public abstract class GridViewBase : DataViewBase { }
+
+    public class TableView : GridViewBase
     {
+        public event RowDoubleClickEventHandler RowDoubleClick;
+        public event EventHandler<FilterPopupEventArgs> ShowFilterPopup;
+        public DataTemplate CheckBoxSelectorColumnHeaderTemplate { get; set; }
+
+        /// <summary>The stand-in groups no rows: a group row has no values or captions.</summary>
+        public object GetGroupDisplayValue(int rowHandle) => null;
+        public object[] GetGroupDisplayValues(int rowHandle) => Array.Empty<object>();
+        public string GetGroupRowHeaderCaption(int rowHandle) => null;
+        public string[] GetGroupRowHeadersCaptions(int rowHandle) => Array.Empty<string>();
+
+        /// <summary>The editors these open are dialogs the stand-in does not show.</summary>
+        public void ShowGroupSummaryEditor() { }
+        public void BestFitColumn(GridColumn column) { }
+        public GroupSummaryDisplayMode GroupSummaryDisplayMode { get; set; }
+        public void ShowUnboundExpressionEditor(ColumnBase column) { }
         public bool AutoWidth { get; set; }
         public bool ShowIndicator { get; set; } = true;
         public bool AllowBestFit { get; set; }
@@ -420,9 +510,9 @@ namespace DevExpress.Xpf.Grid
         public event CellValueChangedEventHandler CellValueChanging;
         public event ColumnHeaderClickEventHandler ColumnHeaderClick;
         public event EventHandler<RowEventArgs> RowUpdated;
-        public event EventHandler<ShowingEditorEventArgs> ShowingEditor;
+        public event ShowingEditorEventHandler ShowingEditor;
         public event EventHandler<EditorEventArgs> HiddenEditor;
-        public event EventHandler<GridCellValidationEventArgs> ValidateCell;
+        public event GridCellValidationEventHandler ValidateCell;
 
         public void DeleteRow(int rowHandle) => (Grid?.ItemsSource as IList)?.RemoveAt(rowHandle);
         public void AddFormatCondition(object condition) => FormatConditions.Add(condition);
@@ -440,7 +530,7 @@ namespace DevExpress.Xpf.Grid
         public bool InCardRow => InRow;
     }
 
-    public class CardView : DataViewBase
+    public class CardView : GridViewBase
     {
         public CardLayout CardLayout { get; set; }
         public bool AllowCardResizing { get; set; }
@@ -481,7 +571,7 @@ namespace DevExpress.Xpf.Grid
         public bool AutoExpandAllGroups { get; set; }
         public bool ImplyNullLikeEmptyStringWhenFiltering { get; set; }
         public MultiSelectMode SelectionMode { get; set; }
-        public ObservableCollection<GridSummaryItem> TotalSummary { get; } = new ObservableCollection<GridSummaryItem>();
+        public GridSummaryItemCollection TotalSummary { get; } = new GridSummaryItemCollection();
         public ObservableCollection<GridSummaryItem> GroupSummary { get; } = new ObservableCollection<GridSummaryItem>();
         public ObservableCollection<GridSortInfo> SortInfo { get; } = new ObservableCollection<GridSortInfo>();
         public string FilterString { get; set; }
@@ -503,6 +593,8 @@ namespace DevExpress.Xpf.Grid
         public object GetFocusedValue() => CurrentColumn == null || View == null ? null : GetCellValue(View.FocusedRowHandle, CurrentColumn);
         public void SetCellValue(int rowHandle, ColumnBase column, object value) =>
             GetRow(rowHandle)?.GetType().GetProperty(column.FieldName)?.SetValue(GetRow(rowHandle), value);
+        public void SetCellValue(int rowHandle, string columnName, object value) =>
+            GetRow(rowHandle)?.GetType().GetProperty(FieldOf(columnName))?.SetValue(GetRow(rowHandle), value);
         public void SetFocusedRowCellValue(ColumnBase column, object value) => SetCellValue(View?.FocusedRowHandle ?? -1, column, value);
         public bool IsGroupRowHandle(int rowHandle) => rowHandle < 0 && rowHandle != InvalidRowHandle && rowHandle != AutoFilterRowHandle && rowHandle != NewItemRowHandle;
         public bool IsGroupRowExpanded(int rowHandle) => true;
@@ -555,15 +647,27 @@ namespace DevExpress.Xpf.Grid.Themes
     public class TableViewThemeKeyExtension : DevExpress.Xpf.Utils.Themes.ThemeKeyExtensionBase<TableViewThemeKeys> { }
 
     public enum TableViewThemeKeys { DataPresenterTemplate }
+
+    public class GridRowThemeKeyExtension : DevExpress.Xpf.Utils.Themes.ThemeKeyExtensionBase<GridRowThemeKeys> { }
+
+    public enum GridRowThemeKeys { BackgroundLight }
 }
 
 namespace DevExpress.Xpf.Utils.Themes
 {
+    /// <summary>A resource key naming a theme resource; two keys of the same kind, resource and theme are equal,
+    /// so a resource put under one is found under the other.</summary>
     public abstract class ThemeKeyExtensionBase<T> : System.Windows.Markup.MarkupExtension
     {
         public T ResourceKey { get; set; }
         public bool IsThemeIndependent { get; set; }
+        public string ThemeName { get; set; }
         public override object ProvideValue(IServiceProvider serviceProvider) => this;
+
+        public override bool Equals(object obj) => obj is ThemeKeyExtensionBase<T> other && other.GetType() == GetType() &&
+            EqualityComparer<T>.Default.Equals(other.ResourceKey, ResourceKey) && (IsThemeIndependent || other.ThemeName == ThemeName);
+
+        public override int GetHashCode() => HashCode.Combine(GetType(), ResourceKey);
     }
 }
 
@@ -608,14 +712,6 @@ namespace DevExpress.Xpf.Grid
         public TreeListNode Node { get; }
     }
 
-    public class TreeListUnboundColumnDataEventArgs : EventArgs
-    {
-        public TreeListNode Node { get; init; }
-        public GridColumn Column { get; init; }
-        public bool IsGetData { get; init; }
-        public bool IsSetData => !IsGetData;
-        public object Value { get; set; }
-    }
 
     /// <summary>A table whose rows nest by KeyFieldName and ParentFieldName; the stand-in keeps the
     /// expanded state of the nodes it is given and builds no tree of its own.</summary>
@@ -630,8 +726,34 @@ namespace DevExpress.Xpf.Grid
         public TreeDerivationMode TreeDerivationMode { get; set; }
         public TreeListNodeCollection Nodes { get; } = new TreeListNodeCollection();
         public TreeListNode FocusedNode { get; set; }
+        public bool ExpandNodesOnFiltering { get; set; }
+        public bool AllowFormatConditionFiltersMenu { get; set; } = true;
 
         public event GridMenuEventHandler ShowGridMenu;
+        public event EventHandler<DevExpress.Xpf.Grid.TreeList.TreeListUnboundColumnDataEventArgs> CustomUnboundColumnData;
+        public event EventHandler<CanSelectRowEventArgs> CanSelectRow;
+        public event EventHandler<CanUnselectRowEventArgs> CanUnselectRow;
+        public event EventHandler<TreeListNodeEventArgs> NodeCheckStateChanged;
+
+        public TreeListNode GetNodeByRowHandle(int rowHandle) => All(Nodes).FirstOrDefault(n => n.RowHandle == rowHandle);
+        private IEnumerable<TreeListNode> Shown(IEnumerable<TreeListNode> nodes) =>
+            nodes.SelectMany(n => new[] { n }.Concat(n.IsExpanded ? Shown(n.Nodes) : Enumerable.Empty<TreeListNode>()));
+
+        /// <summary>The node at that place among the rows shown: the nodes whose parents are all expanded.</summary>
+        public TreeListNode GetNodeByVisibleIndex(int visibleIndex) => Shown(Nodes).ElementAtOrDefault(visibleIndex);
+
+        private void SetChecked(bool isChecked)
+        {
+            foreach (var node in All(Nodes).Where(n => n.IsChecked != isChecked))
+            {
+                node.IsChecked = isChecked;
+                NodeCheckStateChanged?.Invoke(this, new TreeListNodeEventArgs(node));
+            }
+        }
+
+        public void CheckAllNodes() => SetChecked(true);
+        public void UncheckAllNodes() => SetChecked(false);
+
 
         private IEnumerable<TreeListNode> All(IEnumerable<TreeListNode> nodes) => nodes.SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
         private void SetExpanded(int rowHandle, bool expanded)
@@ -668,6 +790,10 @@ namespace DevExpress.Xpf.Grid
         public bool CanUnselectRow { get; set; } = true;
     }
 
+    public delegate void CurrentItemChangedEventHandler(object sender, CurrentItemChangedEventArgs e);
+
+    public delegate void RowDoubleClickEventHandler(object sender, RowDoubleClickEventArgs e);
+
     public class CurrentItemChangedEventArgs : RoutedEventArgs
     {
         public CurrentItemChangedEventArgs(object oldItem, object newItem) => (OldItem, NewItem) = (oldItem, newItem);
@@ -684,6 +810,8 @@ namespace DevExpress.Xpf.Grid
     public class UnboundExpressionEditorEventArgs : RoutedEventArgs
     {
         public ColumnBase Column { get; init; }
+        public DevExpress.Xpf.Editors.ExpressionEditor.ExpressionEditorMode ExpressionEditorMode { get; set; }
+        public object AutoCompleteExpressionEditorControl { get; init; }
     }
 
     public class GridCellValidationEventArgs : DevExpress.Xpf.Editors.ValidationEventArgs
@@ -711,6 +839,7 @@ namespace DevExpress.Xpf.Grid
     {
         public object[] Records { get; init; }
         public DragDropEffects AllowedEffects { get; set; } = DragDropEffects.Move;
+        public bool AllowDrag { get; set; } = true;
     }
 
     public class CompleteRecordDragDropEventArgs : RoutedEventArgs
@@ -749,7 +878,7 @@ namespace DevExpress.Xpf.Grid
         public TreeListFilteringMode FilteringMode { get; set; }
         public DevExpress.Data.Filtering.FilterCondition SearchPanelFindFilter { get; set; }
 
-        public event EventHandler<RowDoubleClickEventArgs> NodeDoubleClick;
+        public event EventHandler<DevExpress.Xpf.Grid.TreeList.NodeDoubleClickEventArgs> NodeDoubleClick;
         public event EventHandler<StartRecordDragEventArgs> StartRecordDrag;
         public event EventHandler<CompleteRecordDragDropEventArgs> CompleteRecordDragDrop;
 
@@ -804,5 +933,27 @@ namespace DevExpress.Xpf.Grid.TreeList
         public TreeListRowData(TreeListNode node) => Node = node;
         public TreeListNode Node { get; }
         public object Row => Node?.Content;
+    }
+
+    public class TreeListUnboundColumnDataEventArgs : EventArgs
+    {
+        public TreeListNode Node { get; init; }
+        public GridColumn Column { get; init; }
+        public bool IsGetData { get; init; }
+        public bool IsSetData => !IsGetData;
+        public object Value { get; set; }
+    }
+
+    public enum TreeListViewHitTest { None, Row, RowBorder, RowCell, RowIndicator, ExpandButton }
+
+    public class TreeListViewHitInfo : TableViewHitInfo
+    {
+        public new TreeListViewHitTest HitTest { get; init; }
+    }
+
+    public class NodeDoubleClickEventArgs : RowDoubleClickEventArgs
+    {
+        public NodeDoubleClickEventArgs(TreeListViewHitInfo hitInfo, TreeListNode node) : base(hitInfo) => Node = node;
+        public TreeListNode Node { get; }
     }
 }

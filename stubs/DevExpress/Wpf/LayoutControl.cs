@@ -12,6 +12,10 @@ namespace DevExpress.Xpf.LayoutControl
 
     public enum TileSize { Small, Large, ExtraSmall, ExtraLarge }
 
+    public enum GroupBoxState { Normal, Minimized, Maximized }
+
+    public enum GroupBoxDisplayMode { Normal, Light, Header }
+
     /// <summary>A group of items stacked in its Orientation.</summary>
     public class LayoutGroup : StackPanel
     {
@@ -22,6 +26,9 @@ namespace DevExpress.Xpf.LayoutControl
         public LayoutGroupView View { get; set; }
         public object Header { get; set; }
         public bool IsCollapsible { get; set; }
+        public double ItemSpace { get; set; } = 4;
+        public DevExpress.Xpf.Core.ScrollBars ScrollBars { get; set; }
+        public GroupBoxDisplayMode GroupBoxDisplayMode { get; set; }
 
         /// <summary>The box a GroupBox-view group shows its items in.</summary>
         protected virtual GroupBox CreateGroupBox() => new GroupBox();
@@ -42,14 +49,17 @@ namespace DevExpress.Xpf.LayoutControl
         public event EventHandler Collapsed;
     }
 
-    public class GroupBox : HeaderedContentControl { }
+    public class GroupBox : HeaderedContentControl
+    {
+        public GroupBoxState State { get; set; }
+        public Visibility MaximizeElementVisibility { get; set; } = Visibility.Collapsed;
+        public Visibility MinimizeElementVisibility { get; set; } = Visibility.Collapsed;
+    }
 
     public class LayoutControl : LayoutGroup
     {
         public static readonly DependencyProperty AllowHorizontalSizingProperty =
             DependencyProperty.RegisterAttached("AllowHorizontalSizing", typeof(bool), typeof(LayoutControl));
-
-        public DevExpress.Xpf.Core.ScrollBars ScrollBars { get; set; }
 
         public static bool GetAllowHorizontalSizing(UIElement element) => (bool)element.GetValue(AllowHorizontalSizingProperty);
         public static void SetAllowHorizontalSizing(UIElement element, bool value) => element.SetValue(AllowHorizontalSizingProperty, value);
@@ -64,6 +74,9 @@ namespace DevExpress.Xpf.LayoutControl
     public class LayoutItem : ContentControl
     {
         public object Label { get; set; }
+        public DataTemplate LabelTemplate { get; set; }
+        public LayoutItemLabelPosition LabelPosition { get; set; }
+        public bool IsRequired { get; set; }
         public VerticalAlignment LabelVerticalAlignment { get; set; } = VerticalAlignment.Center;
     }
 
@@ -82,5 +95,23 @@ namespace DevExpress.Xpf.LayoutControl
     {
         public object Header { get; set; }
         public TileSize Size { get; set; }
+    }
+}
+
+namespace DevExpress.Xpf.LayoutControl
+{
+    public static class LayoutItemExtensions
+    {
+        /// <summary>The LayoutItem that holds the element: its nearest such parent, looked for up to <paramref name="root"/>
+        /// (or the top when null), through the visual tree where <paramref name="visualTree"/> is set, else the logical tree.</summary>
+        public static LayoutItem GetLayoutItem(this FrameworkElement element, FrameworkElement root, bool visualTree)
+        {
+            for (DependencyObject current = element; current != null && current != root;
+                 current = visualTree ? System.Windows.Media.VisualTreeHelper.GetParent(current) : LogicalTreeHelper.GetParent(current))
+            {
+                if (current is LayoutItem item) return item;
+            }
+            return null;
+        }
     }
 }

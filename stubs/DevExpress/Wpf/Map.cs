@@ -11,6 +11,20 @@ namespace DevExpress.Xpf.Map
     public class MapControl : Control
     {
         public CoordPoint CenterPoint { get; set; }
+        public double ZoomLevel { get; set; } = 1;
+        public CoordinatesPanelOptions CoordinatesPanelOptions { get; set; }
+        public ScalePanelOptions ScalePanelOptions { get; set; }
+        public event MapItemSelectionChangedEventHandler SelectionChanged;
+
+        /// <summary>Centres the map on the items' locations; the stand-in keeps the zoom level as it is.</summary>
+        public void ZoomToFit(IEnumerable<MapItem> items, double paddingFactor)
+        {
+            var points = items.OfType<MapPushpin>().Select(p => p.Location).OfType<GeoPoint>().ToList();
+            if (points.Count > 0)
+            {
+                CenterPoint = new GeoPoint(points.Average(p => p.Latitude), points.Average(p => p.Longitude));
+            }
+        }
         public bool ToolTipEnabled { get; set; }
         public ObservableCollection<LayerBase> Layers { get; } = new ObservableCollection<LayerBase>();
     }
@@ -78,7 +92,26 @@ namespace DevExpress.Xpf.Map
 
     public class MapItemSelectionChangedEventArgs : EventArgs
     {
-        public MapItemSelectionChangedEventArgs(IList<object> selection) => Selection = selection;
-        public IList<object> Selection { get; }
+        public MapItemSelectionChangedEventArgs(List<object> selection) => Selection = selection;
+        public List<object> Selection { get; }
+    }
+
+    public delegate void MapItemSelectionChangedEventHandler(object sender, MapItemSelectionChangedEventArgs e);
+
+    public enum NavigationElementVerticalAlignment { Top, Bottom }
+
+    public enum NavigationElementHorizontalAlignment { Left, Right }
+
+    public class CoordinatesPanelOptions
+    {
+        public bool Visible { get; set; } = true;
+    }
+
+    public class ScalePanelOptions
+    {
+        public bool ShowMilesScale { get; set; } = true;
+        public NavigationElementVerticalAlignment VerticalAlignment { get; set; }
+        public NavigationElementHorizontalAlignment HorizontalAlignment { get; set; }
+        public Thickness Margin { get; set; }
     }
 }

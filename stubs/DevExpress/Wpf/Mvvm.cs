@@ -7,7 +7,22 @@ namespace DevExpress.Mvvm
 {
     public abstract class BindableBase : INotifyPropertyChanged
     {
+        private readonly Dictionary<string, object> _values = new();
+
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>The value kept under the property's name, or the type's default.</summary>
+        protected T GetValue<T>([CallerMemberName] string propertyName = null) =>
+            _values.TryGetValue(propertyName, out var value) ? (T)value : default;
+
+        /// <summary>Keeps the value under the property's name and raises PropertyChanged when it changes.</summary>
+        protected bool SetValue<T>(T value, [CallerMemberName] string propertyName = null)
+        {
+            if (_values.TryGetValue(propertyName, out var old) && EqualityComparer<T>.Default.Equals((T)old, value)) return false;
+            _values[propertyName] = value;
+            RaisePropertyChanged(propertyName);
+            return true;
+        }
 
         protected void RaisePropertyChanged([CallerMemberName] string propertyName = null) =>
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
@@ -71,5 +86,20 @@ namespace DevExpress.Mvvm.UI
     public abstract class ToastNotificationActivator
     {
         public abstract void OnActivate(string arguments, Dictionary<string, string> data);
+    }
+}
+
+namespace DevExpress.Mvvm.Native
+{
+    public static class EnumerableExtensions
+    {
+        /// <summary>Runs the action on each item in order.</summary>
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (var item in source)
+            {
+                action(item);
+            }
+        }
     }
 }

@@ -28,6 +28,7 @@ namespace DevExpress.Xpf.Ribbon
         public bool ShowApplicationButton { get; set; } = true;
         public BarItemLinkCollection ToolbarItemLinks { get; } = new BarItemLinkCollection();
         public BarItemLinkCollection PageHeaderItemLinks { get; } = new BarItemLinkCollection();
+        public BarItemCollection PageHeaderItems { get; } = new BarItemCollection();
         public bool AllowCustomization { get; set; } = true;
         public bool AllowKeyTips { get; set; } = true;
         public bool AllowSimplifiedRibbon { get; set; }
@@ -91,9 +92,6 @@ namespace DevExpress.Xpf.Ribbon
         public BarItemLinkCollection RightItemLinks { get; } = new BarItemLinkCollection();
         public bool IsSizeGripVisible { get; set; } = true;
     }
-
-    [Flags]
-    public enum RibbonItemStyles { Default = 0, Large = 1, SmallWithText = 2, SmallWithoutText = 4, All = 7 }
 
     public class RibbonPopupMenuShowingEventArgs : RoutedEventArgs
     {

@@ -6,6 +6,7 @@ using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Helpers;
 using QuataVik.SME.Trade.UI.Helpers;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows;
 
@@ -35,7 +36,7 @@ public partial class CashIOTouchWindow : ThemedWindow
             // The trimmed text is validated first so that Convert.ToDecimal sees only numeric
             // input.
             if (!this.CashAmount.Text.Trim().IsNumeric())
-                throw new ASException(Resources.IsNotNumeric);
+                throw new ASException(CommonResources.IsNotNumeric);
 
             Amount = Convert.ToDecimal(this.CashAmount.Text.Trim());
 

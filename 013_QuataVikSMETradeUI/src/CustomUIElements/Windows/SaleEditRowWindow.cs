@@ -22,6 +22,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
+using ASCore = QuataVik.SME.Core;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows;
 

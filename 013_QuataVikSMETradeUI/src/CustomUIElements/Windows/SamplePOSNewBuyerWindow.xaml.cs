@@ -18,6 +18,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 {
@@ -193,7 +194,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 
             if (!string.IsNullOrWhiteSpace(TE_PhoneNumber.Text) && IsPhoneNumberExists())
             {
-                throw new ASException(Resources.PartnerWithCurrentPhoneNumberExists);
+                throw new ASException(TradeResources.PartnerWithCurrentPhoneNumberExists);
             }
             // A new card code must not already be a user card, a discount card or an employee
             // card. The -1 stands for the id of a partner not yet saved, so no existing record is
@@ -218,14 +219,14 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
                 // 0.
                 if (!decimal.TryParse(DiscountPercentTextEdit.Text.Trim(), out _discountPercent))
                 {
-                    throw new ASException(string.Format(Resources.FieldMustBeNumeric, TB_DiscountPercent.Text));
+                    throw new ASException(string.Format(TradeResources.FieldMustBeNumeric, TB_DiscountPercent.Text));
                 }
                 if (_discountPercent >= maxValue)
                 {
                     // The field is reset before throwing, so a rejected value never reaches the
                     // default contract.
                     _discountPercent = 0;
-                    throw new ASException(string.Format(Resources.FieldValueMustBeLessThanParameter, TB_DiscountPercent.Text, maxValue));
+                    throw new ASException(string.Format(TradeResources.FieldValueMustBeLessThanParameter, TB_DiscountPercent.Text, maxValue));
                 }
             }
 
@@ -312,7 +313,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
                 string nameOfPartner = GetNameOfPartner();
                 if (string.IsNullOrWhiteSpace(nameOfPartner))
                 {
-                    throw new ASException(Resources.OneOfTheFieldsMustBeFilledIn);
+                    throw new ASException(TradeResources.OneOfTheFieldsMustBeFilledIn);
                 }
                 Validate();
                 Partner partner = FillDocument(nameOfPartner);
@@ -360,7 +361,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
             {
                 return TE_EmailAddress.Text;
             }
-            throw new ASException(Resources.OneOfTheFieldsMustBeFilledIn);
+            throw new ASException(TradeResources.OneOfTheFieldsMustBeFilledIn);
         }
         /// <summary>
         /// Removes the last character from the field last left. Group and Birthday are not handled

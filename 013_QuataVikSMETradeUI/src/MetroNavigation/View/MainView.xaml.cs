@@ -528,7 +528,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
             // not View.
             if (Settings.UserAccessService.GetDocumentPermission(DocumentTypeSE.MTIncome).AllowAdd == true)
             {
-                Settings.DocumentService.ShowWindow(Settings.DocumentService.Create(DocumentTypeSE.MTIncome), Core.UI.Enums.WindowViewMode.Modal, -1);
+                Settings.DocumentService.ShowWindow(Settings.DocumentService.Create(DocumentTypeSE.MTIncome), Core.UI.Enums.WindowViewMode.NewCreate, -1);
             }
             else
             {
@@ -562,7 +562,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
             // well.
             if (Settings.UserAccessService.GetDocumentPermission(DocumentTypeSE.PartnerRemGroupCorrect).AllowAdd == true)
             {
-                Settings.DocumentService.ShowWindow(Settings.DocumentService.Create(DocumentTypeSE.PartnerRemGroupCorrect), Core.UI.Enums.WindowViewMode.Modal, -1);
+                Settings.DocumentService.ShowWindow(Settings.DocumentService.Create(DocumentTypeSE.PartnerRemGroupCorrect), Core.UI.Enums.WindowViewMode.NewCreate, -1);
             }
             else
             {

@@ -8,6 +8,7 @@ using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.ASReport;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DataView;
+using QuataVik.SME.Trade.Data.Reports;
 using System.Collections.Generic;
 using System.Windows;
 using static QuataVik.SME.Trade.Common.CommonConst;

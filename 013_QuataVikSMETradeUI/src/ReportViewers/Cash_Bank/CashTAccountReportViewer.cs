@@ -7,6 +7,9 @@ using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.ASReport;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DataView;
+using QuataVik.SME.Trade.Data.Reports;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
 {
@@ -87,7 +90,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
             {
                 if (UserAccessService.GetProviderPermission((short)DataProviderTypeSE.CashOperations).AllowView)
                 {
-                    AddContextMenuFunction(QuataVik.SME.Common.Resources.Properties.Resources.Details, OpenCashOperations);
+                    AddContextMenuFunction(CommonResources.Details, OpenCashOperations);
                 }
             }
         }
@@ -98,7 +101,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
             // are keyed on GroupByContract.
             if (GroupByContract)
             {
-                return QuataVik.SME.Common.Resources.Properties.Resources.Details;
+                return CommonResources.Details;
             }
 
             return base.GetDefaultFunction();

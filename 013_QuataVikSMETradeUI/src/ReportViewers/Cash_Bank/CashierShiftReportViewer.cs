@@ -27,6 +27,8 @@ using System.Collections.Generic;
 using System.Text.Json;
 using System.Windows;
 using System.Windows.Media;
+using Resources = QuataVik.SME.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank;
 
@@ -629,7 +631,7 @@ public class CashierShiftReportViewer : AsReport
                 AddStoreValuesButton(group);
             }
             _cashDesk = AddDropDownControl(group,
-                "CashDesk", Resources.Cash,
+                "CashDesk", CommonResources.Cash,
                 new Cashes());
             _cashierShiftNumber = AddDropDownControl("CashierShiftNumber", Trade.Common.Resources.CashierShift,
                 new CashierShift(""));
@@ -653,10 +655,10 @@ public class CashierShiftReportViewer : AsReport
             else
                 if (_reportCount > 1)
             {
-                _template = AddDropDownControl("Template", Resources.PrintTemplate,
+                _template = AddDropDownControl("Template", CommonResources.PrintTemplate,
                     new Template(short.Parse(PrintTemplateDocumentTypeSE.CashierShiftReport.Value)), false, false, true, true);
             }
-            _print = AddBooleanControl("Print", Resources.Print, true);
+            _print = AddBooleanControl("Print", CommonResources.Print, true);
             if (TouchMode)
             {
                 _cancelButton.Height = 40.0;
@@ -692,11 +694,11 @@ public class CashierShiftReportViewer : AsReport
                 {
                     var printingDocument = new Trade.Common.Models.PrintableElements.CashierShiftReport
                     {
-                        Caption = Resources.Print,
+                        Caption = CommonResources.Print,
                         CashierShiftRow = cashierShiftRow
                     };
                     if (print)
-                        Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(printingDocument, PrintMode.Preview, template, CheckPrinterInfo.GetInstance().CheckPrinterName);
+                        Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(printingDocument, PrintMode.PrintPreview, template, CheckPrinterInfo.GetInstance().CheckPrinterName);
                     else
                         Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(printingDocument, PrintMode.Save, template);
                     // Printing or saving replaces the on-screen report: returning false stops the
@@ -731,9 +733,9 @@ public class CashierShiftReportViewer : AsReport
             // rejected. With several templates one must be chosen. With exactly one, no choice is
             // needed.
             if (_print.IsChecked.Value && _reportCount == 0)
-                throw new ASException(Resources.PrintTemplateNotFound);
+                throw new ASException(CommonResources.PrintTemplateNotFound);
             if (_print.IsChecked.Value && _reportCount > 1 && string.IsNullOrWhiteSpace(_template.Code))
-                throw new ASException(string.Format(Resources.FieldIsEmpty, Resources.PrintTemplate));
+                throw new ASException(string.Format(CommonResources.FieldIsEmpty, CommonResources.PrintTemplate));
         }
     }
 }

@@ -2,7 +2,6 @@ using System.Windows;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Extensions;
-using QuataVik.SME.Common.Resources.Properties;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
@@ -11,11 +10,13 @@ using QuataVik.SME.Core.UI.Report;
 using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.ASReport;
-using QuataVik.SME.Trade.Common.Resources.Properties;
 using QuataVik.SME.Trade.UI.DataView;
 using QuataVik.SME.Trade.UI.DropDown;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.LayoutControl;
+using CommonResources = QuataVik.SME.Common.Resources;
+using Resources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
 {
@@ -36,7 +37,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
 
         public override string Caption()
         {
-            return CommonResources.ECRCrnReport;
+            return TradeResources.ECRCrnReport;
         }
 
         public override string Name
@@ -73,7 +74,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
             }
 
             DialogWindow dlgWindow = new DialogWindow();
-            dlgWindow.Caption = CommonResources.ECRCrnReport;
+            dlgWindow.Caption = TradeResources.ECRCrnReport;
             ((FrameworkElement)dlgWindow).Name = Name;
             dlgWindow.HelpId = HelpId;
 
@@ -228,18 +229,18 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
 
             if (CashDesk is not null)
             {
-                FieldName = CommonResources.ECRCrnShort + "".PadLeft(5) + CashDesk.ECRCrn;
+                FieldName = TradeResources.ECRCrnShort + "".PadLeft(5) + CashDesk.ECRCrn;
                 AddNewLine(TableName, FieldName);
-                FieldName = CommonResources.ECRSNShort + "".PadLeft(5) + CashDesk.ECRSN;
+                FieldName = TradeResources.ECRSNShort + "".PadLeft(5) + CashDesk.ECRSN;
                 AddNewLine(TableName, FieldName);
             }
 
             AddNewLine(TableName);
 
-            FieldName = CommonResources.ECRCashier;
+            FieldName = TradeResources.ECRCashier;
             AddNewLine(TableName, FieldName);
 
-            FieldName = CommonResources.ECROpeations + " - " + Resources.All;
+            FieldName = TradeResources.ECROpeations + " - " + Resources.All;
             AddNewLine(TableName, FieldName);
 
             FieldName = StartDate.ToString() + " - " + EndDate.ToString();
@@ -326,10 +327,10 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
             string FieldName;
             object Value;
 
-            FieldName = CommonResources.Whole;
+            FieldName = TradeResources.Whole;
             AddNewLineGroup(TableName, FieldName);
 
-            FieldName = CommonResources.TotalSale;
+            FieldName = TradeResources.TotalSale;
             // Adding VAT back to the net total gives gross sales, for example 100.00 + 20.00 =
             // 120.00.
             Value = (Summ + VatSumm).ToString("N" + 2);
@@ -337,27 +338,27 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
 
             decimal s = _repResult.WithUsingPrePaymentSumm;
 
-            FieldName = CommonResources.WithUsingPrePaymentSumm;
+            FieldName = TradeResources.WithUsingPrePaymentSumm;
             Value = s.ToString("N" + 2);
             AddNewLine(TableName, FieldName, Value);
 
-            FieldName = CommonResources.TotalSaleVAT;
+            FieldName = TradeResources.TotalSaleVAT;
             Value = VatSumm.ToString("N" + 2);
             AddNewLine(TableName, FieldName, Value);
 
-            FieldName = CommonResources.TotalReturn;
+            FieldName = TradeResources.TotalReturn;
             Value = ReturnSumm.ToString("N" + 2);
             AddNewLine(TableName, FieldName, Value);
 
-            FieldName = CommonResources.TotalReturnVAT;
+            FieldName = TradeResources.TotalReturnVAT;
             Value = TotalReturnVAT.ToString("N" + 2);
             AddNewLine(TableName, FieldName, Value);
 
-            FieldName = CommonResources.PrePayment;
+            FieldName = TradeResources.PrePayment;
             Value = PrePaymentSumm.ToString("N" + 2);
             AddNewLine(TableName, FieldName, Value);
 
-            FieldName = CommonResources.PrePaymentReturnShort;
+            FieldName = TradeResources.PrePaymentReturnShort;
             Value = PrePaymentReturnSumm.ToString("N" + 2);
             AddNewLine(TableName, FieldName, Value);
 
@@ -365,14 +366,14 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
             // returns and prepayment amounts with their stored signs. For example, 120 − 20 +
             // (−10) + 30 + (−5) = 115.
             decimal DevIncome = Summ + VatSumm - s + ReturnSumm + PrePaymentSumm + PrePaymentReturnSumm;
-            FieldName = CommonResources.FiscalIncome;
+            FieldName = TradeResources.FiscalIncome;
             Value = DevIncome.ToString("N" + 2);
             AddNewLine(TableName, FieldName, Value);
 
             // The sales VAT and the return VAT are added together, so returns reduce the total
             // only if their amounts are stored as negative values.
             decimal DeveloperVatAmount = (VatSumm + TotalReturnVAT);
-            FieldName = CommonResources.FiscalIncomeVAT;
+            FieldName = TradeResources.FiscalIncomeVAT;
             Value = DeveloperVatAmount.ToString("N" + 2);
             AddNewLine(TableName, FieldName, Value);
         }
@@ -405,7 +406,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
             Col.ValuesStyle = AsRepColStyle.CommonStyle;
             Col.CaptionAlignment = TextAlignment.Left;
             Col.DataAlignment = TextAlignment.Left;
-            Col.Caption = QuataVik.SME.Common.Resources.Properties.Resources.DateWord;
+            Col.Caption = CommonResources.DateWord;
             Columns.Add(Col);
 
             // Количество
@@ -413,7 +414,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
             Col.ValuesStyle = AsRepColStyle.Int;
             Col.CaptionAlignment = TextAlignment.Left;
             Col.DataAlignment = TextAlignment.Right;
-            Col.Caption = QuataVik.SME.Common.Resources.Properties.Resources.Quantity;
+            Col.Caption = CommonResources.Quantity;
             Columns.Add(Col);
 
             // Сумма
@@ -421,7 +422,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
             Col.ValuesStyle = AsRepColStyle.CommonStyle;
             Col.CaptionAlignment = TextAlignment.Right;
             Col.DataAlignment = TextAlignment.Right;
-            Col.Caption =  QuataVik.SME.Common.Resources.Properties.Resources.Summa;
+            Col.Caption =  CommonResources.Summa;
             Columns.Add(Col);
 
             return Columns;

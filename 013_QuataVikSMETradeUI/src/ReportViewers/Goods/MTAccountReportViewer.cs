@@ -27,6 +27,8 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.Client.Data.Reports;
+using Resources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
 {
@@ -62,16 +64,16 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             HelpId = "Purchases_Reports_ProductCard";
             // Parameter keys must match the property getters below and the control names used in
             // ShowDialog, because values are looked up by these strings.
-            AddParameter("StartDate", Resources.DatePeriodBegin, Settings.HostingEnvironment.DateBegin, "dd/MM/yy");
-            AddParameter("EndDate", Resources.DatePeriodEnd, Settings.HostingEnvironment.DateEnd, "dd/MM/yy");
-            AddParameter("Storage", Common.Resources.Storage, "", "");
-            AddParameter("GoodGroup", Common.Resources.Group, "", "");
+            AddParameter("StartDate", CommonResources.DatePeriodBegin, Settings.HostingEnvironment.DateBegin, "dd/MM/yy");
+            AddParameter("EndDate", CommonResources.DatePeriodEnd, Settings.HostingEnvironment.DateEnd, "dd/MM/yy");
+            AddParameter("Storage", CommonResources.Storage, "", "");
+            AddParameter("GoodGroup", CommonResources.Group, "", "");
             AddParameter("GoodCode", Resources.MaterialValue, "", "");
             AddParameter("ShowAltUnit", Resources.ShowALTQUNIT, false, "");
             AddParameter("ShowSumms", Resources.ShowNCCSumma, false, "");
             AddParameter("ShowSummsWithVAT", Resources.ShowNCCSummaWithVAT, false, "");
             AddParameter("ShowCurrSumms", string.Format(Resources.ShowCurrSumma, TradeSettings.ParametersService.MTCurr()), false, "");
-            AddParameter("ShowParties", Common.Resources.ShowParties, false, "");
+            AddParameter("ShowParties", CommonResources.ShowParties, false, "");
             AddParameter("ShowSalePrice", Resources.ShowPrices, false, "");
             AddParameter("ShowEachDayRems", Resources.MTTAccDlgShowDailyRem, false, "");
             AddParameter("GroupByCorObject", Resources.MTTAccDlgGroupByCorObj, false, "");
@@ -279,7 +281,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             if (!TradeSettings.CreateTradeClient().CommonServices.ExistsAvailableStorage())
             {
                 Core.UI.MessageBox.Show(
-                    string.Format(Common.Resources.AccessToStoragesDenied
+                    string.Format(CommonResources.AccessToStoragesDenied
                     , Settings.LoginService.UserName)
                     , Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return false;
@@ -297,25 +299,25 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             }
 
             DateEditControl deStartDate = dialog.AddDateControl(layoutGroupDates
-              , "StartDate", Common.Resources.DatePeriod, false, true, !_isShowFromTurns, Resources.DatePeriodBegin
+              , "StartDate", CommonResources.DatePeriod, false, true, !_isShowFromTurns, CommonResources.DatePeriodBegin
             );
             // On a fresh open the period comes from the session defaults, not from values kept
             // from an earlier run.
             deStartDate.EditValue = useParamValues ? StartDate : Settings.HostingEnvironment.DateBegin;
             DateEditControl deEndDate = dialog.AddDateControl(layoutGroupDates
-                , "EndDate", "", false, true, !_isShowFromTurns, Resources.DatePeriodEnd
+                , "EndDate", "", false, true, !_isShowFromTurns, CommonResources.DatePeriodEnd
             );
             deEndDate.EditValue = useParamValues ? EndDate : Settings.HostingEnvironment.DateEnd;
             dialog.AddSpecialDateButton(layoutGroupDates, deStartDate, deEndDate);
 
             if (!_isSelectedRows)
             {
-                dialog.AddMultiSelectDropDownControl("Storage", Common.Resources.Storage, new DropDownViewDescriptions.Storages(isForSelection: true), false, !_isShowFromTurns).SelectedString = useParamValues ? Storage : string.Empty;
+                dialog.AddMultiSelectDropDownControl("Storage", CommonResources.Storage, new Storages(), false, !_isShowFromTurns).SelectedString = useParamValues ? Storage : string.Empty;
 
                 // The group picker is created before the item picker because the item filter is
                 // built from the group code current at that moment. Later group changes are
                 // applied in GoodCode_ClickDropDown.
-                _goodGroup = dialog.AddDropDownControl("GoodGroup", Common.Resources.Group, new DropDown.GoodsGroups(true, false), false, false, true, true);
+                _goodGroup = dialog.AddDropDownControl("GoodGroup", CommonResources.Group, new DropDown.GoodsGroups(true, false), false, false, true, true);
                 _goodGroup.Code = useParamValues ? GoodGroup : string.Empty;
 
                 _goodCode = dialog.AddDropDownControl("GoodCode", Resources.MaterialValue
@@ -359,7 +361,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             _showCurrSumms.IsReadOnly = !TradeSettings.ParametersService.ShowGoodsCostInReportsAndDocs();
             _showCurrSumms.EditValueChanged += ShowCurrSumm_EditValueChanged;
             _showParties = dialog.AddBooleanControl("ShowParties"
-                , Common.Resources.ShowParties
+                , CommonResources.ShowParties
                 , !_isShowFromTurns
             );
 
@@ -885,7 +887,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                                 AsRepRowCell cell = new ShowDailyRemsCurrencyRepRowCell
                                 {
                                     ColumnSpan = 4,
-                                    Value = string.Format(Resources.RemInEndDay, showDailyRemDate.FormatDDMMYY())
+                                    Value = string.Format(CommonResources.RemInEndDay, showDailyRemDate.FormatDDMMYY())
                                 };
                                 remByDay.Add(cell);
 
@@ -1248,7 +1250,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             cell = new AsRepRowCell
             {
                 ColumnSpan = GroupByCorObject ? 2 : 4,
-                Value = string.Format(Common.Resources.MTTAccCaptionUnit,
+                Value = string.Format(CommonResources.MTTAccCaptionUnit,
                     ShowAltUnit ? TAccGoodDoc.AltUnitRow.Brief.Trim() : TAccGoodDoc.UnitRow.Brief.Trim()),
                 FontWeight = FontWeights.Bold,
                 FontSize = (int)Settings.GetFontSize() + 1
@@ -1448,7 +1450,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             AsRepRowCell cell = new SimpleCurrencyRepRowCell
             {
                 ColumnSpan = GroupByCorObject ? 2 : 4,
-                Value = Resources.TheTurn,
+                Value = CommonResources.TheTurn,
                 Alignment = System.Windows.TextAlignment.Right,
             };
             columnsCount += cell.ColumnSpan;
@@ -1668,7 +1670,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             cell = new SimpleCurrencyRepRowCell
             {
                 ColumnSpan = GroupByCorObject ? 2 : 4,
-                Value = string.Format(Resources.RemInEndDay,
+                Value = string.Format(CommonResources.RemInEndDay,
                     ((DateOnly)EndDate).ToDateTime().DateToSymbol()),
             };
             columnsCount += cell.ColumnSpan;
@@ -1898,7 +1900,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             remCell = new SimpleCurrencyRepRowCell
             {
                 ColumnSpan = GroupByCorObject ? 2 : 4,
-                Value = string.Format(Resources.RemInStartDay, ((DateOnly)StartDate).ToDateTime().DateToSymbol()),
+                Value = string.Format(CommonResources.RemInStartDay, ((DateOnly)StartDate).ToDateTime().DateToSymbol()),
                 Alignment = TextAlignment.Left,
             };
             columnsCount += remCell.ColumnSpan;
@@ -2192,7 +2194,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                     cell.Value = string.Format(Resources.MTTAccByTheStorage,
                         TAccStorage.Trim(), TradeSettings.TradeCacheService.Storage.ItemsWithKeys.ContainsKey(TAccStorage) ? TradeSettings.TradeCacheService.Storage.ItemsWithKeys[TAccStorage].Caption : "");
                 else
-                    cell.Value = Common.Resources.Storages + " - " + TAccStorage;
+                    cell.Value = CommonResources.Storages + " - " + TAccStorage;
             }
             cell.Alignment = TextAlignment.Center;
             cell.FontWeight = FontWeights.Bold;
@@ -2227,7 +2229,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
 
             if (!GroupByCorObject)
             {
-                curColumn = new AsRepColumn(Common.Resources.DateWord, 120)
+                curColumn = new AsRepColumn(CommonResources.DateWord, 120)
                 {
                     ValuesStyle = AsRepColStyle.Dates,
                     CaptionAlignment = System.Windows.TextAlignment.Left,
@@ -2235,13 +2237,13 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 };
                 result.Add(curColumn);
             }
-            curColumn = new AsRepColumn(Common.Resources.Code, 200);
+            curColumn = new AsRepColumn(CommonResources.Code, 200);
             result.Add(curColumn);
             curColumn = new AsRepColumn(Resources.MTTAccCorObjectName, 150);
             result.Add(curColumn);
             if (!GroupByCorObject)
             {
-                curColumn = new AsRepColumn(Common.Resources.Storage, 105);
+                curColumn = new AsRepColumn(CommonResources.Storage, 105);
                 result.Add(curColumn);
             }
 
@@ -2268,7 +2270,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
 
             if (!GroupByCorObject)
             {
-                curColumn = new AsRepColumn(Common.Resources.DocNumber, 120);
+                curColumn = new AsRepColumn(CommonResources.DocNumber, 120);
                 result.Add(curColumn);
             }
             // Each cost group is laid out as price (plain only), receipt, issue, then sale price
@@ -2277,7 +2279,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             {
                 if (!GroupByCorObject)
                 {
-                    curColumn = new AsRepColumn(Common.Resources.Price, 160)
+                    curColumn = new AsRepColumn(CommonResources.Price, 160)
                     {
                         ValuesStyle = AsRepColStyle.Currencies,
                         CaptionAlignment = System.Windows.TextAlignment.Right,
@@ -2304,7 +2306,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     if (!GroupByCorObject)
                     {
-                        curColumn = new AsRepColumn(Resources.MTTAccSalePrice, 160)
+                        curColumn = new AsRepColumn(CommonResources.MTTAccSalePrice, 160)
                         {
                             ValuesStyle = AsRepColStyle.Currencies,
                             CaptionAlignment = System.Windows.TextAlignment.Right,
@@ -2325,7 +2327,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             {
                 if (!GroupByCorObject)
                 {
-                    curColumn = new AsRepColumn(Common.Resources.Price, 160)
+                    curColumn = new AsRepColumn(CommonResources.Price, 160)
                     {
                         ValuesStyle = AsRepColStyle.Currencies,
                         CaptionAlignment = System.Windows.TextAlignment.Right,
@@ -2352,7 +2354,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     if (!GroupByCorObject)
                     {
-                        curColumn = new AsRepColumn(Resources.MTTAccSalePrice, 160)
+                        curColumn = new AsRepColumn(CommonResources.MTTAccSalePrice, 160)
                         {
                             ValuesStyle = AsRepColStyle.Currencies,
                             CaptionAlignment = System.Windows.TextAlignment.Right,
@@ -2372,7 +2374,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             {
                 if (!GroupByCorObject)
                 {
-                    curColumn = new AsRepColumn(Common.Resources.Price, 160)
+                    curColumn = new AsRepColumn(CommonResources.Price, 160)
                     {
                         ValuesStyle = AsRepColStyle.Currencies,
                         CaptionAlignment = System.Windows.TextAlignment.Right,
@@ -2399,7 +2401,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     if (!GroupByCorObject)
                     {
-                        curColumn = new AsRepColumn(Resources.MTTAccSalePrice, 160)
+                        curColumn = new AsRepColumn(CommonResources.MTTAccSalePrice, 160)
                         {
                             ValuesStyle = AsRepColStyle.Currencies,
                             CaptionAlignment = System.Windows.TextAlignment.Right,
@@ -2418,10 +2420,10 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             }
             if (!GroupByCorObject)
             {
-                curColumn = new AsRepColumn(Common.Resources.Comment, 250);
+                curColumn = new AsRepColumn(CommonResources.Comment, 250);
                 result.Add(curColumn);
 
-                curColumn = new AsRepColumn(Common.Resources.Operation, 150);
+                curColumn = new AsRepColumn(CommonResources.Operation, 150);
                 result.Add(curColumn);
             }
             // Batch columns follow the settings read in the constructor. Property 1 and property 2
@@ -2430,22 +2432,22 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             {
                 if (_showPartySupplier)
                 {
-                    curColumn = new AsRepColumn(Common.Resources.Supplier, 150);
+                    curColumn = new AsRepColumn(CommonResources.Supplier, 150);
                     result.Add(curColumn);
                 }
                 if (_showPartyContract)
                 {
-                    curColumn = new AsRepColumn(Common.Resources.Contract, 150);
+                    curColumn = new AsRepColumn(CommonResources.Contract, 150);
                     result.Add(curColumn);
                 }
                 if (_showPartyDocType)
                 {
-                    curColumn = new AsRepColumn(Common.Resources.DocumentType, 150);
+                    curColumn = new AsRepColumn(CommonResources.DocumentType, 150);
                     result.Add(curColumn);
                 }
                 if (_showPartyDocNum)
                 {
-                    curColumn = new AsRepColumn(Common.Resources.DocNumber, 120);
+                    curColumn = new AsRepColumn(CommonResources.DocNumber, 120);
                     result.Add(curColumn);
                 }
                 if (_showPartyUseableDate)
@@ -2460,7 +2462,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 }
                 if (_showPartyIncomeDate)
                 {
-                    curColumn = new AsRepColumn(Common.Resources.IncomeDateShort, 120)
+                    curColumn = new AsRepColumn(CommonResources.IncomeDateShort, 120)
                     {
                         ValuesStyle = AsRepColStyle.Dates,
                         CaptionAlignment = System.Windows.TextAlignment.Left,
@@ -2470,12 +2472,12 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 }
                 if (_showPartyCountry)
                 {
-                    curColumn = new AsRepColumn(Common.Resources.Country, 150);
+                    curColumn = new AsRepColumn(CommonResources.Country, 150);
                     result.Add(curColumn);
                 }
                 if (_showPartyProducer)
                 {
-                    curColumn = new AsRepColumn(Common.Resources.Producer, 150);
+                    curColumn = new AsRepColumn(CommonResources.Producer, 150);
                     result.Add(curColumn);
                 }
                 if (_showPartyProperty1)

@@ -9,13 +9,14 @@ using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.ASReport;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DataView;
+using QuataVik.SME.Trade.Data.Reports;
 using System.Collections.Generic;
 
 namespace QuataVik.SME.Trade.UI.ReportViewers.Partner
 {
     public class BonusTAccountReportViewer : PartCashBankTAccRepViewerBase
     {
-        public BonusTAccountReportViewer(List<AccRestRow> selectedRows = null) : base(CommonConst.AccountingsTypes.Дополнительные)
+        public BonusTAccountReportViewer(List<AccRestRow> selectedRows = null) : base(CommonConst.AccountingsTypes.Bonus)
         {
             // Only two or more rows count as a multi-row report; a single row or null falls back
             // to the one-account path.
@@ -100,7 +101,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Partner
 
     public class PartnerTAccountReportViewer : PartCashBankTAccRepViewerBase
     {
-        public PartnerTAccountReportViewer(List<AccRestRow> selectedRows = null) : base(CommonConst.AccountingsTypes.Партнеры)
+        public PartnerTAccountReportViewer(List<AccRestRow> selectedRows = null) : base(CommonConst.AccountingsTypes.Part)
         {
             // Same rule as the bonus viewer: only two or more rows give a multi-row report.
             IsForSelectedRows = selectedRows?.Count > 1;

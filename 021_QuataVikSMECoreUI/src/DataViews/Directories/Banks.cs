@@ -11,7 +11,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Directories;
 /// <summary>
 /// Bank list; banks can be imported or updated from the business service.
 /// </summary>
-[DataView(DataViewCodes.Banks)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.BanksConst)]
 public class Banks : DirectoryDataView<BanksDataProvider.DataRow, BanksDataProvider.Param>
 {
   public override short DirectoryType => DirectoryTypeSE.Bank.Value;

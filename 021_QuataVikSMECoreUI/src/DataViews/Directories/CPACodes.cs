@@ -14,7 +14,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Directories;
 /// Product classification codes; updates come through a server-side request from the business
 /// service.
 /// </summary>
-[DataView(DataViewCodes.CPACodes)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.CPAClassificationsConst)]
 public class CPACodes : DirectoryDataView<CPAClassifiersDataProvider.DataRow, CPAClassifiersDataProvider.Param>
 {
   public override short DirectoryType => DirectoryTypeSE.CPAClassifier.Value;
@@ -67,7 +67,7 @@ public class CPACodes : DirectoryDataView<CPAClassifiersDataProvider.DataRow, CP
     {
       foreach (var ex in dprResponse.Exceptions)
       {
-        _ = errorReport.AddError(ex);
+        errorReport.AddError(ex);
       }
       // On errors the message shows created plus edited as one total, e.g. 3 created and 2 edited
       // give 5.

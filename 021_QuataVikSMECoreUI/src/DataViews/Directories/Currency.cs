@@ -8,7 +8,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Directories;
 /// <summary>
 /// Currency list, sorted by currency code unless the user has chosen another sort.
 /// </summary>
-[DataView(DataViewCodes.Currency)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.CurrenciesConst)]
 public class Currency : DirectoryDataView<CurrencyDataProvider.DataRow, CurrencyDataProvider.Param>
 {
   public override short DirectoryType => DirectoryTypeSE.Currency.Value;

@@ -95,19 +95,19 @@ public class RatesOfExchange : DirectoryDataView<RatesOfExchangeDataProvider.Dat
             {
                 AddStoreValuesButton(layoutGroup);
             }
-            _startDate = AddDateControl(layoutGroup, "StartDate", Resources.DatePeriod, false, false, !useParamValues,
-                Resources.DatePeriodBegin);
+            _startDate = AddDateControl(layoutGroup, "StartDate", Common.Resources.DatePeriod, false, false, !useParamValues,
+                Common.Resources.DatePeriodBegin);
             // Without stored parameter values the dialog falls back to the hosting environment's
             // current period.
             _startDate.EditValue = useParamValues ? dataView.StartDate : Settings.HostingEnvironment.DateBegin;
             _endDate = AddDateControl(layoutGroup, "EndDate", "", false, false, !useParamValues,
-                Resources.DatePeriodEnd);
+                Common.Resources.DatePeriodEnd);
             _endDate.EditValue = useParamValues ? dataView.EndDate : Settings.HostingEnvironment.DateEnd;
             AddSpecialDateButton(layoutGroup, _startDate, _endDate);
 
             layoutGroup = AddHorizontalLayoutGroup();
 
-            _curr = AddMultiSelectDropDownControl(layoutGroup, "Currencies", Resources.Currencies,
+            _curr = AddMultiSelectDropDownControl(layoutGroup, "Currencies", Common.Resources.Currencies,
                 new Currency(true, true, ""), false, !useParamValues);
             // An empty selection string is shown when parameters are not reused.
             _curr.SelectedString = useParamValues ? dataView.Curr : string.Empty;

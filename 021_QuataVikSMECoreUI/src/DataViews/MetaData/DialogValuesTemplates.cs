@@ -12,7 +12,7 @@ namespace QuataVik.SME.Core.UI.DataViews.MetaData;
 /// Data view of saved dialog value sets; rows can be deleted singly or in a batch, or copied to
 /// other users.
 /// </summary>
-[DataView(DataViewCodes.DialogValuesTemplates)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.DialogValueTemplatesConst)]
 public class DialogValuesTemplates : DataView<DialogValueTemplatesDataProvider.DataRow,
   DialogValueTemplatesDataProvider.Param>
 {

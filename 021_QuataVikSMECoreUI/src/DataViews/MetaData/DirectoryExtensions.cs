@@ -8,7 +8,7 @@ namespace QuataVik.SME.Core.UI.DataViews.MetaData;
 /// <summary>
 /// Provides the dataview configuration for directory extensions.
 /// </summary>
-[DataView(DataViewCodes.DirectoryExtensions)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.DirectoryExtensionsConst)]
 public class DirectoryExtensions : POExtensions
 {
   /// <summary>

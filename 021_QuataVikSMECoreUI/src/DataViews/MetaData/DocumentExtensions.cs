@@ -8,7 +8,7 @@ namespace QuataVik.SME.Core.UI.DataViews.MetaData;
 /// <summary>
 /// Configures the behavior and UI for the Documents extensions dataview.
 /// </summary>
-[DataView(DataViewCodes.Extensions)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.DocumentExtensionsConst)]
 public class DocumentExtensions : POExtensions
 {
     /// <summary>

@@ -11,7 +11,7 @@ namespace QuataVik.SME.Core.UI.DataViews.MetaData;
 /// <summary>
 /// Data view of user text resources, keyed and sorted by Name.
 /// </summary>
-[DataView(DataViewCodes.UserResources)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.UserResourcesConst)]
 public class UserStringResources : DataView<UserResourcesDataProvider.DataRow, ExtendableParameter>
 {
   public UserStringResources()

@@ -8,7 +8,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports;
 /// Cancelled accounting documents; creation date and supplier tax-regime columns are hidden and
 /// rows default to newest submission first.
 /// </summary>
-[DataView((short)DataViewsList.CancelledAccountingDocs)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.CancelledAccDocsConst)]
 public class CancelledAccDocs : TaxBase
 {
     public override TaxDocType TaxDocType => TaxDocType.AccDoc;

@@ -8,7 +8,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports;
 /// Cancelled tax invoices; same column layout and default order as the cancelled accounting
 /// documents view.
 /// </summary>
-[DataView((short)DataViewsList.CancelledTaxInvoices)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.CancelledTaxInvoicesConst)]
 public class CancelledTaxInvoices : TaxBase
 {
     public override TaxDocType TaxDocType => TaxDocType.Invoice;

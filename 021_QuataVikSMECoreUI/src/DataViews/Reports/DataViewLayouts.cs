@@ -14,7 +14,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
     /// <summary>
     /// Вид данных "Шаблоны расположения и содержания колонок табличной части окон и журналов".
     /// </summary>
-    [DataView((short)DataViewId.DataViewLayouts)]
+    [DataView(Common.SmartEnums.DataProviderTypeSE.DataViewLayoutsConst)]
     public class DataViewLayouts:DataView<DataViewLayoutsDataProvider.DataRow,DataViewLayoutsDataProvider.Param>
     {
         /// <summary>
@@ -90,7 +90,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
 
             public EditLayoutDialog(DataViewLayouts idv ) : base()
             {
-                Caption = Resources.LayoutTitle + " (" + Resources.Edit + ")";
+                Caption = Common.Resources.LayoutTitle + " (" + Common.Resources.Edit + ")";
                 _dataView = idv;
             }
 
@@ -101,8 +101,8 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
             {
                 currentRow = (DataViewLayoutsDataProvider.DataRow)Settings.HostingEnvironment.CurrentViewPanel.FocusedRow();
                 HelpId = _dataView.HelpId;
-                _layoutCaption = AddStringControl(nameof(DataViewLayoutsDataProvider.DataRow.Caption), Resources.LayoutName,
-                    maxlength: 50, mandatory: true);
+                _layoutCaption = AddStringControl(nameof(DataViewLayoutsDataProvider.DataRow.Caption), Common.Resources.LayoutName,
+                    length: 50, isRequired: true);
                 _layoutCaption.EditValue = currentRow.Caption;
                 WindowValidation += EditLayoutDialog_WindowValidation;
                 return Convert.ToBoolean(ShowDialog());
@@ -151,7 +151,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
 
             public CopyLayoutDialog(DataViewLayouts idv ) : base()
             {
-                Caption = Resources.LayoutTitle + " (" + Resources.Copy + ")";
+                Caption = Common.Resources.LayoutTitle + " (" + Common.Resources.Copy + ")";
                 _dataView = idv;
             }
 
@@ -159,29 +159,29 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
             {
                 currentRow = (DataViewLayoutsDataProvider.DataRow)Settings.HostingEnvironment.CurrentViewPanel.FocusedRow();
                 HelpId = _dataView.HelpId;
-                _dataViewTE = AddStringControl(nameof(DataViewLayoutsDataProvider.DataRow.DataView), Resources.DataViewDefinition,
-                    maxlength: 50);
+                _dataViewTE = AddStringControl(nameof(DataViewLayoutsDataProvider.DataRow.DataView), Common.Resources.DataViewDefinition,
+                    length: 50);
                 _dataViewTE.EditValue = currentRow.DataView;
                 _dataViewTE.IsReadOnly = true;
 
-                _dataViewCaptionTE = AddStringControl(nameof(DataViewLayoutsDataProvider.DataRow.DataViewCaption), Resources.DataViewCaption,
-                    maxlength: 255);
+                _dataViewCaptionTE = AddStringControl(nameof(DataViewLayoutsDataProvider.DataRow.DataViewCaption), Common.Resources.DataViewCaption,
+                    length: 255);
                 _dataViewCaptionTE.EditValue = currentRow.DataViewCaption;
                 _dataViewCaptionTE.IsReadOnly = true;
 
                 // "USER" is used as the control name because it only shows the owner and is
                 // read-only.
-                _userNameTE = AddStringControl("USER", Resources.User,
-                     maxlength: 50);
+                _userNameTE = AddStringControl("USER", Common.Resources.User,
+                     length: 50);
                 _userNameTE.EditValue = currentRow.UserName;
                 _userNameTE.IsReadOnly = true;
 
-                _layoutCaption = AddStringControl(nameof(DataViewLayoutsDataProvider.DataRow.Caption), Resources.LayoutName,
-                    maxlength: 50, mandatory: true);
+                _layoutCaption = AddStringControl(nameof(DataViewLayoutsDataProvider.DataRow.Caption), Common.Resources.LayoutName,
+                    length: 50, isRequired: true);
                 _layoutCaption.EditValue = currentRow.Caption;
 
                 // Target users for the copy; on failure focus returns here.
-                _userNames = AddMultiSelectDropDownControl("UserNames", Resources.Users, new UsersFilter(), true);
+                _userNames = AddMultiSelectDropDownControl("UserNames", Common.Resources.Users, new UsersFilter(), true);
                 WindowValidation += CopyLayoutDialog_WindowValidation;
                 return Convert.ToBoolean(ShowDialog());
             }

@@ -9,7 +9,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
     /// <summary>
     /// Вид данных "Список подключений к БД".
     /// </summary>
-    [DataView((short)DataViewId.DatabaseConnections)]
+    [DataView(Common.SmartEnums.DataProviderTypeSE.DatabaseConnectionsConst)]
     public class DatabaseConnections : DataView<DatabaseConnectionsDataProvider.DataRow, DatabaseConnectionsDataProvider.Param>
     {
         /// <summary>

@@ -10,7 +10,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
     /// <summary>
     /// Вид данных   Журнал входа сотрудников в базу данных. 
     /// </summary>
-    [DataView((short)DataViewId.DatabaseLog)]
+    [DataView(Common.SmartEnums.DataProviderTypeSE.DatabaseLogConst)]
     public class DatabaseLog : DataView<DatabaseLogDataProvider.DataRow, DatabaseLogDataProvider.Param>
     {
         /// <summary>
@@ -114,17 +114,17 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
                     AddStoreValuesButton(buttonsPanel);
                 }
 
-                _dateBegin = AddDateControl(buttonsPanel, nameof(DateBegin), Resources.DatePeriodBegin, false, false, !useParamValues);
+                _dateBegin = AddDateControl(buttonsPanel, nameof(DateBegin), Common.Resources.DatePeriodBegin, false, false, !useParamValues);
                 // Without stored parameter values both dates default to today, so the initial
                 // period is a single day.
                 _dateBegin.EditValue = useParamValues ? dataView.DateBegin : DateTime.Today.ToDateOnly();
                 _dateEnd = AddDateControl(buttonsPanel, nameof(DateEnd), string.Empty, false, false, !useParamValues);
                 _dateEnd.EditValue = useParamValues ? dataView.DateEnd : DateTime.Today.ToDateOnly();
                 AddSpecialDateButton(buttonsPanel, _dateBegin, _dateEnd);
-                _dbName = AddDropDownControl(nameof(DatabaseName), Resources.Database, new DropDowns.Databases(""), false, false, !useParamValues, true);
+                _dbName = AddDropDownControl(nameof(DatabaseName), Common.Resources.Database, new DropDowns.Databases(""), false, false, !useParamValues, true);
                 // The default database is the one currently logged into.
                 _dbName.Code = useParamValues ? dataView.DatabaseName : Settings.LoginService.Database;
-                _userName = AddDropDownControl(nameof(UserName), Resources.User, new DropDowns.UsersFilter(), false, false, !useParamValues, true);
+                _userName = AddDropDownControl(nameof(UserName), Common.Resources.User, new DropDowns.UsersFilter(), false, false, !useParamValues, true);
                 // The user filter defaults to empty, meaning all users.
                 _userName.Code = useParamValues ? dataView.UserName : "";
             }

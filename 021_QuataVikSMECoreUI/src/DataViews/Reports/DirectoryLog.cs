@@ -10,7 +10,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
     /// <summary>
     /// Вид данных "Журнал ведения справочника".
     /// </summary>
-    [DataView((short)DataViewId.DirectoryLog)]
+    [DataView(Common.SmartEnums.DataProviderTypeSE.DirectoryLogConst)]
     public class DirectoryLog : DataView<DirectoryLogDataProvider.DataRow, DirectoryLogDataProvider.Param>
     {
         /// <summary>

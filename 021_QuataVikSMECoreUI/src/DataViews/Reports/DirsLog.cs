@@ -15,7 +15,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
     /// Report of directory changes filtered by operation period, directory type and user;
     /// parameters persist through the Param* properties.
     /// </summary>
-    [DataView((short)DataViewsIndex.DirectoriesHistory)]
+    [DataView(Common.SmartEnums.DataProviderTypeSE.DirsLogConst)]
     public class DirsLog: DataView<DirsLogDataProvider.DataRow, DirsLogDataProvider.Param>
     {
         

@@ -11,7 +11,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
     /// <summary>
     /// Change history of a single document, identified by its ISN.
     /// </summary>
-    [DataView((short)SubSystemDocProcsIndex.DocumentLog)]
+    [DataView(Common.SmartEnums.DataProviderTypeSE.DocumentLogConst)]
     public class DocumentLog :DataView<DocumentLogDataProvider.DataRow, DocumentLogDataProvider.Param>
     {
         private string _caption;

@@ -8,7 +8,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports;
 /// Draft accounting documents have not been submitted, so submission, serial number, supplier,
 /// status and cancellation columns are hidden.
 /// </summary>
-[DataView((short)DataViewsList.DraftAccountingDocs)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.DraftAccDocsConst)]
 public class DraftAccDocs : TaxBase
 {
     public override TaxDocType TaxDocType => TaxDocType.AccDoc;

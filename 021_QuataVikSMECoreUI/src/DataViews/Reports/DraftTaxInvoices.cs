@@ -8,7 +8,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports;
 /// Draft tax invoices; same hidden columns as draft accounting documents because nothing has been
 /// submitted yet.
 /// </summary>
-[DataView((short)DataViewsList.DraftTaxInvoices)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.DraftTaxInvoicesConst)]
 public class DraftTaxInvoices : TaxBase
 {
     public override TaxDocType TaxDocType => TaxDocType.Invoice;

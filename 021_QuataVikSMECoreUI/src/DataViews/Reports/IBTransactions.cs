@@ -52,8 +52,8 @@ public class IBTransactions : DataView<IBTransactionsDataProvider.DataRow, IBTra
 
 		// Both dates default to the host's current date, so a view opened without the dialog
 		// covers a single day.
-		AddParameter("StartDate", Resources.DatePeriodBegin, Settings.HostingEnvironment.CurrentDate, "dd/MM/yy", useEdit: true);
-		AddParameter("EndDate", Resources.DatePeriodEnd, Settings.HostingEnvironment.CurrentDate, "dd/MM/yy", useEdit: true);
+		AddParameter("StartDate", Resources.DatePeriodBegin, Settings.HostingEnvironment.CurrentDate, "dd/MM/yy", includeCaptionToolTip: true);
+		AddParameter("EndDate", Resources.DatePeriodEnd, Settings.HostingEnvironment.CurrentDate, "dd/MM/yy", includeCaptionToolTip: true);
 		AddParameter("Account", Resources.Account);
 
 		// Sorting is by date first, then by account.
@@ -100,21 +100,21 @@ public class IBTransactions : DataView<IBTransactionsDataProvider.DataRow, IBTra
 			if (!isRefreshMode) 
 				AddStoreValuesButton(verticalGroup);
 
-			_startDate = AddDateControl(verticalGroup, "StartDate", Resources.DatePeriod,
+			_startDate = AddDateControl(verticalGroup, "StartDate", Common.Resources.DatePeriod,
 				startEmptyRow: false, endEmptyRow: true, editValue: !useParamValues,
-				caption: Resources.DatePeriodBegin);
+				caption: Common.Resources.DatePeriodBegin);
 			// Without stored parameters the period defaults to the host's working period rather
 			// than the current date.
 			_startDate.EditValue = useParamValues ? dataView.StartDate : Settings.HostingEnvironment.DateBegin;
 
 			_endDate = AddDateControl(verticalGroup, "EndDate", "", startEmptyRow: false, endEmptyRow: true, editValue: !useParamValues,
-				caption: Resources.DatePeriodEnd);
+				caption: Common.Resources.DatePeriodEnd);
 			_endDate.EditValue = useParamValues ? dataView.EndDate : Settings.HostingEnvironment.DateEnd;
 			AddSpecialDateButton(verticalGroup, _startDate, _endDate);
 
 			var accountDropDownService = Settings.ServiceProvider.GetRequiredService<IDropDownService>();
-			_account = AddMultiSelectDropDownControl("Account", Resources.Account,
-								accountDropDownService.CreateDropDown(DropDownIds.Accounts, (BankingModesSE.InternetBank.Value)));
+			_account = AddMultiSelectDropDownControl("Account", Common.Resources.Account,
+								accountDropDownService.CreateDropDown(Common.SmartEnums.DropDownTypeSE.AccountInBanks, (BankingModesSE.InternetBank.Value)));
 			// An empty selection string means no account is preselected.
 			_account.SelectedString = useParamValues ? dataView.Account : "";
 		}

@@ -21,7 +21,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports;
 /// Submitted accounting documents; adds a context function that assigns tax serial numbers to the
 /// selected rows.
 /// </summary>
-[DataView((short)DataViewsList.SubmittedAccountingDocs)]
+[DataView(Common.SmartEnums.DataProviderTypeSE.SubmittedAccDocsConst)]
 public class SubmittedAccDocs : TaxBase
 {
     public override TaxDocType TaxDocType => TaxDocType.AccDoc;

@@ -1,3 +1,14 @@
+using DevExpress.Data;
+using DevExpress.Xpf.LayoutControl;
+using QuataVik.SME.Common;
+using QuataVik.SME.Common.Extensions;
+using QuataVik.SME.Common.Models;
+using QuataVik.SME.Common.Models.ASReport;
+using QuataVik.SME.Common.SmartEnums;
+using QuataVik.SME.Core.UI.Controls;
+using QuataVik.SME.Core.UI.Documents;
+using QuataVik.SME.Core.UI.HelpClasses;
+
 namespace QuataVik.SME.Core.UI.DataViews.Reports;
 
 [DataView(19)]
@@ -66,7 +77,7 @@ public class SubmittedTaxInvoices : TaxBase
 			MinWidth = 450,
 		};
 
-		LayoutGroupExt _group = _dlg.AddHorizontalLayoutGroup(caption: null, childGroupView: LayoutGroupView.Group, labelPosition: "");
+		LayoutGroupExt _group = _dlg.AddHorizontalLayoutGroup(header: null, childGroupView: LayoutGroupView.Group, labelPosition: "");
 		_dlg.AddStoreValuesButton(_group);
 
 		_dlg.AddBooleanControl(

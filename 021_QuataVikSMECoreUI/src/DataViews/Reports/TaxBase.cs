@@ -67,23 +67,23 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
                 // leaves taxDoc null, and no window opens.
                 if(TaxDocType == TaxDocType.FiscalInvoice)
                 {
-                    if(row.TaxDocInnerType == SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocGoods.Value)
+                    if(row.TaxDocInnerType == Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocGoods.Value)
                     {
                         taxDoc = Settings.TaxService.Client.AccDocGoods.Get(row.ISN, true, true);
                     }
-                    else if(row.TaxDocInnerType == SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocTransportation.Value)
+                    else if(row.TaxDocInnerType == Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocTransportation.Value)
                     {
                         taxDoc = Settings.TaxService.Client.AccDocTransportation.Get(row.ISN, true, true);
                     }
-                    else if(row.TaxDocInnerType == SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocServices.Value)
+                    else if(row.TaxDocInnerType == Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocServices.Value)
                     {
                         taxDoc = Settings.TaxService.Client.AccDocServices.Get(row.ISN, true, true);
                     }
-                    else if(row.TaxDocInnerType == SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocExportEEU.Value)
+                    else if(row.TaxDocInnerType == Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocExportEEU.Value)
                     {
                         taxDoc = Settings.TaxService.Client.AccDocExportEEU.Get(row.ISN, true, true);
                     }
-                    else if(row.TaxDocInnerType == SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocTraceableG.Value)
+                    else if(row.TaxDocInnerType == Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocTraceableG.Value)
                     {
                         taxDoc = Settings.TaxService.Client.AccDocTraceableG.Get(row.ISN, true, true);
                     }
@@ -101,24 +101,24 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
                 }
                 else if(TaxDocType == TaxDocType.TaxInvoice)
                 {
-                    if(row.TaxDocInnerType == SmartEnums.TaxAccAndInvoiceDocsTypeSE.Excise.Value)
+                    if(row.TaxDocInnerType == Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.Excise.Value)
                     {
                         taxDoc = Settings.TaxService.Client.Excise.Get(row.ISN, true, true);
                     }
-                    else if(row.TaxDocInnerType == SmartEnums.TaxAccAndInvoiceDocsTypeSE.Goods.Value)
+                    else if(row.TaxDocInnerType == Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.Goods.Value)
                     {
                         taxDoc = Settings.TaxService.Client.Goods.Get(row.ISN, true, true);
                     }
-                    else if(row.TaxDocInnerType == SmartEnums.TaxAccAndInvoiceDocsTypeSE.Services.Value)
+                    else if(row.TaxDocInnerType == Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.Services.Value)
                     {
                         taxDoc = Settings.TaxService.Client.Services.Get(row.ISN, true, true);
                     }
-                    else if(row.TaxDocInnerType == SmartEnums.TaxAccAndInvoiceDocsTypeSE.VatReturn.Value)
+                    else if(row.TaxDocInnerType == Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.VatReturn.Value)
                     {
                         // The VatReturn inner type is served by the VatRefund client.
                         taxDoc = Settings.TaxService.Client.VatRefund.Get(row.ISN, true, true);
                     }
-                    else if(row.TaxDocInnerType == SmartEnums.TaxAccAndInvoiceDocsTypeSE.Leasing.Value)
+                    else if(row.TaxDocInnerType == Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.Leasing.Value)
                     {
                         taxDoc = Settings.TaxService.Client.Leasing.Get(row.ISN, true, true);
                     }
@@ -457,29 +457,29 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
                 {
                     items = new List<string>
                     {
-                        SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocGoods.Value.ToString(),
-                        SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocServices.Value.ToString(),
-                        SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocExportEEU.Value.ToString(),
-                        SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocTraceableG.Value.ToString(),
-                        SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocTransportation.Value.ToString()
+                        Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocGoods.Value.ToString(),
+                        Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocServices.Value.ToString(),
+                        Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocExportEEU.Value.ToString(),
+                        Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocTraceableG.Value.ToString(),
+                        Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocTransportation.Value.ToString()
                     };
                 }
                 else if (_dataView.TaxDocType == TaxDocType.TaxInvoice)
                 {
                     items = new List<string>
                     {
-                        SmartEnums.TaxAccAndInvoiceDocsTypeSE.Goods.Value.ToString(),
-                        SmartEnums.TaxAccAndInvoiceDocsTypeSE.Services.Value.ToString(),
-                        SmartEnums.TaxAccAndInvoiceDocsTypeSE.Excise.Value.ToString(),
-                        SmartEnums.TaxAccAndInvoiceDocsTypeSE.VatReturn.Value.ToString(),
-                        SmartEnums.TaxAccAndInvoiceDocsTypeSE.Leasing.Value.ToString()
+                        Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.Goods.Value.ToString(),
+                        Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.Services.Value.ToString(),
+                        Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.Excise.Value.ToString(),
+                        Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.VatReturn.Value.ToString(),
+                        Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.Leasing.Value.ToString()
                     };
                 }
 
                 _taxDocTypes = AddMultiSelectDropDownControl(
                     "TaxDocTypes",
                     global::QuataVik.SME.Common.Resources.TypeWord,
-                    new DropDowns.SmartEnum(typeof(SmartEnums.TaxAccAndInvoiceDocsTypeSE),
+                    new DropDowns.SmartEnum(typeof(Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE),
                         dynamicFilterValues: items,
                         useDefaultFilter: true),
                     false,

@@ -10,7 +10,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
     /// <summary>
     /// Change history of one item (Code) in one tree directory (TreeId).
     /// </summary>
-    [DataView((short)DataViewsIndex.DirLog)]
+    [DataView(Common.SmartEnums.DataProviderTypeSE.TreeLogConst)]
     public class TreeLog: DataView<TreeLogDataProvider.DataRow, TreeLogDataProvider.Param>
     {
         

@@ -6,6 +6,7 @@ using System.Windows;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Exceptions;
 using QuataVik.SME.Common.MetaData;
+using QuataVik.SME.Common.MetaData.Tree;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Client;
 using QuataVik.SME.Client.Data;
@@ -68,15 +69,15 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
                 // always start from stored values.
                 _treeDefinition = Settings.ServiceProvider.GetRequiredService<ITreeDefinitionService>().Get(treeName!);
                 if (_treeDefinition == null)
-                    throw new RESTException(string.Format(Resources.DataItemNotExists, treeName));
+                    throw new RESTException(string.Format(Common.Resources.DataItemNotExists, treeName));
             }
 
             _systemTree = _treeDefinition?.System ?? false;
 
             Mode = mode;
-            Caption = Resources.TreeDef;
+            Caption = Common.Resources.TreeDef;
 
-            _nameEdit = AddStringControl("Name", Resources.Code, 8, required: true);
+            _nameEdit = AddStringControl("Name", Common.Resources.Code, 8, isRequired: true);
             // User trees must have names starting with "UD_"; the mask enforces the prefix and the
             // space placeholder fills the rest of the 8 characters.
             if (!_systemTree)
@@ -89,21 +90,21 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
 
             // One string-resources provider is shared by all three caption drop-downs.
             var idv = new StringResources();
-            var captionId = AddCustomDropDownControl("CaptionId", Resources.DirectoryCaptionId, idv, isRequired: true);
-            _nodeCaptionId = AddCustomDropDownControl("NodeCaptionId", Resources.EditingWindowCaptionId, idv, isRequired: true);
+            var captionId = AddCustomDropDownControl("CaptionId", Common.Resources.DirectoryCaptionId, idv, isRequired: true);
+            _nodeCaptionId = AddCustomDropDownControl("NodeCaptionId", Common.Resources.EditingWindowCaptionId, idv, isRequired: true);
             // Code length ranges from 1 to 20 and defaults to 20; caption length ranges from 1 to
             // 150 and defaults to 150; spec length ranges from 0 to 255 and defaults to 0, meaning
             // no spec field.
-            _codeLen = AddSpinEdit("CodeLen", Resources.CodeLen, 1, 20, 60);
+            _codeLen = AddSpinEdit("CodeLen", Common.Resources.CodeLen, 1, 20, 60);
             _codeLen.EditValue = (short)20;
-            captionLen = AddSpinEdit("CaptionLen", Resources.CaptionLen, 1, 150, 60);
+            captionLen = AddSpinEdit("CaptionLen", Common.Resources.CaptionLen, 1, 150, 60);
             captionLen.EditValue = (short)150;
-            specLen = AddSpinEdit("SpecLen", Resources.SpecLen, 0, 255, 60);
+            specLen = AddSpinEdit("SpecLen", Common.Resources.SpecLen, 0, 255, 60);
             specLen.EditValue = 0;
 
-            var specCaptionId = AddCustomDropDownControl("SpecCaptionId", Resources.SpecFieldCaptionId, idv);
-            var multilevel = AddBooleanControl("Multilevel", Resources.Multilevel, false);
-            var isLogAvailable = AddBooleanControl("IsLogAvailable", Resources.History, false);
+            var specCaptionId = AddCustomDropDownControl("SpecCaptionId", Common.Resources.SpecFieldCaptionId, idv);
+            var multilevel = AddBooleanControl("Multilevel", Common.Resources.Multilevel, false);
+            var isLogAvailable = AddBooleanControl("IsLogAvailable", Common.Resources.History, false);
 
             // These read-only flags are set before the stored values are loaded, so the edit-mode
             // block below can only tighten them.
@@ -170,7 +171,7 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
             DropDownControl dropDownControl = AddDropDownControl(name,
                                                                  caption,
                                                                  idv,
-                                                                 required: isRequired,
+                                                                 isRequired: isRequired,
                                                                  dialogMode: true,
                                                                  readOnly: false,
                                                                  allowEmpty: true);
@@ -198,7 +199,7 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
                 providerLength > Convert.ToInt16(e.Value!))
             {
                 e.IsValid = false;
-                e.ErrorContent = string.Format(Resources.NewValueMustBeGreaterThanOld, providerLength);
+                e.ErrorContent = string.Format(Common.Resources.NewValueMustBeGreaterThanOld, providerLength);
             }
         }
 

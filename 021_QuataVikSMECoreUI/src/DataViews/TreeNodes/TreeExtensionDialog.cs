@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.MetaData;
 using QuataVik.SME.Client;
-using XAction = QuataVik.SME.Core.UI.Action;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Enums;
 using QuataVik.SME.Core.UI.Extensions;
@@ -40,11 +39,11 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
             : base(owner)
         {
             Mode = mode;
-            Caption = Resources.Extension;
+            Caption = Common.Resources.Extension;
             SizeToContent = SizeToContent.WidthAndHeight;
 
             // Shows the tree name read-only; it becomes the Name of the extension that is built.
-            _treeNameControl = AddStringControl(nameof(_treeNameControl), Resources.TreeDef, 8);
+            _treeNameControl = AddStringControl(nameof(_treeNameControl), Common.Resources.TreeDef, 8);
             _treeNameControl.EditValue = treeName;
             _treeNameControl.IsReadOnly = true;
 
@@ -83,7 +82,7 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
 
                 // The extension is built from an empty definition string and then filled with the
                 // grids' data items and UI elements.
-                TreeExtension = new TreeExtensionDefinitionEx(string.Empty, new MetaData.Environment())
+                TreeExtension = new TreeExtensionDefinitionEx(string.Empty, new UI.MetaData.Environment())
                 {
                     Name = _treeNameControl.EditText?.Trim(),
                     DataItems = dataItems,

@@ -8,6 +8,7 @@ using System.Windows.Input;
 using QuataVik.SME.Client;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models;
+using QuataVik.SME.Core.UI.Enums;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Models.TreeNodes;
 using QuataVik.SME.Common.Models.UIRequests;
@@ -22,6 +23,7 @@ using DevExpress.Xpf.Core;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Exceptions;
+using MessageBoxResult = System.Windows.MessageBoxResult;
 
 namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
 {
@@ -64,12 +66,12 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
 
             // Only multilevel trees start in tree display and expanded; closed entries are shown
             // by default only when the tree supports closing.
-            AddParameter("ShowAsTree", "", _treeCacheRow.Multilevel, visible: true);
-            AddParameter("TreeId", "", treeId, visible: true);
-            AddParameter("ShowOnlyLeafNodes", "", false, visible: true);
-            AddParameter("ShowClosed", "", _treeCacheRow.IsClosedAvailable, visible: true);
-            AddParameter("Parent", "", "", visible: true);
-            AddParameter("ShowExpanded", "", _treeCacheRow.Multilevel, visible: true);
+            AddParameter("ShowAsTree", "", _treeCacheRow.Multilevel, includeCaptionToolTip: true);
+            AddParameter("TreeId", "", treeId, includeCaptionToolTip: true);
+            AddParameter("ShowOnlyLeafNodes", "", false, includeCaptionToolTip: true);
+            AddParameter("ShowClosed", "", _treeCacheRow.IsClosedAvailable, includeCaptionToolTip: true);
+            AddParameter("Parent", "", "", includeCaptionToolTip: true);
+            AddParameter("ShowExpanded", "", _treeCacheRow.Multilevel, includeCaptionToolTip: true);
 
             AddCustomConditionalFormatting();
         }
@@ -172,7 +174,7 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
             get => Convert.ToBoolean(Parameters["ShowExpanded"].Value);
             set => Parameters["ShowExpanded"].Value = value;
         }
-        private TreeNode? LoadTreeNode(string? code)
+        private Common.Models.TreeNodes.TreeNode? LoadTreeNode(string? code)
         {
             return Settings.TreeService.Load(_treeCacheRow.Id, code);
         }
@@ -350,7 +352,7 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
         {
             // The extension is built from the cached extension text, and its elements define the
             // extra columns.
-            var treeExtension = new MetaData.Tree.TreeExtensionDefinitionEx(_treeCacheRow.Extension!, new MetaData.Environment())?.Elements;
+            var treeExtension = new UI.MetaData.Tree.TreeExtensionDefinitionEx(_treeCacheRow.Extension!, new UI.MetaData.Environment())?.Elements;
             if (treeExtension != null)
             {
                 foreach (var element in treeExtension)

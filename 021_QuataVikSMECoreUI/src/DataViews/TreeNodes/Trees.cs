@@ -17,7 +17,7 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
     /// <summary>
     /// Вид данных описаний деревьев.
     /// </summary>
-    [DataView((short)DataViewId.Trees)]
+    [DataView(Common.SmartEnums.DataProviderTypeSE.TreesConst)]
     public class Trees : DataView<TreesDataProvider.DataRow, TreesDataProvider.Param>
     {
         /// <summary>
@@ -106,7 +106,7 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
                     // Parsing before saving means malformed XML throws here and no file is
                     // written.
                     doc.LoadXml(xmlString);
-                    string fileName = isExport ? MetaData.Environment.GetFileNameForExportToXML() : Settings.GetTempFileName(".xml");
+                    string fileName = isExport ? UI.MetaData.Environment.GetFileNameForExportToXML() : Settings.GetTempFileName(".xml");
                     // An empty file name, for example when no export target is chosen, ends the
                     // step silently.
                     if (!string.IsNullOrWhiteSpace(fileName))

@@ -229,7 +229,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
                 endDate = param.EndDate;
                 // The account parameter holds one or more selected accounts that are split into a
                 // list.
-                accountsValues = param.Account.SplitSelected();
+                accountsValues = param.Account.SplitSelected<string>();
             }
             else
             {

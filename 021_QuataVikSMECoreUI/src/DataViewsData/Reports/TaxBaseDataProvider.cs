@@ -104,7 +104,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
                 // The two zeros, "createdAt" and the None or Undefined states are passed as fixed
                 // values, so the user's param does not control them; only the filters from param
                 // and the three abstract properties vary per report.
-                docs = await Settings.TaxService.Client.Invoice.GetListAsync(
+                docs = await UI.Settings.TaxService.Client.Invoice.GetListAsync(
               ReceivedOrSubmittedType,
               TaxDocStatus,
               TaxDocType,
@@ -135,7 +135,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
             {
                 // Each key must be a boxed Guid, or the cast throws; this branch calls a
                 // synchronous method and does not observe the cancellation token.
-                docs = Settings.TaxService.Client.Invoice.GetInvoiceList([.. keys.Select(p => (Guid) p)]);
+                docs = UI.Settings.TaxService.Client.Invoice.GetInvoiceList([.. keys.Select(p => (Guid) p)]);
             }
 
             foreach (var doc in docs)
@@ -188,7 +188,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
                     SubStatusName = doc.SubStatusCaption,
                     FinalUse = doc.FinalUse,
                     ApprovalState = doc.ApprovalState != ApprovalState.None ? TaxInvoiceApprovalStateSE.FromName(Convert.ToString(doc.ApprovalState), false).Caption : "",
-                    ReceivedOrSubmitted = doc.BuyerTin == Settings.TaxService.Client.Tin ? TaxDocReceivedOrSubmittedSE.Received.Caption : TaxDocReceivedOrSubmittedSE.Submitted.Caption,
+                    ReceivedOrSubmitted = doc.BuyerTin == UI.Settings.TaxService.Client.Tin ? TaxDocReceivedOrSubmittedSE.Received.Caption : TaxDocReceivedOrSubmittedSE.Submitted.Caption,
                     CancelledDate = doc.CancelledAt,
                     CancelResponseDate = doc.CancellationResponseAt,
                     AdditionalData = doc.AdditionalInfo,
@@ -198,6 +198,33 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
             }
             return result;
         }      
+
+        /// <summary>
+        /// Names of the row fields, as the views name their grid columns.
+        /// </summary>
+        public static class DataContract
+        {
+            public static class FieldName
+            {
+                public const string BuyerName = nameof(DataRow.BuyerName);
+                public const string BuyerTin = nameof(DataRow.BuyerTin);
+                public const string CancelResponseDate = nameof(DataRow.CancelResponseDate);
+                public const string CancelledDate = nameof(DataRow.CancelledDate);
+                public const string CoSignDate = nameof(DataRow.CoSignDate);
+                public const string CreationDate = nameof(DataRow.CreationDate);
+                public const string FinalUse = nameof(DataRow.FinalUse);
+                public const string ReceivedOrSubmitted = nameof(DataRow.ReceivedOrSubmitted);
+                public const string Status = nameof(DataRow.Status);
+                public const string SubStatusName = nameof(DataRow.SubStatusName);
+                public const string SubmitDate = nameof(DataRow.SubmitDate);
+                public const string SupplierAddress = nameof(DataRow.SupplierAddress);
+                public const string SupplierName = nameof(DataRow.SupplierName);
+                public const string SupplierTaxRegimeCaption = nameof(DataRow.SupplierTaxRegimeCaption);
+                public const string SupplierTaxRegimeStart = nameof(DataRow.SupplierTaxRegimeStart);
+                public const string SupplierTin = nameof(DataRow.SupplierTin);
+                public const string TaxSerialNumber = nameof(DataRow.TaxSerialNumber);
+            }
+        }
 
         #region DataRow
         /// <summary>
@@ -309,7 +336,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
         /// A report filter that also carries the default value and display format the filter panel
         /// uses.
         /// </summary>
-        public class TaxParameter(string name, string caption, SupportedType type, object defaultValue, string format = "")
+        public class TaxParameter(string name, string caption, SupportedType type, object defaultValue = null, string format = "")
 			: QuataVik.SME.Common.Models.Data.Parameter(name, caption, type)
 		{
 			public object DefaultValue { get; private set; } = defaultValue;

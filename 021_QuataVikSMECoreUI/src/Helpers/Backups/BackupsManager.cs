@@ -528,7 +528,7 @@ namespace QuataVik.SME.Core.UI.Helpers.Backups
                         {
                             var indicatorModel = new ProgressIndicationValue
                             {
-                                ProgressStep = isBackupOperation ? ProgressStep.BackupDatabase : ProgressStep.RestoreDatabase,
+                                ProgressStep = isBackupOperation ? ProgressStep.CreateBackup : ProgressStep.RestoreBackup,
                                 Percent = (short)progressPhase.Row,
                                 UIMode = true
                             };
@@ -575,7 +575,7 @@ namespace QuataVik.SME.Core.UI.Helpers.Backups
                         {
                             var indicatorModel = new ProgressIndicationValue
                             {
-                                ProgressStep = isBackupOperation ? ProgressStep.BackupDatabase : ProgressStep.RestoreDatabase,
+                                ProgressStep = isBackupOperation ? ProgressStep.CreateBackup : ProgressStep.RestoreBackup,
                                 Percent = (short)progressPhase.Row,
                                 UIMode = true
                             };

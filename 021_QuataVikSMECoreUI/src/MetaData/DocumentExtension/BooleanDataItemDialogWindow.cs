@@ -2,6 +2,7 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.MetaData;
 using QuataVik.SME.Core.UI.Controls;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.MetaData.DocumentExtension;
 
@@ -18,7 +19,7 @@ public class BooleanDataItemDialogWindow : DataItemDialogWindow
 
 	protected override void AddSpecificControls()
 	{
-		_overriddenDefaultValueControl = AddBooleanControl("OverriddenDefaultValue", Resources.DefaultValue);
+		_overriddenDefaultValueControl = AddBooleanControl("OverriddenDefaultValue", CommonResources.DefaultValue);
 		_overriddenDefaultValueControl.IsChecked = BooleanDataItem.OverriddenDefaultValue;
 	}
 

@@ -3,6 +3,7 @@ using QuataVik.SME.Common.MetaData;
 using QuataVik.SME.Core.UI.Controls;
 using System;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.MetaData.DocumentExtension;
 
@@ -43,7 +44,7 @@ public abstract class DataItemDialogWindow : DialogWindow
 		DataItem = dataItem ?? throw new ArgumentNullException(nameof(dataItem));
 
 		// Заголовок окна
-		Caption = string.Format(Resources.EditFieldTypeAttributes, dataItem.Type);
+		Caption = string.Format(CommonResources.EditFieldTypeAttributes, dataItem.Type);
 
 		// Режим окна (только редактирование)
 		Mode = DialogWindowMode.EditMode;
@@ -59,7 +60,7 @@ public abstract class DataItemDialogWindow : DialogWindow
 	protected void AddControls()
 	{
 		// Код
-		_nameControl = AddStringControl("Name", Resources.Code, _codeLength, true);
+		_nameControl = AddStringControl("Name", CommonResources.Code, _codeLength, true);
 		_nameControl.Text = DataItem.Name ?? string.Empty;
 		// The code is shown but not editable, so the item keeps its name.
 		_nameControl.IsReadOnly = true;
@@ -67,11 +68,11 @@ public abstract class DataItemDialogWindow : DialogWindow
 		AddSpecificControls();
 
 		// Сохранять значение при копировании
-		_saveValueOnCopyControl = AddBooleanControl("SaveValueOnCopy", Resources.SaveValueOnCopy);
+		_saveValueOnCopyControl = AddBooleanControl("SaveValueOnCopy", CommonResources.SaveValueOnCopy);
 		_saveValueOnCopyControl.IsChecked = DataItem.SaveValueOnCopy;
 
 		// Выражение для вычисления
-		_expressionControl = AddStringControl("Expression", Resources.StandartComment, _expressionLength);
+		_expressionControl = AddStringControl("Expression", CommonResources.StandartComment, _expressionLength);
 		_expressionControl.Text = DataItem.Expression ?? string.Empty;
 
 		// Источник
@@ -113,7 +114,7 @@ public abstract class DataItemDialogWindow : DialogWindow
 			if (string.IsNullOrWhiteSpace(DataItem.Name))
 			{
 				args.isValid = false;
-				args.ErrorContent = Resources.IsRequired;
+				args.ErrorContent = CommonResources.IsRequired;
 				args.SetFocusWhenInvalidSave = _nameControl;
 				return;
 			}

@@ -2,6 +2,7 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.MetaData;
 using QuataVik.SME.Core.UI.Controls;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.MetaData.DocumentExtension;
 
@@ -16,7 +17,7 @@ public class DateDataItemDialogWindow : DataItemDialogWindow
 	protected override void AddSpecificControls()
 	{
 		// Обязательное заполнение
-		_requiredControl = AddBooleanControl("Required", Resources.IsRequired);
+		_requiredControl = AddBooleanControl("Required", CommonResources.IsRequired);
 		_requiredControl.IsChecked = DateDataItem.Required;
 	}
 

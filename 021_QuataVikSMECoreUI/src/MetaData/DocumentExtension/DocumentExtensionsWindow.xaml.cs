@@ -79,7 +79,7 @@ public class DocumentExtensionsWindow : DialogWindow
         AddControl(tabExtension, "_extensionEdit", null, _extensionEdit);
         if (Controls.TryGetValue(_extensionEdit.Name, out ControlDescriptor? layoutExtensionEdit))
         {
-            layoutExtensionEdit.LayoutItem.HorizontalAlignment = HorizontalAlignment.Stretch;
+            layoutExtensionEdit.LayoutItem.HorizontalAlignment = System.Windows.HorizontalAlignment.Stretch;
             layoutExtensionEdit.LayoutItem.VerticalAlignment = VerticalAlignment.Stretch;
         }
         // In edit mode the saved extension XML is loaded into the grids. UpdateGridSources gets

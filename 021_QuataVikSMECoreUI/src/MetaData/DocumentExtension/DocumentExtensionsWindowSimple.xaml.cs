@@ -53,7 +53,7 @@ public class DocumentExtensionsWindowSimple : DialogWindow
         // stretches it if something else registered it under that name.
         if (Controls.TryGetValue(_extensionEdit.Name, out ControlDescriptor? layoutExtensionEdit))
         {
-            layoutExtensionEdit.LayoutItem.HorizontalAlignment = HorizontalAlignment.Stretch;
+            layoutExtensionEdit.LayoutItem.HorizontalAlignment = System.Windows.HorizontalAlignment.Stretch;
             layoutExtensionEdit.LayoutItem.VerticalAlignment = VerticalAlignment.Stretch;
         }
 

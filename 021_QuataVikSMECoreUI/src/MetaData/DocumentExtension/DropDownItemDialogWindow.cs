@@ -5,6 +5,7 @@ using QuataVik.SME.Core.UI.DropDowns;
 using DevExpress.Xpf.Editors;
 using System;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.MetaData.DocumentExtension;
 
@@ -38,7 +39,7 @@ public class DropDownItemDialogWindow : DialogWindow
 	public DropDownItemDialogWindow(DropDown dropDown, Window owner) : base(owner)
 	{
 		// Заголовок окна
-		Caption = Resources.DropDown;
+		Caption = CommonResources.DropDown;
 
 		_dropDown = dropDown;
 
@@ -46,19 +47,19 @@ public class DropDownItemDialogWindow : DialogWindow
 		if (!_dropDown.IsFileDialog)
 		{
 			// File dialog drop-downs take the group as free text; others pick it from a list.
-			var subGroupControl = AddDropDownControl("Group", Resources.Group,
+			var subGroupControl = AddDropDownControl("Group", CommonResources.Group,
 				new DropDownType(true, false), true, false, false, true, -1, false);
 			subGroupControl.EditValueChanged += GroupControl_EditValueChanged;
 		}
 		else
 		{
-			AddStringControl("Group", Resources.Group, _columnLength);
+			AddStringControl("Group", CommonResources.Group, _columnLength);
 		}
 		// A null group is shown as empty text.
 		this["Group"] = dropDown.Group ?? "";
 
 		// Код
-		_nameControl = AddStringControl("Name", Resources.Code, _columnLength, true);
+		_nameControl = AddStringControl("Name", CommonResources.Code, _columnLength, true);
 		_nameControl.EditValue = dropDown.Name;
 	}
 

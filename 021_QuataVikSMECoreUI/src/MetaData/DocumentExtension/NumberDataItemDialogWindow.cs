@@ -5,6 +5,7 @@ using QuataVik.SME.Common.MetaData;
 using QuataVik.SME.Core.UI.Controls;
 using System;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.MetaData.DocumentExtension;
 
@@ -44,30 +45,30 @@ public class NumberDataItemDialogWindow : DataItemDialogWindow
 	protected override void AddSpecificControls()
 	{
 		// Обязательное заполнение
-		_requiredControl = AddBooleanControl("Required", Resources.IsRequired);
+		_requiredControl = AddBooleanControl("Required", CommonResources.IsRequired);
 		_requiredControl.IsChecked = NumberDataItem.Required;
 
 		// Длина
-		_lengthControl = AddSpinEdit("Length", Resources.Length, 1, 18, 60);
+		_lengthControl = AddSpinEdit("Length", CommonResources.Length, 1, 18, 60);
 		_lengthControl.Value = NumberDataItem.Length;
 		_lengthControl.EditValueType = typeof(Int16);
 		_lengthControl.EditValueChanged += LengthControl_EditValueChanged;
 
 		// Точность
-		_precisionControl = AddSpinEdit("Precision", Resources.PrecisionDigitsCount, 0, 4, 60);
+		_precisionControl = AddSpinEdit("Precision", CommonResources.PrecisionDigitsCount, 0, 4, 60);
 		_precisionControl.Value = NumberDataItem.Precision;
 		_precisionControl.EditValueType = typeof(Int16);
 		_precisionControl.EditValueChanged += PrecisionControl_EditValueChanged;
 
 		// Разрешить отрицательные числа
-		_allowNegativeNumbersControl = AddBooleanControl("AllowNegativeNumbers", Resources.AllowNegativeNumbers);
+		_allowNegativeNumbersControl = AddBooleanControl("AllowNegativeNumbers", CommonResources.AllowNegativeNumbers);
 		_allowNegativeNumbersControl.IsChecked = NumberDataItem.AllowNegativeNumbers;
 
 		// Значение по умолчанию
 		short defaultValueLength = NumberDataItem.Length > 0 ? NumberDataItem.Length : _numberMaxLength;
 		short defaultValuePrecision = NumberDataItem.Precision > 0 ? NumberDataItem.Precision : _precisionMaxLength;
 
-		_overriddenDefaultValueControl = AddNumericControl("OverriddenDefaultValue", Resources.DefaultValue,
+		_overriddenDefaultValueControl = AddNumericControl("OverriddenDefaultValue", CommonResources.DefaultValue,
 			defaultValueLength, defaultValuePrecision, false, NumberDataItem.AllowNegativeNumbers, NumberDataItem.UseCurrencyFormat);
 		_overriddenDefaultValueControl.Value = NumberDataItem.OverriddenDefaultValue;
 		// Builds the mask from the current length and precision controls.
@@ -124,7 +125,7 @@ public class NumberDataItemDialogWindow : DataItemDialogWindow
 	{
 		if (_precisionControl.Value + 2 > _lengthControl.Value)
 		{
-			throw new RESTException(string.Format(Resources.InvalidNumberPrecisionForLength, _nameControl.EditText,
+			throw new RESTException(string.Format(CommonResources.InvalidNumberPrecisionForLength, _nameControl.EditText,
 				_lengthControl.Value, _precisionControl.Value));
 		}
 

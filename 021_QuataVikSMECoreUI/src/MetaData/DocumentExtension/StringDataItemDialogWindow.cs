@@ -3,6 +3,7 @@ using QuataVik.SME.Common.MetaData;
 using QuataVik.SME.Core.UI.Controls;
 using System;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.MetaData.DocumentExtension;
 
@@ -39,18 +40,18 @@ public class StringDataItemDialogWindow : DataItemDialogWindow
 	protected override void AddSpecificControls()
 	{
 		// Обязательное заполнение
-		_requiredControl = AddBooleanControl("Required", Resources.IsRequired);
+		_requiredControl = AddBooleanControl("Required", CommonResources.IsRequired);
 		_requiredControl.IsChecked = StringDataItem.Required;
 
 		// Длина
-		_lengthControl = AddNumericControl("Length", Resources.Length, _stringLengthLen, 0, true, false, true);
+		_lengthControl = AddNumericControl("Length", CommonResources.Length, _stringLengthLen, 0, true, false, true);
 		_lengthControl.Value = StringDataItem.Length;
 		_lengthControl.EditValueType = typeof(Int16);
 		_lengthControl.EditValueChanged += LengthControl_EditValueChanged;
 
 		// Значение по умолчанию
 		short defaultValueLength = StringDataItem.Length > 0 ? StringDataItem.Length : _stringMaxLength;
-		_overriddenDefaultValueControl = AddStringControl("OverriddenDefaultValue", Resources.DefaultValue, defaultValueLength);
+		_overriddenDefaultValueControl = AddStringControl("OverriddenDefaultValue", CommonResources.DefaultValue, defaultValueLength);
 		_overriddenDefaultValueControl.Text = StringDataItem.OverriddenDefaultValue ?? string.Empty;
 	}
 

@@ -2,6 +2,7 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.MetaData;
 using QuataVik.SME.Core.UI.Controls;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.MetaData.DocumentExtension;
 
@@ -20,11 +21,11 @@ public class TimeDataItemDialogWindow : DataItemDialogWindow
 	protected override void AddSpecificControls()
 	{
 		// Обязательное заполнение
-		_requiredControl = AddBooleanControl("Required", Resources.IsRequired);
+		_requiredControl = AddBooleanControl("Required", CommonResources.IsRequired);
 		_requiredControl.IsChecked = TimeDataItem.Required;
 
 		// Показывать секунды
-		_showSecondsControl = AddBooleanControl("ShowSeconds", Resources.ShowSeconds);
+		_showSecondsControl = AddBooleanControl("ShowSeconds", CommonResources.ShowSeconds);
 		_showSecondsControl.IsChecked = TimeDataItem.ShowSeconds;
 	}
 

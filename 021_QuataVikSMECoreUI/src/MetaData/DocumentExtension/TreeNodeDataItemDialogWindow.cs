@@ -4,6 +4,7 @@ using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DropDowns;
 using System;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.MetaData.DocumentExtension;
 
@@ -36,15 +37,15 @@ public class TreeNodeDataItemDialogWindow : DataItemDialogWindow
 	protected override void AddSpecificControls()
 	{
 		// Обязательное заполнение
-		_requiredControl = AddBooleanControl("Required", Resources.IsRequired);
+		_requiredControl = AddBooleanControl("Required", CommonResources.IsRequired);
 		_requiredControl.IsChecked = TreeNodeDataItem.Required;
 
 		// Только конечные узлы
-		_leafsOnlyControl = AddBooleanControl("LeafsOnly", Resources.OnlyLeafs);
+		_leafsOnlyControl = AddBooleanControl("LeafsOnly", CommonResources.OnlyLeafs);
 		_leafsOnlyControl.IsChecked = TreeNodeDataItem.LeafsOnly;
 
 		// Имя дерева
-		_treeNameControl = AddDropDownControl("TreeName", Resources.TreeName, new TreesList(), true, false, false, true, -1, false);
+		_treeNameControl = AddDropDownControl("TreeName", CommonResources.TreeName, new TreesList(), true, false, false, true, -1, false);
 		// A blank tree name leaves the drop-down without a selection.
 		if (!string.IsNullOrWhiteSpace(TreeNodeDataItem.TreeName))
 		{
@@ -52,11 +53,11 @@ public class TreeNodeDataItemDialogWindow : DataItemDialogWindow
 		}
 
 		// Значение по умолчанию
-		_overriddenDefaultValueControl = AddStringControl("OverriddenDefaultValue", Resources.DefaultValue, 100);
+		_overriddenDefaultValueControl = AddStringControl("OverriddenDefaultValue", CommonResources.DefaultValue, 100);
 		_overriddenDefaultValueControl.Text = TreeNodeDataItem.OverriddenDefaultValue ?? string.Empty;
 
 		// Разрешить кнопки добавления
-		_allowAdditionButtonsControl = AddBooleanControl("AllowAdditionButtons", Resources.AllowAdditionButtons);
+		_allowAdditionButtonsControl = AddBooleanControl("AllowAdditionButtons", CommonResources.AllowAdditionButtons);
 		_allowAdditionButtonsControl.IsChecked = TreeNodeDataItem.AllowAdditionButtons;
 	}
 

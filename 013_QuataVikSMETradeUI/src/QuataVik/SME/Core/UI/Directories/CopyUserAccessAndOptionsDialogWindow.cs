@@ -5,6 +5,7 @@ using QuataVik.SME.Core.UI.Caches;
 using QuataVik.SME.Core.UI.Controls;
 using static QuataVik.SME.Core.UI.Settings;
 using ResXTrade = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.Directories;
 
@@ -74,18 +75,18 @@ public class CopyUserAccessAndOptionsDialogWindow : DialogWindow
                     // already been copied when this throws, so a partial run is possible.
                     if (request.SourceId != request.DestId)
                     {
-                        HostingEnvironment.CreateApiClient().UserAccessRoutes.CopyUserAccessInfoFromOtherUser(request);
+                        Core.UI.Settings.CreateApiClient().UserAccessRoutes.CopyUserAccessInfoFromOtherUser(request);
                     }
                     else
                     {
-                        throw (new ASException(Resources.OperationNotWritten));
+                        throw (new ASException(CommonResources.OperationNotWritten));
                     }
                 }
 
             }
             else
             {
-                throw (new ASException(Resources.OperationNotWritten));
+                throw (new ASException(CommonResources.OperationNotWritten));
             }
         }
         catch (Exception ex)
@@ -121,21 +122,21 @@ public class CopyUserAccessAndOptionsDialogWindow : DialogWindow
 
     public void Dialog()
     {
-        Caption = Resources.CopyUserAccessInfo;
-        var messageTextBlock = AddTextBlock(Resources.CopyUserAccessInformationMessage);
+        Caption = CommonResources.CopyUserAccessInfo;
+        var messageTextBlock = AddTextBlock(CommonResources.CopyUserAccessInformationMessage);
         messageTextBlock.FontWeight = System.Windows.FontWeights.Bold;
         messageTextBlock.Padding = new System.Windows.Thickness(10, 0, 5, 7);
 
-        _sourceUser = AddDropDownControl("UserName", Resources.CopyFromSpecifiedUser, new DropDowns.UsersFilter());
+        _sourceUser = AddDropDownControl("UserName", CommonResources.CopyFromSpecifiedUser, new DropDowns.UsersFilter());
         _sourceUser.EditValueChanged += SourceUser_EditValueChanged;
-        _userPermissions = AddBooleanControl("CopyUserPermissions", Resources.EditAccessMenuList);
+        _userPermissions = AddBooleanControl("CopyUserPermissions", CommonResources.EditAccessMenuList);
         _copyStoragesAccesses = AddBooleanControl("CopyStoragesAccesses", ResXTrade.StorageOptions);
         _copyCashesAccesses = AddBooleanControl("CopyCashesAccesses", ResXTrade.CashesAccess);
         // Menu permissions and cash-desk access start locked whenever any selected user is an
         // admin.
         _copyCashesAccesses.IsEnabled = !_selectedRowsContainAdmins;
         _userPermissions.IsEnabled = !_selectedRowsContainAdmins;
-        _copyDocOptions = AddBooleanControl("CopyDocOptions", Resources.DocAdditionalOptions);
+        _copyDocOptions = AddBooleanControl("CopyDocOptions", CommonResources.DocAdditionalOptions);
         _copyMTFavourites = AddBooleanControl("CopyMTFavourites", ResXTrade.MTFavorites);
     }
 }

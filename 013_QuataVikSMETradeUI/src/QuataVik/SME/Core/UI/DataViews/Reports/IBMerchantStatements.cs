@@ -96,7 +96,7 @@ public class IBMerchantStatements : DataView<DataProvider.DataRow, DataProvider.
     private void OpenCorrespondentDoc()
     {
         var row = HostingEnvironment.CurrentViewPanel.FocusedRow() as DataProvider.DataRow;
-        DocumentService.ShowWindow(row.CreatedDocISN.Value, Enums.WindowViewMode.WindowEdit, HostingEnvironment.CurrentViewPanel.Id);
+        DocumentService.ShowWindow(row.CreatedDocISN.Value, Enums.WindowViewMode.Edit, HostingEnvironment.CurrentViewPanel.Id);
     }
 
     /// <summary>

@@ -1,0 +1,266 @@
+// Stand-in for DevExpress.XtraReports, DevExpress.Drawing and the printing system of DevExpress.XtraPrinting
+// (not served): the report object the print templates fill (bands, labels, data source) and the printing
+// classes the template service calls. No report layout is read, nothing is rendered or printed: loading a
+// layout, exporting and printing throw NotSupportedException; the bands and labels the code adds are kept.
+using System.ComponentModel;
+using DevExpress.Drawing;
+using DevExpress.XtraPrinting;
+
+namespace DevExpress.Drawing
+{
+    [Flags]
+    public enum DXFontStyle { Regular = 0, Bold = 1, Italic = 2, Underline = 4, Strikeout = 8 }
+
+    public class DXFont
+    {
+        public DXFont(string name, float size, DXFontStyle style = DXFontStyle.Regular) => (Name, Size, Style) = (name, size, style);
+        public string Name { get; }
+        public float Size { get; }
+        public DXFontStyle Style { get; }
+    }
+}
+
+namespace DevExpress.Drawing.Printing
+{
+    public enum DXPaperKind { Custom, Letter, Legal, A3, A4, A5 }
+}
+
+namespace DevExpress.XtraPrinting
+{
+    public enum TextAlignment
+    {
+        TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight,
+        TopJustify, MiddleJustify, BottomJustify
+    }
+
+    [Flags]
+    public enum BorderSide { None = 0, Left = 1, Top = 2, Right = 4, Bottom = 8, All = Left | Top | Right | Bottom }
+
+    public enum BorderDashStyle { Solid, Dash, Dot, DashDot, DashDotDot, Double }
+
+    public enum PageInfo { None, Number, NumberOfTotal, RomLowNumber, RomHiNumber, DateTime, UserName }
+
+    /// <summary>Space inside a control's borders, in units of the given dots per inch.</summary>
+    public readonly struct PaddingInfo
+    {
+        public PaddingInfo(int left, int right, int top, int bottom, float dpi = 100f) =>
+            (Left, Right, Top, Bottom, Dpi) = (left, right, top, bottom, dpi);
+        public int Left { get; }
+        public int Right { get; }
+        public int Top { get; }
+        public int Bottom { get; }
+        public float Dpi { get; }
+    }
+
+    public class DocxExportOptions
+    {
+        public bool TableLayout { get; set; }
+        public bool KeepRowHeight { get; set; }
+    }
+
+    public class XtraPageSettingsBase
+    {
+        public string PrinterName { get; set; }
+
+        public void RestoreFromXml(string fileName) => throw StandIn.NotSupported("page settings files");
+    }
+
+    /// <summary>The printing system a document is printed through; there is no printer behind it.</summary>
+    public class PrintingSystemBase : IDisposable
+    {
+        public bool ShowMarginsWarning { get; set; } = true;
+        public bool ShowPrintStatusDialog { get; set; } = true;
+        public XtraPageSettingsBase PageSettings { get; } = new XtraPageSettingsBase();
+        public void Dispose() { }
+    }
+
+    public class PrintToolBase
+    {
+        public PrintToolBase(PrintingSystemBase printingSystem) => PrintingSystem = printingSystem;
+        public PrintingSystemBase PrintingSystem { get; }
+        public void Print() => throw StandIn.NotSupported("printing");
+    }
+}
+
+namespace DevExpress.XtraPrintingLinks
+{
+    /// <summary>Links a printable component (such as a rich-text server) to a printing system.</summary>
+    public class PrintableComponentLinkBase : IDisposable
+    {
+        public PrintableComponentLinkBase(PrintingSystemBase printingSystem) => PrintingSystem = printingSystem;
+        public PrintingSystemBase PrintingSystem { get; }
+        public object Component { get; set; }
+        public void CreateDocument() => throw StandIn.NotSupported("building a printed document");
+        public void Dispose() { }
+    }
+}
+
+namespace DevExpress.XtraReports.UI
+{
+    public delegate void BeforePrintEventHandler(object sender, CancelEventArgs e);
+
+    /// <summary>Page margins in hundredths of an inch.</summary>
+    public class DXMargins
+    {
+        public DXMargins(int left, int right, int top, int bottom) => (Left, Right, Top, Bottom) = (left, right, top, bottom);
+        public int Left { get; set; }
+        public int Right { get; set; }
+        public int Top { get; set; }
+        public int Bottom { get; set; }
+    }
+
+    /// <summary>A data binding of a control's property to a field of the report's data source.</summary>
+    public class XRBinding
+    {
+        public XRBinding(string propertyName, object dataSource, string dataMember, string formatString = null) =>
+            (PropertyName, DataSource, DataMember, FormatString) = (propertyName, dataSource, dataMember, formatString);
+        public string PropertyName { get; }
+        public object DataSource { get; }
+        public string DataMember { get; }
+        public string FormatString { get; }
+    }
+
+    /// <summary>Named looks that the report's controls refer to.</summary>
+    public class XRControlStyle
+    {
+        public string Name { get; set; }
+        public DXFont Font { get; set; }
+        public System.Drawing.Color BackColor { get; set; }
+        public System.Drawing.Color ForeColor { get; set; }
+        public System.Drawing.Color BorderColor { get; set; }
+        public BorderSide Borders { get; set; }
+        public float BorderWidth { get; set; }
+        public PaddingInfo Padding { get; set; }
+        public TextAlignment TextAlignment { get; set; }
+    }
+
+    public class XRControlStyleSheet : List<XRControlStyle> { }
+
+    public abstract class XRControl : IDisposable
+    {
+        public string Name { get; set; }
+        public System.Drawing.Color BackColor { get; set; }
+        public System.Drawing.Color ForeColor { get; set; }
+        public System.Drawing.Color BorderColor { get; set; }
+        public BorderSide Borders { get; set; }
+        public BorderDashStyle BorderDashStyle { get; set; }
+        public float BorderWidth { get; set; }
+        public PaddingInfo Padding { get; set; }
+        public bool CanGrow { get; set; } = true;
+        public bool WordWrap { get; set; } = true;
+        public string StyleName { get; set; }
+        public List<XRBinding> DataBindings { get; } = new List<XRBinding>();
+        public string Text { get; set; }
+        public DXFont Font { get; set; }
+        public TextAlignment TextAlignment { get; set; }
+        public float TopF { get; set; }
+        public float LeftF { get; set; }
+        public float WidthF { get; set; }
+        public float HeightF { get; set; }
+        public int Left { get => (int)Math.Round(LeftF); set => LeftF = value; }
+        public float BottomF => TopF + HeightF;
+        public XRControlCollection Controls { get; } = new XRControlCollection();
+        public void Dispose() { }
+    }
+
+    public class XRControlCollection : List<XRControl> { }
+
+    public class XRLabel : XRControl
+    {
+        public float RightF => LeftF + WidthF;
+    }
+
+    public class XRPageInfo : XRControl
+    {
+        public PageInfo PageInfo { get; set; }
+        public string TextFormatString { get; set; }
+    }
+
+    public class XRPageBreak : XRControl { }
+
+    public class XRTableCell : XRControl
+    {
+        public XRTableRow Row { get; internal set; }
+    }
+
+    public class XRTableCellCollection : List<XRTableCell> { }
+
+    public class XRTableRow : XRControl
+    {
+        public XRTableCellCollection Cells { get; } = new XRTableCellCollection();
+    }
+
+    public class XRTableRowCollection : List<XRTableRow> { }
+
+    public class XRTable : XRControl
+    {
+        public XRTableRowCollection Rows { get; } = new XRTableRowCollection();
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public abstract class Band : XRControl
+    {
+        public bool Expanded { get; set; } = true;
+        public int Height { get => (int)Math.Round(HeightF); set => HeightF = value; }
+    }
+
+    public class TopMarginBand : Band { }
+
+    public class BottomMarginBand : Band { }
+
+    public class DetailBand : Band { }
+
+    public class PageHeaderBand : Band { }
+
+    public class PageFooterBand : Band { }
+
+    public class ReportHeaderBand : Band { }
+
+    /// <summary>A band with its own data member and bands.</summary>
+    public class DetailReportBand : Band
+    {
+        public BandCollection Bands { get; } = new BandCollection();
+        public object DataSource { get; set; }
+        public string DataMember { get; set; }
+    }
+
+    public class BandCollection : List<Band>
+    {
+        /// <summary>The report's band of the given type, or null when it has none.</summary>
+        public Band GetBandByType(Type bandType) => this.FirstOrDefault(b => bandType.IsInstanceOfType(b));
+    }
+
+    /// <summary>A report read from a layout file and filled from its data source.</summary>
+    public class XtraReport : XRControl
+    {
+        public BandCollection Bands { get; } = new BandCollection();
+        public object DataSource { get; set; }
+        public string DisplayName { get; set; }
+        public string ScriptsSource { get; set; }
+        public string Bookmark { get; set; }
+        public DXMargins Margins { get; set; } = new DXMargins(100, 100, 100, 100);
+        public bool Landscape { get; set; }
+        public int PageWidth { get; set; } = 827;
+        public int PageHeight { get; set; } = 1169;
+        public DevExpress.Drawing.Printing.DXPaperKind PaperKind { get; set; } = DevExpress.Drawing.Printing.DXPaperKind.A4;
+        public XRControlStyleSheet StyleSheet { get; } = new XRControlStyleSheet();
+        public event CancelEventHandler BeforePrint;
+
+        public void LoadLayoutFromXml(string fileName) => throw StandIn.NotSupported("report layouts");
+        public void LoadLayoutFromXml(Stream stream, bool throwOnError) => throw StandIn.NotSupported("report layouts");
+
+        /// <summary>Builds the document: raises BeforePrint; the stand-in renders no pages.</summary>
+        public void CreateDocument() => BeforePrint?.Invoke(this, new CancelEventArgs());
+
+        public void SaveDocument(string fileName) => throw StandIn.NotSupported("saving a report document");
+        public void SaveDocument(Stream stream) => throw StandIn.NotSupported("saving a report document");
+        public void ExportToPdf(string fileName, PdfExportOptions options = null) => throw StandIn.NotSupported("PDF export");
+        public void ExportToPdf(Stream stream, PdfExportOptions options = null) => throw StandIn.NotSupported("PDF export");
+        public void ExportToDocx(string fileName, DocxExportOptions options = null) => throw StandIn.NotSupported("DOCX export");
+        public void ExportToDocx(Stream stream, DocxExportOptions options = null) => throw StandIn.NotSupported("DOCX export");
+        public void ExportToCsv(string fileName, CsvExportOptions options = null) => throw StandIn.NotSupported("CSV export");
+        public void ExportToXlsx(string fileName, XlsxExportOptions options = null) => throw StandIn.NotSupported("XLSX export");
+        public void ExportToXlsx(Stream stream, XlsxExportOptions options = null) => throw StandIn.NotSupported("XLSX export");
+    }
+}

@@ -1,0 +1,66 @@
+// Stand-in for DevExpress.Xpf.Printing (not served): the document preview the program opens for a
+// saved print document. It keeps the document source and page settings; it shows and prints nothing
+// (printing throws NotSupportedException: there is no printer behind the stand-in).
+using System.Windows.Controls;
+using DevExpress.XtraPrinting;
+
+namespace DevExpress.Xpf.Printing
+{
+    /// <summary>The document a preview shows, with its page settings and printing system.</summary>
+    public class PreviewDocument
+    {
+        public PrintingSystemBase PrintingSystem { get; } = new PrintingSystemBase();
+        public XtraPageSettingsBase PageSettings => PrintingSystem.PageSettings;
+    }
+
+    public class DocumentPreviewControl : Control
+    {
+        public object DocumentSource { get; set; }
+        public PreviewDocument Document { get; } = new PreviewDocument();
+
+        public void Print() => throw new NotSupportedException("DevExpress stand-in: printing is not available in this build.");
+        public void PrintDirect(string printerName = null) => throw new NotSupportedException("DevExpress stand-in: printing is not available in this build.");
+    }
+}
+
+namespace DevExpress.Xpf.Printing
+{
+    using System.Windows;
+
+    public enum TargetType { None, Text, Panel, Image, Table }
+
+    /// <summary>How an element of a printed template is exported: attached values the stand-in keeps.</summary>
+    public static class ExportSettings
+    {
+        public static readonly DependencyProperty TargetTypeProperty =
+            DependencyProperty.RegisterAttached("TargetType", typeof(TargetType), typeof(ExportSettings));
+        public static readonly DependencyProperty BorderThicknessProperty =
+            DependencyProperty.RegisterAttached("BorderThickness", typeof(Thickness), typeof(ExportSettings));
+        public static readonly DependencyProperty BorderColorProperty =
+            DependencyProperty.RegisterAttached("BorderColor", typeof(System.Windows.Media.Color), typeof(ExportSettings));
+    }
+
+    /// <summary>Prints a control's content with header and footer templates. Nothing is rendered:
+    /// export and preview throw NotSupportedException.</summary>
+    public class PrintableControlLink
+    {
+        public PrintableControlLink(object printableControl) => PrintableControl = printableControl;
+        public object PrintableControl { get; }
+        public DataTemplate ReportHeaderTemplate { get; set; }
+        public DataTemplate PageHeaderTemplate { get; set; }
+        public DataTemplate PageFooterTemplate { get; set; }
+        public object ReportHeaderData { get; set; }
+        public object PageHeaderData { get; set; }
+        public object PageFooterData { get; set; }
+        public bool Landscape { get; set; }
+        public DevExpress.Drawing.Printing.DXPaperKind PaperKind { get; set; }
+
+        public void ExportToPdf(string fileName) => throw new NotSupportedException("DevExpress stand-in: PDF export is not available in this build.");
+        public void ShowPrintPreview(Window owner) => throw new NotSupportedException("DevExpress stand-in: print preview is not available in this build.");
+    }
+
+    public static class PrintHelper
+    {
+        public static void Print(object source) => throw new NotSupportedException("DevExpress stand-in: printing is not available in this build.");
+    }
+}

@@ -1,0 +1,239 @@
+// Stand-in for the DevExpress WPF theme, splash screen, notification and vector-image services (not served):
+// the theme name and palettes are kept as values, the splash window is the one the caller builds, notifications
+// are not shown (they end as Dropped) and vector images are not rendered. Nothing is drawn by the stand-in.
+using System.Windows;
+using System.Windows.Media;
+using DevExpress.Mvvm;
+
+namespace DevExpress.Xpf.Core
+{
+    public static class CompatibilitySettings
+    {
+        public static bool UseLightweightThemes { get; set; }
+    }
+
+    public enum PreloadCategories { Core, Ribbon, Docking, Grid, LayoutControl }
+
+    public static class ApplicationThemeHelper
+    {
+        private static readonly HashSet<PreloadCategories> _preloaded = new();
+
+        public static string ApplicationThemeName { get; set; } = string.Empty;
+
+        /// <summary>Marks the categories' theme resources as loaded; the stand-in has none to load.</summary>
+        public static void Preload(params PreloadCategories[] categories) => _preloaded.UnionWith(categories);
+    }
+
+    /// <summary>A theme: its name and its palette of named colours and brushes.</summary>
+    public class LightweightTheme
+    {
+        public LightweightTheme(string name, string displayName = null, IDictionary<string, object> palette = null)
+        {
+            Name = name;
+            DisplayName = displayName ?? name;
+            Palette = new Dictionary<string, object>(palette ?? new Dictionary<string, object>());
+        }
+
+        public string Name { get; }
+        public string DisplayName { get; }
+        public IDictionary<string, object> Palette { get; }
+
+        public static LightweightTheme Win11Light { get; } = new("Win11Light");
+        public static LightweightTheme Win11Dark { get; } = new("Win11Dark");
+        public static LightweightTheme Office2019Colorful { get; } = new("Office2019Colorful");
+        public static LightweightTheme Office2019Black { get; } = new("Office2019Black");
+        public static LightweightTheme Office2019ColorfulBrickwork { get; } = new("Office2019ColorfulBrickwork");
+        public static LightweightTheme Office2019BlackBrickwork { get; } = new("Office2019BlackBrickwork");
+        public static LightweightTheme Office2019ColorfulSpruceLeaves { get; } = new("Office2019ColorfulSpruceLeaves");
+        public static LightweightTheme Office2019BlackSpruceLeaves { get; } = new("Office2019BlackSpruceLeaves");
+
+        /// <summary>A new theme under <paramref name="name"/>: the base theme's palette with the given colours put over it.</summary>
+        public static LightweightTheme OverridePalette(LightweightTheme baseTheme, string name, bool useSvgImages, string displayName,
+            IDictionary<string, Color> colors)
+        {
+            var theme = new LightweightTheme(name, displayName, baseTheme.Palette);
+            foreach (var pair in colors)
+            {
+                theme.Palette[pair.Key] = pair.Value;
+            }
+            return theme;
+        }
+    }
+
+    public static class LightweightThemeManager
+    {
+        private static readonly Dictionary<string, LightweightTheme> _themes = new();
+
+        public static void RegisterTheme(LightweightTheme theme) => _themes[theme.Name] = theme;
+    }
+
+    public class ThemedWindowThemeKeyExtension : DevExpress.Xpf.Utils.Themes.ThemeKeyExtensionBase<ThemedWindowThemeKeys> { }
+
+    public enum ThemedWindowThemeKeys { FormBorderThickness }
+
+    /// <summary>Opens the window the factory builds as the program's splash screen and tracks its state.</summary>
+    public class SplashScreenManager
+    {
+        private readonly Func<Window> _createWindow;
+        private Window _window;
+        private SplashScreenState _state = SplashScreenState.Closed;
+
+        private SplashScreenManager(Func<Window> createWindow, DXSplashScreenViewModel viewModel) =>
+            (_createWindow, ViewModel) = (createWindow, viewModel);
+
+        internal static SplashScreenManager Active { get; private set; }
+
+        public DXSplashScreenViewModel ViewModel { get; }
+
+        public SplashScreenState State
+        {
+            get => _state;
+            private set
+            {
+                if (_state == value) return;
+                var old = _state;
+                _state = value;
+                StateChanged?.Invoke(this, new PropertyValueChangedEventArgs<SplashScreenState>(old, value));
+            }
+        }
+
+        public event EventHandler<PropertyValueChangedEventArgs<SplashScreenState>> StateChanged;
+
+        public static SplashScreenManager Create(Func<Window> createWindow, DXSplashScreenViewModel viewModel) => new(createWindow, viewModel);
+
+        public void ShowOnStartup()
+        {
+            _window = _createWindow();
+            _window.DataContext = ViewModel;
+            _window.Show();
+            Active = this;
+            State = SplashScreenState.Open;
+        }
+
+        public void Close()
+        {
+            if (State != SplashScreenState.Open) return;
+            State = SplashScreenState.Closing;
+            _window?.Close();
+            _window = null;
+            if (Active == this) Active = null;
+            State = SplashScreenState.Closed;
+        }
+    }
+
+    /// <summary>The splash screen that is open, if any.</summary>
+    public static class DXSplashScreen
+    {
+        public static bool IsActive => SplashScreenManager.Active?.State == SplashScreenState.Open;
+
+        public static void Close() => SplashScreenManager.Active?.Close();
+    }
+}
+
+namespace DevExpress.Mvvm
+{
+    public enum SplashScreenState { Closed, Open, Closing }
+
+    public class PropertyValueChangedEventArgs<T> : EventArgs
+    {
+        public PropertyValueChangedEventArgs(T oldValue, T newValue) => (OldValue, NewValue) = (oldValue, newValue);
+        public T OldValue { get; }
+        public T NewValue { get; }
+    }
+
+    /// <summary>What the splash window binds to.</summary>
+    public class DXSplashScreenViewModel : BindableBase
+    {
+        private string _status;
+        private bool _isIndeterminate = true;
+        private double _progress;
+
+        public string Status { get => _status; set => SetProperty(ref _status, value); }
+        public bool IsIndeterminate { get => _isIndeterminate; set => SetProperty(ref _isIndeterminate, value); }
+        public double Progress { get => _progress; set => SetProperty(ref _progress, value); }
+    }
+}
+
+namespace DevExpress.Mvvm.UI
+{
+    public enum NotificationTemplate { LongText, ShortHeaderAndLongText, LongHeaderAndShortText, ShortHeaderAndTwoTextFields, ModernNotification }
+
+    public enum PredefinedNotificationDuration { Default, Long, Short }
+
+    public enum NotificationPosition { TopRight, BottomRight }
+
+
+    /// <summary>Builds the program's toast notifications from its settings. The stand-in shows none: each ends as Dropped.</summary>
+    public class NotificationService
+    {
+        public NotificationTemplate PredefinedNotificationTemplate { get; set; }
+        public PredefinedNotificationDuration PredefinedNotificationDuration { get; set; }
+        public NotificationPosition CustomNotificationPosition { get; set; }
+        public DataTemplate CustomNotificationTemplate { get; set; }
+        public bool UseWin8NotificationsIfAvailable { get; set; }
+        public string ApplicationIconPath { get; set; }
+        public Type ApplicationActivator { get; set; }
+        public bool CreateApplicationShortcut { get; set; }
+        public string ApplicationName { get; set; }
+        public string ApplicationId { get; set; }
+
+        public INotification CreateCustomNotification(object viewModel) => new Notification(viewModel);
+
+        public INotification CreatePredefinedNotification(string text1, string text2, string text3, ImageSource image = null) =>
+            new Notification(new[] { text1, text2, text3 });
+
+        private sealed class Notification : INotification
+        {
+            public Notification(object content) => Content = content;
+            public object Content { get; }
+            public Task<NotificationResult> ShowAsync() => Task.FromResult(NotificationResult.Dropped);
+            public void Hide() { }
+        }
+    }
+}
+
+namespace DevExpress.Utils.Svg
+{
+    /// <summary>A vector image read from a file; the stand-in keeps its address only.</summary>
+    public class SvgImage
+    {
+        public SvgImage(Uri uri) => Uri = uri;
+        public Uri Uri { get; }
+    }
+
+    public static class SvgImageHelper
+    {
+        public static SvgImage CreateImage(Uri uri) => new(uri);
+    }
+}
+
+namespace DevExpress.Xpf.Core.Native
+{
+    /// <summary>Turns a vector image into an image source. The stand-in renders nothing: the source is an empty drawing.</summary>
+    public static class WpfSvgRenderer
+    {
+        public static ImageSource CreateImageSource(DevExpress.Utils.Svg.SvgImage image, double scale, WpfSvgPalette palette, string state,
+            bool usePalette, bool useTheme) => new DrawingImage();
+
+        public static ImageSource CreateImageSource(DevExpress.Utils.Svg.SvgImage image, Size size, WpfSvgPalette palette, string state,
+            bool usePalette, bool useTheme) => new DrawingImage();
+    }
+}
+
+namespace DevExpress.Data
+{
+    /// <summary>The Start-menu shortcut that Windows toasts need for the program's application id.</summary>
+    public static class ShellHelper
+    {
+        private static string ShortcutPath(string name) =>
+            System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Programs), name + ".lnk");
+
+        public static bool IsApplicationShortcutExist(string name) => System.IO.File.Exists(ShortcutPath(name));
+
+        /// <summary>Creating a shell link needs the Windows shell; the stand-in creates none and says so.</summary>
+        public static bool TryCreateShortcut(string applicationId, string name, string iconPath = null, Type activatorType = null) => false;
+
+        /// <summary>Registering a COM server needs the Windows registry; the stand-in registers nothing.</summary>
+        public static void RegisterComServer(Type activatorType) { }
+    }
+}
