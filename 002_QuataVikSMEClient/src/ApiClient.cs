@@ -74,7 +74,7 @@ namespace QuataVik.SME.Client
 
         private StatisticsRoutes _statistics;
 
-        public ApiClient(string baseUrl, string token, HttpClient httpClient, ILogger logger)
+        public ApiClient(string baseUrl, string token, HttpClient httpClient, ILogger logger = null)
             : base(baseUrl, httpClient, logger)
         {
             // A null or blank token is allowed; requests are then sent without an Authorization

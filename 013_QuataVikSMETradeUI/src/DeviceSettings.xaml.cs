@@ -690,7 +690,7 @@ namespace QuataVik.SME.Trade.UI
 
                 // Falls back to the working directory only when a path is stored but its folder no
                 // longer exists.
-                if(!string.IsNullOrWhiteSpace(PDBackgroundImage.Text) && System.IO.Directory.Exists(Path.GetDirectoryName(PDBackgroundImage.Text)) is false)
+                if(!string.IsNullOrWhiteSpace(PDBackgroundImage.Text) && System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(PDBackgroundImage.Text)) is false)
                 {
                     dialog.InitialDirectory = System.IO.Directory.GetCurrentDirectory();
                 }

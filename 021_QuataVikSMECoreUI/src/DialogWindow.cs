@@ -2182,7 +2182,7 @@ public class DialogWindow : ThemedWindow, IScanable, IMagneticCardReadable
             list.Add(new CallsRecordingHelper.ControlInfo(
                 tabItem.Name,
                 tabItem.GetType().Name,
-                specData: null));
+                value: null));
         }
 
         foreach (var control in Controls.Values)

@@ -23,6 +23,7 @@ using CommonResources = QuataVik.SME.Common.Resources;
 using System.Windows;
 using System.Windows.Controls;
 using QuataVik.SME.Core.UI.Extensions;
+using QuataVik.SME.Common.Parameters;
 
 namespace QuataVik.SME.Core.UI;
 
@@ -202,13 +203,13 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         }
 
         LiveChatBarButtonItem = AddBarButtonItem("barButtonLiveChat",
-            Settings.Localization == Localizations.Armenian
+            Settings.Localization == Localizations.Armenia
                 ? CommonResources.QuataVikLiveChat
                 : CommonResources.MibeNorLiveChat, GetImage("Chat_16.svg"), GetImage("Chat_32.svg"));
         WebDownloadBarButtonItem = AddBarButtonItem("barButtonWebDownload", CommonResources.TempSmall,
             GetImage("download_16.svg"), GetImage("download_32.svg"));
         _barButtonWebSite = AddBarButtonItem("barButtonWebSite",
-            Settings.Localization == Localizations.Armenian
+            Settings.Localization == Localizations.Armenia
                 ? CommonResources.QuataVikHomePage
                 : CommonResources.MibeNorHomePage, GetImage("AS_Logo_32.svg"), GetImage("AS_Logo_32.svg"));
 
@@ -531,7 +532,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
 
         var bgroup = new RibbonPageGroup
         {
-            Caption = Settings.Localization == Localizations.Armenian
+            Caption = Settings.Localization == Localizations.Armenia
                 ? CommonResources.QuatavikOnline
                 : CommonResources.MibeNorOnline,
             AllowCollapse = false
@@ -904,7 +905,7 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
 
         //Ribbon Page Help
         _ribbonPageHelp.Caption = CommonResources.Help;
-        _ribbonPageGroupQuatavikOnline.Caption = Settings.Localization == Localizations.Armenian
+        _ribbonPageGroupQuatavikOnline.Caption = Settings.Localization == Localizations.Armenia
             ? CommonResources.QuatavikOnline
             : CommonResources.MibeNorOnline;
         _ribbonPageGroupRemoteSupport.Caption = CommonResources.RemoteSupport;
@@ -965,11 +966,11 @@ public class MainRibbonSupportedPanel : RibbonSupportedPanelBase
         {
             _barButtonTelegram.Content = "Telegram";
         }
-        LiveChatBarButtonItem.Content = Settings.Localization == Localizations.Armenian
+        LiveChatBarButtonItem.Content = Settings.Localization == Localizations.Armenia
             ? CommonResources.QuataVikLiveChat
             : CommonResources.MibeNorLiveChat;
         WebDownloadBarButtonItem.Content = CommonResources.TempSmall;
-        _barButtonWebSite.Content = Settings.Localization == Localizations.Armenian
+        _barButtonWebSite.Content = Settings.Localization == Localizations.Armenia
             ? CommonResources.QuataVikHomePage
             : CommonResources.MibeNorHomePage;
         BarButtonCheckForUpdate.Content = CommonResources.CheckForUpdates;

@@ -1878,7 +1878,7 @@ namespace QuataVik.SME.Core.UI
 
 		public virtual void SetBarsStates(object sender = null)
 		{
-			MainRibbonPanel.SetBarsStates(AllowHomePanel: AllowHomePanel, appUpdateService: _appUpdateService);
+			MainRibbonPanel.SetBarsStates(allowHomePanel: AllowHomePanel, appUpdateService: _appUpdateService);
 			MainRibbonPanel.ConfigureChangeOnlineStatusButton(DisconnectedAfterLoggingIntoCloud);
 			SetTitle(Settings.LoginService.Database);
 		}
@@ -1994,7 +1994,7 @@ namespace QuataVik.SME.Core.UI
 				if (MessageBox.Show(string.Format(CommonResources.DisconnectEInvoicingSystem, Settings.TaxService.Client.Tin), "", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
 				{
 					Settings.TaxServiceHelper.LogOut();
-					TaxService.AuthenticateWithLoginWindow = true;
+					Services.TaxService.AuthenticateWithLoginWindow = true;
 				}
 			}
 		}
@@ -2171,12 +2171,12 @@ namespace QuataVik.SME.Core.UI
 					switch (item.Type)
 					{
 						case 101:
-							Settings.DocumentService.ShowWindow(Guid.Parse(item.Id));
+							Settings.DocumentService.ShowWindow(Guid.Parse(item.Id), Enums.WindowViewMode.View);
 							break;
 						case 102:
 							// For type 102 the id holds a two-digit directory type followed by the
 							// item key. For example, "05ABC" gives type 5 and key "ABC".
-							Settings.DirectoryService.ShowWindow(Convert.ToInt16(item.Id.Substring(0, 2)), item.Id.Substring(2), true);
+							Settings.DirectoryService.ShowWindow(Convert.ToInt16(item.Id.Substring(0, 2)), item.Id.Substring(2), true, Enums.WindowViewMode.View);
 							break;
 					}
 				}

@@ -440,7 +440,7 @@ namespace QuataVik.SME.Core.UI
         public void Init(SystemTypes systemType, Assembly appAssembly, Assembly[] localServicesAssemblies, ConfigureServicesDelegate configureServicesDelegate = null)
         {
             SystemType = systemType;
-            Localization = SME.Common.Localizations.hy_am;
+            Localization = SME.Common.Localizations.Armenia;
             AppVersion = appAssembly.GetName().Version;
 
             IConfigurationRoot config = GetConfiguration(appAssembly);

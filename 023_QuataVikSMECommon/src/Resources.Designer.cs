@@ -45,6 +45,39 @@ namespace QuataVik.SME.Common {
             }
         }
         
+        public static string MibeNorOnline {
+            get {
+                if (LanguageService.IsArmenian)
+                    return "MibeNor Online";
+                else if (LanguageService.IsRussian)
+                    return "MibeNor Online";
+                else
+                    return "MibeNor Online";
+            }
+        }
+        
+        public static string MibeNorLiveChat {
+            get {
+                if (LanguageService.IsArmenian)
+                    return "MibeNor-ի LiveChat-ը";
+                else if (LanguageService.IsRussian)
+                    return "Онлайн чат MibeNor";
+                else
+                    return "MibeNor LiveChat";
+            }
+        }
+        
+        public static string MibeNorHomePage {
+            get {
+                if (LanguageService.IsArmenian)
+                    return "MibeNor-ի Web էջը";
+                else if (LanguageService.IsRussian)
+                    return "MibeNor веб страница";
+                else
+                    return "MibeNor web site";
+            }
+        }
+        
         public static string Explorer {
             get {
                 if (LanguageService.IsArmenian)

@@ -27,7 +27,7 @@ public abstract class DataProvider<R, P>
     public event ProgressEventHandler ProgressEventHandler;
     public event ProcessPhaseEventHandler ProcessPhaseEventHandler;
 
-    public DataProvider(ApiClient client)
+    public DataProvider(ApiClient client = null)
     {
         Client = client;
     }

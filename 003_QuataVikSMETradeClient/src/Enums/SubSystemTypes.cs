@@ -14,5 +14,8 @@ public enum SubSystemTypes : short
   b2bSS = 6,
   eInvoicingSS = 8,
   PointOfSaleSS = 7,
-  AdminTools = 9
+  AdminTools = 9,
+  // The user's own workstation tree, and the fixed id of the system tree on the navigation page.
+  UserAWP = 100,
+  SystemUI = 5000
 }

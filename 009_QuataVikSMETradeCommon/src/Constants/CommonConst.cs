@@ -75,14 +75,15 @@ public static class CommonConst
     }
 
     /// <summary>
-    /// The keys of a cash desk's non-cash (POS terminal) settings.
+    /// The keys of a cash desk's non-cash (POS terminal) settings; the bill windows take type 5 as
+    /// the first card terminal.
     /// </summary>
     public enum CashDeskNonCashTye : short
     {
-        POS1 = 1,
-        POS2 = 2,
-        POS3 = 3,
-        POS4 = 4
+        POS1 = 5,
+        POS2 = 6,
+        POS3 = 7,
+        POS4 = 8
     }
 
     /// <summary>

@@ -509,8 +509,8 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                 {
                     if (e.Column == _mtCodeCol)
                     {
-                        GoodsFilter filter = new GoodsFilter(returnCode: true, goodType: ItemTypesSE.Goods.Value, lookUpValue: null, setFilter: true, excludeLists: "");
-                        ModalBrowser browser = new ModalBrowser(filter, returnCode: false, setFilter: true)
+                        GoodsFilter filter = new GoodsFilter(itemType: ItemTypesSE.Goods.Value);
+                        ModalBrowser browser = new ModalBrowser(filter)
                         {
                             LookUpValue = e.Value,
                             Owner = e.Owner,
@@ -524,8 +524,8 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                     }
                     else if (e.Column == _unitBriefCol)
                     {
-                        MTQntUnits form = new MTQntUnits(row.MTCode, returnCode: false);
-                        ModalBrowser browserQntUnit = new ModalBrowser(form, returnCode: false, setFilter: true)
+                        MTQntUnits form = new MTQntUnits(row.MTCode);
+                        ModalBrowser browserQntUnit = new ModalBrowser(form)
                         {
                             LookUpValue = row.UnitCode,
                             Owner = e.Owner,
@@ -693,8 +693,8 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                 string code = _barCode.Text.Trim();
                 if (string.IsNullOrWhiteSpace(code))
                 {
-                    GoodsFilter filter = new GoodsFilter(returnCode: true, goodType: ItemTypesSE.Goods.Value, lookUpValue: "", setFilter: false, excludeLists: "");
-                    ModalBrowser browser = new ModalBrowser(filter, returnCode: false, setFilter: true);
+                    GoodsFilter filter = new GoodsFilter(itemType: ItemTypesSE.Goods.Value);
+                    ModalBrowser browser = new ModalBrowser(filter);
                     browser.Owner = this;
                     browser.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
                     if (browser.Show())

@@ -116,11 +116,11 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
             _markingGrid.DeletingRow += MarkingGrid_DeletingRow;
             _markingGrid.IsVisibleDuplicateButton = false;
 
-            var colMarking = _markingGrid.AddStringColumn("Marking", SME.Common.Resources.MarkingCodes, columnWidthValue: 110, setColumnWidth: true);
+            var colMarking = _markingGrid.AddStringColumn("Marking", SME.Common.Resources.MarkingCodes);
             colMarking.AllowEditing = DefaultBoolean.False;
             colMarking.Width = 220;           
 
-            var colName = _markingGrid.AddStringColumn("Name", SME.Common.Resources.Name, columnWidthValue: 200, setColumnWidth: true);
+            var colName = _markingGrid.AddStringColumn("Name", SME.Common.Resources.Name);
             colName.AllowEditing = DefaultBoolean.False;
             colName.Visible = _eMarkReceipt; 
 

@@ -125,7 +125,7 @@ public partial class UsePrepaymentDialog : DialogWindow
 		if (!string.IsNullOrWhiteSpace(_buyerContainer.PartnerCode.Code) && _buyerContainer.PartnerCode.DoValidate())
 		{
 			_buyerContainer.Contract.IsRequired = true;
-			PartnerCacheRow item = TradeSettings.TradeCacheService.Partner.GetItem(_buyerContainer.PartnerCode.Code, supressPermissionChecking: false);
+			PartnerCacheRow item = TradeSettings.TradeCacheService.Partner.GetItem(_buyerContainer.PartnerCode.Code);
 			if (item != null)
 			{
 				// Only the default contract in AMD is looked up; when there is none, the contract
@@ -153,7 +153,7 @@ public partial class UsePrepaymentDialog : DialogWindow
 	{
 		if (!string.IsNullOrWhiteSpace(_buyerContainer.PartnerCode.Code) && _buyerContainer.PartnerCode.DoValidate())
 		{
-			PartnerCacheRow item = TradeSettings.TradeCacheService.Partner.GetItem(_buyerContainer.PartnerCode.Code, supressPermissionChecking: false);
+			PartnerCacheRow item = TradeSettings.TradeCacheService.Partner.GetItem(_buyerContainer.PartnerCode.Code);
 			if (item != null && !string.IsNullOrWhiteSpace(_buyerContainer.Contract.Code) && _buyerContainer.Contract.DoValidate())
 			{
 				// Assigning the code back to itself leaves its value unchanged; the debt is then

@@ -8,7 +8,7 @@ namespace QuataVik.SME.Trade.UI.Directories;
 /// <summary>
 /// Банки. Карточка.
 /// </summary>
-[DirectoryWindow(DirectoryType.Bank)]
+[DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.BankConst)]
 public class BankDialogWindow : BankBaseDialogWindow<Bank>
 {
     /// <summary>

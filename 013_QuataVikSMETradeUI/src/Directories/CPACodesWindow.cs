@@ -8,7 +8,7 @@ namespace QuataVik.SME.Trade.UI.Directories;
 /// <summary>
 /// CPA-коды. Карточка.
 /// </summary>
-[DirectoryWindow(DirectoryType.CPACodes)]
+[DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.CPAClassifierConst)]
 public class CPACodesWindow : CPACodesBaseDialogWindow<CPACodes>
 {
     /// <summary>

@@ -8,7 +8,7 @@ namespace QuataVik.SME.Trade.UI.Directories;
 /// <summary>
 /// Валюты. Карточка.
 /// </summary>
-[DirectoryWindow(DirectoryType.Currency)]
+[DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.CurrencyConst)]
 public class CurrencyDialogWindow : CurrencyBaseDialogWindow<Currency>
 {
     /// <summary>

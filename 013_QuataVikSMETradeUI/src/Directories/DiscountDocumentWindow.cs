@@ -687,7 +687,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
       {
          DaysHoursDiscountControls daysHoursDiscountControls = new DaysHoursDiscountControls();
          
-         daysHoursDiscountControls.Lg = parametersDialog.AddHorizontalLayoutGroup(null, title: "", defaultMargin:4);
+         daysHoursDiscountControls.Lg = parametersDialog.AddHorizontalLayoutGroup(null);
          daysHoursDiscountControls.Active = parametersDialog.AddBooleanControl(daysHoursDiscountControls.Lg,
             $"DayOfWeek{dayOfWeek}",
             SME.Common.Extensions.DateExtension.DayOfWeekName(dayOfWeek, false, false));

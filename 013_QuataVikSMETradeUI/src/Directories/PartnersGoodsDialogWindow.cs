@@ -19,7 +19,7 @@ namespace QuataVik.SME.Trade.UI.Directories
   /// Dialog for one link between a partner's own item code and unit and an internal good, with a
   /// conversion factor between the units.
   /// </summary>
-  [DirectoryWindow(DirectoriesNamesDef.PartnersGoods)]
+  [DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.PartnersGoodConst)]
   public class PartnersGoodsDialogWindow : DirectoryDialogWindow<PartnersGood>
   {
     /// <summary>

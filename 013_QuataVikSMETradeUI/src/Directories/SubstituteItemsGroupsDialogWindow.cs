@@ -12,7 +12,7 @@ namespace QuataVik.SME.Trade.UI.Directories
   /// <summary>
   /// Dialog for a named group of substitute items.
   /// </summary>
-  [DirectoryWindow(DirectoriesNamesDef.SubstituteItemsGroups)]
+  [DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.SubstituteItemsGroupsConst)]
   public class SubstituteItemsGroupsDialogWindow : DirectoryDialogWindow<SubstituteItemsGroups>
   {
     TextEditExt _name;

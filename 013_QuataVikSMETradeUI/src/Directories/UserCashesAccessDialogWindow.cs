@@ -13,7 +13,7 @@ namespace QuataVik.SME.Trade.UI.Directories
   /// <summary>
   /// Dialog that toggles whether a user may use one cash desk; only the Allow flag can be edited.
   /// </summary>
-  [DirectoryWindow(DirectoriesNamesDef.UserCashesAccess)]
+  [DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.UserCashesAccessConst)]
   public class UserCashesAccessDialogWindow : DirectoryDialogWindow<UserCashesAccess>
   {
     private CheckEditExt _allow;

@@ -15,7 +15,7 @@ namespace QuataVik.SME.Trade.UI.Directories
   /// Per-user, per-warehouse permissions: AllowOper gates AllowNegExp, which gates
   /// SalesWithZeroCost.
   /// </summary>
-  [DirectoryWindow(DirectoriesNamesDef.UserStorageOptions)]
+  [DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.UserStorageOptionsConst)]
   public class UserStorageOptionsDialogWindow : DirectoryDialogWindow<UserStorageOptions>
   {
     private CheckEditExt _allowOper;

@@ -152,7 +152,7 @@ namespace QuataVik.SME.Trade.UI.Directories
                         // On edit the user's own id is passed so the card it already holds does
                         // not count as a duplicate.
                         TradeSettings.CreateTradeClient().CommonServices.CheckUserCardsForUnique(
-                            cardNumber, Convert.ToInt32(_innerUserID.EditValue), checkUnusedLocalUsers: true);
+                            cardNumber, Convert.ToInt32(_innerUserID.EditValue));
                         TradeSettings.CreateTradeClient().CommonServices.CheckDiscountCardForUnique(cardNumber, -1);
                         TradeSettings.CreateTradeClient().CommonServices.CheckEmployeeCardForUnique(cardNumber, -1);
                     }

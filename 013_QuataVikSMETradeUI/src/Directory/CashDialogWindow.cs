@@ -45,7 +45,7 @@ namespace QuataVik.SME.Trade.UI.Directory;
 /// <summary>
 /// Кассы
 /// </summary>
-[DirectoryWindow((short)DirectoryType.Cash)]
+[DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.CashConst)]
 public class CashDialogWindow : DirectoryDialogWindow<Cash>
 {
 	#region Variables

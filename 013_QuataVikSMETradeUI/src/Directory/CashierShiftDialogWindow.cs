@@ -25,7 +25,7 @@ namespace QuataVik.SME.Trade.UI.Directory
     /// <summary>
     /// Registers this window as the editor for cashier shift records.
     /// </summary>
-    [DirectoryWindowAttribute((short)DirectoryType.CashierShifts)]
+    [DirectoryWindowAttribute(Trade.Common.SmartEnums.DirectoryTypeSE.CashierShiftConst)]
     public class CashierShiftDialogWindow : DirectoryDialogWindow<CashierShift>
     {
         //Controls
@@ -76,7 +76,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                     // fixed. Only the end fields stay editable.
                     _startDate.IsReadOnly = Mode == DialogWindowMode.ViewMode || ForClosingCashierShift;
 
-                    _startTime = AddTimeControl(gr, nameof(_startTime), null, defaultTime: true);
+                    _startTime = AddTimeControl(gr, nameof(_startTime), null);
                     _startTime.IsReadOnly = Mode == DialogWindowMode.ViewMode || ForClosingCashierShift;
 
                     if (Mode == DialogWindowMode.NewMode)

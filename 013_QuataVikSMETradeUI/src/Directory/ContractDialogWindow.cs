@@ -26,7 +26,7 @@ namespace QuataVik.SME.Trade.UI.Directory
     /// <summary>
     /// Registers this window as the editor for contract records.
     /// </summary>
-    [DirectoryWindowAttribute((short)DirectoryType.Contract)]
+    [DirectoryWindowAttribute(Trade.Common.SmartEnums.DirectoryTypeSE.ContractConst)]
     public class ContractDialogWindow : DirectoryDialogWindow<Contract>
     {
         //Controls

@@ -11,7 +11,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 	/// <summary>
 	/// Registers this window as the editor for country records.
 	/// </summary>
-	[DirectoryWindowAttribute((short)DirectoryType.Countries)]
+	[DirectoryWindowAttribute(Trade.Common.SmartEnums.DirectoryTypeSE.CountriesConst)]
 	public class CountryDialogWindow : DirectoryDialogWindow<Countries>
 	{
 		//Controls

@@ -7,7 +7,7 @@ using System.Windows;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
-    [DirectoryWindowAttribute(DirectoryType.DiscountGroup)]
+    [DirectoryWindowAttribute(Trade.Common.SmartEnums.DirectoryTypeSE.DiscountGroupConst)]
     public class DiscountGroupDialogWindow : DirectoryDialogWindow<Common.Models.Directories.DiscountGroup>
     {
         private TextEditExt _name;

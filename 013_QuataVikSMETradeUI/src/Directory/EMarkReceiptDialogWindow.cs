@@ -20,7 +20,7 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
-    [DirectoryWindowAttribute(DirectoryType.EMarkReceiptApp)]
+    [DirectoryWindowAttribute(Trade.Common.SmartEnums.DirectoryTypeSE.EMarkReceiptConst)]
     public class EMarkReceiptDialogWindow : DirectoryDialogWindow<EMarkReceiptApp>
     {
         private static readonly TimeSpan _activationTimeout = TimeSpan.FromMinutes(5);

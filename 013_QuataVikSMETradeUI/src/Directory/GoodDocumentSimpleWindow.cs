@@ -187,13 +187,13 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             base.ConstructUI();
 
-            var lg1 = AddLayoutGroup(layoutGroupView: LayoutGroupView.GroupBox, orientation: Orientation.Horizontal);
+            var lg1 = AddLayoutGroup(view: LayoutGroupView.GroupBox, orientation: Orientation.Horizontal);
             LayoutGroupExt lg1_1 = AddLayoutGroup(lg1, LayoutGroupView.GroupBox);
             lg1_1.HorizontalAlignment = HorizontalAlignment.Stretch;
             LayoutGroupExt lg1_2 = AddLayoutGroup(lg1);
 
             _myImageEdit = AddImageControl(lg1_2, 120, 120, false, true, true, ShowMenuMode.Always, ShowLoadDialogOnClickMode.Default,
-                Stretch.Fill, relationalName: "Image");
+                Stretch.Fill);
             _myImageEdit.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(ImageEditValueCahnged, this).Handler;
 
             _code = AddButtonEditControl(lg1_1, ((PODefinition)Definition).Fields["Code"], 25);
@@ -220,28 +220,28 @@ namespace QuataVik.SME.Trade.UI.Directory
             _fullCaption.PreviewKeyDown += new SafeDocumentEventHandler<KeyEventArgs>(B2BFullCaptionButton_PreviewKeyDown, this).Handler;
 
             _cpaCode = AddDropDownControl(lg1_1, ((PODefinition)Definition).Fields["CPACode"],
-                new CPACodes(), isDictionaryByCode: true);
+                new CPACodes());
 
-            _type = AddSmartEnumDropDownControl(lg1_1, ((PODefinition)Definition).Fields["Type"], showWindowDefault: false);
+            _type = AddSmartEnumDropDownControl(lg1_1, ((PODefinition)Definition).Fields["Type"]);
             _type.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(Type_EditValueChanged).Handler;
 
             var tabControl = AddTabControl(null);
 
             _lgGeneral = AddTabbedGroup(tabControl, CommonResources.General, "General", "Tab");
             _group = AddDropDownControl(_lgGeneral, ((PODefinition)Definition).Fields["Group"],
-                new GoodsGroups(), isDictionaryByCode: true);
+                new GoodsGroups());
 
             var lg2_1 = AddLayoutGroup(_lgGeneral);
             lg2_1.Height = 22;
             _unit = AddDropDownControl(lg2_1, ((PODefinition)Definition).Fields["Unit"],
-                new QntUnits(), showWindowDefault: false);
+                new QntUnits());
             _unit.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(Unit_EditValueChanged).Handler;
 
             var lg2_2 = AddLayoutGroup(_lgGeneral);
             lg2_2.Height = 22;
 
             _altUnit = AddDropDownControl(lg2_2, ((PODefinition)Definition).Fields["AltUnit"],
-                new QntUnits(), showWindowDefault: false);
+                new QntUnits());
             _altUnit.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(AltUnit_EditValueChanged).Handler;
 
             _altUnitCoeff = AddNumericControl(_lgGeneral, SR.AltUnitCoeff, true,
@@ -272,8 +272,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             lg2_1.Children.Add(_txtBlockUnit);
             lg2_2.Children.Add(_txtBlockAltUnit);
 
-            _barCode = AddButtonEditControl(_lgGeneral, ((PODefinition)Definition).Fields["BarCode"],
-                linesCount: 1, horizontalAlignment: HorizontalAlignment.Stretch);
+            _barCode = AddButtonEditControl(_lgGeneral, ((PODefinition)Definition).Fields["BarCode"], horizontalAlignment: HorizontalAlignment.Stretch);
             _barCode.AllowMagicButton = true;
             _barCode.MagicToolTip = SR.NewBarcode;
             _barCode.MagicClick += new SafeEventHandler<MagicClickEventArgs>(BarCode_MagicClick).Handler;
@@ -281,9 +280,9 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             imgSource = ImageService.GetImage("cloud_14_gray.svg");
             _img = new DXImage() { Source = imgSource, Width = 14, Height = 14, Margin = new Thickness(-2, 0, -2, 0) };
-            _b2bBarCodeButton = AddButtonInfoToButtonEdit(_barCode, glyphKind: GlyphKind.User, tooltip: $"{CommonResources.FillProductInfoFromb2bByBarCode} (Ctrl+Shift+M)", content: _img);
+            _b2bBarCodeButton = AddButtonInfoToButtonEdit(_barCode, tooltip: $"{CommonResources.FillProductInfoFromb2bByBarCode} (Ctrl+Shift+M)", content: _img);
             _b2bBarCodeButton.Click += new SafeEventHandler<RoutedEventArgs>(B2BBarCodeButton_Click).Handler;
-            _b2bCompareButton = AddButtonInfoToButtonEdit(_barCode, glyphKind: GlyphKind.Reload, tooltip: CommonResources.ViewGoodFromB2B, content: null);
+            _b2bCompareButton = AddButtonInfoToButtonEdit(_barCode, tooltip: CommonResources.ViewGoodFromB2B, content: null);
             _b2bCompareButton.Click += new SafeEventHandler<RoutedEventArgs>(B2BCompareButton_Click).Handler;
 
             _vat = AddBooleanControl(_lgGeneral, ((PODefinition)Definition).Fields["VAT"]);
@@ -306,21 +305,21 @@ namespace QuataVik.SME.Trade.UI.Directory
                 }
             }
             _discount = AddNumericControl(_lgGeneral, ((PODefinition)Definition).Fields["Discount"]);
-            _pluCode = AddNumericControl(_lgGeneral, ((PODefinition)Definition).Fields["PLUCode"], fieldWidth: 5);
+            _pluCode = AddNumericControl(_lgGeneral, ((PODefinition)Definition).Fields["PLUCode"]);
             _pluCode.AllowNullInput = true;
             _mainSupplier = AddDropDownControl(_lgGeneral, ((PODefinition)Definition).Fields["MainSupplier"],
-                new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, null), isDictionaryByCode: true);
+                new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, null));
             _description = AddStringControl(_lgGeneral, ((PODefinition)Definition).Fields["Description"], HorizontalAlignment.Stretch);
 
             LayoutGroupExt lg4 = AddLayoutGroup(_lgGeneral, LayoutGroupView.Tabs, Orientation.Vertical, SR.LabelPriceSettings);
             lg4.HorizontalAlignment = HorizontalAlignment.Stretch;
             lg4.IsCollapsible = true;
             _labelUnit = AddDropDownControl(lg4, ((PODefinition)Definition).Fields["LabelUnit"],
-                new QntUnits(), showWindowDefault: false);
+                new QntUnits());
             _labelUnit.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(LabelPriceUnit_EditValueChanged).Handler;
             var lg4_1 = AddLayoutGroup(lg4);
             lg4_1.Height = 22;
-            _labelCoeff = AddNumericControl(lg4_1, ((PODefinition)Definition).Fields["LabelCoeff"], useSignOnReadOnly: true);
+            _labelCoeff = AddNumericControl(lg4_1, ((PODefinition)Definition).Fields["LabelCoeff"]);
             _labelCoeff.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(LabelPriceCoeff_EditValueChanged).Handler;
             _txtBlockLabelPrice = new TextBlock
             {
@@ -390,7 +389,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _fillCurrentPrices = AddButton(pricesGridHeader, "", SR.FillCurrentPrices, horizontalAlignment: HorizontalAlignment.Left, tooltip: SR.FillCurrentPrices);
             _fillCurrentPrices.Click += new SafeEventHandler<RoutedEventArgs>(FillCurrentPrices_Click).Handler;
 
-            _pricesGrid = AddGrid(lg1_1_1, "", gridName: "PriceGrid");
+            _pricesGrid = AddGrid(lg1_1_1, "");
             _pricesGrid.AddStringColumn("Caption", SR.PriceType, 50).AllowEditing = DefaultBoolean.True;
             _pricesGrid.AddNumberColumn("UnitPrice", SR.NewPrices).AllowEditing = DefaultBoolean.False;
             // The alternative-unit price column is editable only outside history view and only for
@@ -871,7 +870,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             // The price formation request goes through the generic data-processing handler, and
             // its result is discarded. The rows are cleared and the cache refreshed right after
             // it.
-            _ = DataProcessingRequestHelper.ExecuteThroughHandler<PriceFormationRequestModel, DirectoryStoreRequestModel<Price>>(DPRType.PriceFormation, "PriceFormation", formRequestModel, true, 1);
+            _ = DataProcessingRequestHelper.ExecuteThroughHandler<PriceFormationRequestModel, DirectoryStoreRequestModel<Price>>(DPRType.Other, "PriceFormation", formRequestModel, true, 1);
             // Only rows that had a positive base price are cleared, and their alternative price is
             // cleared with them. A row with only an alternative-unit price keeps its values.
             foreach (var row in _prices)
@@ -883,7 +882,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 }
             }
             // Forces a cache refresh so other windows see the new current prices immediately.
-            TradeSettings.TradeCacheService.CurrentPrices.Refresh(forceRefresh: true);
+            TradeSettings.TradeCacheService.CurrentPrices.Refresh();
         }
 
         private void Caption_PreviewKeyDown(object sender, KeyEventArgs e)
@@ -939,8 +938,8 @@ namespace QuataVik.SME.Trade.UI.Directory
             // form.
             if (goods.Count > 1)
             {
-                ModalBrowser browser = new(new b2bUnitedProducts(goods), useSettings: false, hideUsedFilter: true) { Owner = this, WindowStartupLocation = WindowStartupLocation.CenterScreen };
-                if (browser.Show(showWindow: false))
+                ModalBrowser browser = new(new b2bUnitedProducts(goods)) { Owner = this, WindowStartupLocation = WindowStartupLocation.CenterScreen };
+                if (browser.Show())
                 {
                     if (browser.Data[browser.SelectedRowIndex] is b2bUnitedProductRowBase good && !string.IsNullOrWhiteSpace(good.Barcode))
                     {
@@ -1072,7 +1071,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                     barCodeControl.EditValue = _barCode.Text;
                     barCodeControl.IsReadOnly = true;
 
-                    LayoutGroupExt horizont = window.AddHorizontalLayoutGroup(relationalName: "");
+                    LayoutGroupExt horizont = window.AddHorizontalLayoutGroup();
                     LayoutGroupExt vertLG1_1 = window.AddVerticalLayoutGroup(horizont, LayoutGroupView.GroupBox, CommonResources.DataStoredInDB);
                     LayoutGroupExt vertLG1_2 = window.AddVerticalLayoutGroup(horizont, LayoutGroupView.GroupBox, CommonResources.DataStoredInB2B);
 
@@ -1229,7 +1228,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 {
                     var quntUnits = new MTQntUnits(PO.Code, false, false, "", "0", true);
 
-                    var browser = new ModalBrowser(quntUnits, useSettings: false, hideUsedFilter: true)
+                    var browser = new ModalBrowser(quntUnits)
                     {
                         LookUpValue = e.Value,
                         Owner = e.Owner,
@@ -1237,7 +1236,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                         Top = e.Top
                     };
 
-                    if (browser.Show(showWindow: false))
+                    if (browser.Show())
                     {
                         e.NewValue = quntUnits.ValueMember(browser.SelectedRowIndex);
 
@@ -1741,7 +1740,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             if (_unit.Code == _altUnit.Code) return;
             DialogWindow dialog = new(this) { Caption = SR.AltUnitCoeff };
 
-            LayoutGroupExt layoutGroup = dialog.AddHorizontalLayoutGroup(relationalName: "");
+            LayoutGroupExt layoutGroup = dialog.AddHorizontalLayoutGroup();
 
             var coeffControl = dialog.AddNumericControl(layoutGroup, "Coeff", $"1 {TradeSettings.TradeCacheService.QntUnit.GetItem(_unit.Code!)?.Brief} = ", 19, 10, true, false, true);
             // The dialog asks for the inverse quantity: how many alternative units make one base

@@ -1102,7 +1102,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 Properties = properties
             };
             DataProcessingRequestHelper.ExecuteThroughHandler<Common.Models.PriceFormationRequestModel, SME.Client.Models.Directories.DirectoryStoreRequestModel<Common.Models.Directories.Price>>(
-                SME.Common.Enums.DPRType.IntPriceFormation, "PriceFormation", request, true, 1, 0, false, null, null);
+                SME.Common.Enums.DPRType.Other, "PriceFormation", request, true, 1, 0, false, null, null);
 
             // Only positive prices are shifted into the current column and reset to zero. A
             // negative entry is sent with the request but stays in the new-price column.

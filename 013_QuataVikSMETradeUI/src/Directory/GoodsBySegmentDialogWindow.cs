@@ -17,7 +17,7 @@ using GoodsBySegment = QuataVik.SME.Trade.Common.Models.Directories.GoodsBySegme
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
-    [DirectoryWindow((short)DirectoriesEnumeration.GoodsBySegmentDialogWindow)]
+    [DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.GoodsBySegmentConst)]
     public class GoodsBySegmentDialogWindow : DirectoryDialogWindow<GoodsBySegment>
     {
         private DropDownControl _itemType;
@@ -46,7 +46,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _itemType.EditValueChanged += SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(ItemType_EditValueChanged).Handler;
             
             _segmentCode = AddDropDownControl(Definition.Fields["Code"], new DropDown.Segments());
-            _mtCode = AddDropDownControl(Definition.Fields["MTCode"], new DropDown.GoodsFilter(true, "0", allowEditText: false));
+            _mtCode = AddDropDownControl(Definition.Fields["MTCode"], new DropDown.GoodsFilter(true, "0"));
             _mtCode.ClickDropDown += SafeEventHandler<DropDownControlEventArgs>(MTCode_ClickDropDown).Handler;
             
             // A segment passed in with the directory is preset here, before the base builds the
@@ -77,15 +77,15 @@ namespace QuataVik.SME.Trade.UI.Directory
             {
                 if (e.NewValue.ToString() == ItemTypesSE.Goods.Value)
                 {
-                    _mtCode.DataView = new GoodsFilter(true, ItemTypesSE.Goods.Value,allowEditText: false);
+                    _mtCode.DataView = new GoodsFilter(true, ItemTypesSE.Goods.Value);
                 }
                 else if (e.NewValue.ToString() == ItemTypesSE.Services.Value)
                 {
-                    _mtCode.DataView = new GoodsFilter(true, ItemTypesSE.Services.Value,allowEditText: false);
+                    _mtCode.DataView = new GoodsFilter(true, ItemTypesSE.Services.Value);
                 }
                 else
                 {
-                    _mtCode.DataView = new GoodsFilter(true, "0",allowEditText: false);
+                    _mtCode.DataView = new GoodsFilter(true, "0");
                 }
                 // Revalidates the current goods code against the new filter, so a code of the
                 // wrong type is flagged at once.

@@ -18,7 +18,7 @@ using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
-    [DirectoryWindow((short)DirectoriesEnumeration.MTComplectsDialogWindow)]
+    [DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.MTComplectsPartConst)]
     public class MTComplectsDialogWindow : DirectoryDialogWindow<MTComplectsPart>
     {
         private DropDownControl _itemType;
@@ -123,7 +123,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 ((LayoutItemWithRequired)_summPart.Parent).Visibility = Visibility.Collapsed;
                 ((LayoutItemWithRequired)_summ.Parent).Visibility = Visibility.Visible;
             }
-            _mtSource.DataView = new DropDown.GoodsFilter(true, strType, allowEditText: true);
+            _mtSource.DataView = new DropDown.GoodsFilter(true, strType);
         }
         
         private void QntUnit_EditValueChanged(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)

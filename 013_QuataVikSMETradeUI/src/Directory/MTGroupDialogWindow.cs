@@ -17,7 +17,7 @@ using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
-    [DirectoryWindow((short)DirectoriesEnumeration.MTGroupDialogWindow)]
+    [DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.MTGroupConst)]
     public class MTGroupDialogWindow : DirectoryDialogWindow<MTGroup>
     {
         private TextEditExt _name;
@@ -38,7 +38,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
         protected override void ConstructUI()
         {
-            _code = AddButtonEditControl(Definition.Fields["Code"], mask: "");
+            _code = AddButtonEditControl(Definition.Fields["Code"]);
 
             _code.AllowMagicButton = true;
             _code.MagicToolTip = $"{CommonResources.CodeNextNumbers}";

@@ -12,7 +12,7 @@ using PartnerAccountInBank = QuataVik.SME.Trade.Common.Models.Directories.Partne
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
-    [DirectoryWindow((short)TradeDataProvidersIdEnum.PartnerAccountInBankData)]
+    [DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.PartnerAccountsInBankConst)]
     public class PartnerAccountInBankDialogWindow : DirectoryDialogWindow<PartnerAccountInBank>
     {
         private DropDownControl _code = null;
@@ -35,11 +35,11 @@ namespace QuataVik.SME.Trade.UI.Directory
         #region События окна
         protected override void ConstructUI()
         {
-            _code = AddDropDownControl(Definition.Fields["Code"], new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "", false, false), locReq: 1);
-            _settlementAccount = AddStringControl(Definition.Fields["SettlementAccount"], false, column: "");
+            _code = AddDropDownControl(Definition.Fields["Code"], new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "", false, false));
+            _settlementAccount = AddStringControl(Definition.Fields["SettlementAccount"], false);
             _settlementAccount.EditValueChanged += SafeEventHandler.Create<EditValueChangedEventArgs>(SettlementAccount_EditValueChanged).Handler;
-            _settlementAccountCaption = AddStringControl(Definition.Fields["SettlementAccountCaption"], false, column: "");
-            _isDefault = AddBooleanControl(Definition.Fields["IsDefault"], false, column: "");
+            _settlementAccountCaption = AddStringControl(Definition.Fields["SettlementAccountCaption"], false);
+            _isDefault = AddBooleanControl(Definition.Fields["IsDefault"], false);
 
             base.ConstructUI();
 

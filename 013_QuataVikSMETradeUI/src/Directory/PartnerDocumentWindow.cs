@@ -155,7 +155,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _code.MagicToolTip = CommonResources.CodeNextNumbers;
 
             _taxCode = AddButtonEditControl(null, Definition.Fields[nameof(Partner.TaxCode)], 1, System.Windows.HorizontalAlignment.Left, false, "");
-            var img = ImageService.GetImage("cloud_14_gray.svg", raiseExceptionIfComparablePrefixImagesDoesntExist: false);
+            var img = ImageService.GetImage("cloud_14_gray.svg", returnNullOnNotFound: true);
             var b2bClientImage = new DevExpress.Xpf.Core.DXImage()
             {
                 Height = 14,
@@ -185,7 +185,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _name.PreviewKeyDown += new SafeDocumentEventHandler<System.Windows.Input.KeyEventArgs>(Caption_PreviewKeyDow, this).Handler;
             _name.EditValueChanging += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangingEventArgs>(Caption_EditValueChanging, this).Handler;
 
-            img = ImageService.GetImage("cloud_14_gray.svg", raiseExceptionIfComparablePrefixImagesDoesntExist: false);
+            img = ImageService.GetImage("cloud_14_gray.svg", returnNullOnNotFound: true);
             b2bClientImage = new DevExpress.Xpf.Core.DXImage()
             {
                 Height = 14,
@@ -342,8 +342,8 @@ namespace QuataVik.SME.Trade.UI.Directory
             _barButtonPartnerChangeRequest = new DevExpress.Xpf.Bars.BarButtonItem
             {
                 Content = CommonResources.SendDataTob2b,
-                Glyph = ImageService.GetImage("Import_16.svg", raiseExceptionIfComparablePrefixImagesDoesntExist: false),
-                LargeGlyph = ImageService.GetImage("Import_32.svg", raiseExceptionIfComparablePrefixImagesDoesntExist: false)
+                Glyph = ImageService.GetImage("Import_16.svg", returnNullOnNotFound: true),
+                LargeGlyph = ImageService.GetImage("Import_32.svg", returnNullOnNotFound: true)
             };
             _barButtonPartnerChangeRequest.ItemClick += new SafeDocumentEventHandler<DevExpress.Xpf.Bars.ItemClickEventArgs>(BarButtonPartnerChangeRequest_ItemClick, this).Handler;
             _barManager.Items.Add(_barButtonPartnerChangeRequest);
@@ -353,11 +353,11 @@ namespace QuataVik.SME.Trade.UI.Directory
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
 
             _barSubItemReports.Content = "";
-            _barSubItemReports.Glyph = ImageService.GetImage("report_16.svg", raiseExceptionIfComparablePrefixImagesDoesntExist: false);
-            _barSubItemReports.LargeGlyph = ImageService.GetImage("report_32.svg", raiseExceptionIfComparablePrefixImagesDoesntExist: false);
+            _barSubItemReports.Glyph = ImageService.GetImage("report_16.svg", returnNullOnNotFound: true);
+            _barSubItemReports.LargeGlyph = ImageService.GetImage("report_32.svg", returnNullOnNotFound: true);
             _barSubItemJournals.Content = "";
-            _barSubItemJournals.Glyph = ImageService.GetImage("journal_16.svg", raiseExceptionIfComparablePrefixImagesDoesntExist: false);
-            _barSubItemJournals.LargeGlyph = ImageService.GetImage("journal_32.svg", raiseExceptionIfComparablePrefixImagesDoesntExist: false);
+            _barSubItemJournals.Glyph = ImageService.GetImage("journal_16.svg", returnNullOnNotFound: true);
+            _barSubItemJournals.LargeGlyph = ImageService.GetImage("journal_32.svg", returnNullOnNotFound: true);
 
             _barButtonSalesAnalysis = new ReportBarButtonItem((short)DataProviderTypeSE.MatRepSalesAnalysis, true, Trade.Common.Resources.MTRepSalesAnalysis, null, "report_16.svg", "report_32.svg");
             _barButtonSalesAnalysis.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemReports);
@@ -365,8 +365,8 @@ namespace QuataVik.SME.Trade.UI.Directory
             _barButtonPartnerCard = new DevExpress.Xpf.Bars.BarButtonItem
             {
                 Content = Trade.Common.Resources.PartnerCard,
-                Glyph = ImageService.GetImage("report_16.svg", raiseExceptionIfComparablePrefixImagesDoesntExist: false),
-                LargeGlyph = ImageService.GetImage("report_32.svg", raiseExceptionIfComparablePrefixImagesDoesntExist: false)
+                Glyph = ImageService.GetImage("report_16.svg", returnNullOnNotFound: true),
+                LargeGlyph = ImageService.GetImage("report_32.svg", returnNullOnNotFound: true)
             };
             _barButtonPartnerCard.ItemClick += new SafeDocumentEventHandler<DevExpress.Xpf.Bars.ItemClickEventArgs>(BarButtonPartnerCard_ItemClick, this).Handler;
             _barManager.Items.Add(_barButtonPartnerCard);
@@ -479,7 +479,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             partnerReportWindow.PartnerCode = _code.Text;
             partnerReportWindow.DateBegin = Settings.HostingEnvironment.DateBegin;
             partnerReportWindow.DateEnd = Settings.HostingEnvironment.DateEnd;
-            partnerReportWindow.Show(showMinimized: true);
+            partnerReportWindow.Show();
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace QuataVik.SME.Trade.UI.Directory;
 /// Dialog for partner groups; the code and parent are kept from the loaded record so a save can
 /// tell whether the row moved in the list.
 /// </summary>
-[DirectoryWindow((short)TradeTypesMDEntity.PGT)]
+[DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.PartnerGroupConst)]
 public class PartnerGroupDialogWindow : DirectoryDialogWindow<PartnerGroup>
 {
     private TextEditExt _name = null;

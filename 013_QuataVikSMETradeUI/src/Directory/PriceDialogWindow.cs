@@ -25,7 +25,7 @@ namespace QuataVik.SME.Trade.UI.Directory;
 /// Dialog for an item price, keyed by item, price type, unit and date. It fills in the unit and
 /// currency and looks up the current price from the service.
 /// </summary>
-[DirectoryWindow((short)TradeTypesMDEntity.PRT)]
+[DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.PriceConst)]
 public class PriceDialogWindow : DirectoryDialogWindow<Price>
 {
     /// <summary>

@@ -17,7 +17,7 @@ namespace QuataVik.SME.Trade.UI.Directory;
 /// <summary>
 /// Dialog for a price type with its currency, rounding degree and VAT flag.
 /// </summary>
-[DirectoryWindow((short)TradeTypesMDEntity.PRTT)]
+[DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.PriceTypeConst)]
 public class PriceTypeDialogWindow : DirectoryDialogWindow<PriceType>
 {
     private DropDownControl _curr = null;

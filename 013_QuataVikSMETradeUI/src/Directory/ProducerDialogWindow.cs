@@ -12,7 +12,7 @@ namespace QuataVik.SME.Trade.UI.Directory;
 /// <summary>
 /// Dialog for a producer: a code with next-number proposal, and a name.
 /// </summary>
-[DirectoryWindow((short)TradeTypesMDEntity.Producers)]
+[DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.ProducersConst)]
 public class ProducerDialogWindow : DirectoryDialogWindow<QuataVik.SME.Trade.Common.Models.Directories.Producers>
 {
     private TextEditExt _name = null;

@@ -13,7 +13,7 @@ namespace QuataVik.SME.Trade.UI.Directory;
 /// <summary>
 /// Dialog for a property type that groups property values.
 /// </summary>
-[DirectoryWindow((short)TradeTypesMDEntity.PropertyListType)]
+[DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.PropertyConst)]
 public class PropertyDialogWindow : DirectoryDialogWindow<Property>
 {
     private TextEditExt _name = null;

@@ -18,7 +18,7 @@ namespace QuataVik.SME.Trade.UI.Directory;
 /// Dialog for a property value under a property given by DestCode. Its next code comes from the
 /// chosen property's NextProperty.
 /// </summary>
-[DirectoryWindow((short)TradeTypesMDEntity.PropertyList)]
+[DirectoryWindow(Trade.Common.SmartEnums.DirectoryTypeSE.PropertyListConst)]
 public class PropertyListDialogWindow : DirectoryDialogWindow<PropertyList>
 {
     private TextEditExt _name = null;

@@ -199,7 +199,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
 
                 // After saving, if the partner's default contract is a bonus card with a card
                 // number and the discount server is on, the card data is sent to that server.
-                var cacheRowPartner = TradeSettings.TradeCacheService.Partner.GetDefaultContract(value, out var partner, loadLocked: false);
+                var cacheRowPartner = TradeSettings.TradeCacheService.Partner.GetDefaultContract(value, out var partner);
                 if (cacheRowPartner != null && cacheRowPartner.IsBonusCard && !string.IsNullOrWhiteSpace(cacheRowPartner.DiscountCard) && _useDiscountServer)
                 {
                     DiscountServerService.CreateCardInfo(partner, cacheRowPartner);

@@ -550,7 +550,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
                         _partnerCode.Code = _dataView.PartnerCode;
                         if (_dataView._isWithGoodsFilter)
                         {
-                            _goodCode = AddDropDownControl("GoodCode", CommonResources.ProductsAndServices, new GoodsFilter(isShowAll: true), false, false, true);
+                            _goodCode = AddDropDownControl("GoodCode", CommonResources.ProductsAndServices, new GoodsFilter(), false, false, true);
                             _goodCode.Code = _dataView.GoodCode;
                         }
 

@@ -23,7 +23,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
     /// Drop-down of goods and services, optionally narrowed by item type, group, price-list flag, a
     /// name fragment and a partner; registered for DropDownType.GoodWithFilter.
     /// </summary>
-    [DropDown(DropDownType.GoodWithFilter)]
+    [DropDown(Trade.Common.SmartEnums.DropDownTypeSE.GoodsConst)]
     public class GoodsFilter : DropDownView<DataRow, Param>
     {
         /// <summary>

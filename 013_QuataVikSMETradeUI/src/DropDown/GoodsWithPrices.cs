@@ -12,6 +12,7 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.Directory;
 using CommonResources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using QuataVik.SME.Trade.Common.Parameters;
 
 namespace QuataVik.SME.Trade.UI.DropDown
 {

@@ -28,7 +28,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
   /// <summary>
   /// Партнеры по условию
   /// </summary>
-  [DropDown(DropDownType.PartnersFilter)]
+  [DropDown(Trade.Common.SmartEnums.DropDownTypeSE.PartnersConst)]
   public class PartnersFilter : DropDownView<DataRow, Param>
   {
     /// <summary>

@@ -12,7 +12,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
   /// <summary>
   /// Типы цен справочника "Цены"
   /// </summary>
-  [DropDown(DropDownType.PriceTypes)]
+  [DropDown(Trade.Common.SmartEnums.DropDownTypeSE.PriceTypesConst)]
   public class PriceTypes : DropDownView<PriceTypeDataProvider.DataRow, PriceTypeDataProvider.Param>
   {
     private readonly string _currCode;

@@ -10,7 +10,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
   /// <summary>
   /// Стандартные комментарии
   /// </summary>
-  [DropDown(DropDownType.StandardComments)]
+  [DropDown(Trade.Common.SmartEnums.DropDownTypeSE.StdCommConst)]
   public class StandardComments : DropDownView<CodeCaptionPairsDataProvider.DataRow, CodeCaptionPairsDataProvider.Param>
   {
     public StandardComments()

@@ -36,7 +36,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
                 new Column { Name = "CashDesk", Caption = SME.Common.Resources.Cash, Source = "CashDesk" },
                 new Column { Name = "ShiftNumber", Caption = Resources.CashierShiftNum, Source = "ShiftNumber" },
                 new Column { Name = "StartDate", Caption = Resources.CashierShiftStart, Type = SupportedType.DateTime, Source = "StartDate" },
-                new Column { Name = "EndDate", Caption = Resources.CashierShiftEnd, Type = SupportedType.Nullable, Source = "EndDate" },
+                new Column { Name = "EndDate", Caption = Resources.CashierShiftEnd, Type = SupportedType.DateTimeNullable, Source = "EndDate" },
                 new Column { Name = "InitialRemain", Caption = Resources.InitRem, Type = SupportedType.Decimal, Source = "InitialRemain" },
             };
             schema.Columns = columns;

@@ -46,7 +46,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 			// the cache already holds.
 			if (settings?.ReloadData == true)
 			{
-				TradeSettings.TradeCacheService.Material.Refresh(force: true, sync: false);
+				TradeSettings.TradeCacheService.Material.Refresh( );
 			}
 
 			var result = new DataProviderResult<DataRow>();
@@ -60,7 +60,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 			{
 				// The cache lookup can yield null for an unknown code, so the sequence may hold
 				// one null element, which the loop below skips.
-				filteredMaterials = new[] { TradeSettings.TradeCacheService.Material.GetItem(param.MTCode, sync: false) };
+				filteredMaterials = new[] { TradeSettings.TradeCacheService.Material.GetItem(param.MTCode) };
 			}
 			else if (!string.IsNullOrWhiteSpace(param.GroupCode))
 			{
@@ -100,7 +100,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 							MTShowInPriceList = mt.ShowInPriceList,
 							ImgStr = mt.Id.ToString() + "," + quantUnit.QntUnit.ToString(),
 						};
-						var qnts = TradeSettings.TradeCacheService.QntUnit.GetItem(quantUnit.QntUnit, sync: false);
+						var qnts = TradeSettings.TradeCacheService.QntUnit.GetItem(quantUnit.QntUnit);
 						// If the unit is missing from the unit cache, the brief and caption stay
 						// null and the row is still listed.
 						if (qnts != null)

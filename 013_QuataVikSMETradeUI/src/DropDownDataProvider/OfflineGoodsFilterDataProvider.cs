@@ -145,7 +145,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 					MTID = item.MTID,
 					PriceType = param.PriceType,
 					Unit = item.Unit!,
-				}, sync: false);
+				});
 				// With no price in the cache the row stays in the list and its price stays at
 				// zero, which can't be told apart from a real zero price.
 				if (priceItem != null)

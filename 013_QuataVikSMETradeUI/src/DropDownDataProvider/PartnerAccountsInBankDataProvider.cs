@@ -41,7 +41,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 			// A reload request forces a partner cache refresh before the list is read.
 			if (settings?.ReloadData == true)
 			{
-				TradeSettings.TradeCacheService.Partner.Refresh(force: true, sync: false);
+				TradeSettings.TradeCacheService.Partner.Refresh( );
 			}
 
 			var result = new DataProviderResult<DataRow>();
@@ -55,7 +55,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 			{
 				// An unknown code can give a null entry here, which the loop skips, so the result
 				// is then empty.
-				filteredPartners = new[] { TradeSettings.TradeCacheService.Partner.GetItem(param.PartnerCode, sync: false) };
+				filteredPartners = new[] { TradeSettings.TradeCacheService.Partner.GetItem(param.PartnerCode) };
 			}
 			else
 			{

@@ -44,7 +44,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
             // Reload happens before reading so the list reflects fresh data; raiseOnChange is
             // false so the refresh does not notify other listeners of the cache.
             if (settings?.ReloadData == true)
-                TradeSettings.TradeCacheService.PartnerGroup.Refresh(reload: true, raiseOnChange: false);
+                TradeSettings.TradeCacheService.PartnerGroup.Refresh( );
 
             var result = new DataProviderResult<DataRow>();
             result.Rows = [];

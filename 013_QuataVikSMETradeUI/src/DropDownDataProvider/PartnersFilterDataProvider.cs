@@ -60,7 +60,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
             // Reload happens before the list is taken so filters run against fresh cache data;
             // change events stay off.
             if (settings?.ReloadData == true)
-                TradeSettings.TradeCacheService.Partner.Refresh(reload: true, raiseOnChange: false);
+                TradeSettings.TradeCacheService.Partner.Refresh( );
 
             var partners = TradeSettings.TradeCacheService.Partner.GetList();
 

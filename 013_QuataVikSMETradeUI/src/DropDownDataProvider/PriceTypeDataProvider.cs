@@ -40,7 +40,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
             // Refresh runs before reading so the list uses current data without raising cache
             // change events.
             if (settings?.ReloadData == true)
-                TradeSettings.TradeCacheService.PriceType.Refresh(reload: true, raiseOnChange: false);
+                TradeSettings.TradeCacheService.PriceType.Refresh( );
 
             var result = new DataProviderResult<DataRow>();
             result.Rows = [];

@@ -22,7 +22,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
         public static void IsActualnessDateCorrect()
         {
             var result = TradeSettings.CreateTradeClient().CommonServices.InnerIsActualnessDateCorrect();
-            Settings.HostingEnvironment.RefreshActualnessDateStatusBar(result, refreshBalances: true);
+            Settings.HostingEnvironment.RefreshActualnessDateStatusBar(result);
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                     // logins blocked.
                     Settings.ParametersService.AllowLogin = true;
                     Settings.ParametersService.Refresh();
-                    Settings.ErrorHandler(ex, showLikeToast: true);
+                    Settings.ErrorHandler(ex);
                 }
             }
         }

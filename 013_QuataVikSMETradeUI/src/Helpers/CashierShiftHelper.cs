@@ -78,7 +78,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             }
             catch (Exception ex)
             {
-                Settings.ErrorHandler(ex, showLikeToast:true);
+                Settings.ErrorHandler(ex);
                 return false;
             }
         }
@@ -143,7 +143,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             }
             catch (Exception ex)
             {
-                Settings.ErrorHandler(ex, showLikeToast: true);
+                Settings.ErrorHandler(ex);
                 return false;
             }
         }

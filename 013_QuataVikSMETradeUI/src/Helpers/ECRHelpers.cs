@@ -326,8 +326,8 @@ namespace QuataVik.SME.Trade.UI.Helpers
             string logComment = "";
             // A count of 2 means both the main and the prepayment receipt numbers are being
             // edited, and the log names both fields.
-            var count = editedProperties.Count(x => x.Name == nameof(MTReturnFromCustomerBase.PrePaymentECRCheckNum) || x.Name == nameof(MTReturnFromCustomerBase.ECRCheckNum));
-            var isPrePayment = editedProperties.Any(x => x.Name == nameof(MTReturnFromCustomerBase.PrePaymentECRCheckNum)) && count != 2;
+            var count = editedProperties.Count(x => x.Name == nameof(MTBillReturn.PrePaymentECRCheckNum) || x.Name == nameof(MTReturnFromCustomerBase.ECRCheckNum));
+            var isPrePayment = editedProperties.Any(x => x.Name == nameof(MTBillReturn.PrePaymentECRCheckNum)) && count != 2;
             var prop = count == 2 ? QuataVik.SME.Common.Resources.ECRCheckNum + ", " + Common.Resources.PrePaymentECRCheckNum : isPrePayment ? Common.Resources.PrePaymentECRCheckNum : QuataVik.SME.Common.Resources.ECRCheckNum;
             // An empty check number logs either the register error or a change from "XXXXXXXX" to
             // empty.

@@ -78,7 +78,7 @@ public partial class InitContextFunctionsHelper
         {
             Caption = QuataVik.SME.Trade.Common.Resources.GoodsBySegment
         };
-        DropDownControl dropDownMain = dialog.AddDropDownControl("AddToSegment", QuataVik.SME.Trade.Common.Resources.AddToSegment, new DropDown.Segments(), showRequired: true);
+        DropDownControl dropDownMain = dialog.AddDropDownControl("AddToSegment", QuataVik.SME.Trade.Common.Resources.AddToSegment, new DropDown.Segments());
         // The remove segment is optional. Its code may be empty when nothing is chosen.
         DropDownControl dropDownType = dialog.AddDropDownControl("RemoveFromSegment", QuataVik.SME.Trade.Common.Resources.RemoveFromSegment, new DropDown.Segments());
         // ShowDialog returns a nullable bool, and the cast assumes a value is present.
@@ -91,7 +91,7 @@ public partial class InitContextFunctionsHelper
                 AddToSegmentCode = dropDownMain.Code,
                 RemoveFromSegmentCode = dropDownType.Code
             };
-            GoodsBySegmentsSelectedChangeResponseModel responseModel = DataProcessingRequestHelper.Execute<GoodsBySegmentsSelectedChangeRequestModel, GoodsBySegmentsSelectedChangeResponseModel>(DPRType.ASProcessing, "GoodsBySegmentsSelectedChange", requestModel);
+            GoodsBySegmentsSelectedChangeResponseModel responseModel = DataProcessingRequestHelper.Execute<GoodsBySegmentsSelectedChangeRequestModel, GoodsBySegmentsSelectedChangeResponseModel>(DPRType.Other, "GoodsBySegmentsSelectedChange", requestModel);
             // Per-item failures are listed, but the success message below is shown even when
             // errors occurred.
             if (responseModel.Exceptions is not null && responseModel.Exceptions.Count != 0)
@@ -133,7 +133,7 @@ public partial class InitContextFunctionsHelper
                     // The wait cursor is cleared only on success. If ChangeDocState or Update
                     // throws, the cursor stays overridden.
                     Mouse.OverrideCursor = Cursors.Wait;
-                    Settings.DocumentService.ChangeDocState(isns[0], state, ignoreConcurrentProcess: false);
+                    Settings.DocumentService.ChangeDocState(isns[0], state);
                     Settings.HostingEnvironment.CurrentViewPanel.Update(isns[0]);
                     Mouse.OverrideCursor = null;
                     isDone = true;
@@ -188,7 +188,7 @@ public partial class InitContextFunctionsHelper
             OpType = opType
         };
 
-        DocumentEditFieldsResponseModel responseModel = DataProcessingRequestHelper.Execute<ChangeDocumentOrderNumbersRequestModel, DocumentEditFieldsResponseModel>(DPRType.ASProcessing, "TradeChangeDocumentOrderNumbers", requestModel);
+        DocumentEditFieldsResponseModel responseModel = DataProcessingRequestHelper.Execute<ChangeDocumentOrderNumbersRequestModel, DocumentEditFieldsResponseModel>(DPRType.Other, "TradeChangeDocumentOrderNumbers", requestModel);
 
         if (responseModel.Exceptions != null && responseModel.Exceptions.Count != 0)
         {

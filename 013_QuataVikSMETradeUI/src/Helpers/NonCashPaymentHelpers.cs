@@ -82,9 +82,9 @@ public static class NonCashPaymentHelpers
     {
         return paymentMethod switch
         {
-            NonCashPaymentType.PlasticCard or NonCashPaymentType.AmericanExpress or NonCashPaymentType.Master
-                or NonCashPaymentType.Visa or NonCashPaymentType.BankCredit or NonCashPaymentType.MIR => int.Parse("1"),
-            NonCashPaymentType.ArKa => int.Parse("17"),
+            NonCashPaymentType.CardPayment or NonCashPaymentType.AMEX or NonCashPaymentType.MASTER
+                or NonCashPaymentType.VISA or NonCashPaymentType.BankCredit or NonCashPaymentType.MIR => int.Parse("1"),
+            NonCashPaymentType.ARCA => int.Parse("17"),
             NonCashPaymentType.AmeriaBranch => int.Parse("13"),
             NonCashPaymentType.Prasslor => int.Parse("18"),
             NonCashPaymentType.PayX => int.Parse("11"),

@@ -139,7 +139,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                     HeaderImage = null,
                 };
 
-                pts.PrintPreview(merchantReceipt, PrintMode.PrintTemplate, PrintTemplateDocumentTypeSE.PosTerminalReceipt.Value, CustomUIElements.UserControls.CheckPrinterInfo.GetInstance().CheckPrinterName, 1);
+                pts.PrintPreview(merchantReceipt, PrintMode.Print, PrintTemplateDocumentTypeSE.PosTerminalReceipt.Value, CustomUIElements.UserControls.CheckPrinterInfo.GetInstance().CheckPrinterName, 1);
             }
 
             if (!string.IsNullOrWhiteSpace(response.cardholderReceipt))
@@ -151,7 +151,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                     HeaderImage = string.IsNullOrWhiteSpace(response.headerImageString) ? null : Convert.FromBase64String(response.headerImageString),
                 };
 
-                pts.PrintPreview(cardholderReceipt, PrintMode.PrintTemplate, PrintTemplateDocumentTypeSE.PosTerminalReceipt.Value, CustomUIElements.UserControls.CheckPrinterInfo.GetInstance().CheckPrinterName, 1);
+                pts.PrintPreview(cardholderReceipt, PrintMode.Print, PrintTemplateDocumentTypeSE.PosTerminalReceipt.Value, CustomUIElements.UserControls.CheckPrinterInfo.GetInstance().CheckPrinterName, 1);
             }
         }
     }

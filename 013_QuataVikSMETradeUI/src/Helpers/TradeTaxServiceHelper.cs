@@ -203,7 +203,7 @@ public class TradeTaxServiceHelper : TaxServiceHelper
                                 ParamTaxSerialNumber = _invSerialNumber.Text
                             };
 
-                            submittedAccDocsDialog.Show(false, true, hideCustomAndTmpButtons: true);
+                            submittedAccDocsDialog.Show(false, true);
                         }
                         else
                         {
@@ -216,7 +216,7 @@ public class TradeTaxServiceHelper : TaxServiceHelper
                                 ParamTaxSerialNumber = _invSerialNumber.Text
                             };
 
-                            submittedTaxInvoicesDialog.Show(false, true, hideCustomAndTmpButtons: true);
+                            submittedTaxInvoicesDialog.Show(false, true);
                         }
                     }
                 }

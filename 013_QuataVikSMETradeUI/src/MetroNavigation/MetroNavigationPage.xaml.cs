@@ -33,7 +33,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation
 		/// Set by the SubSystem setter before FillGroups runs; permission checks and every
 		/// NavigationCommand built here read it as a short.
 		/// </summary>
-		private CommonConst.SubSystemTypes _subSystem;
+		private Trade.Client.Enums.SubSystemTypes _subSystem;
 
 		public MetroNavigationPage()
 		{
@@ -41,7 +41,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation
 			ASFontHelper.SetFontSettings(this);
 		}
 
-		public CommonConst.SubSystemTypes SubSystem
+		public Trade.Client.Enums.SubSystemTypes SubSystem
 		{
 			// Write-only: assigning a value rebuilds the whole page, so each assignment costs a
 			// full tree fetch and redraw. Any exception is passed to Settings.ErrorHandler instead
@@ -54,7 +54,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation
 					AsNavigationTreeNode subSysTree;
 					// SystemUI is not looked up by its own value; its tree is requested under the
 					// fixed id 5000.
-					if (_subSystem != CommonConst.SubSystemTypes.SystemUI)
+					if (_subSystem != Trade.Client.Enums.SubSystemTypes.SystemUI)
 						subSysTree = HostingEnvironment.UserAccessManager.GetSubSysTree((short) _subSystem);
 					else
 						subSysTree = HostingEnvironment.UserAccessManager.GetSubSysTree(5000);

@@ -184,7 +184,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				{
 					throw new ASException(string.Format(AppResources.DontHavePermissionToExecuteData, ((ASSmartEnum<DataProviderTypeSE, short>)(object)DataProviderTypeSE.MatRepTAccount).Caption), 20008);
 				}
-				MTAccountReportViewer mTAccountReportViewer = new MTAccountReportViewer(showByModels: false);
+				MTAccountReportViewer mTAccountReportViewer = new MTAccountReportViewer();
 				// With no subsystem, AllowOperation keeps the viewer's own default. When a
 				// subsystem is given, it comes from the navigator-node permission for this
 				// subsystem and command. The same rule applies to every viewer below.
@@ -194,7 +194,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				}
 				// The permission was settled above, so Show is told to skip its own open-report
 				// and allow-operation checks.
-				mTAccountReportViewer.Show(checkOpenedReports: false, checkAllowOperation: false);
+				mTAccountReportViewer.Show( );
 			}
 			else if (value == (short)UserAccessIdSE.PartRepCard)
 			{
@@ -207,7 +207,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				{
 					partnerTAccountReportViewer.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				partnerTAccountReportViewer.Show(checkOpenedReports: false, checkAllowOperation: false);
+				partnerTAccountReportViewer.Show( );
 			}
 			else if (value == (short)UserAccessIdSE.BonusTAccount)
 			{
@@ -216,7 +216,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				{
 					bonusTAccountReportViewer.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				bonusTAccountReportViewer.Show(checkOpenedReports: false, checkAllowOperation: false);
+				bonusTAccountReportViewer.Show( );
 			}
 			else if (value == (short)UserAccessIdSE.CashDeskTAccount)
 			{
@@ -225,7 +225,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				{
 					cashTAccountReportViewer.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				cashTAccountReportViewer.Show(checkOpenedReports: false, checkAllowOperation: false);
+				cashTAccountReportViewer.Show( );
 			}
 			else if (value == (short)UserAccessIdSE.BankTAccount)
 			{
@@ -234,7 +234,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				{
 					bankTAccountReportViewer.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				bankTAccountReportViewer.Show(checkOpenedReports: false, checkAllowOperation: false);
+				bankTAccountReportViewer.Show( );
 			}
 			else if (value == (short)UserAccessIdSE.ECRReport)
 			{
@@ -243,7 +243,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				{
 					eCRReportViewer.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				eCRReportViewer.Show(checkOpenedReports: false, checkAllowOperation: false);
+				eCRReportViewer.Show( );
 			}
 			else if (value == (short)UserAccessIdSE.CashierShiftReport)
 			{
@@ -252,7 +252,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				{
 					cashierShiftReportViewer.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				cashierShiftReportViewer.Show(checkOpenedReports: false, checkAllowOperation: false);
+				cashierShiftReportViewer.Show( );
 			}
 			else if (value == (short)UserAccessIdSE.LocalDBDocumnets)
 			{
@@ -326,7 +326,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 					{
 						((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)draftTaxInvoices).AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 					}
-					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)draftTaxInvoices).Show(checkOpenedReports: false, checkAllowOperation: false);
+					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)draftTaxInvoices).Show( );
 				}
 			}
 			else if (value == (short)UserAccessIdSE.TaxServiceAccDocsDraft)
@@ -338,7 +338,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 					{
 						((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)draftAccDocs).AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 					}
-					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)draftAccDocs).Show(checkOpenedReports: false, checkAllowOperation: false);
+					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)draftAccDocs).Show( );
 				}
 			}
 			else if (value == (short)UserAccessIdSE.TaxServiceTaxInvoicesReceived)
@@ -350,7 +350,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 					{
 						((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)tradeReceivedTaxInvoices).AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 					}
-					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)tradeReceivedTaxInvoices).Show(checkOpenedReports: false, checkAllowOperation: false);
+					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)tradeReceivedTaxInvoices).Show( );
 				}
 			}
 			else if (value == (short)UserAccessIdSE.TaxServiceAccDocsReceived)
@@ -362,7 +362,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 					{
 						((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)tradeReceivedAccDocs).AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 					}
-					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)tradeReceivedAccDocs).Show(checkOpenedReports: false, checkAllowOperation: false);
+					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)tradeReceivedAccDocs).Show( );
 				}
 			}
 			else if (value == (short)UserAccessIdSE.TaxServiceTaxInvoicesSubmitted)
@@ -374,7 +374,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 					{
 						((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)submittedTaxInvoices).AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 					}
-					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)submittedTaxInvoices).Show(checkOpenedReports: false, checkAllowOperation: false);
+					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)submittedTaxInvoices).Show( );
 				}
 			}
 			else if (value == (short)UserAccessIdSE.TaxServiceAccDocsSubmitted)
@@ -386,7 +386,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 					{
 						((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)submittedAccDocs).AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 					}
-					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)submittedAccDocs).Show(checkOpenedReports: false, checkAllowOperation: false);
+					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)submittedAccDocs).Show( );
 				}
 			}
 			else if (value == (short)UserAccessIdSE.AssignTaxInvNums)
@@ -453,7 +453,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 						{
 							((AsReport)bankAccountStatementReportViewer).AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 						}
-						((AsReport)bankAccountStatementReportViewer).Show(checkOpenedReports: false, checkAllowOperation: false);
+						((AsReport)bankAccountStatementReportViewer).Show( );
 						return;
 					}
 					if (value == (short)UserAccessIdSE.DebugFinalizeTracer)
@@ -610,7 +610,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 		{
 			// Loading throws on error and also shows conversion errors, so a default cash code
 			// that doesn't resolve surfaces as an error instead of an empty dialog.
-			new CashDialogWindow(ASFramework.Settings.DirectoryService.Load<Cash>((short)DirectoryTypeSE.Cash, text, throwExceptionOnError: true, showErrorMessageOnConvertError: true), DialogWindowMode.EditMode).ShowDialog();
+			new CashDialogWindow(ASFramework.Settings.DirectoryService.Load<Cash>((short)DirectoryTypeSE.Cash, text), DialogWindowMode.EditMode).ShowDialog();
 		}
 	}
 }

@@ -30,12 +30,12 @@ namespace QuataVik.SME.Trade.UI.Navigation
             // This is the root of the sales section. Its id is the SubSystem value cast to short,
             // while the nodes under it use UserAccessIdSE values. Range access is off at this
             // level.
-            AsNavigationTreeNode saleSubNode = new AsNavigationTreeNode((short)saleSub, CommonResources.Sales, "SaleSS_24.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+            AsNavigationTreeNode saleSubNode = new AsNavigationTreeNode((short)saleSub, CommonResources.Sales, "SaleSS_24.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
 
             // Folder nodes are built with isDirectory false, and the openable entries under them
             // are built with isDirectory true. Documents, sub-documents, operations and journals
             // set isSubjectToRangeAccess true. Reports and directories set it false.
-            AsNavigationTreeNode saleDocuments = new AsNavigationTreeNode((short)UserAccessIdSE.SaleDocuments, CommonResources.Documents, "doc_new_16.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+            AsNavigationTreeNode saleDocuments = new AsNavigationTreeNode((short)UserAccessIdSE.SaleDocuments, CommonResources.Documents, "doc_new_16.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
             // Unlike the other top-level folders, which are attached only after they are filled,
             // the documents folder is attached to saleSubNode first and filled afterwards. The
             // RemoveWithoutChildNode call at the end of this region depends on this order.
@@ -55,7 +55,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
 
             // Sub-folders such as this one are built with isEditable false, while the top-level
             // folders use true.
-            AsNavigationTreeNode saleSubDocuments = new AsNavigationTreeNode((short)UserAccessIdSE.SalesSubDocuments, TradeResources.SubDocuments, "doc_new_16.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+            AsNavigationTreeNode saleSubDocuments = new AsNavigationTreeNode((short)UserAccessIdSE.SalesSubDocuments, TradeResources.SubDocuments, "doc_new_16.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
             saleSubDocuments.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.CashIn, CommonResources.CashInputOrder, "doc_new_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             saleSubDocuments.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.BankIn, TradeResources.BankIn, "doc_new_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             saleSubDocuments.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.PartRemCorrect, TradeResources.PartnerRemCorrection, "doc_new_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
@@ -91,7 +91,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             #region Operations
             // The operations folder is filled first and then attached to the root, so an empty
             // folder is never attached before its entries exist.
-            AsNavigationTreeNode saleOperations = new AsNavigationTreeNode((short)UserAccessIdSE.SaleOperations, CommonResources.Operations, "action_16.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+            AsNavigationTreeNode saleOperations = new AsNavigationTreeNode((short)UserAccessIdSE.SaleOperations, CommonResources.Operations, "action_16.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
             saleOperations.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.AssignTaxInvNums, CommonResources.AssignTaxInvNums, "action_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             saleOperations.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.PrintECRReport, CommonResources.PrintECRXZReport, "action_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             saleOperations.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.SyncECR, CommonResources.SyncECR, "action_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
@@ -105,7 +105,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
 
             #region Journals
             // Journal entries are built with isAddable true, unlike the document entries above.
-            AsNavigationTreeNode saleJournals = new AsNavigationTreeNode((short)UserAccessIdSE.SaleJournals, CommonResources.Journals, "journal_16.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+            AsNavigationTreeNode saleJournals = new AsNavigationTreeNode((short)UserAccessIdSE.SaleJournals, CommonResources.Journals, "journal_16.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
             saleJournals.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.SaleDocumentsJournal, CommonResources.SaleDocuments, "journal_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             saleJournals.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.WrittenOffInvoicesForPay, CommonResources.SentInvoicesForPayment, "journal_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             saleJournals.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.TaxInvoicesJournal, TradeResources.WriteOffTaxInvoicesJournal, "journal_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
@@ -119,7 +119,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             // The reports folder collects plain report entries first, then the retail, partner,
             // bonus and cash-bank sub-folders, in that order. It is attached to the root only
             // after all of them are in place.
-            AsNavigationTreeNode reportsSaleNode = new AsNavigationTreeNode((short)UserAccessIdSE.SaleReports, CommonResources.Reports, "report_16.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+            AsNavigationTreeNode reportsSaleNode = new AsNavigationTreeNode((short)UserAccessIdSE.SaleReports, CommonResources.Reports, "report_16.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
 
             reportsSaleNode.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.MatRepSalesAnalysis, TradeResources.MTRepSalesAnalysis, "report_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             // The discount log report is shown only when _useDiscount is set. The same flag
@@ -151,7 +151,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             // set. Otherwise the reports folder has no retail entries at all.
             if (_retailAccounting)
             {
-                AsNavigationTreeNode reportsSaleRetailNode = new AsNavigationTreeNode((short)UserAccessIdSE.SalesRetailReports, TradeResources.RetailReports, "report_16.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+                AsNavigationTreeNode reportsSaleRetailNode = new AsNavigationTreeNode((short)UserAccessIdSE.SalesRetailReports, TradeResources.RetailReports, "report_16.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
                 reportsSaleRetailNode.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.MatRepAvailabilityRetail, TradeResources.MTRepRetailAvail, "report_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
                 reportsSaleRetailNode.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.MatRepTurnOverRetail, TradeResources.MTRepRetailTurn, "report_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
                 reportsSaleRetailNode.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.MatRepOperationsRetail, TradeResources.MTRepRetailOpJournal, "report_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
@@ -161,7 +161,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
 
             #region PartnersReports
             // The partner reports sub-folder is always built, regardless of any feature flag.
-            AsNavigationTreeNode reportsSalesPartnersNode = new AsNavigationTreeNode((short)UserAccessIdSE.SalesPartnersReports, CommonResources.PartnersReports, "report_16.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+            AsNavigationTreeNode reportsSalesPartnersNode = new AsNavigationTreeNode((short)UserAccessIdSE.SalesPartnersReports, CommonResources.PartnersReports, "report_16.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
             reportsSalesPartnersNode.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.PartRemains, TradeResources.PartnerRemains, "report_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             reportsSalesPartnersNode.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.PartTurnOver, TradeResources.PartnerTurn, "report_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             reportsSalesPartnersNode.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.PartOpJournal, TradeResources.PartnerOpJournal, "report_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
@@ -174,7 +174,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             // document and the bonus directory entry.
             if (_useBonus)
             {
-                AsNavigationTreeNode reportsSalesBonusNode = new AsNavigationTreeNode((short)UserAccessIdSE.SalesBonusReports, TradeResources.BonusReports, "report_16.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+                AsNavigationTreeNode reportsSalesBonusNode = new AsNavigationTreeNode((short)UserAccessIdSE.SalesBonusReports, TradeResources.BonusReports, "report_16.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
                 reportsSalesBonusNode.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.BonusRemains, TradeResources.BonusRemains, "report_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
                 reportsSalesBonusNode.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.BonusTurnOver, TradeResources.BonusTurnOver, "report_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
                 reportsSalesBonusNode.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.BonusOpJournal, TradeResources.BonusOpJournal, "report_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
@@ -186,7 +186,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             #region CashBankReports
             // The cash and bank reports sub-folder is always built. It holds the four cash-desk
             // reports followed by the four bank reports.
-            AsNavigationTreeNode reportsSalesCashBankNode = new AsNavigationTreeNode((short)UserAccessIdSE.SalesCashBankReports, TradeResources.CashBankReports, "report_16.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+            AsNavigationTreeNode reportsSalesCashBankNode = new AsNavigationTreeNode((short)UserAccessIdSE.SalesCashBankReports, TradeResources.CashBankReports, "report_16.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
             reportsSalesCashBankNode.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.CashRemains, TradeResources.KassaRemains, "report_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             reportsSalesCashBankNode.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.CashTurnOver, TradeResources.KassaTurn, "report_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             reportsSalesCashBankNode.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.CashOpJournal, TradeResources.KassaOpJournal, "report_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
@@ -207,7 +207,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             // The directories folder mixes direct entries with the goods, partners, other and
             // discount-server sub-folders. The order of the AddChild calls below is the order in
             // which they are added.
-            AsNavigationTreeNode saleDirectories = new AsNavigationTreeNode((short)UserAccessIdSE.SaleDirectories, CommonResources.Directories, "table_16.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+            AsNavigationTreeNode saleDirectories = new AsNavigationTreeNode((short)UserAccessIdSE.SaleDirectories, CommonResources.Directories, "table_16.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
 
             saleDirectories.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.Goods, TradeResources.MaterialsAndServices + " (Ctrl+Shift+L)", "table_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             // These two entries use cloud icons instead of the plain table icon, but are otherwise
@@ -232,7 +232,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
 
             #region SalesGoodsDirectories
             // The goods sub-folder is filled first and then attached to the directories folder.
-            AsNavigationTreeNode saleGoodsDirectories = new AsNavigationTreeNode((short)UserAccessIdSE.SalesGoodsDirectories, TradeResources.GoodsDirectories, "table_16.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+            AsNavigationTreeNode saleGoodsDirectories = new AsNavigationTreeNode((short)UserAccessIdSE.SalesGoodsDirectories, TradeResources.GoodsDirectories, "table_16.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
 
             saleGoodsDirectories.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.MTGroups, TradeResources.MaterGrps, "table_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             saleGoodsDirectories.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.PartnersMT, TradeResources.PartnersMTAndServices, "table_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
@@ -258,7 +258,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             saleDirectories.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.Partners, CommonResources.Partners + " (Ctrl+Shift+B)", "table_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
 
             #region SalesPartnersDirectory
-            AsNavigationTreeNode salePartnersDirectories = new AsNavigationTreeNode((short)UserAccessIdSE.SalesPartnersDirectories, TradeResources.PartnersDirectories, "table_16.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+            AsNavigationTreeNode salePartnersDirectories = new AsNavigationTreeNode((short)UserAccessIdSE.SalesPartnersDirectories, TradeResources.PartnersDirectories, "table_16.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
 
             salePartnersDirectories.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.PartGroups, CommonResources.PartnersGroups, "table_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             salePartnersDirectories.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.PartContracts, CommonResources.Contracts, "table_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
@@ -268,7 +268,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             #endregion
 
             #region SalesOtherDirectories
-            AsNavigationTreeNode saleOtherDirectories = new AsNavigationTreeNode((short)UserAccessIdSE.SalesOtherDirectories, CommonResources.OtherDirectories, "table_16.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+            AsNavigationTreeNode saleOtherDirectories = new AsNavigationTreeNode((short)UserAccessIdSE.SalesOtherDirectories, CommonResources.OtherDirectories, "table_16.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
 
             saleOtherDirectories.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.Employees, CommonResources.Employees, "table_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
             saleOtherDirectories.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.CashDesks, CommonResources.Cashes, "table_16.svg", commandTag: String.Empty), (short)saleSub, saleSubAccessif);
@@ -291,7 +291,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
                 // The folder reuses UserAccessIdSE.SalesOtherDirectories as its id, the same value
                 // as the "other directories" folder built above, while showing the DiscountServer
                 // label and cloud icon.
-                AsNavigationTreeNode discountServerDirectories = new AsNavigationTreeNode((short)UserAccessIdSE.SalesOtherDirectories, TradeResources.DiscountServer, "table_cloud_16.svg", commandType: AWPCommandType.None, commandTag: "", treeNodeType: null);
+                AsNavigationTreeNode discountServerDirectories = new AsNavigationTreeNode((short)UserAccessIdSE.SalesOtherDirectories, TradeResources.DiscountServer, "table_cloud_16.svg", commandType: AWPCommandType.SystemCall, commandTag: "", treeNodeType: null);
                 discountServerDirectories.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.DiscountServerBonusCards, TradeResources.BonusCards, "table_cloud_16.svg", commandTag: String.Empty));
                 discountServerDirectories.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.DiscountServerBonusTransactions, TradeResources.BonusTransactions, "table_cloud_16.svg", commandTag: String.Empty));
                 discountServerDirectories.AddChild(new AsNavigationTreeNode((short)UserAccessIdSE.DiscountServerBonusSumComparison, TradeResources.DiscountServerBonusSumComparison, "table_cloud_16.svg", commandTag: String.Empty));

@@ -36,14 +36,14 @@ namespace QuataVik.SME.Trade.UI.Navigation
 			// Root node of the section. Children are added after it is created and before it is
 			// registered.
 			QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode nodePointOfSale = new QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode(SubsystemTypesSE.PointOfSaleConst, QuataVik.SME.Trade.Common.Resources.PointOfSalePOS, "POS_SS_24.svg",
-				false, false, true, "", AWPCommandType.DefaultCommand, "", false, null, false);
+				false, false, true, "", AWPCommandType.SystemCall, "", false, null, false);
 
 			//Документы
 			QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode nodeDocs = new QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode((short)UserAccessIdSE.PointOfSaleDocuments, QuataVik.SME.Common.Resources.Documents, "doc_new_16.svg",
-				false, false, true, "", AWPCommandType.DefaultCommand, "", true, null, false);
+				false, false, true, "", AWPCommandType.SystemCall, "", true, null, false);
 
 			nodeDocs.AddChild(new QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode((short)UserAccessIdSE.Sale, QuataVik.SME.Trade.Common.Resources.Sale, "doc_new_16.svg",
-				true, false, true, "", AWPCommandType.DefaultCommand, "", false, null, false),
+				true, false, true, "", AWPCommandType.SystemCall, "", false, null, false),
 				asId, processMSTransfer, false);
 
 			// Group nodes are attached with the last argument true and leaf nodes with false, so
@@ -53,22 +53,22 @@ namespace QuataVik.SME.Trade.UI.Navigation
 
 			//Операции
 			QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode nodeOperation = new QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode((short)UserAccessIdSE.PointOfSaleOperations, QuataVik.SME.Common.Resources.Operations, "action_16.svg",
-				false, false, true, "", AWPCommandType.DefaultCommand, "", true, null, false);
+				false, false, true, "", AWPCommandType.SystemCall, "", true, null, false);
 
 			nodeOperation.AddChild(new QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode((short)UserAccessIdSE.PrintECRReportPOS, QuataVik.SME.Common.Resources.PrintECRXZReport, "action_16.svg",
-				true, false, true, "", AWPCommandType.DefaultCommand, "", false, null, false),
+				true, false, true, "", AWPCommandType.SystemCall, "", false, null, false),
 				asId, processMSTransfer, false);
 
 			nodeOperation.AddChild(new QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode((short)UserAccessIdSE.SyncECRPOS, QuataVik.SME.Common.Resources.SyncECR, "action_16.svg",
-				true, false, true, "", AWPCommandType.DefaultCommand, "", false, null, false),
+				true, false, true, "", AWPCommandType.SystemCall, "", false, null, false),
 				asId, processMSTransfer, false);
 
 			nodeOperation.AddChild(new QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode((short)UserAccessIdSE.CloseCashierShift, QuataVik.SME.Trade.Common.Resources.CashierShiftClose, "action_16.svg",
-				true, false, true, "", AWPCommandType.DefaultCommand, "", false, null, false),
+				true, false, true, "", AWPCommandType.SystemCall, "", false, null, false),
 				asId, processMSTransfer, false);
 
 			nodeOperation.AddChild(new QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode((short)UserAccessIdSE.ECRConfiguration, QuataVik.SME.Trade.Common.Resources.ECRConfiguration, "action_16.svg",
-				true, false, true, "", AWPCommandType.DefaultCommand, "", false, null, false),
+				true, false, true, "", AWPCommandType.SystemCall, "", false, null, false),
 				asId, processMSTransfer, false);
 
 			nodePointOfSale.AddChild(nodeOperation, asId, processMSTransfer, true);
@@ -76,11 +76,11 @@ namespace QuataVik.SME.Trade.UI.Navigation
 
 			//Отчеты
 			QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode nodeReports = new QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode((short)UserAccessIdSE.PointOfSaleReports, QuataVik.SME.Common.Resources.Reports, "report_16.svg",
-				false, false, true, "", AWPCommandType.DefaultCommand, "", false, null, false);
+				false, false, true, "", AWPCommandType.SystemCall, "", false, null, false);
 
 			// The only node built with its second flag set to true.
 			var node = new QuataVik.SME.Core.UI.Navigation.AsNavigationTreeNode((short)UserAccessIdSE.CashierShiftReport, QuataVik.SME.Trade.Common.Resources.CashierShiftReport, "report_16.svg",
-				true, true, true, "", AWPCommandType.DefaultCommand, "", false, null, false);
+				true, true, true, "", AWPCommandType.SystemCall, "", false, null, false);
 
 			nodeReports.AddChild(node, asId, processMSTransfer, false);
 

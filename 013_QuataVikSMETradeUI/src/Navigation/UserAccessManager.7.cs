@@ -43,7 +43,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             var root = new AsNavigationTreeNode(SubSystemId,
                                                 Resources.AnalysisCaption,
                                                 "Analysis_green_24.svg",
-                                                commandType:AWPCommandType.None );
+                                                commandType:AWPCommandType.SystemCall );
 
 
             // This is the only node in the method built with isFeature set to true. The other
@@ -51,7 +51,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             workTableNode = new AsNavigationTreeNode((short)UserAccessIdSE.AnalysisReports,
                                                      Resources.Reports,
                                                      "report_16.svg",
-                                                     commandType: AWPCommandType.None);
+                                                     commandType: AWPCommandType.SystemCall);
 
 
          
@@ -61,7 +61,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.AnalysisDashBoard, 
                                                Resources.DashBoardWnd1,
                                                "Analysis_16.svg",
-                                               commandType: AWPCommandType.None);
+                                               commandType: AWPCommandType.SystemCall);
             // The last argument to AddChild is false for report leaves and true when a group node
             // is attached to its parent. Keep that pattern when adding items.
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
@@ -70,14 +70,14 @@ namespace QuataVik.SME.Trade.UI.Navigation
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.SalesAnalysisDiagram, 
                                                Resources.Sales,
                                                "report_16.svg",
-                                               commandType: AWPCommandType.None);
+                                               commandType: AWPCommandType.SystemCall);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
             
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.SalesAnalysisBestSellersReport,
                                                Resources.BestSellers,
                                                "report_16.svg", 
-                                               commandType: AWPCommandType.None);
+                                               commandType: AWPCommandType.SystemCall);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
             
@@ -86,27 +86,27 @@ namespace QuataVik.SME.Trade.UI.Navigation
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.GoodsABCAnalysisReport, 
                                                TradeResources.ABCAnalysisByGoods,
                                                "report_16.svg",
-                                               commandType: AWPCommandType.None);
+                                               commandType: AWPCommandType.SystemCall);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
             
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.PartnersABCAnalysisReport,
                                                TradeResources.ABCAnalysisByPartners,
                                                "report_16.svg", 
-                                               commandType: AWPCommandType.None);
+                                               commandType: AWPCommandType.SystemCall);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
 
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.AnalysisDebtorsCreditorsRems,
                                                Resources.DbCrRems,
                                                "report_16.svg",
-                                               commandType: AWPCommandType.None);
+                                               commandType: AWPCommandType.SystemCall);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.CashBankAnalysisReport,
                                                Resources.CashBankReport,
                                                "report_16.svg",
-                                               commandType: AWPCommandType.None);
+                                               commandType: AWPCommandType.SystemCall);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             
             // The group is attached to the root only after all its children are added. Every leaf
@@ -146,7 +146,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             var root = new AsNavigationTreeNode(SubSystemId,
                                                 Resources.EInvoicing,
                                                 "TaxService_line_24.svg", 
-                                                commandType: AWPCommandType.None);
+                                                commandType: AWPCommandType.SystemCall);
 
             #region Работа с ТН
 
@@ -155,12 +155,12 @@ namespace QuataVik.SME.Trade.UI.Navigation
             workTableNode = new AsNavigationTreeNode((short)UserAccessIdSE.eInvWriteOffJournals, 
                                                      Resources.WorkWithSubmittedDocs,
                                                      "journal_16.svg", 
-                                                     commandType: AWPCommandType.None);
+                                                     commandType: AWPCommandType.SystemCall);
 
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.TaxInvoicesJournal,
                                                TradeResources.WriteOffTaxInvoicesJournal,
                                                "journal_16.svg",
-                                               commandType: AWPCommandType.None);
+                                               commandType: AWPCommandType.SystemCall);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
             
@@ -170,7 +170,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             childNode = new AsNavigationTreeNode((short)UserAccessIdSE.TransportationDocumentsJournal,
                                                  Resources.TransportationDocumentsJournal,
                                                  "journal_16.svg",
-                                                 commandType: AWPCommandType.None);
+                                                 commandType: AWPCommandType.SystemCall);
             workTableNode.AddChild(childNode, SubSystemId, isControlAwp, false);
 
 
@@ -179,14 +179,14 @@ namespace QuataVik.SME.Trade.UI.Navigation
             childNode = new AsNavigationTreeNode((short)UserAccessIdSE.AssignTaxInvNums,
                                                  Resources.AssignTaxInvNums,
                                                  "action_16.svg",
-                                                 commandType: AWPCommandType.None);
+                                                 commandType: AWPCommandType.SystemCall);
             workTableNode.AddChild(childNode, SubSystemId, isControlAwp, false);
             
             
             childNode = new AsNavigationTreeNode((short)UserAccessIdSE.AssignAccDocInvNums,
                                                  Resources.AssignAccDocTransportationInvNums,
                                                  "action_16.svg",
-                                                 commandType: AWPCommandType.None);
+                                                 commandType: AWPCommandType.SystemCall);
             workTableNode.AddChild(childNode, SubSystemId, isControlAwp, false);           
 
 
@@ -201,25 +201,25 @@ namespace QuataVik.SME.Trade.UI.Navigation
             workTableNode = new AsNavigationTreeNode((short)UserAccessIdSE.eInvReceivedJournals, 
                                                      Resources.WorkWithReceivedDocs,
                                                      "journal_16.svg",
-                                                     commandType: AWPCommandType.None);
+                                                     commandType: AWPCommandType.SystemCall);
            
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.ReceivedInvoicesJournal,
                                                TradeResources.ReceivedTaxInvoicesJournal,
                                                "journal_16.svg",
-                                               commandType: AWPCommandType.None);
+                                               commandType: AWPCommandType.SystemCall);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.ImportTaxInvoice,
                                                Resources.ReceivedTaxInvImport,
                                                "action_16.svg",
-                                               commandType: AWPCommandType.None);
+                                               commandType: AWPCommandType.SystemCall);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             
             
             newNode = new AsNavigationTreeNode((short)UserAccessIdSE.PurchaseDocumentsJournal,
                                                TradeResources.PurchaseDocumentsJournal,
                                                "journal_16.svg",
-                                               commandType: AWPCommandType.None);
+                                               commandType: AWPCommandType.SystemCall);
             workTableNode.AddChild(newNode, SubSystemId, isControlAwp, false);
 
             
@@ -235,7 +235,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
             workTableNode = new AsNavigationTreeNode((short)UserAccessIdSE.TaxService, 
                                                      Resources.OnlineView + " "  + Resources.DirrectConnection, 
                                                      "table_16.svg", 
-                                                     commandType: AWPCommandType.None);
+                                                     commandType: AWPCommandType.SystemCall);
 
             #region Invoices
             // This is a three-level branch: the online view group contains this Invoices group,
@@ -244,21 +244,21 @@ namespace QuataVik.SME.Trade.UI.Navigation
             childNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceTaxInvoices,
                                                  Resources.TaxInvoices,
                                                  "table_16.svg",
-                                                 commandType: AWPCommandType.None);
+                                                 commandType: AWPCommandType.SystemCall);
             newNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceTaxInvoicesSubmitted,
                                                Resources.EInvoicingSubmitted,
                 "table_16.svg",
-                commandType: AWPCommandType.None);
+                commandType: AWPCommandType.SystemCall);
             childNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             newNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceTaxInvoicesReceived,
                 Resources.EInvoicingReceived,
                 "table_16.svg",
-                commandType: AWPCommandType.None);
+                commandType: AWPCommandType.SystemCall);
             childNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             newNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceTaxInvoicesDraft,
                 Resources.EInvoicingDraft,
                 "table_16.svg",
-                commandType: AWPCommandType.None);
+                commandType: AWPCommandType.SystemCall);
             childNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             // The Invoices group is passed to AddChild with true, the value used for group nodes.
             // It is attached only after its three leaves are in place.
@@ -271,21 +271,21 @@ namespace QuataVik.SME.Trade.UI.Navigation
             childNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceAccDocs,
                                                  Resources.TaxAccDocs,
                                                  "table_red_16.svg",
-                commandType: AWPCommandType.None);
+                commandType: AWPCommandType.SystemCall);
             newNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceAccDocsSubmitted,
                                                Resources.EInvoicingSubmitted,
                 "table_red_16.svg",
-                commandType: AWPCommandType.None);
+                commandType: AWPCommandType.SystemCall);
             childNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             newNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceAccDocsReceived,
                 Resources.EInvoicingReceived,
                 "table_red_16.svg",
-                commandType: AWPCommandType.None);
+                commandType: AWPCommandType.SystemCall);
             childNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             newNode = new AsNavigationTreeNode((short) UserAccessIdSE.TaxServiceAccDocsDraft,
                 Resources.EInvoicingDraft,
                 "table_red_16.svg",
-                commandType: AWPCommandType.None);
+                commandType: AWPCommandType.SystemCall);
             childNode.AddChild(newNode, SubSystemId, isControlAwp, false);
             // AccDocs is attached to the online view group after Invoices, so it is the second
             // item added there.

@@ -28,7 +28,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
 			// as a container for the entries below.
 			AsNavigationTreeNode administrativeToolsGroup = new(UserAccessIdSE.None.Value,
 																Resources.AdministrativeTools,
-																"tools_sm_24.svg", false, false, true, "", AWPCommandType.root, "", true);
+																"tools_sm_24.svg", false, false, true, "", AWPCommandType.SystemCall, "", true);
 
 			administrativeToolsGroup.AddChild(new AsNavigationTreeNode(UserAccessIdSE.ChangeActualnessDate.Value,
 																	   TradeDictionary.ChangeActualnessDate, "error_go_16.svg"));
@@ -79,7 +79,7 @@ namespace QuataVik.SME.Trade.UI.Navigation
 			// Unlike the tools group, this group passes its own access id, so the group node
 			// itself is tied to an access right.
 			AsNavigationTreeNode databasesGroup = new(UserAccessIdSE.DatabasesOperations.Value, Resources.Databases, "databases_16.svg",
-													  false, false, true, "", AWPCommandType.root, "", false, null, true);
+													  false, false, true, "", AWPCommandType.SystemCall, "", false, null, true);
 
 			databasesGroup.AddChild(new AsNavigationTreeNode(UserAccessIdSE.Databases.Value, Resources.Databases, "databases_16.svg"));
 
@@ -96,16 +96,16 @@ namespace QuataVik.SME.Trade.UI.Navigation
 			administrativeToolsRoot.AddChild(databasesGroup);
 
 
-			AsNavigationTreeNode integrationGroup = new(UserAccessIdSE.Integrations.Value, Resources.Integrations, "wingear_16.svg", false, false, true, "", AWPCommandType.root, "", false, null, true);
+			AsNavigationTreeNode integrationGroup = new(UserAccessIdSE.Integrations.Value, Resources.Integrations, "wingear_16.svg", false, false, true, "", AWPCommandType.SystemCall, "", false, null, true);
 
 			// Marked with FeatureStatusTypeSE.New so the menu can flag it as a new feature.
-			integrationGroup.AddChild(new AsNavigationTreeNode(UserAccessIdSE.ApiKeys.Value, Resources.ApiKeys, "wingear_16.svg", true, true, true, "", AWPCommandType.root, "", false, FeatureStatusTypeSE.New));
+			integrationGroup.AddChild(new AsNavigationTreeNode(UserAccessIdSE.ApiKeys.Value, Resources.ApiKeys, "wingear_16.svg", true, true, true, "", AWPCommandType.SystemCall, "", false, FeatureStatusTypeSE.New));
 
 			// The marking receipt app entry exists only when marking is enabled; otherwise the
 			// integrations group holds just the API keys entry.
 			if (_useMarking)
 			{
-				integrationGroup.AddChild(new AsNavigationTreeNode(UserAccessIdSE.EMarkReceiptApp.Value, TradeDictionary.EMarkReceiptApp, "wingear_16.svg", true, true, true, "", AWPCommandType.root, "", false, FeatureStatusTypeSE.New));
+				integrationGroup.AddChild(new AsNavigationTreeNode(UserAccessIdSE.EMarkReceiptApp.Value, TradeDictionary.EMarkReceiptApp, "wingear_16.svg", true, true, true, "", AWPCommandType.SystemCall, "", false, FeatureStatusTypeSE.New));
 			}
 
 			administrativeToolsRoot.AddChild(integrationGroup);

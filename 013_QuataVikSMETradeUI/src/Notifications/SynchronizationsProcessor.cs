@@ -159,7 +159,7 @@ namespace QuataVik.SME.Trade.UI.Notifications
                     var partnerStatisticsUpdateRequestModel = new PartnerStatisticsUpdateRequestModel { B2BPartnertsStatisticsList = partnerB2BStateList };
 
                     DataProcessingRequestHelper.ExecuteThroughHandler<PartnerStatisticsUpdateRequestModel, PartnerStatisticsUpdateResponseModel>(
-                        DPRType.PartnerStatisticsUpdate,
+                        DPRType.Other,
                         "PartnerStatisticsUpdateDPR",
                         partnerStatisticsUpdateRequestModel,
                         true);

@@ -148,21 +148,21 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             _isCheckedCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             _isCheckedCol.AllowSorting = DevExpress.Utils.DefaultBoolean.False;
 
-            _mtCodeCol = _priceFormingGrid.AddStringColumn("MTCode", SME.Common.Resources.Code, 20, allowEditing: true);
+            _mtCodeCol = _priceFormingGrid.AddStringColumn("MTCode", SME.Common.Resources.Code, 20);
             _mtCodeCol.Width = 100;
             _mtCodeCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
             _mtCodeCol.HorizontalHeaderContentAlignment = HorizontalAlignment.Center;
             _mtCodeCol.AllowFocus = false;
             _mtCodeCol.AllowSorting = DevExpress.Utils.DefaultBoolean.False;
 
-            _mtNameCol = _priceFormingGrid.AddStringColumn("MTName", SME.Common.Resources.Name, 50, allowEditing: true);
+            _mtNameCol = _priceFormingGrid.AddStringColumn("MTName", SME.Common.Resources.Name, 50);
             _mtNameCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
             _mtNameCol.Width = 280;
             _mtNameCol.HorizontalHeaderContentAlignment = HorizontalAlignment.Center;
             _mtNameCol.AllowFocus = false;
             _mtNameCol.AllowSorting = DevExpress.Utils.DefaultBoolean.False;
 
-            _qntUnitCol = _priceFormingGrid.AddStringColumn("QntUnitName", TradeResources.QU, 3, allowEditing: true);
+            _qntUnitCol = _priceFormingGrid.AddStringColumn("QntUnitName", TradeResources.QU, 3);
             _qntUnitCol.Width = 50;
             _qntUnitCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
             _qntUnitCol.HorizontalHeaderContentAlignment = HorizontalAlignment.Center;
@@ -415,7 +415,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             if (_properties.Count > 0)
             {
                 var model = new PriceFormationRequestModel() { Properties = _properties };
-                DataProcessingRequestHelper.Execute<PriceFormationRequestModel, DirectoryStoreRequestModel<Price>>(DPRType.PriceFormation, "PriceFormation", model);
+                DataProcessingRequestHelper.Execute<PriceFormationRequestModel, DirectoryStoreRequestModel<Price>>(DPRType.Other, "PriceFormation", model);
                 // The cache is refreshed only after the request returns. An exception from Execute
                 // skips the refresh and is turned into a failed validation by the caller.
                 TradeSettings.TradeCacheService.CurrentPrices.Refresh();

@@ -12,6 +12,8 @@ using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Xpf.Editors;
 using CommonResources = QuataVik.SME.Common.Resources;
+using TradeCommonResources = QuataVik.SME.Trade.Common.Resources;
+using QuataVik.SME.Trade.Common.Parameters;
 
 namespace QuataVik.SME.Trade.UI.OtherWindows;
 

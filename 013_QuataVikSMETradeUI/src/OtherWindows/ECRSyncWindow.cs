@@ -74,7 +74,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                     _cashDeskCode = _cashes.Code;
                 }
 
-                CashCacheRow cash = TradeSettings.TradeCacheService.Cash.GetItem(_cashDeskCode, shouldRefresh: false);
+                CashCacheRow cash = TradeSettings.TradeCacheService.Cash.GetItem(_cashDeskCode);
 
                 if (cash is null)
                 {

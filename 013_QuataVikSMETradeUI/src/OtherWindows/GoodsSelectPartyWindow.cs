@@ -492,7 +492,7 @@ public partial class GoodsSelectPartyWindow : ThemedWindow, IComponentConnector
 					return;
 				}
 				MTRetailQtyAndPrice mTRetailQtyAndPrice = new MTRetailQtyAndPrice(_itemCode.Code, qntUnit.Coef, _storage.Code, _docDate);
-				ModalBrowser modalBrowser = new ModalBrowser(mTRetailQtyAndPrice, isAllowRowFiltering: false, isShowFilterPanel: true)
+				ModalBrowser modalBrowser = new ModalBrowser(mTRetailQtyAndPrice)
 				{
 					LookUpValue = _itemCode.Code,
 					Owner = this

@@ -16,6 +16,7 @@ using DevExpress.Xpf.Grid;
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using QuataVik.SME.Common.Extensions;
 
 namespace QuataVik.SME.Trade.UI.OtherWindows
 {
@@ -58,7 +59,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                                          && mode != DialogWindowMode.ViewMode;
             if (_allowAddRowAndNotViewMode)
             {
-                var mt = TradeSettings.TradeCacheService.Material.GetItem(codeOfMaterial: mtDecomplectation._complect.Code, showDialogIfNotFoundedInCache: false);
+                var mt = TradeSettings.TradeCacheService.Material.GetItem(key: mtDecomplectation._complect.Code, showDialogIfNotFoundedInCache: false);
                 if (mt != null)
                 {
                     _mtComplectPartsRows = mt.ComplectParts;
@@ -130,7 +131,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
                 if (!string.IsNullOrWhiteSpace(_mtCode.Code) && Mode != DialogWindowMode.ViewMode)
                 {
-                    var mt = TradeSettings.TradeCacheService.Material.GetItem(codeOfMaterial: _mtCode.Code, showDialogIfNotFoundedInCache: false);
+                    var mt = TradeSettings.TradeCacheService.Material.GetItem(key: _mtCode.Code);
                     if (mt != null)
                     {
                         _qntUnit.DataView = new MTQntUnits(mt.MTCode, false, false, "", "0", true);
@@ -165,7 +166,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             // for that item. If the item no longer validates, which the checks suggest happens
             // when it is outside the new group, all fields are cleared.
             if (_mtGroup.DoValidate() && !string.IsNullOrWhiteSpace(_mtCode.Code) && _mtCode.DoValidate()
-                && TradeSettings.TradeCacheService.Material.GetItem(codeOfMaterial: _mtCode.Code, showDialogIfNotFoundedInCache: false) != null)
+                && TradeSettings.TradeCacheService.Material.GetItem(key: _mtCode.Code) != null)
             {
                 _qntUnit.DataView = new MTQntUnits(_mtCode.Code, false, false, "", "0", true);
             }
@@ -199,7 +200,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
         private void MTCode_ClickDropDown(object sender, DropDownControlEventArgs e)
         {
-            var mtBrowseView = new GoodsFilter(singleSelect: true, ItemTypesSE.Goods.Value, selectedGroupCode: _mtGroup.Code, outerGroupsSelectable: true, "", true, "");
+            var mtBrowseView = new GoodsFilter(itemType: ItemTypesSE.Goods.Value, group: _mtGroup.Code, likeName: "", applyDefaultDataViewDefinition: true, partnerCode: "");
             var browser = new ModalBrowser(mtBrowseView, false, true) { LookUpValue = _mtCode.Code, Owner = e.Owner, Left = e.Left, Top = e.Top };
             if (browser.Show(false))
             {
@@ -244,7 +245,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                                                                && !string.IsNullOrWhiteSpace(_mtCode.Code) && _mtCode.DoValidate()
                                                                && _editableMode)
             {
-                if (TradeSettings.TradeCacheService.Material.GetItem(codeOfMaterial: _mtCode.Code, showDialogIfNotFoundedInCache: false) == null)
+                if (TradeSettings.TradeCacheService.Material.GetItem(key: _mtCode.Code) == null)
                 {
                     throw new ASException(string.Format(Trade.Common.Resources.MaterialNotExist, _mtCode.Code));
                 }
@@ -255,7 +256,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
         {
             try
             {
-                var mt = TradeSettings.TradeCacheService.Material.GetItem(codeOfMaterial: _mtCode.Code, showDialogIfNotFoundedInCache: false);
+                var mt = TradeSettings.TradeCacheService.Material.GetItem(key: _mtCode.Code);
                 if (mt == null)
                 {
                     throw new ASException(string.Format(Trade.Common.Resources.MaterialNotExist, _mtCode.Code));
@@ -397,7 +398,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 }
                 var addingRowEventArgs = new DocumentGridAddingRowEventArgs(_mtDecomplectation._mtComplectPartsGrid);
 
-                var mt = TradeSettings.TradeCacheService.Material.GetItem(codeOfMaterial: _mtCode.Code, showDialogIfNotFoundedInCache: false);
+                var mt = TradeSettings.TradeCacheService.Material.GetItem(key: _mtCode.Code);
                 if (mt == null)
                 {
                     throw new ASException(string.Format(Trade.Common.Resources.MaterialNotExist, _mtCode.Code));

@@ -79,7 +79,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
         public bool? Invoke()
         {
-            _mtGroup = AddDropDownControl("MTGroup", QuataVik.SME.Common.Resources.Group, new GoodsGroups(valueMemberOnlyForObject: false), false, false, false, true);
+            _mtGroup = AddDropDownControl("MTGroup", QuataVik.SME.Common.Resources.Group, new GoodsGroups(), false, false, false, true);
             _mtGroup.EditValueChanged += MTGroup_EditValueChanged;
             if (!string.IsNullOrWhiteSpace(_incomeWindow._priceListType.Code) && _incomeWindow.ShowGoodsListWithPrices)
             {
@@ -87,7 +87,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             }
             else
             {
-                _mtCode = AddDropDownControl(_incomeWindow.Definition.Grids["MTList"].Columns["MTCode"], new GoodsFilter(true, ItemTypesSE.Goods.Value,viewStyleString:"PartialView"));
+                _mtCode = AddDropDownControl(_incomeWindow.Definition.Grids["MTList"].Columns["MTCode"], new GoodsFilter(true, ItemTypesSE.Goods.Value));
             }
             _mtCode.ClickDropDown += MTCode_ClickDropDown;
             _mtCode.EditValueChanged += MTCode_EditValueChanged;
@@ -124,7 +124,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
             if (_incomeWindow.PO.POType == DocumentTypeSE.MTIncomeRetail.Value)
             {
-                _extraPercent = AddNumericControl("ExtraPercent", QuataVik.SME.Trade.Common.Resources.Extra, 6, 2, showCommaAfterDecimalPoint: true, isRequired: true);
+                _extraPercent = AddNumericControl("ExtraPercent", QuataVik.SME.Trade.Common.Resources.Extra, 6, 2, isRequired: true);
                 _extraPercent.EditValueChanged += ExtraPercent_EditValueChanged;
                 LayoutGroupExt saleSumAndExtraLayout = base.AddHorizontalLayoutGroup();
                 _salePrice = AddNumericControl(saleSumAndExtraLayout, "SalePrice", QuataVik.SME.Common.Resources.MTTAccSalePrice, isRequired: true);
@@ -332,7 +332,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             }
             else
             {
-                mtCodeDataView = new GoodsFilter(true, ItemTypesSE.Goods.Value, _mtGroup.Code, true, viewStyleString:"PartialView");
+                mtCodeDataView = new GoodsFilter(true, ItemTypesSE.Goods.Value, _mtGroup.Code, true);
             }
             ModalBrowser modalBrowser = new ModalBrowser(mtCodeDataView, false, true)
             {

@@ -157,7 +157,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
         {
             // The property pickers start read-only with an empty property list.
             // SetReadOnlyProperties unlocks them once the chosen item defines that property.
-            _property1 = AddDropDownControl(_incomeImport.Definition.Grids["MTList"].Columns["Property1"], new PropertyList("", check: false));
+            _property1 = AddDropDownControl(_incomeImport.Definition.Grids["MTList"].Columns["Property1"], new PropertyList(""));
             _property1.IsReadOnly = true;
             _property1.EditValueChanged += Property1_EditValueChanged;
             _property1.ClickAddDropDown += delegate
@@ -175,7 +175,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
         }
         if (Trade.Common.Parameters.ParametersExtensions.ShowPartyProperty2(Settings.ParametersService))
         {
-            _property2 = AddDropDownControl(_incomeImport.Definition.Grids["MTList"].Columns["Property2"], new PropertyList("", check: false));
+            _property2 = AddDropDownControl(_incomeImport.Definition.Grids["MTList"].Columns["Property2"], new PropertyList(""));
             _property2.IsReadOnly = true;
             _property2.EditValueChanged += Property2_EditValueChanged;
             _property2.ClickAddDropDown += delegate
@@ -266,7 +266,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
         }
         // Focus goes to the item code after every activation, so the user can start typing the
         // item at once.
-        ControlsHelper.SetFocus(_mtCode, on_field: true);
+        ControlsHelper.SetFocus(_mtCode);
         _editableMode = true;
     }
 
@@ -323,7 +323,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
             Left = e.Left,
             Top = e.Top
         };
-        if (modalBrowser.Show(showSearchPanel: false))
+        if (modalBrowser.Show())
         {
             if (mTQntUnits.KeyMember(modalBrowser.SelectedRowIndex) is MTQntUnitDataProvider.DataRow.Key key)
             {
@@ -452,7 +452,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
             else
             {
                 _property1.IsReadOnly = false;
-                _property1.DataView = new PropertyList(property1, check: false);
+                _property1.DataView = new PropertyList(property1);
             }
             _property1.DoValidate();
         }
@@ -466,7 +466,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
             else
             {
                 _property2.IsReadOnly = false;
-                _property2.DataView = new PropertyList(property2, check: false);
+                _property2.DataView = new PropertyList(property2);
             }
             _property2.DoValidate();
         }
@@ -623,7 +623,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
     {
         // The browser shows only goods from the current group and starts positioned on the current
         // code.
-        GoodsFilter goodsFilter = new GoodsFilter(sendEmptyParentFilterParameter: true, ItemTypesSE.Goods.Value, _mtGroup.Code, check: true, "", onlyItemControl: true);
+        GoodsFilter goodsFilter = new GoodsFilter(itemType: ItemTypesSE.Goods.Value, group: _mtGroup.Code, likeName: "");
         ModalBrowser modalBrowser = new ModalBrowser(goodsFilter)
         {
             LookUpValue = _mtCode.Code,
@@ -631,7 +631,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
             Left = e.Left,
             Top = e.Top
         };
-        if (modalBrowser.Show(showSearchPanel: false))
+        if (modalBrowser.Show())
         {
             _mtCode.Code = goodsFilter.ValueMember(modalBrowser.SelectedRowIndex);
         }
@@ -646,7 +646,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
             // to the list.
             if (_price.Value < 0m)
             {
-                ControlsHelper.SetFocus(_price, on_field: true);
+                ControlsHelper.SetFocus(_price);
                 throw new ASException(Common.Resources.ValidatePriceIsPositive);
             }
             Documents.MTIncomeImportWindow.MTIncomeImportSpecificationRow mTIncomeImportSpecificationRow;
@@ -745,7 +745,7 @@ public class MTIncomeImportRowAddEditDialog : DialogWindow
         _editableMode = false;
         CleanAllField(isCleanItemCodeField: false);
         _rowID = _incomeImport._maxRowID;
-        ControlsHelper.SetFocus(_mtCode, on_field: true);
+        ControlsHelper.SetFocus(_mtCode);
         _editableMode = true;
     }
 

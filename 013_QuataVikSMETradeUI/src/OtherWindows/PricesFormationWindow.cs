@@ -152,7 +152,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             var topGroupControl = AddHorizontalLayoutGroup();
             AddStoreValuesButton(topGroupControl);
 
-            _dateControl = AddDateControl(topGroupControl, "Date", SME.Common.Resources.DateWord, isSolid: true);
+            _dateControl = AddDateControl(topGroupControl, "Date", SME.Common.Resources.DateWord);
 
             _mtGroup = AddDropDownControl("MTGroup", SME.Common.Resources.Group, new GoodsGroups(true));
             _mtGroup.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(new SafeEventHandler<EditValueChangedEventArgs>(this.MTGroup_EditValueChanged).Handler);
@@ -179,26 +179,26 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             topGroupControl = AddHorizontalLayoutGroup();
             topGroupControl.HorizontalAlignment = HorizontalAlignment.Left;
 
-            _priceTypeControl = AddDropDownControl(topGroupControl, "PriceType", Common.Resources.PriceType, new PriceTypes(), true, width: 80, itemLabelPosition: LayoutItemLabelPosition.Default, showComment: false);
+            _priceTypeControl = AddDropDownControl(topGroupControl, "PriceType", Common.Resources.PriceType, new PriceTypes(), true, labelPosition: LayoutItemLabelPosition.Default, isShowComment: false);
 
             _equal = AddTextBlock(topGroupControl, "=");
             _equal.FontSize = Settings.GetFontSize(false) + 4;
             _equal.VerticalAlignment = VerticalAlignment.Center;
             _equal.HorizontalAlignment = HorizontalAlignment.Center;
 
-            _basePriceTypeControl = AddDropDownControl(topGroupControl, "BasePriceType", " ", new PriceTypesExtended(true, _showPurchasePriceRow, _showSalePriceRow, _showRetailAvailabilityPriceRow, _showDiscountPriceRow), true, width: 80, itemLabelPosition: LayoutItemLabelPosition.Default, showComment: false);
+            _basePriceTypeControl = AddDropDownControl(topGroupControl, "BasePriceType", " ", new PriceTypesExtended(true, _showPurchasePriceRow, _showSalePriceRow, _showRetailAvailabilityPriceRow, _showDiscountPriceRow), true, labelPosition: LayoutItemLabelPosition.Default, isShowComment: false);
 
             // The operation combo shows enum values, while the unit combo shows captions.
             // CalculateNewPrice compares the stored texts against these.
             var items = PriceFormationOpSE.List.Select(p => p.Value);
-            _operationControl = AddComboBoxControl(topGroupControl, "Operation", " ", 1, items, sorted: false, isTextEditable: true, itemAlignment: HorizontalAlignment.Left);
+            _operationControl = AddComboBoxControl(topGroupControl, "Operation", " ", 1, items, horizontalAlignment: HorizontalAlignment.Left);
             _operationControl.IsTextEditable = false;
 
             _value = AddNumericControl(topGroupControl, "NumValue", "", 13, 3, false, false, true, true, "");
             _value.IsReadOnly = _isAveragePrice;
 
             items = PriceFormationPercentUnitSE.List.Select(p => p.Caption);
-            _prcentUnitControl = AddComboBoxControl(topGroupControl, "PercentUnit", " ", 7, items, sorted: false, isTextEditable: true, itemAlignment: HorizontalAlignment.Left);
+            _prcentUnitControl = AddComboBoxControl(topGroupControl, "PercentUnit", " ", 7, items, horizontalAlignment: HorizontalAlignment.Left);
             _prcentUnitControl.IsTextEditable = false;
 
             _roundDegreeControl = AddDropDownControl("RoundDegree", Common.Resources.PriceRoundDegree, new SmartEnum(typeof(RoundDegreesSE)));
@@ -264,7 +264,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             }
             catch (Exception eX)
             {
-                Settings.ErrorHandler(eX, allowContinue: true);
+                Settings.ErrorHandler(eX);
                 args.SetFocusWhenInvalidSave = _dateControl;
                 args.isValid = false;
             }

@@ -76,7 +76,7 @@ public class MTBill : TradeDocumentPrintWrapper
 		// "QQAxAA==".
 		DocNum_BarCode = Convert.ToBase64String(Encoding.Unicode.GetBytes(DocNum));
 		DocDate = _doc.DocDate;
-		DocDateToSymbol = _doc.DocDate.ToDateTime().DateToSymbol(alwaysIncludeDate: false, addYear: true);
+		DocDateToSymbol = _doc.DocDate.ToDateTime().DateToSymbol( );
 		Curr = _doc.CurrCode;
 		_mCurr = _coreCacheService.Currency.GetItem(_doc.CurrCode);
 		if (_mCurr != null)

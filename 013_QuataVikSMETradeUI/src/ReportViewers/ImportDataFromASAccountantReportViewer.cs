@@ -36,28 +36,28 @@ public class ImportDataFromASAccountantReportViewer : AsReport
 
         AsRepColumn column = new(Resources.Imported, 100)
         {
-            ValuesStyle = AsRepColStyle.Normal,
+            ValuesStyle = AsRepColStyle.TextStyle,
             CaptionAlignment = TextAlignment.Center,
             DataAlignment = TextAlignment.Center
         };
         repColumnsCollection.Add(column);
         column = new AsRepColumn(Resources.TypeWord, 165)
         {
-            ValuesStyle = AsRepColStyle.Normal,
+            ValuesStyle = AsRepColStyle.TextStyle,
             CaptionAlignment = TextAlignment.Center,
             DataAlignment = TextAlignment.Left
         };
         repColumnsCollection.Add(column);
         column = new AsRepColumn(Resources.Code, 150)
         {
-            ValuesStyle = AsRepColStyle.Normal,
+            ValuesStyle = AsRepColStyle.TextStyle,
             CaptionAlignment = TextAlignment.Center,
             DataAlignment = TextAlignment.Left
         };
         repColumnsCollection.Add(column);
         column = new AsRepColumn(Resources.Reason, 600)
         {
-            ValuesStyle = AsRepColStyle.Normal,
+            ValuesStyle = AsRepColStyle.TextStyle,
             CaptionAlignment = TextAlignment.Center,
             DataAlignment = TextAlignment.Left
         };
@@ -79,7 +79,7 @@ public class ImportDataFromASAccountantReportViewer : AsReport
         cell = new AsRepRowCell { Value = row.Reason };
         repRow.Add(cell);
 
-        ReportPanel.AddTableSpanRow(Name, repRow, AsRepRowStyle.Description);
+        ReportPanel.AddTableSpanRow(Name, repRow, AsRepRowStyle.StringRow);
     }
 
     #region Report Generation & Presentation

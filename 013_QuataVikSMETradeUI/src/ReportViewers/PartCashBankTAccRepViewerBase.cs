@@ -26,7 +26,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
     {
         public ShowDailyRemsCurrencyRepRowCell()
         {
-            ValueStyle = AsRepColStyle.CurrencyType;
+            ValueStyle = AsRepColStyle.CurrencyStyle;
             FontStyle = System.Windows.FontStyles.Italic;
             FontWeight = System.Windows.FontWeights.Bold;
         }
@@ -39,7 +39,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
     {
         public SimpleCurrencyRepRowCell()
         {
-            ValueStyle = AsRepColStyle.CurrencyType;
+            ValueStyle = AsRepColStyle.CurrencyStyle;
             FontWeight = System.Windows.FontWeights.Bold;
         }
     }
@@ -641,7 +641,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
         // Grouped rows are aggregates, so the date and document columns are left out.
         if (!GroupByContract)
         {
-            repColumn = new AsRepColumn(Resources.DateWord, 80) { ValuesStyle = AsRepColStyle.Text, CaptionAlignment = System.Windows.TextAlignment.Left, DataAlignment = System.Windows.TextAlignment.Left };
+            repColumn = new AsRepColumn(Resources.DateWord, 80) { ValuesStyle = AsRepColStyle.TextStyle, CaptionAlignment = System.Windows.TextAlignment.Left, DataAlignment = System.Windows.TextAlignment.Left };
             result.Add(repColumn);
         }
         var captionResources = _isByPartner ? TradeResources.DebtIncrease + Environment.NewLine + TradeResources.WithCurr : TradeResources.TurnInCurrency;
@@ -653,9 +653,9 @@ public class PartCashBankTAccRepViewerBase : AsReport
         result.Add(repColumn);
         if (!_isByBonus && ReportCurrTypes != ReportCurrTypesSE.NCOnly.Value)
         {
-            repColumn = new AsRepColumn(captionResources, 160) { ValuesStyle = AsRepColStyle.CurrencyType, CaptionAlignment = System.Windows.TextAlignment.Right, DataBorders = [BorderType.Right] };
+            repColumn = new AsRepColumn(captionResources, 160) { ValuesStyle = AsRepColStyle.CurrencyStyle, CaptionAlignment = System.Windows.TextAlignment.Right, DataBorders = [BorderType.RightBorder] };
             result.Add(repColumn);
-            repColumn = new AsRepColumn(captionResources2, 160) { ValuesStyle = AsRepColStyle.CurrencyType, CaptionAlignment = System.Windows.TextAlignment.Right, DataBorders = [BorderType.None] };
+            repColumn = new AsRepColumn(captionResources2, 160) { ValuesStyle = AsRepColStyle.CurrencyStyle, CaptionAlignment = System.Windows.TextAlignment.Right, DataBorders = [BorderType.None] };
             result.Add(repColumn);
         }
         // Bonus reports always get this pair, captioned as points in and out. Other reports get it
@@ -664,9 +664,9 @@ public class PartCashBankTAccRepViewerBase : AsReport
         {
             var capResources = _isByPartner ? TradeResources.DebtIncrease + Environment.NewLine + TradeResources.WithAMD : (_isByBonus ? TradeResources.BonusPointsIn : TradeResources.TurnInAMDIn);
             var cap2Resources = _isByPartner ? TradeResources.DebtDecrease + Environment.NewLine + TradeResources.WithAMD : (_isByBonus ? TradeResources.BonusPointsOut: TradeResources.TurnInAMDOut);
-            repColumn = new AsRepColumn(capResources, 160) { ValuesStyle = AsRepColStyle.CurrencyType, CaptionAlignment = System.Windows.TextAlignment.Right, DataBorders = [BorderType.Right] };
+            repColumn = new AsRepColumn(capResources, 160) { ValuesStyle = AsRepColStyle.CurrencyStyle, CaptionAlignment = System.Windows.TextAlignment.Right, DataBorders = [BorderType.RightBorder] };
             result.Add(repColumn);
-            repColumn = new AsRepColumn(cap2Resources, 160) { ValuesStyle = AsRepColStyle.CurrencyType, CaptionAlignment = System.Windows.TextAlignment.Right, DataBorders = [BorderType.None] };
+            repColumn = new AsRepColumn(cap2Resources, 160) { ValuesStyle = AsRepColStyle.CurrencyStyle, CaptionAlignment = System.Windows.TextAlignment.Right, DataBorders = [BorderType.None] };
             result.Add(repColumn);
         }
         if (!GroupByContract)
@@ -822,11 +822,11 @@ public class PartCashBankTAccRepViewerBase : AsReport
             }
             repRowCell = new SimpleCurrencyRepRowCell();
             repRowCell.Value = isInStartRem ? Math.Abs(_startRem) : "";
-            repRowCell.Borders.Add(BorderType.LongLineTop);
+            repRowCell.Borders.Add(BorderType.TopBorder);
             replistRowCell.Add(repRowCell);
             repRowCell = new SimpleCurrencyRepRowCell();
             repRowCell.Value = isInStartRem ? "" : Math.Abs(_startRem);
-            repRowCell.Borders.Add(BorderType.LongLineTop);
+            repRowCell.Borders.Add(BorderType.TopBorder);
             replistRowCell.Add(repRowCell);
         }
         if (!_isByBonus && ReportCurrTypes != ReportCurrTypesSE.FCOnly.Value || _isByBonus)
@@ -840,14 +840,14 @@ public class PartCashBankTAccRepViewerBase : AsReport
 
             repRowCell = new SimpleCurrencyRepRowCell();
             repRowCell.Value = isInStartRem ? Math.Abs(_startRem) : "";
-            repRowCell.Borders.Add(BorderType.LongLineTop);
+            repRowCell.Borders.Add(BorderType.TopBorder);
             replistRowCell.Add(repRowCell);
             repRowCell = new SimpleCurrencyRepRowCell();
             repRowCell.Value = isInStartRem ? "" : Math.Abs(_startRem);
-            repRowCell.Borders.Add(BorderType.LongLineTop);
+            repRowCell.Borders.Add(BorderType.TopBorder);
             replistRowCell.Add(repRowCell);
         }
-        ReportPanel.AddTableSpanRow(_listOfRepColumnNameLeaf, replistRowCell, AsRepRowStyle.Group);
+        ReportPanel.AddTableSpanRow(_listOfRepColumnNameLeaf, replistRowCell, AsRepRowStyle.SubCaptionRow);
         // The column header is placed after the opening balance row, so the opening balance
         // appears above the column captions.
         ReportPanel.AddTableColumnsHeader(_listOfRepColumnNameLeaf);
@@ -948,7 +948,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
                             replistRowCell.Add(repRowCell);
                         }
 
-                        ReportPanel.AddTableSpanRow(_listOfRepColumnNameLeaf, replistRowCell, AsRepRowStyle.SubGroup);
+                        ReportPanel.AddTableSpanRow(_listOfRepColumnNameLeaf, replistRowCell, AsRepRowStyle.SubCaptionRow);
                         _newBeginDate = tAccRow.OpDate;
                     }
 
@@ -1034,31 +1034,31 @@ public class PartCashBankTAccRepViewerBase : AsReport
             repRowCell.Value = _reportResult[keyValueForReportResault].TurnOverInCurr;
             // A single account gets long border lines above its totals. Blocks for selected rows
             // use short top and bottom lines.
-            repRowCell.Borders.Add(selectedRows ? BorderType.LineTop : BorderType.LongLineTop);
-            repRowCell.Borders.Add(selectedRows ? BorderType.LineBottom : BorderType.LongLineTop);
+            repRowCell.Borders.Add(selectedRows ? BorderType.TopBorder : BorderType.TopBorder);
+            repRowCell.Borders.Add(selectedRows ? BorderType.BottomBorder : BorderType.TopBorder);
             replistRowCell.Add(repRowCell);
 
             repRowCell = new SimpleCurrencyRepRowCell();
             repRowCell.Value = _reportResult[keyValueForReportResault].TurnOverOutCurr;
-            repRowCell.Borders.Add(selectedRows ? BorderType.LineTop : BorderType.LongLineTop);
-            repRowCell.Borders.Add(selectedRows ? BorderType.LineBottom : BorderType.LongLineTop);
+            repRowCell.Borders.Add(selectedRows ? BorderType.TopBorder : BorderType.TopBorder);
+            repRowCell.Borders.Add(selectedRows ? BorderType.BottomBorder : BorderType.TopBorder);
             replistRowCell.Add(repRowCell);
         }
         if (_isByBonus || ReportCurrTypes != ReportCurrTypesSE.FCOnly.Value)
         {
             repRowCell = new SimpleCurrencyRepRowCell();
             repRowCell.Value = _reportResult[keyValueForReportResault].TurnOverInNCC;
-            repRowCell.Borders.Add(selectedRows ? BorderType.LineTop : BorderType.LongLineTop);
-            repRowCell.Borders.Add(selectedRows ? BorderType.LineBottom : BorderType.LongLineTop);
+            repRowCell.Borders.Add(selectedRows ? BorderType.TopBorder : BorderType.TopBorder);
+            repRowCell.Borders.Add(selectedRows ? BorderType.BottomBorder : BorderType.TopBorder);
             replistRowCell.Add(repRowCell);
 
             repRowCell = new SimpleCurrencyRepRowCell();
             repRowCell.Value = _reportResult[keyValueForReportResault].TurnOverOutNCC;
-            repRowCell.Borders.Add(selectedRows ? BorderType.LineTop : BorderType.LongLineTop);
-            repRowCell.Borders.Add(selectedRows ? BorderType.LineBottom : BorderType.LongLineTop);
+            repRowCell.Borders.Add(selectedRows ? BorderType.TopBorder : BorderType.TopBorder);
+            repRowCell.Borders.Add(selectedRows ? BorderType.BottomBorder : BorderType.TopBorder);
             replistRowCell.Add(repRowCell);
         }
-        ReportPanel.AddTableSpanRow(_listOfRepColumnNameLeaf, replistRowCell, AsRepRowStyle.Group);
+        ReportPanel.AddTableSpanRow(_listOfRepColumnNameLeaf, replistRowCell, AsRepRowStyle.SubCaptionRow);
 
         replistRowCell = [];
         repRowCell = new SimpleCurrencyRepRowCell();
@@ -1078,12 +1078,12 @@ public class PartCashBankTAccRepViewerBase : AsReport
             }
             repRowCell = new SimpleCurrencyRepRowCell();
             repRowCell.Value = isInStartRem ? Math.Abs(_endRemCurr) : "";
-            repRowCell.Borders.Add(selectedRows ? BorderType.LineTop : BorderType.LongLineTop);
+            repRowCell.Borders.Add(selectedRows ? BorderType.TopBorder : BorderType.TopBorder);
             replistRowCell.Add(repRowCell);
 
             repRowCell = new SimpleCurrencyRepRowCell();
             repRowCell.Value = isInStartRem ? "" : Math.Abs(_endRemCurr);
-            repRowCell.Borders.Add(selectedRows ? BorderType.LineTop : BorderType.LongLineTop);
+            repRowCell.Borders.Add(selectedRows ? BorderType.TopBorder : BorderType.TopBorder);
             replistRowCell.Add(repRowCell);
         }
         if (_isByBonus || ReportCurrTypes != ReportCurrTypesSE.FCOnly.Value)
@@ -1097,16 +1097,16 @@ public class PartCashBankTAccRepViewerBase : AsReport
 
             repRowCell = new SimpleCurrencyRepRowCell();
             repRowCell.Value = isInStartRem ? Math.Abs(_endRemNCC) : "";
-            repRowCell.Borders.Add(selectedRows ? BorderType.LineTop : BorderType.LongLineTop);
+            repRowCell.Borders.Add(selectedRows ? BorderType.TopBorder : BorderType.TopBorder);
             replistRowCell.Add(repRowCell);
 
             repRowCell = new SimpleCurrencyRepRowCell();
             repRowCell.Value = isInStartRem ? "" : Math.Abs(_endRemNCC);
-            repRowCell.Borders.Add(selectedRows ? BorderType.LineTop : BorderType.LongLineTop);
+            repRowCell.Borders.Add(selectedRows ? BorderType.TopBorder : BorderType.TopBorder);
             replistRowCell.Add(repRowCell);
         }
 
-        ReportPanel.AddTableSpanRow(_listOfRepColumnNameLeaf, replistRowCell, AsRepRowStyle.Group);
+        ReportPanel.AddTableSpanRow(_listOfRepColumnNameLeaf, replistRowCell, AsRepRowStyle.SubCaptionRow);
 
 
         #endregion

@@ -26,7 +26,7 @@ namespace QuataVik.SME.Trade.UI.Services
             };
 
             // Runs the state change as a data processing request of the trade state-changing type.
-            var dprRequestModel = DataProcessingRequestHelper.Execute<DocumentChangeStateRequestModel, DocumentEditFieldsResponseModel>(DPRType.TradeDocumentsStateChanging, "TradeChangeDocumentsState", model, 1, 0);
+            var dprRequestModel = DataProcessingRequestHelper.Execute<DocumentChangeStateRequestModel, DocumentEditFieldsResponseModel>(DPRType.Other, "TradeChangeDocumentsState", model, 1, 0);
 
             // Each failure is reported against its document id; documents that succeeded are not
             // listed.

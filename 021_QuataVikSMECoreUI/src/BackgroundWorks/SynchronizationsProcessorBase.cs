@@ -138,7 +138,7 @@ public class SynchronizationsProcessorBase
             {
                 LastSyncedDate = lastSyncedDate,
             };
-            UpdateCPACodesFromB2BResponse response = DataProcessingRequestHelper.ExecuteThroughHandler<UpdateCPACodesFromB2BRequest, UpdateCPACodesFromB2BResponse>(DPRType.UpdateCPACodesFromB2B, "UpdateCPACodesFromB2B", request).Item2;
+            UpdateCPACodesFromB2BResponse response = DataProcessingRequestHelper.ExecuteThroughHandler<UpdateCPACodesFromB2BRequest, UpdateCPACodesFromB2BResponse>(DPRType.Other, "UpdateCPACodesFromB2B", request).Item2;
 
             // The cache is refreshed before the outcome is checked, so partial imports are visible
             // even when the result is -1.

@@ -91,7 +91,7 @@ namespace QuataVik.SME.Core.UI.Controls
       // silently dropped.
       foreach (string column in columns)
       {
-        foreach (ViewColumn potentiallyColumn in ((IViewBase) this.IDV).PotentiallyColumns)
+        foreach (ViewColumn potentiallyColumn in ((IDataView) this.IDV).PotentiallyColumns)
         {
           if (column == potentiallyColumn.Name)
             this._columns.Add(new DataViewColumnsOrderControl.ColumnDesc()
@@ -104,8 +104,8 @@ namespace QuataVik.SME.Core.UI.Controls
       for (int index = 0; index <= 7; ++index)
         ((LookUpEditBase) this._cbColumns[index]).ItemsSource = (object) this._columns;
       this._handleSelectedIndexChanged = true;
-      ((UIElement) this.ButtonClearAll).IsEnabled = ((IViewBase) this.IDV).AllowChangeSorting;
-      ((UIElement) this.ButtonReset).IsEnabled = ((IViewBase) this.IDV).AllowChangeSorting;
+      ((UIElement) this.ButtonClearAll).IsEnabled = ((IDataView) this.IDV).AllowChangeSorting;
+      ((UIElement) this.ButtonReset).IsEnabled = ((IDataView) this.IDV).AllowChangeSorting;
     }
 
     /// <summary>
@@ -135,8 +135,8 @@ namespace QuataVik.SME.Core.UI.Controls
         {
           ((LookUpEditBase) this._cbColumns[num]).SelectedIndex = num1;
           ((LookUpEditBase) this._cbColumnsOrder[num]).SelectedIndex = columnOrder.Descending ? 1 : 0;
-          ((UIElement) this._cbColumns[num]).IsEnabled = ((IViewBase) this.IDV).AllowChangeSorting;
-          ((UIElement) this._cbColumnsOrder[num]).IsEnabled = ((IViewBase) this.IDV).AllowChangeSorting;
+          ((UIElement) this._cbColumns[num]).IsEnabled = ((IDataView) this.IDV).AllowChangeSorting;
+          ((UIElement) this._cbColumnsOrder[num]).IsEnabled = ((IDataView) this.IDV).AllowChangeSorting;
           ++num;
         }
       }
@@ -146,8 +146,8 @@ namespace QuataVik.SME.Core.UI.Controls
       {
         ((LookUpEditBase) this._cbColumns[index]).SelectedIndex = 0;
         ((LookUpEditBase) this._cbColumnsOrder[index]).SelectedIndex = 0;
-        ((UIElement) this._cbColumns[index]).IsEnabled = num == index && ((IViewBase) this.IDV).AllowChangeSorting;
-        ((UIElement) this._cbColumnsOrder[index]).IsEnabled = num == index && ((IViewBase) this.IDV).AllowChangeSorting;
+        ((UIElement) this._cbColumns[index]).IsEnabled = num == index && ((IDataView) this.IDV).AllowChangeSorting;
+        ((UIElement) this._cbColumnsOrder[index]).IsEnabled = num == index && ((IDataView) this.IDV).AllowChangeSorting;
       }
       this._handleSelectedIndexChanged = true;
     }
@@ -169,8 +169,8 @@ namespace QuataVik.SME.Core.UI.Controls
         {
           ((LookUpEditBase) this._cbColumns[num]).SelectedIndex = num1;
           ((LookUpEditBase) this._cbColumnsOrder[num]).SelectedIndex = viewColumnSorting.Descending ? 1 : 0;
-          ((UIElement) this._cbColumns[num]).IsEnabled = ((IViewBase) this.IDV).AllowChangeSorting;
-          ((UIElement) this._cbColumnsOrder[num]).IsEnabled = ((IViewBase) this.IDV).AllowChangeSorting;
+          ((UIElement) this._cbColumns[num]).IsEnabled = ((IDataView) this.IDV).AllowChangeSorting;
+          ((UIElement) this._cbColumnsOrder[num]).IsEnabled = ((IDataView) this.IDV).AllowChangeSorting;
           ++num;
         }
       }
@@ -178,8 +178,8 @@ namespace QuataVik.SME.Core.UI.Controls
       {
         ((LookUpEditBase) this._cbColumns[index]).SelectedIndex = 0;
         ((LookUpEditBase) this._cbColumnsOrder[index]).SelectedIndex = 0;
-        ((UIElement) this._cbColumns[index]).IsEnabled = num == index && ((IViewBase) this.IDV).AllowChangeSorting;
-        ((UIElement) this._cbColumnsOrder[index]).IsEnabled = num == index && ((IViewBase) this.IDV).AllowChangeSorting;
+        ((UIElement) this._cbColumns[index]).IsEnabled = num == index && ((IDataView) this.IDV).AllowChangeSorting;
+        ((UIElement) this._cbColumnsOrder[index]).IsEnabled = num == index && ((IDataView) this.IDV).AllowChangeSorting;
       }
       this._handleSelectedIndexChanged = true;
     }
@@ -245,8 +245,8 @@ namespace QuataVik.SME.Core.UI.Controls
       // row is reset and disabled so no gaps are left.
       if (((LookUpEditBase) this._cbColumns[num]).SelectedIndex == 0)
       {
-        ((UIElement) this._cbColumns[num]).IsEnabled = ((IViewBase) this.IDV).AllowChangeSorting;
-        ((UIElement) this._cbColumnsOrder[num]).IsEnabled = ((IViewBase) this.IDV).AllowChangeSorting;
+        ((UIElement) this._cbColumns[num]).IsEnabled = ((IDataView) this.IDV).AllowChangeSorting;
+        ((UIElement) this._cbColumnsOrder[num]).IsEnabled = ((IDataView) this.IDV).AllowChangeSorting;
         for (int index = num + 1; index <= 7; ++index)
         {
           ((LookUpEditBase) this._cbColumns[index]).SelectedIndex = 0;
@@ -257,8 +257,8 @@ namespace QuataVik.SME.Core.UI.Controls
       }
       else if (num < 7 && !((UIElement) this._cbColumns[num + 1]).IsEnabled)
       {
-        ((UIElement) this._cbColumns[num + 1]).IsEnabled = ((IViewBase) this.IDV).AllowChangeSorting;
-        ((UIElement) this._cbColumnsOrder[num + 1]).IsEnabled = ((IViewBase) this.IDV).AllowChangeSorting;
+        ((UIElement) this._cbColumns[num + 1]).IsEnabled = ((IDataView) this.IDV).AllowChangeSorting;
+        ((UIElement) this._cbColumnsOrder[num + 1]).IsEnabled = ((IDataView) this.IDV).AllowChangeSorting;
       }
       this._handleSelectedIndexChanged = true;
     }

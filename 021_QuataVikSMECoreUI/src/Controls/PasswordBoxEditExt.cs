@@ -38,7 +38,7 @@ public class PasswordBoxEditExt : PasswordBoxEdit
         IsRequired           = false;
         Focusable = true;
         AllowNullInput       = true;
-        InvalidValueBehavior = Validation.InvalidValueBehavior.AllowLeaveEditor;
+        InvalidValueBehavior = InvalidValueBehavior.AllowLeaveEditor;
         EditValue = "";
 
         CausesValidation = true;

@@ -55,7 +55,7 @@ public class PopupCalcEditExt : PopupCalcEdit
 		// Null input is off, so an empty field is an error below even when the field is not
 		// required.
 		AllowNullInput               = false;
-		InvalidValueBehavior         = Validation.InvalidValueBehavior.AllowLeaveEditor;
+		InvalidValueBehavior         = InvalidValueBehavior.AllowLeaveEditor;
 		EditValue                    = 0m;
         MaskUseAsDisplayFormat       = true;
         CausesValidation             = true;
@@ -118,7 +118,7 @@ public class PopupCalcEditExt : PopupCalcEdit
 				e.IsValid = false;
 				e.ErrorContent = QuataVik.SME.Common.Resources.FieldIsEmptyWithoutName;
 			}
-			else if (Convert.ToDecimal(e.Value) == 0 && e.UpdateSource != Validation.Native.UpdateEditorSource.ValueSaving)
+			else if (Convert.ToDecimal(e.Value) == 0 && e.UpdateSource != DevExpress.Xpf.Editors.Validation.Native.UpdateEditorSource.ValueSaving)
 			{
 				e.IsValid = false;
 				e.ErrorContent = QuataVik.SME.Common.Resources.FieldIsEmptyWithoutName;
@@ -134,7 +134,7 @@ public class PopupCalcEditExt : PopupCalcEdit
 					e.ErrorContent = QuataVik.SME.Common.Resources.FieldIsEmptyWithoutName;
                 }
             }
-            else if (Convert.ToDecimal(e.Value) < 0 && e.UpdateSource != Validation.Native.UpdateEditorSource.ValueSaving)
+            else if (Convert.ToDecimal(e.Value) < 0 && e.UpdateSource != DevExpress.Xpf.Editors.Validation.Native.UpdateEditorSource.ValueSaving)
 			{
 				e.IsValid = false;
 				e.ErrorContent = QuataVik.SME.Common.Resources.ValueIsNegative;

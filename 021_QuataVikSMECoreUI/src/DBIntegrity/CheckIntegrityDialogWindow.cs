@@ -70,7 +70,7 @@ namespace QuataVik.SME.Core.UI.DBIntegrity
                 dprRquest.Elements.Add(Convert.ToInt16(row.IntegrityElement));
 
             var checkResult = DataProcessingRequestHelper.Execute<DBCheckIntegrityRequest, DBCheckIntegrityResponse>(
-                DPRType.DBCheckIntegrity,
+                DPRType.Other,
                 DprNameConst,
                 dprRquest);
             // A null result means the request gave no usable response, so the dialog just returns

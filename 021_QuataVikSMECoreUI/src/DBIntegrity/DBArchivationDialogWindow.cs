@@ -158,7 +158,7 @@ namespace QuataVik.SME.Core.UI.DBIntegrity
                 // The main archiving request runs first, against the current database, through the
                 // default client (the null before the timeout of 900); the copies are made only
                 // after it succeeds.
-                var response = DataProcessingRequestHelper.Execute<ArchivationRequestModel, ArchivationResponseModel>(DPRType.Common_Archivation, _dprName, request, 1, 0, null, null, null, null, false, null, null, 900);
+                var response = DataProcessingRequestHelper.Execute<ArchivationRequestModel, ArchivationResponseModel>(DPRType.Other, _dprName, request, 1, 0, null, null, null, null, false, null, null, 900);
                 // Cleared so that the later requests sent to the copies are not marked as the main
                 // database.
                 request.MainDb = false;
@@ -209,7 +209,7 @@ namespace QuataVik.SME.Core.UI.DBIntegrity
                     request.FirstDb = true;
                     var apiClient = CreateApiClientForOtherDb(_firstDbId);
                     apiClient.CacheRoutes.RefreshServiceCaches();
-                    response = DataProcessingRequestHelper.Execute<ArchivationRequestModel, ArchivationResponseModel>(DPRType.Common_Archivation, _dprName, request, 1, 0, null, null, null, null, false, null, apiClient, 900);
+                    response = DataProcessingRequestHelper.Execute<ArchivationRequestModel, ArchivationResponseModel>(DPRType.Other, _dprName, request, 1, 0, null, null, null, null, false, null, apiClient, 900);
                     // Reset so the second copy's request does not carry the first-copy flag too.
                     request.FirstDb = false;
 
@@ -228,7 +228,7 @@ namespace QuataVik.SME.Core.UI.DBIntegrity
                     request.SecondDb = true;
                     var apiClient = CreateApiClientForOtherDb(_secondDbId);
                     apiClient.CacheRoutes.RefreshServiceCaches();
-                    response = DataProcessingRequestHelper.Execute<ArchivationRequestModel, ArchivationResponseModel>(DPRType.Common_Archivation, _dprName, request, 1, 0, null, null, null, null, false, null, apiClient, 900);
+                    response = DataProcessingRequestHelper.Execute<ArchivationRequestModel, ArchivationResponseModel>(DPRType.Other, _dprName, request, 1, 0, null, null, null, null, false, null, apiClient, 900);
 
                     AddRowsInfoToLog(response.RowInfo, response.Succeeded);
                     if (!response.Succeeded)

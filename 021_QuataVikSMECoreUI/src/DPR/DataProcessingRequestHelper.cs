@@ -152,7 +152,7 @@ namespace QuataVik.SME.Core.UI.DPR
         {
             // No retry settings, cached answers or result phase are passed, so the defaults apply:
             // one attempt and no interval.
-            var response = DataProcessingRequestHelper.Execute<CreateDocumentFromSelectedRowsRequest<T, P>, CreateDocumentFromSelectedRowsResponse>(DPRType.CreateDocumentFromSelectedRows, dprName, request, owner: owner);
+            var response = DataProcessingRequestHelper.Execute<CreateDocumentFromSelectedRowsRequest<T, P>, CreateDocumentFromSelectedRowsResponse>(DPRType.Other, dprName, request, owner: owner);
             // A null response yields an empty model with empty collections rather than null, so
             // callers can iterate the result without a null check.
             return response != null

@@ -283,7 +283,7 @@ namespace QuataVik.SME.Core.UI.DataViews
             }
 
             // When no mode is given, the selected rows are shown in preview.
-            mode ??= PrintMode.Preview;
+            mode ??= PrintMode.PrintPreview;
             EnumerateErrorsReportViewer rep = new(Resources.PreviewErrorsReportTitle, "PrintPreview");
             Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(docIsnList, mode.Value, template?.Name, insertPageBreaks, errorReportViewer: rep);
             // The error report is shown only when some documents failed.
@@ -1616,10 +1616,10 @@ namespace QuataVik.SME.Core.UI.DataViews
                             case SupportedType.String:
                                 dataColumnType = Common.Models.Data.DataColumnType.String;
                                 break;
-                            case SupportedType.Int:
+                            case SupportedType.Integer:
                                 dataColumnType = Common.Models.Data.DataColumnType.Integer;
                                 break;
-                            case SupportedType.Date:
+                            case SupportedType.DateTime:
                                 dataColumnType = Common.Models.Data.DataColumnType.DateTime;
                                 break;
                             case SupportedType.Decimal:
@@ -1628,11 +1628,11 @@ namespace QuataVik.SME.Core.UI.DataViews
                             case SupportedType.Boolean:
                                 dataColumnType = Common.Models.Data.DataColumnType.Boolean;
                                 break;
-                            case SupportedType.NullableDateTime:
+                            case SupportedType.DateTimeNullable:
                                 break;
-                            case SupportedType.NullableDecimal:
+                            case SupportedType.DecimalNullable:
                                 break;
-                            case SupportedType.NullableInt:
+                            case SupportedType.IntegerNullable:
                                 break;
                         }
                         // Source becomes MethodInfoSource, the method name CalculateExtendedRow
@@ -2003,7 +2003,7 @@ namespace QuataVik.SME.Core.UI.DataViews
 
             DirectoryEditFieldsWithSameValueResponseModel result = DataProcessingRequestHelper
                 .Execute<DirectoryEditFieldsWithSameValueRequestModel, DirectoryEditFieldsWithSameValueResponseModel>(
-                    DPRType.EditDirectoriesFieldsWithSameValue, "EditDirectoriesFieldsWithSameValue", request);
+                    DPRType.Other, "EditDirectoriesFieldsWithSameValue", request);
             // The directory caches are refreshed even when some rows failed, since the other rows
             // may have changed.
             Settings.DirectoryService.RefreshDirectoryUICaches(directoryType, true);

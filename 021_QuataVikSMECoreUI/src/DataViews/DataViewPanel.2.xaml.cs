@@ -343,7 +343,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                         foreach (var row in rows)
                         {
                             
-                            if (row.LayoutType != (short)DataViewTypes.GroupBy)
+                            if (row.LayoutType != (short)DataViewTypes.GroupByReport)
                             {
                                 _arrLayouts.Add(new GridLayoutItem
                                 {

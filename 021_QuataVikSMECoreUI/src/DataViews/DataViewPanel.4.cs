@@ -127,7 +127,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                     textFactory.SetValue(FrameworkElement.MarginProperty, new Thickness(0, 1, 2, 1));
                     var displayFormat = "";
                     // Конвертируем Boolean в текст
-                    if (IDV.GetColumnType(col.Name) == DataColumnType.BOOLEAN)
+                    if (IDV.GetColumnType(col.Name) == DataColumnType.Boolean)
                         bind.Converter = cv;
                     else
                     // Узнаем его формат кол-во знаков и т.д.

@@ -60,7 +60,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                 // when it is different, so the current view is not rebuilt for nothing.
                 switch (type)
                 {
-                    case DataViewTypes.GridView:
+                    case DataViewTypes.TableView:
                         if(Grid.View != GridView)
                             Grid.View = GridView;
                         break;

@@ -74,15 +74,15 @@ public partial class DataViewPanel
             }
             else if (item == ExportDocumentExcelBarButtonItem)
             {
-                PrintPreview(PrintMode.Excel);
+                PrintPreview(PrintMode.ExportToExcel);
             }
             else if (item == ExportDocumentWordBarButtonItem)
             {
-                PrintPreview(PrintMode.Word);
+                PrintPreview(PrintMode.ExportToWord);
             }
             else if (item == ExportDocumentPDFBarButtonItem)
             {
-                PrintPreview(PrintMode.Pdf);
+                PrintPreview(PrintMode.ExportToPdf);
             }
             else if (item == _bExportDocumentXML)
             {
@@ -848,7 +848,7 @@ public partial class DataViewPanel
         // typed as Int here.
         if (columnName == "_GroupQuantity")
         {
-            return Common.Models.Data.DataColumnType.Int;
+            return Common.Models.Data.DataColumnType.Integer;
         }
         if (IDV.Columns.Contains(columnName))
         {
@@ -921,19 +921,19 @@ public partial class DataViewPanel
         Common.Enums.DataViewTypes type;
         if (Grid.View == GridView)
         {
-            type = Common.Enums.DataViewTypes.Grid;
+            type = Common.Enums.DataViewTypes.TableView;
         }
         else if (Grid.View == TreeView)
         {
-            type = Common.Enums.DataViewTypes.Tree;
+            type = Common.Enums.DataViewTypes.TreeView;
         }
         else if (Grid.View == CardView)
         {
-            type = Common.Enums.DataViewTypes.Card;
+            type = Common.Enums.DataViewTypes.CardView;
         }
         else
         {
-            type = Common.Enums.DataViewTypes.Grid;
+            type = Common.Enums.DataViewTypes.TableView;
         }
 
         // The in-memory list is updated only after the store succeeds, so it never holds a layout

@@ -162,7 +162,7 @@ namespace QuataVik.SME.Core.UI.DataViews
 
             try
             {
-                DPR.DataProcessingRequestHelper.Execute<DBIndexerRequest, DBIndexerResponse>(Common.Enums.DPRType.DbIndexer, "DbIndexer", dbIndexerRequest, 1, 0);
+                DPR.DataProcessingRequestHelper.Execute<DBIndexerRequest, DBIndexerResponse>(Common.Enums.DPRType.Other, "DbIndexer", dbIndexerRequest, 1, 0);
                 System.Windows.MessageBox.Show(Common.Resources.ReindexingSuccesfully, Settings.ProgramName, MessageBoxButton.OK);
             }
             catch (Exception)

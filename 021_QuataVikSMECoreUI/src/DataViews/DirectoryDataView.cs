@@ -44,7 +44,7 @@ namespace QuataVik.SME.Core.UI.DataViews
 		{
 			get
 			{
-				return DirectoryDefinition.IsExtendable == POExtendableType.Extendable;
+				return DirectoryDefinition.IsExtendable != POExtendableType.None;
 			}
 		}
 
@@ -376,7 +376,7 @@ namespace QuataVik.SME.Core.UI.DataViews
 				// not abort the others, and the count shown afterwards is the server's
 				// SuccessCount, not the number of rows selected.
 				var responseModel = DataProcessingRequestHelper.Execute<DirectoryDeleteSelectedRequestModel, DirectoryDeleteSelectedResponseModel>(
-					DPRType.DirectoryDeleteSelected, "DeleteSelectedDirectories", requestModel);
+					DPRType.Other, "DeleteSelectedDirectories", requestModel);
 
 				if (responseModel.Exceptions != null && responseModel.Exceptions.Count > 0)
 				{
@@ -471,7 +471,7 @@ namespace QuataVik.SME.Core.UI.DataViews
 
 			if (!mode.HasValue)
 			{
-				mode = PrintMode.ViewInPreview;
+				mode = PrintMode.PrintPreview;
 			}
 
 			if (template == null)

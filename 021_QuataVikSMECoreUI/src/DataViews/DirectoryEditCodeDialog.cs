@@ -82,7 +82,7 @@ namespace QuataVik.SME.Core.UI.DataViews
 			_codeIsManualChanged = NewCode.EditText.ToString().Trim() != NewCode.Text.Trim();
 
 			string manualCode = _codeIsManualChanged ? NewCode.EditText.ToString().Trim() : "";
-			NextCodeOfferSource offerSource = (_codeMagicClickEvenTimes == true || !string.IsNullOrWhiteSpace(manualCode)) ? NextCodeOfferSource.Computer : NextCodeOfferSource.NextCodeParam;
+			NextCodeOfferSource offerSource = (_codeMagicClickEvenTimes == true || !string.IsNullOrWhiteSpace(manualCode)) ? NextCodeOfferSource.MaxCode : NextCodeOfferSource.FromParam;
 
 			NewCode.EditValue = Settings.DirectoryService.GetNextCode(_directoryDefinition.POType, offerSource, manualCode, NewCode.MaxLength);
 		}

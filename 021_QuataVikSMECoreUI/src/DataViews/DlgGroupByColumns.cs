@@ -269,11 +269,11 @@ namespace QuataVik.SME.Core.UI.DataViews
                 // non-nullable forms. Nullable bool and any other type fall through to Unknown.
                 if (column.FieldType == typeof(DateTime) || column.FieldType == typeof(DateTime?))
                 {
-                    newRow.TypeGroup = DataColumnType.Date;
+                    newRow.TypeGroup = DataColumnType.DateTime;
                 }
                 else if (column.FieldType == typeof(DateOnly) || column.FieldType == typeof(DateOnly?))
                 {
-                    newRow.TypeGroup = DataColumnType.DateLocal;
+                    newRow.TypeGroup = DataColumnType.DateOnly;
                 }                
                 else if (column.FieldType == typeof(string))
                 {
@@ -283,7 +283,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                 {
                     // Bool columns can only be grouped, because both aggregate switches are turned
                     // off.
-                    newRow.TypeGroup = DataColumnType.Bool;
+                    newRow.TypeGroup = DataColumnType.Boolean;
                     newRow.AllowSum = false;
                     newRow.EnableAggregates = false;
                 }
@@ -291,7 +291,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                 {
                     // Sum and Avg are offered only for Int32 and Decimal. MoveListItemToGrid
                     // applies the same rule again.
-                    newRow.TypeGroup = DataColumnType.Int32;
+                    newRow.TypeGroup = DataColumnType.Integer;
                     newRow.AllowSum = true;
                 }
                 else if (column.FieldType == typeof(decimal) || column.FieldType == typeof(decimal?))
@@ -648,7 +648,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                 var sGroupByInfo = new SerializableGroupingInfo() { ShowQty = ShowQTY, ColumnsInfo = GetSelectedColumns };
                 var json1 = JsonSerializer.Serialize(sGroupByInfo);
 
-                if (StoreLayoutValues(layoutName, json1, DataViewTypes.GridGrouping))
+                if (StoreLayoutValues(layoutName, json1, DataViewTypes.GroupByReport))
                 {
                     // An existing Caption is updated in place. A new name is added with Tag equal
                     // to Caption, which is what LoadGroupByLayout looks up.
@@ -665,7 +665,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                         {
                             Caption = layoutName,
                             Tag = layoutName,
-                            Type = DataViewTypes.GridGrouping,
+                            Type = DataViewTypes.GroupByReport,
                             Layout = json1
                         });
                     }
@@ -848,7 +848,7 @@ namespace QuataVik.SME.Core.UI.DataViews
             // AllowSum is worked out from the type again, not copied, so it always follows the
             // Int32/Decimal rule.
             newRow.AllowSum = newRow.TypeGroup == DataColumnType.Decimal ||
-                              newRow.TypeGroup == DataColumnType.Int32;
+                              newRow.TypeGroup == DataColumnType.Integer;
             newRow.EnableAggregates = row.EnableAggregates;
             if (bCreateNew)
             {

@@ -176,7 +176,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                 requestModel.DeleteRequest = new PODeleteRequest { LogComment = Convert.ToString(comment) };
             }
             
-            var response = DataProcessingRequestHelper.Execute<DocumentDeleteSelectedRequestModel, DocumentDeleteSelectedResponseModel>(DPRType.UICoreService, "DeleteSelectedDocuments", requestModel);
+            var response = DataProcessingRequestHelper.Execute<DocumentDeleteSelectedRequestModel, DocumentDeleteSelectedResponseModel>(DPRType.Other, "DeleteSelectedDocuments", requestModel);
             if (response.Exceptions != null && response.Exceptions.Count > 0)
             {
                 foreach (var errorResponse in response.Exceptions)
@@ -373,7 +373,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                 StoreRequest = storeRequest
             };
             
-            var response = DataProcessingRequestHelper.Execute<DocumentEditFieldsWithSameValueRequestModel, DocumentEditFieldsResponseModel>(DPRType.UICoreService, "EditDocumentsFieldsWithSameValue", requestModel);
+            var response = DataProcessingRequestHelper.Execute<DocumentEditFieldsWithSameValueRequestModel, DocumentEditFieldsResponseModel>(DPRType.Other, "EditDocumentsFieldsWithSameValue", requestModel);
             if (response.Exceptions != null && response.Exceptions.Count > 0)
             {
                 foreach (var errorResponse in response.Exceptions)

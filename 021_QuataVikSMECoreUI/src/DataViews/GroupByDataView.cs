@@ -113,7 +113,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                     viewColumnMax.Source = viewColumnMax.Name;
                     // MAX and MIN get a schema column only for DateTime or Number; for other types
                     // the view column is added but holds no data.
-                    if(grColumn.TypeGroup == DataColumnType.DateTime || grColumn.TypeGroup == DataColumnType.Number)
+                    if(grColumn.TypeGroup == DataColumnType.DateTime || grColumn.TypeGroup == DataColumnType.Decimal)
                     {
                         viewColumnMax.FooterSum = true;
                         schemaColumns.Add(new Column { Caption = viewColumnMax.Caption, Type = viewColumnMax.Type.CastToDataColumnType(), SourceType = ColumnSourceType.Dynamic, Name = viewColumnMax.Name, FooterSum = viewColumnMax.FooterSum });
@@ -126,7 +126,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                     ViewColumn viewColumnMin = Columns.AddDynamic("MIN_" + grColumn.Name, "(MIN)" + grColumn.Caption, grColumn.Name, grColumn.TypeGroup, false, "", "", false, null);
                     viewColumnMin.Visible = isVisible;
                     viewColumnMin.Source = viewColumnMin.Name;
-                    if (grColumn.TypeGroup == DataColumnType.DateTime || grColumn.TypeGroup == DataColumnType.Number)
+                    if (grColumn.TypeGroup == DataColumnType.DateTime || grColumn.TypeGroup == DataColumnType.Decimal)
                     {
                         viewColumnMin.FooterSum = true;
                         schemaColumns.Add(new Column { Caption = viewColumnMin.Caption, Type = viewColumnMin.Type.CastToDataColumnType(), SourceType = ColumnSourceType.Dynamic, Name = viewColumnMin.Name, FooterSum = viewColumnMin.FooterSum });
@@ -137,7 +137,7 @@ namespace QuataVik.SME.Core.UI.DataViews
             // Row count column; visible even when no source column is.
             if (_withQty)
             {
-                ViewColumn viewColumnQty = Columns.AddDynamic("_GroupQuantity", Resources.Quantity, "_GroupQuantity", DataColumnType.Number, false, "", "", false, null);
+                ViewColumn viewColumnQty = Columns.AddDynamic("_GroupQuantity", Resources.Quantity, "_GroupQuantity", DataColumnType.Decimal, false, "", "", false, null);
                 viewColumnQty.Visible = true;
                 viewColumnQty.FooterSum = true;
                 schemaColumns.Add(new Column { Caption = viewColumnQty.Caption, Type = viewColumnQty.Type.CastToDataColumnType(), SourceType = ColumnSourceType.Dynamic, Name = viewColumnQty.Name, FooterSum = viewColumnQty.FooterSum });

@@ -41,7 +41,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                 }
 
                 // Actors maps to UrlType.Request, whose default points at the suppliers page.
-                return _urls[UrlType.Request];
+                return _urls[UrlType.Actors];
             }
         }
 
@@ -67,7 +67,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                     Load();
                 }
 
-                return _urls[UrlType.Organization];
+                return _urls[UrlType.Organizations];
             }
         }
 
@@ -80,7 +80,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                     Load();
                 }
 
-                return _urls[UrlType.UnitedProduct];
+                return _urls[UrlType.UnitedProducts];
             }
         }
 
@@ -93,7 +93,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                     Load();
                 }
 
-                return _urls[UrlType.PharmacyProduct];
+                return _urls[UrlType.PharmacyProducts];
             }
         }
 
@@ -106,7 +106,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                     Load();
                 }
 
-                return _urls[UrlType.PortalV2];
+                return _urls[UrlType.Portal];
             }
         }
 
@@ -162,11 +162,11 @@ namespace QuataVik.SME.Core.UI.DataViews
                     _urls = new Dictionary<UrlType, string>();
                     _urls[UrlType.Map] = "https://b2b.vendor.example/Map";
                     _urls[UrlType.Calendar] = "https://b2b.vendor.example/Calendar";
-                    _urls[UrlType.Organization] = "https://b2b.vendor.example/Organizations";
-                    _urls[UrlType.Request] = "https://b2b.vendor.example/Suppliers";
-                    _urls[UrlType.UnitedProduct] = "https://b2b.vendor.example/UnitedProducts";
-                    _urls[UrlType.PharmacyProduct] = "https://b2b.vendor.example/PharmacyProducts";
-                    _urls[UrlType.PortalV2] = "https://portal.vendor.example/";
+                    _urls[UrlType.Organizations] = "https://b2b.vendor.example/Organizations";
+                    _urls[UrlType.Actors] = "https://b2b.vendor.example/Suppliers";
+                    _urls[UrlType.UnitedProducts] = "https://b2b.vendor.example/UnitedProducts";
+                    _urls[UrlType.PharmacyProducts] = "https://b2b.vendor.example/PharmacyProducts";
+                    _urls[UrlType.Portal] = "https://portal.vendor.example/";
                 }
             }
         }

@@ -151,7 +151,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData
                     requestData.EndDate = _dateEnd.EditValue.Value;
                     // Import errors are gathered per row and shown together; the imported rates
                     // view opens either way.
-                    var result = DataProcessingRequestHelper.Execute<ImportExchangeRatesRequestModel, ImportExchnageRatesResponsModel>(DPRType.ImportExchangeRates, "ImportExchangeRates", requestData);
+                    var result = DataProcessingRequestHelper.Execute<ImportExchangeRatesRequestModel, ImportExchnageRatesResponsModel>(DPRType.Other, "ImportExchangeRates", requestData);
 
                     // выводим ошибки (если есть)
                     if (result.Exceptions != null && result.Exceptions.Count != 0)

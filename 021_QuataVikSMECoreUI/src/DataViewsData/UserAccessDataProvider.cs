@@ -60,14 +60,14 @@ namespace QuataVik.SME.Core.UI.DataViewsData
                     Name = "View",
                     Caption = Resources.UserAccessView,
                     Source = "View",
-                    Type = SupportedType.Bool
+                    Type = SupportedType.Boolean
                 },
                 new Column
                 {
                     Name = "Operation",
                     Caption = Resources.UserAccessOper,
                     Source = "Operation",
-                    Type = SupportedType.Bool
+                    Type = SupportedType.Boolean
                 }
             };
             schema.Columns = list;

@@ -70,7 +70,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData
                     Name = "IsVatTaxable",
                     Caption = Resources.OptionsVAT,
                     Source = "IsVatTaxable",
-                    Type = SupportedType.Bool
+                    Type = SupportedType.Boolean
                 },
                 new Column
                 {

@@ -314,7 +314,7 @@ public class DirectoryDocumentWindow<T> : POWindow<T>, IDirectoryDocumentWindow
         // The sequence counter is used after an odd number of magic clicks or when a manual code
         // exists. Otherwise the offer is based on the last row.
         NextCodeOfferSource offerSource = (_codeMagicClickEvenTimes || !string.IsNullOrWhiteSpace(manualCode))
-                                      ?   NextCodeOfferSource.FromSequenceCounter : NextCodeOfferSource.FromLastRow;
+                                      ?   NextCodeOfferSource.FromParam : NextCodeOfferSource.MaxCode;
         
         // The control's MaxLength is passed so the offered code fits the field.
         _code.EditValue = Settings.DirectoryService.GetNextCode(_definition.POType, offerSource, manualCode, _code.MaxLength);

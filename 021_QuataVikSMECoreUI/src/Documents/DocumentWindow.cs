@@ -118,7 +118,7 @@ namespace QuataVik.SME.Core.UI.Documents
 		/// <summary>
 		/// Հաշվեհամարի նախաձայնման տվյալների աղբյուրը
 		/// </summary>
-		protected DocNumOfferSource _docNumOfferSource = DocNumOfferSource.OnWindowShow;
+		protected DocNumOfferSource _docNumOfferSource = DocNumOfferSource.FromParam;
 
 		public DocumentWindow()
 			: base()

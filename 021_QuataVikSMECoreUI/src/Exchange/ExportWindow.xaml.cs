@@ -259,7 +259,7 @@ namespace QuataVik.SME.Core.UI.Exchange
 					Dispatcher.Invoke(RefreshCurrentExportData, System.Windows.Threading.DispatcherPriority.Normal);
 					try
 					{
-						ExchangeExportResponse exportResponse = DataProcessingRequestHelper.ExecuteThroughHandler<ExportAllDirectoryRequest, ExchangeExportResponse>(DPRType.ExportAllDirectory, "ExportAllDirectory", new ExportAllDirectoryRequest(_exportDataRows[i].ExportDataType)).Item2;
+						ExchangeExportResponse exportResponse = DataProcessingRequestHelper.ExecuteThroughHandler<ExportAllDirectoryRequest, ExchangeExportResponse>(DPRType.Other, "ExportAllDirectory", new ExportAllDirectoryRequest(_exportDataRows[i].ExportDataType)).Item2;
 						_exportDataRows[i].FileId = exportResponse.FileId;
 						_exportDataRows[i].ProgressCount = exportResponse.AllCount;
 						_exportDataRows[i].ErrorsCount = exportResponse.ErrorCount;

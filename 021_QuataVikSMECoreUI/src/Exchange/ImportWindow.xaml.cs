@@ -701,15 +701,15 @@ namespace QuataVik.SME.Core.UI.Exchange
                 // handlers. If none is checked, the mode falls through to RegistredMakeDraft.
                 if (BarCheckItemPreserveState.IsChecked.Value)
                 {
-                    _docImportMode = ImportMode.StateAsIs;
+                    _docImportMode = ImportMode.PreserveState;
                 }
                 else if (BarCheckItemReregisterAll.IsChecked.Value)
                 {
-                    _docImportMode = ImportMode.ReregisterAll;
+                    _docImportMode = ImportMode.MakeRegistered;
                 }
                 else
                 {
-                    _docImportMode = ImportMode.RegistredMakeDraft;
+                    _docImportMode = ImportMode.MakeDraft;
                 }
 
                 // listForImport is a snapshot taken in file order. Selection changes after this

@@ -39,6 +39,6 @@ public class BaseNotificationHelper
         };
         // The returned task is discarded, so this method returns before the toast is shown and
         // never observes a failure from it.
-        _ = Settings.HostingEnvironment.ShowNotificationAsync(notification);
+        Settings.HostingEnvironment.ShowNotificationAsync(notification);
     }
 }

@@ -221,7 +221,7 @@ namespace QuataVik.SME.Core.UI.Helpers
                 Name = name;
             }
 
-            public ControlInfo(string name, string type, string caption, string groupName, bool isReadOnly, object value)
+            public ControlInfo(string name, string type, string caption, string groupName, bool isReadOnly, object value = null)
             {
                 Type = type;
                 GroupName = groupName;
@@ -749,7 +749,7 @@ namespace QuataVik.SME.Core.UI.Helpers
 
             foreach (dynamic dataViewType in dataViewTypes)
             {
-                if (dataViewType.RefObjectType == NavigationCommandRefObjectType.DataView && dataViewType.RefObjectId == dataViewId)
+                if (dataViewType.RefObjectType == NavigationCommandRefObjectType.DataProvider && dataViewType.RefObjectId == dataViewId)
                 {
                     return Convert.ToString(dataViewType.Name);
                 }

@@ -19,7 +19,7 @@ using System.Windows.Controls;
 
 namespace QuataVik.SME.Core.UI.Helpers
 {
-    public class ControlsHelper
+    public static class ControlsHelper
     {
         /// <summary>
         /// Returns the value in the form each control type stores it, so callers get different CLR
@@ -356,7 +356,7 @@ namespace QuataVik.SME.Core.UI.Helpers
             return false;
         }
 
-        public static void SetFocus(Control focusableControl, bool selectAll = true)
+        public static void SetFocus(this Control focusableControl, bool selectAll = true)
         {           
             if (focusableControl != null)
             {

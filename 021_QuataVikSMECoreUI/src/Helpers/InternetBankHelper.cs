@@ -1542,7 +1542,7 @@ namespace QuataVik.SME.Core.UI.Helpers
                 IBBankSE ibBank = IBBankSE.FromValue(bankCode);
                 InternetBankLoginRequest requestParams = new InternetBankLoginRequest
                 {
-                    Challenge = signatureRequest.Challenge,
+                    Challenge = signatureRequest.ChallengeValue,
                     Description = signatureRequest.Description,
                     IsOnlyDigiPass = true,
                 };
@@ -1550,7 +1550,7 @@ namespace QuataVik.SME.Core.UI.Helpers
                 string temp = "";
                 if (Convert.ToBoolean(w.ShowDialog()))
                 {
-                    temp = Settings.InternetBankService.SignPayments(bankCode, paymentIds, signatureRequest.Challenge, Convert.ToString(w._securityKey.EditValue));
+                    temp = Settings.InternetBankService.SignPayments(bankCode, paymentIds, signatureRequest.ChallengeValue, Convert.ToString(w._securityKey.EditValue));
                     if (!string.IsNullOrWhiteSpace(temp))
                     {
                         MessageBox.Show(temp);

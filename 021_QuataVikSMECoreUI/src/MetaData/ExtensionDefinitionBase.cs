@@ -160,6 +160,11 @@ namespace QuataVik.SME.Common.MetaData
         public string TreeName { get; set; } = string.Empty;
 
         /// <summary>
+        /// The tree that TreeName names, from the tree cache (an unknown name throws).
+        /// </summary>
+        public QuataVik.SME.Common.Models.Caches.TreeCacheRow Tree => QuataVik.SME.Core.UI.Settings.CoreCacheService.Tree.GetItem(TreeName, true);
+
+        /// <summary>
         /// Only nodes without children may be chosen.
         /// </summary>
         public bool LeafsOnly { get; set; } = true;

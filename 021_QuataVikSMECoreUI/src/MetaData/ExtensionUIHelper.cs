@@ -165,7 +165,7 @@ namespace QuataVik.SME.Core.UI.MetaData
                     // Tree nodes and times show as text columns.
                     resultColumnType = DataColumnType.String;
                 }
-                ViewColumn column = columns.AddDynamic(dataItem.Name, dataItem.Caption, dataItem.Name, resultColumnType);
+                DataViews.ViewColumn column = columns.AddDynamic(dataItem.Name, dataItem.Caption, dataItem.Name, resultColumnType);
                 if (dataItem is DateDataItem)
                 {
                     // Fixed two-digit-year format, for example 05/03/24 14:07:09, whatever the
@@ -274,7 +274,7 @@ namespace QuataVik.SME.Core.UI.MetaData
             // No stored extension for this type pair opens the window in Add mode; otherwise it
             // opens in Edit mode with the loaded model.
             bool isNew = documentExtensionModel == null;
-            var documentExtensionsWindow = new DocumentExtensionsWindowSimple(isNew ? DialogWindowMode.Add : DialogWindowMode.Edit, poTypeDef, poType, documentExtensionModel, owner);
+            var documentExtensionsWindow = new DocumentExtensionsWindowSimple(isNew ? DialogWindowMode.NewMode : DialogWindowMode.EditMode, poTypeDef, poType, documentExtensionModel, owner);
 
             // ShowDialog returns a nullable bool; .Value is read directly, and only an explicit
             // true stores the result.

@@ -92,7 +92,7 @@ namespace QuataVik.SME.Core.UI.MetaData
                             break;
 
                         case "TreeExtension":
-                            TreeExtensionDefinitionEx treeExtDef = new(xmlElement, (Common.MetaData.Environment)env);
+                            TreeExtensionDefinitionEx treeExtDef = new(xmlElement, env);
                             // Add throws on a repeated tree extension name within the file.
                             _treeExtensionDefinitions.Add(treeExtDef.Name, ConvertXmlElementToString(xmlElement));
                             break;

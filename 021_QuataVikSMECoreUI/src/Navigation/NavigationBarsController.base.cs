@@ -143,7 +143,7 @@ namespace QuataVik.SME.Core.UI.Navigation
                     // less, do nothing.
                     if (userAccess != null && userAccess.RefObjectType != null && userAccess.RefObjectId > 0)
                     {
-                        if (userAccess.RefObjectType == NavigationCommandRefObjectType.DataView)
+                        if (userAccess.RefObjectType == NavigationCommandRefObjectType.DataProvider)
                         {
                             dynamic window = Settings.DataViewService.CreateDataView(userAccess.RefObjectId);
                             // With no subsystem, or subsystem 100, the window keeps its own
@@ -160,7 +160,7 @@ namespace QuataVik.SME.Core.UI.Navigation
                             var currentWindow = Settings.DocumentService.CreateWindow(userAccess.RefObjectId);
                             currentWindow.Show();
                         }
-                        else if (userAccess.RefObjectType == NavigationCommandRefObjectType.InnerForm)
+                        else if (userAccess.RefObjectType == NavigationCommandRefObjectType.TreeNodesDataProvider)
                         {
                             // The form name is the DataProviderTypeSE item name with the leading
                             // "Tree_" cut off, so "Tree_Abc" opens "Abc". A name shorter than five

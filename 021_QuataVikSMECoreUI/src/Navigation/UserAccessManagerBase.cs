@@ -124,7 +124,7 @@ namespace QuataVik.SME.Core.UI.Navigation
             {
                 // Root command 5000 is the base for group commands; group node with Id 3 becomes
                 // 5003.
-                AsNavigationTreeNode navTreeNode = new AsNavigationTreeNode(5000, Resources.UserAWP, _userAWPUri32, isMainPageLayoutNode: false,hasMainPageCaptionLayout: false);
+                AsNavigationTreeNode navTreeNode = new AsNavigationTreeNode(5000, Resources.UserAWP, _userAWPUri32);
                 BuildUserAWPInner(res.AWPNodes[0].AWPTreeNodes, navTreeNode);
                 // добавляем уровень подсистем
                 SubSystemRoots.Add((short)(100), navTreeNode);
@@ -145,7 +145,7 @@ namespace QuataVik.SME.Core.UI.Navigation
                     AWPNode awpNode = awpTreeNode.TreeNode;
                     // The cast to short overflows silently for ids above 27767, since 5000 plus
                     // the id then exceeds short.MaxValue.
-                    AsNavigationTreeNode navSubTreeNode = new AsNavigationTreeNode((short)(5000 + awpNode.Id), awpNode.Caption, awpNode.Icon, isMainPageLayoutNode: false, hasMainPageCaptionLayout: false, tooltip: awpNode.Tooltip);
+                    AsNavigationTreeNode navSubTreeNode = new AsNavigationTreeNode((short)(5000 + awpNode.Id), awpNode.Caption, awpNode.Icon);
                     navTreeNode.AddChild(navSubTreeNode);
                     BuildUserAWPInner(awpTreeNode.AWPTreeNodes, navSubTreeNode);
                 }
@@ -165,14 +165,14 @@ namespace QuataVik.SME.Core.UI.Navigation
                         // from the menu.
                         if (command != 0)
                         {
-                            navTreeNode.AddChild(new AsNavigationTreeNode(command, awpNode.Caption, awpNode.Icon, isMainPageLayoutNode: false, hasMainPageCaptionLayout: false, tooltip: awpNode.Tooltip));
+                            navTreeNode.AddChild(new AsNavigationTreeNode(command, awpNode.Caption, awpNode.Icon));
                         }
                     }
                     else
                     {
                         // Non-command entries keep command 0 and carry their target in commandTag,
                         // interpreted according to commandType.
-                        navTreeNode.AddChild(new AsNavigationTreeNode(0, awpNode.Caption, awpNode.Icon, isMainPageLayoutNode: false, hasMainPageCaptionLayout: false, tooltip: awpNode.Tooltip, commandType: awpNode.CommandType, commandTag: awpNode.Command));
+                        navTreeNode.AddChild(new AsNavigationTreeNode(0, awpNode.Caption, awpNode.Icon, commandType: awpNode.CommandType, commandTag: awpNode.Command));
                     }
                 }
             }

@@ -79,6 +79,11 @@ where T : Common.Models.PersistableObject, new()
 
     protected string _registryKey = "";
 
+    // The ribbon state read from and stored in the window's settings.
+    private bool _ribbonIsMinimized = true;
+
+    private bool _ribbonToolbarShowAbove = true;
+
     private Button _createUserDefinedFields;
 
 
@@ -366,7 +371,7 @@ where T : Common.Models.PersistableObject, new()
 
         // Without an explicit mode, a document loaded from the database opens for viewing and a
         // new one opens for creation. Read-only follows from View mode only.
-        _viewMode = viewMode ?? (StoredInDb ? Enums.WindowViewMode.View : Enums.WindowViewMode.New);
+        _viewMode = viewMode ?? (StoredInDb ? Enums.WindowViewMode.View : Enums.WindowViewMode.NewCreate);
         _isReadOnly = _viewMode == Enums.WindowViewMode.View;
         _isDialog = false;
         // The UI must be built first. The steps below use TabControls, Controls and the ribbon
@@ -389,7 +394,7 @@ where T : Common.Models.PersistableObject, new()
             }
         }
 
-        if (Definition.IsExtendable == POExtendableType.Extendable)
+        if (Definition.IsExtendable != POExtendableType.None)
         {
             //Для создания пользовательских полей, необходимо добавить две группы на первую вкладку
             DXTabControl tabControl = TabControls.Count > 0 ? (DXTabControl)TabControls[0].Parent : AddTabControl(null);
@@ -500,7 +505,7 @@ where T : Common.Models.PersistableObject, new()
             //если закладки запрошены до построения окна, строим UI, чтобы не возникло исключения
             ConstructUI();
 
-            if (Definition.IsExtendable == POExtendableType.Extendable)
+            if (Definition.IsExtendable != POExtendableType.None)
             {
                 //Для создания пользовательских полей, необходимо добавить группу на первую вкладку
                 DXTabControl tabControl = TabControls.Count > 0 ? (DXTabControl)TabControls[0].Parent : AddTabControl(null);
@@ -529,7 +534,7 @@ where T : Common.Models.PersistableObject, new()
     public bool? ShowDialog(Enums.WindowViewMode? viewMode = null)
     {
 
-        _viewMode = viewMode ?? (StoredInDb ? Enums.WindowViewMode.View : Enums.WindowViewMode.New);
+        _viewMode = viewMode ?? (StoredInDb ? Enums.WindowViewMode.View : Enums.WindowViewMode.NewCreate);
         _isReadOnly = _viewMode == Enums.WindowViewMode.View;
         _isDialog = true;
         ConstructUI();

@@ -18,6 +18,8 @@ using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Editors.Helpers;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Ribbon;
+using DevExpress.Xpf.LayoutControl;
+using QuataVik.SME.Core.UI.Services;
 using DevExpress.Xpf.Ribbon.Internal;
 using System.Windows;
 using System.Windows.Controls;
@@ -35,6 +37,166 @@ namespace QuataVik.SME.Core.UI.PersistableObject
     {
         public POWindow() : this(default(T))
         {
+        }
+
+        /// <summary>
+        /// Builds the window's frame for the object: the bar manager with the standard buttons,
+        /// the ribbon (home page: save, print, export, print template, grid mode; attachments
+        /// page), the status bar and the layout the fields go into; ConstructUI fills in captions
+        /// and visibility on Show. The definition comes from the window's registration
+        /// ([DocumentWindow] or [DirectoryDocumentWindow] type), unless a subclass overrides it.
+        /// </summary>
+        public POWindow(T po)
+        {
+            PO = po;
+            if (DefinitionMappingsService.IsDocumentWindow(GetType(), out short docType)
+                && DefinitionMappingsService.TryResolveDocumentDefinition(docType, out var docDefinition))
+            {
+                Definition = docDefinition;
+            }
+            else if (DefinitionMappingsService.IsDirectoryDocumentWindow(GetType(), out short dirType)
+                && DefinitionMappingsService.TryResolveDirectoryDefinition(dirType, out var dirDefinition))
+            {
+                Definition = dirDefinition;
+            }
+
+            FontFamily = Settings.FontFamily;
+            FontSize = Settings.GetFontSize(false);
+            UseLayoutRounding = true;
+            _addedButtons = new List<Button>();
+
+            _barManager = new BarManager
+            {
+                ShowShortcutInScreenTips = true,
+                AllowCustomization = false,
+                AllowHotCustomization = false,
+                AllowQuickCustomization = false,
+            };
+
+            BarButtonItem NewButton(string name, string image, EventHandler<ItemClickEventArgs> click, KeyGesture keyGesture = null)
+            {
+                var item = new BarButtonItem
+                {
+                    Name = name,
+                    Glyph = ImageService.GetImage(image + "_16.svg"),
+                    LargeGlyph = ImageService.GetImage(image + "_32.svg"),
+                    KeyGesture = keyGesture,
+                };
+                item.ItemClick += new SafeEventHandler<ItemClickEventArgs>(click).Handler;
+                _barManager.Items.Add(item);
+                return item;
+            }
+
+            BarCheckItem NewCheck(string name, EventHandler<ItemClickEventArgs> checkedChanged)
+            {
+                var item = new BarCheckItem { Name = name };
+                item.CheckedChanged += new SafeEventHandler<ItemClickEventArgs>(checkedChanged).Handler;
+                _barManager.Items.Add(item);
+                return item;
+            }
+
+            _barButtonSave = NewButton("BarButtonSave", "save", BarButtonSave_ItemClick, new KeyGesture(Key.S, ModifierKeys.Control));
+            _barButtonSaveAndClose = NewButton("BarButtonSaveAndClose", "save_close", BarButtonSaveAndClose_ItemClick, new KeyGesture(Key.Enter, ModifierKeys.Control));
+            _barButtonSaveAndNew = NewButton("BarButtonSaveAndNew", "save_new", BarButtonSaveAndNew_ItemClick);
+            _barButtonDraft = NewButton("BarButtonDraft", "draft", BarButtonDraft_ItemClick);
+            _barButtonReload = NewButton("BarButtonReload", "refresh", BarButtonReload_ItemClick);
+            _barButtonClose = NewButton("BarButtonClose", "close", BarButtonClose_ItemClick);
+            _barButtonPrint = NewButton("BarButtonPrint", "print", BarButtonPrint_ItemClick, new KeyGesture(Key.P, ModifierKeys.Control));
+            _barButtonPrintPreview = NewButton("BarButtonPrintPreview", "doc_preview", BarButtonPrintPreview_ItemClick);
+            _barButtonWord = NewButton("BarButtonWord", "doc_export_word", BarButtonWord_ItemClick);
+            _barButtonExcel = NewButton("BarButtonExcel", "doc_export_excel", BarButtonExcel_ItemClick);
+            _barButtonPdf = NewButton("BarButtonPdf", "doc_export_pdf", BarButtonPdf_ItemClick);
+            _barButtonExportXML = NewButton("BarButtonExportXML", "doc_export_xml", BarButtonExportXML_ItemClick);
+            _barButtonShowISN = NewButton("BarButtonShowISN", "info", BarButtonShowISN_ItemClick);
+            _barButtonHelp = NewButton("BarButtonHelp", "help", BarButtonHelp_ItemClick, new KeyGesture(Key.F1));
+            _barButtonAttachmentFiles = NewButton("BarButtonAttachmentFiles", "attach_file", BarButtonAttachmentFiles_ItemClick);
+            _barButtonAttachmentLinks = NewButton("BarButtonAttachmentLinks", "attach_link", BarButtonAttachmentLinks_ItemClick);
+            _barButtonAttachmentDocs = NewButton("BarButtonAttachmentDocs", "attach_doc", BarButtonAttachmentDocs_ItemClick);
+            _barCheckDialogMode = NewCheck("BarCheckDialogMode", BarCheckDialogMode_CheckedChanged);
+            _barCheckGridRowMode = NewCheck("BarCheckGridRowMode", BarCheckGridRowMode_CheckedChanged);
+
+            _barSubItemExport = new BarSubItem { Name = "BarSubItemExport", Glyph = ImageService.GetImage("export_16.svg"), LargeGlyph = ImageService.GetImage("export_32.svg") };
+            _barSubItemExport.ItemLinks.Add(_barButtonWord.CreateLink());
+            _barSubItemExport.ItemLinks.Add(_barButtonExcel.CreateLink());
+            _barSubItemExport.ItemLinks.Add(_barButtonPdf.CreateLink());
+            _barSubItemExport.ItemLinks.Add(_barButtonExportXML.CreateLink());
+            _barManager.Items.Add(_barSubItemExport);
+
+            _barItemAttachments = new BarSubItem { Name = "BarItemAttachments", Glyph = ImageService.GetImage("attach_16.svg"), LargeGlyph = ImageService.GetImage("attach_32.svg") };
+            _barItemAttachments.ItemLinks.Add(_barButtonAttachmentFiles.CreateLink());
+            _barItemAttachments.ItemLinks.Add(_barButtonAttachmentLinks.CreateLink());
+            _barItemAttachments.ItemLinks.Add(_barButtonAttachmentDocs.CreateLink());
+            _barManager.Items.Add(_barItemAttachments);
+
+            _currentTemplateComboEdit = new ComboBoxEditSettings { IsTextEditable = false };
+            _currentTemplateComboEdit.DefaultButtonClick += new SafeEventHandler<RoutedEventArgs>(CurrentTemplateComboEdit_DefaultButtonClick).Handler;
+            _barEditCurrentTemplate = new BarEditItem { Name = "BarEditCurrentTemplate", EditSettings = _currentTemplateComboEdit, EditWidth = 150 };
+            _barEditCurrentTemplate.EditValueChanged += new SafeEventHandler<RoutedEventArgs>(BarEditCurrentTemplate_EditValueChanged).Handler;
+            _barManager.Items.Add(_barEditCurrentTemplate);
+
+            Ribbon = new RibbonControl
+            {
+                RibbonStyle = RibbonStyle.Office2010,
+                UseLayoutRounding = true,
+                AllowCustomization = false,
+                IsTabStop = false,
+                AllowSimplifiedRibbon = false,
+            };
+            var applicationMenu = new ApplicationMenu();
+            applicationMenu.ItemLinks.Add(_barButtonClose.CreateLink());
+            Ribbon.ApplicationMenu = applicationMenu;
+            Ribbon.ApplicationButtonText = "";
+            Ribbon.ApplicationButtonSmallIcon = ImageService.GetImage("hamburger_horizontal_16.svg");
+            Ribbon.PageHeaderItemLinks.Add(_barButtonHelp.CreateLink());
+
+            var category = new RibbonDefaultPageCategory();
+            Ribbon.Categories.Add(category);
+            var headerTemplate = (DataTemplate)Settings.GenericResources["RibbonPageHeaderTemplate"];
+            _ribbonPageHome = new RibbonPage { Name = "RibbonPageHome", CaptionTemplate = headerTemplate };
+            _ribbonAttachmentPage = new RibbonPage { Name = "RibbonAttachmentPage", CaptionTemplate = headerTemplate };
+            category.Pages.Add(_ribbonPageHome);
+            category.Pages.Add(_ribbonAttachmentPage);
+
+            RibbonPageGroup NewGroup(RibbonPage page, string name, params BarItem[] items)
+            {
+                var group = new RibbonPageGroup { Name = name };
+                foreach (BarItem item in items)
+                {
+                    group.ItemLinks.Add(item.CreateLink());
+                }
+                page.Groups.Add(group);
+                return group;
+            }
+
+            _ribbonPageSave = NewGroup(_ribbonPageHome, "RibbonPageSave", _barButtonSave, _barButtonSaveAndClose, _barButtonSaveAndNew, _barButtonDraft, _barButtonReload);
+            _ribbonPagePrint = NewGroup(_ribbonPageHome, "RibbonPagePrint", _barButtonPrint, _barButtonPrintPreview);
+            _ribbonPageExport = NewGroup(_ribbonPageHome, "RibbonPageExport", _barSubItemExport);
+            _ribbonPagePrintTemplate = NewGroup(_ribbonPageHome, "RibbonPagePrintTemplate", _barEditCurrentTemplate);
+            _ribbonPageGridSettings = NewGroup(_ribbonPageHome, "RibbonPageGridSettings", _barCheckDialogMode, _barCheckGridRowMode);
+            _ribbonPageForOther = NewGroup(_ribbonPageHome, "RibbonPageForOther", _barButtonShowISN);
+            _ribbonAttachmentPageGroup = NewGroup(_ribbonAttachmentPage, "RibbonAttachmentPageGroup", _barButtonAttachmentFiles, _barButtonAttachmentLinks, _barButtonAttachmentDocs);
+
+            _ribbonStatusBar = new RibbonStatusBarControl();
+            _layoutControl = new LayoutControl { Orientation = Orientation.Vertical };
+
+            var dockPanel = new DockPanel { UseLayoutRounding = true };
+            DockPanel.SetDock(Ribbon, Dock.Top);
+            dockPanel.Children.Add(Ribbon);
+            DockPanel.SetDock(_ribbonStatusBar, Dock.Bottom);
+            dockPanel.Children.Add(_ribbonStatusBar);
+            dockPanel.Children.Add(_layoutControl);
+            _barManager.Child = dockPanel;
+            Content = _barManager;
+
+            // IsChanged drives the "*" in the title.
+            _isChangedNotifier = new PropertyChangeNotifier(this, IsChangedProperty);
+            _isChangedNotifier.ValueChanged += new SafeEventHandler<EventArgs>(IsChangedChanged).Handler;
+
+            Initialized += new SafeEventHandler<EventArgs>(DocumentWindow_Initialized).Handler;
+            Activated += new SafeEventHandler<EventArgs>(DocumentWindow_Activated).Handler;
+            Closing += new SafeEventHandler<CancelEventArgs>(DocumentWindow_Closing).Handler;
+            PreviewKeyDown += new SafeEventHandler<KeyEventArgs>(DocumentWindow_PreviewKeyDown).Handler;
+            PropertyChanged += new SafeEventHandler<PropertyChangedEventArgs>(DocumentWindow_PropertyChanged).Handler;
         }
 
         #region Формирование меню

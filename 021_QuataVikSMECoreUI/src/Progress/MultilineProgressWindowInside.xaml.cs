@@ -140,7 +140,7 @@ namespace QuataVik.SME.Core.UI.Progress
                     int phaseIndex = progress is null ? 0 : 1;
                     ProcessAfterPhases(phaseIndex);
                     MultilineProgressPhaseControl phaseControl = _progressPhaseControls[phaseIndex];
-                    if (phaseControl.State == MultilineProgressPhaseState.ToBeStarted)
+                    if (phaseControl.State == MultilineProgressPhaseState.Waiting)
                     {
                         phaseControl.Visibility = Visibility.Visible;
                         phaseControl.Start();
@@ -316,7 +316,7 @@ namespace QuataVik.SME.Core.UI.Progress
             }
             // Stops every visible phase before this one, so only one phase shows as running.
             ProcessAfterPhases(_progressPhaseControls.IndexOf(phaseControl));
-            if (phaseControl.State == MultilineProgressPhaseState.ToBeStarted)
+            if (phaseControl.State == MultilineProgressPhaseState.Waiting)
             {
                 phaseControl.Start(detail);
                 // Assumes phases start in list order. An out-of-order start still advances the
@@ -349,7 +349,7 @@ namespace QuataVik.SME.Core.UI.Progress
             {
                 if (_progressPhaseControls[i].Visibility == Visibility.Visible)
                 {
-                    if (_progressPhaseControls[i].State == MultilineProgressPhaseState.ToBeStarted)
+                    if (_progressPhaseControls[i].State == MultilineProgressPhaseState.Waiting)
                     {
                         _progressPhaseControls[i].Start();
                         _progressPhaseControls[i].Stop();

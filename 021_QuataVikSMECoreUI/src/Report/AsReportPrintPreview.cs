@@ -2,6 +2,7 @@ using DevExpress.Xpf.Printing;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using System.Collections.Generic;
+using QuataVik.SME.Common.Parameters;
 using System.Drawing;
 
 namespace QuataVik.SME.Core.UI.Report
@@ -284,7 +285,7 @@ namespace QuataVik.SME.Core.UI.Report
                             else
                             {
                                 var style = rowSource.RowCells[cellLoop].ValueStyle;
-                                if (style == AsRepColStyle.Default)
+                                if (style == AsRepColStyle.TextStyle)
                                 {
                                     // Text with a leading zero gets a mask of zeros as long as the
                                     // trimmed text, so Excel keeps the leading zeros. For example,

@@ -2996,10 +2996,10 @@ namespace QuataVik.SME.Core.UI.Report
             }
         }
         
-        public void Preview() { CreateDoc(PrintMode.PMPreview); }
-        public void ExportExcel() { CreateDoc(PrintMode.PMExportExcel); }
-        public void ExportPdf() { CreateDoc(PrintMode.PMExportPDF); }
-        public void ExportWord() { CreateDoc(PrintMode.PMExportWord); }
+        public void Preview() { CreateDoc(PrintMode.PrintPreview); }
+        public void ExportExcel() { CreateDoc(PrintMode.ExportToExcel); }
+        public void ExportPdf() { CreateDoc(PrintMode.ExportToPdf); }
+        public void ExportWord() { CreateDoc(PrintMode.ExportToWord); }
         
         public void ExecDefaultFunction()
         {

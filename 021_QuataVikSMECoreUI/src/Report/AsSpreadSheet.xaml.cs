@@ -634,7 +634,7 @@ namespace QuataVik.SME.Core.UI.Report
                 repRow.FontSize = (int)rCol;
             }
 
-            if (repRow.RowType == AsRepRowType.Table)
+            if (repRow.RowType == AsRepRowType.Cells)
             {
                 int columnCount = repRow.RowCells.Count;
             }

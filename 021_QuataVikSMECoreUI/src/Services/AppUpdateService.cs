@@ -118,7 +118,7 @@ public class AppUpdateService : IAppUpdateService
                 // Jobs are deleted before the upgrade starts.
                 Settings.CreateApiClient().AppManager.DeleteJobs();
                 var requestModel = new DBUpgradeRequest();
-                DataProcessingRequestHelper.Execute(DPRType.DbUpgrade, "DbUpgrade",
+                DataProcessingRequestHelper.Execute(DPRType.Other, "DbUpgrade",
                                     requestModel, 1, 0, null, null,
                                     Resources.DBVersionUpgrade, true);
 

@@ -516,7 +516,7 @@ public class DocumentService : IDocumentService
         };
 
         var ret = DataProcessingRequestHelper
-            .Execute<DocumentChangeStateRequestModel, DocumentEditFieldsResponseModel>(DPRType.ChangeDocumentsState,
+            .Execute<DocumentChangeStateRequestModel, DocumentEditFieldsResponseModel>(DPRType.Other,
                 "ChangeDocumentsState", model);
 
         if (ret.Exceptions != null && ret.Exceptions.Count != 0)

@@ -106,7 +106,7 @@ public partial class TemplateSubstitutionService : ITemplateSubstitutionService
         }
         // Only the second part of the handler result, the path of the produced file, is used.
         string newFilePath = DataProcessingRequestHelper.ExecuteThroughHandler<PrintableElementSubstituteRequest, string>(
-            Common.Enums.DPRType.TemplateSubstitution,
+            Common.Enums.DPRType.Other,
             "TemplateSubstitution",
             returnValue,
             true,

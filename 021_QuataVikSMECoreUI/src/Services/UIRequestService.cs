@@ -24,7 +24,7 @@ public class UIRequestService : IUIRequestService
 
         switch (uiRequestData.UIRequestType)
         {
-            case UIRequestType.MessageBox:
+            case UIRequestType.MessageBoxResult:
                 uiRequestResult.Data = JsonSerializer.SerializeToElement(ShowMessageBox(uiRequestData.Data, uiRequestData.SupportRememberTheAnswer), _options);
                 break;
             case UIRequestType.Custom:
@@ -103,9 +103,9 @@ public class UIRequestService : IUIRequestService
     static System.Windows.MessageBoxImage ToImage(MessageBoxIconType icon) => icon switch
     {
         MessageBoxIconType.Information => System.Windows.MessageBoxImage.Information,
-        MessageBoxIconType.Warning => System.Windows.MessageBoxImage.Warning,
+        MessageBoxIconType.Exclamation => System.Windows.MessageBoxImage.Warning,
         MessageBoxIconType.Question => System.Windows.MessageBoxImage.Question,
-        MessageBoxIconType.Error => System.Windows.MessageBoxImage.Error,
+        MessageBoxIconType.Critical => System.Windows.MessageBoxImage.Error,
         _ => System.Windows.MessageBoxImage.None,
     };
 
@@ -115,15 +115,15 @@ public class UIRequestService : IUIRequestService
     /// </summary>
     static System.Windows.MessageBoxResult ToDefaultResult(System.Windows.MessageBoxButton button, MessageBoxDefaultButton defaultButton) => button switch
     {
-        System.Windows.MessageBoxButton.YesNo => defaultButton == MessageBoxDefaultButton.Button2
+        System.Windows.MessageBoxButton.YesNo => defaultButton == MessageBoxDefaultButton.DefaultButton2
             ? System.Windows.MessageBoxResult.No
             : System.Windows.MessageBoxResult.Yes,
-        System.Windows.MessageBoxButton.YesNoCancel => defaultButton == MessageBoxDefaultButton.Button3
+        System.Windows.MessageBoxButton.YesNoCancel => defaultButton == MessageBoxDefaultButton.DefaultButton3
             ? System.Windows.MessageBoxResult.Cancel
-            : defaultButton == MessageBoxDefaultButton.Button2
+            : defaultButton == MessageBoxDefaultButton.DefaultButton2
                 ? System.Windows.MessageBoxResult.No
                 : System.Windows.MessageBoxResult.Yes,
-        System.Windows.MessageBoxButton.OKCancel => defaultButton == MessageBoxDefaultButton.Button2
+        System.Windows.MessageBoxButton.OKCancel => defaultButton == MessageBoxDefaultButton.DefaultButton2
             ? System.Windows.MessageBoxResult.Cancel
             : System.Windows.MessageBoxResult.OK,
         _ => System.Windows.MessageBoxResult.OK,

@@ -1,4 +1,5 @@
 using QuataVik.SME.Common.Models.UserAccess;
+using QuataVik.SME.Common.Parameters;
 
 namespace QuataVik.SME.Core.UI.Services;
 

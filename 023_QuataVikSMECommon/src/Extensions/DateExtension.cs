@@ -57,6 +57,15 @@ public static class DateExtension
         return value.Hour.ToString("00") + value.Minute.ToString("00") + value.Second.ToString("00");
     }
 
+    /// <summary>
+    /// An elapsed time as hours, minutes and seconds, or minutes and seconds under an hour.
+    /// </summary>
+    public static string FormatHHMMSSOrMMSS(this TimeSpan value, string separator)
+    {
+        var mmss = value.Minutes.ToString("00") + separator + value.Seconds.ToString("00");
+        return value.TotalHours >= 1 ? ((int)value.TotalHours).ToString("00") + separator + mmss : mmss;
+    }
+
     public static DateTime WeekStart(this DateTime value)
     {
         var offset = (int)value.DayOfWeek - 1;
@@ -71,7 +80,7 @@ public static class DateExtension
         return value.WeekStart().AddDays(6);
     }
 
-    public static string DateToSymbol(DateTime value, bool shortMode = false, bool isPrintMode = true)
+    public static string DateToSymbol(this DateTime value, bool shortMode = false, bool isPrintMode = true)
     {
         var dayStr = ("0" + value.Day.ToString()).Right(2);
 

@@ -80,7 +80,7 @@ public static class DecimalExtension
     /// <param name="precision">Numero integer que especifica la cantidad de posiciones
     /// que se destinara a los decimales.
     /// </param>
-    public static string GetNumberFormat(short length, short precision) {
+    public static string GetNumberFormat(this short length, short precision) {
         string nf;
 
         if (precision == 0) {
@@ -107,7 +107,13 @@ public static class DecimalExtension
     /// "####0.00" from GetNumberFormat, then "#,###0.00"... grouping runs from the right, giving
     /// "##,##0.00".
     /// </summary>
-    public static string GetCurrencyFormat(short length, short precision) {
+    /// <summary>
+    /// Without a length, the sum field's 16 digits.
+    /// </summary>
+    public static string GetCurrencyFormat(short? minMagnitude = null, short precision = 2) =>
+        GetCurrencyFormat(minMagnitude ?? 16, precision);
+
+    public static string GetCurrencyFormat(this short length, short precision) {
         var fmt = GetNumberFormat(length, precision);
         int index = fmt.IndexOf('.');
         string int_part;

@@ -18,6 +18,14 @@ public static class Extensions
         return lst;
     }
 
+    public static List<string> SplitSelected(this string strList) => strList.SplitSelected<string>();
+
+    /// <summary>
+    /// One selected code as T; a blank selection gives T's default.
+    /// </summary>
+    public static T ConvertSelected<T>(this string value) =>
+        string.IsNullOrWhiteSpace(value) ? default! : (T)Convert.ChangeType(value.Trim(), typeof(T));
+
     public static System.Reflection.PropertyInfo? ASSetValue(this object obj, string propertyName, string value) {
         // Only one level of nesting is handled: "A.B" sets B on the value of property A, and later
         // segments are ignored.

@@ -22,7 +22,7 @@ public static class TypeExtensions
     }
 
     // Works only for static fields
-    public static List<object> GetSmartEnumFields(this Type type)
+    public static List<dynamic> GetSmartEnumFields(this Type type)
     {
         // Takes public static fields, including inherited ones, whose declared type is assignable
         // to this type, so every enum instance declared on the class or its bases is returned.

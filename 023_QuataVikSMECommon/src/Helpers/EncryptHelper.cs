@@ -62,7 +62,7 @@ public static class EncryptHelper
         return cipherText;
     }
 
-    public static string Encrypt(string plainText, byte[]? key = null)
+    public static string Encrypt(this string plainText, byte[]? key = null)
     {
         ulong counter = 0;
         using var aes = new AesGcm(key ?? _defaultKeyGCM, _tagSize);
@@ -75,7 +75,7 @@ public static class EncryptHelper
         return Encrypt(aes, nonce, plainText);
     }
 
-    public static string Decrypt(string cipherText, byte[]? key = null)
+    public static string Decrypt(this string cipherText, byte[]? key = null)
     {
         using var aes = new AesGcm(key ?? _defaultKeyGCM, _tagSize);
 

@@ -15,19 +15,23 @@ namespace DevExpress.Spreadsheet
     public enum RowFormatMode { FormatAsPrevious, FormatAsNext }
 
     [Flags]
-    public enum WorksheetProtectionPermissions { Default = 0, Objects = 1, Scenarios = 2 }
+    public enum WorksheetProtectionPermissions { Default = 0, Objects = 1, Scenarios = 2, InsertRows = 4 }
 
     public enum UnderlineType { None, Single }
 
     public enum PatternType { None, Solid }
 
-    public enum BorderLineStyle { None, Thin }
+    public enum BorderLineStyle { None, Thin, Medium }
 
-    public enum SpreadsheetHorizontalAlignment { General, CenterContinuous }
+    public enum SpreadsheetHorizontalAlignment { General, CenterContinuous, Left, Center, Right, Justify }
 
-    public class Workbook : IDisposable
+    public partial class Workbook : IDisposable
     {
-        public Workbook() => Worksheets.Add(new Worksheet("Sheet1") { Workbook = this });
+        public Workbook()
+        {
+            Worksheets.Owner = this;
+            Worksheets.Add(new Worksheet("Sheet1") { Workbook = this });
+        }
 
         /// <summary>The functions the program adds to the formulas of this workbook.</summary>
         public DevExpress.Spreadsheet.Functions.CustomFunctionCollection CustomFunctions { get; } = new();
@@ -49,6 +53,7 @@ namespace DevExpress.Spreadsheet
         public byte[] SaveDocument(DocumentFormat format) => throw StandIn.NotSupported("saving a " + format + " workbook");
         public Task SaveDocumentAsync(string fileName, DocumentFormat format) => throw StandIn.NotSupported("saving a " + format + " workbook");
         public Task<byte[]> SaveDocumentAsync(DocumentFormat format) => throw StandIn.NotSupported("saving a " + format + " workbook");
+        public void ExportToPdf(string fileName) => throw StandIn.NotSupported("PDF export");
         public void ExportToPdf(string fileName, PdfExportOptions options) => throw StandIn.NotSupported("PDF export");
         public void ExportToPdf(Stream stream, PdfExportOptions options) => throw StandIn.NotSupported("PDF export");
         public Task ExportToPdfAsync(string fileName, PdfExportOptions options) => throw StandIn.NotSupported("PDF export");
@@ -60,12 +65,12 @@ namespace DevExpress.Spreadsheet
         public void Dispose() { }
     }
 
-    public class WorksheetCollection : List<Worksheet>
+    public partial class WorksheetCollection : List<Worksheet>
     {
         public Worksheet this[string name] => this.First(s => string.Equals(s.Name, name, StringComparison.OrdinalIgnoreCase));
     }
 
-    public class DocumentSettings
+    public partial class DocumentSettings
     {
         public EncryptionSettings Encryption { get; } = new EncryptionSettings();
     }
@@ -93,12 +98,14 @@ namespace DevExpress.Spreadsheet
         public Style this[string name] => this.First(s => s.Name == name);
     }
 
-    public class SpreadsheetFont
+    public partial class SpreadsheetFont
     {
         public virtual bool Bold { get; set; }
         public virtual bool Italic { get; set; }
         public virtual UnderlineType UnderlineType { get; set; }
         public virtual Color Color { get; set; }
+        public virtual string Name { get; set; }
+        public virtual double Size { get; set; } = 11;
 
         internal void CopyFrom(SpreadsheetFont source) =>
             (Bold, Italic, UnderlineType, Color) = (source.Bold, source.Italic, source.UnderlineType, source.Color);
@@ -112,7 +119,7 @@ namespace DevExpress.Spreadsheet
         public Color BackgroundColor { get; set; }
     }
 
-    public class Borders
+    public partial class Borders
     {
         public BorderLineStyle OutsideLineStyle { get; private set; }
         public Color OutsideColor { get; private set; }
@@ -126,9 +133,9 @@ namespace DevExpress.Spreadsheet
         }
     }
 
-    public class Alignment
+    public partial class Alignment
     {
-        public SpreadsheetHorizontalAlignment Horizontal { get; set; }
+        public virtual SpreadsheetHorizontalAlignment Horizontal { get; set; }
     }
 
     /// <summary>Formatting of a range, applied to its cells on EndUpdate.</summary>
@@ -152,7 +159,7 @@ namespace DevExpress.Spreadsheet
     }
 
     /// <summary>A cell value: empty, text, number, boolean or date.</summary>
-    public class CellValue
+    public partial class CellValue
     {
         public static readonly CellValue Empty = new CellValue(null);
 
@@ -226,7 +233,7 @@ namespace DevExpress.Spreadsheet
     }
 
     /// <summary>A rectangle of cells, from left/top to right/bottom column and row indexes (zero-based).</summary>
-    public class CellRange
+    public partial class CellRange
     {
         internal CellRange(Worksheet worksheet, int left, int top, int right, int bottom) =>
             (Worksheet, LeftColumnIndex, TopRowIndex, RightColumnIndex, BottomRowIndex) = (worksheet, left, top, right, bottom);
@@ -299,6 +306,8 @@ namespace DevExpress.Spreadsheet
             public override bool Italic { set { foreach (var c in range.AllCells()) c.Font.Italic = value; } }
             public override UnderlineType UnderlineType { set { foreach (var c in range.AllCells()) c.Font.UnderlineType = value; } }
             public override Color Color { set { foreach (var c in range.AllCells()) c.Font.Color = value; } }
+            public override string Name { set { foreach (var c in range.AllCells()) c.Font.Name = value; } }
+            public override double Size { set { foreach (var c in range.AllCells()) c.Font.Size = value; } }
         }
 
         private sealed class RangeBorders(CellRange range) : Borders
@@ -312,10 +321,15 @@ namespace DevExpress.Spreadsheet
             {
                 foreach (var c in range.AllCells()) c.Borders.SetAllBorders(color, style);
             }
+
+            public override Border LeftBorder => new RangeBorder(range, b => b.LeftBorder);
+            public override Border TopBorder => new RangeBorder(range, b => b.TopBorder);
+            public override Border RightBorder => new RangeBorder(range, b => b.RightBorder);
+            public override Border BottomBorder => new RangeBorder(range, b => b.BottomBorder);
         }
     }
 
-    public class Cell : CellRange
+    public partial class Cell : CellRange
     {
         private RichTextString richText;
 
@@ -341,7 +355,7 @@ namespace DevExpress.Spreadsheet
         public override SpreadsheetFont Font { get; } = new SpreadsheetFont();
         public override Borders Borders { get; } = new Borders();
         public Fill Fill { get; } = new Fill();
-        public Alignment Alignment { get; } = new Alignment();
+        public override Alignment Alignment { get; } = new Alignment();
         public string Formula { get; set; }
         public string DisplayText => Value.ToString();
         public bool HasRichText => richText != null;
@@ -393,7 +407,7 @@ namespace DevExpress.Spreadsheet
         public IEnumerable<Cell> ExistingCells => ExistingCellsInRange();
     }
 
-    public class RowCollection
+    public partial class RowCollection
     {
         private readonly Worksheet worksheet;
         internal RowCollection(Worksheet worksheet) => this.worksheet = worksheet;
@@ -409,7 +423,7 @@ namespace DevExpress.Spreadsheet
         public void Remove(int index) => worksheet.RemoveRow(index);
     }
 
-    public class RangeProvider
+    public partial class RangeProvider
     {
         private readonly Worksheet worksheet;
         internal RangeProvider(Worksheet worksheet) => this.worksheet = worksheet;
@@ -423,7 +437,7 @@ namespace DevExpress.Spreadsheet
         public Cell this[int row, int column] => worksheet[row, column];
     }
 
-    public class Worksheet
+    public partial class Worksheet
     {
         internal const int MaxColumnIndex = 16383;
         private readonly Dictionary<(int Row, int Column), Cell> cells = new();
@@ -456,6 +470,7 @@ namespace DevExpress.Spreadsheet
                 if (!cells.TryGetValue((row, column), out var cell))
                 {
                     cell = new Cell(this, row, column);
+                    ApplyLockRules(cell);
                     cells.Add((row, column), cell);
                 }
                 return cell;

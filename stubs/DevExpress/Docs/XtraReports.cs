@@ -25,6 +25,11 @@ namespace DevExpress.Drawing.Printing
     public enum DXPaperKind { Custom, Letter, Legal, A3, A4, A5 }
 }
 
+namespace DevExpress.Export
+{
+    public enum ExportType { Default, DataAware, WYSIWYG }
+}
+
 namespace DevExpress.XtraPrinting
 {
     public enum TextAlignment
@@ -52,15 +57,68 @@ namespace DevExpress.XtraPrinting
         public float Dpi { get; }
     }
 
+    public class XlsxExportOptionsEx : XlsxExportOptions
+    {
+        public DevExpress.Export.ExportType ExportType { get; set; }
+    }
+
+    public class BookmarkNode
+    {
+        public string Text { get; set; }
+        public List<BookmarkNode> Nodes { get; } = new List<BookmarkNode>();
+    }
+
+    /// <summary>The pages a report builds; the stand-in builds none, so it holds only bookmarks the code adds.</summary>
+    public class PrintingDocument
+    {
+        public List<BookmarkNode> BookmarkNodes { get; } = new List<BookmarkNode>();
+    }
+
     public class DocxExportOptions
     {
         public bool TableLayout { get; set; }
         public bool KeepRowHeight { get; set; }
     }
 
+    /// <summary>Page margins in hundredths of an inch.</summary>
+    public class PageMarginsF
+    {
+        public float Left { get; set; } = 100;
+        public float Right { get; set; } = 100;
+        public float Top { get; set; } = 100;
+        public float Bottom { get; set; } = 100;
+    }
+
     public class XtraPageSettingsBase
     {
         public string PrinterName { get; set; }
+        public DevExpress.Drawing.Printing.DXPaperKind PaperKind { get; set; } = DevExpress.Drawing.Printing.DXPaperKind.A4;
+        public bool Landscape { get; set; }
+        public PageMarginsF Margins { get; } = new PageMarginsF();
+
+        /// <summary>The paper's size in hundredths of an inch, turned for landscape.</summary>
+        public System.Drawing.SizeF PageSize
+        {
+            get
+            {
+                var (w, h) = PaperKind switch
+                {
+                    DevExpress.Drawing.Printing.DXPaperKind.Letter => (850f, 1100f),
+                    DevExpress.Drawing.Printing.DXPaperKind.Legal => (850f, 1400f),
+                    DevExpress.Drawing.Printing.DXPaperKind.A3 => (1169f, 1654f),
+                    DevExpress.Drawing.Printing.DXPaperKind.A5 => (583f, 827f),
+                    _ => (827f, 1169f)
+                };
+                return Landscape ? new System.Drawing.SizeF(h, w) : new System.Drawing.SizeF(w, h);
+            }
+        }
+
+        /// <summary>The page less its margins, in hundredths of an inch.</summary>
+        public System.Drawing.SizeF UsablePageSize =>
+            new(PageSize.Width - Margins.Left - Margins.Right, PageSize.Height - Margins.Top - Margins.Bottom);
+
+        /// <summary>The usable page at 96 pixels an inch.</summary>
+        public System.Drawing.SizeF UsablePageSizeInPixels => new(UsablePageSize.Width * 0.96f, UsablePageSize.Height * 0.96f);
 
         public void RestoreFromXml(string fileName) => throw StandIn.NotSupported("page settings files");
     }
@@ -71,6 +129,7 @@ namespace DevExpress.XtraPrinting
         public bool ShowMarginsWarning { get; set; } = true;
         public bool ShowPrintStatusDialog { get; set; } = true;
         public XtraPageSettingsBase PageSettings { get; } = new XtraPageSettingsBase();
+        public PrintingDocument Document { get; } = new PrintingDocument();
         public void Dispose() { }
     }
 
@@ -160,6 +219,24 @@ namespace DevExpress.XtraReports.UI
         public int Left { get => (int)Math.Round(LeftF); set => LeftF = value; }
         public float BottomF => TopF + HeightF;
         public XRControlCollection Controls { get; } = new XRControlCollection();
+        public object Tag { get; set; }
+        public string Bookmark { get; set; }
+        public System.Drawing.Size Size
+        {
+            get => new((int)Math.Round(WidthF), (int)Math.Round(HeightF));
+            set => (WidthF, HeightF) = (value.Width, value.Height);
+        }
+        public event BeforePrintEventHandler BeforePrint;
+
+        /// <summary>Raises BeforePrint for this control and those it holds, as building the document does.</summary>
+        internal bool RaiseBeforePrint()
+        {
+            var args = new CancelEventArgs();
+            BeforePrint?.Invoke(this, args);
+            foreach (var child in Controls) child.RaiseBeforePrint();
+            return !args.Cancel;
+        }
+
         public void Dispose() { }
     }
 
@@ -172,6 +249,7 @@ namespace DevExpress.XtraReports.UI
 
     public class XRPageInfo : XRControl
     {
+        public string Format { get; set; }
         public PageInfo PageInfo { get; set; }
         public string TextFormatString { get; set; }
     }
@@ -180,6 +258,9 @@ namespace DevExpress.XtraReports.UI
 
     public class XRTableCell : XRControl
     {
+        public float Weight { get; set; } = 1;
+        public bool Multiline { get; set; }
+        public string XlsxFormatString { get; set; }
         public XRTableRow Row { get; internal set; }
     }
 
@@ -190,7 +271,10 @@ namespace DevExpress.XtraReports.UI
         public XRTableCellCollection Cells { get; } = new XRTableCellCollection();
     }
 
-    public class XRTableRowCollection : List<XRTableRow> { }
+    public class XRTableRowCollection : List<XRTableRow>
+    {
+        public XRTableRow LastRow => Count == 0 ? null : this[Count - 1];
+    }
 
     public class XRTable : XRControl
     {
@@ -238,20 +322,28 @@ namespace DevExpress.XtraReports.UI
         public object DataSource { get; set; }
         public string DisplayName { get; set; }
         public string ScriptsSource { get; set; }
-        public string Bookmark { get; set; }
+        public PrintingSystemBase PrintingSystem { get; } = new PrintingSystemBase();
         public DXMargins Margins { get; set; } = new DXMargins(100, 100, 100, 100);
         public bool Landscape { get; set; }
         public int PageWidth { get; set; } = 827;
         public int PageHeight { get; set; } = 1169;
         public DevExpress.Drawing.Printing.DXPaperKind PaperKind { get; set; } = DevExpress.Drawing.Printing.DXPaperKind.A4;
         public XRControlStyleSheet StyleSheet { get; } = new XRControlStyleSheet();
-        public event CancelEventHandler BeforePrint;
 
         public void LoadLayoutFromXml(string fileName) => throw StandIn.NotSupported("report layouts");
         public void LoadLayoutFromXml(Stream stream, bool throwOnError) => throw StandIn.NotSupported("report layouts");
 
-        /// <summary>Builds the document: raises BeforePrint; the stand-in renders no pages.</summary>
-        public void CreateDocument() => BeforePrint?.Invoke(this, new CancelEventArgs());
+        /// <summary>Builds the document: raises BeforePrint on the report and its controls; the stand-in renders no pages.</summary>
+        public void CreateDocument()
+        {
+            if (RaiseBeforePrint())
+            {
+                foreach (var band in Bands) band.RaiseBeforePrint();
+            }
+        }
+
+        /// <summary>The value of a field of the current data row; the stand-in walks no rows, so there is none.</summary>
+        public object GetCurrentColumnValue(string fieldName) => null;
 
         public void SaveDocument(string fileName) => throw StandIn.NotSupported("saving a report document");
         public void SaveDocument(Stream stream) => throw StandIn.NotSupported("saving a report document");
@@ -262,5 +354,28 @@ namespace DevExpress.XtraReports.UI
         public void ExportToCsv(string fileName, CsvExportOptions options = null) => throw StandIn.NotSupported("CSV export");
         public void ExportToXlsx(string fileName, XlsxExportOptions options = null) => throw StandIn.NotSupported("XLSX export");
         public void ExportToXlsx(Stream stream, XlsxExportOptions options = null) => throw StandIn.NotSupported("XLSX export");
+    }
+}
+
+namespace DevExpress.XtraReports.Configuration
+{
+    public class StorageOptions
+    {
+        public string Extension { get; set; } = ".repx";
+    }
+
+    public class Settings
+    {
+        public static Settings Default { get; } = new Settings();
+        public StorageOptions StorageOptions { get; } = new StorageOptions();
+    }
+}
+
+namespace DevExpress.XtraReports
+{
+    public static class DeserializationSettings
+    {
+        /// <summary>Runs the action that loads a layout the program trusts.</summary>
+        public static void InvokeTrusted(Action action) => action();
     }
 }

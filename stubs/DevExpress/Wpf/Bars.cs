@@ -133,13 +133,28 @@ namespace DevExpress.Xpf.Bars
 
     public class BarEditItem : BarItem
     {
+        private object _editValue;
+
         public bool IsReadOnly { get; set; }
+
+        /// <summary>Raised when EditValue changes.</summary>
+        public event DevExpress.Xpf.Editors.EditValueChangedEventHandler EditValueChanged;
         public Thickness Padding { get; set; }
         public object Content2 { get; set; }
         public double EditWidth { get; set; }
         public double EditHeight { get; set; }
         public BaseEditSettings EditSettings { get; set; }
-        public object EditValue { get; set; }
+        public object EditValue
+        {
+            get => _editValue;
+            set
+            {
+                if (Equals(_editValue, value)) return;
+                var old = _editValue;
+                _editValue = value;
+                EditValueChanged?.Invoke(this, new DevExpress.Xpf.Editors.EditValueChangedEventArgs(old, value));
+            }
+        }
     }
 
     public abstract class BarItemLinkBase : FrameworkContentElement, IBarItem

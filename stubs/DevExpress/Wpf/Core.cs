@@ -122,6 +122,8 @@ namespace DevExpress.Xpf.Core
 
     public enum ScrollBarMode { Standard, TouchOverlap }
 
+    public class ObservableCollectionCore<T> : System.Collections.ObjectModel.ObservableCollection<T> { }
+
     /// <summary>A message box in the program's theme; the stand-in shows WPF's own.</summary>
     public static class DXMessageBox
     {

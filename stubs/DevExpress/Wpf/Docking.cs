@@ -241,3 +241,9 @@ namespace DevExpress.Xpf.Layout.Core
 {
     public enum DockType { None, Left, Top, Right, Bottom, Fill }
 }
+
+namespace DevExpress.Xpf.Docking.VisualElements
+{
+    /// <summary>The context menu of a dock item.</summary>
+    public class ItemContextMenu : DevExpress.Xpf.Bars.PopupMenu { }
+}

@@ -529,6 +529,14 @@ namespace DevExpress.Xpf.Editors
         public bool GetIsKeyboardFocusWithin() => IsKeyboardFocusWithin;
     }
 
+    /// <summary>An item of a combo box with a shown value apart from its edit value.</summary>
+    public class CustomComboBoxItem
+    {
+        public object DisplayValue { get; set; }
+        public object EditValue { get; set; }
+        public override string ToString() => DisplayValue?.ToString() ?? string.Empty;
+    }
+
     /// <summary>An item of a list box editor.</summary>
     public class ListBoxEditItem : ListBoxItem { }
 
@@ -579,6 +587,7 @@ namespace DevExpress.Xpf.Editors.Settings
 
     public class ButtonEditSettings : TextEditSettings
     {
+        public event RoutedEventHandler DefaultButtonClick;
         public bool AllowDefaultButton { get; set; } = true;
         public ObservableCollection<ButtonInfo> Buttons { get; } = new ObservableCollection<ButtonInfo>();
     }
@@ -667,6 +676,19 @@ namespace DevExpress.Xpf.ExpressionEditor
     public class ExpressionEditorControl : Control
     {
         public string Expression { get; set; }
+        public ExpressionEditorContext Context { get; } = new ExpressionEditorContext();
+    }
+
+    /// <summary>What an expression may name: the columns offered to the user.</summary>
+    public class ExpressionEditorContext
+    {
+        public List<ColumnInfo> Columns { get; } = new List<ColumnInfo>();
+    }
+
+    public class ColumnInfo
+    {
+        public string Name { get; set; }
+        public string Description { get; set; }
     }
 }
 

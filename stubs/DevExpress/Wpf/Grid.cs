@@ -230,6 +230,9 @@ namespace DevExpress.Xpf.Grid
         public static bool GetIsRecursive(DependencyObject item) => (bool)item.GetValue(IsRecursiveProperty);
     }
 
+    /// <summary>The header of a grid column.</summary>
+    public class GridColumnHeader : ContentControl { }
+
     /// <summary>The element that shows a grid cell's content.</summary>
     public class GridCellContentPresenter : ContentPresenter { }
 
@@ -665,7 +668,8 @@ namespace DevExpress.Xpf.Utils.Themes
         public override object ProvideValue(IServiceProvider serviceProvider) => this;
 
         public override bool Equals(object obj) => obj is ThemeKeyExtensionBase<T> other && other.GetType() == GetType() &&
-            EqualityComparer<T>.Default.Equals(other.ResourceKey, ResourceKey) && (IsThemeIndependent || other.ThemeName == ThemeName);
+            EqualityComparer<T>.Default.Equals(other.ResourceKey, ResourceKey) &&
+            (IsThemeIndependent || other.IsThemeIndependent || other.ThemeName == ThemeName);
 
         public override int GetHashCode() => HashCode.Combine(GetType(), ResourceKey);
     }

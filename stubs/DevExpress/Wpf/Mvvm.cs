@@ -49,6 +49,13 @@ namespace DevExpress.Mvvm
 
 namespace DevExpress.Data
 {
+    /// <summary>The value an unbound column shows where its expression fails.</summary>
+    public sealed class UnboundErrorObject
+    {
+        public static readonly UnboundErrorObject Value = new UnboundErrorObject();
+        private UnboundErrorObject() { }
+    }
+
     public interface IDisplayNameProvider
     {
         string GetDataSourceDisplayName();

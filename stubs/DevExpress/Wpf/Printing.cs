@@ -64,3 +64,61 @@ namespace DevExpress.Xpf.Printing
         public static void Print(object source) => throw new NotSupportedException("DevExpress stand-in: printing is not available in this build.");
     }
 }
+
+namespace DevExpress.Xpf.Printing
+{
+    using System.Windows;
+
+    public class CreateAreaEventArgs : EventArgs
+    {
+        public CreateAreaEventArgs(int detailIndex) => DetailIndex = detailIndex;
+        public int DetailIndex { get; }
+        public object Data { get; set; }
+    }
+
+    /// <summary>A document built from a template per detail: CreateDocument asks CreateDetail for each detail's data.
+    /// The stand-in lays out no pages; the preview dialog throws NotSupportedException.</summary>
+    public class SimpleLink
+    {
+        public int DetailCount { get; set; }
+        public DataTemplate DetailTemplate { get; set; }
+        public bool Landscape { get => PrintingSystem.PageSettings.Landscape; set => PrintingSystem.PageSettings.Landscape = value; }
+        public DevExpress.XtraPrinting.PrintingSystemBase PrintingSystem { get; } = new DevExpress.XtraPrinting.PrintingSystemBase();
+        public List<object> DetailData { get; } = new List<object>();
+        public event EventHandler<CreateAreaEventArgs> CreateDetail;
+
+        public void CreateDocument(bool buildPagesInBackground = false)
+        {
+            DetailData.Clear();
+            for (var i = 0; i < DetailCount; i++)
+            {
+                var args = new CreateAreaEventArgs(i);
+                CreateDetail?.Invoke(this, args);
+                DetailData.Add(args.Data);
+            }
+        }
+
+        public void ShowPrintPreviewDialog(Window owner, string title) =>
+            throw new NotSupportedException("DevExpress stand-in: print preview is not available in this build.");
+    }
+
+    /// <summary>A window holding a document preview.</summary>
+    public class DocumentPreviewWindow : Window
+    {
+        public DocumentPreviewControl PreviewControl { get; } = new DocumentPreviewControl();
+
+        public DocumentPreviewWindow() => Content = PreviewControl;
+    }
+}
+
+namespace DevExpress.Xpf.Reports.UserDesigner
+{
+    /// <summary>The report designer; the stand-in has none to show.</summary>
+    public class ReportDesigner : System.Windows.Controls.Control
+    {
+        public object DocumentSource { get; set; }
+
+        public void ShowWindow(System.Windows.Window owner) =>
+            throw new NotSupportedException("DevExpress stand-in: the report designer is not available in this build.");
+    }
+}

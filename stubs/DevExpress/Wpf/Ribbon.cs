@@ -57,6 +57,11 @@ namespace DevExpress.Xpf.Ribbon
 
     public class RibbonDefaultPageCategory : RibbonPageCategoryBase { }
 
+    public class RibbonPageCategory : RibbonPageCategoryBase
+    {
+        public System.Windows.Media.Color Color { get; set; }
+    }
+
     [ContentProperty(nameof(Groups))]
     public class RibbonPage : FrameworkContentElement
     {

@@ -158,7 +158,7 @@ public partial class NonCashPaymentTouchWindow
             {
                 // With no terminal chosen, Enter closes with a zero amount. Unlike the OK path, a
                 // zero amount here keeps the chosen terminal, partner and contract.
-                if (NonCashPaymentType != NonCashPaymentTypeForSaleWindow.NoPOSTerminal)
+                if (NonCashPaymentType != NonCashPaymentTypeForSaleWindow.BankCardWithNoPOS)
                     this.ValidateAmount();
                 else
                     Amount = 0;
@@ -198,9 +198,9 @@ public partial class NonCashPaymentTouchWindow
         // A zero amount and a missing terminal are treated the same way. The result is always
         // NoPOSTerminal with empty partner and contract, so callers see one consistent "no card"
         // state.
-        if (Amount == 0 || NonCashPaymentType == NonCashPaymentTypeForSaleWindow.NoPOSTerminal)
+        if (Amount == 0 || NonCashPaymentType == NonCashPaymentTypeForSaleWindow.BankCardWithNoPOS)
         {
-            NonCashPaymentType = NonCashPaymentTypeForSaleWindow.NoPOSTerminal;
+            NonCashPaymentType = NonCashPaymentTypeForSaleWindow.BankCardWithNoPOS;
             AcquaringContract = "";
             AcquaringPartner = "";
             Amount = 0;

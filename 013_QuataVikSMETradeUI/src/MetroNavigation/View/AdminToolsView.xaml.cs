@@ -22,7 +22,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
 
 			// Assigning SubSystem immediately builds the navigation groups for Administrative
 			// Tools.
-			NavPage.SubSystem = CommonConst.SubSystemTypes.AdministrativeTools;
+			NavPage.SubSystem = Trade.Client.Enums.SubSystemTypes.AdminTools;
 			PageTitle.Content = CommonResources.AdministrativeTools;
 			PageTitle.VerticalAlignment = VerticalAlignment.Center;
 			PageTitle.Margin = new Thickness(5,0,0,0);
@@ -31,7 +31,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
 
 			// The tile bar lists the Administrative Tools systems and is filled once, in the
 			// constructor.
-			foreach (TileBarItem i in BaseView.SystemsUIList(CommonConst.SubSystemTypes.AdministrativeTools))
+			foreach (TileBarItem i in BaseView.SystemsUIList(Trade.Client.Enums.SubSystemTypes.AdminTools))
 			{
 				TileView.TileBar.Items.Add(i);
 			}

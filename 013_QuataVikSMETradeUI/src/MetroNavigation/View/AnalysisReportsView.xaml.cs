@@ -17,7 +17,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
         public AnalysisReportsView()
         {
             this.InitializeComponent();
-            AnalysisReportsViewPage.SubSystem = Trade.Common.CommonConst.SubSystemTypes.Analysis;
+            AnalysisReportsViewPage.SubSystem = Trade.Client.Enums.SubSystemTypes.AnalysisReports;
             AnalysisReportsPageTitle.Content = SME.Common.Resources.AnalysisCaption;
             // A non-admin with access to a single subsystem has nowhere else to go, so the title
             // loses its glyph.
@@ -32,7 +32,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
             Background = Core.UI.Settings.GetBackgroundBrush();
 
             // Passing the current section keeps this page out of its own link list.
-            var listSysTileBarItem = BaseView.SystemsUIList(Trade.Common.CommonConst.SubSystemTypes.Analysis);
+            var listSysTileBarItem = BaseView.SystemsUIList(Trade.Client.Enums.SubSystemTypes.AnalysisReports);
             foreach (var item in listSysTileBarItem)
             {
                 TileView.TileBar.Items.Add(item);

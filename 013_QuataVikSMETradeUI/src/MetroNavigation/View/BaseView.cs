@@ -19,7 +19,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
         /// Returns links to the sections the user may open, excluding currentSystem. Offline, the
         /// list is always empty.
         /// </summary>
-        public static List<TileBarItem> SystemsUIList(Trade.Common.CommonConst.SubSystemTypes currentSystem)
+        public static List<TileBarItem> SystemsUIList(Trade.Client.Enums.SubSystemTypes currentSystem)
         {
             var result = new List<TileBarItem>();
 
@@ -33,9 +33,9 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
                 // only if the user has access to it and it is not the current page.
                 if (ParametersExtensions.ShowOnlyUserAWP(Core.UI.Settings.ParametersService))
                 {
-                    if (currentSystem != Trade.Common.CommonConst.SubSystemTypes.Pos)
+                    if (currentSystem != Trade.Client.Enums.SubSystemTypes.PointOfSaleSS)
                     {
-                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Common.CommonConst.SubSystemTypes.Pos))
+                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Client.Enums.SubSystemTypes.PointOfSaleSS))
                         {
                             result.Add(CreateSysItem(Trade.Common.Resources.PointOfSalePOS, NavigationMain.ShowPointOfSaleViewCommand));
                         }
@@ -46,51 +46,51 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
                     // The full set is checked in a fixed order, which is the order the tiles
                     // appear in. A section shows only if the user can access it and it is not the
                     // current page.
-                    if (currentSystem != Trade.Common.CommonConst.SubSystemTypes.WhComing)
+                    if (currentSystem != Trade.Client.Enums.SubSystemTypes.PurchasesSS)
                     {
-                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Common.CommonConst.SubSystemTypes.WhComing))
+                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Client.Enums.SubSystemTypes.PurchasesSS))
                         {
                             result.Add(CreateSysItem(Trade.Common.Resources.Purchases, NavigationMain.ShowPurchaseViewCommand));
                         }
                     }
-                    if (currentSystem != Trade.Common.CommonConst.SubSystemTypes.WhSale)
+                    if (currentSystem != Trade.Client.Enums.SubSystemTypes.SalesSS)
                     {
-                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Common.CommonConst.SubSystemTypes.WhSale))
+                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Client.Enums.SubSystemTypes.SalesSS))
                         {
                             result.Add(CreateSysItem(Resources.Sales, NavigationMain.ShowSaleViewCommand));
                         }
                     }
-                    if (currentSystem != Trade.Common.CommonConst.SubSystemTypes.Pos)
+                    if (currentSystem != Trade.Client.Enums.SubSystemTypes.PointOfSaleSS)
                     {
-                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Common.CommonConst.SubSystemTypes.Pos))
+                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Client.Enums.SubSystemTypes.PointOfSaleSS))
                         {
                             result.Add(CreateSysItem(Trade.Common.Resources.PointOfSalePOS, NavigationMain.ShowPointOfSaleViewCommand));
                         }
                     }
-                    if (currentSystem != Trade.Common.CommonConst.SubSystemTypes.Goods)
+                    if (currentSystem != Trade.Client.Enums.SubSystemTypes.StorageSS)
                     {
-                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Common.CommonConst.SubSystemTypes.Goods))
+                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Client.Enums.SubSystemTypes.StorageSS))
                         {
                             result.Add(CreateSysItem(Resources.Storage, NavigationMain.ShowStorageViewCommand));
                         }
                     }
-                    if (currentSystem != Trade.Common.CommonConst.SubSystemTypes.CashBank)
+                    if (currentSystem != Trade.Client.Enums.SubSystemTypes.CashBankSS)
                     {
-                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Common.CommonConst.SubSystemTypes.CashBank))
+                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Client.Enums.SubSystemTypes.CashBankSS))
                         {
                             result.Add(CreateSysItem(Trade.Common.Resources.CashBank, NavigationMain.ShowCashBankViewCommand));
                         }
                     }
-                    if (currentSystem != Trade.Common.CommonConst.SubSystemTypes.Analysis)
+                    if (currentSystem != Trade.Client.Enums.SubSystemTypes.AnalysisReports)
                     {
-                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Common.CommonConst.SubSystemTypes.Analysis))
+                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Client.Enums.SubSystemTypes.AnalysisReports))
                         {
                             result.Add(CreateSysItem(Resources.AnalysisCaption, NavigationMain.ShowAnalysisReportsCommand));
                         }
                     }
-                    if (currentSystem != Trade.Common.CommonConst.SubSystemTypes.EInvoicing)
+                    if (currentSystem != Trade.Client.Enums.SubSystemTypes.eInvoicingSS)
                     {
-                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Common.CommonConst.SubSystemTypes.EInvoicing))
+                        if (subsystems.Any(p => p.SubsystemId == (int)Trade.Client.Enums.SubSystemTypes.eInvoicingSS))
                         {
                             result.Add(CreateSysItem(Resources.EInvoicing, NavigationMain.ShowEInvoicingViewCommand));
                         }
@@ -98,7 +98,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
                 }
                 // Admin tools depend on the admin flag alone, not on the subsystem list, and are
                 // added in both modes.
-                if (Core.UI.Settings.LoginService.IsAdmin && currentSystem != Trade.Common.CommonConst.SubSystemTypes.AdminFunction)
+                if (Core.UI.Settings.LoginService.IsAdmin && currentSystem != Trade.Client.Enums.SubSystemTypes.AdminTools)
                 {
                     result.Add(CreateSysItem(Resources.AdministrativeTools, NavigationMain.ShowAdminToolsViewCommand));
                 }

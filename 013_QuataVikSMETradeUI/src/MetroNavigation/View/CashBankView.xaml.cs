@@ -17,7 +17,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
         public CashBankView()
         {
             this.InitializeComponent();
-            CashBankPage.SubSystem = Trade.Common.CommonConst.SubSystemTypes.CashBank;
+            CashBankPage.SubSystem = Trade.Client.Enums.SubSystemTypes.CashBankSS;
             CashBankPageTitle.Content = Trade.Common.Resources.CashBank;
             // With a single accessible subsystem and no admin rights, no other section is
             // reachable, so the glyph is removed.
@@ -32,7 +32,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
             Background = Core.UI.Settings.GetBackgroundBrush();
 
             // The cash and bank section is passed so it is left out of its own links.
-            var listSysTileBarItem = BaseView.SystemsUIList(Trade.Common.CommonConst.SubSystemTypes.CashBank);
+            var listSysTileBarItem = BaseView.SystemsUIList(Trade.Client.Enums.SubSystemTypes.CashBankSS);
             foreach (var item in listSysTileBarItem)
             {
                 TileView.TileBar.Items.Add(item);

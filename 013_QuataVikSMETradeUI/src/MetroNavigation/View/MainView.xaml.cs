@@ -75,7 +75,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
 
                 // Purchases, Sales, Storage, CashBank, Analysis and EInvoicing each need both
                 // subsystem access and online mode. Each one that shows adds one to tilesCount.
-                if (accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.Purchases) && !Settings.IsOffline)
+                if (accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.PurchasesConst) && !Settings.IsOffline)
                 {
                     PurchasesTile.Visibility = Visibility.Visible;
                     tilesCount += 1;
@@ -85,7 +85,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
                     PurchasesTile.Visibility = Visibility.Collapsed;
                 }
 
-                if (accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.Sales) && !Settings.IsOffline)
+                if (accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.SalesConst) && !Settings.IsOffline)
                 {
                     SalesTile.Visibility = Visibility.Visible;
                     tilesCount += 1;
@@ -98,12 +98,12 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
                 // POSPlus access shows the POS tile even offline. Without POSPlus, the tile shows
                 // only offline and only for a user with Sales access and view permission on the
                 // MTBill navigator node.
-                if (accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.POSPlus))
+                if (accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.PointOfSaleConst))
                 {
                     POSTile.Visibility = Visibility.Visible;
                     tilesCount += 1;
                 }
-                else if (Settings.IsOffline && (accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.Sales) && Settings.UserAccessService.GetNavigatorNodePermission(2, UserAccessIdSE.MTBill).AllowView == true))
+                else if (Settings.IsOffline && (accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.SalesConst) && Settings.UserAccessService.GetNavigatorNodePermission(2, UserAccessIdSE.MTBill).AllowView == true))
                 {
                     POSTile.Visibility = Visibility.Visible;
                     tilesCount += 1;
@@ -113,7 +113,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
                     POSTile.Visibility = Visibility.Collapsed;
                 }
 
-                if (accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.Storage) && !Settings.IsOffline)
+                if (accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.StorageConst) && !Settings.IsOffline)
                 {
                     StorageSectionTile.Visibility = Visibility.Visible;
                     tilesCount += 1;
@@ -123,7 +123,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
                     StorageSectionTile.Visibility = Visibility.Collapsed;
                 }
 
-                if (accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.CashBank) && !Settings.IsOffline)
+                if (accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.CashBankConst) && !Settings.IsOffline)
                 {
                     CashBankSectionTile.Visibility = Visibility.Visible;
                     tilesCount += 1;
@@ -133,7 +133,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
                     CashBankSectionTile.Visibility = Visibility.Collapsed;
                 }
 
-                if (accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.Analysis) && !Settings.IsOffline)
+                if (accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.AnalysisReportsConst) && !Settings.IsOffline)
                 {
                     AnalysisSectionTile.Visibility = Visibility.Visible;
                     tilesCount += 1;
@@ -143,7 +143,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
                     AnalysisSectionTile.Visibility = Visibility.Collapsed;
                 }
 
-                if (accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.EInvoicing) && !Settings.IsOffline)
+                if (accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.EInvoicingConst) && !Settings.IsOffline)
                 {
                     EInvoicingSectionTile.Visibility = Visibility.Visible;
                     tilesCount += 1;
@@ -167,7 +167,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
 
                 // The user workplace tile also needs a non-blank navigator name from the
                 // parameters service. With a subsystem but no name, the tile stays hidden.
-                if (accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.AppPropsAsUI) && !string.IsNullOrWhiteSpace(Settings.ParametersService.UserAWPNavigatorName()) && !Settings.IsOffline)
+                if (accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.UserAWPConst) && !string.IsNullOrWhiteSpace(Settings.ParametersService.UserAWPNavigatorName()) && !Settings.IsOffline)
                 {
                     UserAWPSSTile.Visibility = Visibility.Visible;
                     tilesCount += 1;
@@ -250,12 +250,12 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
                 {
                     // Purchases or Storage access shows both goods tiles. Sales access alone shows
                     // the goods list but not the opening-remains entry.
-                    if (accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.Purchases) || accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.Storage))
+                    if (accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.PurchasesConst) || accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.StorageConst))
                     {
                         GoodsTile.Visibility = Visibility.Visible;
                         GoodRemainsTile.Visibility = Visibility.Visible;
                     }
-                    else if (accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.Sales))
+                    else if (accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.SalesConst))
                     {
                         GoodsTile.Visibility = Visibility.Visible;
                         GoodRemainsTile.Visibility = Visibility.Collapsed;
@@ -268,14 +268,14 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
 
                     // Purchases or Sales access shows all four partner and money tiles. CashBank
                     // access alone shows them without the partner balance correction.
-                    if (accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.Purchases) || accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.Sales))
+                    if (accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.PurchasesConst) || accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.SalesConst))
                     {
                         PartnersTile.Visibility = Visibility.Visible;
                         PartnersRemCorrectTile.Visibility = Visibility.Visible;
                         CashesTile.Visibility = Visibility.Visible;
                         BankAccountsTile.Visibility = Visibility.Visible;
                     }
-                    else if (accessibleSubsystems.Any(p => p.SubsystemId == (int)SubsystemIdSE.CashBank))
+                    else if (accessibleSubsystems.Any(p => p.SubsystemId == Trade.Common.SmartEnums.SubsystemTypesSE.CashBankConst))
                     {
                         PartnersTile.Visibility = Visibility.Visible;
                         CashesTile.Visibility = Visibility.Visible;

@@ -68,7 +68,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
 
 			// Tiles for the other subsystems fill the navigator bar, with this page's subsystem
 			// passed in.
-			foreach (var item in SystemsUIList(CommonConst.SubSystemTypes.PointOfSale))
+			foreach (var item in SystemsUIList(Trade.Client.Enums.SubSystemTypes.PointOfSaleSS))
 			{
 				TileView.TileBar.Items.Add(item);
 			}
@@ -97,9 +97,9 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
 
 			// The sale tile also shows offline for a user who can see wholesale bills, even
 			// without the point-of-sale sale permission.
-			if (Core.UI.Settings.UserAccessService.GetNavigatorNodePermission(SubSysIdSE.PointOfSale, UserAccessIdSE.Sale).AllowView ||
-				(Core.UI.Settings.IsOffline && Core.UI.Settings.UserAccessService.IsSubsystemAccessible(SubSysIdSE.Trade_WholeSale) &&
-				Core.UI.Settings.UserAccessService.GetNavigatorNodePermission(SubSysIdSE.Trade_WholeSale, UserAccessIdSE.MTBill).AllowView))
+			if (Core.UI.Settings.UserAccessService.GetNavigatorNodePermission(Trade.Common.SmartEnums.SubsystemTypesSE.PointOfSaleConst, UserAccessIdSE.Sale).AllowView ||
+				(Core.UI.Settings.IsOffline && Core.UI.Settings.UserAccessService.IsSubsystemAccessible(Trade.Common.SmartEnums.SubsystemTypesSE.SalesConst) &&
+				Core.UI.Settings.UserAccessService.GetNavigatorNodePermission(Trade.Common.SmartEnums.SubsystemTypesSE.SalesConst, UserAccessIdSE.MTBill).AllowView))
 				SaleTile.Visibility = Visibility.Visible;
 			else
 				SaleTile.Visibility = Visibility.Collapsed;
@@ -108,7 +108,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
 			SaleTile_TextBlock.Text = TradeResources.Sale.ToUpper();
 			SaleTile.HeaderTemplate = (DataTemplate)Resources["TileHeaderTemplate"];
 
-			if (Core.UI.Settings.UserAccessService.GetNavigatorNodePermission(SubSysIdSE.PointOfSale, UserAccessIdSE.PrintECRReportPOS).AllowView)
+			if (Core.UI.Settings.UserAccessService.GetNavigatorNodePermission(Trade.Common.SmartEnums.SubsystemTypesSE.PointOfSaleConst, UserAccessIdSE.PrintECRReportPOS).AllowView)
 				PrintECRReportShiftTile.Visibility = Visibility.Visible;
 			else
 				PrintECRReportShiftTile.Visibility = Visibility.Collapsed;
@@ -117,7 +117,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
 			PrintECRReportShiftTile.ToolTip = CommonResources.PrintECRXZReport;
 			PrintECRReportShiftTile.HeaderTemplate = (DataTemplate)Resources["TileHeaderTemplate"];
 
-			if (Core.UI.Settings.UserAccessService.GetNavigatorNodePermission(SubSysIdSE.PointOfSale, UserAccessIdSE.CloseCashierShift).AllowView)
+			if (Core.UI.Settings.UserAccessService.GetNavigatorNodePermission(Trade.Common.SmartEnums.SubsystemTypesSE.PointOfSaleConst, UserAccessIdSE.CloseCashierShift).AllowView)
 				CloseCashierShiftTile.Visibility = Visibility.Visible;
 			else
 				CloseCashierShiftTile.Visibility = Visibility.Collapsed;
@@ -137,7 +137,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
 
 			// This check passes the ECRConfiguration value, while the other node checks pass the
 			// smart enum itself.
-			if (Core.UI.Settings.UserAccessService.GetNavigatorNodePermission(SubSysIdSE.PointOfSale, UserAccessIdSE.ECRConfiguration.Value).AllowView)
+			if (Core.UI.Settings.UserAccessService.GetNavigatorNodePermission(Trade.Common.SmartEnums.SubsystemTypesSE.PointOfSaleConst, UserAccessIdSE.ECRConfiguration.Value).AllowView)
 				ECRSetupTile.Visibility = Visibility.Visible;
 			else
 				ECRSetupTile.Visibility = Visibility.Collapsed;

@@ -3,7 +3,6 @@ using QuataVik.SME.Core.UI.Helpers;
 using DevExpress.Xpf.Core.MvvmSample;
 using System.Windows;
 using System.Windows.Controls;
-using static QuataVik.SME.Trade.Common.CommonConst;
 
 namespace QuataVik.SME.Trade.UI.MetroNavigation.View
 {
@@ -15,7 +14,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
         public StorageView()
         {
             InitializeComponent();
-            StoragePage.SubSystem = SubSystemTypes.Storage;
+            StoragePage.SubSystem = Trade.Client.Enums.SubSystemTypes.StorageSS;
             this.StoragePageTitle.Content = SME.Common.Resources.Storage;
             // When the user is not an admin and can reach only this one subsystem, the title glyph
             // is cleared, so the page gets no glyph on its title.
@@ -29,7 +28,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
             Background = Settings.GetBackgroundBrush();
             // Tiles are added after InitializeComponent, because TileView must already exist; the
             // list is built for this subsystem only.
-            foreach (var item in BaseView.SystemsUIList(SubSystemTypes.Storage))
+            foreach (var item in BaseView.SystemsUIList(Trade.Client.Enums.SubSystemTypes.StorageSS))
             {
                 TileView.TileBar.Items.Add(item);
             }

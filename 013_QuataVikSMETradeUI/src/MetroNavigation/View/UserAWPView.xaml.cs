@@ -3,7 +3,6 @@ using QuataVik.SME.Core.UI.Helpers;
 using DevExpress.Xpf.Core.MvvmSample;
 using System.Windows;
 using System.Windows.Controls;
-using static QuataVik.SME.Trade.Common.CommonConst;
 
 namespace QuataVik.SME.Trade.UI.MetroNavigation.View
 {
@@ -15,7 +14,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
         public UserAWPView()
         {
             InitializeComponent();
-            UserAWPPage.SubSystem = SubSystemTypes.UserAWP;
+            UserAWPPage.SubSystem = Trade.Client.Enums.SubSystemTypes.UserAWP;
             this.UserAWPPageTitle.Content = SME.Common.Resources.UserAWP;
             // Same rule as the storage page: a non-admin with access to a single subsystem gets no
             // glyph on the title.
@@ -28,7 +27,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
             this.UserAWPPageTitle.FontSize = 17;
             Background = Settings.GetBackgroundBrush();
             // Tiles for this subsystem are added once the XAML has been loaded.
-            foreach (var item in BaseView.SystemsUIList(SubSystemTypes.UserAWP))
+            foreach (var item in BaseView.SystemsUIList(Trade.Client.Enums.SubSystemTypes.UserAWP))
             {
                 TileView.TileBar.Items.Add(item);
             }

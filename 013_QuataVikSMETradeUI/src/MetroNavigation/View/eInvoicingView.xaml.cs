@@ -17,7 +17,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
         public eInvoicingView()
         {
             this.InitializeComponent();
-            EInvPage.SubSystem = Trade.Common.CommonConst.SubSystemTypes.EInvoicing;
+            EInvPage.SubSystem = Trade.Client.Enums.SubSystemTypes.eInvoicingSS;
             EInvPageTitle.Content = SME.Common.Resources.EInvoicing;
             EInvPageTitle.VerticalAlignment = VerticalAlignment.Center;
             EInvPageTitle.Margin = new Thickness(5, 0, 0, 0);
@@ -26,7 +26,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
             Background = Core.UI.Settings.GetBackgroundBrush();
 
             // E-invoicing is passed so the page does not link to itself.
-            var listSysTileBarItem = BaseView.SystemsUIList(Trade.Common.CommonConst.SubSystemTypes.EInvoicing);
+            var listSysTileBarItem = BaseView.SystemsUIList(Trade.Client.Enums.SubSystemTypes.eInvoicingSS);
             foreach (var item in listSysTileBarItem)
             {
                 TileView.TileBar.Items.Add(item);

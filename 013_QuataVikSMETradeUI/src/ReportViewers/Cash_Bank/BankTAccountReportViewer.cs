@@ -57,7 +57,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
             {
                 _reportRequest.PartCode = PartnerCode;
                 _reportRequest.AccountCode = AccountCode;
-                _reportResult.Add(AccountCode, DataProcessingRequestHelper.Execute<PartCashBankBonusTAccRepParam, PartCashBankBonusTAccRepResult>(DPRType.ExpensesPartCashBankThroughAccountReport,
+                _reportResult.Add(AccountCode, DataProcessingRequestHelper.Execute<PartCashBankBonusTAccRepParam, PartCashBankBonusTAccRepResult>(DPRType.Report,
                      Name, _reportRequest));
             }
             else
@@ -70,7 +70,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
                     _reportRequest.AccountCode = row.AccCode;
                     // The selected-rows path goes through the handler variant, and only the second
                     // item of its result is kept.
-                    _reportResult.Add(row.AccCode, DataProcessingRequestHelper.ExecuteThroughHandler<PartCashBankBonusTAccRepParam, PartCashBankBonusTAccRepResult>(DPRType.ExpensesPartCashBankThroughAccountReport,
+                    _reportResult.Add(row.AccCode, DataProcessingRequestHelper.ExecuteThroughHandler<PartCashBankBonusTAccRepParam, PartCashBankBonusTAccRepResult>(DPRType.Report,
                          Name, _reportRequest).Item2);
                 }
             }

@@ -63,7 +63,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
 
                 _reportResult.Add(AccountCode,
                     DataProcessingRequestHelper.Execute<PartCashBankBonusTAccRepParam, PartCashBankBonusTAccRepResult>(
-                        DPRType.PartCashBankBonusTAccRep, Name, _reportRequest));
+                        DPRType.Report, Name, _reportRequest));
             }
             else
             {
@@ -77,7 +77,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
                     _reportResult.Add(row.AccCode,
                         DataProcessingRequestHelper
                             .ExecuteThroughHandler<PartCashBankBonusTAccRepParam, PartCashBankBonusTAccRepResult>(
-                                DPRType.PartCashBankBonusTAccRep, Name, _reportRequest).Item2);
+                                DPRType.Report, Name, _reportRequest).Item2);
                 }
             }
         }

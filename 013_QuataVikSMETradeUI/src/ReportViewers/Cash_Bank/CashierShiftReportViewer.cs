@@ -103,7 +103,7 @@ public class CashierShiftReportViewer : AsReport
                 Value = Trade.Common.Resources.CashierShiftStart + "  -  " + cashierShiftRow.StartDate.FormatDDMMYY() + " " + cashierShiftRow.StartDate.ToString("dd/MM/yyyy HH:mm").Right(5),
             };
             cells.Add(cell);
-            this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+            this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
             cells = [];
             cell = new()
             {
@@ -112,7 +112,7 @@ public class CashierShiftReportViewer : AsReport
                 Value = cashierShiftRow.EndDate.HasValue ? Trade.Common.Resources.CashierShiftEnd + "  -  " + cashierShiftRow.EndDate.FormatDDMMYY() + " " + cashierShiftRow.EndDate.Value.ToString("dd/MM/yyyy HH:mm").Right(5) : Trade.Common.Resources.CashierShiftEnd + "  -  ",
             };
             cells.Add(cell);
-            this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+            this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         }
         // Spacer rows hold two values so they fill both report columns.
         var emptyRow = new List<object> { " ", " " };
@@ -120,7 +120,7 @@ public class CashierShiftReportViewer : AsReport
         // The report data must be fetched before the Add*Lines calls, because they all read
         // _cashierShiftReport. It comes after the header rows only so that table order is kept.
         _cashierShiftReport =
-            DataProcessingRequestHelper.Execute<CashierShiftReportParam, CashierShiftReportResult>(DPRType.ASReport,
+            DataProcessingRequestHelper.Execute<CashierShiftReportParam, CashierShiftReportResult>(DPRType.Report,
                 "CashierShiftReport", new CashierShiftReportParam(CashDesk, ShiftNumber));
         AddSaleLines(tableName);
         AddReturnLines(tableName);
@@ -146,7 +146,7 @@ public class CashierShiftReportViewer : AsReport
             Value = Trade.Common.Resources.CashDeskCashFlow,
         };
         cells.Add(cell);
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         cells = [];
         var cell1 = new AsRepRowCell
         {
@@ -158,12 +158,12 @@ public class CashierShiftReportViewer : AsReport
         cell1 = new AsRepRowCell
         {
             Alignment = TextAlignment.Right,
-            ValueStyle = AsRepColStyle.Number2,
+            ValueStyle = AsRepColStyle.CurrencyStyle,
             FontWeight = FontWeights.Bold,
             Value = cashierShiftRow.InitialRemain,
         };
         cells.Add(cell1);
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         const string preffixString = @"  ";
         var rowValues = new List<object>
         {
@@ -219,12 +219,12 @@ public class CashierShiftReportViewer : AsReport
         {
             Alignment = TextAlignment.Right,
             FontWeight = FontWeights.Bold,
-            ValueStyle = AsRepColStyle.Number2,
+            ValueStyle = AsRepColStyle.CurrencyStyle,
             Value = cashierShiftRow.InitialRemain + _cashierShiftReport.SalesCashSum + _cashierShiftReport.AddedBonus - _cashierShiftReport.ReturnsCashSum +
                     _cashierShiftReport.CashInTotalSum - _cashierShiftReport.CashOutTotalSum,
         };
         cells.Add(cell1);
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         rowValues =
         [
             preffixString,
@@ -244,7 +244,7 @@ public class CashierShiftReportViewer : AsReport
             Value = Trade.Common.Resources.Statistics,
         };
         cells.Add(cell);
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         const string preffixString = @"  ";
         var rowValues = new List<object>
         {
@@ -288,14 +288,14 @@ public class CashierShiftReportViewer : AsReport
         var repRowColumns = new List<AsRepColumn>();
         var repColumn = new AsRepColumn(Resources.Code, 211)
         {
-            ValuesStyle = AsRepColStyle.String,
+            ValuesStyle = AsRepColStyle.TextStyle,
             CaptionAlignment = TextAlignment.Left,
             DataAlignment = TextAlignment.Left,
         };
         repRowColumns.Add(repColumn);
         repColumn = new AsRepColumn(Resources.Name, 165)
         {
-            ValuesStyle = AsRepColStyle.Number2,
+            ValuesStyle = AsRepColStyle.CurrencyStyle,
             CaptionAlignment = TextAlignment.Right,
             DataAlignment = TextAlignment.Right,
         };
@@ -321,7 +321,7 @@ public class CashierShiftReportViewer : AsReport
         cell.Alignment = TextAlignment.Center;
         cell.Value = Trade.Common.Resources.CashierShiftReport;
         cells.Add(cell);
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         cells =
         [
             new AsRepRowCell
@@ -332,7 +332,7 @@ public class CashierShiftReportViewer : AsReport
                 Value = Resources.Cash + " : " + CashDesk,
             }
         ];
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         cells =
         [
             new AsRepRowCell
@@ -343,7 +343,7 @@ public class CashierShiftReportViewer : AsReport
             Value = Trade.Common.Resources.CashierShiftNum + " : " + ShiftNumber,
         }
         ];
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
     }
 
     private void AddSaleLines(string tableName)
@@ -356,11 +356,11 @@ public class CashierShiftReportViewer : AsReport
         cells.Add(cell);
         cell = new CashierShiftBigRowCell
         {
-            ValueStyle = AsRepColStyle.Number2,
+            ValueStyle = AsRepColStyle.CurrencyStyle,
             Value = _cashierShiftReport.SalesTotalSum
         };
         cells.Add(cell);
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         const string preffixString = @"  ";
         var rowValues = new List<object>
         {
@@ -409,11 +409,11 @@ public class CashierShiftReportViewer : AsReport
         cells.Add(cell);
         cell = new CashierShiftBigRowCell
         {
-            ValueStyle = AsRepColStyle.Number2,
+            ValueStyle = AsRepColStyle.CurrencyStyle,
             Value = _cashierShiftReport.ReturnsTotalSum
         };
         cells.Add(cell);
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         const string preffixString = @"  ";
         var rowValues = new List<object>
         {
@@ -458,10 +458,10 @@ public class CashierShiftReportViewer : AsReport
         // blank.
         cell = new CashierShiftBigRowCell
         {
-            ValueStyle = AsRepColStyle.Number2, Value = ""
+            ValueStyle = AsRepColStyle.CurrencyStyle, Value = ""
         };
         cells.Add(cell);
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         const string preffixString = @"  ";
         var rowValues = new List<object>
         {
@@ -492,11 +492,11 @@ public class CashierShiftReportViewer : AsReport
         cells.Add(cell);
         cell = new CashierShiftBigRowCell
         {
-            ValueStyle = AsRepColStyle.Number2,
+            ValueStyle = AsRepColStyle.CurrencyStyle,
             Value = ""
         };
         cells.Add(cell);
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         const string preffixString = @"  ";
         var rowValues = new List<object>
         {
@@ -521,11 +521,11 @@ public class CashierShiftReportViewer : AsReport
         cells.Add(cell);
         cell = new CashierShiftBigRowCell
         {
-            ValueStyle = AsRepColStyle.Number2,
+            ValueStyle = AsRepColStyle.CurrencyStyle,
             Value = _cashierShiftReport.DiscountSum,
         };
         cells.Add(cell);
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         cells = [];
         // Accumulated bonus uses a plain cell, so this row is bold but has no section background
         // or larger font.
@@ -536,44 +536,44 @@ public class CashierShiftReportViewer : AsReport
         cells.Add(cell);
         cell = new()
         {
-            ValueStyle = AsRepColStyle.Number2,
+            ValueStyle = AsRepColStyle.CurrencyStyle,
             Value = _cashierShiftReport.AccumulatedBonus,
         };
         cells.Add(cell);
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         cells =
         [
             new CashierShiftBigRowCell { Value = Trade.Common.Resources.AddedBonus, }
         ];
         cell = new()
         {
-            ValueStyle = AsRepColStyle.Number2,
+            ValueStyle = AsRepColStyle.CurrencyStyle,
             Value = _cashierShiftReport.AddedBonus,
         };
         cells.Add(cell);
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         cells =
         [
             new CashierShiftBigRowCell { Value = Trade.Common.Resources.Cancelled, }
         ];
         cell = new()
         {
-            ValueStyle = AsRepColStyle.Number2,
+            ValueStyle = AsRepColStyle.CurrencyStyle,
             Value = _cashierShiftReport.Calcelled,
         };
         cells.Add(cell);
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
         cells =
         [
             new CashierShiftBigRowCell { Value = Trade.Common.Resources.Postponed, }
         ];
         cell = new()
         {
-            ValueStyle = AsRepColStyle.Number2,
+            ValueStyle = AsRepColStyle.CurrencyStyle,
             Value = _cashierShiftReport.Postponed,
         };
         cells.Add(cell);
-        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.Bold);
+        this.ReportPanel.AddTableSpanRow(tableName, cells, AsRepRowStyle.CaptionRow);
 
         var rowValues = new List<object>
         {

@@ -126,7 +126,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
             _reportParam.EndDate = EndDate;
             _reportParam.CashDesk = Cash;
             // This request is sent with the same DPR type that the T-account report uses.
-            _repResult = DataProcessingRequestHelper.Execute<ECRReportParam, ECRReportResult>(DPRType.PartCashBankBonusTAccRep, Name, _reportParam);
+            _repResult = DataProcessingRequestHelper.Execute<ECRReportParam, ECRReportResult>(DPRType.Report, Name, _reportParam);
         }
 
 
@@ -256,7 +256,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
             cell.FontSize = Convert.ToInt32(CommonSettings.GetFontSize()) + 2;
             cell.Value = GroupName;
             Columns.Add(cell);
-            ReportPanel.AddTableSpanRow(TableName, Columns, AsRepRowStyle.PanelSummary);
+            ReportPanel.AddTableSpanRow(TableName, Columns, AsRepRowStyle.TableRow);
 
         }
 
@@ -386,7 +386,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
 
             // Реквизиты
             AsRepColumn Col = new AsRepColumn(230.0);
-            Col.ValuesStyle = AsRepColStyle.CommonStyle;
+            Col.ValuesStyle = AsRepColStyle.TextStyle;
             Col.CaptionAlignment = TextAlignment.Left;
             Col.DataAlignment = TextAlignment.Left;
             Col.Caption = "1";
@@ -403,7 +403,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
 
             // Дата
             AsRepColumn Col = new AsRepColumn(70.0);
-            Col.ValuesStyle = AsRepColStyle.CommonStyle;
+            Col.ValuesStyle = AsRepColStyle.TextStyle;
             Col.CaptionAlignment = TextAlignment.Left;
             Col.DataAlignment = TextAlignment.Left;
             Col.Caption = CommonResources.DateWord;
@@ -411,7 +411,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
 
             // Количество
             Col = new AsRepColumn(55.0);
-            Col.ValuesStyle = AsRepColStyle.Int;
+            Col.ValuesStyle = AsRepColStyle.NumericStyle;
             Col.CaptionAlignment = TextAlignment.Left;
             Col.DataAlignment = TextAlignment.Right;
             Col.Caption = CommonResources.Quantity;
@@ -419,7 +419,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
 
             // Сумма
             Col = new AsRepColumn(105.0);
-            Col.ValuesStyle = AsRepColStyle.CommonStyle;
+            Col.ValuesStyle = AsRepColStyle.TextStyle;
             Col.CaptionAlignment = TextAlignment.Right;
             Col.DataAlignment = TextAlignment.Right;
             Col.Caption =  CommonResources.Summa;
@@ -437,7 +437,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
 
             // Наименование для подвала
             AsRepColumn Col = new AsRepColumn(143);
-            Col.ValuesStyle = AsRepColStyle.CommonStyle;
+            Col.ValuesStyle = AsRepColStyle.TextStyle;
             Col.CaptionAlignment = TextAlignment.Left;
             Col.DataAlignment = TextAlignment.Left;
             Col.Caption = "1";
@@ -446,7 +446,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
 
             // Значение для подвала
             Col = new AsRepColumn(87);
-            Col.ValuesStyle = AsRepColStyle.CommonStyleNoBold;
+            Col.ValuesStyle = AsRepColStyle.TextStyle;
             Col.CaptionAlignment = TextAlignment.Left;
             Col.DataAlignment = TextAlignment.Left;
             Col.Caption = "2";

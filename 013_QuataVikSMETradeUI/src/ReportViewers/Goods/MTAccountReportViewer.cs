@@ -322,12 +322,10 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
 
                 _goodCode = dialog.AddDropDownControl("GoodCode", Resources.MaterialValue
                                                         , new DropDown.GoodsFilter(
-                                                            showInclistOnly: true
-                                                            , itemType: ItemTypesSE.Goods
-                                                            , GoodCode: _goodGroup.Code)
+                                                            itemType: ItemTypesSE.Goods
+                                                            , group: _goodGroup.Code)
                                                         , false
-                                                        , isMandatory: !useParamValues
-                                                        , lineFilterButtonVisible: true
+                                                        , isRequired: !useParamValues
                                                         , maxLinesCount: 8);
                 _goodCode.ClickDropDown += GoodCode_ClickDropDown;
                 _goodCode.Code = useParamValues ? GoodCode : string.Empty;
@@ -495,10 +493,8 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
         private void GoodCode_ClickDropDown(object sender, Core.UI.Controls.DropDownControlEventArgs e)
         {
             GoodsFilter viewDescription = new DropDown.GoodsFilter(
-                showInclistOnly: true
-                , itemType: ItemTypesSE.Goods
-                , GoodCode: _goodGroup.DoValidate() ? _goodGroup.Code : ""
-                , showEnabled: true);
+                itemType: ItemTypesSE.Goods
+                , group: _goodGroup.DoValidate() ? _goodGroup.Code : "");
             ModalBrowser mb = new ModalBrowser(viewDescription, false, true)
             {
                 LookUpValue = _goodCode.Code,
@@ -586,7 +582,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             {
                 _reportResult.Add(GoodCode.PadLeft(20) + Storage.PadLeft(5),
                     Core.UI.DPR.DataProcessingRequestHelper.Execute<MTAccountReportParam, MTAccountReportResult>
-                    (DPRType.MTTAccount, Name, _reportRequest)
+                    (DPRType.Report, Name, _reportRequest)
                 );
             }
             else
@@ -604,7 +600,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                     if (!_reportResult.ContainsKey(curKey))
                         _reportResult.Add(curKey,
                             Core.UI.DPR.DataProcessingRequestHelper.ExecuteThroughHandler<MTAccountReportParam, MTAccountReportResult>
-                            (DPRType.MTTAccount, Name, _reportRequest).Item2);
+                            (DPRType.Report, Name, _reportRequest).Item2);
                 }
             }
         }
@@ -1053,7 +1049,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                                 }
                                 // The balance date advances only after the row is drawn. Several
                                 // operations on one date produce a single balance row.
-                                this.ReportPanel.AddTableSpanRow(_reportTableName, remByDay, AsRepRowStyle.Italic);
+                                this.ReportPanel.AddTableSpanRow(_reportTableName, remByDay, AsRepRowStyle.StringRow);
                                 showDailyRemDate = curRow.OpDate;
                             }
                             //в любом случае копим остаток
@@ -1265,7 +1261,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             };
             // In selected-rows mode only a right border is drawn instead of an outer one, so the
             // cards printed one after another keep a lighter frame.
-            cell.Borders.Add(_isSelectedRows ? BorderType.Right : BorderType.Outer);
+            cell.Borders.Add(_isSelectedRows ? BorderType.RightBorder : BorderType.AllBorders);
             cell.Alignment = TextAlignment.Center;
             cell.FontWeight = FontWeights.Bold;
             cell.FontSize = (int)Settings.GetFontSize() + 1;
@@ -1303,7 +1299,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                     Value = Resources.ShortCostSumma + " " + Resources.WithoutNDS,
                     Alignment = TextAlignment.Center
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Right : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.RightBorder : BorderType.AllBorders);
                 cell.FontWeight = FontWeights.Bold;
                 cell.FontSize = (int)Settings.GetFontSize() + 1;
                 columnsCount += cell.ColumnSpan;
@@ -1347,7 +1343,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                     Value = Resources.ShortCostSumma + " " + Resources.WithNDS,
                     Alignment = TextAlignment.Center
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Right : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.RightBorder : BorderType.AllBorders);
                 cell.FontWeight = FontWeights.Bold;
                 cell.FontSize = (int)Settings.GetFontSize() + 1;
                 columnsCount += cell.ColumnSpan;
@@ -1391,7 +1387,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                     Value = string.Format(Resources.ShortCostSummaCurr, TradeSettings.ParametersService.MTCurr()),
                     Alignment = TextAlignment.Center
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Right : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.RightBorder : BorderType.AllBorders);
                 cell.FontWeight = FontWeights.Bold;
                 cell.FontSize = (int)Settings.GetFontSize() + 1;
                 columnsCount += cell.ColumnSpan;
@@ -1460,8 +1456,8 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             {
                 Value = MTreportResult.QtyIn
             };
-            cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
-            cell.Borders.Add(_isSelectedRows ? BorderType.Right : BorderType.Outer);
+            cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
+            cell.Borders.Add(_isSelectedRows ? BorderType.RightBorder : BorderType.AllBorders);
 
             columnsCount += cell.ColumnSpan;
             footer.Add(cell);
@@ -1469,8 +1465,8 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             {
                 Value = MTreportResult.QtyOut
             };
-            cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
-            cell.Borders.Add(_isSelectedRows ? BorderType.Right : BorderType.Outer);
+            cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
+            cell.Borders.Add(_isSelectedRows ? BorderType.RightBorder : BorderType.AllBorders);
             columnsCount += cell.ColumnSpan;
             footer.Add(cell);
 
@@ -1500,16 +1496,16 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = MTreportResult.SumIn
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
-                cell.Borders.Add(_isSelectedRows ? BorderType.Right : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
+                cell.Borders.Add(_isSelectedRows ? BorderType.RightBorder : BorderType.AllBorders);
                 columnsCount += cell.ColumnSpan;
                 footer.Add(cell);
                 cell = new SimpleCurrencyRepRowCell
                 {
                     Value = MTreportResult.SumOut
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
-                cell.Borders.Add(_isSelectedRows ? BorderType.Right : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
+                cell.Borders.Add(_isSelectedRows ? BorderType.RightBorder : BorderType.AllBorders);
                 columnsCount += cell.ColumnSpan;
                 footer.Add(cell);
                 if (ShowSalePrice)
@@ -1549,16 +1545,16 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = MTreportResult.SumVATIn
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
-                cell.Borders.Add(_isSelectedRows ? BorderType.Right : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
+                cell.Borders.Add(_isSelectedRows ? BorderType.RightBorder : BorderType.AllBorders);
                 columnsCount += cell.ColumnSpan;
                 footer.Add(cell);
                 cell = new SimpleCurrencyRepRowCell
                 {
                     Value = MTreportResult.SumVATOut
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
-                cell.Borders.Add(_isSelectedRows ? BorderType.Right : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
+                cell.Borders.Add(_isSelectedRows ? BorderType.RightBorder : BorderType.AllBorders);
                 columnsCount += cell.ColumnSpan;
                 footer.Add(cell);
                 if (ShowSalePrice)
@@ -1599,16 +1595,16 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = MTreportResult.SumCurrIn
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
-                cell.Borders.Add(_isSelectedRows ? BorderType.Right : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
+                cell.Borders.Add(_isSelectedRows ? BorderType.RightBorder : BorderType.AllBorders);
                 columnsCount += cell.ColumnSpan;
                 footer.Add(cell);
                 cell = new SimpleCurrencyRepRowCell
                 {
                     Value = MTreportResult.SumCurrOut
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
-                cell.Borders.Add(_isSelectedRows ? BorderType.Right : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
+                cell.Borders.Add(_isSelectedRows ? BorderType.RightBorder : BorderType.AllBorders);
                 columnsCount += cell.ColumnSpan;
                 footer.Add(cell);
                 if (ShowSalePrice)
@@ -1684,7 +1680,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             {
                 Value = showRemainDirectionLeft ? curAmount : "",
             };
-            cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
+            cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
             columnsCount += cell.ColumnSpan;
             remOnEndPerList.Add(cell);
 
@@ -1694,7 +1690,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             {
                 Value = showRemainDirectionLeft ? "" : curAmount,
             };
-            cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
+            cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
             columnsCount += cell.ColumnSpan;
             remOnEndPerList.Add(cell);
 
@@ -1729,7 +1725,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = showRemainDirectionLeft ? curAmount : "",
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
                 columnsCount += cell.ColumnSpan;
                 remOnEndPerList.Add(cell);
 
@@ -1737,7 +1733,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = showRemainDirectionLeft ? "" : curAmount,
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
                 columnsCount += cell.ColumnSpan;
                 remOnEndPerList.Add(cell);
 
@@ -1758,7 +1754,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                         ColumnSpan = 1,
                         Value = MTreportResult.SaleSumBegin+_totalTurnSaleSum,
                     };
-                    cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
+                    cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
                     columnsCount += cell.ColumnSpan;
                     remOnEndPerList.Add(cell);
                 }
@@ -1782,7 +1778,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = showRemainDirectionLeft ? curAmount : "",
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
                 columnsCount += cell.ColumnSpan;
                 remOnEndPerList.Add(cell);
 
@@ -1790,7 +1786,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = showRemainDirectionLeft ? "" : curAmount,
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
                 columnsCount += cell.ColumnSpan;
                 remOnEndPerList.Add(cell);
 
@@ -1811,7 +1807,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                         ColumnSpan = 1,
                         Value = MTreportResult.SaleSumVATBegin + _totalTurnSaleVATSum,
                     };
-                    cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
+                    cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
                     columnsCount += cell.ColumnSpan;
                     remOnEndPerList.Add(cell);
                 }
@@ -1836,7 +1832,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = showRemainDirectionLeft ? curAmount : "",
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
                 columnsCount += cell.ColumnSpan;
                 remOnEndPerList.Add(cell);
 
@@ -1844,7 +1840,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = showRemainDirectionLeft ? "" : curAmount,
                 };
-                cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
+                cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
                 columnsCount += cell.ColumnSpan;
                 remOnEndPerList.Add(cell);
                 if (ShowSalePrice)
@@ -1864,7 +1860,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                         ColumnSpan = 1,
                         Value = MTreportResult.SaleSumCurrBegin + _totalTurnSaleCurrSum,
                     };
-                    cell.Borders.Add(_isSelectedRows ? BorderType.Left : BorderType.Outer);
+                    cell.Borders.Add(_isSelectedRows ? BorderType.LeftBorder : BorderType.AllBorders);
                     columnsCount += cell.ColumnSpan;
                     remOnEndPerList.Add(cell);
                 }
@@ -1914,7 +1910,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             };
             // The opening row always gets outer borders, in selected-rows mode too, unlike the
             // turnover and closing rows.
-            remCell.Borders.Add(BorderType.Outer);
+            remCell.Borders.Add(BorderType.AllBorders);
             columnsCount += remCell.ColumnSpan;
             beginRemList.Add(remCell);
 
@@ -1922,7 +1918,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             {
                 Value = showRemainDirectionLeft ? "" : remainder
             };
-            remCell.Borders.Add(BorderType.Outer);
+            remCell.Borders.Add(BorderType.AllBorders);
 
             columnsCount += remCell.ColumnSpan;
             beginRemList.Add(remCell);
@@ -1957,7 +1953,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = showRemainDirectionLeft ? remainder : "",
                 };
-                remCell.Borders.Add(BorderType.Outer);
+                remCell.Borders.Add(BorderType.AllBorders);
                 columnsCount += remCell.ColumnSpan;
                 beginRemList.Add(remCell);
 
@@ -1965,7 +1961,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = showRemainDirectionLeft ? "" : remainder
                 };
-                remCell.Borders.Add(BorderType.Outer);
+                remCell.Borders.Add(BorderType.AllBorders);
 
                 columnsCount += remCell.ColumnSpan;
                 beginRemList.Add(remCell);
@@ -1987,7 +1983,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                         ColumnSpan = 1,
                         Value = MTreportResult.SaleSumBegin,
                     };
-                    remCell.Borders.Add(BorderType.Outer);
+                    remCell.Borders.Add(BorderType.AllBorders);
                     columnsCount += remCell.ColumnSpan;
                     beginRemList.Add(remCell);
                 }
@@ -2011,7 +2007,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = showRemainDirectionLeft ? remainder : "",
                 };
-                remCell.Borders.Add(BorderType.Outer);
+                remCell.Borders.Add(BorderType.AllBorders);
                 columnsCount += remCell.ColumnSpan;
                 beginRemList.Add(remCell);
 
@@ -2019,7 +2015,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = showRemainDirectionLeft ? "" : remainder
                 };
-                remCell.Borders.Add(BorderType.Outer);
+                remCell.Borders.Add(BorderType.AllBorders);
 
                 columnsCount += remCell.ColumnSpan;
                 beginRemList.Add(remCell);
@@ -2040,7 +2036,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                         ColumnSpan = 1,
                         Value = MTreportResult.SaleSumVATBegin,
                     };
-                    remCell.Borders.Add(BorderType.Outer);
+                    remCell.Borders.Add(BorderType.AllBorders);
                     columnsCount += remCell.ColumnSpan;
                     beginRemList.Add(remCell);
                 }
@@ -2064,7 +2060,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = showRemainDirectionLeft ? remainder : "",
                 };
-                remCell.Borders.Add(BorderType.Outer);
+                remCell.Borders.Add(BorderType.AllBorders);
                 columnsCount += remCell.ColumnSpan;
                 beginRemList.Add(remCell);
 
@@ -2072,7 +2068,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     Value = showRemainDirectionLeft ? "" : remainder
                 };
-                remCell.Borders.Add(BorderType.Outer);
+                remCell.Borders.Add(BorderType.AllBorders);
 
                 columnsCount += remCell.ColumnSpan;
                 beginRemList.Add(remCell);
@@ -2093,7 +2089,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                         ColumnSpan = 1,
                         Value = MTreportResult.SaleSumCurrBegin,
                     };
-                    remCell.Borders.Add(BorderType.Outer);
+                    remCell.Borders.Add(BorderType.AllBorders);
                     columnsCount += remCell.ColumnSpan;
                     beginRemList.Add(remCell);
                 }
@@ -2118,7 +2114,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
         {
             public SimpleCurrencyRepRowCell()
             {
-                ValueStyle = AsRepColStyle.Currencies;
+                ValueStyle = AsRepColStyle.CurrencyStyle;
                 FontWeight = FontWeights.Bold;
             }
         }
@@ -2130,7 +2126,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
         {
             public ShowDailyRemsCurrencyRepRowCell()
             {
-                ValueStyle = AsRepColStyle.Currencies;
+                ValueStyle = AsRepColStyle.CurrencyStyle;
                 FontStyle = FontStyles.Italic;
                 FontWeight = FontWeights.Bold;
             }
@@ -2231,7 +2227,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             {
                 curColumn = new AsRepColumn(CommonResources.DateWord, 120)
                 {
-                    ValuesStyle = AsRepColStyle.Dates,
+                    ValuesStyle = AsRepColStyle.DateStyle,
                     CaptionAlignment = System.Windows.TextAlignment.Left,
                     DataAlignment = System.Windows.TextAlignment.Left
                 };
@@ -2251,18 +2247,18 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
             // framed group, and they show 3 decimals.
             curColumn = new AsRepColumn(Resources.MTIn, 160)
             {
-                ValuesStyle = AsRepColStyle.Quantities,
+                ValuesStyle = AsRepColStyle.NumericStyle,
                 CaptionAlignment = System.Windows.TextAlignment.Right,
-                DataBorders = new ObservableCollection<BorderType> { BorderType.Left },
+                DataBorders = new ObservableCollection<BorderType> { BorderType.LeftBorder },
                 CurrencyPrecision = 3
             };
             result.Add(curColumn);
 
             curColumn = new AsRepColumn(Resources.MTOut, 160)
             {
-                ValuesStyle = AsRepColStyle.Quantities,
+                ValuesStyle = AsRepColStyle.NumericStyle,
                 CaptionAlignment = System.Windows.TextAlignment.Right,
-                DataBorders = new ObservableCollection<BorderType> { BorderType.Right },
+                DataBorders = new ObservableCollection<BorderType> { BorderType.RightBorder },
                 CurrencyPrecision = 3
             };
             result.Add(curColumn);
@@ -2281,7 +2277,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     curColumn = new AsRepColumn(CommonResources.Price, 160)
                     {
-                        ValuesStyle = AsRepColStyle.Currencies,
+                        ValuesStyle = AsRepColStyle.CurrencyStyle,
                         CaptionAlignment = System.Windows.TextAlignment.Right,
                         CurrencyPrecision = 2
                     };
@@ -2289,17 +2285,17 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 }
                 curColumn = new AsRepColumn(Resources.MTIn, 160)
                 {
-                    ValuesStyle = AsRepColStyle.Currencies,
+                    ValuesStyle = AsRepColStyle.CurrencyStyle,
                     CaptionAlignment = System.Windows.TextAlignment.Right,
-                    DataBorders = new ObservableCollection<BorderType> { BorderType.Left },
+                    DataBorders = new ObservableCollection<BorderType> { BorderType.LeftBorder },
                 };
                 result.Add(curColumn);
 
                 curColumn = new AsRepColumn(Resources.MTOut, 160)
                 {
-                    ValuesStyle = AsRepColStyle.Currencies,
+                    ValuesStyle = AsRepColStyle.CurrencyStyle,
                     CaptionAlignment = System.Windows.TextAlignment.Right,
-                    DataBorders = new ObservableCollection<BorderType> { BorderType.Right },
+                    DataBorders = new ObservableCollection<BorderType> { BorderType.RightBorder },
                 };
                 result.Add(curColumn);
                 if (ShowSalePrice)
@@ -2308,7 +2304,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                     {
                         curColumn = new AsRepColumn(CommonResources.MTTAccSalePrice, 160)
                         {
-                            ValuesStyle = AsRepColStyle.Currencies,
+                            ValuesStyle = AsRepColStyle.CurrencyStyle,
                             CaptionAlignment = System.Windows.TextAlignment.Right,
                             CurrencyPrecision = 2
                         };
@@ -2317,7 +2313,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                     }
                     curColumn = new AsRepColumn(Resources.MatRepSaleTotalSum, 160)
                     {
-                        ValuesStyle = AsRepColStyle.Currencies,
+                        ValuesStyle = AsRepColStyle.CurrencyStyle,
                         CaptionAlignment = System.Windows.TextAlignment.Right,
                     };
                     result.Add(curColumn);
@@ -2329,7 +2325,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     curColumn = new AsRepColumn(CommonResources.Price, 160)
                     {
-                        ValuesStyle = AsRepColStyle.Currencies,
+                        ValuesStyle = AsRepColStyle.CurrencyStyle,
                         CaptionAlignment = System.Windows.TextAlignment.Right,
                         CurrencyPrecision = 2
                     };
@@ -2337,17 +2333,17 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 }
                 curColumn = new AsRepColumn(Resources.MTIn, 160)
                 {
-                    ValuesStyle = AsRepColStyle.Currencies,
+                    ValuesStyle = AsRepColStyle.CurrencyStyle,
                     CaptionAlignment = System.Windows.TextAlignment.Right,
-                    DataBorders = new ObservableCollection<BorderType> { BorderType.Left }
+                    DataBorders = new ObservableCollection<BorderType> { BorderType.LeftBorder }
                 };
                 result.Add(curColumn);
 
                 curColumn = new AsRepColumn(Resources.MTOut, 160)
                 {
-                    ValuesStyle = AsRepColStyle.Currencies,
+                    ValuesStyle = AsRepColStyle.CurrencyStyle,
                     CaptionAlignment = System.Windows.TextAlignment.Right,
-                    DataBorders = new ObservableCollection<BorderType> { BorderType.Right }
+                    DataBorders = new ObservableCollection<BorderType> { BorderType.RightBorder }
                 };
                 result.Add(curColumn);
                 if (ShowSalePrice)
@@ -2356,7 +2352,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                     {
                         curColumn = new AsRepColumn(CommonResources.MTTAccSalePrice, 160)
                         {
-                            ValuesStyle = AsRepColStyle.Currencies,
+                            ValuesStyle = AsRepColStyle.CurrencyStyle,
                             CaptionAlignment = System.Windows.TextAlignment.Right,
                             CurrencyPrecision = 2
                         };
@@ -2364,7 +2360,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                     }
                     curColumn = new AsRepColumn(Resources.MatRepSaleTotalSum, 160)
                     {
-                        ValuesStyle = AsRepColStyle.Currencies,
+                        ValuesStyle = AsRepColStyle.CurrencyStyle,
                         CaptionAlignment = System.Windows.TextAlignment.Right,
                     };
                     result.Add(curColumn);
@@ -2376,7 +2372,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     curColumn = new AsRepColumn(CommonResources.Price, 160)
                     {
-                        ValuesStyle = AsRepColStyle.Currencies,
+                        ValuesStyle = AsRepColStyle.CurrencyStyle,
                         CaptionAlignment = System.Windows.TextAlignment.Right,
                         CurrencyPrecision = 2
                     };
@@ -2384,17 +2380,17 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 }
                 curColumn = new AsRepColumn(Resources.MTIn, 160)
                 {
-                    ValuesStyle = AsRepColStyle.Currencies,
+                    ValuesStyle = AsRepColStyle.CurrencyStyle,
                     CaptionAlignment = System.Windows.TextAlignment.Right,
-                    DataBorders = new ObservableCollection<BorderType> { BorderType.Left }
+                    DataBorders = new ObservableCollection<BorderType> { BorderType.LeftBorder }
                 };
                 result.Add(curColumn);
 
                 curColumn = new AsRepColumn(Resources.MTOut, 160)
                 {
-                    ValuesStyle = AsRepColStyle.Currencies,
+                    ValuesStyle = AsRepColStyle.CurrencyStyle,
                     CaptionAlignment = System.Windows.TextAlignment.Right,
-                    DataBorders = new ObservableCollection<BorderType> { BorderType.Right }
+                    DataBorders = new ObservableCollection<BorderType> { BorderType.RightBorder }
                 };
                 result.Add(curColumn);
                 if (ShowSalePrice)
@@ -2403,7 +2399,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                     {
                         curColumn = new AsRepColumn(CommonResources.MTTAccSalePrice, 160)
                         {
-                            ValuesStyle = AsRepColStyle.Currencies,
+                            ValuesStyle = AsRepColStyle.CurrencyStyle,
                             CaptionAlignment = System.Windows.TextAlignment.Right,
                             CurrencyPrecision = 2
                         };
@@ -2412,7 +2408,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                     }
                     curColumn = new AsRepColumn(Resources.MatRepSaleTotalSum, 160)
                     {
-                        ValuesStyle = AsRepColStyle.Currencies,
+                        ValuesStyle = AsRepColStyle.CurrencyStyle,
                         CaptionAlignment = System.Windows.TextAlignment.Right,
                     };
                     result.Add(curColumn);
@@ -2454,7 +2450,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     curColumn = new AsRepColumn(Resources.UseLifeLong, 100)
                     {
-                        ValuesStyle = AsRepColStyle.Dates,
+                        ValuesStyle = AsRepColStyle.DateStyle,
                         CaptionAlignment = System.Windows.TextAlignment.Left,
                         DataAlignment = System.Windows.TextAlignment.Left
                     };
@@ -2464,7 +2460,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                 {
                     curColumn = new AsRepColumn(CommonResources.IncomeDateShort, 120)
                     {
-                        ValuesStyle = AsRepColStyle.Dates,
+                        ValuesStyle = AsRepColStyle.DateStyle,
                         CaptionAlignment = System.Windows.TextAlignment.Left,
                         DataAlignment = System.Windows.TextAlignment.Left
                     };

@@ -56,7 +56,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Partner
                 // The single-account path calls Execute directly, while the multi-row path goes
                 // through the handler variant and keeps only Item2.
                 _reportResult.Add(PartnerCode + ContractCode, DataProcessingRequestHelper.Execute<PartCashBankBonusTAccRepParam, PartCashBankBonusTAccRepResult>(
-                    DPRType.PartnerCashBankBonusTAccRep, Name, _reportRequest));
+                    DPRType.Report, Name, _reportRequest));
             }
             else
             {
@@ -67,7 +67,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Partner
                     _reportRequest.PartCode = row.PartnerCode;
                     _reportRequest.AccountCode = row.AccCode;
                     _reportResult.Add(row.PartnerCode + row.AccCode, DataProcessingRequestHelper.ExecuteThroughHandler<PartCashBankBonusTAccRepParam, PartCashBankBonusTAccRepResult>(
-                       DPRType.PartnerCashBankBonusTAccRep, Name, _reportRequest, true).Item2);
+                       DPRType.Report, Name, _reportRequest, true).Item2);
                 }
             }
         }
@@ -145,7 +145,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Partner
                 // Keys are partner code plus account code, as in the bonus viewer, with the same
                 // duplicate-key risk.
                 _reportResult.Add(PartnerCode + ContractCode, DataProcessingRequestHelper.Execute<PartCashBankBonusTAccRepParam, PartCashBankBonusTAccRepResult>(
-                    DPRType.PartnerCashBankBonusTAccRep, Name, _reportRequest));
+                    DPRType.Report, Name, _reportRequest));
             }
             else
             {
@@ -154,7 +154,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Partner
                     _reportRequest.PartCode = row.PartnerCode;
                     _reportRequest.AccountCode = row.AccCode;
                     _reportResult.Add(row.PartnerCode + row.AccCode, DataProcessingRequestHelper.ExecuteThroughHandler<PartCashBankBonusTAccRepParam, PartCashBankBonusTAccRepResult>(
-                       DPRType.PartnerCashBankBonusTAccRep, Name, _reportRequest, true).Item2);
+                       DPRType.Report, Name, _reportRequest, true).Item2);
                 }
             }
         }

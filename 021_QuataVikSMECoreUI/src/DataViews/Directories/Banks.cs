@@ -15,7 +15,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Directories;
 public class Banks : DirectoryDataView<BanksDataProvider.DataRow, BanksDataProvider.Param>
 {
   public override short DirectoryType => DirectoryTypeSE.Bank.Value;
-  public override string HelpId => Settings.SystemType == SystemTypes.Accounting ? "Accounting_Lists_Banks" : Settings.SystemType == SystemTypes.Purchases
+  public override string HelpId => Settings.SystemType == SystemTypes.Accountant ? "Accounting_Lists_Banks" : Settings.SystemType == SystemTypes.Purchases
                 ? "Purchases_Lists_OtherLists_Banks"
                 : "Banks";
 

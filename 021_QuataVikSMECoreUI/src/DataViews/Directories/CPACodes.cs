@@ -59,7 +59,7 @@ public class CPACodes : DirectoryDataView<CPAClassifiersDataProvider.DataRow, CP
     // A null sync date asks for a full update rather than changes since a date.
     var request = new Common.Models.DPR.UpdateCPACodesFromB2BRequest { LastSyncedDate = null };
     var dprResponse = DataProcessingRequestHelper.Execute<UpdateCPACodesFromB2BRequest, UpdateCPACodesFromB2BResponse>(
-        Common.Enums.DPRType.UpdateCPACodesFromB2B, nameof(UpdateCPACodesFromB2B), request);
+        Common.Enums.DPRType.Other, nameof(UpdateCPACodesFromB2B), request);
     // The code cache is refreshed even when nothing changed, so cached codes match the server.
     Settings.CoreCacheService.CPACode.Refresh(true);
     string result;

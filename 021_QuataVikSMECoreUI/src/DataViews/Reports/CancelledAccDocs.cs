@@ -12,7 +12,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports;
 public class CancelledAccDocs : TaxBase
 {
     public override TaxDocType TaxDocType => TaxDocType.AccDoc;
-    public override Status TaxDocStatus => Status.Canceled;
+    public override Status TaxDocStatus => Status.Cancelled;
 
     public CancelledAccDocs()
     {

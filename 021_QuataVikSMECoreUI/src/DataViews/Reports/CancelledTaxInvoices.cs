@@ -12,7 +12,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports;
 public class CancelledTaxInvoices : TaxBase
 {
     public override TaxDocType TaxDocType => TaxDocType.Invoice;
-    public override Status TaxDocStatus => Status.Canceled;
+    public override Status TaxDocStatus => Status.Cancelled;
 
     public CancelledTaxInvoices()
     {

@@ -11,7 +11,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports;
 public class ReceivedAccDocs : TaxBase
 {
     public override TaxDocType TaxDocType => TaxDocType.AccDoc;
-    public override Status TaxDocStatus => Status.Received;
+    public override Status TaxDocStatus => Status.Approved;
 
     public ReceivedAccDocs()
     {

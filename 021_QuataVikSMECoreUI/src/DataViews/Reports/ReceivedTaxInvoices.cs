@@ -11,7 +11,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports;
 public class ReceivedTaxInvoices : TaxBase
 {
     public override TaxDocType TaxDocType => TaxDocType.Invoice;
-    public override Status TaxDocStatus => Status.Received;
+    public override Status TaxDocStatus => Status.Approved;
 
     public ReceivedTaxInvoices()
     {

@@ -25,7 +25,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports;
 public class SubmittedAccDocs : TaxBase
 {
     public override TaxDocType TaxDocType => TaxDocType.AccDoc;
-    public override Status TaxDocStatus => Status.Submitted;
+    public override Status TaxDocStatus => Status.Issued;
 
     public SubmittedAccDocs()
     {

@@ -14,8 +14,8 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports;
 [DataView(19)]
 public class SubmittedTaxInvoices : TaxBase
 {
-	public override TaxService.Enums.TaxDocType TaxDocType =>  TaxService.Enums.TaxDocType.SalesInvoice;
-	public override TaxService.Enums.Status TaxDocStatus => TaxService.Enums.Status.Submitted;
+	public override TaxService.Enums.TaxDocType TaxDocType =>  TaxService.Enums.TaxDocType.Invoice;
+	public override TaxService.Enums.Status TaxDocStatus => TaxService.Enums.Status.Issued;
 
 	public SubmittedTaxInvoices()
 	{

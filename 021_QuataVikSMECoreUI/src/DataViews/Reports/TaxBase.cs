@@ -65,7 +65,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
                 // The view's TaxDocType decides which client family is queried, and the row's
                 // TaxDocInnerType picks the endpoint within it. An inner type outside both lists
                 // leaves taxDoc null, and no window opens.
-                if(TaxDocType == TaxDocType.FiscalInvoice)
+                if(TaxDocType == TaxDocType.AccDoc)
                 {
                     if(row.TaxDocInnerType == Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocGoods.Value)
                     {
@@ -99,7 +99,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
                         }
                     }
                 }
-                else if(TaxDocType == TaxDocType.TaxInvoice)
+                else if(TaxDocType == TaxDocType.Invoice)
                 {
                     if(row.TaxDocInnerType == Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.Excise.Value)
                     {
@@ -147,7 +147,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
                     // it hasn't, the row is left alone and the panel isn't refreshed.
                     if(Settings.TaxServiceHelper.EnsureTaxServiceAuthenticationCompleted())
                     {
-                        if(TaxDocType == TaxDocType.FiscalInvoice)
+                        if(TaxDocType == TaxDocType.AccDoc)
                         {
                             // Deleting parses the row's TaxDocInnerType by enum name or number
                             // through Enum.TryParse. If it doesn't parse, nothing is removed, but
@@ -157,7 +157,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
                                 Settings.TaxService.Client.Dispatcher.RemoveDraft(docType, row.ISN);
                             }
                         }
-                        else if(TaxDocType == TaxDocType.TaxInvoice)
+                        else if(TaxDocType == TaxDocType.Invoice)
                         {
                             if(Enum.TryParse<InvoiceType>(row.TaxDocInnerType, out var invoiceType))
                             {
@@ -453,7 +453,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
                 // For any other TaxDocType the list stays empty.
                 var items = new List<string>();
 
-                if (_dataView.TaxDocType == TaxDocType.FiscalInvoice)
+                if (_dataView.TaxDocType == TaxDocType.AccDoc)
                 {
                     items = new List<string>
                     {
@@ -464,7 +464,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
                         Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE.AccDocTransportation.Value.ToString()
                     };
                 }
-                else if (_dataView.TaxDocType == TaxDocType.TaxInvoice)
+                else if (_dataView.TaxDocType == TaxDocType.Invoice)
                 {
                     items = new List<string>
                     {
@@ -538,7 +538,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
                     // Other statuses restrict the buyer TIN and name, plus the serial number
                     // unless the status is Draft. OnlyOneNotEmpty is applied to whichever set is
                     // chosen.
-                    if (_dataView.TaxDocStatus == Status.Sent)
+                    if (_dataView.TaxDocStatus == Status.Approved)
                     {
                         fieldsList.Add((global::QuataVik.SME.Common.Resources.SupplierTaxCode, _supplierTIN.Text));
                         fieldsList.Add((global::QuataVik.SME.Common.Resources.SupplierName, _supplierName.Text));

@@ -264,9 +264,9 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
                     Codes = selectedList.OrderByDescending(p => p.Leaf).Select(p => p.Code).ToList(),
                 };
                 var resultStateModel = DataProcessingRequestHelper.Execute<TreeNodeDeleteSelectedRequestModel, TreeNodeDeleteSelectedResponseModel>(
-                    dataProcessingRequestType: DPRType.DeleteTreeNodeSelected,
-                    dataProcessingRequestName: "DeleteSelectedTreeNodes",
-                    requestModel: requestData);
+                    type: DPRType.Other,
+                    name: "DeleteSelectedTreeNodes",
+                    request: requestData);
 
                 // Failures are collected per entry, and the rest of the batch still counts toward
                 // SuccessCount.

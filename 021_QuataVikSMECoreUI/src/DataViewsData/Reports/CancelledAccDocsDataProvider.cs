@@ -24,13 +24,13 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
         
         public override string Caption => DataProviderTypeSE.TaxServiceAccDocsCancelled.Caption;
         
-        public override TaxDocType TaxDocType => TaxDocType.AccountingDocument;
-        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.AuthorizedCancelled;
+        public override TaxDocType TaxDocType => TaxDocType.AccDoc;
+        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.Cancelled;
         /// <summary>
         /// Cancelled documents are selected with the BuyerConfirmed direction rather than Sent or
         /// Received.
         /// </summary>
-        public override ReceivedOrSubmittedType ReceivedOrSubmittedType => ReceivedOrSubmittedType.BuyerConfirmed;
+        public override ReceivedOrSubmittedType ReceivedOrSubmittedType => ReceivedOrSubmittedType.Cancelled;
         
         /// <summary>
         /// Filters use Buyer fields even though their labels are the supplier resources.

@@ -19,13 +19,13 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
 
         public override string Caption => DataProviderTypeSE.TaxServiceTaxInvoicesCancelled.Caption;
 
-        public override TaxDocType TaxDocType => TaxDocType.TaxInvoice;
+        public override TaxDocType TaxDocType => TaxDocType.Invoice;
         /// <summary>
         /// Cancellation is read through the AuthorizedCancelled status combined with the
         /// BuyerConfirmed direction below.
         /// </summary>
-        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.AuthorizedCancelled;
-        public override ReceivedOrSubmittedType ReceivedOrSubmittedType => ReceivedOrSubmittedType.BuyerConfirmed;
+        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.Cancelled;
+        public override ReceivedOrSubmittedType ReceivedOrSubmittedType => ReceivedOrSubmittedType.Cancelled;
         
         /// <summary>
         /// Both the submission and supply periods default to the host's DateBegin..DateEnd and are

@@ -19,13 +19,13 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
         
         public override string Caption => DataProviderTypeSE.TaxServiceAccDocsDraft.Caption;
         
-        public override TaxDocType TaxDocType => TaxDocType.AccountingDocument;
+        public override TaxDocType TaxDocType => TaxDocType.AccDoc;
         /// <summary>
         /// Drafts pair RegisteredDraft with CreatedByMe. These are the only providers here that
         /// filter on creation date instead of submission date.
         /// </summary>
-        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.RegisteredDraft;
-        public override ReceivedOrSubmittedType ReceivedOrSubmittedType => ReceivedOrSubmittedType.CreatedByMe;
+        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.Draft;
+        public override ReceivedOrSubmittedType ReceivedOrSubmittedType => ReceivedOrSubmittedType.Draft;
         
         /// <summary>
         /// There is no TaxSerialNumber filter here, unlike the submitted, received and cancelled

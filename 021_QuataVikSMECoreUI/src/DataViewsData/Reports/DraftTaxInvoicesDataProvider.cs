@@ -19,13 +19,13 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
 
         public override string Caption => DataProviderTypeSE.TaxServiceTaxInvoicesDraft.Caption;
 
-        public override TaxDocType TaxDocType => TaxDocType.TaxInvoice;
-        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.RegisteredDraft;
+        public override TaxDocType TaxDocType => TaxDocType.Invoice;
+        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.Draft;
         /// <summary>
         /// CreatedByMe limits the list to drafts made by the user. It pairs with the creation-date
         /// filters below.
         /// </summary>
-        public override ReceivedOrSubmittedType ReceivedOrSubmittedType => ReceivedOrSubmittedType.CreatedByMe;
+        public override ReceivedOrSubmittedType ReceivedOrSubmittedType => ReceivedOrSubmittedType.Draft;
         
         /// <summary>
         /// The filter set has a creation period, a supply period, buyer code and name, and document

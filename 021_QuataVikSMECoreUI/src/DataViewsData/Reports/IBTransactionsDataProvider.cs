@@ -120,7 +120,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
                         Name = "Date",
                         Caption = Resources.DateWord,
                         Source = "Date",
-                        Type = SupportedType.Date
+                        Type = SupportedType.DateTime
                     },
                     new Column()
                     {

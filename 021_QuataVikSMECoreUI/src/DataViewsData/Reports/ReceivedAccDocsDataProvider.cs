@@ -19,12 +19,12 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
         
         public override string Caption => DataProviderTypeSE.TaxServiceAccDocsReceived.Caption;
         
-        public override TaxDocType TaxDocType => TaxDocType.AccountingDocument;
+        public override TaxDocType TaxDocType => TaxDocType.AccDoc;
         /// <summary>
         /// Received documents use AuthorizedSubmitted. The submitted providers use
         /// AuthorizedReceived with Sent, so the status and the direction are swapped between them.
         /// </summary>
-        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.AuthorizedSubmitted;
+        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.Approved;
         public override ReceivedOrSubmittedType ReceivedOrSubmittedType => ReceivedOrSubmittedType.Received;
         
         /// <summary>

@@ -19,12 +19,12 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
 
         public override string Caption => DataProviderTypeSE.TaxServiceTaxInvoicesReceived.Caption;
 
-        public override TaxDocType TaxDocType => TaxDocType.TaxInvoice;
+        public override TaxDocType TaxDocType => TaxDocType.Invoice;
         /// <summary>
         /// This provider keeps the AuthorizedSubmitted status together with the Received direction.
         /// Changing only one of the two would select a different set of documents.
         /// </summary>
-        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.AuthorizedSubmitted;
+        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.Approved;
         public override ReceivedOrSubmittedType ReceivedOrSubmittedType => ReceivedOrSubmittedType.Received;
         
         /// <summary>

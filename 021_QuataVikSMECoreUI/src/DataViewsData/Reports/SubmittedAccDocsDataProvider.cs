@@ -19,13 +19,13 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
 
         public override string Caption => DataProviderTypeSE.TaxServiceAccDocsSubmitted.Caption;
 
-        public override TaxDocType TaxDocType => TaxDocType.AccountingDocument;
+        public override TaxDocType TaxDocType => TaxDocType.AccDoc;
         /// <summary>
         /// Sent documents use AuthorizedReceived, which is the reverse of the pairing used by the
         /// received providers.
         /// </summary>
-        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.AuthorizedReceived;
-        public override ReceivedOrSubmittedType ReceivedOrSubmittedType => ReceivedOrSubmittedType.Sent;
+        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.Issued;
+        public override ReceivedOrSubmittedType ReceivedOrSubmittedType => ReceivedOrSubmittedType.Submitted;
 
         /// <summary>
         /// This list is built with a collection expression instead of an explicit array. It holds

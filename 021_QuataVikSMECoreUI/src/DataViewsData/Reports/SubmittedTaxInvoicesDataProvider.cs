@@ -19,13 +19,13 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
 
         public override string Caption => DataProviderTypeSE.TaxServiceTaxInvoicesSubmitted.Caption;
 
-        public override TaxDocType TaxDocType => TaxDocType.TaxInvoice;
+        public override TaxDocType TaxDocType => TaxDocType.Invoice;
         /// <summary>
         /// AuthorizedReceived together with Sent selects the submitted invoices. Keep the status
         /// and the direction consistent with the accounting-document counterpart.
         /// </summary>
-        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.AuthorizedReceived;
-        public override ReceivedOrSubmittedType ReceivedOrSubmittedType => ReceivedOrSubmittedType.Sent;
+        public override QuataVik.TaxService.Enums.Status TaxDocStatus => QuataVik.TaxService.Enums.Status.Issued;
+        public override ReceivedOrSubmittedType ReceivedOrSubmittedType => ReceivedOrSubmittedType.Submitted;
         
         /// <summary>
         /// The Buyer keys are labelled with the supplier resources. ShowOutSumsAsNegatives defaults

@@ -65,12 +65,12 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
                 columns.Add(new Column { Name = "VATSum", Caption = Resources.OptionsVAT, Source = "VATSum", Type = SupportedType.DecimalForPrintDecOptions, FooterSum = true });
             }
             columns.Add(new Column { Name = "TaxDocInnerTypeName", Caption = Resources.TypeWord, Source = "TaxDocInnerTypeName", Type = SupportedType.String });
-            columns.Add(new Column { Name = "IsCorrectionDoc", Caption = Resources.CorrectionInvoice, Source = "IsCorrectionDoc", Type = SupportedType.Bool });
+            columns.Add(new Column { Name = "IsCorrectionDoc", Caption = Resources.CorrectionInvoice, Source = "IsCorrectionDoc", Type = SupportedType.Boolean });
             columns.Add(new Column { Name = "BehalfOfName", Caption = Resources.InvoiceProcedureName, Source = "BehalfOfName", Type = SupportedType.String });
             columns.Add(new Column { Name = "Status", Caption = Resources.InvalidationTypeName, Source = "Status", Type = SupportedType.String });
             columns.Add(new Column { Name = "SubStatusName", Caption = Resources.MarkingStatus, Source = "SubStatusName", Type = SupportedType.String });
             columns.Add(new Column { Name = "ReceivedOrSubmitted", Caption = Resources.EInvoicingReceivedOrSubmitted, Source = "ReceivedOrSubmitted", Type = SupportedType.String });
-            columns.Add(new Column { Name = "FinalUse", Caption = Resources.FinalUse, Source = "FinalUse", Type = SupportedType.Bool });
+            columns.Add(new Column { Name = "FinalUse", Caption = Resources.FinalUse, Source = "FinalUse", Type = SupportedType.Boolean });
             columns.Add(new Column { Name = "CoSignDate", Caption = Resources.SignDate, Source = "CoSignDate", Type = SupportedType.DateTimeNullable, Format = "dd/MM/yy HH:mm" });
             columns.Add(new Column { Name = "CancelledDate", Caption = Resources.CancelledDate, Source = "CancelledDate", Type = SupportedType.DateTime, Format = "dd/MM/yy HH:mm" });
             columns.Add(new Column { Name = "CancelResponseDate", Caption = Resources.CanceleApproveDate, Source = "CancelResponseDate", Type = SupportedType.DateTime, Format = "dd/MM/yy HH:mm" });
@@ -128,7 +128,7 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
               false,
               CancellationState.None,
               param.TaxDocTypes,
-              SupplierTaxRegime.Undefined,
+              SupplierTaxRegime.None,
               cancellationToken);
             }
             else
@@ -175,11 +175,11 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
                     BuyerTin = doc.BuyerTin,
                     BuyerName = doc.BuyerName,
                     BuyerBusinessAddress = ReceivedOrSubmittedType == ReceivedOrSubmittedType.Received ? doc.DestinationAddress : doc.DeliveryAddress,
-                    SumWithoutVAT = param.ShowOutSumsAsNegatives && isCorrectionDoc && doc.CorrectionType == CorrectionType.After ?
+                    SumWithoutVAT = param.ShowOutSumsAsNegatives && isCorrectionDoc && doc.CorrectionType == CorrectionType.Decreasing ?
                         -Convert.ToDecimal(doc.TotalWithoutVat) : Convert.ToDecimal(doc.TotalWithoutVat),
-                    VATSum = param.ShowOutSumsAsNegatives && isCorrectionDoc && doc.CorrectionType == CorrectionType.After ?
+                    VATSum = param.ShowOutSumsAsNegatives && isCorrectionDoc && doc.CorrectionType == CorrectionType.Decreasing ?
                         -Convert.ToDecimal(doc.TotalVatAmount) : Convert.ToDecimal(doc.TotalVatAmount),
-                    Sum = param.ShowOutSumsAsNegatives && isCorrectionDoc && doc.CorrectionType == CorrectionType.After ?
+                    Sum = param.ShowOutSumsAsNegatives && isCorrectionDoc && doc.CorrectionType == CorrectionType.Decreasing ?
                         -Convert.ToDecimal(doc.Total) : Convert.ToDecimal(doc.Total),
                     TaxDocInnerType = type,
                     TaxDocInnerTypeName = !string.IsNullOrWhiteSpace(type) ? TaxAccAndInvoiceDocsTypeSE.FromValue(type).Caption : "",

@@ -76,7 +76,7 @@ public abstract class DataItemDialogWindow : DialogWindow
 		_expressionControl.Text = DataItem.Expression ?? string.Empty;
 
 		// Источник
-		_sourceControl = AddStringControl("Source", Resources.Source, _sourceLength);
+		_sourceControl = AddStringControl("Source", CommonResources.Source, _sourceLength);
 		_sourceControl.Text = DataItem.Source ?? string.Empty;
 	}
 

@@ -85,7 +85,7 @@ public class IBMerchantStatementsDataProvider : DataProvider<IBMerchantStatement
 				Name = "OperationDate",
 				Caption = Trade.Common.Resources.PostingDate,
 				Source = "OperationDate",
-				Type = SupportedType.Date
+				Type = SupportedType.DateTime
 			},
 			new Column
 			{
