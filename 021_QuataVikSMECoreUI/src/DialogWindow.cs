@@ -1148,7 +1148,7 @@ public class DialogWindow : ThemedWindow, IScanable, IMagneticCardReadable
     {
         return AddTextBlock(null, text, icon);
     }
-    public TextBlock AddTextBlock(LayoutGroup container, string text, TextBlockImage icon)
+    public TextBlock AddTextBlock(LayoutGroup container, string text, TextBlockImage icon = TextBlockImage.None)
     {
         LayoutItemWithRequired li = AddLayoutItem(container, "");
         li.HorizontalAlignment = HorizontalAlignment.Stretch;

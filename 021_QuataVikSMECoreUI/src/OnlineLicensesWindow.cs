@@ -62,7 +62,7 @@ namespace QuataVik.SME.Core.UI
             {
                 Key = keyInfo.Serial,
                 UserToken = userToken
-            }).Rows;
+            }, null).Rows;
 
             Title = QuataVik.SME.Common.Resources.OnlineLicenses;
             Height = 450;

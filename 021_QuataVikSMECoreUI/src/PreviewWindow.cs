@@ -10,7 +10,7 @@ namespace QuataVik.SME.Core.UI
         /// Opens a maximized preview of documentSource; an empty or blank printerName leaves the
         /// default printer in place.
         /// </summary>
-        public PreviewWindow(Window owner, object documentSource, string printerName, bool restorePageSettings = false)
+        public PreviewWindow(Window owner, object documentSource, string printerName = null, bool restorePageSettings = false)
         {
             Owner = owner;
             WindowState = WindowState.Maximized;

@@ -87,7 +87,7 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
             // getter returns null and is retried on the next access.
             if (_definition == null)
             {
-                DefinitionMappingsService.TryResolveDirectoryDefinition((short)DataProviderTypeSE.Partners, out _definition);
+                Settings.DefinitionMappingsService.TryResolveDirectoryDefinition((short)DataProviderTypeSE.Partners, out _definition);
             }
             return _definition;
         }
@@ -129,7 +129,7 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
         _birthDate = AddDateControl(null, Definition.Fields["Birthday"], true, HorizontalAlignment.Left);
         _discountPercent = AddNumericControl(null, Definition.Grids["PartnerContracts"].Columns["Percent"], true);
 
-        if (ParametersService.UseBonus())
+        if (Settings.ParametersService.UseBonus())
         {
             _isBonusCard = AddBooleanControl(null, TradeResources.BonusCard, HorizontalAlignment.Left);
             _isBonusCard.EditValueChanged += new EditValueChangedEventHandler(new SafeEventHandler<EditValueChangedEventArgs>(IsBonusCard_EditValueChanged).Handler);
@@ -137,7 +137,7 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
             // One control serves two contract columns. It edits Bonus for percent-based bonuses
             // and Point otherwise. LoadDataToControls and ChangeContractFields make the same
             // switch, and all three have to stay in step.
-            if (ParametersService.BonusType() == BonusTypeSE.ByPercent)
+            if (Settings.ParametersService.BonusType() == BonusTypeSE.ByPercent)
             {
                 _bonus = AddNumericControl(null, Definition.Grids["PartnerContracts"].Columns["Bonus"], true);
             }
@@ -170,7 +170,7 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
         // The card is pushed to the discount server only when bonuses are enabled, the server
         // connection is on, the default contract is a bonus card already exported there, and the
         // card number is not blank.
-        if (ParametersService.UseBonus() && ParametersService.ConnectTob2bquatavikDiscountServer() &&
+        if (Settings.ParametersService.UseBonus() && Settings.ParametersService.ConnectTob2bquatavikDiscountServer() &&
             _defaultContract.IsBonusCard && _defaultContract.ExportedToDiscountServer &&
             !string.IsNullOrWhiteSpace(_defaultContract.DiscountCard))
         {
@@ -280,10 +280,10 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
                 _defaultContract = PO.PartnerContracts.First(row => row.IsDefault);
                 _discountCardCode.Text = _defaultContract.DiscountCard;
                 _discountPercent.Value = _defaultContract.Percent;
-                if (ParametersService.UseBonus())
+                if (Settings.ParametersService.UseBonus())
                 {
                     _isBonusCard.IsChecked = _defaultContract.IsBonusCard;
-                    if (ParametersService.BonusType() == BonusTypeSE.ByPercent)
+                    if (Settings.ParametersService.BonusType() == BonusTypeSE.ByPercent)
                     {
                         _bonus.Value = _defaultContract.Bonus;
                     }
@@ -335,13 +335,13 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
             // In the new search mode both sources are validated only against the configured
             // prefixes and, if enabled, the card length. The data is stored unchanged and the
             // MCRInfo path is skipped.
-            if (ParametersService.UsePartnerEmployeeSearchNewMode())
+            if (Settings.ParametersService.UsePartnerEmployeeSearchNewMode())
             {
                 if (DocumentHelpers.IsValidPartnerEmployeeCardCode(
                         cardData,
-                        ParametersService.PartnerEmployeeCardCodePrefixes(),
-                        ParametersService.UsePartnerCardLenght(),
-                        ParametersService.PartnerCardLenght()))
+                        Settings.ParametersService.PartnerEmployeeCardCodePrefixes(),
+                        Settings.ParametersService.UsePartnerCardLenght(),
+                        Settings.ParametersService.PartnerCardLenght()))
                 {
                     _defaultContract.DiscountCard = cardData;
                     _discountCardCode.Text = cardData;
@@ -377,12 +377,12 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
         currentContract.DiscountCard = this._discountCardCode.Text;
         currentContract.Percent = this._discountPercent.Value;
 
-        if (ParametersService.UseBonus())
+        if (Settings.ParametersService.UseBonus())
         {
             // Convert.ToBoolean of a null IsChecked yields false, so an indeterminate checkbox is
             // stored as not a bonus card.
             currentContract.IsBonusCard = Convert.ToBoolean(this._isBonusCard.IsChecked);
-            if (ParametersService.BonusType() == BonusTypeSE.ByPercent)
+            if (Settings.ParametersService.BonusType() == BonusTypeSE.ByPercent)
             {
                 currentContract.Bonus = this._bonus.Value;
             }

@@ -165,7 +165,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         private DevExpress.Xpf.Bars.BarSubItem _barSubItemSubDirectories = new();
         private DevExpress.Xpf.Bars.BarSubItem _barSubItemReportsWhole = new();
         private DevExpress.Xpf.Bars.BarSubItem _barSubItemReportsRetail = new();
-        private readonly bool _useMarking = ParametersService.UseMarking();
+        private readonly bool _useMarking = Settings.ParametersService.UseMarking();
         private RibbonPageGroup _ribbonPageGroupSubDirectories;
         private bool _setNextBarcode;
         private LayoutGroup _lgGeneral;
@@ -292,10 +292,10 @@ namespace QuataVik.SME.Trade.UI.Directory
             }
             _isWeight = AddBooleanControl(_lgGeneral, ((PODefinition)Definition).Fields["IsWeight"]);
 
-            if (ParametersService.UseBonus())
+            if (Settings.ParametersService.UseBonus())
             {
                 AddBooleanControl(_lgGeneral, ((PODefinition)Definition).Fields["IgnoreBonus"]);
-                if (ParametersService.BonusType() == BonusTypeSE.ByPercent.Value)
+                if (Settings.ParametersService.BonusType() == BonusTypeSE.ByPercent.Value)
                 {
                     _bonus = AddNumericControl(_lgGeneral, ((PODefinition)Definition).Fields["Bonus"]);
                 }
@@ -394,7 +394,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _pricesGrid.AddNumberColumn("UnitPrice", SR.NewPrices).AllowEditing = DefaultBoolean.False;
             // The alternative-unit price column is editable only outside history view and only for
             // users allowed to operate the prices data provider.
-            bool isReadOnly = (_viewMode == WindowViewMode.View) || !UserAccessService.GetProviderPermission((short)DataProviderTypeSE.MTPrices).AllowOperation;
+            bool isReadOnly = (_viewMode == WindowViewMode.View) || !Settings.UserAccessService.GetProviderPermission((short)DataProviderTypeSE.MTPrices).AllowOperation;
             _pricesGrid.AddNumberColumn("AltUnitPrice", SR.NewPrices).AllowEditing = isReadOnly ? DefaultBoolean.False : DefaultBoolean.True;
             // Hidden until a distinct alternative unit is chosen; the unit change handlers toggle
             // it.
@@ -715,13 +715,13 @@ namespace QuataVik.SME.Trade.UI.Directory
             {
                 // The step passed to NextDocNum depends on the barcode format setting. It mirrors
                 // the same branch in BarCode_MagicClick and in the grid's per-row generators.
-                if (ParametersService.InternalBarcodeEANFormat())
+                if (Settings.ParametersService.InternalBarcodeEANFormat())
                 {
-                    ParametersService.InternalBarcodeNext_set(ParametersService.InternalBarcodeNext().NextDocNum(10));
+                    Settings.ParametersService.InternalBarcodeNext_set(Settings.ParametersService.InternalBarcodeNext().NextDocNum(10));
                 }
                 else
                 {
-                    ParametersService.InternalBarcodeNext_set(ParametersService.InternalBarcodeNext().NextDocNum(20));
+                    Settings.ParametersService.InternalBarcodeNext_set(Settings.ParametersService.InternalBarcodeNext().NextDocNum(20));
                 }
                 _setNextBarcode = false;
             }
@@ -1000,13 +1000,13 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             try
             {
-                if (ParametersService.InternalBarcodeEANFormat())
+                if (Settings.ParametersService.InternalBarcodeEANFormat())
                 {
                     _barCode.EditValue = MaterialHelpers.GenerateInnerBarcode();
                 }
                 else
                 {
-                    _barCode.EditValue = ParametersService.InternalBarcodeNext();
+                    _barCode.EditValue = Settings.ParametersService.InternalBarcodeNext();
                 }
                 // Marks that the counter must be advanced in AfterStore. The value shown now is
                 // consumed only if the good is saved.
@@ -1593,7 +1593,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             var barCode = "";
             try
             {
-                if (ParametersService.InternalBarcodeEANFormat())
+                if (Settings.ParametersService.InternalBarcodeEANFormat())
                 {
                     barCode = GenerateNewEANBarcodeForOneRow();
                 }
@@ -1618,7 +1618,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             var s = MaterialHelpers.GenerateInnerBarcode();
 
-            ParametersService.InternalBarcodeNext_set(ParametersService.InternalBarcodeNext().NextDocNum(10));
+            Settings.ParametersService.InternalBarcodeNext_set(Settings.ParametersService.InternalBarcodeNext().NextDocNum(10));
 
             return s;
         }
@@ -1627,9 +1627,9 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             // Hands out the current counter value, then advances it, so the next call gets a new
             // value.
-            var s = ParametersService.InternalBarcodeNext();
+            var s = Settings.ParametersService.InternalBarcodeNext();
 
-            ParametersService.InternalBarcodeNext_set(ParametersService.InternalBarcodeNext().NextDocNum(20));
+            Settings.ParametersService.InternalBarcodeNext_set(Settings.ParametersService.InternalBarcodeNext().NextDocNum(20));
             return s;
         }
 
@@ -1649,7 +1649,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 return false;
             }
 
-            if (ParametersService.MaterialCheckRepetition())
+            if (Settings.ParametersService.MaterialCheckRepetition())
             {
                 // With the repetition check on, another good with the same name blocks saving
                 // unless the user confirms. The document's own id is excluded from the search.

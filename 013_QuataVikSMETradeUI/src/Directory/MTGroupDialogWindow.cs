@@ -92,7 +92,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                     {
                         if (QuataVik.SME.Core.UI.MessageBox.Show(
                                 TradeResources.ProductBelongToGroup,
-                                Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question,
+                                Core.UI.Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question,
                                 MessageBoxResult.No) == MessageBoxResult.No)
                         {
                             args.isValid = false;
@@ -105,7 +105,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             }
             catch (System.Exception ex)
             {
-                Settings.ErrorHandler(ex, true);
+                Core.UI.Settings.ErrorHandler(ex, true);
                 args.isValid = false;
             }
         }

@@ -44,8 +44,8 @@ namespace QuataVik.SME.Trade.UI.Printing
             : base(template)
         {
             _doc = doc;
-            _coreCacheService = Settings.ServiceProvider.GetRequiredService<CoreCacheService>();
-            _tradeCacheService = Settings.ServiceProvider.GetRequiredService<TradeCacheService>();
+            _coreCacheService = Core.UI.Settings.ServiceProvider.GetRequiredService<CoreCacheService>();
+            _tradeCacheService = Core.UI.Settings.ServiceProvider.GetRequiredService<TradeCacheService>();
         }
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace QuataVik.SME.Trade.UI.Printing
                     DocumentsTotalLabel = DocumentsInvoiceItogo + "\r" + QuataVik.SME.Trade.Common.Resources.DocumentsInvoiceVATIn;
                     break;
                 default:
-                    DocumentsTotalLabel = DocumentsInvoiceItogo + "\r" + string.Format("{0:#,##0.00}", Settings.ParametersService.VAT()) + DocumentsInvoiceVAT;
+                    DocumentsTotalLabel = DocumentsInvoiceItogo + "\r" + string.Format("{0:#,##0.00}", Core.UI.Settings.ParametersService.VAT()) + DocumentsInvoiceVAT;
                     break;
             }
             #endregion
@@ -222,7 +222,7 @@ namespace QuataVik.SME.Trade.UI.Printing
             this.TotalSumm = MTList.Select(row => row.Summ).Sum().RoundAs(2).CurrencyFormat();
             if (vatType != "3") this.TotalSumm = this.TotalSumm + "\r" + _doc.SummVAT.RoundAs(2).CurrencyFormat();
             // This is the time of printing, not the time of the document.
-            this.Time = DateTime.Now.ToString("HH:mm:ss");
+            this.Time = System.DateTime.Now.ToString("HH:mm:ss");
 
             return this;
         }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using DevExpress.Map;
+
 using DevExpress.Xpf.Map;
 
 namespace QuataVik.SME.Core.UI.Controls

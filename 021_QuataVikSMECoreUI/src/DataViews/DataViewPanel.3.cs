@@ -3,7 +3,6 @@ using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Grid.LookUp;
 using DevExpress.Xpf.Ribbon;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Enums;

@@ -20,8 +20,6 @@ using HorizontalAlignment = System.Windows.HorizontalAlignment;
 using System.Windows.Media.Imaging;
 using QuataVik.SME.Common.Models.Data;
 using DevExpress.Data;
-using DevExpress.Xpf.PivotGrid;
-using DevExpress.XtraPivotGrid;
 using Point = System.Windows.Point;
 using ImageService = QuataVik.SME.Core.UI.ImageService;
 using DevExpress.Utils;

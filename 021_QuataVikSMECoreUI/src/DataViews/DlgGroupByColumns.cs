@@ -12,7 +12,6 @@ using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Common.Models.Layout;
 using QuataVik.SME.Core.UI.Controls;
-using DevExpress.Mvvm.UI.Interactivity;
 using DevExpress.Utils;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;

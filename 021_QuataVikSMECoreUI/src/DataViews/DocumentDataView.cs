@@ -17,7 +17,6 @@ using QuataVik.SME.Core.UI.PersistableObject;
 using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Common.Documents;
 using System.Windows.Controls;
-using DevExpress.XtraPrinting.Native;
 using QuataVik.SME.Core.UI.DPR;
 using System.Windows.Input;
 using QuataVik.SME.Common.Models.Documents;

@@ -14,7 +14,6 @@ using MessageBox = System.Windows.MessageBox;
 using QuataVik.SME.Common;
 using Microsoft.Win32;
 using Serilog;
-using DevExpress.Data.TreeList;
 using QuataVik.SME.Core.UI.HelpClasses;
 using QuataVik.SME.Core.UI.Converters;
 using DevExpress.Xpf.Grid.TreeList;

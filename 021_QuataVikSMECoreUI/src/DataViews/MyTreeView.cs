@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.Data.TreeList;
 using DevExpress.Xpf.Grid;
 using System.Windows;
 using System.Windows.Controls;

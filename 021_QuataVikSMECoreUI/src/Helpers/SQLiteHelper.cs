@@ -11,7 +11,7 @@ namespace QuataVik.SME.Core.UI.Helpers
 		/// Reads a text column in chunks of _bufferLength characters until GetChars returns 0, so
 		/// text of any length comes back whole; a zero-length column yields an empty string.
 		/// </summary>
-		public static string ColumnToString(SQLiteDataReader reader, int columnOrdinal)
+		public static string ColumnToString(this SQLiteDataReader reader, int columnOrdinal)
 		{
 			var readBuffer = new char[_bufferLength];
 			var text = new StringBuilder();

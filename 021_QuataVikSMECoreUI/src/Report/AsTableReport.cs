@@ -10,12 +10,9 @@ using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Core.UI.DataViews;
 using DevExpress.Data;
 using DevExpress.Drawing;
-using DevExpress.Xpf.DocumentViewer;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Printing;
-using DevExpress.XtraGrid;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Drawing;
 using DevExpress.XtraReports.UI;
 
 namespace QuataVik.SME.Core.UI.Report

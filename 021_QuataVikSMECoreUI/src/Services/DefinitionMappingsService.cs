@@ -230,7 +230,7 @@ public class DefinitionMappingsService
 		// The cache is keyed by name only, so later calls with another inheritType return the type
 		// first found.
 		UserScriptDefinition definition = Settings.ServiceProvider.GetRequiredService<IUserScriptService>().Load(name);
-		if (CSharpCompilerHelper.TryCompile(name: $"UserScript_{name}", code: definition.Script!, isCreateDebugSymbols: true,
+		if (CSharpCompilerHelper.TryCompile(logicalName: $"UserScript_{name}", source: definition.Script!, loadAssembly: true,
 			out Assembly assembly, out IEnumerable<Diagnostic> diagnostics))
 		{
 			// The first type deriving from inheritType wins; strict subclasses only, so
@@ -270,7 +270,7 @@ public class DefinitionMappingsService
 			{
 				// Unlike DVS, DVD and CF accept interface implementers via IsAssignableFrom, which
 				// also matches the interface type itself if a script redeclares it.
-				if (CSharpCompilerHelper.TryCompile(name: $"DVS_{group}", code: definition.Script!, isCreateDebugSymbols: true,
+				if (CSharpCompilerHelper.TryCompile(logicalName: $"DVS_{group}", source: definition.Script!, loadAssembly: true,
 					out Assembly assembly, out IEnumerable<Diagnostic> diagnostics))
 				{
 					var types = assembly.GetTypes();
@@ -302,7 +302,7 @@ public class DefinitionMappingsService
 		DataViewDefinition definition = Settings.ServiceProvider.GetRequiredService<IDVDService>().Load(group, name);
 		if (definition.Script != null)
 		{
-			if (CSharpCompilerHelper.TryCompile(name: $"DVD_{name}", code: definition.Script!, isCreateDebugSymbols: true,
+			if (CSharpCompilerHelper.TryCompile(logicalName: $"DVD_{name}", source: definition.Script!, loadAssembly: true,
 				out Assembly assembly, out IEnumerable<Diagnostic> diagnostics))
 			{
 				var types = assembly.GetTypes();
@@ -331,7 +331,7 @@ public class DefinitionMappingsService
 		Type cfType = typeof(IContextFunctionHandler);
 		ContextFunctionDefinition definition = Settings.ServiceProvider.GetRequiredService<IContextFunctionService>().Load(group, name);
 		// There is no null check on Script here, unlike ResolveDVD.
-		if (CSharpCompilerHelper.TryCompile(name: $"CF_{name}", code: definition.Script!, isCreateDebugSymbols: true,
+		if (CSharpCompilerHelper.TryCompile(logicalName: $"CF_{name}", source: definition.Script!, loadAssembly: true,
 			out Assembly assembly, out IEnumerable<Diagnostic> diagnostics))
 		{
 			var types = assembly.GetTypes();

@@ -22,7 +22,7 @@ public class UIRequestService : IUIRequestService
             Id = guid,
         };
 
-        switch (uiRequestData.UIRequestType)
+        switch ((UIRequestType)uiRequestData.UIRequestType)
         {
             case UIRequestType.MessageBoxResult:
                 uiRequestResult.Data = JsonSerializer.SerializeToElement(ShowMessageBox(uiRequestData.Data, uiRequestData.SupportRememberTheAnswer), _options);
@@ -84,7 +84,7 @@ public class UIRequestService : IUIRequestService
         return new MessageBoxResult
         {
             UIRequestResultState = UIRequestResultState.Success,
-            UIRequestResult = messageBoxResult,
+            UIRequestResult = (MessageBoxRequestResult)messageBoxResult,
             RememberTheAnswer = messageBoxForm.RememberTheAnswerChecked,
         };
     }

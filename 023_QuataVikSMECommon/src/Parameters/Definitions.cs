@@ -623,7 +623,7 @@ namespace QuataVik.SME.Common.Parameters
 			parValue = parValue?.Trim();
 			if (parValue != "00000000" && !string.IsNullOrWhiteSpace(parValue))
 			{
-				return Extensions.StringExtensions.YYYYMMDDToDateOnly(parValue);
+				return QuataVik.SME.Common.Extensions.StringExtensions.YYYYMMDDToDateOnly(parValue);
 			}
 
 			return null;
@@ -655,17 +655,17 @@ namespace QuataVik.SME.Common.Parameters
 
 		public static bool ConvertStringToBool(string? parValue)
 		{
-			return Extensions.StringExtensions.CBool(parValue);
+			return QuataVik.SME.Common.Extensions.StringExtensions.CBool(parValue);
 		}
 
 		public static string ConvertDateToString(DateTime? parValue)
 		{
-			return Extensions.DateExtension.NullableDateToYYYYMMDDHHMMSS(parValue)!;
+			return QuataVik.SME.Common.Extensions.DateExtension.NullableDateToYYYYMMDDHHMMSS(parValue)!;
 		}
 
 		public static string ConvertDateOnlyToString(DateOnly? parValue)
 		{
-			return Extensions.DateOnlyExtension.FormatYYYYMMDD(parValue)!;
+			return QuataVik.SME.Common.Extensions.DateOnlyExtension.FormatYYYYMMDD(parValue)!;
 		}
 
 	}

@@ -30,7 +30,7 @@ public class CopyUserAccessAndOptionsDialogWindow : DialogWindow
 
         foreach (var item in usersIDList)
         {
-            var userRow = CoreCacheService.User.GetItem(item);
+            var userRow = Settings.CoreCacheService.User.GetItem(item);
             if (userRow.Admin)
             {
                 _selectedRowsContainAdmins = true;
@@ -49,7 +49,7 @@ public class CopyUserAccessAndOptionsDialogWindow : DialogWindow
     {
         try
         {
-            int sourceId = CoreCacheService.User.GetItemByName(_sourceUser.Code).UserId;
+            int sourceId = Settings.CoreCacheService.User.GetItemByName(_sourceUser.Code).UserId;
 
             var request = new CopyUserAccessRequestModel
             {
@@ -100,8 +100,8 @@ public class CopyUserAccessAndOptionsDialogWindow : DialogWindow
     {
         // An unknown or cleared name becomes -1, and the null check below treats that as a
         // non-admin source.
-        int userId = CoreCacheService.User.GetItemByName(_sourceUser.Code)?.UserId ?? -1;
-        var userCacheRow = CoreCacheService.User.GetItem(userId);
+        int userId = Settings.CoreCacheService.User.GetItemByName(_sourceUser.Code)?.UserId ?? -1;
+        var userCacheRow = Settings.CoreCacheService.User.GetItem(userId);
         // With an admin source, menu permissions and cash-desk access are unchecked and locked.
         // The storage, document and favourites options stay available.
         if (userCacheRow is not null && userCacheRow.Admin)
