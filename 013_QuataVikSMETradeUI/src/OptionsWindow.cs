@@ -217,19 +217,19 @@ namespace QuataVik.SME.Trade.UI
             var groupVATParent = AddLayoutGroup(groupVAT, Orientation.Horizontal, string.Empty, LayoutGroupView.Group, HorizontalAlignment.Stretch, string.Empty, false, false);
             var groupVAT1 = AddLayoutGroup(groupVATParent, Orientation.Vertical, string.Empty, LayoutGroupView.Group, HorizontalAlignment.Stretch, string.Empty, false, false);
             var groupVAT2 = AddLayoutGroup(groupVATParent, Orientation.Vertical, string.Empty, LayoutGroupView.Group, HorizontalAlignment.Stretch, string.Empty, false, false);
-            _vatType = AddDropDownControl(_panelGeneral, groupVAT1, CommonDefinitions.VATType, false, new DropDown.VATTypes(false, false, false), ref paramButton, HorizontalAlignment.Left, null);
+            _vatType = AddDropDownControl(_panelGeneral, groupVAT1, CommonDefinitions.VATType, false, new DropDown.VATTypes(false, false, false), out paramButton, HorizontalAlignment.Left, null);
             _vatType.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(VATType_EditValueChanged).Handler;
-            AddNumericControl<decimal>(_panelGeneral, groupVAT2, CommonDefinitions.VAT, false, 6, 2, ref paramButton, false, true, HorizontalAlignment.Left, $"{QuataVik.SME.Common.Resources.OptionsVAT} (%)");
+            AddNumericControl<decimal>(_panelGeneral, groupVAT2, CommonDefinitions.VAT, false, 6, 2, out paramButton, false, true, HorizontalAlignment.Left, $"{QuataVik.SME.Common.Resources.OptionsVAT} (%)");
 
-            AddDropDownControl(_panelGeneral, groupVAT1, Definitions.VATTypeRetail, false, new DropDown.VATTypes(false, true, false), ref paramButton, HorizontalAlignment.Left, null);
-            AddNumericControl<decimal>(_panelGeneral, groupVAT2, Definitions.VATIncluded, false, 6, 2, ref paramButton, false, true, HorizontalAlignment.Left, $"{QuataVik.SME.Common.Resources.CostWithInVAT} (%)");
+            AddDropDownControl(_panelGeneral, groupVAT1, Definitions.VATTypeRetail, false, new DropDown.VATTypes(false, true, false), out paramButton, HorizontalAlignment.Left, null);
+            AddNumericControl<decimal>(_panelGeneral, groupVAT2, Definitions.VATIncluded, false, 6, 2, out paramButton, false, true, HorizontalAlignment.Left, $"{QuataVik.SME.Common.Resources.CostWithInVAT} (%)");
 
             // The initial deal-type list is chosen from the stored VAT type, not from the control.
             // VATType_EditValueChanged later rebuilds it from the selected code using the same
             // rule.
             _dealType = AddDropDownControl(_panelGeneral, groupVAT, Definitions.DealType, false, new SmartEnumDropDown(!QuataVik.SME.Common.Parameters.ParametersExtensions.VATType(Settings.ParametersService).InList(VatTypesSE.CostWithVAT.Value, VatTypesSE.CostWithInVAT.Value) ?
                                                                                                                                                                                                                   typeof(AccDealTypesSE) :
-                                                                                                                                                                                                                  typeof(InvoiceDealTypesSE), null, false, '0', false, ValueMember.Code), ref paramButton, HorizontalAlignment.Stretch, null);
+                                                                                                                                                                                                                  typeof(InvoiceDealTypesSE), null, false, '0', false, ValueMember.Code), out paramButton, HorizontalAlignment.Stretch, null);
             AddBooleanControl(_panelGeneral, groupVAT, Definitions.IncludeVATInCost, out paramButton, false, HorizontalAlignment.Left, null, false, false);
             AddBooleanControl(_panelGeneral, groupTaxesAndRates, Definitions.EnvironmentalFeePayer, out paramButton, false, HorizontalAlignment.Left, null, false, false);
 
@@ -237,7 +237,7 @@ namespace QuataVik.SME.Trade.UI
             // The |= only ever widens the enabling done by the helper: shop mode makes the control
             // editable for any role.
             useMarkingEdit.IsEnabled |= _tradeShop;
-            AddDropDownControl(_panelGeneral, groupTaxesAndRates, Definitions.CPACheckMode, true, new SmartEnumDropDown(typeof(CheckModeSE)), ref paramButton, HorizontalAlignment.Left, null);
+            AddDropDownControl(_panelGeneral, groupTaxesAndRates, Definitions.CPACheckMode, true, new SmartEnumDropDown(typeof(CheckModeSE)), out paramButton, HorizontalAlignment.Left, null);
 
             var groupActive = AddLayoutGroup(_panelGeneral, Orientation.Vertical, string.Empty, LayoutGroupView.Group, HorizontalAlignment.Stretch, string.Empty, true, true);
             AddBooleanControl(_panelGeneral, groupActive, Definitions.ShowPartnerTaxCode, out paramButton, false, HorizontalAlignment.Left, null, true, true);
@@ -252,9 +252,9 @@ namespace QuataVik.SME.Trade.UI
 
             var groupStoragesParent = AddLayoutGroup(_panelGeneral, Orientation.Vertical, QuataVik.SME.Trade.Common.Resources.TradeStorageAndOtherAccounting, LayoutGroupView.GroupBox, HorizontalAlignment.Stretch, "TradeStorageAndOtherAccounting", true, true);
 
-            AddNumericControl<decimal>(_panelGeneral, groupStoragesParent, Definitions.Extra, false, 6, 2, ref paramButton, false, false, HorizontalAlignment.Left, null);
+            AddNumericControl<decimal>(_panelGeneral, groupStoragesParent, Definitions.Extra, false, 6, 2, out paramButton, false, false, HorizontalAlignment.Left, null);
             _mtCurr = AddDropDownControl(_panelGeneral, groupStoragesParent, Definitions.MTCurr, true,
-                                         new CurrencyDropDown(true, true, string.Empty), ref paramButton, HorizontalAlignment.Left, null);
+                                         new CurrencyDropDown(true, true, string.Empty), out paramButton, HorizontalAlignment.Left, null);
             // The stock currency is locked offline and as soon as any goods operation exists.
             // CheckMTCurr repeats the operation check at save time.
             _mtCurr.IsEnabled = !Settings.IsOffline && !TradeSettings.CreateTradeClient().GoodsEngineServices.ExistOperation();
@@ -282,24 +282,24 @@ namespace QuataVik.SME.Trade.UI
             _bonusExtensionUse = AddBooleanControl(_panelGeneral, groupBonusesParent, Definitions.BonusExtensionUse, out paramButton, false, HorizontalAlignment.Left, $"  {Definitions.BonusExtensionUse.Caption}", false, true);
             _bonusExtensionUse.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(BonusExtensionUse_EditValueChanged).Handler;
             _bonusType = AddDropDownControl(_panelGeneral, groupBonusesParent, Definitions.BonusType, true,
-                                            new SmartEnumDropDown(typeof(BonusTypeSE)), ref paramButton, HorizontalAlignment.Left, $"  {Definitions.BonusType.Caption}");
+                                            new SmartEnumDropDown(typeof(BonusTypeSE)), out paramButton, HorizontalAlignment.Left, $"  {Definitions.BonusType.Caption}");
             _bonusAccumulationMethod = AddDropDownControl(_panelGeneral, groupBonusesParent, Definitions.BonusAccumulationMethod, true,
-                                                          new SmartEnumDropDown(typeof(BonusAccumulationMethodSE)), ref paramButton, HorizontalAlignment.Left, $"  {Definitions.BonusAccumulationMethod.Caption}");
+                                                          new SmartEnumDropDown(typeof(BonusAccumulationMethodSE)), out paramButton, HorizontalAlignment.Left, $"  {Definitions.BonusAccumulationMethod.Caption}");
             _accumulateBonusForDiscountedGoods = AddBooleanControl(_panelGeneral, groupBonusesParent, Definitions.AccumulateBonusForDiscountedGoods, out paramButton, false, HorizontalAlignment.Left, $"  {Definitions.AccumulateBonusForDiscountedGoods.Caption}", false, true);
             _bonusAccumulationBase = AddDropDownControl(_panelGeneral, groupBonusesParent, Definitions.BonusAccumulationBase, true,
-                                                        new SmartEnumDropDown(typeof(BonusAccumulationBaseSE)), ref paramButton, HorizontalAlignment.Left, $"  {Definitions.BonusAccumulationBase.Caption}");
+                                                        new SmartEnumDropDown(typeof(BonusAccumulationBaseSE)), out paramButton, HorizontalAlignment.Left, $"  {Definitions.BonusAccumulationBase.Caption}");
             _bonusAccumulationBase.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(BonusAccumulationBase_EditValueChanged).Handler;
             var groupbonusAccumulationConditionSumGreater = AddLayoutGroup(groupBonusesParent, Orientation.Horizontal, string.Empty, LayoutGroupView.Group, HorizontalAlignment.Stretch, string.Empty, true, true);
             // The sum field starts as required unless the stored base is WithoutCondition.
             // BonusAccumulationBase_EditValueChanged keeps this in step afterwards.
-            _bonusAccumulationConditionSumGreater = AddNumericControl<decimal>(_panelGeneral, groupbonusAccumulationConditionSumGreater, Definitions.BonusAccumulationConditionSumGreater, Settings.ParametersService.BonusAccumulationBase() != BonusAccumulationBaseSE.WithoutCondition.Value, 16, 2, ref paramButton, false, true, HorizontalAlignment.Left, $"    {Definitions.BonusAccumulationConditionSumGreater.Caption}");
+            _bonusAccumulationConditionSumGreater = AddNumericControl<decimal>(_panelGeneral, groupbonusAccumulationConditionSumGreater, Definitions.BonusAccumulationConditionSumGreater, Settings.ParametersService.BonusAccumulationBase() != BonusAccumulationBaseSE.WithoutCondition.Value, 16, 2, out paramButton, false, true, HorizontalAlignment.Left, $"    {Definitions.BonusAccumulationConditionSumGreater.Caption}");
             var bonusAccumulationConditionSumGreaterNcc = new Label();
             bonusAccumulationConditionSumGreaterNcc.Content = QuataVik.SME.Trade.Common.Resources.NCCName;
             groupbonusAccumulationConditionSumGreater.Children.Add(bonusAccumulationConditionSumGreaterNcc);
             var groupbonusAccumulationConditionPeriod = AddLayoutGroup(groupBonusesParent, Orientation.Horizontal, string.Empty, LayoutGroupView.Group, HorizontalAlignment.Stretch, string.Empty, true, true);
-            _bonusAccumulationConditionPeriodStart = AddDateControl(_panelGeneral, groupbonusAccumulationConditionPeriod, Definitions.BonusAccumulationConditionPeriodStart, false, ref paramButton, false, false, HorizontalAlignment.Left, $"    {Definitions.BonusAccumulationConditionPeriodStart.Caption}");
-            _bonusAccumulationConditionPeriodEnd = AddDateControl(_panelGeneral, groupbonusAccumulationConditionPeriod, Definitions.BonusAccumulationConditionPeriodEnd, false, ref paramButton, false, false, HorizontalAlignment.Left, string.Empty);
-            _bonusUseMaxPercent = AddNumericControl<decimal>(_panelGeneral, groupBonusesParent, Definitions.BonusUseMaxPercent, false, 6, 2, ref paramButton, false, true, HorizontalAlignment.Left, $"  {Definitions.BonusUseMaxPercent.Caption}");
+            _bonusAccumulationConditionPeriodStart = AddDateControl(_panelGeneral, groupbonusAccumulationConditionPeriod, Definitions.BonusAccumulationConditionPeriodStart, false, out paramButton, false, false, HorizontalAlignment.Left, $"    {Definitions.BonusAccumulationConditionPeriodStart.Caption}");
+            _bonusAccumulationConditionPeriodEnd = AddDateControl(_panelGeneral, groupbonusAccumulationConditionPeriod, Definitions.BonusAccumulationConditionPeriodEnd, false, out paramButton, false, false, HorizontalAlignment.Left, string.Empty);
+            _bonusUseMaxPercent = AddNumericControl<decimal>(_panelGeneral, groupBonusesParent, Definitions.BonusUseMaxPercent, false, 6, 2, out paramButton, false, true, HorizontalAlignment.Left, $"  {Definitions.BonusUseMaxPercent.Caption}");
             _noCalcBonusesWhenRePay = AddBooleanControl(_panelGeneral, groupBonusesParent, Definitions.NoCalcBonusesWhenRePay, out paramButton, false, HorizontalAlignment.Left, $"  {Definitions.NoCalcBonusesWhenRePay.Caption}", false, true);
             _connectTob2bquatavikDiscountServer = AddBooleanControl(_panelGeneral, groupBonusesParent, Definitions.ConnectTob2bquatavikDiscountServer, out paramButton, false, HorizontalAlignment.Left, null, false, false);
             var connectTob2bquatavikDiscountServerParent = (LayoutItemWithRequired)_connectTob2bquatavikDiscountServer.Parent;
@@ -311,7 +311,7 @@ namespace QuataVik.SME.Trade.UI
             _syncContractsWithb2bquatavikDiscountServer.IsEnabled = Settings.LoginService.IsDBAdmin && Settings.ParametersService.ConnectTob2bquatavikDiscountServer();
             _syncContractsWithb2bquatavikDiscountServer.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(SyncContractsWithb2bquatavikDiscountServer_EditValueChanged).Handler;
             // The sync interval is limited to 5..999999999.
-            _syncContractsWithDicountServerInterval = AddSpinEditControl<int>(_panelGeneral, groupBonusesParent, Definitions.DiscountServerSyncInterval, 5, 999999999, ref paramButton, 50d, HorizontalAlignment.Left, null, false);
+            _syncContractsWithDicountServerInterval = AddSpinEditControl<int>(_panelGeneral, groupBonusesParent, Definitions.DiscountServerSyncInterval, 5, 999999999, out paramButton, 50d, HorizontalAlignment.Left, null, false);
             _syncContractsWithDicountServerInterval.IsEnabled = Settings.LoginService.IsDBAdmin && Settings.ParametersService.SyncContractsWithb2bquatavikDiscountServer();
 
             var groupInfoParent = AddLayoutGroup(groupBonusesParent, Orientation.Horizontal, string.Empty, LayoutGroupView.Group, HorizontalAlignment.Stretch, string.Empty, true, true);
@@ -383,7 +383,7 @@ namespace QuataVik.SME.Trade.UI
             _usePartnerCardLenght = AddBooleanControl(_panelGeneral, groupPartnerCardCodeOptions, Definitions.UsePartnerCardLenght, out paramButton, false, HorizontalAlignment.Left, null, false, false);
             _usePartnerCardLenght.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(UsePartnerCardLenght_EditValueChanged).Handler;
             _usePartnerCardLenght.IsEnabled |= _tradeShop;
-            _partnerCardLenght = AddSpinEditControl<int>(_panelGeneral, groupPartnerCardCodeOptions, Definitions.PartnerCardLenght, 1, 50, ref paramButton, 50d, HorizontalAlignment.Left, null, false);
+            _partnerCardLenght = AddSpinEditControl<int>(_panelGeneral, groupPartnerCardCodeOptions, Definitions.PartnerCardLenght, 1, 50, out paramButton, 50d, HorizontalAlignment.Left, null, false);
             // The card-length spin (1..50) starts from the stored flag and follows the checkbox
             // afterwards.
             _partnerCardLenght.IsEnabled = Settings.ParametersService.UsePartnerCardLenght();
@@ -407,7 +407,7 @@ namespace QuataVik.SME.Trade.UI
             _internalBarcodeEANFormat = AddBooleanControl(_panelGeneral, groupInternalBarcodeParams, Definitions.InternalBarcodeEANFormat, out paramButton, false, HorizontalAlignment.Left, null, false, false);
             _internalBarcodeEANFormat.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(InternalBarcodeEANFormat_EditValueChanged).Handler;
             _internalBarcodeEANFormat.IsEnabled |= _tradeShop;
-            _internalBarcodePrefix = AddSpinEditControl<int>(_panelGeneral, groupInternalBarcodeParams, Definitions.InternalBarcodePrefix, 20, 29, ref paramButton, 50d, HorizontalAlignment.Left, null, false);
+            _internalBarcodePrefix = AddSpinEditControl<int>(_panelGeneral, groupInternalBarcodeParams, Definitions.InternalBarcodePrefix, 20, 29, out paramButton, 50d, HorizontalAlignment.Left, null, false);
             // The internal prefix is used only in EAN format;
             // InternalBarcodeEANFormat_EditValueChanged toggles it without the admin/shop check.
             _internalBarcodePrefix.IsEnabled = (Settings.LoginService.IsAdmin || _tradeShop) && Settings.ParametersService.InternalBarcodeEANFormat();
@@ -590,7 +590,7 @@ namespace QuataVik.SME.Trade.UI
             _autoSave = AddBooleanControl(_panelSystemConfigs, groupAutoSaveOptions, CommonDefinitions.AutoSave, out paramButton, false, HorizontalAlignment.Left, QuataVik.SME.Trade.Common.Resources.OptionAutoSave, true, false);
             _autoSave.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(AutoSave_EditValueChanged).Handler;
 
-            _autoSaveInterval = AddSpinEditControl<int>(_panelSystemConfigs, groupAutoSaveOptions, CommonDefinitions.AutoSaveInterval, 1, 60, ref paramButton, 50d, HorizontalAlignment.Left, null, true);
+            _autoSaveInterval = AddSpinEditControl<int>(_panelSystemConfigs, groupAutoSaveOptions, CommonDefinitions.AutoSaveInterval, 1, 60, out paramButton, 50d, HorizontalAlignment.Left, null, true);
             // The autosave interval (1..60) needs admin rights and autosave on;
             // AutoSave_EditValueChanged then drops the admin check.
             _autoSaveInterval.IsEnabled = Settings.LoginService.IsAdmin && _autoSave.IsChecked.Value;
@@ -616,10 +616,10 @@ namespace QuataVik.SME.Trade.UI
             autosaveNote.Width = SizeCalculator.Width(600);
 
             var queriesTimeOutGroup = AddLayoutGroup(_panelSystemConfigs, Orientation.Vertical, string.Empty, LayoutGroupView.Group, HorizontalAlignment.Stretch, "QueriesTimeOutGroup", true, true);
-            _ = AddNumericControl<int>(_panelSystemConfigs, queriesTimeOutGroup, Definitions.OfflineDocumentsKeepDaysCount, false, 5, 0, ref paramButton, false, true, HorizontalAlignment.Left, null);
+            _ = AddNumericControl<int>(_panelSystemConfigs, queriesTimeOutGroup, Definitions.OfflineDocumentsKeepDaysCount, false, 5, 0, out paramButton, false, true, HorizontalAlignment.Left, null);
 
-            _ = AddNumericControl<int>(_panelSystemConfigs, queriesTimeOutGroup, CommonDefinitions.QueryTimeout, false, 5, 0, ref paramButton, false, true, HorizontalAlignment.Left, null);
-            _ = AddNumericControl<int>(_panelSystemConfigs, queriesTimeOutGroup, CommonDefinitions.ReportQueryTimeout, false, 5, 0, ref paramButton, false, true, HorizontalAlignment.Left, null);
+            _ = AddNumericControl<int>(_panelSystemConfigs, queriesTimeOutGroup, CommonDefinitions.QueryTimeout, false, 5, 0, out paramButton, false, true, HorizontalAlignment.Left, null);
+            _ = AddNumericControl<int>(_panelSystemConfigs, queriesTimeOutGroup, CommonDefinitions.ReportQueryTimeout, false, 5, 0, out paramButton, false, true, HorizontalAlignment.Left, null);
             _ = AddBooleanControl(_panelSystemConfigs, queriesTimeOutGroup, CommonDefinitions.UseWindowsNotifications, out paramButton, true, HorizontalAlignment.Left, null, false, false);
 
             _participateCEIP = AddBooleanControl(_panelSystemConfigs, QuataVik.SME.Common.Resources.ParticipateCEIP, HorizontalAlignment.Left, false, string.Empty, false, false);
@@ -630,14 +630,14 @@ namespace QuataVik.SME.Trade.UI
             var groupAuto = AddLayoutGroup(groupBackup, Orientation.Horizontal, string.Empty, LayoutGroupView.Group, HorizontalAlignment.Left, string.Empty, true, true);
 
             AddBooleanControl(_panelSystemConfigs, groupAuto, CommonDefinitions.AutoBackUp, out paramButton, false, HorizontalAlignment.Left, QuataVik.SME.Common.Resources.OptionAutoBackUp, true, false);
-            AddSpinEditControl<int>(_panelSystemConfigs, groupAuto, CommonDefinitions.AutoBackUpInterval, 1, 99, ref paramButton, 50d, HorizontalAlignment.Left, null, true);
+            AddSpinEditControl<int>(_panelSystemConfigs, groupAuto, CommonDefinitions.AutoBackUpInterval, 1, 99, out paramButton, 50d, HorizontalAlignment.Left, null, true);
 
             var groupLocalBackup = AddLayoutGroup(groupBackup, Orientation.Vertical, QuataVik.SME.Common.Resources.LocalBackups, LayoutGroupView.GroupBox, HorizontalAlignment.Stretch, "LocalBackups", false, false);
 
             _localBackUp = AddBooleanControl(_panelSystemConfigs, groupLocalBackup, CommonDefinitions.LocalBackUp, out paramButton, false, HorizontalAlignment.Left, QuataVik.SME.Common.Resources.OptionLocalBackUpExportPath, true, false);
 
             _localBackUpPath = AddDropDownCommentControl(_panelSystemConfigs, groupLocalBackup, CommonDefinitions.LocalBackUpPath, false,
-                                                         new SmartEnumDropDown(typeof(CheckModeSE)), 256, ref paramButton, HorizontalAlignment.Left, string.Empty);
+                                                         new SmartEnumDropDown(typeof(CheckModeSE)), 256, out paramButton, HorizontalAlignment.Left, string.Empty);
             _localBackUpPath.ClickDropDown += new SafeEventHandler<DropDownControlEventArgs>(LocalBackUpPath_ClickDropDown).Handler;
             FillAutoBackupProperties(groupBackup);
 

@@ -30,7 +30,6 @@ using Microsoft.Identity.Client;
 using Microsoft.Win32;
 using Serilog;
 using ILogger = Serilog.ILogger;
-using Label = DevExpress.Xpf.Editors.Label;
 using Settings = QuataVik.SME.Core.UI.Settings;
 
 namespace QuataVik.SME.Core.UI

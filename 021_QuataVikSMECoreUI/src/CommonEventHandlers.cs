@@ -7,13 +7,10 @@ using System.Windows.Threading;
 using QuataVik.SME.Common;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Helpers;
-using DevExpress.Mvvm.CodeGenerators;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Editors.Settings;
-using DevExpress.Xpf.Editors.Settings.Extension;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Grid.FilteringUI;
 using Clipboard = System.Windows.Clipboard;
 using KeyEventArgs = System.Windows.Input.KeyEventArgs;
 

@@ -195,8 +195,8 @@ namespace QuataVik.SME.Core.UI
                 if (window.ShowDialog().Value)
                 {
                     result = window.AccessToken;
-                    Settings.ParametersService.DropBoxAccountEMail = window.AccountMail;
-                    Settings.ParametersService.DropBoxAccountToken = result;
+                    Settings.ParametersService.DropBoxAccountEMail_set(window.AccountMail);
+                    Settings.ParametersService.DropBoxAccountToken_set(result);
                     return result;
                 }
                 else

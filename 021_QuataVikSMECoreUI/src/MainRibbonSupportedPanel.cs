@@ -5,7 +5,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
 using DevExpress.Mvvm;
-using DevExpress.Utils.Menu;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Ribbon;
 using Microsoft.Win32;

@@ -1,7 +1,6 @@
 #region using directives
 
 using QuataVik.SME.Core.UI.Helpers;
-using DevExpress.Map;
 
 using System;
 using System.Windows;

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Microsoft.Win32;
 using System.ComponentModel;
-using DevExpress.Map;
 using DevExpress.Xpf.Map;
 
 namespace QuataVik.SME.Core.UI

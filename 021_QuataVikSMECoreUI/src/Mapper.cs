@@ -1,6 +1,5 @@
 using QuataVik.SME.Core.UI.DataViews;
 using DevExpress.Data;
-using DevExpress.Data.Async;
 using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.Xpf.Editors.Settings;

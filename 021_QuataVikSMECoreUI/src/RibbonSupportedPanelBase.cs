@@ -8,7 +8,6 @@ using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Ribbon;
 using DevExpress.Xpf.Printing;
-using DevExpress.Xpf.Grid.Printing;
 
 namespace QuataVik.SME.Core.UI
 {
@@ -598,7 +597,7 @@ namespace QuataVik.SME.Core.UI
         /// Созданную группу
         /// </returns>
         protected static RibbonPageGroup CreateRibbonPageGroup(RibbonPage page, string name, string caption,
-            ImageSource glyph, bool allowCollapse = false)
+            ImageSource glyph = null, bool allowCollapse = false)
         {
             RibbonPageGroup group = new RibbonPageGroup()
             {

@@ -11,7 +11,6 @@ using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Services;
 using QuataVik.SME.Core.UI.PersistableObject;
 using DevExpress.Spreadsheet;
-using DevExpress.Utils.Drawing;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Docking;
@@ -19,7 +18,6 @@ using DevExpress.Xpf.Ribbon;
 using DevExpress.Xpf.Spreadsheet;
 using DevExpress.XtraSpreadsheet;
 using DevExpress.XtraSpreadsheet.Services;
-using DevExpress.XtraSpreadsheet.Forms;
 using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI

@@ -134,10 +134,10 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                 RowInfoTextBlock.Foreground = Settings.IsDarkTheme ? (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffff") : (SolidColorBrush)new BrushConverter().ConvertFrom("#212121");
                 RowInfoTextBlock.Text = row.ItemName.Trim() + Environment.NewLine;
                 RowInfoTextBlock.Text += string.Format("{0} {1} x {2} = {3}", 
-                    row.Quantity.CurrencyFormat(precision: row.Quantity == decimal.Floor(row.Quantity) ? 0 : 3), 
+                    row.Quantity.CurrencyFormat(16, precision: (short)(row.Quantity == decimal.Floor(row.Quantity) ? 0 : 3)), 
                     row.UnitBrief.Trim(), 
-                    row.DiscountPrice.CurrencyFormat(precision: row.DiscountPrice == decimal.Floor(row.DiscountPrice) ? 0 : 2), 
-                    rowSum.CurrencyFormat(precision: rowSum == decimal.Floor(rowSum) ? 0 : 2));
+                    row.DiscountPrice.CurrencyFormat(16, precision: (short)(row.DiscountPrice == decimal.Floor(row.DiscountPrice) ? 0 : 2)), 
+                    rowSum.CurrencyFormat(16, precision: (short)(rowSum == decimal.Floor(rowSum) ? 0 : 2)));
 
                 // The picture is reloaded only when the item changes, so repeated updates of the
                 // same row skip the lookup. ClearScreen resets mGoodID to -1, so the next row

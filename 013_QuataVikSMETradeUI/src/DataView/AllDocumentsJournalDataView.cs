@@ -11,7 +11,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     /// <summary>
     /// Journal of all document types, with no extra filter parameters.
     /// </summary>
-    [DataView(TradeDataViewTypes.AllDocumentJournal)]
+    [DataView(DataProviderTypeSE.AllDocumentsJournalConst)]
     public class AllDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
     {
         public AllDocumentsJournalDataView()

@@ -17,6 +17,9 @@ using DevExpress.Xpf.LayoutControl;
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using Resources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 #nullable enable
 
@@ -26,7 +29,7 @@ namespace QuataVik.SME.Trade.UI.DataView;
 /// Report view listing partners' bonus operations, either over a date period or for the single
 /// document whose ISN is set in DocISN.
 /// </summary>
-[DataView(DataViewSE.BonusOperations)]
+[DataView(DataProviderTypeSE.BonusOpJournalConst)]
 public class BonusOperations : TradeDataView<BonusOperationsDataProvider.DataRow, BonusOperationsDataProvider.Param>
 {
   public BonusOperations()
@@ -44,7 +47,7 @@ public class BonusOperations : TradeDataView<BonusOperationsDataProvider.DataRow
     // Guid.Empty means no single document; any other value switches the view, caption and dialog
     // to single-document mode.
     AddParameter("DocISN", Resources.DocumentISN, Guid.Empty);
-    AddParameter("ShowLinks", Resources.ActivateLinksForCodeColumn, false);
+    AddParameter("ShowLinks", TradeResources.ActivateLinksForCodeColumn, false);
     // Only shown in the caption in single-document mode, where the period is hidden and gives no
     // useful title.
     AddParameter("AdditionalCaption", Resources.AdditionalCaption, string.Empty);
@@ -206,10 +209,10 @@ public class BonusOperations : TradeDataView<BonusOperationsDataProvider.DataRow
       if (!isRefreshMode)
         AddStoreValuesButton(layoutGroup1);
 
-      _startDate = AddDateControl(layoutGroup1, "StartDate", Resources.DatePeriod, false, true, !useParamValues, Resources.DatePeriodBegin);
+      _startDate = AddDateControl(layoutGroup1, "StartDate", CommonResources.DatePeriod, false, true, !useParamValues, CommonResources.DatePeriodBegin);
       _startDate.EditValue = useParamValues ? dataView.StartDate : HostingEnvironment.DateBegin;
 
-      _endDate = AddDateControl(layoutGroup1, "EndDate", "", false, true, !useParamValues, Resources.DatePeriodEnd);
+      _endDate = AddDateControl(layoutGroup1, "EndDate", "", false, true, !useParamValues, CommonResources.DatePeriodEnd);
       _endDate.EditValue = useParamValues ? dataView.EndDate : HostingEnvironment.DateEnd;
       AddSpecialDateButton(layoutGroup1, _startDate, _endDate);
 
@@ -235,11 +238,11 @@ public class BonusOperations : TradeDataView<BonusOperationsDataProvider.DataRow
       }
 
       AddLine();
-      _docTypes = AddMultiSelectDropDownControl("DocTypes", Resources.TypeWord, new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.BonusDocument, printingField: true, withCommentField: true)), false, !useParamValues);
+      _docTypes = AddMultiSelectDropDownControl("DocTypes", CommonResources.TypeWord, new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.BonusDocument, printingField: true, withCommentField: true)), false, !useParamValues);
       _docTypes.SelectedString = useParamValues ? dataView.DocType : string.Empty;
 
       AddLine();
-      _showLinks = AddBooleanControl("ShowLinks", Resources.ActivateLinksForCodeColumn, !useParamValues);
+      _showLinks = AddBooleanControl("ShowLinks", TradeResources.ActivateLinksForCodeColumn, !useParamValues);
       _showLinks.EditValue = useParamValues ? dataView.ShowLinks : false;
     }
 
@@ -262,7 +265,7 @@ public class BonusOperations : TradeDataView<BonusOperationsDataProvider.DataRow
       }
       catch (Exception ex)
       {
-        HostingEnvironment.ErrorHandler(ex);
+        Settings.ErrorHandler(ex);
         args.isValid = false;
       }
     }

@@ -18,6 +18,9 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using Resources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 #nullable enable
 
@@ -27,17 +30,17 @@ namespace QuataVik.SME.Trade.UI.DataView;
 /// Report view of partner bonus balances on one date, optionally split by contract, with actions to
 /// open the account statement or start a group bonus correction.
 /// </summary>
-[DataView(DataViewSE.BonusRemains)]
+[DataView(DataProviderTypeSE.BonusRemainsConst)]
 public class BonusRemains : TradeDataView<BonusRemainsDataProvider.DataRow, BonusRemainsDataProvider.Param>
 {
   public BonusRemains()
     : base()
   {
     DataProvider = new BonusRemainsDataProvider(TradeSettings.CreateTradeClient());
-    AddParameter("Date", Resources.DateWord, QuataVik.SME.Core.UI.Settings.HostingEnvironment.CurrentDate, "dd/MM/yy");
-    AddParameter("PartnerGroup", Resources.Group, string.Empty);
-    AddParameter("PartnerCode", Resources.Code, string.Empty);
-    AddParameter("Contract", Resources.Contract, string.Empty);
+    AddParameter("Date", CommonResources.DateWord, QuataVik.SME.Core.UI.Settings.HostingEnvironment.CurrentDate, "dd/MM/yy");
+    AddParameter("PartnerGroup", CommonResources.Group, string.Empty);
+    AddParameter("PartnerCode", CommonResources.Code, string.Empty);
+    AddParameter("Contract", CommonResources.Contract, string.Empty);
     // Turns on per-contract rows; it also controls the contract columns, the sort and whether the
     // group correction action is offered.
     AddParameter("DetailsByContracts", Resources.ShowNCCSummaWithVAT, false);
@@ -78,12 +81,12 @@ public class BonusRemains : TradeDataView<BonusRemainsDataProvider.DataRow, Bonu
     base.InitContextFunctions();
 
     // Each action is added only when the user holds the matching permission.
-    if (HostingEnvironment.UserAccessService.GetProviderPermission((short) DataProviderTypeSE.BonusTAccount).AllowView)
+    if (Settings.UserAccessService.GetProviderPermission((short) DataProviderTypeSE.BonusTAccount).AllowView)
       HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "OpenBonusTAccount", Resources.BonusTAccount, OpenBonusTAccount);
 
     // Group correction is offered only with contract detail on, because each correction line takes
     // its contract from the row.
-    if (HostingEnvironment.UserAccessService.GetDocumentPermission((short)DocumentTypeSE.BonusGroupCorrect).AllowAdd && DetailsByContracts)
+    if (Settings.UserAccessService.GetDocumentPermission((short)DocumentTypeSE.BonusGroupCorrect).AllowAdd && DetailsByContracts)
       HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "CreateBonusGroupCorrect", Resources.BonusGroupCorrect, CreateBonusGroupCorrect);
   }
 
@@ -116,7 +119,7 @@ public class BonusRemains : TradeDataView<BonusRemainsDataProvider.DataRow, Bonu
   /// </summary>
   private void CreateBonusGroupCorrect()
   {
-    var document = HostingEnvironment.DocumentService.Create<BonusGroupCorrect>((short) DocumentTypeSE.BonusGroupCorrect);
+    var document = Settings.DocumentService.Create<BonusGroupCorrect>((short) DocumentTypeSE.BonusGroupCorrect);
     document.DocDate = HostingEnvironment.CurrentDate;
     foreach (BonusRemainsDataProvider.DataRow selectedOrFocusedRow in HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<BonusRemainsDataProvider.DataRow>())
     {
@@ -131,7 +134,7 @@ public class BonusRemains : TradeDataView<BonusRemainsDataProvider.DataRow, Bonu
       });
     }
 
-    HostingEnvironment.DocumentService.CreateWindow(document).Show();
+    Settings.DocumentService.CreateWindow(document).Show();
   }
   /// <summary>
   /// Column visibility is reset on every load so it follows the current checkboxes.
@@ -230,7 +233,7 @@ public class BonusRemains : TradeDataView<BonusRemainsDataProvider.DataRow, Bonu
       if (!isRefreshMode)
         AddStoreValuesButton(layoutGroup1);
 
-      _remDate = AddDateControl(layoutGroup1, "Date", Resources.DateWord, false, true, !useParamValues);
+      _remDate = AddDateControl(layoutGroup1, "Date", CommonResources.DateWord, false, true, !useParamValues);
       _remDate.EditValue = useParamValues ? dataView.Date : QuataVik.SME.Core.UI.Settings.HostingEnvironment.CurrentDate;
       AddSpecialDateButton(layoutGroup1, _remDate);
 
@@ -245,13 +248,13 @@ public class BonusRemains : TradeDataView<BonusRemainsDataProvider.DataRow, Bonu
       }
 
       AddLine(layoutGroup2);
-      _detailsByContracts = AddBooleanControl(layoutGroup2, "DetailsByContracts", Resources.DetailByContrac, enabled: true);
+      _detailsByContracts = AddBooleanControl(layoutGroup2, "DetailsByContracts", TradeResources.DetailByContrac, enabled: true);
       _detailsByContracts.IsChecked = useParamValues ? dataView.DetailsByContracts : false;
-      _showPartnerData = AddBooleanControl(layoutGroup2, "ShowPartnerData", Resources.ShowPartnerData, enabled: true);
+      _showPartnerData = AddBooleanControl(layoutGroup2, "ShowPartnerData", TradeResources.ShowPartnerData, enabled: true);
       _showPartnerData.IsChecked = useParamValues ? dataView.ShowPartnerData : false;
 
       AddLine();
-      _showLinks = AddBooleanControl("ShowLinks", Resources.ActivateLinksForCodeColumn, !useParamValues);
+      _showLinks = AddBooleanControl("ShowLinks", TradeResources.ActivateLinksForCodeColumn, !useParamValues);
       _showLinks.EditValue = useParamValues ? dataView.ShowLinks : false;
     }
 
@@ -270,7 +273,7 @@ public class BonusRemains : TradeDataView<BonusRemainsDataProvider.DataRow, Bonu
       }
       catch (Exception ex)
       {
-        HostingEnvironment.ErrorHandler(ex);
+        Settings.ErrorHandler(ex);
         args.isValid = false;
       }
     }

@@ -13,6 +13,7 @@ using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.ReportViewers.Partner;
 using QuataVik.SME.Trade.Data.Reports;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 
 namespace QuataVik.SME.Trade.UI.DataView;
@@ -126,13 +127,13 @@ public class BonusTurnOver : TradeDataView<Trade.Client.Data.Reports.BonusTurnOv
                 AddStoreValuesButton(horizontalLayoutGroup);
             }
 
-            _startDate = AddDateControl(horizontalLayoutGroup, "StartDate", Resources.DatePeriod, false, true, !useParamValues, labelText: Resources.DatePeriodBegin);
+            _startDate = AddDateControl(horizontalLayoutGroup, "StartDate", CommonResources.DatePeriod, false, true, !useParamValues, labelText: CommonResources.DatePeriodBegin);
             // A fresh dialog starts from the environment period rather than the view's last
             // period.
             _startDate.EditValue = useParamValues 
                 ? dataView.StartDate 
                 : HostingEnvironment.DateBegin;
-            _endDate = AddDateControl(horizontalLayoutGroup, "EndDate", "", false, true, !useParamValues, labelText: Resources.DatePeriodEnd);
+            _endDate = AddDateControl(horizontalLayoutGroup, "EndDate", "", false, true, !useParamValues, labelText: CommonResources.DatePeriodEnd);
             _endDate.EditValue = useParamValues
                 ? dataView.EndDate
                 : HostingEnvironment.DateEnd;

@@ -11,6 +11,8 @@ using QuataVik.SME.Trade.Common.Helpers;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DropDown;
+using Resources = QuataVik.SME.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 
@@ -236,9 +238,9 @@ public class CashBankOperationsBase<R, P> : TradeDataView<CashBankOperationsData
                 AddStoreValuesButton(periodGroup);
             }
 
-            _startDate = AddDateControl(periodGroup, "StartDate", Resources.DatePeriod, isRequired: false, leftMargin: true, chGetDefEnabled: !useParamValues, Resources.DatePeriodBegin);
+            _startDate = AddDateControl(periodGroup, "StartDate", CommonResources.DatePeriod, isRequired: false, leftMargin: true, chGetDefEnabled: !useParamValues, CommonResources.DatePeriodBegin);
             _startDate.EditValue = useParamValues ? dataView.StartDate : Settings.HostingEnvironment.DateBegin;
-            _endDate = AddDateControl(periodGroup, "EndDate", string.Empty, false, true, !useParamValues, Resources.DatePeriodEnd);
+            _endDate = AddDateControl(periodGroup, "EndDate", string.Empty, false, true, !useParamValues, CommonResources.DatePeriodEnd);
             _endDate.EditValue = useParamValues ? dataView.EndDate : Settings.HostingEnvironment.DateEnd;
 
             AddSpecialDateButton(periodGroup, _startDate, _endDate);
@@ -255,17 +257,17 @@ public class CashBankOperationsBase<R, P> : TradeDataView<CashBankOperationsData
 
             if (_dataView._isCashDeskOp)
             {
-                _cashBankCode = AddDropDownControl(mainControl, "CashBankCode", Resources.Cash, new Cashes(), chGetDefEnabled: !useParamValues, chSetEnabled: true);
+                _cashBankCode = AddDropDownControl(mainControl, "CashBankCode", CommonResources.Cash, new Cashes(), chGetDefEnabled: !useParamValues, chSetEnabled: true);
             }
             else
             {
-                _cashBankCode = AddDropDownControl(mainControl, "CashBankCode", Resources.Account, new AccountInBanks(), chGetDefEnabled: !useParamValues, chSetEnabled: true);
+                _cashBankCode = AddDropDownControl(mainControl, "CashBankCode", CommonResources.Account, new AccountInBanks(), chGetDefEnabled: !useParamValues, chSetEnabled: true);
                 // Only bank accounts carry a currency, so only this branch ties the currency field
                 // to the chosen account.
                 _cashBankCode.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(AccInBankCode_EditValueChanged).Handler;
             }
 
-            _currCode = AddDropDownControl(mainControl, "CurrCode", Resources.Curr, new Currency(chNational: true, chUseInCache: false),
+            _currCode = AddDropDownControl(mainControl, "CurrCode", CommonResources.Curr, new Currency(chNational: true, chUseInCache: false),
                 chGetDefEnabled: !useParamValues, chSetEnabled: true);
 
             // The currency is set before the account code. If assigning the account code raises
@@ -276,7 +278,7 @@ public class CashBankOperationsBase<R, P> : TradeDataView<CashBankOperationsData
 
             AddLine();
 
-            _repCurrType = AddDropDownControl("ReportCurrTypes", Resources.ReportCurr, new SmartEnum(typeof(ReportCurrTypesSE)),
+            _repCurrType = AddDropDownControl("ReportCurrTypes", CommonResources.ReportCurr, new SmartEnum(typeof(ReportCurrTypesSE)),
                 chGetDefEnabled: true, chSetEnabled: true, chGetValueMember: true, chTexEditMinWidth: true);
             // The default "1" matches the constructor's default for ReportCurrTypes, so a new
             // dialog and a new view agree.
@@ -284,24 +286,24 @@ public class CashBankOperationsBase<R, P> : TradeDataView<CashBankOperationsData
 
             if (_dataView._isCashDeskOp)
             {
-                _docTypes = AddMultiSelectDropDownControl("DocType", Resources.DocumentType, 
+                _docTypes = AddMultiSelectDropDownControl("DocType", CommonResources.DocumentType, 
                     new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.CashDocument, chSale: true, chPurchase: true)), 
                     chSetEnabled: !useParamValues);
             }
             else
             {
-                _docTypes = AddMultiSelectDropDownControl("DocType", Resources.DocumentType,
+                _docTypes = AddMultiSelectDropDownControl("DocType", CommonResources.DocumentType,
                     new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.BankDocument, chSale: true, chPurchase: true)),
                     chSetEnabled: !useParamValues);
             }
 
             _docTypes.SelectedString = useParamValues ? dataView.DocType : string.Empty;
 
-            _showPartners = AddBooleanControl("ShowPartners", Resources.ShowPartners, chSetEnabled: !useParamValues);
+            _showPartners = AddBooleanControl("ShowPartners", CommonResources.ShowPartners, chSetEnabled: !useParamValues);
 
             _showPartners.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(ShowPartners_EditValueChanged).Handler;
 
-            _partner = AddDropDownControl("PartnerCode", Resources.Partner, 
+            _partner = AddDropDownControl("PartnerCode", CommonResources.Partner, 
                 new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption), 
                 chGetDefEnabled: !useParamValues, chSetEnabled: true);
 

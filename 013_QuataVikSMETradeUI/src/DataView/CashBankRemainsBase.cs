@@ -19,6 +19,9 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.LayoutControl;
 using System;
 using System.Collections.Generic;
+using Resources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 
@@ -61,7 +64,7 @@ public class CashBankRemainsBase<R, P> : TradeDataView<CashBankRemainsDataProvid
                 HostingEnvironment.CurrentViewPanel.AddContextFunction(
                   "ContextFunctions",
                   "OpenTAccount",
-                  Resources.CashDeskTAccount,
+                  TradeResources.CashDeskTAccount,
                   OpenTAccount);
             }
             var documentPermisions = UserAccessService.GetDocumentPermission((short)DocumentTypeSE.CashOut);
@@ -70,7 +73,7 @@ public class CashBankRemainsBase<R, P> : TradeDataView<CashBankRemainsDataProvid
                 HostingEnvironment.CurrentViewPanel.AddContextFunction(
                   "ContextFunctions",
                   "CreateNewCashOutDoc",
-                  Resources.CloseCashBalance,
+                  TradeResources.CloseCashBalance,
                   CreateNewCashOutDoc);
             }
         }
@@ -81,7 +84,7 @@ public class CashBankRemainsBase<R, P> : TradeDataView<CashBankRemainsDataProvid
                 HostingEnvironment.CurrentViewPanel.AddContextFunction(
                   "ContextFunctions",
                   "OpenTAccount",
-                  Resources.BankTAccount,
+                  TradeResources.BankTAccount,
                   OpenTAccount);
             }
 
@@ -115,7 +118,7 @@ public class CashBankRemainsBase<R, P> : TradeDataView<CashBankRemainsDataProvid
             {
                 newDoc.SummNCC = Math.Abs(row.RemNCC);
             }
-            newDoc.ReceiverName = Resources.CloseCashBalance;
+            newDoc.ReceiverName = TradeResources.CloseCashBalance;
         }
         
         DocumentService.CreateWindow(newDoc).Show();
@@ -174,19 +177,19 @@ public class CashBankRemainsBase<R, P> : TradeDataView<CashBankRemainsDataProvid
         public DataViewDialog(CashBankRemainsBase<R, P> dataView, bool useParamValues, bool isRefreshMode) : base(dataView)
         {
             _dataView = dataView;
-            Caption = dataView._isCashDeskRems ? Resources.KassaRemains : Resources.BankRemains;
+            Caption = dataView._isCashDeskRems ? TradeResources.KassaRemains : TradeResources.BankRemains;
 
             LayoutGroupExt datesGroup = AddHorizontalLayoutGroup(null, LayoutGroupView.Group);
             if (!isRefreshMode)
                 AddStoreValuesButton(datesGroup);
-            _remDate = AddDateControl(datesGroup, nameof(Date), Resources.DateWord, false, true, !useParamValues);
+            _remDate = AddDateControl(datesGroup, nameof(Date), CommonResources.DateWord, false, true, !useParamValues);
             _remDate.EditValue = useParamValues ? dataView.Date : HostingEnvironment.CurrentDate;
             AddSpecialDateButton(datesGroup, _remDate);
             if (dataView._isCashDeskRems)
             {
                 _accCode = AddDropDownControl(
                 nameof(Code),
-                Resources.Cash,
+                CommonResources.Cash,
                 new Cashes
                 {
                     DefaultCash = false,
@@ -197,7 +200,7 @@ public class CashBankRemainsBase<R, P> : TradeDataView<CashBankRemainsDataProvid
             {
                 _accCode = AddDropDownControl(
                 nameof(Code),
-                Resources.Account,
+                CommonResources.Account,
                 new AccountInBanks(false),
                 isRequired: !useParamValues);
                 // Only the bank-account list couples the currency to the account; cash desks are
@@ -207,7 +210,7 @@ public class CashBankRemainsBase<R, P> : TradeDataView<CashBankRemainsDataProvid
 
             _curr = AddDropDownControl(
                 nameof(CurrCode),
-                Resources.Curr,
+                CommonResources.Curr,
                 new Currency
                 {
                     IncludeRecordCode = true,
@@ -226,7 +229,7 @@ public class CashBankRemainsBase<R, P> : TradeDataView<CashBankRemainsDataProvid
 
             _reportCurrTypes = AddDropDownControl(
                 nameof(ReportCurrTypes),
-                Resources.ReportCurr,
+                CommonResources.ReportCurr,
                 new SmartEnum(typeof(ReportCurrTypesSE)),
                 true,
                 isRequired: true);
@@ -270,7 +273,7 @@ public class CashBankRemainsBase<R, P> : TradeDataView<CashBankRemainsDataProvid
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
                 args.isValid = false;
             }
         }

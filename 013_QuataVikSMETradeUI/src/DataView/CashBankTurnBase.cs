@@ -19,6 +19,9 @@ using QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank;
 using DevExpress.Xpf.Grid;
 using System;
 using System.Collections.Generic;
+using Resources = QuataVik.SME.Common.Resources;
+using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -167,29 +170,29 @@ namespace QuataVik.SME.Trade.UI.DataView
                     AddStoreValuesButton(per);
                 }
 
-                _startDate = AddDateControl(per, "StartDate", Resources.DatePeriod, false, true, !useParamValues, Resources.DatePeriodBegin);
+                _startDate = AddDateControl(per, "StartDate", CommonResources.DatePeriod, false, true, !useParamValues, CommonResources.DatePeriodBegin);
                 // When parameter values are not reused, the period starts from the global working
                 // dates.
                 _startDate.EditValue = useParamValues ? dataView.StartDate : (DateOnly?)HostingEnvironment.DateBegin;
 
-                _endDate = AddDateControl(per, "EndDate", "", false, true, !useParamValues, Resources.DatePeriodEnd);
+                _endDate = AddDateControl(per, "EndDate", "", false, true, !useParamValues, CommonResources.DatePeriodEnd);
                 _endDate.EditValue = useParamValues ? dataView.EndDate : (DateOnly?)HostingEnvironment.DateEnd;
 
                 AddSpecialDateButton(per, _startDate, _endDate);
 
                 if (dataView._isCashDeskTurn)
                 {
-                    _accCode = AddDropDownControl(main, "Code", Resources.Cash, new Cashes(), false, false, !useParamValues);
+                    _accCode = AddDropDownControl(main, "Code", CommonResources.Cash, new Cashes(), false, false, !useParamValues);
                 }
                 else
                 {
-                    _accCode = AddDropDownControl(main, "Code", Resources.Account, new AccountInBanks(), false, false, !useParamValues);
+                    _accCode = AddDropDownControl(main, "Code", CommonResources.Account, new AccountInBanks(), false, false, !useParamValues);
                     // Only bank accounts carry a fixed currency, so only the bank variant locks
                     // the currency to the chosen account.
                     _accCode.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(AccountCode_EditValueChanged).Handler;
                 }
 
-                _curr = AddDropDownControl(main, "CurrCode", Resources.Curr, new Currency(), false, false, !useParamValues);
+                _curr = AddDropDownControl(main, "CurrCode", CommonResources.Curr, new Currency(), false, false, !useParamValues);
 
                 // Currency is set before the account code so that the account's change handler can
                 // override it afterwards.
@@ -198,7 +201,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 AddLine(main);
 
 
-                _reportCurrTypes = AddDropDownControl(main, "ReportCurrTypes", Resources.ReportCurr, new SmartEnum(typeof(ReportCurrTypesSE)), true, false, true);
+                _reportCurrTypes = AddDropDownControl(main, "ReportCurrTypes", CommonResources.ReportCurr, new SmartEnum(typeof(ReportCurrTypesSE)), true, false, true);
                 // A new report defaults to currency mode "1".
                 _reportCurrTypes.Code = useParamValues ? dataView.ReportCurrTypes : "1";
             }
@@ -217,7 +220,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 }
                 catch (Exception e)
                 {
-                    HostingEnvironment.ErrorHandler(e);
+                    Settings.ErrorHandler(e);
                     args.isValid = false;
                 }
             }

@@ -22,7 +22,7 @@ using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
-  [DataView(DataViewType.CashDocumentsJournal)]
+  [DataView(DataProviderTypeSE.CashDocumentsJournalConst)]
   public class CashDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public CashDocumentsJournalDataView() : base(ReportTypesSE.CashDocument)
@@ -31,7 +31,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     }
   }
 
-  [DataView(DataViewType.BankDocumentsJournal)]
+  [DataView(DataProviderTypeSE.BankDocumentsJournalConst)]
   public class BankDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public BankDocumentsJournalDataView() : base(ReportTypesSE.BankDocument)
@@ -40,7 +40,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     }
   }
 
-  [DataView(DataViewType.PurchaseDocumentsJournal)]
+  [DataView(DataProviderTypeSE.PurchaseDocumentsJournalConst)]
   public class PurchaseDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public PurchaseDocumentsJournalDataView() : base(ReportTypesSE.PurchaseDocument)
@@ -49,7 +49,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     }
   }
 
-  [DataView(DataViewType.SaleDocumentsJournal)]
+  [DataView(DataProviderTypeSE.SaleDocumentsJournalConst)]
   public class SaleDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public SaleDocumentsJournalDataView() : base(ReportTypesSE.SaleDocument)
@@ -58,7 +58,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     }
   }
 
-  [DataView(DataViewType.WarehouseDocumentsJournal)]
+  [DataView(DataProviderTypeSE.WarehouseDocumentsJournalConst)]
   public class WarehouseDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public WarehouseDocumentsJournalDataView() : base(ReportTypesSE.WarehouseDocument)
@@ -67,7 +67,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     }
   }
 
-  [DataView(DataViewType.TaxInvoicesDocumentsJournal)]
+  [DataView(DataProviderTypeSE.TaxInvoicesDocumentsJournalConst)]
   public class TaxInvoicesDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public TaxInvoicesDocumentsJournalDataView() : base(ReportTypesSE.TaxInvoices)
@@ -76,7 +76,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     }
   }
 
-  [DataView(DataViewType.ReceivedTaxInvoicesDocumentsJournal)]
+  [DataView(DataProviderTypeSE.ReceivedTaxInvoicesDocumentsJournalConst)]
   public class ReceivedTaxInvoicesDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public ReceivedTaxInvoicesDocumentsJournalDataView() : base(ReportTypesSE.ReceivedTaxInvoices)
@@ -85,7 +85,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     }
   }
 
-  [DataView(DataViewType.IBCorrespondentDocumentsJournal)]
+  [DataView(DataProviderTypeSE.IBCorrespondentDocumentsJournalConst)]
   public class IBCorrespondentDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public IBCorrespondentDocumentsJournalDataView() : base(ReportTypesSE.IBCorrespondent)
@@ -94,7 +94,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     }
   }
 
-  [DataView(DataViewType.TransportationDocumentsJournal)]
+  [DataView(DataProviderTypeSE.TransportationDocumentsJournalConst)]
   public class TransportationDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public TransportationDocumentsJournalDataView() : base(ReportTypesSE.TransportationDocument)
@@ -103,7 +103,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     }
   }
 
-  [DataView(DataViewType.ECRCheckDocumentsJournal)]
+  [DataView(DataProviderTypeSE.ECRCheckDocumentsJournalConst)]
   public class ECRCheckDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public ECRCheckDocumentsJournalDataView() : base(ReportTypesSE.ECRCheckDocument)
@@ -112,7 +112,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     }
   }
 
-  [DataView(DataViewType.PurchaseOrdersDocumentsJournal)]
+  [DataView(DataProviderTypeSE.PurchaseOrdersDocumentsJournalConst)]
   public class PurchaseOrdersDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public PurchaseOrdersDocumentsJournalDataView() : base(ReportTypesSE.PurchaseOrderDocument)
@@ -121,7 +121,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     }
   }
 
-  [DataView(DataViewType.SentInvoicesForPaymentDocumentsJournal)]
+  [DataView(DataProviderTypeSE.SentInvoicesForPaymentDocumentsJournalConst)]
   public class SentInvoicesForPaymentDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public SentInvoicesForPaymentDocumentsJournalDataView() : base(ReportTypesSE.SentInvoicesForPayment)
@@ -130,7 +130,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     }
   }
 
-  [DataView(DataViewType.ReconcilationStatementsDocumentsJournal)]
+  [DataView(DataProviderTypeSE.ReconcilationStatementsDocumentsJournalConst)]
   public class ReconcilationStatementsDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public ReconcilationStatementsDocumentsJournalDataView() : base(ReportTypesSE.ReconciliationStatements)
@@ -139,7 +139,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     }
   }
 
-  [DataView(DataViewType.BillDocumentsJournal)]
+  [DataView(DataProviderTypeSE.BillDocumentsJournalConst)]
   public class BillDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public BillDocumentsJournalDataView() : base(ReportTypesSE.BillDocument)
@@ -148,7 +148,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     }
   }
 
-  [DataView(DataViewType.DiscountsDocumentsJournal)]
+  [DataView(DataProviderTypeSE.DiscountsDocumentsJournalConst)]
   public class DiscountsDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public DiscountsDocumentsJournalDataView() : base(ReportTypesSE.DiscountDocument)
@@ -161,7 +161,7 @@ namespace QuataVik.SME.Trade.UI.DataView
   /// Journal of deleted documents, where removal is permanent rather than a move to this list, so
   /// both delete paths ask first and default the prompt to No.
   /// </summary>
-  [DataView(DataViewType.DeletedDocumentsJournal)]
+  [DataView(DataProviderTypeSE.DeletedDocumentsJournalConst)]
   public class DeletedDocumentsJournalDataView : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
   {
     public DeletedDocumentsJournalDataView() : base(ReportTypesSE.DeletedDocument)
@@ -176,11 +176,11 @@ namespace QuataVik.SME.Trade.UI.DataView
     public override void Delete()
     {
       var row = HostingEnvironment.CurrentViewPanel.FocusedRow() as DocumentsJournalDataProvider.DataRow;
-      if (MessageBox.Show(string.Format(Resources.ConfDocFullDelete, DocumentService.GetFullCaption(row.GetDocType())), ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Exclamation, MessageBoxResult.No) == MessageBoxResult.Yes)
+      if (MessageBox.Show(string.Format(Resources.ConfDocFullDelete, Settings.DocumentService.GetFullCaption(row.GetDocType())), ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Exclamation, MessageBoxResult.No) == MessageBoxResult.Yes)
       {
         // The definition decides whether an export is taken; non-exchangeable documents are
         // removed without any file being written.
-        DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out var docDefenition);
+        Settings.DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out var docDefenition);
         if (docDefenition.IsExchangeable)
         {
           // The name carries month, day and time to the second but no year, so two exports in the
@@ -194,7 +194,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         // IsFullDelete makes this a permanent removal. Validation still applies here, unlike the
         // batch path below.
-        DocumentService.Delete(row.ISN, new PODeleteRequest { IsFullDelete = true });
+        Settings.DocumentService.Delete(row.ISN, new PODeleteRequest { IsFullDelete = true });
         // Only the affected document is refreshed in the panel, not the whole view.
         HostingEnvironment.CurrentViewPanel.Update(row.GetDocISN());
       }

@@ -7,13 +7,14 @@ using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Data.Reports;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
     /// <summary>
     /// Основа для отчетов - Операции по кассе и банку.
     /// </summary>
-    [DataView(TradeDataViewTypes.CashOperations)]
+    [DataView(DataProviderTypeSE.CashOperationsConst)]
     public class CashOperations : CashBankOperationsBase<CashBankOperationsDataProvider.DataRow, CashBankOperationsDataProvider.Param>
     {
         /// <summary>

@@ -4,13 +4,14 @@ using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Data.Reports;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
     /// <summary>
     /// Основа для отчетов - Оборотки по кассе.
     /// </summary>
-    [DataView(TradeDataViewTypes.CashTurn)]
+    [DataView(DataProviderTypeSE.CashTurnOverConst)]
     public class CashTurn : CashBankTurnBase
     {
         /// <summary>

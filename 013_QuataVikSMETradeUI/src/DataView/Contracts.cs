@@ -30,6 +30,7 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using CommonResources = QuataVik.SME.Common.Resources;
 using Resources = QuataVik.SME.Trade.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -52,7 +53,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         /// Discount-server actions and card sync need both bonus cards enabled and a connection to
         /// the discount server; the value is read once, when the view is created.
         /// </summary>
-        private readonly bool _useDiscountServer = ParametersExtensions.UseBonus(ParametersService) && ParametersExtensions.ConnectTob2bquatavikDiscountServer(ParametersService);
+        private readonly bool _useDiscountServer = ParametersExtensions.UseBonus(Settings.ParametersService) && ParametersExtensions.ConnectTob2bquatavikDiscountServer(Settings.ParametersService);
 
         public Contracts() : base()
         {
@@ -100,7 +101,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 dvp.Set_ColumnVisible("PartnerGroupName", false);
             }
 
-            if (!ParametersExtensions.UseBonus(ParametersService))
+            if (!ParametersExtensions.UseBonus(Settings.ParametersService))
             {
                 dvp.Set_ColumnVisible("Bonus", false);
                 dvp.Set_ColumnVisible("Point", false);
@@ -110,7 +111,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             {
                 // Only one bonus column is shown: the percent column for percent bonuses, the
                 // points column for any other bonus type.
-                if (ParametersExtensions.BonusType(ParametersService) == BonusTypeSE.ByPercent)
+                if (ParametersExtensions.BonusType(Settings.ParametersService) == BonusTypeSE.ByPercent)
                 {
                     dvp.Set_ColumnVisible("Point", false);
                 }
@@ -121,7 +122,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 // 'Экспортирована на сервер скидок' - служебная информация,
                 // выводим только если к серверу подключены
-                if (!ParametersExtensions.ConnectTob2bquatavikDiscountServer(ParametersService))
+                if (!ParametersExtensions.ConnectTob2bquatavikDiscountServer(Settings.ParametersService))
                 {
                     dvp.Set_ColumnVisible("ExportedToDiscountServer", false);
                 }
@@ -255,7 +256,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         public override void Add()
         {
-            ContractDialogWindow DlgContract = new ContractDialogWindow(DialogWindowMode.Add)
+            ContractDialogWindow DlgContract = new ContractDialogWindow(DialogWindowMode.NewMode)
             {
                 DVPId = HostingEnvironment.CurrentViewPanel.Id
             };
@@ -311,10 +312,10 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             // The bonus fields offered for bulk edit follow the same rule as the visible columns:
             // percent or points, matching the bonus type.
-            if (ParametersExtensions.UseBonus(ParametersService))
+            if (ParametersExtensions.UseBonus(Settings.ParametersService))
             {
                 DialogChangeDemandControls.AddChangeDemandBooleanControl(dialog, "IsBonusCard", Resources.BonusCard);
-                if (ParametersExtensions.BonusType(ParametersService) == BonusTypeSE.ByPercent)
+                if (ParametersExtensions.BonusType(Settings.ParametersService) == BonusTypeSE.ByPercent)
                 {
                     // The percent bonus allows 6 digits with 2 decimals; points allow 16 digits
                     // with 2 decimals.
@@ -449,7 +450,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             internal void Invoke()
             {
-                this.Caption = Resources.PrintIDCard;
+                this.Caption = TradeResources.PrintIDCard;
                 this.Name = "DlgPrintIDCard";
                 this.HelpId = "Sales_Lists_Contracts_PrintIDCard";
 
@@ -515,7 +516,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             {
                 IDCard printElement = new IDCard
                 {
-                    Caption = Resources.PrintIDCard,
+                    Caption = TradeResources.PrintIDCard,
                     ContractsList = _selectedContracts,
                     Prefix = MCRInfo.GetInstance().Prefix,
                     Suffix = MCRInfo.GetInstance().Suffix,
@@ -523,7 +524,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 // Template priority is passed with the chosen template code, so the selected
                 // template decides the layout.
-                ServiceProvider.GetRequiredService<ITemplateSubstitutionService>()
+                Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>()
                                .PrintPreview(printElement, PrintMode.TemplatePriority, _template.Code);
             }
 

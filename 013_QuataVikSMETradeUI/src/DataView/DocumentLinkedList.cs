@@ -12,13 +12,14 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.Data.Reports;
 using DevExpress.Xpf.Grid;
 using System;
+using Resources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
     /// <summary>
     /// Основа для отчетов - Документы посвязанные с документом.
     /// </summary>
-    [DataView(TradeDataViewTypes.DocumentLinkedList)]
+    [DataView(DataProviderTypeSE.DocumentLinkedListConst)]
     public class DocumentLinkedList : DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
     {
         /// <summary>
@@ -107,7 +108,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             dvp.Set_ColumnVisible("ISN", false);
             dvp.Set_ColumnVisible("Storage", false);
 
-            dvp.Set_ColumnVisible("PartTaxCode", ParametersExtensions.ShowPartnerTaxCode(HostingEnvironment.ParametersService));
+            dvp.Set_ColumnVisible("PartTaxCode", ParametersExtensions.ShowPartnerTaxCode(Settings.ParametersService));
             dvp.Set_ColumnVisible("DocOwnerID", false);
             dvp.Set_ColumnVisible("DocState", false);
             dvp.Set_ColumnVisible("DocType", false);

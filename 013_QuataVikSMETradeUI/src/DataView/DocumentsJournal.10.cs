@@ -29,6 +29,8 @@ using System.Linq;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Windows;
+using ParametersExtensions = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {

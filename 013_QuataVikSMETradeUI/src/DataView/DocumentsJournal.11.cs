@@ -26,6 +26,10 @@ using System.Windows;
 using System.Windows.Input;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Settings = QuataVik.SME.Core.UI.Settings;
+using Resources = QuataVik.SME.Common.Resources;
+using MessageBoxResult = System.Windows.MessageBoxResult;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {

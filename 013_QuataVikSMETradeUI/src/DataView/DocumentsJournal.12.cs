@@ -23,6 +23,7 @@ using QuataVik.TaxService.Models.AccDocs;
 using QuataVik.TaxService.Models.Invoices;
 using DropDowns = QuataVik.SME.Core.UI.DropDowns;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 

@@ -15,6 +15,7 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.TaxService.Enums;
 using QuataVik.TaxService.Models;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 

@@ -51,11 +51,15 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Interop;
 using Microsoft.Extensions.DependencyInjection;
+using LayoutGroup = DevExpress.Xpf.LayoutControl.LayoutGroup;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using DocumentHelpers = QuataVik.SME.Trade.UI.Helpers.DocumentHelpers;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
     using Resources = QuataVik.SME.Common.Resources;
     using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+    using CommonResources = global::QuataVik.SME.Common.Resources;
 
     public abstract partial class DocumentsJournal<R, P> : DocumentDataView<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>
     {
@@ -81,7 +85,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // deferred, deleted and received tax invoice journals.
                 _addSelectCellsTab = !dataView._isTransportationDocuments && !dataView._isDeferedDocuments && !dataView._isDeletedDocJournal && !dataView._isReceivedTaxInvoices;
 
-                Caption = dataView._isSelectedBaseDoc ? Resources.Documents : dataView.InnerCaption;
+                Caption = dataView._isSelectedBaseDoc ? CommonResources.Documents : dataView.InnerCaption;
                 Name = dataView.Name;
                 HelpId = dataView.HelpId;
                 if (dataView._isSelectedBaseDoc)
@@ -98,12 +102,12 @@ namespace QuataVik.SME.Trade.UI.DataView
                 {
                     AddStoreValuesButton(dates);
                 }
-                _startDate = AddDateControl(dates, "DateBegin", Resources.DatePeriod, false, !dataView._isDeletedDocJournal, !useParamValues, Resources.DatePeriodBegin);
+                _startDate = AddDateControl(dates, "DateBegin", CommonResources.DatePeriod, false, !dataView._isDeletedDocJournal, !useParamValues, CommonResources.DatePeriodBegin);
                 // When useParamValues is false, the period falls back to the environment's default
                 // dates instead of the values the view last used.
                 _startDate.EditValue = useParamValues ? dataView.StartDate : Settings.HostingEnvironment.DateBegin;
 
-                _endDate = AddDateControl(dates, "DateEnd", "", false, !dataView._isDeletedDocJournal, !useParamValues, Resources.DatePeriodEnd);
+                _endDate = AddDateControl(dates, "DateEnd", "", false, !dataView._isDeletedDocJournal, !useParamValues, CommonResources.DatePeriodEnd);
                 _endDate.EditValue = useParamValues ? dataView.EndDate : Settings.HostingEnvironment.DateEnd;
                 AddSpecialDateButton(dates, _startDate, _endDate);
 
@@ -113,7 +117,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 {
                     var dels = AddHorizontalLayoutGroup();
 
-                    _delDateBegin = AddDateControl(dels, "DelStartDate", Resources.RemovalDatePeriod, false, false, !useParamValues);
+                    _delDateBegin = AddDateControl(dels, "DelStartDate", CommonResources.RemovalDatePeriod, false, false, !useParamValues);
                     // In the deleted-documents journal, the removal period starts empty unless
                     // stored parameter values are used.
                     _delDateBegin.EditValue = useParamValues ? dataView.DelStartDate : default(DateOnly?);
@@ -131,7 +135,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 if (!isRefreshMode && _addSelectCellsTab)
                 {
                     tabControl = AddTabControl();
-                    tabElem = AddTabedGroup(tabControl, Resources.General);
+                    tabElem = AddTabedGroup(tabControl, CommonResources.General);
                 }
 
                 // The received tax invoices journal shows only the negative-sums option. Every
@@ -140,7 +144,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 {
                     if (!dataView._isPurchaseOrderDocs && !dataView._isSentInvoicesForPayment && !dataView._isReconciliationStatementDoc && !dataView._isBillDocuments)
                     {
-                        _ = AddMultiSelectDropDownControl(tabElem, "DocTypes", Resources.TypeWord,
+                        _ = AddMultiSelectDropDownControl(tabElem, "DocTypes", CommonResources.TypeWord,
                             new QuataVik.SME.Core.UI.DropDowns.DocumentType(CommonHelpers.GetDocumentTypesByReportType(dataView._reportType, true, Settings.ParametersService.UseMarking()), true, true),
                             false, !useParamValues).SelectedString = useParamValues ? dataView.DocTypeParam : string.Empty;
                     }
@@ -148,58 +152,58 @@ namespace QuataVik.SME.Trade.UI.DataView
                     {
                         if (!dataView._isECRCheckDocuments && !dataView._isPurchaseOrderDocs && !dataView._isReconciliationStatementDoc && !dataView._isOnlineDocsDataView)
                         {
-                            AddDropDownControl(tabElem, "CurrCode", Resources.Curr, new QuataVik.SME.Core.UI.DropDowns.Currency(true, false, ""), false, false, !useParamValues).Code = useParamValues ? dataView.CurrCode : string.Empty;
+                            AddDropDownControl(tabElem, "CurrCode", CommonResources.Curr, new QuataVik.SME.Core.UI.DropDowns.Currency(true, false, ""), false, false, !useParamValues).Code = useParamValues ? dataView.CurrCode : string.Empty;
                         }
                         if (dataView._isCashDocsDataView)
                         {
-                            AddDropDownControl(tabElem, "CashCode", Resources.Cash, new DropDown.Cashes(false, false), false, false,
+                            AddDropDownControl(tabElem, "CashCode", CommonResources.Cash, new DropDown.Cashes(false, false), false, false,
                                 !useParamValues).Code = useParamValues ? dataView.CashCode : string.Empty;
                         }
 
-                        _ = AddDropDownControl(tabElem, "PartnerCode", Resources.Partner, new DropDown.PartnersFilter(DropDown.PartnersFilter.ShowPartnersModeType.CodeCaption, "", false, false, null), false, false, !useParamValues).Code = useParamValues ? dataView.PartnerCode : string.Empty;
+                        _ = AddDropDownControl(tabElem, "PartnerCode", CommonResources.Partner, new DropDown.PartnersFilter(DropDown.PartnersFilter.ShowPartnersModeType.CodeCaption, "", false, false, null), false, false, !useParamValues).Code = useParamValues ? dataView.PartnerCode : string.Empty;
 
                         if (dataView._isWithGoodsFilter)
                         {
-                            AddDropDownControl(tabElem, "GoodCode", Resources.ProductsAndServices, new DropDown.GoodsFilter(), false, false, !useParamValues).Code = useParamValues ? dataView.GoodCode : string.Empty;
+                            AddDropDownControl(tabElem, "GoodCode", CommonResources.ProductsAndServices, new DropDown.GoodsFilter(), false, false, !useParamValues).Code = useParamValues ? dataView.GoodCode : string.Empty;
                         }
                         if (_dataView._isOnlineDocsDataView || dataView._isECRCheckDocuments)
                         {
-                            AddDropDownControl(tabElem, "StorageCode", Resources.Storage, new DropDown.Storages(includeRetail: true), false, false, !useParamValues).Code = useParamValues ? dataView.StorageCode : string.Empty;
-                            AddDropDownControl(tabElem, "CashCode", Resources.Cash + " (" + Resources.ECR + ")", new DropDown.Cashes(false, true), false, false, !useParamValues).Code = useParamValues ? dataView.CashCode : string.Empty;
+                            AddDropDownControl(tabElem, "StorageCode", CommonResources.Storage, new DropDown.Storages(includeRetail: true), false, false, !useParamValues).Code = useParamValues ? dataView.StorageCode : string.Empty;
+                            AddDropDownControl(tabElem, "CashCode", CommonResources.Cash + " (" + CommonResources.ECR + ")", new DropDown.Cashes(false, true), false, false, !useParamValues).Code = useParamValues ? dataView.CashCode : string.Empty;
                         }
                         if (!dataView._isPurchaseOrderDocs && !dataView._isSentInvoicesForPayment && !dataView._isReconciliationStatementDoc)
                         {
-                            AddDropDownControl(tabElem, "EmplCode", Resources.Employee, new DropDown.Employees(false), false, false, !useParamValues).Code = useParamValues ? dataView.EmplCode : string.Empty;
+                            AddDropDownControl(tabElem, "EmplCode", CommonResources.Employee, new DropDown.Employees(false), false, false, !useParamValues).Code = useParamValues ? dataView.EmplCode : string.Empty;
                         }
 
                         if (dataView._isECRCheckDocuments || dataView._isOnlineDocsDataView)
                         {
-                            AddBooleanControl(tabElem, "ShowPayments", Resources.ShowPayments, true, false).IsChecked = useParamValues ? dataView.ShowPayments : false;
-                            AddBooleanControl(tabElem, "ShowOutSummsAsNegatives", Resources.ShowOutSumNegative, !useParamValues, false).IsChecked = useParamValues ? dataView.ShowOutSummsAsNegatives : false;
+                            AddBooleanControl(tabElem, "ShowPayments", CommonResources.ShowPayments, true, false).IsChecked = useParamValues ? dataView.ShowPayments : false;
+                            AddBooleanControl(tabElem, "ShowOutSummsAsNegatives", CommonResources.ShowOutSumNegative, !useParamValues, false).IsChecked = useParamValues ? dataView.ShowOutSummsAsNegatives : false;
                         }
 
                         if (dataView._isTaxInvoicesDocument)
                         {
-                            AddBooleanControl(tabElem, "ShowOutSummsAsNegatives", Resources.ShowOutSumNegative, !useParamValues, false).IsChecked = useParamValues ? dataView.ShowOutSummsAsNegatives : false;
+                            AddBooleanControl(tabElem, "ShowOutSummsAsNegatives", CommonResources.ShowOutSumNegative, !useParamValues, false).IsChecked = useParamValues ? dataView.ShowOutSummsAsNegatives : false;
                         }
 
                     }
                     if (!dataView._isDeletedDocJournal && !dataView._isSentInvoicesForPayment && !dataView._isReconciliationStatementDoc)
                     {
                         // When there is no stored state, "0" is used as the initial state code.
-                        AddDropDownControl(tabElem, "DocStates", Resources.State, new DropDown.DocumentState(), false, false, !useParamValues).Code = useParamValues && dataView.DocState != null
+                        AddDropDownControl(tabElem, "DocStates", CommonResources.State, new DropDown.DocumentState(), false, false, !useParamValues).Code = useParamValues && dataView.DocState != null
                             ? Convert.ToString(dataView.DocState)
                             : "0";
                     }
                 }
                 else
                 {
-                    AddBooleanControl(tabElem, "ShowOutSummsAsNegatives", Resources.ShowOutSumNegative, !useParamValues, false).IsChecked = useParamValues ? dataView.ShowOutSummsAsNegatives : false;
+                    AddBooleanControl(tabElem, "ShowOutSummsAsNegatives", CommonResources.ShowOutSumNegative, !useParamValues, false).IsChecked = useParamValues ? dataView.ShowOutSummsAsNegatives : false;
                 }
 
                 if (!dataView._isReceivedTaxInvoices)
                 {
-                    var userControl = AddDropDownControl(tabElem, "DocOwner", Resources.DocOwner, new UsersFilter(), false,
+                    var userControl = AddDropDownControl(tabElem, "DocOwner", CommonResources.DocOwner, new UsersFilter(), false,
                         false, true, false, 50);
                     // Users who are not admins, when access to other owners' documents is denied,
                     // always get their own user name as owner. The field is locked except in the

@@ -38,12 +38,12 @@ public abstract partial class DocumentsJournal<R, P>
             {
                 // The result of the lookup is not tested, so docDefinition is used as returned for
                 // this row's DocType.
-                DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out var docDefinition);
+                Settings.DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out var docDefinition);
 
                 //Сохранить как черновик
                 if (docDefinition.AllowStoreAsDraft &&
                     row.DocState != DocumentStateSE.Draft.Value ||
-                    curView.GetSelectedAny() && ParametersService.DraftSelected())
+                    curView.GetSelectedAny() && Settings.ParametersService.DraftSelected())
                 {
                     // The last argument is true here and false for the reordering items, so the
                     // two groups of items are registered differently.
@@ -55,7 +55,7 @@ public abstract partial class DocumentsJournal<R, P>
                 //Сделать обработанным
                 if (docDefinition.AllowStoreAsDraft &&
                     row.DocState != DocumentStateSE.Processed.Value ||
-                    curView.GetSelectedAny() && ParametersService.DraftSelected())
+                    curView.GetSelectedAny() && Settings.ParametersService.DraftSelected())
                 {
                     curView.AddContextFunction("ContextFunctions", "SetDocProcessedState",
                         Resources.SetDocProcess,
@@ -110,7 +110,7 @@ public abstract partial class DocumentsJournal<R, P>
                             Resources.AssignTaxInvNumToDocNum,
                             AssignTaxInvNumToDocNum, "", "", true);
 
-                        if (ParametersService.UseMarking())
+                        if (Settings.ParametersService.UseMarking())
                             curView.AddContextFunction("ContextFunctions", "ExportMarkings",
                                 Trade.Common.Resources.ExportEMarkCodes,
                                 ExportMarkings, "", "", false);
@@ -133,7 +133,7 @@ public abstract partial class DocumentsJournal<R, P>
                             AssignTaxInvNumToDocNum, "", "", true);
                 }
                 //Журнал фискальных чеков\операций по картам оплат
-                else if (_isECRCheckDocuments && ParametersService.AllowChangeECRCheckNum())
+                else if (_isECRCheckDocuments && Settings.ParametersService.AllowChangeECRCheckNum())
                 {
                     // Changing the receipt number is offered only when either receipt number still
                     // holds this exact placeholder text.
@@ -213,7 +213,7 @@ public abstract partial class DocumentsJournal<R, P>
             foreach (var row in HostingEnvironment.CurrentViewPanel.GetSelectedRows<DocumentsJournalDataProvider.DataRow>())
             {
                 //Удаление транзакций для документов связанных со скидками
-                if (DocumentService.Load(row.ISN, false, false) is TradeDocument doc &&
+                if (Settings.DocumentService.Load(row.ISN, false, false) is TradeDocument doc &&
                     doc.TransactionISN != Guid.Empty)
                 {
                     if (row.DocType == DocumentTypeSE.MTBill.Value ||
@@ -232,7 +232,7 @@ public abstract partial class DocumentsJournal<R, P>
                         // This edit skips validation, grids and access checks, and passes the
                         // row's TS with it. If the document changed after the grid loaded, the row
                         // may carry a stale stamp.
-                        DocumentService.EditFields(row.ISN, Properties,
+                        Settings.DocumentService.EditFields(row.ISN, Properties,
                             new StoreRequest
                             {
                                 LogComment = Trade.Common.Resources.DeleteFromDiscountServer,
@@ -257,7 +257,7 @@ public abstract partial class DocumentsJournal<R, P>
                             spec.TransactionISN = Guid.Empty;
                         }
 
-                        DocumentService.Store(bonusGroupCorrect, new StoreRequest
+                        Settings.DocumentService.Store(bonusGroupCorrect, new StoreRequest
                             { LogComment = Trade.Common.Resources.DeleteFromDiscountServer });
                     }
                 }
@@ -298,7 +298,7 @@ public abstract partial class DocumentsJournal<R, P>
             if (!_isDeletedDocJournal && !_isReceivedTaxInvoices)
             {
                 //Удаление транзакций для документов связанных со скидками
-                if (DocumentService.Load(row.ISN, false, false) is TradeDocument doc &&
+                if (Settings.DocumentService.Load(row.ISN, false, false) is TradeDocument doc &&
                     doc.TransactionISN != Guid.Empty)
                 {
                     if (row.DocType == DocumentTypeSE.MTBill.Value ||
@@ -311,7 +311,7 @@ public abstract partial class DocumentsJournal<R, P>
                             new PropertyWithValue
                                 { Name = nameof(TradeDocument.TransactionISN), Value = Guid.Empty.ToString() }
                         ];
-                        DocumentService.EditFields(row.ISN, Properties,
+                        Settings.DocumentService.EditFields(row.ISN, Properties,
                             new StoreRequest
                             {
                                 LogComment = Trade.Common.Resources.DeleteFromDiscountServer,
@@ -331,7 +331,7 @@ public abstract partial class DocumentsJournal<R, P>
                             spec.TransactionISN = Guid.Empty;
                         }
 
-                        DocumentService.Store(bonusGroupCorrect, new StoreRequest
+                        Settings.DocumentService.Store(bonusGroupCorrect, new StoreRequest
                             { LogComment = Trade.Common.Resources.DeleteFromDiscountServer });
                     }
                 }
@@ -339,7 +339,7 @@ public abstract partial class DocumentsJournal<R, P>
 
             // GetDocISN is used for the delete and the refresh, while the cleanup above used
             // row.ISN.
-            DocumentService.Delete(row.GetDocISN(), new PODeleteRequest { LogComment = deleteDialog.Comment.Text });
+            Settings.DocumentService.Delete(row.GetDocISN(), new PODeleteRequest { LogComment = deleteDialog.Comment.Text });
             HostingEnvironment.CurrentViewPanel.Update(row.GetDocISN());
         }
     }

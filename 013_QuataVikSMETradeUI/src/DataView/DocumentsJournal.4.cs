@@ -24,6 +24,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Input;
+using Resources = QuataVik.SME.Trade.Common.Resources;
 
 
 namespace QuataVik.SME.Trade.UI.DataView
@@ -55,13 +56,13 @@ namespace QuataVik.SME.Trade.UI.DataView
                     // Only the TransactionISN field is written, with validation, grids and access
                     // checks turned off. row.TS is passed so the edit applies to the version shown
                     // in the journal.
-                    DocumentService.EditFields(row.ISN, properties, request, row.TS);
+                    Settings.DocumentService.EditFields(row.ISN, properties, request, row.TS);
                 }
                 else if (row.DocType == DocumentTypeSE.BonusGroupCorrect)
                 {
                     // The document is loaded with its partner rows before the server delete,
                     // because each row's TransactionISN must also be cleared.
-                    var persistedDoc = (BonusGroupCorrect)DocumentService.Load(row.ISN, false, false);
+                    var persistedDoc = (BonusGroupCorrect)Settings.DocumentService.Load(row.ISN, false, false);
                     // A group correction can have one transaction per partner card, so all of them
                     // are deleted by the document ISN rather than by a single transaction ISN.
                     DiscountServerService.DeleteTransactionsByDocISN(row.ISN);
@@ -72,7 +73,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     }
                     // This is a full store, so the header and every partner row are saved with
                     // empty transaction links together.
-                    DocumentService.Store(persistedDoc, new StoreRequest { LogComment = Resources.DeleteFromDiscountServer });
+                    Settings.DocumentService.Store(persistedDoc, new StoreRequest { LogComment = Resources.DeleteFromDiscountServer });
                 }
             }
             Mouse.OverrideCursor = null;
@@ -108,19 +109,19 @@ namespace QuataVik.SME.Trade.UI.DataView
                                 DiscountServerService.DeleteTransactionsByISN(row.TransactionISN);
                                 var properties = new List<PropertyWithValue>() { new PropertyWithValue() { Name = "TransactionISN", Value = Guid.Empty.ToString() } };
                                 var request = new StoreRequest { LogComment = Resources.DeleteFromDiscountServer, WithoutValidation = true, WithoutGrids = true, WithoutAccessCheck = true };
-                                DocumentService.EditFields(row.ISN, properties, request, row.TS);
+                                Settings.DocumentService.EditFields(row.ISN, properties, request, row.TS);
                             }
                             else if (row.DocType == DocumentTypeSE.BonusGroupCorrect)
                             {
                                 // Unlike the manual delete, this branch only clears the local
                                 // links on the header and the partner rows.
-                                var persistedDoc = (BonusGroupCorrect)DocumentService.Load(row.ISN, docType: row.DocType, onlyMainTable: false);
+                                var persistedDoc = (BonusGroupCorrect)Settings.DocumentService.Load(row.ISN, docType: row.DocType, onlyMainTable: false);
                                 persistedDoc.TransactionISN = Guid.Empty;
                                 foreach (var pbr in persistedDoc.PartRemList)
                                 {
                                     pbr.TransactionISN = Guid.Empty;
                                 }
-                                DocumentService.Store(persistedDoc, new StoreRequest { LogComment = Resources.DeleteFromDiscountServer });
+                                Settings.DocumentService.Store(persistedDoc, new StoreRequest { LogComment = Resources.DeleteFromDiscountServer });
                             }
                         }
                     }
@@ -196,7 +197,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                                 Amount = (decimal)bgc.Summ,
                                 CashCode = bgc.CashDesk,
                                 ShiftNumber = bgc.CashierShiftNumber,
-                                User = LoginService.UserName
+                                User = Settings.LoginService.UserName
                             };
                             // Each request carries a single correction row, using the partner
                             // row's own amount with its sign unchanged.
@@ -232,7 +233,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                         Amount = (decimal)doc.Summ,
                         CashCode = doc.CashDesk,
                         ShiftNumber = doc.CashierShiftNumber,
-                        User = LoginService.UserName
+                        User = Settings.LoginService.UserName
                     };
                     // Zero amounts are not sent. If all three amounts are zero, the request still
                     // goes out with no rows.

@@ -247,7 +247,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 new DocumentLinkedList
                 {
                     DocNum = selectedDocRow.DocNum,
-                    DocOwner = ParametersService.DenyAccessToOtherOwnerDocs() ? selectedDocRow.DocOwner : null,
+                    DocOwner = Settings.ParametersService.DenyAccessToOtherOwnerDocs() ? selectedDocRow.DocOwner : null,
                     DocDate = Convert.ToString(selectedDocRow.DocDate),
                     DocumentTypeName = selectedDocRow.DocTypeName,
                     DocISN = doc.ISN,

@@ -44,7 +44,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 #region PreValidationBeforeDocumentBasedOn
 
                 //Если не введен код транзакции поставщика из КСЕС у выделенной строчки спецификации СФ
-                Document doc = HostingEnvironment.DocumentService.Load(row.ISN, row.DocType, false, false);
+                Document doc = Settings.DocumentService.Load(row.ISN, row.DocType, false, false);
                 if (row.DocType == (short)DocumentTypeSE.ReceivedTaxInvoice)
                 {
                     // If follow-up documents already exist for this invoice, the user must confirm
@@ -78,7 +78,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     {
                         // Each selected row is loaded as a received tax invoice so that corrector
                         // and ordinary invoices are not mixed with the wrong child type.
-                        doc = HostingEnvironment.DocumentService.Load(item.ISN, (short)DocumentTypeSE.ReceivedTaxInvoice, false, false);
+                        doc = Settings.DocumentService.Load(item.ISN, (short)DocumentTypeSE.ReceivedTaxInvoice, false, false);
                         if (doc is ReceivedTaxInvoice recTax)
                         {
                             // Corrector invoices may only produce a return to supplier, and
@@ -135,7 +135,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception e)
             {
-                HostingEnvironment.ErrorHandler(e);
+                Settings.ErrorHandler(e);
             }
         }
 
@@ -160,7 +160,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
             }
         }
 
@@ -172,7 +172,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
             }
         }
 
@@ -198,7 +198,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
             }
         }
 
@@ -221,7 +221,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
             }
         }
 
@@ -238,7 +238,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     , (short)DocumentTypeSE.CashIn, (short)DocumentTypeSE.CashOut, (short)DocumentTypeSE.MTReturnFromCustomer
                 }.Contains(row.DocType))
             {
-                TradeDocument doc = (TradeDocument)HostingEnvironment.DocumentService.Load(row.ISN, false, false);
+                TradeDocument doc = (TradeDocument)Settings.DocumentService.Load(row.ISN, false, false);
                 if (doc != null)
                 {
                     List<PropertyWithValue> props = new List<PropertyWithValue>();
@@ -387,23 +387,23 @@ namespace QuataVik.SME.Trade.UI.DataView
                     switch (row.DocType)
                     {
                         case short t when t == (short)DocumentTypeSE.MTBill:
-                            if (HostingEnvironment.DocumentService.Load(row.ISN, false, false) is MTBill mTBill)
+                            if (Settings.DocumentService.Load(row.ISN, false, false) is MTBill mTBill)
                                 cashDesk = mTBill.CashDesk;
                             break;
                         case short t when t == (short)DocumentTypeSE.CashIn:
-                            if (HostingEnvironment.DocumentService.Load(row.ISN, false, false) is CashIn cashIn)
+                            if (Settings.DocumentService.Load(row.ISN, false, false) is CashIn cashIn)
                                 cashDesk = cashIn.CashDesk;
                             break;
                         case short t when t == (short)DocumentTypeSE.CashOut:
-                            if (HostingEnvironment.DocumentService.Load(row.ISN, false, false) is CashOut cashOut)
+                            if (Settings.DocumentService.Load(row.ISN, false, false) is CashOut cashOut)
                                 cashDesk = cashOut.CashDesk;
                             break;
                         case short t when t == (short)DocumentTypeSE.MTReturnFromCustomer:
-                            if (HostingEnvironment.DocumentService.Load(row.ISN, false, false) is MTReturnFromCustomer mtReturn)
+                            if (Settings.DocumentService.Load(row.ISN, false, false) is MTReturnFromCustomer mtReturn)
                                 cashDesk = mtReturn.CashDesk;
                             break;
                         case short t when t == (short)DocumentTypeSE.MTBillReturn:
-                            if (HostingEnvironment.DocumentService.Load(row.ISN, false, false) is MTBillReturn mTBillReturn)
+                            if (Settings.DocumentService.Load(row.ISN, false, false) is MTBillReturn mTBillReturn)
                                 cashDesk = mTBillReturn.CashDesk;
                             break;
                     }
@@ -449,11 +449,11 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (ECRException ex)
             {
-                HostingEnvironment.ErrorHandler(new ASException(ex.Message));
+                Settings.ErrorHandler(new ASException(ex.Message));
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
             }
             finally
             {

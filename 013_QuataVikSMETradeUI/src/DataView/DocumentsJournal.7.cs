@@ -27,6 +27,7 @@ using System.Linq;
 using System.Text.Json;
 using System.Windows.Input;
 using GlobalSettings = QuataVik.SME.Core.UI.Settings;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {

@@ -13,6 +13,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Documents;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {

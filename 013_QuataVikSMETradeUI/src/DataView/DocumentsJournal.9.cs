@@ -35,6 +35,7 @@ using QuataVik.SME.Common.Exceptions;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Common.Models.SmartEnums;
 using System.Windows.Controls;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 

@@ -15,6 +15,9 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DropDown;
 using DataRow = QuataVik.SME.Trade.Client.Data.Reports.ECRCheckListDataProvider.DataRow;
 using Param = QuataVik.SME.Trade.Client.Data.Reports.ECRCheckListDataProvider.Param;
+using Resources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -48,7 +51,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             dvp.Set_ColumnVisible(nameof(DataRow.DiscountSumma), Settings.ParametersService.DiscountUse());
             // With discounts on, Summa holds the post-discount amount, hence the caption change.
             if (Settings.ParametersService.DiscountUse())
-                dvp.Set_ColumnCaption(nameof(DataRow.Summa), Resources.DiscountedSumm);
+                dvp.Set_ColumnCaption(nameof(DataRow.Summa), TradeResources.DiscountedSumm);
             dvp.Set_ColumnVisible(nameof(DataRow.UsedBonus), Settings.ParametersService.UseBonus());
             dvp.Set_ColumnVisible(nameof(DataRow.AccumulatedBonus), Settings.ParametersService.UseBonus());
             dvp.Set_ColumnVisible(nameof(DataRow.PartTaxCode), Settings.ParametersService.ShowPartnerTaxCode());
@@ -132,7 +135,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             if (!TradeSettings.CreateTradeClient().CommonServices.ExistsAvailableCashDesk())
             {
-                throw new ASException(Resources.AccessToCashesDenied,
+                throw new ASException(TradeResources.AccessToCashesDenied,
                     48);
             }
 
@@ -206,24 +209,24 @@ namespace QuataVik.SME.Trade.UI.DataView
                 if (!isRefreshMode)
                     AddStoreValuesButton(hlg);
 
-                _startDate = AddDateControl(hlg, nameof(ECRCheckList.StartDate), Resources.DatePeriod, false, true, !useParamValues, Resources.DatePeriodBegin);
+                _startDate = AddDateControl(hlg, nameof(ECRCheckList.StartDate), CommonResources.DatePeriod, false, true, !useParamValues, CommonResources.DatePeriodBegin);
                 // Without stored parameter values the dialog restarts from the hosting period and
                 // empty filters.
                 _startDate.EditValue = useParamValues ? dataView.StartDate : Settings.HostingEnvironment.DateBegin;
-                _endDate = AddDateControl(hlg, nameof(ECRCheckList.EndDate), "", false, true, !useParamValues, Resources.DatePeriodEnd);
+                _endDate = AddDateControl(hlg, nameof(ECRCheckList.EndDate), "", false, true, !useParamValues, CommonResources.DatePeriodEnd);
                 _endDate.EditValue = useParamValues ? dataView.EndDate : Settings.HostingEnvironment.DateEnd;
                 AddSpecialDateButton(hlg, _startDate, _endDate);
 
-                _cashCode = AddDropDownControl(nameof(ECRCheckList.CashCode), Resources.Cash, new Cashes(false, false), false, false, !useParamValues);
+                _cashCode = AddDropDownControl(nameof(ECRCheckList.CashCode), CommonResources.Cash, new Cashes(false, false), false, false, !useParamValues);
                 // Empty code means no cash desk filter; the same applies to partner, employee and
                 // state.
                 _cashCode.Code = useParamValues ? dataView.CashCode : "";
-                _partner = AddDropDownControl(nameof(ECRCheckList.PartnerCode), Resources.Partner, new PartnersFilter(),
+                _partner = AddDropDownControl(nameof(ECRCheckList.PartnerCode), CommonResources.Partner, new PartnersFilter(),
                     false, false, !useParamValues);
                 _partner.Code = useParamValues ? dataView.PartnerCode : ""; 
-                _employee = AddDropDownControl(nameof(ECRCheckList.EmployeeCode), Resources.Employee, new Employees(false), false, false, !useParamValues);
+                _employee = AddDropDownControl(nameof(ECRCheckList.EmployeeCode), CommonResources.Employee, new Employees(false), false, false, !useParamValues);
                 _employee.Code = useParamValues ? dataView.EmployeeCode : "";
-                _docState = AddDropDownControl(nameof(ECRCheckList.DocState), Resources.State, new DocumentState(), false, false, !useParamValues);
+                _docState = AddDropDownControl(nameof(ECRCheckList.DocState), CommonResources.State, new DocumentState(), false, false, !useParamValues);
                 _docState.Code = useParamValues ? dataView.DocState : "";
             }
             protected override void DialogValidation(DialogWindowValidationArgs args)

@@ -64,7 +64,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     var checkActivationResponse =
                         eMarkApiClient.CheckActivation(true, CancellationToken.None);
 
-                    var refModel = HostingEnvironment.DirectoryService.Load<Common.Models.Directories.EMarkReceiptApp>(
+                    var refModel = Settings.DirectoryService.Load<Common.Models.Directories.EMarkReceiptApp>(
                         DirectoryTypeSE.EMarkReceipt.Value,
                         currentRow.Code,
                         publishLoadEvent: true,
@@ -85,7 +85,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     refModel.CRN = checkActivationResponse.crn;
                     // The row is stored without an access check and then the grid line is
                     // refreshed so the new state shows.
-                    HostingEnvironment.DirectoryService.Store(refModel, new DirStoreRequest { WithoutAccessCheck = true }, false);
+                    Settings.DirectoryService.Store(refModel, new DirStoreRequest { WithoutAccessCheck = true }, false);
                     HostingEnvironment.CurrentViewPanel.Update(currentRow.Code);
 
                     // Metadata is uploaded only for an activated app, after the row has been
@@ -96,13 +96,13 @@ namespace QuataVik.SME.Trade.UI.DataView
                             Directory.EMarkReceiptDialogWindow.ImageSourceToByteArray(), "ASTrade_128.png",
                             CancellationToken.None);
                         MessageBox.Show(SME.Common.Resources.OperationSucceeded,
-                            HostingEnvironment.ProgramName, System.Windows.MessageBoxButton.OK,
+                            Settings.ProgramName, System.Windows.MessageBoxButton.OK,
                             System.Windows.MessageBoxImage.Information, System.Windows.MessageBoxResult.OK);
                     }
                     else
                     {
                         MessageBox.Show(SME.Common.Resources.OperationNotSucceededTryAgain,
-                            HostingEnvironment.ProgramName, System.Windows.MessageBoxButton.OK,
+                            Settings.ProgramName, System.Windows.MessageBoxButton.OK,
                             System.Windows.MessageBoxImage.Error, System.Windows.MessageBoxResult.OK);
                     }
                 }
@@ -113,7 +113,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // the common handler.
                 if (ex is EMarkApiException apiException)
                     throw new ASException(apiException.Message);
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
             }
         }
     }

@@ -19,6 +19,7 @@ using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 
@@ -197,9 +198,9 @@ public class Employees : TradeDirectoryDataView<EmployeesWithLogDataProvider.Dat
                 AddStoreValuesButton(mainLayoutGroup);
             }
 
-            _employee = AddDropDownControl(mainLayoutGroup, "EmployeeCode", Resources.Employee, new DropDown.Employees(false));
+            _employee = AddDropDownControl(mainLayoutGroup, "EmployeeCode", CommonResources.Employee, new DropDown.Employees(false));
             _employee.Code = useParamValues ? _dataView.EmployeeCode : string.Empty;
-            _extended = AddBooleanControl("ShowExtended", Resources.Extended, false);
+            _extended = AddBooleanControl("ShowExtended", CommonResources.Extended, false);
             // Starts unchecked unless existing parameter values are used.
             _extended.IsChecked = useParamValues && _dataView.Extended;
         }
@@ -272,7 +273,7 @@ public class Employees : TradeDirectoryDataView<EmployeesWithLogDataProvider.Dat
             }
             else
             {
-                _employee = AddDropDownControl(mainLayoutGroup, "EmployeeCode", Resources.Employee, new DropDown.Employees(false), true, false, false, true, 12);
+                _employee = AddDropDownControl(mainLayoutGroup, "EmployeeCode", CommonResources.Employee, new DropDown.Employees(false), true, false, false, true, 12);
                 AddStoreValuesButton(mainLayoutGroup);
                 // Setting the group to null makes the template picker go outside the employee row.
                 mainLayoutGroup = null;
@@ -285,7 +286,7 @@ public class Employees : TradeDirectoryDataView<EmployeesWithLogDataProvider.Dat
                 }
             }
 
-            _template = AddDropDownControl(mainLayoutGroup, "Template", Resources.PrintTemplate, new Core.UI.DropDowns.Template(short.Parse(PrintTemplateDocumentTypeSE.IDCard)), true, false, true, true);
+            _template = AddDropDownControl(mainLayoutGroup, "Template", CommonResources.PrintTemplate, new Core.UI.DropDowns.Template(short.Parse(PrintTemplateDocumentTypeSE.IDCard)), true, false, true, true);
 
             SetFocusOnActivation = _template;
 

@@ -53,6 +53,14 @@ using QuataVik.SME.Trade.UI.ReportViewers.Goods;
 using QuataVik.SME.Trade.UI.CustomUIElements;
 using static QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
 using Microsoft.Extensions.DependencyInjection;
+using ViewColumn = QuataVik.SME.Core.UI.DataViews.ViewColumn;
+using ImageItemTypeSE = QuataVik.SME.Trade.Common.SmartEnums.ImageItemTypeSE;
+using HorizontalAlignment = System.Windows.HorizontalAlignment;
+using GoodsFilter = QuataVik.SME.Trade.UI.DropDown.GoodsFilter;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
+using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
+using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -90,12 +98,12 @@ namespace QuataVik.SME.Trade.UI.DataView
             FillColumnsFromDataProvider();
             Columns["ImageExists"].Converter = new BooleanToImageExists();
 
-            AddParameter("ItemType", Common.Resources.Type, string.Empty);
-            AddParameter("Group", Common.Resources.Group, string.Empty);
+            AddParameter("ItemType", SME.Common.Resources.Type, string.Empty);
+            AddParameter("Group", SME.Common.Resources.Group, string.Empty);
             AddParameter("MTCode", Trade.Common.Resources.MaterialCode, string.Empty);
-            AddParameter("Show", Common.Resources.ShowASInfo, "", "", false, new SmartEnum(typeof(DocumentStateSE), null, false, '0', false));
-            AddParameter("PriceType", Common.Resources.PriceListType, string.Empty);
-            AddParameter("ShowExtended", Common.Resources.Extended, false);
+            AddParameter("Show", SME.Common.Resources.ShowASInfo, "", "", false, new SmartEnum(typeof(DocumentStateSE), null, false, '0', false));
+            AddParameter("PriceType", SME.Common.Resources.PriceListType, string.Empty);
+            AddParameter("ShowExtended", SME.Common.Resources.Extended, false);
             AddParameter("ShowRems", Trade.Common.Resources.ShowRems, false);
 
             _potentiallyColumns = new List<ViewColumn>();
@@ -287,7 +295,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
         }
 
-        public override string? TransactionsPanelCaption => ShowRems == false ? Common.Resources.b2bSystem :
+        public override string? TransactionsPanelCaption => ShowRems == false ? SME.Common.Resources.b2bSystem :
                 Trade.Common.Resources.GoodsRem;
 
         public override void BeforeLoadData(DataViewPanel dvp)
@@ -414,7 +422,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             else
             {
                 var good = Settings.DirectoryService.Create<Good>((short)DirectoryTypeSE.Goods.Value);
-                Settings.DirectoryService.ShowWindow(good, true, WindowViewMode.Modal, ParentViewPanel?.Id ?? -1);
+                Settings.DirectoryService.ShowWindow(good, true, WindowViewMode.NewCreate, ParentViewPanel?.Id ?? -1);
             }
         }
 
@@ -444,7 +452,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     good.BarCode = dialog.BarCode;
                 }
 
-                Settings.DirectoryService.ShowWindow(good, true, WindowViewMode.Modal, ParentViewPanel?.Id ?? -1);
+                Settings.DirectoryService.ShowWindow(good, true, WindowViewMode.NewCreate, ParentViewPanel?.Id ?? -1);
             }
         }
 
@@ -505,14 +513,14 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // The tab control and general tab exist only when an extension is defined;
                 // otherwise general is null and controls go to the base layout.
                 var tc = dataView._hasExtension ? AddTabControl() : null;
-                var general = dataView._hasExtension ? AddTabedGroup(tc, Common.Resources.General) : null;
+                var general = dataView._hasExtension ? AddTabedGroup(tc, SME.Common.Resources.General) : null;
 
                 if (!isRefreshMode || showAsTransactionPanel)
                 {
                     AddStoreValuesButton(layoutGroup);
                 }
 
-                _itemType = AddDropDownControl(dataView._hasExtension ? general : layoutGroup, "ItemType", Common.Resources.TypeWord,
+                _itemType = AddDropDownControl(dataView._hasExtension ? general : layoutGroup, "ItemType", SME.Common.Resources.TypeWord,
                     new SmartEnum(typeof(GoodsTypesSE)));
                 _itemType.Code = useParamValues ? _dataView.ItemType : "";
                 _itemType.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(ItemType_EditValueChanged).Handler;
@@ -521,7 +529,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // not read them in that mode.
                 if (!showAsTransactionPanel)
                 {
-                    _goodsGroup = AddDropDownControl(general, "Group", Common.Resources.Group, new GoodsGroups(true, false));
+                    _goodsGroup = AddDropDownControl(general, "Group", SME.Common.Resources.Group, new GoodsGroups(true, false));
                     _goodsGroup.Code = useParamValues ? _dataView.Group : "";
                     _goodsGroup.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(GoodsGroup_EditValueChanged).Handler;
 
@@ -535,10 +543,10 @@ namespace QuataVik.SME.Trade.UI.DataView
                 _showAs.Code = useParamValues ? dataView.ShowAs : QuataVik.SME.Trade.Common.SmartEnums.PriceListTypeCheckSE.All.Value.ToString();
 
                 AddLine(general);
-                _priceType = AddMultiSelectDropDownControl(general, "PriceType", Common.Resources.PriceListTypes, new PriceTypes(""), false, true);
+                _priceType = AddMultiSelectDropDownControl(general, "PriceType", SME.Common.Resources.PriceListTypes, new PriceTypes(""), false, true);
                 _priceType.SelectedString = useParamValues ? _dataView.PriceType : "";
 
-                _extended = AddBooleanControl(general, "ShowExtended", Common.Resources.Extended, true);
+                _extended = AddBooleanControl(general, "ShowExtended", SME.Common.Resources.Extended, true);
                 _extended.IsChecked = useParamValues && _dataView.Extended;
 
                 // The remains option is offered only outside refresh mode; ApplyParams reads it
@@ -681,7 +689,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // price formation.
             if (Settings.UserAccessService.GetProviderPermission(DataProviderTypeSE.MTPrices.Value).AllowView)
             {
-                ParentViewPanel.AddContextFunction("ContextFunctions", "ShowPrices", Common.Resources.Prices,
+                ParentViewPanel.AddContextFunction("ContextFunctions", "ShowPrices", SME.Common.Resources.Prices,
                     ShowPrices);
             }
 
@@ -694,13 +702,13 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             if (Settings.UserAccessService.GetProviderPermission(DataProviderTypeSE.MTQntUnits.Value).AllowView)
             {
-                ParentViewPanel.AddContextFunction("ContextFunctions", "ShowMTQntUnits", Common.Resources.MeasureUnits,
+                ParentViewPanel.AddContextFunction("ContextFunctions", "ShowMTQntUnits", SME.Common.Resources.MeasureUnits,
                     ShowMTQntUnits);
             }
 
             if (Settings.UserAccessService.GetProviderPermission(DataProviderTypeSE.MTBarCodes.Value).AllowView)
             {
-                ParentViewPanel.AddContextFunction("ContextFunctions", "ShowMTBarCodes", Common.Resources.BarCodes,
+                ParentViewPanel.AddContextFunction("ContextFunctions", "ShowMTBarCodes", SME.Common.Resources.BarCodes,
                     ShowMTBarCodes);
             }
 
@@ -719,7 +727,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // so a focused service alone hides it.
             if (ParentViewPanel.GetSelectedAny() || goodsRow.Type == GoodsTypesSE.Good.Value)
             {
-                ParentViewPanel.AddContextMenuGroup("Export", Common.Resources.Export, "export_16.svg");
+                ParentViewPanel.AddContextMenuGroup("Export", SME.Common.Resources.Export, "export_16.svg");
                 ParentViewPanel.AddContextFunction("Export", "ExportForScale", Trade.Common.Resources.ByScaleFormat, ExportForScale);
                 ParentViewPanel.AddContextFunction("Export", "ExportForTerminal", Trade.Common.Resources.ByTerminalFormat, ExportForTerminal);
 
@@ -730,12 +738,12 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             if (AllowOperation)
             {
-                ParentViewPanel.AddContextFunction("ContextFunctions", "CreateDoc", Common.Resources.CreateDoc,
+                ParentViewPanel.AddContextFunction("ContextFunctions", "CreateDoc", SME.Common.Resources.CreateDoc,
                     CreateDoc, "doc_new_16.svg");
             }
 
             ParentViewPanel.AddContextSeparator("ContextFunctions");
-            ParentViewPanel.AddContextFunction("ContextFunctions", "GoodsReports", Common.Resources.Reports,
+            ParentViewPanel.AddContextFunction("ContextFunctions", "GoodsReports", SME.Common.Resources.Reports,
                 GoodsReports, "report_16.svg", "", true);
 
             if (AllowOperation)
@@ -745,7 +753,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             if (Settings.UserAccessService.GetProviderPermission(DataProviderTypeSE.PartnersMT.Value).AllowView)
             {
-                ParentViewPanel.AddContextFunction("ContextFunctions", "ShowPartnersMT", Common.Resources.Suppliers,
+                ParentViewPanel.AddContextFunction("ContextFunctions", "ShowPartnersMT", SME.Common.Resources.Suppliers,
                 ShowPartnersMT);
             }
 
@@ -826,7 +834,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 dialog.AddSpecialDateButton(dateGroup, dateBeginEdit, dateEndEdit);
 
-                var exportToExcel = dialog.AddBooleanControl("ExportToExcel", Common.Resources.ExportToExcel, false);
+                var exportToExcel = dialog.AddBooleanControl("ExportToExcel", SME.Common.Resources.ExportToExcel, false);
 
                 if (dialog.ShowDialog().Value)
                 {
@@ -1087,7 +1095,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 var doc = Settings.DocumentService.Create<MTIncome>(DocumentTypeSE.MTIncome.Value);
                 FillMTIncomeBaseDoc(doc);
 
-                Settings.DocumentService.ShowWindow(doc, WindowViewMode.Modal);
+                Settings.DocumentService.ShowWindow(doc, WindowViewMode.NewCreate);
             }
             catch (Exception ex)
             {
@@ -1102,7 +1110,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 var doc = Settings.DocumentService.Create<MTIncomeRetail>(DocumentTypeSE.MTIncomeRetail.Value);
                 FillMTIncomeBaseDoc(doc, true);
 
-                Settings.DocumentService.ShowWindow(doc, WindowViewMode.Modal);
+                Settings.DocumentService.ShowWindow(doc, WindowViewMode.NewCreate);
             }
             catch (Exception ex)
             {
@@ -1302,7 +1310,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 doc.Summ = (doc.MTList
                     .Sum(p => p.Summa)).RoundAs(2);
 
-                Settings.DocumentService.ShowWindow(doc, WindowViewMode.Modal);
+                Settings.DocumentService.ShowWindow(doc, WindowViewMode.NewCreate);
             }
             catch (Exception ex)
             {
@@ -1350,7 +1358,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 doc.MaxRowID = currentRowId;
                 doc.Chief = Settings.ParametersService.ChiefAccountantName();
 
-                Settings.DocumentService.ShowWindow(doc, WindowViewMode.Modal);
+                Settings.DocumentService.ShowWindow(doc, WindowViewMode.NewCreate);
             }
             catch (Exception ex)
             {
@@ -1367,7 +1375,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 FillNewMTMoveBaseDoc(doc);
                 doc.Chief = Settings.ParametersService.ChiefAccountantName();
 
-                Settings.DocumentService.ShowWindow(doc, WindowViewMode.Modal);
+                Settings.DocumentService.ShowWindow(doc, WindowViewMode.NewCreate);
             }
             catch (Exception ex)
             {
@@ -1384,7 +1392,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 FillNewMTMoveBaseDoc(doc);
                 doc.Chief = Settings.ParametersService.ChiefAccountantName();
 
-                Settings.DocumentService.ShowWindow(doc, WindowViewMode.Modal);
+                Settings.DocumentService.ShowWindow(doc, WindowViewMode.NewCreate);
             }
             catch (Exception ex)
             {
@@ -1399,7 +1407,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             try
             {
                 FillNewMTMoveBaseDoc(doc);
-                Settings.DocumentService.ShowWindow(doc, WindowViewMode.Modal);
+                Settings.DocumentService.ShowWindow(doc, WindowViewMode.NewCreate);
             }
             catch (Exception ex)
             {
@@ -1488,7 +1496,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // each row's price is looked up with it.
                 FillMTInvoiceBaseDoc(doc, doc.PriceListType);
 
-                Settings.DocumentService.ShowWindow(doc, WindowViewMode.Modal);
+                Settings.DocumentService.ShowWindow(doc, WindowViewMode.NewCreate);
             }
             catch (Exception ex)
             {
@@ -1592,7 +1600,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // Summ.
                 doc.SummaChange = doc.Summ!.Value;
 
-                Settings.DocumentService.ShowWindow(doc, WindowViewMode.Modal);
+                Settings.DocumentService.ShowWindow(doc, WindowViewMode.NewCreate);
             }
             catch (Exception ex)
             {
@@ -1713,7 +1721,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                                 .Sum(p => p.Summa))
                            .RoundAs(2);
 
-                Settings.DocumentService.ShowWindow(doc, WindowViewMode.Modal);
+                Settings.DocumentService.ShowWindow(doc, WindowViewMode.NewCreate);
             }
             catch (Exception ex)
             {
@@ -2080,9 +2088,9 @@ namespace QuataVik.SME.Trade.UI.DataView
                 {
                     var dialog = new DialogWindow { Caption = Trade.Common.Resources.AddMTFavToUser };
 
-                    var user = dialog.AddDropDownControl("UserName", Common.Resources.User, new UsersFilter(), true);
+                    var user = dialog.AddDropDownControl("UserName", SME.Common.Resources.User, new UsersFilter(), true);
                     user.Code = Settings.LoginService.UserName;
-                    var mtFavGroup = dialog.AddDropDownControl("Group", Common.Resources.Group, new Trade.UI.DropDown.MTFavorites(Settings.LoginService.UserId, false, true, "", default, "", ""), false);
+                    var mtFavGroup = dialog.AddDropDownControl("Group", SME.Common.Resources.Group, new Trade.UI.DropDown.MTFavorites(Settings.LoginService.UserId, false, true, "", default, "", ""), false);
                     dialog.SetFocusOnActivation = mtFavGroup;
 
                     // Changing the user must reset and reload the group list, since groups belong

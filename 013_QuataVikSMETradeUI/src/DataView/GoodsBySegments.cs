@@ -9,6 +9,7 @@ using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using DevExpress.Xpf.LayoutControl;
 using GoodsBySegmentDataProvider = QuataVik.SME.Trade.Client.Data.Directories.GoodsBySegmentDataProvider;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -40,13 +41,13 @@ namespace QuataVik.SME.Trade.UI.DataView
                     AddStoreValuesButton(horizontalGroup);
 
                 LayoutGroupExt verticalGroup = AddVerticalLayoutGroup(horizontalGroup, LayoutGroupView.GroupBox, "");
-                _segmentCode = AddDropDownControl(verticalGroup, "SegmentCode", Resources.Segment, new UI.DropDown.Segments(), false, false, !useParamValues, true);
+                _segmentCode = AddDropDownControl(verticalGroup, "SegmentCode", TradeResources.Segment, new UI.DropDown.Segments(), false, false, !useParamValues, true);
                 // Without parameter values both filters open empty rather than keeping the view's
                 // current codes.
                 _segmentCode.Code = useParamValues ? dataView.SegmentCode : string.Empty;
 
                 // The item picker filters by tax group.
-                _goodCode = AddDropDownControl(verticalGroup, "MTCode", Common.Resources.Product, new UI.DropDown.GoodsFilter(filterByTaxGroup: true), false, false, !useParamValues, true);
+                _goodCode = AddDropDownControl(verticalGroup, "MTCode", SME.Common.Resources.Product, new UI.DropDown.GoodsFilter(filterByTaxGroup: true), false, false, !useParamValues, true);
                 _goodCode.Code = useParamValues ? dataView.GoodCode : string.Empty;
             }
 

@@ -28,6 +28,9 @@ using DevExpress.Xpf.LayoutControl;
 using DataViewParametersDialogWindow = QuataVik.SME.Core.UI.DataViews.DataViewParametersDialogWindow;
 using IDataView = QuataVik.SME.Core.UI.DataViews.IDataView;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using Resources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -38,7 +41,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 		/// The currency code is read once, the first time the type is used, and shared by all
 		/// instances, so a later parameter change is not reflected until restart.
 		/// </summary>
-		private static readonly string MTCurr = ParametersExtensions.MTCurr(ParametersService);
+		private static readonly string MTCurr = ParametersExtensions.MTCurr(Settings.ParametersService);
 
 		public GoodsOperationsJournal()
 		{
@@ -47,15 +50,15 @@ namespace QuataVik.SME.Trade.UI.DataView
 			AddParameter("EndDate", Resources.DatePeriodEnd, null, "dd/MM/yy");
 			AddParameter("Storage", Resources.Storage, string.Empty, string.Empty);
 			AddParameter("GoodGroup", Resources.Group, string.Empty, string.Empty);
-			AddParameter("GoodCode", Resources.MaterialValue, string.Empty, string.Empty);
-			AddParameter("DocTypes", Resources.MatRepOperationType, string.Empty, string.Empty);
-			AddParameter("ShowAltUnit", Resources.ShowALTQUNIT, false);
-			AddParameter("ShowSumms", Resources.ShowNCCSumma, false);
-			AddParameter("ShowSummsWithVAT", Resources.ShowNCCSummaWithVAT, false);
-			AddParameter("ShowCurrSumms", string.Format(Resources.ShowCurrSumma, MTCurr), false);
+			AddParameter("GoodCode", TradeResources.MaterialValue, string.Empty, string.Empty);
+			AddParameter("DocTypes", TradeResources.MatRepOperationType, string.Empty, string.Empty);
+			AddParameter("ShowAltUnit", TradeResources.ShowALTQUNIT, false);
+			AddParameter("ShowSumms", TradeResources.ShowNCCSumma, false);
+			AddParameter("ShowSummsWithVAT", TradeResources.ShowNCCSummaWithVAT, false);
+			AddParameter("ShowCurrSumms", string.Format(TradeResources.ShowCurrSumma, MTCurr), false);
 			AddParameter("ShowParties", Resources.ShowParties, false);
-			AddParameter("ShowSalePrice", Resources.ShowPrices, false);
-			AddParameter("ShowLinks", Resources.ActivateLinksForCodeColumns, true);
+			AddParameter("ShowSalePrice", TradeResources.ShowPrices, false);
+			AddParameter("ShowLinks", TradeResources.ActivateLinksForCodeColumns, true);
 			// Guid.Empty means no document filter. Any other value limits the journal to one
 			// document and changes the caption, the dialog and validation.
 			AddParameter("DocISN", Resources.DocumentISN, Guid.Empty, string.Empty);
@@ -71,7 +74,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 			// and producer cache columns. SetCacheRow fills those cache rows for each data row.
 			potentiallyColumns = new List<ViewColumn>();
 			potentiallyColumns.AddRange(Columns.ViewList);
-			potentiallyColumns.AddRange(Cache.MaterialCache.GetDataViewColumns(Resources.MaterialValue));
+			potentiallyColumns.AddRange(Cache.MaterialCache.GetDataViewColumns(TradeResources.MaterialValue));
 			potentiallyColumns.AddRange(Cache.ProducerCache.GetDataViewColumns(Resources.Producer));
 		}
 
@@ -131,8 +134,8 @@ namespace QuataVik.SME.Trade.UI.DataView
 		/// </summary>
 		public override string Caption =>
 			DocISN == Guid.Empty
-				? Resources.MTOperationsJournal + " - " + StartDate.FormatDDMMYY() + " - " + EndDate.FormatDDMMYY()
-				: Resources.MTOperationsJournal + " - " + AdditionalCaption;
+				? TradeResources.MTOperationsJournal + " - " + StartDate.FormatDDMMYY() + " - " + EndDate.FormatDDMMYY()
+				: TradeResources.MTOperationsJournal + " - " + AdditionalCaption;
 
 		public override string HelpId => "Purchases_Reports_Operations";
 		public override bool DialogSupported => true;
@@ -146,13 +149,13 @@ namespace QuataVik.SME.Trade.UI.DataView
 			if (row != null && AllowOperation)
 			{
 				// The boolean result is ignored, so docDefinition is dereferenced as resolved.
-				DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out var docDefinition);
+				Settings.DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out var docDefinition);
 
 				// The draft command is offered when the focused row's document type allows drafts,
 				// or when rows are selected and the draft-selected setting is on. The second case
 				// applies even for document types that do not allow drafts.
 				if (docDefinition.AllowStoreAsDraft ||
-					currentViewPanel.GetSelectedAny() && ParametersService.DraftSelected())
+					currentViewPanel.GetSelectedAny() && Settings.ParametersService.DraftSelected())
 					currentViewPanel.AddContextFunction("ContextFunctions",
 						nameof(SetDocDraftState), Resources.SetDocDraft, SetDocDraftState);
 			}
@@ -186,7 +189,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 			// null and must treat it as a cancelled dialog.
 			if (!tradeClient.CommonServices.ExistsAvailableStorage())
 			{
-				MessageBox.Show(string.Format(Resources.AccessToStoragesDenied, LoginService.UserName),
+				MessageBox.Show(string.Format(Resources.AccessToStoragesDenied, Settings.LoginService.UserName),
 					ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
 				return null;
 			}
@@ -230,7 +233,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 			// alone hides it.
 			dvp.Set_ColumnVisible("VATSumm", ShowSumms && ShowSummsWithVAT);
 
-			dvp.Set_ColumnVisible("CorrObjectTaxCode", ParametersService.ShowPartnerTaxCode());
+			dvp.Set_ColumnVisible("CorrObjectTaxCode", Settings.ParametersService.ShowPartnerTaxCode());
 
 			// Each sale column is shown only together with its matching cost option, so prices
 			// never appear without the cost basis they are read against.
@@ -244,20 +247,20 @@ namespace QuataVik.SME.Trade.UI.DataView
 			dvp.Set_ColumnVisible("GroupCodeCaption", false);
 			// Batch columns need both the ShowParties option and the matching global parameter.
 			// The dialog option alone cannot show a field the settings turn off.
-			dvp.Set_ColumnVisible("IncomeDate", ShowParties && ParametersService.ShowPartyIncomeDate());
-			dvp.Set_ColumnVisible("PartyPartCaption", ShowParties && ParametersService.ShowPartySUPPLIER());
-			dvp.Set_ColumnVisible("PartyPartTaxCode", ShowParties && ParametersService.ShowPartnerTaxCode());
-			dvp.Set_ColumnVisible("PartyPartCaption", ShowParties && ParametersService.ShowPartySUPPLIER());
-			dvp.Set_ColumnVisible("PartyContractCaption", ShowParties && ParametersService.ShowPartyCONTRACT());
-			dvp.Set_ColumnVisible("PartyDocType", ShowParties && ParametersService.ShowPartyDocType());
-			dvp.Set_ColumnVisible("PartyDocNum", ShowParties && ParametersService.ShowPartyDocNum());
-			dvp.Set_ColumnVisible("PartyDocUsableDate", ShowParties && ParametersService.ShowPartyUSEABLEDATE());
-			dvp.Set_ColumnVisible("PartyDocCountry", ShowParties && ParametersService.ShowPartyCountry());
-			dvp.Set_ColumnVisible("PartyDocProducer", ShowParties && ParametersService.ShowPartyProducer());
-			dvp.Set_ColumnVisible("PartyDocPropertyType1", ShowParties && ParametersService.ShowPartyProperty1());
-			dvp.Set_ColumnVisible("PartyDocPropertyValue1", ShowParties && ParametersService.ShowPartyProperty1());
-			dvp.Set_ColumnVisible("PartyDocPropertyType2", ShowParties && ParametersService.ShowPartyProperty2());
-			dvp.Set_ColumnVisible("PartyDocPropertyValue2", ShowParties && ParametersService.ShowPartyProperty2());
+			dvp.Set_ColumnVisible("IncomeDate", ShowParties && Settings.ParametersService.ShowPartyIncomeDate());
+			dvp.Set_ColumnVisible("PartyPartCaption", ShowParties && Settings.ParametersService.ShowPartySUPPLIER());
+			dvp.Set_ColumnVisible("PartyPartTaxCode", ShowParties && Settings.ParametersService.ShowPartnerTaxCode());
+			dvp.Set_ColumnVisible("PartyPartCaption", ShowParties && Settings.ParametersService.ShowPartySUPPLIER());
+			dvp.Set_ColumnVisible("PartyContractCaption", ShowParties && Settings.ParametersService.ShowPartyCONTRACT());
+			dvp.Set_ColumnVisible("PartyDocType", ShowParties && Settings.ParametersService.ShowPartyDocType());
+			dvp.Set_ColumnVisible("PartyDocNum", ShowParties && Settings.ParametersService.ShowPartyDocNum());
+			dvp.Set_ColumnVisible("PartyDocUsableDate", ShowParties && Settings.ParametersService.ShowPartyUSEABLEDATE());
+			dvp.Set_ColumnVisible("PartyDocCountry", ShowParties && Settings.ParametersService.ShowPartyCountry());
+			dvp.Set_ColumnVisible("PartyDocProducer", ShowParties && Settings.ParametersService.ShowPartyProducer());
+			dvp.Set_ColumnVisible("PartyDocPropertyType1", ShowParties && Settings.ParametersService.ShowPartyProperty1());
+			dvp.Set_ColumnVisible("PartyDocPropertyValue1", ShowParties && Settings.ParametersService.ShowPartyProperty1());
+			dvp.Set_ColumnVisible("PartyDocPropertyType2", ShowParties && Settings.ParametersService.ShowPartyProperty2());
+			dvp.Set_ColumnVisible("PartyDocPropertyValue2", ShowParties && Settings.ParametersService.ShowPartyProperty2());
 
 			// The default order (date, then number, then warehouse) is applied only when the user
 			// has no sort of their own, so a user-chosen sort survives a reload.
@@ -432,10 +435,10 @@ namespace QuataVik.SME.Trade.UI.DataView
 			public DataViewDialog(GoodsOperationsJournal dataView, bool useParamValues, bool isRefreshMode) : base(dataView)
 			{
 				_dataView = dataView;
-				Caption = Resources.MTOperationsJournal;
+				Caption = TradeResources.MTOperationsJournal;
 				_goods = new GoodsFilter(true);
 
-				var allowShowCost = ParametersExtensions.ShowGoodsCostInReportsAndDocs(ParametersService);
+				var allowShowCost = ParametersExtensions.ShowGoodsCostInReportsAndDocs(Settings.ParametersService);
 
 				var horizontalLayoutGroup = AddHorizontalLayoutGroup();
 
@@ -444,16 +447,16 @@ namespace QuataVik.SME.Trade.UI.DataView
 				if (!isRefreshMode) AddStoreValuesButton(horizontalLayoutGroup);
 
 				_startDate = AddDateControl(horizontalLayoutGroup,
-					"StartDate", Resources.DatePeriod,
+					"StartDate", CommonResources.DatePeriod,
 					false, true, !useParamValues,
-					helpText: Resources.DatePeriodBegin);
+					helpText: CommonResources.DatePeriodBegin);
 				// A fresh dialog starts from the session's working period. A reopened one starts
 				// from the view's own dates.
 				_startDate.EditValue = useParamValues ? dataView.StartDate : HostingEnvironment.DateBegin;
 				_endDate = AddDateControl(horizontalLayoutGroup,
 					"EndDate", string.Empty,
 					false, true, !useParamValues,
-					helpText: Resources.DatePeriodEnd);
+					helpText: CommonResources.DatePeriodEnd);
 				_endDate.EditValue = useParamValues ? dataView.EndDate : HostingEnvironment.DateEnd;
 
 				AddSpecialDateButton(horizontalLayoutGroup, _startDate, _endDate);
@@ -474,19 +477,19 @@ namespace QuataVik.SME.Trade.UI.DataView
 				else
 				{
 					tabControl = AddTabControl();
-					generalGroup = AddTabedGroup(tabControl, Resources.General);
+					generalGroup = AddTabedGroup(tabControl, CommonResources.General);
 				}
 
-				_storage = AddMultiSelectDropDownControl(generalGroup, "Storage", Resources.Storage,
+				_storage = AddMultiSelectDropDownControl(generalGroup, "Storage", CommonResources.Storage,
 					new Storages(null, true), required: !useParamValues);
 				_storage.SelectedString = useParamValues ? dataView.Storage : string.Empty;
 
-				_goodGroup = AddDropDownControl(generalGroup, "GoodGroup", Resources.Group,
+				_goodGroup = AddDropDownControl(generalGroup, "GoodGroup", CommonResources.Group,
 					new GoodsGroups(rights: false), required: false, enabled: !useParamValues);
 				_goodGroup.Code = useParamValues ? dataView.GoodGroup : string.Empty;
 				_goodGroup.EditValueChanged += GoodsGroup_EditValueChanged;
 
-				_good = AddDropDownControl(generalGroup, "GoodCode", Resources.MaterialValue, _goods,
+				_good = AddDropDownControl(generalGroup, "GoodCode", TradeResources.MaterialValue, _goods,
 					false, false, !useParamValues, true, 8);
 				_good.Code = useParamValues ? dataView.GoodCode : string.Empty;
 
@@ -514,40 +517,40 @@ namespace QuataVik.SME.Trade.UI.DataView
 
 				// Transfers with confirmation are offered only when that feature is enabled in the
 				// parameters.
-				if (!ParametersExtensions.MTMoveWithConfirmation(ParametersService))
+				if (!ParametersExtensions.MTMoveWithConfirmation(Settings.ParametersService))
 					docs.Remove(DocumentTypeSE.MTMoveWithConfirmation.Value);
 
-				_docTypes = AddMultiSelectDropDownControl(generalGroup, "DocTypes", Resources.MatRepOperationType,
+				_docTypes = AddMultiSelectDropDownControl(generalGroup, "DocTypes", TradeResources.MatRepOperationType,
 					new DocumentType(docs), required: !useParamValues);
 				_docTypes.SelectedString = useParamValues ? dataView.DocTypes : string.Empty;
 
 				AddLine(generalGroup);
-				_showAltUnit = AddBooleanControl(generalGroup, "ShowAltUnit", Resources.ShowALTQUNIT,
+				_showAltUnit = AddBooleanControl(generalGroup, "ShowAltUnit", TradeResources.ShowALTQUNIT,
 					visible: !useParamValues);
 				// Options are hidden and restored from the view when reopening with saved values.
 				// Otherwise they start unchecked.
 				_showAltUnit.IsChecked = useParamValues ? dataView.ShowAltUnit : false;
 
-				_showSums = AddBooleanControl(generalGroup, "ShowSumms", Resources.ShowNCCSumma,
+				_showSums = AddBooleanControl(generalGroup, "ShowSumms", TradeResources.ShowNCCSumma,
 					visible: !useParamValues);
 				_showSums.IsReadOnly = !allowShowCost;
 				_showSums.EditValueChanged += ShowNccSumm_EditValueChanged;
-				_showSumsWithVat = AddBooleanControl(generalGroup, "ShowSummsWithVAT", Resources.ShowNCCSummaWithVAT,
+				_showSumsWithVat = AddBooleanControl(generalGroup, "ShowSummsWithVAT", TradeResources.ShowNCCSummaWithVAT,
 					visible: !useParamValues);
 				_showSumsWithVat.IsReadOnly = !allowShowCost;
 				_showSumsWithVat.EditValueChanged += ShowNCCVATSumm_EditValueChanged;
 				_showCurrSums = AddBooleanControl(generalGroup, "ShowCurrSumms",
-					string.Format(Resources.ShowCurrSumma, MTCurr), visible: !useParamValues);
+					string.Format(TradeResources.ShowCurrSumma, MTCurr), visible: !useParamValues);
 				_showCurrSums.IsReadOnly = !allowShowCost;
 				_showCurrSums.EditValueChanged += ShowCurrSumm_EditValueChanged;
 
-				_showParties = AddBooleanControl(generalGroup, "ShowParties", Resources.ShowParties,
+				_showParties = AddBooleanControl(generalGroup, "ShowParties", CommonResources.ShowParties,
 					visible: !useParamValues);
 				_showParties.IsReadOnly = !allowShowCost;
 				_showParties.IsChecked = useParamValues ? dataView.ShowParties : false;
 
 				AddLine(generalGroup);
-				_showSalePrice = AddBooleanControl(generalGroup, "ShowSalePrice", Resources.ShowPrices,
+				_showSalePrice = AddBooleanControl(generalGroup, "ShowSalePrice", TradeResources.ShowPrices,
 					visible: !useParamValues);
 				_showSalePrice.IsReadOnly = !allowShowCost;
 
@@ -558,13 +561,13 @@ namespace QuataVik.SME.Trade.UI.DataView
 				_showSumsWithVat.IsChecked = allowShowCost && useParamValues ? dataView.ShowSummsWithVAT : false;
 				_showCurrSums.IsChecked = allowShowCost && useParamValues ? dataView.ShowCurrSumms : false;
 				_showSalePrice.IsChecked = allowShowCost && useParamValues ? dataView.ShowSalePrice : false;
-				_showLinks = AddBooleanControl(generalGroup, "ShowLinks", Resources.ActivateLinksForCodeColumns,
+				_showLinks = AddBooleanControl(generalGroup, "ShowLinks", TradeResources.ActivateLinksForCodeColumns,
 					visible: !useParamValues);
 				// Links start off in a fresh dialog, although the parameter's registered default
 				// is true.
 				_showLinks.IsChecked = useParamValues ? dataView.ShowLinks : false;
 
-				_subTotalType = AddDropDownControl(generalGroup, "SubTotalType", Resources.ShowSubTotals,
+				_subTotalType = AddDropDownControl(generalGroup, "SubTotalType", CommonResources.ShowSubTotals,
 					new SmartEnum(typeof(SubTotalTypesSE), required: false), required: false,
 					enabled: !useParamValues);
 				_subTotalType.Code = useParamValues ? dataView.SubTotalType : string.Empty;

@@ -45,6 +45,13 @@ namespace QuataVik.SME.Trade.UI.DataView {
     using DevExpress.Xpf.Editors;
     using DevExpress.Xpf.LayoutControl;
     using Ardalis.SmartEnum;
+    using Resources = global::QuataVik.SME.Trade.Common.Resources;
+    using ImageItemTypeSE = global::QuataVik.SME.Trade.Common.SmartEnums.ImageItemTypeSE;
+    using DocumentTypeSE = global::QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+    using DirectoryTypeSE = global::QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
+    using DataProviderTypeSE = global::QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
+    using CommonResources = global::QuataVik.SME.Common.Resources;
+    using TradeResources = global::QuataVik.SME.Trade.Common.Resources;
 
 #nullable enable
     [DataView((Int16)10049)]
@@ -78,7 +85,7 @@ namespace QuataVik.SME.Trade.UI.DataView {
                 _dataView = dataView;
                 _goods = new GoodsFilter(true, ItemTypesSE.Goods.Value, "", true, "", true);
 
-                Caption = Resources.MatRepAvail;
+                Caption = TradeResources.MatRepAvail;
                 var showForReval = _dataView.ShowForReval;
 
                 var loadingIndication = _dataView.ShowAsTransactionPanel;
@@ -98,70 +105,70 @@ namespace QuataVik.SME.Trade.UI.DataView {
                 }
 
                 if (!loadingIndication) {
-                    _remDate = base.AddDateControl(mainGroup1, "RemDate", Resources.DateWord, false, true, true, "", false, "");
+                    _remDate = base.AddDateControl(mainGroup1, "RemDate", CommonResources.DateWord, false, true, true, "", false, "");
                     _remDate.EditValue = useParamValues ? dataView.RemDate : Settings.HostingEnvironment.CurrentDate;
                     base.AddSpecialDateButton(mainGroup1, _remDate, null);
                 }
 
                 var DXTabControl1 = base.AddTabControl(null);
 
-                var tab1 = base.AddTabedGroup(DXTabControl1, Resources.General);
+                var tab1 = base.AddTabedGroup(DXTabControl1, CommonResources.General);
 
-                _storage = base.AddMultiSelectDropDownControl(tab1, "Storage", Resources.Storage, new Storages(null, true), false, true, "", false, "");
+                _storage = base.AddMultiSelectDropDownControl(tab1, "Storage", CommonResources.Storage, new Storages(null, true), false, true, "", false, "");
                 _storage.SelectedString = useParamValues ? dataView.Storage : string.Empty;
 
                 if (!loadingIndication) {
-                    _mtGroup = base.AddDropDownControl(tab1, "MTGroup", Resources.Group, new GoodsGroups(true, false), false, false, true, true, -1, "", LayoutItemLabelPosition.Left, false, "");
+                    _mtGroup = base.AddDropDownControl(tab1, "MTGroup", CommonResources.Group, new GoodsGroups(true, false), false, false, true, true, -1, "", LayoutItemLabelPosition.Left, false, "");
                     _mtGroup.EditValueChanged += GoodsGroup_EditValueChanged;
                     _mtGroup.Code = useParamValues ? dataView.MTGroup : string.Empty;
 
-                    _mtCode = base.AddMultiSelectDropDownControl(tab1, "MTCode", Resources.MaterialValue, _goods, false, !useParamValues, "", false, "");
+                    _mtCode = base.AddMultiSelectDropDownControl(tab1, "MTCode", TradeResources.MaterialValue, _goods, false, !useParamValues, "", false, "");
                     _mtCode.SelectedString = useParamValues ? dataView.MTCode : string.Empty;
                 }
 
                 base.AddLine(tab1);
 
-                _showByAditionalQntUnits = base.AddBooleanControl(tab1, "ShowByAditionalQntUnits", Resources.ShowALTQUNIT, !showForReval, false, "", false, "");
+                _showByAditionalQntUnits = base.AddBooleanControl(tab1, "ShowByAditionalQntUnits", TradeResources.ShowALTQUNIT, !showForReval, false, "", false, "");
                 _showByAditionalQntUnits.EditValue = useParamValues ? dataView.ShowByAditionalQntUnits : false;
 
                 // Cost options are shown and editable only when cost display is allowed by the
                 // parameters. Otherwise they stay read-only and unchecked.
-                _showSumms = base.AddBooleanControl(tab1, "ShowSumms", Resources.ShowNCCSumma, showGoodsCostInReportsAndDocs, false, "", false, "");
+                _showSumms = base.AddBooleanControl(tab1, "ShowSumms", TradeResources.ShowNCCSumma, showGoodsCostInReportsAndDocs, false, "", false, "");
                 _showSumms.EditValue = useParamValues && dataView.ShowSumms;
                 _showSumms.IsReadOnly = !showGoodsCostInReportsAndDocs;
 
-                _showSummsWithVAT = base.AddBooleanControl(tab1, "ShowSummsWithVAT", Resources.ShowNCCSummaWithVAT, showGoodsCostInReportsAndDocs, false, "", false, "");
+                _showSummsWithVAT = base.AddBooleanControl(tab1, "ShowSummsWithVAT", TradeResources.ShowNCCSummaWithVAT, showGoodsCostInReportsAndDocs, false, "", false, "");
                 _showSummsWithVAT.EditValue = useParamValues && dataView.ShowSummsWithVAT;
                 _showSummsWithVAT.IsReadOnly = !showGoodsCostInReportsAndDocs;
 
-                _showCurrSumms = base.AddBooleanControl(tab1, "ShowCurrSumms", string.Format(Resources.ShowCurrSumma, dataView._goodsCurr), showGoodsCostInReportsAndDocs, false, "", false, "");
+                _showCurrSumms = base.AddBooleanControl(tab1, "ShowCurrSumms", string.Format(TradeResources.ShowCurrSumma, dataView._goodsCurr), showGoodsCostInReportsAndDocs, false, "", false, "");
                 _showCurrSumms.EditValue = useParamValues && dataView.ShowCurrSumms;
                 _showCurrSumms.IsReadOnly = !showGoodsCostInReportsAndDocs;
 
-                _showByDifferentParties = base.AddBooleanControl(tab1, "ShowByDifferentParties", Resources.ByDiffParties, !showForReval, false, "", false, "");
+                _showByDifferentParties = base.AddBooleanControl(tab1, "ShowByDifferentParties", CommonResources.ByDiffParties, !showForReval, false, "", false, "");
                 _showByDifferentParties.EditValue = useParamValues && dataView.ShowByDifferentParties;
                 _showByDifferentParties.EditValueChanged += ShowByDifferentParties_EditValueChanged;
 
                 base.AddLine(tab1);
 
-                _detailByStorage = base.AddBooleanControl(tab1, "DetailByStorage", Resources.DetailByStorage, !showForReval, false, "", false, "");
+                _detailByStorage = base.AddBooleanControl(tab1, "DetailByStorage", TradeResources.DetailByStorage, !showForReval, false, "", false, "");
                 _detailByStorage.EditValue = useParamValues && dataView.DetailByStorage;
                 _detailByStorage.EditValueChanged += DetailByStorage_EditValueChanged;
 
-                _minQtys = base.AddDropDownControl(tab1, "MinQtys", Resources.MinQtys, new SmartEnum(typeof(AvailabilityMinQtysSE)), false, false, !showForReval, true, -1, "", LayoutItemLabelPosition.Left, false, "");
+                _minQtys = base.AddDropDownControl(tab1, "MinQtys", CommonResources.MinQtys, new SmartEnum(typeof(AvailabilityMinQtysSE)), false, false, !showForReval, true, -1, "", LayoutItemLabelPosition.Left, false, "");
                 _minQtys.Code = useParamValues ? dataView.MinQtys : "";
                 _minQtys.EditValueChanged += ShowMinQtys_EditValueChanged;
 
                 base.AddLine(tab1);
 
-                _priceListTypes = base.AddMultiSelectDropDownControl(tab1, "PriceListTypes", Resources.ShowPricesByPT, new PriceTypes(""), false, !showForReval, "", false, "");
+                _priceListTypes = base.AddMultiSelectDropDownControl(tab1, "PriceListTypes", TradeResources.ShowPricesByPT, new PriceTypes(""), false, !showForReval, "", false, "");
                 _priceListTypes.SelectedString = useParamValues ? dataView.PriceListTypes : string.Empty;
 
                 base.AddLine(tab1);
-                _showLinks = base.AddBooleanControl(tab1, "ShowLinks", Resources.ActivateLinksForCodeColumn, true, false, "", false, "");
+                _showLinks = base.AddBooleanControl(tab1, "ShowLinks", TradeResources.ActivateLinksForCodeColumn, true, false, "", false, "");
                 _showLinks.EditValue = useParamValues && dataView.ShowLinks;
 
-                _subTotalType = base.AddDropDownControl(tab1, "SubTotalType", Resources.ShowSubTotals, new SmartEnum(typeof(SubTotalTypesSE)), false, false, true, true, -1, "", LayoutItemLabelPosition.Left, false, "");
+                _subTotalType = base.AddDropDownControl(tab1, "SubTotalType", CommonResources.ShowSubTotals, new SmartEnum(typeof(SubTotalTypesSE)), false, false, true, true, -1, "", LayoutItemLabelPosition.Left, false, "");
                 _subTotalType.Code = useParamValues ? dataView.SubTotalType : "";
                 _subTotalType.EditValueChanged += SubTotalType_EditValueChanged;
 
@@ -274,23 +281,23 @@ namespace QuataVik.SME.Trade.UI.DataView {
             base.DataProvider = new GoodsRemainsDataProvider(TradeSettings.CreateTradeClient());
             _goodsCurr = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.MTCurr(Settings.ParametersService);
 
-            AddParameter("RemDate", Resources.DateWord, Settings.HostingEnvironment.CurrentDate, "dd/MM/yy");
-            AddParameter("Storage", Resources.Storage, string.Empty);
-            AddParameter("MTGroup", Resources.Group, string.Empty);
+            AddParameter("RemDate", CommonResources.DateWord, Settings.HostingEnvironment.CurrentDate, "dd/MM/yy");
+            AddParameter("Storage", CommonResources.Storage, string.Empty);
+            AddParameter("MTGroup", CommonResources.Group, string.Empty);
             AddParameter("MTCode", Resources.MaterialValue, string.Empty);
 
             AddParameter("ShowByAditionalQntUnits", Resources.ShowALTQUNIT, false);
             AddParameter("ShowSumms", Resources.ShowNCCSumma, false);
             AddParameter("ShowSummsWithVAT", Resources.ShowNCCSummaWithVAT, false);
             AddParameter("ShowCurrSumms", string.Format(Resources.ShowCurrSumma, _goodsCurr), false);
-            AddParameter("ShowByDifferentParties", Resources.ByDiffParties, false);
+            AddParameter("ShowByDifferentParties", CommonResources.ByDiffParties, false);
             AddParameter("DetailByStorage", Resources.DetailByStorage, false);
 
-            AddParameter("MinQtys", Resources.MinQtys, string.Empty);
+            AddParameter("MinQtys", CommonResources.MinQtys, string.Empty);
             AddParameter("PriceListTypes", Resources.ShowPricesByPT, string.Empty);
 
             AddParameter("ShowLinks", Resources.ActivateLinksForCodeColumn, true);
-            AddParameter("SubTotalType", Resources.ShowSubTotals, string.Empty);
+            AddParameter("SubTotalType", CommonResources.ShowSubTotals, string.Empty);
             AddParameter("ShowForReval", "", false);
 
             FillColumnsFromDataProvider();
@@ -299,7 +306,7 @@ namespace QuataVik.SME.Trade.UI.DataView {
             PotentiallyColumns = new List<ViewColumn>();
             PotentiallyColumns.AddRange(Columns.ViewList);
             PotentiallyColumns.AddRange(MaterialCache.GetDataViewColumns(Resources.MaterialValue, "", "", false, false, false, true, true, false));
-            PotentiallyColumns.AddRange(ProducerCache.GetDataViewColumns(Resources.Producer, "", ""));
+            PotentiallyColumns.AddRange(ProducerCache.GetDataViewColumns(CommonResources.Producer, "", ""));
         }
 
         protected override void SetColumnsProperties() {
@@ -396,7 +403,7 @@ namespace QuataVik.SME.Trade.UI.DataView {
         public override DataViewParametersDialogWindow? CreateDialog(Boolean useParamValues, Boolean isRefreshMode) {
             var client = TradeSettings.CreateTradeClient();
             if (!client.CommonServices.ExistsAvailableStorage()) {
-                QuataVik.SME.Core.UI.MessageBox.Show(string.Format(Resources.AccessToStoragesDenied, Settings.LoginService.UserName), Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+                QuataVik.SME.Core.UI.MessageBox.Show(string.Format(CommonResources.AccessToStoragesDenied, Settings.LoginService.UserName), Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return null;
             }
             var dialogWindow = new DataViewDialog(this, useParamValues, isRefreshMode);
@@ -505,7 +512,7 @@ namespace QuataVik.SME.Trade.UI.DataView {
                 }
             }
 
-            Columns.AddDirectoryLinkColumn(DirectoryTypeSE.Goods.Value, "MTCode", "Caption", "", Resources.Product, ShowLinks);
+            Columns.AddDirectoryLinkColumn(DirectoryTypeSE.Goods.Value, "MTCode", "Caption", "", CommonResources.Product, ShowLinks);
         }
 
         protected override void ApplyParametersToDataProvider() {
@@ -698,16 +705,16 @@ namespace QuataVik.SME.Trade.UI.DataView {
                 // Split views get the full document menu. The summed view only gets purchase
                 // orders.
                 if (DetailByStorage || ShowByDifferentParties) {
-                    Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "CreateDoc", Resources.CreateDoc, new ButtonClickFunction(CreateDoc), "doc_new_16.svg", "", false, true);
+                    Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "CreateDoc", CommonResources.CreateDoc, new ButtonClickFunction(CreateDoc), "doc_new_16.svg", "", false, true);
                 } else {
-                    Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "ShowCreatePurchase", Resources.CreateDoc, new ButtonClickFunction(ShowCreatePurchase), "doc_new_16.svg", "", false, true);
+                    Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "ShowCreatePurchase", CommonResources.CreateDoc, new ButtonClickFunction(ShowCreatePurchase), "doc_new_16.svg", "", false, true);
                 }
                 Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "PrintLabel", Resources.PrintLabel, new ButtonClickFunction(PrintLabel), "", "", false, true);
 
                 if (Settings.UserAccessService.GetProviderPermission(DataProviderTypeSE.GoodsBySegment.Value).AllowOperation) {
                     Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "ChangeGoodsBySegments", Resources.AddToSegment, new ButtonClickFunction(ChangeGoodsBySegments), "", "", false, true);
                 }
-                Settings.HostingEnvironment.CurrentViewPanel.AddContextMenuGroup("Export", Resources.Export, "export_16.svg");
+                Settings.HostingEnvironment.CurrentViewPanel.AddContextMenuGroup("Export", CommonResources.Export, "export_16.svg");
                 Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("Export", "ExportForTerminal", Resources.ByTerminalFormat, new ButtonClickFunction(ExportForTerminal), "", "", true);
                 // The scale export is hidden in the split views, because the same material can
                 // appear there on several rows.
@@ -952,7 +959,7 @@ namespace QuataVik.SME.Trade.UI.DataView {
                     orderMinMax = (QuataVik.SME.Trade.Common.Models.Directories.OrderMinMax)Settings.DirectoryService.Create(DirectoryTypeSE.OrderMinMax.Value);
                     orderMinMax.StorageCode = storageCode;
                     orderMinMax.Code = currentRow.MTCode;
-                    Settings.DirectoryService.ShowWindow(orderMinMax, false, WindowViewMode.Modal);
+                    Settings.DirectoryService.ShowWindow(orderMinMax, false, WindowViewMode.NewCreate);
                 } else {
                     Settings.DirectoryService.ShowWindow(orderMinMax!, false, WindowViewMode.Edit);
                 }
@@ -1075,7 +1082,7 @@ namespace QuataVik.SME.Trade.UI.DataView {
                     menuItem.Click += CreateNewMTPurchaseOrdersBySuppliersDoc;
                     menu.Items.Add(menuItem);
                 }
-                menu.ToolTip = Resources.NewDocuments;
+                menu.ToolTip = CommonResources.NewDocuments;
                 menu.PlacementTarget = Settings.HostingEnvironment.LayoutManager;
                 menu.Placement = PlacementMode.Center;
                 menu.VerticalOffset = 0;
@@ -1132,7 +1139,7 @@ namespace QuataVik.SME.Trade.UI.DataView {
                 CreateMTPurchaseOrdersBySuppliers();
                 // Offers the journal filtered to today's orders of the current user, where the
                 // newly stored orders appear.
-                var needToOpenPOJournal = QuataVik.SME.Core.UI.MessageBox.Show(Resources.OpenPOJournal, Resources.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No);
+                var needToOpenPOJournal = QuataVik.SME.Core.UI.MessageBox.Show(CommonResources.OpenPOJournal, Resources.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No);
                 if (needToOpenPOJournal == MessageBoxResult.Yes) {
                     var showWindow = new PurchaseOrdersDocumentsJournalDataView {
                         StartDate = Settings.HostingEnvironment.CurrentDate,
@@ -1214,7 +1221,7 @@ namespace QuataVik.SME.Trade.UI.DataView {
                     // cache. So an order can stay empty, and an empty order is not stored, but its
                     // number was still consumed.
                     if (doc.MTList.Count > 0) {
-                        Settings.DocumentService.Store(doc, new StoreRequest { LogComment = Resources.AutoCreatePurchase });
+                        Settings.DocumentService.Store(doc, new StoreRequest { LogComment = CommonResources.AutoCreatePurchase });
                     }
                 }
                 // Written even when nothing was stored, so the number sequence moves past every
@@ -1316,7 +1323,7 @@ namespace QuataVik.SME.Trade.UI.DataView {
                 return tip;
             }
             ToolTip tip2 = new() {
-                Content = Resources.NoImage
+                Content = CommonResources.NoImage
             };
             return tip2;
         }

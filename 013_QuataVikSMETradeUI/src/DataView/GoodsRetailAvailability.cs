@@ -18,7 +18,7 @@ using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.UI.DropDown;
 using static QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
-using Resource = QuataVik.SME.Trade.Common.Resources;
+using Resource = QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Common.CustomTypes;
 using QuataVik.SME.Client.Data;
@@ -28,7 +28,7 @@ using QuataVik.SME.Trade.UI.ReportViewers.Goods;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Common.Models.SmartEnums;
 using QuataVik.SME.Client;
-using CommonResources = QuataVik.SME.Common.Resources;
+using CommonResources = QuataVik.SME.Common;
 using static QuataVik.SME.Trade.Common.Models.Documents.MTInvoiceBase;
 using Ardalis.SmartEnum;
 using System.Collections.Concurrent;
@@ -52,13 +52,13 @@ namespace QuataVik.SME.Trade.UI.DataView
         public GoodsRetailAvailability()
         {
             DataProvider = new GoodsRetailAvailabilityDataProvider(TradeSettings.CreateTradeClient());
-            AddParameter("RemDate", CommonResources.Resources.DateWord, HostingEnvironment.CurrentDate, "dd/MM/yy");
+            AddParameter("RemDate", CommonResources.Resources.DateWord, Settings.HostingEnvironment.CurrentDate, "dd/MM/yy");
             AddParameter("GoodCode", Resource.Resources.MaterialValue, "");
-            AddParameter("Storage", Common.Resources.Resources.Storage, "");
-            AddParameter("GoodGroup", Common.Resources.Resources.Group, "");
+            AddParameter("Storage", CommonResources.Resources.Storage, "");
+            AddParameter("GoodGroup", CommonResources.Resources.Group, "");
             AddParameter("ShowAltUnit", Resource.Resources.ShowALTQUNIT, false);
             AddParameter("DetailByStorage", Resource.Resources.DetailByStorage, false);
-            AddParameter("SubTotalType", Common.Resources.Resources.ShowSubTotals, "");
+            AddParameter("SubTotalType", CommonResources.Resources.ShowSubTotals, "");
 
             FillColumnsFromDataProvider();
             // The raw flag shows as an image indicator. The picture itself loads only on tooltip.
@@ -67,7 +67,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             potentiallyColumns = [];
             potentiallyColumns.AddRange(Columns.ViewList);
             potentiallyColumns.AddRange(MaterialCache.GetDataViewColumns(Resource.Resources.MaterialValue, "", ""));
-            potentiallyColumns.AddRange(ProducerCache.GetDataViewColumns(Common.Resources.Resources.Producer, "", ""));
+            potentiallyColumns.AddRange(ProducerCache.GetDataViewColumns(CommonResources.Resources.Producer, "", ""));
         }
 
         protected override void SetColumnsProperties()
@@ -153,15 +153,15 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             // Row actions are offered only when a row is focused. The document builders read
             // rows[0] on that basis.
-            if (HostingEnvironment.CurrentViewPanel.FocusedRow() is not null)
+            if (Settings.HostingEnvironment.CurrentViewPanel.FocusedRow() is not null)
             {
                 // The account report action is shown only when the user may view that report.
                 if (UserAccessService.GetProviderPermission(DataProviderTypeSE.MatRepTAccount).AllowView)
                 {
-                    HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", nameof(ShowMTTAccount), Resource.Resources.TAccount, ShowMTTAccount, "", "", true);
+                    Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", nameof(ShowMTTAccount), Resource.Resources.TAccount, ShowMTTAccount, "", "", true);
                 }
-                HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", nameof(CreateDoc), CommonResources.Resources.CreateDoc, CreateDoc, "doc_new_16.svg");
-                HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", nameof(PrintLabel), Resource.Resources.PrintLabel, PrintLabel);
+                Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", nameof(CreateDoc), CommonResources.Resources.CreateDoc, CreateDoc, "doc_new_16.svg");
+                Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", nameof(PrintLabel), Resource.Resources.PrintLabel, PrintLabel);
             }
         }
 
@@ -181,7 +181,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // One row opens the report for that good. Several rows open it for the list of
             // selected goods. The storage is passed only when rows are split by storage, because
             // otherwise it is blank.
-            var sourceRows = HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>();
+            var sourceRows = Settings.HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>();
 
             MTAccountReportViewer mTAccountReportViewer;
             if (sourceRows.Count == 1)
@@ -215,8 +215,8 @@ namespace QuataVik.SME.Trade.UI.DataView
             mTAccountReportViewer.ShowAltUnit = ShowAltUnit;
             // The report period comes from the application's working period, not from this
             // report's as-of date.
-            mTAccountReportViewer.StartDate = HostingEnvironment.DateBegin;
-            mTAccountReportViewer.EndDate = HostingEnvironment.DateEnd;
+            mTAccountReportViewer.StartDate = Settings.HostingEnvironment.DateBegin;
+            mTAccountReportViewer.EndDate = Settings.HostingEnvironment.DateEnd;
 
             mTAccountReportViewer.Show(true, true);
         }
@@ -226,7 +226,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             var models = new List<GoodLabelRow>();
             var model = new GoodLabelRow();
 
-            foreach (var item in HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>())
+            foreach (var item in Settings.HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>())
             {
                 var material = TradeSettings.TradeCacheService.Material.GetItem(item.GoodCode, false);
 
@@ -328,7 +328,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         private void CreateNewMTInvoiceRetailDoc(bool FillAvailQty)
         {
-            var doc = HostingEnvironment.DocumentService.Create<MTInvoiceRetail>(DocumentTypeSE.MTSaleRetail);
+            var doc = Settings.DocumentService.Create<MTInvoiceRetail>(DocumentTypeSE.MTSaleRetail);
 
             var CurrentMTID = 0;
             MTInvoiceSpecificationRow currentMTListRow = null;
@@ -355,7 +355,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 }
 
                 var DocStorage = "";
-                foreach (var item in HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>())
+                foreach (var item in Settings.HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>())
                 {
                     // Every row must share one storage, because the sale document carries a single
                     // Storage. The first non-blank storage fixes it, and a later row with a
@@ -411,7 +411,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
             }
         }
 
@@ -529,7 +529,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                         // discount-list branch uses the report date.
                         var discountRoundDegree = TradeSettings.CreateTradeClient().CommonServices.GetPriceTypeRoungDgr(priceListType);
                         resRow.DiscountPrice = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(priceListType, "2", resRow.ItemID,
-                                                                                                                                  resRow.UnitCode, HostingEnvironment.CurrentDate, "AMD");
+                                                                                                                                  resRow.UnitCode, Settings.HostingEnvironment.CurrentDate, "AMD");
                         resRow.DiscountPrice = Methods.RoundPrice(resRow.DiscountPrice, discountRoundDegree);
                         // With no report price, the price is rebuilt from the discount price. The
                         // expression divides by the percent itself. For example, 900 with a 10
@@ -576,7 +576,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         private void CreateNewMTBillDoc(bool fillAvailQty)
         {
-            var doc = HostingEnvironment.DocumentService.Create<MTBill>(DocumentTypeSE.MTBill);
+            var doc = Settings.DocumentService.Create<MTBill>(DocumentTypeSE.MTBill);
             var CurrentMTID = 0;
             MTInvoiceSpecificationRow currentMTListRow = null;
 
@@ -633,7 +633,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 }
 
                 var DocStorage = "";
-                foreach (var item in HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>())
+                foreach (var item in Settings.HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>())
                 {
                     if (!string.IsNullOrWhiteSpace(DocStorage) && DocStorage != item.Storage)
                     {
@@ -666,19 +666,19 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
             }
         }
 
         private void CreateNewMTMoveDoc(bool FillAvailQty)
         {
-            var doc = HostingEnvironment.DocumentService.Create<MTMove>(DocumentTypeSE.MTMove);
+            var doc = Settings.DocumentService.Create<MTMove>(DocumentTypeSE.MTMove);
 
             var CurrentMTID = 0;
 
             try
             {
-                var rows = HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>();
+                var rows = Settings.HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>();
 
                 // A transfer has one sending storage, so rows from several storages are rejected
                 // before anything is built. Blank storage counts as a distinct value here.
@@ -726,18 +726,18 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
             }
         }
 
         private void CreateNewMTMoveWithConfirmationDoc(bool fillAvailQty)
         {
-            var doc = HostingEnvironment.DocumentService.Create<MTMoveWithConfirmation>(DocumentTypeSE.MTMoveWithConfirmation);
+            var doc = Settings.DocumentService.Create<MTMoveWithConfirmation>(DocumentTypeSE.MTMoveWithConfirmation);
             var currentMTID = 0;
 
             try
             {
-                var rows = HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>();
+                var rows = Settings.HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>();
 
                 if (rows.Select(p => p.Storage).Distinct().Count() > 1)
                 {
@@ -777,7 +777,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
             }
         }
 
@@ -819,14 +819,14 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         private void CreateNewMTStockTakingRetailDoc(bool FillAvailQty)
         {
-            var doc = HostingEnvironment.DocumentService.Create<MTStockTakingRetail>(DocumentTypeSE.MTStockTakingRetail);
+            var doc = Settings.DocumentService.Create<MTStockTakingRetail>(DocumentTypeSE.MTStockTakingRetail);
 
             var CurrentMTID = 0;
 
             try
             {
                 doc.DocDate = AsOfDate;
-                var rows = HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>();
+                var rows = Settings.HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>();
 
                 if (rows.Select(p => p.Storage).Distinct().Count() > 1)
                 {
@@ -855,7 +855,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
             }
         }
 
@@ -894,12 +894,12 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         private void CreateNewMTExpenseDoc(bool fillAvailQty)
         {
-            var doc = HostingEnvironment.DocumentService.Create<MTExpense>(DocumentTypeSE.MTExpense);
+            var doc = Settings.DocumentService.Create<MTExpense>(DocumentTypeSE.MTExpense);
 
             var CurrentMTID = 0;
             try
             {
-                var rows = HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>();
+                var rows = Settings.HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>();
 
                 if (rows.Select(p => p.Storage).Distinct().Count() > 1)
                 {
@@ -940,7 +940,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
             }
         }
 
@@ -972,12 +972,12 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         private void CreateNewMTRevaluationRetailDoc(bool fillAvailQty)
         {
-            var doc = HostingEnvironment.DocumentService.Create<MTRevaluationRetail>(DocumentTypeSE.MTRevaluationRetail);
+            var doc = Settings.DocumentService.Create<MTRevaluationRetail>(DocumentTypeSE.MTRevaluationRetail);
 
             var CurrentMTID = 0;
             try
             {
-                var rows = HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>();
+                var rows = Settings.HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>();
 
                 if (rows.Select(p => p.Storage).Distinct().Count() > 1)
                 {
@@ -1015,7 +1015,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
             }
         }
 
@@ -1043,7 +1043,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         private void CreateNewMTReturnToSupplierDoc(bool fillAvailQty)
         {
-            var doc = HostingEnvironment.DocumentService.Create<MTReturnToSupplier>(DocumentTypeSE.MTReturnToSupplier);
+            var doc = Settings.DocumentService.Create<MTReturnToSupplier>(DocumentTypeSE.MTReturnToSupplier);
 
             var CurrentMTID = 0;
             MTRetToSupSpecificationRow currentMTListRow = null;
@@ -1083,7 +1083,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     }
                 }
 
-                foreach (var item in HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>())
+                foreach (var item in Settings.HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsRetailAvailabilityDataProvider.DataRow>())
                 {
                     if (item.Quantity >= decimal.Zero)
                     {
@@ -1117,7 +1117,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                Settings.ErrorHandler(ex);
             }
         }
 
@@ -1158,7 +1158,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // abort opening the report.
             if (!TradeSettings.CreateTradeClient().CommonServices.ExistsAvailableStorage())
             {
-                MessageBox.Show(string.Format(CommonResources.Resources.AccessToStoragesDenied, HostingEnvironment.LoginService.UserName), HostingEnvironment.ProgramName,
+                MessageBox.Show(string.Format(CommonResources.Resources.AccessToStoragesDenied, Settings.LoginService.UserName), Settings.ProgramName,
                                  System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                 return null;
             }
@@ -1247,7 +1247,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // returned null is fetched again on the next hover.
             if (row.ImageExists && row.Image == null)
             {
-                row.Image = HostingEnvironment.ImagesService.GetItemImage(ImageItemTypeSE.Materials.Value, TradeSettings.TradeCacheService.Material.GetQntUnit(goodId, row.Unit, false)?.ImageGUID.ToString());
+                row.Image = Settings.ImagesService.GetItemImage(ImageItemTypeSE.Materials.Value, TradeSettings.TradeCacheService.Material.GetQntUnit(goodId, row.Unit, false)?.ImageGUID.ToString());
             }
 
             // An empty byte array is treated like a missing image, so the tooltip falls back to
@@ -1306,14 +1306,14 @@ namespace QuataVik.SME.Trade.UI.DataView
                 }
 
                 _asOfDate = AddDateControl(hLayGroup1, "RemDate", CommonResources.Resources.DateWord, isReadOnly: !useParamValues, required: true);
-                _asOfDate.EditValue = useParamValues ? dataView.AsOfDate : HostingEnvironment.CurrentDate;
+                _asOfDate.EditValue = useParamValues ? dataView.AsOfDate : Settings.HostingEnvironment.CurrentDate;
                 AddSpecialDateButton(hLayGroup1, _asOfDate);
 
                 var paramsTab = AddTabControl();
 
-                var paramsGroup = AddTabedGroup(paramsTab, Common.Resources.Resources.General);
+                var paramsGroup = AddTabedGroup(paramsTab, CommonResources.Resources.General);
 
-                _storage = AddMultiSelectDropDownControl(paramsGroup, "Storage", Common.Resources.Resources.Storage, new Storages(true, true), isReadOnly: !useParamValues);
+                _storage = AddMultiSelectDropDownControl(paramsGroup, "Storage", CommonResources.Resources.Storage, new Storages(true, true), isReadOnly: !useParamValues);
                 _storage.SelectedString = useParamValues ? dataView.Storage : string.Empty;
 
                 _goodGroup = AddDropDownControl(paramsGroup, "GoodGroup", CommonResources.Resources.Group, new GoodsGroups(true, false), useFilter: !useParamValues);
@@ -1366,7 +1366,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 }
                 catch (Exception ex)
                 {
-                    HostingEnvironment.ErrorHandler(ex);
+                    Settings.ErrorHandler(ex);
                     args.isValid = false;
                 }
             }

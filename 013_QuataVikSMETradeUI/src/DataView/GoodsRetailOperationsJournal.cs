@@ -29,11 +29,12 @@ using Resources = QuataVik.SME.Trade.Common.Resources;
 namespace QuataVik.SME.Trade.UI.DataView
 {
     using Common = QuataVik.SME.Common;
+    using TradeResources = global::QuataVik.SME.Trade.Common.Resources;
 
     [DataViewAttribute((short)DataViews.MTRRetailActions)]
     public class GoodsRetailOperationsJournal : TradeDataView<GoodsRetailOperationsJournalDataProvider.DataRow, GoodsRetailOperationsJournalDataProvider.Param>
     {
-        private static readonly string MTCurr = ParametersService.MTCurr();
+        private static readonly string MTCurr = Settings.ParametersService.MTCurr();
         private List<ViewColumn> potentiallyColumns;
         public GoodsRetailOperationsJournal()
         {
@@ -113,7 +114,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // warning the user.
             if (!TradeSettings.CreateTradeClient().CommonServices.ExistsAvailableStorage())
             {
-                QuataVik.SME.Core.UI.MessageBox.Show(string.Format(Common.Resources.AccessToStoragesDenied, LoginService.UserName), Settings.ProgramName,
+                QuataVik.SME.Core.UI.MessageBox.Show(string.Format(Common.Resources.AccessToStoragesDenied, Settings.LoginService.UserName), Settings.ProgramName,
                     MessageBoxButton.OK, MessageBoxImage.Warning);
                 return null;
             }
@@ -193,12 +194,12 @@ namespace QuataVik.SME.Trade.UI.DataView
                 if (AllowOperation)
                 {
                     DocDefinition docDefinition;
-                    DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out docDefinition);
+                    Settings.DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out docDefinition);
                     // The draft action is offered when the focused row's document type allows
                     // drafts, or when rows are selected and the draft-selected parameter is on.
                     // Only the focused row's type is checked, not every selected row.
                     if (docDefinition.AllowStoreAsDraft || 
-                        (dataViewPanel.GetSelectedAny() && ParametersService.DraftSelected()))
+                        (dataViewPanel.GetSelectedAny() && Settings.ParametersService.DraftSelected()))
                     {
                         dataViewPanel.AddContextFunction("ContextFunctions", "SetDocDraftState", Common.Resources.SetDocDraft, SetDocDraftState, "", "", true, true, null);
                     }
@@ -315,11 +316,11 @@ namespace QuataVik.SME.Trade.UI.DataView
             {
                 _dataView = dataView;
 
-                Caption = Resources.MTRepRetailOpJournal;
+                Caption = TradeResources.MTRepRetailOpJournal;
 
                 _goods = new GoodsFilter(true, ItemTypesSE.Goods);
 
-                var showGoodSums = ParametersService.ShowGoodsCostInReportsAndDocs();
+                var showGoodSums = Settings.ParametersService.ShowGoodsCostInReportsAndDocs();
 
                 var layoutGroupParams = AddHorizontalLayoutGroup(controlLabel: "");
 
@@ -371,10 +372,10 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // Changing the group narrows the goods list used by the goods drop-down.
                 _goodGroup.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(GoodsGroup_EditValueChanged).Handler;
 
-                _goodCode = AddDropDownControl(layoutGroupMain, "GoodCode", Resources.MaterialValue, _goods, false, false, !useParamValues, true, 8);
+                _goodCode = AddDropDownControl(layoutGroupMain, "GoodCode", TradeResources.MaterialValue, _goods, false, false, !useParamValues, true, 8);
                 _goodCode.Code = useParamValues ? dataView.GoodCode : string.Empty;
 
-                _docTypes = AddMultiSelectDropDownControl(layoutGroupMain, "DocTypes", Resources.MatRepOperationType,
+                _docTypes = AddMultiSelectDropDownControl(layoutGroupMain, "DocTypes", TradeResources.MatRepOperationType,
                     new DocumentType
                     (
                         new List<short>
@@ -403,17 +404,17 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 AddLine(layoutGroupMain);
 
-                _showAltUnit = AddBooleanControl(layoutGroupMain, "ShowAltUnit", Resources.ShowALTQUNIT, !useParamValues, false);
+                _showAltUnit = AddBooleanControl(layoutGroupMain, "ShowAltUnit", TradeResources.ShowALTQUNIT, !useParamValues, false);
                 _showAltUnit.IsChecked = useParamValues ? dataView.ShowAltUnit : false;
 
-                _showSums = AddBooleanControl(layoutGroupMain, "ShowSums", Resources.ShowNCCSumma, !useParamValues, false);
+                _showSums = AddBooleanControl(layoutGroupMain, "ShowSums", TradeResources.ShowNCCSumma, !useParamValues, false);
                 // When goods costs are not to be shown, all sum options are locked and forced off.
                 _showSums.IsReadOnly = !showGoodSums;
 
-                _showSumsWithVat = AddBooleanControl(layoutGroupMain, "ShowSumsWithVat", Resources.ShowNCCSummaWithVAT, !useParamValues, false);
+                _showSumsWithVat = AddBooleanControl(layoutGroupMain, "ShowSumsWithVat", TradeResources.ShowNCCSummaWithVAT, !useParamValues, false);
                 _showSumsWithVat.IsReadOnly = !showGoodSums;
 
-                _showCurrSums = AddBooleanControl(layoutGroupMain, "ShowCurrSums", String.Format(Resources.ShowCurrSumma, MTCurr), !useParamValues, false);
+                _showCurrSums = AddBooleanControl(layoutGroupMain, "ShowCurrSums", String.Format(TradeResources.ShowCurrSumma, MTCurr), !useParamValues, false);
                 _showCurrSums.IsReadOnly = !showGoodSums;
 
                 if (!showGoodSums)

@@ -26,6 +26,9 @@ using Ardalis.SmartEnum;
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using DataRow = QuataVik.SME.Trade.Client.Data.Reports.GoodsRetailTurnOverDataProvider.DataRow;
+using Resources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -50,17 +53,17 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             // The parameter keys are the names read back by the typed properties below and by the
             // dialog controls, so they must match exactly.
-            this.AddParameter("StartDate", Resources.DatePeriodBegin, HostingEnvironment.DateBegin, "dd/MM/yy");
-            this.AddParameter("EndDate", Resources.DatePeriodEnd, HostingEnvironment.DateEnd, "dd/MM/yy");
-            this.AddParameter("Storage", Resources.Storage, "");
-            this.AddParameter("Group", Resources.Group, "");
+            this.AddParameter("StartDate", CommonResources.DatePeriodBegin, HostingEnvironment.DateBegin, "dd/MM/yy");
+            this.AddParameter("EndDate", CommonResources.DatePeriodEnd, HostingEnvironment.DateEnd, "dd/MM/yy");
+            this.AddParameter("Storage", CommonResources.Storage, "");
+            this.AddParameter("Group", CommonResources.Group, "");
             this.AddParameter("GoodCode", Resources.MaterialValue, "");
 
             this.AddParameter("ShowAltUnit", Resources.ShowALTQUNIT, false);
             this.AddParameter("ShowByPrices", Resources.ByDifPrices, false);
             this.AddParameter("DetailByStorage", Resources.DetailByStorage, false);
             this.AddParameter("DetailByOper", Resources.OperationDetail, false);
-            this.AddParameter("SubTotalType", Resources.ShowSubTotals, "");
+            this.AddParameter("SubTotalType", CommonResources.ShowSubTotals, "");
 
             // The columns are filled before potentiallyColumns copies Columns.ViewList, so the
             // list starts with the report's own columns, followed by the item and producer
@@ -77,7 +80,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             potentiallyColumns.AddRange(Cache.MaterialCache.GetDataViewColumns(Resources.MaterialValue, "", "", false, false, false, true, true));
 
             // производители товара
-            potentiallyColumns.AddRange(Cache.ProducerCache.GetDataViewColumns(Resources.Producer, "", ""));
+            potentiallyColumns.AddRange(Cache.ProducerCache.GetDataViewColumns(CommonResources.Producer, "", ""));
         }
 
         /// <summary>
@@ -326,8 +329,8 @@ namespace QuataVik.SME.Trade.UI.DataView
             // instead of a dialog.
             if (!TradeSettings.CreateTradeClient().CommonServices.ExistsAvailableStorage())
             {
-                QuataVik.SME.Core.UI.MessageBox.Show(string.Format(Resources.AccessToStoragesDenied, LoginService.UserName),
-                                HostingEnvironment.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+                QuataVik.SME.Core.UI.MessageBox.Show(string.Format(CommonResources.AccessToStoragesDenied, LoginService.UserName),
+                                Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return null;
             }
             return new DataViewDialog(this, useParamValues, isRefreshMode);
@@ -477,7 +480,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 : base(dataView, null)
             {
                 _dataView = dataView;
-                this.Caption = Resources.MTRepRetailTurn;
+                this.Caption = TradeResources.MTRepRetailTurn;
 
                 // товары ------------------------------------------
 
@@ -490,13 +493,13 @@ namespace QuataVik.SME.Trade.UI.DataView
                 if (!isRefreshMode) AddStoreValuesButton(groupMain);
 
                 // Дата периода
-                _startDate = this.AddDateControl(groupMain, "StartDate", Resources.DatePeriod, false, true, !useParamValues, Resources.DatePeriodBegin);
+                _startDate = this.AddDateControl(groupMain, "StartDate", CommonResources.DatePeriod, false, true, !useParamValues, CommonResources.DatePeriodBegin);
                 // With useParamValues the controls show the current parameter values and are
                 // disabled, as the enabled flag is !useParamValues. Otherwise they start from the
                 // environment period or empty defaults.
                 _startDate.EditValue = useParamValues ? _dataView.StartDate : HostingEnvironment.DateBegin;
 
-                _endDate = this.AddDateControl(groupMain, "EndDate", "", false, true, !useParamValues, Resources.DatePeriodEnd);
+                _endDate = this.AddDateControl(groupMain, "EndDate", "", false, true, !useParamValues, CommonResources.DatePeriodEnd);
                 _endDate.EditValue = useParamValues ? _dataView.EndDate : HostingEnvironment.DateEnd;
 
                 this.AddSpecialDateButton(groupMain, _startDate, _endDate); // кнопки выбора конкретных периодов
@@ -506,43 +509,43 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // Основные -----------------------------------------
 
                 // tab
-                LayoutGroup groupGeneral = this.AddTabedGroup(tabControl, Resources.General);
+                LayoutGroup groupGeneral = this.AddTabedGroup(tabControl, CommonResources.General);
 
                 // Склад
-                _storage = this.AddMultiSelectDropDownControl(groupGeneral, "Storage", Resources.Storage,
+                _storage = this.AddMultiSelectDropDownControl(groupGeneral, "Storage", CommonResources.Storage,
                     new Storages(true, true), false, !useParamValues);
                 _storage.SelectedString = useParamValues ? _dataView.Storage : string.Empty;
 
                 // Группа
-                _goodGroup = this.AddDropDownControl(groupGeneral, "Group", Resources.Group,
+                _goodGroup = this.AddDropDownControl(groupGeneral, "Group", CommonResources.Group,
                     new GoodsGroups(true, false), enabled: !useParamValues);
                 _goodGroup.Code = useParamValues ? _dataView.GoodGroup : string.Empty;
                 _goodGroup.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(GoodsGroup_EditValueChanged).Handler;
 
                 // материал
-                _good = this.AddDropDownControl(groupGeneral, "GoodCode", Resources.MaterialValue,
+                _good = this.AddDropDownControl(groupGeneral, "GoodCode", TradeResources.MaterialValue,
                     _goods, enabled: !useParamValues);
                 _good.Code = useParamValues ? _dataView.Good : string.Empty;
 
                 this.AddLine(groupGeneral);
 
-                _showAltUnit = this.AddBooleanControl(groupGeneral, "ShowAltUnit", Resources.ShowALTQUNIT, !useParamValues);
+                _showAltUnit = this.AddBooleanControl(groupGeneral, "ShowAltUnit", TradeResources.ShowALTQUNIT, !useParamValues);
                 _showAltUnit.IsChecked = (useParamValues ? _dataView.ShowAltUnit : false);
 
                 this.AddLine(groupGeneral);
 
-                _showByPrices = this.AddBooleanControl(groupGeneral, "ShowByPrices", Resources.ByDifPrices, !useParamValues);
+                _showByPrices = this.AddBooleanControl(groupGeneral, "ShowByPrices", TradeResources.ByDifPrices, !useParamValues);
                 _showByPrices.IsChecked = (useParamValues ? _dataView.ShowByPrices : false);
 
-                _detailByStorages = this.AddBooleanControl(groupGeneral, "DetailByStorage", Resources.DetailByStorage, !useParamValues);
+                _detailByStorages = this.AddBooleanControl(groupGeneral, "DetailByStorage", TradeResources.DetailByStorage, !useParamValues);
                 _detailByStorages.IsChecked = (useParamValues ? _dataView.DetailByStorage : false);
 
-                _detailByOperations = this.AddBooleanControl(groupGeneral, "DetailByOper", Resources.OperationDetail, !useParamValues);
+                _detailByOperations = this.AddBooleanControl(groupGeneral, "DetailByOper", TradeResources.OperationDetail, !useParamValues);
                 _detailByOperations.IsChecked = (useParamValues ? _dataView.DetailByOper : false);
 
                 this.AddLine(groupGeneral);
 
-                _subTotalType = this.AddDropDownControl(groupGeneral, "SubTotalType", Resources.ShowSubTotals, new QuataVik.SME.Core.UI.DropDowns.SmartEnum(typeof(SubTotalTypesSE)),
+                _subTotalType = this.AddDropDownControl(groupGeneral, "SubTotalType", CommonResources.ShowSubTotals, new QuataVik.SME.Core.UI.DropDowns.SmartEnum(typeof(SubTotalTypesSE)),
                    false, false, !useParamValues);
                 _subTotalType.Code = useParamValues ? _dataView.SubTotalType : string.Empty;
                 _subTotalType.EditValueChanged += SubTotalType_EditValueChanged;
@@ -598,7 +601,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 }
                 catch (Exception error)
                 {
-                    HostingEnvironment.ErrorHandler(error, true);
+                    Settings.ErrorHandler(error, true);
                     args.isValid = false;
                 }
             }

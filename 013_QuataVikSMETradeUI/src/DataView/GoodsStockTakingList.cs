@@ -18,6 +18,7 @@ using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using QuataVik.SME.Trade.Client;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.SmartEnums;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -194,27 +195,27 @@ namespace QuataVik.SME.Trade.UI.DataView
                     AddStoreValuesButton(horizontalDateLayoutGroup);
                 }
 
-                _startDate = AddDateControl(horizontalDateLayoutGroup, "StartDate", Resources.DatePeriod,
-                    false, true, !useParamValues, Resources.DatePeriodBegin, false, "");
+                _startDate = AddDateControl(horizontalDateLayoutGroup, "StartDate", CommonResources.DatePeriod,
+                    false, true, !useParamValues, CommonResources.DatePeriodBegin, false, "");
                 // With useParamValues the dialog reopens with the values last applied to the view.
                 // Otherwise it starts from the hosting environment's default period, matching the
                 // defaults registered in the constructor.
                 _startDate.EditValue = useParamValues ? dataView.StartDate : HostingEnvironment.DateBegin;
 
                 _endDate = AddDateControl(horizontalDateLayoutGroup, "EndDate", "",
-                    false, true, !useParamValues, Resources.DatePeriodEnd, false, "");
+                    false, true, !useParamValues, CommonResources.DatePeriodEnd, false, "");
                 _endDate.EditValue = useParamValues ? dataView.EndDate : HostingEnvironment.DateEnd;
 
                 AddSpecialDateButton(horizontalDateLayoutGroup, _startDate, _endDate);
 
                 LayoutGroupExt verticalLayoutGroup = AddVerticalLayoutGroup();
 
-                _storage = AddDropDownControl(verticalLayoutGroup, "Storage", Resources.Storage,
+                _storage = AddDropDownControl(verticalLayoutGroup, "Storage", CommonResources.Storage,
                     new Storages(null, true), false, false, !useParamValues, true, -1, "",
                     LayoutItemLabelPosition.Left, false, "");
                 _storage.Code = useParamValues ? dataView.Storage : string.Empty;
 
-                _docState = AddDropDownControl(verticalLayoutGroup, "DocState", Resources.State, new DocumentState(),
+                _docState = AddDropDownControl(verticalLayoutGroup, "DocState", CommonResources.State, new DocumentState(),
                     false, false, !useParamValues, true, -1, "",
                     LayoutItemLabelPosition.Left, false, "");
                 // A fresh dialog defaults the state filter to draft or processed documents, while

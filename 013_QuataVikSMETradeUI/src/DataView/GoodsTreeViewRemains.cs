@@ -30,6 +30,8 @@ using CommunityToolkit.Mvvm.Input;
 using static QuataVik.SME.Trade.Common.Models.PrintableElements.Label;
 using QuataVik.SME.Common.Extensions;
 using System.Text.RegularExpressions;
+using Resources = QuataVik.SME.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 
@@ -633,17 +635,17 @@ public class GoodsTreeViewRemains : TradeDataView<GoodsRemainsTreeViewDataProvid
 			{
 				AddStoreValuesButton(layoutControl);
 			}
-			_remDate = AddDateControl(layoutControl, "RemDate", Resources.DateWord, validIfEmpty: false, validByMinMax: true, !useParamValues);
+			_remDate = AddDateControl(layoutControl, "RemDate", CommonResources.DateWord, validIfEmpty: false, validByMinMax: true, !useParamValues);
 			// Without stored parameter values, the date defaults to the host's current date and
 			// the other controls start empty or unchecked.
 			_remDate.EditValue = (useParamValues ? dataView.RemDate : Settings.HostingEnvironment.CurrentDate);
 			AddSpecialDateButton(layoutControl, _remDate);
 			DXTabControl tab_control = AddTabControl();
-			LayoutGroup tab_control_group = AddTabedGroup(tab_control, Resources.General);
+			LayoutGroup tab_control_group = AddTabedGroup(tab_control, CommonResources.General);
 			LayoutGroup controlAdding = tab_control_group;
-			_storage = AddMultiSelectDropDownControl(controlAdding, "Storage", Resources.Storage, new Storages(null, true), validIfEmpty: false, !useParamValues);
+			_storage = AddMultiSelectDropDownControl(controlAdding, "Storage", CommonResources.Storage, new Storages(null, true), validIfEmpty: false, !useParamValues);
 			_storage.SelectedString = (useParamValues ? _dataView.Storage : string.Empty);
-			_mtGroup = AddDropDownControl(tab_control_group, "MTGroup", Resources.Group, new GoodsGroups(), validIfEmpty: false, isForSelectedPath: false, !useParamValues);
+			_mtGroup = AddDropDownControl(tab_control_group, "MTGroup", CommonResources.Group, new GoodsGroups(), validIfEmpty: false, isForSelectedPath: false, !useParamValues);
 			_mtGroup.Code = (useParamValues ? _dataView.MTGroup : string.Empty);
 			_mtGroup.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(MtGroup_EditValueChanged).Handler;
 			_mtCode = AddMultiSelectDropDownControl(tab_control_group, "MTCode", Common.Resources.MaterialValue, _goods, validIfEmpty: false, !useParamValues);
@@ -657,14 +659,14 @@ public class GoodsTreeViewRemains : TradeDataView<GoodsRemainsTreeViewDataProvid
 			_showSummsWithVAT.IsChecked = (useParamValues ? new bool?(_dataView.ShowSummsWithVAT) : ((bool?)false));
 			_showCurrSumms = AddBooleanControl(tab_control_group, "ShowCurrSumms", string.Format(Common.Resources.ShowCurrSumma, dataView._goodsCurr), !useParamValues);
 			_showCurrSumms.IsChecked = (useParamValues ? new bool?(_dataView.ShowCurrSumms) : ((bool?)false));
-			_showByDifferentParties = AddBooleanControl(tab_control_group, "ShowByDifferentParties", Resources.ByDiffParties, !useParamValues);
+			_showByDifferentParties = AddBooleanControl(tab_control_group, "ShowByDifferentParties", CommonResources.ByDiffParties, !useParamValues);
 			_showByDifferentParties.IsChecked = (useParamValues ? new bool?(_dataView.ShowByDifferentParties) : ((bool?)false));
 			_showByDifferentParties.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(ShowByDifferentParties_EditValueChanged).Handler;
 			AddLine(tab_control_group);
 			_detailByStorage = AddBooleanControl(tab_control_group, "DetailByStorage", Common.Resources.DetailByStorage, !useParamValues);
 			_detailByStorage.IsChecked = (useParamValues ? new bool?(_dataView.DetailByStorage) : ((bool?)false));
 			_detailByStorage.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(DetailByStorage_EditValueChanged).Handler;
-			_minQtys = AddDropDownControl(tab_control_group, "MinQtys", Resources.MinQtys, new SmartEnum(typeof(AvailabilityMinQtysSE)), validIfEmpty: false, isForSelectedPath: false, !useParamValues);
+			_minQtys = AddDropDownControl(tab_control_group, "MinQtys", CommonResources.MinQtys, new SmartEnum(typeof(AvailabilityMinQtysSE)), validIfEmpty: false, isForSelectedPath: false, !useParamValues);
 			_minQtys.Code = (useParamValues ? _dataView.MinQtys : string.Empty);
 			AddLine(tab_control_group);
 			_priceListTypes = AddMultiSelectDropDownControl(tab_control_group, "PriceListTypes", Common.Resources.ShowPricesByPT, new PriceTypes(""), validIfEmpty: false, !useParamValues, "");

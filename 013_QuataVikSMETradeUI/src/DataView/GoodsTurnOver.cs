@@ -33,6 +33,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using static QuataVik.SME.Trade.Common.Parameters.ParametersExtensions;
+using Resources = QuataVik.SME.Common.Resources;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
+using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeCommon = QuataVik.SME.Trade.Common;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -52,7 +58,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             base.AddParameter("ShowAltUnit", TradeCommon.Resources.ShowALTQUNIT, false, "", true, null);
             base.AddParameter("ShowSumms", TradeCommon.Resources.ShowNCCSumma, false, "", true, null);
             base.AddParameter("ShowSummsWithVAT", TradeCommon.Resources.ShowNCCSummaWithVAT, false, "", true, null);
-            base.AddParameter("ShowCurrSumms", string.Format(TradeCommon.Resources.ShowCurrSumma, HostingEnvironment.ParametersService.MTCurr()), false, "", true, null);
+            base.AddParameter("ShowCurrSumms", string.Format(TradeCommon.Resources.ShowCurrSumma, Settings.ParametersService.MTCurr()), false, "", true, null);
             base.AddParameter("ShowParties", Resources.ByDiffParties, false, "", true, null);
             base.AddParameter("ShowLinks", TradeCommon.Resources.ActivateLinksForCodeColumn, true, "", true, null);
             base.AddParameter("DetailByStorage", TradeCommon.Resources.DetailByStorage, false, "", true, null);
@@ -203,7 +209,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         /// <summary>
         /// Bulk editing follows the edit right on the goods directory, not on this report.
         /// </summary>
-        public override bool AllowEditSelected => HostingEnvironment.UserAccessService.GetDirectoryPermission(DirectoryTypeSE.Goods.Value).AllowEdit;
+        public override bool AllowEditSelected => Settings.UserAccessService.GetDirectoryPermission(DirectoryTypeSE.Goods.Value).AllowEdit;
 
         public override string GetDefaultFunction() {
             return "ShowMTTAccount";
@@ -319,20 +325,20 @@ namespace QuataVik.SME.Trade.UI.DataView
             dvp.Set_ColumnVisible("SumCurrEnd", ShowCurrSumms);
 
             // Party columns need both ShowParties and the matching global parameter.
-            dvp.Set_ColumnVisible("IncomeDate", ShowParties && HostingEnvironment.ParametersService.ShowPartyIncomeDate());
-            dvp.Set_ColumnVisible("PartyPartCaption", ShowParties && HostingEnvironment.ParametersService.ShowPartySUPPLIER());
-            dvp.Set_ColumnVisible("PartyPartTaxCode", ShowParties && HostingEnvironment.ParametersService.ShowPartnerTaxCode());
-            dvp.Set_ColumnVisible("PartyPartCaption", ShowParties && HostingEnvironment.ParametersService.ShowPartySUPPLIER());
-            dvp.Set_ColumnVisible("PartyPartContract", ShowParties && HostingEnvironment.ParametersService.ShowPartyCONTRACT());
-            dvp.Set_ColumnVisible("PartyDocType", ShowParties && HostingEnvironment.ParametersService.ShowPartyDocType());
-            dvp.Set_ColumnVisible("PartyDocNum", ShowParties && HostingEnvironment.ParametersService.ShowPartyDocNum());
-            dvp.Set_ColumnVisible("PartyDocUsableDate", ShowParties && HostingEnvironment.ParametersService.ShowPartyUSEABLEDATE());
-            dvp.Set_ColumnVisible("PartyDocCountry", ShowParties && HostingEnvironment.ParametersService.ShowPartyCountry());
-            dvp.Set_ColumnVisible("PartyDocProducer", ShowParties && HostingEnvironment.ParametersService.ShowPartyProducer());
-            dvp.Set_ColumnVisible("PartyDocPropertyType1", ShowParties && HostingEnvironment.ParametersService.ShowPartyProperty1());
-            dvp.Set_ColumnVisible("PartyDocPropertyValue1", ShowParties && HostingEnvironment.ParametersService.ShowPartyProperty1());
-            dvp.Set_ColumnVisible("PartyDocPropertyType2", ShowParties && HostingEnvironment.ParametersService.ShowPartyProperty2());
-            dvp.Set_ColumnVisible("PartyDocPropertyValue2", ShowParties && HostingEnvironment.ParametersService.ShowPartyProperty2());
+            dvp.Set_ColumnVisible("IncomeDate", ShowParties && Settings.ParametersService.ShowPartyIncomeDate());
+            dvp.Set_ColumnVisible("PartyPartCaption", ShowParties && Settings.ParametersService.ShowPartySUPPLIER());
+            dvp.Set_ColumnVisible("PartyPartTaxCode", ShowParties && Settings.ParametersService.ShowPartnerTaxCode());
+            dvp.Set_ColumnVisible("PartyPartCaption", ShowParties && Settings.ParametersService.ShowPartySUPPLIER());
+            dvp.Set_ColumnVisible("PartyPartContract", ShowParties && Settings.ParametersService.ShowPartyCONTRACT());
+            dvp.Set_ColumnVisible("PartyDocType", ShowParties && Settings.ParametersService.ShowPartyDocType());
+            dvp.Set_ColumnVisible("PartyDocNum", ShowParties && Settings.ParametersService.ShowPartyDocNum());
+            dvp.Set_ColumnVisible("PartyDocUsableDate", ShowParties && Settings.ParametersService.ShowPartyUSEABLEDATE());
+            dvp.Set_ColumnVisible("PartyDocCountry", ShowParties && Settings.ParametersService.ShowPartyCountry());
+            dvp.Set_ColumnVisible("PartyDocProducer", ShowParties && Settings.ParametersService.ShowPartyProducer());
+            dvp.Set_ColumnVisible("PartyDocPropertyType1", ShowParties && Settings.ParametersService.ShowPartyProperty1());
+            dvp.Set_ColumnVisible("PartyDocPropertyValue1", ShowParties && Settings.ParametersService.ShowPartyProperty1());
+            dvp.Set_ColumnVisible("PartyDocPropertyType2", ShowParties && Settings.ParametersService.ShowPartyProperty2());
+            dvp.Set_ColumnVisible("PartyDocPropertyValue2", ShowParties && Settings.ParametersService.ShowPartyProperty2());
 
             dvp.Set_ColumnVisible("Storage", DetailByStorage);
             dvp.Set_ColumnVisible("StorageCaption", DetailByStorage);
@@ -401,11 +407,11 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             if (HostingEnvironment.CurrentViewPanel.FocusedRow() != null)
             {
-                if (HostingEnvironment.UserAccessService.GetProviderPermission(DataProviderTypeSE.MatRepTAccount.Value).AllowView) {
+                if (Settings.UserAccessService.GetProviderPermission(DataProviderTypeSE.MatRepTAccount.Value).AllowView) {
                     HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "ShowMTTAccount", TradeCommon.Resources.TAccount, new ButtonClickFunction(ShowMTTAccount), "", "", true);
                 }
                 HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "CreateDoc", Resources.CreateDoc, new ButtonClickFunction(CreateDoc), "doc_new_16.svg");
-                if (HostingEnvironment.UserAccessService.GetProviderPermission(DataProviderTypeSE.GoodsBySegment.Value).AllowView) {
+                if (Settings.UserAccessService.GetProviderPermission(DataProviderTypeSE.GoodsBySegment.Value).AllowView) {
                     HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "ChangeGoodsBySegments", TradeCommon.Resources.AddToSegment, new ButtonClickFunction(ChangeGoodsBySegments));
                 }
                 HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "PrintLabel", TradeCommon.Resources.PrintLabel, new ButtonClickFunction(PrintLabel));
@@ -437,14 +443,14 @@ namespace QuataVik.SME.Trade.UI.DataView
         private void CreateDoc() {
             try {
                 if (!ShowParties && !DetailByStorage) {
-                    if (!HostingEnvironment.UserAccessService.GetDocumentPermission(DocumentTypeSE.MTPurchaseOrder.Value).AllowView ||
-                    !HostingEnvironment.UserAccessService.GetDocumentPermission(DocumentTypeSE.MTMoveOrder.Value).AllowView) {
+                    if (!Settings.UserAccessService.GetDocumentPermission(DocumentTypeSE.MTPurchaseOrder.Value).AllowView ||
+                    !Settings.UserAccessService.GetDocumentPermission(DocumentTypeSE.MTMoveOrder.Value).AllowView) {
                         throw new ASException(TradeCommon.Resources.ValidCreateDocFromGoodsTurnOver);
                     }
                 }
                 var mnu = new ContextMenu();
                 mnu.FontFamily = HostingEnvironment.FontFamily;
-                mnu.FontSize = HostingEnvironment.GetFontSize(false);
+                mnu.FontSize = Settings.GetFontSize(false);
 
                 // With parties or storage detail, the menu lists every document type the service
                 // returns from GetCanCreateDocumentTypes.
@@ -480,7 +486,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 mnu.IsOpen = (mnu.Items.Count > 0);
             }
             catch (Exception ex) {
-                HostingEnvironment.ErrorHandler(ex, true);
+                Settings.ErrorHandler(ex, true);
             }
         }
 
@@ -495,7 +501,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         private void AddAccesDocTypeInContextMenu(ContextMenu contextMenu) {
             // копіювання існуючих діючих доступних документів з прив’язкою до команди CreateNewDocuments
-            foreach (var docType in HostingEnvironment.DocumentService.GetDocTypes([.. GetCanCreateDocumentTypes().Select(x => x.Value)]))
+            foreach (var docType in Settings.DocumentService.GetDocTypes([.. GetCanCreateDocumentTypes().Select(x => x.Value)]))
             {
                 var item = new MenuItem();
                 item.Header = docType.Caption;
@@ -533,7 +539,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 DocumentTypeSE.InvoiceForPay
             };
             // The move-with-confirmation document is offered only when that parameter is on.
-            if (!HostingEnvironment.ParametersService.MTMoveWithConfirmation()) {
+            if (!Settings.ParametersService.MTMoveWithConfirmation()) {
                 list.Remove(DocumentTypeSE.MTMoveWithConfirmation);
             }
 
@@ -556,7 +562,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 }
             }
             catch (Exception ex) {
-                HostingEnvironment.ErrorHandler(ex, true);
+                Settings.ErrorHandler(ex, true);
             }
         }
 
@@ -620,12 +626,12 @@ namespace QuataVik.SME.Trade.UI.DataView
                     new PurchaseOrdersDocumentsJournalDataView() {
                         StartDate = HostingEnvironment.CurrentDate,
                         EndDate = HostingEnvironment.CurrentDate,
-                        DocOwner = HostingEnvironment.CoreCacheService.User.GetNameById(LoginService.UserId)
+                        DocOwner = Settings.CoreCacheService.User.GetNameById(Settings.LoginService.UserId)
                     }.Show();
                 }
             }
             catch (Exception ex) {
-                HostingEnvironment.ErrorHandler(ex, true);
+                Settings.ErrorHandler(ex, true);
             }
         }
 
@@ -643,7 +649,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             string partnerCode = "";
             PartnerCacheRow partner;
 
-            string orderNumber = HostingEnvironment.ParametersService.MTPurchaseOrderNumber();
+            string orderNumber = Settings.ParametersService.MTPurchaseOrderNumber();
 
             foreach (GoodsTurnOverDataProvider.DataRow row in HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<GoodsTurnOverDataProvider.DataRow>()) {
                 if (isCreateDoc(row)) {
@@ -664,9 +670,9 @@ namespace QuataVik.SME.Trade.UI.DataView
                         AddCurrentRowToMTPurchaseOrderList(doc, row);
                     }
                     else {
-                        doc = HostingEnvironment.DocumentService.Create<MTPurchaseOrder>(DocumentTypeSE.MTPurchaseOrder.Value);
-                        doc.Owner = LoginService.UserName;
-                        doc.OwnerID = LoginService.UserId;
+                        doc = Settings.DocumentService.Create<MTPurchaseOrder>(DocumentTypeSE.MTPurchaseOrder.Value);
+                        doc.Owner = Settings.LoginService.UserName;
+                        doc.OwnerID = Settings.LoginService.UserId;
                         // The order collecting rows with no known supplier is marked with the
                         // EmptySupplier state.
                         if (string.IsNullOrWhiteSpace(partnerCode)) 
@@ -695,13 +701,13 @@ namespace QuataVik.SME.Trade.UI.DataView
             foreach (var item in templateDocList) {
                 doc = item.Value;
                 if (doc.MTList.Count > 0) {
-                    HostingEnvironment.DocumentService.Store(doc, new StoreRequest() { LogComment = QuataVik.SME.Common.Resources.AutoCreatePurchase });
+                    Settings.DocumentService.Store(doc, new StoreRequest() { LogComment = QuataVik.SME.Common.Resources.AutoCreatePurchase });
                 }
             }
 
             // The advanced number is written back once, after all orders are stored. The next run
             // continues from where this one stopped.
-            HostingEnvironment.ParametersService.MTPurchaseOrderNumber_set(orderNumber);
+            Settings.ParametersService.MTPurchaseOrderNumber_set(orderNumber);
         }
 
         /// <summary>
@@ -740,19 +746,19 @@ namespace QuataVik.SME.Trade.UI.DataView
             GoodsTurnOverDataProvider.DataRow srcRow;
             if (!HostingEnvironment.CurrentViewPanel.GetSelectedAny()) {
                 srcRow = (GoodsTurnOverDataProvider.DataRow)HostingEnvironment.CurrentViewPanel.FocusedRow();
-                doc = HostingEnvironment.DocumentService.Create<MTPurchaseOrder>(DocumentTypeSE.MTPurchaseOrder.Value);
+                doc = Settings.DocumentService.Create<MTPurchaseOrder>(DocumentTypeSE.MTPurchaseOrder.Value);
                 doc.DocDate = HostingEnvironment.CurrentDate;
-                doc.DocNum = HostingEnvironment.ParametersService.MTPurchaseOrderNumber();
-                doc.OwnerID = LoginService.UserId;
-                doc.Owner = LoginService.UserName;
+                doc.DocNum = Settings.ParametersService.MTPurchaseOrderNumber();
+                doc.OwnerID = Settings.LoginService.UserId;
+                doc.Owner = Settings.LoginService.UserName;
                 AddCurrentRowToMTPurchaseOrderList(doc, srcRow);
             }
             else {
-                doc = HostingEnvironment.DocumentService.Create<MTPurchaseOrder>(DocumentTypeSE.MTPurchaseOrder.Value);
+                doc = Settings.DocumentService.Create<MTPurchaseOrder>(DocumentTypeSE.MTPurchaseOrder.Value);
                 doc.DocDate = HostingEnvironment.CurrentDate;
-                doc.DocNum = HostingEnvironment.ParametersService.MTPurchaseOrderNumber();
-                doc.OwnerID = LoginService.UserId;
-                doc.Owner = LoginService.UserName;
+                doc.DocNum = Settings.ParametersService.MTPurchaseOrderNumber();
+                doc.OwnerID = Settings.LoginService.UserId;
+                doc.Owner = Settings.LoginService.UserName;
                 foreach (GoodsTurnOverDataProvider.DataRow row in HostingEnvironment.CurrentViewPanel.GetSelectedRows<GoodsTurnOverDataProvider.DataRow>()) {
                     AddCurrentRowToMTPurchaseOrderList(doc, row);
                 }
@@ -813,7 +819,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         /// </summary>
         public override DataViewParametersDialogWindow CreateDialog(bool useParamValues, bool isRefreshMode) {
             if (!TradeSettings.CreateTradeClient().CommonServices.ExistsAvailableStorage()) {
-                QuataVik.SME.Core.UI.MessageBox.Show(string.Format(QuataVik.SME.Common.Resources.AccessToStoragesDenied, HostingEnvironment.LoginService.UserName), HostingEnvironment.ProgramName, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                QuataVik.SME.Core.UI.MessageBox.Show(string.Format(QuataVik.SME.Common.Resources.AccessToStoragesDenied, Settings.LoginService.UserName), Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return null;
             }
             return new DataViewDialog(this, useParamValues, isRefreshMode);
@@ -944,24 +950,24 @@ namespace QuataVik.SME.Trade.UI.DataView
                 base.Caption = TradeCommon.Resources.MatRepTurnOver;
                 // Cost-related checkboxes are read-only and forced to false when goods cost is not
                 // shown in reports.
-                bool enabled = HostingEnvironment.ParametersService.ShowGoodsCostInReportsAndDocs();
+                bool enabled = Settings.ParametersService.ShowGoodsCostInReportsAndDocs();
                 goods = new GoodsFilter(true, ItemTypesSE.Goods.Value, "");
 
                 LayoutGroupExt rgGroupBox1 = base.AddHorizontalLayoutGroup(null, LayoutGroupView.Group, "", 4d);
 
                 if (!isRefreshMode)
                     base.AddStoreValuesButton(rgGroupBox1);
-                _startDate = base.AddDateControl(rgGroupBox1, "StartDate", Resources.DatePeriod, false, true, !useParamValues, Resources.DatePeriodBegin, false);
+                _startDate = base.AddDateControl(rgGroupBox1, "StartDate", CommonResources.DatePeriod, false, true, !useParamValues, CommonResources.DatePeriodBegin, false);
                 _startDate.EditValue = useParamValues ? dataView.StartDate : HostingEnvironment.DateBegin;
-                _endDate = base.AddDateControl(rgGroupBox1, "EndDate", "", false, true, !useParamValues, Resources.DatePeriodEnd);
+                _endDate = base.AddDateControl(rgGroupBox1, "EndDate", "", false, true, !useParamValues, CommonResources.DatePeriodEnd);
                 _endDate.EditValue = useParamValues ? dataView.EndDate : HostingEnvironment.DateEnd;
                 base.AddSpecialDateButton(rgGroupBox1, _startDate, _endDate);
 
                 var tabForm = base.AddTabControl(null);
-                var tabGeneral = base.AddTabedGroup(tabForm, Resources.General);
-                storage = base.AddMultiSelectDropDownControl(tabGeneral, "Storage", Resources.Storage, new DropDown.Storages(null, true), false, !useParamValues);
+                var tabGeneral = base.AddTabedGroup(tabForm, CommonResources.General);
+                storage = base.AddMultiSelectDropDownControl(tabGeneral, "Storage", CommonResources.Storage, new DropDown.Storages(null, true), false, !useParamValues);
                 storage.SelectedString = useParamValues ? dataView.Storage : string.Empty;
-                _goodGroup = base.AddDropDownControl(tabGeneral, "Group", Resources.Group, new QuataVik.SME.Trade.UI.DropDown.GoodsGroups(true), false, false, !useParamValues);
+                _goodGroup = base.AddDropDownControl(tabGeneral, "Group", CommonResources.Group, new QuataVik.SME.Trade.UI.DropDown.GoodsGroups(true), false, false, !useParamValues);
                 _goodGroup.Code = useParamValues ? dataView.GoodGroup : string.Empty;
                 // Choosing a goods group narrows the goods dropdown to that group.
                 _goodGroup.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(new SafeEventHandler<EditValueChangedEventArgs>(GoodsGroup_EditValueChanged).Handler);
@@ -970,16 +976,16 @@ namespace QuataVik.SME.Trade.UI.DataView
                 base.AddLine(tabGeneral);
                 showAltUnit = base.AddBooleanControl(tabGeneral, "ShowAltUnit", TradeCommon.Resources.ShowALTQUNIT, !useParamValues, false);
                 showAltUnit.IsChecked = useParamValues ? dataView.ShowAltUnit : false;
-                showSumms = base.AddBooleanControl(tabGeneral, "ShowSumms", TradeCommon.Resources.ShowNCCSumma, HostingEnvironment.ParametersService.ShowGoodsCostInReportsAndDocs(), false);
-                showSumms.IsChecked = HostingEnvironment.ParametersService.ShowGoodsCostInReportsAndDocs() ? (useParamValues ? dataView.ShowSumms : false) : false;
+                showSumms = base.AddBooleanControl(tabGeneral, "ShowSumms", TradeCommon.Resources.ShowNCCSumma, Settings.ParametersService.ShowGoodsCostInReportsAndDocs(), false);
+                showSumms.IsChecked = Settings.ParametersService.ShowGoodsCostInReportsAndDocs() ? (useParamValues ? dataView.ShowSumms : false) : false;
                 showSumms.IsReadOnly = !enabled;
-                showSummsWithVAT = base.AddBooleanControl(tabGeneral, "ShowSummsWithVAT", TradeCommon.Resources.ShowNCCSummaWithVAT, HostingEnvironment.ParametersService.ShowGoodsCostInReportsAndDocs(), false);
-                showSummsWithVAT.IsChecked = HostingEnvironment.ParametersService.ShowGoodsCostInReportsAndDocs() ? (useParamValues ? dataView.ShowSummsWithVAT : false) : false;
+                showSummsWithVAT = base.AddBooleanControl(tabGeneral, "ShowSummsWithVAT", TradeCommon.Resources.ShowNCCSummaWithVAT, Settings.ParametersService.ShowGoodsCostInReportsAndDocs(), false);
+                showSummsWithVAT.IsChecked = Settings.ParametersService.ShowGoodsCostInReportsAndDocs() ? (useParamValues ? dataView.ShowSummsWithVAT : false) : false;
                 showSummsWithVAT.IsReadOnly = !enabled;
-                showSummsWithCurr = base.AddBooleanControl(tabGeneral, "ShowCurrSumms", string.Format(TradeCommon.Resources.ShowCurrSumma, HostingEnvironment.ParametersService.MTCurr()), HostingEnvironment.ParametersService.ShowGoodsCostInReportsAndDocs(), false);
-                showSummsWithCurr.IsChecked = HostingEnvironment.ParametersService.ShowGoodsCostInReportsAndDocs() ? (useParamValues ? dataView.ShowCurrSumms : false) : false;
+                showSummsWithCurr = base.AddBooleanControl(tabGeneral, "ShowCurrSumms", string.Format(TradeCommon.Resources.ShowCurrSumma, Settings.ParametersService.MTCurr()), Settings.ParametersService.ShowGoodsCostInReportsAndDocs(), false);
+                showSummsWithCurr.IsChecked = Settings.ParametersService.ShowGoodsCostInReportsAndDocs() ? (useParamValues ? dataView.ShowCurrSumms : false) : false;
                 showSummsWithCurr.IsReadOnly = !enabled;
-                showParties = base.AddBooleanControl(tabGeneral, "ShowParties", Resources.ByDiffParties, !useParamValues, false);
+                showParties = base.AddBooleanControl(tabGeneral, "ShowParties", CommonResources.ByDiffParties, !useParamValues, false);
                 showParties.EditValueChanged += new EditValueChangedEventHandler(new SafeEventHandler<EditValueChangedEventArgs>(ShowByDifferentParties_EditValueChanged).Handler);
                 base.AddLine(tabGeneral);
                 detailByStorages = base.AddBooleanControl(tabGeneral, "DetailByStorage", TradeCommon.Resources.DetailByStorage, !useParamValues, false);
@@ -993,7 +999,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 base.AddLine(tabGeneral);
                 showLinks = base.AddBooleanControl(tabGeneral, "ShowLinks", TradeCommon.Resources.ActivateLinksForCodeColumn, !useParamValues, false);
                 showLinks.IsChecked = useParamValues ? dataView.ShowLinks : false;
-                _subTotalType = base.AddDropDownControl(tabGeneral, "SubTotalType", Resources.ShowSubTotals, new QuataVik.SME.Core.UI.DropDowns.SmartEnum(typeof(SubTotalTypesSE)), false, false, !useParamValues);
+                _subTotalType = base.AddDropDownControl(tabGeneral, "SubTotalType", CommonResources.ShowSubTotals, new QuataVik.SME.Core.UI.DropDowns.SmartEnum(typeof(SubTotalTypesSE)), false, false, !useParamValues);
                 _subTotalType.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(new SafeEventHandler<EditValueChangedEventArgs>(SubTotalType_EditValueChanged).Handler);
                 _subTotalType.Code = useParamValues ? dataView.SubTotalType : string.Empty;
                 base.AddLine(tabGeneral);
@@ -1087,11 +1093,11 @@ namespace QuataVik.SME.Trade.UI.DataView
             protected override void DialogValidation(DialogWindowValidationArgs args) {
                 try {
                     base.DialogValidation(args);
-                    HostingEnvironment.ValidationService.ValidateWrongPeriod(_startDate.EditValue, _endDate.EditValue, true);
+                    ValidationService.ValidateWrongPeriod(_startDate.EditValue, _endDate.EditValue, true);
                     args.isValid = TradeDataViewParametersDialogWindow.CheckPeriodForActualness((DateOnly)_endDate.EditValue);
                 }
                 catch (Exception ex) {
-                    HostingEnvironment.ErrorHandler(ex, true);
+                    Settings.ErrorHandler(ex, true);
                     args.isValid = false;
                 }
             }

@@ -34,11 +34,11 @@ namespace QuataVik.SME.Trade.UI.DataView
 			// The title and the blank line after it are the first two header lines; the column
 			// header row added below makes the third, so all three stay fixed while scrolling.
 			ReportPanel.UnmovableHeaderLinesCount = 3;
-			var label = ReportPanel.AddString(Resources.ImportFromFileErrors, AsRepRowStyle.String, null, 0);
+			var label = ReportPanel.AddString(Resources.ImportFromFileErrors, AsRepRowStyle.StringRow, null, 0);
 			label.Alignment = TextAlignment.Center;
 			label.FontWeight = FontWeights.Bold;
 			label.FontSize = Convert.ToInt32(Core.UI.Settings.GetFontSize(false)) + 4;
-			ReportPanel.AddString("", AsRepRowStyle.String, null, 0);
+			ReportPanel.AddString("", AsRepRowStyle.StringRow, null, 0);
 
 			ReportPanel.AddTableDefinition(this.Name, GetListOfRepColumns());
 			ReportPanel.AddTableColumnsHeader(this.Name, null, null);
@@ -58,13 +58,13 @@ namespace QuataVik.SME.Trade.UI.DataView
 			var col = new AsRepColumn(Resources.EntPatternEditCRowNum, 70)
 			{
 				CaptionAlignment = TextAlignment.Center,
-				ValuesStyle = AsRepColStyle.String,
+				ValuesStyle = AsRepColStyle.TextStyle,
 				DataAlignment = TextAlignment.Center
 			};
 			columns.Add(col);
 			col = new AsRepColumn(QuataVik.SME.Common.Resources.Reason, 600)
 			{
-				ValuesStyle = AsRepColStyle.String,
+				ValuesStyle = AsRepColStyle.TextStyle,
 				CaptionAlignment = TextAlignment.Center,
 				DataAlignment = TextAlignment.Left
 			};
@@ -86,7 +86,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 			sumCell = new AsRepRowCell { Value = reason };
 			dataRow1.Add(sumCell);
 			
-			ReportPanel.AddTableSpanRow(this.Name, dataRow1, AsRepRowStyle.DataRow, null);
+			ReportPanel.AddTableSpanRow(this.Name, dataRow1, AsRepRowStyle.TableRow, null);
 			
 		}
     }

@@ -95,7 +95,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         /// </summary>
         public override void Add()
         {
-            var win = new ItemBarCodesDialogWindow(DialogWindowMode.Add) { DVPId = HostingEnvironment.CurrentViewPanel.Id };
+            var win = new ItemBarCodesDialogWindow(DialogWindowMode.NewMode) { DVPId = HostingEnvironment.CurrentViewPanel.Id };
             var dataRow = (MTBarCodesDataProvider.DataRow?)HostingEnvironment.CurrentViewPanel.FocusedRow();
             if (dataRow != null)
             {
@@ -215,7 +215,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 string nextBarCode = "";
                 // The EAN setting chooses which generator runs; both advance the stored
                 // next-barcode parameter after each save.
-                if (ParametersExtensions.InternalBarcodeEANFormat(HostingEnvironment.ParametersService))
+                if (ParametersExtensions.InternalBarcodeEANFormat(Settings.ParametersService))
                 {
                     foreach (var row in selectedRows)
                     {
@@ -244,7 +244,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             {
                 // The wait cursor is reset here too, so an error does not leave it stuck.
                 Mouse.OverrideCursor = null;
-                HostingEnvironment.ErrorHandler(ex, true);
+                Settings.ErrorHandler(ex, true);
             }
         }
 
@@ -254,15 +254,15 @@ namespace QuataVik.SME.Trade.UI.DataView
         /// </summary>
         private int GenerateNewEANBarcodeForOneRow(string goodCode, ref string nextBarCode, bool singleRow = false)
         {
-            var good = HostingEnvironment.DirectoryService.Load<Good>(DirectoryType, goodCode);
+            var good = Settings.DirectoryService.Load<Good>(DirectoryType, goodCode);
             try
             {
-                nextBarCode = ParametersExtensions.InternalBarcodeNext(HostingEnvironment.ParametersService);
+                nextBarCode = ParametersExtensions.InternalBarcodeNext(Settings.ParametersService);
                 good.BarCode = MaterialHelpers.GenerateInnerBarcode();
-                HostingEnvironment.DirectoryService.Store(good, new DirStoreRequest());
+                Settings.DirectoryService.Store(good, new DirStoreRequest());
                 // The counter advances only after a successful store, so a failed save does not
                 // consume a number.
-                ParametersExtensions.InternalBarcodeNext_set(HostingEnvironment.ParametersService, StringExtensions.NextDocNum(ParametersExtensions.InternalBarcodeNext(HostingEnvironment.ParametersService), 10));
+                ParametersExtensions.InternalBarcodeNext_set(Settings.ParametersService, StringExtensions.NextDocNum(ParametersExtensions.InternalBarcodeNext(Settings.ParametersService), 10));
                 return 1;
             }
             catch
@@ -279,14 +279,14 @@ namespace QuataVik.SME.Trade.UI.DataView
         /// </summary>
         private static int GenerateNewBarcodeForOneRow(string goodCode, ref string nextBarCode, bool singleRow = false)
         {
-            var good = HostingEnvironment.DirectoryService.Load<Good>(DirectoryTypeSE.Goods, goodCode);
+            var good = Settings.DirectoryService.Load<Good>(DirectoryTypeSE.Goods, goodCode);
             try
             {
-                nextBarCode = ParametersExtensions.InternalBarcodeNext(HostingEnvironment.ParametersService);
-                good.BarCode = ParametersExtensions.InternalBarcodeNext(HostingEnvironment.ParametersService);
+                nextBarCode = ParametersExtensions.InternalBarcodeNext(Settings.ParametersService);
+                good.BarCode = ParametersExtensions.InternalBarcodeNext(Settings.ParametersService);
 
-                HostingEnvironment.DirectoryService.Store(good, new DirStoreRequest());
-                ParametersExtensions.InternalBarcodeNext_set(HostingEnvironment.ParametersService, StringExtensions.NextDocNum(good.BarCode, 20));
+                Settings.DirectoryService.Store(good, new DirStoreRequest());
+                ParametersExtensions.InternalBarcodeNext_set(Settings.ParametersService, StringExtensions.NextDocNum(good.BarCode, 20));
                 return 1;
             }
             catch

@@ -44,7 +44,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             base.InitContextFunctions();
 
             // The kit contents command appears only when the user may view kit parts.
-            if (HostingEnvironment.UserAccessService.GetProviderPermission((short)DataProviderTypeSE.MTComplectsParts).AllowView)
+            if (Settings.UserAccessService.GetProviderPermission((short)DataProviderTypeSE.MTComplectsParts).AllowView)
             {
                 HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "ShowComplectPart", Common.Resources.MTComplectation, ShowComplectPart);
             }

@@ -72,7 +72,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         public override void Add()
         {
             var focusedRow = (MTComplectsPartsDataProvider.DataRow)ParentViewPanel.FocusedRow();
-            var flcr = new MTComplectsDialogWindow(Core.UI.DialogWindowMode.Add)
+            var flcr = new MTComplectsDialogWindow(Core.UI.DialogWindowMode.NewMode)
             {
                 DVPId = ParentViewPanel.Id,
                 IsFilteredComplect = !string.IsNullOrEmpty(ComplectCode)
@@ -87,7 +87,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             var key = GetKey(ParentViewPanel.FocusedRow());
             // The focused row's key is passed to the copy service as JSON.
             var flc = DirectoryService.CreateCopy<MTComplectsPart>(DirectoryType, JsonSerializer.Serialize(key));
-            var flcr = new MTComplectsDialogWindow(flc, Core.UI.DialogWindowMode.CreateCopy)
+            var flcr = new MTComplectsDialogWindow(flc, Core.UI.DialogWindowMode.CreateCopyMode)
             {
                 DVPId = ParentViewPanel.Id,
                 IsFilteredComplect = !string.IsNullOrEmpty(ComplectCode)

@@ -11,6 +11,7 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using DevExpress.Xpf.LayoutControl;
 using QuataVik.SME.Trade.UI.Directory;
 using QuataVik.SME.Core.UI;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -89,7 +90,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         public override void Add()
         {
-            var dlg = new MTGroupDialogWindow(DialogWindowMode.Create) { DVPId = HostingEnvironment.CurrentViewPanel.Id };
+            var dlg = new MTGroupDialogWindow(DialogWindowMode.NewMode) { DVPId = HostingEnvironment.CurrentViewPanel.Id };
             // A new group starts as a child of the focused group, with that group's caption filled
             // in as its name.
             if (HostingEnvironment.CurrentViewPanel.FocusedRow() is MTGroupDataProvider.DataRow parentData)

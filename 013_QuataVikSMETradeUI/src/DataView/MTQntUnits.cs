@@ -22,6 +22,8 @@ using DevExpress.Xpf.Editors;
 using System.Windows.Controls;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.Directories;
+using Resources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -83,7 +85,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         
         public override void Add()
         {
-            var dlg = new MTQntUnitsDialogWindow(DialogWindowMode.Create) { DVPId = HostingEnvironment.CurrentViewPanel.Id };
+            var dlg = new MTQntUnitsDialogWindow(DialogWindowMode.NewMode) { DVPId = HostingEnvironment.CurrentViewPanel.Id };
             // A new unit is preset to the focused row's product, or to this view's product when no
             // row is focused.
             if (HostingEnvironment.CurrentViewPanel.FocusedRow() is MTQntUnitsDataProvider.DataRow row)
@@ -100,7 +102,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             base.InitContextFunctions();
             // The barcodes action is offered only when the user may view the barcode provider;
             // printing labels is always offered.
-            if (UserAccessService.GetProviderPermission((short)DataProviderTypeSE.MTBarCodes).AllowView)
+            if (Settings.UserAccessService.GetProviderPermission((short)DataProviderTypeSE.MTBarCodes).AllowView)
                 HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "ShowBarCodes", Resources.BarCodes, ShowBarCodes);
             HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "PrintLabel", TradeResources.PrintLabel, PrintLabel);
         }
@@ -179,7 +181,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // none is held yet; the fetched bytes are stored on the row for later tooltips.
             if (mtQnUnitsData.ImageExists && mtQnUnitsData.Image == null)
             {
-                mtQnUnitsData.Image = ImagesService.GetItemImage((short)ImageItemTypeSE.Materials, TradeSettings.TradeCacheService.Material.GetQntUnit(mtid, mtQnUnitsData.QntUnit, false)?.ImageGUID.ToString());
+                mtQnUnitsData.Image = Settings.ImagesService.GetItemImage((short)ImageItemTypeSE.Materials, TradeSettings.TradeCacheService.Material.GetQntUnit(mtid, mtQnUnitsData.QntUnit, false)?.ImageGUID.ToString());
             }
 
             // A null or empty image falls through to the no-image text.

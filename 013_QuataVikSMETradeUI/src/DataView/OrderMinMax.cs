@@ -10,6 +10,8 @@ using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.Directories;
 using QuataVik.SME.Trade.UI.DropDown;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -29,8 +31,8 @@ namespace QuataVik.SME.Trade.UI.DataView
             // The parameter keys must match the names used by the MTCode, MTGroup and StorageCode
             // properties, which index Parameters by these strings.
             AddParameter("MTCode", TradeResources.MaterialValue, string.Empty);
-            AddParameter("MTGroup", Resources.Group, string.Empty);
-            AddParameter("StorageCode", Resources.Storage, string.Empty);
+            AddParameter("MTGroup", CommonResources.Group, string.Empty);
+            AddParameter("StorageCode", CommonResources.Storage, string.Empty);
         }
 
         public override void BeforeLoadData(DataViewPanel dvp)
@@ -53,7 +55,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // The warehouse filter wins: when both a warehouse and a product are set, only the
                 // warehouse is named in the caption.
                 if (!string.IsNullOrWhiteSpace(StorageCode))
-                    return caption += $", {Resources.Storage}` {StorageCode} - {TradeSettings.TradeCacheService.Storage.GetItem(StorageCode,false).Caption}";
+                    return caption += $", {CommonResources.Storage}` {StorageCode} - {TradeSettings.TradeCacheService.Storage.GetItem(StorageCode,false).Caption}";
                 else if (!string.IsNullOrWhiteSpace(MTCode))
                     return caption += $", {TradeResources.MaterialValue}` {MTCode} - {TradeSettings.TradeCacheService.Material.GetItem(MTCode, false).Caption}";
                 return caption;
@@ -71,7 +73,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         public override void Add()
         {
-            var dlg = new OrderMinMaxDialogWindow(DialogWindowMode.Create) { DVPId = HostingEnvironment.CurrentViewPanel.Id };
+            var dlg = new OrderMinMaxDialogWindow(DialogWindowMode.NewMode) { DVPId = HostingEnvironment.CurrentViewPanel.Id };
             // A new entry is preset to the focused row's product code, or to the product filter
             // when no row is focused.
             if (HostingEnvironment.CurrentViewPanel.FocusedRow() is OrderMinMaxDataProvider.DataRow data)
@@ -119,8 +121,8 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             // Adds bulk-change controls for the minimum and maximum quantity; the two short values
             // are passed to the numeric control as 13 and 3.
-            _ = dialog.AddChangeDemandNumericControl(nameof(OrderMinMaxDataProvider.DataRow.MinQty), Resources.MinQty, (short)13, (short)3);
-            _ = dialog.AddChangeDemandNumericControl(nameof(OrderMinMaxDataProvider.DataRow.MaxQty), Resources.MaxQty, (short)13, (short)3);
+            _ = dialog.AddChangeDemandNumericControl(nameof(OrderMinMaxDataProvider.DataRow.MinQty), CommonResources.MinQty, (short)13, (short)3);
+            _ = dialog.AddChangeDemandNumericControl(nameof(OrderMinMaxDataProvider.DataRow.MaxQty), CommonResources.MaxQty, (short)13, (short)3);
         }
 
         /// <summary>
@@ -149,11 +151,11 @@ namespace QuataVik.SME.Trade.UI.DataView
                 const bool visible = true;
                 // With useParamValues the filters are prefilled from the view and locked;
                 // otherwise they start empty and are editable.
-                _storageCode = AddDropDownControl(mainGroup, nameof(OrderMinMaxDataProvider.DataRow.StorageCode), Resources.Storage,
+                _storageCode = AddDropDownControl(mainGroup, nameof(OrderMinMaxDataProvider.DataRow.StorageCode), CommonResources.Storage,
                     new Storages(null, visible), enabled: !useParamValues);
                 _storageCode.Code = useParamValues ? dataView.StorageCode : string.Empty;
 
-                _mtGroup = AddDropDownControl(nameof(OrderMinMaxDataProvider.DataRow.MTGroup), Resources.Group, new GoodsGroups(true), enabled: !useParamValues);
+                _mtGroup = AddDropDownControl(nameof(OrderMinMaxDataProvider.DataRow.MTGroup), CommonResources.Group, new GoodsGroups(true), enabled: !useParamValues);
                 _mtGroup.Code = useParamValues ? dataView.MTGroup : string.Empty;
 
                 _mtCode = AddDropDownControl(nameof(OrderMinMaxDataProvider.DataRow.MTCode), TradeResources.MaterialValue, new GoodsFilter(true), enabled: !useParamValues);

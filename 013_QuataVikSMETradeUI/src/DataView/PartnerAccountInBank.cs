@@ -90,7 +90,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         {
             PartnerAccountsInBankDataProvider.DataRow focusedRow = (PartnerAccountsInBankDataProvider.DataRow)ParentViewPanel.FocusedRow();
 
-            DirectoryDialogWindow window = new PartnerAccountInBankDialogWindow(DialogWindowMode.Add)
+            DirectoryDialogWindow window = new PartnerAccountInBankDialogWindow(DialogWindowMode.NewMode)
             {
                 DVPId = ParentViewPanel.Id,
                 IsFilteredPartner = !string.IsNullOrWhiteSpace(PartnerCode)
@@ -111,7 +111,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 DirectoryType, System.Text.Json.JsonSerializer.Serialize(GetKey(ParentViewPanel.FocusedRow()))
             );
 
-            DirectoryDialogWindow window = new PartnerAccountInBankDialogWindow(doc, DialogWindowMode.Copy)
+            DirectoryDialogWindow window = new PartnerAccountInBankDialogWindow(doc, DialogWindowMode.CreateCopyMode)
             {
                 DVPId = ParentViewPanel.Id,
                 IsFilteredPartner = !string.IsNullOrWhiteSpace(PartnerCode)

@@ -10,6 +10,7 @@ using QuataVik.SME.Trade.UI.DataView;
 using QuataVik.SME.Trade.UI.Directory;
 using System.Windows;
 using System.Windows.Controls;
+using Resources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 
@@ -90,7 +91,7 @@ public class PartnerGroup : TradeDirectoryDataView<PartnerGroupDataProvider.Data
 
     public override void Add()
     {
-        PartnerGroupDialogWindow dialog = new PartnerGroupDialogWindow(Core.UI.DialogWindowMode.Create)
+        PartnerGroupDialogWindow dialog = new PartnerGroupDialogWindow(Core.UI.DialogWindowMode.NewMode)
         {
             DVPId = HostingEnvironment.CurrentViewPanel.Id
         };

@@ -31,6 +31,10 @@ using QuataVik.SME.Trade.UI.DialogParameters.Partners;
 using SmartEnumName = QuataVik.SME.Trade.Common.SmartEnums.SmartEnumName;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Trade.UI.Services;
+using ViewColumn = QuataVik.SME.Core.UI.DataViews.ViewColumn;
+using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
+using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -416,7 +420,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // The tab control and General tab exist only when an extension exists. Otherwise
                 // generalTabLayout is null and the controls below receive a null layout.
                 var tabControl = _dataView._hasExtension ? this.AddTabControl() : null;
-                var generalTabLayout = _dataView._hasExtension ? this.AddTabedGroup(tabControl, Resources.General) : null;
+                var generalTabLayout = _dataView._hasExtension ? this.AddTabedGroup(tabControl, CommonResources.General) : null;
 
                 // The store-values button is offered on first open, and always in panel mode.
                 if (!isRefreshMode || showAsTransactionPanel)
@@ -428,7 +432,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // checks the same flag before reading them.
                 if (!showAsTransactionPanel)
                 {
-                    _group = this.AddDropDownControl(_dataView._hasExtension ? generalTabLayout : buttonLayout, nameof(PartnersDataProvider.DataRow.Group), Resources.Group,
+                    _group = this.AddDropDownControl(_dataView._hasExtension ? generalTabLayout : buttonLayout, nameof(PartnersDataProvider.DataRow.Group), CommonResources.Group,
                         new PartnerGroups(parentControlType: true), false, false, !useParamValues);
 
                     // Wrapped in SafeEventHandler so the handler runs through that wrapper rather
@@ -438,7 +442,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     // of the current one.
                     _group.Code = useParamValues ? dataView.Group : string.Empty;
 
-                    _partner = this.AddMultiSelectDropDownControl(generalTabLayout, nameof(dataView.PartnerCode), Resources.Partner, _partners, false, !useParamValues);
+                    _partner = this.AddMultiSelectDropDownControl(generalTabLayout, nameof(dataView.PartnerCode), CommonResources.Partner, _partners, false, !useParamValues);
                     // The selected string carries the partner filter as a single string for the
                     // multi-select control.
                     _partner.SelectedString = useParamValues ? dataView.PartnerCode : string.Empty;
@@ -446,7 +450,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     this.AddLine(generalTabLayout);
                 }
 
-                _showExpandedDialog = this.AddBooleanControl(generalTabLayout, "ShowExtended", Resources.Extended);
+                _showExpandedDialog = this.AddBooleanControl(generalTabLayout, "ShowExtended", CommonResources.Extended);
                 // Starts unchecked unless current parameter values are used and extended mode is
                 // already on.
                 _showExpandedDialog.IsChecked = useParamValues && dataView.ShowExtendedDialog;

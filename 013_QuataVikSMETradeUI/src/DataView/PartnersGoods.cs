@@ -24,6 +24,7 @@ using DevExpress.Xpf.LayoutControl;
 using System.Text.Json;
 using System.Windows;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using StringExtensions = QuataVik.SME.Common.Extensions.StringExtensions;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -759,7 +760,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         public override void Add()
         {
-            var dialog = new PartnersGoodsDialogWindow(DialogWindowMode.New, null)
+            var dialog = new PartnersGoodsDialogWindow(DialogWindowMode.NewMode, null)
             {
                 DVPId = ParentViewPanel.Id,
                 IsFilteredPartner = !string.IsNullOrWhiteSpace(PartCode)
@@ -777,7 +778,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // form used when linking.
             object key = GetKey(ParentViewPanel.FocusedRow());
             var dialog = new PartnersGoodsDialogWindow(Settings.DirectoryService.Load<PartnersGood>(DirectoryType, JsonSerializer.Serialize(key), false, true),
-                DialogWindowMode.Edit, null
+                DialogWindowMode.EditMode, null
             )
             {
                 DVPId = ParentViewPanel.Id,
@@ -790,7 +791,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         {
             object key = GetKey(ParentViewPanel.FocusedRow());
             var dialog = new PartnersGoodsDialogWindow(Settings.DirectoryService.CreateCopy<PartnersGood>(DirectoryType, JsonSerializer.Serialize(key)),
-                DialogWindowMode.Copy, null
+                DialogWindowMode.CreateCopyMode, null
             )
             {
                 DVPId = ParentViewPanel.Id,

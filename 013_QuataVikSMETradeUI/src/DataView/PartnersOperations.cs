@@ -21,6 +21,7 @@ using System.Collections.Generic;
 using System.Windows;
 using static QuataVik.SME.Trade.Client.Data.Reports.PartnersOperationsDataProvider;
 using Resources = QuataVik.SME.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -317,11 +318,11 @@ namespace QuataVik.SME.Trade.UI.DataView
 				}
 				// Dates are required only for a new report, not when reopening with the current
 				// parameter values.
-				_startDate = AddDateControl(layoutGroupExt, "StartDate", Resources.DatePeriod, valuePropertyRequired: false, defaultFilterGroup: true, isRequired: !useParamValues, Resources.DatePeriodBegin, captionVisible: false);
+				_startDate = AddDateControl(layoutGroupExt, "StartDate", CommonResources.DatePeriod, valuePropertyRequired: false, defaultFilterGroup: true, isRequired: !useParamValues, CommonResources.DatePeriodBegin, captionVisible: false);
 				// A fresh dialog starts from the session's working period; a refresh keeps the
 				// dates already applied.
 				_startDate.EditValue = (useParamValues ? dataView.StartDate : new DateOnly?(HostingEnvironment.DateBegin));
-				_endDate = AddDateControl(layoutGroupExt, "EndDate", "", valuePropertyRequired: false, defaultFilterGroup: true, isRequired: !useParamValues, Resources.DatePeriodEnd, captionVisible: false);
+				_endDate = AddDateControl(layoutGroupExt, "EndDate", "", valuePropertyRequired: false, defaultFilterGroup: true, isRequired: !useParamValues, CommonResources.DatePeriodEnd, captionVisible: false);
 				_endDate.EditValue = (useParamValues ? dataView.EndDate : new DateOnly?(HostingEnvironment.DateEnd));
 				AddSpecialDateButton(layoutGroupExt, _startDate, _endDate);
 				DevExpress.Xpf.Core.DXTabControl tabControl = null;
@@ -342,7 +343,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 					// controls go into the root group and the columns tab is added with a null tab
 					// control.
 					tabControl = AddTabControl(null);
-					group = AddTabedGroup(tabControl, Resources.General);
+					group = AddTabedGroup(tabControl, CommonResources.General);
 				}
 				LayoutGroup layoutGroup = AddVerticalLayoutGroup(group);
 				_partnerContractControl = AddPartnerContractGroupControls();
@@ -357,11 +358,11 @@ namespace QuataVik.SME.Trade.UI.DataView
 					_partnerContractControl.ContractCurrCode.Code = dataView.CurrCode;
 				}
 				AddLine(layoutGroup);
-				_repCurrType = AddDropDownControl(layoutGroup, "ReportCurrTypes", Resources.ReportCurr, new SmartEnum(typeof(ReportCurrTypesSE)));
+				_repCurrType = AddDropDownControl(layoutGroup, "ReportCurrTypes", CommonResources.ReportCurr, new SmartEnum(typeof(ReportCurrTypesSE)));
 				// A new report defaults to code "1", the same default registered for the
 				// parameter.
 				_repCurrType.Code = (useParamValues ? dataView.ReportCurrTypes : "1");
-				_docTypes = AddMultiSelectDropDownControl(layoutGroup, "DocType", Resources.DocumentType, new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.PartnerDocument), searchRequired: false, allowCashDocuments: false), isRequired: !useParamValues);
+				_docTypes = AddMultiSelectDropDownControl(layoutGroup, "DocType", CommonResources.DocumentType, new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.PartnerDocument), searchRequired: false, allowCashDocuments: false), isRequired: !useParamValues);
 				_docTypes.SelectedString = (useParamValues ? dataView.DocType : string.Empty);
 				AddLine(layoutGroup);
 				_showLinks = AddBooleanControl(layoutGroup, "ShowLinks", Common.Resources.ActivateLinksForCodeColumn, !useParamValues);
@@ -391,7 +392,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 				}
 				catch (Exception ex)
 				{
-					HostingEnvironment.ErrorHandler(ex, showToUser: true);
+					Settings.ErrorHandler(ex, showToUser: true);
 					args.isValid = false;
 				}
 			}

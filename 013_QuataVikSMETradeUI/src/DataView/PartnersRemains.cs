@@ -24,6 +24,10 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using Resources = QuataVik.SME.Common.Resources;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
+using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -35,14 +39,14 @@ namespace QuataVik.SME.Trade.UI.DataView
         public PartnersRemains()
         {
             DataProvider = new PartnersRemainsDataProvider(TradeSettings.CreateTradeClient());
-            AddParameter("Date", Resources.DateWord, HostingEnvironment.CurrentDate, "dd/MM/yy", mandatory: true);
-            AddParameter("PartnerGroup", Resources.Group, string.Empty, mandatory: true);
-            AddParameter("PartnerCode", Resources.Code, string.Empty, mandatory: true);
-            AddParameter("Contract", Resources.Contract, string.Empty, mandatory: true);
-            AddParameter("CurrCode", Resources.Curr, string.Empty, mandatory: true);
-            AddParameter("ReportCurrTypes", Resources.ReportCurr, "1", mandatory: true);
-            AddParameter("DetailsByContracts", Common.Resources.DetailByContrac, false, mandatory: true);
-            AddParameter("ShowLinks", Common.Resources.ActivateLinksForCodeColumn, true, mandatory: true);
+            AddParameter("Date", Resources.DateWord, HostingEnvironment.CurrentDate, "dd/MM/yy");
+            AddParameter("PartnerGroup", Resources.Group, string.Empty);
+            AddParameter("PartnerCode", Resources.Code, string.Empty);
+            AddParameter("Contract", Resources.Contract, string.Empty);
+            AddParameter("CurrCode", Resources.Curr, string.Empty);
+            AddParameter("ReportCurrTypes", Resources.ReportCurr, "1");
+            AddParameter("DetailsByContracts", Common.Resources.DetailByContrac, false);
+            AddParameter("ShowLinks", Common.Resources.ActivateLinksForCodeColumn, true);
 
             FillColumnsFromDataProvider();
             // PotentiallyColumns combines the report's own columns with the partner and contract
@@ -107,7 +111,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // No row-level functions are added without a focused row, since every one of them
             // reads it.
             if (HostingEnvironment.CurrentViewPanel.FocusedRow() == null) return;
-            if (Settings.Settings.UserAccessService.GetProviderPermission((short)DataProviderTypeSE.PartRepCard).AllowView)
+            if (Settings.UserAccessService.GetProviderPermission((short)DataProviderTypeSE.PartRepCard).AllowView)
                 HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", "OpenPartnerCard", Common.Resources.PartnerCard, OpenPartnerCard);
             // Creating documents is offered only when the report is split by contract, because the
             // documents are filled with the row's contract code.
@@ -159,10 +163,10 @@ namespace QuataVik.SME.Trade.UI.DataView
             try
             {
                 ContextMenu contMenu = new ContextMenu();
-                contMenu.FontFamily = Settings.Settings.FontFamily;
-                contMenu.FontSize = Settings.Settings.GetFontSize();
+                contMenu.FontFamily = Settings.FontFamily;
+                contMenu.FontSize = Settings.GetFontSize();
                 HashSet<short> docTypes = new HashSet<short> { (short)DocumentTypeSE.PayOrd, (short)DocumentTypeSE.CashIn, (short)DocumentTypeSE.CashOut, (short)DocumentTypeSE.PartnersGroupRevaluation, (short)DocumentTypeSE.PartnerRemMove, (short)DocumentTypeSE.PartnerRemGroupCorrect, (short)DocumentTypeSE.BankIn };
-                foreach (var docType in Settings.Settings.DocumentService.GetDocTypes(docTypes))
+                foreach (var docType in Settings.DocumentService.GetDocTypes(docTypes))
                 {
                     MenuItem menuItem = new MenuItem();
                     menuItem.Header = docType.Caption;
@@ -181,7 +185,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception e)
             {
-                Settings.Settings.ErrorHandler(e, true);
+                Settings.ErrorHandler(e, true);
             }
         }
 
@@ -223,14 +227,14 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
             catch (Exception ex)
             {
-                Settings.Settings.ErrorHandler(ex, true);
+                Settings.ErrorHandler(ex, true);
             }
         }
 
         private void CreateNewCashInDoc()
         {
             if (HostingEnvironment.CurrentViewPanel == null) return;
-            var doc = Settings.Settings.DocumentService.Create<CashIn>((short)DocumentTypeSE.CashIn);
+            var doc = Settings.DocumentService.Create<CashIn>((short)DocumentTypeSE.CashIn);
             doc.DocDate = HostingEnvironment.CurrentDate;
             var row = (PartnersRemainsDataProvider.DataRow)HostingEnvironment.CurrentViewPanel.FocusedRow();
             if (row != null)
@@ -250,13 +254,13 @@ namespace QuataVik.SME.Trade.UI.DataView
                 doc.PayerName = row.PartName;
 
             }
-            Settings.Settings.DocumentService.CreateWindow(doc).Show();
+            Settings.DocumentService.CreateWindow(doc).Show();
         }
 
         private void CreateNewCashOutDoc()
         {
             if (HostingEnvironment.CurrentViewPanel == null) return;
-            var doc = Settings.Settings.DocumentService.Create<CashOut>((short)DocumentTypeSE.CashOut);
+            var doc = Settings.DocumentService.Create<CashOut>((short)DocumentTypeSE.CashOut);
             doc.DocDate = HostingEnvironment.CurrentDate;
             var row = (PartnersRemainsDataProvider.DataRow)HostingEnvironment.CurrentViewPanel.FocusedRow();
             if (row != null)
@@ -276,13 +280,13 @@ namespace QuataVik.SME.Trade.UI.DataView
                 doc.PartnerContractGroup.ContractCode = row.ContractCode;
                 doc.ReceiverName = row.PartName;
             }
-            Settings.Settings.DocumentService.CreateWindow(doc).Show();
+            Settings.DocumentService.CreateWindow(doc).Show();
         }
 
         private void CreateNewPayOrdDoc()
         {
             if (HostingEnvironment.CurrentViewPanel == null) return;
-            var doc = Settings.Settings.DocumentService.Create<PayOrder>((short)DocumentTypeSE.PayOrd);
+            var doc = Settings.DocumentService.Create<PayOrder>((short)DocumentTypeSE.PayOrd);
             doc.DocDate = HostingEnvironment.CurrentDate;
             var row = (PartnersRemainsDataProvider.DataRow)HostingEnvironment.CurrentViewPanel.FocusedRow();
             if (row != null)
@@ -314,13 +318,13 @@ namespace QuataVik.SME.Trade.UI.DataView
                 doc.PartnerContractGroup.ContractCode = row.ContractCode;
 
             }
-            Settings.Settings.DocumentService.CreateWindow(doc).Show();
+            Settings.DocumentService.CreateWindow(doc).Show();
         }
 
         private void CreatePartnersGroupRevaluation()
         {
             if (HostingEnvironment.CurrentViewPanel == null) return;
-            var doc = Settings.Settings.DocumentService.Create<PartnersGroupRevaluation>((short)DocumentTypeSE.PartnersGroupRevaluation);
+            var doc = Settings.DocumentService.Create<PartnersGroupRevaluation>((short)DocumentTypeSE.PartnersGroupRevaluation);
             doc.DocDate = HostingEnvironment.CurrentDate;
             var list = HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<PartnersRemainsDataProvider.DataRow>();
 
@@ -343,13 +347,13 @@ namespace QuataVik.SME.Trade.UI.DataView
             if (doc.RevaluationList.Count == 0)
                 throw new ASException(Common.Resources.NotExistRev);
 
-            Settings.Settings.DocumentService.CreateWindow(doc).Show();
+            Settings.DocumentService.CreateWindow(doc).Show();
         }
 
         private void CreatePartnerRemMove()
         {
             if (HostingEnvironment.CurrentViewPanel == null) return;
-            var doc = Settings.Settings.DocumentService.Create<PartnerRemMove>((short)DocumentTypeSE.PartnerRemMove);
+            var doc = Settings.DocumentService.Create<PartnerRemMove>((short)DocumentTypeSE.PartnerRemMove);
             doc.DocDate = HostingEnvironment.CurrentDate;
             var row = (PartnersRemainsDataProvider.DataRow)HostingEnvironment.CurrentViewPanel.FocusedRow();
             if (row != null)
@@ -364,13 +368,13 @@ namespace QuataVik.SME.Trade.UI.DataView
             // so the rate matches the day the document is dated.
             if (doc.CurrCode != "AMD")
                 doc.ExchangeRate = TradeSettings.CreateTradeClient().CommonServices.GetExchangeRates(doc.CurrCode, doc.DocDate);
-            Settings.Settings.DocumentService.CreateWindow(doc).Show();
+            Settings.DocumentService.CreateWindow(doc).Show();
         }
 
         private void CreatePartnerRemGroupCorrect()
         {
             if (HostingEnvironment.CurrentViewPanel == null) return;
-            var doc = Settings.Settings.DocumentService.Create<PartnerRemGroupCorrect>((short)DocumentTypeSE.PartnerRemGroupCorrect);
+            var doc = Settings.DocumentService.Create<PartnerRemGroupCorrect>((short)DocumentTypeSE.PartnerRemGroupCorrect);
             doc.DocDate = HostingEnvironment.CurrentDate;
             var list = HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<PartnersRemainsDataProvider.DataRow>();
             // All rows must share the first row's currency, because the document carries a single
@@ -395,13 +399,13 @@ namespace QuataVik.SME.Trade.UI.DataView
             // on the document date.
             if (doc.CurrCode != "AMD")
                 doc.ExchangeRate = TradeSettings.CreateTradeClient().CommonServices.GetExchangeRates(doc.CurrCode, doc.DocDate);
-            Settings.Settings.DocumentService.CreateWindow(doc).Show();
+            Settings.DocumentService.CreateWindow(doc).Show();
         }
 
         private void CreateNewBankInDoc()
         {
             if (HostingEnvironment.CurrentViewPanel == null) return;
-            var doc = Settings.Settings.DocumentService.Create<BankIn>((short)DocumentTypeSE.BankIn);
+            var doc = Settings.DocumentService.Create<BankIn>((short)DocumentTypeSE.BankIn);
             doc.DocDate = HostingEnvironment.CurrentDate;
             var row = (PartnersRemainsDataProvider.DataRow)HostingEnvironment.CurrentViewPanel.FocusedRow();
             if (row != null)
@@ -419,7 +423,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 doc.PartnerID = row.PartID;
                 doc.PartnerContractGroup.ContractCode = row.ContractCode;
             }
-            Settings.Settings.DocumentService.CreateWindow(doc).Show();
+            Settings.DocumentService.CreateWindow(doc).Show();
         }
 
         public override void BeforeLoadData(DataViewPanel dvp)
@@ -618,7 +622,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 }
                 catch (Exception e)
                 {
-                    Settings.Settings.ErrorHandler(e, true);
+                    Settings.ErrorHandler(e, true);
                     args.isValid = false;
                 }
             }

@@ -22,6 +22,8 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DropDown;
 using DevExpress.Data;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 
@@ -319,21 +321,21 @@ public class PayOrdJournal : DocumentDataView<PayOrdJournalDataProvider.DataRow,
         {
             _dataView = dataView;
 
-            Caption = Resources.PaymentOrders;
+            Caption = CommonResources.PaymentOrders;
 
             var layout = AddHorizontalLayoutGroup(null, DevExpress.Xpf.LayoutControl.LayoutGroupView.Group, "", 4);
             if (!isRefreshMode) AddStoreValuesButton(layout);
             // With stored values the controls show the view's current period; otherwise they start
             // from the global working period.
-            _dateBegin = AddDateControl(layout, $"DateBegin", Resources.DatePeriod, false, true, !useParamValues, Resources.DatePeriodBegin);
+            _dateBegin = AddDateControl(layout, $"DateBegin", CommonResources.DatePeriod, false, true, !useParamValues, CommonResources.DatePeriodBegin);
             _dateBegin.EditValue = useParamValues ? _dataView.DateBegin : Settings.HostingEnvironment.DateBegin;
 
-            _dateEnd = AddDateControl(layout, $"DateEnd", "", false, true, !useParamValues, Resources.DatePeriodEnd);
+            _dateEnd = AddDateControl(layout, $"DateEnd", "", false, true, !useParamValues, CommonResources.DatePeriodEnd);
             _dateEnd.EditValue = useParamValues ? _dataView.DateEnd : Settings.HostingEnvironment.DateEnd;
 
             AddSpecialDateButton(layout, _dateBegin, _dateEnd);
 
-            _partner = AddDropDownControl("PartnerCode", Resources.Partner, new PartnersFilter(), false, false, !useParamValues, true);
+            _partner = AddDropDownControl("PartnerCode", CommonResources.Partner, new PartnersFilter(), false, false, !useParamValues, true);
             // An empty code leaves the partner filter off.
             _partner.Code = useParamValues ? _dataView.PartnerCode : "";
         }

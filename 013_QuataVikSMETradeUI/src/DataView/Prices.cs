@@ -459,7 +459,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         /// </summary>
         public override void Add()
         {
-            var win = new PriceDialogWindow(DialogWindowMode.New) { DVPId = HostingEnvironment.CurrentViewPanel.Id };
+            var win = new PriceDialogWindow(DialogWindowMode.NewMode) { DVPId = HostingEnvironment.CurrentViewPanel.Id };
 
             var row = (Client.Data.Directories.PricesDataProvider.DataRow)HostingEnvironment.CurrentViewPanel.FocusedRow();
             if (row != null)

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Common.Models.SmartEnums;
 using QuataVik.SME.Trade.Common.Parameters;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 
@@ -185,7 +186,7 @@ public class ReceivedServicesJournal : TradeDataView<ReceivedServicesJournalData
 			// The store-values button is not shown when the dialog reopens for a refresh.
 			if (!isRefreshMode) { AddStoreValuesButton(dialogLayout); }
 
-			_startDate = AddDateControl(dialogLayout, "StartDate", Resources.OperationDatePeriod, false, true, !useParamValues);
+			_startDate = AddDateControl(dialogLayout, "StartDate", CommonResources.OperationDatePeriod, false, true, !useParamValues);
 			_startDate.EditValue = useParamValues ? dataView.StartDate : Settings.HostingEnvironment.DateBegin;
 			_endDate = AddDateControl(dialogLayout, "EndDate", string.Empty, false, true, !useParamValues);
 			_endDate.EditValue = useParamValues ? dataView.EndDate : Settings.HostingEnvironment.DateEnd;
@@ -194,16 +195,16 @@ public class ReceivedServicesJournal : TradeDataView<ReceivedServicesJournalData
 			// Only these three document types can be chosen; ItemCode_ClickDropDown relies on the
 			// same list.
 			_docTypes = [DocumentTypeSE.MTIncome.Value, DocumentTypeSE.MTIncomeRetail.Value, DocumentTypeSE.ReceivedService.Value];
-			_docType = AddDropDownControl("DocType", Resources.DocumentType, new Core.UI.DropDowns.DocumentType(_docTypes, false, false, CaptionMember.CodeCaption), true, !useParamValues, false, true);
+			_docType = AddDropDownControl("DocType", CommonResources.DocumentType, new Core.UI.DropDowns.DocumentType(_docTypes, false, false, CaptionMember.CodeCaption), true, !useParamValues, false, true);
 			// The default type is received services, stored as the plain number string without
 			// padding.
 			_docType.Code = useParamValues ? dataView.DocType : DocumentTypeSE.ReceivedService.Value.ToString();
-			_partnerCode = AddDropDownControl("PartnerCode", Resources.Partner, new DropDown.PartnersFilter(DropDown.PartnersFilter.ShowPartnersModeType.CodeCaption), false, false, !useParamValues, true);
+			_partnerCode = AddDropDownControl("PartnerCode", CommonResources.Partner, new DropDown.PartnersFilter(DropDown.PartnersFilter.ShowPartnersModeType.CodeCaption), false, false, !useParamValues, true);
 			_partnerCode.Code = useParamValues ? dataView.PartnerCode : string.Empty;
 			_itemCode = AddDropDownControl("ItemCode", Common.Resources.MaterialOrService, new DropDown.GoodsFilter(true), false, false, !useParamValues, true);
 			_itemCode.Code = useParamValues ? dataView.ItemCode : string.Empty;
 			_itemCode.ClickDropDown += new SafeEventHandler<DropDownControlEventArgs>((s, e) => ItemCode_ClickDropDown(s, e)).Handler;
-			_docState = AddDropDownControl("DocState", Resources.State, new DropDown.DocumentState(), false, false, !useParamValues, true);
+			_docState = AddDropDownControl("DocState", CommonResources.State, new DropDown.DocumentState(), false, false, !useParamValues, true);
 			// The default state covers both drafts and processed documents.
 			_docState.Code = useParamValues ? dataView.DocState : DocumentStateSE.DraftOrProcessed.ValueUI;
 		}

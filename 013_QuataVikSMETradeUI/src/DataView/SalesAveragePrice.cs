@@ -24,6 +24,8 @@ using System.Linq;
 using System.Windows;
 using GoodLabelRow = QuataVik.SME.Trade.Common.Models.PrintableElements.Label.GoodLabelRow;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using Resources = QuataVik.SME.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 
@@ -315,8 +317,8 @@ public class SalesAveragePrice : TradeDataView<SalesAveragePriceDataProvider.Dat
             }
 
             _startDate = AddDateControl(paramGroup, nameof(StartDate),
-                               Resources.DatePeriod, false, true,
-                               enabled: !useParamValues, caption2: Resources.DatePeriodBegin);
+                               CommonResources.DatePeriod, false, true,
+                               enabled: !useParamValues, caption2: CommonResources.DatePeriodBegin);
 
             // With stored parameter values the controls show them and are disabled; otherwise they
             // start from the host's default period and empty filters.
@@ -324,18 +326,18 @@ public class SalesAveragePrice : TradeDataView<SalesAveragePriceDataProvider.Dat
 
             _endDate = AddDateControl(paramGroup, nameof(EndDate),
                 "", false, true,
-                enabled: !useParamValues, caption2: Resources.DatePeriodEnd);
+                enabled: !useParamValues, caption2: CommonResources.DatePeriodEnd);
 
             _endDate.EditValue = useParamValues ? dataView.EndDate : HostingEnvironment.DateEnd;
 
             AddSpecialDateButton(paramGroup, _startDate, _endDate);
 
-            _storage = AddMultiSelectDropDownControl(nameof(Storage), Resources.Storage,
+            _storage = AddMultiSelectDropDownControl(nameof(Storage), CommonResources.Storage,
                 new Storages(isGroup: null, forTransport: true), enabled: !useParamValues);
 
             _storage.SelectedString = useParamValues ? dataView.Storage : string.Empty;
 
-            _goodGroup = AddDropDownControl(nameof(GoodGroup), Resources.Group,
+            _goodGroup = AddDropDownControl(nameof(GoodGroup), CommonResources.Group,
                 new GoodsGroups(forTransport:  true, false),
                 enabled: !useParamValues, useDependentValues: true);
 

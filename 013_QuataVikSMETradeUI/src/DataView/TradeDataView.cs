@@ -35,7 +35,7 @@ public abstract class TradeDataView<R, P> : DataView<R, P>
                 var values = Settings.DialogService.GetValues("FindRowByBarCodeDialog");
                 if (values?.Values != null &&
                     values.Values.TryGetValue("PreservePreviousSelection", out var parameterValue)) {
-                    _preservePreviousSelectionByBarcodeFind = parameterValue.ToBoolean();
+                    _preservePreviousSelectionByBarcodeFind = parameterValue.CBool();
                 }
                 else {
                     _preservePreviousSelectionByBarcodeFind = false;

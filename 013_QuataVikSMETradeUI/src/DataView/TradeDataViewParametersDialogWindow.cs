@@ -4,6 +4,7 @@ using QuataVik.SME.Trade.Common;
 using System.Windows;
 using QuataVik.SME.Trade.Common.Parameters;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 
@@ -22,7 +23,7 @@ public class TradeDataViewParametersDialogWindow(IDataView idv, Window? owner = 
         if (Settings.ParametersService.CheckActualnessDateForReports()) {
             var actualnessDate = Settings.ParametersService.ActualnessDate();
             if (date > actualnessDate) {
-                if (MessageBox.Show(Resources.CheckReportActualnessDate, Settings.ProgramName,
+                if (MessageBox.Show(TradeResources.CheckReportActualnessDate, Settings.ProgramName,
                         MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.Yes) == MessageBoxResult.No) {
                     return false;
                 }

@@ -29,7 +29,7 @@ namespace QuataVik.SME.Trade.UI.DataView {
                     var values = Settings.DialogService.GetValues("FindRowByBarCodeDialog");
                     if (values?.Values != null &&
                         values.Values.TryGetValue("PreservePreviousSelection".ToUpper(), out var parameterValue)) {
-                        _preservePreviousSelectionByBarcodeFind = parameterValue.ToBoolean();
+                        _preservePreviousSelectionByBarcodeFind = parameterValue.CBool();
                     }
                     else {
                         _preservePreviousSelectionByBarcodeFind = false;

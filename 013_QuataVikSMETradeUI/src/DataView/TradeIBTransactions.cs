@@ -321,7 +321,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 // The partner is only prefilled here. Whether it is saved is decided in the modal
                 // dialog.
-                DirectoryService.ShowWindow(partner, true, WindowViewMode.ModalDialog, -1);
+                DirectoryService.ShowWindow(partner, true, WindowViewMode.NewCreate, -1);
             }
             catch (Exception ex)
             {
@@ -465,7 +465,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 BankInWindow BankInWindow = new BankInWindow(newDoc);
                 BankInWindow.DVPID = HostingEnvironment.CurrentViewPanel.Id;
-                BankInWindow.Show(WindowViewMode.ModalDialog);
+                BankInWindow.Show(WindowViewMode.NewCreate);
             }
             catch (Exception ex)
             {
@@ -550,7 +550,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 BankOutWindow BankOutWindow = new BankOutWindow(newDoc);
                 BankOutWindow.DVPID = HostingEnvironment.CurrentViewPanel.Id;
-                BankOutWindow.Show(WindowViewMode.ModalDialog);
+                BankOutWindow.Show(WindowViewMode.NewCreate);
             }
             catch (Exception ex)
             {
@@ -612,7 +612,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 CashInWindow cashInWindow = new CashInWindow(newDoc);
                 cashInWindow.DVPID = HostingEnvironment.CurrentViewPanel.Id;
-                cashInWindow.Show(WindowViewMode.ModalDialog);
+                cashInWindow.Show(WindowViewMode.NewCreate);
             }
             catch (Exception ex)
             {
@@ -673,7 +673,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 CashOutWindow cashOutWindow = new CashOutWindow(newDoc);
                 cashOutWindow.DVPID = HostingEnvironment.CurrentViewPanel.Id;
-                cashOutWindow.Show(WindowViewMode.ModalDialog);
+                cashOutWindow.Show(WindowViewMode.NewCreate);
             }
             catch (Exception ex)
             {

@@ -67,26 +67,26 @@ namespace QuataVik.SME.Trade.UI.DataViewDataProvider
                 Caption = Resources.DetectedVariations,
                 Columns =
                 [
-                    new Column { Name = "Code", Caption = Common.Resources.Code, Source = "Code", Type = SupportedType.String},
-                    new Column { Name = "BarCode", Caption = Common.Resources.BarCode, Source = "BarCode", Type = SupportedType.String},
-                    new Column { Name = "Group", Caption = Common.Resources.Group, Source = "Group", Type = SupportedType.String },
-                    new Column { Name = "GroupName", Caption = Common.Resources.GroupName, Source = "GroupName", Type = SupportedType.String },
-                    new Column { Name = "CaptionDB", Caption = Common.Resources.Name + " " + Common.Resources.InDB, Source = "CaptionDB", Type = SupportedType.String },
-                    new Column { Name = "CaptionB2B", Caption = Common.Resources.Name + " " + Common.Resources.InB2B, Source = "CaptionB2B", Type = SupportedType.String },
-                    new Column { Name = "CPACodeDB", Caption = Common.Resources.CPACodeShort + " " + Common.Resources.InDB, Source = "CPACodeDB", Type = SupportedType.String},
-                    new Column { Name = "CPACodeB2B", Caption = Common.Resources.CPACodeShort + " " + Common.Resources.InB2B , Source = "CPACodeB2B", Type = SupportedType.String},
-                    new Column { Name = "UnitDB", Caption = Common.Resources.QuantityUnitShort + " " + Common.Resources.InDB , Source = "UnitDB", Type = SupportedType.String},
-                    new Column { Name = "UnitB2B", Caption = Common.Resources.QuantityUnitShort + " " + Common.Resources.InB2B, Source = "UnitB2B", Type = SupportedType.String},
-                    new Column { Name = "VATDB", Caption = Common.Resources.OptionsVAT + " " + Common.Resources.InDB, Source = "VATDB", Type = SupportedType.Boolean},
-                    new Column { Name = "VATB2B", Caption = Common.Resources.OptionsVAT + " " + Common.Resources.InB2B, Source = "VATB2B", Type = SupportedType.Boolean},
+                    new Column { Name = "Code", Caption = SME.Common.Resources.Code, Source = "Code", Type = SupportedType.String},
+                    new Column { Name = "BarCode", Caption = SME.Common.Resources.BarCode, Source = "BarCode", Type = SupportedType.String},
+                    new Column { Name = "Group", Caption = SME.Common.Resources.Group, Source = "Group", Type = SupportedType.String },
+                    new Column { Name = "GroupName", Caption = SME.Common.Resources.GroupName, Source = "GroupName", Type = SupportedType.String },
+                    new Column { Name = "CaptionDB", Caption = SME.Common.Resources.Name + " " + SME.Common.Resources.InDB, Source = "CaptionDB", Type = SupportedType.String },
+                    new Column { Name = "CaptionB2B", Caption = SME.Common.Resources.Name + " " + SME.Common.Resources.InB2B, Source = "CaptionB2B", Type = SupportedType.String },
+                    new Column { Name = "CPACodeDB", Caption = SME.Common.Resources.CPACodeShort + " " + SME.Common.Resources.InDB, Source = "CPACodeDB", Type = SupportedType.String},
+                    new Column { Name = "CPACodeB2B", Caption = SME.Common.Resources.CPACodeShort + " " + SME.Common.Resources.InB2B , Source = "CPACodeB2B", Type = SupportedType.String},
+                    new Column { Name = "UnitDB", Caption = SME.Common.Resources.QuantityUnitShort + " " + SME.Common.Resources.InDB , Source = "UnitDB", Type = SupportedType.String},
+                    new Column { Name = "UnitB2B", Caption = SME.Common.Resources.QuantityUnitShort + " " + SME.Common.Resources.InB2B, Source = "UnitB2B", Type = SupportedType.String},
+                    new Column { Name = "VATDB", Caption = SME.Common.Resources.OptionsVAT + " " + SME.Common.Resources.InDB, Source = "VATDB", Type = SupportedType.Boolean},
+                    new Column { Name = "VATB2B", Caption = SME.Common.Resources.OptionsVAT + " " + SME.Common.Resources.InB2B, Source = "VATB2B", Type = SupportedType.Boolean},
                 ],
                 Parameters =
                 [
-                    new Parameter("Group", Common.Resources.Group, SupportedType.String),
-                    new Parameter("CheckForCaption", Common.Resources.Name, SupportedType.Boolean),
-                    new Parameter("CheckForUnit", Common.Resources.QuantityUnitShort, SupportedType.Boolean),
-                    new Parameter("CheckForCPA", Common.Resources.CPACodeShort, SupportedType.Boolean),
-                    new Parameter("CheckForVAT", Common.Resources.OptionsVAT, SupportedType.Boolean)
+                    new Parameter("Group", SME.Common.Resources.Group, SupportedType.String),
+                    new Parameter("CheckForCaption", SME.Common.Resources.Name, SupportedType.Boolean),
+                    new Parameter("CheckForUnit", SME.Common.Resources.QuantityUnitShort, SupportedType.Boolean),
+                    new Parameter("CheckForCPA", SME.Common.Resources.CPACodeShort, SupportedType.Boolean),
+                    new Parameter("CheckForVAT", SME.Common.Resources.OptionsVAT, SupportedType.Boolean)
                 ]
             };
         }

@@ -62,7 +62,7 @@ namespace QuataVik.SME.Trade.UI.DataViewDataProvider
                 [
                     new Column { Name = "CardNumber", Caption = Resources.DiscountCardCode, Source = "CardNumber", Type = SupportedType.String },
                     new Column { Name = "CardHolder", Caption = Resources.CardHolder, Source = "CardHolder", Type = SupportedType.String },
-                    new Column { Name = "ComparisonDescription", Caption = Common.Resources.Description, Source = "ComparisonDescription", Type = SupportedType.String },
+                    new Column { Name = "ComparisonDescription", Caption = SME.Common.Resources.Description, Source = "ComparisonDescription", Type = SupportedType.String },
                 ]
             };
         }
@@ -113,22 +113,22 @@ namespace QuataVik.SME.Trade.UI.DataViewDataProvider
             else if (bonusCardRow.Barcode != _prefix + partnerContractRow.DiscountCard + _suffix)
             {
                 result.ComparisonResult = CommonConst.b2bComparisonResult.Blue;
-                result.ComparisonDescription = (string.Format(Common.Resources.b2bProductComparisonNotEqual, Common.Resources.BarCode));
+                result.ComparisonDescription = (string.Format(SME.Common.Resources.b2bProductComparisonNotEqual, SME.Common.Resources.BarCode));
             }
             else if (bonusCardRow.BonusPercent != partnerContractRow.Bonus)
             {
                 result.ComparisonResult = CommonConst.b2bComparisonResult.Blue;
-                result.ComparisonDescription = (string.Format(Common.Resources.b2bProductComparisonNotEqual, Common.Resources.Percent));
+                result.ComparisonDescription = (string.Format(SME.Common.Resources.b2bProductComparisonNotEqual, SME.Common.Resources.Percent));
             }
             else if (bonusCardRow.CardHolder != partnerCacheRow.Caption)
             {
                 result.ComparisonResult = CommonConst.b2bComparisonResult.Blue;
-                result.ComparisonDescription = (string.Format(Common.Resources.b2bProductComparisonNotEqual, Resources.CardHolder));
+                result.ComparisonDescription = (string.Format(SME.Common.Resources.b2bProductComparisonNotEqual, Resources.CardHolder));
             }
             else if (bonusCardRow.Canceled != partnerContractRow.BonusCardCanceled)
             {
                 result.ComparisonResult = CommonConst.b2bComparisonResult.Blue;
-                result.ComparisonDescription = (string.Format(Common.Resources.b2bProductComparisonNotEqual, Resources.BonusCardCanceled));
+                result.ComparisonDescription = (string.Format(SME.Common.Resources.b2bProductComparisonNotEqual, Resources.BonusCardCanceled));
             }
             else if
                 ((bonusCardRow.ValidPeriodStart != null && partnerContractRow.BonusCardValidPeriodStart == null ||
@@ -137,7 +137,7 @@ namespace QuataVik.SME.Trade.UI.DataViewDataProvider
                     bonusCardRow.ValidPeriodStart.Value != partnerContractRow.BonusCardValidPeriodStart.Value))
             {
                 result.ComparisonResult = CommonConst.b2bComparisonResult.Blue;
-                result.ComparisonDescription = (string.Format(Common.Resources.b2bProductComparisonNotEqual, Resources.BonusCardValidationPeriod + " - " + Common.Resources.BeginOfPeriodShort));
+                result.ComparisonDescription = (string.Format(SME.Common.Resources.b2bProductComparisonNotEqual, Resources.BonusCardValidationPeriod + " - " + SME.Common.Resources.BeginOfPeriodShort));
             }
             else if
                 ((bonusCardRow.ValidPeriodEnd != null && partnerContractRow.BonusCardValidPeriodEnd == null ||
@@ -146,7 +146,7 @@ namespace QuataVik.SME.Trade.UI.DataViewDataProvider
                     bonusCardRow.ValidPeriodEnd.Value != partnerContractRow.BonusCardValidPeriodEnd.Value))
             {
                 result.ComparisonResult = CommonConst.b2bComparisonResult.Blue;
-                result.ComparisonDescription = (string.Format(Common.Resources.b2bProductComparisonNotEqual, Resources.BonusCardValidationPeriod + " - " + Common.Resources.EndOfPeriodShort));
+                result.ComparisonDescription = (string.Format(SME.Common.Resources.b2bProductComparisonNotEqual, Resources.BonusCardValidationPeriod + " - " + SME.Common.Resources.EndOfPeriodShort));
             }
             else
             {
@@ -156,17 +156,17 @@ namespace QuataVik.SME.Trade.UI.DataViewDataProvider
                     if (bonusCardRow.Gender != partnerRow.Sex)
                     {
                         result.ComparisonResult = CommonConst.b2bComparisonResult.Blue;
-                        result.ComparisonDescription = (string.Format(Common.Resources.b2bProductComparisonNotEqual, Common.Resources.Sex));
+                        result.ComparisonDescription = (string.Format(SME.Common.Resources.b2bProductComparisonNotEqual, SME.Common.Resources.Sex));
                     }
                     else if (bonusCardRow.PhoneNumber != partnerRow.Phone)
                     {
                         result.ComparisonResult = CommonConst.b2bComparisonResult.Blue;
-                        result.ComparisonDescription = (string.Format(Common.Resources.b2bProductComparisonNotEqual, Common.Resources.PhoneNumber));
+                        result.ComparisonDescription = (string.Format(SME.Common.Resources.b2bProductComparisonNotEqual, SME.Common.Resources.PhoneNumber));
                     }
                     else if (bonusCardRow.Email != partnerRow.Email)
                     {
                         result.ComparisonResult = CommonConst.b2bComparisonResult.Blue;
-                        result.ComparisonDescription = (string.Format(Common.Resources.b2bProductComparisonNotEqual, Common.Resources.EMailShort));
+                        result.ComparisonDescription = (string.Format(SME.Common.Resources.b2bProductComparisonNotEqual, SME.Common.Resources.EMailShort));
                     }
                     else if
                         ((bonusCardRow.BirthDate != null && partnerRow.Birthday == null ||
@@ -175,18 +175,18 @@ namespace QuataVik.SME.Trade.UI.DataViewDataProvider
                             bonusCardRow.BirthDate.Value != partnerRow.Birthday.Value))
                     {
                         result.ComparisonResult = CommonConst.b2bComparisonResult.Blue;
-                        result.ComparisonDescription = (string.Format(Common.Resources.b2bProductComparisonNotEqual, Common.Resources.DateOfBirth));
+                        result.ComparisonDescription = (string.Format(SME.Common.Resources.b2bProductComparisonNotEqual, SME.Common.Resources.DateOfBirth));
                     }
                     else
                     {
                         result.ComparisonResult = CommonConst.b2bComparisonResult.Green;
-                        result.ComparisonDescription = (Common.Resources.Matched);
+                        result.ComparisonDescription = (SME.Common.Resources.Matched);
                     }
                 }
                 else
                 {
                     result.ComparisonResult = CommonConst.b2bComparisonResult.Blue;
-                    result.ComparisonDescription = string.Format(Common.Resources.b2bProductComparisonNotEqual, Common.Resources.Partner);
+                    result.ComparisonDescription = string.Format(SME.Common.Resources.b2bProductComparisonNotEqual, SME.Common.Resources.Partner);
                 }
             }
 

@@ -26,16 +26,16 @@ public class BonusTransactionsDataProvider : DataProvider<BonusTransactionsDataP
             [
                 new() { Name = "CardNumber", Caption = Resources.DiscountCardCode, Source = nameof(DataRow.CardNumber), Type = SupportedType.String },
                 new() { Name = "TransactionDate", Caption = Resources.TransactionDate, Source = nameof(DataRow.TransactionDate), Type = SupportedType.DateTime },
-                new() { Name = "Sum", Caption = Common.Resources.Summa, Source = nameof(DataRow.Sum), Type = SupportedType.Decimal, FooterSum = true },
-                new() { Name = "OpType", Caption = Common.Resources.Operation, Source = nameof(DataRow.OpType), Type = SupportedType.String },
-                new() { Name = "IsDeleted", Caption = Common.Resources.Deleted, Source = nameof(DataRow.IsDeleted), Type = SupportedType.Boolean },
+                new() { Name = "Sum", Caption = SME.Common.Resources.Summa, Source = nameof(DataRow.Sum), Type = SupportedType.Decimal, FooterSum = true },
+                new() { Name = "OpType", Caption = SME.Common.Resources.Operation, Source = nameof(DataRow.OpType), Type = SupportedType.String },
+                new() { Name = "IsDeleted", Caption = SME.Common.Resources.Deleted, Source = nameof(DataRow.IsDeleted), Type = SupportedType.Boolean },
                 new() { Name = "DocDate", Caption = Resources.DocumentDate, Source = nameof(DataRow.DocDate), Type = SupportedType.DateOnly },
-                new() { Name = "DocTypeCaption", Caption = Common.Resources.TypeWord, Source = nameof(DataRow.DocTypeCaption), Type = SupportedType.String },
-                new() { Name = "DocNumber", Caption = Common.Resources.DocNumber, Source = nameof(DataRow.DocNumber), Type = SupportedType.String },
+                new() { Name = "DocTypeCaption", Caption = SME.Common.Resources.TypeWord, Source = nameof(DataRow.DocTypeCaption), Type = SupportedType.String },
+                new() { Name = "DocNumber", Caption = SME.Common.Resources.DocNumber, Source = nameof(DataRow.DocNumber), Type = SupportedType.String },
                 new() { Name = "DocSum", Caption = Resources.DocumentSum, Source = nameof(DataRow.DocSum), Type = SupportedType.Decimal, },
                 new() { Name = "User", Caption = Resources.ASTradeUser, Source = nameof(DataRow.User), Type = SupportedType.String },
                 new() { Name = "FingerPrint", Caption = Resources.FingerPrint, Source = nameof(DataRow.FingerPrint), Type = SupportedType.String },
-                new() { Name = "CashCode", Caption = Common.Resources.Cash, Source = nameof(DataRow.CashCode), Type = SupportedType.String },
+                new() { Name = "CashCode", Caption = SME.Common.Resources.Cash, Source = nameof(DataRow.CashCode), Type = SupportedType.String },
                 new() { Name = "ShiftNumber", Caption = Resources.CashierShiftNum, Source = nameof(DataRow.ShiftNumber), Type = SupportedType.String }
             ]
         };

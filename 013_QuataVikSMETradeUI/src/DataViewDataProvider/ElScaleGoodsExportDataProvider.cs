@@ -22,18 +22,18 @@ public class ElScaleGoodsExportDataProvider : DataProvider<ElScaleGoodsExportDat
             Caption = Resources.ScaleExportedGoods,
             Columns =
             [
-                new() { Name = "CodeInTrade", Caption = Common.Resources.Code, Source = nameof(DataRow.CodeInTrade) },
+                new() { Name = "CodeInTrade", Caption = SME.Common.Resources.Code, Source = nameof(DataRow.CodeInTrade) },
                 new() { Name = "PLU", Caption = Resources.PLUCodeInElScale, Source = nameof(DataRow.PLU), Type = SupportedType.String },
                 new() { Name = "CodeInScale", Caption = Resources.CodeInScale, Source = nameof(DataRow.CodeInScale), Type = SupportedType.String },
-                new() { Name = "Name", Caption = Common.Resources.Name, Source = nameof(DataRow.Name) },
-                new() { Name = "Price", Caption = Common.Resources.Price, Source = nameof(DataRow.Price), Type = SupportedType.Decimal },
-                new() { Name = "IsWeight", Caption = Common.Resources.IsWeight, Source = nameof(DataRow.IsWeight), Type = SupportedType.Boolean },
+                new() { Name = "Name", Caption = SME.Common.Resources.Name, Source = nameof(DataRow.Name) },
+                new() { Name = "Price", Caption = SME.Common.Resources.Price, Source = nameof(DataRow.Price), Type = SupportedType.Decimal },
+                new() { Name = "IsWeight", Caption = SME.Common.Resources.IsWeight, Source = nameof(DataRow.IsWeight), Type = SupportedType.Boolean },
                 new() { Name = "LabelN", Caption = Resources.PrintLabelN, Source = nameof(DataRow.LabelN) },
                 new() { Name = "BarCodeN", Caption = Resources.PrintBarCodeN, Source = nameof(DataRow.BarCodeN) },
                 new() { Name = "BarCodePrefix", Caption = Resources.Prefix, Source = nameof(DataRow.BarCodePrefix), Type = SupportedType.Int },
-                new() { Name = "Ingredients", Caption = Common.Resources.Specification, Source = nameof(DataRow.Ingredients) },
+                new() { Name = "Ingredients", Caption = SME.Common.Resources.Specification, Source = nameof(DataRow.Ingredients) },
                 new() { Name = "Exported", Caption = Common.Resources.Exported, Source = nameof(DataRow.Exported), Type = SupportedType.Boolean },
-                new() { Name = "ErrorComment", Caption = Common.Resources.ErrorMessage, Source = nameof(DataRow.ErrorComment) }
+                new() { Name = "ErrorComment", Caption = SME.Common.Resources.ErrorMessage, Source = nameof(DataRow.ErrorComment) }
             ]
         };
     }

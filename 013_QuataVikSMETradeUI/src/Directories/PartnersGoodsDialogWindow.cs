@@ -63,27 +63,27 @@ namespace QuataVik.SME.Trade.UI.Directories
       base.ConstructUI();
 
       // Создаём элементы на форме
-      _partner = AddDropDownControl((PODefinition.Fields["Code"]), 
+      _partner = AddDropDownControl((Definition.Fields["Code"]), 
                                                        new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "", false, false), true, true );
       _partner.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(Partner_EditValueChanged);
 
-      _tin = AddStringControl(PODefinition.Fields["PartTIN"], false);
+      _tin = AddStringControl(Definition.Fields["PartTIN"], false);
 
-      _itemType = AddSmartEnumDropDownControl(PODefinition.Fields["Type"], Mode == DialogWindowMode.EditMode);
+      _itemType = AddSmartEnumDropDownControl(Definition.Fields["Type"], Mode == DialogWindowMode.EditMode);
       _itemType.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(ItemType_EditValueChanged);
 
-      _partItemCode = AddStringControl(PODefinition.Fields["PartItemCode"], false);
-      _partItemName = AddStringControl(PODefinition.Fields["PartItemCaption"], false);
+      _partItemCode = AddStringControl(Definition.Fields["PartItemCode"], false);
+      _partItemName = AddStringControl(Definition.Fields["PartItemCaption"], false);
 
-      _externalQntUnitName  = AddStringControl(PODefinition.Fields["PartItemUnitName"], false);
+      _externalQntUnitName  = AddStringControl(Definition.Fields["PartItemUnitName"], false);
 
-      _coeff = AddNumericControl((PODefinition.Fields["Coeff"]), true);
+      _coeff = AddNumericControl((Definition.Fields["Coeff"]), true);
 
-      _item = AddDropDownControl(PODefinition.Fields["ItemCode"], new GoodsFilter(true, "0"));
+      _item = AddDropDownControl(Definition.Fields["ItemCode"], new GoodsFilter(true, "0"));
       _item.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(Item_EditValueChanged);
       _item.ClickDropDown += new DropDownControl.ClickDropDownEventHandler(Item_ClickDropDown);
 
-      _internalQntUnit = AddDropDownControl((PODefinition.Fields["ItemUnit"]), new QntUnits(), false, true );
+      _internalQntUnit = AddDropDownControl((Definition.Fields["ItemUnit"]), new QntUnits(), false, true );
     }
 
     protected override void DialogValidation(DialogWindowValidationArgs args)

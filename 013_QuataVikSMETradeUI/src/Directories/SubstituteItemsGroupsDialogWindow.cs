@@ -30,12 +30,12 @@ namespace QuataVik.SME.Trade.UI.Directories
     protected override void ConstructUI()
     {
       // Создаём элементы на форме
-      _code = AddButtonEditControl((PODefinition.Fields["Code"]));
+      _code = AddButtonEditControl((Definition.Fields["Code"]));
       // The extra button on the code field is handled by Code_MagicClick to fill the code.
       _code.AllowMagicButton = true;
       _code.MagicToolTip = QuataVik.SME.Common.Resources.CodeNextNumbers;
       _code.MagicClick += new ButtonEditExt.MagicClickEventHandler(Code_MagicClick);
-      _name = AddStringControl(PODefinition.Fields["Name"], false);
+      _name = AddStringControl(Definition.Fields["Name"], false);
 
       // On Copy the code is locked, so focus starts on the name.
       if (Mode == DialogWindowMode.CreateCopyMode)

@@ -44,11 +44,11 @@ namespace QuataVik.SME.Trade.UI.Directories
       HelpId = HelpId;
       // Создаём элементы на форме
 
-      _dropDown = AddDropDownControl(PODefinition.Fields["Code"],
+      _dropDown = AddDropDownControl(Definition.Fields["Code"],
         new Cashes(true, false), true, true);
       _dropDown.IsReadOnly = true;
 
-      _allow = AddBooleanControl(PODefinition.Fields["Allow"]);
+      _allow = AddBooleanControl(Definition.Fields["Allow"]);
 
       SetFocusOnActivation = _allow;
 

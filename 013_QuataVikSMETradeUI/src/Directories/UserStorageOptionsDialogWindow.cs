@@ -48,21 +48,21 @@ namespace QuataVik.SME.Trade.UI.Directories
       HelpId = HelpId;
 
       // Создаём элементы на форме
-      DropDownControl storage = AddDropDownControl(PODefinition.Fields["Code"],
+      DropDownControl storage = AddDropDownControl(Definition.Fields["Code"],
         new Storages(), false, true);
       storage.IsReadOnly = true;
 
-      _allowOper = AddBooleanControl(PODefinition.Fields["AllowOper"]);
+      _allowOper = AddBooleanControl(Definition.Fields["AllowOper"]);
       _allowOper.EditValueChanged += new DevExpress.Xpf.Editors.EditValueChangedEventHandler(Allow_EditValueChanged);
 
-      _allowView = AddBooleanControl(PODefinition.Fields["AllowReportView"]);
+      _allowView = AddBooleanControl(Definition.Fields["AllowReportView"]);
 
-      _allowNegExp = AddBooleanControl(PODefinition.Fields["AllowNegExp"]);
+      _allowNegExp = AddBooleanControl(Definition.Fields["AllowNegExp"]);
       // Both dependent flags start locked; they unlock only through the change handlers below.
       _allowNegExp.IsReadOnly = true;
       _allowNegExp.EditValueChanged += new DevExpress.Xpf.Editors.EditValueChangedEventHandler(AllowNegExp_EditValueChanged);
 
-      _salesWithZeroCost = AddBooleanControl(PODefinition.Fields["SalesWithZeroCost"]);
+      _salesWithZeroCost = AddBooleanControl(Definition.Fields["SalesWithZeroCost"]);
       _salesWithZeroCost.IsReadOnly = true;
 
       // выполнить зачитку из DataRow если нужно

@@ -32,7 +32,6 @@ using System.Windows.Media;
 using DevExpress.Xpf.LayoutControl;
 using DevExpress.Xpf.Ribbon;
 using DevExpress.Xpf.Bars;
-using DevExpress.Xpf.Editors.Helpers;
 using System.ComponentModel;
 using QuataVik.SME.Trade.Client;
 using System.Data;

@@ -14,7 +14,7 @@ namespace QuataVik.SME.Trade.UI.Documents
     /// <summary>
     ///     Приход в кассу
     /// </summary>
-    [DocumentWindow((short) DataObjectType.BankIn)]
+    [DocumentWindow(4)]
     public class BankInWindow : BankInOutWindow<BankIn>
     {
         #region constructors

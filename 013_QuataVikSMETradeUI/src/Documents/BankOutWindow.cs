@@ -15,7 +15,7 @@ namespace QuataVik.SME.Trade.UI.Documents
     /// <summary>
     ///     Расход из кассы
     /// </summary>
-    [DocumentWindow((short) DataObjectType.BankOut)]
+    [DocumentWindow(5)]
     public class BankOutWindow : BankInOutWindow<BankOut>
     {
         #region constructors

@@ -42,7 +42,7 @@ using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
-	[DocumentWindow(DocTypes.TDOC_MO)]
+	[DocumentWindow(2)]
 	public class CashInWindow : TradeDocumentWindow<CashIn>
 	{
 		#region Variables

@@ -39,7 +39,7 @@ using Resources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
-    [DocumentWindow(DocumentType.CashOut)]
+    [DocumentWindow(3)]
     public class CashOutWindow : TradeDocumentWindow<CashOut>
     {
         #region Временны переменные
@@ -216,32 +216,32 @@ namespace QuataVik.SME.Trade.UI.Documents
             #region Основной layout
             // Опер.тип документа
             _opType = AddSmartEnumDropDownControl(null,
-                (SmartEnumPropertyDefinition<CashOutOpTypesSE, string>)Definition.Fields[nameof(CashOut.OpType)], false,
+                Definition.Fields[nameof(CashOut.OpType)], false,
                 true, HorizontalAlignment.Left, false);
             _opType.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(OpType_EditValueChanged, this).Handler;
 
             // Касса выбытия
-            _cashDesk = AddDropDownControl(null, (ExternalPropertyDefinition<string>)Definition.Fields[nameof(CashOut.CashDesk)],
+            _cashDesk = AddDropDownControl(null, Definition.Fields[nameof(CashOut.CashDesk)],
                 new DropDown.Cashes(true, false), false, true, HorizontalAlignment.Stretch, false);
             _cashDesk.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CashDesk_EditValueChanged, this).Handler;
             // Номер кассовой смены кассы выбытия
             _cashierShift = AddStringControl(null,
-                (PropertyDefinition<string>)Definition.Fields[nameof(CashOut.CashierShiftNumber)], HorizontalAlignment.Left, false);
+                Definition.Fields[nameof(CashOut.CashierShiftNumber)], HorizontalAlignment.Left, false);
 
             LayoutGroupExt lgDate = AddLayoutGroup(null, LayoutGroupView.Group, Orientation.Horizontal);
             // Дата документа
-            _date = AddDateControl(lgDate, (PropertyDefinition<DateOnly?>)Definition.Fields[nameof(CashOut.DocDate)], false,
+            _date = AddDateControl(lgDate, Definition.Fields[nameof(CashOut.DocDate)], false,
                 HorizontalAlignment.Left, false);
             _date.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(Date_EditValueChanged, this).Handler;
             _date.Margin = new Thickness(0, 0, 10, 0);
             // Номер документа
-            _docNum = AddButtonEditControl(lgDate, (PropertyDefinition<string>)Definition.Fields[nameof(CashOut.DocNum)], 1,
+            _docNum = AddButtonEditControl(lgDate, Definition.Fields[nameof(CashOut.DocNum)], 1,
                 HorizontalAlignment.Left, false);
             _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
             _docNum.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
             _docNum.AllowMagicButton = true;
             _docNum.MagicToolTip = Resources.DocNextNumbers;
-            _ecrReturnCheckNum = AddStringControl(lgDate, (PropertyDefinition<string>)Definition.Fields[nameof(CashOut.ECRReturnCheckNum)],
+            _ecrReturnCheckNum = AddStringControl(lgDate, Definition.Fields[nameof(CashOut.ECRReturnCheckNum)],
                 HorizontalAlignment.Left, false);
             _printECRCheck = AddButton(lgDate, null, $"{Common.Resources.PrintECRPrepaymentReturn} (F3)",
                 null, $"{Resources.ECRCheck} (F3)", true, HorizontalAlignment.Left);
@@ -271,18 +271,18 @@ namespace QuataVik.SME.Trade.UI.Documents
             _baseDocumentControl.BtnClearClicked += new SafeDocumentEventHandler<EditKeyValueChangedEventArgs>(BaseDocumentDelete_Click, this).Handler;
             _baseDocumentControl.BtnSearchClicked += new SafeDocumentEventHandler<EditKeyValueChangedEventArgs>(BaseDocumentSearch_Click, this).Handler;
             // Валюта
-            _currCode = AddDropDownControl(lgPayerCurr, (ExternalPropertyDefinition<string>)Definition.Fields[nameof(CashOut.CurrCode)],
+            _currCode = AddDropDownControl(lgPayerCurr, Definition.Fields[nameof(CashOut.CurrCode)],
                 new Currency(true, false, ""), false, true, HorizontalAlignment.Stretch, false);
             _currCode.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrCode_EditValueChanged, this).Handler;
             // Курс
-            _currExChngRate = AddExchangeRateControl(lgPayerCurr, (CompositePropertyDefinition<ExchangeRate>)Definition.Fields[nameof(CashOut.ExchangeRate)],
+            _currExChngRate = AddExchangeRateControl(lgPayerCurr, Definition.Fields[nameof(CashOut.ExchangeRate)],
                 HorizontalAlignment.Left, false);
             _currExChngRate.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrExChngRate_EditValueChanged, this).Handler;
             // Доп.Layout. Сумма
             LayoutGroupExt lgSumm = AddLayoutGroup(null, LayoutGroupView.GroupBox, Orientation.Horizontal, Resources.Summa);
             lgSumm.HorizontalAlignment = HorizontalAlignment.Stretch;
             // Сумма
-            _summa = AddNumericControl(lgSumm, (PropertyDefinition<decimal?>)Definition.Fields[nameof(CashOut.Summ)], true,
+            _summa = AddNumericControl(lgSumm, Definition.Fields[nameof(CashOut.Summ)], true,
                 HorizontalAlignment.Left, "", false);
             _summa.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(Summa_EditValueChanged, this).Handler;
             // Сумма прописью
@@ -290,7 +290,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 HorizontalAlignment.Left, VerticalAlignment.Center);
             _summaValueSpellInfo.MessageTitle = Resources.SummaInWords;
             // Сумма в НРВ
-            _summaNCC = AddNumericControl(lgSumm, (PropertyDefinition<decimal?>)Definition.Fields[nameof(CashOut.SummNCC)],
+            _summaNCC = AddNumericControl(lgSumm, Definition.Fields[nameof(CashOut.SummNCC)],
                 true, HorizontalAlignment.Left, "", false);
             _summaNCC.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(SummaNCC_EditValueChanged, this).Handler;
             // Сумма в НРВ прописью
@@ -307,15 +307,15 @@ namespace QuataVik.SME.Trade.UI.Documents
             _partnerContractContainer.PartnerCodeEditAdditionalValueChanged += new SafeDocumentEventHandler<EventArgs>(PartnerCode_EditAdditionalValueChanged, this).Handler;
 
             // Касса прихода
-            _cashInDesk = AddDropDownControl(lgPartnerContract, (ExternalPropertyDefinition<string>)Definition.Fields[nameof(CashOut.CashInDesk)],
+            _cashInDesk = AddDropDownControl(lgPartnerContract, Definition.Fields[nameof(CashOut.CashInDesk)],
                 new DropDown.Cashes(true, false), false, true, HorizontalAlignment.Left, false);
             _cashInDesk.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CashInDesk_EditValueChanged, this).Handler;
             // Сотрудник
-            _employee = AddDropDownControl(lgPartnerContract, (ExternalPropertyDefinition<string>)Definition.Fields[nameof(CashOut.Employee)],
+            _employee = AddDropDownControl(lgPartnerContract, Definition.Fields[nameof(CashOut.Employee)],
                 new DropDown.Employees(false), false, true, HorizontalAlignment.Left, false);
             _employee.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(Employee_EditValueChanged, this).Handler;
             // Счет/Валюта счета
-            _settlAcc = AddDropDownControl(lgPartnerContract, (ExternalPropertyDefinition<string>)Definition.Fields[nameof(CashOut.AccountInBankCode)],
+            _settlAcc = AddDropDownControl(lgPartnerContract, Definition.Fields[nameof(CashOut.AccountInBankCode)],
                 new DropDown.AccountInBanks(false), false, true, HorizontalAlignment.Left, false);
             _settlAcc.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(SettlAcc_EditValueChanged, this).Handler;
             _settlAccCurrCode = AddStringControl(lgPartnerContract, Resources.Curr, false,
@@ -355,26 +355,26 @@ namespace QuataVik.SME.Trade.UI.Documents
             LayoutGroupExt lgReceiverAddit = AddLayoutGroup(null, LayoutGroupView.GroupBox, Orientation.Vertical);
             lgReceiverAddit.HorizontalAlignment = HorizontalAlignment.Stretch;
             // От кого/Кому
-            _receiverName = AddStringControl(lgReceiverAddit, (PropertyDefinition<string>)Definition.Fields[nameof(CashOut.ReceiverName)],
+            _receiverName = AddStringControl(lgReceiverAddit, Definition.Fields[nameof(CashOut.ReceiverName)],
                 HorizontalAlignment.Stretch, false);
-            _nPassport = AddStringControl(lgReceiverAddit, (PropertyDefinition<string>)Definition.Fields[nameof(CashOut.NPassport)],
+            _nPassport = AddStringControl(lgReceiverAddit, Definition.Fields[nameof(CashOut.NPassport)],
                 HorizontalAlignment.Stretch, false);
 
             // Основание
             List<string> stdCommentsExes = TradeSettings.TradeCacheService.StandardComments.GetCaptionsList();
-            _base = AddComboBoxControl(lgReceiverAddit, (PropertyDefinition<string>)Definition.Fields[nameof(CashOut.Base)],
+            _base = AddComboBoxControl(lgReceiverAddit, Definition.Fields[nameof(CashOut.Base)],
                 stdCommentsExes, HorizontalAlignment.Stretch, false);
             // Приложение
-            _appendix = AddComboBoxControl(lgReceiverAddit, (PropertyDefinition<string>)Definition.Fields[nameof(CashOut.Appendix)],
+            _appendix = AddComboBoxControl(lgReceiverAddit, Definition.Fields[nameof(CashOut.Appendix)],
                 stdCommentsExes, HorizontalAlignment.Stretch, false);
 
             // Комментарий
-            _comment = AddComboBoxControl(lgReceiverAddit, (PropertyDefinition<string>)Definition.Fields[nameof(CashOut.Comment)],
+            _comment = AddComboBoxControl(lgReceiverAddit, Definition.Fields[nameof(CashOut.Comment)],
                 stdCommentsExes, HorizontalAlignment.Stretch, false);
 
             // Ответственный
             _owner =
-                AddDropDownControl(lgReceiverAddit, (ExternalPropertyDefinition<string>)Definition.Fields[nameof(CashOut.Owner)],
+                AddDropDownControl(lgReceiverAddit, Definition.Fields[nameof(CashOut.Owner)],
                     new UsersFilter(),
                 false, true, HorizontalAlignment.Left, false);
             _owner.CodeWidth = 12;

@@ -36,7 +36,6 @@ using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using CommunityToolkit.Mvvm.ComponentModel;
-using DevExpress.Data.Extensions;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
@@ -55,7 +54,7 @@ namespace QuataVik.SME.Trade.UI.Documents
     /// <summary>
     /// Окно документа чека с кодами маркировки
     /// </summary>
-    [DocumentWindow((short)Common.SmartEnums.DocTypeSE.EMarkReceipt)]
+    [DocumentWindow(37)]
     public partial class EMarkReceiptWindow : TradeDocumentWindow<EMarkReceipt>
     {
         #region Controls

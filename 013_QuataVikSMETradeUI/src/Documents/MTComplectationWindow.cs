@@ -31,7 +31,6 @@ using QuataVik.SME.Trade.UI.Documents.Goods;
 using QuataVik.SME.Trade.UI.OtherWindows;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.CustomUIElements;
-using DevExpress.Data.Extensions;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Editors.Settings;

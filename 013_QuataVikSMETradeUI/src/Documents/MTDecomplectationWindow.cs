@@ -1,6 +1,4 @@
 using CommunityToolkit.Mvvm.ComponentModel;
-using DevExpress.Data.Extensions;
-using DevExpress.Data.Helpers;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
@@ -44,6 +42,7 @@ using DevExpress.Utils;
 using ImageService = QuataVik.SME.Core.UI.ImageService;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Resources = QuataVik.SME.Common.Resources;
+using QuataVik.SME.Common.Models.Documents;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -120,13 +119,13 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _docNum = AddButtonEditControl(row, Definition.Fields[nameof(MTDecomplectation.DocNum)], (byte)1
                                             ); _docNum.AllowMagicButton = true; _docNum.MagicToolTip = Resources.DocNextNumbers;
-            _docNum.MagicClick += NewSafeHandler<MagicClickEventArgs>(DocNum_MagicClick);
-            _docNum.EditValueChanged += NewSafeHandler<EditValueChangedEventArgs>(DocNum_EditValueChanged);
+            _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
+            _docNum.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
 
             _storageExpense = AddDropDownControl(null, Definition.Fields[nameof(MTDecomplectation.StorageExpense)], goodsFilter,
                                         isRequired: false, isPrimaryFocusControl: true, HorizontalAlignment.Stretch
                                         );
-            _storageExpense.EditValueChanged += NewSafeHandler<EditValueChangedEventArgs>(StorageExpense_EditValueChanged);
+            _storageExpense.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(StorageExpense_EditValueChanged, this).Handler;
 
             _storageIncome = AddDropDownControl(null, Definition.Fields[nameof(MTDecomplectation.StorageIncome)], goodsFilter,
                                         isRequired: false, isPrimaryFocusControl: true, HorizontalAlignment.Stretch
@@ -135,10 +134,10 @@ namespace QuataVik.SME.Trade.UI.Documents
             LayoutGroup? bottomGroup = AddLayoutGroup(null, LayoutGroupView.Group, Orientation.Horizontal, "");
             _barCode = AddStringControl(bottomGroup, $"{Resources.BarCode} (F2)", false, 20, HorizontalAlignment.Stretch);
             _barCode.NullText = Trade.Common.Resources.BarCodeAndCodeInputNullText;
-            _barCode.KeyDown += NewSafeHandler<KeyEventArgs>(BarCode_KeyDown);
+            _barCode.KeyDown += new SafeDocumentEventHandler<KeyEventArgs>(BarCode_KeyDown, this).Handler;
             string? codeEnterCaption = Trade.Common.Resources.cmdCodeEnter + " (F8)";
             _codeEnter = AddButton(bottomGroup, null, codeEnterCaption, null, codeEnterCaption);
-            _codeEnter.Click += NewSafeHandler<RoutedEventArgs>(CodeEnter_Click);
+            _codeEnter.Click += new SafeDocumentEventHandler<RoutedEventArgs>(CodeEnter_Click, this).Handler;
 
             DXTabControl? tab = AddTabControl(null);
             LayoutGroup? pageGeneral = AddTabbedGroup(tab, Resources.General, "General", "Tab", null);
@@ -146,7 +145,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _complect = AddDropDownControl(pageGeneral, Definition.Fields[nameof(MTDecomplectation.MTComplectCode)], new
                     Complects("")
                 , isRequired: true, isPrimaryFocusControl: true, HorizontalAlignment.Stretch);
-            _complect.EditValueChanged += NewSafeHandler<EditValueChangedEventArgs>(Complect_EditValueChanged);
+            _complect.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(Complect_EditValueChanged, this).Handler;
 
             _quantityUnit = AddDropDownControl(pageGeneral, Definition.Fields[nameof(MTDecomplectation.QuantityUnit)], new
                     QntUnits()
@@ -160,7 +159,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                                                         );
             _partyMethod.Text = _partyMethodName;
             _partyMethod.IsTextEditable = false;
-            _partyMethod.ClickDropDown += NewSafeHandler<DropDownControlEventArgs>(PartyMethod_ClickDropDown);
+            _partyMethod.ClickDropDown += new SafeDocumentEventHandler<DropDownControlEventArgs>(PartyMethod_ClickDropDown, this).Handler;
 
             _comment = AddComboBoxControl(pageGeneral, Definition.Fields[nameof(MTDecomplectation.Comment)],
                                                 TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
@@ -180,29 +179,29 @@ namespace QuataVik.SME.Trade.UI.Documents
                                             HorizontalAlignment.Stretch, VerticalAlignment.Stretch, true);
             _mtComplectPartsGrid.ToolTip = Trade.Common.Resources.MTComplectsParts;
             _mtComplectPartsGrid.IsRequired = true;
-            _mtComplectPartsGrid.AddingRow += NewSafeHandler<DocumentGridAddingRowEventArgs>(MTComplectPartsGrid_AddingRow);
-            _mtComplectPartsGrid.DuplicatingRow += NewSafeHandler<DocumentGridDuplicatingRowEventArgs>(MTComplectPartsGrid_DuplicatingRow);
-            _mtComplectPartsGrid.MovingRowUp += NewSafeHandler<DocumentGridMovingRowUpOrDownEventArgs>(MTComplectPartsGrid_MovingRowUp);
-            _mtComplectPartsGrid.MovingRowDown += NewSafeHandler<DocumentGridMovingRowUpOrDownEventArgs>(MTComplectPartsGrid_MovingRowDown);
-            _mtComplectPartsGrid.DeletedRow += NewSafeHandler(MTComplectPartsGrid_DeletedRow);
-            _mtComplectPartsGrid.AddingRowWithDialog += NewSafeHandler<DocumentGridAddingRowEventArgs>(MTComplectPartsGrid_AddingRowWithDialog);
-            _mtComplectPartsGrid.DuplicatingRowWithDialog += NewSafeHandler<DocumentGridDuplicatingRowEventArgs>(MTComplectPartsGrid_DuplicatingRowWithDialog);
-            _mtComplectPartsGrid.EditingRowWithDialog += NewSafeHandler<DocumentGridEditingRowEventArgs>(MTComplectPartsGrid_EditingRowWithDialog);
-            _mtComplectPartsGrid.ClickDropDown += NewSafeHandler<DocumentGridClickDropDownEventArgs>(MTComplectPartsGrid_ClickDropDown);
-            _mtComplectPartsGrid.BeforeAddNewDropDown += NewSafeHandler<DocumentGridClickDropDownEventArgs>(MTComplectPartsGrid_BeforeAddNewDropDown);
+            _mtComplectPartsGrid.AddingRow += new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(MTComplectPartsGrid_AddingRow, this).Handler;
+            _mtComplectPartsGrid.DuplicatingRow += new SafeDocumentEventHandler<DocumentGridDuplicatingRowEventArgs>(MTComplectPartsGrid_DuplicatingRow, this).Handler;
+            _mtComplectPartsGrid.MovingRowUp += new SafeDocumentEventHandler<DocumentGridMovingRowUpOrDownEventArgs>(MTComplectPartsGrid_MovingRowUp, this).Handler;
+            _mtComplectPartsGrid.MovingRowDown += new SafeDocumentEventHandler<DocumentGridMovingRowUpOrDownEventArgs>(MTComplectPartsGrid_MovingRowDown, this).Handler;
+            _mtComplectPartsGrid.DeletedRow += new SafeDocumentEventHandler<EventArgs>(MTComplectPartsGrid_DeletedRow, this).Handler;
+            _mtComplectPartsGrid.AddingRowWithDialog += new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(MTComplectPartsGrid_AddingRowWithDialog, this).Handler;
+            _mtComplectPartsGrid.DuplicatingRowWithDialog += new SafeDocumentEventHandler<DocumentGridDuplicatingRowEventArgs>(MTComplectPartsGrid_DuplicatingRowWithDialog, this).Handler;
+            _mtComplectPartsGrid.EditingRowWithDialog += new SafeDocumentEventHandler<DocumentGridEditingRowEventArgs>(MTComplectPartsGrid_EditingRowWithDialog, this).Handler;
+            _mtComplectPartsGrid.ClickDropDown += new SafeDocumentEventHandler<DocumentGridClickDropDownEventArgs>(MTComplectPartsGrid_ClickDropDown, this).Handler;
+            _mtComplectPartsGrid.BeforeAddNewDropDown += new SafeDocumentEventHandler<DocumentGridClickDropDownEventArgs>(MTComplectPartsGrid_BeforeAddNewDropDown, this).Handler;
             _mtComplectPartsGrid.AllowMoveUp = true;
             _mtComplectPartsGrid.AllowMoveDown = true;
 
             _mtComplectTableView = _mtComplectPartsGrid.View;
-            _mtComplectTableView.CellValueChanged += NewSafeHandler<DevExpress.Xpf.Grid.CellValueChangedEventArgs>(MTComplectTableView_CellValueChanged);
-            _mtComplectTableView.ShowingEditor += NewSafeHandler<DevExpress.Xpf.Grid.ShowingEditorEventArgs>(MTComplectTableView_ShowingEditor);
-            _mtComplectTableView.FocusedRowHandleChanged += NewSafeHandler<DevExpress.Xpf.Grid.FocusedRowHandleChangedEventArgs>(MTComplectTableView_FocusedRowHandleChanged);
+            _mtComplectTableView.CellValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Grid.CellValueChangedEventArgs>(MTComplectTableView_CellValueChanged, this).Handler;
+            _mtComplectTableView.ShowingEditor += new SafeDocumentEventHandler<DevExpress.Xpf.Grid.ShowingEditorEventArgs>(MTComplectTableView_ShowingEditor, this).Handler;
+            _mtComplectTableView.FocusedRowHandleChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Grid.FocusedRowHandleChangedEventArgs>(MTComplectTableView_FocusedRowHandleChanged, this).Handler;
 
             _loadComplectPartsList = _mtComplectPartsGrid.AddButton("fill_down_16.svg", Resources.ButtonLoad, Resources.ButtonLoad, 90);
-            _loadComplectPartsList.Click += NewSafeHandler<RoutedEventArgs>(LoadComplectPartsList_Click);
+            _loadComplectPartsList.Click += new SafeDocumentEventHandler<RoutedEventArgs>(LoadComplectPartsList_Click, this).Handler;
             _filteredSearch = _mtComplectPartsGrid.AddButton(null, Trade.Common.Resources.GroupAddition,
                                             Trade.Common.Resources.GroupAddition, width: 130);
-            _filteredSearch.Click += NewSafeHandler<RoutedEventArgs>(FilteredSearch_Click);
+            _filteredSearch.Click += new SafeDocumentEventHandler<RoutedEventArgs>(FilteredSearch_Click, this).Handler;
 
             _mtComplectPartsGrid.AddRowIndicator();
 
@@ -466,7 +465,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             base.OnEdit();
             LoadDataToControls();
             _setFocusOnActivation = _docNum;
-            _storageExpense.EditValueChanged += NewSafeHandler<EditValueChangedEventArgs>(StorageExpense_EditValueChanged);
+            _storageExpense.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(StorageExpense_EditValueChanged, this).Handler;
         }
 
         protected override void SetControlsReadonly()

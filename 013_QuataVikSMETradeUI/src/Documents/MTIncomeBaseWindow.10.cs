@@ -321,7 +321,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
                                         if (!string.IsNullOrWhiteSpace(_storage.Code))
                                         {
-                                            StorageCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code, false);
+                                            StoragesCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code, false);
                                             // A missing storage record counts as non-retail.
                                             // Retail storages recompute the sale price from the
                                             // markup, while others reset the sale price to zero
@@ -426,7 +426,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                         {
                             if (!string.IsNullOrWhiteSpace(_storage.Code))
                             {
-                                StorageCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code, false);
+                                StoragesCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code, false);
                                 if (storage?.Retail ?? false)
                                 {
                                     UpdateSalePriceAndSaleSumma(row);
@@ -473,7 +473,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 {
                     if (!string.IsNullOrWhiteSpace(_storage.Code))
                     {
-                        StorageCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code, false);
+                        StoragesCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code, false);
                         if (storage?.Retail ?? false)
                         {
                             UpdateSalePriceAndSaleSumma(row);
@@ -516,7 +516,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 {
                     if (!string.IsNullOrWhiteSpace(_storage.Code))
                     {
-                        StorageCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code, false);
+                        StoragesCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code, false);
                         if (storage?.Retail ?? false)
                         {
                             UpdateSalePriceAndSaleSumma(row);
@@ -555,7 +555,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 {
                     if (!string.IsNullOrWhiteSpace(_storage.Code))
                     {
-                        StorageCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code, false);
+                        StoragesCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code, false);
                         if (storage?.Retail ?? false)
                         {
                             UpdateSalePriceAndSaleSumma(row);
@@ -618,7 +618,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 {
                     if (!string.IsNullOrWhiteSpace(_storage.Code))
                     {
-                        StorageCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code, false);
+                        StoragesCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code, false);
                         if (storage?.Retail ?? false)
                         {
                             UpdateSalePriceAndSaleSumma(row);
@@ -677,7 +677,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     {
                         if (!string.IsNullOrWhiteSpace(_storage.Code))
                         {
-                            StorageCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code, false);
+                            StoragesCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code, false);
                             if (storage?.Retail ?? false)
                             {
                                 UpdateSalePriceAndSaleSumma(row);

@@ -18,7 +18,6 @@ using QuataVik.SME.Trade.UI.DataView;
 using QuataVik.SME.Trade.UI.Documents.Goods;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
-using DevExpress.DataProcessing;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;

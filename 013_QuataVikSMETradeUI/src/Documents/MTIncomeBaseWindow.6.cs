@@ -31,14 +31,10 @@ using System.Windows.Automation;
 using System.Windows.Controls;
 using DevExpress.Xpf.LayoutControl;
 using QuataVik.SME.Trade.Common.Documents;
-using DevExpress.Xpf.Grid.HitInfo;
 using DevExpress.Xpf.NavBar;
-using NavigationControl = DevExpress.Xpf.NavBar.NavigationControl;
-using NavigationControlView = DevExpress.Xpf.NavBar.NavigationControlView;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Editors.Validation.Native;
 using DevExpress.Data.Filtering;
-using DevExpress.Xpf.Editors.Helpers;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {

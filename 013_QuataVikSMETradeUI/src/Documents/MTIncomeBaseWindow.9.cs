@@ -15,7 +15,6 @@ using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.OtherWindows;
 
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Helpers;
 using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Editors.ExpressionEditor;
 using DevExpress.Xpf.Grid;

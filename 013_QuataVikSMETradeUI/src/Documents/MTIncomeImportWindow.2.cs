@@ -27,6 +27,7 @@ using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
 using DevGridColumn = DevExpress.Xpf.Grid.GridColumn;
 using QuataVik.SME.Core.UI.SmartEnums;
+using QuataVik.ECRConnector;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {

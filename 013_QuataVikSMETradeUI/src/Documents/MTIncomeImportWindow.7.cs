@@ -6,7 +6,6 @@ using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.UI.CustomUIElements;
-using DevExpress.Data.Extensions;
 using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents;

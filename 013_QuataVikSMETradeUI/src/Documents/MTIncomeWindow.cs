@@ -12,7 +12,7 @@ using System.Windows;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
-    [DocumentWindow(DocumentType.MTIncome)]
+    [DocumentWindow(7)]
     public class MTIncomeWindow : MTIncomeBaseWindow<MTIncome>
     {
         public MTIncomeWindow()

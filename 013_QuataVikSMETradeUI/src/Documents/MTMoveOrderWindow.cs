@@ -24,7 +24,6 @@ using static QuataVik.SME.Trade.UI.Helpers.TerminalHelper;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
-using DevExpress.XtraPrinting.Preview;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -32,7 +31,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using DevExpress.Data.Extensions;
 using CommunityToolkit.Mvvm.ComponentModel;
 using System.Collections.ObjectModel;
 using DevExpress.Xpf.LayoutControl;
@@ -41,6 +39,7 @@ using QuataVik.SME.Core.UI.SmartEnums;
 using QuataVik.SME.Core.UI.Enums;
 using DevExpress.Xpf.Editors;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using QuataVik.SME.Common.Models.Documents;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {

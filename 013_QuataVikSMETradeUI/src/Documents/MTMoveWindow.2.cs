@@ -20,7 +20,6 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DropDown;
 using DevExpress.Utils;
 using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Core.DataSources;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
@@ -47,8 +46,8 @@ namespace QuataVik.SME.Trade.UI.Documents
             _docNum = this.AddButtonEditControl(layout, Definition.Fields[nameof(MTMove.DocNum)], 1)!;
             // Every handler is wrapped by SafeHandler, and the same wrapping is kept for every
             // event wired in this method.
-            _docNum.MagicClick += this.SafeHandler((DocNum_MagicClick));
-            _docNum.EditValueChanged += this.SafeHandler((DocNum_EditValueChanged));
+            _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
+            _docNum.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
             _docNum.AllowMagicButton = true;
             _docNum.MagicToolTip = Resources.DocNextNumbers;
 
@@ -81,29 +80,29 @@ namespace QuataVik.SME.Trade.UI.Documents
             // The null-forgiving operator here has no effect on the result; the control was
             // already dereferenced on the lines above.
             _baseDocumentControl!.ClickDropDown +=
-                this.SafeHandler(BaseDocument_ClickDropDown);
+                new SafeDocumentEventHandler<DropDownControlEventArgs>(BaseDocument_ClickDropDown, this).Handler;
             _baseDocumentControl.EditKeyValueChanged +=
-                this.SafeHandler(BaseDocument_EditKeyValueChanged);
+                new SafeDocumentEventHandler<EditKeyValueChangedEventArgs>(BaseDocument_EditKeyValueChanged, this).Handler;
             _baseDocumentControl.BtnClearClicked +=
-                this.SafeHandler(BaseDocumentDelete_Click);
+                new SafeDocumentEventHandler<EditKeyValueChangedEventArgs>(BaseDocumentDelete_Click, this).Handler;
             _baseDocumentControl.BtnSearchClicked +=
-                this.SafeHandler(BaseDocumentSearch_Click);
+                new SafeDocumentEventHandler<EditKeyValueChangedEventArgs>(BaseDocumentSearch_Click, this).Handler;
 
             _storageExpense = this.AddDropDownControl(
                 null,
                 Definition.Fields[nameof(MTMove.StorageExpense)],
                 new Storages(), false, true, dropDownClause);
-            _storageExpense.EditValueChanged += this.SafeHandler(StorageExpense_EditValueChanged);
+            _storageExpense.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(StorageExpense_EditValueChanged, this).Handler;
             _storageIncome = this.AddDropDownControl(
                 null,
                 Definition.Fields[nameof(MTMove.StorageIncome)],
                 new Storages(), false, true, dropDownClause);
-            _storageIncome.EditValueChanged += this.SafeHandler(StorageIncome_EditValueChanged);
+            _storageIncome.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(StorageIncome_EditValueChanged, this).Handler;
             var layout1 = this.AddLayoutGroup();
 
             _barCode = this.AddStringControl(
                 layout1, Resources.BarCode + " (F2)", false, 20, HorizontalAlignment.Stretch);
-            _barCode.KeyDown += this.SafeHandler(BarCode_KeyDown);
+            _barCode.KeyDown += new SafeDocumentEventHandler<KeyEventArgs>(BarCode_KeyDown, this).Handler;
             _barCode.NullText = Trade.Common.Resources.BarCodeAndCodeInputNullText;
             string strCommand = Trade.Common.Resources.cmdCodeEnter + " (F8)";
             // The button has no caption and no image name; only the command text and its tooltip
@@ -112,7 +111,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // The right margin keeps the button apart from the grid's edge.
             _codeEnter.Margin = new Thickness(0, 0, 18, 0);
-            _codeEnter.Click += this.SafeHandler(CodeEnter_Click);
+            _codeEnter.Click += new SafeDocumentEventHandler<RoutedEventArgs>(CodeEnter_Click, this).Handler;
 
             var tabGroup = this.AddTabControl();
             // Вкладка "Главное"
@@ -123,7 +122,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 Definition.Fields[nameof(MTMove.PriceType)],
                 new PriceTypes(), false, true, HorizontalAlignment.Stretch);
             _pricesTypes.EditValueChanged +=
-                this.SafeHandler(PricesTypes_EditValueChanged);
+                new SafeDocumentEventHandler<EditValueChangedEventArgs>(PricesTypes_EditValueChanged, this).Handler;
 
             // The same caption list feeds both the comment box and the transportation method box
             // on the second tab.
@@ -160,22 +159,21 @@ namespace QuataVik.SME.Trade.UI.Documents
             // The handler is kept in a field rather than attached anonymously, so it can be
             // detached and attached again later.
             _focusedRowHandleChangedEvent =
-                this.SafeHandler<FocusedRowHandleChangedEventArgs>(
-                    MTMoveTableView_FocusedRowHandleChanged);
+                new SafeDocumentEventHandler<FocusedRowHandleChangedEventArgs>(MTMoveTableView_FocusedRowHandleChanged, this).Handler;
             _mtMoveTableView.FocusedRowHandleChanged += _focusedRowHandleChangedEvent.Handler;
 
             _mtMoveGrid.AddRowIndicator();
             _filteredSearch = _mtMoveGrid.AddButton(
                 null, Trade.Common.Resources.GroupAddition,
                 Trade.Common.Resources.GroupAddition, 130);
-            _filteredSearch.Click += this.SafeHandler(FilteredSearch_Click);
+            _filteredSearch.Click += new SafeDocumentEventHandler<RoutedEventArgs>(FilteredSearch_Click, this).Handler;
             _actualQuantitiesCheck = _mtMoveGrid.AddButton(
                 "cheked_all_16.svg",
                 Trade.Common.Resources.ActualQuantitiesCheck,
                 Trade.Common.Resources.ActualQuantitiesCheck, 255);
 
             _actualQuantitiesCheck.Click +=
-                this.SafeHandler(ActualQuantitiesCheck_Click);
+                new SafeDocumentEventHandler<RoutedEventArgs>(ActualQuantitiesCheck_Click, this).Handler;
 
             _mtCodeCol = _mtMoveGrid.AddDropDownColumn(
                 Definition.Grids[nameof(MTMove.MTList)].Columns[MTMove.Specifications.MTCode],
@@ -253,26 +251,19 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _mtMoveGrid.AddStringColumn(Definition.Grids[nameof(MTMove.MTList)]
                 .Columns[MTMove.Specifications.RowDescription], true);
-            _mtMoveGrid.DeletingRow += this.SafeHandler<DocumentGridDeletingRowEventArgs>(
-                MTMoveGrid_DeletingRow);
-            _mtMoveGrid.AddingRow += this.SafeHandler<DocumentGridAddingRowEventArgs>(
-                MTMoveGrid_AddingRow);
-            _mtMoveGrid.DuplicatingRow += this.SafeHandler<DocumentGridDuplicatingRowEventArgs>(
-                MTMoveGrid_DuplicatingRow);
+            _mtMoveGrid.DeletingRow += new SafeDocumentEventHandler<DocumentGridDeletingRowEventArgs>(MTMoveGrid_DeletingRow, this).Handler;
+            _mtMoveGrid.AddingRow += new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(MTMoveGrid_AddingRow, this).Handler;
+            _mtMoveGrid.DuplicatingRow += new SafeDocumentEventHandler<DocumentGridDuplicatingRowEventArgs>(MTMoveGrid_DuplicatingRow, this).Handler;
             _mtMoveGrid.AddingRowWithDialog +=
-                this.SafeHandler<DocumentGridAddingRowEventArgs>(MTMoveGrid_AddingRowWithDialog);
+                new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(MTMoveGrid_AddingRowWithDialog, this).Handler;
             _mtMoveGrid.DuplicatingRowWithDialog +=
-                this.SafeHandler<DocumentGridDuplicatingRowEventArgs>(
-                    MTMoveGrid_DuplicatingRowWithDialog);
+                new SafeDocumentEventHandler<DocumentGridDuplicatingRowEventArgs>(MTMoveGrid_DuplicatingRowWithDialog, this).Handler;
             _mtMoveGrid.EditingRowWithDialog +=
-                this.SafeHandler<DocumentGridEditingRowEventArgs>(MTMoveGrid_EditingRowWithDialog);
-            _mtMoveGrid.MovingRowUp += this.SafeHandler<DocumentGridMovingRowUpOrDownEventArgs>(
-                MTMoveGrid_MovingRowUp);
-            _mtMoveGrid.MovingRowDown += this.SafeHandler<DocumentGridMovingRowUpOrDownEventArgs>(
-                MTMoveGrid_MovingRowDown);
-            _mtMoveGrid.RefreshButtons += this.SafeHandler(MTMoveGrid_RefreshButtons);
-            _mtMoveGrid.ClickDropDown += this.SafeHandler<DocumentGridClickDropDownEventArgs>(
-                MTMoveGrid_ClickDropDown);
+                new SafeDocumentEventHandler<DocumentGridEditingRowEventArgs>(MTMoveGrid_EditingRowWithDialog, this).Handler;
+            _mtMoveGrid.MovingRowUp += new SafeDocumentEventHandler<DocumentGridMovingRowUpOrDownEventArgs>(MTMoveGrid_MovingRowUp, this).Handler;
+            _mtMoveGrid.MovingRowDown += new SafeDocumentEventHandler<DocumentGridMovingRowUpOrDownEventArgs>(MTMoveGrid_MovingRowDown, this).Handler;
+            _mtMoveGrid.RefreshButtons += new SafeDocumentEventHandler<EventArgs>(MTMoveGrid_RefreshButtons, this).Handler;
+            _mtMoveGrid.ClickDropDown += new SafeDocumentEventHandler<DocumentGridClickDropDownEventArgs>(MTMoveGrid_ClickDropDown, this).Handler;
 
             // Runs after every column has been added, so each one, including the lot and
             // description columns, gets sorting and checked-list filtering.
@@ -298,7 +289,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 infoPanelMaxHeight: 22,
                 rootLayout: generalGroup);
             _infoDisplay = _infoDisplayControls.InfoDisplay;
-            _infoDisplay.Collapsed += this.SafeHandler(InfoDisplay_Collapsed);
+            _infoDisplay.Collapsed += new SafeDocumentEventHandler<EventArgs>(InfoDisplay_Collapsed, this).Handler;
             _infoItemName = _infoDisplayControls.InfoItemName;
 
             #endregion
@@ -339,7 +330,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // The vehicle flag handler is attached before the brand and plate controls are
             // created. So it must not rely on them while the flag is being first loaded during
             // construction.
-            _motorVehicle.EditValueChanged += this.SafeHandler(MotorVehicle_EditValueChanged);
+            _motorVehicle.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(MotorVehicle_EditValueChanged, this).Handler;
             _brand = this.AddStringControl(
                 addGroup, Definition.Fields[nameof(MTMove.Brand)], HorizontalAlignment.Stretch);
             _licensePlate = this.AddStringControl(
@@ -350,7 +341,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _infoDisplay.IsCollapsed = _infoDisplayControls.InfoPanelCollapsed;
 
             // The cell handler is attached last, so column setup above does not fire it.
-            _mtMoveTableView.CellValueChanged += this.SafeHandler(MTMoveTableView_CellValueChanged);
+            _mtMoveTableView.CellValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Grid.CellValueChangedEventArgs>(MTMoveTableView_CellValueChanged, this).Handler;
 
             RowInfoChange += ChangeRowInfo;
         }

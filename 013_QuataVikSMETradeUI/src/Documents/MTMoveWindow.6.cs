@@ -37,6 +37,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using QuataVik.SME.Core.UI;
 #endregion
 
 namespace QuataVik.SME.Trade.UI.Documents

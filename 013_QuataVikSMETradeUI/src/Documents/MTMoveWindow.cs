@@ -14,7 +14,7 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 namespace QuataVik.SME.Trade.UI.Documents;
-[DocumentWindow(DocumentTypeID.MTMove)]
+[DocumentWindow(10)]
 public partial class MTMoveWindow : TradeDocumentWindow<QuataVik.SME.Trade.Common.Models.Documents.MTMove>
 {
     /// <summary>

@@ -11,7 +11,6 @@ using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Models.Other;
 using QuataVik.SME.Trade.UI.CustomUIElements;
-using DevExpress.Data.Extensions;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Core.Native;
 using DevExpress.Xpf.Grid;

@@ -25,7 +25,7 @@ namespace QuataVik.SME.Trade.UI.Documents
     /// <summary>
     /// Перемещение с подтверждением
     /// </summary>
-    [DocumentWindow((short)MetaDataRepository.DocumentTypes.MTMoveWithConfirmation)]
+    [DocumentWindow(39)]
     public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<MTMoveWithConfirmation>
     {
         private DropDownCommentControl _baseDocumentControl;

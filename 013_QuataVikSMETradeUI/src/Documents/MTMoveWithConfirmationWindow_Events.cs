@@ -1,3 +1,11 @@
+using QuataVik.SME.Core.UI;
+using QuataVik.SME.Core.UI.Controls;
+using QuataVik.SME.Core.UI.Enums;
+using QuataVik.SME.Trade.Common.Models.Caches;
+using QuataVik.SME.Trade.Common.Models.Documents;
+using QuataVik.SME.Trade.Common.SmartEnums;
+using QuataVik.SME.Trade.UI.CustomUIElements;
+using System.Windows;
 namespace QuataVik.SME.Trade.UI.Documents;
 
 public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<MTMoveWithConfirmation>

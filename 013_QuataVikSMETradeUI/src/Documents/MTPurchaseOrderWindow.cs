@@ -32,8 +32,6 @@ using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.Documents.Goods;
 using CommunityToolkit.Mvvm.ComponentModel;
-using DevExpress.Data.Extensions;
-using DevExpress.Printing.Core.ErrorHandling;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;

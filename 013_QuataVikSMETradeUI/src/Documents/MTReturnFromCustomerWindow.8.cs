@@ -15,8 +15,6 @@ using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using DevExpress.Mvvm;
-using DevExpress.Printing.Core;
-using DevExpress.Utils.Serializing;
 using DevExpress.XtraPrinting;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Docking;

@@ -15,7 +15,6 @@ using QuataVik.TaxService;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Popups.Calculator;
 using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
 using DevExpress.XtraPrinting;
@@ -30,7 +29,7 @@ using QuataVik.SME.Core.UI.Helpers;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
-    [DocumentWindow((short)DocumentsTypesSE.MTReturnFromCustomer)]
+    [DocumentWindow(15)]
     public partial class MTReturnFromCustomerWindow : TradeDocumentWindow<MTReturnFromCustomer>
     {
         #region ControlStorages

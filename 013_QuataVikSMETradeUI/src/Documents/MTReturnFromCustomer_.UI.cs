@@ -16,7 +16,6 @@ using QuataVik.SME.Trade.Common.Helpers;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.UI.CustomUIElements;
-using DevExpress.Data.Extensions;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Grid;
 

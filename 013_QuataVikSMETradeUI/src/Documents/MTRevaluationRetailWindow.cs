@@ -30,7 +30,6 @@ using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using static QuataVik.SME.Trade.UI.Helpers.TerminalHelper;
 using CommunityToolkit.Mvvm.ComponentModel;
-using DevExpress.Data.Extensions;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
@@ -53,7 +52,7 @@ using DocumentDescriptionMode = QuataVik.SME.Common.Constants.Common.DocumentDes
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
-    [DocumentWindow(DocTypes.MTRevaluationRetail)]
+    [DocumentWindow(23)]
     public partial class MTRevaluationRetailWindow : TradeDocumentWindow<MTRevaluationRetail>
     {
         #region UI Elements

@@ -30,7 +30,6 @@ using QuataVik.SME.Trade.UI.Helpers;
 using static QuataVik.SME.Trade.UI.Helpers.TerminalHelper;
 using QuataVik.SME.Trade.UI.OtherWindows;
 using CommunityToolkit.Mvvm.ComponentModel;
-using DevExpress.Data.Extensions;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
@@ -39,6 +38,7 @@ using DevExpress.XtraEditors;
 using Microsoft.Win32;
 using XmlReader = System.Xml.XmlReader;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using QuataVik.SME.Common.Models.Documents;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {

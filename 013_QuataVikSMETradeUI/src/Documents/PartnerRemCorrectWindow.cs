@@ -32,7 +32,7 @@ using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents;
 
-[DocumentWindow((short)TradeDocumentTypeID.PartnerRemCorrect)]
+[DocumentWindow(6)]
 public class PartnerRemCorrectWindow : TradeDocumentWindow<PartnerRemCorrect>
 {
     #region UIElements

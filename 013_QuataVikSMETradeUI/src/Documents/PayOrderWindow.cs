@@ -40,7 +40,7 @@ using TradeResources = QuataVik.SME.Trade.Common.Resources;
 using ReceiverLegalStatusTypeSE = QuataVik.SME.Common.SmartEnums.ReceiverLegalStatusTypeSE;
 namespace QuataVik.SME.Trade.UI.Documents;
 
-[DocumentWindow([DataProviderType.TradeInputSource])]
+[DocumentWindow(1)]
 public class PayOrderWindow : TradeDocumentWindow<PayOrder>
 {
     protected override double WidthValue => 790;

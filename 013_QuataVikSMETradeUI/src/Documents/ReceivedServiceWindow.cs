@@ -32,7 +32,6 @@ using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.DropDownDataProvider;
 using QuataVik.SME.Trade.UI.Helpers;
 using CommunityToolkit.Mvvm.ComponentModel;
-using DevExpress.Data.Extensions;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using MTQntUnitsDropDown = QuataVik.SME.Trade.UI.DropDown.MTQntUnits;
@@ -116,15 +115,15 @@ namespace QuataVik.SME.Trade.UI.Documents
 				lastInRow: false,
 				labelAlignment: HorizontalAlignment.Left
 			);
-			_date.EditValueChanged += Handler(Date_EditValueChanged);
+			_date.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(Date_EditValueChanged, this).Handler;
 
 
 
 			_docNum = AddButtonEditControl(capsLayoutGroup, Definition.Fields["DocNum"], 1);
 			_docNum.AllowMagicButton = true;
 			_docNum.MagicToolTip = CommonResources.DocNextNumbers;
-			_docNum.MagicClick += Handler(DocNum_MagicClick);
-			_docNum.EditValueChanged += Handler(DocNum_EditValueChanged);
+			_docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
+			_docNum.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
 
 			var mainTabControl = AddTabControl();
 			var generalLayoutGroup = AddTabbedGroup(mainTabControl, CommonResources.General, "General", "Tab");
@@ -140,9 +139,9 @@ namespace QuataVik.SME.Trade.UI.Documents
 				showBalance: false,
 				docSummaDefToCurrCode: true,
 				defaultPartner: true);
-			_supplierContractContainer.PartnerCodeEditValueChanged += Handler(PartnerCodeEditValueChanged);
-			_supplierContractContainer.PartnerCodeEditAdditionalValueChanged += Handler(PartnerCode_EditAdditionalValueChanged);
-			_supplierContractContainer.ContractCodeEditValueChanged += Handler(ContractCodeEditValueChanged);
+			_supplierContractContainer.PartnerCodeEditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(PartnerCodeEditValueChanged, this).Handler;
+			_supplierContractContainer.PartnerCodeEditAdditionalValueChanged += new SafeDocumentEventHandler<System.EventArgs>(PartnerCode_EditAdditionalValueChanged, this).Handler;
+			_supplierContractContainer.ContractCodeEditValueChanged += new SafeDocumentEventHandler<System.EventArgs>(ContractCodeEditValueChanged, this).Handler;
 
 			_invoiceNumber = AddStringControl(generalLayoutGroup,
 				Definition.Fields["InvoiceNumber"],
@@ -170,21 +169,21 @@ namespace QuataVik.SME.Trade.UI.Documents
 
 			var currExChngRateLayoutGroup = AddLayoutGroup(priceListGroup, Orientation: Orientation.Horizontal);
 			_currCode = AddDropDownControl(currExChngRateLayoutGroup, Definition.Fields["CurrCode"], new Core.UI.DropDowns.Currency(defaultLocalCurrency: true), lastInRow: false, includeStringValue: true, labelAlignment: HorizontalAlignment.Stretch);
-			_currCode.EditValueChanged += Handler(CurrCode_EditValueChanged);
+			_currCode.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrCode_EditValueChanged, this).Handler;
 
 			_vatSumma = AddNumericControl(currExChngRateLayoutGroup, Definition.Fields["SummVAT"], lastInRow: true, labelAlignment: HorizontalAlignment.Right);
 
 			var exchangeRateLayoutGroup = AddLayoutGroup(priceListGroup, Orientation: Orientation.Horizontal);
 			_currExChngRate = AddExchangeRateControl(exchangeRateLayoutGroup, Definition.Fields["ExchangeRate"], lastInRow: false, labelAlignment: HorizontalAlignment.Left);
-			_currExChngRate.EditValueChanged += Handler(CurrExChngRate_EditValueChanged);
+			_currExChngRate.EditValueChanged += new SafeDocumentEventHandler<RateEditValueChangedEventArgs>(CurrExChngRate_EditValueChanged, this).Handler;
 
 			_totalSumma = AddNumericControl(exchangeRateLayoutGroup, Definition.Fields["Summ"], lastInRow: true, labelAlignment: HorizontalAlignment.Right);
 
 			_vatType = AddDropDownControl(priceListGroup, Definition.Fields["VATType"], new VATTypes(hideDefaultCodeValue: false, containsEmptyRow: false, hideOptionalVat: false), lastInRow: false, includeStringValue: true);
-			_vatType.EditValueChanged += Handler(VATType_EditValueChanged);
+			_vatType.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(VATType_EditValueChanged, this).Handler;
 
 			_priceListType = AddDropDownControl(priceListGroup, Definition.Fields["PriceType"], new PriceTypes(), lastInRow: false, includeStringValue: true, labelAlignment: HorizontalAlignment.Left);
-			_priceListType.EditValueChanged += Handler(PriceListType_EditValueChanged);
+			_priceListType.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(PriceListType_EditValueChanged, this).Handler;
 
 			#region Service List
 			_receivedServiceGrid = (DocumentGridControl)AddGrid(
@@ -193,17 +192,17 @@ namespace QuataVik.SME.Trade.UI.Documents
 				HorizontalAlignment.Stretch,
 				VerticalAlignment.Stretch
 			);
-			_receivedServiceGrid.AddingRow += Handler(ReceivedServiceGrid_AddingRow);
-			_receivedServiceGrid.DuplicatingRow += Handler(ReceivedServiceGrid_DuplicatingRow);
-			_receivedServiceGrid.DeletedRow += Handler(ReceivedServiceGrid_DeletedRow);
-			_receivedServiceGrid.ClickDropDown += Handler(ReceivedServiceGrid_ClickDropDown);
+			_receivedServiceGrid.AddingRow += new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(ReceivedServiceGrid_AddingRow, this).Handler;
+			_receivedServiceGrid.DuplicatingRow += new SafeDocumentEventHandler<DocumentGridDuplicatingRowEventArgs>(ReceivedServiceGrid_DuplicatingRow, this).Handler;
+			_receivedServiceGrid.DeletedRow += new SafeDocumentEventHandler<System.EventArgs>(ReceivedServiceGrid_DeletedRow, this).Handler;
+			_receivedServiceGrid.ClickDropDown += new SafeDocumentEventHandler<DocumentGridClickDropDownEventArgs>(ReceivedServiceGrid_ClickDropDown, this).Handler;
 			_receivedServiceTableView = _receivedServiceGrid.View;
-			_receivedServiceTableView.CellValueChanged += Handler(ReceivedServiceTableView_CellValueChanged);
-			_receivedServiceTableView.FocusedRowHandleChanged += Handler(ReceivedServiceTableView_FocusedRowHandleChangedEventArgs);							
+			_receivedServiceTableView.CellValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Grid.CellValueChangedEventArgs>(ReceivedServiceTableView_CellValueChanged, this).Handler;
+			_receivedServiceTableView.FocusedRowHandleChanged += new SafeDocumentEventHandler<FocusedRowHandleChangedEventArgs>(ReceivedServiceTableView_FocusedRowHandleChangedEventArgs, this).Handler;							
 						
 			_receivedServiceGrid.AddRowIndicator();
 			_filteredSearch = _receivedServiceGrid.AddButton("", TradeResources.GroupAddition, TradeResources.GroupAddition, 130);
-			_filteredSearch.Click += Handler(FilteredSearch_Click);
+			_filteredSearch.Click += new SafeDocumentEventHandler<System.Windows.RoutedEventArgs>(FilteredSearch_Click, this).Handler;
 			_servCodeCol = _receivedServiceGrid.AddDropDownColumn(Definition.Grids["ReceivedServiceList"].Columns["ServCode"], new GoodsFilter(showAllGroups: true, serviceType: ItemTypesSE.Services.Value), allowEditing: true, needUpdate: false, allowNull: false);
 			_servCodeCol.Width = 125;
 			_servNameCol = _receivedServiceGrid.AddStringColumn(Definition.Grids["ReceivedServiceList"].Columns["ServName"], readOnly: true);

@@ -87,15 +87,15 @@ namespace QuataVik.SME.Trade.UI.Documents
 		{
 			base.SetEvents();
 			#region Grid/TableView
-			_grid.ClickDropDown += SafeHandler(ReceivedTaxInvoiceGrid_ClickDropDown);
-			_grid.BeforeAddNewDropDown += SafeHandler(BeforeAddNewDropDown);
+			_grid.ClickDropDown += new SafeDocumentEventHandler<DocumentGridClickDropDownEventArgs>(ReceivedTaxInvoiceGrid_ClickDropDown, this).Handler;
+			_grid.BeforeAddNewDropDown += new SafeDocumentEventHandler<DocumentGridClickDropDownEventArgs>(BeforeAddNewDropDown, this).Handler;
 
-			_taxDocumentTableView.CellValueChanged += SafeHandler(ReceivedTaxInvoiceTableView_CellValueChanged);
-			_taxDocumentTableView.FocusedRowHandleChanged += SafeHandler(TaxDocumentTableView_FocusedRowHandleChangedEventArgs);
+			_taxDocumentTableView.CellValueChanged += new SafeDocumentEventHandler<CellValueChangedEventArgs>(ReceivedTaxInvoiceTableView_CellValueChanged, this).Handler;
+			_taxDocumentTableView.FocusedRowHandleChanged += new SafeDocumentEventHandler<FocusedRowHandleChangedEventArgs>(TaxDocumentTableView_FocusedRowHandleChangedEventArgs, this).Handler;
 			#endregion
-			_fillCodes.Click += SafeHandler(FillCodes_Click);
-			_addCodes.Click += SafeHandler(AddCodes_Click);
-			_partnerMT.Click += SafeHandler(PartnerMT_Click);
+			_fillCodes.Click += new SafeDocumentEventHandler<RoutedEventArgs>(FillCodes_Click, this).Handler;
+			_addCodes.Click += new SafeDocumentEventHandler<RoutedEventArgs>(AddCodes_Click, this).Handler;
+			_partnerMT.Click += new SafeDocumentEventHandler<RoutedEventArgs>(PartnerMT_Click, this).Handler;
 		}
 		protected override void LoadDataToControls()
 		{

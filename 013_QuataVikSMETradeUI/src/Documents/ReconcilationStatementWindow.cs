@@ -42,7 +42,7 @@ using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 
 namespace QuataVik.SME.Trade.UI.Documents;
 
-[DocumentWindow((short)DocumentTypeSE.Reconcilation)]
+[DocumentWindow(34)]
 public partial class ReconcilationStatementWindow : TradeDocumentWindow<Common.Models.Documents.Reconcilation>
 {
     #region Controls

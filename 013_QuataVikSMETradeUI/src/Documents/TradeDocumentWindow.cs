@@ -24,8 +24,9 @@ using DevExpress.Xpf.LayoutControl;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using Ardalis.SmartEnum;
 using QuataVik.SME.Trade.Common.Parameters;
-using DevExpress.DataAccess.Native;
 using static QuataVik.SME.Trade.Common.Models.Caches.PropertyListCacheRow;
+using QuataVik.SME.Core.UI.Documents;
+using QuataVik.SME.Trade.UI;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -351,7 +352,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // A missing storage is reported before the availability call, which is never made for
             // an unknown code.
-            StorageCacheRow row = TradeSettings.TradeCacheService.Storage.GetItem(value);
+            StoragesCacheRow row = TradeSettings.TradeCacheService.Storage.GetItem(value);
             if (row is null)
             {
                 info.ErrorType = ErrorType.Critical;
@@ -463,7 +464,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (String.IsNullOrWhiteSpace(value))
                 return;
 
-            CountryCacheRow row = TradeSettings.TradeCacheService.Country.GetItem(value);
+            CodeCaptionPairsCacheRow row = TradeSettings.TradeCacheService.Country.GetItem(value);
             if (row is null)
             {
                 info.ErrorType = ErrorType.Critical;

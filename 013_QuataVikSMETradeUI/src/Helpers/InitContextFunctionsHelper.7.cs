@@ -114,7 +114,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             GoodsRemainsDataProvider.DataRow firstRow = null;
             List<GoodsRemainsDataProvider.DataRow> selectedRows = null;
 
-            GetAvailabilityFromAvailabilityOrTurnOver(isFromTurnOver, out firstRow, out selectedRows, isFromTurnOver, detailByOperations);
+            GetAvailabilityFromAvailabilityOrTurnOver(isFromTurnOver, ref firstRow, ref selectedRows, isFromTurnOver, detailByOperations);
             
             if (selectedRows != null)
             {
@@ -234,7 +234,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             GoodsRemainsDataProvider.DataRow firstRow = null;
             List<GoodsRemainsDataProvider.DataRow> selectedRows = null;
 
-            GetAvailabilityFromAvailabilityOrTurnOver(isFromTurnOver, out firstRow, out selectedRows);
+            GetAvailabilityFromAvailabilityOrTurnOver(isFromTurnOver, ref firstRow, ref selectedRows);
 
             if (selectedRows != null)
             {
@@ -290,7 +290,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             GoodsRemainsDataProvider.DataRow firstRow = null;
             List<GoodsRemainsDataProvider.DataRow> selectedRows = null;
 
-            GetAvailabilityFromAvailabilityOrTurnOver(isFromTurnOver, out firstRow, out selectedRows);
+            GetAvailabilityFromAvailabilityOrTurnOver(isFromTurnOver, ref firstRow, ref selectedRows);
 
             if (selectedRows != null)
             {

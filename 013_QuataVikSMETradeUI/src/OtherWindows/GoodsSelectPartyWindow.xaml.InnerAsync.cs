@@ -106,7 +106,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          {
             _itemType = new DropDownControl();
             layoutItem = AddLayoutItem(CommonResources.TypeWord, layoutGroupMaterialService);
-            _itemType.AddIsRequiredBinding(layoutItem);
+            CommonEventHandlers.AddIsRequiredBinding(_itemType, layoutItem);
 
             _itemType.DataView = new SmartEnum(typeof(GoodsTypesSE));
 
@@ -123,7 +123,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          {
             _group = new DropDownControl();
             layoutItem = AddLayoutItem(CommonResources.Group, layoutGroupMaterialService);
-            _group.AddIsRequiredBinding(layoutItem);
+            CommonEventHandlers.AddIsRequiredBinding(_group, layoutItem);
 
             _group.DataView = new GoodsGroups(true, false);
 
@@ -139,7 +139,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          // With price controls the warehouse goes into the boxed material group; otherwise into
          // the single top group. The same choice is repeated for code, name and unit.
          layoutItem = AddLayoutItem(CommonResources.Storage, (_existPriceSummControls ? layoutGroupMaterialService : layoutGroupMaterial));
-         _storage.AddIsRequiredBinding(layoutItem);
+         CommonEventHandlers.AddIsRequiredBinding(_storage, layoutItem);
 
          // Storages(false) is used for the types where the user may pick the warehouse; the
          // default constructor for the others.
@@ -173,7 +173,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
          _itemCode = new DropDownControl();
          layoutItem = AddLayoutItem(CommonResources.Code, (_existPriceSummControls ? layoutGroupMaterialService : layoutGroupMaterial));
-         _itemCode.AddIsRequiredBinding(layoutItem);
+         CommonEventHandlers.AddIsRequiredBinding(_itemCode, layoutItem);
 
          _itemCode.AllowAdditionButtons = true;
          _itemCode.CodeWidth = 8;
@@ -205,7 +205,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          layoutItem = AddLayoutItem(CommonResources.Name, (_existPriceSummControls ? layoutGroupMaterialService : layoutGroupMaterial));
 
          _itemName = new TextEditExt();
-         _itemName.AddIsRequiredBinding(layoutItem);
+         CommonEventHandlers.AddIsRequiredBinding(_itemName, layoutItem);
 
          _itemName.IsRequired = true;
          _itemName.IsReadOnly = true;
@@ -228,7 +228,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          // Единица измерения
          layoutItem = AddLayoutItem(CommonResources.Unit, (_existPriceSummControls ? layoutGroupMaterialService : layoutGroupMaterial));
          _unit = new DropDownControl();
-         _unit.AddIsRequiredBinding(layoutItem);
+         CommonEventHandlers.AddIsRequiredBinding(_unit, layoutItem);
 
          if (!_allowAddRowAndNotViewMode)
          {
@@ -251,7 +251,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
          layoutItem = AddLayoutItem(CommonResources.Quantity, (!_existPriceSummControls ? layoutGroupMaterial : layoutGroupPriceSumm));
          _quantity = new PopupCalcEditExt();// Кол-во
-         _quantity.AddIsRequiredBinding(layoutItem);
+         CommonEventHandlers.AddIsRequiredBinding(_quantity, layoutItem);
 
          // Quantity allows 13 digits with 3 decimals, so 1234567890.123 is the largest shape
          // accepted; prices and sums use 16 digits with 2 decimals.
@@ -287,7 +287,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             layoutItem = AddLayoutItem(caption, layoutGroupPriceSumm);
 
             _initPrice = new PopupCalcEditExt();
-            _initPrice.AddIsRequiredBinding(layoutItem);
+            CommonEventHandlers.AddIsRequiredBinding(_initPrice, layoutItem);
 
             _initPrice.Mask = DecimalExtension.GetCurrencyFormat(16, 2);
             _initPrice.Precision = 2;
@@ -331,7 +331,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             {
                layoutItem = AddLayoutItem(CommonResources.DiscountPercent, layoutGroupPriceSumm);
                _discountPercent = new PopupCalcEditExt();
-               _discountPercent.AddIsRequiredBinding(layoutItem);
+               CommonEventHandlers.AddIsRequiredBinding(_discountPercent, layoutItem);
 
                _discountPercent.Mask = DecimalExtension.GetCurrencyFormat(6, 2);
                _discountPercent.Precision = 2;
@@ -366,7 +366,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             {
                layoutItem = AddLayoutItem(CommonResources.DiscountedPrice, layoutGroupPriceSumm);
                _discountPrice = new PopupCalcEditExt();
-               _discountPrice.AddIsRequiredBinding(layoutItem);
+               CommonEventHandlers.AddIsRequiredBinding(_discountPrice, layoutItem);
 
                _discountPrice.Mask = DecimalExtension.GetCurrencyFormat(16, 2);
                _discountPrice.Precision = 2;
@@ -419,7 +419,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
             layoutItem = AddLayoutItem(summCaption, layoutGroupPriceSumm);
             _summa = new PopupCalcEditExt();
-            _summa.AddIsRequiredBinding(layoutItem);
+            CommonEventHandlers.AddIsRequiredBinding(_summa, layoutItem);
 
             _summa.Mask = DecimalExtension.GetCurrencyFormat(16, 2);
             _summa.Precision = 2;
@@ -482,7 +482,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             {
                layoutItem = AddLayoutItem(CommonResources.EnvFeePercent, layoutGroupPriceSumm);
                _envFeePercent = new PopupCalcEditExt();
-               _envFeePercent.AddIsRequiredBinding(layoutItem);
+               CommonEventHandlers.AddIsRequiredBinding(_envFeePercent, layoutItem);
 
                _envFeePercent.Mask = DecimalExtension.GetCurrencyFormat(6, 2);
                _envFeePercent.Precision = 2;
@@ -494,7 +494,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
                layoutItem = AddLayoutItem(CommonResources.EnvFeeSumma, layoutGroupPriceSumm);
                _envFeeSumma = new PopupCalcEditExt();
-               _envFeeSumma.AddIsRequiredBinding(layoutItem);
+               CommonEventHandlers.AddIsRequiredBinding(_envFeeSumma, layoutItem);
 
                _envFeeSumma.Mask = DecimalExtension.GetCurrencyFormat(16, 2);
                _envFeeSumma.Precision = 2;
@@ -510,7 +510,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             {
                layoutItem = AddLayoutItem(TradeResources.BonusUse, layoutGroupPriceSumm);
                _usedBonus = new PopupCalcEditExt();
-               _usedBonus.AddIsRequiredBinding(layoutItem);
+               CommonEventHandlers.AddIsRequiredBinding(_usedBonus, layoutItem);
 
                _usedBonus.Mask = DecimalExtension.GetCurrencyFormat(16, 2);
                _usedBonus.Precision = 2;
@@ -532,7 +532,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
                layoutItem = AddLayoutItem(TradeResources.AccumulateBonus, layoutGroupPriceSumm);
                _accumulatedBonus = new PopupCalcEditExt();
-               _accumulatedBonus.AddIsRequiredBinding(layoutItem);
+               CommonEventHandlers.AddIsRequiredBinding(_accumulatedBonus, layoutItem);
 
                _accumulatedBonus.Mask = DecimalExtension.GetCurrencyFormat(16, 2);
                _accumulatedBonus.Precision = 2;
@@ -559,7 +559,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             {
                layoutItem = AddLayoutItem(CommonResources.MTTAccSalePrice, layoutGroupPriceSumm);
                _salePrice = new PopupCalcEditExt();
-               _salePrice.AddIsRequiredBinding(layoutItem);
+               CommonEventHandlers.AddIsRequiredBinding(_salePrice, layoutItem);
 
                _salePrice.Mask = DecimalExtension.GetCurrencyFormat(16, 2);
                _salePrice.Precision = 2;
@@ -584,7 +584,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
                layoutItem = AddLayoutItem(TradeResources.SaleSum, layoutGroupPriceSumm);
                _saleSumma = new PopupCalcEditExt();
-               _saleSumma.AddIsRequiredBinding(layoutItem);
+               CommonEventHandlers.AddIsRequiredBinding(_saleSumma, layoutItem);
 
                _saleSumma.Mask = DecimalExtension.GetCurrencyFormat(16, 2);
                _saleSumma.Precision = 2;
@@ -601,7 +601,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             {
                layoutItem = AddLayoutItem(CommonResources.OptionsVAT, layoutGroupPriceSumm);
                _vat = new CheckEditExt();
-               _vat.AddIsRequiredBinding(layoutItem);
+               CommonEventHandlers.AddIsRequiredBinding(_vat, layoutItem);
 
                _vat.IsChecked = false;
                _vat.Focusable = true;
@@ -621,7 +621,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             {
                layoutItem = AddLayoutItem(CommonResources.DealType, layoutGroupPriceSumm);
                _dealType = new DropDownControl() { Name = "DealType" };
-               _dealType.AddIsRequiredBinding(layoutItem);
+               CommonEventHandlers.AddIsRequiredBinding(_dealType, layoutItem);
 
                _dealType.AllowAdditionButtons = false;
                _dealType.CodeWidth = 1;
@@ -643,7 +643,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          {
             layoutItem = AddLayoutItem(CommonResources.Summa, layoutGroupPriceSumm);
             _summa = new PopupCalcEditExt();
-            _summa.AddIsRequiredBinding(layoutItem);
+            CommonEventHandlers.AddIsRequiredBinding(_summa, layoutItem);
 
             _summa.Mask = DecimalExtension.GetCurrencyFormat(16, 2);
             _summa.Precision = 2;
@@ -662,7 +662,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          }
 
          _party = new CheckEditExt();
-         _party.AddIsRequiredBinding(layoutItem);
+         CommonEventHandlers.AddIsRequiredBinding(_party, layoutItem);
 
          _party.VerticalAlignment = VerticalAlignment.Center;
          _party.IsChecked = false;
@@ -688,7 +688,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             // are absent.
             layoutItem = AddLayoutItem(CommonResources.Description, layoutGroupPriceSumm);
             _rowDesc = new TextEditExt();
-            _rowDesc.AddIsRequiredBinding(layoutItem);
+            CommonEventHandlers.AddIsRequiredBinding(_rowDesc, layoutItem);
 
             _rowDesc.MaxLength = 50;
             _rowDesc.MinWidth = 20;

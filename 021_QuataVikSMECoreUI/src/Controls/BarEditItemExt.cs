@@ -1,4 +1,3 @@
-using DevExpress.Office.Utils;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
 using System;

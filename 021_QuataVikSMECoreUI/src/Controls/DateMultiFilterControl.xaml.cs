@@ -18,7 +18,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
-using DevExpress.Xpf.ConditionalFormatting;
 using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.Controls

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-
 using DevExpress.Xpf.Map;
 
 namespace QuataVik.SME.Core.UI.Controls

@@ -261,7 +261,7 @@ public class UsersParamButton : Button
       return;
     if (this.ConnectedControl is DropDownControl dropDownControl)
     {
-      if (dropDownControl.DataView.Validate(Convert.ToString(e.Value), out error, out errors))
+      if (dropDownControl.DataView.Validate(Convert.ToString(e.Value), ref error, ref errors))
         return;
       e.IsValid = false;
       e.ErrorContent = CommonResources.ValueDoesNotExistInTheList;
@@ -275,7 +275,7 @@ public class UsersParamButton : Button
       // invalid, and items are not trimmed. A null value passes.
       foreach (string input in Convert.ToString(e.Value).Split(','))
       {
-        if (!dataView.Validate(input, out error, out errors))
+        if (!dataView.Validate(input, ref error, ref errors))
         {
           e.IsValid = false;
           e.ErrorContent = CommonResources.ValueDoesNotExistInTheList;

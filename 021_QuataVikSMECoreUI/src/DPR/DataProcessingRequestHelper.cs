@@ -125,7 +125,7 @@ namespace QuataVik.SME.Core.UI.DPR
         /// </para>
         /// </param>
         /// <param name="apiClient">API client.</param>
-        public static (bool, R) ExecuteThroughHandler<T, R>(DPRType type, string name, T request,
+        public static (bool FirstPart, R SecondPart) ExecuteThroughHandler<T, R>(DPRType type, string name, T request,
             bool enableUIRequest = true, int retryAttempts = 1, int retryInterval = 0, bool handleEvents = false,
             Dictionary<int, UIRequestResultBase> uiResponse = null, ApiClient apiClient = null)
         {

@@ -236,7 +236,7 @@ namespace QuataVik.SME.Core.UI.DataViews
         public virtual void CreateCopy()
         {
             IRowWithISN r = (IRowWithISN)Settings.HostingEnvironment.CurrentViewPanel.FocusedRow();
-            Guid g = Settings.DocumentService.CreateCopy(r.GetDocISN());
+            var g = Settings.DocumentService.CreateCopy(r.GetDocISN());
             Settings.DocumentService.ShowWindow(g, WindowViewMode.Copy, Settings.HostingEnvironment.CurrentViewPanel.Id);
         }
 
@@ -285,7 +285,7 @@ namespace QuataVik.SME.Core.UI.DataViews
             // When no mode is given, the selected rows are shown in preview.
             mode ??= PrintMode.PrintPreview;
             EnumerateErrorsReportViewer rep = new(Resources.PreviewErrorsReportTitle, "PrintPreview");
-            Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(docIsnList, mode.Value, template?.Name, insertPageBreaks, errorReportViewer: rep);
+            Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(docIsnList, mode.Value, template?.Name, insertPageBreaks, errorRepViewer: rep);
             // The error report is shown only when some documents failed.
             if (rep.HasErrors)
             {
@@ -2083,7 +2083,7 @@ namespace QuataVik.SME.Core.UI.DataViews
 
                 IDropDownService dds = Settings.ServiceProvider.GetRequiredService<IDropDownService>();
                 // Focus starts on Cancel, so pressing Enter does not confirm the delete.
-                Comment = AddDropDownCommentControl("Comment", Common.Resources.Comment, dds.CreateDropDown(DropDownTypeSE.StdComm), false, prefferedColumnWidth: 255);
+                Comment = AddDropDownCommentControl("Comment", Common.Resources.Comment, dds.CreateDropDown(DropDownTypeSE.StdComm), false, length: 255);
 
                 SetFocusOnActivation = _cancelButton;
             }

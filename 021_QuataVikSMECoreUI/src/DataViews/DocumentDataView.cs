@@ -424,7 +424,7 @@ namespace QuataVik.SME.Core.UI.DataViews
                     if (!string.IsNullOrWhiteSpace(itemStrValue))
                     {
                         var treeCode = definitionKey.Substring(index + "_TreeNodeName_".Length);
-                        var item = Settings.CoreCacheService.Tree.GetItem(treeCode).TreeNodeCache.GetItem(itemStrValue, false);
+                        var item = Settings.CoreCacheService.Tree.GetTreeNodesCache(treeCode).GetItem(itemStrValue, false);
                         return item?.Name;
                     }
                 }

@@ -82,8 +82,8 @@ namespace QuataVik.SME.Core.UI.DataViews
                 var _reloadImage = new DXImage
                 {
                     Source = ImageService.GetImage(
-                        name: "refresh_small_16.svg",
-                        isAcceptedColor: false),
+                        "refresh_small_16.svg",
+                        usePalette: false),
                     Width = 18,
                     Height = 18,
                     SnapsToDevicePixels = true,

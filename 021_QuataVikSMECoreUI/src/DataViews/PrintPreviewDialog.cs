@@ -42,7 +42,7 @@ namespace QuataVik.SME.Core.UI.DataViews
 
             _selectedPrintMode = AddDropDownCommentControl(_modeConst, Common.Resources.Print, new DropDowns.SmartEnum(typeof(PrintPreviewSelectedModeSE)), true);
             _selectedPrintMode.IsTextEditable = false;
-            _printTemplate = AddDropDownCommentControl(_templateConst, Common.Resources.PrintTemplate, new DropDowns.Template(templates));
+            _printTemplate = AddDropDownCommentControl(_templateConst, Common.Resources.PrintTemplate, new DropDowns.Template(templates), false);
             _printTemplate.IsTextEditable = false;
             _printTemplate.Text = defaultTemplate?.Caption;
             _insertPageBreaks = AddBooleanControl(_breaksConst, Common.Resources.InsertPageBreaks, false);

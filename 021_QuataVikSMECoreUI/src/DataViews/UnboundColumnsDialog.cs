@@ -66,7 +66,7 @@ public class UnboundColumnsDialog : DialogWindow
         var unboundColumnsDialogGroup = AddVerticalLayoutGroup(fieldsDialogGroup, DevExpress.Xpf.LayoutControl.LayoutGroupView.Group, AppResources.Column);
         unboundColumnsDialogGroup.Margin = new(24, 24, 0, 0);
         unboundColumnsDialogGroup.VerticalAlignment = VerticalAlignment.Stretch;
-        _caption = AddButtonEditControl(unboundColumnsDialogGroup, nameof(UnboundColumn.Caption), AppResources.Name, isAcceptsReturn: true);
+        _caption = AddButtonEditControl(unboundColumnsDialogGroup, nameof(UnboundColumn.Caption), AppResources.Name, 50);
         _caption.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(Caption_EditValueChanged).Handler;
         var namesIcon = new DevExpress.Xpf.Core.DXImage
         {
@@ -103,9 +103,9 @@ public class UnboundColumnsDialog : DialogWindow
         {
             var dialog = new DialogWindow(this) { Caption = AppResources.Names };
             var fieldsDialogGroup = dialog.AddVerticalLayoutGroup();
-            var captionEn = dialog.AddStringControl(fieldsDialogGroup, nameof(UnboundColumn.CaptionEn), AppResources.NameEn);
+            var captionEn = dialog.AddStringControl(fieldsDialogGroup, nameof(UnboundColumn.CaptionEn), AppResources.NameEn, 50);
             captionEn.EditValue = focusedColumn.CaptionEn;
-            var captionRu = dialog.AddStringControl(fieldsDialogGroup, nameof(UnboundColumn.CaptionRu), AppResources.NameRU);
+            var captionRu = dialog.AddStringControl(fieldsDialogGroup, nameof(UnboundColumn.CaptionRu), AppResources.NameRU, 50);
             captionRu.EditValue = focusedColumn.CaptionRu;
             // ShowDialog returns a nullable bool, and the cast assumes it has a value when the
             // dialog closes.

@@ -10,4 +10,8 @@ namespace QuataVik.SME.Core.UI.DropDowns;
 [DropDown(11)]
 public class DocumentType : SmartEnum
 {
+    // The document types of the running program (its partial DocumentTypeSE), as DocumentService.GetDocTypes lists them.
+    public DocumentType() : base(Services.DefinitionMappingsService.GetPartialSmartEnum(nameof(DocumentTypeSE)))
+    {
+    }
 }

@@ -78,7 +78,7 @@ namespace QuataVik.SME.Core.UI.Extensions
 			throw new ASException("Invalid bar item type");
 		}
 
-		private static void CloneItem_ItemClick(BarButtonItem item)
+		private static void CloneItem_ItemClick(BarItem item)
 		{
 			item.PerformClick();
 		}

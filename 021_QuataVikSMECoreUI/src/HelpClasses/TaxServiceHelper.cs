@@ -12,7 +12,6 @@ using QuataVik.SME.Core.UI.Services;
 using QuataVik.TaxService.Enums;
 using QuataVik.TaxService.Models.AccDocs;
 using QuataVik.TaxService.Models.Invoices;
-using DevExpress.Mvvm.POCO;
 using DevExpress.Xpf.Bars;
 using Microsoft.Win32;
 using System;

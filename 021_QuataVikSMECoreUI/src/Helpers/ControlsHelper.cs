@@ -7,7 +7,6 @@ using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Extensions;
 using DevExpress.Mvvm;
-using DevExpress.Spreadsheet.Commands;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;

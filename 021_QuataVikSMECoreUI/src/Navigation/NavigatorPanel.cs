@@ -1,8 +1,6 @@
 using QuataVik.SME.Core.UI.Constants;
-using DevExpress.Data.TreeList;
 using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Helpers;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Layout.Core;
 using DevExpress.Xpf.NavBar;

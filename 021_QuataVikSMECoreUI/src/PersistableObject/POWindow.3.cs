@@ -31,13 +31,11 @@ using ButtonEdit = QuataVik.SME.Core.UI.Controls.ButtonEditExt;
 using CalcEdit = QuataVik.SME.Core.UI.Controls.PopupCalcEditExt;
 using ComboBoxEdit = DevExpress.Xpf.Editors.ComboBoxEdit;
 using QuataVik.SME.Common.Models.Caches;
-using DevExpress.XtraReports.Services;
 using DevExpress.Xpf.Grid.TreeList;
 using System.Net.Http;
 using System.Windows.Threading;
 using QuataVik.SME.Common.Printing;
 using DevExpress.Data.Filtering;
-using DevExpress.Data.Filtering.Exceptions;
 
 namespace QuataVik.SME.Core.UI.PersistableObject
 {

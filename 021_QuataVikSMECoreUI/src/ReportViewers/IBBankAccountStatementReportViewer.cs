@@ -140,7 +140,7 @@ namespace QuataVik.SME.Core.UI.ReportViewers
             // Only the selected account is requested; the transactions are kept for
             // BeforeShowReport, which builds the layout.
             _transactions = InternetBankHelper.GetTransactions(StartDate, EndDate, new List<string> { Account },
-                    (string)null,
+                    (QuataVik.SME.Common.SmartEnums.DebitCreditSE)null,
                     IBOperation.IBDprBankStatement);
             base.ExecuteDPR();
         }

@@ -272,7 +272,7 @@ namespace QuataVik.SME.Core.UI.Services
             var directoryTypeProvider =
                 new SmartEnumDataProvider(DefinitionMappingsService.GetPartialSmartEnum(nameof(DirectoryTypeSE)));
 
-            return directoryTypeProvider.GetRows().Find(p => p.Code == type.ToString())?.Caption;
+            return directoryTypeProvider.GetRows(null).Find(p => p.Code == type.ToString())?.Caption;
         }
 
         /// <summary>

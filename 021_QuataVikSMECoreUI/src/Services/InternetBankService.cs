@@ -9,6 +9,7 @@ using QuataVik.SME.Core.UI.SmartEnums;
 using ClientSystemType = QuataVik.InternetBank.APIClient.Common.ClientSystemType;
 using InternetBankAPIClient = QuataVik.InternetBank.APIClient;
 using InternetBankWebAPICommonModels = QuataVik.InternetBank.Web.API.Common.Models;
+using QuataVik.SME.Common.Extensions;
 
 namespace QuataVik.SME.Core.UI.Services;
 

@@ -89,7 +89,7 @@ public class UserAccessService : IUserAccessService
     public ProviderPermission GetProviderPermission(short providerType)
     {
         // A provider type with no stored entry is treated as fully allowed.
-        return _providerTypesWithPermissions.TryGetValue(providerType, out var permission) ? permission : new ProviderPermission(viewAllowed: true, operationAllowed: true);
+        return _providerTypesWithPermissions.TryGetValue(providerType, out var permission) ? permission : new ProviderPermission(allowView: true, allowOperation: true);
     }
 
     public List<NavigatorNodeAccess> GetAccessTreeList(int userId)

@@ -252,7 +252,7 @@ public  class TreeNodeWindow : POWindow<Common.Models.TreeNodes.TreeNode>
     {          
         // With no mode given, stored entries open for edit with the option to create a new one;
         // unstored ones open as new.
-        viewMode ??= (StoredInDb ? WindowViewMode.Edit|WindowViewMode.CanNew : WindowViewMode.NewCreate);
+        viewMode ??= (StoredInDb ? WindowViewMode.Edit : WindowViewMode.NewCreate);
         base.Show(viewMode, disableGridValidators);
 
         if (Convert.ToBoolean(CallsRecordingHelper.Config?.RecordDirectoryDefinition))

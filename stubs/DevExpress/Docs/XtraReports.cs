@@ -14,6 +14,7 @@ namespace DevExpress.Drawing
     public class DXFont
     {
         public DXFont(string name, float size, DXFontStyle style = DXFontStyle.Regular) => (Name, Size, Style) = (name, size, style);
+        public static implicit operator DXFont(System.Drawing.Font font) => font == null ? null : new DXFont(font.Name, font.Size, (DXFontStyle)(int)font.Style);
         public string Name { get; }
         public float Size { get; }
         public DXFontStyle Style { get; }
@@ -50,6 +51,7 @@ namespace DevExpress.XtraPrinting
     {
         public PaddingInfo(int left, int right, int top, int bottom, float dpi = 100f) =>
             (Left, Right, Top, Bottom, Dpi) = (left, right, top, bottom, dpi);
+        public PaddingInfo(int all, float dpi = 100f) : this(all, all, all, all, dpi) { }
         public int Left { get; }
         public int Right { get; }
         public int Top { get; }
@@ -162,6 +164,8 @@ namespace DevExpress.XtraReports.UI
     public class DXMargins
     {
         public DXMargins(int left, int right, int top, int bottom) => (Left, Right, Top, Bottom) = (left, right, top, bottom);
+        public static implicit operator DXMargins(System.Drawing.Printing.Margins margins) =>
+            margins == null ? null : new DXMargins(margins.Left, margins.Right, margins.Top, margins.Bottom);
         public int Left { get; set; }
         public int Right { get; set; }
         public int Top { get; set; }
@@ -176,7 +180,7 @@ namespace DevExpress.XtraReports.UI
         public string PropertyName { get; }
         public object DataSource { get; }
         public string DataMember { get; }
-        public string FormatString { get; }
+        public string FormatString { get; set; }
     }
 
     /// <summary>Named looks that the report's controls refer to.</summary>

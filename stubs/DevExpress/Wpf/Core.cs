@@ -74,7 +74,7 @@ namespace DevExpress.Xpf.Core
     {
         private int _lastIndex = -1;
 
-        public DXTabItem SelectedContainer
+        public object SelectedContainer
         {
             get => SelectedItem as DXTabItem ?? ItemContainerGenerator.ContainerFromIndex(SelectedIndex) as DXTabItem;
             set => SelectedItem = value;

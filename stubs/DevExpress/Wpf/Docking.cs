@@ -44,6 +44,10 @@ namespace DevExpress.Xpf.Docking
 
         public void Activate(BaseLayoutItem item) => _manager.Activate(item);
 
+        /// <summary>Hides the item in place (no auto-hide bar is drawn); Restore shows it again.</summary>
+        public bool Hide(BaseLayoutItem item) { item.Visibility = Visibility.Collapsed; return true; }
+        public bool Restore(BaseLayoutItem item) { item.Visibility = Visibility.Visible; return true; }
+
         public bool Close(BaseLayoutItem item)
         {
             foreach (var group in _manager.GetItems().OfType<LayoutGroup>().Append(_manager.LayoutRoot).Where(g => g != null))

@@ -306,6 +306,7 @@ namespace DevExpress.Xpf.Editors
         public bool? IsTextEditable { get; set; } = true;
         public ObservableCollection<ButtonInfoBase> Buttons { get; } = new ObservableCollection<ButtonInfoBase>();
         public IEnumerable<ButtonInfoBase> RightButtons => Buttons.Where(b => !b.IsLeft);
+        public bool ShowEditorButtons { get; set; } = true;
         public event RoutedEventHandler DefaultButtonClick;
     }
 
@@ -364,6 +365,7 @@ namespace DevExpress.Xpf.Editors
     public class PasswordBoxEdit : TextEdit
     {
         public string Password { get => Text; set => Text = value; }
+        public char PasswordChar { get; set; }
     }
 
     public class ComboBoxEdit : LookUpEditBase { }
@@ -381,19 +383,20 @@ namespace DevExpress.Xpf.Editors
 
     public class LookUpEditBase : PopupBaseEdit
     {
-        public static readonly DependencyProperty ItemsSourceProperty = Property.Register<LookUpEditBase>(nameof(ItemsSource), typeof(IEnumerable));
+        public static readonly DependencyProperty ItemsSourceProperty = Property.Register<LookUpEditBase>(nameof(ItemsSource), typeof(object));
         public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(LookUpEditBase),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
-        public IEnumerable ItemsSource { get => (IEnumerable)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
+        public object ItemsSource { get => GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
         public object SelectedItem { get => GetValue(SelectedItemProperty); set => SetValue(SelectedItemProperty, value); }
         public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
         public DataTemplate ItemTemplate { get; set; }
         public bool ApplyItemTemplateToSelectedItem { get; set; }
         public bool AutoComplete { get; set; }
         public ComboBoxEditItemCollection Items { get; } = new ComboBoxEditItemCollection();
 
-        private IList<object> Choices => (ItemsSource?.Cast<object>() ?? Items).ToList();
+        private IList<object> Choices => ((ItemsSource as IEnumerable)?.Cast<object>() ?? Items).ToList();
 
         /// <summary>The index of SelectedItem among the items; -1 when none is selected.</summary>
         public int SelectedIndex
@@ -442,7 +445,12 @@ namespace DevExpress.Xpf.Editors
         }
     }
 
-    public class ToggleSwitch : System.Windows.Controls.Primitives.ToggleButton { }
+    /// <summary>A switch that does not change while IsReadOnly is set.</summary>
+    public class ToggleSwitch : System.Windows.Controls.Primitives.ToggleButton
+    {
+        public bool IsReadOnly { get; set; }
+        protected override void OnToggle() { if (!IsReadOnly) base.OnToggle(); }
+    }
 
     /// <summary>An image editor: EditValue holds the image; no load dialog or menu opens.</summary>
     public class ImageEdit : BaseEdit
@@ -527,14 +535,6 @@ namespace DevExpress.Xpf.Editors
 
         public string SearchText { get => (string)GetValue(SearchTextProperty); set => SetValue(SearchTextProperty, value); }
         public bool GetIsKeyboardFocusWithin() => IsKeyboardFocusWithin;
-    }
-
-    /// <summary>An item of a combo box with a shown value apart from its edit value.</summary>
-    public class CustomComboBoxItem
-    {
-        public object DisplayValue { get; set; }
-        public object EditValue { get; set; }
-        public override string ToString() => DisplayValue?.ToString() ?? string.Empty;
     }
 
     /// <summary>An item of a list box editor.</summary>

@@ -47,7 +47,6 @@ namespace DevExpress.Xpf.Grid
 
     public enum FixedStyle { None, Left, Right }
 
-    public enum ColumnSortMode { Default, Value, DisplayText, Custom }
 
     public enum ColumnGroupInterval { Default, Value, Date, DateMonth, DateYear, Alphabetical, DisplayText }
 
@@ -154,7 +153,8 @@ namespace DevExpress.Xpf.Grid
 
     public class GridColumn : ColumnBase
     {
-        public ColumnSortMode SortMode { get; set; }
+        public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
+        public bool AllowPrinting { get; set; } = true;
         public ColumnGroupInterval GroupInterval { get; set; }
         public int GroupIndex { get; set; } = -1;
         public int GroupLevel => GroupIndex;
@@ -346,7 +346,7 @@ namespace DevExpress.Xpf.Grid
 
         protected IList Rows => ItemsSource as IList ?? (ItemsSource as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
 
-        public IEnumerable VisibleItems => Rows;
+        public IList VisibleItems => Rows;
         public int VisibleRowCount => Rows.Count;
         public object GetRow(int rowHandle) => rowHandle >= 0 && rowHandle < Rows.Count ? Rows[rowHandle] : null;
         public object GetRowByListIndex(int listIndex) => GetRow(listIndex);
@@ -470,6 +470,17 @@ namespace DevExpress.Xpf.Grid
         public event RowDoubleClickEventHandler RowDoubleClick;
         public event EventHandler<FilterPopupEventArgs> ShowFilterPopup;
         public DataTemplate CheckBoxSelectorColumnHeaderTemplate { get; set; }
+        public bool ShowCheckBoxSelectorColumn { get; set; }
+        public double CheckBoxSelectorColumnWidth { get; set; }
+        public bool ShowCheckBoxSelectorInGroupRow { get; set; }
+        public DataTemplate GroupValueTemplate { get; set; }
+        public Style GroupRowStyle { get; set; }
+        public Style CellStyle { get; set; }
+        public Style PrintColumnHeaderStyle { get; set; }
+        public DefaultBoolean AllowFixedGroups { get; set; } = DefaultBoolean.Default;
+        public bool AllowMergedGrouping { get; set; }
+        public bool AllowFixedColumnMenu { get; set; }
+        public bool AllowFormatConditionFiltersMenu { get; set; } = true;
 
         /// <summary>The stand-in groups no rows: a group row has no values or captions.</summary>
         public object GetGroupDisplayValue(int rowHandle) => null;
@@ -546,7 +557,11 @@ namespace DevExpress.Xpf.Grid
         public DataTemplate PrintCardTemplate { get; set; }
         public Style PrintCellStyle { get; set; }
         public bool ShowCardExpandButton { get; set; }
+        public double FixedSize { get; set; }
+        public Thickness CardMargin { get; set; }
+        public double SeparatorThickness { get; set; }
         public CardViewHitInfo CalcHitInfo(DependencyObject d) => new CardViewHitInfo();
+        public CardViewHitInfo CalcHitInfo(Point point) => new CardViewHitInfo();
     }
 
     public class RowControl : Control
@@ -644,6 +659,22 @@ namespace DevExpress.Xpf.Grid
     }
 }
 
+namespace DevExpress.Xpf.Grid
+{
+    /// <summary>An item of a combo box with a shown value apart from its edit value.</summary>
+    public class CustomComboBoxItem
+    {
+        public object DisplayValue { get; set; }
+        public object EditValue { get; set; }
+        public override string ToString() => DisplayValue?.ToString() ?? string.Empty;
+    }
+}
+
+namespace DevExpress.XtraGrid
+{
+    public enum ColumnSortMode { Default, Value, DisplayText, Custom }
+}
+
 namespace DevExpress.Xpf.Grid.Themes
 {
     /// <summary>Names a table view's theme resource; the stand-in ships no theme.</summary>
@@ -731,7 +762,8 @@ namespace DevExpress.Xpf.Grid
         public TreeListNodeCollection Nodes { get; } = new TreeListNodeCollection();
         public TreeListNode FocusedNode { get; set; }
         public bool ExpandNodesOnFiltering { get; set; }
-        public bool AllowFormatConditionFiltersMenu { get; set; } = true;
+        public bool UseIndicatorForSelection { get; set; } = true;
+        public bool AutoScrollOnSorting { get; set; } = true;
 
         public event GridMenuEventHandler ShowGridMenu;
         public event EventHandler<DevExpress.Xpf.Grid.TreeList.TreeListUnboundColumnDataEventArgs> CustomUnboundColumnData;

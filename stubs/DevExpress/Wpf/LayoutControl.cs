@@ -91,10 +91,21 @@ namespace DevExpress.Xpf.LayoutControl
 
     public class TileLayoutControl : FlowLayoutControl { }
 
+    /// <summary>A tile: a left click raises Click and runs Command, as a button does.</summary>
     public class Tile : ContentControl
     {
         public object Header { get; set; }
+        public DataTemplate HeaderTemplate { get; set; }
         public TileSize Size { get; set; }
+        public System.Windows.Input.ICommand Command { get; set; }
+        public event EventHandler Click;
+
+        protected override void OnMouseLeftButtonUp(System.Windows.Input.MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonUp(e);
+            Click?.Invoke(this, EventArgs.Empty);
+            if (Command?.CanExecute(null) == true) Command.Execute(null);
+        }
     }
 }
 

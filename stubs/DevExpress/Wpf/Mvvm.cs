@@ -70,7 +70,23 @@ namespace DevExpress.Data.Filtering
     {
         private readonly string _text;
         protected CriteriaOperator(string text) => _text = text;
-        public static CriteriaOperator Parse(string text) => string.IsNullOrEmpty(text) ? null : new CriteriaOperator(text);
+        /// <summary>The condition, each ? in the text taking the next of the parameters as a literal.</summary>
+        public static CriteriaOperator Parse(string text, params object[] parameters)
+        {
+            if (string.IsNullOrEmpty(text)) return null;
+            var next = 0;
+            return new CriteriaOperator(System.Text.RegularExpressions.Regex.Replace(text, @"\?",
+                m => parameters != null && next < parameters.Length ? Literal(parameters[next++]) : m.Value));
+        }
+
+        private static string Literal(object value) => value switch
+        {
+            null => "null",
+            bool b => b ? "True" : "False",
+            string or char or DateTime or DateOnly or Guid or Enum => "'" + Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture).Replace("'", "''") + "'",
+            IFormattable f => f.ToString(null, System.Globalization.CultureInfo.InvariantCulture),
+            _ => "'" + value.ToString().Replace("'", "''") + "'"
+        };
 
         public static CriteriaOperator And(params CriteriaOperator[] operands)
         {
@@ -79,6 +95,7 @@ namespace DevExpress.Data.Filtering
         }
 
         public override string ToString() => _text;
+        public string LegacyToString() => _text;
     }
 
     public class NotOperator : CriteriaOperator

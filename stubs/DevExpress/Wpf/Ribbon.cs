@@ -81,7 +81,7 @@ namespace DevExpress.Xpf.Ribbon
     public class RibbonPageGroup : FrameworkContentElement
     {
         public object Caption { get; set; }
-        public object Glyph { get; set; }
+        public System.Windows.Media.ImageSource Glyph { get; set; }
         public bool IsVisible { get; set; } = true;
         public RibbonMergeType MergeType { get; set; }
         public bool AllowCollapse { get; set; } = true;

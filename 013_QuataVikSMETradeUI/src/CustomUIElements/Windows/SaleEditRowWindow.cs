@@ -229,7 +229,7 @@ public partial class SaleEditRowWindow : ThemedWindow, ASCore.UI.IScanable
 
         // A summary line such as "2 kg x 10 - 1.5(7.5%) = 18.5". Whole numbers print with no
         // decimals, and fractional quantity uses 3 places while the other values use 2.
-        CalcInfoTextBlock.Text = $"{Quantity.CurrencyFormat(precision: (short)(Quantity == decimal.Floor(Quantity) ? 0 : 3))} {TradeSettings.TradeCacheService.QntUnit.GetItem(UnitCode).Brief} x {Price.CurrencyFormat(precision: (short)(Price == decimal.Floor(Price) ? 0 : 2))} {powerSymbol} {absDiscountSumm.CurrencyFormat(precision: (short)(absDiscountSumm == decimal.Floor(absDiscountSumm) ? 0 : 2))}({DiscountPercent.CurrencyFormat(precision: (short)(DiscountPercent == decimal.Floor(DiscountPercent) ? 0 : 2))}%) = {Summ.CurrencyFormat(precision: (short)(Summ == decimal.Floor(Summ) ? 0 : 2))}";
+        CalcInfoTextBlock.Text = $"{Quantity.CurrencyFormat(16, precision: (short)(Quantity == decimal.Floor(Quantity) ? 0 : 3))} {TradeSettings.TradeCacheService.QntUnit.GetItem(UnitCode).Brief} x {Price.CurrencyFormat(16, precision: (short)(Price == decimal.Floor(Price) ? 0 : 2))} {powerSymbol} {absDiscountSumm.CurrencyFormat(16, precision: (short)(absDiscountSumm == decimal.Floor(absDiscountSumm) ? 0 : 2))}({DiscountPercent.CurrencyFormat(16, precision: (short)(DiscountPercent == decimal.Floor(DiscountPercent) ? 0 : 2))}%) = {Summ.CurrencyFormat(16, precision: (short)(Summ == decimal.Floor(Summ) ? 0 : 2))}";
     }
 
     private void UnitButton_Click(object sender, RoutedEventArgs e)

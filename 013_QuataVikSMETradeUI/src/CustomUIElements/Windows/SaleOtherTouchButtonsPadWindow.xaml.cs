@@ -114,7 +114,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 			// The pad closes before the event is raised, so subscribers can open their own dialogs
 			// without this window still on top.
 			Close();
-			ButtonClick?.Invoke(this, new ButtonNumericClickEventArgs(ButtonCommands.NewBuyer));
+			ButtonClick?.Invoke(this, new ButtonNumericClickEventArgs(ButtonCommands.NewBuyer, null));
 		}
 
 		private void EMarkReceiptButton_Click(object sender, RoutedEventArgs e)
@@ -125,14 +125,14 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 			}
 
 			Close();
-			ButtonClick?.Invoke(this, new ButtonNumericClickEventArgs(ButtonCommands.EMarkReceipt));
+			ButtonClick?.Invoke(this, new ButtonNumericClickEventArgs(ButtonCommands.EMarkReceipt, null));
 		}
 
 		private void SalesDocumentsHistoryButton_Click(object sender, RoutedEventArgs e)
 		{
 			// No offline check here; the button is disabled offline instead.
 			Close();
-			ButtonClick?.Invoke(this, new ButtonNumericClickEventArgs(ButtonCommands.SalesDocumentsHistory));
+			ButtonClick?.Invoke(this, new ButtonNumericClickEventArgs(ButtonCommands.SalesDocumentsHistory, null));
 		}
 
 		private void PrePayECRButton_Click(object sender, RoutedEventArgs e)
@@ -143,7 +143,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 			}
 
 			Close();
-			ButtonClick?.Invoke(this, new ButtonNumericClickEventArgs(ButtonCommands.PrePayECR));
+			ButtonClick?.Invoke(this, new ButtonNumericClickEventArgs(ButtonCommands.PrePayECR, null));
 		}
 
 		private void CashInButton_Click(object sender, RoutedEventArgs e)
@@ -154,7 +154,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 			}
 
 			Close();
-			ButtonClick?.Invoke(this, new ButtonNumericClickEventArgs(ButtonCommands.CashIn));
+			ButtonClick?.Invoke(this, new ButtonNumericClickEventArgs(ButtonCommands.CashIn, null));
 		}
 
 		private void CashOutButton_Click(object sender, RoutedEventArgs e)
@@ -165,7 +165,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 			}
 
 			Close();
-			ButtonClick?.Invoke(this, new ButtonNumericClickEventArgs(ButtonCommands.CashOut));
+			ButtonClick?.Invoke(this, new ButtonNumericClickEventArgs(ButtonCommands.CashOut, null));
 		}
 
 		private void PrePayReturnECRButton_Click(object sender, RoutedEventArgs e)
@@ -176,7 +176,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 			}
 
 			Close();
-			ButtonClick?.Invoke(this, new ButtonNumericClickEventArgs(ButtonCommands.PrePayRetECR));
+			ButtonClick?.Invoke(this, new ButtonNumericClickEventArgs(ButtonCommands.PrePayRetECR, null));
 		}
 
 

@@ -111,7 +111,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 			// Closing comes before raising the event, so whatever the owner opens next is not
 			// stacked over this pad.
 			Close();
-			ButtonClick?.Invoke(this, new SaleWindowHelper.ButtonNumericClickEventArgs(SaleWindowHelper.ButtonCommands.NewBuyer));
+			ButtonClick?.Invoke(this, new SaleWindowHelper.ButtonNumericClickEventArgs(SaleWindowHelper.ButtonCommands.NewBuyer, null));
 		}
 
 		private void EMarkReceiptButton_Click(object sender, RoutedEventArgs e)
@@ -119,13 +119,13 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 			if (Settings.IsOffline)
 				throw new ASException(QuataVik.SME.Common.Resources.InvalidOperationForBrokenConnection);
 			Close();
-			ButtonClick?.Invoke(this, new SaleWindowHelper.ButtonNumericClickEventArgs(SaleWindowHelper.ButtonCommands.EMarkReceipt));
+			ButtonClick?.Invoke(this, new SaleWindowHelper.ButtonNumericClickEventArgs(SaleWindowHelper.ButtonCommands.EMarkReceipt, null));
 		}
 
 		private void SalesDocumentsHistoryButton_Click(object sender, RoutedEventArgs e)
 		{
 			Close();
-			ButtonClick?.Invoke(this, new SaleWindowHelper.ButtonNumericClickEventArgs(SaleWindowHelper.ButtonCommands.SalesDocumentsHistory));
+			ButtonClick?.Invoke(this, new SaleWindowHelper.ButtonNumericClickEventArgs(SaleWindowHelper.ButtonCommands.SalesDocumentsHistory, null));
 		}
 
 		private void PrePayECRButton_Click(object sender, RoutedEventArgs e)
@@ -133,7 +133,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 			if (Settings.IsOffline)
 				throw new ASException(QuataVik.SME.Common.Resources.InvalidOperationForBrokenConnection);
 			Close();
-			ButtonClick?.Invoke(this, new SaleWindowHelper.ButtonNumericClickEventArgs(SaleWindowHelper.ButtonCommands.PrePayECR));
+			ButtonClick?.Invoke(this, new SaleWindowHelper.ButtonNumericClickEventArgs(SaleWindowHelper.ButtonCommands.PrePayECR, null));
 		}
 
 		private void CashInButton_Click(object sender, RoutedEventArgs e)
@@ -141,7 +141,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 			if (Settings.IsOffline)
 				throw new ASException(QuataVik.SME.Common.Resources.InvalidOperationForBrokenConnection);
 			Close();
-			ButtonClick?.Invoke(this, new SaleWindowHelper.ButtonNumericClickEventArgs(SaleWindowHelper.ButtonCommands.CashIn));
+			ButtonClick?.Invoke(this, new SaleWindowHelper.ButtonNumericClickEventArgs(SaleWindowHelper.ButtonCommands.CashIn, null));
 		}
 
 		private void CashOutButton_Click(object sender, RoutedEventArgs e)
@@ -149,7 +149,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 			if (Settings.IsOffline)
 				throw new ASException(QuataVik.SME.Common.Resources.InvalidOperationForBrokenConnection);
 			Close();
-			ButtonClick?.Invoke(this, new SaleWindowHelper.ButtonNumericClickEventArgs(SaleWindowHelper.ButtonCommands.CashOut));
+			ButtonClick?.Invoke(this, new SaleWindowHelper.ButtonNumericClickEventArgs(SaleWindowHelper.ButtonCommands.CashOut, null));
 		}
 
 		private void PrePayReturnECRButton_Click(object sender, RoutedEventArgs e)
@@ -158,7 +158,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
 				throw new ASException(QuataVik.SME.Common.Resources.InvalidOperationForBrokenConnection);
 
 			Close();
-			ButtonClick?.Invoke(this, new SaleWindowHelper.ButtonNumericClickEventArgs(SaleWindowHelper.ButtonCommands.PrePayRetECR));
+			ButtonClick?.Invoke(this, new SaleWindowHelper.ButtonNumericClickEventArgs(SaleWindowHelper.ButtonCommands.PrePayRetECR, null));
 		}
 		private void TaxCodeButton_Click(object sender, RoutedEventArgs e)
 		{

@@ -13,6 +13,7 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DataViewDataProvider;
 using QuataVik.SME.Trade.UI.DropDown;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView.Directories;
 
@@ -199,7 +200,7 @@ public class B2BProductsCheck : TradeDataView<B2BProductsCheckDataProvider.DataR
             var dialog = new DialogWindow(null)
             {
                 Caption = TradeResources.ProductDataFromB2B,
-                Mode = DialogWindowMode.DisplayItem,
+                Mode = DialogWindowMode.ViewMode,
                 HelpId = HelpId
             };
 
@@ -278,7 +279,7 @@ public class B2BProductsCheck : TradeDataView<B2BProductsCheckDataProvider.DataR
             Name = dataView.Name;
             HelpId = dataView.HelpId;
 
-            _group = AddDropDownControl("Group", Resources.Group, new GoodsGroups(true, false));
+            _group = AddDropDownControl("Group", CommonResources.Group, new GoodsGroups(true, false));
             // An empty code means no group filter, matching the default registered for "Group".
             _group.Code = useParamValues ? dataView.Group : "";
             
@@ -306,16 +307,16 @@ public class B2BProductsCheck : TradeDataView<B2BProductsCheckDataProvider.DataR
             
             var groupBox = AddVerticalLayoutGroup(null, caption: TradeResources.VarianceFieldsSelection);
             groupBox.HorizontalAlignment = HorizontalAlignment.Stretch;
-            _caption = AddBooleanControl(groupBox, "CheckForCaption", Resources.Name);
+            _caption = AddBooleanControl(groupBox, "CheckForCaption", CommonResources.Name);
             _caption.IsChecked = useParamValues && dataView.CheckForCaption;
-            _cpa = AddBooleanControl(groupBox, "CheckForCPA", Resources.CPACodeShort);
+            _cpa = AddBooleanControl(groupBox, "CheckForCPA", CommonResources.CPACodeShort);
             // Unlike the other three checks, the classification-code check starts ticked when the
             // dialog opens without saved parameter values; with saved values it takes the stored
             // setting like the rest.
             _cpa.IsChecked = !useParamValues || dataView.CheckForCPA;
-            _unit = AddBooleanControl(groupBox, "CheckForUnit", Resources.QuantityUnitShort);
+            _unit = AddBooleanControl(groupBox, "CheckForUnit", CommonResources.QuantityUnitShort);
             _unit.IsChecked = useParamValues && dataView.CheckForUnit;
-            _vat = AddBooleanControl(groupBox, "CheckForVAT", Resources.OptionsVAT);
+            _vat = AddBooleanControl(groupBox, "CheckForVAT", CommonResources.OptionsVAT);
             _vat.IsChecked = useParamValues && dataView.CheckForVAT;
         }
 

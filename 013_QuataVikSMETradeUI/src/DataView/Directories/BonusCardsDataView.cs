@@ -7,6 +7,8 @@ using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.UI.DataViewDataProvider;
 using DevExpress.Xpf.LayoutControl;
 using static QuataVik.SME.Trade.UI.DataViewDataProvider.BonusCardsDataProvider;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.DataView.Directories;
 
@@ -23,7 +25,7 @@ public class BonusCardsDataView : TradeDataView<DataRow, Param>
 		DataProvider = new BonusCardsDataProvider();
 
 		// The card number defaults to an empty string and reaches the provider unchanged.
-		AddParameter("CardNumber", Resources.PartnerCard, string.Empty);
+		AddParameter("CardNumber", TradeResources.PartnerCard, string.Empty);
 		FillColumnsFromDataProvider();
 	}
 
@@ -46,7 +48,7 @@ public class BonusCardsDataView : TradeDataView<DataRow, Param>
 			    .GetProviderPermission((short)DataProviderTypeSE.DiscountServerBonusTransactions)
 			    .AllowView) return;
 
-		dvp.AddContextFunction("ContextFunctions", "ShowTransactionsJournal", Resources.OperationsJournal,
+		dvp.AddContextFunction("ContextFunctions", "ShowTransactionsJournal", TradeResources.OperationsJournal,
 			ShowTransactionsJournal, "cloud_16.svg");
 	}
 
@@ -101,7 +103,7 @@ public class BonusCardsDataView : TradeDataView<DataRow, Param>
 			var Row1 = AddHorizontalLayoutGroup();
 			if (!isRefreshMode) AddStoreValuesButton(Row1);
 			// Card number input is limited to 255 characters.
-			_cardNumber = AddStringControl(Row1, "CardNumber", Resources.DiscountCardCode, 255);
+			_cardNumber = AddStringControl(Row1, "CardNumber", TradeResources.DiscountCardCode, 255);
 			// Outside of use-parameter mode the dialog opens with an empty card number.
 			_cardNumber.Text = useParamValues ? _dataView.CardNumber : string.Empty;
 

@@ -6,6 +6,7 @@ using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
 using DevExpress.Xpf.LayoutControl;
 using static QuataVik.SME.Trade.UI.DataViewDataProvider.BonusSumsComparisonDataProvider;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView.Directories;
 
@@ -21,13 +22,13 @@ public class BonusSumsComparisonDataView : TradeDataView<DataRow, Param>
 	{
 		DataProvider = new BonusSumsComparisonDataProvider();
 
-		AddParameter("CardNumber", Resources.PartnerCard, string.Empty);
+		AddParameter("CardNumber", TradeResources.PartnerCard, string.Empty);
 		AddParameter("StartDate", SME.Common.Resources.DatePeriodBegin,
 			SME.Core.UI.Settings.HostingEnvironment.DateBegin, "dd/MM/yy");
 		AddParameter("EndDate", SME.Common.Resources.DatePeriodEnd, SME.Core.UI.Settings.HostingEnvironment.DateEnd,
 			"dd/MM/yy");
 		AddParameter("CashDesk", SME.Common.Resources.Cash, string.Empty);
-		AddParameter("ShiftNumber", Resources.CashierShift, string.Empty);
+		AddParameter("ShiftNumber", TradeResources.CashierShift, string.Empty);
 		
 		FillColumnsFromDataProvider();
 	}
@@ -140,7 +141,7 @@ public class BonusSumsComparisonDataView : TradeDataView<DataRow, Param>
 			_cashDesk.Code = useParamValues ? _dataView.CashDesk : defaultCash;
 			_cashDesk.EditValueChanged += CashDesk_EditValueChanged;
 
-			_shiftNumber = AddDropDownControl("CashierShiftNumber", Resources.CashierShift,
+			_shiftNumber = AddDropDownControl("CashierShiftNumber", TradeResources.CashierShift,
 				new UI.DropDown.CashierShift(), false, true);
 			// Without stored values, the open shift of the default cash desk is preselected.
 			_shiftNumber.Code = useParamValues
@@ -158,7 +159,7 @@ public class BonusSumsComparisonDataView : TradeDataView<DataRow, Param>
 			                       !string.IsNullOrWhiteSpace(_cashDesk.Code);
 
 
-			_cardNumber = AddStringControl("CardNumber", Resources.DiscountCardCode, 255);
+			_cardNumber = AddStringControl("CardNumber", TradeResources.DiscountCardCode, 255);
 
 			_cardNumber.Text = useParamValues ? _dataView.CardNumber : string.Empty;
 

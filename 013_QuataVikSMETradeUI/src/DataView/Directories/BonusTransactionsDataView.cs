@@ -18,6 +18,7 @@ using static QuataVik.SME.Core.UI.Settings;
 using CommonResources = QuataVik.SME.Common.Resources;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Resources = QuataVik.SME.Trade.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView.Directories
 {
@@ -31,10 +32,10 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories
 		public BonusTransactionsDataView()
 		{
 			base.DataProvider = new BonusTransactionsDataProvider();
-			AddParameter("CardNumber", Resources.PartnerCard, string.Empty, "", mandatory: true);
-			AddParameter("StartDate", CommonResources.DatePeriodBegin, HostingEnvironment.DateBegin, "dd/MM/yy", mandatory: true);
-			AddParameter("EndDate", CommonResources.DatePeriodEnd, HostingEnvironment.DateEnd, "dd/MM/yy", mandatory: true);
-			AddParameter("ShowDeleted", "ShowDeleted", false, "", mandatory: true);
+			AddParameter("CardNumber", Resources.PartnerCard, string.Empty, "");
+			AddParameter("StartDate", CommonResources.DatePeriodBegin, HostingEnvironment.DateBegin, "dd/MM/yy");
+			AddParameter("EndDate", CommonResources.DatePeriodEnd, HostingEnvironment.DateEnd, "dd/MM/yy");
+			AddParameter("ShowDeleted", "ShowDeleted", false, "");
 			FillColumnsFromDataProvider();
 		}
 
@@ -181,11 +182,11 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories
 				_endDate = AddDateControl(layoutGroup, "EndDate", string.Empty, stretch: false, readOnly: false, focus: !useParamValues);
 				_endDate.EditValue = (useParamValues ? _dataView.EndDate : HostingEnvironment.DateEnd);
 				AddSpecialDateButton(layoutGroup, _startDate, _endDate);
-				_cardNumber = AddStringControl("CardNumber", Resources.DiscountCardCode, 255);
+				_cardNumber = AddStringControl("CardNumber", TradeResources.DiscountCardCode, 255);
 				// A fresh dialog starts with an empty card number. The parameter is mandatory, so
 				// a card must be entered.
 				_cardNumber.Text = (useParamValues ? _dataView.CardNumber : string.Empty);
-				_showDeleted = AddBooleanControl("ShowDeleted", Resources.ShowDeleted, spanCol: true);
+				_showDeleted = AddBooleanControl("ShowDeleted", TradeResources.ShowDeleted, spanCol: true);
 				_showDeleted.IsChecked = (useParamValues ? dataView.ShowDeleted : false);
 			}
 

@@ -17,6 +17,9 @@ using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
+using Resources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.DataView.Directories;
 
@@ -103,7 +106,7 @@ public class b2bUnitedProductsDataView : b2bUnitedProductsBase
 			{
 				TextWrapping = TextWrapping.NoWrap,
 				HorizontalAlignment = HorizontalAlignment.Left,
-				Inlines = { Resources.SelectProductsAndImport }
+				Inlines = { TradeResources.SelectProductsAndImport }
 			}
 		};
 		secondRow.Children.Add(productNotFoundTB);

@@ -21,6 +21,7 @@ using DevExpress.Xpf.LayoutControl;
 using Resources = QuataVik.SME.Common.Resources;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using TS = QuataVik.SME.Trade.Common.SmartEnums;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView.Offline
 {
@@ -106,19 +107,19 @@ namespace QuataVik.SME.Trade.UI.DataView.Offline
 				LayoutGroupExt dateGroup = AddHorizontalLayoutGroup(horizontalSpace: 4);
 				if (!isRefreshMode) AddStoreValuesButton(dateGroup);
 
-				_startDate = AddDateControl(dateGroup, "StartDate", Resources.DatePeriod, false, false, !useParamValues, Resources.DatePeriodBegin);
+				_startDate = AddDateControl(dateGroup, "StartDate", CommonResources.DatePeriod, false, false, !useParamValues, CommonResources.DatePeriodBegin);
 				_startDate.EditValue = useParamValues
 					? dataView.StartDate
 					: Settings.HostingEnvironment.DateBegin;
 
-				_endDate = AddDateControl(dateGroup, "EndDate", "", false, false, !useParamValues, Resources.DatePeriodEnd);
+				_endDate = AddDateControl(dateGroup, "EndDate", "", false, false, !useParamValues, CommonResources.DatePeriodEnd);
 				_endDate.EditValue = useParamValues
 					? dataView.EndDate
 					: Settings.HostingEnvironment.DateEnd;
 
 				AddSpecialDateButton(dateGroup, _startDate, _endDate);
 
-				_docState = AddDropDownControl(null, "DocState", Resources.DocumentState, new SmartEnum(typeof(TS.DocumentStateSE),
+				_docState = AddDropDownControl(null, "DocState", CommonResources.DocumentState, new SmartEnum(typeof(TS.DocumentStateSE),
 						[
 							TS.DocumentStateSE.DraftOrProcessed.Value.ToString(),
 							TS.DocumentStateSE.Draft.Value.ToString(),
@@ -130,7 +131,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Offline
 				// DraftOrProcessed.
 				_docState.Code = useParamValues && dataView.DocState != null ? Convert.ToString(dataView.DocState) : TS.DocumentStateSE.DraftOrProcessed.ValueUI;
 
-				_syncState = AddDropDownControl(null, "SyncState", Resources.SyncState, new SmartEnum(typeof(LocalDBDocumentSyncStateSE),
+				_syncState = AddDropDownControl(null, "SyncState", CommonResources.SyncState, new SmartEnum(typeof(LocalDBDocumentSyncStateSE),
 						[
 							LocalDBDocumentSyncStateSE.Sent.Value.ToString(),
 							LocalDBDocumentSyncStateSE.NotSent.Value.ToString()

@@ -11,6 +11,7 @@ using DevExpress.Xpf.Editors;
 using System;
 using System.Linq;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView.Reports
 {
@@ -51,9 +52,9 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
         /// </summary>
         internal bool? Invoke()
         {
-            Caption = Resources.ChangeDocumentOrderNumber;
+            Caption = CommonResources.ChangeDocumentOrderNumber;
 
-            _current = AddStringControl("Current", Resources.DocumentThatDayOrderNumberToBeChanged, 255, false, false);
+            _current = AddStringControl("Current", CommonResources.DocumentThatDayOrderNumberToBeChanged, 255, false, false);
             _current.IsReadOnly = true;
 
             _value = AddNumericControl("Value", string.Format(QuataVik.SME.Trade.Common.Resources.NewOrderNumberInDay, _documentDate.FormatDDMMYY()), 7, 0, false);
@@ -66,28 +67,28 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 
             // IsLeft places the first and backward buttons before the number, so the four buttons
             // read first, back, value, forward, last.
-            _firstButtonInfo = new ButtonInfo { GlyphKind = GlyphKind.First, ToolTip = Resources.BringToDayBegin, IsLeft = true };
+            _firstButtonInfo = new ButtonInfo { GlyphKind = GlyphKind.First, ToolTip = CommonResources.BringToDayBegin, IsLeft = true };
             _value.Buttons.Add(_firstButtonInfo);
             _firstButtonInfo.Click += new SafeEventHandler<RoutedEventArgs>(FirstButtonInfo_Click).Handler;
 
-            _leftButtonInfo = new ButtonInfo { GlyphKind = GlyphKind.Backward, ToolTip = Resources.BringOneStepToDayBegin, IsLeft = true };
+            _leftButtonInfo = new ButtonInfo { GlyphKind = GlyphKind.Backward, ToolTip = CommonResources.BringOneStepToDayBegin, IsLeft = true };
             _value.Buttons.Add(_leftButtonInfo);
             _leftButtonInfo.Click += new SafeEventHandler<RoutedEventArgs>(LeftButtonInfo_Click).Handler;
 
-            _rightButtonInfo = new ButtonInfo { GlyphKind = GlyphKind.Forward, ToolTip = Resources.BringOneStepToDayEnd };
+            _rightButtonInfo = new ButtonInfo { GlyphKind = GlyphKind.Forward, ToolTip = CommonResources.BringOneStepToDayEnd };
             _value.Buttons.Add(_rightButtonInfo);
             _rightButtonInfo.Click += new SafeEventHandler<RoutedEventArgs>(RightButtonInfo_Click).Handler;
 
-            _lastButtonInfo = new ButtonInfo { GlyphKind = GlyphKind.Last, ToolTip = Resources.BringToDayEnd };
+            _lastButtonInfo = new ButtonInfo { GlyphKind = GlyphKind.Last, ToolTip = CommonResources.BringToDayEnd };
             _value.Buttons.Add(_lastButtonInfo);
             _lastButtonInfo.Click += new SafeEventHandler<RoutedEventArgs>(LastButtonInfo_Click).Handler;
 
             AddLine();
 
-            _previous = AddStringControl("Previous", Resources.DocumentWithPreviousDayOrderNumber, 255, false, false);
+            _previous = AddStringControl("Previous", CommonResources.DocumentWithPreviousDayOrderNumber, 255, false, false);
             _previous.IsReadOnly = true;
 
-            _next = AddStringControl("Next", Resources.DocumentWithNextDayOrderNumber, 255, false, false);
+            _next = AddStringControl("Next", CommonResources.DocumentWithNextDayOrderNumber, 255, false, false);
             _next.IsReadOnly = true;
 
             // The initial value is set after EditValueChanged is attached, so the neighbours are

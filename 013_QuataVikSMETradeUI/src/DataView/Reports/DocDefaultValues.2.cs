@@ -23,6 +23,8 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
 using Definitions = QuataVik.SME.Trade.Common.Parameters.Definitions;
+using PrintTemplateDocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.PrintTemplateDocumentTypeSE;
+using AWPDefinitions = QuataVik.SME.Core.UI.DropDowns.AWPDefinitions;
 
 namespace QuataVik.SME.Trade.UI.DataView.Reports
 {
@@ -88,7 +90,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             _userAWP = AddDropDownControl(userSettingsGroup, "UserAWP", QuataVik.SME.Common.Resources.UserAWP, new AWPDefinitions());
             _userAWP.Code = _paramsBySelectedUser[QuataVik.SME.Common.Parameters.Definitions.UserAWPNavigatorName.Id];
             _showOnlyUserAWP = AddBooleanControl(userSettingsGroup, "ShowOnlyUserAWP", Trade.Common.Resources.ShowOnlyUserAWP, autoSize: false);
-            _showOnlyUserAWP.IsChecked = _paramsBySelectedUser[Definitions.ShowOnlyUserAWP.Id].ToBoolean();
+            _showOnlyUserAWP.IsChecked = _paramsBySelectedUser[Definitions.ShowOnlyUserAWP.Id].CBool();
             // Scanner mode is placed in mainGroup, outside the collapsible defaults box, so it
             // stays visible when that box is collapsed.
             _scannerReadMode = AddDropDownControl(mainGroup, "ScannerMode", Trade.Common.Resources.ScannerReadMode,
@@ -129,7 +131,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             // The stored value is assigned before the handler is subscribed, so loading it does
             // not raise UseCurrentDateInDocs_EditValueChanged. The ForLoad call below applies its
             // effect on the date controls explicitly instead.
-            _useCurrentDateInDocs.IsChecked = _paramsBySelectedUser[Definitions.UseCurrentDateInDocs.Id].ToBoolean();
+            _useCurrentDateInDocs.IsChecked = _paramsBySelectedUser[Definitions.UseCurrentDateInDocs.Id].CBool();
             _useCurrentDateInDocs.EditValueChanged += UseCurrentDateInDocs_EditValueChanged;
             // This runs after both date controls exist and carry their stored values, so it can
             // adjust them to match the loaded checkbox state.
@@ -142,77 +144,77 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             _userRightsGrid.ShowButtons = false;
             _userRightsRows = new ObservableCollection<UserRightsRow>
                                   {
-                                      new UserRightsRow() { ParamName = Trade.Common.Resources.DocAllowchangePrices, ParamValue = _paramsBySelectedUser[Definitions.AllowChangeSalePrices.Id].ToBoolean()
+                                      new UserRightsRow() { ParamName = Trade.Common.Resources.DocAllowchangePrices, ParamValue = _paramsBySelectedUser[Definitions.AllowChangeSalePrices.Id].CBool()
                                       },
                                       new UserRightsRow()
                                       {
                                           ParamName = Trade.Common.Resources.AllowChangeDiscountPrice,
-                                          ParamValue = _paramsBySelectedUser[Definitions.AllowChangeDiscountPrice.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.AllowChangeDiscountPrice.Id].CBool()
                                       },
                                       new UserRightsRow()
                                       {
                                           ParamName = Trade.Common.Resources.AllowChangePriceType,
-                                          ParamValue = _paramsBySelectedUser[Definitions.AllowChangePriceType.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.AllowChangePriceType.Id].CBool()
                                       },
                                       new UserRightsRow()
                                       {
                                           ParamName = Trade.Common.Resources.AllowChangeDiscountPriceType,
-                                          ParamValue = _paramsBySelectedUser[Definitions.AllowChangeDiscountPriceType.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.AllowChangeDiscountPriceType.Id].CBool()
                                       },
                                       new UserRightsRow()
                                       {
                                           ParamName = QuataVik.SME.Common.Resources.AutoCalcDiscount,
-                                          ParamValue = _paramsBySelectedUser[Definitions.CalcDiscountAuto.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.CalcDiscountAuto.Id].CBool()
                                       },
                                       new UserRightsRow()
                                       {
                                           ParamName = Trade.Common.Resources.AlwaysCalcDiscountAuto,
-                                          ParamValue = _paramsBySelectedUser[Definitions.AlwaysCalcDiscountAuto.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.AlwaysCalcDiscountAuto.Id].CBool()
                                       },
                                       new UserRightsRow()
                                       {
                                           ParamName = Trade.Common.Resources.ShowMTInclInPriceList,
-                                          ParamValue = _paramsBySelectedUser[Definitions.ShowMTInclInPrList.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.ShowMTInclInPrList.Id].CBool()
                                       },
                                       new UserRightsRow()
                                       {
                                           ParamName = Trade.Common.Resources.ShowGoodsCostInReportsAndDocs,
-                                          ParamValue = _paramsBySelectedUser[Definitions.ShowGoodsCostInReportsAndDocs.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.ShowGoodsCostInReportsAndDocs.Id].CBool()
                                       },
                                       new UserRightsRow()
                                       {
                                           ParamName = Trade.Common.Resources.AllowExceedDebtLimit,
-                                          ParamValue = _paramsBySelectedUser[Definitions.AllowExceedDebtLimit.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.AllowExceedDebtLimit.Id].CBool()
                                       },
                                       new UserRightsRow()
                                       {
                                           ParamName = QuataVik.SME.Common.Resources.AllowEditCodeOfDirectories,
-                                          ParamValue = _paramsBySelectedUser[QuataVik.SME.Common.Parameters.Definitions.AllowEditCodeOfDirectories.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[QuataVik.SME.Common.Parameters.Definitions.AllowEditCodeOfDirectories.Id].CBool()
                                       },
                                       new UserRightsRow()
                                       {
                                           ParamName = Trade.Common.Resources.AllowUse100PercentSale,
-                                          ParamValue = _paramsBySelectedUser[Definitions.AllowUse100PercentSale.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.AllowUse100PercentSale.Id].CBool()
                                       },
                                       new UserRightsRow()
                                       {
                                           ParamName = Trade.Common.Resources.AllowPurchaseWith0PriceOr100Percent,
-                                          ParamValue = _paramsBySelectedUser[Definitions.AllowPurchaseWith0PriceOr100Percent.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.AllowPurchaseWith0PriceOr100Percent.Id].CBool()
                                       },
                                       new UserRightsRow()
                                       {
                                           ParamName = Trade.Common.Resources.AddMaterialToPartnersMT,
-                                          ParamValue = _paramsBySelectedUser[Definitions.AddMaterialToPartnersMT.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.AddMaterialToPartnersMT.Id].CBool()
                                       },
                                       new UserRightsRow()
                                       {
                                           ParamName = Trade.Common.Resources.AllowGroupDelete,
-                                          ParamValue = _paramsBySelectedUser[Definitions.AllowGroupDelete.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.AllowGroupDelete.Id].CBool()
                                       },
                                       new UserRightsRow
                                       {
                                           ParamName = QuataVik.SME.Common.Resources.AllowOpFromHistoryPanel,
-                                          ParamValue = _paramsBySelectedUser[QuataVik.SME.Common.Parameters.Definitions.AllowOpFromHistoryPanel.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[QuataVik.SME.Common.Parameters.Definitions.AllowOpFromHistoryPanel.Id].CBool()
                                       }
 
                                   };
@@ -227,7 +229,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                     _userRightsRows.Add(new UserRightsRow()
                     {
                         ParamName = Trade.Common.Resources.DenyAccessToOtherOwnerDocs,
-                        ParamValue = _paramsBySelectedUser[Definitions.DenyAccessToOtherOwnerDocs.Id].ToBoolean()
+                        ParamValue = _paramsBySelectedUser[Definitions.DenyAccessToOtherOwnerDocs.Id].CBool()
                     });
                 }
 
@@ -303,13 +305,13 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             AddControl(mtBillAllowDifferentStoragesGroup, "MTBillSimpleModeMsg", string.Empty, mtBillSimpleModelabel);
             
             _mtBillAllowDifferentStorages = AddBooleanControl(mтBillGroup, "MTBillAllowDifferentStorages", Trade.Common.Resources.MTBillAllowDifferentStorages);
-            _mtBillAllowDifferentStorages.IsChecked = _paramsBySelectedUser[Definitions.MTBillAllowDifferentStorages.Id].ToBoolean();
+            _mtBillAllowDifferentStorages.IsChecked = _paramsBySelectedUser[Definitions.MTBillAllowDifferentStorages.Id].CBool();
             // Different storages in one bill can be changed only when the user may also change the
             // storage in the bill. Otherwise the checkbox shows the stored value read-only.
-            _mtBillAllowDifferentStorages.IsReadOnly = !_paramsBySelectedUser[Definitions.AllowChangeStorageInBill.Id].ToBoolean();
+            _mtBillAllowDifferentStorages.IsReadOnly = !_paramsBySelectedUser[Definitions.AllowChangeStorageInBill.Id].CBool();
             
             _showPoleDisplay = AddBooleanControl(mтBillGroup, "ShowPoleDisplay", Trade.Common.Resources.PoleDisplay);
-            _showPoleDisplay.IsChecked = _paramsBySelectedUser[Definitions.ShowPoleDisplay.Id].ToBoolean();
+            _showPoleDisplay.IsChecked = _paramsBySelectedUser[Definitions.ShowPoleDisplay.Id].CBool();
 
             _mtCheckPriceType = AddDropDownControl(mтBillGroup, "MTCheckPriceType", Trade.Common.Resources.PriceType, new PriceTypes());
             _mtCheckPriceType.Code = _paramsBySelectedUser[Definitions.DefaultMTCheckPriceType.Id];
@@ -318,23 +320,23 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             _mtCheckDiscountPriceType.Code = _paramsBySelectedUser[Definitions.DefaultMTCheckDiscountPriceType.Id];
             
             _allowChangeMTBillGoodRow = AddBooleanControl(mтBillGroup, "AllowChangeMTBillGoodRow", Trade.Common.Resources.AllowChangeGoodRow);
-            _allowChangeMTBillGoodRow.IsChecked = _paramsBySelectedUser[Definitions.AllowChangeMTBillGoodRow.Id].ToBoolean();
+            _allowChangeMTBillGoodRow.IsChecked = _paramsBySelectedUser[Definitions.AllowChangeMTBillGoodRow.Id].CBool();
             
             _mtBillRecordAllEntries = AddBooleanControl(mтBillGroup, "MTBillRecordAllEntries", Trade.Common.Resources.MTBillRecordAllEntries);
-            _mtBillRecordAllEntries.IsChecked = _paramsBySelectedUser[Definitions.MTBillRecordAllEntries.Id].ToBoolean();
+            _mtBillRecordAllEntries.IsChecked = _paramsBySelectedUser[Definitions.MTBillRecordAllEntries.Id].CBool();
 
             _allowToAddNewBuyerWithNotRegisteredBuyerCard = AddBooleanControl(mтBillGroup, "AllowToAddNewBuyerWithNotRegisteredBuyerCard", Trade.Common.Resources.AllowToAddNewBuyerWithNotRegisteredBuyerCard);
-            _allowToAddNewBuyerWithNotRegisteredBuyerCard.IsChecked = _paramsBySelectedUser[Definitions.AllowToAddNewBuyerWithNotRegisteredBuyerCard.Id].ToBoolean();
+            _allowToAddNewBuyerWithNotRegisteredBuyerCard.IsChecked = _paramsBySelectedUser[Definitions.AllowToAddNewBuyerWithNotRegisteredBuyerCard.Id].CBool();
 
             // The marking options depend on the selected user's UseMarking parameter, not on the
             // global service used at 85. When it is off, both marking fields stay unassigned.
-            if (_paramsBySelectedUser[Definitions.UseMarking.Id].ToBoolean())
+            if (_paramsBySelectedUser[Definitions.UseMarking.Id].CBool())
             {
                 _openMarkingWindowImmediatly = AddBooleanControl(mтBillGroup, "OpenMarkingDocImmediatly", QuataVik.SME.Common.Resources.OpenMarkingWindow);
-                _openMarkingWindowImmediatly.IsChecked = _paramsBySelectedUser[Definitions.OpenMarkingWindowImmediatly.Id].ToBoolean();
+                _openMarkingWindowImmediatly.IsChecked = _paramsBySelectedUser[Definitions.OpenMarkingWindowImmediatly.Id].CBool();
 
                 _checkMarkingAndBarCode = AddBooleanControl(mтBillGroup, "CheckMarkingAndBarCode", Trade.Common.Resources.CheckMarkingAndBarCode);
-                _checkMarkingAndBarCode.IsChecked = _paramsBySelectedUser[Definitions.CheckMarkingAndBarCode.Id].ToBoolean();
+                _checkMarkingAndBarCode.IsChecked = _paramsBySelectedUser[Definitions.CheckMarkingAndBarCode.Id].CBool();
             }
 
             // The rounding degree is limited to RoundDegreesSE values. Round-up below is a
@@ -343,7 +345,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                     new SmartEnum(type: typeof(RoundDegreesSE)));
             _mtBillRoundDegree.Code = _paramsBySelectedUser[Definitions.MTBillRoundDegree.Id];
             _mtBillSummRoundUp = AddBooleanControl(mтBillGroup, "MTBillSummRoundUp", Trade.Common.Resources.AlwaysRoundUp);
-            _mtBillSummRoundUp.IsChecked = _paramsBySelectedUser[Definitions.MTBillSummRoundUp.Id].ToBoolean();
+            _mtBillSummRoundUp.IsChecked = _paramsBySelectedUser[Definitions.MTBillSummRoundUp.Id].CBool();
             
             LayoutGroupExt mtBillCheckTemplatesGroup = AddVerticalLayoutGroup(mтBillGroup, LayoutGroupView.GroupBox, Trade.Common.Resources.MTCheckPrintOptions);
             mtBillCheckTemplatesGroup.Orientation = Orientation.Vertical;
@@ -354,7 +356,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             mtBillCheckTemplatesGroup.IsCollapsed = true;
 
             _printMTCheckAndNew = AddBooleanControl(mtBillCheckTemplatesGroup, "PrintCheckAndNew", QuataVik.SME.Common.Resources.PrintECRCheckAndNew);
-            _printMTCheckAndNew.IsChecked = _paramsBySelectedUser[Definitions.PrintMTCheckAndNew.Id].ToBoolean();
+            _printMTCheckAndNew.IsChecked = _paramsBySelectedUser[Definitions.PrintMTCheckAndNew.Id].CBool();
 
             _mtCheckTemplate = AddDropDownControl(mtBillCheckTemplatesGroup, "CheckTemplate", $"{QuataVik.SME.Common.Resources.PrintTemplate} {Trade.Common.Resources.DocMTBill}",
                                                         new Template(short.Parse(PrintTemplateDocumentTypeSE.MTBill.Value)));
@@ -372,20 +374,20 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             ecrCheckOptionsGroup.IsCollapsed = true;
 
             _ecrCheckOnCheckPrinter = AddBooleanControl(ecrCheckOptionsGroup, "ECRCheckOnCheckPrinter", Trade.Common.Resources.PrintOnCheckPrinter);
-            _ecrCheckOnCheckPrinter.IsChecked = _paramsBySelectedUser[Definitions.PrintECRCheckOnCheckPrinter.Id].ToBoolean();
+            _ecrCheckOnCheckPrinter.IsChecked = _paramsBySelectedUser[Definitions.PrintECRCheckOnCheckPrinter.Id].CBool();
 
             _printECRCheckAndNew = AddBooleanControl(ecrCheckOptionsGroup, "PrintECRCheckAndNew", QuataVik.SME.Common.Resources.PrintECRCheckAndNew);
-            _printECRCheckAndNew.IsChecked = _paramsBySelectedUser[Definitions.PrintECRCheckAndNew.Id].ToBoolean();
+            _printECRCheckAndNew.IsChecked = _paramsBySelectedUser[Definitions.PrintECRCheckAndNew.Id].CBool();
 
             _ecrCheckPrintCreditAsCash = AddBooleanControl(ecrCheckOptionsGroup, "CheckPrintCreditAsCash", Trade.Common.Resources.PrintCreditAsCash);
-            _ecrCheckPrintCreditAsCash.IsChecked = _paramsBySelectedUser[Definitions.ECRCheckPrintCreditAsCash.Id].ToBoolean();
+            _ecrCheckPrintCreditAsCash.IsChecked = _paramsBySelectedUser[Definitions.ECRCheckPrintCreditAsCash.Id].CBool();
             // The handler is subscribed after the stored value is set, so loading does not raise
             // it. Only a user change runs it, and that handler may affect the partial option
             // below.
             _ecrCheckPrintCreditAsCash.EditValueChanged += ECRCheckPrintCreditAsCash_EditValueChanged;
 
             _ecrCheckPrintCreditAsPartial = AddBooleanControl(ecrCheckOptionsGroup, "CheckPrintCreditAsPartial", Trade.Common.Resources.PrintCreditAsCompensation);
-            _ecrCheckPrintCreditAsPartial.IsChecked = _paramsBySelectedUser[Definitions.ECRCheckPrintCreditAsPartial.Id].ToBoolean();
+            _ecrCheckPrintCreditAsPartial.IsChecked = _paramsBySelectedUser[Definitions.ECRCheckPrintCreditAsPartial.Id].CBool();
             // As with the cash option, the handler is subscribed only after loading, so the two
             // credit print options are not adjusted against each other during construction.
             _ecrCheckPrintCreditAsPartial.EditValueChanged += ECRCheckPrintCreditAsPartial_EditValueChanged;
@@ -404,14 +406,14 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
           
             // The stored value is loaded even when the checkbox ends up read-only below, so it is
             // kept for the user as it was.
-            _printPrepaymentCheckSeparately.IsChecked = _paramsBySelectedUser[Definitions.PrintPrepaymentCheckSeparately.Id].ToBoolean();
+            _printPrepaymentCheckSeparately.IsChecked = _paramsBySelectedUser[Definitions.PrintPrepaymentCheckSeparately.Id].CBool();
             // Separate printing of the prepayment check is editable only when bonuses print as
             // DiscountAndPrePayment. With any other bonus type, or an empty code, the checkbox is
             // read-only and keeps its stored value.
             _printPrepaymentCheckSeparately.IsReadOnly = _ecrCheckPrintBonusAsCash.Code != PrintBonusTypesSE.DiscountAndPrePayment.Value;
 
             _ecrCheckPrintDiscount = AddBooleanControl(ecrCheckOptionsGroup, "ECRCheckPrintDiscount", Trade.Common.Resources.PrintDiscount);
-            _ecrCheckPrintDiscount.IsChecked = _paramsBySelectedUser[Definitions.PrintECRCheckDiscount.Id].ToBoolean();
+            _ecrCheckPrintDiscount.IsChecked = _paramsBySelectedUser[Definitions.PrintECRCheckDiscount.Id].CBool();
 
             _ecrDiscountType = AddDropDownControl(ecrCheckOptionsGroup, "ECRDiscountType", Trade.Common.Resources.DiscountType,
                                       new SmartEnum(typeof(ECRRowDiscountTypesSE)), true);
@@ -455,7 +457,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             AddControl(groupMTBillEcrInfoLabel, "MTBillECRInfoPanel", string.Empty, mtBillECRInfoLabel);
 
             _allowChangeECRCheckNum = AddBooleanControl(ecrCheckOptionsGroup, "ChangeECRCheckNum", QuataVik.SME.Common.Resources.AllowChangeECRCheckNum);
-            _allowChangeECRCheckNum.IsChecked = _paramsBySelectedUser[Definitions.AllowChangeECRCheckNum.Id].ToBoolean();
+            _allowChangeECRCheckNum.IsChecked = _paramsBySelectedUser[Definitions.AllowChangeECRCheckNum.Id].CBool();
             
             LayoutGroupExt mtBillFieldsOptionsGroup = AddVerticalLayoutGroup(mтBillGroup, LayoutGroupView.GroupBox, Trade.Common.Resources.MTBillFieldsOptions);
             mtBillFieldsOptionsGroup.Orientation = Orientation.Horizontal;
@@ -480,75 +482,75 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                     // Rows that do not set AllowEditBooleanCell keep the default of MTFillRowFilds
                     // for that property.
                     Row = QuataVik.SME.Common.Resources.DateWord,
-                    Show = _paramsBySelectedUser[Definitions.ShowDateInMTBill.Id].ToBoolean(),
-                    Edit = _paramsBySelectedUser[Definitions.AllowChangeDateInBill.Id].ToBoolean()
+                    Show = _paramsBySelectedUser[Definitions.ShowDateInMTBill.Id].CBool(),
+                    Edit = _paramsBySelectedUser[Definitions.AllowChangeDateInBill.Id].CBool()
                 },
                 new ()
                 {
                     Row = QuataVik.SME.Common.Resources.DocNumber,
-                    Show = _paramsBySelectedUser[Definitions.ShowDocNumInMTBill.Id].ToBoolean(),
-                    Edit = _paramsBySelectedUser[Definitions.AllowChangeDocNumberInBill.Id].ToBoolean()
+                    Show = _paramsBySelectedUser[Definitions.ShowDocNumInMTBill.Id].CBool(),
+                    Edit = _paramsBySelectedUser[Definitions.AllowChangeDocNumberInBill.Id].CBool()
                 },
                 new ()
                 {
                     Row = Trade.Common.Resources.DiscountPercentSymbol,
-                    Show = _paramsBySelectedUser[Definitions.ShowDiscountInMTBill.Id].ToBoolean(),
-                    Edit = _paramsBySelectedUser[Definitions.AllowChangeDiscountInBill.Id].ToBoolean(),
-                    AllowEditBooleanCell = !_paramsBySelectedUser[Definitions.DiscountUse.Id].ToBoolean()
+                    Show = _paramsBySelectedUser[Definitions.ShowDiscountInMTBill.Id].CBool(),
+                    Edit = _paramsBySelectedUser[Definitions.AllowChangeDiscountInBill.Id].CBool(),
+                    AllowEditBooleanCell = !_paramsBySelectedUser[Definitions.DiscountUse.Id].CBool()
                 },
                 new ()
                 {
                     Row = QuataVik.SME.Common.Resources.Storage,
-                    Show = _paramsBySelectedUser[Definitions.ShowStorageInMTBill.Id].ToBoolean(),
-                    Edit = _paramsBySelectedUser[Definitions.AllowChangeStorageInBill.Id].ToBoolean(),
+                    Show = _paramsBySelectedUser[Definitions.ShowStorageInMTBill.Id].CBool(),
+                    Edit = _paramsBySelectedUser[Definitions.AllowChangeStorageInBill.Id].CBool(),
                     AllowEditBooleanCell = true
                 },
                 new ()
                 {
                     Row = QuataVik.SME.Common.Resources.Cash,
-                    Show = _paramsBySelectedUser[Definitions.ShowCashInMTBill.Id].ToBoolean(),
-                    Edit = _paramsBySelectedUser[Definitions.AllowChangeCashInBill.Id].ToBoolean(),
+                    Show = _paramsBySelectedUser[Definitions.ShowCashInMTBill.Id].CBool(),
+                    Edit = _paramsBySelectedUser[Definitions.AllowChangeCashInBill.Id].CBool(),
                     AllowEditBooleanCell = true
                 },
                 new ()
                 {
                     Row = Trade.Common.Resources.CashierShiftNum,
-                    Show = _paramsBySelectedUser[Definitions.ShowCashierShiftNumInMTBill.Id].ToBoolean(),
-                    Edit = _paramsBySelectedUser[Definitions.AllowChangeCashierShiftNumInMTBill.Id].ToBoolean(),
+                    Show = _paramsBySelectedUser[Definitions.ShowCashierShiftNumInMTBill.Id].CBool(),
+                    Edit = _paramsBySelectedUser[Definitions.AllowChangeCashierShiftNumInMTBill.Id].CBool(),
                     AllowEditBooleanCell = true,
                     AllowEditBooleanCellEdit = false
                 },
                 new ()
                 {
                     Row = QuataVik.SME.Common.Resources.Buyer,
-                    Edit = _paramsBySelectedUser[Definitions.AllowChangeBuyerInBill.Id].ToBoolean()
+                    Edit = _paramsBySelectedUser[Definitions.AllowChangeBuyerInBill.Id].CBool()
                 },
                 new ()
                 {
                     Row = QuataVik.SME.Common.Resources.PrintExpenseJustifyingCheck,
-                    Show = _paramsBySelectedUser[Definitions.ShowPrintExpJustifyingCheckInMTBill.Id].ToBoolean(),
-                    Edit = _paramsBySelectedUser[Definitions.AllowChangePrintExpJustifyingCheckInMTBill.Id].ToBoolean(),
+                    Show = _paramsBySelectedUser[Definitions.ShowPrintExpJustifyingCheckInMTBill.Id].CBool(),
+                    Edit = _paramsBySelectedUser[Definitions.AllowChangePrintExpJustifyingCheckInMTBill.Id].CBool(),
                     AllowEditBooleanCell = true
                 },
                 new ()
                 {
                     Row = Trade.Common.Resources.SalesConsultant,
-                    Show = _paramsBySelectedUser[Definitions.ShowSalesConsultantInMTBill.Id].ToBoolean(),
-                    Edit = _paramsBySelectedUser[Definitions.AllowChangeSaleConsultantInBill.Id].ToBoolean(),
+                    Show = _paramsBySelectedUser[Definitions.ShowSalesConsultantInMTBill.Id].CBool(),
+                    Edit = _paramsBySelectedUser[Definitions.AllowChangeSaleConsultantInBill.Id].CBool(),
                     AllowEditBooleanCell = true
                 },
                 new ()
                 {
                     Row = QuataVik.SME.Common.Resources.Comment,
-                    Show = _paramsBySelectedUser[Definitions.ShowCommentInMTBill.Id].ToBoolean(),
-                    Edit = _paramsBySelectedUser[Definitions.AllowChangeCommentInMTBill.Id].ToBoolean(),
+                    Show = _paramsBySelectedUser[Definitions.ShowCommentInMTBill.Id].CBool(),
+                    Edit = _paramsBySelectedUser[Definitions.AllowChangeCommentInMTBill.Id].CBool(),
                     AllowEditBooleanCell = true
                 },
                     new ()
                 {
                     Row = QuataVik.SME.Common.Resources.DocOwner,
-                    Show = _paramsBySelectedUser[Definitions.ShowOwnerInMTBill.Id].ToBoolean(),
-                    Edit = _paramsBySelectedUser[Definitions.AllowChangeOwnerInMTBill.Id].ToBoolean(),
+                    Show = _paramsBySelectedUser[Definitions.ShowOwnerInMTBill.Id].CBool(),
+                    Edit = _paramsBySelectedUser[Definitions.AllowChangeOwnerInMTBill.Id].CBool(),
                     AllowEditBooleanCell = true
                 }
 
@@ -581,7 +583,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             mtBillColsOptionsGroup.IsCollapsible = true;
             mtBillColsOptionsGroup.IsCollapsed = true;
             _mtBillGridAutoWidth = AddBooleanControl(mtBillColsOptionsGroup, "MTBillGridAutoWidth", Trade.Common.Resources.GridColumnAutoWidth);
-            _mtBillGridAutoWidth.IsChecked = _paramsBySelectedUser[Definitions.MTBillGridAutoWidth.Id].ToBoolean();
+            _mtBillGridAutoWidth.IsChecked = _paramsBySelectedUser[Definitions.MTBillGridAutoWidth.Id].CBool();
             _mtBillColsGrid = AddGridControl(mtBillColsOptionsGroup, "GridMTBillCols");
             _mtBillColsGrid.AllowAdd = false;
             _mtBillColsGrid.AllowDelete = false;
@@ -593,47 +595,47 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                       new UserRightsRow
                                       {
                                           ParamName = QuataVik.SME.Common.Resources.Unit,
-                                          ParamValue = _paramsBySelectedUser[Definitions.ShowUnitCodeColInBill.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.ShowUnitCodeColInBill.Id].CBool()
                                       },
                                       new UserRightsRow
                                       {
                                           ParamName = QuataVik.SME.Common.Resources.DiscountPercent,
-                                          ParamValue = _paramsBySelectedUser[Definitions.ShowDiscountPercentColInBill.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.ShowDiscountPercentColInBill.Id].CBool()
                                       },
                                       new UserRightsRow
                                       {
                                           ParamName = QuataVik.SME.Common.Resources.DiscountedPrice,
-                                          ParamValue = _paramsBySelectedUser[Definitions.ShowDiscountedPriceColInBill.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.ShowDiscountedPriceColInBill.Id].CBool()
                                       },
                                       new UserRightsRow
                                       {
                                           ParamName = Trade.Common.Resources.DiscountSumm,
-                                          ParamValue = _paramsBySelectedUser[Definitions.ShowDiscountSummColInBill.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.ShowDiscountSummColInBill.Id].CBool()
                                       },
                                       new UserRightsRow
                                       {
                                           ParamName = QuataVik.SME.Common.Resources.OptionsVAT,
-                                          ParamValue = _paramsBySelectedUser[Definitions.ShowVATColInBill.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.ShowVATColInBill.Id].CBool()
                                       },
                                       new UserRightsRow
                                       {
                                           ParamName = Trade.Common.Resources.AccumulateBonus,
-                                          ParamValue = _paramsBySelectedUser[Definitions.ShowAccumulatedBonusColInBill.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.ShowAccumulatedBonusColInBill.Id].CBool()
                                       },
                                       new UserRightsRow
                                       {
                                           ParamName = Trade.Common.Resources.BonusUse,
-                                          ParamValue = _paramsBySelectedUser[Definitions.ShowUsedBonusColInBill.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.ShowUsedBonusColInBill.Id].CBool()
                                       },
                                       new UserRightsRow
                                       {
                                           ParamName = QuataVik.SME.Common.Resources.Party,
-                                          ParamValue = _paramsBySelectedUser[Definitions.ShowPartyColInBill.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.ShowPartyColInBill.Id].CBool()
                                       },
                                       new UserRightsRow
                                       {
                                           ParamName = QuataVik.SME.Common.Resources.Description,
-                                          ParamValue = _paramsBySelectedUser[Definitions.ShowRowDescrColInBill.Id].ToBoolean()
+                                          ParamValue = _paramsBySelectedUser[Definitions.ShowRowDescrColInBill.Id].CBool()
                                       }
                                   };
 
@@ -660,7 +662,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             // EditValueChanged handler was attached at 259. Setting it now lets that handler run
             // only after the fields, columns and other bill controls it may touch already exist.
             // Moving this line up would raise the handler before those controls are built.
-            _mtBillSimpleMode.IsChecked = _paramsBySelectedUser[Definitions.MTBillSimpleMode.Id].ToBoolean();
+            _mtBillSimpleMode.IsChecked = _paramsBySelectedUser[Definitions.MTBillSimpleMode.Id].CBool();
 
             LayoutGroupExt mtBillCommandsOptionsGroup = AddVerticalLayoutGroup(mтBillGroup, LayoutGroupView.GroupBox,  Trade.Common.Resources.Commands);
             mtBillCommandsOptionsGroup.Orientation = Orientation.Vertical;
@@ -724,28 +726,28 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                                  {
                                                      Operation = Trade.Common.Resources.UsePrePaymentShort,
                                                      HotKey = _paramsBySelectedUser[Definitions.MTBillUsePrePaymentHotKey.Id],
-                                                     ShowButton = _paramsBySelectedUser[Definitions.MTBillUsePrePaymentShowButton.Id].ToBoolean(),
+                                                     ShowButton = _paramsBySelectedUser[Definitions.MTBillUsePrePaymentShowButton.Id].CBool(),
                                                      AllowEditBooleanCell = true,
                                                  },
                                                  new MTBillOperAdjustmentsRow()
                                                  {
                                                      Operation = Trade.Common.Resources.PlasticCartPayment,
                                                      HotKey = _paramsBySelectedUser[Definitions.MTBillPlCardPaymentHotKey.Id],
-                                                     ShowButton = _paramsBySelectedUser[Definitions.MTBillPlCardPaymentShowButton.Id].ToBoolean(),
+                                                     ShowButton = _paramsBySelectedUser[Definitions.MTBillPlCardPaymentShowButton.Id].CBool(),
                                                      AllowEditBooleanCell = true,
                                                  },
                                                  new MTBillOperAdjustmentsRow()
                                                  {
                                                      Operation = Trade.Common.Resources.CreditSaleShort,
                                                      HotKey = _paramsBySelectedUser[Definitions.MTBillCreditHotKey.Id],
-                                                     ShowButton = _paramsBySelectedUser[Definitions.MTBillCreditShowButton.Id].ToBoolean(),
+                                                     ShowButton = _paramsBySelectedUser[Definitions.MTBillCreditShowButton.Id].CBool(),
                                                      AllowEditBooleanCell = true,
                                                  },
                                              };
             
             // Bonus rows appear only when the user has bonuses on. There are three of them, for
             // using, calculating and adding to bonus, and none of them sets ShowButton.
-            if (_paramsBySelectedUser[Definitions.UseBonus.Id].ToBoolean())
+            if (_paramsBySelectedUser[Definitions.UseBonus.Id].CBool())
             {
                 _mtBillOperAdjustmentsRows.Add(new MTBillOperAdjustmentsRow()
                                                    {
@@ -758,7 +760,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                                {
                                                    Operation = QuataVik.SME.Common.Resources.ECRC,
                                                    HotKey = _paramsBySelectedUser[Definitions.MTBillPrintECRCheckHotKey.Id],
-                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillPrintECRCheckShowButton.Id].ToBoolean(),
+                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillPrintECRCheckShowButton.Id].CBool(),
                                                    AllowEditBooleanCell = true,
                                                });
                                              
@@ -767,7 +769,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                                {
                                                    Operation = QuataVik.SME.Common.Resources.Print,
                                                    HotKey = _paramsBySelectedUser[Definitions.MTBillPrintBillHotKey.Id],
-                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillPrintBillShowButton.Id].ToBoolean(),
+                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillPrintBillShowButton.Id].CBool(),
                                                    AllowEditBooleanCell = true,
                                                });
 
@@ -781,7 +783,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                                {
                                                    Operation = QuataVik.SME.Common.Resources.Complect,
                                                    HotKey = _paramsBySelectedUser[Definitions.MTBillComplectHotKey.Id],
-                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillComplectShowButton.Id].ToBoolean(),
+                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillComplectShowButton.Id].CBool(),
                                                    AllowEditBooleanCell = true,
                                                });
             
@@ -793,7 +795,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 
             // This is the same bonus condition as above. The calculate-bonus row sits between
             // discount and prices, so its absence shifts every later row up by one.
-            if (_paramsBySelectedUser[Definitions.UseBonus.Id].ToBoolean())
+            if (_paramsBySelectedUser[Definitions.UseBonus.Id].CBool())
             {
                 _mtBillOperAdjustmentsRows.Add(new MTBillOperAdjustmentsRow()
                                                    {
@@ -806,7 +808,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                                {
                                                    Operation = QuataVik.SME.Common.Resources.Prices,
                                                    HotKey = _paramsBySelectedUser[Definitions.MTBillPricesHotKey.Id],
-                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillPricesShowButton.Id].ToBoolean(),
+                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillPricesShowButton.Id].CBool(),
                                                    AllowEditBooleanCell = true,
                                                });
                                              
@@ -820,7 +822,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                                {
                                                    Operation = Trade.Common.Resources.GroupAddition,
                                                    HotKey = _paramsBySelectedUser[Definitions.MTBillFilteredSearchHotKey.Id],
-                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillFilteredSearchShowButton.Id].ToBoolean(),
+                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillFilteredSearchShowButton.Id].CBool(),
                                                    AllowEditBooleanCell = true,
                                                });
 
@@ -828,7 +830,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                                {
                                                    Operation = QuataVik.SME.Common.Resources.RibbonPageFavorites,
                                                    HotKey = _paramsBySelectedUser[Definitions.MTBillFavoritesHotKey.Id],
-                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillFavoritesShowButton.Id].ToBoolean(),
+                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillFavoritesShowButton.Id].CBool(),
                                                    AllowEditBooleanCell = true,
                                                });
             
@@ -840,7 +842,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
           
             // This is the same bonus condition again, for the add-to-bonus row before the continue
             // row.
-            if (_paramsBySelectedUser[Definitions.UseBonus.Id].ToBoolean())
+            if (_paramsBySelectedUser[Definitions.UseBonus.Id].CBool())
             {
                 _mtBillOperAdjustmentsRows.Add(new MTBillOperAdjustmentsRow()
                                                    {
@@ -853,7 +855,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                                {
                                                    Operation = Trade.Common.Resources.Continue,
                                                    HotKey = _paramsBySelectedUser[Definitions.POSContinueHotKey.Id],
-                                                   ShowButton = _paramsBySelectedUser[Definitions.POSContinueShowButton.Id].ToBoolean(),
+                                                   ShowButton = _paramsBySelectedUser[Definitions.POSContinueShowButton.Id].CBool(),
                                                    AllowEditBooleanCell = true,
                                                });
 
@@ -861,7 +863,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                                {
                                                    Operation = Trade.Common.Resources.Defer,
                                                    HotKey = _paramsBySelectedUser[Definitions.POSDeferSaleHotKey.Id],
-                                                   ShowButton = _paramsBySelectedUser[Definitions.POSDeferSaleShowButton.Id].ToBoolean(),
+                                                   ShowButton = _paramsBySelectedUser[Definitions.POSDeferSaleShowButton.Id].CBool(),
                                                    AllowEditBooleanCell = true,
                                                });
 
@@ -869,7 +871,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                                {
                                                    Operation = $"{Trade.Common.Resources.Buyers} {Trade.Common.Resources.Card}",
                                                    HotKey = _paramsBySelectedUser[Definitions.POSPartnerCardHotKey.Id],
-                                                   ShowButton = _paramsBySelectedUser[Definitions.POSPartnerCardShowButton.Id].ToBoolean(),
+                                                   ShowButton = _paramsBySelectedUser[Definitions.POSPartnerCardShowButton.Id].CBool(),
                                                    AllowEditBooleanCell = true,
                                                });
 
@@ -877,7 +879,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                                {
                                                    Operation = Trade.Common.Resources.ReturnWord,
                                                    HotKey = _paramsBySelectedUser[Definitions.POSReturnHotKey.Id],
-                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillReturnBillShowButton.Id].ToBoolean(),
+                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillReturnBillShowButton.Id].CBool(),
                                                    AllowEditBooleanCell = true,
                                                });
 
@@ -885,19 +887,19 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                                {
                                                    Operation = Trade.Common.Resources.ActualQuantitiesCheck,
                                                    HotKey = _paramsBySelectedUser[Definitions.ActualQuantitiesCheckHotKey.Id],
-                                                   ShowButton = _paramsBySelectedUser[Definitions.ActualQuantitiesCheckShowButton.Id].ToBoolean(),
+                                                   ShowButton = _paramsBySelectedUser[Definitions.ActualQuantitiesCheckShowButton.Id].CBool(),
                                                    AllowEditBooleanCell = true,
                                                });
 
             // The substitute items command is listed only when substitute items are enabled for
             // the user.
-            if (_paramsBySelectedUser[Definitions.EnableSubstituteItems.Id].ToBoolean())
+            if (_paramsBySelectedUser[Definitions.EnableSubstituteItems.Id].CBool())
             {
                 _mtBillOperAdjustmentsRows.Add(new MTBillOperAdjustmentsRow()
                                                    {
                                                        Operation = Trade.Common.Resources.SubstituteItems,
                                                        HotKey = _paramsBySelectedUser[Definitions.MTBillSubstituteItemsHotKey.Id],
-                                                       ShowButton = _paramsBySelectedUser[Definitions.MTBillSubstituteItemsShowButton.Id].ToBoolean(),
+                                                       ShowButton = _paramsBySelectedUser[Definitions.MTBillSubstituteItemsShowButton.Id].CBool(),
                                                        AllowEditBooleanCell = true,
                                                    });
             }
@@ -906,7 +908,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                                                {
                                                    Operation = QuataVik.SME.Common.Resources.QRCode,
                                                    HotKey = _paramsBySelectedUser[Definitions.MTBillQRHotKey.Id],
-                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillQRShowButton.Id].ToBoolean(),
+                                                   ShowButton = _paramsBySelectedUser[Definitions.MTBillQRShowButton.Id].CBool(),
                                                    AllowEditBooleanCell = true,
                                                });
 
@@ -927,7 +929,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                 {
                     Operation = Trade.Common.Resources.EMarkReceiptButton,
                     HotKey = _paramsBySelectedUser[Definitions.EMarkReceiptHotKey.Id],
-                    ShowButton = _paramsBySelectedUser[Definitions.EMarkReceiptShowButton.Id].ToBoolean(),
+                    ShowButton = _paramsBySelectedUser[Definitions.EMarkReceiptShowButton.Id].CBool(),
                     AllowEditBooleanCell = true,
                 });
             }
@@ -963,16 +965,16 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             _showInfoPanel.IsChecked = !Convert.ToBoolean(_showInfoPanel.IsChecked);
 
             _showItemPictureOnInfoPanel = AddBooleanControl(groupShowInfoPanel, "ShowItemPictureOnInfoPanel", QuataVik.SME.Trade.Common.Resources.ShowItemPictureOnInfoPanel);
-            _showItemPictureOnInfoPanel.IsChecked = _paramsBySelectedUser[Definitions.ShowItemPictureOnInfoPanel.Id].ToBoolean();
+            _showItemPictureOnInfoPanel.IsChecked = _paramsBySelectedUser[Definitions.ShowItemPictureOnInfoPanel.Id].CBool();
 
             _showStorageAvailabilityOnInfoPanel = AddBooleanControl(groupShowInfoPanel, "ShowStorageAvailaibilityOnInfoPanel", QuataVik.SME.Trade.Common.Resources.ShowStorageAvailabilityOnInfoPanel);
-            _showStorageAvailabilityOnInfoPanel.IsChecked = _paramsBySelectedUser[Definitions.ShowStorageAvailabilityOnInfoPanel.Id].ToBoolean();
+            _showStorageAvailabilityOnInfoPanel.IsChecked = _paramsBySelectedUser[Definitions.ShowStorageAvailabilityOnInfoPanel.Id].CBool();
 
             _showWholeAvailabilityOnInfoPanel = AddBooleanControl(groupShowInfoPanel, "ShowWholeAvailabilityOnInfoPanel", QuataVik.SME.Trade.Common.Resources.ShowWholeAvailabilityOnInfoPanel);
-            _showWholeAvailabilityOnInfoPanel.IsChecked = _paramsBySelectedUser[Definitions.ShowWholeAvailabilityOnInfoPanel.Id].ToBoolean();
+            _showWholeAvailabilityOnInfoPanel.IsChecked = _paramsBySelectedUser[Definitions.ShowWholeAvailabilityOnInfoPanel.Id].CBool();
 
             _showDescriptionOnInfoPanel = AddBooleanControl(groupShowInfoPanel, "ShowDescriptionOnInfoPanel", QuataVik.SME.Trade.Common.Resources.ShowDescriptionOnInfoPanel);
-            _showDescriptionOnInfoPanel.IsChecked = _paramsBySelectedUser[Definitions.ShowDescriptionOnInfoPanel.Id].ToBoolean();
+            _showDescriptionOnInfoPanel.IsChecked = _paramsBySelectedUser[Definitions.ShowDescriptionOnInfoPanel.Id].CBool();
 
             // The handler is attached before the stored value is assigned, so the assignment below
             // raises ShowInfoPanel_EditValueChanged whenever the stored value differs from the
@@ -981,10 +983,10 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             _showInfoPanel.EditValueChanged += ShowInfoPanel_EditValueChanged;
             // This must come after the four info-panel checkboxes above are created, because the
             // handler it may raise can refer to them.
-            _showInfoPanel.IsChecked = _paramsBySelectedUser[Definitions.ShowMTBillInfoPanel.Id].ToBoolean();
+            _showInfoPanel.IsChecked = _paramsBySelectedUser[Definitions.ShowMTBillInfoPanel.Id].CBool();
             
             _showASInfoInMTBill = AddBooleanControl(mтBillGroup, "ShowASInfoInMTBill", QuataVik.SME.Common.Resources.ShowASInfo);
-            _showASInfoInMTBill.IsChecked = _paramsBySelectedUser[Definitions.ShowASInfoInMTBill.Id].ToBoolean();
+            _showASInfoInMTBill.IsChecked = _paramsBySelectedUser[Definitions.ShowASInfoInMTBill.Id].CBool();
             #endregion //MTBill tab
 
             // The POS tab is added last, after every control of the bill tab has been built and

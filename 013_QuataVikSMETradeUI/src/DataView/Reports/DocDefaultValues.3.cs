@@ -45,23 +45,23 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             // Each row starts from the selected user's stored value, read as a boolean.
             _userPOSRightsRows = new ObservableCollection<UserRightsRow>()
             {
-                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowMakeReturnDocument, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSRecordReturnFromCustomer.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowEditGoodsPrice, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSChangePrice.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowDeleteRow, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSDeleteRow.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowDeleteFullRow, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSFullDeleteRow.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowDecreaseQuantity, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSDecreaseQuantity.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowInputFromKeyboard, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSInputFromKeyboard.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowRemoveCard, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSRemoveCard.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowPOSChooseBuyer, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSChooseBuyer.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowToRegisterNewBuyer, ParamValue = _paramsBySelectedUser[Definitions.AllowToRegisterNewBuyer.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowCashInOut, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSCashInOut.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowPOSPrePaymentECRCheck, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSPrePaymentECRCheck.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowPrintMTCheck, ParamValue = _paramsBySelectedUser[Definitions.AllowPrintMTCheck.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.ShowCashDeskAmount, ParamValue = _paramsBySelectedUser[Definitions.ShowCashDeskAmount.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowCloseCashierShiftWhenNotHavePosponedSales, ParamValue = _paramsBySelectedUser[Definitions.NotAllowCloseCashierShiftWhenHavePostponedDocs.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowShowAvailability, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSShowAvailability.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.RecalcQty, ParamValue = _paramsBySelectedUser[Definitions.PriceRecalcFromSumm.Id].ToBoolean()},
-                new UserRightsRow(){ParamName = Trade.Common.Resources.SaveAndAutoPrintECR, ParamValue = _paramsBySelectedUser[Definitions.SaveAndPrintECR.Id].ToBoolean()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowMakeReturnDocument, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSRecordReturnFromCustomer.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowEditGoodsPrice, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSChangePrice.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowDeleteRow, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSDeleteRow.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowDeleteFullRow, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSFullDeleteRow.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowDecreaseQuantity, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSDecreaseQuantity.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowInputFromKeyboard, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSInputFromKeyboard.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowRemoveCard, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSRemoveCard.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowPOSChooseBuyer, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSChooseBuyer.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowToRegisterNewBuyer, ParamValue = _paramsBySelectedUser[Definitions.AllowToRegisterNewBuyer.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowCashInOut, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSCashInOut.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowPOSPrePaymentECRCheck, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSPrePaymentECRCheck.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowPrintMTCheck, ParamValue = _paramsBySelectedUser[Definitions.AllowPrintMTCheck.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.ShowCashDeskAmount, ParamValue = _paramsBySelectedUser[Definitions.ShowCashDeskAmount.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowCloseCashierShiftWhenNotHavePosponedSales, ParamValue = _paramsBySelectedUser[Definitions.NotAllowCloseCashierShiftWhenHavePostponedDocs.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.AllowShowAvailability, ParamValue = _paramsBySelectedUser[Definitions.AllowPOSShowAvailability.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.RecalcQty, ParamValue = _paramsBySelectedUser[Definitions.PriceRecalcFromSumm.Id].CBool()},
+                new UserRightsRow(){ParamName = Trade.Common.Resources.SaveAndAutoPrintECR, ParamValue = _paramsBySelectedUser[Definitions.SaveAndPrintECR.Id].CBool()},
             };
             _userPOSRightsGrid.ItemsSource = _userPOSRightsRows;
 
@@ -227,7 +227,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             }
             // A null IsChecked converts to false here. The saved text is "True" or "False", or an
             // empty string when IsChecked is null.
-            if (Convert.ToBoolean(_showOnlyUserAWP.IsChecked) != _paramsBySelectedUser[Definitions.ShowOnlyUserAWP.Id].ToBoolean())
+            if (Convert.ToBoolean(_showOnlyUserAWP.IsChecked) != _paramsBySelectedUser[Definitions.ShowOnlyUserAWP.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.ShowOnlyUserAWP.Id, Value = Convert.ToString(_showOnlyUserAWP.IsChecked) });
             }
@@ -235,11 +235,11 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.ScannerMode.Id, Value = _scannerReadMode.Code });
             }
-            if (Convert.ToBoolean(_useCurrentDateInDocs.IsChecked) != _paramsBySelectedUser[Definitions.UseCurrentDateInDocs.Id].ToBoolean())
+            if (Convert.ToBoolean(_useCurrentDateInDocs.IsChecked) != _paramsBySelectedUser[Definitions.UseCurrentDateInDocs.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.UseCurrentDateInDocs.Id, Value = Convert.ToString(_useCurrentDateInDocs.IsChecked) });
             }
-            if (Convert.ToBoolean(_useCurrentDateInDocs.IsChecked) != _paramsBySelectedUser[Definitions.UseCurrentDateInDocs.Id].ToBoolean())
+            if (Convert.ToBoolean(_useCurrentDateInDocs.IsChecked) != _paramsBySelectedUser[Definitions.UseCurrentDateInDocs.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.UseCurrentDateInDocs.Id, Value = Convert.ToString(_useCurrentDateInDocs.IsChecked) });
             }

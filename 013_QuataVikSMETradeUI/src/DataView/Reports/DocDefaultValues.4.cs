@@ -19,7 +19,7 @@ public partial class DocDefaultValues : DialogWindow
         // checkbox therefore compares as unchecked, so no request is added when the stored value
         // is false.
         if (Convert.ToBoolean(_ecrCheckOnCheckPrinter.IsChecked) !=
-            _paramsBySelectedUser[(Definitions.PrintECRCheckOnCheckPrinter.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.PrintECRCheckOnCheckPrinter.Id)].CBool())
         {
             // The value is stored as the text of `bool?`, for example "True" or "False". The
             // stored value is read back through `ToBoolean`, so the two forms must stay
@@ -32,7 +32,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (Convert.ToBoolean(_printECRCheckAndNew.IsChecked) !=
-            _paramsBySelectedUser[(Definitions.PrintECRCheckAndNew.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.PrintECRCheckAndNew.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -42,7 +42,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (Convert.ToBoolean(_ecrCheckPrintCreditAsCash.IsChecked) !=
-            _paramsBySelectedUser[(Definitions.ECRCheckPrintCreditAsCash.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ECRCheckPrintCreditAsCash.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -52,7 +52,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (Convert.ToBoolean(_ecrCheckPrintCreditAsPartial.IsChecked) !=
-            _paramsBySelectedUser[(Definitions.ECRCheckPrintCreditAsPartial.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ECRCheckPrintCreditAsPartial.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -74,7 +74,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (Convert.ToBoolean(_printPrepaymentCheckSeparately.IsChecked) !=
-            _paramsBySelectedUser[(Definitions.PrintPrepaymentCheckSeparately.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.PrintPrepaymentCheckSeparately.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -84,7 +84,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (Convert.ToBoolean(_ecrCheckPrintDiscount.IsChecked) !=
-            _paramsBySelectedUser[(Definitions.PrintECRCheckDiscount.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.PrintECRCheckDiscount.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -128,7 +128,7 @@ public partial class DocDefaultValues : DialogWindow
         // Permission to change the receipt number follows the same rule as the other checkboxes: a
         // request is added only when the value differs from the stored one.
         if (Convert.ToBoolean(_allowChangeECRCheckNum.IsChecked) !=
-            _paramsBySelectedUser[(Definitions.AllowChangeECRCheckNum.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.AllowChangeECRCheckNum.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -152,7 +152,7 @@ public partial class DocDefaultValues : DialogWindow
         // may produce zero, one or two requests.
         var i = 0;
         if (_mtBillFieldsRows[i].Show !=
-            _paramsBySelectedUser[(Definitions.ShowDateInMTBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowDateInMTBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -162,7 +162,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (_mtBillFieldsRows[i].Edit !=
-            _paramsBySelectedUser[(Definitions.AllowChangeDateInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.AllowChangeDateInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -175,7 +175,7 @@ public partial class DocDefaultValues : DialogWindow
         // shifts every later mapping by one.
         i++;
         if (_mtBillFieldsRows[i].Show !=
-            _paramsBySelectedUser[(Definitions.ShowDocNumInMTBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowDocNumInMTBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -185,7 +185,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (_mtBillFieldsRows[i].Edit !=
-            _paramsBySelectedUser[(Definitions.AllowChangeDocNumberInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.AllowChangeDocNumberInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -196,7 +196,7 @@ public partial class DocDefaultValues : DialogWindow
 
         i++;
         if (_mtBillFieldsRows[i].Show !=
-            _paramsBySelectedUser[(Definitions.ShowDiscountInMTBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowDiscountInMTBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -206,7 +206,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (_mtBillFieldsRows[i].Edit !=
-            _paramsBySelectedUser[(Definitions.AllowChangeDiscountInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.AllowChangeDiscountInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -217,7 +217,7 @@ public partial class DocDefaultValues : DialogWindow
 
         i++;
         if (_mtBillFieldsRows[i].Show !=
-            _paramsBySelectedUser[(Definitions.ShowStorageInMTBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowStorageInMTBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -227,7 +227,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (_mtBillFieldsRows[i].Edit !=
-            _paramsBySelectedUser[(Definitions.AllowChangeStorageInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.AllowChangeStorageInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -238,7 +238,7 @@ public partial class DocDefaultValues : DialogWindow
 
         i++;
         if (_mtBillFieldsRows[i].Show !=
-            _paramsBySelectedUser[(Definitions.ShowCashInMTBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowCashInMTBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -248,7 +248,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (_mtBillFieldsRows[i].Edit !=
-            _paramsBySelectedUser[(Definitions.AllowChangeCashInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.AllowChangeCashInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -259,7 +259,7 @@ public partial class DocDefaultValues : DialogWindow
 
         i++;
         if (_mtBillFieldsRows[i].Show !=
-            _paramsBySelectedUser[(Definitions.ShowCashierShiftNumInMTBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowCashierShiftNumInMTBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -269,7 +269,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (_mtBillFieldsRows[i].Edit !=
-            _paramsBySelectedUser[(Definitions.AllowChangeCashierShiftNumInMTBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.AllowChangeCashierShiftNumInMTBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -282,7 +282,7 @@ public partial class DocDefaultValues : DialogWindow
         // changing it in the grid has no effect here.
         i++;
         if (_mtBillFieldsRows[i].Edit !=
-            _paramsBySelectedUser[(Definitions.AllowChangeBuyerInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.AllowChangeBuyerInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -295,7 +295,7 @@ public partial class DocDefaultValues : DialogWindow
         // used is index 10.
         i++;
         if (_mtBillFieldsRows[i].Show !=
-            _paramsBySelectedUser[(Definitions.ShowPrintExpJustifyingCheckInMTBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowPrintExpJustifyingCheckInMTBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -305,7 +305,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (_mtBillFieldsRows[i].Edit !=
-            _paramsBySelectedUser[(Definitions.AllowChangePrintExpJustifyingCheckInMTBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.AllowChangePrintExpJustifyingCheckInMTBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -316,7 +316,7 @@ public partial class DocDefaultValues : DialogWindow
 
         i++;
         if (_mtBillFieldsRows[i].Show !=
-            _paramsBySelectedUser[(Definitions.ShowSalesConsultantInMTBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowSalesConsultantInMTBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -326,7 +326,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (_mtBillFieldsRows[i].Edit !=
-            _paramsBySelectedUser[(Definitions.AllowChangeSaleConsultantInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.AllowChangeSaleConsultantInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -337,7 +337,7 @@ public partial class DocDefaultValues : DialogWindow
 
         i++;
         if (_mtBillFieldsRows[i].Show !=
-            _paramsBySelectedUser[(Definitions.ShowCommentInMTBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowCommentInMTBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -347,7 +347,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (_mtBillFieldsRows[i].Edit !=
-            _paramsBySelectedUser[(Definitions.AllowChangeCommentInMTBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.AllowChangeCommentInMTBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -358,7 +358,7 @@ public partial class DocDefaultValues : DialogWindow
 
         i++;
         if (_mtBillFieldsRows[i].Show !=
-            _paramsBySelectedUser[(Definitions.ShowOwnerInMTBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowOwnerInMTBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -368,7 +368,7 @@ public partial class DocDefaultValues : DialogWindow
         }
 
         if (_mtBillFieldsRows[i].Edit !=
-            _paramsBySelectedUser[(Definitions.AllowChangeOwnerInMTBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.AllowChangeOwnerInMTBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -388,7 +388,7 @@ public partial class DocDefaultValues : DialogWindow
         // Auto width comes from a standalone checkbox rather than a grid row, so it is compared
         // the same way as the receipt options.
         if (Convert.ToBoolean(_mtBillGridAutoWidth.IsChecked) !=
-            _paramsBySelectedUser[(Definitions.MTBillGridAutoWidth.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.MTBillGridAutoWidth.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -401,7 +401,7 @@ public partial class DocDefaultValues : DialogWindow
         // parameter.
         var i = 0;
         if (_mtBillColsRows[i].ParamValue !=
-            _paramsBySelectedUser[(Definitions.ShowUnitCodeColInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowUnitCodeColInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -412,7 +412,7 @@ public partial class DocDefaultValues : DialogWindow
 
         i++;
         if (_mtBillColsRows[i].ParamValue !=
-            _paramsBySelectedUser[(Definitions.ShowDiscountPercentColInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowDiscountPercentColInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -423,7 +423,7 @@ public partial class DocDefaultValues : DialogWindow
 
         i++;
         if (_mtBillColsRows[i].ParamValue !=
-            _paramsBySelectedUser[(Definitions.ShowDiscountedPriceColInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowDiscountedPriceColInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -435,7 +435,7 @@ public partial class DocDefaultValues : DialogWindow
         // columns, in this order.
         i++;
         if (_mtBillColsRows[i].ParamValue !=
-            _paramsBySelectedUser[(Definitions.ShowDiscountSummColInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowDiscountSummColInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -446,7 +446,7 @@ public partial class DocDefaultValues : DialogWindow
 
         i++;
         if (_mtBillColsRows[i].ParamValue !=
-            _paramsBySelectedUser[(Definitions.ShowVATColInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowVATColInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -457,7 +457,7 @@ public partial class DocDefaultValues : DialogWindow
 
         i++;
         if (_mtBillColsRows[i].ParamValue !=
-            _paramsBySelectedUser[(Definitions.ShowAccumulatedBonusColInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowAccumulatedBonusColInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -468,7 +468,7 @@ public partial class DocDefaultValues : DialogWindow
 
         i++;
         if (_mtBillColsRows[i].ParamValue !=
-            _paramsBySelectedUser[(Definitions.ShowUsedBonusColInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowUsedBonusColInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -479,7 +479,7 @@ public partial class DocDefaultValues : DialogWindow
 
         i++;
         if (_mtBillColsRows[i].ParamValue !=
-            _paramsBySelectedUser[(Definitions.ShowPartyColInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowPartyColInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {
@@ -490,7 +490,7 @@ public partial class DocDefaultValues : DialogWindow
         // Index 8 is the last column row read. Rows beyond it are ignored.
         i++;
         if (_mtBillColsRows[i].ParamValue !=
-            _paramsBySelectedUser[(Definitions.ShowRowDescrColInBill.Id)].ToBoolean())
+            _paramsBySelectedUser[(Definitions.ShowRowDescrColInBill.Id)].CBool())
         {
             _editedParameters.Add(new ParameterStoreRequestModel
             {

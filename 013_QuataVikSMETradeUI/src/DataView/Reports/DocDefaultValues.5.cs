@@ -50,23 +50,23 @@ public partial class DocDefaultValues : DialogWindow
         // Show-button values are compared as booleans with ToBoolean on the saved value and stored
         // as text, for example "True" or "False". Rows with a visibility choice queue up to two
         // parameters, one for the key and one for the button.
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillUsePrePaymentShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillUsePrePaymentShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillUsePrePaymentShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillPlCardPaymentHotKey!.Id])
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillPlCardPaymentHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillPlCardPaymentShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillPlCardPaymentShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillPlCardPaymentShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillCreditHotKey!.Id])
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillCreditHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillCreditShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillCreditShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillCreditShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
 
         // The bonus row exists only when bonus use is on for the selected user, so the index
         // advances only inside this check; if the flag is off, the next row is the ECR check row.
         // Advancing unconditionally would shift every later row by one.
-        if (_paramsBySelectedUser[ParameterDefinitions.UseBonus!.Id].ToBoolean())
+        if (_paramsBySelectedUser[ParameterDefinitions.UseBonus!.Id].CBool())
         {
             i++;
             if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillUseBonusHotKey!.Id])
@@ -78,12 +78,12 @@ public partial class DocDefaultValues : DialogWindow
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillPrintECRCheckHotKey!.Id])
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillPrintECRCheckHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillPrintECRCheckShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillPrintECRCheckShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillPrintECRCheckShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillPrintBillHotKey!.Id])
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillPrintBillHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillPrintBillShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillPrintBillShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillPrintBillShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillWeightHotKey!.Id])
@@ -91,7 +91,7 @@ public partial class DocDefaultValues : DialogWindow
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillComplectHotKey!.Id])
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillComplectHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillComplectShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillComplectShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillComplectShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillDiscountHotKey!.Id])
@@ -99,7 +99,7 @@ public partial class DocDefaultValues : DialogWindow
 
         // Second bonus-dependent row: it sits between the discount row and the prices row only
         // when bonus use is on, and keeps the same position rule as the first one.
-        if (_paramsBySelectedUser[ParameterDefinitions.UseBonus!.Id].ToBoolean())
+        if (_paramsBySelectedUser[ParameterDefinitions.UseBonus!.Id].CBool())
         {
             i++;
             if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillCalcBonusHotKey!.Id])
@@ -109,7 +109,7 @@ public partial class DocDefaultValues : DialogWindow
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillPricesHotKey!.Id])
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillPricesHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillPricesShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillPricesShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillPricesShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
 
         // Focus-on-grid has only a hot key, no show-button choice.
@@ -120,12 +120,12 @@ public partial class DocDefaultValues : DialogWindow
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillFilteredSearchHotKey!.Id])
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillFilteredSearchHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillFilteredSearchShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillFilteredSearchShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillFilteredSearchShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillFavoritesHotKey!.Id])
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillFavoritesHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillFavoritesShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillFavoritesShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillFavoritesShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillErasePaymentsHotKey!.Id])
@@ -134,7 +134,7 @@ public partial class DocDefaultValues : DialogWindow
         // Third bonus-dependent row, placed after the erase-payments row. With bonus use on, three
         // extra rows are present in total, so the continue row is three positions further down
         // than with it off.
-        if (_paramsBySelectedUser[ParameterDefinitions.UseBonus!.Id].ToBoolean())
+        if (_paramsBySelectedUser[ParameterDefinitions.UseBonus!.Id].CBool())
         {
             i++;
             if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillAddToBonusHotKey!.Id])
@@ -146,45 +146,45 @@ public partial class DocDefaultValues : DialogWindow
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.POSContinueHotKey!.Id])
             _editedParameters.Add(new() { Id = ParameterDefinitions.POSContinueHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.POSContinueShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.POSContinueShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.POSContinueShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.POSDeferSaleHotKey!.Id])
             _editedParameters.Add(new() { Id = ParameterDefinitions.POSDeferSaleHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.POSDeferSaleShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.POSDeferSaleShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.POSDeferSaleShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.POSPartnerCardHotKey!.Id])
             _editedParameters.Add(new() { Id = ParameterDefinitions.POSPartnerCardHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.POSPartnerCardShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.POSPartnerCardShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.POSPartnerCardShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.POSReturnHotKey!.Id])
             _editedParameters.Add(new() { Id = ParameterDefinitions.POSReturnHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
         // This row's hot key is stored under the POS return parameter, but its show-button value
         // is compared with and saved under the bill-return show-button parameter.
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillReturnBillShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillReturnBillShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillReturnBillShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.ActualQuantitiesCheckHotKey!.Id])
             _editedParameters.Add(new() { Id = ParameterDefinitions.ActualQuantitiesCheckHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.ActualQuantitiesCheckShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.ActualQuantitiesCheckShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.ActualQuantitiesCheckShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         // The substitute-items row is present only when substitute items are enabled for the
         // selected user; otherwise the QR row follows the actual-quantities row directly.
-        if (_paramsBySelectedUser[ParameterDefinitions.EnableSubstituteItems!.Id].ToBoolean())
+        if (_paramsBySelectedUser[ParameterDefinitions.EnableSubstituteItems!.Id].CBool())
         {
             i++;
             if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillSubstituteItemsHotKey!.Id])
                 _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillSubstituteItemsHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-            if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillSubstituteItemsShowButton!.Id].ToBoolean())
+            if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillSubstituteItemsShowButton!.Id].CBool())
                 _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillSubstituteItemsShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         }
 
         i++;
         if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.MTBillQRHotKey!.Id])
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillQRHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillQRShowButton!.Id].ToBoolean())
+        if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.MTBillQRShowButton!.Id].CBool())
             _editedParameters.Add(new() { Id = ParameterDefinitions.MTBillQRShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         i++;
         // The unit-code switch row has only a hot key and is the last row that is always present.
@@ -199,7 +199,7 @@ public partial class DocDefaultValues : DialogWindow
             i++;
             if (_mtBillOperAdjustmentsRows[i].HotKey != _paramsBySelectedUser[ParameterDefinitions.EMarkReceiptHotKey!.Id])
                 _editedParameters.Add(new() { Id = ParameterDefinitions.EMarkReceiptHotKey!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].HotKey)! });
-            if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.EMarkReceiptShowButton!.Id].ToBoolean())
+            if (_mtBillOperAdjustmentsRows[i].ShowButton != _paramsBySelectedUser[ParameterDefinitions.EMarkReceiptShowButton!.Id].CBool())
                 _editedParameters.Add(new() { Id = ParameterDefinitions.EMarkReceiptShowButton!.Id, Value = Convert.ToString(_mtBillOperAdjustmentsRows[i].ShowButton)! });
         }
     }

@@ -12,6 +12,7 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Trade.Common.Parameters;
+using Definitions = QuataVik.SME.Trade.Common.Parameters.Definitions;
 
 namespace QuataVik.SME.Trade.UI.DataView.Reports
 {
@@ -25,19 +26,19 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             // Only values that differ from the stored value for the selected user are added to
             // _editedParameters. Unchanged options are never saved. A null IsChecked converts to
             // false.
-            if (Convert.ToBoolean(_showInfoPanel.IsChecked) != _paramsBySelectedUser[Definitions.ShowMTBillInfoPanel.Id].ToBoolean())
+            if (Convert.ToBoolean(_showInfoPanel.IsChecked) != _paramsBySelectedUser[Definitions.ShowMTBillInfoPanel.Id].CBool())
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.ShowMTBillInfoPanel.Id, Value = Convert.ToString(_showInfoPanel.IsChecked)});
 
-            if (Convert.ToBoolean(_showItemPictureOnInfoPanel.IsChecked) != _paramsBySelectedUser[Definitions.ShowItemPictureOnInfoPanel.Id].ToBoolean())
+            if (Convert.ToBoolean(_showItemPictureOnInfoPanel.IsChecked) != _paramsBySelectedUser[Definitions.ShowItemPictureOnInfoPanel.Id].CBool())
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.ShowItemPictureOnInfoPanel.Id, Value = Convert.ToString(_showItemPictureOnInfoPanel.IsChecked) });
 
-            if (Convert.ToBoolean(_showStorageAvailabilityOnInfoPanel.IsChecked) != _paramsBySelectedUser[Definitions.ShowStorageAvailabilityOnInfoPanel.Id].ToBoolean())
+            if (Convert.ToBoolean(_showStorageAvailabilityOnInfoPanel.IsChecked) != _paramsBySelectedUser[Definitions.ShowStorageAvailabilityOnInfoPanel.Id].CBool())
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.ShowStorageAvailabilityOnInfoPanel.Id, Value = Convert.ToString(_showStorageAvailabilityOnInfoPanel.IsChecked) });
 
-            if (Convert.ToBoolean(_showWholeAvailabilityOnInfoPanel.IsChecked) != _paramsBySelectedUser[Definitions.ShowWholeAvailabilityOnInfoPanel.Id].ToBoolean())
+            if (Convert.ToBoolean(_showWholeAvailabilityOnInfoPanel.IsChecked) != _paramsBySelectedUser[Definitions.ShowWholeAvailabilityOnInfoPanel.Id].CBool())
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.ShowWholeAvailabilityOnInfoPanel.Id, Value = Convert.ToString(_showWholeAvailabilityOnInfoPanel.IsChecked) });
 
-            if (Convert.ToBoolean(_showDescriptionOnInfoPanel.IsChecked) != _paramsBySelectedUser[Definitions.ShowDescriptionOnInfoPanel.Id].ToBoolean())
+            if (Convert.ToBoolean(_showDescriptionOnInfoPanel.IsChecked) != _paramsBySelectedUser[Definitions.ShowDescriptionOnInfoPanel.Id].CBool())
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.ShowDescriptionOnInfoPanel.Id, Value = Convert.ToString(_showDescriptionOnInfoPanel.IsChecked) });
         }
 
@@ -61,7 +62,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             Int32 index = 0;
 
             /// разрешить возврат ТМЦ покупателя
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSRecordReturnFromCustomer.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSRecordReturnFromCustomer.Id].CBool())
             {
                 // Rights are saved as the text of a Boolean, matching how the info-panel options
                 // are written.
@@ -70,84 +71,84 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             index++;
 
             /// разрешить изменить цену ТМЦ
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSChangePrice.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSChangePrice.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.AllowPOSChangePrice.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue) });
             }
             index++;
 
             /// разрешить удалить строку
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSDeleteRow.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSDeleteRow.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.AllowPOSDeleteRow.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue) });
             }
             index++;
 
             /// разрешить полное удаление строки
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSFullDeleteRow.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSFullDeleteRow.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.AllowPOSFullDeleteRow.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue) });
             }
             index++;
 
             /// разрешить уменьшить количество ТМЦ
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSDecreaseQuantity.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSDecreaseQuantity.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.AllowPOSDecreaseQuantity.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue) });
             }
             index++;
 
             /// разрешить ввод с клавиатуры кода ТМЦ
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSInputFromKeyboard.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSInputFromKeyboard.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.AllowPOSInputFromKeyboard.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue) });
             }
             index++;
 
             /// разрешить удаление карты
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSRemoveCard.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSRemoveCard.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.AllowPOSRemoveCard.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue) });
             }
             index++;
 
             /// разрешить выбрать покупателя
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSChooseBuyer.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSChooseBuyer.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.AllowPOSChooseBuyer.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue) });
             }
             index++;
 
             /// разрешить регистрировать нового покупателя
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowToRegisterNewBuyer.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowToRegisterNewBuyer.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.AllowToRegisterNewBuyer.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue) });
             }
             index++;
 
             /// доступ к вводу вывод депозита
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSCashInOut.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSCashInOut.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.AllowPOSCashInOut.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue) });
             }
             index++;
 
             /// ПРОВЕРКА ПЕЧАТИ ЧЕКA ПРЕДОПЛАТЫ
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSPrePaymentECRCheck.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSPrePaymentECRCheck.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.AllowPOSPrePaymentECRCheck.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue) });
             }
             index++;
 
             /// проверка печати эквайринг чека
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPrintMTCheck.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPrintMTCheck.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.AllowPrintMTCheck.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue)});
             }
             index++;
 
             /// Проверка печати деньги в кассе
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.ShowCashDeskAmount.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.ShowCashDeskAmount.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.ShowCashDeskAmount.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue) });
             }
@@ -156,28 +157,28 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             // be saved.
             index++;
             // Запретить закрытие смены при наличии в ней отложенных документов
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.NotAllowCloseCashierShiftWhenHavePostponedDocs.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.NotAllowCloseCashierShiftWhenHavePostponedDocs.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.NotAllowCloseCashierShiftWhenHavePostponedDocs.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue) });
             }
             index++;
 
             // ПОКАЗАТЬ ДОСТУПНОСТЬ
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSShowAvailability.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.AllowPOSShowAvailability.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.AllowPOSShowAvailability.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue)});
             }
             index++;
 
             // ПЕРЕСЧИТЫВАТЬ ТОВАРЫ ПО СКИДКЕ ОТ СУММЫ
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.PriceRecalcFromSumm.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.PriceRecalcFromSumm.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.PriceRecalcFromSumm.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue) });
             }
             index++;
 
             /// ПЕЧАТЬ ЧЕКА НА УДАЛЕННОМ ФИСКАЛЬНОМ РЕГИСТРАТОРЕ СОХРАНЕНИЕ И ЭМИССИЯ НАЛ ДОКУМЕНТА
-            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.SaveAndPrintECR.Id].ToBoolean())
+            if (_userPOSRightsRows[index].ParamValue != _paramsBySelectedUser[Definitions.SaveAndPrintECR.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Definitions.SaveAndPrintECR.Id, Value = Convert.ToString(_userPOSRightsRows[index].ParamValue) });
             }
@@ -383,7 +384,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             _mtBillOperAdjustmentsRows[index].HotKey = "Ctrl+F11"; index++; // КолонкиТаблицы
             // The bonus rows exist only when UseBonus is on for the selected user. The index moves
             // past them only then, so later assignments stay aligned with the actual rows.
-            if (_paramsBySelectedUser[Definitions.UseBonus.Id].ToBoolean())
+            if (_paramsBySelectedUser[Definitions.UseBonus.Id].CBool())
             {
                 _mtBillOperAdjustmentsRows[index].HotKey = string.Empty; index++; // РасчетБонуса
             }
@@ -396,7 +397,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             _mtBillOperAdjustmentsRows[index].HotKey = String.Empty; index++; // Дистрибутив
 
             _mtBillOperAdjustmentsRows[index].HotKey = String.Empty; index++; // ЗагрузкаИзМобильногоТСД
-            if (_paramsBySelectedUser[Definitions.UseBonus.Id].ToBoolean())
+            if (_paramsBySelectedUser[Definitions.UseBonus.Id].CBool())
             {
                 _mtBillOperAdjustmentsRows[index].HotKey = String.Empty; index++; // СписатьБонусы
             }
@@ -406,7 +407,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             _mtBillOperAdjustmentsRows[index].HotKey = String.Empty; index++; // ПредпросмотрДокументаИзБазы
             _mtBillOperAdjustmentsRows[index].HotKey = String.Empty; index++; // ОбновлениеСписка
 
-            if (_paramsBySelectedUser[Definitions.UseBonus.Id].ToBoolean())
+            if (_paramsBySelectedUser[Definitions.UseBonus.Id].CBool())
             {
                 _mtBillOperAdjustmentsRows[index].HotKey = String.Empty; index++; // СписатьБонусы
             }
@@ -421,7 +422,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 
             // The substitute-items row exists only when EnableSubstituteItems is on. Without it,
             // the last assignment lands one row earlier.
-            if (_paramsBySelectedUser[Definitions.EnableSubstituteItems.Id].ToBoolean())
+            if (_paramsBySelectedUser[Definitions.EnableSubstituteItems.Id].CBool())
             {
                 _mtBillOperAdjustmentsRows[index].HotKey = String.Empty; index++; // ПоказатьЗаменяемые
             }

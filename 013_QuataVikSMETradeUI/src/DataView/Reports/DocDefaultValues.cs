@@ -10,6 +10,7 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using WkWindow = System.Windows.Window;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView.Reports
 {
@@ -144,7 +145,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 
             // The user name is placed into a resource format string, so the caption follows the
             // resource text and its placeholder.
-            Caption = string.Format(Resources.UserAdditionalOptions, userName);
+            Caption = string.Format(CommonResources.UserAdditionalOptions, userName);
             HelpId = "AdminTools_Users";
             // A fixed starting size of 1000 by 670; with SizeToContent set to Manual the window
             // keeps this size instead of growing to fit the many grids, and CanResize lets the

@@ -33,7 +33,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
         {
             // Convert.ToBoolean turns a null IsChecked into false, so an indeterminate checkbox is
             // treated as unchecked when comparing.
-            if (Convert.ToBoolean(_useCurrentDateInDocs.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.UseCurrentDateInDocs.Id].ToBoolean())
+            if (Convert.ToBoolean(_useCurrentDateInDocs.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.UseCurrentDateInDocs.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.UseCurrentDateInDocs.Id, Value = Convert.ToString(_useCurrentDateInDocs.IsChecked) });
             }
@@ -68,50 +68,50 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             // the grid was filled in exactly this order, one row per right. Inserting, removing or
             // reordering a row in the grid without mirroring it here would write one right's value
             // under another right's id.
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowChangeSalePrices.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowChangeSalePrices.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.AllowChangeSalePrices.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
             index++;
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowChangeDiscountPrice.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowChangeDiscountPrice.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.AllowChangeDiscountPrice.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
             index++;
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowChangePriceType.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowChangePriceType.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.AllowChangePriceType.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
             index++;
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowChangeDiscountPriceType.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowChangeDiscountPriceType.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.AllowChangeDiscountPriceType.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
             index++;
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[CalcDiscountAuto.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[CalcDiscountAuto.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.CalcDiscountAuto.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
             index++;
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AlwaysCalcDiscountAuto.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AlwaysCalcDiscountAuto.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.AlwaysCalcDiscountAuto.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
             index++;
 
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[ShowMTInclInPrList.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[ShowMTInclInPrList.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.ShowMTInclInPrList.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
             index++;
 
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[ShowGoodsCostInReportsAndDocs.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[ShowGoodsCostInReportsAndDocs.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.ShowGoodsCostInReportsAndDocs.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
             index++;
 
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowExceedDebtLimit.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowExceedDebtLimit.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.AllowExceedDebtLimit.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
@@ -119,38 +119,38 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 
             // This right comes from the common definitions, not the trade ones, so its id is
             // qualified explicitly to avoid picking up a same-named trade parameter.
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[SME.Common.Parameters.Definitions.AllowEditCodeOfDirectories.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[SME.Common.Parameters.Definitions.AllowEditCodeOfDirectories.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = SME.Common.Parameters.Definitions.AllowEditCodeOfDirectories.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
             index++;
 
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowUse100PercentSale.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowUse100PercentSale.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.AllowUse100PercentSale.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
             index++;
 
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowPurchaseWith0PriceOr100Percent.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowPurchaseWith0PriceOr100Percent.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.AllowPurchaseWith0PriceOr100Percent.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
             index++;
 
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.AddMaterialToPartnersMT.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.AddMaterialToPartnersMT.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.AddMaterialToPartnersMT.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
             index++;
 
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowGroupDelete.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[AllowGroupDelete.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.AllowGroupDelete.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
             index++;
 
             // Also a common definition; it is the last row shared by all users.
-            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[SME.Common.Parameters.Definitions.AllowOpFromHistoryPanel.Id].ToBoolean())
+            if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[SME.Common.Parameters.Definitions.AllowOpFromHistoryPanel.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = SME.Common.Parameters.Definitions.AllowOpFromHistoryPanel.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
             }
@@ -162,7 +162,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             {
                 index++;
 
-                if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[DenyAccessToOtherOwnerDocs.Id].ToBoolean())
+                if (_userRightsRows[index].ParamValue != _paramsBySelectedUser[DenyAccessToOtherOwnerDocs.Id].CBool())
                 {
                     _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.DenyAccessToOtherOwnerDocs.Id, Value = Convert.ToString(_userRightsRows[index].ParamValue) });
                 }
@@ -176,17 +176,17 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
         /// </summary>
         private void FillMTBillUserRights()
         {
-            if (Convert.ToBoolean(_mtBillSimpleMode.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.MTBillSimpleMode.Id].ToBoolean())
+            if (Convert.ToBoolean(_mtBillSimpleMode.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.MTBillSimpleMode.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.MTBillSimpleMode.Id, Value = Convert.ToString(_mtBillSimpleMode.IsChecked) });
             }
 
-            if (Convert.ToBoolean(_mtBillAllowDifferentStorages.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.MTBillAllowDifferentStorages.Id].ToBoolean())
+            if (Convert.ToBoolean(_mtBillAllowDifferentStorages.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.MTBillAllowDifferentStorages.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.MTBillAllowDifferentStorages.Id, Value = Convert.ToString(_mtBillAllowDifferentStorages.IsChecked) });
             }
 
-            if (Convert.ToBoolean(_showPoleDisplay.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.ShowPoleDisplay.Id].ToBoolean())
+            if (Convert.ToBoolean(_showPoleDisplay.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.ShowPoleDisplay.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.ShowPoleDisplay.Id, Value = Convert.ToString(_showPoleDisplay.IsChecked) });
             }
@@ -203,31 +203,31 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.DefaultMTCheckDiscountPriceType.Id, Value = _mtCheckDiscountPriceType.Code });
             }
 
-            if (Convert.ToBoolean(_allowChangeMTBillGoodRow.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.AllowChangeMTBillGoodRow.Id].ToBoolean())
+            if (Convert.ToBoolean(_allowChangeMTBillGoodRow.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.AllowChangeMTBillGoodRow.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.AllowChangeMTBillGoodRow.Id, Value = Convert.ToString(_allowChangeMTBillGoodRow.IsChecked) });
             }
 
-            if (Convert.ToBoolean(_mtBillRecordAllEntries.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.MTBillRecordAllEntries.Id].ToBoolean())
+            if (Convert.ToBoolean(_mtBillRecordAllEntries.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.MTBillRecordAllEntries.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.MTBillRecordAllEntries.Id, Value = Convert.ToString(_mtBillRecordAllEntries.IsChecked) });
             }
 
-            if (Convert.ToBoolean(_allowToAddNewBuyerWithNotRegisteredBuyerCard.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.AllowToAddNewBuyerWithNotRegisteredBuyerCard.Id].ToBoolean())
+            if (Convert.ToBoolean(_allowToAddNewBuyerWithNotRegisteredBuyerCard.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.AllowToAddNewBuyerWithNotRegisteredBuyerCard.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.AllowToAddNewBuyerWithNotRegisteredBuyerCard.Id, Value = Convert.ToString(_allowToAddNewBuyerWithNotRegisteredBuyerCard.IsChecked) });
             }
 
             // The marking options are compared only when the user's stored UseMarking is on.
             // Otherwise edits to these two checkboxes are not saved, whatever their state.
-            if (_paramsBySelectedUser[Trade.Common.Parameters.Definitions.UseMarking.Id].ToBoolean())
+            if (_paramsBySelectedUser[Trade.Common.Parameters.Definitions.UseMarking.Id].CBool())
             {
-                if (Convert.ToBoolean(_openMarkingWindowImmediatly.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.OpenMarkingWindowImmediatly.Id].ToBoolean())
+                if (Convert.ToBoolean(_openMarkingWindowImmediatly.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.OpenMarkingWindowImmediatly.Id].CBool())
                 {
                     _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.OpenMarkingWindowImmediatly.Id, Value = Convert.ToString(_openMarkingWindowImmediatly.IsChecked) });
                 }
 
-                if (Convert.ToBoolean(_checkMarkingAndBarCode.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.CheckMarkingAndBarCode.Id].ToBoolean())
+                if (Convert.ToBoolean(_checkMarkingAndBarCode.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.CheckMarkingAndBarCode.Id].CBool())
                 {
                     _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.CheckMarkingAndBarCode.Id, Value = Convert.ToString(_checkMarkingAndBarCode.IsChecked) });
                 }
@@ -240,7 +240,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.MTBillRoundDegree.Id, Value = _mtBillRoundDegree.Code });
             }
 
-            if (Convert.ToBoolean(_mtBillSummRoundUp.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.MTBillSummRoundUp.Id].ToBoolean())
+            if (Convert.ToBoolean(_mtBillSummRoundUp.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.MTBillSummRoundUp.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.MTBillSummRoundUp.Id, Value = Convert.ToString(_mtBillSummRoundUp.IsChecked) });
             }
@@ -254,7 +254,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             FillBillHotKeys();
             FillInfoPanelRights();
 
-            if (Convert.ToBoolean(_showASInfoInMTBill.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.ShowASInfoInMTBill.Id].ToBoolean())
+            if (Convert.ToBoolean(_showASInfoInMTBill.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.ShowASInfoInMTBill.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.ShowASInfoInMTBill.Id, Value = Convert.ToString(_showASInfoInMTBill.IsChecked) });
             }
@@ -267,7 +267,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
         /// </summary>
         private void FillMTCheckPrintOptions()
         {
-            if (Convert.ToBoolean(_printMTCheckAndNew.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.PrintMTCheckAndNew.Id].ToBoolean())
+            if (Convert.ToBoolean(_printMTCheckAndNew.IsChecked) != _paramsBySelectedUser[Trade.Common.Parameters.Definitions.PrintMTCheckAndNew.Id].CBool())
             {
                 _editedParameters.Add(new ParameterStoreRequestModel { Id = Trade.Common.Parameters.Definitions.PrintMTCheckAndNew.Id, Value = Convert.ToString(_printMTCheckAndNew.IsChecked) });
             }

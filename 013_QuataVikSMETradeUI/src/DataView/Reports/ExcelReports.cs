@@ -18,6 +18,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
+using Resources = QuataVik.SME.Common.Resources;
+using PrintTemplateDocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.PrintTemplateDocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.DataView.Reports
 {

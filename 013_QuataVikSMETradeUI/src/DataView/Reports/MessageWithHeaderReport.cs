@@ -45,9 +45,9 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             // again after another one starts a second block and numbering restarts at 1.
             if (this._lastHeader != header)
             {
-                this.ReportPanel.AddString("", AsRepRowStyle.Default);
-                this.ReportPanel.AddString(string.Concat(Enumerable.Repeat(" ", 5)) + header, AsRepRowStyle.Default);
-                this.ReportPanel.AddString("", AsRepRowStyle.Default);
+                this.ReportPanel.AddString("", AsRepRowStyle.TableRow);
+                this.ReportPanel.AddString(string.Concat(Enumerable.Repeat(" ", 5)) + header, AsRepRowStyle.TableRow);
+                this.ReportPanel.AddString("", AsRepRowStyle.TableRow);
                 this._lastHeader = header;
                 this._count = 0;
             }
@@ -62,15 +62,15 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                 {
                     if (firstLine)
                     {
-                        this.ReportPanel.AddString((this._count.ToString() + ". ").LeftAlign(5) + line, AsRepRowStyle.Default);
+                        this.ReportPanel.AddString((this._count.ToString() + ". ").LeftAlign(5) + line, AsRepRowStyle.TableRow);
                         firstLine = false;
                     }
                     else 
-                        this.ReportPanel.AddString(string.Concat(Enumerable.Repeat(" ", 5)) + line, AsRepRowStyle.Default);
+                        this.ReportPanel.AddString(string.Concat(Enumerable.Repeat(" ", 5)) + line, AsRepRowStyle.TableRow);
                 }
             }
             else
-                this.ReportPanel.AddString((this._count.ToString() + ". ").LeftAlign(5) + msg, AsRepRowStyle.Default);
+                this.ReportPanel.AddString((this._count.ToString() + ". ").LeftAlign(5) + msg, AsRepRowStyle.TableRow);
         }
     }
 }

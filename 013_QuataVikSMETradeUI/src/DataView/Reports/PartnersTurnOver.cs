@@ -17,6 +17,7 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.LayoutControl;
 using System;
 using System.Collections.Generic;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView.Reports
 {
@@ -386,17 +387,17 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                     AddStoreValuesButton(layoutGroupMain);
                 }
 
-                _startDate = AddDateControl(layoutGroupMain, "StartDate", Resources.DatePeriod, false, true, !useParamValues, Resources.DatePeriodBegin);
+                _startDate = AddDateControl(layoutGroupMain, "StartDate", CommonResources.DatePeriod, false, true, !useParamValues, CommonResources.DatePeriodBegin);
                 _startDate.EditValue = useParamValues ? dataView.StartDate : HostingEnvironment.DateBegin;
 
-                _endDate = AddDateControl(layoutGroupMain, "EndDate", "", false, true, !useParamValues, Resources.DatePeriodEnd);
+                _endDate = AddDateControl(layoutGroupMain, "EndDate", "", false, true, !useParamValues, CommonResources.DatePeriodEnd);
                 _endDate.EditValue = useParamValues ? dataView.EndDate : HostingEnvironment.DateEnd;
 
                 AddSpecialDateButton(layoutGroupMain, _startDate, _endDate);
 
                 var tabs = AddTabControl(null);
 
-                var layoutGroupGen = AddTabedGroup(tabs, Resources.General);
+                var layoutGroupGen = AddTabedGroup(tabs, CommonResources.General);
                 LayoutGroupExt layoutGroupGen1 = AddVerticalLayoutGroup(layoutGroupGen, LayoutGroupView.Group, "");
 
                 _partnerContractControl = AddPartnerContractGroupControls();
@@ -411,7 +412,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 
                 AddLine(layoutGroupGen1);
 
-                _repCurrType = AddDropDownControl(layoutGroupGen1, "ReportCurrTypes", Resources.ReportCurr, new SmartEnum(typeof(ReportCurrTypesSE)), true, false, !useParamValues);
+                _repCurrType = AddDropDownControl(layoutGroupGen1, "ReportCurrTypes", CommonResources.ReportCurr, new SmartEnum(typeof(ReportCurrTypesSE)), true, false, !useParamValues);
                 // Local currency only is the default when no parameter values are used.
                 _repCurrType.Code = useParamValues ? dataView.ReportCurrTypes : "1";
 
@@ -455,7 +456,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                 }
                 catch (Exception exception)
                 {
-                    HostingEnvironment.ErrorHandler(exception, true);
+                    Settings.ErrorHandler(exception, true);
                     args.isValid = false;
                 }
             }

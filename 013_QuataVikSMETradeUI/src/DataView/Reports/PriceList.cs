@@ -22,6 +22,7 @@ using QuataVik.SME.Common.Extensions;
 using Resources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 using CoreResources = QuataVik.SME.Core.UI.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 
 
@@ -341,7 +342,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 			public DataViewDialog(PriceList dataView, bool useParamValues, bool isRefreshMode) : base(dataView)
 			{
 				_dataView = dataView;
-				Caption = Resources.PriceList;
+				Caption = CommonResources.PriceList;
 
 				_goods = new GoodsFilter(false, "0", "", false);
 				_isRefreshMode = isRefreshMode;
@@ -351,24 +352,24 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 				if (!isRefreshMode)
 					AddStoreValuesButton(g);
 
-				_date = AddDateControl(g, "PriceListDate", Resources.DateWord, false, true, !useParamValues);
+				_date = AddDateControl(g, "PriceListDate", CommonResources.DateWord, false, true, !useParamValues);
 				_date.EditValue = useParamValues ? dataView.PriceListDate : Settings.HostingEnvironment.CurrentDate;
 				AddSpecialDateButton(g, _date);
 
-				_priceType = AddMultiSelectDropDownControl("PriceTypes", Resources.PriceListTypes,
+				_priceType = AddMultiSelectDropDownControl("PriceTypes", CommonResources.PriceListTypes,
 					new QuataVik.SME.Trade.UI.DropDown.PriceTypes(),
 					true, !useParamValues, "");
 				_priceType.SelectedString = useParamValues ? dataView.PriceType : string.Empty;
 
-				_type = AddDropDownControl("Type", Resources.TypeWord, new QuataVik.SME.Core.UI.DropDowns.SmartEnum(typeof(GoodsTypesSE)), false, false, !useParamValues);
+				_type = AddDropDownControl("Type", CommonResources.TypeWord, new QuataVik.SME.Core.UI.DropDowns.SmartEnum(typeof(GoodsTypesSE)), false, false, !useParamValues);
 				_type.EditValueChanged += ItemType_EditValueChanged;
 				_type.Code = useParamValues ? dataView.Type : string.Empty;
 
-				_group = AddMultiSelectDropDownControl("Group", Resources.Group, new GoodsGroups(), false, !useParamValues, "");
+				_group = AddMultiSelectDropDownControl("Group", CommonResources.Group, new GoodsGroups(), false, !useParamValues, "");
 				_group.EditValueChanged += GoodsGroup_EditValueChanged;
 				_group.SelectedString = useParamValues ? dataView.Group : string.Empty;
 
-				_item = AddDropDownControl("MTCode", Resources.Code, _goods, false, false, !useParamValues);
+				_item = AddDropDownControl("MTCode", CommonResources.Code, _goods, false, false, !useParamValues);
 				_item.Code = useParamValues ? dataView.MTCode : string.Empty;
 
 				_itemsShowMode = AddDropDownControl("ItemsShowMode", TradeResources.Show, new QuataVik.SME.Core.UI.DropDowns.SmartEnum(typeof(ShowInPriceListSE)), true, false, !useParamValues);
@@ -380,7 +381,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 				_showAvailable.IsChecked = useParamValues ? dataView.ShowAvailable : false;
 
 				if (!isRefreshMode)
-					_exportExcel = AddBooleanControl("ExportExcel", Resources.ExportToExcel);
+					_exportExcel = AddBooleanControl("ExportExcel", CommonResources.ExportToExcel);
 
 			}
 

@@ -58,18 +58,18 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                     // are skipped.
                     if (item.TaxDocInnerType == TaxAccAndInvoiceDocsTypeSE.Goods.Value)
                     {
-                        var taxInvoice = HostingEnvironment.TaxService.Client.Goods.Get(item.ISN, true, true);
-                        listTaxInvoices.Add(HostingEnvironment.TaxServiceHelper.ConvertTaxInvoiceToTaxDocument(taxInvoice));
+                        var taxInvoice = Settings.TaxService.Client.Goods.Get(item.ISN, true, true);
+                        listTaxInvoices.Add(Settings.TaxServiceHelper.ConvertTaxInvoiceToTaxDocument(taxInvoice));
                     }
                     else if (item.TaxDocInnerType == TaxAccAndInvoiceDocsTypeSE.Excise.Value)
                     {
-                        var taxInvoice = HostingEnvironment.TaxService.Client.Excise.Get(item.ISN, true, true);
-                        listTaxInvoices.Add(HostingEnvironment.TaxServiceHelper.ConvertTaxInvoiceToTaxDocument(taxInvoice));
+                        var taxInvoice = Settings.TaxService.Client.Excise.Get(item.ISN, true, true);
+                        listTaxInvoices.Add(Settings.TaxServiceHelper.ConvertTaxInvoiceToTaxDocument(taxInvoice));
                     }
                     else if (item.TaxDocInnerType == TaxAccAndInvoiceDocsTypeSE.Services.Value)
                     {
-                        var taxInvoice = HostingEnvironment.TaxService.Client.Services.Get(item.ISN, true, true);
-                        listTaxInvoices.Add(HostingEnvironment.TaxServiceHelper.ConvertTaxInvoiceToTaxDocument(taxInvoice));
+                        var taxInvoice = Settings.TaxService.Client.Services.Get(item.ISN, true, true);
+                        listTaxInvoices.Add(Settings.TaxServiceHelper.ConvertTaxInvoiceToTaxDocument(taxInvoice));
                     }
                 }
 
@@ -92,10 +92,10 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                         }
                     }
                 }
-                TaxServiceResponse response = HostingEnvironment.TaxServiceHelper.MapReceivedTaxDocuments(listTaxInvoices);
+                TaxServiceResponse response = Settings.TaxServiceHelper.MapReceivedTaxDocuments(listTaxInvoices);
                 foreach (var row in response.Items)
                 {
-                    reportRows.Add(TaxServiceHelper.BuildResultRow(row.IsAssigned, row.SerialNumReason));
+                    reportRows.Add(Settings.TaxServiceHelper.BuildResultRow(row.IsAssigned, row.SerialNumReason));
                 }
 
                 // The summary parameters go in this order: title, not-assigned count, assigned
@@ -118,7 +118,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                 // The cursor is reset before the error dialog so the dialog is not shown under a
                 // wait cursor.
                 Mouse.OverrideCursor =null;
-                HostingEnvironment.ErrorHandler(ex, true);
+                Settings.ErrorHandler(ex, true);
             }
             finally
             {

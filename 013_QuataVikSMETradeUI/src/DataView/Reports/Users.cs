@@ -45,7 +45,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
         public override void Add()
         {
             // A null row with Add mode opens the window for a new user.
-            var wnd = new UserWindow(null, DialogWindowMode.Add, HostingEnvironment);
+            var wnd = new UserWindow(null, DialogWindowMode.NewMode, HostingEnvironment);
             wnd.ShowDialog();
         }
 
@@ -53,7 +53,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
         {
             if (HostingEnvironment.CurrentViewPanel.FocusedRow() != null)
             {
-                var wnd = new UserWindow((UsersDataProvider.DataRow)HostingEnvironment.CurrentViewPanel.FocusedRow(), DialogWindowMode.Edit, HostingEnvironment);
+                var wnd = new UserWindow((UsersDataProvider.DataRow)HostingEnvironment.CurrentViewPanel.FocusedRow(), DialogWindowMode.EditMode, HostingEnvironment);
                 wnd.ShowDialog();
             }
         }

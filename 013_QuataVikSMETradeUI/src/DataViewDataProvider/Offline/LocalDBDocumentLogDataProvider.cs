@@ -27,12 +27,12 @@ public class LocalDBDocumentLogDataProvider : DataProvider<LocalDBDocumentLogDat
             Caption = "LocalDBDocumentLogDataProvider",
             Columns =
             [
-                new() { Name = "Date", Caption = Common.Resources.DateWord, Source = nameof(DataRow.Date), Type = SupportedType.DateTime },
-                new() { Name = "UserName", Caption = Common.Resources.UserName, Source = nameof(DataRow.UserName), Type = SupportedType.String },
-                new() { Name = "StateName", Caption = Common.Resources.State, Source = nameof(DataRow.StateName), Type = SupportedType.String },
-                new() { Name = "OpName", Caption = Common.Resources.Operation, Source = nameof(DataRow.OpName), Type = SupportedType.String },
-                new() { Name = "SyncStateName", Caption = Common.Resources.SyncState, Source = nameof(DataRow.SyncStateName), Type = SupportedType.String },
-                new() { Name = "Comment", Caption = Common.Resources.Comment, Source = nameof(DataRow.Comment), Type = SupportedType.String }
+                new() { Name = "Date", Caption = SME.Common.Resources.DateWord, Source = nameof(DataRow.Date), Type = SupportedType.DateTime },
+                new() { Name = "UserName", Caption = SME.Common.Resources.UserName, Source = nameof(DataRow.UserName), Type = SupportedType.String },
+                new() { Name = "StateName", Caption = SME.Common.Resources.State, Source = nameof(DataRow.StateName), Type = SupportedType.String },
+                new() { Name = "OpName", Caption = SME.Common.Resources.Operation, Source = nameof(DataRow.OpName), Type = SupportedType.String },
+                new() { Name = "SyncStateName", Caption = SME.Common.Resources.SyncState, Source = nameof(DataRow.SyncStateName), Type = SupportedType.String },
+                new() { Name = "Comment", Caption = SME.Common.Resources.Comment, Source = nameof(DataRow.Comment), Type = SupportedType.String }
             ]
         };
     }

@@ -13,6 +13,9 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using System.Data;
 using System.Data.SQLite;
+using Resources = QuataVik.SME.Common.Resources;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
 
 namespace QuataVik.SME.Trade.UI.DataViewDataProvider.Offline
 {
@@ -163,7 +166,7 @@ namespace QuataVik.SME.Trade.UI.DataViewDataProvider.Offline
                 Rows = []
             };
 
-            using SQLiteCommand cmd = Settings.LocalDB.CreateCommand();
+            using SQLiteCommand cmd = Core.UI.Settings.LocalDB.CreateCommand();
             // Rows whose sync state is AutoSaved never reach this list, whatever SyncState filter
             // is passed; the constant is inlined from the enum, so changing its value changes
             // which rows are hidden.
@@ -231,10 +234,10 @@ namespace QuataVik.SME.Trade.UI.DataViewDataProvider.Offline
             }
             // Admins always see every owner's documents; other users are limited to their own only
             // when the parameter denying access to other owners' documents is on.
-            if (!Settings.LoginService.IsAdmin && Settings.ParametersService.DenyAccessToOtherOwnerDocs())
+            if (!Core.UI.Settings.LoginService.IsAdmin && Core.UI.Settings.ParametersService.DenyAccessToOtherOwnerDocs())
             {
                 cmd.CommandText += " AND fOWNERID = @OwnerID ";
-                cmd.Parameters.Add("@OwnerID", DbType.Int32).Value = Settings.LoginService.UserId;
+                cmd.Parameters.Add("@OwnerID", DbType.Int32).Value = Core.UI.Settings.LoginService.UserId;
             }
 
             // Ascending lists by document date; otherwise newest changes come first. fORDERNUM
@@ -342,8 +345,8 @@ namespace QuataVik.SME.Trade.UI.DataViewDataProvider.Offline
 
                 // Creator and owner are resolved to display names from the user cache, while the
                 // numeric IDs stay on the row.
-                row.Creator = Settings.CoreCacheService.User.GetNameById(row.CreatorID);
-                row.DocOwner = Settings.CoreCacheService.User.GetNameById(row.DocOwnerID);
+                row.Creator = Core.UI.Settings.CoreCacheService.User.GetNameById(row.CreatorID);
+                row.DocOwner = Core.UI.Settings.CoreCacheService.User.GetNameById(row.DocOwnerID);
 
                 result.Rows.Add(row);
             }

@@ -85,8 +85,8 @@ namespace QuataVik.SME.Trade.UI.DataViewDataProvider.Reports
             {
                 // Balances are requested as of the current local time on each call, so accounts in
                 // one run may be read at slightly different moments.
-                var remains = Settings.InternetBankService.GetAccountBalances(item, DateTime.Now);
-                var accountdetails = Settings.InternetBankService.GetAccountDetails(item);
+                var remains = Core.UI.Settings.InternetBankService.GetAccountBalances(item, DateTime.Now);
+                var accountdetails = Core.UI.Settings.InternetBankService.GetAccountDetails(item);
                 result.Rows.Add(new DataRow
                 {
                     AccountCode = accountdetails.AccountNumber,
@@ -97,7 +97,7 @@ namespace QuataVik.SME.Trade.UI.DataViewDataProvider.Reports
                 });
                 // Logged only after both bank calls succeed, so a failing account is not recorded
                 // and stops the rest of the list.
-                InternetBankHelper.LogIBOperation(Settings.ParametersService.TaxCode(), item, QuataVik.Cloud.Client.PRIVIDEX.IBOperation.GetAccountBalances, 1);
+                InternetBankHelper.LogIBOperation(Core.UI.Settings.ParametersService.TaxCode(), item, QuataVik.Cloud.Client.PRIVIDEX.IBOperation.GetAccountBalances, 1);
             }
 
             return result;

@@ -8,6 +8,7 @@ using QuataVik.SME.Core.UI.DropDowns;
 using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using System;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataViews.Reports
 {
@@ -202,16 +203,16 @@ namespace QuataVik.SME.Trade.UI.DataViews.Reports
                     AddStoreValuesButton(group);
                 }
 
-                _docStartDate = AddDateControl(group, "DocStartDate", Resources.DatePeriod, useParamValues: useParamValues, labelPosition: Resources.DatePeriodBegin);
+                _docStartDate = AddDateControl(group, "DocStartDate", CommonResources.DatePeriod, useParamValues: useParamValues, labelPosition: CommonResources.DatePeriodBegin);
                 // On a fresh open the controls show the working period instead of the last used
                 // values.
                 _docStartDate.EditValue = useParamValues ? dataView.ParamDocStartDate : HostingEnvironment.DateBegin;
-                _docEndDate = AddDateControl(group, "DocEndDate", labelPosition: Resources.DatePeriodEnd, useParamValues: useParamValues);
+                _docEndDate = AddDateControl(group, "DocEndDate", labelPosition: CommonResources.DatePeriodEnd, useParamValues: useParamValues);
                 _docEndDate.EditValue = useParamValues ? dataView.ParamDocEndDate : HostingEnvironment.DateEnd;
                 AddSpecialDateButton(group, _docStartDate, _docEndDate);
 
                 group = AddHorizontalLayoutGroup();
-                _opStartDate = AddDateControl(group, "OpStartDate", Resources.OperationDatePeriod, useParamValues: useParamValues);
+                _opStartDate = AddDateControl(group, "OpStartDate", CommonResources.OperationDatePeriod, useParamValues: useParamValues);
                 _opStartDate.EditValue = useParamValues ? dataView.ParamOpStartDate : null;
                 _opEndDate = AddDateControl(group, "OpEndDate", useParamValues: useParamValues);
                 _opEndDate.EditValue = useParamValues ? dataView.ParamOpEndDate : null;
@@ -219,10 +220,10 @@ namespace QuataVik.SME.Trade.UI.DataViews.Reports
 
                 // The control is bound by the property name, which must match the parameter it
                 // fills.
-                _docType = AddMultiSelectDropDownControl(nameof(_dataView.ParamDocType), Resources.TypeWord, new Core.UI.DropDowns.DocumentType());
+                _docType = AddMultiSelectDropDownControl(nameof(_dataView.ParamDocType), CommonResources.TypeWord, new Core.UI.DropDowns.DocumentType());
                 _docType.SelectedString = useParamValues ? _dataView.ParamDocType : string.Empty;
 
-                _userName = AddDropDownControl(nameof(_dataView.ParamUserName), Resources.User, new UsersFilter());
+                _userName = AddDropDownControl(nameof(_dataView.ParamUserName), CommonResources.User, new UsersFilter());
                 _userName.Code = useParamValues ? dataView.ParamUserName : string.Empty;
             }
 
@@ -250,7 +251,7 @@ namespace QuataVik.SME.Trade.UI.DataViews.Reports
                 }
                 catch (Exception e)
                 {
-                    HostingEnvironment.ErrorHandler(e);
+                    Settings.ErrorHandler(e);
                     args.isValid = false;
                     return;
                 }

@@ -10,6 +10,7 @@ using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.UI.DataViewDataProvider.Reports;
 using QuataVik.SME.Trade.UI.DropDown;
 using DevExpress.Xpf.LayoutControl;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataViews.Reports
 {
@@ -23,7 +24,7 @@ namespace QuataVik.SME.Trade.UI.DataViews.Reports
         public IBBankAccountsRemains()
         {
             DataProvider = new IBBankAccountsRemainsDataProvider();
-            AddParameter("Account", Resources.Account, "");
+            AddParameter("Account", CommonResources.Account, "");
             // Columns are filled only after the data provider has been assigned, because they are
             // read from it.
             FillColumnsFromDataProvider();
@@ -63,7 +64,7 @@ namespace QuataVik.SME.Trade.UI.DataViews.Reports
                     AddStoreValuesButton(groupHorisontal);
                 }
                 
-                _account = AddMultiSelectDropDownControl(groupHorisontal,"Account", Resources.Account,
+                _account = AddMultiSelectDropDownControl(groupHorisontal,"Account", CommonResources.Account,
                     new AccountInBanks(true, BankingModesSE.InternetBank.Value));
                 
                 _account.SelectedString = useParamValues ? _dataView.Account : "";
@@ -94,7 +95,7 @@ namespace QuataVik.SME.Trade.UI.DataViews.Reports
                 {
                     // Any exception is reported and marks the dialog invalid instead of closing
                     // it.
-                    HostingEnvironment.ErrorHandler(exception);
+                    Settings.ErrorHandler(exception);
                     args.isValid = false;
                 }
             }

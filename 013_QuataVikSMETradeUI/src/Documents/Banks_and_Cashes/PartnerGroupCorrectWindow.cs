@@ -22,10 +22,14 @@ using QuataVik.SME.Trade.UI.DropDownDataProvider;
 using DevExpress.Xpf.Grid;
 using System;
 using System.Windows.Controls;
+using DevExpress.Xpf.Bars;
+using QuataVik.SME.Common.Models;
+using QuataVik.SME.Core.UI.Documents;
+using QuataVik.SME.Trade.Common.Models.Caches;
 
 namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
 {
-    [DocumentWindow((short)DocumentTypes.POPartnerRemGroupCorrect)]
+    [DocumentWindow(28)]
     public class PartnerGroupCorrectWindow : PartnerBonusGroupCorrectBaseWindow<PartnerRemGroupCorrect>
     {
         protected override double WidthValue => 630;
@@ -51,33 +55,33 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
             var headerGroup = AddLayoutGroup(null, DevExpress.Xpf.LayoutControl.LayoutGroupView.GroupBox, Orientation.Vertical);
             _date = AddDateControl(headerGroup, Definition.Fields["DocDate"]);
             _date.Margin = new System.Windows.Thickness(0, 0, 10, 0);
-            _date.EditValueChanged += SafeEvent <DevExpress.Xpf.Editors.EditValueChangedEventArgs> (Date_EditValueChanged).Handler;
+            _date.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(Date_EditValueChanged, this).Handler;
             _docNum = AddButtonEditControl(headerGroup, Definition.Fields["DocNum"], defaultFocus: true);
-            _docNum.MagicClick += SafeEvent<MagicClickEventArgs>(DocNum_MagicClick).Handler;
-            _docNum.EditValueChanged += SafeEvent<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(DocNum_EditValueChanged).Handler;
+            _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
+            _docNum.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
             _docNum.AllowMagicButton = true;
             _docNum.MagicToolTip = Resources.DocNextNumbers;
 
             _currCode = AddDropDownControl(null, Definition.Fields["CurrCode"], new Currency(true), showCaption: true);
-            _currCode.EditValueChanged += SafeEvent<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrCode_EditValueChanged).Handler;
+            _currCode.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrCode_EditValueChanged, this).Handler;
 
             _currExChngRate = AddExchangeRateControl(null, Definition.Fields["ExchangeRate"]);
-            _currExChngRate.EditValueChanged += SafeEvent<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrExChngRate_EditValueChanged).Handler;
+            _currExChngRate.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrExChngRate_EditValueChanged, this).Handler;
 
             _partRemGrid = AddGrid(null, Definition.Grids["PartRemList"], stretch: true, fill: true);
             _partRemGrid.Name = "PartRemGrid";
             _partRemGrid.IsRequired = true;
             _partRemTableView = _partRemGrid.View;
-            _partRemGrid.AddingRow += SafeEvent<DocumentGridAddingRowEventArgs>(PartRemGrid_AddingRow).Handler;
-            _partRemGrid.DuplicatingRow += SafeEvent<DocumentGridDuplicatingRowEventArgs>(PartRemGrid_DuplicatingRow).Handler;
-            _partRemGrid.ClickDropDown += SafeEvent<DocumentGridClickDropDownEventArgs>(PartRemGrid_ClickDropDown).Handler;
-            _partRemGrid.DeletedRow += SafeEvent(PartRemGrid_DeletedRow).Handler;
-            _partRemGrid.AddingRowWithDialog += SafeEvent<DocumentGridAddingRowEventArgs>(PartRemGrid_AddingRowWithDialog).Handler;
-            _partRemGrid.DuplicatingRowWithDialog += SafeEvent<DocumentGridDuplicatingRowEventArgs>(PartRemGrid_DuplicatingRowWithDialog).Handler;
-            _partRemGrid.EditingRowWithDialog += SafeEvent<DocumentGridEditingRowEventArgs>(PartRemGrid_EditingRowWithDialog).Handler;
-            _partRemTableView.CellValueChanged += SafeEvent<CellValueChangedEventArgs>(PartRemTableView_CellValueChanged).Handler;
-            _partRemTableView.FocusedRowHandleChanged += SafeEvent<FocusedRowHandleChangedEventArgs>(PartRemTableView_FocusedRowHandleChangedEventArgs).Handler;
-            _partRemTableView.ShowingEditor += SafeEvent<ShowingEditorEventArgs>(PartRemTableView_ShowingEditor).Handler;
+            _partRemGrid.AddingRow += new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(PartRemGrid_AddingRow, this).Handler;
+            _partRemGrid.DuplicatingRow += new SafeDocumentEventHandler<DocumentGridDuplicatingRowEventArgs>(PartRemGrid_DuplicatingRow, this).Handler;
+            _partRemGrid.ClickDropDown += new SafeDocumentEventHandler<DocumentGridClickDropDownEventArgs>(PartRemGrid_ClickDropDown, this).Handler;
+            _partRemGrid.DeletedRow += new SafeDocumentEventHandler<EventArgs>(PartRemGrid_DeletedRow, this).Handler;
+            _partRemGrid.AddingRowWithDialog += new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(PartRemGrid_AddingRowWithDialog, this).Handler;
+            _partRemGrid.DuplicatingRowWithDialog += new SafeDocumentEventHandler<DocumentGridDuplicatingRowEventArgs>(PartRemGrid_DuplicatingRowWithDialog, this).Handler;
+            _partRemGrid.EditingRowWithDialog += new SafeDocumentEventHandler<DocumentGridEditingRowEventArgs>(PartRemGrid_EditingRowWithDialog, this).Handler;
+            _partRemTableView.CellValueChanged += new SafeDocumentEventHandler<CellValueChangedEventArgs>(PartRemTableView_CellValueChanged, this).Handler;
+            _partRemTableView.FocusedRowHandleChanged += new SafeDocumentEventHandler<FocusedRowHandleChangedEventArgs>(PartRemTableView_FocusedRowHandleChangedEventArgs, this).Handler;
+            _partRemTableView.ShowingEditor += new SafeDocumentEventHandler<ShowingEditorEventArgs>(PartRemTableView_ShowingEditor, this).Handler;
 
             _partCodeCol = _partRemGrid.AddDropDownColumn(Definition.Grids["PartRemList"].Columns["PartCode"],
                         new PartnersFilter(), true);

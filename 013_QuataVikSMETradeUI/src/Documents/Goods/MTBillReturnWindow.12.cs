@@ -50,7 +50,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
       // validation, which also covers the read-only case.
       if (e.NewValue.ToString().TrimEnd() == e.OldValue.ToString().TrimEnd() || !_storage.DoValidate())
         return;
-      StorageCacheRow storageCacheRow = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code);
+      StoragesCacheRow storageCacheRow = TradeSettings.TradeCacheService.Storage.GetItem(_storage.Code);
       // A code missing from the cache is treated as non-retail.
       _retail = storageCacheRow != null && storageCacheRow.Retail;
       // Retail warehouses use no price-type rounding setting; others load it for the current price

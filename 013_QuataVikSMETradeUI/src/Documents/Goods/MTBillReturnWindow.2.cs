@@ -29,8 +29,6 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
     using DevExpress.Utils;
     using DevExpress.Xpf.Bars;
     using DevExpress.Xpf.Editors;
-    using DevExpress.Xpf.Editors.Flyout;
-    using DevExpress.Xpf.Editors.Helpers;
     using DevExpress.Xpf.Grid;
     using DevExpress.Xpf.LayoutControl;
 

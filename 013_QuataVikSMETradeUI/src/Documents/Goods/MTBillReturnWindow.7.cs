@@ -32,6 +32,7 @@ using DevExpress.Xpf.Editors.Themes;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
 using IDropDownView = QuataVik.SME.Core.UI.DataViews.IDropDownView;
+using QuataVik.SME.Trade.Common.Models.Caches;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

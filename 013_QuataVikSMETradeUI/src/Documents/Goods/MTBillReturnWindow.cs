@@ -19,13 +19,10 @@ using System.IO.Ports;
 using DevExpress.Xpf.Layout.Core;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
-using DevExpress.Printing;
 using DevExpress.Xpf.Ribbon;
 using System.Windows.Documents;
 using DevExpress.Xpf.Printing;
-using DevExpress.Xpf.Printing.Commands.Document;
 using QuataVik.SME.Trade.Common.Parameters;
-using DevExpress.Xpf.Printing.Native.Barcodes;
 using QuataVik.SME.Trade.UI.Services;
 using System.Xml.XPath;
 using QuataVik.SME.Common;
@@ -36,7 +33,7 @@ using DevExpress.Xpf.Layout;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
-    [DocumentWindow(DocTypes.MTBillReturn)]
+    [DocumentWindow(38)]
     public partial class MTBillReturnWindow : TradeDocumentWindow<MTBillReturn>
     {
         #region Controls

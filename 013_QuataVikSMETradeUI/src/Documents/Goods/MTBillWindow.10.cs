@@ -15,7 +15,6 @@ using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.OtherWindows;
-using DevExpress.Utils.Internal;
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;

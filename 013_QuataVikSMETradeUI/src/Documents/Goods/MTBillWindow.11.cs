@@ -15,7 +15,6 @@ using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.OtherWindows;
 using CommunityToolkit.Mvvm.Input;
-using DevExpress.Printing;
 using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Editors;
 using System;

@@ -24,6 +24,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using QuataVik.SME.Common.Models;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

@@ -19,13 +19,12 @@ using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.Services;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Core.Commands;
-using DevExpress.Xpf.DataAccess;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Layout.Core;
 using DevExpress.Xpf.Ribbon;
+using QuataVik.SME.Common.Models;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

@@ -12,7 +12,6 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.Helpers;
 using CommunityToolkit.Mvvm.ComponentModel;
-using DevExpress.Data.Extensions;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System;
 using System.Collections.Generic;

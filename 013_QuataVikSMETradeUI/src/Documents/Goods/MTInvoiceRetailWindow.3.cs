@@ -9,7 +9,6 @@ using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.UI.OtherWindows;
-using DevExpress.Pdf.Native;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;

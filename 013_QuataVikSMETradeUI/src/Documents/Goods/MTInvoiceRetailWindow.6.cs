@@ -30,7 +30,6 @@ using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.WindowsUI;
 using Microsoft.Extensions.DependencyInjection;
 
 

@@ -14,9 +14,7 @@ using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.Parameters;
-using DevExpress.Data.Async.Helpers;
 using DevExpress.Mvvm.Native;
-using DevExpress.Utils.Extensions;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
@@ -26,7 +24,7 @@ using DevExpress.Xpf.LayoutControl;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
-[DocumentWindow(DocumentType.InvoiceRetail)]
+[DocumentWindow(21)]
 public partial class MTInvoiceRetailWindow : MTInvoiceBaseWindow<MTInvoiceRetail>
 {
 	private DropDownCommentControl _baseDocumentControl;

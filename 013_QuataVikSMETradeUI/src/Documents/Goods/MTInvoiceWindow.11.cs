@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows;
-using DevExpress.Printing.Core;
 using DevExpress.Xpf.Grid;
 using DevExpress.XtraPrinting;
 using QuataVik.SME.Client;

@@ -34,6 +34,7 @@ using System.Reflection.Metadata.Ecma335;
 using System.Windows;
 using System.Windows.Controls;
 using static QuataVik.SME.Trade.Common.Models.Documents.MTInvoiceBase;
+using DevExpress.Xpf.Editors;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

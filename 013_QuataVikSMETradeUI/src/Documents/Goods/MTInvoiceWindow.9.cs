@@ -32,6 +32,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using QuataVik.SME.Common.Models.Documents;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

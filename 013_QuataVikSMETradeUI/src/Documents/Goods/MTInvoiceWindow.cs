@@ -14,7 +14,6 @@ using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
 using DevExpress.Mvvm.Native;
-using DevExpress.Printing;
 using DevExpress.Utils;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Docking;

@@ -15,6 +15,7 @@ using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Data;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
+using QuataVik.SME.Core.UI.Controls;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

@@ -10,7 +10,6 @@ using QuataVik.SME.Trade.UI.CustomUIElements;
 using DevExpress.Xpf.NavBar;
 using System;
 using System.Windows;
-using DevExpress.Data.Extensions;
 using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Grid;
 using System.Data.Common;

@@ -24,7 +24,6 @@ using QuataVik.SME.Trade.UI.Documents.Base;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.Models;
 using DevExpress.Xpf.Core;
-using DevExpress.Mvvm.POCO;
 using DevExpress.Xpf.Grid;
 using Microsoft.Extensions.DependencyInjection;
 using System;
@@ -34,7 +33,6 @@ using System.Windows;
 using QuataVik.SME.Common.Exceptions;
 using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Common.Models.Exchange;
-using DevExpress.Xpo;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 

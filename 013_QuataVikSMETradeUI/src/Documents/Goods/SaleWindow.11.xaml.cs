@@ -40,6 +40,7 @@ using System.Windows.Threading;
 using System.Windows.Xps;
 using Ardalis.SmartEnum;
 using static System.Collections.Specialized.BitVector32;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

@@ -11,6 +11,7 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.CustomUIElements.Windows;
 using QuataVik.SME.Trade.UI.SmartEnums;
 using NonCashPaymentTypeForSaleWindow = QuataVik.SME.Common.Constants.Common.NonCashPaymentTypeForSaleWindow;
+using DevExpress.Xpf.Grid;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

@@ -20,7 +20,6 @@ using QuataVik.SME.Trade.UI.SmartEnums;
 
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Grid.Native;
 
 using System;
 using System.Windows;
@@ -28,6 +27,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.TextFormatting;
 using System.Xml.XPath;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 

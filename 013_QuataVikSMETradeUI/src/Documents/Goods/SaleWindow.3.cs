@@ -1,3 +1,15 @@
+using DevExpress.Xpf.Grid;
+using QuataVik.SME.Core.UI;
+using QuataVik.SME.Core.UI.DataViews;
+using QuataVik.SME.Trade.Common;
+using QuataVik.SME.Trade.Common.Models.Caches;
+using QuataVik.SME.Trade.Common.SmartEnums;
+using QuataVik.SME.Trade.UI.DataView;
+using QuataVik.SME.Trade.UI.Documents.Base;
+using QuataVik.SME.Trade.UI.DropDown;
+using QuataVik.SME.Trade.UI.DropDownDataProvider;
+using QuataVik.SME.Trade.UI.Helpers;
+using QuataVik.SME.Trade.UI.SmartEnums;
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardReadable
 {

@@ -18,6 +18,7 @@ using static QuataVik.SME.Trade.Common.CommonConst;
 using MessageBoxButton = System.Windows.MessageBoxButton;
 using MessageBoxImage = System.Windows.MessageBoxImage;
 using MessageBoxResult = System.Windows.MessageBoxResult;
+using DevExpress.Xpf.Grid;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 

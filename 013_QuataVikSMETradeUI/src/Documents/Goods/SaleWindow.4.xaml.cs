@@ -31,6 +31,7 @@ using System.Windows.Threading;
 
 using DateOnly = System.DateOnly;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using QuataVik.SME.Core.UI.SmartEnums;
 
 #endregion namespace
 

@@ -29,9 +29,9 @@ using QuataVik.SME.Core.UI.HelpClasses;
 using QuataVik.SME.Core.UI.Services;
 using QuataVik.SME.Trade.UI.Documents.Base;
 using static QuataVik.SME.Trade.UI.Helpers.MarkingHelpers;
-using DevExpress.XtraPrinting.Native;
 using QuataVik.SME.Common.Services;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using QuataVik.SME.Trade.Common.Models.Directories;
 
 #endregion
 
@@ -126,12 +126,12 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         {
             try
             {
-                if (Constants.HotKeys.WithModifier.Control_D.Matches(this, e))
+                if (QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_D.Matches(this, e))
                 {
                     e.Handled = true;
                     OnDeleteRowButtonClick();
                 }
-                else if (Constants.HotKeys.WithModifier.Control_Shift_D.Matches(this, e))
+                else if (QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_Shift_D.Matches(this, e))
                 {
                     // Ctrl+Shift+D defers the sale only when it is the configured defer hotkey.
                     // Otherwise it falls through to the gesture lookup below.
@@ -144,12 +144,12 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         return;
                     }
                 }
-                else if (Constants.HotKeys.WithModifier.Control_Enter.Matches(this, e) || Constants.HotKeys.WithModifier.Control_K.Matches(this, e))
+                else if (QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_Enter.Matches(this, e) || QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_K.Matches(this, e))
                 {
                     e.Handled = true;
                     OnSaveSaleClick();
                 }
-                else if (Constants.HotKeys.WithModifier.Alt_F4.Matches(this, e))
+                else if (QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Alt_F4.Matches(this, e))
                 {
                     e.Handled = true;
                     // Alt+F4 with rows in the sale raises the "store or defer first" error, which
@@ -163,10 +163,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         DeleteAutoSavedDocument();
                     }
                 }
-                else if (Constants.HotKeys.Functional.F12.Matches(this, e) || Constants.HotKeys.WithModifier.Shift_F12.Matches(this, e)
-                    || Constants.HotKeys.WithModifier.Control_L.Matches(this, e) || Constants.HotKeys.WithModifier.Control_Shift_L.Matches(this, e)
-                    || Constants.HotKeys.WithModifier.Control_B.Matches(this, e) || Constants.HotKeys.WithModifier.Control_Shift_B.Matches(this, e)
-                    || Constants.HotKeys.WithModifier.Control_J.Matches(this, e))
+                else if (QuataVik.SME.Core.UI.Constants.HotKeys.Functional.F12.Matches(this, e) || QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Shift_F12.Matches(this, e)
+                    || QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_L.Matches(this, e) || QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_Shift_L.Matches(this, e)
+                    || QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_B.Matches(this, e) || QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_Shift_B.Matches(this, e)
+                    || QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_J.Matches(this, e))
                 {
                     // These keys are only swallowed here so their default handling does not run.
                     // They can still trigger a pad button through the gesture lookup below.
@@ -377,7 +377,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         {
             try
             {
-                if (Constants.HotKeys.Single.Enter.Matches(this, e) && !CodeTextEdit.IsReadOnly &&
+                if (QuataVik.SME.Core.UI.Constants.HotKeys.Single.Enter.Matches(this, e) && !CodeTextEdit.IsReadOnly &&
                     !string.IsNullOrWhiteSpace(CodeTextEdit.Text))
                 {
                     e.Handled = true;

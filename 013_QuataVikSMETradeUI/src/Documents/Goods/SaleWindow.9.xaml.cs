@@ -23,6 +23,7 @@ using System.Text.Json.Serialization;
 using System.Windows;
 using System.Windows.Threading;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using QuataVik.SME.Common.Models;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 

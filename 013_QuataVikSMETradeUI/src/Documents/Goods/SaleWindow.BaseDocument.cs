@@ -24,7 +24,6 @@ using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using DevExpress.Xpf.Data;
 using System.Windows.Documents;
 using DevExpress.Xpf.Bars;
 using QuataVik.SME.Common.SmartEnums;

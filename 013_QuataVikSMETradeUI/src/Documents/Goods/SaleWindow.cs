@@ -19,7 +19,6 @@ using QuataVik.SME.Trade.UI.Documents.Base;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.SmartEnums;
-using DevExpress.Xpf.Controls;
 using DevExpress.Xpf.Grid;
 using System;
 using System.Data;

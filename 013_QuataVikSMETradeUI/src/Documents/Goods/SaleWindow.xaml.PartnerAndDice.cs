@@ -20,6 +20,7 @@ using QuataVik.SME.Trade.UI.DropDownDataProvider;
 using QuataVik.SME.Trade.UI.Enums;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.SmartEnums;
+using DevExpress.Xpf.Grid;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 

@@ -13,7 +13,6 @@ using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Ribbon;
 using DevExpress.Xpf.Layout.Core;
-using DevExpress.Xpf.Layout.Core.Navigation;
 using DevExpress.Xpf.LayoutControl;
 using System.Collections.Concurrent;
 using System.Drawing;

@@ -27,6 +27,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using QuataVik.SME.Trade.Common.Models.Directories;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -38,12 +39,12 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         {
             try
             {
-                if (Constants.HotKeys.WithModifier.Control_D.Matches(this, e))
+                if (QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_D.Matches(this, e))
                 {
                     e.Handled = true;
                     OnDeleteRowButtonClick();
                 }
-                else if (Constants.HotKeys.WithModifier.Control_Shift_D.Matches(this, e))
+                else if (QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_Shift_D.Matches(this, e))
                 {
                     // Ctrl+Shift+D defers the sale only when it is the configured defer hotkey.
                     // Otherwise the key falls through to the key-gesture lookup below.
@@ -55,13 +56,13 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     }
                 }
                 else if (
-                    Constants.HotKeys.WithModifier.Control_Enter.Matches(this, e) ||
-                    Constants.HotKeys.WithModifier.Control_K.Matches(this, e))
+                    QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_Enter.Matches(this, e) ||
+                    QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_K.Matches(this, e))
                 {
                     e.Handled = true;
                     OnSaveSaleClick();
                 }
-                else if (Constants.HotKeys.WithModifier.Alt_F4.Matches(this, e))
+                else if (QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Alt_F4.Matches(this, e))
                 {
                     e.Handled = true;
                     // Alt+F4 is blocked while the sale still has rows. The exception is shown as a
@@ -73,13 +74,13 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 }
 
                 else if (
-                    Constants.HotKeys.Functional.F12.Matches(this, e) ||
-                    Constants.HotKeys.WithModifier.Shift_F12.Matches(this, e) ||
-                    Constants.HotKeys.WithModifier.Control_L.Matches(this, e) ||
-                    Constants.HotKeys.WithModifier.Control_Shift_L.Matches(this, e) ||
-                    Constants.HotKeys.WithModifier.Control_B.Matches(this, e) ||
-                    Constants.HotKeys.WithModifier.Control_Shift_B.Matches(this, e) ||
-                    Constants.HotKeys.WithModifier.Control_J.Matches(this, e))
+                    QuataVik.SME.Core.UI.Constants.HotKeys.Functional.F12.Matches(this, e) ||
+                    QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Shift_F12.Matches(this, e) ||
+                    QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_L.Matches(this, e) ||
+                    QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_Shift_L.Matches(this, e) ||
+                    QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_B.Matches(this, e) ||
+                    QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_Shift_B.Matches(this, e) ||
+                    QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_J.Matches(this, e))
                 {
                     // These shortcuts are swallowed so neither the grid nor the editors act on
                     // them. No command is run for them in this window.
@@ -97,17 +98,17 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     return;
                 }
 
-                if (Constants.HotKeys.Single.Enter.Matches(this, e))
+                if (QuataVik.SME.Core.UI.Constants.HotKeys.Single.Enter.Matches(this, e))
                 {
                     return;
                 }
                 // Clipboard, select-all and search shortcuts are left unhandled so the focused
                 // editor processes them normally.
                 if (
-                    Constants.HotKeys.WithModifier.Control_A.Matches(this, e) ||
-                    Constants.HotKeys.WithModifier.Control_C.Matches(this, e) ||
-                    Constants.HotKeys.WithModifier.Control_V.Matches(this, e) ||
-                    Constants.HotKeys.WithModifier.Control_F.Matches(this, e))
+                    QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_A.Matches(this, e) ||
+                    QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_C.Matches(this, e) ||
+                    QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_V.Matches(this, e) ||
+                    QuataVik.SME.Core.UI.Constants.HotKeys.WithModifier.Control_F.Matches(this, e))
                 {
                     e.Handled = false;
                     return;
@@ -400,7 +401,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         {
             try
             {
-                if (Constants.HotKeys.Single.Enter.Matches(this, e))
+                if (QuataVik.SME.Core.UI.Constants.HotKeys.Single.Enter.Matches(this, e))
                 {
                     if (string.IsNullOrWhiteSpace(_posSearchPanelControl.CodeSearchTextEdit.Text))
                     {

@@ -39,7 +39,6 @@ using QuataVik.ElScaleConnector;
 using System.Linq;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Core.ServerMode;
 using DevExpress.Xpf.Core;
 using QuataVik.TaxService;
 using QuataVik.SME.Core.UI.Services;

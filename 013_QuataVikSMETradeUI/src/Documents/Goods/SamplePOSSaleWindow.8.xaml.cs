@@ -25,7 +25,6 @@ using System.Windows;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using DevExpress.Data.Filtering.Helpers;
 using DevExpress.Xpf.Bars;
-using DevExpress.Xpf.Grid.Hierarchy;
 using System.Linq.Expressions;
 using System.Net.Http;
 using System.Net.Http.Json;
@@ -38,9 +37,8 @@ using QuataVik.SME.Trade.UI.Documents.Base;
 using QuataVik.SME.Trade.UI.Enums;
 using QuataVik.SME.Trade.UI.Printing;
 using Image = System.Windows.Controls.Image;
-using ListItem = DevExpress.Xpf.Editors.Settings.ListItem;
-using ValidationMode = DevExpress.Xpf.Editors.Validation.ValidationMode;
 using System.Collections.Concurrent;
+using QuataVik.SME.Common.Models.Directories;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

@@ -27,7 +27,6 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.CustomTypes;
 using QuataVik.SME.Common.Models.Caches;
 using DevExpress.Data.Filtering;
-using DevExpress.Xpo;
 using QuataVik.SME.Trade.Common.CustomTypes;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.ECRConnector;

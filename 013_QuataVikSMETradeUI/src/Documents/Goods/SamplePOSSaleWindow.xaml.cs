@@ -16,7 +16,6 @@ using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Trade.UI.Documents.Base;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.SmartEnums;
-using DevExpress.DataAccess.DataFederation.Native;
 using DevExpress.Mvvm;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;

@@ -118,7 +118,7 @@ public class Banks : DirectoryDataView<BanksDataProvider.DataRow, BanksDataProvi
     {
       result = Settings.DirectoryService.StoreSelected(banksList, new DirStoreRequest());
       // Rebuilds the UI bank cache so later imports compare against the stored data.
-      Settings.DirectoryService.RefreshDirectoryUICaches(DirectoryTypeSE.Bank.Value, clearCash: false);
+      Settings.DirectoryService.RefreshDirectoryUICaches(DirectoryTypeSE.Bank.Value);
     }
 
     return result;

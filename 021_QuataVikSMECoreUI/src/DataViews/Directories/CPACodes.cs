@@ -86,7 +86,7 @@ public class CPACodes : DirectoryDataView<CPAClassifiersDataProvider.DataRow, CP
     // Errors are listed in their own window before the summary message.
     if (errorReport.HasErrors)
     {
-      errorReport.Show(throwException: false, hideError: true);
+      errorReport.Show();
     }
     _ = MessageBox.Show(result, Common.Resources.ImportFromB2B);
   }

@@ -108,7 +108,7 @@ public class RatesOfExchange : DirectoryDataView<RatesOfExchangeDataProvider.Dat
             layoutGroup = AddHorizontalLayoutGroup();
 
             _curr = AddMultiSelectDropDownControl(layoutGroup, "Currencies", Common.Resources.Currencies,
-                new Currency(true, true, ""), false, !useParamValues);
+                new DropDowns.Currency(true, true, ""), false, !useParamValues);
             // An empty selection string is shown when parameters are not reused.
             _curr.SelectedString = useParamValues ? dataView.Curr : string.Empty;
         }

@@ -58,9 +58,8 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
         {
             ParametersProvider.OpStartDate = ParamOpStartDate;
             ParametersProvider.OpEndDate = ParamOpEndDate;
-            // The selected type code is converted to a byte because that is the type the provider
-            // parameter takes.
-            ParametersProvider.DirType = ParamDirType.ConvertSelected<byte>();
+            // The selected type code is read as a byte (blank gives 0) and passed on as text.
+            ParametersProvider.DirType = ParamDirType.ConvertSelected<byte>().ToString();
             // A user name that is not found in the cache, including an empty one, gives -1 instead
             // of a user id.
             ParametersProvider.UserId = Settings.CoreCacheService.User.GetItemByName(ParamUserName)?.UserId ?? -1;

@@ -101,14 +101,13 @@ public class IBTransactions : DataView<IBTransactionsDataProvider.DataRow, IBTra
 				AddStoreValuesButton(verticalGroup);
 
 			_startDate = AddDateControl(verticalGroup, "StartDate", Common.Resources.DatePeriod,
-				startEmptyRow: false, endEmptyRow: true, editValue: !useParamValues,
-				caption: Common.Resources.DatePeriodBegin);
+				false, true, !useParamValues, Common.Resources.DatePeriodBegin);
 			// Without stored parameters the period defaults to the host's working period rather
 			// than the current date.
 			_startDate.EditValue = useParamValues ? dataView.StartDate : Settings.HostingEnvironment.DateBegin;
 
-			_endDate = AddDateControl(verticalGroup, "EndDate", "", startEmptyRow: false, endEmptyRow: true, editValue: !useParamValues,
-				caption: Common.Resources.DatePeriodEnd);
+			_endDate = AddDateControl(verticalGroup, "EndDate", "", false, true, !useParamValues,
+				Common.Resources.DatePeriodEnd);
 			_endDate.EditValue = useParamValues ? dataView.EndDate : Settings.HostingEnvironment.DateEnd;
 			AddSpecialDateButton(verticalGroup, _startDate, _endDate);
 

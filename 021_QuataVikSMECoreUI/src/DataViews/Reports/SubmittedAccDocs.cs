@@ -160,7 +160,7 @@ public class SubmittedAccDocs : TaxBase
                             var taxDoc = Settings.TaxServiceHelper.ConvertTaxAccDocToTaxDocument(accDocGoods);
                         
                             var resp = Settings.TaxServiceHelper.MapTaxDocuments([taxDoc], 
-                                                            accDocGoods.DeliveredAt, accDocGoods.DeliveredAt, mapTaxSernum:assignTaxInvNum);
+                                                            accDocGoods.DeliveredAt, accDocGoods.DeliveredAt, assignTaxNumToDocNum:assignTaxInvNum);
                             
                             // When the match assigns nothing, or direct assignment threw, the
                             // match's first item is reported; otherwise the direct result is.
@@ -231,7 +231,7 @@ public class SubmittedAccDocs : TaxBase
                             var taxDoc = Settings.TaxServiceHelper.ConvertTaxAccDocToTaxDocument(accServices);
 
                             var resp = Settings.TaxServiceHelper.MapTaxDocuments([taxDoc], 
-                                                            accServices.DeliveredAt, accServices.DeliveredAt, mapTaxSernum:assignTaxInvNum);
+                                                            accServices.DeliveredAt, accServices.DeliveredAt, assignTaxNumToDocNum:assignTaxInvNum);
                             
                             if (resp.AssignedCount == 0 || taxDocumentRepRow is null)
                             {

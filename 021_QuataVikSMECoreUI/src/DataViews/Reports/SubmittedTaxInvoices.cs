@@ -77,14 +77,13 @@ public class SubmittedTaxInvoices : TaxBase
 			MinWidth = 450,
 		};
 
-		LayoutGroupExt _group = _dlg.AddHorizontalLayoutGroup(header: null, childGroupView: LayoutGroupView.Group, labelPosition: "");
+		LayoutGroupExt _group = _dlg.AddHorizontalLayoutGroup(header: null, viewType: LayoutGroupView.Group);
 		_dlg.AddStoreValuesButton(_group);
 
 		_dlg.AddBooleanControl(
-			group: _group,
-			propertyName: "AssignTaxInvNumToDocNum",
-			caption: Resources.AssignTaxInvNumToDocNum,
-			defaultValue: true);
+			container: _group,
+			name: "AssignTaxInvNumToDocNum",
+			caption: Resources.AssignTaxInvNumToDocNum).IsChecked = true;
 
 		// ShowDialog returns a nullable bool, and Convert.ToBoolean turns null into false, so
 		// closing or cancelling the dialog does nothing.

@@ -95,7 +95,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
                         dynamic document = Settings.TaxServiceHelper.ConvertTaxAccDocToTaxDocument(taxDoc);
                         if(document != null)
                         {
-                            new TaxDocumentWindow<Common.Models.Documents.TaxDocument>(typeof(TaxDocumentWindow<Common.Models.Documents.TaxDocument>), document).Show(Enums.WindowViewMode.View);
+                            new TaxDocumentWindow<Common.Models.Documents.TaxDocument>(document).Show(Enums.WindowViewMode.View);
                         }
                     }
                 }
@@ -128,7 +128,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
                     if(taxDoc != null)
                     {
                         dynamic document = Settings.TaxServiceHelper.ConvertTaxInvoiceToTaxDocument(taxDoc);
-                        new TaxDocumentWindow<Common.Models.Documents.TaxDocument>(typeof(TaxDocumentWindow<Common.Models.Documents.TaxDocument>), document).Show(Enums.WindowViewMode.View);
+                        new TaxDocumentWindow<Common.Models.Documents.TaxDocument>(document).Show(Enums.WindowViewMode.View);
                     }
                 }
             }
@@ -480,8 +480,7 @@ namespace QuataVik.SME.Core.UI.DataViews.Reports
                     "TaxDocTypes",
                     global::QuataVik.SME.Common.Resources.TypeWord,
                     new DropDowns.SmartEnum(typeof(Common.SmartEnums.TaxAccAndInvoiceDocsTypeSE),
-                        dynamicFilterValues: items,
-                        useDefaultFilter: true),
+                        values: items),
                     false,
                     !useParamValues
                 );

@@ -171,10 +171,7 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
             DropDownControl dropDownControl = AddDropDownControl(name,
                                                                  caption,
                                                                  idv,
-                                                                 isRequired: isRequired,
-                                                                 dialogMode: true,
-                                                                 readOnly: false,
-                                                                 allowEmpty: true);
+                                                                 isRequired: isRequired);
             // The drop-down codes are accepted as they are, so an empty or free value does not
             // block the dialog; the required flag is checked separately on save.
             dropDownControl.CodeEdit.Validate += new SafeEventHandler<ValidationEventArgs>(CodeEdit_Validate).Handler;

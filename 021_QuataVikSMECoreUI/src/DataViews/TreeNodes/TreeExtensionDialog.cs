@@ -47,7 +47,7 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
             _treeNameControl.EditValue = treeName;
             _treeNameControl.IsReadOnly = true;
 
-            _extensionEdit = new(true, dialogForm: this);
+            _extensionEdit = new(true, owner: this);
 
             AddControl(nameof(_extensionEdit), null, _extensionEdit);
 

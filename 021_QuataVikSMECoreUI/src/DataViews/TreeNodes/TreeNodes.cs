@@ -289,7 +289,7 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
 
                 if (reportViewer.HasErrors)
                 {
-                    reportViewer.Show(sucessOperationMessage: false);
+                    reportViewer.Show();
                 }
                 // The removed-count message is shown even when some deletions failed.
                 MessageBox.Show(String.Format(Resources.RemovedDirsCount, resultStateModel.SuccessCount), Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
@@ -308,7 +308,7 @@ namespace QuataVik.SME.Core.UI.DataViews.TreeNodes
                     TreeLog logDVR = new TreeLog();
                     logDVR.ParamTreeId = _treeCacheRow.Id;
                     logDVR.ParamCode = focusedDataRow.Code;
-                    logDVR.Show(hostingWindowRequired: true);
+                    logDVR.Show(openAsChild: false);
                 }
             }
         }

@@ -261,9 +261,9 @@ namespace QuataVik.SME.Core.UI.DataViewsData.Reports
             if (!InternetBankHelper.EnsureLoggedIn(bankCodes))
                 return result;
 
-            // notLoaded is passed as true for the period and accounts; imported records for the
+            // All operations of the period and accounts are fetched; imported records for the
             // same range are fetched next for matching.
-            var transactionsRaw = InternetBankHelper.GetTransactions(startDate, endDate, accountsValues, operation: IBOperation.All, notLoaded: true);
+            var transactionsRaw = InternetBankHelper.GetTransactions(startDate, endDate, accountsValues, ibOpType: IBOperation.All);
             var importedTransactions = InternetBankHelper.GetImportedIBTransactionsData(startDate, endDate, accountsValues);
 
             // For a key refresh only the matching transaction is kept. If none matches,

@@ -110,7 +110,7 @@ internal class AutoBackupOptionsWindow : DialogWindow
         var _createOnExistedLoginConfiguration = (Control)_createOnExistedLogin.Parent;
         _createOnExistedLoginConfiguration.HorizontalAlignment = HorizontalAlignment.Center;
 
-        _restoreAutoBackupDefaultValues = AddButton(null, nameof(_restoreAutoBackupDefaultValues), "", Common.Resources.RestoreDefaultValues, addSpase: false);
+        _restoreAutoBackupDefaultValues = AddButton(null, nameof(_restoreAutoBackupDefaultValues), "", Common.Resources.RestoreDefaultValues);
         _restoreAutoBackupDefaultValues.Margin = new Thickness(10, 0, 0, 0);
         _restoreAutoBackupDefaultValues.Click += new SafeEventHandler<RoutedEventArgs>(RestoreDefaultValues_Click).Handler;
     }

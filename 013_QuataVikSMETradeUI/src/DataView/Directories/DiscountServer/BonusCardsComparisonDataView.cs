@@ -32,7 +32,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories.DiscountServer
         }
         public override void InitContextFunctions()
         {
-            var dvp = HostingEnvironment.CurrentViewPanel;
+            var dvp = Settings.HostingEnvironment.CurrentViewPanel;
             if (dvp == null)
                 return;
 
@@ -53,12 +53,12 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories.DiscountServer
                 {
                     switch (focusedRow.ComparisonResult)
                     {
-                        case b2bComparisonResult.NOT_EQUAL:
+                        case b2bComparisonResult.Blue:
                             exportAllowed = true;
                             break;
                         // A card missing on the server allows export to create it there and also
                         // import.
-                        case b2bComparisonResult.KEY_NOT_EXIST_AT_SERVER:
+                        case b2bComparisonResult.Red:
                             exportAllowed = true;
                             importAllowed = true;
                             break;
@@ -79,10 +79,10 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories.DiscountServer
             // The wait cursor is reset only on the normal path; an exception during the loop
             // leaves it set.
             Mouse.OverrideCursor = Cursors.Wait;
-            var focusedRows = HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<BonusCardsComparisonDataProvider.DataRow>();
+            var focusedRows = Settings.HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<BonusCardsComparisonDataProvider.DataRow>();
             foreach (var selectedRow in focusedRows)
             {
-                if (selectedRow.ComparisonResult == b2bComparisonResult.KEY_NOT_EXIST_AT_SERVER)
+                if (selectedRow.ComparisonResult == b2bComparisonResult.Red)
                 {
                     // messages starts null and is passed by reference, so the import may fill it,
                     // but it is not read afterwards.
@@ -90,18 +90,18 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories.DiscountServer
                     DiscountServerService.ImportCardInfo(DiscountServerService.GetCardInfo(selectedRow.CardNumber), ref messages);
                 }
             }
-            HostingEnvironment.CurrentViewPanel.Refresh();
+            Settings.HostingEnvironment.CurrentViewPanel.Refresh();
             Mouse.OverrideCursor = null;
-            MessageBox.Show(Common.Resources.ChangeRequestCompleted, Resources.ExportToDiscountServer);
+            MessageBox.Show(SME.Common.Resources.ChangeRequestCompleted, Resources.ExportToDiscountServer);
         }
         private void ExportToDiscountServer()
         {
             Mouse.OverrideCursor = Cursors.Wait;
-            var selectedRows = HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<BonusCardsComparisonDataProvider.DataRow>();
+            var selectedRows = Settings.HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<BonusCardsComparisonDataProvider.DataRow>();
             foreach (var selectedRow in selectedRows)
             {
-                if ((selectedRow.ComparisonResult == b2bComparisonResult.KEY_NOT_EXIST_AT_SERVER)
-                || (selectedRow.ComparisonResult == b2bComparisonResult.NOT_EQUAL))
+                if ((selectedRow.ComparisonResult == b2bComparisonResult.Red)
+                || (selectedRow.ComparisonResult == b2bComparisonResult.Blue))
                 {
                     // Rows whose card has no matching contract in the partner cache are skipped
                     // without notice.
@@ -115,7 +115,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories.DiscountServer
                     }
                 }
             }
-            HostingEnvironment.CurrentViewPanel.Refresh();
+            Settings.HostingEnvironment.CurrentViewPanel.Refresh();
             Mouse.OverrideCursor = null;
         }
         #region -=Parameters=-

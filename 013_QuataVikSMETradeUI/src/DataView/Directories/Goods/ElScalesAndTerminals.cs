@@ -28,6 +28,7 @@ using QuataVik.SME.Core.UI.UserControls;
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common.Models;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
 
 namespace QuataVik.SME.Trade.UI.DataView.Directories.Goods
 {
@@ -134,7 +135,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories.Goods
                 }
                 else
                 {
-                    MessageBox.Show(Common.Resources.Disconnected, "", MessageBoxButton.OK, MessageBoxImage.Error, MessageBoxResult.OK);
+                    MessageBox.Show(SME.Common.Resources.Disconnected, "", MessageBoxButton.OK, MessageBoxImage.Error, MessageBoxResult.OK);
                 }
             }
             catch
@@ -245,7 +246,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories.Goods
         private void EraseItemsFromScale()
         {
             // No is the default, so pressing Enter in the confirmation never erases anything.
-            if (MessageBox.Show(Trade.Common.Resources.ConfirmErasingItemsFromScale, Common.Resources.Delete, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
+            if (MessageBox.Show(Trade.Common.Resources.ConfirmErasingItemsFromScale, SME.Common.Resources.Delete, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
             {
                 ElScaleAndTerminalHelper.EraseItemsFromScale();
             }
@@ -261,7 +262,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories.Goods
             var selectedRows = ParentViewPanel.GetSelectedOrFocusedRows<ElScalesAndTerminalsDataProvider.DataRow>();
             var dialog = new DialogWindow();
             dialog.Caption = Trade.Common.Resources.ExportProducts;
-            dialog.AddDateControl("Date", Common.Resources.DateWord).EditValue = DateExtension.ToDateOnly(DateTime.Today);
+            dialog.AddDateControl("Date", SME.Common.Resources.DateWord).EditValue = DateExtension.ToDateOnly(DateTime.Today);
             DateTime date;
             if (dialog.ShowDialog() == true)
             {
@@ -272,7 +273,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories.Goods
             // Weighed goods are read once and reused for every scale without a group or segment.
             var allGoods = TradeSettings.TradeCacheService.Material.GetList(x => x.Type == GoodsTypesSE.Good && x.IsWeight);
             var goodsTerminal = DocumentHelpers.GetSourceList();
-            var reportScaleAutoGroup = new MessageWithHeaderReport(Common.Resources.Export);
+            var reportScaleAutoGroup = new MessageWithHeaderReport(SME.Common.Resources.Export);
             foreach (var row in selectedRows)
             {
                 try
@@ -347,7 +348,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories.Goods
             // The report is shown only when some export wrote messages into it.
             if (reportScaleAutoGroup.RowsCount != 0)
             {
-                MessageBox.Show(Common.Resources.OlapExpDone, Common.Resources.Export, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(SME.Common.Resources.OlapExpDone, SME.Common.Resources.Export, MessageBoxButton.OK, MessageBoxImage.Information);
                 reportScaleAutoGroup.Show();
             }
         }

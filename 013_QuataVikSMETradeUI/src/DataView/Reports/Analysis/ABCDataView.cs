@@ -21,6 +21,8 @@ using DropDownControl = Core.UI.Controls.DropDownControl;
 using Resources = SME.Common.Resources;
 using DataRow = Trade.Client.Data.Reports.ABCAnalysisDataProvider.DataRow;
 using System.Windows.Controls;
+using CommonResources = QuataVik.SME.Common.Resources;
+using QuataVik.SME.Trade.Common;
 
 	/// <summary>
 	/// Реализация представления отчета "ABC-анализ" по товарам.
@@ -35,30 +37,30 @@ private readonly bool _analyzeByPartners;
 	public ABCAnalysisDataView(bool analyzeByPartners = false) 
 	{
 		_analyzeByPartners = analyzeByPartners;
-		AddParameter(name: "DateBegin", caption: Resources.DatePeriodBegin, value: Settings.HostingEnvironment.DateBegin, format: "dd/MM/yy");
-		AddParameter(name: "DateEnd", caption: Resources.DatePeriodEnd, value: Settings.HostingEnvironment.DateEnd, format: "dd/MM/yy");
+		AddParameter(name: "DateBegin", caption: Resources.DatePeriodBegin, defaultValue: Settings.HostingEnvironment.DateBegin, format: "dd/MM/yy");
+		AddParameter(name: "DateEnd", caption: Resources.DatePeriodEnd, defaultValue: Settings.HostingEnvironment.DateEnd, format: "dd/MM/yy");
 
 		if (analyzeByPartners)
 		{
-			AddParameter(name: "Group", caption: Trade.Common.Resources.PartnerGroup, value: string.Empty);
+			AddParameter(name: "Group", caption: Trade.Common.Resources.PartnerGroup, defaultValue: string.Empty);
 			// Partners and goods use different criterion enums for the default value, but both are
 			// read back as int indexes by CategorizationCriteria.
-			AddParameter(name: "CategorizationCriteria", caption: Resources.CompareFeature, value: CommonConst.BestSellersCompareModeShort.Quantity);
+			AddParameter(name: "CategorizationCriteria", caption: Resources.CompareFeature, value: CommonConst.BestSellersCompareMode.Quantity);
 		}
 		else
 		{
-			AddParameter(name: "Storage", caption: Resources.Storage, value: string.Empty);
-			AddParameter(name: "Group", caption: Trade.Common.Resources.MTGroup, value: string.Empty);
-			AddParameter(name: "CategorizationCriteria", caption: Resources.CompareFeature, value: CommonConst.BestSellersCompareMode.Quantity);
+			AddParameter(name: "Storage", caption: Resources.Storage, defaultValue: string.Empty);
+			AddParameter(name: "Group", caption: Trade.Common.Resources.MTGroup, defaultValue: string.Empty);
+			AddParameter(name: "CategorizationCriteria", caption: Resources.CompareFeature, defaultValue: CommonConst.BestSellersCompareMode.Quantity);
 		}
 
-		AddParameter(name: "SummaType", caption: Trade.Common.Resources.SummaType, value: CommonConst.SalesSumType.WithoutDiscount);
+		AddParameter(name: "SummaType", caption: Trade.Common.Resources.SummaType, value: CommonConst.SalesSumType.NCC);
 		// Default thresholds are 80% for A and 15% for B. What is left, 5% of the total, forms
 		// category C.
-		AddParameter(name: "PercentA", caption: string.Format(Trade.Common.Resources.ABCCategoryPercent, arg0: "A"), value: 80M);
-		AddParameter(name: "PercentB", caption: string.Format(Trade.Common.Resources.ABCCategoryPercent, arg0: "B"), value: 15M);
-		AddParameter(name: "ChartType", caption: Resources.DiagramKind, value: default(ChartType));
-		AddParameter(name: "ChartRowCount", caption: Trade.Common.Resources.ChartRowCount, value: 20);
+		AddParameter(name: "PercentA", caption: string.Format(Trade.Common.Resources.ABCCategoryPercent, arg0: "A"), defaultValue: 80M);
+		AddParameter(name: "PercentB", caption: string.Format(Trade.Common.Resources.ABCCategoryPercent, arg0: "B"), defaultValue: 15M);
+		AddParameter(name: "ChartType", caption: Resources.DiagramKind, defaultValue: default(ChartType));
+		AddParameter(name: "ChartRowCount", caption: Trade.Common.Resources.ChartRowCount, defaultValue: 20);
 	}
 
 	/// <inheritdoc/>
@@ -325,9 +327,9 @@ private readonly bool _analyzeByPartners;
 			// mode.
 			if (!isRefreshMode) { AddStoreValuesButton(linesPeriod); }
 
-            _startDate = AddDateControl(linesPeriod, "DateBegin", Resources.DatePeriod, required: false, showCaption: true, showHistoryButton: true, Resources.DatePeriodBegin, isLayoutCaption: false);
+            _startDate = AddDateControl(linesPeriod, "DateBegin", CommonResources.DatePeriod, required: false, showCaption: true, showHistoryButton: true, CommonResources.DatePeriodBegin, isLayoutCaption: false);
 			_startDate.EditValue = useParamValues ? _dataView.StartDate : Settings.HostingEnvironment.DateBegin;
-            _endDate = AddDateControl(linesPeriod, "DateEnd", string.Empty, required: false, showCaption: true, showHistoryButton: true, Resources.DatePeriodEnd, isLayoutCaption: false);
+            _endDate = AddDateControl(linesPeriod, "DateEnd", string.Empty, required: false, showCaption: true, showHistoryButton: true, CommonResources.DatePeriodEnd, isLayoutCaption: false);
 			_endDate.EditValue = useParamValues ? _dataView.EndDate : Settings.HostingEnvironment.DateEnd;
 			AddSpecialDateButton(linesPeriod, _startDate, _endDate);
 
@@ -340,7 +342,7 @@ private readonly bool _analyzeByPartners;
 			{
 				_mtGroup = AddMultiSelectDropDownControl(name: "Group", caption: Trade.Common.Resources.MTGroup, new GoodsGroups(showNotLabeled: true));
 				_mtGroup.SelectedString = useParamValues ? _dataView.Group : string.Empty;
-				_storage = AddMultiSelectDropDownControl(name: "Storage", caption: Resources.Storage, new Storages(isShared: true));
+				_storage = AddMultiSelectDropDownControl(name: "Storage", caption: CommonResources.Storage, new Storages(isShared: true));
 				_storage.SelectedString = useParamValues ? _dataView.Storage : string.Empty;
 			}
 
@@ -355,8 +357,8 @@ private readonly bool _analyzeByPartners;
 				// The combo index is mapped from the stored value: without discount is 0, with
 				// discount is 1, and any other value is 2. ApplyParams casts the index straight
 				// back to SalesSumType.
-				if (_dataView.SummaType == CommonConst.SalesSumType.WithoutDiscount) { comboBoxSumType.SelectedIndex = 0; }
-				else if (_dataView.SummaType == CommonConst.SalesSumType.WithDiscount) { comboBoxSumType.SelectedIndex = 1; }
+				if (_dataView.SummaType == CommonConst.SalesSumType.NCC) { comboBoxSumType.SelectedIndex = 0; }
+				else if (_dataView.SummaType == CommonConst.SalesSumType.VAT) { comboBoxSumType.SelectedIndex = 1; }
 				else { comboBoxSumType.SelectedIndex = 2; }
 			}
 			else { comboBoxSumType.SelectedIndex = 0; }

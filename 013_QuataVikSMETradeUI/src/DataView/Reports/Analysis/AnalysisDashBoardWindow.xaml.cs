@@ -202,7 +202,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
             {
                 string code = "";
                 string posG = "";
-                CommonConst.SalesSumType sumType = CommonConst.SalesSumType.Sales;
+                CommonConst.SalesSumType sumType = CommonConst.SalesSumType.NCC;
                 if (rep == null)
                 {
                     if (SParams == null)
@@ -242,7 +242,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                                 StartDate = HostingEnvironment.DateBegin,
                                 EndDate = HostingEnvironment.DateEnd,
                                 DiagramKind = ChartType.Bar,
-                                SumType = CommonConst.SalesSumType.Sales,
+                                SumType = CommonConst.SalesSumType.NCC,
                                 PeriodType = DatePeriodTypeSE.Month,
                                 GoodGroup = ""
                             };
@@ -284,7 +284,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
             }
             catch (Exception E)
             {
-                HostingEnvironment.ErrorHandler(E);
+                ErrorHandler(E);
             }
         }
 
@@ -334,10 +334,10 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                             {
                                 StartDate = HostingEnvironment.DateBegin,
                                 EndDate = HostingEnvironment.DateEnd,
-                                ChartSumType = CommonConst.SalesSumType.Sales,
+                                ChartSumType = CommonConst.SalesSumType.NCC,
                                 TopCount = 5,
                                 ChartKind = ChartType.Bar,
-                                ChartCompareMode = CommonConst.BestSellersCompareMode.Sum,
+                                ChartCompareMode = CommonConst.BestSellersCompareMode.Sales,
                                 GoodGroup = ""
                             };
                         }
@@ -359,7 +359,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                 txtSumm.Text = DiagramAnalysisHelper.GetRepColName(BSParams.ChartCompareMode);
                 // In Sum compare mode the sum-type text is left out, so the caption may start
                 // empty. The group name then goes in without a leading comma.
-                txtBestSellersCaption.Text = (BSParams.ChartCompareMode == CommonConst.BestSellersCompareMode.Sum) ? "" : DiagramAnalysisHelper.SumTypeText(BSParams.ChartSumType);
+                txtBestSellersCaption.Text = (BSParams.ChartCompareMode == CommonConst.BestSellersCompareMode.Sales) ? "" : DiagramAnalysisHelper.SumTypeText(BSParams.ChartSumType);
                 if (!string.IsNullOrEmpty(BSParams.GoodGroup))
                 {
                     if (txtBestSellersCaption.Text.Trim() == "")
@@ -403,7 +403,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
             }
             catch (Exception E)
             {
-                HostingEnvironment.ErrorHandler(E);
+                ErrorHandler(E);
             }
         }
 
@@ -471,7 +471,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
             }
             catch (Exception E)
             {
-                HostingEnvironment.ErrorHandler(E);
+                ErrorHandler(E);
             }
         }
 
@@ -538,7 +538,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
             }
             catch (Exception E)
             {
-                HostingEnvironment.ErrorHandler(E);
+                ErrorHandler(E);
             }
         }
 
@@ -859,7 +859,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
             }
             catch (Exception ex)
             {
-                HostingEnvironment.ErrorHandler(ex);
+                ErrorHandler(ex);
             }
             // Marked handled even after an error, so the click goes no further.
             e.Handled = true;

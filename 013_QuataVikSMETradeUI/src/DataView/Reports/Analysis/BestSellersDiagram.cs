@@ -76,7 +76,7 @@ public class BestSellersDiagram : AsReport
         AddParameter("GoodGroup", Resources.Group, "");
 
         AddParameter("ChartKind", Resources.DiagramKind, ChartType.Grid);
-        AddParameter("SumType", Resources.TypeWord, CommonConst.SalesSumType.ForPeriod);
+        AddParameter("SumType", Resources.TypeWord, CommonConst.SalesSumType.NCC);
 
         AddParameter("GoodsCompareMode", Resources.CompareFeature, CommonConst.BestSellersCompareMode.Quantity);
         AddParameter("TopCount", Resources.Top, 5);
@@ -156,11 +156,11 @@ public class BestSellersDiagram : AsReport
 
         // The list order of SumTypeList must be ForPeriod, ForSales, ForPeriodAndSales, since the
         // index is mapped to these values here and back again after the dialog.
-        if (SumType == CommonConst.SalesSumType.ForPeriod)
+        if (SumType == CommonConst.SalesSumType.NCC)
         {
             cmb2.SelectedIndex = 0;
         }
-        else if (SumType == CommonConst.SalesSumType.ForSales)
+        else if (SumType == CommonConst.SalesSumType.VAT)
         {
             cmb2.SelectedIndex = 1;
         }
@@ -194,9 +194,9 @@ public class BestSellersDiagram : AsReport
         // The diagram kind is cast from the combo value, so the list from AddDiagramKind must
         // follow ChartType order.
         ChartKind = (ChartType)Convert.ToInt16(dlgBestSellers["cmbDiagramKind"]);
-        if (cmb2.SelectedIndex == 1) SumType = CommonConst.SalesSumType.ForSales;
-        else if (cmb2.SelectedIndex == 2) SumType = CommonConst.SalesSumType.ForPeriodAndSales;
-        else SumType = CommonConst.SalesSumType.ForPeriod;
+        if (cmb2.SelectedIndex == 1) SumType = CommonConst.SalesSumType.VAT;
+        else if (cmb2.SelectedIndex == 2) SumType = CommonConst.SalesSumType.Currency;
+        else SumType = CommonConst.SalesSumType.NCC;
         Group = dcmGoodsGroup.Code;
         CompareMode = (CommonConst.BestSellersCompareMode)(byte)cmb3.SelectedIndex;
         TopCount = Convert.ToInt32(dlgBestSellers["TopCount"]);
@@ -214,11 +214,11 @@ public class BestSellersDiagram : AsReport
         short widCode = 80;
         short widCaption = 240;
         short widSum = 100;
-        var colCode = new AsRepColumn(Resources.Code, widCode) { ValuesStyle = AsRepColStyle.Text, CaptionAlignment = TextAlignment.Left };
-        var colCaption = new AsRepColumn(Resources.Name, widCaption) { ValuesStyle = AsRepColStyle.Text, CaptionAlignment = TextAlignment.Left };
+        var colCode = new AsRepColumn(Resources.Code, widCode) { ValuesStyle = AsRepColStyle.TextStyle, CaptionAlignment = TextAlignment.Left };
+        var colCaption = new AsRepColumn(Resources.Name, widCaption) { ValuesStyle = AsRepColStyle.TextStyle, CaptionAlignment = TextAlignment.Left };
         var colSum = new AsRepColumn(DiagramAnalysisHelper.GetRepColName(CompareMode), widSum)
         {
-            ValuesStyle = AsRepColStyle.Number,
+            ValuesStyle = AsRepColStyle.CurrencyStyle,
             CaptionAlignment = TextAlignment.Right
         };
         // Weight and quantity are shown with 3 decimals and amounts with 2.
@@ -236,16 +236,16 @@ public class BestSellersDiagram : AsReport
         // Three lines are fixed in the header: the title, the optional sum-type or group line and
         // the top-count line, plus the column header.
         ReportPanel.UnmovableHeaderLinesCount = 3;
-        ReportPanel.AddString(Caption() + "  " + StartDate.FormatDDMMYY() + " - " + EndDate.FormatDDMMYY(), AsRepRowStyle.Title);
+        ReportPanel.AddString(Caption() + "  " + StartDate.FormatDDMMYY() + " - " + EndDate.FormatDDMMYY(), AsRepRowStyle.CaptionRow);
         var str = DiagramAnalysisHelper.SumTypeText(SumType);
         if (!string.IsNullOrEmpty(Group))
             str = str + ", " + TradeSettings.TradeCacheService.MTGroup.GetItem(Group, false)?.Caption;
         // The sum-type and group line is shown only for modes other than quantity. The chart title
         // uses the same rule.
         if (CompareMode != CommonConst.BestSellersCompareMode.Quantity)
-            ReportPanel.AddString(str, AsRepRowStyle.Title);
+            ReportPanel.AddString(str, AsRepRowStyle.CaptionRow);
         ReportPanel.AddString(
-            string.Format(Resources.BestSellersTopCount, TopCount), AsRepRowStyle.Title);
+            string.Format(Resources.BestSellersTopCount, TopCount), AsRepRowStyle.CaptionRow);
         // Создаем табличную часть в Repоrt-панели
         ReportPanel.AddTableDefinition("Table", cols);
         // Пишем шапку таблицы

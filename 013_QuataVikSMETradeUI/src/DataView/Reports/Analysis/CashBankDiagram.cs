@@ -14,6 +14,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Input;
+using Resources = QuataVik.SME.Common.Resources;
+using System.Windows;
 
 namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
 {
@@ -52,8 +54,8 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
       ReportPanel.IsSpreadSheetMode = false;
       _bringDialog = showDialogOnNew;
       HelpId = "Trade_Reports_Analysis_CashBankRem";
-      AddParameter("DateBegin", Resources.DatePeriodBegin, HostingEnvironment.DateBegin, "dd/MM/yy");
-      AddParameter("DateEnd", Resources.DatePeriodEnd, HostingEnvironment.DateEnd, "dd/MM/yy");
+      AddParameter("DateBegin", Resources.DatePeriodBegin, Settings.HostingEnvironment.DateBegin, "dd/MM/yy");
+      AddParameter("DateEnd", Resources.DatePeriodEnd, Settings.HostingEnvironment.DateEnd, "dd/MM/yy");
       // The chart kind is stored as the enum itself and cast back on read, so whatever writes this
       // entry must store a ChartType.
       AddParameter("ChartKind", Resources.DiagramKind, ChartType.Line);
@@ -92,8 +94,8 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
 
       // Without useParamValues the dates reset to the application-wide defaults instead of the
       // last ones used.
-      dtStart.EditValue = useParamValues ? StartDate : HostingEnvironment.DateBegin;
-      dtEnd.EditValue = useParamValues ? EndDate : HostingEnvironment.DateEnd;
+      dtStart.EditValue = useParamValues ? StartDate : Settings.HostingEnvironment.DateBegin;
+      dtEnd.EditValue = useParamValues ? EndDate : Settings.HostingEnvironment.DateEnd;
       dialog.AddSpecialDateButton(grDates, dtStart, dtEnd);
 
       dialog.AddLine();
@@ -130,9 +132,9 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
       var width3 = 120;
       var width4 = 120;
 
-      var col2 = new AsRepColumn(CalcPeriod.Caption, width2) { ValuesStyle = AsRepColStyle.Text, CaptionAlignment = TextAlignment.Left };
-      var col3 = new AsRepColumn(Resources.Cash, width3) { ValuesStyle = AsRepColStyle.Decimal, CaptionAlignment = TextAlignment.Center };
-      var col5 = new AsRepColumn(Resources.Bank, width4) { ValuesStyle = AsRepColStyle.Decimal, CaptionAlignment = TextAlignment.Center };
+      var col2 = new AsRepColumn(CalcPeriod.Caption, width2) { ValuesStyle = AsRepColStyle.TextStyle, CaptionAlignment = TextAlignment.Left };
+      var col3 = new AsRepColumn(Resources.Cash, width3) { ValuesStyle = AsRepColStyle.CurrencyStyle, CaptionAlignment = TextAlignment.Center };
+      var col5 = new AsRepColumn(Resources.Bank, width4) { ValuesStyle = AsRepColStyle.CurrencyStyle, CaptionAlignment = TextAlignment.Center };
 
       columns.Add(col2);
       columns.Add(col3);
@@ -142,7 +144,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
       // Keeps the title line and the column header line fixed while the table scrolls.
       ReportPanel.UnmovableHeaderLinesCount = 2;
 
-      ReportPanel.AddString($"{Caption()}  {StartDate.FormatDDMMYY()} - {EndDate.FormatDDMMYY()}", AsRepRowStyle.Bold, null);
+      ReportPanel.AddString($"{Caption()}  {StartDate.FormatDDMMYY()} - {EndDate.FormatDDMMYY()}", AsRepRowStyle.CaptionRow, null);
       ReportPanel.AddTableDefinition("Table", columns);
       ReportPanel.AddTableColumnsHeader("Table", null);
 

@@ -13,6 +13,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Input;
+using Resources = QuataVik.SME.Common.Resources;
+using System.Windows;
 
 namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
 {
@@ -50,8 +52,8 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
       ReportPanel.IsSpreadSheetMode = false;
       _bringDialog = showDialogOnNew;
       HelpId = "Trade_Reports_Analysis_ReceivableandPayableRem";
-      AddParameter("DateBegin", Resources.DatePeriodBegin, HostingEnvironment.DateBegin, "dd/MM/yy");
-      AddParameter("DateEnd", Resources.DatePeriodEnd, HostingEnvironment.DateEnd, "dd/MM/yy");
+      AddParameter("DateBegin", Resources.DatePeriodBegin, Settings.HostingEnvironment.DateBegin, "dd/MM/yy");
+      AddParameter("DateEnd", Resources.DatePeriodEnd, Settings.HostingEnvironment.DateEnd, "dd/MM/yy");
       AddParameter("ChartKind", Resources.DiagramKind, ChartType.Line);
       AddParameter("CalcPeriod", Resources.ChartsBy, DatePeriodTypeSE.Month.Value);
     }
@@ -84,9 +86,9 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
       if (!isRefreshMode)
         dialog.AddStoreValuesButton(grDates);
       var dtStart = dialog.AddDateControl(grDates, "DateBegin", Resources.DatePeriod, false, true, true, Resources.DatePeriodBegin);
-      dtStart.EditValue = useParamValues ? StartDate : HostingEnvironment.DateBegin;
+      dtStart.EditValue = useParamValues ? StartDate : Settings.HostingEnvironment.DateBegin;
       var dtEnd = dialog.AddDateControl(grDates, "DateEnd", "", false, true, true, Resources.DatePeriodEnd);
-      dtEnd.EditValue = useParamValues ? EndDate : HostingEnvironment.DateEnd;
+      dtEnd.EditValue = useParamValues ? EndDate : Settings.HostingEnvironment.DateEnd;
       dialog.AddSpecialDateButton(grDates, dtStart, dtEnd);
 
       dialog.AddLine();
@@ -124,9 +126,9 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
       var width3 = 120;
       var width4 = 120;
 
-      var col2 = new AsRepColumn(CalcPeriod.Caption, width2) { ValuesStyle = AsRepColStyle.Text, CaptionAlignment = TextAlignment.Left };
-      var col3 = new AsRepColumn(Resources.DebitorRems, width3) { ValuesStyle = AsRepColStyle.Decimal, CaptionAlignment = TextAlignment.Center };
-      var col4 = new AsRepColumn(Resources.CreditorRems, width4) { ValuesStyle = AsRepColStyle.Decimal, CaptionAlignment = TextAlignment.Center };
+      var col2 = new AsRepColumn(CalcPeriod.Caption, width2) { ValuesStyle = AsRepColStyle.TextStyle, CaptionAlignment = TextAlignment.Left };
+      var col3 = new AsRepColumn(Resources.DebitorRems, width3) { ValuesStyle = AsRepColStyle.CurrencyStyle, CaptionAlignment = TextAlignment.Center };
+      var col4 = new AsRepColumn(Resources.CreditorRems, width4) { ValuesStyle = AsRepColStyle.CurrencyStyle, CaptionAlignment = TextAlignment.Center };
 
       columns.Add(col2);
       columns.Add(col3);
@@ -136,7 +138,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
       // Freezes the title line and the column header line while the table scrolls.
       ReportPanel.UnmovableHeaderLinesCount = 2;
 
-      ReportPanel.AddString($"{Caption()}  {StartDate.FormatDDMMYY()} - {EndDate.FormatDDMMYY()}", AsRepRowStyle.Bold, null);
+      ReportPanel.AddString($"{Caption()}  {StartDate.FormatDDMMYY()} - {EndDate.FormatDDMMYY()}", AsRepRowStyle.CaptionRow, null);
       ReportPanel.AddTableDefinition("Table", columns);
       ReportPanel.AddTableColumnsHeader("Table", null);
 

@@ -6,6 +6,9 @@ using System.Linq;
 using System.Text;
 using QuataVik.SME.Core.UI.Report;
 using DevExpress.Xpf.Core;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
+using QuataVik.SME.Trade.Common;
 
 namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
 {
@@ -46,7 +49,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                         if (rp.Value is string str)
                         {
                             if (string.IsNullOrEmpty(str))
-                                sb.Append(Resources.All);
+                                sb.Append(CommonResources.All);
                             else if (rp.DataView == null)
                             {
                                 sb.Append('\"');
@@ -69,9 +72,9 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                             }
                         }
                         else if (rp.Value == null)
-                            sb.Append(Resources.All);
+                            sb.Append(CommonResources.All);
                         else if (rp.Value is bool boolValue)
-                            sb.Append(boolValue ? Resources.Yes : Resources.No);
+                            sb.Append(boolValue ? CommonResources.Yes : CommonResources.No);
                         else
                             if (string.IsNullOrWhiteSpace(rp.Format))
                             sb.Append(rp.Value.ToString());
@@ -86,12 +89,12 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
         public static string GetRepColName(CommonConst.BestSellersCompareMode Mode)
         {
             // Unknown modes fall back to ProfitWord, the same text as SalesCost.
-            if (Mode is CommonConst.BestSellersCompareMode.Quantity) return Resources.Quantity;
-            if (Mode is CommonConst.BestSellersCompareMode.Sales) return Resources.Income;
-            if (Mode is CommonConst.BestSellersCompareMode.SalesCost) return Resources.ProfitWord;
-            if (Mode is CommonConst.BestSellersCompareMode.SalesProfit) return Resources.ProfitPercent;
+            if (Mode is CommonConst.BestSellersCompareMode.Quantity) return CommonResources.Quantity;
+            if (Mode is CommonConst.BestSellersCompareMode.Sales) return CommonResources.Income;
+            if (Mode is CommonConst.BestSellersCompareMode.SalesCost) return CommonResources.ProfitWord;
+            if (Mode is CommonConst.BestSellersCompareMode.SalesProfit) return CommonResources.ProfitPercent;
 
-            return Resources.ProfitWord;
+            return CommonResources.ProfitWord;
         }
 
         public static string SumTypeText(CommonConst.SalesSumType SumTypePar)
@@ -99,12 +102,12 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
             // Any value other than NCC or VAT is treated as currency and shown with the currency
             // code from the parameters service.
             if (SumTypePar is CommonConst.SalesSumType.NCC)
-                return Resources.AnalysSumTypeNcc;
+                return TradeResources.AnalysSumTypeNcc;
             else
                 if (SumTypePar is CommonConst.SalesSumType.VAT)
-                return Resources.AnalysSumTypeVat;
+                return TradeResources.AnalysSumTypeVat;
 
-            return string.Format(Resources.AnalysSumTypeCur, QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.MTCurr(QuataVik.SME.Core.UI.Settings.ParametersService));
+            return string.Format(TradeResources.AnalysSumTypeCur, QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.MTCurr(QuataVik.SME.Core.UI.Settings.ParametersService));
         }
 
 
@@ -114,13 +117,13 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
         public static string GetPeriodName(QuataVik.SME.Trade.Common.SmartEnums.DatePeriodTypeSE periodType)
         {
             if (periodType == QuataVik.SME.Trade.Common.SmartEnums.DatePeriodTypeSE.Day)
-                return Resources.Day;
+                return CommonResources.Day;
             if (periodType == QuataVik.SME.Trade.Common.SmartEnums.DatePeriodTypeSE.Month)
-                return Resources.Month;
+                return CommonResources.Month;
             if (periodType == QuataVik.SME.Trade.Common.SmartEnums.DatePeriodTypeSE.Week)
-                return Resources.Week;
+                return CommonResources.Week;
             if (periodType == QuataVik.SME.Trade.Common.SmartEnums.DatePeriodTypeSE.Year)
-                return Resources.Year;
+                return CommonResources.Year;
 
             return "";
         }
@@ -152,7 +155,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                     if (QuataVik.SME.Common.Extensions.DateOnlyExtension.DateDiff(QuataVik.SME.Common.Extensions.DateExtension.Interval.Day, dateBegin, dateEnd) > 31)
                     {
                         args.isValid = false;
-                        args.ErrorContent = Resources.InvalidDaysCount;
+                        args.ErrorContent = CommonResources.InvalidDaysCount;
                     }
                 }
                 else
@@ -161,7 +164,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                     if (QuataVik.SME.Common.Extensions.DateOnlyExtension.DateDiff(QuataVik.SME.Common.Extensions.DateExtension.Interval.Month, dateBegin, dateEnd) > 36)
                     {
                         args.isValid = false;
-                        args.ErrorContent = Resources.InvalidMonthsCount;
+                        args.ErrorContent = CommonResources.InvalidMonthsCount;
                     }
                 }
                 else
@@ -170,7 +173,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                     if (QuataVik.SME.Common.Extensions.DateOnlyExtension.DateDiff(QuataVik.SME.Common.Extensions.DateExtension.Interval.Week, dateBegin, dateEnd) > 36)
                     {
                         args.isValid = false;
-                        args.ErrorContent = Resources.InvalidWeeksCount;
+                        args.ErrorContent = CommonResources.InvalidWeeksCount;
                     }
                 }
             }

@@ -12,6 +12,9 @@ using System.Windows.Controls;
 using QuataVik.SME.Core.UI.Report;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Common.Extensions;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
+using QuataVik.SME.Trade.Common;
 
 namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
 {
@@ -53,21 +56,21 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
 
             // Parameter names must match the keys used by the properties, the dialog controls and
             // DiagramAnalysisHelper.GetReportTitle.
-            AddParameter("DateBegin", Resources.DatePeriodBegin, Settings.HostingEnvironment.DateBegin, "dd/MM/yy");
-            AddParameter("DateEnd", Resources.DatePeriodEnd, Settings.HostingEnvironment.DateEnd, "dd/MM/yy");
-            AddParameter("ItemType", Resources.Type, "");
-            AddParameter("GoodGroup", Resources.Group, "");
-            AddParameter("Storage", Resources.Storage, "");
-            AddParameter("ChartKind", Resources.DiagramKind, ChartType.LineMarkers);
-            AddParameter("SumType", Resources.TypeWord, CommonConst.SalesSumType.NCC);
-            AddParameter("CalcPeriod", Resources.ChartsBy, DatePeriodTypeSE.Month.Value);
+            AddParameter("DateBegin", CommonResources.DatePeriodBegin, Settings.HostingEnvironment.DateBegin, "dd/MM/yy");
+            AddParameter("DateEnd", CommonResources.DatePeriodEnd, Settings.HostingEnvironment.DateEnd, "dd/MM/yy");
+            AddParameter("ItemType", CommonResources.Type, "");
+            AddParameter("GoodGroup", CommonResources.Group, "");
+            AddParameter("Storage", CommonResources.Storage, "");
+            AddParameter("ChartKind", CommonResources.DiagramKind, ChartType.LineMarkers);
+            AddParameter("SumType", CommonResources.TypeWord, CommonConst.SalesSumType.NCC);
+            AddParameter("CalcPeriod", CommonResources.ChartsBy, DatePeriodTypeSE.Month.Value);
         }
 
         public override string Name => "SalesCalculationReport";
 
         public override string Caption()
         {
-            return Resources.Sales;
+            return CommonResources.Sales;
         }
 
         public override string ReportTitle()
@@ -95,21 +98,21 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
             if (!isRefreshMode)
                 oDialog.AddStoreValuesButton(layGroup);
 
-            var dateBeg = oDialog.AddDateControl(layGroup, "DateBegin", Resources.DatePeriod, false, true, true, Resources.DatePeriodBegin, false);
+            var dateBeg = oDialog.AddDateControl(layGroup, "DateBegin", CommonResources.DatePeriod, false, true, true, CommonResources.DatePeriodBegin, false);
             dateBeg.EditValue = useParamValues ? StartDate : Settings.HostingEnvironment.DateBegin;
 
-            var dateEnd = oDialog.AddDateControl(layGroup, "DateEnd", "", false, true, true, Resources.DatePeriodEnd, false);
+            var dateEnd = oDialog.AddDateControl(layGroup, "DateEnd", "", false, true, true, CommonResources.DatePeriodEnd, false);
             dateEnd.EditValue = useParamValues ? EndDate : Settings.HostingEnvironment.DateEnd;
 
             oDialog.AddSpecialDateButton(layGroup, dateBeg, dateEnd);
 
-            var itemType = oDialog.AddDropDownControl("ItemType", Resources.TypeWord, new QuataVik.SME.Core.UI.DropDowns.SmartEnum(typeof(QuataVik.SME.Trade.Common.SmartEnums.GoodsTypesSE), addBlank: true));
+            var itemType = oDialog.AddDropDownControl("ItemType", CommonResources.TypeWord, new QuataVik.SME.Core.UI.DropDowns.SmartEnum(typeof(QuataVik.SME.Trade.Common.SmartEnums.GoodsTypesSE), addBlank: true));
             itemType.Code = ItemType;
 
-            var goodGroup = oDialog.AddDropDownControl("GoodGroup", Resources.Group, new DropDown.GoodsGroups());
+            var goodGroup = oDialog.AddDropDownControl("GoodGroup", CommonResources.Group, new DropDown.GoodsGroups());
             goodGroup.Code = Group;
 
-            var storage = oDialog.AddDropDownControl("Storage", Resources.Storage, new DropDown.Storages(null, true));
+            var storage = oDialog.AddDropDownControl("Storage", CommonResources.Storage, new DropDown.Storages(null, true));
             storage.Code = Storage;
 
             oDialog.AddLine();
@@ -121,7 +124,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
 
             cmb2 = new ComboBoxExt();
             cmb2.ItemsSource = QuataVik.SME.Trade.UI.Helpers.FiltersHelper.SumTypeList();
-            oDialog.AddControl("SumType", Resources.SummaType, cmb2);
+            oDialog.AddControl("SumType", TradeResources.SummaType, cmb2);
             cmb2.IsEnabled = true;
             // Index mapping must match FiltersHelper.SumTypeList order: 0 NCC, 1 VAT, 2 Currency.
             // The reverse mapping after the dialog must stay in step with it.
@@ -135,7 +138,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
 
             cmb3 = new ComboBoxExt();
             cmb3.ItemsSource = QuataVik.SME.Trade.UI.Helpers.FiltersHelper.PeriodList();
-            oDialog.AddControl("PeriodType", Resources.ChartsBy, cmb3);
+            oDialog.AddControl("PeriodType", CommonResources.ChartsBy, cmb3);
             cmb3.IsEnabled = true;
             // The period combo index is taken as the DatePeriodTypeSE value, so PeriodList order
             // must equal the smart-enum values.
@@ -179,19 +182,19 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
             short col3Width = 120;
 
             var column1 = new AsRepColumn(CalcPeriod.Caption, col1Width);
-            column1.ValuesStyle = AsRepColStyle.AlignmentLeft;
+            column1.ValuesStyle = AsRepColStyle.TextStyle;
             column1.CaptionAlignment = System.Windows.TextAlignment.Left;
 
-            var column2 = new AsRepColumn(Resources.SelfCost, col2Width);
-            column2.ValuesStyle = AsRepColStyle.AlignmentRight;
+            var column2 = new AsRepColumn(CommonResources.SelfCost, col2Width);
+            column2.ValuesStyle = AsRepColStyle.CurrencyStyle;
             column2.CaptionAlignment = System.Windows.TextAlignment.Center;
 
-            var column3 = new AsRepColumn(Resources.Income, col3Width);
-            column3.ValuesStyle = AsRepColStyle.AlignmentRight;
+            var column3 = new AsRepColumn(CommonResources.Income, col3Width);
+            column3.ValuesStyle = AsRepColStyle.CurrencyStyle;
             column3.CaptionAlignment = System.Windows.TextAlignment.Center;
 
-            var column4 = new AsRepColumn(Resources.ProfitWord, col3Width);
-            column4.ValuesStyle = AsRepColStyle.AlignmentRight;
+            var column4 = new AsRepColumn(CommonResources.ProfitWord, col3Width);
+            column4.ValuesStyle = AsRepColStyle.CurrencyStyle;
             column4.CaptionAlignment = System.Windows.TextAlignment.Center;
 
             columns.Add(column1);
@@ -205,13 +208,13 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
             // scrolls.
             ReportPanel.UnmovableHeaderLinesCount = 2;
 
-            ReportPanel.AddString(Caption() + "  " + StartDate.FormatDDMMYY() + " - " + EndDate.FormatDDMMYY(), AsRepRowStyle.Bold);
+            ReportPanel.AddString(Caption() + "  " + StartDate.FormatDDMMYY() + " - " + EndDate.FormatDDMMYY(), AsRepRowStyle.CaptionRow);
 
             string s_tmp = "";
 
             // A non-empty type other than Goods is labelled as a service.
             if (!string.IsNullOrWhiteSpace(ItemType))
-                s_tmp = s_tmp + (ItemType == QuataVik.SME.Trade.Common.SmartEnums.ItemTypesSE.Goods.Value ? Resources.Product : Resources.Service) + ", ";
+                s_tmp = s_tmp + (ItemType == QuataVik.SME.Trade.Common.SmartEnums.ItemTypesSE.Goods.Value ? CommonResources.Product : CommonResources.Service) + ", ";
 
             s_tmp += DiagramAnalysisHelper.SumTypeText(SumType);
 
@@ -221,7 +224,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
             if (!string.IsNullOrWhiteSpace(Storage))
                 s_tmp = s_tmp + ", " + (DiagramAnalysisHelper.GetStorageName(Storage));
 
-            ReportPanel.AddString(s_tmp, AsRepRowStyle.Bold);
+            ReportPanel.AddString(s_tmp, AsRepRowStyle.CaptionRow);
 
             ReportPanel.AddTableDefinition("Table", columns);
             ReportPanel.AddTableColumnsHeader("Table");
@@ -236,7 +239,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                 Type = ChartKind,
                 ShowAxisXLabels = true,
                 AxisXTitle = CalcPeriod.Caption,
-                AxisYTitle = Resources.Summa
+                AxisYTitle = CommonResources.Summa
             };
             ch.DataSource = GetChartRows(StartDate, EndDate, CalcPeriod, ItemType, Group, Storage, SumType, ReportPanel);
             // Series are split by Code, so each period gives three points: cost, income and
@@ -285,19 +288,19 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                 });
                 chartDataSource.Add(new ChartRow()
                 {
-                    Code = Resources.SelfCost,
+                    Code = CommonResources.SelfCost,
                     Sum = row.Cost,
                     ChartDate = row.PeriodCaption
                 });
                 chartDataSource.Add(new ChartRow()
                 {
-                    Code = Resources.Income,
+                    Code = CommonResources.Income,
                     Sum = row.Income,
                     ChartDate = row.PeriodCaption
                 });
                 chartDataSource.Add(new ChartRow()
                 {
-                    Code = Resources.ProfitWord,
+                    Code = CommonResources.ProfitWord,
                     Sum = row.Profit,
                     ChartDate = row.PeriodCaption
                 });
