@@ -54,7 +54,7 @@ public class TradeClient : ApiClient
     private TradeInternetBankRoutes? _internetBankRoutes;
     private TradeExchangeRoutes? _exchangeRoutes;
 
-    public TradeClient(string baseUrl, string? token, HttpClient httpClient, Microsoft.Extensions.Logging.ILogger? logger) : base(baseUrl, token, httpClient, logger)
+    public TradeClient(string baseUrl, string? token, HttpClient httpClient, Microsoft.Extensions.Logging.ILogger? logger = null) : base(baseUrl, token, httpClient, logger)
     {
     }
 

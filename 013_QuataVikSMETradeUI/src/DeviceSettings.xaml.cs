@@ -18,6 +18,7 @@ using Resources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Common = QuataVik.SME.Trade.Common;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI
 {
@@ -55,7 +56,7 @@ namespace QuataVik.SME.Trade.UI
             _touchModesList = GetTouchModeTypesList();
             _scaleTypesList = GetElScaleTypesList();
 
-            gbScanerOptions.Header = Resources.ScannerOptions;
+            gbScanerOptions.Header = CommonResources.ScannerOptions;
             gbMagneticCardReader.Header = TradeResources.MCROptions;
             gbCheckPrinter.Header = TradeResources.CheckPrinter;
             gbLabelPrinter.Header = TradeResources.LabelPrinter;
@@ -136,12 +137,12 @@ namespace QuataVik.SME.Trade.UI
             //Initializing Pole Display settings
             gbPoleDisplayOptions.Header = TradeResources.PoleDisplayOptions;
             gbCashierDisplayOptions.Header = TradeResources.CashierDisplayOptions;
-            liResolution.Label = Resources.Resolution;
+            liResolution.Label = CommonResources.Resolution;
             ShowBarCodeInAvailList.Label = TradeResources.ShowBarCodeInGoodsSelectList;
             AllowSaleWithQRCodesLayoutItem.Label = TradeResources.AllowSaleWithQRCodes;
             AllowChangeCardSize.Label = TradeResources.AllowChangeCardViewSize;
             InFavoritesFirtsGroups.Label = TradeResources.InFavoritesFirtsGroups;
-            liTouchMode.Label = Resources.TypeWord;
+            liTouchMode.Label = CommonResources.TypeWord;
             Resolutions.ItemsSource = GetResolutions();
             TouchModesComboBox.ItemsSource = _touchModesList;
             PDMonitors.ItemsSource = _monitorsList;
@@ -167,7 +168,7 @@ namespace QuataVik.SME.Trade.UI
 
             // Unlike the scanner and MCR buttons, this caption is fixed. UpdateScaleInfo never
             // changes it, because the scale port is only opened to test it.
-            _scaleConnect = new Button() { Content = Resources.CheckConnection, HorizontalAlignment = HorizontalAlignment.Left };
+            _scaleConnect = new Button() { Content = CommonResources.CheckConnection, HorizontalAlignment = HorizontalAlignment.Left };
             _scaleConnect.Click += new SafeEventHandler<RoutedEventArgs>(new EventHandler<RoutedEventArgs>(ScaleConnect_Click)).Handler;
             _scaleConnectionResult = new TextBlock();
             stackControlPanel.Children.Add(_scaleConnect);
@@ -762,7 +763,7 @@ namespace QuataVik.SME.Trade.UI
                     if (Settings.HostingEnvironment.FailedToOpenComPort)
                     {
                         MessageBox.Show(Settings.HostingEnvironment.FailedToOpenComPortError,
-                            Resources.ErrorWord, MessageBoxButton.OK, MessageBoxImage.Stop);
+                            CommonResources.ErrorWord, MessageBoxButton.OK, MessageBoxImage.Stop);
                     }
                 }
                 // Re-reads the actual port state, so the button and status follow what the hosting
@@ -779,8 +780,8 @@ namespace QuataVik.SME.Trade.UI
         {
             // No scanner object counts as disconnected.
             _scannerConnected = Settings.HostingEnvironment.Scanner?.IsOpen ?? false;
-            _scannerConnect.Content = _scannerConnected ? Resources.Disconnect : Resources.Connect;
-            _scannerConnectionResult.Text = _scannerConnected ? Resources.Connected : Resources.Disconnected;
+            _scannerConnect.Content = _scannerConnected ? CommonResources.Disconnect : CommonResources.Connect;
+            _scannerConnectionResult.Text = _scannerConnected ? CommonResources.Connected : CommonResources.Disconnected;
             _scannerConnectionResult.Foreground = _scannerConnected ? Brushes.Green : Brushes.Red;
         }
 
@@ -806,7 +807,7 @@ namespace QuataVik.SME.Trade.UI
                     if (Settings.HostingEnvironment.FailedToOpenComPort)
                     {
                         MessageBox.Show(Settings.HostingEnvironment.FailedToOpenComPortError,
-                            Resources.ErrorWord, MessageBoxButton.OK, MessageBoxImage.Stop);
+                            CommonResources.ErrorWord, MessageBoxButton.OK, MessageBoxImage.Stop);
                     }
                 }
                 UpdateMCRInfo();
@@ -820,8 +821,8 @@ namespace QuataVik.SME.Trade.UI
         private void UpdateMCRInfo()
         {
             _mcrConnected = Settings.HostingEnvironment.MCR?.IsOpen ?? false;
-            _mcrConnect.Content = _mcrConnected ? Resources.Disconnect : Resources.Connect;
-            _mcrConnectionResult.Text = _mcrConnected ? Resources.Connected : Resources.Disconnected;
+            _mcrConnect.Content = _mcrConnected ? CommonResources.Disconnect : CommonResources.Connect;
+            _mcrConnectionResult.Text = _mcrConnected ? CommonResources.Connected : CommonResources.Disconnected;
             _mcrConnectionResult.Foreground = _mcrConnected ? Brushes.Green : Brushes.Red;
         }
 
@@ -865,7 +866,7 @@ namespace QuataVik.SME.Trade.UI
         private void UpdateScaleInfo()
         {
             _scaleConnected = ScaleConnector.Scale?.IsOpen ?? false;
-            _scaleConnectionResult.Text = _scaleConnected ? Resources.Connected : Resources.Disconnected;
+            _scaleConnectionResult.Text = _scaleConnected ? CommonResources.Connected : CommonResources.Disconnected;
             _scaleConnectionResult.Foreground = _scaleConnected ? Brushes.Green : Brushes.Red;
             // Closes the port as soon as success has been shown, and clears the flag so the next
             // click opens it again.

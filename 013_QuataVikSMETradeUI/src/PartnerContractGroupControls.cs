@@ -137,7 +137,7 @@ public class PartnerContractGroupControls : UserControl {
 			HorizontalAlignment.Stretch,
 			"",
 			dataItemName + nameof(PartnerGroup));
-		PartnerGroup.EditValueChanged += ownerDocWindow.EventHandler<EditValueChangedEventArgs>(PartnerGroup_EditValueChanged).Handler;
+		PartnerGroup.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(PartnerGroup_EditValueChanged, ownerDocWindow).Handler;
 
 		//Контрагент для документа
 		partnersFilter = new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "",
@@ -151,9 +151,9 @@ public class PartnerContractGroupControls : UserControl {
 			HorizontalAlignment.Stretch,
 			"",
 			dataItemName + nameof(PartnerCode));
-		PartnerCode.EditAdditionalValueChanged += ownerDocWindow.EventHandler(PartnerCode_EditAdditionalValueChanged).Handler;
-		PartnerCode.EditValueChanged += ownerDocWindow.EventHandler<EditValueChangedEventArgs>(PartnerCode_EditValueChanged).Handler;
-		PartnerCode.ClickDropDown += ownerDocWindow.EventHandler<DropDownControlEventArgs>(PartnerCode_ClickDropDown).Handler;
+		PartnerCode.EditAdditionalValueChanged += new SafeDocumentEventHandler<EventArgs>(PartnerCode_EditAdditionalValueChanged, ownerDocWindow).Handler;
+		PartnerCode.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(PartnerCode_EditValueChanged, ownerDocWindow).Handler;
+		PartnerCode.ClickDropDown += new SafeDocumentEventHandler<DropDownControlEventArgs>(PartnerCode_ClickDropDown, ownerDocWindow).Handler;
 
 
 		//Контракт для документа
@@ -171,7 +171,7 @@ public class PartnerContractGroupControls : UserControl {
 			HorizontalAlignment.Stretch,
 			"",
 			dataItemName + nameof(Contract));
-		Contract.EditValueChanged += ownerDocWindow.EventHandler<EditValueChangedEventArgs>(Contract_EditValueChanged).Handler;
+		Contract.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(Contract_EditValueChanged, ownerDocWindow).Handler;
 		// The contract stays locked until a valid partner is chosen.
 		Contract.IsReadOnly = true;
 		Contract.IsEnabled = false;
@@ -197,7 +197,7 @@ public class PartnerContractGroupControls : UserControl {
 
 		//Остаток партнера по договору для документа
 		if (_isShowSummaDebtControl) {
-			lgCur = ownerDocWindow.AddLayoutGroup(lgPartCont);
+			lgCur = ownerDocWindow.AddLayoutGroup(lgPartCont, DevExpress.Xpf.LayoutControl.LayoutGroupView.Group, System.Windows.Controls.Orientation.Horizontal);
 			lgCur.HorizontalAlignment = HorizontalAlignment.Stretch;
 
 			SummaPartDebt = ownerDocWindow.AddNumericControl(lgCur,
@@ -226,7 +226,7 @@ public class PartnerContractGroupControls : UserControl {
 			// whether to query at all.
 			_partDebt.IsEnabled = false;
 			_partDebt.IsTabStop = false;
-			_partDebt.Click += ownerDocWindow.EventHandler<RoutedEventArgs>(PartDebt_Click).Handler;
+			_partDebt.Click += new SafeDocumentEventHandler<RoutedEventArgs>(PartDebt_Click, ownerDocWindow).Handler;
 		}
 
 		//Валюта договора для документа
@@ -320,7 +320,7 @@ public class PartnerContractGroupControls : UserControl {
 			namePrefix + nameof(PartnerGroup),
 			CommonResources.Group,
 			new PartnerGroups(""), false, false, storeValue);
-		PartnerGroup.EditValueChanged += ownerDlgWindow.EventHandler<EditValueChangedEventArgs>(PartnerGroup_EditValueChanged).Handler;
+		PartnerGroup.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(PartnerGroup_EditValueChanged).Handler;
 
 		//Контрагент для диалога
 		partnersFilter = new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "",
@@ -329,9 +329,9 @@ public class PartnerContractGroupControls : UserControl {
 			namePrefix + nameof(PartnerCode),
 			partnerCaption,
 			partnersFilter, false, allowadditionalButtons, storeValue);
-		PartnerCode.EditAdditionalValueChanged += ownerDlgWindow.EventHandler(PartnerCode_EditAdditionalValueChanged).Handler;
-		PartnerCode.EditValueChanged += ownerDlgWindow.EventHandler<EditValueChangedEventArgs>(PartnerCode_EditValueChanged).Handler;
-		PartnerCode.ClickDropDown += ownerDlgWindow.EventHandler<DropDownControlEventArgs>(PartnerCode_ClickDropDown).Handler;
+		PartnerCode.EditAdditionalValueChanged += new SafeEventHandler<EventArgs>(PartnerCode_EditAdditionalValueChanged).Handler;
+		PartnerCode.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(PartnerCode_EditValueChanged).Handler;
+		PartnerCode.ClickDropDown += new SafeEventHandler<DropDownControlEventArgs>(PartnerCode_ClickDropDown).Handler;
 
 		//Контракт для диалога
 		contractsDropDown = new Contracts("",
@@ -341,7 +341,7 @@ public class PartnerContractGroupControls : UserControl {
 			namePrefix + nameof(Contract),
 			contractCaption,
 			contractsDropDown, false, false, storeValue);
-		Contract.EditValueChanged += ownerDlgWindow.EventHandler<EditValueChangedEventArgs>(Contract_EditValueChanged).Handler;
+		Contract.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(Contract_EditValueChanged).Handler;
 		Contract.IsReadOnly = true;
 		Contract.IsEnabled = false;
 
@@ -382,7 +382,7 @@ public class PartnerContractGroupControls : UserControl {
 			// ContractEditValueChanged never disables it for dialogs.
 			_partDebt.IsEnabled = true;
 			_partDebt.IsTabStop = true;
-			_partDebt.Click += ownerDlgWindow.EventHandler<RoutedEventArgs>(PartDebt_Click).Handler;
+			_partDebt.Click += new SafeEventHandler<RoutedEventArgs>(PartDebt_Click).Handler;
 
 			if (_connectTob2bquatavikb2bServerforBonusBalance) {
 				var label = new Label();

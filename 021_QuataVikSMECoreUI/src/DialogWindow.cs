@@ -1144,7 +1144,7 @@ public class DialogWindow : ThemedWindow, IScanable, IMagneticCardReadable
 
         return rec;
     }
-    public TextBlock AddTextBlock(string text, TextBlockImage icon)
+    public TextBlock AddTextBlock(string text, TextBlockImage icon = TextBlockImage.None)
     {
         return AddTextBlock(null, text, icon);
     }

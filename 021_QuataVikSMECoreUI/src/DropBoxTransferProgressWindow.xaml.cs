@@ -100,7 +100,7 @@ namespace QuataVik.SME.Core.UI
                                 // The backup is fetched from the server in pieces (10 is passed as
                                 // the piece parameter), and the returned chunks are then sent to
                                 // the cloud store.
-                                var chunks = await filesManager.DownloadBackupFileAsync(10, skipCopy: true, _cts.Token);
+                                var chunks = await filesManager.DownloadBackupFileAsync(10, copyToTemp: true, _cts.Token);
 
                                 // The Dropbox client is disposed when the case block ends, after
                                 // the upload has finished.

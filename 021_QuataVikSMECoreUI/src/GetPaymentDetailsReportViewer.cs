@@ -24,7 +24,7 @@ namespace QuataVik.SME.Core.UI
 
             // Clearing first keeps rows from an earlier build from mixing into this table.
             this.ReportPanel.ClearAll();
-            this.ReportPanel.AddString(row: "");
+            this.ReportPanel.AddString(text: "");
             // The table must be defined before any row is added under the same name.
             this.ReportPanel.AddTableDefinition(rname, GetListOfRepColumns());
 
@@ -43,7 +43,7 @@ namespace QuataVik.SME.Core.UI
             trow.Add(tcell);
 
             this.ReportPanel.AddTableSpanRow(rname, trow, AsRepRowStyle.SubCaptionRow);
-            this.ReportPanel.AddString(row: "");
+            this.ReportPanel.AddString(text: "");
 
             using (var client = Settings.CloudClient)
             {

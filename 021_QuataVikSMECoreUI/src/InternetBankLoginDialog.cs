@@ -55,10 +55,10 @@ public class InternetBankLoginDialog : DialogWindow
         AddLine(loginPassVerticalLayoutRoot);
 
         _loginPassLayoutGroup = AddVerticalLayoutGroup(loginPassVerticalLayoutRoot);
-        _login = AddStringControl(_loginPassLayoutGroup, "_login", QuataVik.SME.Common.Resources.UserName);
+        _login = AddStringControl(_loginPassLayoutGroup, "_login", QuataVik.SME.Common.Resources.UserName, 50);
         _login.EditValue = RegistryHelper.ReadStringFromRegistry(bank.Value, "Internet Bank");
         (_login.Parent as LayoutItemWithRequired).Margin = new Thickness(0, 10, 0, 5);
-        _password = AddPasswordControl(_loginPassLayoutGroup, "_password", QuataVik.SME.Common.Resources.Password);
+        _password = AddPasswordControl(_loginPassLayoutGroup, "_password", QuataVik.SME.Common.Resources.Password, 50);
 
         var challengeLayoutGroup = AddVerticalLayoutGroup(loginPassVerticalLayoutRoot);
         challengeLayoutGroup.HorizontalAlignment = HorizontalAlignment.Center;

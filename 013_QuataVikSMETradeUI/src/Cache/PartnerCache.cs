@@ -203,17 +203,17 @@ public class PartnerCache : CacheDefinition<PartnerCacheRow, string>
             if (onlyContract)
             {
                 result.Add(new ViewColumn(nameof(PartnerCacheRow.ContractRow.Contract), 
-                    captionPrefix + Resources.Code, nameof(PartnerCacheRow.ContractRow.Contract), dependedGroup: group, dependedEntity: nameof(ContractCache)));
+                    captionPrefix + Resources.Code, nameof(PartnerCacheRow.ContractRow.Contract), dependedGroup: group, dependedEntity: PartnerCacheRow.ContractCache));
                 result.Add(new ViewColumn(nameof(PartnerCacheRow.ContractRow.Caption), 
-                    captionPrefix + Resources.Contract, nameof(PartnerCacheRow.ContractRow.Caption), dependedGroup: group, dependedEntity: nameof(ContractCache)));
+                    captionPrefix + Resources.Contract, nameof(PartnerCacheRow.ContractRow.Caption), dependedGroup: group, dependedEntity: PartnerCacheRow.ContractCache));
                 result.Add(new ViewColumn(nameof(PartnerCacheRow.ContractRow.CurrCode), 
-                    captionPrefix + Resources.Curr, nameof(PartnerCacheRow.ContractRow.CurrCode), dependedGroup: group, dependedEntity: nameof(ContractCache)));
+                    captionPrefix + Resources.Curr, nameof(PartnerCacheRow.ContractRow.CurrCode), dependedGroup: group, dependedEntity: PartnerCacheRow.ContractCache));
                 result.Add(new ViewColumn(nameof(PartnerCacheRow.ContractRow.PriceType), 
-                    captionPrefix + Resources.PriceListType, nameof(PartnerCacheRow.ContractRow.PriceType), dependedGroup: group, dependedEntity: nameof(ContractCache)));
+                    captionPrefix + Resources.PriceListType, nameof(PartnerCacheRow.ContractRow.PriceType), dependedGroup: group, dependedEntity: PartnerCacheRow.ContractCache));
                 result.Add(new ViewColumn(nameof(PartnerCacheRow.ContractRow.ReceivablesLimit), 
-                    captionPrefix + Trade.Common.Resources.ReceivablesLimit, nameof(PartnerCacheRow.ContractRow.ReceivablesLimit), DataColumnType.Decimal, dependedGroup: group, dependedEntity: nameof(ContractCache)));
+                    captionPrefix + Trade.Common.Resources.ReceivablesLimit, nameof(PartnerCacheRow.ContractRow.ReceivablesLimit), DataColumnType.Decimal, dependedGroup: group, dependedEntity: PartnerCacheRow.ContractCache));
                 result.Add(new ViewColumn(nameof(PartnerCacheRow.ContractRow.ContractDate), 
-                    captionPrefix + Resources.ContractDate, nameof(PartnerCacheRow.ContractRow.ContractDate), DataColumnType.DateTime, dependedGroup: group, dependedEntity: nameof(ContractCache)));
+                    captionPrefix + Resources.ContractDate, nameof(PartnerCacheRow.ContractRow.ContractDate), DataColumnType.DateTime, dependedGroup: group, dependedEntity: PartnerCacheRow.ContractCache));
             }
             else
             {

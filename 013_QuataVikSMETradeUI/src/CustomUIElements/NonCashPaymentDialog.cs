@@ -143,7 +143,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
             _posTerminalTypes.SelectedItem = POSTerminalHelpers.GetPOSTerminalTypeCaptionByCode(POSTerminalType);
 
             // A null result leaves the drop-down with no items, and the button still appears.
-            var posAcquiringInfo = _cashDesk.GetPOSInfoByCashDesk();
+            var posAcquiringInfo = GetPOSInfoByCashDesk(_cashDesk);
 
             List<BarButtonItem> acquiringInfo = new List<BarButtonItem>();
             if (posAcquiringInfo != null)

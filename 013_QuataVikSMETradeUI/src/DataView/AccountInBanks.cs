@@ -11,7 +11,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     /// <summary>
     /// List of bank accounts.
     /// </summary>
-    [DataView(DirectoryTypeGR.AccountInBank)]
+    [DataView(DataProviderTypeSE.AccountsInBankConst)]
     public class AccountInBanks : TradeDirectoryDataView<ClientModel, AccountInBanksDataProvider.Param>
     {
         #region [data view creation and binding]

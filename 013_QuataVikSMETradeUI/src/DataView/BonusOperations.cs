@@ -11,7 +11,6 @@ using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Helpers;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.Data.Profiles.Data;
 using DevExpress.Data;
 using DevExpress.Xpf.LayoutControl;
 using System;
@@ -238,7 +237,7 @@ public class BonusOperations : TradeDataView<BonusOperationsDataProvider.DataRow
       }
 
       AddLine();
-      _docTypes = AddMultiSelectDropDownControl("DocTypes", CommonResources.TypeWord, new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.BonusDocument, printingField: true, withCommentField: true)), false, !useParamValues);
+      _docTypes = AddMultiSelectDropDownControl("DocTypes", CommonResources.TypeWord, new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.BonusDocument)), false, !useParamValues);
       _docTypes.SelectedString = useParamValues ? dataView.DocType : string.Empty;
 
       AddLine();

@@ -10,7 +10,6 @@ using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.SmartEnums;
-using QuataVik.SME.Trade.Data.Profiles.Data;
 using QuataVik.SME.Trade.UI.ReportViewers.Partner;
 using DevExpress.Data;
 using DevExpress.Xpf.LayoutControl;
@@ -248,9 +247,9 @@ public class BonusRemains : TradeDataView<BonusRemainsDataProvider.DataRow, Bonu
       }
 
       AddLine(layoutGroup2);
-      _detailsByContracts = AddBooleanControl(layoutGroup2, "DetailsByContracts", TradeResources.DetailByContrac, enabled: true);
+      _detailsByContracts = AddBooleanControl(layoutGroup2, "DetailsByContracts", TradeResources.DetailByContrac);
       _detailsByContracts.IsChecked = useParamValues ? dataView.DetailsByContracts : false;
-      _showPartnerData = AddBooleanControl(layoutGroup2, "ShowPartnerData", TradeResources.ShowPartnerData, enabled: true);
+      _showPartnerData = AddBooleanControl(layoutGroup2, "ShowPartnerData", TradeResources.ShowPartnerData);
       _showPartnerData.IsChecked = useParamValues ? dataView.ShowPartnerData : false;
 
       AddLine();

@@ -9,7 +9,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     /// <summary>
     /// Просмотр данных - шкала бонусных баллов
     /// </summary>
-    [DataView(DirectoryTypeGR.BonusScale)]
+    [DataView(DataProviderTypeSE.BonusScaleConst)]
     public class BonusScale : TradeDirectoryDataView<BonusScaleDataProvider.DataRow, BonusScaleDataProvider.Param>
     {
         #region [data view creation and binding]

@@ -238,7 +238,7 @@ public class CashBankOperationsBase<R, P> : TradeDataView<CashBankOperationsData
                 AddStoreValuesButton(periodGroup);
             }
 
-            _startDate = AddDateControl(periodGroup, "StartDate", CommonResources.DatePeriod, isRequired: false, leftMargin: true, chGetDefEnabled: !useParamValues, CommonResources.DatePeriodBegin);
+            _startDate = AddDateControl(periodGroup, "StartDate", CommonResources.DatePeriod, isRequired: false, CommonResources.DatePeriodBegin);
             _startDate.EditValue = useParamValues ? dataView.StartDate : Settings.HostingEnvironment.DateBegin;
             _endDate = AddDateControl(periodGroup, "EndDate", string.Empty, false, true, !useParamValues, CommonResources.DatePeriodEnd);
             _endDate.EditValue = useParamValues ? dataView.EndDate : Settings.HostingEnvironment.DateEnd;
@@ -257,18 +257,17 @@ public class CashBankOperationsBase<R, P> : TradeDataView<CashBankOperationsData
 
             if (_dataView._isCashDeskOp)
             {
-                _cashBankCode = AddDropDownControl(mainControl, "CashBankCode", CommonResources.Cash, new Cashes(), chGetDefEnabled: !useParamValues, chSetEnabled: true);
+                _cashBankCode = AddDropDownControl(mainControl, "CashBankCode", CommonResources.Cash, new Cashes());
             }
             else
             {
-                _cashBankCode = AddDropDownControl(mainControl, "CashBankCode", CommonResources.Account, new AccountInBanks(), chGetDefEnabled: !useParamValues, chSetEnabled: true);
+                _cashBankCode = AddDropDownControl(mainControl, "CashBankCode", CommonResources.Account, new DropDown.AccountInBanks());
                 // Only bank accounts carry a currency, so only this branch ties the currency field
                 // to the chosen account.
                 _cashBankCode.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(AccInBankCode_EditValueChanged).Handler;
             }
 
-            _currCode = AddDropDownControl(mainControl, "CurrCode", CommonResources.Curr, new Currency(chNational: true, chUseInCache: false),
-                chGetDefEnabled: !useParamValues, chSetEnabled: true);
+            _currCode = AddDropDownControl(mainControl, "CurrCode", CommonResources.Curr, new Currency(), chSetEnabled: true);
 
             // The currency is set before the account code. If assigning the account code raises
             // EditValueChanged, the account's own currency then overwrites this value and locks
@@ -278,8 +277,7 @@ public class CashBankOperationsBase<R, P> : TradeDataView<CashBankOperationsData
 
             AddLine();
 
-            _repCurrType = AddDropDownControl("ReportCurrTypes", CommonResources.ReportCurr, new SmartEnum(typeof(ReportCurrTypesSE)),
-                chGetDefEnabled: true, chSetEnabled: true, chGetValueMember: true, chTexEditMinWidth: true);
+            _repCurrType = AddDropDownControl("ReportCurrTypes", CommonResources.ReportCurr, new SmartEnum(typeof(ReportCurrTypesSE)), chTexEditMinWidth: true);
             // The default "1" matches the constructor's default for ReportCurrTypes, so a new
             // dialog and a new view agree.
             _repCurrType.Code = useParamValues ? dataView.ReportCurrTypes : "1"; 
@@ -287,25 +285,24 @@ public class CashBankOperationsBase<R, P> : TradeDataView<CashBankOperationsData
             if (_dataView._isCashDeskOp)
             {
                 _docTypes = AddMultiSelectDropDownControl("DocType", CommonResources.DocumentType, 
-                    new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.CashDocument, chSale: true, chPurchase: true)), 
+                    new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.CashDocument)), 
                     chSetEnabled: !useParamValues);
             }
             else
             {
                 _docTypes = AddMultiSelectDropDownControl("DocType", CommonResources.DocumentType,
-                    new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.BankDocument, chSale: true, chPurchase: true)),
+                    new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.BankDocument)),
                     chSetEnabled: !useParamValues);
             }
 
             _docTypes.SelectedString = useParamValues ? dataView.DocType : string.Empty;
 
-            _showPartners = AddBooleanControl("ShowPartners", CommonResources.ShowPartners, chSetEnabled: !useParamValues);
+            _showPartners = AddBooleanControl("ShowPartners", CommonResources.ShowPartners);
 
             _showPartners.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(ShowPartners_EditValueChanged).Handler;
 
             _partner = AddDropDownControl("PartnerCode", CommonResources.Partner, 
-                new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption), 
-                chGetDefEnabled: !useParamValues, chSetEnabled: true);
+                new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption));
 
             // The partner code is set before the checkbox, so an unchecked box clears it in the
             // call below.

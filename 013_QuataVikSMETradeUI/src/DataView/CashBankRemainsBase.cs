@@ -201,7 +201,7 @@ public class CashBankRemainsBase<R, P> : TradeDataView<CashBankRemainsDataProvid
                 _accCode = AddDropDownControl(
                 nameof(Code),
                 CommonResources.Account,
-                new AccountInBanks(false),
+                new DropDown.AccountInBanks(false),
                 isRequired: !useParamValues);
                 // Only the bank-account list couples the currency to the account; cash desks are
                 // left free to choose any currency.
@@ -231,8 +231,7 @@ public class CashBankRemainsBase<R, P> : TradeDataView<CashBankRemainsDataProvid
                 nameof(ReportCurrTypes),
                 CommonResources.ReportCurr,
                 new SmartEnum(typeof(ReportCurrTypesSE)),
-                true,
-                isRequired: true);
+                true);
             // A new dialog starts from report-currency type "1", which hides the currency-balance
             // column in BeforeLoadData.
             _reportCurrTypes.Code = useParamValues ? dataView.ReportCurrTypes : "1";

@@ -13,7 +13,6 @@ using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.Data.Reports;
-using QuataVik.SME.Trade.Presentation;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank;
 using DevExpress.Xpf.Grid;
@@ -66,7 +65,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         public override string GetDefaultFunction()
         {
-            return nameof(ContextFunction.OpenTAccount);
+            return nameof(OpenTAccount);
         }
 
         public override void InitContextFunctions()
@@ -77,10 +76,10 @@ namespace QuataVik.SME.Trade.UI.DataView
             // provider; otherwise the default function has nothing to run.
             if (_isCashDeskTurn)
             {
-                if (UserAccessService.GetProviderPermission(TradeDataProviderTypes.CashTAccount).AllowView)
+                if (UserAccessService.GetProviderPermission(DataProviderTypeSE.CashDeskTAccountConst).AllowView)
                 {
-                    HostingEnvironment.CurrentViewPanel.AddContextFunction(ContextFunctionGroup.ContextFunctions.ToString(),
-                        nameof(ContextFunction.OpenTAccount), Trade.Common.Resources.CashDeskTAccount,
+                    HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions",
+                        nameof(OpenTAccount), Trade.Common.Resources.CashDeskTAccount,
                         OpenTAccount);
                 }
             }
@@ -88,8 +87,8 @@ namespace QuataVik.SME.Trade.UI.DataView
             {
                 if (UserAccessService.GetProviderPermission(DataProviderTypeSE.BankTAccount).AllowView)
                 {
-                    HostingEnvironment.CurrentViewPanel.AddContextFunction(ContextFunctionGroup.ContextFunctions.ToString(),
-                    nameof(ContextFunction.OpenTAccount), Trade.Common.Resources.BankTAccount,
+                    HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions",
+                    nameof(OpenTAccount), Trade.Common.Resources.BankTAccount,
                     OpenTAccount);
                 }
             }
@@ -186,7 +185,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 }
                 else
                 {
-                    _accCode = AddDropDownControl(main, "Code", CommonResources.Account, new AccountInBanks(), false, false, !useParamValues);
+                    _accCode = AddDropDownControl(main, "Code", CommonResources.Account, new DropDown.AccountInBanks(), false, false, !useParamValues);
                     // Only bank accounts carry a fixed currency, so only the bank variant locks
                     // the currency to the chosen account.
                     _accCode.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(AccountCode_EditValueChanged).Handler;

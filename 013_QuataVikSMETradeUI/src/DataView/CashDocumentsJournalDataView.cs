@@ -180,7 +180,7 @@ namespace QuataVik.SME.Trade.UI.DataView
       {
         // The definition decides whether an export is taken; non-exchangeable documents are
         // removed without any file being written.
-        Settings.DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out var docDefenition);
+        Core.UI.Services.DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out var docDefenition);
         if (docDefenition.IsExchangeable)
         {
           // The name carries month, day and time to the second but no year, so two exports in the
@@ -238,7 +238,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         // The whole list goes in a single request; failures come back per document instead of
         // stopping the batch.
-        DocumentDeleteSelectedResponseModel response = DataProcessingRequestHelper.Execute<DocumentDeleteSelectedRequestModel, DocumentDeleteSelectedResponseModel>(DPRType.DeleteSelectedDocuments, "DeleteSelectedDocuments", request, 1);
+        DocumentDeleteSelectedResponseModel response = DataProcessingRequestHelper.Execute<DocumentDeleteSelectedRequestModel, DocumentDeleteSelectedResponseModel>(DPRType.Other, "DeleteSelectedDocuments", request, 1);
 
         // Exceptions may be null or empty when every document was removed.
         if (response.Exceptions != null && response.Exceptions.Count > 0)

@@ -4,7 +4,6 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Common.Models.PrintableElements;
 using QuataVik.SME.Core.UI;
-using QuataVik.SME.Core.UI.Collections;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
@@ -37,7 +36,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     /// <summary>
     /// "Договорные (контракты) партнеров - список" View
     /// </summary>
-    [DataView(DataViewKeys.Contracts)]
+    [DataView(DataProviderTypeSE.PartContractsConst)]
     public class Contracts : TradeDirectoryDataView<ContractsDataProvider.DataRow, ContractsDataProvider.Param>
     {
         public override short DirectoryType => DirectoryTypeSE.Contract;
@@ -147,20 +146,20 @@ namespace QuataVik.SME.Trade.UI.DataView
             DataViewPanel currentViewPanel = HostingEnvironment.CurrentViewPanel;
             // The panel can be null here, yet the discount-server block below dereferences it
             // without a check.
-            currentViewPanel?.AddContextFunction(ContextFunctionGroups.ContextFunctions, ContextFunctions.PrintIdCard, Resources.PrintIDCard, PrintIdCard);
+            currentViewPanel?.AddContextFunction("ContextFunctions", nameof(PrintIdCard), Resources.PrintIDCard, PrintIdCard);
 
 
             if (_useDiscountServer)
             {
-                currentViewPanel.AddContextMenuGroup(ContextFunctionGroups.B2b,
+                currentViewPanel.AddContextMenuGroup("B2b",
                  CommonResources.b2bSystem,
                  "cloud_16.svg");
-                currentViewPanel.AddContextFunction(ContextFunctionGroups.B2b,
-                                                    ContextFunctions.ExportToDiscountServer,
+                currentViewPanel.AddContextFunction("B2b",
+                                                    nameof(ExportToDiscountServer),
                                                     Resources.ExportToDiscountServer,
                                                     ExportToDiscountServer);
-                currentViewPanel.AddContextFunction(ContextFunctionGroups.B2b,
-                                                    ContextFunctions.CompareWithDiscountServer,
+                currentViewPanel.AddContextFunction("B2b",
+                                                    nameof(CompareWithDiscountServer),
                                                     Resources.CompareWithDiscountServer,
                                                     CompareWithDiscountServer);
             }
@@ -327,7 +326,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 }
             }
 
-            DialogChangeDemandControls.AddChangeDemandDropDownControl(dialog, "PriceType", Resources.PriceType, new PriceTypes(""));
+            DialogChangeDemandControls.AddChangeDemandDropDownControl(dialog, "PriceType", Resources.PriceType, new DropDown.PriceTypes(""));
             DialogChangeDemandControls.AddChangeDemandNumericControl(dialog, "DiscountPercent", $"{Resources.Discount} (%)", 6, 2, false, true);
             DialogChangeDemandControls.AddChangeDemandBooleanControl(dialog, "ControlReceivables", Resources.ControlReceivables);
             DialogChangeDemandControls.AddChangeDemandNumericControl(dialog, "ReceivablesLimit", Resources.ReceivablesLimit, 16, 2, false, false);

@@ -16,7 +16,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     /// <summary>
     /// Предоставление доступа к объекту: Категория карты.
     /// </summary>
-    [Core.UI.Documents.DataView(DirectoryTypeGR.DiscountGroup)]
+    [Core.UI.Documents.DataView(DataProviderTypeSE.DiscountGroupsConst)]
     public class DiscountGroups : TradeDirectoryDataView<DiscountGroupsDataProvider.DataRow, DiscountGroupsDataProvider.Param>
     {
         #region [data view creation and binding]

@@ -101,7 +101,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                                     // Throwing here sends the refusal to the per-document catch,
                                     // so the document lands in the error report instead of the
                                     // export lists.
-                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.Short, ""));
+                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.TypeNum, ""));
                                 }
                                 else
                                 {
@@ -117,13 +117,13 @@ namespace QuataVik.SME.Trade.UI.DataView
                                 // one is refused the same way without another prompt.
                                 if (!yesToAll)
                                 {
-                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.Short, ""));
+                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.TypeNum, ""));
                                 }
                             }
                         }
                         else
                         {
-                            throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.Short, ""));
+                            throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.TypeNum, ""));
                         }
                     }
 
@@ -228,7 +228,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                                 {
                                     yesSet = true;
                                     yesToAll = false;
-                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.Short, ""));
+                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.TypeNum, ""));
                                 }
                                 else
                                 {
@@ -240,13 +240,13 @@ namespace QuataVik.SME.Trade.UI.DataView
                             {
                                 if (!yesToAll)
                                 {
-                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.Short, ""));
+                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.TypeNum, ""));
                                 }
                             }
                         }
                         else
                         {
-                            throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.Short, ""));
+                            throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.TypeNum, ""));
                         }
                     }
 
@@ -341,7 +341,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                                 {
                                     yesSet = true;
                                     yesToAll = false;
-                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.Short, ""));
+                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.TypeNum, ""));
                                 }
                                 else
                                 {
@@ -353,13 +353,13 @@ namespace QuataVik.SME.Trade.UI.DataView
                             {
                                 if (!yesToAll)
                                 {
-                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.Short, ""));
+                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.TypeNum, ""));
                                 }
                             }
                         }
                         else
                         {
-                            throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.Short, ""));
+                            throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.TypeNum, ""));
                         }
                     }
 
@@ -455,7 +455,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                                 {
                                     yesSet = true;
                                     yesToAll = false;
-                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.Short, ""));
+                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.TypeNum, ""));
                                 }
                                 else
                                 {
@@ -467,13 +467,13 @@ namespace QuataVik.SME.Trade.UI.DataView
                             {
                                 if (!yesToAll)
                                 {
-                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.Short, ""));
+                                    throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.TypeNum, ""));
                                 }
                             }
                         }
                         else
                         {
-                            throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.Short, ""));
+                            throw new ASException(QuataVik.SME.Trade.Common.Resources.ClassifierCheck + Environment.NewLine + DocumentHelpers.GetDocumentDescription(item, DocumentDescriptionMode.TypeNum, ""));
                         }
                     }
 

@@ -30,6 +30,7 @@ using Resources = QuataVik.SME.Common.Resources;
 using MessageBoxResult = System.Windows.MessageBoxResult;
 using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
+using QuataVik.TaxService.Models.AccDocs;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -182,7 +183,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 				}
 			};
 
-			var result = DataProcessingRequestHelper.Execute<DocumentEditFieldsWithSameValueRequestModel, DocumentEditFieldsResponseModel>(DPRType.DocEdit, "EditDocumentsFieldsWithSameValue", requestModel);
+			var result = DataProcessingRequestHelper.Execute<DocumentEditFieldsWithSameValueRequestModel, DocumentEditFieldsResponseModel>(DPRType.Other, "EditDocumentsFieldsWithSameValue", requestModel);
 			// Exceptions may be null or empty when every edit succeeded.
 			if (result.Exceptions != null && result.Exceptions.Count > 0)
 			{
@@ -295,7 +296,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 						}
 					};
 
-					var result = DataProcessingRequestHelper.Execute<DocumentEditFieldsWithSameValueRequestModel, DocumentEditFieldsResponseModel>(DPRType.DocEdit, "EditDocumentsFieldsWithSameValue", requestModel);
+					var result = DataProcessingRequestHelper.Execute<DocumentEditFieldsWithSameValueRequestModel, DocumentEditFieldsResponseModel>(DPRType.Other, "EditDocumentsFieldsWithSameValue", requestModel);
 					if (result.Exceptions != null && result.Exceptions.Count > 0)
 					{
 						foreach (var item in result.Exceptions)

@@ -168,7 +168,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                         }
                         if (_dataView._isOnlineDocsDataView || dataView._isECRCheckDocuments)
                         {
-                            AddDropDownControl(tabElem, "StorageCode", CommonResources.Storage, new DropDown.Storages(includeRetail: true), false, false, !useParamValues).Code = useParamValues ? dataView.StorageCode : string.Empty;
+                            AddDropDownControl(tabElem, "StorageCode", CommonResources.Storage, new DropDown.Storages(), false, false, !useParamValues).Code = useParamValues ? dataView.StorageCode : string.Empty;
                             AddDropDownControl(tabElem, "CashCode", CommonResources.Cash + " (" + CommonResources.ECR + ")", new DropDown.Cashes(false, true), false, false, !useParamValues).Code = useParamValues ? dataView.CashCode : string.Empty;
                         }
                         if (!dataView._isPurchaseOrderDocs && !dataView._isSentInvoicesForPayment && !dataView._isReconciliationStatementDoc)
@@ -378,7 +378,7 @@ private void ExportMTMoveDocsToTaxService(ref EnumerateErrorsReportViewer errorR
                     // For the en localization, type "5" uses the VATIncluded parameter as a rate
                     // applied on top of summa. Every other localization treats type "5" the same
                     // way as type "2".
-                    if (localization == Localizations.en)
+                    if (localization == Localizations.English)
                     {
                         return (summa * vatIncludedInBudgetAmendmentLaw / 100).RoundAs(precision);
                     }

@@ -443,7 +443,7 @@ public abstract partial class DocumentsJournal<R, P> : DocumentDataView<Document
             Caption = QuataVik.SME.Common.Resources.EditSelected,
             Name = "EditSelected"
         };
-        form.AddDropDownControl("Owner", QuataVik.SME.Common.Resources.DocOwner, new UsersFilter() ,true, mandatory: false);
+        form.AddDropDownControl("Owner", QuataVik.SME.Common.Resources.DocOwner, new UsersFilter() ,true, isRequired: false);
 
         bool? dialogResult = form.ShowDialog();
         // Null means the dialog closed without a choice; only an explicit confirmation applies the
@@ -491,7 +491,7 @@ public abstract partial class DocumentsJournal<R, P> : DocumentDataView<Document
             {
                 // Other journals offer every document type linked to the report type;
                 // marking-related types depend on the marking setting.
-                InitContextFunctionsHelper.CreateNewDocFromMenu(CommonHelpers.GetDocumentTypesByReportType(_reportType, relatedDocumentsOnly:false, ParametersService.UseMarking()));
+                InitContextFunctionsHelper.CreateNewDocFromMenu(CommonHelpers.GetDocumentTypesByReportType(_reportType, ParametersService.UseMarking()));
             }
         }
         catch (Exception ex)

@@ -38,7 +38,7 @@ public abstract partial class DocumentsJournal<R, P>
             {
                 // The result of the lookup is not tested, so docDefinition is used as returned for
                 // this row's DocType.
-                Settings.DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out var docDefinition);
+                Core.UI.Services.DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out var docDefinition);
 
                 //Сохранить как черновик
                 if (docDefinition.AllowStoreAsDraft &&
@@ -78,16 +78,16 @@ public abstract partial class DocumentsJournal<R, P>
                         this.BringToDayEnd, "", "", false);
                     HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions",
                         nameof(this.DocumentOrderNumberUp),
-                        Resources.Up, this.DocumentOrderNumberUp, iconName: "arrow_up_16.svg", "", false);
+                        Resources.Up, this.DocumentOrderNumberUp, smallImage: "arrow_up_16.svg", "", false);
                     HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions",
                         nameof(this.DocumentOrderNumberDown),
-                        Resources.Down, this.DocumentOrderNumberDown, iconName: "arrow_down_16.svg", "", false);
+                        Resources.Down, this.DocumentOrderNumberDown, smallImage: "arrow_down_16.svg", "", false);
                 }
 
                 HostingEnvironment.CurrentViewPanel.AddContextSeparator("ContextFunctions");
                 HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions",
                     nameof(this.ShowDocReports),
-                    Resources.Reports, this.ShowDocReports, iconName: "report_16.svg", "", false);
+                    Resources.Reports, this.ShowDocReports, smallImage: "report_16.svg", "", false);
             }
 
             //Функционал для журнала накладных и счетов фактур

@@ -115,7 +115,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                             {
                                 // Unlike the manual delete, this branch only clears the local
                                 // links on the header and the partner rows.
-                                var persistedDoc = (BonusGroupCorrect)Settings.DocumentService.Load(row.ISN, docType: row.DocType, onlyMainTable: false);
+                                var persistedDoc = (BonusGroupCorrect)Settings.DocumentService.Load(row.ISN, docType: row.DocType);
                                 persistedDoc.TransactionISN = Guid.Empty;
                                 foreach (var pbr in persistedDoc.PartRemList)
                                 {

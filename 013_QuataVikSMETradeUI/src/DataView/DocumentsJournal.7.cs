@@ -221,7 +221,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                         // Errors from the field update are reported per document in the error
                         // viewer and do not undo the export that already happened.
-                        var dprRes = DataProcessingRequestHelper.Execute<ChangeTaxInvoiceFieldsRequestModel, DocumentEditFieldsResponseModel>(DPRType.SystemOperation, "ChangeTaxInvoiceFields", dprModel);
+                        var dprRes = DataProcessingRequestHelper.Execute<ChangeTaxInvoiceFieldsRequestModel, DocumentEditFieldsResponseModel>(DPRType.Other, "ChangeTaxInvoiceFields", dprModel);
 
                         if (dprRes.Exceptions != null && dprRes.Exceptions.Count > 0)
                         {

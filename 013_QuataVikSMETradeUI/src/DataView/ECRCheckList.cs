@@ -37,7 +37,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // State choices come from DocumentStateSE, stored by Code and shown by Title; this
             // parameter is passed false where the others pass true.
             AddParameter(nameof(DocState), Resources.State, "", "", false, new SmartEnum(typeof(DocumentStateSE), null, 
-                valueMember: QuataVik.SME.Common.Models.SmartEnums.ValueMember.Code, captionMember: QuataVik.SME.Common.Models.SmartEnums.CaptionMember.Title, isNewItemRow: true));
+                valueMember: QuataVik.SME.Common.Models.SmartEnums.ValueMember.Code, captionMember: QuataVik.SME.Common.Models.SmartEnums.CaptionMember.Caption));
             FillColumnsFromDataProvider();
         }
 
@@ -224,7 +224,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 _partner = AddDropDownControl(nameof(ECRCheckList.PartnerCode), CommonResources.Partner, new PartnersFilter(),
                     false, false, !useParamValues);
                 _partner.Code = useParamValues ? dataView.PartnerCode : ""; 
-                _employee = AddDropDownControl(nameof(ECRCheckList.EmployeeCode), CommonResources.Employee, new Employees(false), false, false, !useParamValues);
+                _employee = AddDropDownControl(nameof(ECRCheckList.EmployeeCode), CommonResources.Employee, new DropDown.Employees(false), false, false, !useParamValues);
                 _employee.Code = useParamValues ? dataView.EmployeeCode : "";
                 _docState = AddDropDownControl(nameof(ECRCheckList.DocState), CommonResources.State, new DocumentState(), false, false, !useParamValues);
                 _docState.Code = useParamValues ? dataView.DocState : "";

@@ -18,7 +18,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     /// <summary>
     /// List of marking receipt app links; each row stores its tokens and activation state.
     /// </summary>
-    [DataView(DirectoryTypeGR.EMarkReceiptApp)]
+    [DataView(DataProviderTypeSE.EMarkReceiptAppConst)]
     public class EMarkReceiptApp : TradeDirectoryDataView<EMarkReceiptAppDataProvider.DataRow, EMarkReceiptAppDataProvider.Param>
     {
         public EMarkReceiptApp()
@@ -66,9 +66,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                     var refModel = Settings.DirectoryService.Load<Common.Models.Directories.EMarkReceiptApp>(
                         DirectoryTypeSE.EMarkReceipt.Value,
-                        currentRow.Code,
-                        publishLoadEvent: true,
-                        throwExceptionIfNotFound: true);
+                        currentRow.Code);
                     // The enabled flag follows activation, so a deactivated app is turned off on
                     // the next check.
                     refModel.Enabled = checkActivationResponse.activated;

@@ -155,7 +155,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 			if (string.IsNullOrWhiteSpace(receiptType))
 				throw new QuataVik.SME.Core.UI.ASException(string.Format(Trade.Common.Resources.UserFieldIsEmpty, LoginService.UserName, Trade.Common.Resources.EMarkReceiptDevice));
 
-			var device = DirectoryService.Load<EMarkReceiptApp>(DirectoryTypeSE.EMarkReceipt.Value, receiptType, true, true);
+			var device = DirectoryService.Load<QuataVik.SME.Trade.Common.Models.Directories.EMarkReceiptApp>(DirectoryTypeSE.EMarkReceipt.Value, receiptType, true, true);
 
 			var EMarkReceiptClient = new EMarkApiClient(new EMarkOptions
 			{
@@ -232,7 +232,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 					}
 					else
 					{
-						errorsReportViewer.AddError(ex.Message + " - " + DocumentHelpers.ConfigureDocumentDescription(QuataVik.SME.Common.Constants.Common.DocumentDescriptionMode.Full, DocumentTypeSE.EMarkReceipt.Caption, purchaseInvoice.DocNum, purchaseInvoice.DocDate, 0, 0, ""));
+						errorsReportViewer.AddError(ex.Message + " - " + DocumentHelpers.ConfigureDocumentDescription(QuataVik.SME.Common.Constants.Common.DocumentDescriptionMode.TypeDateNum, DocumentTypeSE.EMarkReceipt.Caption, purchaseInvoice.DocNum, purchaseInvoice.DocDate, 0, 0, ""));
 					}
 				}
 			}

@@ -41,10 +41,10 @@ namespace QuataVik.SME.Trade.UI.DataView
 
 			DialogChangeDemandControls.AddChangeDemandDropDownControl(dialog, "MainSupplier", Resources.MainSupplier, (IDropDownView)new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption), false, false, false, true, -1, null, true, "", false);
 			DialogChangeDemandControls.AddChangeDemandDropDownControl(dialog, "LabelUnit", Resources.LabelUnit, (IDropDownView)new QntUnits(), false, false, false, true, -1, null, true, "", true);
-			DialogChangeDemandControls.AddChangeDemandDropDownControl(dialog, "Country", Common.Resources.Country, new Countries(), false, false, false, true);
+			DialogChangeDemandControls.AddChangeDemandDropDownControl(dialog, "Country", Common.Resources.Country, new DropDown.Countries(), false, false, false, true);
 			DialogChangeDemandControls.AddChangeDemandDropDownControl(dialog, "Producer", Common.Resources.Producer, new Producer(), false, false, false, true);
-			DialogChangeDemandControls.AddChangeDemandDropDownControl(dialog, "Property1", Resources.Attribute1, new Properties(), false, false, false, true, -1, null, true, "", true);
-			DialogChangeDemandControls.AddChangeDemandDropDownControl(dialog, "Property2", Resources.Attribute2, new Properties(), false, false, false, true, -1, null, true, "", false);
+			DialogChangeDemandControls.AddChangeDemandDropDownControl(dialog, "Property1", Resources.Attribute1, new DropDown.Properties(), false, false, false, true, -1, null, true, "", true);
+			DialogChangeDemandControls.AddChangeDemandDropDownControl(dialog, "Property2", Resources.Attribute2, new DropDown.Properties(), false, false, false, true, -1, null, true, "", false);
 			DialogChangeDemandControls.AddChangeDemandNumericControl(dialog, "Discount", Resources.Discount + " (%)", 6, 2, false, true);
 			DialogChangeDemandControls.AddChangeDemandNumericControl(dialog, "Extra", Resources.Extra, 6, 2, false, true);
 
@@ -64,7 +64,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 			// Coefficient allows 7 digits with 3 after the point, more precision than the discount
 			// and extra fields, which keep 2.
 			DialogChangeDemandControls.AddChangeDemandNumericControl(dialog, "Coeff", Common.Resources.Coefficient, 7, 3, false, false);
-			DialogChangeDemandControls.AddChangeDemandDropDownControl(dialog, "SubstituteItemsGroup", Resources.SubstituteItemsGroup, new SubstituteItemsGroups(), false, false, false, true);
+			DialogChangeDemandControls.AddChangeDemandDropDownControl(dialog, "SubstituteItemsGroup", Resources.SubstituteItemsGroup, new DropDown.SubstituteItemsGroups(), false, false, false, true);
 			DialogChangeDemandControls.AddChangeDemandStringControl(dialog, "Description", Common.Resources.Specification, 255, false, false, false, null, true);
 			DialogChangeDemandControls.AddChangeDemandStringControl(dialog, "CaptionEN", Resources.MTNameEn, 200);
 			DialogChangeDemandControls.AddChangeDemandStringControl(dialog, "CaptionRU", Resources.MTNameRu, 200);

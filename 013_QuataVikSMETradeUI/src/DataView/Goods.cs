@@ -61,6 +61,7 @@ using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
 using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
 using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
+using System.Windows.Documents;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -543,7 +544,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 _showAs.Code = useParamValues ? dataView.ShowAs : QuataVik.SME.Trade.Common.SmartEnums.PriceListTypeCheckSE.All.Value.ToString();
 
                 AddLine(general);
-                _priceType = AddMultiSelectDropDownControl(general, "PriceType", SME.Common.Resources.PriceListTypes, new PriceTypes(""), false, true);
+                _priceType = AddMultiSelectDropDownControl(general, "PriceType", SME.Common.Resources.PriceListTypes, new DropDown.PriceTypes(""), false, true);
                 _priceType.SelectedString = useParamValues ? _dataView.PriceType : "";
 
                 _extended = AddBooleanControl(general, "ShowExtended", SME.Common.Resources.Extended, true);
@@ -2041,7 +2042,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 {
                     MaterialCode = goodsRow.MTCode
                 };
-                dataView.Show(false, false, showAsPanel: true);
+                dataView.Show(false, false);
             }
         }
 
@@ -2055,7 +2056,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 {
                     MTCode = goodsRow.MTCode
                 };
-                dataView.Show(false, false, showAsPanel: true);
+                dataView.Show(false, false);
             }
         }
 
@@ -2070,7 +2071,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     GoodCode = goodsRow.MTCode
                 };
 
-                dataView.Show(false, false, showAsPanel: true);
+                dataView.Show(false, false);
             }
 
         }

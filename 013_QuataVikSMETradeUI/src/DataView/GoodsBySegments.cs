@@ -47,7 +47,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 _segmentCode.Code = useParamValues ? dataView.SegmentCode : string.Empty;
 
                 // The item picker filters by tax group.
-                _goodCode = AddDropDownControl(verticalGroup, "MTCode", SME.Common.Resources.Product, new UI.DropDown.GoodsFilter(filterByTaxGroup: true), false, false, !useParamValues, true);
+                _goodCode = AddDropDownControl(verticalGroup, "MTCode", SME.Common.Resources.Product, new UI.DropDown.GoodsFilter(), false, false, !useParamValues, true);
                 _goodCode.Code = useParamValues ? dataView.GoodCode : string.Empty;
             }
 
@@ -77,18 +77,18 @@ namespace QuataVik.SME.Trade.UI.DataView
         public override void BeforeLoadData(DataViewPanel dvp)
         {
             base.BeforeLoadData(dvp);
-            dvp.SetColumnVisible("MTID", false);
-            dvp.SetColumnVisible("Type", false);
-            dvp.SetColumnVisible("Unit", false);
-            dvp.SetColumnVisible("AltUnit", false);
-            dvp.SetColumnVisible("Point", false);
-            dvp.SetColumnVisible("Body", false);
+            dvp.Set_ColumnVisible("MTID", false);
+            dvp.Set_ColumnVisible("Type", false);
+            dvp.Set_ColumnVisible("Unit", false);
+            dvp.Set_ColumnVisible("AltUnit", false);
+            dvp.Set_ColumnVisible("Point", false);
+            dvp.Set_ColumnVisible("Body", false);
             // Default sort is segment then item, applied only when the user has not already
             // sorted, so a chosen order survives reloads.
             if (!dvp.IsSorted)
             {
-                dvp.SetColumnSortOrder("SegmentCode", DevExpress.Data.ColumnSortOrder.Ascending);
-                dvp.SetColumnSortOrder("MTCode", DevExpress.Data.ColumnSortOrder.Ascending);
+                dvp.Set_ColumnSortOrder("SegmentCode", DevExpress.Data.ColumnSortOrder.Ascending);
+                dvp.Set_ColumnSortOrder("MTCode", DevExpress.Data.ColumnSortOrder.Ascending);
             }
         }
 

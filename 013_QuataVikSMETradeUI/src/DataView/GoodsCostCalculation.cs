@@ -120,7 +120,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             // The document description is put in front of each sum column caption, so the columns
             // name the document whose cost is being spread.
-            var doc = TradeSettings.CreateTradeClient().CommonServices.GetDocumentDescription(BaseISN, Common.Constants.Common.DocumentDescriptionMode.FULL);
+            var doc = TradeSettings.CreateTradeClient().CommonServices.GetDocumentDescription(BaseISN, SME.Common.Constants.Common.DocumentDescriptionMode.TypeDateNum);
 
             dvp.Set_ColumnCaption(nameof(GoodsCostCalculationDataProvider.DataRow.Summ), $"{doc}, {Trade.Common.Resources.SumNCC}{Trade.Common.Resources.WithoutNDS}");
             dvp.Set_ColumnCaption(nameof(GoodsCostCalculationDataProvider.DataRow.VATSumm), $"{doc}, {Trade.Common.Resources.SumNCC}{Trade.Common.Resources.WithNDS}");

@@ -149,7 +149,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 			if (row != null && AllowOperation)
 			{
 				// The boolean result is ignored, so docDefinition is dereferenced as resolved.
-				Settings.DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out var docDefinition);
+				Core.UI.Services.DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out var docDefinition);
 
 				// The draft command is offered when the focused row's document type allows drafts,
 				// or when rows are selected and the draft-selected setting is on. The second case
@@ -481,11 +481,11 @@ namespace QuataVik.SME.Trade.UI.DataView
 				}
 
 				_storage = AddMultiSelectDropDownControl(generalGroup, "Storage", CommonResources.Storage,
-					new Storages(null, true), required: !useParamValues);
+					new Storages(null, true), isRequired: !useParamValues);
 				_storage.SelectedString = useParamValues ? dataView.Storage : string.Empty;
 
 				_goodGroup = AddDropDownControl(generalGroup, "GoodGroup", CommonResources.Group,
-					new GoodsGroups(rights: false), required: false, enabled: !useParamValues);
+					new GoodsGroups(), isRequired: false);
 				_goodGroup.Code = useParamValues ? dataView.GoodGroup : string.Empty;
 				_goodGroup.EditValueChanged += GoodsGroup_EditValueChanged;
 
@@ -525,33 +525,28 @@ namespace QuataVik.SME.Trade.UI.DataView
 				_docTypes.SelectedString = useParamValues ? dataView.DocTypes : string.Empty;
 
 				AddLine(generalGroup);
-				_showAltUnit = AddBooleanControl(generalGroup, "ShowAltUnit", TradeResources.ShowALTQUNIT,
-					visible: !useParamValues);
+				_showAltUnit = AddBooleanControl(generalGroup, "ShowAltUnit", TradeResources.ShowALTQUNIT);
 				// Options are hidden and restored from the view when reopening with saved values.
 				// Otherwise they start unchecked.
 				_showAltUnit.IsChecked = useParamValues ? dataView.ShowAltUnit : false;
 
-				_showSums = AddBooleanControl(generalGroup, "ShowSumms", TradeResources.ShowNCCSumma,
-					visible: !useParamValues);
+				_showSums = AddBooleanControl(generalGroup, "ShowSumms", TradeResources.ShowNCCSumma);
 				_showSums.IsReadOnly = !allowShowCost;
 				_showSums.EditValueChanged += ShowNccSumm_EditValueChanged;
-				_showSumsWithVat = AddBooleanControl(generalGroup, "ShowSummsWithVAT", TradeResources.ShowNCCSummaWithVAT,
-					visible: !useParamValues);
+				_showSumsWithVat = AddBooleanControl(generalGroup, "ShowSummsWithVAT", TradeResources.ShowNCCSummaWithVAT);
 				_showSumsWithVat.IsReadOnly = !allowShowCost;
 				_showSumsWithVat.EditValueChanged += ShowNCCVATSumm_EditValueChanged;
 				_showCurrSums = AddBooleanControl(generalGroup, "ShowCurrSumms",
-					string.Format(TradeResources.ShowCurrSumma, MTCurr), visible: !useParamValues);
+					string.Format(TradeResources.ShowCurrSumma, MTCurr));
 				_showCurrSums.IsReadOnly = !allowShowCost;
 				_showCurrSums.EditValueChanged += ShowCurrSumm_EditValueChanged;
 
-				_showParties = AddBooleanControl(generalGroup, "ShowParties", CommonResources.ShowParties,
-					visible: !useParamValues);
+				_showParties = AddBooleanControl(generalGroup, "ShowParties", CommonResources.ShowParties);
 				_showParties.IsReadOnly = !allowShowCost;
 				_showParties.IsChecked = useParamValues ? dataView.ShowParties : false;
 
 				AddLine(generalGroup);
-				_showSalePrice = AddBooleanControl(generalGroup, "ShowSalePrice", TradeResources.ShowPrices,
-					visible: !useParamValues);
+				_showSalePrice = AddBooleanControl(generalGroup, "ShowSalePrice", TradeResources.ShowPrices);
 				_showSalePrice.IsReadOnly = !allowShowCost;
 
 				// Cost-related boxes start unchecked whenever the user may not see costs. Saved
@@ -561,15 +556,13 @@ namespace QuataVik.SME.Trade.UI.DataView
 				_showSumsWithVat.IsChecked = allowShowCost && useParamValues ? dataView.ShowSummsWithVAT : false;
 				_showCurrSums.IsChecked = allowShowCost && useParamValues ? dataView.ShowCurrSumms : false;
 				_showSalePrice.IsChecked = allowShowCost && useParamValues ? dataView.ShowSalePrice : false;
-				_showLinks = AddBooleanControl(generalGroup, "ShowLinks", TradeResources.ActivateLinksForCodeColumns,
-					visible: !useParamValues);
+				_showLinks = AddBooleanControl(generalGroup, "ShowLinks", TradeResources.ActivateLinksForCodeColumns);
 				// Links start off in a fresh dialog, although the parameter's registered default
 				// is true.
 				_showLinks.IsChecked = useParamValues ? dataView.ShowLinks : false;
 
 				_subTotalType = AddDropDownControl(generalGroup, "SubTotalType", CommonResources.ShowSubTotals,
-					new SmartEnum(typeof(SubTotalTypesSE), required: false), required: false,
-					enabled: !useParamValues);
+					new SmartEnum(typeof(SubTotalTypesSE)), isRequired: false);
 				_subTotalType.Code = useParamValues ? dataView.SubTotalType : string.Empty;
 
 				// Runs after the initial IsChecked values are set, so the sale-price box starts

@@ -161,7 +161,7 @@ namespace QuataVik.SME.Trade.UI.DataView {
 
                 base.AddLine(tab1);
 
-                _priceListTypes = base.AddMultiSelectDropDownControl(tab1, "PriceListTypes", TradeResources.ShowPricesByPT, new PriceTypes(""), false, !showForReval, "", false, "");
+                _priceListTypes = base.AddMultiSelectDropDownControl(tab1, "PriceListTypes", TradeResources.ShowPricesByPT, new DropDown.PriceTypes(""), false, !showForReval, "", false, "");
                 _priceListTypes.SelectedString = useParamValues ? dataView.PriceListTypes : string.Empty;
 
                 base.AddLine(tab1);

@@ -37,6 +37,7 @@ using System.Timers;
 using QuataVik.SME.Trade.Client;
 using static QuataVik.SME.Trade.Common.Models.Documents.MTStockTakingBase;
 using static QuataVik.SME.Trade.Common.Models.Documents.MTReturnToSupplier;
+using QuataVik.SME.Common.Parameters;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -62,7 +63,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             FillColumnsFromDataProvider();
             // The raw flag shows as an image indicator. The picture itself loads only on tooltip.
-            Columns["ImageExists"].Converter = new Core.UI.Converters.BooleanToImageExists();
+            Columns["ImageExists"].Converter = new BooleanToImageExists();
             
             potentiallyColumns = [];
             potentiallyColumns.AddRange(Columns.ViewList);
@@ -156,7 +157,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             if (Settings.HostingEnvironment.CurrentViewPanel.FocusedRow() is not null)
             {
                 // The account report action is shown only when the user may view that report.
-                if (UserAccessService.GetProviderPermission(DataProviderTypeSE.MatRepTAccount).AllowView)
+                if (Settings.UserAccessService.GetProviderPermission(DataProviderTypeSE.MatRepTAccount).AllowView)
                 {
                     Settings.HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", nameof(ShowMTTAccount), Resource.Resources.TAccount, ShowMTTAccount, "", "", true);
                 }
@@ -1294,7 +1295,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 _dataView = dataView;
                 // The good picker is filtered by the selected group through this instance, so it
                 // must be the same object bound to the good drop-down.
-                _goods = new GoodsFilter(true, ItemTypesSE.Goods, defaultModeUsage: true);
+                _goods = new GoodsFilter(true, ItemTypesSE.Goods);
 
                 Caption = Resource.Resources.MTRepRetailAvail;
 
@@ -1305,7 +1306,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     AddStoreValuesButton(hLayGroup1);
                 }
 
-                _asOfDate = AddDateControl(hLayGroup1, "RemDate", CommonResources.Resources.DateWord, isReadOnly: !useParamValues, required: true);
+                _asOfDate = AddDateControl(hLayGroup1, "RemDate", CommonResources.Resources.DateWord, isRequired: true);
                 _asOfDate.EditValue = useParamValues ? dataView.AsOfDate : Settings.HostingEnvironment.CurrentDate;
                 AddSpecialDateButton(hLayGroup1, _asOfDate);
 
@@ -1313,28 +1314,28 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 var paramsGroup = AddTabedGroup(paramsTab, CommonResources.Resources.General);
 
-                _storage = AddMultiSelectDropDownControl(paramsGroup, "Storage", CommonResources.Resources.Storage, new Storages(true, true), isReadOnly: !useParamValues);
+                _storage = AddMultiSelectDropDownControl(paramsGroup, "Storage", CommonResources.Resources.Storage, new Storages(true, true));
                 _storage.SelectedString = useParamValues ? dataView.Storage : string.Empty;
 
-                _goodGroup = AddDropDownControl(paramsGroup, "GoodGroup", CommonResources.Resources.Group, new GoodsGroups(true, false), useFilter: !useParamValues);
+                _goodGroup = AddDropDownControl(paramsGroup, "GoodGroup", CommonResources.Resources.Group, new GoodsGroups(true, false));
                 _goodGroup.Code = useParamValues ? dataView.GoodGroup : string.Empty;
                 _goodGroup.EditValueChanged += GoodsGroup_EditValueChanged;
 
-                _good = AddDropDownControl(paramsGroup, "GoodCode", Resource.Resources.MaterialValue, _goods, useFilter: !useParamValues);
+                _good = AddDropDownControl(paramsGroup, "GoodCode", Resource.Resources.MaterialValue, _goods);
                 _good.Code = useParamValues ? dataView.Good : string.Empty;
                 AddLine(paramsGroup);
 
-                _showAltUnit = AddBooleanControl(paramsGroup, "ShowAltUnit", Resource.Resources.ShowALTQUNIT, isReadOnly: !useParamValues);
+                _showAltUnit = AddBooleanControl(paramsGroup, "ShowAltUnit", Resource.Resources.ShowALTQUNIT);
                 _showAltUnit.IsChecked = useParamValues ? dataView.ShowAltUnit : false;
                 AddLine(paramsGroup);
 
-                _detailByStorages = AddBooleanControl(paramsGroup, "DetailByStorage", Resource.Resources.DetailByStorage, isReadOnly: !useParamValues);
+                _detailByStorages = AddBooleanControl(paramsGroup, "DetailByStorage", Resource.Resources.DetailByStorage);
                 _detailByStorages.IsChecked = useParamValues ? dataView.DetailByStorage : false;
 
                 AddLine(paramsGroup);
 
                 _subTotalType = AddDropDownControl(paramsGroup, "SubTotalType", CommonResources.Resources.ShowSubTotals,
-                                                   new SmartEnum(typeof(SubTotalTypesSE), null, true), useFilter: !useParamValues);
+                                                   new SmartEnum(typeof(SubTotalTypesSE), null, true));
                 _subTotalType.Code = useParamValues ? dataView.SubTotalType : string.Empty;
                 _subTotalType.EditValueChanged += SubTotalType_EditValueChanged;
 

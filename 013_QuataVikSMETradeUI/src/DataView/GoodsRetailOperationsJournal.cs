@@ -31,7 +31,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     using Common = QuataVik.SME.Common;
     using TradeResources = global::QuataVik.SME.Trade.Common.Resources;
 
-    [DataViewAttribute((short)DataViews.MTRRetailActions)]
+    [DataViewAttribute(DataProviderTypeSE.MatRepOperationsRetailConst)]
     public class GoodsRetailOperationsJournal : TradeDataView<GoodsRetailOperationsJournalDataProvider.DataRow, GoodsRetailOperationsJournalDataProvider.Param>
     {
         private static readonly string MTCurr = Settings.ParametersService.MTCurr();
@@ -194,7 +194,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 if (AllowOperation)
                 {
                     DocDefinition docDefinition;
-                    Settings.DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out docDefinition);
+                    Core.UI.Services.DefinitionMappingsService.TryResolveDocumentDefinition(row.DocType, out docDefinition);
                     // The draft action is offered when the focused row's document type allows
                     // drafts, or when rows are selected and the draft-selected parameter is on.
                     // Only the focused row's type is checked, not every selected row.
@@ -331,13 +331,13 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 // Values entered here are kept as parameters only when the dialog is not filled
                 // from existing parameter values.
-                _startDate = AddDateControl(layoutGroupParams, "StartDate", Common.Resources.DatePeriod, isRequired: true, includeIn: !useParamValues,
+                _startDate = AddDateControl(layoutGroupParams, "StartDate", Common.Resources.DatePeriod, isRequired: true,
                     controlLabel: Common.Resources.DatePeriodBegin);
                 // A fresh dialog starts from the host's working period; otherwise it shows the
                 // current report values.
                 _startDate.EditValue = useParamValues ? dataView.StartDate : Settings.HostingEnvironment.DateBegin;
 
-                _endDate = AddDateControl(layoutGroupParams, "EndDate", "", isRequired: true, includeIn: !useParamValues,
+                _endDate = AddDateControl(layoutGroupParams, "EndDate", "", isRequired: true,
                     controlLabel: Common.Resources.DatePeriodEnd);
                 _endDate.EditValue = useParamValues ? dataView.EndDate : Settings.HostingEnvironment.DateEnd;
 
@@ -364,7 +364,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 // Only storages that are retail material storages and available to the user are
                 // listed.
-                _storage = AddMultiSelectDropDownControl(layoutGroupMain, "Storage", Common.Resources.Storage, new Storages(onlyMaterialRetail: true, onlyAvaliable: true), false, !useParamValues);
+                _storage = AddMultiSelectDropDownControl(layoutGroupMain, "Storage", Common.Resources.Storage, new Storages(), false, !useParamValues);
                 _storage.SelectedString = useParamValues ? dataView.Storage : String.Empty;
 
                 _goodGroup = AddDropDownControl(layoutGroupMain, "GoodGroup", Common.Resources.Group, new GoodsGroups(true, false), false, false, !useParamValues, true);
@@ -397,7 +397,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 							DocumentTypeSE.MTRevaluation.Value,
 							DocumentTypeSE.MTRevaluationRetail.Value,
 							DocumentTypeSE.MTIncomeRem.Value
-                        }, false, false, Common.Models.SmartEnums.CaptionMember.Name
+                        }, false, false, Common.Models.SmartEnums.CaptionMember.Caption
                     ), false, !useParamValues);
 
                 _docTypes.SelectedString = useParamValues ? dataView.DocTypes : String.Empty;
@@ -431,7 +431,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 }
 
                 AddLine(layoutGroupMain);
-                _subTotalType = AddDropDownControl(layoutGroupMain, "SubTotalType", Common.Resources.ShowSubTotals, new SmartEnum(typeof(SubTotalTypesSE), isShowEmpty: true), false, false, !useParamValues, true);
+                _subTotalType = AddDropDownControl(layoutGroupMain, "SubTotalType", Common.Resources.ShowSubTotals, new SmartEnum(typeof(SubTotalTypesSE)), false, false, !useParamValues, true);
                 _subTotalType.Code = useParamValues ? dataView.SubTotalType : string.Empty;
                 if (!isRefreshMode)
                     AddColumnsSelectionTab(tabControl, layoutGroupMain);

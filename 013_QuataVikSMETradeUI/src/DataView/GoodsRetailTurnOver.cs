@@ -29,6 +29,7 @@ using DataRow = QuataVik.SME.Trade.Client.Data.Reports.GoodsRetailTurnOverDataPr
 using Resources = QuataVik.SME.Trade.Common.Resources;
 using CommonResources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using DevExpress.Xpf.Core;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
@@ -518,13 +519,13 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 // Группа
                 _goodGroup = this.AddDropDownControl(groupGeneral, "Group", CommonResources.Group,
-                    new GoodsGroups(true, false), enabled: !useParamValues);
+                    new GoodsGroups(true, false));
                 _goodGroup.Code = useParamValues ? _dataView.GoodGroup : string.Empty;
                 _goodGroup.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(GoodsGroup_EditValueChanged).Handler;
 
                 // материал
                 _good = this.AddDropDownControl(groupGeneral, "GoodCode", TradeResources.MaterialValue,
-                    _goods, enabled: !useParamValues);
+                    _goods);
                 _good.Code = useParamValues ? _dataView.Good : string.Empty;
 
                 this.AddLine(groupGeneral);

@@ -32,6 +32,7 @@ using QuataVik.SME.Common.Extensions;
 using System.Text.RegularExpressions;
 using Resources = QuataVik.SME.Common.Resources;
 using CommonResources = QuataVik.SME.Common.Resources;
+using DevExpress.Xpf.Core;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 
@@ -623,7 +624,7 @@ public class GoodsTreeViewRemains : TradeDataView<GoodsRemainsTreeViewDataProvid
 			: base(dataView, null)
 		{
 			_dataView = dataView;
-			_goods = new GoodsFilter(forPanel: true, ItemTypesSE.Goods.Value);
+			_goods = new GoodsFilter(ItemTypesSE.Goods.Value);
 			// The caption reflects the batch flag already stored on the view, not the checkbox
 			// state, so toggling the checkbox while the dialog is open does not change the
 			// caption.
@@ -635,7 +636,7 @@ public class GoodsTreeViewRemains : TradeDataView<GoodsRemainsTreeViewDataProvid
 			{
 				AddStoreValuesButton(layoutControl);
 			}
-			_remDate = AddDateControl(layoutControl, "RemDate", CommonResources.DateWord, validIfEmpty: false, validByMinMax: true, !useParamValues);
+			_remDate = AddDateControl(layoutControl, "RemDate", CommonResources.DateWord, !useParamValues);
 			// Without stored parameter values, the date defaults to the host's current date and
 			// the other controls start empty or unchecked.
 			_remDate.EditValue = (useParamValues ? dataView.RemDate : Settings.HostingEnvironment.CurrentDate);
@@ -643,12 +644,12 @@ public class GoodsTreeViewRemains : TradeDataView<GoodsRemainsTreeViewDataProvid
 			DXTabControl tab_control = AddTabControl();
 			LayoutGroup tab_control_group = AddTabedGroup(tab_control, CommonResources.General);
 			LayoutGroup controlAdding = tab_control_group;
-			_storage = AddMultiSelectDropDownControl(controlAdding, "Storage", CommonResources.Storage, new Storages(null, true), validIfEmpty: false, !useParamValues);
+			_storage = AddMultiSelectDropDownControl(controlAdding, "Storage", CommonResources.Storage, new Storages(null, true), !useParamValues);
 			_storage.SelectedString = (useParamValues ? _dataView.Storage : string.Empty);
-			_mtGroup = AddDropDownControl(tab_control_group, "MTGroup", CommonResources.Group, new GoodsGroups(), validIfEmpty: false, isForSelectedPath: false, !useParamValues);
+			_mtGroup = AddDropDownControl(tab_control_group, "MTGroup", CommonResources.Group, new GoodsGroups(), !useParamValues);
 			_mtGroup.Code = (useParamValues ? _dataView.MTGroup : string.Empty);
 			_mtGroup.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(MtGroup_EditValueChanged).Handler;
-			_mtCode = AddMultiSelectDropDownControl(tab_control_group, "MTCode", Common.Resources.MaterialValue, _goods, validIfEmpty: false, !useParamValues);
+			_mtCode = AddMultiSelectDropDownControl(tab_control_group, "MTCode", Common.Resources.MaterialValue, _goods, !useParamValues);
 			_mtCode.SelectedString = (useParamValues ? _dataView.MTCode : string.Empty);
 			AddLine(tab_control_group);
 			_showByAditionalQntUnits = AddBooleanControl(tab_control_group, "ShowByAditionalQntUnits", Common.Resources.ShowALTQUNIT, !useParamValues);
@@ -666,10 +667,10 @@ public class GoodsTreeViewRemains : TradeDataView<GoodsRemainsTreeViewDataProvid
 			_detailByStorage = AddBooleanControl(tab_control_group, "DetailByStorage", Common.Resources.DetailByStorage, !useParamValues);
 			_detailByStorage.IsChecked = (useParamValues ? new bool?(_dataView.DetailByStorage) : ((bool?)false));
 			_detailByStorage.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(DetailByStorage_EditValueChanged).Handler;
-			_minQtys = AddDropDownControl(tab_control_group, "MinQtys", CommonResources.MinQtys, new SmartEnum(typeof(AvailabilityMinQtysSE)), validIfEmpty: false, isForSelectedPath: false, !useParamValues);
+			_minQtys = AddDropDownControl(tab_control_group, "MinQtys", CommonResources.MinQtys, new SmartEnum(typeof(AvailabilityMinQtysSE)), !useParamValues);
 			_minQtys.Code = (useParamValues ? _dataView.MinQtys : string.Empty);
 			AddLine(tab_control_group);
-			_priceListTypes = AddMultiSelectDropDownControl(tab_control_group, "PriceListTypes", Common.Resources.ShowPricesByPT, new PriceTypes(""), validIfEmpty: false, !useParamValues, "");
+			_priceListTypes = AddMultiSelectDropDownControl(tab_control_group, "PriceListTypes", Common.Resources.ShowPricesByPT, new DropDown.PriceTypes(""), !useParamValues, "");
 			_priceListTypes.SelectedString = (useParamValues ? _dataView.PriceListTypes : string.Empty);
 			if (!isRefreshMode)
 			{

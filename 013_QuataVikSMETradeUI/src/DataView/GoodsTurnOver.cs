@@ -42,7 +42,7 @@ using TradeCommon = QuataVik.SME.Trade.Common;
 
 namespace QuataVik.SME.Trade.UI.DataView
 {
-    [DataView((short)DataViewTypeSE.GoodsTurnOver)]
+    [DataView(DataProviderTypeSE.GoodsTurnOverConst)]
     public class GoodsTurnOver : TradeDataView<GoodsTurnOverDataProvider.DataRow, GoodsTurnOverDataProvider.Param>
     {
         private List<ViewColumn> potentiallyColumns;

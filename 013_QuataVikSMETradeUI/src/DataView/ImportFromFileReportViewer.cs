@@ -8,7 +8,6 @@ using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Common.Extensions;
 using Resources = QuataVik.SME.Trade.Common.Resources;
-using ModelResources = QuataVik.SME.Core.UI.Resources;
 
 
 namespace QuataVik.SME.Trade.UI.DataView

@@ -51,16 +51,16 @@ namespace QuataVik.SME.Trade.UI.DataView
         public override void BeforeLoadData(DataViewPanel dvp)
         {
             base.BeforeLoadData(dvp);
-            dvp.SetColumnVisible("MTID", false);
-            dvp.SetColumnVisible("QntUnitCaption", false);
-            dvp.SetColumnVisible("ImageExists", false);
+            dvp.Set_ColumnVisible("MTID", false);
+            dvp.Set_ColumnVisible("QntUnitCaption", false);
+            dvp.Set_ColumnVisible("ImageExists", false);
             // When the view is fixed to one item, its code and caption columns are hidden because
             // the caption already names it.
-            dvp.SetColumnVisible("MTCode", string.IsNullOrWhiteSpace(MTCode));
-            dvp.SetColumnVisible("MTCaption", string.IsNullOrWhiteSpace(MTCode));
+            dvp.Set_ColumnVisible("MTCode", string.IsNullOrWhiteSpace(MTCode));
+            dvp.Set_ColumnVisible("MTCaption", string.IsNullOrWhiteSpace(MTCode));
             if (!dvp.IsSorted)
             {
-                dvp.SetColumnSortOrder("MTCode", DevExpress.Data.ColumnSortOrder.Ascending);
+                dvp.Set_ColumnSortOrder("MTCode", DevExpress.Data.ColumnSortOrder.Ascending);
             }
             Columns.AddDirectoryLinkColumn(Common.SmartEnums.DirectoryTypeSE.Goods, "MTCode", "MTCaption",
                                           "", QuataVik.SME.Common.Resources.Product, true, true);

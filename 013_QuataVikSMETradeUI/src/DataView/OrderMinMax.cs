@@ -152,13 +152,13 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // With useParamValues the filters are prefilled from the view and locked;
                 // otherwise they start empty and are editable.
                 _storageCode = AddDropDownControl(mainGroup, nameof(OrderMinMaxDataProvider.DataRow.StorageCode), CommonResources.Storage,
-                    new Storages(null, visible), enabled: !useParamValues);
+                    new Storages(null, visible));
                 _storageCode.Code = useParamValues ? dataView.StorageCode : string.Empty;
 
-                _mtGroup = AddDropDownControl(nameof(OrderMinMaxDataProvider.DataRow.MTGroup), CommonResources.Group, new GoodsGroups(true), enabled: !useParamValues);
+                _mtGroup = AddDropDownControl(nameof(OrderMinMaxDataProvider.DataRow.MTGroup), CommonResources.Group, new GoodsGroups(true));
                 _mtGroup.Code = useParamValues ? dataView.MTGroup : string.Empty;
 
-                _mtCode = AddDropDownControl(nameof(OrderMinMaxDataProvider.DataRow.MTCode), TradeResources.MaterialValue, new GoodsFilter(true), enabled: !useParamValues);
+                _mtCode = AddDropDownControl(nameof(OrderMinMaxDataProvider.DataRow.MTCode), TradeResources.MaterialValue, new GoodsFilter(true));
                 _mtCode.Code = useParamValues ? dataView.MTCode : string.Empty;
             }
 

@@ -18,7 +18,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     /// <summary>
     /// "Банковские счета партнеров - список" View
     /// </summary>
-    [DataView(DataViewKeys.PartnerAccountInBank)]
+    [DataView(DataProviderTypeSE.PartnerAccountsInBankConst)]
     public class PartnerAccountInBank :
         TradeDirectoryDataView<PartnerAccountsInBankDataProvider.DataRow, PartnerAccountsInBankDataProvider.Param>
     {
@@ -90,7 +90,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         {
             PartnerAccountsInBankDataProvider.DataRow focusedRow = (PartnerAccountsInBankDataProvider.DataRow)ParentViewPanel.FocusedRow();
 
-            DirectoryDialogWindow window = new PartnerAccountInBankDialogWindow(DialogWindowMode.NewMode)
+            var window = new PartnerAccountInBankDialogWindow(DialogWindowMode.NewMode)
             {
                 DVPId = ParentViewPanel.Id,
                 IsFilteredPartner = !string.IsNullOrWhiteSpace(PartnerCode)
@@ -111,7 +111,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 DirectoryType, System.Text.Json.JsonSerializer.Serialize(GetKey(ParentViewPanel.FocusedRow()))
             );
 
-            DirectoryDialogWindow window = new PartnerAccountInBankDialogWindow(doc, DialogWindowMode.CreateCopyMode)
+            var window = new PartnerAccountInBankDialogWindow(doc, DialogWindowMode.CreateCopyMode)
             {
                 DVPId = ParentViewPanel.Id,
                 IsFilteredPartner = !string.IsNullOrWhiteSpace(PartnerCode)

@@ -23,12 +23,7 @@ using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DataView.Reports;
-using QuataVik.Client.Data.Common;
-using QuataVik.SME.Trade.UI.ContextFunctions.Partners;
 using QuataVik.SME.Trade.UI.Cache;
-using QuataVik.SME.Trade.UI.Reports.Directory;
-using QuataVik.SME.Trade.UI.DialogParameters.Partners;
-using SmartEnumName = QuataVik.SME.Trade.Common.SmartEnums.SmartEnumName;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Trade.UI.Services;
 using ViewColumn = QuataVik.SME.Core.UI.DataViews.ViewColumn;
@@ -72,15 +67,15 @@ namespace QuataVik.SME.Trade.UI.DataView
             base.BeforeLoadData(dvp);
             // Creator and modifier columns are shown only when the extended option is checked,
             // matching what ApplyParametersToDataProvider asks the provider for.
-            dvp.Set_ColumnVisible(nameof(IDirectoryWithLog.CreatorName), ShowExtendedDialog);
-            dvp.Set_ColumnVisible(nameof(IDirectoryWithLog.LastModifierName), ShowExtendedDialog);
-            dvp.Set_ColumnVisible(nameof(IDirectoryWithLog.CreationDate), ShowExtendedDialog);
-            dvp.Set_ColumnVisible(nameof(IDirectoryWithLog.LastModifyDate), ShowExtendedDialog);
+            dvp.Set_ColumnVisible(nameof(PartnersWithLogDataProvider.DataRow.CreatorName), ShowExtendedDialog);
+            dvp.Set_ColumnVisible(nameof(PartnersWithLogDataProvider.DataRow.LastModifierName), ShowExtendedDialog);
+            dvp.Set_ColumnVisible(nameof(PartnersWithLogDataProvider.DataRow.CreationDate), ShowExtendedDialog);
+            dvp.Set_ColumnVisible(nameof(PartnersWithLogDataProvider.DataRow.LastModifyDate), ShowExtendedDialog);
 
             // The code-ascending order is only a default. A sort the user already applied is kept.
             if (!dvp.IsSorted)
             {
-                dvp.Set_ColumnSortOrder(nameof(PartnersDataProvider.DataRow.PartCode), DevExpress.Data.ColumnSortOrder.Ascending);
+                dvp.Set_ColumnSortOrder(nameof(PartnersWithLogDataProvider.DataRow.PartCode), DevExpress.Data.ColumnSortOrder.Ascending);
             }
         }
 
@@ -99,7 +94,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         protected override bool IsPOWindow => true;
 
-        public override string HelpId => Documentation.Purchases_Lists_Partners;
+        public override string HelpId => "Purchases_Lists_Partners";
 
         public override bool DialogSupported => true;
 
@@ -124,27 +119,27 @@ namespace QuataVik.SME.Trade.UI.DataView
             {
                 if (Settings.UserAccessService.GetProviderPermission(DataProviderTypeSE.PartnerAccountsInBank).AllowView)
                 {
-                    ParentViewPanel.AddContextFunction(SmartEnumName.ContextFunctions, nameof(OpenPartAccInBank), Resources.SettlementAccounts, OpenPartAccInBank);
+                    ParentViewPanel.AddContextFunction("ContextFunctions", nameof(OpenPartAccInBank), Resources.SettlementAccounts, OpenPartAccInBank);
                 }
 
                 if (Settings.UserAccessService.GetProviderPermission(DataProviderTypeSE.PartContracts).AllowView)
                 {
-                    ParentViewPanel.AddContextFunction(SmartEnumName.ContextFunctions, nameof(ContractContextFunction.Contract), Resources.Contracts, OpenContracts);
+                    ParentViewPanel.AddContextFunction("ContextFunctions", "Contract", Resources.Contracts, OpenContracts);
                 }
 
-                ParentViewPanel.AddContextSeparator(SmartEnumName.ContextFunctions);
-                ParentViewPanel.AddContextFunction(SmartEnumName.ContextFunctions, nameof(OpenPartnerReports), Resources.Reports, OpenPartnerReports, "report_16.svg");
+                ParentViewPanel.AddContextSeparator("ContextFunctions");
+                ParentViewPanel.AddContextFunction("ContextFunctions", nameof(OpenPartnerReports), Resources.Reports, OpenPartnerReports, "report_16.svg");
 
                 if (Settings.UserAccessService.GetProviderPermission(DataProviderTypeSE.AllDocumentsJournal).AllowView)
                 {
-                    ParentViewPanel.AddContextFunction(SmartEnumName.ContextFunctions, "Documents", Resources.Documents, OpenDocumentsJournal, "journal_16.svg");
+                    ParentViewPanel.AddContextFunction("ContextFunctions", "Documents", Resources.Documents, OpenDocumentsJournal, "journal_16.svg");
                 }
             }
 
             if (Settings.UserAccessService.GetProviderPermission(DataProviderTypeSE.PartnersMT).AllowView)
             {
-                ParentViewPanel.AddContextSeparator(SmartEnumName.ContextFunctions);
-                ParentViewPanel.AddContextFunction(SmartEnumName.ContextFunctions, nameof(OpenPartnersMTDirectory),
+                ParentViewPanel.AddContextSeparator("ContextFunctions");
+                ParentViewPanel.AddContextFunction("ContextFunctions", nameof(OpenPartnersMTDirectory),
                     TradeResources.PartnersMTDirectory, OpenPartnersMTDirectory);
             }
         }
@@ -381,14 +376,14 @@ namespace QuataVik.SME.Trade.UI.DataView
             base.AddControlsInEditSelectedDialog(dialog, out doRefresh);
 
             // Multi-selection with editable values lets several partners get a group in one edit.
-            var groups = new PartnerGroups(allowEditValues: true) { SingleSelection = false };
-            dialog.AddChangeDemandDropDownControl(nameof(PartnersDataProvider.DataRow.Type), Resources.Group, groups);
+            var groups = new PartnerGroups() { SingleSelection = false };
+            dialog.AddChangeDemandDropDownControl(nameof(PartnersWithLogDataProvider.DataRow.Type), Resources.Group, groups);
 
-            dialog.AddChangeDemandBooleanControl(nameof(PartnersDataProvider.DataRow.Supplier), Resources.Supplier);
-            dialog.AddChangeDemandBooleanControl(nameof(PartnersDataProvider.DataRow.Customer), Resources.Buyer);
+            dialog.AddChangeDemandBooleanControl(nameof(PartnersWithLogDataProvider.DataRow.Supplier), Resources.Supplier);
+            dialog.AddChangeDemandBooleanControl(nameof(PartnersWithLogDataProvider.DataRow.Customer), Resources.Buyer);
 
             var sexes = new SmartEnum(typeof(GenderSE));
-            dialog.AddChangeDemandDropDownControl(nameof(PartnersDataProvider.DataRow.Sex), Resources.Sex, sexes);
+            dialog.AddChangeDemandDropDownControl(nameof(PartnersWithLogDataProvider.DataRow.Sex), Resources.Sex, sexes);
         }
 
         private class DataViewDialog : DataViewParametersDialogWindow
@@ -432,8 +427,8 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // checks the same flag before reading them.
                 if (!showAsTransactionPanel)
                 {
-                    _group = this.AddDropDownControl(_dataView._hasExtension ? generalTabLayout : buttonLayout, nameof(PartnersDataProvider.DataRow.Group), CommonResources.Group,
-                        new PartnerGroups(parentControlType: true), false, false, !useParamValues);
+                    _group = this.AddDropDownControl(_dataView._hasExtension ? generalTabLayout : buttonLayout, nameof(PartnersWithLogDataProvider.Param.Group), CommonResources.Group,
+                        new PartnerGroups(), false, false, !useParamValues);
 
                     // Wrapped in SafeEventHandler so the handler runs through that wrapper rather
                     // than being attached directly.

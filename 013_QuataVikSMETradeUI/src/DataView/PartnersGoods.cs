@@ -311,10 +311,10 @@ namespace QuataVik.SME.Trade.UI.DataView
                 if (!isRefreshMode)
                     AddStoreValuesButton(Filters);
 
-                _partnerCode = AddDropDownControl(Filters, "PartCode", QuataVik.SME.Common.Resources.Supplier, new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "", false), isReadOnly: !useParamValues);
+                _partnerCode = AddDropDownControl(Filters, "PartCode", QuataVik.SME.Common.Resources.Supplier, new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "", false));
                 _partnerCode.Code = useParamValues ? _dataView.PartCode : string.Empty;
 
-                _materialCode = AddDropDownControl("MaterialCode", Common.Resources.MaterialValue, new GoodsFilter(true, "0"), isReadOnly: !useParamValues);
+                _materialCode = AddDropDownControl("MaterialCode", Common.Resources.MaterialValue, new GoodsFilter(true, "0"));
                 _materialCode.Code = useParamValues ? _dataView.MaterialCode : string.Empty;
             }
 
@@ -378,13 +378,13 @@ namespace QuataVik.SME.Trade.UI.DataView
             {
                 if (_itemType == GoodsTypesSE.Good.Value)
                 {
-                    _mtOrServiceCode = AddDropDownControl("MTCode", Common.Resources.MaterialValue, new GoodsFilter(true, ItemTypesSE.Goods), calculateFilterString: true);
+                    _mtOrServiceCode = AddDropDownControl("MTCode", Common.Resources.MaterialValue, new GoodsFilter(true, ItemTypesSE.Goods));
                     _mtBarCode = AddDropDownControl("MTBarCode", QuataVik.SME.Common.Resources.BarCode + " (F2)", new MTBarCodes(false, true, false, false));
                     WindowValidation += AssignInternalMTCodeValidation;
                 }
                 else
                 {
-                    _mtOrServiceCode = AddDropDownControl("ServiceCode", QuataVik.SME.Common.Resources.Service, new GoodsFilter(true, ItemTypesSE.Services), calculateFilterString: true);
+                    _mtOrServiceCode = AddDropDownControl("ServiceCode", QuataVik.SME.Common.Resources.Service, new GoodsFilter(true, ItemTypesSE.Services));
                     _mtBarCode = AddDropDownControl("MTBarCode", QuataVik.SME.Common.Resources.BarCode + " (F2)", new MTBarCodes(false, true, false, false));
                     WindowValidation += AssignInternalServiceCodeValidation;
                 }
@@ -590,7 +590,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 HelpId = dataView.HelpId;
                 Caption = QuataVik.SME.Common.Resources.AddAndMap;
 
-                _mtCode = AddStringControl("MTCode", QuataVik.SME.Common.Resources.CodeInitvalue, 20, isLabel: true);
+                _mtCode = AddStringControl("MTCode", QuataVik.SME.Common.Resources.CodeInitvalue, 20);
                 _mtGroup = AddDropDownControl("MTGroup", QuataVik.SME.Common.Resources.Group, new GoodsGroups(true, false), true);
 
                 WindowValidation += AddNewMTCodeDialog_WindowValidation;

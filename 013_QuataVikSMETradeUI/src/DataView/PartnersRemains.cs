@@ -54,7 +54,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             potentiallyColumns = new List<ViewColumn>();
             potentiallyColumns.AddRange(Columns.ViewList);
             potentiallyColumns.AddRange(PartnerCache.GetDataViewColumns(Resources.Partner));
-            potentiallyColumns.AddRange(PartnerCache.GetDataViewColumns(Resources.Contract, isContractsCache: true));
+            potentiallyColumns.AddRange(PartnerCache.GetDataViewColumns(Resources.Contract));
             AddConditionalFormatting();
         }
 
@@ -450,7 +450,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             dvp.Set_ColumnFooterSum("RemCurr", !string.IsNullOrWhiteSpace(CurrCode));
 
             // The partner code becomes a directory link only when ShowLinks is on.
-            Columns.AddDirectoryLinkColumn((short)DirectoryTypeSE.Partner, "PartCode", "PartName", visible: ShowLinks);
+            Columns.AddDirectoryLinkColumn((short)DirectoryTypeSE.Partner, "PartCode", "PartName");
         }
 
         protected override void ApplyParametersToDataProvider()
@@ -572,7 +572,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     AddStoreValuesButton(panel);
 
                 _remDate = AddDateControl(panel, "Date", SME.Common.Resources.DateWord,
-                        mandatory: true, hasAutoFillButton: !useParamValues);
+                        isRequired: true);
                 // Without stored parameters the dialog starts on the current date instead of the
                 // previous date.
                 _remDate.EditValue = useParamValues ? dataView.Date : HostingEnvironment.CurrentDate;
@@ -597,10 +597,10 @@ namespace QuataVik.SME.Trade.UI.DataView
                 AddLine(tabPartner);
 
                 _repCurrType = AddDropDownControl(tabPartner, "ReportCurrTypes", SME.Common.Resources.ReportCurr,
-                                                  new SmartEnum(typeof(ReportCurrTypesSE)), visible: !dataView._isShowForReval);
+                                                  new SmartEnum(typeof(ReportCurrTypesSE)));
                 // Defaults match the constructor: report currency "1" and no split by contract.
                 _repCurrType.Code = useParamValues ? dataView.ReportCurrTypes : "1";
-                _detailsByContracts = AddBooleanControl(tabPartner, "DetailsByContracts", Common.Resources.DetailByContrac, visible: !dataView._isShowForReval);
+                _detailsByContracts = AddBooleanControl(tabPartner, "DetailsByContracts", Common.Resources.DetailByContrac);
                 _detailsByContracts.EditValue = useParamValues ? dataView.DetailsByContracts : false;
                 AddLine(tabPartner);
                 _showLinks = AddBooleanControl(tabPartner, "ShowLinks", Common.Resources.ActivateLinksForCodeColumn, !useParamValues);

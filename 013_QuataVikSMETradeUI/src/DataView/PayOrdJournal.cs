@@ -24,10 +24,12 @@ using QuataVik.SME.Trade.UI.DropDown;
 using DevExpress.Data;
 using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 using CommonResources = QuataVik.SME.Common.Resources;
+using SubsystemTypesSE = QuataVik.SME.Trade.Common.SmartEnums.SubsystemTypesSE;
+using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
 
 namespace QuataVik.SME.Trade.UI.DataView;
 
-[DataView(DopFunc.КарточкаНарядаНаВыдачу)]
+[DataView(DataProviderTypeSE.PaymentOrdersJournalConst)]
 public class PayOrdJournal : DocumentDataView<PayOrdJournalDataProvider.DataRow, PayOrdJournalDataProvider.Param>
 {
     #region ctor
@@ -71,12 +73,12 @@ public class PayOrdJournal : DocumentDataView<PayOrdJournalDataProvider.DataRow,
         // only to admins or users with internet-bank access.
         if (AllowOperation && HostingEnvironment.CurrentViewPanel.FocusedRow() != null)
         {
-            if (LoginService.IsAdmin || UserAccessService.IsSubsystemAccessible((short)DevSubID.InternetBank))
+            if (LoginService.IsAdmin || UserAccessService.IsSubsystemAccessible(SubsystemTypesSE.CashBankConst))
             {
                 HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", $"ExportToBankInternetBank",
-                            Resources.SendToBank, () => ExportToBank(ExportType.IBank));
+                            Resources.SendToBank, () => ExportToBank(ExportType.InternetBank));
                 HostingEnvironment.CurrentViewPanel.AddContextFunction("ContextFunctions", $"ExportToBankInternetBankPayOrderXML",
-                            Resources.ExportXMLToIBankFormat, () => ExportToBank(ExportType.IBankPayOrderXML));
+                            Resources.ExportXMLToIBankFormat, () => ExportToBank(ExportType.InternetBankPayOrderXML));
             }
         }
     }
@@ -89,7 +91,7 @@ public class PayOrdJournal : DocumentDataView<PayOrdJournalDataProvider.DataRow,
         // list order decides which payment is first.
         List<PayOrdJournalDataProvider.DataRow> selectedItems = HostingEnvironment.CurrentViewPanel.GetSelectedOrFocusedRows<PayOrdJournalDataProvider.DataRow>();
 
-        if (exportType == ExportType.IBank)
+        if (exportType == ExportType.InternetBank)
         {
             // Sending directly needs one bank login for the batch, so every payer account must
             // belong to the same bank; the XML export skips this check.
@@ -120,7 +122,7 @@ public class PayOrdJournal : DocumentDataView<PayOrdJournalDataProvider.DataRow,
             var enumReport = new EnumerateErrorsReportViewer(Resources.CBExportErrorsCaption, "ExportToBankErrors");
 
             List<Guid> exportedIds = null;
-            if (exportType == ExportType.IBank)
+            if (exportType == ExportType.InternetBank)
             {
                 // The first payment's payer account picks the banking mode and the login for the
                 // whole batch, which holds only because all payer accounts were checked to share
@@ -146,13 +148,13 @@ public class PayOrdJournal : DocumentDataView<PayOrdJournalDataProvider.DataRow,
                     throw new ASException(string.Format(Resources.NoBankingMode, ibPayments[0].PayerAcc));
                 }
             }
-            else if (exportType == ExportType.IBankPayOrderXML)
+            else if (exportType == ExportType.InternetBankPayOrderXML)
             {
                 exportedIds = InternetBankHelper.ExportToXMLForIBank(ibPayments, enumReport, exportType);
             }
 
             var logComment = "";
-            if (exportType == ExportType.IBankPayOrderXML)
+            if (exportType == ExportType.InternetBankPayOrderXML)
             {
                 logComment = Resources.ExportedXMLToIBankFormat;
             }

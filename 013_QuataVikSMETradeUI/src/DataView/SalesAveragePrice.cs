@@ -304,8 +304,7 @@ public class SalesAveragePrice : TradeDataView<SalesAveragePriceDataProvider.Dat
             _dataView = dataView;
             Caption = Trade.Common.Resources.SalesAveragePrice;
 
-            _goods = new GoodsFilter(forTransport: true,
-                itemType: ItemTypesSE.Goods, isGoodOrService: true, forSelect: true);
+            _goods = new GoodsFilter(itemType: ItemTypesSE.Goods);
 
             LayoutGroupExt paramGroup = AddHorizontalLayoutGroup(null, LayoutGroupView.GroupBox, "", 4);
 
@@ -317,16 +316,14 @@ public class SalesAveragePrice : TradeDataView<SalesAveragePriceDataProvider.Dat
             }
 
             _startDate = AddDateControl(paramGroup, nameof(StartDate),
-                               CommonResources.DatePeriod, false, true,
-                               enabled: !useParamValues, caption2: CommonResources.DatePeriodBegin);
+                               CommonResources.DatePeriod, false, true, caption2: CommonResources.DatePeriodBegin);
 
             // With stored parameter values the controls show them and are disabled; otherwise they
             // start from the host's default period and empty filters.
             _startDate.EditValue = useParamValues ? dataView.StartDate : HostingEnvironment.DateBegin;
 
             _endDate = AddDateControl(paramGroup, nameof(EndDate),
-                "", false, true,
-                enabled: !useParamValues, caption2: CommonResources.DatePeriodEnd);
+                "", false, true, caption2: CommonResources.DatePeriodEnd);
 
             _endDate.EditValue = useParamValues ? dataView.EndDate : HostingEnvironment.DateEnd;
 
@@ -338,8 +335,7 @@ public class SalesAveragePrice : TradeDataView<SalesAveragePriceDataProvider.Dat
             _storage.SelectedString = useParamValues ? dataView.Storage : string.Empty;
 
             _goodGroup = AddDropDownControl(nameof(GoodGroup), CommonResources.Group,
-                new GoodsGroups(forTransport:  true, false),
-                enabled: !useParamValues, useDependentValues: true);
+                new GoodsGroups(false));
 
             _goodGroup.Code = useParamValues ? dataView.GoodGroup : string.Empty;
 
@@ -348,8 +344,7 @@ public class SalesAveragePrice : TradeDataView<SalesAveragePriceDataProvider.Dat
             _goodGroup.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(GoodsGroup_EditValueChanged).Handler;
 
             _good = AddDropDownControl("GoodCode", Trade.Common.Resources.MaterialValue,
-                _goods,
-                enabled: !useParamValues, useDependentValues: true);
+                _goods);
 
             _good.Code = useParamValues ? dataView.Good : string.Empty;
 
@@ -371,8 +366,7 @@ public class SalesAveragePrice : TradeDataView<SalesAveragePriceDataProvider.Dat
 
             _priceListType = AddMultiSelectDropDownControl(nameof(PriceListType),
                 Trade.Common.Resources.ShowPricesByPT,
-                new PriceTypes(""),
-                enabled: !useParamValues);
+                new DropDown.PriceTypes(""));
 
             _priceListType.SelectedString = useParamValues ? dataView.PriceListType : string.Empty;
 

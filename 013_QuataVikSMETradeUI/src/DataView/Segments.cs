@@ -68,6 +68,6 @@ public class Segments : TradeDirectoryDataView<CodeCaptionPairsDataProvider.Data
 
         GoodsBySegments dataView = new GoodsBySegments {SegmentCode = dataRow.Code};
         // Opens the goods-by-segment view filtered by the segment code, keeping the last keys.
-        dataView.Show(false, false, saveLastKeys: true);
+        dataView.Show(false, false);
     }
 }

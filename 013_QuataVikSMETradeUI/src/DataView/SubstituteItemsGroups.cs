@@ -75,6 +75,6 @@ public class SubstituteItemsGroups : TradeDirectoryDataView<CodeCaptionPairsData
         // in a code cannot break the filter; LegacyToString gives the string form the goods view
         // expects.
         dataView.FilterString = CriteriaOperator.Parse($"[SubstituteItemsGroupCode] = ?", dataRow.Code).LegacyToString();
-        dataView.Show(false, false, saveLastKeys: true);
+        dataView.Show(false, false);
     }
 }

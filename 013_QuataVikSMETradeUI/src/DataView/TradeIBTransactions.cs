@@ -45,7 +45,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             IBTransactionsDataProvider.DataRow tr = (IBTransactionsDataProvider.DataRow)HostingEnvironment.CurrentViewPanel.FocusedRow();
             // The && binds tighter than ||, so an admin with AllowOperation gets the menu, and so
             // does any user who can access Trade. In both cases a row must be focused.
-            if ((AllowOperation && LoginService.IsAdmin || UserAccessService.IsSubsystemAccessible((short)QuataVik.SME.Common.SmartEnums.SubsystemSE.Trade))
+            if ((AllowOperation && LoginService.IsAdmin || UserAccessService.IsSubsystemAccessible(SubsystemTypesSE.PointOfSaleConst))
                 && tr != null)
             {
                 // Linking is offered for a focused row without a linked document. When rows are
@@ -279,7 +279,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // This assumes the focused row has a linked document. The menu item is added only in
             // that case.
             IBTransactionsDataProvider.DataRow tr = (IBTransactionsDataProvider.DataRow)HostingEnvironment.CurrentViewPanel.FocusedRow();
-            DocumentService.ShowWindow(tr.CreatedDocISN.Value, WindowViewMode.Journal, HostingEnvironment.CurrentViewPanel.Id);
+            DocumentService.ShowWindow(tr.CreatedDocISN.Value, WindowViewMode.Edit, HostingEnvironment.CurrentViewPanel.Id);
         }
 
         /// <summary>

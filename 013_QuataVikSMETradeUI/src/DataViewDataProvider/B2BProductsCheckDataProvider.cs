@@ -121,7 +121,7 @@ namespace QuataVik.SME.Trade.UI.DataViewDataProvider
                     CPACodeDB = goodRow.CPACode,
                     VATDB = goodRow.VAT
                 };
-                var cpaRow = CoreCacheService.CPACode.GetItem(dataRow.CPACodeDB, retNullByCode: false);
+                var cpaRow = CoreCacheService.CPACode.GetItem(dataRow.CPACodeDB);
                 if (cpaRow != null)
                 {
                     dataRow.CPACaptionDB = cpaRow.Name;
@@ -129,7 +129,7 @@ namespace QuataVik.SME.Trade.UI.DataViewDataProvider
 
                 // Goods with no barcode for their own unit are skipped entirely and never appear
                 // in the report.
-                var barCodeRows = TradeSettings.TradeCacheService.Material.GetBarCodes(goodRow, goodRow.Unit, retFalseByEach: false);
+                var barCodeRows = TradeSettings.TradeCacheService.Material.GetBarCodes(goodRow, goodRow.Unit);
                 if ((barCodeRows == null) || (barCodeRows.Count == 0))
                 {
                     continue;

@@ -200,10 +200,10 @@ public class BonusSumsComparisonDataProvider : DataProvider<BonusSumsComparisonD
 
         // The balance and turnover are read per contract and partner in the AMD currency, keyed by
         // the database row, not by card number.
-        var balancesPair = TradeSettings.CreateTradeClient().CommonServices.GetAccRem(CommonConst.AccountingsTypes.Bonuses, row.ContractCode, row.PartnerID, "AMD", endDate);
+        var balancesPair = TradeSettings.CreateTradeClient().CommonServices.GetAccRem(CommonConst.AccountingsTypes.Bonus, row.ContractCode, row.PartnerID, "AMD", endDate);
         dataRow.DatabaseFinalBonusRemain = balancesPair.SummCurr;
 
-        var turnPair = TradeSettings.CreateTradeClient().CommonServices.GetAccTurn(CommonConst.AccountingsTypes.Bonuses, row.ContractCode, row.PartnerID, "AMD", startDate, endDate);
+        var turnPair = TradeSettings.CreateTradeClient().CommonServices.GetAccTurn(CommonConst.AccountingsTypes.Bonus, row.ContractCode, row.PartnerID, "AMD", startDate, endDate);
         dataRow.DatabaseAccumulatedBonusSum = turnPair.DbTurnCurr;
         // Database redemptions are negated so they show with the same sign as the server credit
         // sums, which are added to EndRem without negation.

@@ -30,7 +30,7 @@ public class ElScaleGoodsExportDataProvider : DataProvider<ElScaleGoodsExportDat
                 new() { Name = "IsWeight", Caption = SME.Common.Resources.IsWeight, Source = nameof(DataRow.IsWeight), Type = SupportedType.Boolean },
                 new() { Name = "LabelN", Caption = Resources.PrintLabelN, Source = nameof(DataRow.LabelN) },
                 new() { Name = "BarCodeN", Caption = Resources.PrintBarCodeN, Source = nameof(DataRow.BarCodeN) },
-                new() { Name = "BarCodePrefix", Caption = Resources.Prefix, Source = nameof(DataRow.BarCodePrefix), Type = SupportedType.Int },
+                new() { Name = "BarCodePrefix", Caption = Resources.Prefix, Source = nameof(DataRow.BarCodePrefix), Type = SupportedType.Integer },
                 new() { Name = "Ingredients", Caption = SME.Common.Resources.Specification, Source = nameof(DataRow.Ingredients) },
                 new() { Name = "Exported", Caption = Common.Resources.Exported, Source = nameof(DataRow.Exported), Type = SupportedType.Boolean },
                 new() { Name = "ErrorComment", Caption = SME.Common.Resources.ErrorMessage, Source = nameof(DataRow.ErrorComment) }

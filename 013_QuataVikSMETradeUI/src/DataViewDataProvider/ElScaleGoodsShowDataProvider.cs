@@ -29,7 +29,7 @@ public class ElScaleGoodsShowDataProvider : DataProvider<ElScaleGoodsShowDataPro
                 new() { Name = "IsWeight", Caption = SME.Common.Resources.IsWeight, Source = nameof(DataRow.IsWeight), Type = SupportedType.Boolean },
                 new() { Name = "LabelN", Caption = Resources.PrintLabelN, Source = nameof(DataRow.LabelN) },
                 new() { Name = "BarCodeN", Caption = Resources.PrintBarCodeN, Source = nameof(DataRow.BarCodeN) },
-                new() { Name = "BarCodePrefix", Caption = Resources.Prefix, Source = nameof(DataRow.BarCodePrefix), Type = SupportedType.Int },
+                new() { Name = "BarCodePrefix", Caption = Resources.Prefix, Source = nameof(DataRow.BarCodePrefix), Type = SupportedType.Integer },
                 new() { Name = "Ingredients", Caption = SME.Common.Resources.Specification, Source = nameof(DataRow.Ingredients) }
             ]
         };

@@ -17,7 +17,6 @@ using System.Data;
 using QuataVik.SME.Trade.UI.DropDown;
 using System.Reflection;
 using QuataVik.SME.Trade.UI.CustomUIElements;
-using static QuataVik.SME.Core.UI.Settings.Enums;
 
 namespace QuataVik.SME.Trade.UI.Devices
 {

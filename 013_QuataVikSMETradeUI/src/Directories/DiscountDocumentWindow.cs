@@ -177,7 +177,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
       base.ConstructUI();
 
       // Code and the active flag share one row, and the two dates share another.
-      var lg01 = AddLayoutGroup(null);
+      var lg01 = AddLayoutGroup(null, LayoutGroupView.Group, Orientation.Horizontal);
       
       _code = AddButtonEditControl(lg01, Definition.Fields["Code"]);
       _code.AllowMagicButton = true;
@@ -188,7 +188,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
       
       _discountGroup = AddDropDownControl(null, Definition.Fields["DiscountGroupCode"], new DiscountGroups(""), false, true);
       
-      var lg02 = AddLayoutGroup(null);
+      var lg02 = AddLayoutGroup(null, LayoutGroupView.Group, Orientation.Horizontal);
       
       _dateStart = AddDateControl(lg02, Definition.Fields["StartDate"]);
       _dateEnd = AddDateControl(lg02, Definition.Fields["EndDate"]);
@@ -207,7 +207,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
       };
       // Priority is added by hand instead of through a field definition, so the 0..99 range set
       // here is the only limit. FillDocument stores it as a byte.
-      _priorityLayoutItem = AddLayoutItem(null, _prioritySpinEdit);
+      _priorityLayoutItem = AddLayoutItem(null, _prioritySpinEdit, System.Windows.HorizontalAlignment.Left);
       AddControl(_prioritySpinEdit, Common.Resources.Priority, _priorityLayoutItem);
       
       _docType = AddSmartEnumDropDownControl(null, Definition.Fields["DiscountDocType"], false, true);
@@ -231,7 +231,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
 
       DXImage imgInformation = new DXImage { Width = 16, Height = 16, Source = ImageService.GetImage("information_16.svg") };
 
-      _informationLayoutGroup = AddLayoutGroup(lg04);
+      _informationLayoutGroup = AddLayoutGroup(lg04, LayoutGroupView.Group, Orientation.Horizontal);
       _informationLayoutGroup.Height = 20;
       _informationLayoutGroup.Padding = new Thickness(12, 2, 0, 2);
       
@@ -254,7 +254,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
       _discountPercent = AddNumericControl(lg04, Definition.Fields["Percent"], true);
       
       _discountAmount = AddNumericControl(lg04, Definition.Fields["Amount"], true);
-      var lgp = AddLayoutGroup(lg04);
+      var lgp = AddLayoutGroup(lg04, LayoutGroupView.Group, Orientation.Horizontal);
       _giftQuantity = AddNumericControl(lgp, Definition.Fields["GiftQuantity"], true);
       _giftDiscountPercent = AddNumericControl(lgp, Definition.Fields["GiftDiscountPercent"], true);
       _giftDiscountPercent.Name = "GiftDiscountPercent";
@@ -284,10 +284,10 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
          new CodeName{Code = "0", Name = Common.Resources.Include},
          new CodeName{Code = "1", Name = Common.Resources.Exclude}
       ];
-      var lg09 = AddLayoutGroup(lg04);
+      var lg09 = AddLayoutGroup(lg04, LayoutGroupView.Group, Orientation.Horizontal);
       
       _segmentNegation = new ComboBoxExt{ ItemsSource = clIncluse, Width = 90, ItemTemplate = dataTemplate, Name = "Segment_Negation"};
-      _segmentLayoutItem = AddLayoutItem(lg09, _segmentNegation);
+      _segmentLayoutItem = AddLayoutItem(lg09, _segmentNegation, System.Windows.HorizontalAlignment.Left);
       AddControl(_segmentNegation, Common.Resources.Segment, _segmentLayoutItem);
       _segmentNegation.SelectionChanged += SegmentNegation_SelectionChanged;
       _segmentDropDown = AddDropDownControl(lg09, Definition.Fields["Segment"], new Segments(), false, false);
@@ -305,7 +305,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
       
       imgInformation = new DXImage { Width = 16, Height = 16, Source = ImageService.GetImage("information_16.svg") };
       
-      _segmentInformation = AddLayoutGroup(lg04);
+      _segmentInformation = AddLayoutGroup(lg04, LayoutGroupView.Group, Orientation.Horizontal);
       _segmentInformation.MinHeight = 16;
       _segmentInformation.Height = _segmentInformation.MinHeight;
       _segmentInformation.Padding = new Thickness(12, 0, 12, 28);
@@ -320,15 +320,15 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
       _conditionLimit = AddNumericControl(lg05, ((ConditionDefinition)Definition.Fields["DiscountCondition"]).Limit, true);
 
       _accumulative = AddLayoutGroup(lg05, LayoutGroupView.Group, Orientation.Vertical);
-      var lgAccumulative = AddLayoutGroup(_accumulative);
+      var lgAccumulative = AddLayoutGroup(_accumulative, LayoutGroupView.Group, Orientation.Horizontal);
       _conditionDateStart = AddDateControl(lgAccumulative, ((ConditionDefinition)Definition.Fields["DiscountCondition"]).ConditionStart);
       _conditionDateEnd = AddDateControl(lgAccumulative, ((ConditionDefinition)Definition.Fields["DiscountCondition"]).ConditionEnd);
       _conditionDateEnd.Name = "DiscountCondition_Period_End";
       _conditionIncludeCurrentSale = AddBooleanControl(_accumulative, ((ConditionDefinition)Definition.Fields["DiscountCondition"]).IncludeCurrentSale);
 
-      var lg10 = AddLayoutGroup(lg05);
+      var lg10 = AddLayoutGroup(lg05, LayoutGroupView.Group, Orientation.Horizontal);
       _conditionSegmentNegation = new ComboBoxExt{ ItemsSource = clIncluse, Width = 90, ItemTemplate = dataTemplate, Name = "Condition_Segment_Negation"};
-      _conditionSegmentLayoutItem = AddLayoutItem(lg10, _conditionSegmentNegation);
+      _conditionSegmentLayoutItem = AddLayoutItem(lg10, _conditionSegmentNegation, System.Windows.HorizontalAlignment.Left);
       AddControl(_conditionSegmentNegation, Common.Resources.Segment, _conditionSegmentLayoutItem);
 
       _conditionSegmentDropDown = AddDropDownControl(lg10, ((ConditionDefinition)Definition.Fields["DiscountCondition"]).Segment, new Segments(), false, false);
@@ -353,7 +353,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
          Foreground = Brushes.Black,
          Name = "Befor_Birthday_Days"
       };
-      _beforBDayLayoutItem = AddLayoutItem(lg05, _beforBDaySpinEdit);
+      _beforBDayLayoutItem = AddLayoutItem(lg05, _beforBDaySpinEdit, System.Windows.HorizontalAlignment.Left);
       AddControl(_beforBDaySpinEdit, Common.Resources.BeforBDay, _beforBDayLayoutItem);
       
       
@@ -368,7 +368,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
          Foreground = Brushes.Black,
          Name = "After_Birthday_Days"
       };
-      _afterBDayLayoutItem = AddLayoutItem(lg05, _afterBDaySpinEdit);
+      _afterBDayLayoutItem = AddLayoutItem(lg05, _afterBDaySpinEdit, System.Windows.HorizontalAlignment.Left);
       AddControl(_afterBDaySpinEdit, Common.Resources.AfterBDay, _afterBDayLayoutItem);
 
       _afterBDayLayoutItem.Visibility = Visibility.Collapsed;
@@ -377,7 +377,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
       _daysHoursConditionDictionary = [];
       _daysHoursControlsDictionary = [];
       
-      _conditionDaysHoursLayoutGroup = AddLayoutGroup(lg05);
+      _conditionDaysHoursLayoutGroup = AddLayoutGroup(lg05, LayoutGroupView.Group, Orientation.Horizontal);
       _conditionDaysHoursCheckEdit = AddBooleanControl(_conditionDaysHoursLayoutGroup, Definition.Fields["UseDayHours"]);
       _conditionDaysHoursCheckEdit.EditValueChanged += ConditionDaysHours_EditValueChanged;
       _conditionDaysHoursButton = AddButton(_conditionDaysHoursLayoutGroup, null, "...", null, Common.Resources.DiscountDaysHours);
@@ -402,7 +402,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
 
       imgInformation = new DXImage { Width = 16, Height = 16, Source = ImageService.GetImage("information_16.svg") };
 
-      _conditionInformation = AddLayoutGroup(lg05);
+      _conditionInformation = AddLayoutGroup(lg05, LayoutGroupView.Group, Orientation.Horizontal);
       _conditionInformation.Height = 20;
       _conditionInformation.Padding = new Thickness(12, 2, 0, 2);
       
@@ -410,7 +410,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
       _conditionInformation.Children.Add(_conditionInfo);
       
       
-      var lgUseExt = AddLayoutGroup(lg05);
+      var lgUseExt = AddLayoutGroup(lg05, LayoutGroupView.Group, Orientation.Horizontal);
       _useExtenstion = AddBooleanControl(lgUseExt, ((ConditionDefinition)Definition.Fields["DiscountCondition"]).UseExtension);
       _useExtenstion.EditValueChanged += UseExtension_EditValueChanged;
 

@@ -473,7 +473,7 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
             Glyph = ImageService.GetImage("Import_16.svg"),
             LargeGlyph = ImageService.GetImage("Import_32.svg")
         };
-        _barButtonPartnerChangeRequest.ItemClick += new ItemClickEventHandler(BarButtonPartnerChangeRequest_ItemClick).SafeDocumentEventHandler(this);
+        _barButtonPartnerChangeRequest.ItemClick += new SafeDocumentEventHandler<ItemClickEventArgs>(BarButtonPartnerChangeRequest_ItemClick, this).Handler;
         _barManager.Items.Add(_barButtonPartnerChangeRequest);
         _ribbonPageGroupActions.ItemLinks.Add(_barButtonPartnerChangeRequest.CreateLink());
         _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.Partners, false, CommonResources.JumpToDirectory, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
@@ -494,7 +494,7 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
             Glyph = ImageService.GetImage("report_16.svg"),
             LargeGlyph = ImageService.GetImage("report_32.svg")
         };
-        _barButtonPartnerCard.ItemClick += new ItemClickEventHandler(BarButtonPartnerCard_ItemClick).SafeDocumentEventHandler(this);
+        _barButtonPartnerCard.ItemClick += new SafeDocumentEventHandler<ItemClickEventArgs>(BarButtonPartnerCard_ItemClick, this).Handler;
         _barManager.Items.Add(_barButtonPartnerCard);
         _ribbonPageGroupReports.ItemLinks.Add(_barButtonPartnerCard.CreateLink());
         // A second link to the same button goes into the reports sub-item. Root merge type lets it

@@ -140,9 +140,9 @@ namespace QuataVik.SME.Trade.UI.Directories
                 {
                     if (!string.IsNullOrWhiteSpace(cardNumber))
                     {
-                        TradeSettings.CreateTradeClient().CommonServices.CheckUserCardsForUnique(cardNumber, -1);
-                        TradeSettings.CreateTradeClient().CommonServices.CheckDiscountCardForUnique(cardNumber, -1);
-                        TradeSettings.CreateTradeClient().CommonServices.CheckEmployeeCardForUnique(cardNumber, -1);
+                        TradeSettings.CreateTradeClient().CommonServices.CheckUserCardsForUnique(cardNumber, -1, false);
+                        TradeSettings.CreateTradeClient().CommonServices.CheckDiscountCardForUnique(cardNumber, -1, "", false);
+                        TradeSettings.CreateTradeClient().CommonServices.CheckEmployeeCardForUnique(cardNumber, -1, false);
                     }
                 }
                 else if (Mode == DialogWindowMode.EditMode)
@@ -152,9 +152,9 @@ namespace QuataVik.SME.Trade.UI.Directories
                         // On edit the user's own id is passed so the card it already holds does
                         // not count as a duplicate.
                         TradeSettings.CreateTradeClient().CommonServices.CheckUserCardsForUnique(
-                            cardNumber, Convert.ToInt32(_innerUserID.EditValue));
-                        TradeSettings.CreateTradeClient().CommonServices.CheckDiscountCardForUnique(cardNumber, -1);
-                        TradeSettings.CreateTradeClient().CommonServices.CheckEmployeeCardForUnique(cardNumber, -1);
+                            cardNumber, Convert.ToInt32(_innerUserID.EditValue), true);
+                        TradeSettings.CreateTradeClient().CommonServices.CheckDiscountCardForUnique(cardNumber, -1, "", false);
+                        TradeSettings.CreateTradeClient().CommonServices.CheckEmployeeCardForUnique(cardNumber, -1, false);
                     }
                 }
                 

@@ -164,7 +164,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 			operatorsGrid.IsReadOnly = true;
 			operatorsGrid.ShowButtons = false;
 			var operators = new BindingList<Operator>();
-			foreach (var o in result.Cashiers)
+			foreach (var o in result.c)
 			{
 				operators.Add(new Operator(o));
 			}
@@ -179,7 +179,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 			departmentsGrid.IsReadOnly = true;
 			departmentsGrid.ShowButtons = false;
 			var departments = new BindingList<Department>();
-			foreach (var d in result.Departments)
+			foreach (var d in result.d)
 			{
 				departments.Add(new Department(d));
 			}
@@ -274,7 +274,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 		// The local address is chosen automatically only when the machine has exactly one IPv4
 		// address.
 		if (ipLocal.Count() == 1) comboCompIPAddesses.SelectedIndex = 0;
-		_ecrDeps = AddButton(ecrTab, "ECRDeps", "", CommonResources.ViewECROpersAndDeps, HorizontalAlignment.Left);
+		_ecrDeps = AddButton(ecrTab, "ECRDeps", "", CommonResources.ViewECROpersAndDeps, horizontalAlignment: HorizontalAlignment.Left);
 		_ecrDeps.Click += ECRDeps_Click;
 		AddStringControl(ecrTab, (StringField)Definition.Fields["ECRDepWithVAT"]);
 		AddStringControl(ecrTab, (StringField)Definition.Fields["ECRDepWithOutVAT"]);

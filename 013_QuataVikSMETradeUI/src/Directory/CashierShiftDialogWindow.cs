@@ -58,10 +58,10 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             //MainLayout
             {
-                _cashDesk = AddDropDownControl(Definition.Fields[nameof(CashDeskKey.CashDesk)], new Cashes(), false, true, -1);
+                _cashDesk = AddDropDownControl(Definition.Fields[nameof(CashierShift.CashDesk)], new Cashes(), false, true, -1);
                 _cashDesk.IsReadOnly = Mode == DialogWindowMode.DeleteMode || Mode == DialogWindowMode.ViewMode;
 
-                _shiftNum = AddButtonEditControl(Definition.Fields[nameof(ShiftNumberKey.ShiftNumber)], -1, false);
+                _shiftNum = AddButtonEditControl(Definition.Fields[nameof(CashierShift.ShiftNumber)], -1, false);
                 // The shift number is part of the row key (cash desk plus shift number), so it can
                 // only be typed when a shift is being added.
                 _shiftNum.IsReadOnly = !(Mode == DialogWindowMode.NewMode);
@@ -71,7 +71,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
                 {
                     var gr = AddHorizontalLayoutGroup();
-                    _startDate = AddDateControl(gr, nameof(_startDate), TradeDirectoryDefinitions.CashierShift.ShortFieldsDescriptors[MemberToStringConverter.MemberNameForLayoutPropertyKey(() => TradeDirectoryDefinitions.CashierShift.StartDate)].Caption);
+                    _startDate = AddDateControl(gr, nameof(_startDate), Definition.Fields[nameof(CashierShift.StartDate)].Caption);
                     // When a shift is being closed, its start moment and opening balance are
                     // fixed. Only the end fields stay editable.
                     _startDate.IsReadOnly = Mode == DialogWindowMode.ViewMode || ForClosingCashierShift;
@@ -89,14 +89,14 @@ namespace QuataVik.SME.Trade.UI.Directory
 
                 {
                     var gr = AddHorizontalLayoutGroup();
-                    _endDate = AddDateControl(gr, nameof(_endDate), TradeDirectoryDefinitions.CashierShift.ShortFieldsDescriptors[MemberToStringConverter.MemberNameForLayoutPropertyKey(() => TradeDirectoryDefinitions.CashierShift.EndDate)].Caption);
+                    _endDate = AddDateControl(gr, nameof(_endDate), Definition.Fields[nameof(CashierShift.EndDate)].Caption);
                     _endDate.IsReadOnly = Mode == DialogWindowMode.ViewMode;
 
-                    _endTime = AddTimeControl(gr, nameof(_endTime));
+                    _endTime = AddTimeControl(gr, nameof(_endTime), null);
                     _endTime.IsReadOnly = Mode == DialogWindowMode.ViewMode;
                 }
 
-                _initRem = AddNumericControl(Definition.Fields[nameof(CashierShiftDocumentKey.InitialRemain)], true);
+                _initRem = AddNumericControl(Definition.Fields[nameof(CashierShift.InitialRemain)], true);
                 _initRem.IsReadOnly = Mode == DialogWindowMode.ViewMode || ForClosingCashierShift;
             }
         }

@@ -65,36 +65,36 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             // Bonus fields are shown only when bonuses are in use and the discount server
             // connection is enabled.
-            bool enableBonus = TradeSettingsExtension.UseBonus(Settings.ParametersService) &&
-                               TradeSettingsExtension.ConnectTob2bquatavikDiscountServer(Settings.ParametersService);
+            bool enableBonus = ParametersExtensions.UseBonus(Settings.ParametersService) &&
+                               ParametersExtensions.ConnectTob2bquatavikDiscountServer(Settings.ParametersService);
 
             // Bonuses are on but the server link is off: the user is warned, and the bonus fields
             // stay hidden.
-            if (TradeSettingsExtension.UseBonus(Settings.ParametersService) && TradeSettingsExtension.ConnectTob2bquatavikDiscountServer((Settings.ParametersService)) == false)
+            if (ParametersExtensions.UseBonus(Settings.ParametersService) && ParametersExtensions.ConnectTob2bquatavikDiscountServer((Settings.ParametersService)) == false)
             {
                 Message.Warning(string.Format(QuataVik.SME.Trade.Common.Resources.ConnectTob2bquatavikDiscountServerIsFalse, PartnersDescriptor.PartnersConfigurationName));
             }
-            _partCode = AddDropDownControl(Definition.Fields[nameof(PartnerKey.PartCode)], new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption), true, true, -1);
+            _partCode = AddDropDownControl(Definition.Fields[nameof(Contract.PartCode)], new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption), true, true, -1);
             _partCode.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(PartCode_EditValueChanged).Handler;
 
-            _code = AddButtonEditControl(Definition.Fields[nameof(ContractKey.Code)], -1, false);
+            _code = AddButtonEditControl(Definition.Fields[nameof(Contract.Code)], -1, false);
             _code.AllowMagicButton = true;
             _code.MagicToolTip = CommonResources.CodeNextNumbers;
             _code.MagicClick += new SafeEventHandler<MagicClickEventArgs>(Code_MagicClick).Handler;
 
-            _name = AddTextEditControl(Definition.Fields[nameof(ContractKey.Name)]);
+            _name = AddStringControl(Definition.Fields[nameof(Contract.Name)]);
 
-            _currCode = AddDropDownControl(Definition.Fields[nameof(ContractKey.CurrCode)], new Currency(), false, true, -1);
+            _currCode = AddDropDownControl(Definition.Fields[nameof(Contract.CurrCode)], new Currency(), false, true, -1);
             _currCode.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(CurrCode_EditValueChanged).Handler;
 
-            _priceType = AddDropDownControl(Definition.Fields[nameof(ContractKey.PriceType)], new PriceTypes(), false, true, -1);
-            _contractDate = AddDateControl(Definition.Fields[nameof(ContractKey.ContractDate)]);
-            _description = AddTextEditControl(Definition.Fields[nameof(ContractKey.Description)]);
-            _percent = AddNumericControl(Definition.Fields[nameof(ContractKey.DiscountPercent)], true);
-            _controlReceivables = AddCheckEditControl(Definition.Fields[nameof(ContractKey.ControlReceivables)]);
+            _priceType = AddDropDownControl(Definition.Fields[nameof(Contract.PriceType)], new PriceTypes(), false, true, -1);
+            _contractDate = AddDateControl(Definition.Fields[nameof(Contract.ContractDate)]);
+            _description = AddStringControl(Definition.Fields[nameof(Contract.Description)]);
+            _percent = AddNumericControl(Definition.Fields[nameof(Contract.DiscountPercent)], true);
+            _controlReceivables = AddBooleanControl(Definition.Fields[nameof(Contract.ControlReceivables)]);
             _controlReceivables.EditValueChanged += new DevExpress.Xpf.Editors.EditValueChangedEventHandler(new SafeEventHandler<EditValueChangedEventArgs>(ControlReceivables_EditValueChanged).Handler);
-            _receivablesLimit = AddNumericControl(Definition.Fields[nameof(ContractKey.ReceivablesLimit)], true);
-            _isDefault = AddCheckEditControl(Definition.Fields[nameof(ContractKey.IsDefault)]);
+            _receivablesLimit = AddNumericControl(Definition.Fields[nameof(Contract.ReceivablesLimit)], true);
+            _isDefault = AddBooleanControl(Definition.Fields[nameof(Contract.IsDefault)]);
 
             // bonus group
             {
@@ -104,30 +104,30 @@ namespace QuataVik.SME.Trade.UI.Directory
                 #endregion
 
                 #region Filling Main Group
-                _discountCard = AddTextEditControl(mainGroup, Definition.Fields[nameof(ContractKey.DiscountCard)]);
+                _discountCard = AddStringControl(mainGroup, Definition.Fields[nameof(Contract.DiscountCard)]);
 
-                _isBonusCard = AddCheckEditControl(mainGroup, Definition.Fields[nameof(ContractKey.IsBonusCard)]);
+                _isBonusCard = AddBooleanControl(mainGroup, Definition.Fields[nameof(Contract.IsBonusCard)]);
                 _isBonusCard.EditValueChanged += new DevExpress.Xpf.Editors.EditValueChangedEventHandler(new SafeEventHandler<EditValueChangedEventArgs>(IsBonusCard_EditValueChanged).Handler);
-                _isBonusCard.Parent.Visibility = enableBonus ? Visibility.Visible : Visibility.Collapsed;
+                ((UIElement)_isBonusCard.Parent).Visibility = enableBonus ? Visibility.Visible : Visibility.Collapsed;
 
                 // The bonus editor is bound to the percent field or to the points field, depending
                 // on the configured bonus type. Only one of them is ever edited.
                 if (Settings.ParametersService.BonusType() == BonusTypeSE.ByPercent)
                 {
-                    _bonus = AddNumericControl(mainGroup, Definition.Fields[nameof(ContractKey.Bonus)], true);
+                    _bonus = AddNumericControl(mainGroup, Definition.Fields[nameof(Contract.Bonus)], true);
                 }
                 else
                 {
-                    _bonus = AddNumericControl(mainGroup, Definition.Fields[nameof(ContractKey.Point)], true);
+                    _bonus = AddNumericControl(mainGroup, Definition.Fields[nameof(Contract.Point)], true);
                 }
 
-                _bonus.Parent.Visibility = enableBonus ? Visibility.Visible : Visibility.Collapsed;
+                ((UIElement)_bonus.Parent).Visibility = enableBonus ? Visibility.Visible : Visibility.Collapsed;
 
                 var gr = AddHorizontalLayoutGroup(mainGroup);
-                _bonusCardValidPeriodStart = AddDateControl(gr, Definition.Fields[nameof(ContractKey.BonusCardValidPeriodStart)]);
-                _bonusCardValidPeriodEnd = AddDateControl(gr, Definition.Fields[nameof(ContractKey.BonusCardValidPeriodEnd)]);
+                _bonusCardValidPeriodStart = AddDateControl(gr, Definition.Fields[nameof(Contract.BonusCardValidPeriodStart)]);
+                _bonusCardValidPeriodEnd = AddDateControl(gr, Definition.Fields[nameof(Contract.BonusCardValidPeriodEnd)]);
 
-                _bonusCardCanceled = AddCheckEditControl(mainGroup, Definition.Fields[nameof(ContractKey.BonusCardCanceled)]);
+                _bonusCardCanceled = AddBooleanControl(mainGroup, Definition.Fields[nameof(Contract.BonusCardCanceled)]);
                 #endregion
             }
 

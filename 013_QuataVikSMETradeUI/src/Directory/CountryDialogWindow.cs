@@ -27,12 +27,12 @@ namespace QuataVik.SME.Trade.UI.Directory
 		protected override void ConstructUI()
 		{
 			// The code field gets a button that fills in the next free code.
-			_code = AddButtonEditControl(Definition.Fields[nameof(CountryKey.Code)], -1, false);
+			_code = AddButtonEditControl(Definition.Fields[nameof(Countries.Code)], -1, false);
 			_code.AllowMagicButton = true;
 			_code.MagicToolTip = CommonResources.CodeNextNumbers;
 			_code.MagicClick += new SafeEventHandler<MagicClickEventArgs>(Code_MagicClick).Handler;
 
-            _name = AddTextEditControl(Definition.Fields[nameof(CountryKey.Name)]);
+            _name = AddStringControl(Definition.Fields[nameof(Countries.Name)]);
 
             // When adding, focus goes to the name, since the code can be filled with the button.
             if (Mode == DialogWindowMode.NewMode)

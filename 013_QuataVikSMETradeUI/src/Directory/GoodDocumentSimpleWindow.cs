@@ -187,10 +187,10 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             base.ConstructUI();
 
-            var lg1 = AddLayoutGroup(view: LayoutGroupView.GroupBox, orientation: Orientation.Horizontal);
-            LayoutGroupExt lg1_1 = AddLayoutGroup(lg1, LayoutGroupView.GroupBox);
+            var lg1 = AddLayoutGroup(null, view: LayoutGroupView.GroupBox, orientation: Orientation.Horizontal);
+            LayoutGroupExt lg1_1 = AddLayoutGroup(lg1, LayoutGroupView.GroupBox, Orientation.Horizontal);
             lg1_1.HorizontalAlignment = HorizontalAlignment.Stretch;
-            LayoutGroupExt lg1_2 = AddLayoutGroup(lg1);
+            LayoutGroupExt lg1_2 = AddLayoutGroup(lg1, LayoutGroupView.Group, Orientation.Horizontal);
 
             _myImageEdit = AddImageControl(lg1_2, 120, 120, false, true, true, ShowMenuMode.Always, ShowLoadDialogOnClickMode.Default,
                 Stretch.Fill);
@@ -231,13 +231,13 @@ namespace QuataVik.SME.Trade.UI.Directory
             _group = AddDropDownControl(_lgGeneral, ((PODefinition)Definition).Fields["Group"],
                 new GoodsGroups());
 
-            var lg2_1 = AddLayoutGroup(_lgGeneral);
+            var lg2_1 = AddLayoutGroup(_lgGeneral, LayoutGroupView.Group, Orientation.Horizontal);
             lg2_1.Height = 22;
             _unit = AddDropDownControl(lg2_1, ((PODefinition)Definition).Fields["Unit"],
                 new QntUnits());
             _unit.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(Unit_EditValueChanged).Handler;
 
-            var lg2_2 = AddLayoutGroup(_lgGeneral);
+            var lg2_2 = AddLayoutGroup(_lgGeneral, LayoutGroupView.Group, Orientation.Horizontal);
             lg2_2.Height = 22;
 
             _altUnit = AddDropDownControl(lg2_2, ((PODefinition)Definition).Fields["AltUnit"],
@@ -317,7 +317,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _labelUnit = AddDropDownControl(lg4, ((PODefinition)Definition).Fields["LabelUnit"],
                 new QntUnits());
             _labelUnit.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(LabelPriceUnit_EditValueChanged).Handler;
-            var lg4_1 = AddLayoutGroup(lg4);
+            var lg4_1 = AddLayoutGroup(lg4, LayoutGroupView.Group, Orientation.Horizontal);
             lg4_1.Height = 22;
             _labelCoeff = AddNumericControl(lg4_1, ((PODefinition)Definition).Fields["LabelCoeff"]);
             _labelCoeff.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(LabelPriceCoeff_EditValueChanged).Handler;
@@ -334,7 +334,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _txtBlockLabelPrice.MouseLeftButtonDown += new SafeEventHandler<MouseButtonEventArgs>(OpenLabelPriceDialog).Handler;
             lg4_1.Children.Add(_txtBlockLabelPrice);
 
-            var lg4_2 = AddLayoutGroup(lg4);
+            var lg4_2 = AddLayoutGroup(lg4, LayoutGroupView.Group, Orientation.Horizontal);
             lg4_2.Height = 35;
             lg4_2.Padding = new Thickness(12);
             lg4_2.Children.Add(new DXImage
@@ -384,7 +384,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             var lg1_1_1 = AddTabbedGroup(tabControl, CommonResources.Prices, "Prices", "Tab");
 
-            var pricesGridHeader = AddLayoutGroup(lg1_1_1);
+            var pricesGridHeader = AddLayoutGroup(lg1_1_1, LayoutGroupView.Group, Orientation.Horizontal);
 
             _fillCurrentPrices = AddButton(pricesGridHeader, "", SR.FillCurrentPrices, horizontalAlignment: HorizontalAlignment.Left, tooltip: SR.FillCurrentPrices);
             _fillCurrentPrices.Click += new SafeEventHandler<RoutedEventArgs>(FillCurrentPrices_Click).Handler;
@@ -1016,7 +1016,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             }
             catch (Exception ex)
             {
-                ex.ErrorHandler();
+                Core.UI.Settings.ErrorHandler(ex);
             }
         }
 
@@ -1045,7 +1045,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             }
             catch (Exception ex)
             {
-                ex.ErrorHandler();
+                Core.UI.Settings.ErrorHandler(ex);
             }
         }
 
@@ -1120,7 +1120,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             }
             catch (Exception ex)
             {
-                ex.ErrorHandler();
+                Core.UI.Settings.ErrorHandler(ex);
             }
         }
 
@@ -1604,7 +1604,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             }
             catch (Exception ex)
             {
-                ex.ErrorHandler();
+                Core.UI.Settings.ErrorHandler(ex);
             }
 
             return barCode;

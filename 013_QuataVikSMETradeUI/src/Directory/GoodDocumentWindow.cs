@@ -173,10 +173,10 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             base.ConstructUI();
 
-            var mainGroup = AddLayoutGroup(null);
+            var mainGroup = AddLayoutGroup(null, DevExpress.Xpf.LayoutControl.LayoutGroupView.Group, Orientation.Horizontal);
             var header = AddLayoutGroup(mainGroup, DevExpress.Xpf.LayoutControl.LayoutGroupView.Group, Orientation.Vertical);
             header.HorizontalAlignment = HorizontalAlignment.Stretch;
-            var image = AddLayoutGroup(mainGroup);
+            var image = AddLayoutGroup(mainGroup, DevExpress.Xpf.LayoutControl.LayoutGroupView.Group, Orientation.Horizontal);
 
             _myImageEdit = AddImageControl(image, 120, 120, false, true, true, DevExpress.Xpf.Editors.ShowMenuMode.Always, DevExpress.Xpf.Editors.ShowLoadDialogOnClickMode.Always, System.Windows.Media.Stretch.Uniform,
                 VerticalAlignment.Top, HorizontalAlignment.Left, "Image");
@@ -327,7 +327,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 Margin = new Thickness(0, -6, 0, 0)
             };
 
-            LayoutGroupExt b2bBarCode = AddLayoutGroup(_lgGeneral);
+            LayoutGroupExt b2bBarCode = AddLayoutGroup(_lgGeneral, DevExpress.Xpf.LayoutControl.LayoutGroupView.Group, Orientation.Horizontal);
             b2bBarCode.Height = 28;
             b2bBarCode.Padding = new Thickness(12, 12, 12, 12);
             b2bBarCode.Children.Add(_img);
@@ -543,7 +543,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             //Prices
             DevExpress.Xpf.LayoutControl.LayoutGroup _lgPrices = AddTabbedGroup(group, SME.Common.Resources.Prices, "Prices", "Tab", null);
 
-            LayoutGroupExt hLayout = AddLayoutGroup(_lgPrices);
+            LayoutGroupExt hLayout = AddLayoutGroup(_lgPrices, DevExpress.Xpf.LayoutControl.LayoutGroupView.Group, Orientation.Horizontal);
             _fillCurrentPrices = AddButton(hLayout, "", TradeResources.FillCurrentPrices, "", TradeResources.FillCurrentPrices, true, HorizontalAlignment.Left);
             _fillCurrentPrices.Click += new SafeEventHandler<RoutedEventArgs>(FillCurrentPrices_Click).Handler;
             _journalPrices = AddButton(hLayout, "", TradeResources.JournalPrices, "", TradeResources.JournalPrices, true, HorizontalAlignment.Left);
@@ -987,11 +987,11 @@ namespace QuataVik.SME.Trade.UI.Directory
                 // GenerateNewEANBarcodeForOneRow and GenerateNewBarcodeForOneRow.
                 if (Core.UI.Settings.ParametersService.InternalBarcodeEANFormat())
                 {
-                    Core.UI.Settings.ParametersService.InternalBarcodeNext = Core.UI.Settings.ParametersService.InternalBarcodeNext.NextDocNum(10);
+                    Core.UI.Settings.ParametersService.InternalBarcodeNext_set(Core.UI.Settings.ParametersService.InternalBarcodeNext().NextDocNum(10));
                 }
                 else
                 {
-                    Core.UI.Settings.ParametersService.InternalBarcodeNext = Core.UI.Settings.ParametersService.InternalBarcodeNext.NextDocNum(20);
+                    Core.UI.Settings.ParametersService.InternalBarcodeNext_set(Core.UI.Settings.ParametersService.InternalBarcodeNext().NextDocNum(20));
                 }
                 // Reset so that a later save of the same window does not advance the counter a
                 // second time.
@@ -1252,7 +1252,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 {
                     // In the non-EAN format the counter's current value is used as the barcode as
                     // it is.
-                    _barCode.EditValue = Core.UI.Settings.ParametersService.InternalBarcodeNext;
+                    _barCode.EditValue = Core.UI.Settings.ParametersService.InternalBarcodeNext();
                 }
                 // Marks the counter to be advanced at the next successful store. Pressing the
                 // button twice before saving produces the same number twice.
@@ -2083,7 +2083,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             // The EAN barcode is generated first and the counter is advanced by 10 afterwards.
             string nextBarcode = MaterialHelpers.GenerateInnerBarcode();
 
-            Core.UI.Settings.ParametersService.InternalBarcodeNext = Core.UI.Settings.ParametersService.InternalBarcodeNext.NextDocNum(10);
+            Core.UI.Settings.ParametersService.InternalBarcodeNext_set(Core.UI.Settings.ParametersService.InternalBarcodeNext().NextDocNum(10));
             return nextBarcode;
         }
 
@@ -2091,8 +2091,8 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             // The current counter value is taken first and then advanced by 20, so two consecutive
             // rows never get the same value.
-            string nextBarcode = Core.UI.Settings.ParametersService.InternalBarcodeNext;
-            Core.UI.Settings.ParametersService.InternalBarcodeNext = Core.UI.Settings.ParametersService.InternalBarcodeNext.NextDocNum(20);
+            string nextBarcode = Core.UI.Settings.ParametersService.InternalBarcodeNext();
+            Core.UI.Settings.ParametersService.InternalBarcodeNext_set(Core.UI.Settings.ParametersService.InternalBarcodeNext().NextDocNum(20));
             return nextBarcode;
         }
 

@@ -43,11 +43,11 @@ namespace QuataVik.SME.Trade.UI.Directory
         protected override void ConstructUI()
         {
             _itemType = AddDropDownControl("ItemType", CommonResources.TypeWord, new SmartEnum(typeof(GoodsTypesSE)) { ItemName = "EnumGoodsType", });
-            _itemType.EditValueChanged += SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(ItemType_EditValueChanged).Handler;
+            _itemType.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(ItemType_EditValueChanged).Handler;
             
             _segmentCode = AddDropDownControl(Definition.Fields["Code"], new DropDown.Segments());
             _mtCode = AddDropDownControl(Definition.Fields["MTCode"], new DropDown.GoodsFilter(true, "0"));
-            _mtCode.ClickDropDown += SafeEventHandler<DropDownControlEventArgs>(MTCode_ClickDropDown).Handler;
+            _mtCode.ClickDropDown += new SafeEventHandler<DropDownControlEventArgs>(MTCode_ClickDropDown).Handler;
             
             // A segment passed in with the directory is preset here, before the base builds the
             // rest of the window.

@@ -50,13 +50,13 @@ namespace QuataVik.SME.Trade.UI.Directory
             }
             
             _itemType = AddSmartEnumDropDownControl(Definition.Fields["ItemType"]);
-            _itemType.EditValueChanged += SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(ItemType_EditValueChanged).Handler;
+            _itemType.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(ItemType_EditValueChanged).Handler;
           
             _mtSource = AddDropDownControl(Definition.Fields["MTCode"], new DropDown.GoodsFilter(true, ItemTypesSE.Goods.Value));
-            _mtSource.EditValueChanged += SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(MTSource_EditValueChanged).Handler;
+            _mtSource.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(MTSource_EditValueChanged).Handler;
             
             _qntUnit = AddDropDownControl(Definition.Fields["QntUnit"], new DropDown.MTQntUnits());
-            _qntUnit.EditValueChanged += SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(QntUnit_EditValueChanged).Handler;
+            _qntUnit.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(QntUnit_EditValueChanged).Handler;
 
             _quantity = AddNumericControl(Definition.Fields["Quantity"], true);            
             _complectQuantity = AddNumericControl(Definition.Fields["ComplectQuantity"], true);            

@@ -42,7 +42,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             _code.AllowMagicButton = true;
             _code.MagicToolTip = $"{CommonResources.CodeNextNumbers}";
-            _code.MagicClick += SafeEventHandler<MagicClickEventArgs>(Code_MagicClick).Handler;
+            _code.MagicClick += new SafeEventHandler<MagicClickEventArgs>(Code_MagicClick).Handler;
             
             _name = AddStringControl(Definition.Fields["Name"]);
             _parent = AddDropDownControl(Definition.Fields["Parent"], new DropDown.GoodsGroups());

@@ -37,7 +37,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             _code = AddDropDownControl(Definition.Fields["Code"], new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "", false, false));
             _settlementAccount = AddStringControl(Definition.Fields["SettlementAccount"], false);
-            _settlementAccount.EditValueChanged += SafeEventHandler.Create<EditValueChangedEventArgs>(SettlementAccount_EditValueChanged).Handler;
+            _settlementAccount.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(SettlementAccount_EditValueChanged).Handler;
             _settlementAccountCaption = AddStringControl(Definition.Fields["SettlementAccountCaption"], false);
             _isDefault = AddBooleanControl(Definition.Fields["IsDefault"], false);
 

@@ -204,7 +204,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         protected override void SetControlsReadonly()
         {
             base.SetControlsReadonly();
-            if (_viewMode == WindowViewMode.ReadOnly)
+            if (_viewMode == WindowViewMode.View)
                 return;
 
             _currCode.IsReadOnly = true;
@@ -432,7 +432,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // The currency follows the chosen account only under Armenian localization; elsewhere
             // it is left unchanged.
-            if (Settings.Localization == Localizations.Armenian)
+            if (Settings.Localization == Localizations.Armenia)
             {
                 _currCode.Code = curr;
             }

@@ -27,6 +27,7 @@ using DevExpress.Xpf.Editors;
 using QuataVik.SME.Trade.Common.Helpers;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.Common.Models.Caches;
+using QuataVik.SME.Trade.Common.Parameters;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -84,14 +85,13 @@ namespace QuataVik.SME.Trade.UI.Documents
             //Дата
             _date = AddDateControl(layoutGroupHeader, Definition.Fields["DocDate"]);
             _date.Margin = new Thickness(0, 0, 10, 0);
-            _date.EditValueChanged += SafeEventHandler.RegisterHandler<EditValueChangedEventArgs>(
-                Date_EditValueChanged);
+            _date.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(Date_EditValueChanged, this).Handler;
             //Номер
             _docNum = AddButtonEditControl(layoutGroupHeader, Definition.Fields["DocNum"],
                                                showMagicButton: true);
-            _docNum.MagicClick += SafeEventHandler.RegisterHandler<MagicClickEventArgs>(base.DocNum_MagicClick);
+            _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(base.DocNum_MagicClick, this).Handler;
             _docNum.EditValueChanged += 
-                SafeEventHandler.RegisterHandler<EditValueChangedEventArgs>(base.DocNum_EditValueChanged);
+                new SafeDocumentEventHandler<EditValueChangedEventArgs>(base.DocNum_EditValueChanged, this).Handler;
             _docNum.AllowMagicButton = true;
             _docNum.MagicToolTip = QuataVik.SME.Common.Resources.DocNextNumbers;
 
@@ -116,23 +116,23 @@ namespace QuataVik.SME.Trade.UI.Documents
             _partRemGrid.IsRequired = true;
             _partRemTableView = _partRemGrid.View;
             _partRemGrid.AddingRow += 
-                SafeEventHandler.RegisterHandler<DocumentGridAddingRowEventArgs>(PartRemGrid_AddingRow);
+                new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(PartRemGrid_AddingRow, this).Handler;
             _partRemGrid.DuplicatingRow += 
-                SafeEventHandler.RegisterHandler<DocumentGridDuplicatingRowEventArgs>(PartRemGrid_DuplicatingRow);
+                new SafeDocumentEventHandler<DocumentGridDuplicatingRowEventArgs>(PartRemGrid_DuplicatingRow, this).Handler;
             _partRemGrid.ClickDropDown += 
-                SafeEventHandler.RegisterHandler<DocumentGridClickDropDownEventArgs>(PartRemGrid_ClickDropDown);
+                new SafeDocumentEventHandler<DocumentGridClickDropDownEventArgs>(PartRemGrid_ClickDropDown, this).Handler;
             _partRemGrid.AddingRowWithDialog += 
-                SafeEventHandler.RegisterHandler<DocumentGridAddingRowEventArgs>(PartRemGrid_AddingRowWithDialog);
+                new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(PartRemGrid_AddingRowWithDialog, this).Handler;
             _partRemGrid.DuplicatingRowWithDialog +=
-                SafeEventHandler.RegisterHandler<DocumentGridDuplicatingRowEventArgs>(PartRemGrid_DuplicatingRowWithDialog);
+                new SafeDocumentEventHandler<DocumentGridDuplicatingRowEventArgs>(PartRemGrid_DuplicatingRowWithDialog, this).Handler;
             _partRemGrid.EditingRowWithDialog += 
-                SafeEventHandler.RegisterHandler<DocumentGridEditingRowEventArgs>(PartRemGrid_EditingRowWithDialog);
+                new SafeDocumentEventHandler<DocumentGridEditingRowEventArgs>(PartRemGrid_EditingRowWithDialog, this).Handler;
             _partRemTableView.CellValueChanged += 
-                SafeEventHandler.RegisterHandler<CellValueChangedEventArgs>(PartRemTableView_CellValueChanged);
+                new SafeDocumentEventHandler<CellValueChangedEventArgs>(PartRemTableView_CellValueChanged, this).Handler;
             _partRemTableView.FocusedRowHandleChanged 
-                += SafeEventHandler.RegisterHandler<FocusedRowHandleChangedEventArgs>(PartRemTableView_FocusedRowHandleChangedEventArgs);
+                += new SafeDocumentEventHandler<FocusedRowHandleChangedEventArgs>(PartRemTableView_FocusedRowHandleChangedEventArgs, this).Handler;
             _partRemTableView.ShowingEditor += 
-                SafeEventHandler.RegisterHandler<ShowingEditorEventArgs>(PartRemTableView_ShowingEditor);
+                new SafeDocumentEventHandler<ShowingEditorEventArgs>(PartRemTableView_ShowingEditor, this).Handler;
 
             //Код контрагента
             _partCodeCol = _partRemGrid.AddDropDownColumn(Definition.Grids["PartRemList"].Columns["PartCode"],
@@ -167,7 +167,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _owner.InnerCodeEdit.Width = _owner.InnerCodeEdit.MinWidth;
             // When the user is not an administrator and access to other owners' documents is
             // denied, the owner field is hidden entirely rather than made read-only.
-            if (!((QuataVik.SME.Core.UI.Services.CoreLoginService)QuataVik.SME.Core.UI.Settings.LoginService).IsAdmin && TradeSettings.ParametersService.DenyAccessToOtherOwnerDocs())
+            if (!QuataVik.SME.Core.UI.Settings.LoginService.IsAdmin && TradeSettings.ParametersService.DenyAccessToOtherOwnerDocs())
             {
                 _owner.Parent.Visibility = Visibility.Collapsed;
             }
@@ -221,7 +221,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 // shift field keeps its old value.
                 _cashDesk.Code = Convert.ToString(e.OldValue);
                 QuataVik.SME.Core.UI.MessageBox.Show(string.Format(QuataVik.SME.Trade.Common.Resources.CashDeskNotAvailForUser,
-                                              ((CoreLoginService)QuataVik.SME.Core.UI.Settings.LoginService).UserName,
+                                              QuataVik.SME.Core.UI.Settings.LoginService.UserName,
                                               Convert.ToString(e.NewValue)), QuataVik.SME.Core.UI.Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }

@@ -303,7 +303,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_docOwner.InnerCodeEdit.Width = _docOwner.InnerCodeEdit.MinWidth;
 			// Users who cannot see other owners' documents do not get the owner field, unless they
 			// are admins.
-			if (!LoginService.IsAdmin && ParametersService.DenyAccessToOtherOwnerDocs())
+			if (!TradeSettings.LoginService.IsAdmin && TradeSettings.ParametersService.DenyAccessToOtherOwnerDocs())
 			{
 				((LayoutItemWithRequired)_docOwner.Parent).Visibility = Visibility.Collapsed;
 			}
@@ -323,7 +323,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 		{
 			base.OnNew();
 
-			if (_date.EditValue == SME.Common.Constants.Common.DefaultDate || _viewMode == WindowViewMode.Clone)
+			if (_date.EditValue == SME.Common.Constants.Common.DefaultDate || _viewMode == WindowViewMode.Copy)
 			{
 				_date.EditValue = HostingEnvironment.CurrentDate;
 				ChangedCurrCodeOrDate();
@@ -338,7 +338,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			// when an id already exists.
 			if (string.IsNullOrWhiteSpace(_cash.Code))
 			{
-				_cash.Code = ParametersService.DefaultCash();
+				_cash.Code = TradeSettings.ParametersService.DefaultCash();
 				if (string.IsNullOrWhiteSpace(_cash.Code))
 				{
 					var cashRow =
@@ -440,7 +440,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 		{
 			_printECRCheck.IsEnabled = _opType.Code.InList(_printableOperations);
 			base.OnNewAfterSave();
-			_docOwner.Code = LoginService.UserName;
+			_docOwner.Code = TradeSettings.LoginService.UserName;
 			if (TradeSettings.TradeCacheService.Cash.GetItem(_cash.Code) != null)
 			{
 				var nonCashInfo =
@@ -551,11 +551,11 @@ namespace QuataVik.SME.Trade.UI.Documents
 				// In the new search mode the scanned text itself is the card code, checked against
 				// the configured prefixes and length. Otherwise it is read as a magnetic-card
 				// string, and the card number is extracted from it.
-				if (ParametersService.UsePartnerEmployeeSearchNewMode())
+				if (TradeSettings.ParametersService.UsePartnerEmployeeSearchNewMode())
 				{
 					if (DocumentHelpers.IsValidPartnerEmployeeCardCode(scannerData,
-							ParametersService.PartnerEmployeeCardCodePrefixes(), ParametersService.UsePartnerCardLenght(),
-							ParametersService.PartnerCardLenght()))
+							TradeSettings.ParametersService.PartnerEmployeeCardCodePrefixes(), TradeSettings.ParametersService.UsePartnerCardLenght(),
+							TradeSettings.ParametersService.PartnerCardLenght()))
 					{
 						if (TradeSettings.TradeCacheService.Partner.GetContractByDiscountCard(scannerData, out PartnerCacheRow partnerRow) != null)
 						{
@@ -633,7 +633,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			// The form is filled from the base document only for a new, unsaved document that is
 			// not a clone. This keeps stored values from being overwritten when the document is
 			// reopened.
-			if ((_baseISN != Guid.Empty) && !PO.StoredInDb && _viewMode != WindowViewMode.Clone)
+			if ((_baseISN != Guid.Empty) && !PO.StoredInDb && _viewMode != WindowViewMode.Copy)
 			{
 				CreateBasedOnDoc();
 			}
@@ -651,8 +651,8 @@ namespace QuataVik.SME.Trade.UI.Documents
 				}
 			}
 
-			_chiefaccountant.Text = ParametersService.ChiefAccountantName();
-			_cashier.Text = ParametersService.CashierName();
+			_chiefaccountant.Text = TradeSettings.ParametersService.ChiefAccountantName();
+			_cashier.Text = TradeSettings.ParametersService.CashierName();
 			// Jump-to targets the journal row of this document, filtered to its own date.
 			_barButtonJumpTo.PropertyWithValues = new List<PropertyWithValue>(4)
 			{
@@ -1189,7 +1189,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				{
 					e.Handled = true;
 					_cash.Code = Convert.ToString(e.OldValue);
-					MessageBox.Show(string.Format(Trade.Common.Resources.CashDeskNotAvailForUser, LoginService.UserName, e.NewValue),
+					MessageBox.Show(string.Format(Trade.Common.Resources.CashDeskNotAvailForUser, TradeSettings.LoginService.UserName, e.NewValue),
 						Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
 					return;
 				}
@@ -1226,7 +1226,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				{
 					e.Handled = true;
 					_cashOutDesk.Code = e.OldValue.ToString();
-					MessageBox.Show(string.Format(Trade.Common.Resources.CashDeskNotAvailForUser, LoginService.UserName, e.NewValue),
+					MessageBox.Show(string.Format(Trade.Common.Resources.CashDeskNotAvailForUser, TradeSettings.LoginService.UserName, e.NewValue),
 						Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
 					return;
 				}
@@ -1518,7 +1518,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				ecrPrintCheckWindow = new ECRPrintCheckWindow(
 				this, _ecr, cashRow.ECROperator, cashRow.ECROperatorPassword,
 				cashRow.ShowECRTracking, CreateCashInRequest(cashRow.ECROperator),
-				ECRPrintCheckWindow.ECRCheckType.CashIn);
+				ECRPrintCheckWindow.ECRCheckType.CashInOut);
 			}
 			else
 			{
@@ -1530,7 +1530,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				var prePaymentRequest = CreatePrePaymentRequest(posTerminalResponse);
 				ecrPrintCheckWindow = new ECRPrintCheckWindow(this, _ecr, cashRow.ECROperator, cashRow.ECROperatorPassword, cashRow.ShowECRTracking,
 															  prePaymentRequest,
-															  ECRPrintCheckWindow.ECRCheckType.Prepayment,
+															  ECRPrintCheckWindow.ECRCheckType.PrePayment,
 															  (window, response) => ECRHelpers.
 															  PrintOnOtherPrinter(window, response, cashRow, PO, templateCode),
 															  (checkNumber, errorMessage) =>
@@ -1598,11 +1598,11 @@ namespace QuataVik.SME.Trade.UI.Documents
 		/// </summary>
 		private PosTerminalResponse PayWithPOSTerminalIfChosen(ref long poscrn)
 		{
-			if (PO.POSTerminalType == POSTerminalTypesSE.Arcus2.Value)
+			if (PO.POSTerminalType == POSTerminalTypesSE.IngenicoACRUS.Value)
 			{
 				return Arcus2Helpers.CheckAndPurchase(PO.POSTerminalID, _summaNCC.Value);
 			}
-			else if (PO.POSTerminalType == POSTerminalTypesSE.IxvotraPay.Value)
+			else if (PO.POSTerminalType == POSTerminalTypesSE.FeitianIXVOTRA.Value)
 			{
 				return TorviLiaHelper.Purchase(out poscrn, PO.POSTerminalAddress, _summaNCC.Value);
 			}
@@ -1616,8 +1616,8 @@ namespace QuataVik.SME.Trade.UI.Documents
 		private void ConfirmPOSTerminalPaymentIfDone(PosTerminalResponse posTerminalResponse)
 		{
 			if (posTerminalResponse == null || string.IsNullOrWhiteSpace(posTerminalResponse.RRN) ||
-				PO.POSTerminalType != POSTerminalTypesSE.Arcus2.Value &&
-				PO.POSTerminalType != POSTerminalTypesSE.IxvotraPay.Value)
+				PO.POSTerminalType != POSTerminalTypesSE.IngenicoACRUS.Value &&
+				PO.POSTerminalType != POSTerminalTypesSE.FeitianIXVOTRA.Value)
 			{
 				return;
 			}
@@ -1636,12 +1636,12 @@ namespace QuataVik.SME.Trade.UI.Documents
 				return;
 			}
 
-			if (PO.POSTerminalType == POSTerminalTypesSE.Arcus2.Value)
+			if (PO.POSTerminalType == POSTerminalTypesSE.IngenicoACRUS.Value)
 			{
 				Arcus2Helpers.Cancel(PO.POSTerminalID, _summaNCC.Value, posTerminalResponse.RRN);
 				return;
 			}
-			else if (PO.POSTerminalType == POSTerminalTypesSE.IxvotraPay.Value)
+			else if (PO.POSTerminalType == POSTerminalTypesSE.FeitianIXVOTRA.Value)
 			{
 				TorviLiaHelper.Cancel(poscrn, PO.POSTerminalAddress);
 				return;

@@ -36,6 +36,8 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.Documents.Definition;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Resources = QuataVik.SME.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -240,11 +242,11 @@ namespace QuataVik.SME.Trade.UI.Documents
             _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
             _docNum.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
             _docNum.AllowMagicButton = true;
-            _docNum.MagicToolTip = Resources.DocNextNumbers;
+            _docNum.MagicToolTip = CommonResources.DocNextNumbers;
             _ecrReturnCheckNum = AddStringControl(lgDate, Definition.Fields[nameof(CashOut.ECRReturnCheckNum)],
                 HorizontalAlignment.Left, false);
             _printECRCheck = AddButton(lgDate, null, $"{Common.Resources.PrintECRPrepaymentReturn} (F3)",
-                null, $"{Resources.ECRCheck} (F3)", true, HorizontalAlignment.Left);
+                null, $"{CommonResources.ECRCheck} (F3)", true, HorizontalAlignment.Left);
             _printECRCheck.Click += new SafeDocumentEventHandler<RoutedEventArgs>(BE_PrintECRCheck_Click, this).Handler;
 
             // Доп.layout. От кого/Кому, Валюта, На основании
@@ -260,7 +262,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 DocType = ((TradeDocDefinition)Definition).BaseDocTypes.First().ToString().PadLeft(2, '0'),
                 DocState = DocumentStateSE.DraftOrProcessed.ValueUI
             };
-            _baseDocumentControl = AddDropDownCommentControl(lgPayerCurr, Resources.BaseDoc,
+            _baseDocumentControl = AddDropDownCommentControl(lgPayerCurr, CommonResources.BaseDoc,
                 false, baseDocumentJournalTemp, 50, HorizontalAlignment.Stretch,
                 "BaseDocumentControl");
             _baseDocumentControl.ShowClearButton = true;
@@ -279,7 +281,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 HorizontalAlignment.Left, false);
             _currExChngRate.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrExChngRate_EditValueChanged, this).Handler;
             // Доп.Layout. Сумма
-            LayoutGroupExt lgSumm = AddLayoutGroup(null, LayoutGroupView.GroupBox, Orientation.Horizontal, Resources.Summa);
+            LayoutGroupExt lgSumm = AddLayoutGroup(null, LayoutGroupView.GroupBox, Orientation.Horizontal, CommonResources.Summa);
             lgSumm.HorizontalAlignment = HorizontalAlignment.Stretch;
             // Сумма
             _summa = AddNumericControl(lgSumm, Definition.Fields[nameof(CashOut.Summ)], true,
@@ -288,7 +290,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // Сумма прописью
             _summaValueSpellInfo = AddInfoMessageControl(lgSumm, "", "copy_16.svg",
                 HorizontalAlignment.Left, VerticalAlignment.Center);
-            _summaValueSpellInfo.MessageTitle = Resources.SummaInWords;
+            _summaValueSpellInfo.MessageTitle = CommonResources.SummaInWords;
             // Сумма в НРВ
             _summaNCC = AddNumericControl(lgSumm, Definition.Fields[nameof(CashOut.SummNCC)],
                 true, HorizontalAlignment.Left, "", false);
@@ -296,7 +298,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // Сумма в НРВ прописью
             _summaNCCValueSpellInfo = AddInfoMessageControl(lgSumm, "", "copy_16.svg",
                 HorizontalAlignment.Left, VerticalAlignment.Center);
-            _summaNCCValueSpellInfo.MessageTitle = Resources.SummaInWords;
+            _summaNCCValueSpellInfo.MessageTitle = CommonResources.SummaInWords;
             // Контрагент/Договор
             LayoutGroupExt lgPartnerContract = AddLayoutGroup(null, LayoutGroupView.GroupBox, Orientation.Vertical);
             lgPartnerContract.HorizontalAlignment = HorizontalAlignment.Stretch;
@@ -318,7 +320,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _settlAcc = AddDropDownControl(lgPartnerContract, Definition.Fields[nameof(CashOut.AccountInBankCode)],
                 new DropDown.AccountInBanks(false), false, true, HorizontalAlignment.Left, false);
             _settlAcc.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(SettlAcc_EditValueChanged, this).Handler;
-            _settlAccCurrCode = AddStringControl(lgPartnerContract, Resources.Curr, false,
+            _settlAccCurrCode = AddStringControl(lgPartnerContract, CommonResources.Curr, false,
                 3, HorizontalAlignment.Left, "SettlAccCurrCode");
 
 
@@ -346,7 +348,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _posTerminalTypes.ItemsSource = POSTerminalTypesSE.List.OrderBy(x => x.Value).Select(x => x.Caption).ToList();
 
             _cashDeskPOSTerminals = AddDropDownButton(_lgPOS, "fill_left_16.svg",
-                Resources.ButtonLoad, "", "", false, HorizontalAlignment.Left, 16, 16);
+                CommonResources.ButtonLoad, "", "", false, HorizontalAlignment.Left, 16, 16);
             _cashDeskPOSTerminals.Width = 100;
             _cashDeskPOSTerminals.Margin = new Thickness(18, 0, 0, 0);
             #endregion
@@ -389,16 +391,16 @@ namespace QuataVik.SME.Trade.UI.Documents
             #region Доп.layout 2
             //Доп.layout 2. Изменяем названия на доп.layout 2
             LayoutGroupExt lgOthers = AddLayoutGroup(null, LayoutGroupView.GroupBox, Orientation.Vertical,
-                Resources.Additional);
+                CommonResources.Additional);
             lgOthers.IsCollapsible = true;
             lgOthers.IsCollapsed = true;
             // Бух.2.
-            _chiefAccPost1 = AddStringControl(lgOthers, Resources.ChAccPost1, false, 100,
+            _chiefAccPost1 = AddStringControl(lgOthers, CommonResources.ChAccPost1, false, 100,
                 HorizontalAlignment.Stretch, "ChiefAccountant");
             _chiefAccPost1.IsTabStop = false;
             _chiefAccPost1.EditValue = Settings.ParametersService.ChiefAccountantName();
             // Кассир
-            _cashier = AddStringControl(lgOthers, Resources.Cashier, false, 50,
+            _cashier = AddStringControl(lgOthers, TradeResources.Cashier, false, 50,
                 HorizontalAlignment.Stretch, "Cashier");
             _cashier.IsTabStop = false;
             _cashier.EditValue = Settings.ParametersService.CashierName();
@@ -410,7 +412,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // In view-only mode the base class has already locked everything, so none of the
             // per-field rules below apply.
-            if (_viewMode == WindowViewMode.Readonly)
+            if (_viewMode == WindowViewMode.View)
             {
                 return;
             }
@@ -1029,7 +1031,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     }
                     else
                     {
-                        throw new ASException(Resources.ValidateEmptyDate);
+                        throw new ASException(CommonResources.ValidateEmptyDate);
                     }
 
                 }
@@ -1057,7 +1059,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (!_date.DoValidate() || !_date.EditValue.HasValue)
             {
                 ControlsHelper.SetFocus(_date);
-                MessageBox.Show(Resources.ValidateEmptyDate, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+                MessageBox.Show(CommonResources.ValidateEmptyDate, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 
@@ -1341,7 +1343,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
                 ecrp = new ECRPrintCheckWindow(this, _ecr, cashRow.ECROperator, cashRow.ECROperatorPassword,
                     cashRow.ShowECRTracking, CreateCashOutRequest(cashRow.ECROperator),
-                    ECRPrintCheckWindow.ECRCheckType.CashIn);
+                    ECRPrintCheckWindow.ECRCheckType.CashInOut);
             }
             else
             {
@@ -1361,7 +1363,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 //Вывод чека
                 ecrp = new ECRPrintCheckWindow(this, _ecr, cashRow.ECROperator, cashRow.ECROperatorPassword,
                     cashRow.ShowECRTracking, CreateReturnRequest(cashRow, posTerminalResponse),
-                    ECRPrintCheckWindow.ECRCheckType.ReturnCheck,
+                    ECRPrintCheckWindow.ECRCheckType.Return,
                     (window, response) => ECRHelpers.PrintOnOtherPrinter(window, response, cashRow, PO, templateCode),
                     (checkNumber, errorMessage) =>
                     {
@@ -1450,7 +1452,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     new StoreRequest
                     {
                         IsDataChanged = true,
-                        LogComment = Resources.IsRefunded,
+                        LogComment = CommonResources.IsRefunded,
                         WithoutGrids = true,
                         WithoutValidation = true,
                         WithoutAccessCheck = true,
@@ -1478,7 +1480,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             {
                 if (_opType.Code != "2")
                 {
-                    MessageBox.Show(Resources.BaseDocNeedsForECRC, Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
+                    MessageBox.Show(CommonResources.BaseDocNeedsForECRC, Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
                     return false;
                 }
             }
@@ -1487,7 +1489,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // Comparing against the local date would not be enough.
             if (_date.EditValue != TradeSettings.CreateTradeClient().CommonServices.GetServerDate().ToDateOnly())
             {
-                throw new ASException(Resources.DocDateNotCurrent);
+                throw new ASException(CommonResources.DocDateNotCurrent);
             }
 
             if (cashRow == null)
@@ -1498,20 +1500,20 @@ namespace QuataVik.SME.Trade.UI.Documents
             // A return check needs some CRN: either from the base document or from the cash desk.
             if (prepaymentCheck && string.IsNullOrWhiteSpace(baseDocECRCRN) && string.IsNullOrWhiteSpace(cashRow.ECRCrn))
             {
-                throw new ASException(string.Format(Resources.FieldIsEmpty, Resources.ECRCrn));
+                throw new ASException(string.Format(CommonResources.FieldIsEmpty, CommonResources.ECRCrn));
             }
 
             if (string.IsNullOrWhiteSpace(cashRow.ECROperator)
                 || string.IsNullOrWhiteSpace(cashRow.ECROperatorPassword))
             {
                 MessageBox.Show(string.Format(Common.Resources.ValidateECROperatorOrECROperatorPin, _cashDesk.Code),
-                    Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                    CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
             if (!cashRow.ECROperator.IsNumeric())
             {
-                MessageBox.Show(Resources.ECRInitFailed, Resources.ECRReturnCheck, MessageBoxButton.OK,
+                MessageBox.Show(CommonResources.ECRInitFailed, CommonResources.ECRReturnCheck, MessageBoxButton.OK,
                     MessageBoxImage.Information);
                 return false;
             }
@@ -1519,7 +1521,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             if (State == (byte)DocumentStateSE.Deleted)
             {
-                MessageBox.Show(Resources.MustBeSaveDocBeforePrintECRCheck, Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(CommonResources.MustBeSaveDocBeforePrintECRCheck, CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
@@ -1542,7 +1544,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 // cannot be returned.
                 if (string.IsNullOrWhiteSpace(baseDoc.ECRCheckNum) || baseDoc.ECRCheckNum == "XXXXXXXX")
                 {
-                    MessageBox.Show(Resources.ValidateEmptyECRNumForBaseDoc, Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
+                    MessageBox.Show(CommonResources.ValidateEmptyECRNumForBaseDoc, Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
                     return false;
                 }
             }
@@ -1552,7 +1554,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             ECRHelpers.InitECR(ref _ecr, PO.CashDesk);
             if (_ecr == null)
             {
-                MessageBox.Show(Resources.ECRInitFailed, Resources.ECRReturnCheck, MessageBoxButton.OK,
+                MessageBox.Show(CommonResources.ECRInitFailed, CommonResources.ECRReturnCheck, MessageBoxButton.OK,
                     MessageBoxImage.Information);
                 return false;
             }

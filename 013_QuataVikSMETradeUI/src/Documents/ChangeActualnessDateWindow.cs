@@ -26,6 +26,8 @@ using DevExpress.Xpf.LayoutControl;
 using DocDefinition = QuataVik.SME.Common.Documents.DocDefinition;
 using Resources = QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Core.UI.DropDowns;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -61,17 +63,17 @@ namespace QuataVik.SME.Trade.UI.Documents
             _documentsRows = [];
             MaxHeight = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
             HelpId = "ChangeActualnessDate";
-            Caption = Resources.ChangeActualnessDate;
+            Caption = TradeResources.ChangeActualnessDate;
 
-            _actualnessDate = AddDateControl("_actualnessDate", Resources.ActualnessDate);
+            _actualnessDate = AddDateControl("_actualnessDate", TradeResources.ActualnessDate);
             // The stored parameter is a YYYYMMDD string converted to a date for the editor.
-            _actualnessDate.EditValue = ParametersService.GetGeneralValue(Common.Parameters.Definitions.ActualnessDate.Id).YYYYMMDDToDateOnly();
-            _bringIncomesToDayStart = AddBooleanControl("_bringIncomesToDayStart", Resources.BringIncomesToDayBegin);
-            _bringExpensesToDayEnd = AddBooleanControl("_bringExpensesToDayEnd", Resources.BringExpensesToDayEnd);
-            _bringComplectationsType = AddDropDownControl("_bringComplectationsType", Resources.DocMTComplectation, new SmartEnum(typeof(ChangeDocOrderNumTypesSE)));
-            _bringMovesType = AddDropDownControl("_bringMovesType", Resources.DocMTMove, new SmartEnum(typeof(ChangeDocOrderNumTypesSE)));
+            _actualnessDate.EditValue = TradeSettings.ParametersService.GetGeneralValue(Common.Parameters.Definitions.ActualnessDate.Id).YYYYMMDDToDateOnly();
+            _bringIncomesToDayStart = AddBooleanControl("_bringIncomesToDayStart", TradeResources.BringIncomesToDayBegin);
+            _bringExpensesToDayEnd = AddBooleanControl("_bringExpensesToDayEnd", TradeResources.BringExpensesToDayEnd);
+            _bringComplectationsType = AddDropDownControl("_bringComplectationsType", TradeResources.DocMTComplectation, new SmartEnum(typeof(ChangeDocOrderNumTypesSE)));
+            _bringMovesType = AddDropDownControl("_bringMovesType", TradeResources.DocMTMove, new SmartEnum(typeof(ChangeDocOrderNumTypesSE)));
 
-            var processGroup = AddHorizontalLayoutGroup(null, LayoutGroupView.GroupBox, Resources.ProcessUnprocessed);
+            var processGroup = AddHorizontalLayoutGroup(null, LayoutGroupView.GroupBox, TradeResources.ProcessUnprocessed);
             processGroup.HorizontalAlignment = HorizontalAlignment.Center;
 
             _documentsGrid = AddGridControl(processGroup, "Documents");
@@ -86,7 +88,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // silently.
             foreach (var item in DocumentTypeSE.List)
             {
-                if (DefinitionMappingsService.TryResolveDocumentDefinition(item.Value, out DocDefinition? DocDef))
+                if (TradeSettings.DefinitionMappingsService.TryResolveDocumentDefinition(item.Value, out DocDefinition? DocDef))
                 {
                     if (DocDef is TradeDocDefinition TradeDocDef)
                     {
@@ -130,7 +132,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 var actualnessDate = _actualnessDate.EditValue!.Value;
                 var bringIncomesToDayBegin = (bool)_bringIncomesToDayStart.IsChecked!;
                 var bringExpensesToDayEnd = (bool)_bringExpensesToDayEnd.IsChecked!;
-                var oldActualnessDate = ParametersService.ActualnessDate()!.Value;
+                var oldActualnessDate = TradeSettings.ParametersService.ActualnessDate()!.Value;
                 // Commits a checkbox still being edited so the Selected values read below match
                 // what the user sees.
                 _documentsGrid.View.CommitEditing();
@@ -141,7 +143,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 // document grid and options are ignored.
                 if (actualnessDate < oldActualnessDate)
                 {
-                    ParametersService.ActualnessDate_set(actualnessDate);
+                    TradeSettings.ParametersService.ActualnessDate_set(actualnessDate);
                     this.ResultDialog = true;
                     return;
                 }
@@ -180,18 +182,18 @@ namespace QuataVik.SME.Trade.UI.Documents
                     // ReportErrorList.
                     if (paramsDocumentReProcess.Errors.Count > 0)
                     {
-                        ReportErrorList = new EnumerateErrorsReportViewer($"{Resources.ChangeActualnessDate}  {oldActualnessDate.FormatDDMMYY()} -> {actualnessDate.FormatDDMMYY()}", "ShowChangeActualnessDateErrors");
+                        ReportErrorList = new EnumerateErrorsReportViewer($"{TradeResources.ChangeActualnessDate}  {oldActualnessDate.FormatDDMMYY()} -> {actualnessDate.FormatDDMMYY()}", "ShowChangeActualnessDateErrors");
                         foreach (var error in paramsDocumentReProcess.Errors)
                         {
                             ReportErrorList.AddError(error.Key, error.Value);
                         }
 
-                        ParametersService.Refresh();
+                        TradeSettings.ParametersService.Refresh();
                         this.ResultDialog = false;
                     }
                     else
                     {
-                        ParametersService.ActualnessDate_set(actualnessDate);
+                        TradeSettings.ParametersService.ActualnessDate_set(actualnessDate);
                         this.ResultDialog = true;
                     }
                     // The wait cursor is cleared only on this path; an exception thrown after it

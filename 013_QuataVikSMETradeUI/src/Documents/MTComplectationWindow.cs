@@ -46,6 +46,7 @@ using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Orientation = System.Windows.Controls.Orientation;
 using Resources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -133,7 +134,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _date.Margin = new Thickness(0, 0, 10, 0);
             _docNum = AddButtonEditControl(headerLayout, Definition.Fields["DocNum"], 1, HorizontalAlignment.Left);
             _docNum.AllowMagicButton = true;
-            _docNum.MagicToolTip = Resources.DocNextNumbers;
+            _docNum.MagicToolTip = CommonResources.DocNextNumbers;
             _docNum.MagicClick += DocNum_MagicClick;
             _docNum.EditValueChanged += DocNum_EditValueChanged;
 
@@ -146,7 +147,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // штрих-код
             LayoutGroup barCodeLayout = AddLayoutGroup(null, LayoutGroupView.Group, Orientation.Horizontal);
-            _barCode = AddStringControl(barCodeLayout, Resources.BarCode + " (F2)", false, 20, HorizontalAlignment.Stretch);
+            _barCode = AddStringControl(barCodeLayout, CommonResources.BarCode + " (F2)", false, 20, HorizontalAlignment.Stretch);
             _barCode.NullText = TradeResources.BarCodeAndCodeInputNullText;
             _barCode.KeyDown += BarCode_KeyDown;
             string codeEnterCaption = TradeResources.cmdCodeEnter + " (F8)";
@@ -155,7 +156,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // вкладка "Общие"
             DXTabControl tabControl = AddTabControl(null);
-            LayoutGroup tabGeneral = AddTabbedGroup(tabControl, Resources.General, "General", "Tab", null);
+            LayoutGroup tabGeneral = AddTabbedGroup(tabControl, CommonResources.General, "General", "Tab", null);
 
             LayoutGroup horizontalLayout = AddLayoutGroup(tabGeneral, LayoutGroupView.Group, Orientation.Horizontal);
 
@@ -235,7 +236,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtComplectTableView.ShowingEditor += MTComplectTableView_ShowingEditor;
             _mtComplectTableView.CellValueChanged += MTComplectTableView_CellValueChanged;
 
-            _loadComplectPartsList = _mtComplectPartsGrid.AddButton(imageName:"fill_down_16.svg",toolTip: Resources.ButtonLoad, content: Resources.ButtonLoad);
+            _loadComplectPartsList = _mtComplectPartsGrid.AddButton(imageName:"fill_down_16.svg",toolTip: CommonResources.ButtonLoad, content: CommonResources.ButtonLoad);
             _loadComplectPartsList.Click += LoadComplectPartsList_Click;
 
 
@@ -296,7 +297,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _partyMethodCol = _mtComplectPartsGrid.AddDropDownColumn(
                 "PartyMethodName",
-                Resources.Party, imageIndex: 19);
+                CommonResources.Party, imageIndex: 19);
             ((ButtonEditSettings)_partyMethodCol.EditSettings).IsTextEditable = false;
 
             _mtComplectPartsList = new System.Collections.ObjectModel.ObservableCollection<MTComplectationSpecificationRow>();            
@@ -356,7 +357,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _barSubItemJournals.LargeGlyph = Core.UI.ImageService.GetImage("report_32.svg");
 
             _barButtonJumpTo = new ReportBarButtonItem(
-                        DataProviderTypeSE.AllDocumentsJournal, false, Resources.JumpTo, null, imageName: "doc_JumpTo_16.svg", largeImageName: "doc_JumpTo_32.svg");
+                        DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo, null, imageName: "doc_JumpTo_16.svg", largeImageName: "doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
 
             _barButtonGoodsOperationsJournal = new ReportBarButtonItem(
@@ -419,7 +420,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     {
                         if (!_date.DoValidate())
                         {
-                            throw new ASException(Resources.ValidateEmptyDate);
+                            throw new ASException(CommonResources.ValidateEmptyDate);
                         }
 
                         bool isNegativExpAllow = TradeSettings.CreateTradeClient().CommonServices.IsNegativExpAllow(_storageExpense.Code);
@@ -465,15 +466,15 @@ namespace QuataVik.SME.Trade.UI.Documents
                     {
                         if (!_date.DoValidate())
                         {
-                            throw new ASException(Resources.ValidateEmptyDate);
+                            throw new ASException(CommonResources.ValidateEmptyDate);
                         }
                         if (string.IsNullOrWhiteSpace(mtRow.ItemCode))
                         {
-                            throw new ASException(Resources.ValidateEmptyCode);
+                            throw new ASException(CommonResources.ValidateEmptyCode);
                         }
                         if (string.IsNullOrWhiteSpace(_storageExpense.Code))
                         {
-                            throw new ASException(Resources.ValidEmptyExpenseStorage);
+                            throw new ASException(CommonResources.ValidEmptyExpenseStorage);
                         }
 
                         // Batches are held in base units, so the row quantity is converted with
@@ -532,7 +533,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 ValidateDocFields();
                 if (_mtComplectPartsList.Count > 0)
                 {
-                    if (MessageBox.Show(Resources.RefreshComplectGrid, Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.No)
+                    if (MessageBox.Show(CommonResources.RefreshComplectGrid, Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.No)
                     {
                         return;
                     }
@@ -692,7 +693,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                         if (mtCode == _complect.Code)
                         {
                             mtRow.ItemCode = "";
-                            throw new ASException(Resources.InvalidComplectMt);
+                            throw new ASException(CommonResources.InvalidComplectMt);
                         }
                         // Each item may appear only once among the components.
                         foreach (MTComplectationSpecificationRow item in _mtComplectPartsList)
@@ -828,7 +829,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     if (!_date.DoValidate() || !_date.EditValue.HasValue)
                     {
                         ControlsHelper.SetFocus(_date);
-                        throw new ASException(Resources.ValidateEmptyDate);
+                        throw new ASException(CommonResources.ValidateEmptyDate);
                     }
                     GoodsFilter goodsFilter = new GoodsFilter(true, GoodsTypesSE.Good, "", false, "", true, "");
                     ModalBrowser goodsBrowser = new ModalBrowser(goodsFilter, false);
@@ -903,7 +904,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                         // still added.
                         if (mtRow.ItemCode == _complect.Code)
                         {
-                            MessageBox.Show(Resources.InvalidComplectMt, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Error);
+                            MessageBox.Show(CommonResources.InvalidComplectMt, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Error);
                             continue;
                         }
                         foreach (MTComplectationSpecificationRow item in _mtComplectPartsList)
@@ -974,7 +975,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         private void MTComplectPartsGrid_AddingRowWithDialog(object sender, DocumentGridAddingRowEventArgs e)
         {
             ValidateDocFields();
-            GoodsSelectPartyWindow goodsSelPartyWindow = new GoodsSelectPartyWindow(DialogWindowMode.Add, this, null);
+            GoodsSelectPartyWindow goodsSelPartyWindow = new GoodsSelectPartyWindow(DialogWindowMode.NewMode, this, null);
             goodsSelPartyWindow.ShowDialog();
             if (goodsSelPartyWindow.AddedRows != 0)
             {
@@ -990,7 +991,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (mtRow != null)
             {
                 ValidateDocFields();
-                GoodsSelectPartyWindow goodsSelPartyWindow = new GoodsSelectPartyWindow(DialogWindowMode.Add, this, mtRow);
+                GoodsSelectPartyWindow goodsSelPartyWindow = new GoodsSelectPartyWindow(DialogWindowMode.NewMode, this, mtRow);
                 goodsSelPartyWindow.ShowDialog();
                 if (goodsSelPartyWindow.AddedRows != 0)
                 {
@@ -1006,7 +1007,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (mtRow != null)
             {
                 ValidateDocFields();
-                GoodsSelectPartyWindow goodsSelPartyWindow = new GoodsSelectPartyWindow(e.AllowEdit ? DialogWindowMode.Edit : DialogWindowMode.ReadOnly, this, mtRow);
+                GoodsSelectPartyWindow goodsSelPartyWindow = new GoodsSelectPartyWindow(e.AllowEdit ? DialogWindowMode.EditMode : DialogWindowMode.ViewMode, this, mtRow);
                 // A null dialog result counts as not edited.
                 e.RowEdited = Convert.ToBoolean(goodsSelPartyWindow.ShowDialog());
                 if (e.AllowEdit && e.RowEdited)
@@ -1025,12 +1026,12 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (!_date.DoValidate())
             {
                 ControlsHelper.SetFocus(_date);
-                throw new ASException(Resources.ValidateEmptyDate);
+                throw new ASException(CommonResources.ValidateEmptyDate);
             }
             if (string.IsNullOrWhiteSpace(_complect.Code))
             {
                 ControlsHelper.SetFocus(_complect);
-                throw new ASException(Resources.EmptyComplect);
+                throw new ASException(CommonResources.EmptyComplect);
             }
             if (!_complect.DoValidate())
             {
@@ -1040,7 +1041,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (string.IsNullOrWhiteSpace(_quantityUnit.Code))
             {
                 ControlsHelper.SetFocus(_quantityUnit);
-                throw new ASException(string.Format(Resources.FieldIsEmpty, Resources.Unit));
+                throw new ASException(string.Format(CommonResources.FieldIsEmpty, CommonResources.Unit));
             }
             if (!_quantityUnit.DoValidate())
             {
@@ -1060,7 +1061,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // unsorted, so handle equals index.
             if (_mtComplectPartsGrid.Grid.SortInfo.Count > 0 || _mtComplectTableView.Grid.VisibleRowCount != _mtComplectPartsList.Count)
             {
-                throw new ASException(Resources.NotAllowRowMoveInSortedGrid);
+                throw new ASException(CommonResources.NotAllowRowMoveInSortedGrid);
             }
             MTComplectationSpecificationRow mtRow = (MTComplectationSpecificationRow)_mtComplectPartsGrid.Grid.GetRow(e.RowHandle);
             if (mtRow != null)
@@ -1075,7 +1076,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             if (_mtComplectPartsGrid.Grid.SortInfo.Count > 0 || _mtComplectTableView.Grid.VisibleRowCount != _mtComplectPartsList.Count)
             {
-                throw new ASException(Resources.NotAllowRowMoveInSortedGrid);
+                throw new ASException(CommonResources.NotAllowRowMoveInSortedGrid);
             }
             MTComplectationSpecificationRow mtRow = (MTComplectationSpecificationRow)_mtComplectPartsGrid.Grid.GetRow(e.RowHandle);
             if (mtRow != null)
@@ -1114,12 +1115,12 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (!_date.DoValidate())
             {
                 ControlsHelper.SetFocus(_date);
-                throw new ASException(Resources.ValidateEmptyDate);
+                throw new ASException(CommonResources.ValidateEmptyDate);
             }
             if (string.IsNullOrWhiteSpace(_complect.Code))
             {
                 ControlsHelper.SetFocus(_complect);
-                throw new ASException(Resources.EmptyComplect);
+                throw new ASException(CommonResources.EmptyComplect);
             }
         }
 
@@ -1223,7 +1224,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 if (goodsRow == null || goodsRow.Type == GoodsTypesSE.Service.Name)
                 {
                     ControlsHelper.SetFocus(_barCode);
-                    throw new ASException(string.Format(Resources.ErrBarCodeNotExist, _barCode.Text.Trim()));
+                    throw new ASException(string.Format(CommonResources.ErrBarCodeNotExist, _barCode.Text.Trim()));
                 }
 
                 // The barcode's coefficient is passed as the quantity to add.
@@ -1538,7 +1539,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     {
                         // The user is told once, and only if some row had batches picked rather
                         // than auto-selected.
-                        if (item.PartyMethodName != Resources.AutoSelection)
+                        if (item.PartyMethodName != CommonResources.AutoSelection)
                         {
                             MessageBox.Show(string.Format(TradeResources.PartiesValuesChanged, TradeResources.OutStorage), Caption, MessageBoxButton.OK,
                                 MessageBoxImage.Information);
@@ -1636,8 +1637,8 @@ namespace QuataVik.SME.Trade.UI.Documents
                 get
                 {
                     if (IsPartySelected == null) return string.Empty;
-                    if (IsPartySelected.Value) return Resources.PartySelected;
-                    return Resources.AutoSelection;
+                    if (IsPartySelected.Value) return CommonResources.PartySelected;
+                    return CommonResources.AutoSelection;
                 }
             }
             #endregion
@@ -1708,9 +1709,9 @@ namespace QuataVik.SME.Trade.UI.Documents
                 {
                     return new List<FilteredSearchGridColumn>
                     {
-                         new (){Header=Resources.Code, FieldName="ItemCode", CustomWidth=125},
-                         new (){Header=Resources.Name, FieldName="ItemName", CustomWidth=300},
-                         new (){Header=Resources.Quantity, FieldName="Quantity",AllowEditing = true, NumericFormat = DecimalExtension.GetCurrencyFormat(3, 3)}
+                         new (){Header=CommonResources.Code, FieldName="ItemCode", CustomWidth=125},
+                         new (){Header=CommonResources.Name, FieldName="ItemName", CustomWidth=300},
+                         new (){Header=CommonResources.Quantity, FieldName="Quantity",AllowEditing = true, NumericFormat = DecimalExtension.GetCurrencyFormat(3, 3)}
                     };
                 }
             }

@@ -43,6 +43,7 @@ using ImageService = QuataVik.SME.Core.UI.ImageService;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Resources = QuataVik.SME.Common.Resources;
 using QuataVik.SME.Common.Models.Documents;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -103,7 +104,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         private ReportBarButtonItem _barButtonJumpTo;
         private ReportBarButtonItem _barButtonGoodsOperationsJournal;
 
-        private string _partyMethodName => PO.IsPartySelected ? Resources.PartySelected : Resources.AutoSelection;
+        private string _partyMethodName => PO.IsPartySelected ? CommonResources.PartySelected : CommonResources.AutoSelection;
 
         protected override void ConstructUI()
         {
@@ -118,7 +119,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                                     HorizontalAlignment.Left); _date.Margin = new Thickness(0, 0, 10, 0);
 
             _docNum = AddButtonEditControl(row, Definition.Fields[nameof(MTDecomplectation.DocNum)], (byte)1
-                                            ); _docNum.AllowMagicButton = true; _docNum.MagicToolTip = Resources.DocNextNumbers;
+                                            ); _docNum.AllowMagicButton = true; _docNum.MagicToolTip = CommonResources.DocNextNumbers;
             _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
             _docNum.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
 
@@ -132,7 +133,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                                         );
 
             LayoutGroup? bottomGroup = AddLayoutGroup(null, LayoutGroupView.Group, Orientation.Horizontal, "");
-            _barCode = AddStringControl(bottomGroup, $"{Resources.BarCode} (F2)", false, 20, HorizontalAlignment.Stretch);
+            _barCode = AddStringControl(bottomGroup, $"{CommonResources.BarCode} (F2)", false, 20, HorizontalAlignment.Stretch);
             _barCode.NullText = Trade.Common.Resources.BarCodeAndCodeInputNullText;
             _barCode.KeyDown += new SafeDocumentEventHandler<KeyEventArgs>(BarCode_KeyDown, this).Handler;
             string? codeEnterCaption = Trade.Common.Resources.cmdCodeEnter + " (F8)";
@@ -140,7 +141,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _codeEnter.Click += new SafeDocumentEventHandler<RoutedEventArgs>(CodeEnter_Click, this).Handler;
 
             DXTabControl? tab = AddTabControl(null);
-            LayoutGroup? pageGeneral = AddTabbedGroup(tab, Resources.General, "General", "Tab", null);
+            LayoutGroup? pageGeneral = AddTabbedGroup(tab, CommonResources.General, "General", "Tab", null);
 
             _complect = AddDropDownControl(pageGeneral, Definition.Fields[nameof(MTDecomplectation.MTComplectCode)], new
                     Complects("")
@@ -154,7 +155,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _quantity = AddNumericControl(pageGeneral, Definition.Fields[nameof(MTDecomplectation.Quantity)],
                                     isRequired: true, HorizontalAlignment.Left);
 
-            _partyMethod = AddDropDownCommentControl(pageGeneral, Resources.Party, isRequired: true, new StandardComments()
+            _partyMethod = AddDropDownCommentControl(pageGeneral, CommonResources.Party, isRequired: true, new StandardComments()
                                                         , (byte)19, HorizontalAlignment.Stretch
                                                         );
             _partyMethod.Text = _partyMethodName;
@@ -172,7 +173,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _owner.InnerCodeEdit.Width = _owner.InnerCodeEdit.MinWidth;
             // Non-admins cannot see the owner field when the setting denies access to other
             // owners' documents.
-            if (!Settings.LoginService.IsAdmin && Parameters.ParametersExtensions.DenyAccessToOtherOwnerDocs(Settings.ParametersService))
+            if (!Settings.LoginService.IsAdmin && QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.DenyAccessToOtherOwnerDocs(Settings.ParametersService))
                 _owner.Visibility = Visibility.Collapsed;
 
             _mtComplectPartsGrid = AddGrid(pageGeneral, Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)],
@@ -197,7 +198,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtComplectTableView.ShowingEditor += new SafeDocumentEventHandler<DevExpress.Xpf.Grid.ShowingEditorEventArgs>(MTComplectTableView_ShowingEditor, this).Handler;
             _mtComplectTableView.FocusedRowHandleChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Grid.FocusedRowHandleChangedEventArgs>(MTComplectTableView_FocusedRowHandleChanged, this).Handler;
 
-            _loadComplectPartsList = _mtComplectPartsGrid.AddButton("fill_down_16.svg", Resources.ButtonLoad, Resources.ButtonLoad, 90);
+            _loadComplectPartsList = _mtComplectPartsGrid.AddButton("fill_down_16.svg", CommonResources.ButtonLoad, CommonResources.ButtonLoad, 90);
             _loadComplectPartsList.Click += new SafeDocumentEventHandler<RoutedEventArgs>(LoadComplectPartsList_Click, this).Handler;
             _filteredSearch = _mtComplectPartsGrid.AddButton(null, Trade.Common.Resources.GroupAddition,
                                             Trade.Common.Resources.GroupAddition, width: 130);
@@ -227,28 +228,28 @@ namespace QuataVik.SME.Trade.UI.Documents
             _summaPart = _mtComplectPartsGrid.AddNumberColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.SummaPart)],
                 isReadOnly: true, isClearTextOnZeros: true);
             _useLifeCol = _mtComplectPartsGrid.AddDateColumn("UseLife", Trade.Common.Resources.UseLife, false);
-            _useLifeCol.Visible = Parameters.ParametersExtensions.ShowPartyUSEABLEDATE(Settings.ParametersService);
+            _useLifeCol.Visible = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowPartyUSEABLEDATE(Settings.ParametersService);
             _useLifeCol.ShowInColumnChooser = _useLifeCol.Visible;
             _countryCol = _mtComplectPartsGrid.AddDropDownColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.Country)], new Countries(),
                 isReadOnly: false);
-            _countryCol.Visible = Parameters.ParametersExtensions.ShowPartyCountry(Settings.ParametersService);
+            _countryCol.Visible = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowPartyCountry(Settings.ParametersService);
             _countryCol.ShowInColumnChooser = _countryCol.Visible;
 
             _producerCol = _mtComplectPartsGrid.AddDropDownColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.Producer)], new
                     Producer()
                 , isReadOnly: false);
             _producerCol.Width = (int)SizeCalculator.WidthForString(5);
-            _producerCol.Visible = Parameters.ParametersExtensions.ShowPartyProducer(Settings.ParametersService);
+            _producerCol.Visible = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowPartyProducer(Settings.ParametersService);
             _producerCol.ShowInColumnChooser = _producerCol.Visible;
             _property1Col = _mtComplectPartsGrid.AddDropDownColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.Property1Caption)],
                 new PropertyList("", false), true, true);
             _property1Col.Width = (int)SizeCalculator.WidthForString(Convert.ToInt32(25));
-            _property1Col.Visible = Parameters.ParametersExtensions.ShowPartyProperty1(Settings.ParametersService);
+            _property1Col.Visible = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowPartyProperty1(Settings.ParametersService);
             _property1Col.ShowInColumnChooser = _property1Col.Visible;
             _property2Col = _mtComplectPartsGrid.AddDropDownColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.Property2Caption)],
                 new PropertyList("", false), true, true);
             _property2Col.Width = (int)SizeCalculator.WidthForString(Convert.ToInt32(25));
-            _property2Col.Visible = Parameters.ParametersExtensions.ShowPartyProperty2(Settings.ParametersService);
+            _property2Col.Visible = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowPartyProperty2(Settings.ParametersService);
             _property2Col.ShowInColumnChooser = _property2Col.Visible;
             _mtComplectPartsList = [];
         }
@@ -277,7 +278,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _barSubItemJournals.LargeGlyph = ImageService.GetImage("report_32.svg");
 
             _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, false,
-                Resources.JumpTo, imageName16x16FileName: "doc_JumpTo_16.svg",
+                CommonResources.JumpTo, imageName16x16FileName: "doc_JumpTo_16.svg",
                 imageName32x32FileName: "doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
             _barButtonGoodsOperationsJournal = new ReportBarButtonItem(DataProviderTypeSE.GoodsRepOperations.Value, false, Trade.Common.Resources.MTOperations,
@@ -399,7 +400,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             }
             if (_viewMode != WindowViewMode.FindReferred)
             {
-                string? defaultStorageCode = Parameters.ParametersExtensions.DefaultStorage(Settings.ParametersService);
+                string? defaultStorageCode = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.DefaultStorage(Settings.ParametersService);
                 if (!string.IsNullOrWhiteSpace(defaultStorageCode))
                 {
                     // The default storage is used only when it is not a retail storage and is
@@ -532,7 +533,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // Moving rows shifts list positions by row handle, which only matches list indexes
             // when the grid is unsorted and unfiltered.
             if (_mtComplectPartsGrid.Grid.SortInfo.Count > 0 || _mtComplectTableView.Grid.VisibleRowCount != _mtComplectPartsList.Count)
-                throw new ASException(Resources.NotAllowRowMoveInSortedGrid);
+                throw new ASException(CommonResources.NotAllowRowMoveInSortedGrid);
 
             MTDecomplectationSpecificationRow? row = ((MTDecomplectationSpecificationRow?)_mtComplectPartsGrid.Grid.GetRow(e.RowHandle));
             if (row is not null)
@@ -548,7 +549,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         private void MTComplectPartsGrid_MovingRowUp(object? sender, DocumentGridMovingRowUpOrDownEventArgs e)
         {
             if (_mtComplectPartsGrid.Grid.SortInfo.Count > 0 || _mtComplectTableView.Grid.VisibleRowCount != _mtComplectPartsList.Count)
-                throw new ASException(Resources.NotAllowRowMoveInSortedGrid);
+                throw new ASException(CommonResources.NotAllowRowMoveInSortedGrid);
             MTDecomplectationSpecificationRow? row = ((MTDecomplectationSpecificationRow?)_mtComplectPartsGrid.Grid.GetRow(e.RowHandle));
             if (row is not null)
             {
@@ -636,7 +637,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (mtComplectGridRow is not null)
             {
                 ValidateInnerDocFields();
-                var rowAddEdit = new OtherWindows.MTDecomplectationRowAddEditDialog(e.AllowEdit ? DialogWindowMode.Edit : DialogWindowMode.View, this, mtComplectGridRow);
+                var rowAddEdit = new OtherWindows.MTDecomplectationRowAddEditDialog(e.AllowEdit ? DialogWindowMode.EditMode : DialogWindowMode.ViewMode, this, mtComplectGridRow);
                 e.RowEdited = Convert.ToBoolean(rowAddEdit.Invoke());
                 if (e.AllowEdit)
                     _mtComplectPartsGrid.Grid.RefreshData();
@@ -647,7 +648,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             ValidateInnerDocFields();
 
-            var rowAddEdit = new OtherWindows.MTDecomplectationRowAddEditDialog(DialogWindowMode.Insert, this, null);
+            var rowAddEdit = new OtherWindows.MTDecomplectationRowAddEditDialog(DialogWindowMode.NewMode, this, null);
             rowAddEdit.Invoke();
 
             int addedRows = rowAddEdit.AddedRows;
@@ -666,7 +667,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (mtRow is not null)
             {
                 ValidateInnerDocFields();
-                var rowAddEdit = new OtherWindows.MTDecomplectationRowAddEditDialog(DialogWindowMode.Insert, this, null);
+                var rowAddEdit = new OtherWindows.MTDecomplectationRowAddEditDialog(DialogWindowMode.NewMode, this, null);
                 rowAddEdit.Invoke();
 
                 int addedRows = rowAddEdit.AddedRows;
@@ -712,7 +713,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                         if (mtCode == _complect.Code)
                         {
                             mtRow.ItemCode = "";
-                            throw new ASException(Resources.InvalidComplectMt);
+                            throw new ASException(CommonResources.InvalidComplectMt);
                         }
                         // Each goods item may appear only once among the parts; the row being
                         // edited is skipped by reference so it does not match itself.
@@ -932,13 +933,13 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (!_date.DoValidate())
             {
                 ControlsHelper.SetFocus(_date);
-                throw new ASException(Resources.ValidateEmptyDate);
+                throw new ASException(CommonResources.ValidateEmptyDate);
             }
 
             if (string.IsNullOrWhiteSpace(_storageExpense.Code))
             {
                 ControlsHelper.SetFocus(_storageExpense);
-                throw new ASException(Resources.ValidEmptyExpenseStorage);
+                throw new ASException(CommonResources.ValidEmptyExpenseStorage);
             }
 
             if (!_storageExpense.DoValidate())
@@ -957,7 +958,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (string.IsNullOrWhiteSpace(_complect.Code))
             {
                 ControlsHelper.SetFocus(_complect);
-                throw new ASException(Resources.EmptyComplect);
+                throw new ASException(CommonResources.EmptyComplect);
             }
             if (!_complect.DoValidate())
             {
@@ -968,7 +969,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (string.IsNullOrWhiteSpace(_quantityUnit.Code))
             {
                 ControlsHelper.SetFocus(_quantityUnit);
-                throw new ASException(string.Format(Resources.FieldIsEmpty, Resources.Unit));
+                throw new ASException(string.Format(CommonResources.FieldIsEmpty, CommonResources.Unit));
             }
             if (!_quantityUnit.DoValidate())
             {
@@ -991,7 +992,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 // the list untouched.
                 if (_mtComplectPartsList.Count > 0)
                 {
-                    if (MessageBox.Show(Resources.RefreshComplectGrid,
+                    if (MessageBox.Show(CommonResources.RefreshComplectGrid,
                         Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.No)
                         return;
                     _mtComplectPartsList.Clear();
@@ -1094,7 +1095,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 if (material == null || material.Type == ItemTypesSE.Services.Value)
                 {
                     ControlsHelper.SetFocus(_barCode);
-                    throw new ASException(string.Format(Resources.ErrBarCodeNotExist, _barCode.Text.Trim()));
+                    throw new ASException(string.Format(CommonResources.ErrBarCodeNotExist, _barCode.Text.Trim()));
                 }
                 AddMTToList(material, unitCode, unitBrief, quantity);
                 _barCode.Text = "";
@@ -1128,7 +1129,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     if (!_date.DoValidate() || !_date.EditValue.HasValue)
                     {
                         ControlsHelper.SetFocus(_date);
-                        throw new ASException(Resources.ValidateEmptyDate);
+                        throw new ASException(CommonResources.ValidateEmptyDate);
                     }
                     string itemType = ItemTypesSE.Goods.Value;
                     var goodsFilter = new GoodsFilter(true, itemType, "", false, "", true);
@@ -1168,11 +1169,11 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             // Scanner mode "3" always adds a new row, "2" merges only into the focused row, and
             // other values merge into any matching row.
-            if (Parameters.ParametersExtensions.ScannerMode(Settings.ParametersService) == "3")
+            if (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ScannerMode(Settings.ParametersService) == "3")
                 AddNewRowInner(goodsRow, string.IsNullOrWhiteSpace(unitCode) ? goodsRow.Unit : unitCode,
                         string.IsNullOrWhiteSpace(unitBrief) ? goodsRow.UnitRow.Brief : unitBrief,
                         quantity);
-            else AddNewRowOrMergeInner(goodsRow, Parameters.ParametersExtensions.ScannerMode(Settings.ParametersService) == "2",
+            else AddNewRowOrMergeInner(goodsRow, QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ScannerMode(Settings.ParametersService) == "2",
                                         string.IsNullOrWhiteSpace(unitCode) ? goodsRow.Unit : unitCode,
                         string.IsNullOrWhiteSpace(unitBrief) ? goodsRow.UnitRow.Brief : unitBrief,
                                         quantity);
@@ -1287,7 +1288,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                         // while the remaining results are still handled.
                         if (newMTRow.ItemCode == _complect.Code)
                         {
-                            MessageBox.Show(Resources.InvalidComplectMt, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Stop);
+                            MessageBox.Show(CommonResources.InvalidComplectMt, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Stop);
                         }
                         else
                         {
@@ -1328,12 +1329,12 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (!_date.DoValidate())
             {
                 ControlsHelper.SetFocus(_date);
-                throw new ASException(Resources.ValidateEmptyDate);
+                throw new ASException(CommonResources.ValidateEmptyDate);
             }
             if (string.IsNullOrWhiteSpace(_complect.Code))
             {
                 ControlsHelper.SetFocus(_complect);
-                throw new ASException(Resources.EmptyComplect);
+                throw new ASException(CommonResources.EmptyComplect);
             }
         }
         #endregion
@@ -1476,7 +1477,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             {
                 PropertyValidator.PositiveValidate(((MTDecomplectationSpecificationRow)row).Quantity,
                                                     info,
-                                                    Resources.Quantity);
+                                                    CommonResources.Quantity);
             } 
             /// <summary>
             /// Price must be positive, while the sum below only has to be non-negative.
@@ -1565,9 +1566,9 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             public List<FilteredSearchGridColumn> Columns => new List<FilteredSearchGridColumn>
             {
-                new() {Header = Resources.Code, FieldName = nameof(MTDecomplectationSpecificationRow.ItemCode), CustomWidth = 125},
-                new() {Header = Resources.Name, FieldName = nameof(MTDecomplectationSpecificationRow.ItemName), CustomWidth = 300},
-                new() {Header = Resources.Quantity, FieldName = nameof(MTDecomplectationSpecificationRow.Quantity), AllowEditing = true, NumericFormat = DecimalExtension.GetCurrencyFormat(13, 3)}
+                new() {Header = CommonResources.Code, FieldName = nameof(MTDecomplectationSpecificationRow.ItemCode), CustomWidth = 125},
+                new() {Header = CommonResources.Name, FieldName = nameof(MTDecomplectationSpecificationRow.ItemName), CustomWidth = 300},
+                new() {Header = CommonResources.Quantity, FieldName = nameof(MTDecomplectationSpecificationRow.Quantity), AllowEditing = true, NumericFormat = DecimalExtension.GetCurrencyFormat(13, 3)}
             };
 
             public IEnumerable<DocumentGridRow> ItemsSource => _itemsSource;

@@ -39,6 +39,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Input;
+using GoodsFilter = QuataVik.SME.Trade.UI.DropDown.GoodsFilter;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -919,7 +920,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         private void MTExpenseGrid_AddingRowWithDialog(object sender, DocumentGridAddingRowEventArgs e)
         {
             ValidateDocFields();
-            GoodsSelectPartyWindow GoodsPartyWindow = new GoodsSelectPartyWindow(DialogWindowMode.New, this, null);
+            GoodsSelectPartyWindow GoodsPartyWindow = new GoodsSelectPartyWindow(DialogWindowMode.NewMode, this, null);
             GoodsPartyWindow.ShowDialog();
 
             if (GoodsPartyWindow.AddedRows!=0)
@@ -937,7 +938,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (mtExpenseSpecificationRow != null)
             {
                 ValidateDocFields();
-                GoodsSelectPartyWindow GoodsPartyWindow = new GoodsSelectPartyWindow(DialogWindowMode.New, this, mtExpenseSpecificationRow);
+                GoodsSelectPartyWindow GoodsPartyWindow = new GoodsSelectPartyWindow(DialogWindowMode.NewMode, this, mtExpenseSpecificationRow);
                 GoodsPartyWindow.ShowDialog();
 
                 if (GoodsPartyWindow.AddedRows!=0)
@@ -960,7 +961,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (sourceRow != null)
             {
                 ValidateDocFields();
-                GoodsSelectPartyWindow GoodsPartyWindow = new GoodsSelectPartyWindow(e.AllowEdit ? DialogWindowMode.Edit : DialogWindowMode.View, this, sourceRow);
+                GoodsSelectPartyWindow GoodsPartyWindow = new GoodsSelectPartyWindow(e.AllowEdit ? DialogWindowMode.EditMode : DialogWindowMode.ViewMode, this, sourceRow);
 
                 e.RowEdited = Convert.ToBoolean(GoodsPartyWindow.ShowDialog());
 

@@ -12,6 +12,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -101,9 +102,9 @@ namespace QuataVik.SME.Trade.UI.Documents
             public IEnumerable<DocumentGridRow> ItemsSource => _itemSource;
 
             public List<FilteredSearchGridColumn> Columns =>
-                [new FilteredSearchGridColumn { Header = Resources.Code, FieldName = nameof(MTIncomeSpecificationRow.MTCode), CustomWidth = 125 },
-                 new FilteredSearchGridColumn { Header = Resources.Name, FieldName = nameof(MTIncomeSpecificationRow.MTName), CustomWidth = 300 },
-                 new FilteredSearchGridColumn { Header = Resources.Quantity, FieldName = nameof(MTIncomeSpecificationRow.Quantity),
+                [new FilteredSearchGridColumn { Header = CommonResources.Code, FieldName = nameof(MTIncomeSpecificationRow.MTCode), CustomWidth = 125 },
+                 new FilteredSearchGridColumn { Header = CommonResources.Name, FieldName = nameof(MTIncomeSpecificationRow.MTName), CustomWidth = 300 },
+                 new FilteredSearchGridColumn { Header = CommonResources.Quantity, FieldName = nameof(MTIncomeSpecificationRow.Quantity),
                   AllowEditing = true, NumericFormat = DecimalExtension.GetCurrencyFormat(13, 3) }];
 
             /// <summary>

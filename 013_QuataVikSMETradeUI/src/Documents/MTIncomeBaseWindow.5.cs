@@ -67,7 +67,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             };
             // Clicks are routed through SafeDocumentEventHandler tied to this window, rather than
             // attached directly.
-            _barButtonPrintLabel.ItemClick += SafeDocumentEventHandler.Create<ItemClickEventArgs>(this, BarButtonPrintLabel_ItemClick).Handler;
+            _barButtonPrintLabel.ItemClick += new SafeDocumentEventHandler<ItemClickEventArgs>(BarButtonPrintLabel_ItemClick, this).Handler;
             _barManager.Items.Add(_barButtonPrintLabel);
             _ribbonPageGroupActions.ItemLinks.Add(_barButtonPrintLabel.CreateLink());
             // Each bar item gets two separate links: one for the ribbon page group and one for the
@@ -84,7 +84,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 Glyph = ImageService.GetImage("action_16.svg"),
                 LargeGlyph = ImageService.GetImage("action_32.svg"),
             };
-            _barButtonPriceFormation.ItemClick += SafeDocumentEventHandler.Create<ItemClickEventArgs>(this, BarButtonPriceFormation_ItemClick).Handler;
+            _barButtonPriceFormation.ItemClick += new SafeDocumentEventHandler<ItemClickEventArgs>(BarButtonPriceFormation_ItemClick, this).Handler;
             _barManager.Items.Add(_barButtonPriceFormation);
             // The same two-link pattern as for label printing, but here the sub-item link is added
             // before the page-group link.
@@ -108,7 +108,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 Glyph = ImageService.GetImage("Import_16.svg"),
                 LargeGlyph = ImageService.GetImage("Import_32.svg"),
             };
-            _barButtonImportFromFile.ItemClick += SafeDocumentEventHandler.Create<ItemClickEventArgs>(this, BarButtonImportFromFile_ItemClick).Handler;
+            _barButtonImportFromFile.ItemClick += new SafeDocumentEventHandler<ItemClickEventArgs>(BarButtonImportFromFile_ItemClick, this).Handler;
             _barManager.Items.Add(_barButtonImportFromFile);
             _ribbonPageGroupActions.ItemLinks.Add(_barButtonImportFromFile.CreateLink());
             Ribbon.ToolbarItemLinks.Add(_barButtonImportFromFile.CreateLink());
@@ -117,7 +117,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _barButtonDocumentSettings.Content = QuataVik.SME.Common.Resources.Settings;
             _barButtonDocumentSettings.Glyph = ImageService.GetImage("page_white_gear_16.svg");
             _barButtonDocumentSettings.LargeGlyph = ImageService.GetImage("page_white_gear_32.svg");
-            _barButtonDocumentSettings.ItemClick += SafeDocumentEventHandler.Create<ItemClickEventArgs>(this, BarButtonDocumentSettings_ItemClick).Handler;
+            _barButtonDocumentSettings.ItemClick += new SafeDocumentEventHandler<ItemClickEventArgs>(BarButtonDocumentSettings_ItemClick, this).Handler;
             _ribbonPageGroupActions.ItemLinks.Add(_barButtonDocumentSettings.CreateLink());
 
             //для документов прих/расх/возвратов/перемещений и ОУ доб. Себестоимость по т.з.

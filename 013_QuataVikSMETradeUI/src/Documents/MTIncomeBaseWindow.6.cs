@@ -35,6 +35,7 @@ using DevExpress.Xpf.NavBar;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Editors.Validation.Native;
 using DevExpress.Data.Filtering;
+using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -56,7 +57,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			win.Caption = SME.Common.Resources.Settings;
 			win.Owner = this;
 
-			var showGoodsListWIthPricesCheckEdit = (DevExpress.Xpf.Editors.CheckEdit)win.AddBooleanControl(null, "bShowGoodsListWIthPrices", TradeCommon.Resources.ShowGoodsListWithPrices);
+			var showGoodsListWIthPricesCheckEdit = (DevExpress.Xpf.Editors.CheckEdit)win.AddBooleanControl(null, "bShowGoodsListWIthPrices", QuataVik.SME.Trade.Common.Resources.ShowGoodsListWithPrices);
 
 			showGoodsListWIthPricesCheckEdit.IsChecked = ShowGoodsListWithPrices;
 
@@ -65,7 +66,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			// the key does not exist otherwise.
 			if (Settings.ParametersService.ShowGoodsCostInReportsAndDocs())
 			{
-				var showLastPurchasePricesCheckEdit = (DevExpress.Xpf.Editors.CheckEdit)win.AddBooleanControl(null, "bShowLastPurchasePrices", TradeCommon.Resources.ShowLastPurchasePrices);
+				var showLastPurchasePricesCheckEdit = (DevExpress.Xpf.Editors.CheckEdit)win.AddBooleanControl(null, "bShowLastPurchasePrices", QuataVik.SME.Trade.Common.Resources.ShowLastPurchasePrices);
 				showLastPurchasePricesCheckEdit.IsChecked = ShowLastPurchasePrices;
 			}
 
@@ -180,7 +181,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
 			// Import replaces the whole list, so an existing list is cleared only after the user
 			// confirms.
-			if (_mtIncomeList.Count > 0 && MessageBox.Show(TradeCommon.Resources.LoadMaterialsList, TradeCommon.Resources.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Warning) == MessageBoxResult.No)
+			if (_mtIncomeList.Count > 0 && MessageBox.Show(QuataVik.SME.Trade.Common.Resources.LoadMaterialsList, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Warning) == MessageBoxResult.No)
 			{
 				return;
 			}

@@ -27,6 +27,7 @@ using EntrySettings = QuataVik.SME.Core.UI.Settings;
 using Parameters = QuataVik.SME.Trade.Common.Parameters;
 using Resources = QuataVik.SME.Common.Resources;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -59,7 +60,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // Last purchase prices are shown only when the cost parameter and the window option
             // are both on. They depend on the partner, so the column is refilled and the grid
             // redrawn before the totals.
-            if(Parameters.ParametersExtensions.ShowGoodsCostInReportsAndDocs(EntrySettings.ParametersService) && _showLastPurchasePrices)
+            if(QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowGoodsCostInReportsAndDocs(EntrySettings.ParametersService) && _showLastPurchasePrices)
             {
                 SetLastPurchaseInfoToColumn();
                 _mtIncomeGrid.Grid.RefreshData();
@@ -207,7 +208,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
                 CalcSummAndSummVAT();
 
-                if(Parameters.ParametersExtensions.ShowGoodsCostInReportsAndDocs(EntrySettings.ParametersService) && ShowLastPurchasePrices)
+                if(QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowGoodsCostInReportsAndDocs(EntrySettings.ParametersService) && ShowLastPurchasePrices)
                 {
                     SetVariancePercent();
                 }
@@ -353,8 +354,8 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (string.IsNullOrWhiteSpace(_currCode.Code) || _currCode.Code == "AMD" || !_currCode.DoValidate())
             {
                 _currExChngRate.IsReadOnly = true;
-                _priceCol.Header = Resources.Price;
-                _summaCol.Header = Resources.Summa;
+                _priceCol.Header = CommonResources.Price;
+                _summaCol.Header = CommonResources.Summa;
 
                 _currExChngRate.Rate = 1;
                 _currExChngRate.Base = 1;
@@ -365,8 +366,8 @@ namespace QuataVik.SME.Trade.UI.Documents
                 // stored document has any other state.
                 _currExChngRate.IsReadOnly = StoredInDb && State != DocumentStateSE.Draft.Value && State != DocumentStateSE.Deleted.Value;
 
-                _priceCol.Header = Resources.FCPrice;
-                _summaCol.Header = Resources.FCSumma;
+                _priceCol.Header = CommonResources.FCPrice;
+                _summaCol.Header = CommonResources.FCSumma;
                 
                 if (_date.DoValidate())
                 {
@@ -378,7 +379,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 {
                     // A foreign currency needs a valid date for the rate lookup, so a missing date
                     // stops the change with an error.
-                    throw new ASException(Resources.ValidateEmptyDate);
+                    throw new ASException(CommonResources.ValidateEmptyDate);
                 }
             }
 
@@ -399,7 +400,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // The grid's old value is passed so the rows are converted from the VAT type they were
             // priced in.
             VATTypeValidate(Convert.ToString(e.OldValue), _vatType.Code);
-            if(Parameters.ParametersExtensions.ShowGoodsCostInReportsAndDocs(EntrySettings.ParametersService))
+            if(QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowGoodsCostInReportsAndDocs(EntrySettings.ParametersService))
             {
                 if(ShowLastPurchasePrices)
                 {
@@ -412,7 +413,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             }
             // Include-VAT-in-cost is checked only for the two cost-with-VAT types, and only when
             // the parameter allows it.
-            _includeVATInCost.IsChecked = _vatType.Code.InList(VatTypesSE.CostWithVAT.Value, VatTypesSE.CostWithInVAT.Value) && Parameters.ParametersExtensions.IncludeVATInCost(EntrySettings.ParametersService);
+            _includeVATInCost.IsChecked = _vatType.Code.InList(VatTypesSE.CostWithVAT.Value, VatTypesSE.CostWithInVAT.Value) && QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.IncludeVATInCost(EntrySettings.ParametersService);
             _mtIncomeGrid.Grid.RefreshData();
         }
 
@@ -547,7 +548,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         protected void MTIncomeGrid_AddingRow(object sender, DocumentGridAddingRowEventArgs e)
         {
             var mtIncomeRow = new MTIncomeSpecificationRow();
-            if(Parameters.ParametersExtensions.AllowDiscountInPurchase(EntrySettings.ParametersService))
+            if(QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.AllowDiscountInPurchase(EntrySettings.ParametersService))
             {          
                 mtIncomeRow.Discount= _discountPercent.Value;
             }
@@ -580,7 +581,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 _mtIncomeGrid.Grid.RefreshData();
                 CalcSummAndSummVAT();
                 ChangeRowInfo(targetRow);
-                if(Parameters.ParametersExtensions.ShowGoodsCostInReportsAndDocs(EntrySettings.ParametersService)&& ShowLastPurchasePrices)
+                if(QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowGoodsCostInReportsAndDocs(EntrySettings.ParametersService)&& ShowLastPurchasePrices)
                 {                                      
                     CalcLastPurchasePricesAdnVariancePercent();
                 }
@@ -601,7 +602,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // every row is visible.
             if (_mtIncomeGrid.Grid.SortInfo.Count > 0 || _mtIncomeTableView.Grid.VisibleRowCount != _mtIncomeList.Count)
             {
-                throw new ASException(Resources.NotAllowRowMoveInSortedGrid);
+                throw new ASException(CommonResources.NotAllowRowMoveInSortedGrid);
             }
 
             MTIncomeSpecificationRow row = (MTIncomeSpecificationRow)_mtIncomeGrid.Grid.GetRow(e.RowHandle);
@@ -617,7 +618,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             if (_mtIncomeGrid.Grid.SortInfo.Count > 0 || _mtIncomeTableView.Grid.VisibleRowCount != _mtIncomeList.Count)
             {
-                throw new ASException(Resources.NotAllowRowMoveInSortedGrid);
+                throw new ASException(CommonResources.NotAllowRowMoveInSortedGrid);
             }
 
             MTIncomeSpecificationRow row = (MTIncomeSpecificationRow)_mtIncomeGrid.Grid.GetRow(e.RowHandle);
@@ -636,11 +637,11 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (!_date.DoValidate() || !_date.EditValue.HasValue)
             {
                 ControlsHelper.SetFocus(_date);
-                MessageBox.Show(Resources.ValidateEmptyDate, Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+                MessageBox.Show(CommonResources.ValidateEmptyDate, Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }
 
-            var mtIncomeRowAddEditDialog = new MTIncomeBaseRowAddEditDialog<T>(DialogWindowMode.Add, this, null);
+            var mtIncomeRowAddEditDialog = new MTIncomeBaseRowAddEditDialog<T>(DialogWindowMode.NewMode, this, null);
             mtIncomeRowAddEditDialog.Invoke();
             int addedRows = mtIncomeRowAddEditDialog.AddedRows;
 
@@ -663,14 +664,14 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (!_date.DoValidate() || !_date.EditValue.HasValue)
             {
                 ControlsHelper.SetFocus(_date);
-                MessageBox.Show(Resources.ValidateEmptyDate, Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+                MessageBox.Show(CommonResources.ValidateEmptyDate, Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }
 
             var sourceRow = (MTIncomeSpecificationRow)_mtIncomeGrid.Grid.GetRow(e.RowHandle);
             if (sourceRow != null)
             {
-                var mtIncomeRowAddEditDialog = new MTIncomeBaseRowAddEditDialog<T>(DialogWindowMode.Add, this, sourceRow);
+                var mtIncomeRowAddEditDialog = new MTIncomeBaseRowAddEditDialog<T>(DialogWindowMode.NewMode, this, sourceRow);
                 mtIncomeRowAddEditDialog.Invoke();
                 int addedRows = mtIncomeRowAddEditDialog.AddedRows;
 

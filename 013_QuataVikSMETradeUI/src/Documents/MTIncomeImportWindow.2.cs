@@ -28,6 +28,9 @@ using DevExpress.Xpf.LayoutControl;
 using DevGridColumn = DevExpress.Xpf.Grid.GridColumn;
 using QuataVik.SME.Core.UI.SmartEnums;
 using QuataVik.ECRConnector;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using QuataVik.SME.Common.Parameters;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -40,21 +43,21 @@ namespace QuataVik.SME.Trade.UI.Documents
             // because the flag is used later in this method by
             // SetLastPurchasePricesAndVariancePercentColumns and by the InfoDisplayControls
             // constructor.
-            _mTradeConstVAT = Parameters.VAT(Settings.ParametersService);
-            _showLastPurchasePrices = TradeParametersExtensions.ShowLastPurchasePrices(Settings.ParametersService);
+            _mTradeConstVAT = Settings.ParametersService.VAT();
+            _showLastPurchasePrices = Settings.ParametersService.ShowLastPurchasePrices();
 
             var layoutGroupExt = AddLayoutGroup();
-            _date = AddDateControl(layoutGroupExt, Definition.Fields[FieldNames.DocDate], false);
+            _date = AddDateControl(layoutGroupExt, Definition.Fields["DocDate"], false);
             _date.Margin = new Thickness(0, 0, 10, 0);
             _date.EditValueChanged += Date_EditValueChanged;
-            _docNum = AddButtonEditControl(layoutGroupExt, Definition.Fields[FieldNames.DocNum]);
+            _docNum = AddButtonEditControl(layoutGroupExt, Definition.Fields["DocNum"]);
             _docNum.AllowMagicButton = true;
             _docNum.MagicToolTip = CommonResources.DocNextNumbers;
             _docNum.MagicClick += DocNum_MagicClick;
             _docNum.EditValueChanged += DocNum_EditValueChanged;
             // The storage drop-down is passed a null layout group, so unlike the date and number
             // it is not placed in layoutGroupExt.
-            _storage = AddDropDownControl(null, Definition.Fields[FieldNames.Storage], new DropDown.Storages());
+            _storage = AddDropDownControl(null, Definition.Fields["Storage"], new DropDown.Storages());
             _storage.EditValueChanged += Storage_EditValueChanged;
 
             // The cost calculation button is only created when _showCostCalculationReport is set,
@@ -83,7 +86,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // Both partner-contract containers take _date, so contract lookups depend on the
             // document date control built above.
             _supplierContractContainer = AddPartnerContractGroupControls(layoutGroup,
-                (PartnerContractGroupDefinition)Definition.Fields[FieldNames.PartnerContractGroup], _date,
+                (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date,
                 null, null, null, true, true, false);
             // The supplier is optional on this document, so the partner code is not required even
             // though the container is built with its required flags.
@@ -94,7 +97,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             var layoutGroup10 = AddLayoutGroup(tabFirst, LayoutGroupView.GroupBox, Orientation.Vertical);
             _customContractContainer = AddPartnerContractGroupControls(layoutGroup10,
-                (PartnerContractGroupDefinition)Definition.Fields[FieldNames.CustomContractContainer], _date, null,null,null
+                (PartnerContractGroupDefinition)Definition.Fields["CustomContractContainer"], _date, null,null,null
                 ,true, true, false
                 );
             // The customs container gets its own handlers, separate from the supplier ones, so
@@ -105,12 +108,12 @@ namespace QuataVik.SME.Trade.UI.Documents
             // The customs partner is optional in the same way as the supplier.
             _customContractContainer.PartnerCode.IsRequired = false;
 
-            _customFee = AddNumericControl(layoutGroup10, Definition.Fields[FieldNames.CustomFee], true, HorizontalAlignment.Left);
+            _customFee = AddNumericControl(layoutGroup10, Definition.Fields["CustomFee"], true, HorizontalAlignment.Left);
             _customFee.EditValueChanged += CustomFee_EditValueChanged;
 
-            _invoiceNumber = AddStringControl(tabFirst, Definition.Fields[FieldNames.InvoiceNumber]);
-            _comment = AddComboBoxControl(tabFirst, Definition.Fields[FieldNames.Comment], TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
-            _owner = AddDropDownControl(tabFirst, Definition.Fields[FieldNames.Owner],
+            _invoiceNumber = AddStringControl(tabFirst, Definition.Fields["InvoiceNumber"]);
+            _comment = AddComboBoxControl(tabFirst, Definition.Fields["Comment"], TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
+            _owner = AddDropDownControl(tabFirst, Definition.Fields["Owner"],
                 new UsersFilter());
             _owner.CodeWidth = 12;
             _owner.ShowComment = false;
@@ -118,8 +121,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // Non-admin users lose the owner field when the parameter denying access to other
             // owners' documents is on. The parent layout item is collapsed rather than the control
             // itself, so its caption is hidden too.
-            if (!Settings.LoginService.IsAdmin && TradeParametersExtensions.DenyAccessToOtherOwnerDocs(
-                    Settings.ParametersService))
+            if (!Settings.LoginService.IsAdmin && Settings.ParametersService.DenyAccessToOtherOwnerDocs())
             {
                 ((LayoutItemWithRequired)_owner.Parent).Visibility = Visibility.Collapsed;
             }
@@ -134,27 +136,27 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             var layoutGroup1 = AddLayoutGroup(tabSecond, LayoutGroupView.GroupBox, Orientation.Horizontal);
 
-            _currCode = AddDropDownControl(layoutGroup1, Definition.Fields[FieldNames.CurrCode], new Currency(),
+            _currCode = AddDropDownControl(layoutGroup1, Definition.Fields["CurrCode"], new Currency(),
     false, true, HorizontalAlignment.Left);
             _currCode.EditValueChanged += CurrCode_EditValueChanged;
-            _totalSumma = AddNumericControl(layoutGroup1, Definition.Fields[FieldNames.Summ], true,
+            _totalSumma = AddNumericControl(layoutGroup1, Definition.Fields["Summ"], true,
                 HorizontalAlignment.Right);
 
             var layoutGroup3 = AddLayoutGroup(tabSecond, LayoutGroupView.GroupBox, Orientation.Horizontal);
-            _currExChngRate = AddExchangeRateControl(layoutGroup3, Definition.Fields[FieldNames.ExchangeRate]);
+            _currExChngRate = AddExchangeRateControl(layoutGroup3, Definition.Fields["ExchangeRate"]);
             _currExChngRate.EditValueChanged += CurrExChngRate_EditValueChanged;
-            _customDuty = AddNumericControl(layoutGroup3, Definition.Fields[FieldNames.CustomDuty], true,
+            _customDuty = AddNumericControl(layoutGroup3, Definition.Fields["CustomDuty"], true,
                 HorizontalAlignment.Right);
 
             var layoutGroup2 = AddLayoutGroup(tabSecond, LayoutGroupView.GroupBox, Orientation.Horizontal);
-            _priceListType = AddDropDownControl(layoutGroup2, Definition.Fields[FieldNames.PriceType],
+            _priceListType = AddDropDownControl(layoutGroup2, Definition.Fields["PriceType"],
                 new PriceTypes(),
                 true, true, HorizontalAlignment.Left);
             _priceListType.EditValueChanged += PriceListType_EditValueChanged;
-            _vatSumma = AddNumericControl(layoutGroup2, Definition.Fields[FieldNames.SummVAT], true,
+            _vatSumma = AddNumericControl(layoutGroup2, Definition.Fields["SummVAT"], true,
                 HorizontalAlignment.Right);
 
-            _mtIncomeImportGrid = AddGrid(tabSecond, Definition.Grids[GridNames.MTList]);
+            _mtIncomeImportGrid = AddGrid(tabSecond, Definition.Grids["MTList"]);
             
             _viewAvailAndTurn = _mtIncomeImportGrid.AddButton(null, TradeResources.AvailAndTurn,
                  TradeResources.AvailabilityAndTurn, MagicButtons.ItemAvailAndTurnWidth);
@@ -199,93 +201,93 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // The row indicator is added before any data column, so it sits leftmost.
             _mtIncomeImportGrid.AddRowIndicator(ID_COLUMN_DEFAULT_WIDTH);
-            _codeCol = _mtIncomeImportGrid.AddDropDownColumn(Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.MTCode],
+            _codeCol = _mtIncomeImportGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"],
             new GoodsFilter(true, ItemTypesSE.Goods.Value), "", true);
             _codeCol.Width = COLUMN_WIDTH_DEFAULT;
 
             _nameCol = _mtIncomeImportGrid.AddStringColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.MTName]);
+                Definition.Grids["MTList"].Columns["MTName"]);
             _nameCol.AllowEditing = DefaultBoolean.True;
             _nameCol.Width = COLUMN_WIDTH_NAME_DEFAULT;
 
             _unitCodeCol = _mtIncomeImportGrid.AddDropDownColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.UnitCode],
+                Definition.Grids["MTList"].Columns["UnitCode"],
                 new MTQntUnits());
             _unitBriefCol = _mtIncomeImportGrid.AddStringColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.UnitBrief], true);
+                Definition.Grids["MTList"].Columns["UnitBrief"], true);
             _unitBriefCol.AllowEditing = DefaultBoolean.True;
 
             _quantityCol =
                 _mtIncomeImportGrid.AddNumberColumn(
-                    Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.Quantity]);
+                    Definition.Grids["MTList"].Columns["Quantity"]);
 
             _lastPurchasePriceCol = _mtIncomeImportGrid.AddNumberColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.LastPurchasePrice]);
+                Definition.Grids["MTList"].Columns["LastPurchasePrice"]);
             _variancePercentCol = _mtIncomeImportGrid.AddNumberColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.VariancePercent]);
+                Definition.Grids["MTList"].Columns["VariancePercent"]);
             // This must run after both _lastPurchasePriceCol and _variancePercentCol exist,
             // because it configures those two columns.
             SetLastPurchasePricesAndVariancePercentColumns();
 
             _priceCol = _mtIncomeImportGrid.AddNumberColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.Price]);
+                Definition.Grids["MTList"].Columns["Price"]);
 
             _summaCol = _mtIncomeImportGrid.AddNumberColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.Summa]);
+                Definition.Grids["MTList"].Columns["Summa"]);
             _customSummaCol = _mtIncomeImportGrid.AddNumberColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.CustomSumma]);
-            _customPercentCol = _mtIncomeImportGrid.AddNumberColumn(Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.CustomPercent]);
+                Definition.Grids["MTList"].Columns["CustomSumma"]);
+            _customPercentCol = _mtIncomeImportGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["CustomPercent"]);
             _customDutyCol = _mtIncomeImportGrid.AddNumberColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.CustomDuty]);
+                Definition.Grids["MTList"].Columns["CustomDuty"]);
             _vatCol = _mtIncomeImportGrid.AddBooleanColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.VAT]);
+                Definition.Grids["MTList"].Columns["VAT"]);
             _vatCol.Width = COLUMN_WIDTH_5;
 
             _vatSummaCol = _mtIncomeImportGrid.AddNumberColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.VATSumma]);
+                Definition.Grids["MTList"].Columns["VATSumma"]);
 
             _useLifeCol = _mtIncomeImportGrid.AddDateColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.UseLife]);
+                Definition.Grids["MTList"].Columns["UseLife"]);
             // Each optional batch column ties ShowInColumnChooser to Visible. A column hidden by
             // parameter therefore cannot be brought back by the user through the column chooser.
-            _useLifeCol.Visible = TradeParametersExtensions.ShowPartyUSEABLEDATE(Settings.ParametersService);
+            _useLifeCol.Visible = Settings.ParametersService.ShowPartyUSEABLEDATE();
             _useLifeCol.ShowInColumnChooser = _useLifeCol.Visible;
 
             _countryCol = _mtIncomeImportGrid.AddDropDownColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.Country],
+                Definition.Grids["MTList"].Columns["Country"],
                 new DropDown.Countries());
-            _countryCol.Visible = TradeParametersExtensions.ShowPartyCountry(Settings.ParametersService);
+            _countryCol.Visible = Settings.ParametersService.ShowPartyCountry();
             _countryCol.ShowInColumnChooser = _countryCol.Visible;
 
             _producerCol = _mtIncomeImportGrid.AddDropDownColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.Producer],
+                Definition.Grids["MTList"].Columns["Producer"],
                 new DropDown.Producer());
             _producerCol.Width = CalculateWidth(Utilities.WIDTH_FOR_5_SYMBOLS);
-            _producerCol.Visible = TradeParametersExtensions.ShowPartyProducer(Settings.ParametersService);
+            _producerCol.Visible = Settings.ParametersService.ShowPartyProducer();
             _producerCol.ShowInColumnChooser = _producerCol.Visible;
 
             // One PropertyList instance is shared by both property columns.
             var propertyList = new PropertyList();
-            _property1Col = _mtIncomeImportGrid.AddDropDownCommentColumn(Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.Property1Caption], propertyList, TITLE_WIDTH_DEFAULT, true, GlyphKind.More);
+            _property1Col = _mtIncomeImportGrid.AddDropDownCommentColumn(Definition.Grids["MTList"].Columns["Property1Caption"], propertyList, TITLE_WIDTH_DEFAULT, true, GlyphKind.More);
 
             // With own processing set, the drop-down click for the property columns goes to the
             // grid's ClickDropDown event, handled by MTIncomeImportGrid_ClickDropDown below,
             // instead of the default drop-down.
             _property1Col.IsOwnProcessingClickDropDown = true;
             _property1Col.Width = CalculateWidth(Utilities.PROPERTY_SYMBOLS_WIDTH);
-            _property1Col.Visible = TradeParametersExtensions.ShowPartyProperty1(Settings.ParametersService);
+            _property1Col.Visible = Settings.ParametersService.ShowPartyProperty1();
             _property1Col.ShowInColumnChooser = _property1Col.Visible;
 
             _property2Col = _mtIncomeImportGrid.AddDropDownCommentColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.Property2Caption],
+                Definition.Grids["MTList"].Columns["Property2Caption"],
                 propertyList, TITLE_WIDTH_DEFAULT, true, GlyphKind.More);
             _property2Col.IsOwnProcessingClickDropDown = true;
             _property2Col.Width = CalculateWidth(Utilities.PROPERTY_SYMBOLS_WIDTH);
-            _property2Col.Visible = TradeParametersExtensions.ShowPartyProperty2(Settings.ParametersService);
+            _property2Col.Visible = Settings.ParametersService.ShowPartyProperty2();
             _property2Col.ShowInColumnChooser = _property2Col.Visible;
 
             _rowDescCol = _mtIncomeImportGrid.AddStringColumn(
-                Definition.Grids[GridNames.MTList].Columns[MTIncomeImportSpecification.FieldNames.RowDescription]);
+                Definition.Grids["MTList"].Columns["RowDescription"]);
 
 
             // This loop runs after every column has been added, so it covers all of them. Sorting
@@ -313,7 +315,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtIncomeImportGrid.EditingRowWithDialog += MTIncomeImportGrid_EditingRowWithDialog;
             // Goods cost is shown in the info panel only when the cost-in-reports parameter is on
             // and last purchase prices are off, so the two are never shown together.
-            _infoDisplayControls = new InfoDisplayControls(this,DocumentTypeSE.MTIncomeImport, false, true, true, TradeParametersExtensions.ShowGoodsCostInReportsAndDocs(Settings.ParametersService) && !_showLastPurchasePrices, true, false, INFO_DISPLAY_HEIGHT_DEFAULT);
+            _infoDisplayControls = new InfoDisplayControls(this,DocumentTypeSE.MTIncomeImport, false, true, true, Settings.ParametersService.ShowGoodsCostInReportsAndDocs() && !_showLastPurchasePrices, true, false, INFO_DISPLAY_HEIGHT_DEFAULT);
             _infoDisplayControls.ConstructUI(tabSecond);
             // _infoDisplay and _infoItemName are only available after
             // _infoDisplayControls.ConstructUI has built them on the goods tab.
@@ -333,17 +335,17 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             var tabForth = AddTabbedGroup(_tabs, CommonResources.Additional);
 
-            _trust = AddStringControl(tabForth, Definition.Fields[FieldNames.Trust]);
+            _trust = AddStringControl(tabForth, Definition.Fields["Trust"]);
 
-            _mediator = AddDropDownControl(tabForth, Definition.Fields[FieldNames.Mediator],
+            _mediator = AddDropDownControl(tabForth, Definition.Fields["Mediator"],
                 new DropDown.Employees(false));
 
-            _machine = AddStringControl(tabForth, Definition.Fields[FieldNames.Machine]);
+            _machine = AddStringControl(tabForth, Definition.Fields["Machine"]);
 
-            _chief = AddStringControl(tabForth, Definition.Fields[FieldNames.Chief]);
-            _allower = AddDropDownCommentControl(tabForth, Definition.Fields[FieldNames.Allower],
+            _chief = AddStringControl(tabForth, Definition.Fields["Chief"]);
+            _allower = AddDropDownCommentControl(tabForth, Definition.Fields["Allower"],
                 new DropDown.Employees(false));
-            _response = AddDropDownCommentControl(tabForth, Definition.Fields[FieldNames.Response],
+            _response = AddDropDownCommentControl(tabForth, Definition.Fields["Response"],
                 new DropDown.Employees(false));
             
             #endregion

@@ -21,6 +21,7 @@ using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.OtherWindows;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -48,7 +49,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     {
                         e.Handled = true;
                         _storage.Code = Convert.ToString(e.OldValue);
-                        MessageBox.Show(String.Format(Resources.StorageNotAvailForUser,
+                        MessageBox.Show(String.Format(TradeResources.StorageNotAvailForUser,
                             Settings.LoginService.UserName, Convert.ToString(e.NewValue)), Settings.ProgramName,
                             MessageBoxButton.OK, MessageBoxImage.Warning);
                     }
@@ -105,14 +106,14 @@ namespace QuataVik.SME.Trade.UI.Documents
                 {
                     // With a focused row the view opens filtered to its item and unit. Without
                     // one, only storage and supplier are passed.
-                    Goods.MTAvailAndTurnWindow window = new Goods.MTAvailAndTurnWindow(DialogWindowMode.ReadOnly, this, _storage.Code,
+                    Goods.MTAvailAndTurnWindow window = new Goods.MTAvailAndTurnWindow(DialogWindowMode.ViewMode, this, _storage.Code,
                             _supplierContractContainer.PartnerCode.Code, currentRow.MTID, currentRow.MTCode,
                             currentRow.UnitCode);
                     window.Invoke();
                 }
                 else
                 {
-                    Goods.MTAvailAndTurnWindow window = new Goods.MTAvailAndTurnWindow(DialogWindowMode.ReadOnly, this, _storage.Code,
+                    Goods.MTAvailAndTurnWindow window = new Goods.MTAvailAndTurnWindow(DialogWindowMode.ViewMode, this, _storage.Code,
                         _supplierContractContainer.PartnerCode.Code);
                     window.Invoke();
 
@@ -156,7 +157,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
         private void MTIncomeImportGrid_AddingRowWithDialog(object sender, DocumentGridAddingRowEventArgs e)
         {
-            MTIncomeImportRowAddEditDialog dialog = new MTIncomeImportRowAddEditDialog(DialogWindowMode.Add, this, null);
+            MTIncomeImportRowAddEditDialog dialog = new MTIncomeImportRowAddEditDialog(DialogWindowMode.NewMode, this, null);
             dialog.Invoke();
             int addedRows = dialog.AddedRows;
             if (addedRows != 0)
@@ -175,7 +176,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             MTIncomeImportSpecificationRow row = (MTIncomeImportSpecificationRow)_mtIncomeImportGrid.Grid.GetRow(e.RowHandle);
             if (row != null)
             {
-                MTIncomeImportRowAddEditDialog dialog = new MTIncomeImportRowAddEditDialog(DialogWindowMode.Add, this, row);
+                MTIncomeImportRowAddEditDialog dialog = new MTIncomeImportRowAddEditDialog(DialogWindowMode.NewMode, this, row);
                 dialog.Invoke();
                 int addedRows = dialog.AddedRows;
                 if (addedRows != 0)
@@ -194,7 +195,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (row != null)
             {
                 MTIncomeImportRowAddEditDialog dialog =
-                    new MTIncomeImportRowAddEditDialog(e.AllowEdit ? DialogWindowMode.Edit : DialogWindowMode.ReadOnly, this, row);
+                    new MTIncomeImportRowAddEditDialog(e.AllowEdit ? DialogWindowMode.EditMode : DialogWindowMode.ViewMode, this, row);
                 // A null dialog result counts as not edited. Totals are recomputed only for an
                 // editable, actually edited row.
                 e.RowEdited = Convert.ToBoolean(dialog.Invoke());

@@ -136,7 +136,7 @@ public partial class MTIncomeImportWindow : TradeDocumentWindow<MTIncomeImport>
         // A zero Base means no usable rate. The conversion is skipped then and the raw total is
         // used, which also keeps a zero base out of the rate built below.
         if (_currExChngRate.Base != decimal.Zero)
-            notNDSSumma = PriceHelper.GetSumNNC(_totalSumma.Value, new ExchangeRate(_currExChngRate.Base, _currExChngRate.Rate), true, 2);
+            notNDSSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(_totalSumma.Value, new ExchangeRate(_currExChngRate.Base, _currExChngRate.Rate), true, 2);
 
         _supplierContractContainer.CalculatePartSumma(notNDSSumma);
     }

@@ -23,6 +23,7 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
 using Microsoft.Extensions.DependencyInjection;
+using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
 
 namespace QuataVik.SME.Trade.UI.Documents;
 

@@ -52,6 +52,7 @@ using static QuataVik.SME.Core.UI.Settings;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Resources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 [DocumentWindow(24)]
 public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
@@ -108,19 +109,19 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
     {
         base.ConstructUI();
         LayoutGroupExt groupOne = AddLayoutGroup();
-        _date = AddDateControl(groupOne, PO.Definition.Fields["DocDate"]);
+        _date = AddDateControl(groupOne, Definition.Fields["DocDate"]);
         _date.Margin = new System.Windows.Thickness(0, 0, 10, 0);
         _date.EditValueChanged += new DateEditControl.EditValueChangedEventHandler(Date_EditValueChanged);
-        _docNum = AddButtonEditControl(groupOne, PO.Definition.Fields["DocNum"], 1);
+        _docNum = AddButtonEditControl(groupOne, Definition.Fields["DocNum"], 1);
         _docNum.AllowMagicButton = true;
-        _docNum.MagicToolTip = Resources.DocNextNumbers;
+        _docNum.MagicToolTip = CommonResources.DocNextNumbers;
         _docNum.MagicClick += new ButtonEditExt.MagicClickEventHandler(DocNum_MagicClick);
         _docNum.EditValueChanged += new EditValueChangedEventHandler(DocNum_EditValueChanged);
-        _storage = AddDropDownControl(null, PO.Definition.Fields["Storage"], new Storages(null, null), addTextEditNextToIt: true);
+        _storage = AddDropDownControl(null, Definition.Fields["Storage"], new Storages(null, null), addTextEditNextToIt: true);
         _storage.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(Storage_EditValueChanged);
 
         LayoutGroupExt barCodeGroup = AddLayoutGroup();
-        _barCode = AddStringControl(barCodeGroup, Resources.BarCode + " (F2)", false, maximumLength: 20, fieldName: "Barcode");
+        _barCode = AddStringControl(barCodeGroup, CommonResources.BarCode + " (F2)", false, maximumLength: 20, fieldName: "Barcode");
         _barCode.NullText = TradeResources.BarCodeAndCodeInputNullText;
         _barCode.KeyDown += new KeyEventHandler(BarCode_KeyDown);
         string sEnter = TradeResources.cmdCodeEnter + " (F8)";
@@ -128,16 +129,16 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         _codeEnter.Click += new RoutedEventHandler(OnCodeEnter_Click);
 
         _tabs = AddTabControl();
-        var generalGroup = AddTabbedGroup(_tabs, Resources.General, nameof(generalGroup));
-        _supplierContractContainer = AddPartnerContractGroupControls(generalGroup, (PartnerContractGroupDefinition)PO.Definition.Fields["PartnerContractGroup"], _date);
-        _comment = AddComboBoxControl(generalGroup, PO.Definition.Fields["Comment"], TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
-        _owner = AddDropDownControl(generalGroup, PO.Definition.Fields["Owner"], new UsersFilter(), addTextEditNextToIt: true);
+        var generalGroup = AddTabbedGroup(_tabs, CommonResources.General, nameof(generalGroup));
+        _supplierContractContainer = AddPartnerContractGroupControls(generalGroup, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date);
+        _comment = AddComboBoxControl(generalGroup, Definition.Fields["Comment"], TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
+        _owner = AddDropDownControl(generalGroup, Definition.Fields["Owner"], new UsersFilter(), addTextEditNextToIt: true);
         _owner.CodeWidth = 12;
         _owner.ShowComment = false;
         _owner.InnerCodeEdit.Width = _owner.InnerCodeEdit.MinWidth;
 
         // Скроем для наглядности поле Владелец.
-        if (!LoginService.IsAdmin && TradeSettings.ParametersService.DenyAccessToOtherOwnerDocs())
+        if (!TradeSettings.LoginService.IsAdmin && TradeSettings.ParametersService.DenyAccessToOtherOwnerDocs())
         {
             ((LayoutItemWithRequired)_owner.Parent).Visibility = System.Windows.Visibility.Collapsed;
         }
@@ -150,10 +151,10 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         // those controls is guarded by the same check.
         if (PO.CreateType != CreateTypeRetail.ToString())
         {
-            _totalSumma = AddNumericControl(mtListGroup, PO.Definition.Fields["Summ"], true, fieldName: "SUMM", readOnly: true);
-            _vatSumma = AddNumericControl(mtListGroup, PO.Definition.Fields["SummVAT"], true, fieldName: "SUMMVAT", readOnly: true);
-            _currSumma = AddNumericControl(mtListGroup, PO.Definition.Fields["SummaCurr"], true, fieldName: "SUMMACURR", readOnly: true);
-            ((LayoutItemWithRequired)_currSumma.Parent).Label = $"{Resources.TotalSum} ({TradeSettings.ParametersService.MTCurr()} )";
+            _totalSumma = AddNumericControl(mtListGroup, Definition.Fields["Summ"], true, fieldName: "SUMM", readOnly: true);
+            _vatSumma = AddNumericControl(mtListGroup, Definition.Fields["SummVAT"], true, fieldName: "SUMMVAT", readOnly: true);
+            _currSumma = AddNumericControl(mtListGroup, Definition.Fields["SummaCurr"], true, fieldName: "SUMMACURR", readOnly: true);
+            ((LayoutItemWithRequired)_currSumma.Parent).Label = $"{CommonResources.TotalSum} ({TradeSettings.ParametersService.MTCurr()} )";
         }
         _mtIncomeRemGrid = AddGrid(mtListGroup, TradeResources.MTLIST);
         _mtIncomeRemGrid.Name = "MTIncomeRemGrid";
@@ -178,81 +179,81 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         _mtIncomeRemGrid.EditingRowWithDialog += new DocumentGridControl.EditingRowWithDialogEventHandler(MTIncomeRemGrid_EditingRowWithDialog);
         _mtIncomeRemGrid.ClickDropDown += new DocumentGridControl.ClickDropDownEventHandler(MTIncomeRemGrid_ClickDropDown);
         _mtIncomeRemGrid.RefreshButtons += new DocumentGridControl.RefreshButtonsEventHandler(MTIncomeRemGrid_RefreshButtons);
-        _storageCol = _mtIncomeRemGrid.AddDropDownColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+        _storageCol = _mtIncomeRemGrid.AddDropDownColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
             [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.Storage)], new Storages(null, null));
-        _codeCol = _mtIncomeRemGrid.AddDropDownColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+        _codeCol = _mtIncomeRemGrid.AddDropDownColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
             [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.MTCode)],
             new GoodsFilter(true
             , ((ItemTypesSE)ItemTypesSE.Goods).Value, "", true, "", true, ""));
         _codeCol.Width = new GridColumnWidth(125);
-        var nameCol = _mtIncomeRemGrid.AddStringColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+        var nameCol = _mtIncomeRemGrid.AddStringColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
             [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.MTName)], true);
         nameCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
         nameCol.Width = new GridColumnWidth(225);
-        _unitCodeCol = _mtIncomeRemGrid.AddDropDownColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+        _unitCodeCol = _mtIncomeRemGrid.AddDropDownColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
             [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.UnitCode)],
             new MTQntUnits("", false));
 
-        var briefCol = _mtIncomeRemGrid.AddStringColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+        var briefCol = _mtIncomeRemGrid.AddStringColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
             [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.UnitBrief)], true);
         briefCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
-        _quantityCol = _mtIncomeRemGrid.AddNumberColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+        _quantityCol = _mtIncomeRemGrid.AddNumberColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
             [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.Quantity)]);
         if (PO.CreateType != CreateTypeRetail.ToString())
         {
-            _priceCol = _mtIncomeRemGrid.AddNumberColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+            _priceCol = _mtIncomeRemGrid.AddNumberColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
             [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.Price)]);
-            _summaCol = _mtIncomeRemGrid.AddNumberColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+            _summaCol = _mtIncomeRemGrid.AddNumberColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
                 [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.Summa)], true);
-            _vatCol = _mtIncomeRemGrid.AddBooleanColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+            _vatCol = _mtIncomeRemGrid.AddBooleanColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
                 [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.VAT)]);
             _vatCol.Width = new GridColumnWidth(45);
-            _vatPriceCol = _mtIncomeRemGrid.AddNumberColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+            _vatPriceCol = _mtIncomeRemGrid.AddNumberColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
                 [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.VATPrice)]);
-            _vatSummaCol = _mtIncomeRemGrid.AddNumberColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+            _vatSummaCol = _mtIncomeRemGrid.AddNumberColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
                 [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.VATSumma)], true);
-            _currPriceCol = _mtIncomeRemGrid.AddNumberColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+            _currPriceCol = _mtIncomeRemGrid.AddNumberColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
                 [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.CurrPrice)]);
-            _currPriceCol.Header = Resources.Price + $" ({TradeSettings.ParametersService.MTCurr()})";
-            _currSummaCol = _mtIncomeRemGrid.AddNumberColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+            _currPriceCol.Header = CommonResources.Price + $" ({TradeSettings.ParametersService.MTCurr()})";
+            _currSummaCol = _mtIncomeRemGrid.AddNumberColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
                 [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.CurrSumma)], true);
-            _currSummaCol.Header = Resources.Summa + $" ({TradeSettings.ParametersService.MTCurr()})";
+            _currSummaCol.Header = CommonResources.Summa + $" ({TradeSettings.ParametersService.MTCurr()})";
         }
 
         // The storno variant has no sale price or sale sum columns.
         if (PO.CreateType != CreateTypeStorno.ToString())
         {
-            _salePriceCol = _mtIncomeRemGrid.AddNumberColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+            _salePriceCol = _mtIncomeRemGrid.AddNumberColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
                 [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.SalePrice)]);
-            _saleSummaCol = _mtIncomeRemGrid.AddNumberColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+            _saleSummaCol = _mtIncomeRemGrid.AddNumberColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
                 [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.SaleSumma)]);
         }
 
         if (PO.CreateType != CreateTypeRetail.ToString())
         {
-            _useLifeCol = _mtIncomeRemGrid.AddDateColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+            _useLifeCol = _mtIncomeRemGrid.AddDateColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
                 [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.UseLife)]);
             _useLifeCol.Visible = TradeSettings.ParametersService.ShowPartyUSEABLEDATE();
             _useLifeCol.ShowInColumnChooser = _useLifeCol.Visible;
-            _countryCol = _mtIncomeRemGrid.AddDropDownColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+            _countryCol = _mtIncomeRemGrid.AddDropDownColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
                 [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.Country)], new Countries());
             _countryCol.Visible = TradeSettings.ParametersService.ShowPartyCountry();
             _countryCol.ShowInColumnChooser = _countryCol.Visible;
-            _producerCol = _mtIncomeRemGrid.AddDropDownColumn(PO.Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
+            _producerCol = _mtIncomeRemGrid.AddDropDownColumn(Definition.Grids[nameof(MTIncomeRem.MTList)].Columns
                 [nameof(MTIncomeRem.MTIncomeRemSpecificationRow.Producer)], new Producer());
             _producerCol.Width = new(SizeCalculator.WidthForString(5));
             _producerCol.Visible = TradeSettings.ParametersService.ShowPartyProducer();
             _producerCol.ShowInColumnChooser = _producerCol.Visible; 
             var dw = new PropertyList("");
-            _property1Col = _mtIncomeRemGrid.AddDropDownCommentColumn(PO.Definition.Grids
+            _property1Col = _mtIncomeRemGrid.AddDropDownCommentColumn(Definition.Grids
                 [nameof(MTIncomeRem.MTList)].Columns[nameof(MTIncomeRem.MTIncomeRemSpecificationRow.Property1Caption)], dw);
             _property1Col.IsOwnProcessingClickDropDown = true;
             _property1Col.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             _property1Col.Width = new(SizeCalculator.WidthForString(25));
             _property1Col.Visible = TradeSettings.ParametersService.ShowPartyProperty1();
             _property1Col.ShowInColumnChooser = _property1Col.Visible;
-            _property2Col = _mtIncomeRemGrid.AddDropDownCommentColumn(PO.Definition.Grids
+            _property2Col = _mtIncomeRemGrid.AddDropDownCommentColumn(Definition.Grids
                 [nameof(MTIncomeRem.MTList)].Columns[nameof(MTIncomeRem.MTIncomeRemSpecificationRow.Property2Caption)], dw);
             _property2Col.IsOwnProcessingClickDropDown = true;
             _property2Col.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
@@ -287,13 +288,13 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
     {
         base.OnNew();
         _date.EditValue = HostingEnvironment.CurrentDate;
-        _owner.Code = LoginService.UserName;
+        _owner.Code = TradeSettings.LoginService.UserName;
         ChangedCurrCodeOrDate();
         //Не при импорте.
         if (_viewMode != WindowViewMode.FormatOperationImportFromExcel)
         {
             //заполняем дефолтными значениями склад и поставщика из параметров.
-            string sDefaultStorage = Trade.Common.Parameters.ParametersExtensions.DefaultStorage(ParametersService);
+            string sDefaultStorage = Trade.Common.Parameters.ParametersExtensions.DefaultStorage(TradeSettings.ParametersService);
             if (!string.IsNullOrWhiteSpace(sDefaultStorage))
             {
                 var sCV = TradeSettings.CreateTradeClient().CommonServices.IsStorageAvailable(sDefaultStorage);
@@ -302,7 +303,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
                     _storage.Code = sDefaultStorage;
                 }
             }
-            string sDefaultSupplier = Trade.Common.Parameters.ParametersExtensions.DefaultSupplier(ParametersService);
+            string sDefaultSupplier = Trade.Common.Parameters.ParametersExtensions.DefaultSupplier(TradeSettings.ParametersService);
             if (!string.IsNullOrWhiteSpace(sDefaultSupplier))
             {
                 PartnerCacheRow partner = TradeSettings.TradeCacheService.Partner.GetItem(sDefaultSupplier);
@@ -321,7 +322,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         _mtIncomeRemList.Clear();
         _maxRowID = 0;
         CalcSummAndSummVAT();
-        _owner.Code = LoginService.UserName;
+        _owner.Code = TradeSettings.LoginService.UserName;
         _barButtonJumpTo.IsEnabled = false;
     }
 
@@ -558,7 +559,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
     }
     private void MTIncomeRemGrid_AddingRowWithDialog(object sender, DocumentGridAddingRowEventArgs e)
     {
-        MTIncomeRemRowAddEditDialog dialog = new MTIncomeRemRowAddEditDialog(DialogWindowMode.Add, this);
+        MTIncomeRemRowAddEditDialog dialog = new MTIncomeRemRowAddEditDialog(DialogWindowMode.NewMode, this);
         dialog.Invoke();
         int addedRows = dialog.AddedRows;
         if (addedRows != 0)
@@ -576,7 +577,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         MTIncomeRemSpecificationRow row = (MTIncomeRemSpecificationRow)_mtIncomeRemGrid.Grid.GetRow(e.RowHandle);
         if (row != null)
         {
-            MTIncomeRemRowAddEditDialog dialog = new MTIncomeRemRowAddEditDialog(DialogWindowMode.Add, this, row);
+            MTIncomeRemRowAddEditDialog dialog = new MTIncomeRemRowAddEditDialog(DialogWindowMode.NewMode, this, row);
             dialog.Invoke();
             int addedRows = dialog.AddedRows;
             if (addedRows != 0)
@@ -592,7 +593,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         MTIncomeRemSpecificationRow row = (MTIncomeRemSpecificationRow)_mtIncomeRemGrid.Grid.GetRow(e.RowHandle);
         if (row != null)
         {
-            MTIncomeRemRowAddEditDialog dialog = new MTIncomeRemRowAddEditDialog(e.AllowEdit ? DialogWindowMode.Edit : DialogWindowMode.View
+            MTIncomeRemRowAddEditDialog dialog = new MTIncomeRemRowAddEditDialog(e.AllowEdit ? DialogWindowMode.EditMode : DialogWindowMode.ViewMode
                 , this, row);
             e.RowEdited = Convert.ToBoolean(dialog.Invoke());
             if (e.AllowEdit && e.RowEdited)
@@ -763,7 +764,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
                 bool CV = TradeSettings.CreateTradeClient().CommonServices.IsStorageAvailable(e.Value.ToString());
                 if (!CV)
                 {
-                    MessageBox.Show(string.Format(TradeResources.StorageNotAvailForUser, LoginService.UserName, e.Value.ToString()), ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+                    MessageBox.Show(string.Format(TradeResources.StorageNotAvailForUser, TradeSettings.LoginService.UserName, e.Value.ToString()), ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
                     // When the user may not use this storage, the row gets its previous storage
                     // back.
                     row.Storage = oldValue;
@@ -1024,7 +1025,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
                 }
                 else
                 {
-                    throw new ASException(Resources.ValidateEmptyDate);
+                    throw new ASException(CommonResources.ValidateEmptyDate);
                 }
             }
             catch (Exception exception)
@@ -1063,7 +1064,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
                 if (!_date.DoValidate() || !_date.EditValue.HasValue)
                 {
                     ControlsHelper.SetFocus(_date);
-                    throw new Exception(Resources.ValidateEmptyDate);
+                    throw new Exception(CommonResources.ValidateEmptyDate);
                 }
                 GoodsFilter dataView = new GoodsFilter(true, ((ItemTypesSE)ItemTypesSE.Goods).Value, "", false, "", true, "");
                 ModalBrowser browser = new ModalBrowser(dataView)
@@ -1155,13 +1156,13 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
             MTIncomeRemSpecificationRow row = (MTIncomeRemSpecificationRow)_mtIncomeRemTableView.Grid.CurrentItem;
             if (row != null)
             {
-                MTAvailAndTurnWindow MTAvailAndTurnWindow = new MTAvailAndTurnWindow(DialogWindowMode.View
+                MTAvailAndTurnWindow MTAvailAndTurnWindow = new MTAvailAndTurnWindow(DialogWindowMode.ViewMode
                     , this, _storage.Code, _supplierContractContainer.PartnerCode.Code, row.MTID, row.MTCode, row.UnitCode, "");
                 MTAvailAndTurnWindow.Invoke();
             }
             else
             {
-                MTAvailAndTurnWindow MTAvailAndTurnWindow = new MTAvailAndTurnWindow(DialogWindowMode.View, this, _storage.Code, _supplierContractContainer.PartnerCode.Code, -1, "", "", "");
+                MTAvailAndTurnWindow MTAvailAndTurnWindow = new MTAvailAndTurnWindow(DialogWindowMode.ViewMode, this, _storage.Code, _supplierContractContainer.PartnerCode.Code, -1, "", "", "");
                 MTAvailAndTurnWindow.Invoke();
             }
         }
@@ -1173,10 +1174,10 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
     private void MTIncomeRemGrid_RefreshButtons(object sender, EventArgs e)
     {
         // The button is enabled when the user may view any one of the four stock reports.
-        _viewAvailAndTurn.IsEnabled = UserAccessService.GetProviderPermission(DataProviderTypeSE.MatRepAvailability).AllowView
-            || UserAccessService.GetProviderPermission(DataProviderTypeSE.MatRepAvailabilityTreeView).AllowView
-            || UserAccessService.GetProviderPermission(DataProviderTypeSE.GoodsRepOperations).AllowView
-            || UserAccessService.GetProviderPermission(DataProviderTypeSE.MatRepSalesAnalysis).AllowView;
+        _viewAvailAndTurn.IsEnabled = TradeSettings.UserAccessService.GetProviderPermission(DataProviderTypeSE.MatRepAvailability).AllowView
+            || TradeSettings.UserAccessService.GetProviderPermission(DataProviderTypeSE.MatRepAvailabilityTreeView).AllowView
+            || TradeSettings.UserAccessService.GetProviderPermission(DataProviderTypeSE.GoodsRepOperations).AllowView
+            || TradeSettings.UserAccessService.GetProviderPermission(DataProviderTypeSE.MatRepSalesAnalysis).AllowView;
         // Group addition needs an editable grid that allows adding rows.
         _filteredSearch.IsEnabled = !_mtIncomeRemGrid.IsReadOnly && _mtIncomeRemGrid.AllowAdd;
     }
@@ -1212,7 +1213,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
             if (goodRow == null)
             {
                 ControlsHelper.SetFocus(_barCode);
-                if(MessageBox.Show(Resources.FindeInUnitedProducts, ProgramName, 
+                if(MessageBox.Show(CommonResources.FindeInUnitedProducts, ProgramName, 
                     MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
                 {
                     // The new good is created from the shared product catalogue using the scanned
@@ -1235,7 +1236,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
                 if (goodRow.Type == ItemTypesSE.Services.Value)
                 {
                     ControlsHelper.SetFocus(_barCode);
-                    throw new ASException(string.Format(Resources.ErrBarCodeNotExist, _barCode.Text.Trim()));
+                    throw new ASException(string.Format(CommonResources.ErrBarCodeNotExist, _barCode.Text.Trim()));
                 }
                 if (_tabs.SelectedIndex != _priceListTabControlIndex)
                 {
@@ -1272,7 +1273,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
     {
         // Scanner mode "3" always appends a new row. Mode "2" may merge only into the focused row.
         // Any other value merges into the first row with the same good and unit.
-        if(ParametersService.ScannerMode() == "3")
+        if(TradeSettings.ParametersService.ScannerMode() == "3")
         {
             AddNewRowInner(goodsRow,
                             string.IsNullOrWhiteSpace(unitCode) ? goodsRow.Unit : unitCode,
@@ -1281,7 +1282,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
             return;
         }
         AddNewRowOrMergeInner(goodsRow, 
-                        ParametersService.ScannerMode() == "2",
+                        TradeSettings.ParametersService.ScannerMode() == "2",
                         string.IsNullOrWhiteSpace(unitCode) ? goodsRow.Unit : unitCode,
                         string.IsNullOrWhiteSpace(unitBrief) ? goodsRow.UnitRow.Brief : unitBrief,
                         quantity);
@@ -1381,7 +1382,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
             {
                 e.Handled = true;
                 _storage.Code = Convert.ToString(e.OldValue);
-                MessageBox.Show(string.Format(TradeResources.StorageNotAvailForUser, LoginService.UserName, Convert.ToString(e.NewValue)), ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+                MessageBox.Show(string.Format(TradeResources.StorageNotAvailForUser, TradeSettings.LoginService.UserName, Convert.ToString(e.NewValue)), ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
     }
     private void Date_EditValueChanged(object sender, EditValueChangedEventArgs e)
@@ -1391,7 +1392,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         if (!_date.DoValidate() || !_date.EditValue.HasValue)
         {
             ControlsHelper.SetFocus(_date);
-            MessageBox.Show(Resources.ValidateEmptyDate, ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+            MessageBox.Show(CommonResources.ValidateEmptyDate, ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
         }
     }
     protected override void SetReportBarButtonsEnable(bool isEnabled)
@@ -1462,9 +1463,9 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         private readonly IPOWindowInfo docWindow;
         public IEnumerable<DocumentGridRow> ItemsSource => itemSource;
 
-        public List<FilteredSearchGridColumn> Columns => [new() { Header = Resources.Code, FieldName = "MTCode", CustomWidth = 125 },
-            new() { Header = Resources.Name, FieldName = "MTName", CustomWidth = 300 },
-            new() { Header = Resources.Quantity, FieldName = "Quantity", AllowEditing = true,
+        public List<FilteredSearchGridColumn> Columns => [new() { Header = CommonResources.Code, FieldName = "MTCode", CustomWidth = 125 },
+            new() { Header = CommonResources.Name, FieldName = "MTName", CustomWidth = 300 },
+            new() { Header = CommonResources.Quantity, FieldName = "Quantity", AllowEditing = true,
                 NumericFormat = DecimalExtension.GetCurrencyFormat(13, 3) }];
 
         public MTIncomeRemFilteredSearchList(IPOWindowInfo docWindow)
@@ -1607,9 +1608,9 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
             // Otherwise the net sum must be positive.
             if (((MTIncomeRemWindow)row.DocWindow).PO.CreateType == MTIncomeRemWindow.CreateTypeRetail.ToString()
                 || TradeSettings.ParametersService.AllowPurchaseWith0PriceOr100Percent())
-                PropertyValidator.NonNegativeValidate(row.Summa, info, Resources.Summa + TradeResources.WithoutNDS);
+                PropertyValidator.NonNegativeValidate(row.Summa, info, CommonResources.Summa + TradeResources.WithoutNDS);
             else
-                PropertyValidator.PositiveValidate(row.Summa, info, Resources.Summa + TradeResources.WithoutNDS);
+                PropertyValidator.PositiveValidate(row.Summa, info, CommonResources.Summa + TradeResources.WithoutNDS);
         }
         private static void ValidateSalePrice(MTIncomeRemSpecificationRow row, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo info)
         {
@@ -1637,9 +1638,9 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         {
             if (((MTIncomeRemWindow)row.DocWindow).PO.CreateType == MTIncomeRemWindow.CreateTypeRetail.ToString()
                 || TradeSettings.ParametersService.AllowPurchaseWith0PriceOr100Percent())
-                PropertyValidator.NonNegativeValidate(row.VATSumma, info, Resources.Summa + TradeResources.WithNDS);
+                PropertyValidator.NonNegativeValidate(row.VATSumma, info, CommonResources.Summa + TradeResources.WithNDS);
             else
-                PropertyValidator.PositiveValidate(row.VATSumma, info, Resources.Summa + TradeResources.WithNDS);
+                PropertyValidator.PositiveValidate(row.VATSumma, info, CommonResources.Summa + TradeResources.WithNDS);
         }
         protected static void ValidateCountry(MTIncomeRemSpecificationRow row, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo info)
         {
@@ -1652,7 +1653,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         private static void ValidateQuantity(MTIncomeRemSpecificationRow row, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo info)
         {
             // Quantity must always be positive.
-            PropertyValidator.PositiveValidate(row.Quantity, info, Resources.Quantity);
+            PropertyValidator.PositiveValidate(row.Quantity, info, CommonResources.Quantity);
         }
         protected static void ValidateProducer(MTIncomeRemSpecificationRow row, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo info)
         {

@@ -40,6 +40,7 @@ using QuataVik.SME.Core.UI.Enums;
 using DevExpress.Xpf.Editors;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using QuataVik.SME.Common.Models.Documents;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -113,19 +114,19 @@ namespace QuataVik.SME.Trade.UI.Documents
             base.ConstructUI();
             DropDown.Storages storageExpenseDataView = new DropDown.Storages();
             LayoutGroupExt headGroup = AddLayoutGroup(null, LayoutGroupView.Group);
-            _date = AddDateControl(headGroup, Definition.Fields[MTMoveOrder.FieldNames.DocDate]);
-            _docNum = AddButtonEditControl(headGroup, Definition.Fields[MTMoveOrder.FieldNames.DocNum]);
+            _date = AddDateControl(headGroup, Definition.Fields["DocDate"]);
+            _docNum = AddButtonEditControl(headGroup, Definition.Fields["DocNum"]);
             _docNum.AllowMagicButton = true;
-            _docNum.MagicToolTip = Common.Resources.DocNextNumbers;
+            _docNum.MagicToolTip = CommonResources.DocNextNumbers;
             _docNum.MagicClick += new ButtonEditExt.MagicClickEventHandler(new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler);
             _docNum.EditValueChanged += new EditValueChangedEventHandler(new SafeDocumentEventHandler<EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler);
-            _supplyDate = AddDateControl(null, Definition.Fields[MTMoveOrder.FieldNames.SupplyDate]);
-            _storageExpense = AddDropDownControl(null, Definition.Fields[MTMoveOrder.FieldNames.StorageExpense], storageExpenseDataView, false, true, HorizontalAlignment.Stretch);
+            _supplyDate = AddDateControl(null, Definition.Fields["SupplyDate"]);
+            _storageExpense = AddDropDownControl(null, Definition.Fields["StorageExpense"], storageExpenseDataView, false, true, HorizontalAlignment.Stretch);
             _storageExpense.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(new SafeDocumentEventHandler<EditValueChangedEventArgs>(StorageExpense_EditValueChanged, this).Handler);
-            _storageIncome = AddDropDownControl(null, Definition.Fields[MTMoveOrder.FieldNames.StorageIncome], storageExpenseDataView, false, true, HorizontalAlignment.Stretch);
+            _storageIncome = AddDropDownControl(null, Definition.Fields["StorageIncome"], storageExpenseDataView, false, true, HorizontalAlignment.Stretch);
             _storageIncome.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(new SafeDocumentEventHandler<EditValueChangedEventArgs>(StorageIncome_EditValueChanged, this).Handler);
             LayoutGroupExt barCodeGroup = AddLayoutGroup(null, LayoutGroupView.Group);
-            _barCode = AddStringControl(barCodeGroup, Common.Resources.BarCode + " (F2)", false, 20);
+            _barCode = AddStringControl(barCodeGroup, CommonResources.BarCode + " (F2)", false, 20);
             _barCode.NullText = Trade.Common.Resources.BarCodeAndCodeInputNullText;
             _barCode.KeyDown += new KeyEventHandler(new SafeDocumentEventHandler<KeyEventArgs>(BarCode_KeyDown, this).Handler);
             string codeEnterText = Trade.Common.Resources.cmdCodeEnter + " (F8)";
@@ -133,10 +134,10 @@ namespace QuataVik.SME.Trade.UI.Documents
             _codeEnter.Margin = new Thickness(0, 0, 18, 0);
             _codeEnter.Click += new RoutedEventHandler(new SafeDocumentEventHandler<RoutedEventArgs>(CodeEnter_Click, this).Handler);
             DXTabControl tabControl = AddTabControl(null);
-            LayoutGroupExt generalTab = AddTabbedGroup(tabControl, Common.Resources.General, "General");
-            AddComboBoxControl(generalTab, Definition.Fields[MTMoveOrder.FieldNames.Comment], TradeSettings.TradeCacheService.StandardComments.GetList().Select(p => p.Name));
+            LayoutGroupExt generalTab = AddTabbedGroup(tabControl, CommonResources.General, "General");
+            AddComboBoxControl(generalTab, Definition.Fields["Comment"], TradeSettings.TradeCacheService.StandardComments.GetList().Select(p => p.Name));
             LayoutGroupExt padGroup = AddLayoutGroup(generalTab, LayoutGroupView.Group);
-            _owner = AddDropDownControl(padGroup, Definition.Fields[MTMoveOrder.FieldNames.Owner], new UsersFilter(), false, true);
+            _owner = AddDropDownControl(padGroup, Definition.Fields["Owner"], new UsersFilter(), false, true);
             _owner.CodeWidth = 12;
             _owner.ShowComment = false;
             _owner.InnerCodeEdit.Width = _owner.InnerCodeEdit.MinWidth;
@@ -147,9 +148,9 @@ namespace QuataVik.SME.Trade.UI.Documents
                 (_owner.Parent as LayoutItemWithRequired).Visibility = Visibility.Collapsed;
             }
 
-            _isMade = AddBooleanControl(padGroup, Definition.Fields[MTMoveOrder.FieldNames.IsMade], HorizontalAlignment.Right, false, false);
+            _isMade = AddBooleanControl(padGroup, Definition.Fields["IsMade"], HorizontalAlignment.Right, false, false);
             _isMade.Margin = new Thickness(0, 0, 20, 0);
-            _mtMoveOrderGrid = AddGrid(generalTab, Definition.Grids[MTMoveOrder.GridViewNames.MTList]);
+            _mtMoveOrderGrid = AddGrid(generalTab, Definition.Grids["MTList"]);
             _mtMoveOrderGrid.AddRowIndicator();
 
             // Поиск с фильтром по группам материала
@@ -163,18 +164,18 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtMoveOrderGrid.AllowMoveUp = true;
             _mtMoveOrderGrid.AllowMoveDown = true;
 
-            _mtCodeCol = _mtMoveOrderGrid.AddDropDownColumn(Definition.Grids[MTMoveOrder.GridViewNames.MTList].Columns[MTMoveOrder.GridViewNames.MTList_ColumnNames.MTCode],
+            _mtCodeCol = _mtMoveOrderGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"],
                 new GoodsFilter(true, (string)GoodsTypesSE.Good), true, true);
             _mtCodeCol.Width = 125;
-            DocumentGridColumn mtNameCol = _mtMoveOrderGrid.AddStringColumn(Definition.Grids[MTMoveOrder.GridViewNames.MTList].Columns[MTMoveOrder.GridViewNames.MTList_ColumnNames.MTName]);
+            DocumentGridColumn mtNameCol = _mtMoveOrderGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"]);
             mtNameCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             mtNameCol.Width = 225;
-            _unitCodeCol = _mtMoveOrderGrid.AddDropDownColumn(Definition.Grids[MTMoveOrder.GridViewNames.MTList].Columns[MTMoveOrder.GridViewNames.MTList_ColumnNames.UnitCode],
+            _unitCodeCol = _mtMoveOrderGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitCode"],
                 new MTQntUnits(""));
-            DocumentGridColumn mtUnitCol = _mtMoveOrderGrid.AddStringColumn(Definition.Grids[MTMoveOrder.GridViewNames.MTList].Columns[MTMoveOrder.GridViewNames.MTList_ColumnNames.UnitBrief]);
+            DocumentGridColumn mtUnitCol = _mtMoveOrderGrid.AddStringColumn(Definition.Grids["MTList"].Columns["UnitBrief"]);
             mtUnitCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
-            _mtMoveOrderGrid.AddNumberColumn(Definition.Grids[MTMoveOrder.GridViewNames.MTList].Columns[MTMoveOrder.GridViewNames.MTList_ColumnNames.Quantity], true, true);
-            _mtMoveOrderGrid.AddStringColumn(Definition.Grids[MTMoveOrder.GridViewNames.MTList].Columns[MTMoveOrder.GridViewNames.MTList_ColumnNames.RowDescription]);
+            _mtMoveOrderGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Quantity"], true, true);
+            _mtMoveOrderGrid.AddStringColumn(Definition.Grids["MTList"].Columns["RowDescription"]);
 
             _mtMoveOrderList = new ObservableCollection<MTMoveSpecificationRow>();
             _mtMoveOrderGrid.AddingRow += new DocumentGridControl.AddingRowEventHandler(new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(
@@ -293,10 +294,10 @@ namespace QuataVik.SME.Trade.UI.Documents
             _maxRowID = PO.MaxRowID;
             _barButtonJumpTo.PropertyWithValues = new List<PropertyWithValue>
                     {
-                        new PropertyWithValue(CommonPropertyNames.DocTypeParam, PO.POType.ToString()),
-                        new PropertyWithValue(CommonPropertyNames.StartDate, PO.DocDate.ToString()),
-                        new PropertyWithValue(CommonPropertyNames.EndDate, PO.DocDate.ToString()),
-                        new PropertyWithValue(CommonPropertyNames.SelectedRowDocISN, PO.ISN.ToString())
+                        new PropertyWithValue("DocTypeParam", PO.POType.ToString()),
+                        new PropertyWithValue("StartDate", PO.DocDate.ToString()),
+                        new PropertyWithValue("EndDate", PO.DocDate.ToString()),
+                        new PropertyWithValue("SelectedRowDocISN", PO.ISN.ToString())
                     };
         }
 
@@ -375,7 +376,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (string.IsNullOrWhiteSpace(_storageExpense.Code))
             {
                 ControlsHelper.SetFocus(_storageExpense, true);
-                throw new ASException(Common.Resources.ValidEmptyExpenseStorage);
+                throw new ASException(CommonResources.ValidEmptyExpenseStorage);
             }
             // The new row takes the current _maxRowID as its RowID and the counter then advances,
             // so RowIDs stay unique within the document even after rows are deleted or moved;
@@ -399,12 +400,12 @@ namespace QuataVik.SME.Trade.UI.Documents
                 if (!_date.DoValidate())
                 {
                     ControlsHelper.SetFocus(_date, true);
-                    throw new ASException(Common.Resources.ValidateEmptyDate);
+                    throw new ASException(CommonResources.ValidateEmptyDate);
                 }
                 if (string.IsNullOrWhiteSpace(_storageExpense.Code))
                 {
                     ControlsHelper.SetFocus(_storageExpense, true);
-                    throw new ASException(Common.Resources.ValidEmptyExpenseStorage);
+                    throw new ASException(CommonResources.ValidEmptyExpenseStorage);
                 }
                 MTMoveSpecificationRow newRow = new MTMoveSpecificationRow();
                 // Clone copies the selected row's values into newRow; the RowID is overwritten
@@ -428,7 +429,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // point at a different list item, so the move is refused.
             if (_mtMoveOrderGrid.Grid.SortInfo.Count > 0 || _mtMoveOrderTableView.Grid.VisibleRowCount != _mtMoveOrderList.Count)
             {
-                throw new ASException(Common.Resources.NotAllowRowMoveInSortedGrid);
+                throw new ASException(CommonResources.NotAllowRowMoveInSortedGrid);
             }
             var selectedRow = _mtMoveOrderGrid.Grid.GetRow(e.RowHandle) as MTMoveSpecificationRow;
             if (selectedRow != null)
@@ -449,7 +450,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             if (_mtMoveOrderGrid.Grid.SortInfo.Count > 0 || _mtMoveOrderTableView.Grid.VisibleRowCount != _mtMoveOrderList.Count)
             {
-                throw new ASException(Common.Resources.NotAllowRowMoveInSortedGrid);
+                throw new ASException(CommonResources.NotAllowRowMoveInSortedGrid);
             }
             var selectedRow = _mtMoveOrderGrid.Grid.GetRow(e.RowHandle) as MTMoveSpecificationRow;
             if (selectedRow != null)
@@ -499,7 +500,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (string.IsNullOrWhiteSpace(_storageIncome.Code))
             {
                 ControlsHelper.SetFocus(_storageIncome, true);
-                throw new ASException(string.Format(Common.Resources.FieldIsEmpty, Trade.Common.Resources.StorageIn));
+                throw new ASException(string.Format(CommonResources.FieldIsEmpty, Trade.Common.Resources.StorageIn));
             }
             if (!_storageIncome.DoValidate())
             {
@@ -517,12 +518,12 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (!_date.DoValidate())
             {
                 ControlsHelper.SetFocus(_date, true);
-                throw new ASException(Common.Resources.ValidateEmptyDate);
+                throw new ASException(CommonResources.ValidateEmptyDate);
             }
             if (string.IsNullOrWhiteSpace(_storageExpense.Code))
             {
                 ControlsHelper.SetFocus(_storageExpense, true);
-                throw new ASException(Common.Resources.ValidEmptyExpenseStorage);
+                throw new ASException(CommonResources.ValidEmptyExpenseStorage);
             }
             if (!_storageExpense.DoValidate())
             {
@@ -793,7 +794,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 if (!_date.DoValidate() || !_date.EditValue.HasValue)
                 {
                     ControlsHelper.SetFocus(_date, true);
-                    throw new ASException(Common.Resources.ValidateEmptyDate);
+                    throw new ASException(CommonResources.ValidateEmptyDate);
                 }
                 GoodsFilter goodsDataView = new GoodsFilter(true,
                     ItemTypesSE.Goods.Value, "", false);
@@ -841,7 +842,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (string.IsNullOrWhiteSpace(_storageExpense.Code))
             {
                 ControlsHelper.SetFocus(_storageExpense, true);
-                throw new ASException(string.Format(Common.Resources.FieldIsEmpty, Common.Resources.Storage));
+                throw new ASException(string.Format(CommonResources.FieldIsEmpty, CommonResources.Storage));
             }
             if (!_storageExpense.DoValidate())
             {
@@ -856,7 +857,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (mtRow == null)
             {
                 ControlsHelper.SetFocus(_barCode, true);
-                throw new ASException(string.Format(Common.Resources.ErrBarCodeNotExist, _barCode.Text.Trim()));
+                throw new ASException(string.Format(CommonResources.ErrBarCodeNotExist, _barCode.Text.Trim()));
             }
             // Unit and quantity come from the barcode when it carries them; AddMTToList falls back
             // to the material's own unit and to 1.
@@ -874,14 +875,14 @@ namespace QuataVik.SME.Trade.UI.Documents
             // Scanner mode decides the target: AddNewRow always appends; MergeWithCurrentRow adds
             // only to the focused row; any other mode adds to the first matching row in the list,
             // appending when none matches.
-            if (Parameters.ParametersExtensions.ScannerMode(Settings.ParametersService) == ScanerModesSE.AddNewRow.Value)
+            if (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ScannerMode(Settings.ParametersService) == ScanerModesSE.AddNewRow.Value)
             {
                 AddMTToListNewRow(goodsRow, string.IsNullOrWhiteSpace(unitCode) ? goodsRow.Unit : unitCode,
                     string.IsNullOrWhiteSpace(unitBrief) ? goodsRow.UnitRow.Brief : unitBrief, quantity);
             }
             else
             {
-                AddNewRowOrMergeInner(goodsRow, Parameters.ParametersExtensions.ScannerMode(Settings.ParametersService) == ScanerModesSE.MergeWithCurrentRow.Value,
+                AddNewRowOrMergeInner(goodsRow, QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ScannerMode(Settings.ParametersService) == ScanerModesSE.MergeWithCurrentRow.Value,
                     string.IsNullOrWhiteSpace(unitCode) ? goodsRow.Unit : unitCode,
                     string.IsNullOrWhiteSpace(unitBrief) ? goodsRow.UnitRow.Brief : unitBrief, quantity);
             }
@@ -920,7 +921,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                         // Converts list index to grid handle, since with sorting they may differ.
                         int realRowHandle = _mtMoveOrderGrid.Grid.GetRowHandleByListIndex(i);
                         _mtMoveOrderGrid.Grid.RefreshRow(realRowHandle);
-                        SelectCellInGrid(_mtMoveOrderTableView, _mtMoveOrderGrid, realRowHandle, MTMoveOrder.GridViewNames.MTList_ColumnNames.Quantity);
+                        SelectCellInGrid(_mtMoveOrderTableView, _mtMoveOrderGrid, realRowHandle, "Quantity");
                         return;
                     }
                 }
@@ -943,7 +944,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _maxRowID++;
             int realRowHandle = _mtMoveOrderGrid.Grid.GetRowHandleByListIndex(_mtMoveOrderList.Count - 1);
             _mtMoveOrderGrid.Grid.RefreshRow(realRowHandle);
-            SelectCellInGrid(_mtMoveOrderTableView, _mtMoveOrderGrid, realRowHandle, MTMoveOrder.GridViewNames.MTList_ColumnNames.Quantity);
+            SelectCellInGrid(_mtMoveOrderTableView, _mtMoveOrderGrid, realRowHandle, "Quantity");
             // Lets grid buttons (delete, duplicate, move) update now that the list may have gone
             // from empty to non-empty.
             _mtMoveOrderGrid.ConfigureButtons();
@@ -980,7 +981,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (string.IsNullOrWhiteSpace(_storageExpense.Code))
             {
                 ControlsHelper.SetFocus(_storageExpense, true);
-                throw new ASException(Common.Resources.ValidEmptyExpenseStorage);
+                throw new ASException(CommonResources.ValidEmptyExpenseStorage);
             }
 
             FilteredSearchWindow searchWnd = new FilteredSearchWindow(
@@ -1056,7 +1057,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             CreateRibbonPageGroupActions();
             CreateRibbonPageGroupReports();
 
-            _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.AllDocumentsJournal, false, Common.Resources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
+            _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
 
             _barButtonImportFromFile = new BarButtonItem()
@@ -1091,10 +1092,10 @@ namespace QuataVik.SME.Trade.UI.Documents
             base.SetReportBarButtonsProperties();
             _barButtonJumpTo.PropertyWithValues = new List<PropertyWithValue>
                     {
-                        new PropertyWithValue(CommonPropertyNames.DocTypeParam, PO.POType.ToString()),
-                        new PropertyWithValue(CommonPropertyNames.StartDate, PO.DocDate.ToString()),
-                        new PropertyWithValue(CommonPropertyNames.EndDate, PO.DocDate.ToString()),
-                        new PropertyWithValue(CommonPropertyNames.SelectedRowDocISN, PO.ISN.ToString())
+                        new PropertyWithValue("DocTypeParam", PO.POType.ToString()),
+                        new PropertyWithValue("StartDate", PO.DocDate.ToString()),
+                        new PropertyWithValue("EndDate", PO.DocDate.ToString()),
+                        new PropertyWithValue("SelectedRowDocISN", PO.ISN.ToString())
                     };
         }
 
@@ -1259,18 +1260,18 @@ namespace QuataVik.SME.Trade.UI.Documents
             }
             private static void ValidateMTCode(MTMoveSpecificationRow row, ErrorInfo info)
             {
-                TradePropertyValidator.ValidateMaterialCode(row.MTCode, info, TradeAllDocDefinitions.MTMoveOrder.Grids[MTMoveOrder.GridViewNames.MTList].Columns[MTMoveOrder.GridViewNames.MTList_ColumnNames.MTCode]);
+                TradePropertyValidator.ValidateMaterialCode(row.MTCode, info, TradeAllDocDefinitions.MTMoveOrder.Grids["MTList"].Columns["MTCode"]);
             }
 
             private static void ValidateUnitCode(MTMoveSpecificationRow row, ErrorInfo info)
             {
-                TradePropertyValidator.ValidateGoodUnitCode(row.UnitCode, row.MTCode, info, TradeAllDocDefinitions.MTMoveOrder.Grids[MTMoveOrder.GridViewNames.MTList].Columns[MTMoveOrder.GridViewNames.MTList_ColumnNames.UnitCode]);
+                TradePropertyValidator.ValidateGoodUnitCode(row.UnitCode, row.MTCode, info, TradeAllDocDefinitions.MTMoveOrder.Grids["MTList"].Columns["UnitCode"]);
             }
 
             private static void ValidateQuantity(MTMoveSpecificationRow row, ErrorInfo info)
             {
                 // Quantity must be positive, so a row left at 0 fails validation.
-                PropertyValidator.PositiveValidate(row.Quantity, info, Common.Resources.Quantity);
+                PropertyValidator.PositiveValidate(row.Quantity, info, CommonResources.Quantity);
             }
 
             public MTMoveSpecificationRow()
@@ -1283,8 +1284,8 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             partial void OnMTCodeChanged(string value)
             {
-                ResetForceValidationBit(MTMoveOrder.GridViewNames.MTList_ColumnNames.MTCode,
-                    MTMoveOrder.GridViewNames.MTList_ColumnNames.MTName, MTMoveOrder.GridViewNames.MTList_ColumnNames.UnitCode);
+                ResetForceValidationBit("MTCode",
+                    "MTName", "UnitCode");
                 // The name is looked up again whenever the code changes; an unknown code leaves
                 // the name empty.
                 MaterialCacheRow mtRow = TradeSettings.TradeCacheService.Material.GetItem(MTCode, false);
@@ -1293,7 +1294,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             partial void OnUnitCodeChanged(string value)
             {
-                ResetForceValidationBit(MTMoveOrder.GridViewNames.MTList_ColumnNames.UnitCode);
+                ResetForceValidationBit("UnitCode");
                 QntUnitCacheRow unitRow = TradeSettings.TradeCacheService.QntUnit.GetItem(UnitCode, false);
                 // Unit brief follows the unit code, becoming empty for an unknown unit.
                 UnitBrief = unitRow == null ? "" : unitRow.Brief;
@@ -1301,7 +1302,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             partial void OnQuantityChanged(decimal value)
             {
-                ResetForceValidationBit(MTMoveOrder.GridViewNames.MTList_ColumnNames.Quantity);
+                ResetForceValidationBit("Quantity");
             }
         }
 
@@ -1313,9 +1314,9 @@ namespace QuataVik.SME.Trade.UI.Documents
                 get =>
                     new List<FilteredSearchGridColumn>
                     {
-                        new FilteredSearchGridColumn{Header=Common.Resources.Code, FieldName="MTCode", CustomWidth=125},
-                        new FilteredSearchGridColumn{Header=Common.Resources.Name, FieldName="MTName", CustomWidth=300},
-                        new FilteredSearchGridColumn{Header=Common.Resources.Quantity, FieldName="Quantity",
+                        new FilteredSearchGridColumn{Header=CommonResources.Code, FieldName="MTCode", CustomWidth=125},
+                        new FilteredSearchGridColumn{Header=CommonResources.Name, FieldName="MTName", CustomWidth=300},
+                        new FilteredSearchGridColumn{Header=CommonResources.Quantity, FieldName="Quantity",
                             AllowEditing=true, NumericFormat = DecimalExtension.GetCurrencyFormat()}
                     };
             }

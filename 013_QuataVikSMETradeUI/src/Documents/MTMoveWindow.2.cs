@@ -23,6 +23,8 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
+using CommonResources = QuataVik.SME.Common.Resources;
+using System.Windows.Input;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -49,7 +51,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
             _docNum.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
             _docNum.AllowMagicButton = true;
-            _docNum.MagicToolTip = Resources.DocNextNumbers;
+            _docNum.MagicToolTip = CommonResources.DocNextNumbers;
 
             const HorizontalAlignment dropDownClause = HorizontalAlignment.Stretch;
             var documentsJournal = new DocumentsJournal(
@@ -66,7 +68,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _baseDocumentControl = this.AddDropDownCommentControl(
                 null,
-                Resources.BaseDoc,
+                CommonResources.BaseDoc,
                 false,
                 documentsJournal,
                 50,
@@ -101,7 +103,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             var layout1 = this.AddLayoutGroup();
 
             _barCode = this.AddStringControl(
-                layout1, Resources.BarCode + " (F2)", false, 20, HorizontalAlignment.Stretch);
+                layout1, CommonResources.BarCode + " (F2)", false, 20, HorizontalAlignment.Stretch);
             _barCode.KeyDown += new SafeDocumentEventHandler<KeyEventArgs>(BarCode_KeyDown, this).Handler;
             _barCode.NullText = Trade.Common.Resources.BarCodeAndCodeInputNullText;
             string strCommand = Trade.Common.Resources.cmdCodeEnter + " (F8)";
@@ -115,7 +117,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             var tabGroup = this.AddTabControl();
             // Вкладка "Главное"
-            var generalGroup = this.AddTabbedGroup(tabGroup, Resources.General);
+            var generalGroup = this.AddTabbedGroup(tabGroup, CommonResources.General);
 
             _pricesTypes = this.AddDropDownControl(
                 generalGroup,
@@ -176,20 +178,20 @@ namespace QuataVik.SME.Trade.UI.Documents
                 new SafeDocumentEventHandler<RoutedEventArgs>(ActualQuantitiesCheck_Click, this).Handler;
 
             _mtCodeCol = _mtMoveGrid.AddDropDownColumn(
-                Definition.Grids[nameof(MTMove.MTList)].Columns[MTMove.Specifications.MTCode],
+                Definition.Grids[nameof(MTMove.MTList)].Columns["MTCode"],
                 new GoodsFilter(true), true, true, false);
             var mtNameCol = _mtMoveGrid.AddStringColumn(Definition.Grids[nameof(MTMove.MTList)]
-                .Columns[MTMove.Specifications.MTName], true);
+                .Columns["MTName"], true);
             mtNameCol.AllowEditing = DefaultBoolean.False;
             mtNameCol.Width = 225;
             _unitCodeCol = _mtMoveGrid.AddDropDownColumn(Definition.Grids[nameof(MTMove.MTList)]
-                .Columns[MTMove.Specifications.UnitCode], new MTQntUnits(), false);
+                .Columns["UnitCode"], new MTQntUnits(), false);
             var unitBriefCol = _mtMoveGrid.AddStringColumn(
                 Definition.Grids[nameof(MTMove.MTList)]
-                    .Columns[MTMove.Specifications.UnitBrief], true);
+                    .Columns["UnitBrief"], true);
             unitBriefCol.AllowEditing = DefaultBoolean.False;
             _quantityCol = _mtMoveGrid.AddNumberColumn(
-                Definition.Grids[nameof(MTMove.MTList)].Columns[MTMove.Specifications.Quantity],
+                Definition.Grids[nameof(MTMove.MTList)].Columns["Quantity"],
                 true);
 
             // Retail flags are worked out before the price and sum columns exist and before
@@ -224,10 +226,10 @@ namespace QuataVik.SME.Trade.UI.Documents
             }
 
             _priceCol = _mtMoveGrid.AddNumberColumn(
-                Definition.Grids[nameof(MTMove.MTList)].Columns[MTMove.Specifications.Price]
+                Definition.Grids[nameof(MTMove.MTList)].Columns["Price"]
                 , false, true, true);
             _summaCol = _mtMoveGrid.AddNumberColumn(
-                Definition.Grids[nameof(MTMove.MTList)].Columns[MTMove.Specifications.Summa],
+                Definition.Grids[nameof(MTMove.MTList)].Columns["Summa"],
                 true);
             _summaCol.AllowEditing = DefaultBoolean.False;
 
@@ -242,15 +244,15 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // The lot column is bound by property name rather than through the grid definition,
             // and it is picked only through its search drop-down.
-            _partyCol = _mtMoveGrid.AddDropDownColumn(nameof(MTMove.Specifications.PartyMethodName),
-                Resources.Party, 19, false, GlyphKind.Search, false);
+            _partyCol = _mtMoveGrid.AddDropDownColumn(nameof("PartyMethodName"),
+                CommonResources.Party, 19, false, GlyphKind.Search, false);
             _partyCol.EditSettings.IsTextEditable = false;
 
             // The row list starts empty here; rows are filled in elsewhere.
             _mtMoveList = [];
 
             _mtMoveGrid.AddStringColumn(Definition.Grids[nameof(MTMove.MTList)]
-                .Columns[MTMove.Specifications.RowDescription], true);
+                .Columns["RowDescription"], true);
             _mtMoveGrid.DeletingRow += new SafeDocumentEventHandler<DocumentGridDeletingRowEventArgs>(MTMoveGrid_DeletingRow, this).Handler;
             _mtMoveGrid.AddingRow += new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(MTMoveGrid_AddingRow, this).Handler;
             _mtMoveGrid.DuplicatingRow += new SafeDocumentEventHandler<DocumentGridDuplicatingRowEventArgs>(MTMoveGrid_DuplicatingRow, this).Handler;
@@ -295,7 +297,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             #endregion
 
             // Вкладка "Дополнительно"
-            var addGroup = this.AddTabbedGroup(tabGroup, Resources.Additional);
+            var addGroup = this.AddTabbedGroup(tabGroup, CommonResources.Additional);
 
             _mediator = this.AddDropDownCommentControl(
                 addGroup, Definition.Fields[nameof(MTMove.Mediator)], new Employees(false));

@@ -28,6 +28,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using GoodsAvailabilityFilter = QuataVik.SME.Trade.UI.DropDown.GoodsAvailabilityFilter;
 
 namespace QuataVik.SME.Trade.UI.Documents;
 
@@ -52,7 +53,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove> {
 		MTMoveSpecificationRow _sourceRow = (MTMoveSpecificationRow)_mtMoveGrid.Grid.GetRow(e.RowHandle);
 		if (_sourceRow != null) {
 			ValidateDocFields();
-			GoodsSelectPartyWindow _selectAndCopyRowWindow = new GoodsSelectPartyWindow(e.AllowEdit ? DialogWindowMode.Edit : DialogWindowMode.View, this, _sourceRow);
+			GoodsSelectPartyWindow _selectAndCopyRowWindow = new GoodsSelectPartyWindow(e.AllowEdit ? DialogWindowMode.EditMode : DialogWindowMode.ViewMode, this, _sourceRow);
 			// A null dialog result converts to false, so the row counts as not edited.
 			e.RowEdited = Convert.ToBoolean(_selectAndCopyRowWindow.ShowDialog());
 			if (_distributeByFEFO && _sourceRow.IsPartySelected && _distributeByFEFO) {

@@ -20,6 +20,8 @@ using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Common.Constants;
 using QuataVik.SME.Trade.Client;
 using Hdl = QuataVik.SME.Trade.UI.Helpers.DocumentHelpers;
+using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents;
 
@@ -51,7 +53,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
 
         // The navigation button is placed under a local submenu inside the actions group, apart
         // from the reports group.
-        _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.AllDocumentsJournal, false, Common.Resources.JumpTo, glyphPath: "doc_JumpTo_16.svg", largeGlyphPath: "doc_JumpTo_32.svg");
+        _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo, glyphPath: "doc_JumpTo_16.svg", largeGlyphPath: "doc_JumpTo_32.svg");
         _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref barSubItemJumpTo);
 
         // An empty Content makes the submenu show its icon only.
@@ -61,7 +63,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
 
         _barButtonImportFromFile = new BarButtonItem
         {
-            Content = TradeCommon.Resources.Import,
+            Content = QuataVik.SME.Trade.Common.Resources.Import,
             KeyGesture = new System.Windows.Input.KeyGesture(System.Windows.Input.Key.I, System.Windows.Input.ModifierKeys.Control),
             Glyph = ImageService.GetImage("Import_16.svg"),
             LargeGlyph = ImageService.GetImage("Import_32.svg")
@@ -73,7 +75,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
 
         _barButtonPrintLabel = new BarButtonItem
         {
-            Content = TradeCommon.Resources.PrintLabel,
+            Content = QuataVik.SME.Trade.Common.Resources.PrintLabel,
             KeyGesture = new System.Windows.Input.KeyGesture(System.Windows.Input.Key.L, System.Windows.Input.ModifierKeys.Control),
             Glyph = ImageService.GetImage("action_16.svg"),
             LargeGlyph = ImageService.GetImage("action_32.svg")
@@ -89,7 +91,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
 
         _barButtonPriceFormation = new BarButtonItem
         {
-            Content = TradeCommon.Resources.PricesFormation,
+            Content = QuataVik.SME.Trade.Common.Resources.PricesFormation,
             KeyGesture = new System.Windows.Input.KeyGesture(System.Windows.Input.Key.J, System.Windows.Input.ModifierKeys.Control),
             Glyph = ImageService.GetImage("action_16.svg"),
             LargeGlyph = ImageService.GetImage("action_32.svg")
@@ -105,7 +107,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
 
         _barButtonDocumentSettings = new BarButtonItem
         {
-            Content = Common.Resources.Settings,
+            Content = CommonResources.Settings,
             Glyph = ImageService.GetImage("page_white_gear_16.svg"),
             LargeGlyph = ImageService.GetImage("page_white_gear_32.svg")
         };
@@ -114,10 +116,10 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
 
 
         //------Reports------------------------
-        _barButtonGoodsOperationsJournal = new ReportBarButtonItem((short)DataProviderTypeSE.GoodsRepOperations, false, TradeCommon.Resources.MTOperations, glyphPath: "report_16.svg", largeGlyphPath: "report_32.svg");
+        _barButtonGoodsOperationsJournal = new ReportBarButtonItem((short)DataProviderTypeSE.GoodsRepOperations, false, QuataVik.SME.Trade.Common.Resources.MTOperations, glyphPath: "report_16.svg", largeGlyphPath: "report_32.svg");
         _barButtonGoodsOperationsJournal.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemJournals);
 
-        _barButtonGoodsRetailOperationJournal = new ReportBarButtonItem((short)DataProviderTypeSE.MatRepOperationsRetail, false, TradeCommon.Resources.MTOperationsRetail, glyphPath: "report_16.svg", largeGlyphPath: "report_32.svg");
+        _barButtonGoodsRetailOperationJournal = new ReportBarButtonItem((short)DataProviderTypeSE.MatRepOperationsRetail, false, QuataVik.SME.Trade.Common.Resources.MTOperationsRetail, glyphPath: "report_16.svg", largeGlyphPath: "report_32.svg");
         _barButtonGoodsRetailOperationJournal.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemJournals);
     }
 
@@ -174,7 +176,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
         {
             // The material is read from the cache for every row. Its main and alternate units are
             // needed both for the goods row and for the unit comparison below.
-            var materialRow = TradeCommon.TradeSettings.TradeCacheService.Material.GetItem(rowIt.MTCode);
+            var materialRow = TradeSettings.TradeCacheService.Material.GetItem(rowIt.MTCode);
             goodsList.Add(new(rowIt.MTID, rowIt.MTCode, rowIt.UnitCode, materialRow.AltUnit, 0));
 
             OtherWindows.SelectedMaterialsRow selectedMaterialsRow = new();
@@ -187,14 +189,14 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
             // main unit, so their price has to be converted too.
             if (rowIt.UnitCode != materialRow.Unit)
             {
-                var rowQntUnit = TradeCommon.TradeSettings.TradeCacheService.Material.GetQntUnit(rowIt.MTID, rowIt.UnitCode, false);
-                var mainQntUnit = TradeCommon.TradeSettings.TradeCacheService.Material.GetQntUnit(rowIt.MTID, materialRow.Unit, false);
+                var rowQntUnit = TradeSettings.TradeCacheService.Material.GetQntUnit(rowIt.MTID, rowIt.UnitCode, false);
+                var mainQntUnit = TradeSettings.TradeCacheService.Material.GetQntUnit(rowIt.MTID, materialRow.Unit, false);
                 // If either unit has no conversion entry, the row is sent with no unit and no
                 // prices rather than failing the whole list.
                 if (rowQntUnit != null && mainQntUnit != null)
                 {
                     selectedMaterialsRow.QntUnit = mainQntUnit.QntUnit;
-                    selectedMaterialsRow.QntUnitName = TradeCommon.TradeSettings.TradeCacheService.QntUnit.GetItem(mainQntUnit.QntUnit).Brief;
+                    selectedMaterialsRow.QntUnitName = TradeSettings.TradeCacheService.QntUnit.GetItem(mainQntUnit.QntUnit).Brief;
                     // A zero row coefficient would divide by zero, so in that case the prices stay
                     // unset while the main unit is still reported.
                     if (rowQntUnit.Coef != 0)
@@ -250,11 +252,11 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
             // Rows are taken out of the expense storage, so import is refused with an error until
             // that storage is chosen.
             if (string.IsNullOrWhiteSpace(_storageExpense.Code))
-                throw new ASException(TradeCommon.Resources.ErrorOutStorageFromFile);
+                throw new ASException(QuataVik.SME.Trade.Common.Resources.ErrorOutStorageFromFile);
 
             // Existing rows are overwritten only after the user confirms. The default answer is
             // No, so pressing Enter keeps the current list.
-            if (_mtMoveList.Count > 0 && MessageBox.Show(TradeCommon.Resources.LoadMaterialsList, Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.No)
+            if (_mtMoveList.Count > 0 && MessageBox.Show(QuataVik.SME.Trade.Common.Resources.LoadMaterialsList, Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.No)
                 return;
 
             // Importing replaces the whole specification. Rows, selected parties and the row
@@ -268,7 +270,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
             {
                 // newRow is always null here. The quantity unit comes from the scanned barcode
                 // rather than from the material's default unit.
-                AddMTToListNewRow(goodRow, newRow, goodBarcodeRow.QntUnit, TradeCommon.TradeSettings.TradeCacheService.QntUnit.GetItem(goodBarcodeRow.QntUnit).Brief, quantity);
+                AddMTToListNewRow(goodRow, newRow, goodBarcodeRow.QntUnit, TradeSettings.TradeCacheService.QntUnit.GetItem(goodBarcodeRow.QntUnit).Brief, quantity);
             }
             // The summary is shown only when the import reports success. Any exception goes to the
             // common error handler instead.
@@ -367,7 +369,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
                         CreateBasedOnDoc();
                     }
                 }
-                else if (MessageBox.Show(TradeCommon.Resources.FillUsingBaseQ, Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.Yes) == MessageBoxResult.Yes)
+                else if (MessageBox.Show(QuataVik.SME.Trade.Common.Resources.FillUsingBaseQ, Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.Yes) == MessageBoxResult.Yes)
                 {
                     CreateBasedOnDoc();
                 }
@@ -384,7 +386,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
         // document is refused with a warning, while every other child type is created directly.
         if (childDocType == DocumentTypeSE.MTRevaluation.Value && (State == DocumentStateSE.Draft.Value || State == DocumentStateSE.Deleted.Value) && StoredInDb)
         {
-            MessageBox.Show(Common.Resources.ForActionDocMustBeRegistered, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+            MessageBox.Show(CommonResources.ForActionDocMustBeRegistered, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
         }
         else
             CreateBasedOnDocHelper.CreateDocument(DocumentTypeSE.FromValue(childDocType), PO.ISN, DVPID);

@@ -38,6 +38,10 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using QuataVik.SME.Core.UI;
+using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using GoodsFilter = QuataVik.SME.Trade.UI.DropDown.GoodsFilter;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 #endregion
 
 namespace QuataVik.SME.Trade.UI.Documents
@@ -685,12 +689,12 @@ namespace QuataVik.SME.Trade.UI.Documents
 
         private void BarButtonDocumentSettings_ItemClick(object sender, ItemClickEventArgs e)
         {
-            DialogWindow w = new DialogWindow { Caption = Common.Resources.Settings, Owner = this };
+            DialogWindow w = new DialogWindow { Caption = CommonResources.Settings, Owner = this };
 
             LayoutGroup main = w.AddHorizontalLayoutGroup(null, LayoutGroupView.Group, "", 4);
             main.Orientation = Orientation.Vertical;
             main.HorizontalAlignment = HorizontalAlignment.Stretch;
-            main.Header = Common.Resources.ItemList;
+            main.Header = CommonResources.ItemList;
             main.View = LayoutGroupView.GroupBox;
             
             CheckEdit distributeByFEFO = (CheckEdit)w.AddBooleanControl(main, "DistributByFEFO",

@@ -18,6 +18,7 @@ using Microsoft.Win32;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using DevExpress.XtraEditors.DXErrorProvider;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -64,10 +65,10 @@ namespace QuataVik.SME.Trade.UI.Documents
 				{
 					if (!IsPartySelected)
 					{
-						return Resources.AutoSelection;
+						return CommonResources.AutoSelection;
 					}
 
-					return Resources.PartySelected;
+					return CommonResources.PartySelected;
 				}
 			}
 
@@ -163,7 +164,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			private static void ValidateQuantity(MTMoveSpecificationRow row, ErrorInfo info)
 			{
 				// Quantity must be positive, so zero is reported as an error.
-				PropertyValidator.PositiveValidate(row.Quantity, info, Resources.Quantity);
+				PropertyValidator.PositiveValidate(row.Quantity, info, CommonResources.Quantity);
 			}
 			#endregion
 		}
@@ -184,19 +185,19 @@ namespace QuataVik.SME.Trade.UI.Documents
 			{
 				new FilteredSearchGridColumn()
 				{
-					Header = Resources.Code,
+					Header = CommonResources.Code,
 					FieldName = "MTCode",
 					CustomWidth = 125
 				},
 				new FilteredSearchGridColumn()
 				{
-					Header = Resources.Name,
+					Header = CommonResources.Name,
 					FieldName = "MTName",
 					CustomWidth = 300
 				},
 				new FilteredSearchGridColumn()
 				{
-					Header = Resources.Quantity,
+					Header = CommonResources.Quantity,
 					FieldName = "Quantity",
 					AllowEditing = true,
 					NumericFormat = DecimalExtension.GetCurrencyFormat(13, 3)

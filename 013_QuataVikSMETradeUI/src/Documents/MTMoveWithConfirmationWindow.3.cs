@@ -199,7 +199,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             base.SetControlsReadonly();
             //выходим, если докумен еще не сохраняли
-            if (_viewMode == WindowViewMode.New)
+            if (_viewMode == WindowViewMode.NewCreate)
                 return;
             _pricesTypes.IsReadOnly = _storageExpenseIsRetail;
             if (_motorVehicle.IsChecked != true)
@@ -210,7 +210,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             bool isDraftOrDeleted = State == DocumentStateSE.Draft || State == DocumentStateSE.Deleted;
             // Fields are locked when the document is read-only and not a draft or deleted, or when
             // the user has no access to the expense warehouse, whatever the state.
-            bool isReadOnly = _viewMode == WindowViewMode.ReadOnly && !isDraftOrDeleted || !_storageExpenseAvailable;
+            bool isReadOnly = _viewMode == WindowViewMode.View && !isDraftOrDeleted || !_storageExpenseAvailable;
             _date.IsReadOnly = isReadOnly;
             _storageIncome.IsReadOnly = isReadOnly;
             _storageExpense.IsReadOnly = isReadOnly;

@@ -78,7 +78,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<QuataVik
 	private void MTMoveWithConfirmationGrid_AddingRowWithDialog(object? sender, QuataVik.SME.Core.UI.Controls.DocumentGridAddingRowEventArgs e)
 	{
 		ValidateDocFields();
-		GoodsSelectPartyWindow goodsSelectPartyWindow = new GoodsSelectPartyWindow(QuataVik.SME.Core.UI.DialogWindowMode.Adding, this);
+		GoodsSelectPartyWindow goodsSelectPartyWindow = new GoodsSelectPartyWindow(QuataVik.SME.Core.UI.DialogWindowMode.NewMode, this);
 		goodsSelectPartyWindow.ShowDialog();
 		// The dialog adds its rows itself; this only moves _maxRowID past the IDs it used, so
 		// later rows get unique IDs.
@@ -100,7 +100,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<QuataVik
 		if (((DevExpress.Xpf.Grid.DataControlBase)_mtMoveWithConfirmationGrid.Grid).GetRow(e.RowHandle) is MTMoveSpecificationRow sourceRow)
 		{
 			ValidateDocFields();
-			GoodsSelectPartyWindow goodsSelectPartyWindow = new GoodsSelectPartyWindow(QuataVik.SME.Core.UI.DialogWindowMode.Adding, this, sourceRow);
+			GoodsSelectPartyWindow goodsSelectPartyWindow = new GoodsSelectPartyWindow(QuataVik.SME.Core.UI.DialogWindowMode.NewMode, this, sourceRow);
 			goodsSelectPartyWindow.ShowDialog();
 			int addedRows = goodsSelectPartyWindow.AddedRows;
 			if (addedRows != 0)

@@ -21,6 +21,7 @@ using DevExpress.Xpf.Layout.Core;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
+using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {

@@ -23,6 +23,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -52,12 +53,12 @@ namespace QuataVik.SME.Trade.UI.Documents
             private static void ValidateQuantity(MTMoveSpecificationRow row, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo info)
             {
                 // Planned quantity must be strictly positive, while actual quantity may be zero.
-                PropertyValidator.PositiveValidate(row.Quantity, info, Resources.Quantity);
+                PropertyValidator.PositiveValidate(row.Quantity, info, CommonResources.Quantity);
             }
 
             private static void ValidateActualQuantity(MTMoveSpecificationRow row, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo info)
             {
-                PropertyValidator.NonNegativeValidate(row.ActualQuantity, info, Resources.ActualQTY);
+                PropertyValidator.NonNegativeValidate(row.ActualQuantity, info, CommonResources.ActualQTY);
             }
 
             partial void OnMTCodeChanged(string value)
@@ -127,19 +128,19 @@ namespace QuataVik.SME.Trade.UI.Documents
             {
                 new()
                 {
-                    Header = Resources.Code,
+                    Header = CommonResources.Code,
                     FieldName = nameof(MTMoveSpecificationRow.MTCode),
                     CustomWidth = 125
                 },
                 new()
                 {
-                    Header = Resources.Name,
+                    Header = CommonResources.Name,
                     FieldName = nameof(MTMoveSpecificationRow.MTName),
                     CustomWidth = 300
                 },
                 new()
                 {
-                    Header = Resources.Quantity,
+                    Header = CommonResources.Quantity,
                     FieldName = nameof(MTMoveSpecificationRow.Quantity),
                     AllowEditing = true,
                     NumericFormat = DecimalExtension.GetCurrencyFormat(13, 3)

@@ -6,6 +6,11 @@ using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.CustomUIElements;
 using System.Windows;
+using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using QuataVik.SME.Common.Extensions;
+using QuataVik.SME.Trade.Common.Parameters;
 namespace QuataVik.SME.Trade.UI.Documents;
 
 public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<MTMoveWithConfirmation>
@@ -23,9 +28,9 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<MTMoveWi
       if (_date.IsReadOnly || !_date.DoValidate()) //Проверка даты документа на корректность
         return;
       if (string.IsNullOrWhiteSpace(_storageExpense.Code))
-        throw new ASException(Resources.ErrorOutStorageFromFile);
+        throw new ASException(TradeResources.ErrorOutStorageFromFile);
       // An existing list is replaced only after the user confirms; the default answer keeps it.
-      if (_mtMoveWithConfirmationList.Count > 0 && MessageBox.Show(Resources.LoadMaterialsList, ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.No)
+      if (_mtMoveWithConfirmationList.Count > 0 && MessageBox.Show(TradeResources.LoadMaterialsList, TradeSettings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.No)
         return;
       // The list, the selected parties and the row counter are reset together. This keeps row IDs
       // starting at zero and leaves no party selections that point to rows that have been removed.
@@ -66,7 +71,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<MTMoveWi
   /// <param name="sender">The sender.</param>
   private void BaseDocument_ClickDropDown(object? sender, DropDownControlEventArgs e)
   {
-    DocumentsJournal list = (DocumentsJournal)e.DataView;
+    QuataVik.SME.Trade.UI.DropDown.DocumentsJournal list = (QuataVik.SME.Trade.UI.DropDown.DocumentsJournal)e.DataView;
     list.DialogTop = e.Top;
     list.DialogLeft = e.Left;
     // Cancelling the journal dialog cancels the drop-down, so the current value stays.
@@ -150,7 +155,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<MTMoveWi
           // an empty key clears the base document.
           BaseDocument = (TradeDocument)Settings.DocumentService.Load(_baseISN, true, false);
           //Пересчитать и заполнить по Источнику
-          if (MessageBox.Show(Resources.FillUsingBaseQ, ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.Yes) == MessageBoxResult.Yes)
+          if (MessageBox.Show(TradeResources.FillUsingBaseQ, TradeSettings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.Yes) == MessageBoxResult.Yes)
             CreateBasedOnDoc();
         }
       }
@@ -168,7 +173,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<MTMoveWi
       {
         if (StoredInDb)
         {
-          MessageBox.Show(Common.Resources.ForActionDocMustBeRegistered, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+          MessageBox.Show(CommonResources.ForActionDocMustBeRegistered, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
           return;
         }
       }
@@ -365,7 +370,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<MTMoveWi
       Convert.ToString(e.NewValue) != Convert.ToString(e.OldValue) &&
       !string.IsNullOrWhiteSpace(_pricesTypes.Code) &&
       _pricesTypes.DoValidate() &&
-      MessageBox.Show(Resources.ValidateChangePrices, ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
+      MessageBox.Show(TradeResources.ValidateChangePrices, TradeSettings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
       UpdateMTMoveWithConfirmationPrices();
   }
 
@@ -397,7 +402,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<MTMoveWi
     if (string.IsNullOrWhiteSpace(_storageExpense.Code))
     {
       _storageExpense.SetFocus(true);
-      throw new ASException(Common.Resources.ValidEmptyExpenseStorage);
+      throw new ASException(CommonResources.ValidEmptyExpenseStorage);
     }
     FilteredSearchWindow list = new(
         new FilteredSearch

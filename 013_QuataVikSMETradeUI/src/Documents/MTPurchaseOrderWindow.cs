@@ -40,6 +40,9 @@ using Microsoft.Win32;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using CommonResources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {

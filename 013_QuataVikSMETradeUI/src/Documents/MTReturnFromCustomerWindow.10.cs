@@ -25,6 +25,9 @@ using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.Models;
 using CommunityToolkit.Mvvm.ComponentModel;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -40,14 +43,14 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             // A return receipt can be printed only for a document dated the server's current day.
             if (_date.EditValue != TradeSettings.CreateTradeClient().CommonServices.GetServerDate().ToDateOnly())
-                throw new ASException(Resources.DocDateNotCurrent);
+                throw new ASException(CommonResources.DocDateNotCurrent);
 
             if (cashRow == null)
-                throw new ASException(Resources.ValidEmptyCash);
+                throw new ASException(CommonResources.ValidEmptyCash);
 
             if (string.IsNullOrWhiteSpace(_baseECRCheckNum.Text))
             {
-                MessageBox.Show(Resources.BaseDocNeedsForECRC, Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(CommonResources.BaseDocNeedsForECRC, Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
@@ -56,7 +59,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             
             if (string.IsNullOrWhiteSpace(cashRow.ECROperator) || string.IsNullOrWhiteSpace(cashRow.ECROperatorPassword))
             {
-                MessageBox.Show(string.Format(Common.Resources.ValidateECROperatorOrECROperatorPin, _cashDesk.Code), Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(string.Format(Common.Resources.ValidateECROperatorOrECROperatorPin, _cashDesk.Code), CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
             
@@ -64,17 +67,17 @@ namespace QuataVik.SME.Trade.UI.Documents
             // initialization failure.
             if (!cashRow.ECROperator.IsNumeric())
             {
-                MessageBox.Show(Resources.ECRInitFailed, Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(CommonResources.ECRInitFailed, CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
             // The receipt needs a register number from either the base sale or the cash desk.
             if (string.IsNullOrWhiteSpace(baseDocECRCRN) && string.IsNullOrWhiteSpace(cashRow.ECRCrn))
-                throw new ASException(string.Format(Resources.FieldIsEmpty, Resources.ECRCrn));
+                throw new ASException(string.Format(CommonResources.FieldIsEmpty, CommonResources.ECRCrn));
 
             if (State == DocumentStateSE.Deleted)
             {
-                MessageBox.Show(Resources.MustBeSaveDocBeforePrintECRCheck, Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(CommonResources.MustBeSaveDocBeforePrintECRCheck, CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
@@ -92,7 +95,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             if (_ecr == null)
             {
-                MessageBox.Show(Resources.ECRInitFailed, Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(CommonResources.ECRInitFailed, CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
@@ -117,19 +120,19 @@ namespace QuataVik.SME.Trade.UI.Documents
             // 60 and cash 40 passes; cash 30 fails as less and cash 50 fails as greater.
             if (returnByCardSum + returnByCashSum + usedBonusSumm + returnByPrepaymentSum == 0)
             {
-                MessageBox.Show(Common.Resources.ReturnSumsNotSet, Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(Common.Resources.ReturnSumsNotSet, CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
             if (returnByCardSum + returnByCashSum + usedBonusSumm + returnByPrepaymentSum < _returnECRTotalSum.Value)
             {
-                MessageBox.Show(Common.Resources.ReturnSumLessThanTotalSum, Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(Common.Resources.ReturnSumLessThanTotalSum, CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
             if (returnByCardSum + returnByCashSum + usedBonusSumm + returnByPrepaymentSum > _returnECRTotalSum.Value)
             {
-                MessageBox.Show(Common.Resources.ReturnSumGreaterThanTotalSum, Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(Common.Resources.ReturnSumGreaterThanTotalSum, CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
@@ -137,19 +140,19 @@ namespace QuataVik.SME.Trade.UI.Documents
             // by card cannot be refunded when the sale took 50 by card.
             if (returnByCardSum > _baseECRByCardSum.Value)
             {
-                MessageBox.Show(Common.Resources.ReturnByCardSumGreaterThanBaseDocByCardSum, Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(Common.Resources.ReturnByCardSumGreaterThanBaseDocByCardSum, CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
             if (returnByPrepaymentSum > _baseECRByPrePaymentSum.Value)
             {
-                MessageBox.Show(Common.Resources.ReturnByPrePaymentSumGreaterThanBaseDocByPrePaymentSum, Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(Common.Resources.ReturnByPrePaymentSumGreaterThanBaseDocByPrePaymentSum, CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
             if (returnByCashSum > _baseECRByCashSum.Value)
             {
-                MessageBox.Show(Common.Resources.ReturnByCashSumGreaterThanBaseDocByCashSum, Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(Common.Resources.ReturnByCashSumGreaterThanBaseDocByCashSum, CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
@@ -178,11 +181,11 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // This cast runs before the null and type checks, so a base document of another type
             // throws InvalidCastException here.
-            var baseDocInvoice = (MTBill)BaseDocument;
+            var baseDocInvoice = (MTBill)_baseDocument;
 
-            if (BaseDocument != null)
+            if (_baseDocument != null)
             {
-                if (BaseDocument.POType == DocumentTypeSE.MTBill)
+                if (_baseDocument.POType == DocumentTypeSE.MTBill)
                 {
                     // The register number of the sale takes precedence; the cash desk's number is
                     // used only when the sale has none.
@@ -229,12 +232,12 @@ namespace QuataVik.SME.Trade.UI.Documents
             // The terminal refund runs only for a base sale of type MTBill whose refund has not
             // already been accepted, so reopening the document does not refund the card a second
             // time.
-            if (BaseDocument.POType != DocumentTypeSE.MTBill || PO.PaymentRefundAccepted)
+            if (_baseDocument.POType != DocumentTypeSE.MTBill || PO.PaymentRefundAccepted)
             {
                 return result;
             }
 
-            var baseDoc = BaseDocument as MTBill;
+            var baseDoc = _baseDocument as MTBill;
 
             // PaymentId may carry a prefix before a colon; only the part after the first colon is
             // sent as the transaction reference, e.g. "A:123" gives "123", and an empty PaymentId
@@ -266,7 +269,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 // Only the one field is written, skipping grids, validation, access checks and
                 // entry regeneration, so the stored document is otherwise left as it was saved.
                 var request = new StoreRequest() { IsDataChanged = true };
-                request.LogComment = Resources.IsRefunded;
+                request.LogComment = CommonResources.IsRefunded;
                 request.WithoutGrids = true;
                 request.WithoutValidation = true;
                 request.WithoutAccessCheck = true;

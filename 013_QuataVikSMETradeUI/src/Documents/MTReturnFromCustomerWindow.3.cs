@@ -26,6 +26,7 @@ using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Grid.Themes;
 using QuataVik.SME.Trade.Common.SmartEnums;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -35,27 +36,27 @@ namespace QuataVik.SME.Trade.UI.Documents
 
 		private void FillSupplierRekvizits()
 		{
-			_supplierName.Text = ParametersService.CompanyName();
-			_supplierLegalAddress.Text = ParametersService.CompanyAddress();
+			_supplierName.Text = TradeSettings.ParametersService.CompanyName();
+			_supplierLegalAddress.Text = TradeSettings.ParametersService.CompanyAddress();
 			// The business address is set only when empty, so a value already on the document is
 			// kept.
 			if (string.IsNullOrWhiteSpace(_supplierBusinessAddress.Text))
 			{
-				_supplierBusinessAddress.Text = ParametersService.CompanyBusinessAddress();
+				_supplierBusinessAddress.Text = TradeSettings.ParametersService.CompanyBusinessAddress();
 			}
 			_supplierSettlAcc.Code = TradeSettings.TradeCacheService.AccountInBank.GetDefaultSettlementAccount(true);
-			_supplierTaxCode.Text = ParametersService.TaxCode();
-			_supplierMngPost.EditValue = ParametersService.ManagerPost();
-			_supplierMngName.EditValue = ParametersService.ManagerName();
-			_supplierChiefAccPost.EditValue = ParametersService.ChiefAccountantPost();
-			_supplierChiefAccName.EditValue = ParametersService.ChiefAccountantName();
+			_supplierTaxCode.Text = TradeSettings.ParametersService.TaxCode();
+			_supplierMngPost.EditValue = TradeSettings.ParametersService.ManagerPost();
+			_supplierMngName.EditValue = TradeSettings.ParametersService.ManagerName();
+			_supplierChiefAccPost.EditValue = TradeSettings.ParametersService.ChiefAccountantPost();
+			_supplierChiefAccName.EditValue = TradeSettings.ParametersService.ChiefAccountantName();
 		}
 
 		protected override void OnNew()
 		{
 			base.OnNew();
 			_date.EditValue = HostingEnvironment.CurrentDate;
-			_owner.Code = LoginService.UserName;
+			_owner.Code = TradeSettings.LoginService.UserName;
 			CashDesk_EditValueForLoad();
 
 			if (string.IsNullOrWhiteSpace(_cashDesk.Code))
@@ -63,17 +64,17 @@ namespace QuataVik.SME.Trade.UI.Documents
 				// The default cash desk applies only to a return with no base document or one
 				// based on a bill. Returns based on an invoice or retail sale keep the desk empty,
 				// and LoadDataToControls clears and locks it for them.
-				if (_baseISN == Guid.Empty || BaseDocument.POType == DocumentTypeSE.MTBill.Value)
+				if (_baseISN == Guid.Empty || _baseDocument.POType == DocumentTypeSE.MTBill.Value)
 				{
-					_cashDesk.Code = ParametersService.DefaultCash();
+					_cashDesk.Code = TradeSettings.ParametersService.DefaultCash();
 				}
 			}
 			if (string.IsNullOrWhiteSpace(_storage.Code))
 			{
-				string defValue = ParametersService.DefaultStorage();
+				string defValue = TradeSettings.ParametersService.DefaultStorage();
 				if (!string.IsNullOrWhiteSpace(defValue))
 				{
-					Storage storage = TradeSettings.TradeCacheService.Storage.GetItem(defValue, false);
+					StoragesCacheRow storage = TradeSettings.TradeCacheService.Storage.GetItem(defValue, false);
 					if (storage != null)
 					{
 						// The default storage is used only if it exists in the cache and the
@@ -89,10 +90,10 @@ namespace QuataVik.SME.Trade.UI.Documents
 			if (_viewMode != Core.UI.Enums.WindowViewMode.View)
 			{
 				_sumFromRound = 0;
-				_chief.EditValue = ParametersService.ChiefAccountantName();
+				_chief.EditValue = TradeSettings.ParametersService.ChiefAccountantName();
 				if (_baseISN == Guid.Empty)
 				{
-					string buyerCode = ParametersService.DefaultCustomer();
+					string buyerCode = TradeSettings.ParametersService.DefaultCustomer();
 					// The default customer is applied only when no partner is set yet, and only if
 					// the cache marks that partner as a customer.
 					if (!String.IsNullOrWhiteSpace(buyerCode) && string.IsNullOrWhiteSpace(PO.PartnerContractGroup.PartnerCode))
@@ -103,8 +104,8 @@ namespace QuataVik.SME.Trade.UI.Documents
 							_buyerContractContainer.PartnerCode.Code = buyerCode;
 						}
 					}
-					_salesConsultant.Code = ParametersService.DefaultSalesConsultant();
-					_priceListType.Code = ParametersService.DefaultSalePrice();
+					_salesConsultant.Code = TradeSettings.ParametersService.DefaultSalesConsultant();
+					_priceListType.Code = TradeSettings.ParametersService.DefaultSalePrice();
 
 					// Seller details are filled only for an empty document, so lines already
 					// loaded do not get their details overwritten.
@@ -116,16 +117,16 @@ namespace QuataVik.SME.Trade.UI.Documents
 				// The default deal type applies only when both sides agree on whether VAT applies.
 				// The company's VAT type counts as applying for codes "1" and "2"; the document's
 				// for "1", "2" and "5".
-				if ((ParametersService.VATType().InList("1", "2")
+				if ((TradeSettings.ParametersService.VATType().InList("1", "2")
 					== _vatType.Code.InList("1", "2", "5"))
 					)
 				{
-					_dealType.Code = ParametersService.DealType();
+					_dealType.Code = TradeSettings.ParametersService.DealType();
 				}
 			}
-			if (BaseDocument != null && BaseDocument.POType == DocumentTypeSE.MTBill.Value)
+			if (_baseDocument != null && _baseDocument.POType == DocumentTypeSE.MTBill.Value)
 			{
-				MTBill mtBillDoc = (MTBill)(object)BaseDocument;
+				MTBill mtBillDoc = (MTBill)(object)_baseDocument;
 
 				// A bill paid by cash alone puts the whole return total on cash; one paid by card
 				// alone puts it on card. Mixed payments set neither, so the split is left to the
@@ -150,11 +151,11 @@ namespace QuataVik.SME.Trade.UI.Documents
 					_bankAcquiringContainer.Contract.Code = mtBillDoc.BankAcquiring.ContractCode;
 				}
 			}
-			else if (BaseDocument == null && !String.IsNullOrWhiteSpace(_cashDesk.Code))
+			else if (_baseDocument == null && !String.IsNullOrWhiteSpace(_cashDesk.Code))
 			{
 				_ecrReturnByCashSum.Value = _returnECRTotalSum.Value;
 			}
-			if (!ParametersService.ShowGoodsCostInReportsAndDocs())
+			if (!TradeSettings.ParametersService.ShowGoodsCostInReportsAndDocs())
 			{
 				_costPriceCol.Visible = false;
 				_costPriceCol.ShowInColumnChooser = false;
@@ -177,11 +178,11 @@ namespace QuataVik.SME.Trade.UI.Documents
 
 			_sumFromRound = 0;
 
-			BaseISN = Guid.Empty;
+			_baseISN = Guid.Empty;
 			_baseECRCheckNum.Text = "";
 			_ecrCheckNum.Text = "";
 			_returnECRCheckNum.Text = "";
-			_cashDesk.Code = ParametersService.DefaultCash();
+			_cashDesk.Code = TradeSettings.ParametersService.DefaultCash();
 			_baseECRByCardSum.Value = 0;
 			_baseECRByCashSum.Value = 0;
 			_baseECRByPrePaymentSum.Value = 0;
@@ -189,7 +190,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_ecrReturnByPrePaymentSum.Value = 0;
 
 			CalcSummAndSummVAT();
-			_owner.Code = LoginService.UserName;
+			_owner.Code = TradeSettings.LoginService.UserName;
 		}
 
 		protected override void OnEdit()
@@ -222,11 +223,11 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_baseISN = PO.BaseISN;
 			if (_baseISN == Guid.Empty)
 			{
-				BaseDocument = null;
+				_baseDocument = null;
 			}
 			else
 			{
-				BaseDocument = (TradeDocument)(object)DocumentService.Load(_baseISN, true, false);
+				_baseDocument = (TradeDocument)(object)DocumentService.Load(_baseISN, true, false);
 			}
 
 			if (IsOfflineDoc == false)
@@ -309,7 +310,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				ExchangeRate exchangeRate = new ExchangeRate();
 				exchangeRate.Rate = _currExChngRate.Rate;
 				exchangeRate.Base = _currExChngRate.Base;
-				_returnECRTotalSum.Value = PriceHelper.GetSumNNC(_totalSumma.Value, exchangeRate, true, 2);
+				_returnECRTotalSum.Value = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(_totalSumma.Value, exchangeRate, true, 2);
 			}
 
 			// Lines come from the base document only for a new, unsaved return that can be edited.
@@ -320,14 +321,14 @@ namespace QuataVik.SME.Trade.UI.Documents
 				CreateBasedOnDoc();
 			}
 
-			if (BaseDocument != null)
+			if (_baseDocument != null)
 			{
 				// Invoice and retail-sale returns never refund through this window's cash desk or
 				// bank acquiring. Those fields are cleared and locked.
-				if (BaseDocument.POType == DocumentTypeSE.MTInvoice.Value
-					|| BaseDocument.POType == DocumentTypeSE.MTSaleRetail.Value)
+				if (_baseDocument.POType == DocumentTypeSE.MTInvoice.Value
+					|| _baseDocument.POType == DocumentTypeSE.MTSaleRetail.Value)
 				{
-					MTInvoiceBase mtInvoiceDoc = (MTInvoiceBase)(object)BaseDocument;
+					MTInvoiceBase mtInvoiceDoc = (MTInvoiceBase)(object)_baseDocument;
 					_baseDocList = mtInvoiceDoc.MTList;
 
 					_cashDesk.Code = string.Empty;
@@ -340,9 +341,9 @@ namespace QuataVik.SME.Trade.UI.Documents
 					_bankAcquiringContainer.Contract.Code = string.Empty;
 					_bankAcquiringContainer.Contract.IsReadOnly = true;
 				}
-				else if (BaseDocument.POType == DocumentTypeSE.MTBill.Value)
+				else if (_baseDocument.POType == DocumentTypeSE.MTBill.Value)
 				{
-					MTBill mtBillDoc = (MTBill)(object)BaseDocument;
+					MTBill mtBillDoc = (MTBill)(object)_baseDocument;
 					_baseDocList = mtBillDoc.MTList;
 
 					if (String.IsNullOrWhiteSpace(_returnECRCheckNum.Text))
@@ -355,7 +356,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 					// states are set.
 					if (!String.IsNullOrWhiteSpace(mtBillDoc.PrePaymentECRCheckNum))
 					{
-						throw new ASException(Resources.ReturnToSupplierNotAllowedWithBonusAccumulation);
+						throw new ASException(TradeResources.ReturnToSupplierNotAllowedWithBonusAccumulation);
 					}
 
 					_baseECRByCardSum.Value = mtBillDoc.SummaPlCard.Value;
@@ -436,7 +437,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_baseECRByPrePaymentSum.IsReadOnly = true;
 
 			_returnECRTotalSum.IsReadOnly = true;
-			if (_viewMode == Core.UI.Enums.WindowViewMode.ReadOnly)
+			if (_viewMode == Core.UI.Enums.WindowViewMode.View)
 			{
 				SetControlsDisabledAndReadOnly();
 
@@ -444,7 +445,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				{
 					// A receipt can still be printed on a read-only document, but only for a
 					// bill-based return that has no return receipt number yet.
-					_printECRCheck.IsEnabled = string.IsNullOrWhiteSpace(_returnECRCheckNum.Text) && BaseDocument?.POType == DocumentTypeSE.MTBill.Value;
+					_printECRCheck.IsEnabled = string.IsNullOrWhiteSpace(_returnECRCheckNum.Text) && _baseDocument?.POType == DocumentTypeSE.MTBill.Value;
 				}
 			}
 			else

@@ -216,7 +216,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // A draft or deleted document stays editable even when the window was opened in
             // read-only mode. Only a read-only view of any other state locks the form.
             bool draftOrDeletedState = (State == DocumentStateSE.Draft) || (State == DocumentStateSE.Deleted);
-            bool isReadOnlyForm = (_viewMode == WindowViewMode.ReadOnly) && (!draftOrDeletedState);
+            bool isReadOnlyForm = (_viewMode == WindowViewMode.View) && (!draftOrDeletedState);
 
             _date.IsReadOnly = isReadOnlyForm;
             _baseDocumentControl.IsReadOnly = isReadOnlyForm;
@@ -237,7 +237,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // the base document is an MTBill. A base of any other type, or no base at all, leaves
             // printing disabled.
             _printECRCheck.IsEnabled = (string.IsNullOrWhiteSpace(_returnECRCheckNum.Text)
-                && ((int?)BaseDocument?.POType == DocumentTypeSE.MTBill.Value));
+                && ((int?)_baseDocument?.POType == DocumentTypeSE.MTBill.Value));
 
             // These checks only ever tighten the lock. A refund-sum field that is already
             // read-only, for example from read-only mode, is never unlocked here. An editable one
@@ -259,7 +259,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // A return based on another document may only edit the rows it inherited. Item and
             // unit are locked, adding and duplicating are switched off, and the early return skips
             // the cash-desk rule and the re-enabling of Add and Duplicate below.
-            if (BaseISN != Guid.Empty)
+            if (_baseISN != Guid.Empty)
             {
                 _itemCodeCol.ReadOnly = true;
                 _unitCodeCol.ReadOnly = true;
@@ -378,7 +378,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             // Adding through the dialog is allowed only for a return with no base document.
             // Otherwise the request is silently ignored.
-            if (BaseISN == Guid.Empty)
+            if (_baseISN == Guid.Empty)
             {
                 if (_date.DoValidate()
                     && _date.EditValue.HasValue)
@@ -392,7 +392,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                         && _priceListType.DoValidate())
                     {
                         MTRetFromCustRowAddEditDialog rowAddEditDialog =
-                            new MTRetFromCustRowAddEditDialog(DialogWindowMode.Add, this, (MTRetFromCustSpecificationRow)null);
+                            new MTRetFromCustRowAddEditDialog(DialogWindowMode.NewMode, this, (MTRetFromCustSpecificationRow)null);
 
                         rowAddEditDialog.Invoke();
                         // The dialog adds its rows to the list itself, so only the counter needs
@@ -424,7 +424,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             // As with adding, duplicating through the dialog does nothing for a return based on
             // another document.
-            if (BaseISN == Guid.Empty)
+            if (_baseISN == Guid.Empty)
             {
                 if (_date.DoValidate()
                     && _date.EditValue.HasValue)
@@ -436,7 +436,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                         // Duplication reuses the dialog in Add mode, with the current row as the
                         // template.
                         MTRetFromCustRowAddEditDialog rowAddEditDialog =
-                            new MTRetFromCustRowAddEditDialog(DialogWindowMode.Add, this, currentRow);
+                            new MTRetFromCustRowAddEditDialog(DialogWindowMode.NewMode, this, currentRow);
 
                         rowAddEditDialog.Invoke();
                         int addedRows = rowAddEditDialog.AddedRows;
@@ -473,7 +473,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 if (currentRow != null)
                 {
                     MTRetFromCustRowAddEditDialog rowAddEditDialog =
-                        new MTRetFromCustRowAddEditDialog(e.AllowEdit ? DialogWindowMode.Edit : DialogWindowMode.ReadOnly,
+                        new MTRetFromCustRowAddEditDialog(e.AllowEdit ? DialogWindowMode.EditMode : DialogWindowMode.ViewMode,
                         this, currentRow);
 
                     // The dialog result becomes the grid's edited flag, and a null result counts

@@ -21,6 +21,8 @@ using QuataVik.SME.Client.Data;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Trade.Common;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -267,8 +269,8 @@ namespace QuataVik.SME.Trade.UI.Documents
                         // the cache are not checked here.
                         if (!TradeSettings.CreateTradeClient().CommonServices.IsStorageAvailable(e.Value.ToString(), -1))
                         {
-                            MessageBox.Show(string.Format(Resources.StorageNotAvailForUser, Settings.LoginService.UserName,
-                                Convert.ToString(e.Value)), Resources.ProgramName, MessageBoxButton.OK,
+                            MessageBox.Show(string.Format(TradeResources.StorageNotAvailForUser, Settings.LoginService.UserName,
+                                Convert.ToString(e.Value)), TradeResources.ProgramName, MessageBoxButton.OK,
                                 MessageBoxImage.Warning);
                             row.Storage = oldValue;
                         }
@@ -473,7 +475,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             {
                 // Once the document is based on another document, the item and unit can no longer
                 // be changed.
-                if ((BaseISN != Guid.Empty))
+                if ((_baseISN != Guid.Empty))
                     e.Cancel = true;
             }
         }
@@ -533,7 +535,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // new currency is valid.
             if ((_totalSumma.Value != 0) && !string.IsNullOrWhiteSpace(_currCode.Code) && _currCode.DoValidate())
             {
-                if (MessageBox.Show(Resources.ValidateChangePrices, Resources.ProgramName, MessageBoxButton.YesNo,
+                if (MessageBox.Show(TradeResources.ValidateChangePrices, TradeResources.ProgramName, MessageBoxButton.YesNo,
                               MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
                     isConfirmedPriceChange = true;
             }

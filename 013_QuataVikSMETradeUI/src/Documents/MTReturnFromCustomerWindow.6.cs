@@ -38,6 +38,7 @@ using System.Windows.Controls;
 using QuataVik.EMarkReceiptClient.Models;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using static QuataVik.SME.Trade.UI.Documents.MTReturnFromCustomerWindow;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 namespace QuataVik.SME.Trade.UI.Documents
 {
     /// <summary>
@@ -178,7 +179,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             base.FillDocument(sr);
 
-            PO.BaseISN = BaseISN;
+            PO.BaseISN = _baseISN;
             if (_date.EditValue.HasValue)
             {
                 PO.DocDate = _date.EditValue.Value;
@@ -492,9 +493,9 @@ namespace QuataVik.SME.Trade.UI.Documents
                 _returnECRTotalSum.Value = Trade.Common.Helpers.PriceHelper.GetSumNNC(_totalSumma.Value, exchange);
             }
 
-            if (BaseDocument != null && BaseDocument.POType == DocumentTypeSE.MTBill.Value)
+            if (_baseDocument != null && _baseDocument.POType == DocumentTypeSE.MTBill.Value)
             {
-                var baseDoc = (MTBill)BaseDocument;
+                var baseDoc = (MTBill)_baseDocument;
                 if (baseDoc.SummaPlCard == 0 && baseDoc.SummaCredit == 0 && baseDoc.SummaPayByBonus == 0 && baseDoc.SummaPrePayment == 0)
                 {
                     // The cash refund is capped at the cash amount of the base receipt. This
@@ -510,7 +511,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     _ecrReturnByCardSum.Value = _returnECRTotalSum.Value > _baseECRByCardSum.Value ? _baseECRByCardSum.Value : _returnECRTotalSum.Value;
                 }
             }
-            else if (BaseDocument == null && !string.IsNullOrWhiteSpace(_cashDesk.Code))
+            else if (_baseDocument == null && !string.IsNullOrWhiteSpace(_cashDesk.Code))
             {
                 // When there is no base document but a cash desk is set, the whole refund defaults
                 // to cash.
@@ -550,7 +551,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         private void CashDesk_EditValueForLoad()
         {
             SetCashierShiftNumber();
-            if (BaseDocument == null || BaseDocument.POType == DocumentTypeSE.MTBill.Value)
+            if (_baseDocument == null || _baseDocument.POType == DocumentTypeSE.MTBill.Value)
             {
                 // Without a cash desk, no cash refund is possible. The cash part is zeroed and
                 // locked, and the total goes to the buyer contract's part when a partner is set.

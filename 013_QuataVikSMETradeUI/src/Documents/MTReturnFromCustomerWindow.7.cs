@@ -252,7 +252,7 @@ public partial class MTReturnFromCustomerWindow : TradeDocumentWindow<MTReturnFr
 	{
 		// Offline and read-only documents keep their buttons as they are, whatever the grid
 		// allows.
-		if (!IsOfflineDoc && _viewMode != QuataVik.SME.Core.UI.Enums.WindowViewMode.ReadOnly)
+		if (!IsOfflineDoc && _viewMode != QuataVik.SME.Core.UI.Enums.WindowViewMode.View)
 		{
 			_filteredSearch.IsEnabled = _mtRetFromCustGrid.AllowAdd && !_mtRetFromCustGrid.IsReadOnly;
 			// The fill-from-last-purchase button can be absent, so it is checked for null first.
@@ -445,7 +445,7 @@ public partial class MTReturnFromCustomerWindow : TradeDocumentWindow<MTReturnFr
 	private void ScannerAdd()
 	{
 		// Scanning adds rows only to a document with no base document.
-		if (BaseISN == Guid.Empty)
+		if (_baseISN == Guid.Empty)
 		{
 			_barCode.DoValidate();
 

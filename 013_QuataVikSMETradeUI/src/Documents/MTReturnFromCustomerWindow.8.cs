@@ -28,6 +28,8 @@ using System.Data;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -42,13 +44,13 @@ namespace QuataVik.SME.Trade.UI.Documents
         private void CreateBasedOnDoc()
         {
             this._date.EditValue = HostingEnvironment.CurrentDate;
-            this._comment.EditValue = BaseDocument.Comment;
-            this._currCode.Code = BaseDocument.CurrCode;
-            this._currExChngRate.Rate = BaseDocument.ExchangeRate.Rate;
-            this._currExChngRate.Base = BaseDocument.ExchangeRate.Base;
-            this._totalSumma.EditValue = BaseDocument.Summ;
-            this._buyerContractContainer.PartnerCode.Code = BaseDocument.PartnerContractGroup.PartnerCode;
-            this._buyerContractContainer.Contract.Code = BaseDocument.PartnerContractGroup.ContractCode;
+            this._comment.EditValue = _baseDocument.Comment;
+            this._currCode.Code = _baseDocument.CurrCode;
+            this._currExChngRate.Rate = _baseDocument.ExchangeRate.Rate;
+            this._currExChngRate.Base = _baseDocument.ExchangeRate.Base;
+            this._totalSumma.EditValue = _baseDocument.Summ;
+            this._buyerContractContainer.PartnerCode.Code = _baseDocument.PartnerContractGroup.PartnerCode;
+            this._buyerContractContainer.Contract.Code = _baseDocument.PartnerContractGroup.ContractCode;
             // The contract currency takes the document currency only when both partner and
             // contract are set; the partner's default contract below then overrides it if one
             // exists.
@@ -80,9 +82,9 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (string.IsNullOrWhiteSpace(this._cashDesk.Code))
                 this._cashDesk.Code = ParametersExtensions.DefaultCash(Settings.ParametersService);
 
-            if (BaseDocument.POType == (short)DocumentTypeSE.MTInvoice)
+            if (_baseDocument.POType == (short)DocumentTypeSE.MTInvoice)
             {
-                MTInvoice baseDoc = (MTInvoice)BaseDocument;
+                MTInvoice baseDoc = (MTInvoice)_baseDocument;
 
                 this._vatType.Code = baseDoc.VATType;
 
@@ -140,15 +142,15 @@ namespace QuataVik.SME.Trade.UI.Documents
                 this._authorizationNumber.Text = baseDoc.AuthorizationNumber;
                 this._authorizationDate.EditValue = baseDoc.AuthorizationDate;
             }
-            else if (BaseDocument.POType == (short)DocumentTypeSE.MTBill)
+            else if (_baseDocument.POType == (short)DocumentTypeSE.MTBill)
             {
-                MTBill baseDoc = (MTBill)BaseDocument;
+                MTBill baseDoc = (MTBill)_baseDocument;
 
                 // A bill whose prepayment belongs to another partner or contract cannot be
                 // returned here; the whole copy is aborted with an exception before any payment
                 // field is set.
                 if (!string.IsNullOrWhiteSpace(baseDoc.PrepaymentGroup.PartnerCode) && (baseDoc.PrepaymentGroup.PartnerCode != baseDoc.PartnerContractGroup.PartnerCode || baseDoc.PrepaymentGroup.ContractCode != baseDoc.PartnerContractGroup.ContractCode))
-                    throw new ASException(Resources.DifferentPrepaymentPartner);
+                    throw new ASException(TradeResources.DifferentPrepaymentPartner);
 
                 this._cashDesk.IsReadOnly = false;
 
@@ -195,9 +197,9 @@ namespace QuataVik.SME.Trade.UI.Documents
 
                 FillSupplierRekvizits();
             }
-            else if (BaseDocument.POType == (short)DocumentTypeSE.MTSaleRetail)
+            else if (_baseDocument.POType == (short)DocumentTypeSE.MTSaleRetail)
             {
-                MTInvoiceRetail baseDoc = (MTInvoiceRetail)BaseDocument;
+                MTInvoiceRetail baseDoc = (MTInvoiceRetail)_baseDocument;
 
                 if (!string.IsNullOrWhiteSpace(baseDoc.DealType))
                 {
@@ -265,7 +267,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // Only a cash-register bill can be refunded through the cash desk; for invoices and
             // retail sales the cash refund and desk are cleared and locked, overriding the default
             // desk set earlier.
-            if (BaseDocument.POType != (short)DocumentTypeSE.MTBill)
+            if (_baseDocument.POType != (short)DocumentTypeSE.MTBill)
             {
                 this._ecrReturnByCashSum.Value = decimal.Zero;
                 this._cashDesk.Code = string.Empty;

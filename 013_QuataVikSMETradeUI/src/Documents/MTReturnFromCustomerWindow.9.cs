@@ -16,6 +16,7 @@ using QuataVik.SME.Trade.UI.Services;
 using DevExpress.Xpf.Bars;
 using Resources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 namespace QuataVik.SME.Trade.UI.Documents
 {
     public partial class MTReturnFromCustomerWindow : TradeDocumentWindow<MTReturnFromCustomer>
@@ -27,7 +28,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             this.CreateRibbonPageGroupActions();
             this.CreateRibbonPageGroupReports();
 
-            _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.AllDocumentsJournal, false, Resources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
+            _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
 
             _barButtonPrintLabel = new BarButtonItem
@@ -280,23 +281,23 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // Only a sale bill as base document brings its own cash desk and prepayment data into
             // the refund.
-            if (BaseDocument != null && BaseDocument.POType == DocumentTypeSE.MTBill.Value)
+            if (_baseDocument != null && _baseDocument.POType == DocumentTypeSE.MTBill.Value)
             {
                 // A base bill paid by a prepayment fiscal receipt stops the refund receipt before
                 // anything is sent to the register or terminal.
-                if (!string.IsNullOrWhiteSpace(((MTBill)BaseDocument).PrePaymentECRCheckNum))
+                if (!string.IsNullOrWhiteSpace(((MTBill)_baseDocument).PrePaymentECRCheckNum))
                     throw new ASException(TradeResources.ReturnToSupplierNotAllowedWithBonusAccumulation);
 
                 // With no cash desk chosen on this document, the register of the original sale is
                 // used instead.
                 if (string.IsNullOrWhiteSpace(_cashDesk.Code))
-                    cashRow = TradeSettings.TradeCacheService.Cash.GetItem(BaseDocument.CashDesk, false);
+                    cashRow = TradeSettings.TradeCacheService.Cash.GetItem(_baseDocument.CashDesk, false);
 
                 // initialSaleCash describes where the sale was fiscalised and is passed into the
                 // return request. With no desk on the bill it falls back to the register in use
                 // now.
-                if (!String.IsNullOrWhiteSpace(BaseDocument.CashDesk))
-                    initialSaleCash = TradeSettings.TradeCacheService.Cash.GetItem(BaseDocument.CashDesk, false);
+                if (!String.IsNullOrWhiteSpace(_baseDocument.CashDesk))
+                    initialSaleCash = TradeSettings.TradeCacheService.Cash.GetItem(_baseDocument.CashDesk, false);
                 else
                     initialSaleCash = cashRow;
             }
@@ -304,7 +305,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // The register is prepared with the CRN of the original bill. The cast assumes any
             // base document here is an MTBill. If the checks fail, the method returns before the
             // card terminal is touched.
-            if (!ECRPreliminaryChecksAndInitalization(cashRow, BaseDocument != null ? ((MTBill)BaseDocument).ECRCRN : "")) return;
+            if (!ECRPreliminaryChecksAndInitalization(cashRow, _baseDocument != null ? ((MTBill)_baseDocument).ECRCRN : "")) return;
 
             // The card refund runs before the receipt window opens, and its response is passed
             // into the return request. If the receipt later fails, the card refund has already
@@ -320,7 +321,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     cashRow.ECROperatorPassword,
                     cashRow.ShowECRTracking,
                     CreateReturnRequest(initialSaleCash, response),
-                    ECRPrintCheckWindow.ECRCheckType.Sale,
+                    ECRPrintCheckWindow.ECRCheckType.Standard,
                     (window, response) => ECRHelpers.PrintOnOtherPrinter(window, response, cashRow, this.PO, $"{DocumentTypeSE.MTReturnFromCustomer.Value}.3")
                 );
 

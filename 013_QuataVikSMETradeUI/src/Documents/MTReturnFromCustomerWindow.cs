@@ -26,6 +26,7 @@ using static QuataVik.SME.Core.UI.Documents.DocumentWindowAttribute;
 using DevExpress.Xpf.Layout.Core;
 
 using QuataVik.SME.Core.UI.Helpers;
+using ParametersExtensions = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {

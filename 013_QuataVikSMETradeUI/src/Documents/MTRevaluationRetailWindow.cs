@@ -49,6 +49,7 @@ using Resources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using DocumentDescriptionMode = QuataVik.SME.Common.Constants.Common.DocumentDescriptionMode;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -148,12 +149,12 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             LayoutGroup mainGroup = AddLayoutGroup();
 
-            _date = AddDateControl(mainGroup, Definition.Fields[TradeDocAttributes.DocDate]);
+            _date = AddDateControl(mainGroup, Definition.Fields["DocDate"]);
             _date.Margin = new Thickness(0, 0, 10, 0);
 
-            _docNum = AddButtonEditControl(mainGroup, Definition.Fields[TradeDocAttributes.DocNum], 1);
+            _docNum = AddButtonEditControl(mainGroup, Definition.Fields["DocNum"], 1);
             _docNum.AllowMagicButton = true;
-            _docNum.MagicToolTip = Resources.DocNextNumbers;
+            _docNum.MagicToolTip = CommonResources.DocNextNumbers;
             _docNum.MagicClick += new ButtonEditExt.MagicClickEventHandler(this.DocNum_MagicClick);
             _docNum.EditValueChanged += new EditValueChangedEventHandler(this.DocNum_EditValueChanged);
 
@@ -162,7 +163,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 DocType = Definition.BaseDocTypes.First().ToString(),
                 DocState = DocumentStateSE.DraftOrProcessed.ValueUI
             };
-            _baseDocumentControl = AddDropDownCommentControl(null, Resources.BaseDoc, false, baseDocumentsDialog, 50, HorizontalAlignment.Stretch, "", "BaseDocument");
+            _baseDocumentControl = AddDropDownCommentControl(null, CommonResources.BaseDoc, false, baseDocumentsDialog, 50, HorizontalAlignment.Stretch, "", "BaseDocument");
             _baseDocumentControl.ShowClearButton = true;
             _baseDocumentControl.ShowSearchButton = true;
             _baseDocumentControl.IsTextEditable = false;
@@ -171,14 +172,14 @@ namespace QuataVik.SME.Trade.UI.Documents
             _baseDocumentControl.BtnClearClicked += new DropDownCommentControl.BtnClearClickedEventHandler(BaseDocumentDelete_Click);
             _baseDocumentControl.BtnSearchClicked += new DropDownCommentControl.BtnSearchClickedEventHandler(BaseDocumentSearch_Click);
 
-            _storage = AddDropDownControl(null, Definition.Fields[TradeDocAttributes.Storage], new Storages(onlyAvailableForCurrentUser: true),
+            _storage = AddDropDownControl(null, Definition.Fields["Storage"], new Storages(onlyAvailableForCurrentUser: true),
                 isReadOnly: false,
                 isRequired: true);
             _storage.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(this.Storage_EditValueChanged);
 
             LayoutGroup barCodeLayoutGroup = AddLayoutGroup();
 
-            _barCode = AddStringControl(barCodeLayoutGroup, Resources.BarCode + " (F2)", maxLength: 20,
+            _barCode = AddStringControl(barCodeLayoutGroup, CommonResources.BarCode + " (F2)", maxLength: 20,
                 isReadOnly: false);
             _barCode.NullText = TradeResources.BarCodeAndCodeInputNullText;
             _barCode.KeyDown += new KeyEventHandler(this.BarCode_KeyDown);
@@ -190,22 +191,22 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             DXTabControl tabControl = AddTabControl(null);
 
-            LayoutGroup tabGroup1 = AddTabbedGroup(tabControl, Resources.General, shortCaption: "General", groupKeyForTabOrder: "Tab");
+            LayoutGroup tabGroup1 = AddTabbedGroup(tabControl, CommonResources.General, shortCaption: "General", groupKeyForTabOrder: "Tab");
 
-            _currCode = AddDropDownControl(tabGroup1, Definition.Fields[TradeDocAttributes.CurrCode], new Currency(showNationalCurrency: true), isReadOnly: false);
+            _currCode = AddDropDownControl(tabGroup1, Definition.Fields["CurrCode"], new Currency(showNationalCurrency: true), isReadOnly: false);
 
-            _priceType = AddDropDownControl(tabGroup1, Definition.Fields[TradeDocAttributes.PriceType], new PriceTypes("AMD"), isReadOnly: false);
+            _priceType = AddDropDownControl(tabGroup1, Definition.Fields["PriceType"], new PriceTypes("AMD"), isReadOnly: false);
             _priceType.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(this.PriceType_EditValueChanged);
 
-            _comment = AddComboBoxControl(tabGroup1, Definition.Fields[TradeDocAttributes.Comment], TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
+            _comment = AddComboBoxControl(tabGroup1, Definition.Fields["Comment"], TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
 
-            _owner = AddDropDownControl(tabGroup1, Definition.Fields[TradeDocAttributes.Owner], new UsersFilter(), isReadOnly: false);
+            _owner = AddDropDownControl(tabGroup1, Definition.Fields["Owner"], new UsersFilter(), isReadOnly: false);
             _owner.CodeWidth = 12;
             _owner.ShowComment = false;
             _owner.InnerCodeEdit.Width = _owner.InnerCodeEdit.MinWidth;
             // Users barred from other owners' documents cannot see or change the owner field,
             // unless they are administrators.
-            if (!LoginService.IsAdmin && ParametersService.DenyAccessToOtherOwnerDocs())
+            if (!TradeSettings.LoginService.IsAdmin && TradeSettings.ParametersService.DenyAccessToOtherOwnerDocs())
             {
                 if (_owner.Parent is LayoutItemWithRequired layoutItem)
                 {
@@ -230,10 +231,10 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtRevaluationRetailTableView.CellValueChanged += new CellValueChangedEventHandler(this.MTRevaluationRetailTableView_CellValueChanged);
 
             // SIM-A12513
-            _loadMTList = _mtRevaluationRetailGrid.AddButton(GlyphsNames.FillDown16, Resources.ButtonLoad);
+            _loadMTList = _mtRevaluationRetailGrid.AddButton(QuataVik.SME.Core.UI.Constants.ImageURIs.FillDown16, CommonResources.ButtonLoad);
             _loadMTList.Click += this.LoadMTList_Click;
 
-            _newPriceFormation = _mtRevaluationRetailGrid.AddButton(GlyphsNames.RefreshSmall16, TradeResources.ChangeNewPrices, width: 150);
+            _newPriceFormation = _mtRevaluationRetailGrid.AddButton(QuataVik.SME.Core.UI.Constants.ImageURIs.RefreshSmall16, TradeResources.ChangeNewPrices, width: 150);
             _newPriceFormation.Click += this.NewPriceFormation_Click;
 
             _filteredSearch = _mtRevaluationRetailGrid.AddButton(TradeResources.GroupAddition, TradeResources.GroupAddition, TradeResources.GroupAddition);
@@ -284,7 +285,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             base.OnNew();
 
             _date.EditValue = HostingEnvironment.CurrentDate;
-            _owner.Code = LoginService.UserName;
+            _owner.Code = TradeSettings.LoginService.UserName;
 
             if (_viewMode != WindowViewMode.TemplateOnNew)
             {
@@ -292,7 +293,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 // only when it is retail and available to the user.
                 if (_baseISN == Guid.Empty)
                 {
-                    var défaultStorage = ParametersService.DefaultStorage();
+                    var défaultStorage = TradeSettings.ParametersService.DefaultStorage();
                     if (!string.IsNullOrWhiteSpace(défaultStorage))
                     {
                         var stor = TradeSettings.TradeCacheService.Storage.GetItem(défaultStorage);
@@ -325,7 +326,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _priceType.Code = "";
             
             _maxRowID = 0;
-            _owner.Code = LoginService.UserName;
+            _owner.Code = TradeSettings.LoginService.UserName;
         }
 
         protected override void OnEdit()
@@ -380,7 +381,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 {
                     // The base document is assigned to the property directly, not through BaseISN,
                     // so loading never asks to refill the rows.
-                    BaseDocument = (TradeDocument)DocumentService.Load(_baseISN, loadOnlyMainDoc: true, isReadOnly: false);
+                    BaseDocument = (TradeDocument)TradeSettings.DocumentService.Load(_baseISN, loadOnlyMainDoc: true, isReadOnly: false);
                 }
 
                 // The stored highest row ID is restored so new rows do not reuse IDs of saved
@@ -413,10 +414,10 @@ namespace QuataVik.SME.Trade.UI.Documents
                 //Report EndDate
                 _barButtonJumpTo.PropertyWithValues =
                 [
-                    new PropertyWithValue(ReportColumnNames.DocTypeParam, PO.POType.ToString()),
-                    new PropertyWithValue(ReportFilterFieldNames.StartDate, PO.DocDate.ToString()),
-                    new PropertyWithValue(ReportFilterFieldNames.EndDate, PO.DocDate.ToString()),
-                    new PropertyWithValue(ReportFilterFieldNames.SelectedRowDocISN, PO.ISN.ToString())
+                    new PropertyWithValue("DocTypeParam", PO.POType.ToString()),
+                    new PropertyWithValue("StartDate", PO.DocDate.ToString()),
+                    new PropertyWithValue("EndDate", PO.DocDate.ToString()),
+                    new PropertyWithValue("SelectedRowDocISN", PO.ISN.ToString())
                 ];
             }
         }
@@ -438,25 +439,25 @@ namespace QuataVik.SME.Trade.UI.Documents
             CreateRibbonPageGroupReports();
 
             _barSubItemJournals.Content = "";
-            _barSubItemJournals.Glyph = ImageService.GetImage(GlyphsNames.Report16);
-            _barSubItemJournals.LargeGlyph = ImageService.GetImage(GlyphsNames.Report32);
+            _barSubItemJournals.Glyph = ImageService.GetImage(QuataVik.SME.Core.UI.Constants.ImageURIs.Report16);
+            _barSubItemJournals.LargeGlyph = ImageService.GetImage(QuataVik.SME.Core.UI.Constants.ImageURIs.Report32);
 
             // The jump-to button must exist before AddToolbarItems and LoadDataToControls, which
             // use it without a null check.
-            _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, isPersonal: false, Resources.JumpTo,
-                glyphImageName: GlyphsNames.DocJumpTo16, largeGlyphImageName: GlyphsNames.DocJumpTo32);
+            _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, isPersonal: false, CommonResources.JumpTo,
+                glyphImageName: QuataVik.SME.Core.UI.Constants.ImageURIs.DocJumpTo16, largeGlyphImageName: QuataVik.SME.Core.UI.Constants.ImageURIs.DocJumpTo32);
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
 
             _barSubItemActions.Content = string.Empty;
-            _barSubItemActions.Glyph = ImageService.GetImage(GlyphsNames.Action16);
-            _barSubItemActions.LargeGlyph = ImageService.GetImage(GlyphsNames.Action32);
+            _barSubItemActions.Glyph = ImageService.GetImage(QuataVik.SME.Core.UI.Constants.ImageURIs.Action16);
+            _barSubItemActions.LargeGlyph = ImageService.GetImage(QuataVik.SME.Core.UI.Constants.ImageURIs.Action32);
 
             _barButtonPrintLabel = new BarButtonItem()
             {
                 Content = TradeResources.PrintLabel,
                 KeyGesture = new KeyGesture(Key.L, ModifierKeys.Control),
-                Glyph = ImageService.GetImage(GlyphsNames.Action16),
-                LargeGlyph = ImageService.GetImage(GlyphsNames.Action32)
+                Glyph = ImageService.GetImage(QuataVik.SME.Core.UI.Constants.ImageURIs.Action16),
+                LargeGlyph = ImageService.GetImage(QuataVik.SME.Core.UI.Constants.ImageURIs.Action32)
             };
             _barManager.Items.Add(_barButtonPrintLabel);
             _barButtonPrintLabel.ItemClick += new ItemClickEventHandler(this.BarButtonPrintLabel_ItemClick);
@@ -472,8 +473,8 @@ namespace QuataVik.SME.Trade.UI.Documents
             {
                 Content = TradeResources.Import,
                 KeyGesture = new KeyGesture(Key.I, ModifierKeys.Control),
-                Glyph = ImageService.GetImage(GlyphsNames.Import16),
-                LargeGlyph = ImageService.GetImage(GlyphsNames.Import32)
+                Glyph = ImageService.GetImage(QuataVik.SME.Core.UI.Constants.ImageURIs.Import16),
+                LargeGlyph = ImageService.GetImage(QuataVik.SME.Core.UI.Constants.ImageURIs.Import32)
             };
 
             _barButtonImportFromFile.ItemClick += new ItemClickEventHandler(this.BarButtonImportFromFile_ItemClick);
@@ -482,7 +483,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             this.Ribbon.ToolbarItemLinks.Add(_barButtonImportFromFile.CreateLink());
 
             _barButtonGoodsRetailOperationJournal = new ReportBarButtonItem((short)DataProviderTypeSE.MatRepOperationsRetail, isPersonal: false, TradeResources.MTOperationsRetail,
-                glyphImageName: GlyphsNames.Report16, largeGlyphImageName: GlyphsNames.Report32);
+                glyphImageName: QuataVik.SME.Core.UI.Constants.ImageURIs.Report16, largeGlyphImageName: QuataVik.SME.Core.UI.Constants.ImageURIs.Report32);
             _barButtonGoodsRetailOperationJournal.AddInBarSubItem(ref this._ribbonPageGroupReports, ref _barSubItemJournals);
         }
 
@@ -492,16 +493,16 @@ namespace QuataVik.SME.Trade.UI.Documents
             //Report filter properties
             _barButtonJumpTo.PropertyWithValues =
             [
-                new PropertyWithValue(ReportColumnNames.DocTypeParam, PO.POType.ToString()),
-                new PropertyWithValue(ReportFilterFieldNames.StartDate, PO.DocDate.ToString()),
-                new PropertyWithValue(ReportFilterFieldNames.EndDate, PO.DocDate.ToString()),
-                new PropertyWithValue(ReportFilterFieldNames.SelectedRowDocISN, PO.ISN.ToString()),
+                new PropertyWithValue("DocTypeParam", PO.POType.ToString()),
+                new PropertyWithValue("StartDate", PO.DocDate.ToString()),
+                new PropertyWithValue("EndDate", PO.DocDate.ToString()),
+                new PropertyWithValue("SelectedRowDocISN", PO.ISN.ToString()),
             ];
 
             _barButtonGoodsRetailOperationJournal.PropertyWithValues =
             [
                 new PropertyWithValue(ReportDataProviderIDs.DocISN, PO.ISN.ToString()),
-                new PropertyWithValue(ReportColumnNames.AdditionalCaption, GetReportsAdditionalCaption())
+                new PropertyWithValue("AdditionalCaption", GetReportsAdditionalCaption())
             ];
         }
 
@@ -597,7 +598,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 if (string.IsNullOrWhiteSpace(_storage.Code))
                 {
                     ControlsHelper.SetFocus(_storage, true);
-                    throw new ASException(string.Format(Resources.FieldIsEmpty, Resources.Storage));
+                    throw new ASException(string.Format(CommonResources.FieldIsEmpty, CommonResources.Storage));
                 }
                 if (!_storage.DoValidate())
                 {
@@ -617,7 +618,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 if (goodsRow is null || goodsRow.Type == ItemTypesSE.Services.Value)
                 {
                     ControlsHelper.SetFocus(_barCode, true);
-                    throw new ASException(string.Format(Resources.ErrBarCodeNotExist, _barCode.Text.Trim()));
+                    throw new ASException(string.Format(CommonResources.ErrBarCodeNotExist, _barCode.Text.Trim()));
                 }
                 AddMTToList(goodsRow, quantity, unitCode, unitBrief);
                 _barCode.Text = string.Empty;
@@ -632,7 +633,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             // Scanner mode 3 always adds a new row; mode 2 merges only into the focused row; any
             // other value merges into any matching row.
-            if (ParametersService.ScannerMode() == "3")
+            if (TradeSettings.ParametersService.ScannerMode() == "3")
             {
                 // Units not returned by the barcode lookup fall back to the good's base unit and
                 // its short name.
@@ -640,7 +641,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             }
             else
             {
-                AddNewRowOrMergeInner(goodsRow, ParametersService.ScannerMode() == "2", quantity, string.IsNullOrWhiteSpace(unitCode) ? goodsRow.Unit : unitCode, string.IsNullOrWhiteSpace(unitBrief) ? goodsRow.UnitRow.Brief : unitBrief);
+                AddNewRowOrMergeInner(goodsRow, TradeSettings.ParametersService.ScannerMode() == "2", quantity, string.IsNullOrWhiteSpace(unitCode) ? goodsRow.Unit : unitCode, string.IsNullOrWhiteSpace(unitBrief) ? goodsRow.UnitRow.Brief : unitBrief);
             }
         }
 
@@ -851,7 +852,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     if (!_date.DoValidate() || !_date.EditValue.HasValue)
                     {
                         ControlsHelper.SetFocus(_date, true);
-                        throw new ASException(Resources.ValidateEmptyDate);
+                        throw new ASException(CommonResources.ValidateEmptyDate);
                     }
                     DropDown.GoodsFilter goodFilter = new DropDown.GoodsFilter(showBarCodes: true, ItemTypesSE.Goods.Value, "", cantBeDeleted: false);
                     ModalBrowser browser = new ModalBrowser(goodFilter, false, true);
@@ -993,7 +994,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                                                 MessageBoxImage.Question,
                                                 MessageBoxResult.No) == MessageBoxResult.Yes)
                             {
-                                decimal VATValue = ParametersService.VAT();
+                                decimal VATValue = TradeSettings.ParametersService.VAT();
                                 var getPrices = new PricesDataProvider(TradeSettings.CreateTradeClient());
                                 var paramPrice = new PricesDataProvider.Param()
                                 {
@@ -1104,7 +1105,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // order when the grid is unsorted and unfiltered.
             if (_mtRevaluationRetailGrid.Grid.SortInfo.Count > 0 || ((DataControlBase)_mtRevaluationRetailTableView.Grid).VisibleRowCount != _mtRevaluationRetailList.Count)
             {
-                throw new ASException(Resources.NotAllowRowMoveInSortedGrid);
+                throw new ASException(CommonResources.NotAllowRowMoveInSortedGrid);
             }
 
             MTRevaluationRetailSpecificationRow row = (MTRevaluationRetailSpecificationRow)_mtRevaluationRetailGrid.Grid.GetRow(e.RowHandle);
@@ -1124,7 +1125,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             if (_mtRevaluationRetailGrid.Grid.SortInfo.Count > 0 || ((DataControlBase)_mtRevaluationRetailTableView.Grid).VisibleRowCount != _mtRevaluationRetailList.Count)
             {
-                throw new ASException(Resources.NotAllowRowMoveInSortedGrid);
+                throw new ASException(CommonResources.NotAllowRowMoveInSortedGrid);
             }
 
             MTRevaluationRetailSpecificationRow row = (MTRevaluationRetailSpecificationRow)_mtRevaluationRetailGrid.Grid.GetRow(e.RowHandle);
@@ -1257,12 +1258,12 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (!_date.DoValidate())
             {
                 ControlsHelper.SetFocus(_date, true);
-                throw new ASException(Resources.ValidateEmptyDate);
+                throw new ASException(CommonResources.ValidateEmptyDate);
             }
             if (string.IsNullOrWhiteSpace(_storage.Code))
             {
                 ControlsHelper.SetFocus(_storage, true);
-                throw new ASException(Resources.ValidateEmptyStorage);
+                throw new ASException(CommonResources.ValidateEmptyStorage);
             }
         }
         private void MTRevaluationRetailTableView_CellValueChanged(object sender, CellValueChangedEventArgs e)
@@ -1462,9 +1463,9 @@ namespace QuataVik.SME.Trade.UI.Documents
             dialog.Owner = this;
             dialog.Caption = TradeResources.ChangeNewPrices;
 
-            var percentControl = dialog.AddNumericControl("Percent", Resources.Percent, 6, 2, false, true, true, false) as DevExpress.Xpf.Editors.PopupCalcEdit;
+            var percentControl = dialog.AddNumericControl("Percent", CommonResources.Percent, 6, 2, false, true, true, false) as DevExpress.Xpf.Editors.PopupCalcEdit;
             percentControl.Value = decimal.Zero; 
-             dialog.AddDropDownControl("RoundDgr", Resources.DegreeOfRound, new SmartEnum(typeof(RoundDegreesSE)), false, false, false, true, -1, false);
+             dialog.AddDropDownControl("RoundDgr", CommonResources.DegreeOfRound, new SmartEnum(typeof(RoundDegreesSE)), false, false, false, true, -1, false);
 
             dialog.WindowValidation += this.PriceFormationDialogValidation;
             dialog.ShowDialog();
@@ -1660,7 +1661,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             if (_baseISN != Guid.Empty)
             {
-                DocumentService.ShowWindow(BaseISN, WindowViewMode.View, -1);
+                TradeSettings.DocumentService.ShowWindow(BaseISN, WindowViewMode.View, -1);
             }
         }
 
@@ -1706,7 +1707,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     return;
                 }
 
-                BaseDocument = (TradeDocument)DocumentService.Load(_baseISN, loadOnlyMainDoc: true, isReadOnly: false);
+                BaseDocument = (TradeDocument)TradeSettings.DocumentService.Load(_baseISN, loadOnlyMainDoc: true, isReadOnly: false);
                 // Filling from the base document replaces the storage, comment and all rows, so
                 // the user is asked first.
                 if (MessageBox.Show(TradeResources.FillUsingBaseQ, TradeResources.ProgramName, MessageBoxButton.YesNo,

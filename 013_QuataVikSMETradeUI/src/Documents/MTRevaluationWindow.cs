@@ -38,6 +38,7 @@ using DevExpress.Xpf.LayoutControl;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DefaultBoolean = DevExpress.Utils.DefaultBoolean;
 using Resources = QuataVik.SME.Trade.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -191,7 +192,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtRevaluationGrid.IsVisibleViewEditButton = false;
             _mtRevaluationGrid.AllowDelete = true;
             _mtRevaluationGrid.DeletedRow += new DocumentGridControl.DeletedRowEventHandler(MTRevaluationGrid_DeletedRow);
-            _fillNewPrices = _mtRevaluationGrid.AddButton("fill_down_16.svg", Resources.FillNewPrice, "",150);
+            _fillNewPrices = _mtRevaluationGrid.AddButton("fill_down_16.svg", TradeResources.FillNewPrice, "",150);
             _fillNewPrices.Click += new BarEditItemExt.RoutedEventHandler(NewPriceFormation_Click);
 
             _mtRevaluationGrid.IsRequired = true;
@@ -220,14 +221,14 @@ namespace QuataVik.SME.Trade.UI.Documents
             _curCostWithVATCol.AllowEditing = DefaultBoolean.True;
             // _mtCurr is static and read once per process, so a later change of currency setting
             // shows only after restart.
-            _curCostWithVATCol.Header = string.Format(Resources.PriceCurr, _mtCurr);
+            _curCostWithVATCol.Header = string.Format(TradeResources.PriceCurr, _mtCurr);
 
             _newCostCol = _mtRevaluationGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["NewCost"]);
 
             _newCostWithVATCol = _mtRevaluationGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["NewCostWithVAT"]);
 
             _newCurCostWithVATCol = _mtRevaluationGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["NewCurCostWithVAT"]);
-            _newCurCostWithVATCol.Header = string.Format(Resources.NewPriceCurr, _mtCurr);
+            _newCurCostWithVATCol.Header = string.Format(TradeResources.NewPriceCurr, _mtCurr);
 
             _incomeDateCol = _mtRevaluationGrid.AddDateColumn(Definition.Grids["MTList"].Columns["IncomeDate"]);
             _incomeDateCol.AllowEditing = DefaultBoolean.True;
@@ -321,7 +322,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
 
-            _barButtonGoodsOperationsJournal = new ReportBarButtonItem(DataProviderTypeSE.GoodsRepOperations.Value, false, Resources.MTOperations,null,"report_16.svg","report_32.svg");
+            _barButtonGoodsOperationsJournal = new ReportBarButtonItem(DataProviderTypeSE.GoodsRepOperations.Value, false, TradeResources.MTOperations,null,"report_16.svg","report_32.svg");
             _barButtonGoodsOperationsJournal.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemJournals);
         }
 
@@ -366,7 +367,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             {
                 if (_baseDocumentControl == null)
                 {
-                    throw new ASException(Resources.RevMaterialFromRemains, 64);
+                    throw new ASException(TradeResources.RevMaterialFromRemains, 64);
                 }
             }
 
@@ -447,7 +448,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _property1Col.ShowInColumnChooser = false;
             _property2Col.Visible = false;
             _property2Col.ShowInColumnChooser = false;
-            _costCol.Header = Resources.Currentprice;
+            _costCol.Header = TradeResources.Currentprice;
         }
 
         /// <summary>
@@ -766,7 +767,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                                 if (string.IsNullOrWhiteSpace(_priceType.Code))
                                 {
                                     throw new ASException(string.Format(QuataVik.SME.Common.Resources.FieldIsEmpty,
-                                        Resources.PriceType));
+                                        TradeResources.PriceType));
                                 }
 
                                 FillPriceByPriceType();
@@ -1564,7 +1565,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             }
 
             if(avgWeigthItemsExists && showAvgWeigthItemsMessage)
-                QuataVik.SME.Core.UI.MessageBox.Show(Resources.AvgWeigtItemsRevaluatedSeparately, Resources.MaterialRevaluation);
+                QuataVik.SME.Core.UI.MessageBox.Show(TradeResources.AvgWeigtItemsRevaluatedSeparately, TradeResources.MaterialRevaluation);
         }
 
         #endregion
@@ -1615,7 +1616,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     }
                     BaseDocument = ((TradeDocument)Settings.DocumentService.Load(_baseISN, true, false));
 
-                    if (QuataVik.SME.Core.UI.MessageBox.Show(Resources.FillUsingBaseQ, Resources.ProgramName,
+                    if (QuataVik.SME.Core.UI.MessageBox.Show(TradeResources.FillUsingBaseQ, TradeResources.ProgramName,
                       MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.Yes) == MessageBoxResult.Yes)
                     {
                         CreateBasedOnDoc();

@@ -30,6 +30,7 @@ using System.Collections.ObjectModel;
 using System;
 using System.Linq;
 using Resources = QuataVik.SME.Trade.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {
@@ -69,9 +70,9 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             var layoutGroupSearch = AddLayoutGroup();
 
-            _inputValue = AddStringControl(layoutGroupSearch, Resources.InputBoxCaption + " (F2)", widtToContent: false);
-            var buttonContentCodeEnter = Resources.cmdCodeEnter + " (F8)";
-            _inputValue.NullText = Resources.BarCodeAndCodeInputNullText;
+            _inputValue = AddStringControl(layoutGroupSearch, TradeResources.InputBoxCaption + " (F2)", widtToContent: false);
+            var buttonContentCodeEnter = TradeResources.cmdCodeEnter + " (F8)";
+            _inputValue.NullText = TradeResources.BarCodeAndCodeInputNullText;
             _inputValue.KeyDown += new SafeDocumentEventHandler<KeyEventArgs>(BarCode_KeyDown, this).Handler;
 
             _codeEnter = AddButton(layoutGroupSearch, null, buttonContentCodeEnter, toolTip: buttonContentCodeEnter);
@@ -123,7 +124,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _refreshGoodsList = _mtStockTakingGrid.AddButton("refresh_16.svg", SME.Common.Resources.Refresh, SME.Common.Resources.Refresh, 110);
             _refreshGoodsList.Click += new SafeDocumentEventHandler<RoutedEventArgs>(RefreshGoodsList_Click, this).Handler;
 
-            _filteredSearch = _mtStockTakingGrid.AddButton(null, Resources.GroupAddition, Resources.GroupAddition, 130);
+            _filteredSearch = _mtStockTakingGrid.AddButton(null, TradeResources.GroupAddition, TradeResources.GroupAddition, 130);
             _filteredSearch.Click += new SafeDocumentEventHandler<RoutedEventArgs>(FilteredSearch_Click, this).Handler;
 
             _mtStockTakingGrid.AddRowIndicator(35);
@@ -185,7 +186,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // The default store is applied only when it is a retail store available to this user,
             // and only when the window is editable.
-            if (_viewMode != WindowViewMode.ReadOnly && !string.IsNullOrWhiteSpace(storageCode))
+            if (_viewMode != WindowViewMode.View && !string.IsNullOrWhiteSpace(storageCode))
             {
                 var storageRow = TradeSettings.TradeCacheService.Storage.GetItem(storageCode);
 
@@ -194,7 +195,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     _storage.Code = storageCode;
                 }
             }
-            else if (_viewMode == WindowViewMode.ReadOnly)
+            else if (_viewMode == WindowViewMode.View)
             {
                 SetReadOnlyGeneralFields(true);
             }
@@ -385,7 +386,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             var fillZero = false;
 
-            if (Core.UI.MessageBox.Show(Resources.FillZeroForActualQuantity, Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.Yes) == MessageBoxResult.Yes)
+            if (Core.UI.MessageBox.Show(TradeResources.FillZeroForActualQuantity, Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.Yes) == MessageBoxResult.Yes)
             {
                 fillZero = true;
             }
@@ -572,7 +573,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                         var oldPrice = currentRow.Price;
                         currentRow.Price = 0;
 
-                        throw new ASException(string.Format(Resources.ValidMtInventoryRetail2,
+                        throw new ASException(string.Format(TradeResources.ValidMtInventoryRetail2,
                             newRow.MTCode, newRow.UnitCode, newRow.Price.ToString("n2"), currentRow.UnitCode, oldPrice.ToString("n2")));
                     }
                 }

@@ -696,7 +696,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             {
                 // Validators are registered once per type, in the static constructor. The
                 // ActualSum key uses ValidateSaleSum, which checks ActualSum.
-                RegisterPropertyValidators(typeof(MTStockTakingSpecificationRow), true, new Dictionary<string, Action<DocumentGridRow, DXErrorProvider.ErrorInfo>>
+                RegisterPropertyValidators(typeof(MTStockTakingSpecificationRow), true, new Dictionary<string, Action<DocumentGridRow, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo>>
                 {
                     { nameof(MTCode), (row, info) => ValidateGoodCode((MTStockTakingSpecificationRow)row, info) },
                     { nameof(UnitCode), (row, info) => ValidateUnitCode((MTStockTakingSpecificationRow)row, info) },
@@ -715,34 +715,34 @@ namespace QuataVik.SME.Trade.UI.Documents
             {
             }
 
-            private static void ValidateGoodCode(MTStockTakingSpecificationRow row, DXErrorProvider.ErrorInfo info)
+            private static void ValidateGoodCode(MTStockTakingSpecificationRow row, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo info)
             {
                 TradePropertyValidator.ValidateGoodCode(row.MTCode, info,
                     (StringFieldDefinition)TradeAllDocDefinitions.MTStockTaking.Grids["MTList"].Columns["MTCode"]);
             }
 
-            private static void ValidateUnitCode(MTStockTakingSpecificationRow row, DXErrorProvider.ErrorInfo info)
+            private static void ValidateUnitCode(MTStockTakingSpecificationRow row, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo info)
             {
                 TradePropertyValidator.ValidateGoodUnitCode(row.UnitCode, row.MTCode, info,
                     TradeAllDocDefinitions.MTStockTaking.Grids["MTList"].Columns["UnitCode"]);
             }
 
-            private static void ValidateQuantity(MTStockTakingSpecificationRow row, DXErrorProvider.ErrorInfo info)
+            private static void ValidateQuantity(MTStockTakingSpecificationRow row, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo info)
             {
                 PropertyValidator.NonNegativeValidate(row.ActualQuantity, info, SME.Common.Resources.ActualQTY);
             }
 
-            private static void ValidatePrice(MTStockTakingSpecificationRow row, DXErrorProvider.ErrorInfo info)
+            private static void ValidatePrice(MTStockTakingSpecificationRow row, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo info)
             {
                 PropertyValidator.NonNegativeValidate(row.Price, info, SME.Common.Resources.Price);
             }
 
-            private static void ValidateSalePrice(MTStockTakingSpecificationRow row, DXErrorProvider.ErrorInfo info)
+            private static void ValidateSalePrice(MTStockTakingSpecificationRow row, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo info)
             {
                 PropertyValidator.NonNegativeValidate(row.SalePrice, info, SME.Common.Resources.MTTAccSalePrice);
             }
 
-            private static void ValidateSaleSum(MTStockTakingSpecificationRow row, DXErrorProvider.ErrorInfo info)
+            private static void ValidateSaleSum(MTStockTakingSpecificationRow row, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo info)
             {
                 PropertyValidator.NonNegativeValidate(row.ActualSum, info, SME.Common.Resources.ActualSumm);
             }

@@ -29,6 +29,7 @@ using static QuataVik.SME.Core.UI.Settings;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Resources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents;
 
@@ -93,7 +94,7 @@ public class PartnerRemCorrectWindow : TradeDocumentWindow<PartnerRemCorrect>
 
         _docNum = AddButtonEditControl(layoutElement, Definition.Fields["DocNum"], 1,  HorizontalAlignment.Left);
         _docNum.AllowMagicButton = true;
-        _docNum.MagicToolTip = Resources.DocNextNumbers;
+        _docNum.MagicToolTip = CommonResources.DocNextNumbers;
         _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
         _docNum.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
 
@@ -134,7 +135,7 @@ public class PartnerRemCorrectWindow : TradeDocumentWindow<PartnerRemCorrect>
         if (!_date.DoValidate() || !_date.EditValue.HasValue)
         {
             ControlsHelper.SetFocus(_date, true);
-            MessageBox.Show(Resources.ValidateEmptyDate, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+            MessageBox.Show(CommonResources.ValidateEmptyDate, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
         }
     }
 
@@ -145,7 +146,7 @@ public class PartnerRemCorrectWindow : TradeDocumentWindow<PartnerRemCorrect>
         if (_currExChngRate.DoValidate() && _summa.Value != 0 && _currExChngRate.Base != 0)
         {
             // Local amount is rounded to 2 decimals.
-            _summaNCC.EditValue = PriceHelper.GetSumNNC(_summa.Value, new ExchangeRate(_currExChngRate.Base, _currExChngRate.Rate), true, 2);
+            _summaNCC.EditValue = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(_summa.Value, new ExchangeRate(_currExChngRate.Base, _currExChngRate.Rate), true, 2);
         }
     }
 
@@ -181,7 +182,7 @@ public class PartnerRemCorrectWindow : TradeDocumentWindow<PartnerRemCorrect>
             // conversion.
             if (_currExChngRate.DoValidate() && _currExChngRate.Base != 0)
             {
-                _summaNCC.EditValue = PriceHelper.GetSumNNC(_summa.Value,
+                _summaNCC.EditValue = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(_summa.Value,
                               new ExchangeRate(_currExChngRate.Base, _currExChngRate.Rate), true, 2);
             }
         }
@@ -277,10 +278,10 @@ public class PartnerRemCorrectWindow : TradeDocumentWindow<PartnerRemCorrect>
         CreateRibbonPageGroupReports();
 
         var barSubItemJumpTo = new BarSubItem();
-        _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, false, Resources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
+        _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
         _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref barSubItemJumpTo);
 
-        _barSubItemJournals.Content = Resources.Journals;
+        _barSubItemJournals.Content = CommonResources.Journals;
         _barSubItemJournals.Glyph = ImageService.GetImage("report_16.svg", false, null, default, true);
         _barSubItemJournals.LargeGlyph = ImageService.GetImage("report_32.svg", false, null, default, true);
 
@@ -391,7 +392,7 @@ public class PartnerRemCorrectWindow : TradeDocumentWindow<PartnerRemCorrect>
             }
             else
             {
-                throw new ASException(Resources.ValidateEmptyDate);
+                throw new ASException(CommonResources.ValidateEmptyDate);
             }
         }
         catch (Exception ex)

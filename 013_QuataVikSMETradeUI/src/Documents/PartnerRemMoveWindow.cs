@@ -28,6 +28,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Resources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents {
 
@@ -71,7 +72,7 @@ namespace QuataVik.SME.Trade.UI.Documents {
 
 			_docNum = AddButtonEditControl(layoutGroup1, Definition.Fields["DocNum"], (short)1);
 			_docNum.AllowMagicButton = true;
-			_docNum.MagicToolTip = Resources.DocNextNumbers;
+			_docNum.MagicToolTip = CommonResources.DocNextNumbers;
 			_docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
 			_docNum.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(base.DocNum_EditValueChanged, this).Handler;
 
@@ -91,7 +92,7 @@ namespace QuataVik.SME.Trade.UI.Documents {
 			_summa = AddNumericControl(layoutGroupSumAndCurrency, Definition.Fields["Summ"]);
 			_summa.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(Summa_EditValueChanged, this).Handler;
 
-			_loadSumm = AddButton(layoutGroupSumAndCurrency, "fill_left_16.svg", "", "", Resources.ButtonLoad);
+			_loadSumm = AddButton(layoutGroupSumAndCurrency, "fill_left_16.svg", "", "", CommonResources.ButtonLoad);
 			_loadSumm.Click += new SafeDocumentEventHandler<RoutedEventArgs>(LoadSumm_Click, this).Handler;
 
 			_currExChngRate = AddExchangeRateControl(layoutGroupSender, Definition.Fields[nameof(PartnerRemMove.ExchangeRate)]);
@@ -138,7 +139,7 @@ namespace QuataVik.SME.Trade.UI.Documents {
 			if (_currExChngRate.DoValidate()) {
 				// A zero sum or a zero base leaves the national amount untouched.
 				if (_summa.Value != 0 && _currExChngRate.Base != 0)
-					_summaNCC.EditValue = _summa.Value.GetSumNNC(_exchangeRate, true, 2);
+					_summaNCC.EditValue = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(_summa.Value, _exchangeRate, true, 2);
 			}
 		}
 
@@ -169,7 +170,7 @@ namespace QuataVik.SME.Trade.UI.Documents {
 					// For a foreign currency, the national amount is recomputed only with a valid
 					// rate and a nonzero base.
 					if (_currExChngRate.DoValidate() && _currExChngRate.Base != 0)
-						_summaNCC.EditValue = _summa.Value.GetSumNNC(_exchangeRate, true, 2);
+						_summaNCC.EditValue = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(_summa.Value, _exchangeRate, true, 2);
 				}
 			}
 		}
@@ -179,7 +180,7 @@ namespace QuataVik.SME.Trade.UI.Documents {
 			// exchange rates are looked up by this date.
 			if (!_date.DoValidate() || !_date.EditValue.HasValue) {
 				ControlsHelper.SetFocus(_date, true);
-				QuataVik.SME.Core.UI.MessageBox.Show(Resources.ValidateEmptyDate, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+				QuataVik.SME.Core.UI.MessageBox.Show(CommonResources.ValidateEmptyDate, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
 			}
 		}
 
@@ -274,7 +275,7 @@ namespace QuataVik.SME.Trade.UI.Documents {
 			// The sum is rebuilt from the old national amount only if the user agreed and a
 			// nonzero rate was loaded.
 			if (isNeedCalcSumma && _currExChngRate.Rate != 0)
-				_summa.Value = summNCC.GetSumCurr(_exchangeRate, true, 2);
+				_summa.Value = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumCurr(summNCC, _exchangeRate, true, 2);
 		}
 
 		private void ChangedCurrCodeOrDate() {
@@ -301,7 +302,7 @@ namespace QuataVik.SME.Trade.UI.Documents {
 					} else {
 						// This is thrown into the catch just below, so a missing date is reported
 						// through Settings.ErrorHandler like a failed rate lookup.
-						throw new ASException(Resources.ValidateEmptyDate);
+						throw new ASException(CommonResources.ValidateEmptyDate);
 					}
 				} catch (Exception ex) {
 					Settings.ErrorHandler(ex, true);
@@ -328,7 +329,7 @@ namespace QuataVik.SME.Trade.UI.Documents {
 
 			BarSubItem _barSubItemActions = new();
 
-			_barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, false, Resources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
+			_barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
 			_barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
 			_barSubItemJournals.Content = "";
 			_barSubItemJournals.Glyph = ImageService.GetImage("report_16.svg");

@@ -90,8 +90,8 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_date = AddDateControl(basicGroup, Definition.Fields["DocDate"]);
 			_date.Margin = new Thickness(0, 0, 10, 0);
 			_docNum = AddButtonEditControl(basicGroup, Definition.Fields["DocNum"], isRequired: true);
-			_docNum.MagicClick += DocumentEventHandler.Create<MagicClickEventArgs>(DocNum_MagicClick).Handler;
-			_docNum.EditValueChanged += DocumentEventHandler.Create<EditValueChangedEventArgs>(DocNum_EditValueChanged).Handler;
+			_docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
+			_docNum.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
 			_docNum.AllowMagicButton = true;
 			_docNum.MagicToolTip = QuataVik.SME.Common.Resources.DocNextNumbers;
 
@@ -112,17 +112,17 @@ namespace QuataVik.SME.Trade.UI.Documents
 			}
 
 			_partRevalGrid = AddGrid(tabGeneral, Definition.Grids["RevaluationList"]);
-			_partRevalGrid.AddingRow += DocumentEventHandler.Create<DocumentGridAddingRowEventArgs>(PartRevalGrid_AddingRow).Handler;
-			_partRevalGrid.DuplicatingRow += DocumentEventHandler.Create<DocumentGridDuplicatingRowEventArgs>(PartRevalGrid_DuplicatingRow).Handler;
-			_partRevalGrid.ClickDropDown += DocumentEventHandler.Create<DocumentGridClickDropDownEventArgs>(PartRevalGrid_ClickDropDown).Handler;
+			_partRevalGrid.AddingRow += new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(PartRevalGrid_AddingRow, this).Handler;
+			_partRevalGrid.DuplicatingRow += new SafeDocumentEventHandler<DocumentGridDuplicatingRowEventArgs>(PartRevalGrid_DuplicatingRow, this).Handler;
+			_partRevalGrid.ClickDropDown += new SafeDocumentEventHandler<DocumentGridClickDropDownEventArgs>(PartRevalGrid_ClickDropDown, this).Handler;
 
 			// At least one row is required before saving.
 			_partRevalGrid.IsRequired = true;
 
 			_partRevalTableView = _partRevalGrid.View;
-			_partRevalTableView.CellValueChanged += DocumentEventHandler.Create<CellValueChangedEventArgs>(PartRevalTableView_CellValueChanged).Handler;
-			_partRevalTableView.FocusedRowHandleChanged += DocumentEventHandler.Create<FocusedRowHandleChangedEventArgs>(PartRevalTableView_FocusedRowHandleChangedEventArgs).Handler;
-			_partRevalTableView.ShowingEditor += DocumentEventHandler.Create<ShowingEditorEventArgs>(PartRevalTableView_ShowingEditor).Handler;
+			_partRevalTableView.CellValueChanged += new SafeDocumentEventHandler<CellValueChangedEventArgs>(PartRevalTableView_CellValueChanged, this).Handler;
+			_partRevalTableView.FocusedRowHandleChanged += new SafeDocumentEventHandler<FocusedRowHandleChangedEventArgs>(PartRevalTableView_FocusedRowHandleChangedEventArgs, this).Handler;
+			_partRevalTableView.ShowingEditor += new SafeDocumentEventHandler<ShowingEditorEventArgs>(PartRevalTableView_ShowingEditor, this).Handler;
 			_partCodeCol = _partRevalGrid.AddDropDownColumn(Definition.Grids["RevaluationList"].Columns["PartCode"], new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "", false, false), true, false, false);
 			_partNameCol = _partRevalGrid.AddStringColumn(Definition.Grids["RevaluationList"].Columns["PartName"], true);
 			_partNameCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;

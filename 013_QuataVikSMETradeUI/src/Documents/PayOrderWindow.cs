@@ -38,6 +38,7 @@ using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Resources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 using ReceiverLegalStatusTypeSE = QuataVik.SME.Common.SmartEnums.ReceiverLegalStatusTypeSE;
+using CommonResources = QuataVik.SME.Common.Resources;
 namespace QuataVik.SME.Trade.UI.Documents;
 
 [DocumentWindow(1)]
@@ -115,7 +116,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
 
         _docNum = AddButtonEditControl(topGroup1, Definition.Fields["DocNum"], FcsAction.AddingForDataProvide, additionalInfo: AddingDataProvider.None);
         _docNum.AllowMagicButton = true;
-        _docNum.MagicToolTip = Resources.DocNextNumbers;
+        _docNum.MagicToolTip = CommonResources.DocNextNumbers;
         _docNum.MagicClick += DocNum_MagicClick;
         _docNum.EditValueChanged += DocNum_EditValueChanged;
 
@@ -129,7 +130,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
             DocState = DocumentStateSE.DraftOrProcessed.ValueUI
         };
 
-        _baseDocumentControl = AddDropDownCommentControl(topGroup2, Resources.BaseDoc, false, dpesds, horizontalAlignment: HorizontalAlignment.Stretch);
+        _baseDocumentControl = AddDropDownCommentControl(topGroup2, CommonResources.BaseDoc, false, dpesds, horizontalAlignment: HorizontalAlignment.Stretch);
         _baseDocumentControl.ShowClearButton = true;
         _baseDocumentControl.ShowSearchButton = true;
         _baseDocumentControl.IsTextEditable = false;
@@ -149,7 +150,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
         _payerSettlAcc.CheckValue = false;
         _payerSettlAcc.EditValueChanged += PayerSettlAcc_EditValueChanged;
 
-        _payerBankCaption = AddStringControl(group1, Resources.Bank);
+        _payerBankCaption = AddStringControl(group1, TradeResources.Bank);
         _payerBankCaption.IsTabStop = false;
 
         _payerTaxCode = AddStringControl(topGroup2, Definition.Fields["PayerTaxCode"]);
@@ -160,18 +161,18 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
         _currExChngRate = AddExchangeRateControl(topGroup2, Definition.Fields["ExchangeRate"]);
         _currExChngRate.EditValueChanged += CurrExChngRate_EditValueChanged;
 
-        var bottomGroup1 = AddLayoutGroup(null, orientation: Orientation.Horizontal, nameValue: Resources.Summa);
+        var bottomGroup1 = AddLayoutGroup(null, orientation: Orientation.Horizontal, nameValue: CommonResources.Summa);
         bottomGroup1.HorizontalAlignment = HorizontalAlignment.Stretch;
 
         _summa = AddNumericControl(bottomGroup1, Definition.Fields["Summ"], true);
         _summa.EditValueChanged += Summa_EditValueChanged;
         _summaValueSpellInfo = AddInfoMessageControl(bottomGroup1);
-        _summaValueSpellInfo.MessageTitle = Resources.SummaInWords;
+        _summaValueSpellInfo.MessageTitle = CommonResources.SummaInWords;
 
         _summaNCC = AddNumericControl(bottomGroup1, Definition.Fields["SummNCC"], true);
         _summaNCC.EditValueChanged += SummaNCC_EditValueChanged;
         _summaNCCValueSpellInfo = AddInfoMessageControl(bottomGroup1);
-        _summaNCCValueSpellInfo.MessageTitle = Resources.SummaInWords;
+        _summaNCCValueSpellInfo.MessageTitle = CommonResources.SummaInWords;
 
         var bottomGroup2 = AddLayoutGroup(null, orientation: Orientation.Vertical);
         bottomGroup2.HorizontalAlignment = HorizontalAlignment.Stretch;
@@ -192,7 +193,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
         _receiverSettlAcc.CheckValue = false;
         _receiverSettlAcc.EditValueChanged += ReceiverSettlAcc_EditValueChanged;
 
-        _receiverBankCaption = AddStringControl(group2, Resources.Bank);
+        _receiverBankCaption = AddStringControl(group2, TradeResources.Bank);
         _receiverBankCaption.IsTabStop = false;
 
         _receiverTaxCode = AddStringControl(bottomGroup2, Definition.Fields["ReceiverTaxCode"]);
@@ -463,7 +464,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
                 {
                     // A missing date is raised as an exception so that the same error handler
                     // reports it. After the handler runs, the previous rate stays in the control.
-                    throw new ASException(Resources.ValidateEmptyDate);
+                    throw new ASException(CommonResources.ValidateEmptyDate);
                 }
             }
             catch (Exception exception)
@@ -506,7 +507,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
         if (!_date.DoValidate() || !_date.EditValue.HasValue)
         {
             ControlsHelper.SetFocus(_date);
-            MessageBox.Show(Resources.ValidateEmptyDate, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+            MessageBox.Show(CommonResources.ValidateEmptyDate, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
         }
     }
 
@@ -682,7 +683,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
     {
         if (BaseISN != Guid.Empty)
         {
-            Settings.DocumentService.ShowWindow(BaseISN, WindowViewMode.ReadView);
+            Settings.DocumentService.ShowWindow(BaseISN, WindowViewMode.View);
         }
     }
 
@@ -760,7 +761,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
 
         BarSubItem barSubMenuOpenEditDocumentsList = new BarSubItem();
 
-        _barButtonJumpTo = new ReportBarButtonItem((Int16)DataProviderTypeSE.AllDocumentsJournal, false, Resources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
+        _barButtonJumpTo = new ReportBarButtonItem((Int16)DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
 
         _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref barSubMenuOpenEditDocumentsList);
     }

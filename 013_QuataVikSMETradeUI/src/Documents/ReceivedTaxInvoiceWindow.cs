@@ -35,6 +35,11 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Core.UI.Services;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
+using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using MTQntUnits = QuataVik.SME.Trade.UI.DropDown.MTQntUnits;
+using CPACodes = QuataVik.SME.Core.UI.DropDowns.CPACodes;
 
 namespace QuataVik.SME.Trade.UI.Documents
 {

@@ -39,6 +39,7 @@ using Ardalis.SmartEnum;
 using QuataVik.SME.Trade.Client.Routes;
 using System.Windows.Media;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents;
 
@@ -95,12 +96,12 @@ public partial class ReconcilationStatementWindow : TradeDocumentWindow<Common.M
         var dateDatesGroup = AddLayoutGroup(topGroup, LayoutGroupView.GroupBox, Orientation.Horizontal, "");
         _date = AddDateControl(dateDatesGroup, Definition.Fields["DocDate"], false, HorizontalAlignment.Left, false);
         _date.Margin = new Thickness(0, 0, 10, 0);
-        _date.EditValueChanged += SafeDocumentHandlerBuilder.BuildSafeHandler<EditValueChangedEventArgs>(Date_EditValueChanged, this).Handler;
+        _date.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(Date_EditValueChanged, this).Handler;
         _docNum = AddButtonEditControl(dateDatesGroup, Definition.Fields["DocNum"], 1, HorizontalAlignment.Left, false);
         _docNum.AllowMagicButton = true;
-        _docNum.MagicToolTip = Resources.DocNextNumbers;
-        _docNum.MagicClick += SafeDocumentHandlerBuilder.BuildSafeHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
-        _docNum.EditValueChanged += SafeDocumentHandlerBuilder.BuildSafeHandler<EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
+        _docNum.MagicToolTip = CommonResources.DocNextNumbers;
+        _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
+        _docNum.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
 
         _partnerContractContainer = AddPartnerContractGroupControls(topGroup, Definition.Fields["PartnerContractGroup"] as PartnerContractGroupDefinition, _date);
         _partnerContractContainer.PartnerCode.IsRequired = true;
@@ -126,14 +127,14 @@ public partial class ReconcilationStatementWindow : TradeDocumentWindow<Common.M
 
         _tabs = AddTabControl(null);
 
-        var ourCalcsTab = AddTabbedGroup(_tabs, Resources.OurCalculations, "OurCalculations", "Tab");
+        var ourCalcsTab = AddTabbedGroup(_tabs, CommonResources.OurCalculations, "OurCalculations", "Tab");
         _ourCalcsGrid = AddGrid(ourCalcsTab, Definition.Grids["OurCalcsList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch, false);
-        _ourCalcsGrid.AddingRow += SafeDocumentHandlerBuilder.BuildSafeHandler<DocumentGridAddingRowEventArgs>(OurCalcsGrid_AddingRow, this).Handler;
-        _ourCalcsGrid.DuplicatingRow += SafeDocumentHandlerBuilder.BuildSafeHandler<DocumentGridDuplicatingRowEventArgs>(OurCalcsGrid_DuplicatingRow, this).Handler;
-        _loadOurRows = _ourCalcsGrid.AddButton("", Resources.ButtonLoad, Resources.ButtonLoad, 54);
-        _loadOurRows.Click += SafeDocumentHandlerBuilder.BuildSafeHandler<RoutedEventArgs>(LoadOurRows_Click, this).Handler;
+        _ourCalcsGrid.AddingRow += new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(OurCalcsGrid_AddingRow, this).Handler;
+        _ourCalcsGrid.DuplicatingRow += new SafeDocumentEventHandler<DocumentGridDuplicatingRowEventArgs>(OurCalcsGrid_DuplicatingRow, this).Handler;
+        _loadOurRows = _ourCalcsGrid.AddButton("", CommonResources.ButtonLoad, CommonResources.ButtonLoad, 54);
+        _loadOurRows.Click += new SafeDocumentEventHandler<RoutedEventArgs>(LoadOurRows_Click, this).Handler;
         _ourCalcsTableView = _ourCalcsGrid.View;
-        _ourCalcsGrid.ToolTip = Resources.DeedsList;
+        _ourCalcsGrid.ToolTip = CommonResources.DeedsList;
         var contractCodeColumn = _ourCalcsGrid.AddDateColumn(Definition.Grids["OurCalcsList"].Columns["Date"], false);
         contractCodeColumn.ReadOnly = true;
         contractCodeColumn = _ourCalcsGrid.AddStringColumn(Definition.Grids["OurCalcsList"].Columns["ContractCode"], true);
@@ -197,7 +198,7 @@ public partial class ReconcilationStatementWindow : TradeDocumentWindow<Common.M
         if (!_date.DoValidate())
         {
             ControlsHelper.SetFocus(_date);
-            throw new ASException(Resources.ValidateEmptyDate);
+            throw new ASException(CommonResources.ValidateEmptyDate);
         }
         _ourCalcsList.Add(new ReconcilationSpecificationRow()
         {
@@ -237,24 +238,24 @@ public partial class ReconcilationStatementWindow : TradeDocumentWindow<Common.M
             if (!_periodStart.DoValidate())
             {
                 ControlsHelper.SetFocus(_periodStart);
-                throw new ASException(Resources.ValidateEmptyDate);
+                throw new ASException(CommonResources.ValidateEmptyDate);
             }
             if (!_periodEnd.DoValidate())
             {
                 ControlsHelper.SetFocus(_periodEnd);
-                throw new ASException(Resources.ValidateEmptyDate);
+                throw new ASException(CommonResources.ValidateEmptyDate);
             }
         
             if (string.IsNullOrWhiteSpace(_partnerContractContainer.PartnerCode.Code))
             {
-                throw new ASException(string.Format(Resources.FieldIsEmpty, Resources.Partner));
+                throw new ASException(string.Format(CommonResources.FieldIsEmpty, CommonResources.Partner));
             }
             
             // Loading replaces the grid contents. If the user declines, the existing rows and
             // balances stay untouched and nothing is requested from the server.
             if (_ourCalcsList.Count > 0)
             {
-                if (MessageBox.Show(Resources.RefreshCalcGrid, ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question,
+                if (MessageBox.Show(CommonResources.RefreshCalcGrid, ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question,
                         MessageBoxResult.No) ==
                     MessageBoxResult.No)
                     return;
@@ -269,13 +270,13 @@ public partial class ReconcilationStatementWindow : TradeDocumentWindow<Common.M
                 // The opening balance is taken as of the day before PeriodStart, so operations on
                 // the first day of the period fall into the grid and not into the start balance.
                 // With a contract, the balance comes from the contract account.
-                accRemStart = TradeSettings.CreateTradeClient().CommonServices.GetAccRem(CommonConst.AccountingsTypes.Montaine,
+                accRemStart = TradeSettings.CreateTradeClient().CommonServices.GetAccRem(CommonConst.AccountingsTypes.Part,
                     _partnerContractContainer.Contract.Code, partnerCode.Id, "",
                     _periodStart.EditValue.Value.AddDays(-1));
             }
             else
                 accRemStart = TradeSettings.CreateTradeClient().CommonServices.GetPartRemByPartIDByDate(
-                    CommonConst.AccountingsTypes.Montaine, _periodStart.EditValue.Value.AddDays(-1), partnerCode.Id, "");
+                    CommonConst.AccountingsTypes.Part, _periodStart.EditValue.Value.AddDays(-1), partnerCode.Id, "");
             
             partCashBankAccOperJournal = TradeSettings.CreateTradeClient().CommonServices.GetPartnerOperJournal(_periodStart.EditValue.Value,
                 _periodEnd.EditValue.Value, partnerCode.Id, _partnerContractContainer.Contract.Code);
@@ -427,7 +428,7 @@ public partial class ReconcilationStatementWindow : TradeDocumentWindow<Common.M
 
         // The button has to exist before LoadDataToControls and SetReportBarButtonsProperties use
         // it, so it is created while the ribbon is built.
-        _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.AllDocumentsJournal, false, Resources.JumpTo,
+        _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo,
             null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
         _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref barSubmenuFile);
     }
@@ -487,7 +488,7 @@ public partial class ReconcilationStatementWindow : TradeDocumentWindow<Common.M
         if (!_date.DoValidate() || _date.EditValue == null)
         {
             ControlsHelper.SetFocus(_date);
-            MessageBox.Show(Resources.ValidateEmptyDate, ProgramName, MessageBoxButton.OK,
+            MessageBox.Show(CommonResources.ValidateEmptyDate, ProgramName, MessageBoxButton.OK,
                 MessageBoxImage.Warning);
         }
     }

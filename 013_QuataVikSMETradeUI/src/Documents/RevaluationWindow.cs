@@ -57,10 +57,10 @@ public class RevaluationWindow : TradeDocumentWindow<Revaluation>
         _docNum = AddButtonEditControl(topGroup, Definition.Fields[nameof(Revaluation.DocNum)]);
         _docNum.AllowMagicButton = true;
         _docNum.MagicToolTip = QuataVik.SME.Common.Resources.DocNextNumbers;
-        // Handlers are wrapped by EventHandlerSafe, and the magic button offers the next free
+        // Handlers are wrapped by SafeDocumentEventHandler, and the magic button offers the next free
         // document numbers.
-        _docNum.MagicClick += EventHandlerSafe(DocNum_MagicClick);
-        _docNum.EditValueChanged += EventHandlerSafe(DocNum_EditValueChanged);
+        _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
+        _docNum.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
         _currCode = AddDropDownControl(null, Definition.Fields[nameof(Revaluation.CurrCode)], new QuataVik.SME.Core.UI.DropDowns.Currency(true, true, ""), false, true, HorizontalAlignment.Stretch);
         _comment = AddComboBoxControl(null, Definition.Fields[nameof(Revaluation.Comment)], TradeSettings.TradeCacheService.StandardComments.GetCaptionsList(), HorizontalAlignment.Stretch);
         _owner = AddDropDownControl(null, Definition.Fields[nameof(Revaluation.Owner)], new UsersFilter(), false, true, HorizontalAlignment.Left);
@@ -92,10 +92,10 @@ public class RevaluationWindow : TradeDocumentWindow<Revaluation>
         // end are equal) and pre-selects this document by ISN. The same values are also set in
         // SetReportBarButtonsProperties, and the two lists should stay identical.
         _barButtonJumpTo.PropertyWithValues = [
-            new PropertyWithValue(StructFieldNames.DocTypeParam, PO.POType.ToString()),
-            new PropertyWithValue(StructFieldNames.StartDate, PO.DocDate.ToString()),
-            new PropertyWithValue(StructFieldNames.EndDate, PO.DocDate.ToString()),
-            new PropertyWithValue(StructFieldNames.SelectedRowDocISN, PO.ISN.ToString()),
+            new PropertyWithValue("DocTypeParam", PO.POType.ToString()),
+            new PropertyWithValue("StartDate", PO.DocDate.ToString()),
+            new PropertyWithValue("EndDate", PO.DocDate.ToString()),
+            new PropertyWithValue("SelectedRowDocISN", PO.ISN.ToString()),
             ];
     }
     protected override void AddToolbarItems()
@@ -126,25 +126,25 @@ public class RevaluationWindow : TradeDocumentWindow<Revaluation>
         base.SetReportBarButtonsProperties();
 
         _barButtonJumpTo.PropertyWithValues = [
-            new PropertyWithValue(StructFieldNames.DocTypeParam, PO.POType.ToString()),
-            new PropertyWithValue(StructFieldNames.StartDate, PO.DocDate.ToString()),
-            new PropertyWithValue(StructFieldNames.EndDate, PO.DocDate.ToString()),
-            new PropertyWithValue(StructFieldNames.SelectedRowDocISN, PO.ISN.ToString()),
+            new PropertyWithValue("DocTypeParam", PO.POType.ToString()),
+            new PropertyWithValue("StartDate", PO.DocDate.ToString()),
+            new PropertyWithValue("EndDate", PO.DocDate.ToString()),
+            new PropertyWithValue("SelectedRowDocISN", PO.ISN.ToString()),
             ];
         // Only the partner journal is asked to show links to related documents.
         _barButtonPartnerOperationJournal.PropertyWithValues = [
-            new PropertyWithValue(StructFieldNames.DocISN, PO.ISN.ToString()),
-            new PropertyWithValue(StructFieldNames.AdditionalCaption, GetReportsAdditionalCaption()),
-            new PropertyWithValue(StructFieldNames.ShowLinks, true.ToString()),
+            new PropertyWithValue("DocISN", PO.ISN.ToString()),
+            new PropertyWithValue("AdditionalCaption", GetReportsAdditionalCaption()),
+            new PropertyWithValue("ShowLinks", true.ToString()),
             ];
         // The cash and bank journals are filtered by this document's ISN, without links.
         _barButtonCashOperationJournal.PropertyWithValues = [
-            new PropertyWithValue(StructFieldNames.DocISN, PO.ISN.ToString()),
-            new PropertyWithValue(StructFieldNames.AdditionalCaption, GetReportsAdditionalCaption()),
+            new PropertyWithValue("DocISN", PO.ISN.ToString()),
+            new PropertyWithValue("AdditionalCaption", GetReportsAdditionalCaption()),
             ];
         _barButtonBankOperationJournal.PropertyWithValues = [
-            new PropertyWithValue(StructFieldNames.DocISN, PO.ISN.ToString()),
-            new PropertyWithValue(StructFieldNames.AdditionalCaption, GetReportsAdditionalCaption()),
+            new PropertyWithValue("DocISN", PO.ISN.ToString()),
+            new PropertyWithValue("AdditionalCaption", GetReportsAdditionalCaption()),
             ];
     }
     protected override void OnNew()

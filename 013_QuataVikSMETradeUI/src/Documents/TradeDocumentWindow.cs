@@ -464,7 +464,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (String.IsNullOrWhiteSpace(value))
                 return;
 
-            CodeCaptionPairsCacheRow row = TradeSettings.TradeCacheService.Country.GetItem(value);
+            QuataVik.SME.Common.Models.Caches.CodeCaptionPairsCacheRow row = TradeSettings.TradeCacheService.Country.GetItem(value);
             if (row is null)
             {
                 info.ErrorType = ErrorType.Critical;

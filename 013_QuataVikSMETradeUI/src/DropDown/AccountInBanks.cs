@@ -53,7 +53,7 @@ namespace QuataVik.SME.Trade.UI.DropDown {
             ParametersProvider.BankingMode = BankingMode;
         }
 
-        public override ReloadMode ReloadMode => ReloadMode.UpdateAttributesAndData;
+        public override ReloadMode ReloadMode => ReloadMode.ReloadAlways;
 
         public override short ValueMemberLength()
         {

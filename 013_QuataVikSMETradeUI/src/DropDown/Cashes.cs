@@ -27,7 +27,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
 
         public bool ShowOnlyECRCashes { get; set; }
 
-        public override ReloadMode ReloadMode => ReloadMode.UpdateAttributesAndData;
+        public override ReloadMode ReloadMode => ReloadMode.ReloadAlways;
 
         public override short ValueMemberLength()
         {

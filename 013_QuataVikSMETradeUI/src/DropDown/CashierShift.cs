@@ -25,7 +25,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
             ParametersProvider.CashDesk = CashDesk;
         }
 
-        public override ReloadMode ReloadMode => ReloadMode.UpdateAttributesAndData;
+        public override ReloadMode ReloadMode => ReloadMode.ReloadAlways;
 
         public override short ValueMemberLength()
         {

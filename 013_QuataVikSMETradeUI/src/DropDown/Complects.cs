@@ -31,7 +31,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
 
         public override string Name => "Complects";
 
-        public override ReloadMode ReloadMode => ReloadMode.UpdateAttributesAndData;
+        public override ReloadMode ReloadMode => ReloadMode.ReloadAlways;
 
         public override short ValueMemberLength()
         {

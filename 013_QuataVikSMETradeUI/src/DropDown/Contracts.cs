@@ -108,7 +108,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
 
         public override bool EditSupported => TradeSettings.UserAccessService.GetDirectoryPermission(DirectoryTypeSE.Partner).AllowEdit;
 
-        public override ReloadMode ReloadMode => ReloadMode.UpdateAttributesAndData;
+        public override ReloadMode ReloadMode => ReloadMode.ReloadAlways;
 
         public string PartnerCode { get; set; } = string.Empty;
 

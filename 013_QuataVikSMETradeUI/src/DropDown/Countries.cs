@@ -20,7 +20,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
 
         public override string Name => "Countries";
 
-        public override ReloadMode ReloadMode => ReloadMode.UpdateAttributesAndData;
+        public override ReloadMode ReloadMode => ReloadMode.ReloadAlways;
 
         public override short ValueMemberLength()
         {

@@ -23,7 +23,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
 
         public override string Caption => Resources.DiscountGroups;
 
-        public override ReloadMode ReloadMode => ReloadMode.UpdateAttributesAndData;
+        public override ReloadMode ReloadMode => ReloadMode.ReloadAlways;
 
         public override short ValueMemberLength()
         {

@@ -18,7 +18,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
         /// <summary>
         /// Reloads each time the list opens, so new apps appear without restarting.
         /// </summary>
-        public override ReloadMode ReloadMode => ReloadMode.OnBegin;
+        public override ReloadMode ReloadMode => ReloadMode.Reloadable;
 
         /// <summary>
         /// Codes are at most three characters.

@@ -47,7 +47,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
         /// <summary>
         /// Data is fetched again whenever the list is opened.
         /// </summary>
-        public override ReloadMode ReloadMode =>ReloadMode.OnBegin;
+        public override ReloadMode ReloadMode =>ReloadMode.Reloadable;
         /// <summary>
         /// Максимальная длина кода
         /// </summary>

@@ -150,7 +150,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
         /// The list is reloaded whenever its parameters change, since the rows depend on the
         /// filter.
         /// </summary>
-        public override ReloadMode ReloadMode => ReloadMode.MustDataReloadOnChange;
+        public override ReloadMode ReloadMode => ReloadMode.ReloadAlways;
 
         /// <summary>
         /// Codes entered in this drop-down are at most 20 characters.

@@ -66,7 +66,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
         /// <summary>
         /// Reloaded whenever parameters change.
         /// </summary>
-        public override ReloadMode ReloadMode => ReloadMode.MustDataReloadOnChange;
+        public override ReloadMode ReloadMode => ReloadMode.ReloadAlways;
 
         public override bool AddNewSupported
         {

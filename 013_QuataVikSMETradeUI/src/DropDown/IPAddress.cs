@@ -51,7 +51,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
 		/// Data is reloaded every time the list opens, since the addresses come from the supplied
 		/// parameter.
 		/// </summary>
-		public override ReloadMode ReloadMode => ReloadMode.MustReloadOnLoad;
+		public override ReloadMode ReloadMode => ReloadMode.Reloadable;
 
 		/// <summary>
 		/// Returns 3, although the IP:port values shown can be longer than that.

@@ -51,7 +51,7 @@ public class LocalDBDocuments : DropDownView<LocalDBDocumentsDataProvider.DataRo
 
     public override string Name => nameof(LocalDBDocuments);
 
-    public override ReloadMode ReloadMode => ReloadMode.OnShow;
+    public override ReloadMode ReloadMode => ReloadMode.ReloadAlways;
 
     public override string HelpId => "Sales_Journals_ECR_Offline";
 

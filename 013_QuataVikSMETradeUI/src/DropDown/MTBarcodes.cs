@@ -72,7 +72,7 @@ public class MTBarCodes : DropDownView<DataRow, Param>
         ParametersProvider.ShowAlsoMTQntUnitsEmptyBarCodes = ShowAlsoMTQntUnitsEmptyBarCodes;
     }
 
-    public override ReloadMode ReloadMode => ReloadMode.OnShow;
+    public override ReloadMode ReloadMode => ReloadMode.ReloadAlways;
 
     /// <summary>
     /// The 3 matches the unit code that ValueMember returns. The 20 matches the barcode.

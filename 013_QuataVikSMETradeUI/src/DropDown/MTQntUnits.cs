@@ -67,7 +67,7 @@ public class MTQntUnits : DropDownView<DataRow, Param>
 
     public override string Name => nameof(MTQntUnits);
 
-    public override ReloadMode ReloadMode => ReloadMode.OnShow;
+    public override ReloadMode ReloadMode => ReloadMode.ReloadAlways;
 
     public override short ValueMemberLength() => 3;
 

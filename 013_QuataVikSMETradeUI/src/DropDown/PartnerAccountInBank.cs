@@ -43,7 +43,7 @@ public class PartnerAccountInBank : DropDownView<DataRow, Param>
         ParametersProvider.PartnerCode = PartnerCode;
     }
 
-    public override ReloadMode ReloadMode => ReloadMode.OnShow;
+    public override ReloadMode ReloadMode => ReloadMode.ReloadAlways;
 
     public override short ValueMemberLength() => 50;
 

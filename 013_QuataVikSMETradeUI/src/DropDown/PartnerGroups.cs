@@ -42,7 +42,7 @@ public class PartnerGroups : DropDownView<DataRow, Param>
 
     public override string Name => "PartnerGroup";
 
-    public override ReloadMode ReloadMode => ReloadMode.OnShow;
+    public override ReloadMode ReloadMode => ReloadMode.ReloadAlways;
 
     public override short ValueMemberLength() => 5;
 

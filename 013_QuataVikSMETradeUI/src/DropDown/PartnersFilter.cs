@@ -303,7 +303,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
         {
           if (PartnerStatusInB2BSE.TryFromValue(b, out PartnerStatusInB2BSE partnerB2BState))
           {
-            sb.Append($"[{ColumnNames.B2BStatusName}] = '{partnerB2BState.Caption}' or ");
+            sb.Append($"[{nameof(DataRow.B2BStatusName)}] = '{partnerB2BState.Caption}' or ");
           }
         }
         // The trailing " or " (4 characters) is cut off. With one match "[X] = 'A' or " becomes
@@ -325,7 +325,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
         new AsCondititionFormat
         {
           Expression = PartnerB2BStateExpression,
-          FieldName = ColumnNames.TaxCode,
+          FieldName = nameof(DataRow.TaxCode),
           FormatName = "Custom",
           CustomFormat = format,
           IsFixed = true
@@ -333,7 +333,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
         new AsCondititionFormat
         {
           Expression = PartnerB2BStateExpression,
-          FieldName = ColumnNames.B2BStatusName,
+          FieldName = nameof(DataRow.B2BStatusName),
           FormatName = "Custom",
           CustomFormat = format,
           IsFixed = true

@@ -16,7 +16,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
       DataProvider = new PropertyDataProvider();
       FillColumnsFromDataProvider();
       // The NextProperty column comes from the provider but is hidden in the drop-down.
-      Columns[ColumnNames.NextProperty].Visible = false;
+      Columns[nameof(PropertyDataProvider.DataRow.NextProperty)].Visible = false;
       Columns.AddSorting(_ => _.Code, false);
     }
     #region Overridden Members

@@ -160,7 +160,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
                 TradeSettings.TradeCacheService.MTFavorite.Refresh(true);
             }
             var result = new DataProviderResult<DataRow> { Rows = [] };
-            var favorites = TradeSettings.TradeCacheService.MTFavorite.GetList(null);
+            IEnumerable<MTFavoriteCacheRow> favorites = TradeSettings.TradeCacheService.MTFavorite.GetList(null);
             // The list is ordered by OrderNum only when it has items; an empty list is passed
             // through as it is.
             if (favorites != null && favorites.Count() > 0)

@@ -62,7 +62,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
             if (settings?.ReloadData == true)
                 TradeSettings.TradeCacheService.Partner.Refresh( );
 
-            var partners = TradeSettings.TradeCacheService.Partner.GetList();
+            IEnumerable<PartnerCacheRow> partners = TradeSettings.TradeCacheService.Partner.GetList();
 
             // An empty or blank PartType means no group filter.
             if (!string.IsNullOrWhiteSpace(param.PartType))

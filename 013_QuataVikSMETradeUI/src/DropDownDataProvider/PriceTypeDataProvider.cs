@@ -44,7 +44,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
 
             var result = new DataProviderResult<DataRow>();
             result.Rows = [];
-            var priceTypes = TradeSettings.TradeCacheService.PriceType.GetList();
+            IEnumerable<PriceTypeCacheRow> priceTypes = TradeSettings.TradeCacheService.PriceType.GetList();
             // The test is whether param.CurrCode contains the row's currency, ignoring case, so a
             // parameter holding several codes, such as "USD,EUR", keeps rows in either currency.
             if (!string.IsNullOrWhiteSpace(param.CurrCode))

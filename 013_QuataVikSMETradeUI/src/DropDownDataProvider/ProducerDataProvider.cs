@@ -17,7 +17,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
     {
         public override string Name => "Producer";
 
-        public ProducerDataProvider() : base()
+        public ProducerDataProvider() : base(Core.UI.Settings.CreateApiClient())
         {
         }
         /// <summary>

@@ -78,7 +78,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
             }
             var result = new DataProviderResult<DataRow>();
             result.Rows = new List<DataRow>();
-            var _query = TradeSettings.TradeCacheService.PropertyList.GetList();
+            IEnumerable<PropertyListCacheRow> _query = TradeSettings.TradeCacheService.PropertyList.GetList();
             // A whitespace-only code is treated as no filter rather than as a code matching
             // nothing.
             if (!string.IsNullOrWhiteSpace(param.MyDestCode))

@@ -15,7 +15,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
     {
         public override string Name => "Segments";
 
-        public SegmentsDataProvider() : base()
+        public SegmentsDataProvider() : base(Core.UI.Settings.CreateApiClient())
         {
         }
         public override Schema GetSchema()

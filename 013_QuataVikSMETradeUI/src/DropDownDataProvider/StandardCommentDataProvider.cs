@@ -16,7 +16,7 @@ namespace QuataVik.SME.Trade.UI.DropDownDataProvider
     {
         public override string Name => "StandardComment";
 
-        public StandardCommentDataProvider() : base()
+        public StandardCommentDataProvider() : base(Core.UI.Settings.CreateApiClient())
         {
         }
         /// <summary>

@@ -36,7 +36,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 {                    
                     // Login is blocked while the date is being changed, and it is turned back on
                     // in both the normal path and the exception path.
-                    Settings.ParametersService.AllowLogin = false;
+                    Settings.ParametersService.AllowLogin_set(false);
                     ChangeActualnessDateWindow window = new ChangeActualnessDateWindow();
                     // Value throws if ShowDialog returns null; that exception goes to the catch
                     // below, which turns login back on.
@@ -58,14 +58,14 @@ namespace QuataVik.SME.Trade.UI.Helpers
                         }
                     }
 
-                    Settings.ParametersService.AllowLogin = true;
+                    Settings.ParametersService.AllowLogin_set(true);
                     Settings.ParametersService.Refresh();
                 }
                 catch (Exception ex)
                 {
                     // Login must be turned back on here as well, or a failed change would leave
                     // logins blocked.
-                    Settings.ParametersService.AllowLogin = true;
+                    Settings.ParametersService.AllowLogin_set(true);
                     Settings.ParametersService.Refresh();
                     Settings.ErrorHandler(ex);
                 }

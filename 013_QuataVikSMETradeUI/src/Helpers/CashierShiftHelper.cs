@@ -25,7 +25,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
         {
             try
             {
-                string cashDesk = Settings.ParametersService.DefaultCash;
+                string cashDesk = Settings.ParametersService.DefaultCash();
                 if (string.IsNullOrWhiteSpace(cashDesk))
                 {
                     throw new ASException(Resources.FillDefaultCashDeskForOpeningCashierShift);
@@ -57,10 +57,10 @@ namespace QuataVik.SME.Trade.UI.Helpers
                     // Stored without an access check, so this works for users without rights to
                     // the shift directory.
                     Settings.DirectoryService.Store(cashierShift, new() { WithoutAccessCheck = true }, false);
-                    var notification = new Core.UI.BackgroundWorks.ToastNotificationViewModel
+                    var notification = new Core.UI.ToastNotificationViewModel
                     {
                         Caption = Resources.CashierShift,
-                        HistoryItem = new(),
+                        HistoryItem = new(Core.UI.StandartWindow.HistoryItem.ItemCategory.Common),
                         Image = ImageService.GetImage("accept_32.svg"),
                         Text = string.Format(Resources.CashierShiftWasOpenedSuccessfully, cashierShift.CashDesk + " - " + cashDb.Caption
                         , cashierShift.ShiftNumber),
@@ -91,7 +91,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
         {
             try
             {
-                string cashDesk = Settings.ParametersService.DefaultCash;
+                string cashDesk = Settings.ParametersService.DefaultCash();
                 if (string.IsNullOrWhiteSpace(cashDesk))
                 {
                     throw new ASException(Resources.FillDefaultCashDeskForOpeningCashierShift);
@@ -112,7 +112,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                     }
                     // When this parameter is set, closing is refused while postponed sale
                     // documents still belong to this shift.
-                    if (Settings.ParametersService.NotAllowCloseCashierShiftWhenHavePostponedDocs &&
+                    if (Settings.ParametersService.NotAllowCloseCashierShiftWhenHavePostponedDocs() &&
                         TradeSettings.CreateTradeClient().CommonServices.ExistPostponedSaleDocsWithCashierShift(cashDesk, cashierShiftNumber))
                     {
                         throw new ASException(Resources.ExistPostponedSaleDocs);
@@ -124,10 +124,10 @@ namespace QuataVik.SME.Trade.UI.Helpers
                     // initial remain is left as it is.
                     cashierShift.EndDate = date;
                     Settings.DirectoryService.Store(cashierShift, new() { WithoutAccessCheck = true }, false);
-                    var notification = new Core.UI.BackgroundWorks.ToastNotificationViewModel
+                    var notification = new Core.UI.ToastNotificationViewModel
                     {
                         Caption = Resources.CashierShift,
-                        HistoryItem = new(),
+                        HistoryItem = new(Core.UI.StandartWindow.HistoryItem.ItemCategory.Common),
                         Image = ImageService.GetImage("accept_32.svg"),
                         Text = string.Format(Resources.CashierShiftWasClosedSuccessfully, cashierShift.CashDesk + " - " + cash.Caption
                         , cashierShift.ShiftNumber),
@@ -166,7 +166,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             }
             // The lookup is by the default cash desk; if that is empty, the server is queried with
             // it as it is.
-            var result = TradeSettings.CreateTradeClient().CommonServices.GetOpenCashierShiftNumberByCashDesk(Settings.ParametersService.DefaultCash);
+            var result = TradeSettings.CreateTradeClient().CommonServices.GetOpenCashierShiftNumberByCashDesk(Settings.ParametersService.DefaultCash());
             TradeSettings.LocalDBService.OpenCashierShiftNumber = result;
             return result;
         }
@@ -182,7 +182,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 return TradeSettings.LocalDBService.OpenCashierShiftBeginDate;
             }
             var cashierShift = TradeSettings.TradeCacheService.CashierShift.GetItem(
-                new CashierShiftCacheRow.RowKey(Settings.ParametersService.DefaultCash, currentShiftNum), false);
+                new CashierShiftCacheRow.RowKey(Settings.ParametersService.DefaultCash(), currentShiftNum), false);
             var result = cashierShift?.StartDate;
             TradeSettings.LocalDBService.OpenCashierShiftBeginDate = result;
             return result;

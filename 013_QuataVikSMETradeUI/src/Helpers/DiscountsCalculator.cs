@@ -263,7 +263,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
 			// inclusive.
 			List<DiscountCacheRow> discounts = TradeSettings.TradeCacheService.Discount.GetList(d => d.IsActive && d.StartDate <= docDate
 				&& (!d.EndDate.HasValue || docDate <= d.EndDate.Value)
-				&& d.DiscountCondition.Scope == DiscountConditionScopeSE.Row.Value);
+				&& d.DiscountCondition.Scope == DiscountConditionScopeSE.Row.Value).ToList();
 
 			foreach (DiscountCacheRow discount in discounts)
 			{

@@ -110,7 +110,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                     // list; such a document is neither saved nor counted.
                     if (newMTIncome.MTList.Count !=0)
                     {
-                        Settings.DocumentService.Store(newMTIncome);
+                        Settings.DocumentService.Store(newMTIncome, new StoreRequest());
                     
                         // The journal row's ISN is collected, not the new document's, so the view
                         // update and the count refer to the source invoices.
@@ -119,9 +119,9 @@ namespace QuataVik.SME.Trade.UI.Helpers
                         // invoice that produced no goods rows consumes no number.
                         var nextDocNum = newMTIncome.DocNum.NextDocNum(12);
                         if (docType == DocumentTypeSE.MTIncomeRetail)
-                            Settings.ParametersService.MTIncomeRetailNumber(nextDocNum);
+                            Settings.ParametersService.MTIncomeRetailNumber_set(nextDocNum);
                         else
-                            Settings.ParametersService.MTIncomeNumber(nextDocNum);
+                            Settings.ParametersService.MTIncomeNumber_set(nextDocNum);
                     }
                 }
 

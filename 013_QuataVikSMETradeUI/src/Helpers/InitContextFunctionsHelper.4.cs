@@ -409,7 +409,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
 
                 doc.SupplierLegalAddress = TradeParameters.CompanyAddress(Core.UI.Settings.ParametersService);
                 doc.SupplierBusinessAddress = TradeParameters.CompanyBusinessAddress(Core.UI.Settings.ParametersService);
-                doc.SupplierSettlAcc = TradeSettings.TradeCacheService.AccountInBank.GetDefaultSettlementAccount();
+                doc.SupplierSettlAcc = TradeSettings.TradeCacheService.AccountInBank.GetDefaultSettlementAccount(true);
                 doc.SupplierTaxCode = CommonParameters.TaxCode(Core.UI.Settings.ParametersService);
                 doc.SupplierMngPost = TradeParameters.ManagerPost(Core.UI.Settings.ParametersService);
                 doc.SupplierMngName = TradeParameters.ManagerName(Core.UI.Settings.ParametersService);

@@ -59,7 +59,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 returnValue.SupplierLegalAddress = Settings.ParametersService.CompanyAddress();
 
                 returnValue.SupplierSettlAcc = TradeSettings.TradeCacheService.AccountInBank
-                    .GetDefaultSettlementAccount();
+                    .GetDefaultSettlementAccount(true);
 
                 returnValue.SupplierTaxCode = Settings.ParametersService.TaxCode();
                 returnValue.SupplierMngPost = Settings.ParametersService.ManagerPost();

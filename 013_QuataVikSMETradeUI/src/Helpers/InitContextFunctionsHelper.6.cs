@@ -48,7 +48,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
         {
             // With no current view panel there is nowhere to host the document, so nothing is
             // created.
-            if (CommonSettings.HostingEnvironment.CurrentViewPanel == null)
+            if (Core.UI.Settings.HostingEnvironment.CurrentViewPanel == null)
                 return;
 
             var doc = Core.UI.Settings.DocumentService.Create<MTInvoiceRetail>((short)DocumentTypeSE.MTSaleRetail);
@@ -70,7 +70,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
 
                 doc.MaxRowID = maxRowId;
 
-                var vat = CommonSettings.ParametersService.VAT();
+                var vat = Core.UI.Settings.ParametersService.VAT();
 
                 // Only rows flagged for VAT add to the total, at the configured rate: a row Summa
                 // of 1000 at a rate of 20 adds 200. The rate is read again for each row rather
@@ -78,7 +78,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 doc.SummVAT =
                     doc.MTList
                         .Where(row => row.VAT.Value)
-                        .Sum(row => row.Summa * CommonSettings.ParametersService.VAT() / 100).RoundAs(2);
+                        .Sum(row => row.Summa * Core.UI.Settings.ParametersService.VAT() / 100).RoundAs(2);
 
                 // The document total is the row sums plus the VAT, each rounded to 2 places. Using
                 // the example above, 1000 plus 200 gives 1200.
@@ -90,7 +90,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 doc.SupplierName = TradeSettings.ParametersService.CompanyName();
 
                 doc.SupplierLegalAddress = TradeSettings.ParametersService.CompanyAddress();
-                doc.SupplierSettlAcc = TradeSettings.TradeCacheService.AccountInBank.GetDefaultSettlementAccount();
+                doc.SupplierSettlAcc = TradeSettings.TradeCacheService.AccountInBank.GetDefaultSettlementAccount(true);
                 doc.SupplierTaxCode = TradeSettings.ParametersService.TaxCode();
                 doc.SupplierMngPost = TradeSettings.ParametersService.ManagerPost();
                 doc.SupplierMngName = TradeSettings.ParametersService.ManagerName();
@@ -264,7 +264,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 docRow.EnvFeePercent = material.EcoFeeRate;
 
                 docRow.EnvFeeSumma =
-                    global::QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(docRow.Summa, docRow.EnvFeePercent, docRow.VAT.Value, doc.VATType, CommonSettings.ParametersService.VAT(), TradeSettings.ParametersService.VATIncluded());
+                    global::QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(docRow.Summa, docRow.EnvFeePercent, docRow.VAT.Value, doc.VATType, Core.UI.Settings.ParametersService.VAT(), TradeSettings.ParametersService.VATIncluded());
             }
             
             doc.MTList.Add(docRow);
@@ -277,7 +277,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
         public static void CreateNewMTExpenseDoc(bool fillAvailQty, DateOnly docDate, bool showByDifferentParties, 
             bool isFromTurnOver = false)
         {
-            if (CommonSettings.HostingEnvironment.CurrentViewPanel == null)
+            if (Core.UI.Settings.HostingEnvironment.CurrentViewPanel == null)
                 return;
 
             var doc = Core.UI.Settings.DocumentService.Create<MTExpense>((short)DocumentTypeSE.MTExpense);
@@ -388,7 +388,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
         public static void CreateNewMTMoveDoc(bool fillAvailQty, DateOnly docDate, bool showByDifferentParties, 
             bool isFromTurnOver = false)
         {
-            if (CommonSettings.HostingEnvironment.CurrentViewPanel == null)
+            if (Core.UI.Settings.HostingEnvironment.CurrentViewPanel == null)
                 return;
 
             var doc = Core.UI.Settings.DocumentService.Create<MTMove>((short)DocumentTypeSE.MTMove);
@@ -418,7 +418,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
         public static void CreateNewMTMoveWithConfirmationDoc(bool fillAvailQty, DateOnly docDate, 
             bool showByDifferentParties, bool isFromTurnOver = false)
         {
-            if (CommonSettings.HostingEnvironment.CurrentViewPanel == null)
+            if (Core.UI.Settings.HostingEnvironment.CurrentViewPanel == null)
                 return;
 
             var doc = Core.UI.Settings.DocumentService.Create<MTMoveWithConfirmation>((short)DocumentTypeSE.MTMoveWithConfirmation);

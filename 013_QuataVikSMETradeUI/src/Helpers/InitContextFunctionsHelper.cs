@@ -335,7 +335,7 @@ public partial class InitContextFunctionsHelper
                 Settings.DocumentService.Store(receivedService, new StoreRequest());
                 // The next number is saved after each store rather than once at the end. Documents
                 // already stored therefore keep consistent numbering even if a later row fails.
-                ReceivedServiceNumber = receivedService.DocNum.NextDocNum();
+                ReceivedServiceNumber = receivedService.DocNum.NextDocNum(12);
                 Settings.ParametersService.ReceivedServiceNumber_set(ReceivedServiceNumber);
                 docIsns.Add(row.ISN);
 

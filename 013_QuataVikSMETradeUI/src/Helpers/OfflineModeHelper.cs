@@ -1,4 +1,5 @@
 using System;
+using QuataVik.SME.Common.Extensions;
 using System.Linq;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Trade.Common;

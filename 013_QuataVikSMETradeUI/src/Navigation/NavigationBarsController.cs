@@ -86,14 +86,14 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				if (ASFramework.Settings.IsOffline)
 				{
 					// Offline, only the Trade subsystem group remains visible.
-					group.IsVisible = ((FrameworkContentElement)group).Name == SubSystemTypes.Trade.ToString();
+					group.IsVisible = ((FrameworkContentElement)group).Name == SubSystemTypes.PointOfSaleSS.ToString();
 				}
 				else
 				{
 					// In workstation-only mode, the "UserAPW" group is shown alongside the Trade
 					// group. The name is matched as an exact string, so it must equal the group's
 					// Name.
-					group.IsVisible = ((FrameworkContentElement)group).Name == "UserAPW" || ((FrameworkContentElement)group).Name == SubSystemTypes.Trade.ToString();
+					group.IsVisible = ((FrameworkContentElement)group).Name == "UserAPW" || ((FrameworkContentElement)group).Name == SubSystemTypes.PointOfSaleSS.ToString();
 				}
 			}
 			((NavigationPaneView)NavigatorPanel.NavPanel.NavBarControl.View).IsOverflowPanelVisible = false;

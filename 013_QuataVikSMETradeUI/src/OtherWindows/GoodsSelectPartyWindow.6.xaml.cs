@@ -121,7 +121,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             int rowNumber = 0;
             switch (_docType)
             {
-                case DocTypes.MTInvoice:
+                case DocumentTypeSE.MTInvoiceConst:
                     MTInvoiceWindow.MTInvoiceSpecificationRow mtInvoiceSpecRow;
                     InnerSaveForInvoice(_mtInvoice, out mtInvoiceSpecRow, ref rowNumber);
                     // Batches are kept only for goods rows. For other item types in Edit mode,
@@ -162,7 +162,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 //-----------------------------------------------------------------------------------------------
                 // MTInvoiceRetail
                 //-----------------------------------------------------------------------------------------------
-                case DocTypes.MTInvoiceRetail:
+                case DocumentTypeSE.MTSaleRetailConst:
                     MTInvoiceRetailWindow.MTInvoiceRetailSpecificationRow mtInvoiceRetailSpecRow;
                     InnerSaveForInvoiceRetail(_mtInvoiceRetail, out mtInvoiceRetailSpecRow, ref rowNumber);
                     // Retail invoices follow the same batch rule as wholesale invoices: goods
@@ -196,7 +196,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 //-----------------------------------------------------------------------------------------------
                 // MTBill
                 //-----------------------------------------------------------------------------------------------
-                case DocTypes.MTBill:
+                case DocumentTypeSE.MTBillConst:
                     MTBillWindow.MTBillSpecificationRow mtBillSpecRow;
                     InnerSaveForBill(out mtBillSpecRow, ref rowNumber);
                     // Bills follow the same batch rule as invoices.
@@ -227,7 +227,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 //-----------------------------------------------------------------------------------------------
                 // MTExpense
                 //-----------------------------------------------------------------------------------------------
-                case DocTypes.MTExpense:
+                case DocumentTypeSE.MTExpenseConst:
                     MTExpenseWindow.MTExpenseSpecificationRow mtExpenseSpecRow;
                     // Add appends a new row and records its index; Edit writes into the row the
                     // dialog was opened for.
@@ -311,7 +311,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 //-----------------------------------------------------------------------------------------------
                 // MTMove
                 //-----------------------------------------------------------------------------------------------
-                case DocTypes.MTMove:
+                case DocumentTypeSE.MTMoveConst:
                     MTMoveWindow.MTMoveSpecificationRow mtMoveSpecRow = null;
                     // The transfer helper either creates the row or picks up the row being edited,
                     // and returns it by ref together with its index.
@@ -360,7 +360,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 //-----------------------------------------------------------------------------------------------
                 // MTMoveWithConfirmation
                 //-----------------------------------------------------------------------------------------------
-                case DocTypes.MTMoveWithConfirmation:
+                case DocumentTypeSE.MTMoveWithConfirmationConst:
                     MTMoveWithConfirmationWindow.MTMoveSpecificationRow mtMoveWithConfirmationSpecRow = null;
                     // Transfers with confirmation keep their batches in the same way as plain
                     // transfers.
@@ -406,7 +406,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 //-----------------------------------------------------------------------------------------------
                 // MTComplectation
                 //-----------------------------------------------------------------------------------------------
-                case DocTypes.MTComplectation:
+                case DocumentTypeSE.MTComplectationConst:
                     MTComplectationWindow.MTComplectationSpecificationRow mtComplectationSpecRow;
 
                     if (_mode == DialogWindowMode.NewMode)
@@ -494,7 +494,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 //-----------------------------------------------------------------------------------------------
                 // MTReturnToSupplier
                 //-----------------------------------------------------------------------------------------------
-                case DocTypes.MTReturnToSupplier:
+                case DocumentTypeSE.MTReturnToSupplierConst:
                     MTReturnToSupplierWindow.MTRetToSupSpecificationRow mtRetToSupSpecRow;
 
                     if (_mode == DialogWindowMode.NewMode)

@@ -85,7 +85,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
          // items placed into layoutGroupMaterialService or layoutGroupPriceSumm.
          if (_existPriceSummControls)
          {
-            layoutGroupMaterial = AddLayoutGroup();
+            layoutGroupMaterial = AddLayoutGroup(null);
             layoutGroupMaterial.VerticalAlignment = VerticalAlignment.Top;
 
             layoutGroupMaterialService = AddLayoutGroup(layoutGroupMaterial, DevExpress.Xpf.LayoutControl.LayoutGroupView.GroupBox, Orientation.Vertical, TradeResources.MaterialOrService);
@@ -652,7 +652,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             layoutItem.Content = _summa;
          }
 
-         DevExpress.Xpf.LayoutControl.LayoutGroup layoutGroupPartyDesc = AddLayoutGroup();
+         DevExpress.Xpf.LayoutControl.LayoutGroup layoutGroupPartyDesc = AddLayoutGroup(null);
 
          // Учет по партиям
          layoutItem = AddLayoutItem(CommonResources.Party, layoutGroupPartyDesc);

@@ -587,7 +587,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 // price 150 give 25.
                 if (_price.Value != 0)
                 {
-                    _discountPercent.EditValue = (((_price.Value - _discountPrice.Value) * 100) / _price.Value).RoundAs();
+                    _discountPercent.EditValue = (((_price.Value - _discountPrice.Value) * 100) / _price.Value).RoundAs(2);
                     _discountPercent.DoValidate();
                 }
                 if (_incomeWindow.PO.POType == DocumentTypeSE.MTIncomeRetail.Value)
@@ -607,12 +607,12 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 _editableMode = false;
                 if (_existDiscountControls)
                 {
-                    _discountPrice.EditValue = (_summa.Value / _quantity.Value).RoundAs();
+                    _discountPrice.EditValue = (_summa.Value / _quantity.Value).RoundAs(2);
                     _discountPercent.DoValidate();
                 }
                 else
                 {
-                    _price.EditValue = (_summa.Value / _quantity.Value).RoundAs();
+                    _price.EditValue = (_summa.Value / _quantity.Value).RoundAs(2);
                     _price.DoValidate();
                 }
                
@@ -620,7 +620,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 {
                     if (_price.Value != 0)
                     {
-                        _discountPercent.EditValue =  ((100 * (_price.Value-_discountPrice.Value))/_price.Value).RoundAs();
+                        _discountPercent.EditValue =  ((100 * (_price.Value-_discountPrice.Value))/_price.Value).RoundAs(2);
                         _discountPercent.DoValidate();
                     }
                     else
@@ -714,10 +714,10 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             // VAT is added to the cost before the markup only for VAT type "1". Under type "2" the
             // checkbox exists but does not change the sale price.
             if (_incomeWindow._vatType.Code == "1")
-                price += (price * vat / 100).RoundAs();
+                price += (price * vat / 100).RoundAs(2);
             // The markup is applied to the converted, VAT-inclusive cost. For example, a cost of
             // 1000 with a 20% markup gives 1200.
-            return (price + (price * extraPercent / 100)).RoundAs();
+            return (price + (price * extraPercent / 100)).RoundAs(2);
         }
 
         private decimal CalcExtraPercent(decimal price, decimal salePrice)
@@ -730,11 +730,11 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             if (_incomeWindow._currCode.Code != "AMD" && _incomeWindow._currExChngRate.Base != 0)
                 price = (price * _incomeWindow._currExChngRate.Rate / _incomeWindow._currExChngRate.Base).RoundAs();
             if (_incomeWindow._vatType.Code == "1")
-                price += (price * vat / 100).RoundAs();
+                price += (price * vat / 100).RoundAs(2);
             decimal result = 0;
             if (price != 0)
             {
-                result = (((salePrice - price) * 100) / price).RoundAs();
+                result = (((salePrice - price) * 100) / price).RoundAs(2);
             }
             // The result is clamped to 999.99 so a low purchase price cannot produce a markup the
             // validation would reject. There is no lower clamp: a sale price below cost gives a

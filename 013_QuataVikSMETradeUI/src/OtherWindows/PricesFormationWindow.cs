@@ -681,7 +681,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
                         // RoundAs applies after the rescale, so the rounded amount is what later
                         // feeds CalculateNewPrice as the base price.
-                        docRowPrice = (docRowPrice * unitRowTo.Coef / unitRowFrom.Coef).RoundAs();
+                        docRowPrice = (docRowPrice * unitRowTo.Coef / unitRowFrom.Coef).RoundAs(2);
                     }
 
                     mtList.Add(ProcessRow(mtColRow, docRowPrice));
@@ -974,7 +974,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                         if (unitRowTo is not null && unitRowFrom is not null)
                         {
                             // The coefficient ratio is rounded before it is applied.
-                            coef = (unitRowTo.Coef / unitRowFrom.Coef).RoundAs();
+                            coef = (unitRowTo.Coef / unitRowFrom.Coef).RoundAs(2);
                         }
                     }
 
@@ -984,13 +984,13 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                             // Average cost per unit is Sum / Quantity times the unit ratio. For
                             // example, Sum 5000 over Quantity 50 with ratio 1 gives 100. The S2
                             // and S3 cases use VatSum and CurSum in the same way.
-                            basePrice = (mTStateForFormingG.Sum * coef / mTStateForFormingG.Quantity).RoundAs();
+                            basePrice = (mTStateForFormingG.Sum * coef / mTStateForFormingG.Quantity).RoundAs(2);
                             break;
                         case "S2":
-                            basePrice = (mTStateForFormingG.VatSum * coef / mTStateForFormingG.Quantity).RoundAs();
+                            basePrice = (mTStateForFormingG.VatSum * coef / mTStateForFormingG.Quantity).RoundAs(2);
                             break;
                         case "S3":
-                            basePrice = (mTStateForFormingG.CurSum * coef / mTStateForFormingG.Quantity).RoundAs();
+                            basePrice = (mTStateForFormingG.CurSum * coef / mTStateForFormingG.Quantity).RoundAs(2);
                             break;
                     }
                 }
@@ -1076,33 +1076,33 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             {
                 if (_percentUnit == "%")
                 {
-                    newPrice = ((basePrice + basePrice * _numValue / 100) * exchangeRate1.Rate / exchangeRate1.Base / exchangeRate.Rate * exchangeRate.Base).RoundAs();
+                    newPrice = ((basePrice + basePrice * _numValue / 100) * exchangeRate1.Rate / exchangeRate1.Base / exchangeRate.Rate * exchangeRate.Base).RoundAs(2);
                 }
                 else
                 {
-                    newPrice = ((basePrice + _numValue) * exchangeRate1.Rate / exchangeRate1.Base / exchangeRate.Rate * exchangeRate.Base).RoundAs();
+                    newPrice = ((basePrice + _numValue) * exchangeRate1.Rate / exchangeRate1.Base / exchangeRate.Rate * exchangeRate.Base).RoundAs(2);
                 }
             }
             else if (_operation == PriceFormationOpSE.Minus.Value)
             {
                 if (_percentUnit == "%")
                 {
-                    newPrice = ((basePrice - basePrice * _numValue / 100) * exchangeRate1.Rate / exchangeRate1.Base / exchangeRate.Rate * exchangeRate.Base).RoundAs();
+                    newPrice = ((basePrice - basePrice * _numValue / 100) * exchangeRate1.Rate / exchangeRate1.Base / exchangeRate.Rate * exchangeRate.Base).RoundAs(2);
                 }
                 else
                 {
-                    newPrice = ((basePrice - _numValue) * exchangeRate1.Rate / exchangeRate1.Base / exchangeRate.Rate * exchangeRate.Base).RoundAs();
+                    newPrice = ((basePrice - _numValue) * exchangeRate1.Rate / exchangeRate1.Base / exchangeRate.Rate * exchangeRate.Base).RoundAs(2);
                 }
             }
             else
             {
                 if (_percentUnit == "%")
                 {
-                    newPrice = (basePrice * (basePrice * _numValue / 100) * exchangeRate1.Rate / exchangeRate1.Base / exchangeRate.Rate * exchangeRate.Base).RoundAs();
+                    newPrice = (basePrice * (basePrice * _numValue / 100) * exchangeRate1.Rate / exchangeRate1.Base / exchangeRate.Rate * exchangeRate.Base).RoundAs(2);
                 }
                 else
                 {
-                    newPrice = (basePrice * _numValue * exchangeRate1.Rate / exchangeRate1.Base / exchangeRate.Rate * exchangeRate.Base).RoundAs();
+                    newPrice = (basePrice * _numValue * exchangeRate1.Rate / exchangeRate1.Base / exchangeRate.Rate * exchangeRate.Base).RoundAs(2);
                 }
             }
 

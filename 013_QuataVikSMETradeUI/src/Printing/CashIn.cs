@@ -2,13 +2,14 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Printing;
 using System;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
     /// <summary>
     /// Print model for a cash receipt. It has no build logic, so the caller fills every field.
     /// </summary>
-    [PrintModel(MessageCategoryCode.CashIn)]
+    [PrintModel(PrintTemplateDocumentTypeSE.CashInConst)]
     public class CashIn : TradeDocumentPrintWrapper
     {
         [PrintDataMember("ECRCheck")]

@@ -3,13 +3,14 @@ using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Printing;
 using QuataVik.SME.Common.SmartEnums;
 using System;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
     /// <summary>
     /// Print model for a cash payout. It has no build logic, so the caller fills every field.
     /// </summary>
-    [PrintModel(MessageCategoryCode.CashOut)]
+    [PrintModel(Trade.Common.SmartEnums.PrintTemplateDocumentTypeSE.CashOutConst)]
     public class CashOut : TradeDocumentPrintWrapper
     {
         [PrintDataMember("ECRCheck")]

@@ -3,6 +3,7 @@ using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Printing;
 using QuataVik.SME.Trade.Common.Models.ASReport;
 using System;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -10,7 +11,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// Print model for a cashier shift report. It has no build logic, so the caller fills every
     /// property.
     /// </summary>
-    [PrintModel(MessageCategoryCode.CashierShiftReportPrint)]
+    [PrintModel(PrintTemplateDocumentTypeSE.CashierShiftReportConst)]
     public class CashierShiftReportPrint : TradeDocumentPrintWrapper
     {
         [PrintDataMember("CashierShiftReport")]

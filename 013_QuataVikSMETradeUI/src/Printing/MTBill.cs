@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Text;
+using QuataVik.SME.Trade.Common.SmartEnums;
 using Document = QuataVik.SME.Common.Models.Documents.Document;
 using MTInvoiceSpecificationRow = QuataVik.SME.Trade.Common.Models.Documents.MTInvoiceBase.MTInvoiceSpecificationRow;
 using ResourcesCommon = QuataVik.SME.Common.Resources;
@@ -23,7 +24,7 @@ using PriceHelper = QuataVik.SME.Trade.Common.Helpers.PriceHelper;
 
 namespace QuataVik.SME.Trade.UI.Printing;
 
-[PrintModel(PrintModels.MTBill)]
+[PrintModel(PrintTemplateDocumentTypeSE.MTBillConst)]
 public class MTBill : TradeDocumentPrintWrapper
 {
 	private readonly Common.Models.PrintableElements.ECRCheckInfo<MTInvoiceSpecificationRow> _ecrCheck;

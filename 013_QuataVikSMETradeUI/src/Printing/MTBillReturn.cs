@@ -18,6 +18,7 @@ using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.Parameters;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.Helpers;
+using QuataVik.SME.Trade.Common.SmartEnums;
 using PriceHelper = QuataVik.SME.Trade.Common.Helpers.PriceHelper;
 
 namespace QuataVik.SME.Trade.UI.Printing
@@ -26,7 +27,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// Registered as the print model for the customer-return document type. Call ConstructTemplate
     /// before binding, because the constructor only stores its inputs.
     /// </summary>
-    [PrintModel((short)TradeDocumentTypes.MTBillReturn)]
+    [PrintModel(PrintTemplateDocumentTypeSE.MTBillReturnConst)]
     public class MTBillReturn : TradeDocumentPrintWrapper
     {
         private readonly QuataVik.SME.Trade.Common.Models.Documents.MTBillReturn _doc;

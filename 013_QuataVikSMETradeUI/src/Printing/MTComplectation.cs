@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
 using QuataVik.SME.Trade.Common.Models.Caches;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -8,7 +9,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// Print model registered under the complectation print document id; templates look up each
     /// property by the name given in its PrintDataMember attribute, not by the C# property name.
     /// </summary>
-    [PrintModel((short)PrintDocsEnum.MTComplectation)]
+    [PrintModel(PrintTemplateDocumentTypeSE.MTComplectationConst)]
     public class MTComplectation : TradeDocumentPrintWrapper
     {
         [PrintDataMember("DocNumber")]

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
 using QuataVik.SME.Trade.Common.Models.Caches;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -8,7 +9,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// Print model for disassembly, registered under its own print document id; key names mirror
     /// the assembly model so templates can share field names.
     /// </summary>
-    [PrintModel((short)PrintDocsEnum.MTDecomplectation)]
+    [PrintModel(PrintTemplateDocumentTypeSE.MTDecomplectationConst)]
     public class MTDecomplectation : TradeDocumentPrintWrapper
     {
         [PrintDataMember("DocNumber")]

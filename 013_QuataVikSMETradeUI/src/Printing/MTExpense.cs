@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -7,7 +8,7 @@ namespace QuataVik.SME.Trade.UI.Printing
 	/// Print model for goods issue; "Formula" exposes a formula engine that templates can call from
 	/// expressions.
 	/// </summary>
-	[PrintModel((short)PrintDocsEnum.MTExpense)]
+	[PrintModel(PrintTemplateDocumentTypeSE.MTExpenseConst)]
 	public class MTExpense : TradeDocumentPrintWrapper
 	{
 		[PrintDataMember("Formula")]

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -8,7 +9,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// Print model for goods receipt; field keys match the import, retail and remainder receipts so
     /// one template style fits them all.
     /// </summary>
-    [PrintModel((short)PrintDocsEnum.MTIncome)]
+    [PrintModel(PrintTemplateDocumentTypeSE.MTIncomeConst)]
     public class MTIncome : TradeDocumentPrintWrapper
     {
         [PrintDataMember("Formula")]

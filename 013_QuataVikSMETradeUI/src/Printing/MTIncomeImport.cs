@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -8,7 +9,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// Print model for import receipts; same keys as the ordinary receipt but without Formula,
     /// DiscountPercent or PartnerRem, so templates using those fields will not find them.
     /// </summary>
-    [PrintModel((short)PrintDocsEnum.MTIncomeImport)] 
+    [PrintModel(PrintTemplateDocumentTypeSE.MTIncomeImportConst)] 
     public class MTIncomeImport : TradeDocumentPrintWrapper
     {
         [PrintDataMember("Company")]

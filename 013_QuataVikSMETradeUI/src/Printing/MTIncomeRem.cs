@@ -1,6 +1,7 @@
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Printing;
 using System.ComponentModel;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -8,7 +9,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// Print model for receipts of remainders; it has no storage or signer fields, only header,
     /// supplier, totals and items.
     /// </summary>
-    [PrintModel((short)PrintDocsEnum.MTIncomeRem)]
+    [PrintModel(PrintTemplateDocumentTypeSE.MTIncomeRemConst)]
     public class MTIncomeRem : TradeDocumentPrintWrapper
     {
         [PrintDataMember("Formula")]

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -8,7 +9,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// Print model for retail receipts; keys match MTIncome, including discount and partner
     /// balance, with retail-specific item rows.
     /// </summary>
-    [PrintModel((short)PrintDocsEnum.MTIncomeRetail)]
+    [PrintModel(PrintTemplateDocumentTypeSE.MTIncomeRetailConst)]
     public class MTIncomeRetail : TradeDocumentPrintWrapper
     {
         [PrintDataMember("Company")]

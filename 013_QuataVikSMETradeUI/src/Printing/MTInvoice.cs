@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -8,7 +9,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// Print model for invoices; supplier and buyer use invoice-specific info types rather than
     /// PartnerInfo or CompanyRequisites.
     /// </summary>
-    [PrintModel((short)PrintDocsEnum.MTInvoice)]
+    [PrintModel(PrintTemplateDocumentTypeSE.MTInvoiceConst)]
     public class MTInvoice : TradeDocumentPrintWrapper
     {
         [PrintDataMember("Formula")]

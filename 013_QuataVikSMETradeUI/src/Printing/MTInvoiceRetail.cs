@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -7,7 +8,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// Print model for retail invoices; shares most keys with MTInvoice but adds payer, user
     /// description and amounts in words.
     /// </summary>
-    [PrintModel((short)PrintDocsEnum.MTInvoiceRetail)]
+    [PrintModel(PrintTemplateDocumentTypeSE.MTSaleRetailConst)]
     public class MTInvoiceRetail : TradeDocumentPrintWrapper
     {
         [PrintDataMember("Formula")]

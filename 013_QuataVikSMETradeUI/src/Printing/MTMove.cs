@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -7,7 +8,7 @@ namespace QuataVik.SME.Trade.UI.Printing
 	/// Print model for a stock transfer; PrintModelId.MTMove ties this class to its report
 	/// templates, so changing the id breaks that link.
 	/// </summary>
-	[PrintModel(PrintModelId.MTMove)]
+	[PrintModel(PrintTemplateDocumentTypeSE.MTMoveConst)]
 	public class MTMove : MTMoveBase
 	{
 		/// <summary>

@@ -1,12 +1,13 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
 	/// <summary>
 	/// Print model for a transfer order; unlike MTMove it adds no sale-price lists.
 	/// </summary>
-	[PrintModel(PrintModelId.MTMoveOrder)]
+	[PrintModel(PrintTemplateDocumentTypeSE.MTMoveOrderConst)]
 	public class MTMoveOrder : MTMoveBase
 	{
 		[PrintDataMember]

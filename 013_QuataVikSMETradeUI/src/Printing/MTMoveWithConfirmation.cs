@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -7,7 +8,7 @@ namespace QuataVik.SME.Trade.UI.Printing
 	/// Transfer print model that adds the entry confirmation flag and a status text to the MTMove
 	/// fields.
 	/// </summary>
-	[PrintModel(PrintModelId.MTMoveWithConfirmation)]
+	[PrintModel(PrintTemplateDocumentTypeSE.MTMoveWithConfirmationConst)]
 	public class MTMoveWithConfirmation : MTMoveBase
 	{
 		[PrintDataMember("SupBookN")]

@@ -1,12 +1,13 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
 	/// <summary>
 	/// Print model for a purchase order addressed to a supplier.
 	/// </summary>
-	[PrintModel(PrintModelId.MTPurchaseOrder)]
+	[PrintModel(PrintTemplateDocumentTypeSE.MTPurchaseOrderConst)]
 	public class MTPurchaseOrder : TradeDocumentPrintWrapper
 	{
 		[PrintDataMember("Company")]

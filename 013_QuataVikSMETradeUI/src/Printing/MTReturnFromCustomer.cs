@@ -15,6 +15,7 @@ using System.ComponentModel;
 using System.Linq;
 using static QuataVik.SME.Common.Resources;
 using QuataVik.SME.Common.Parameters;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -23,7 +24,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// document and the caches, and InitXtraReportDataSource hands the model to the report as a
     /// one-item list.
     /// </summary>
-    [PrintModel(MessageCategoryCode.MTReturnFromCustomer)]
+    [PrintModel(PrintTemplateDocumentTypeSE.MTReturnFromCustomerConst)]
     public class MTReturnFromCustomer : TradeDocumentPrintWrapper
     {
         private readonly Common.Models.Documents.MTReturnFromCustomer _doc;

@@ -1,12 +1,13 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
 	/// <summary>
 	/// Print model for a return of goods to a supplier.
 	/// </summary>
-	[PrintModel(PrintModelId.MTReturnToSupplier)]
+	[PrintModel(PrintTemplateDocumentTypeSE.MTReturnToSupplierConst)]
 	public class MTReturnToSupplier : TradeDocumentPrintWrapper
 	{
 		[PrintDataMember("Formula")]

@@ -1,12 +1,13 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
 	/// <summary>
 	/// Print model for a revaluation document.
 	/// </summary>
-	[PrintModel(PrintModelId.MTRevaluation)]
+	[PrintModel(PrintTemplateDocumentTypeSE.MTRevaluationConst)]
 	public class MTRevaluation : TradeDocumentPrintWrapper
 	{
 		[PrintDataMember("CompanyName")]

@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -7,7 +8,7 @@ namespace QuataVik.SME.Trade.UI.Printing
 	/// Retail revaluation print model; it adds the storage row and drops the comment field of
 	/// MTRevaluation.
 	/// </summary>
-	[PrintModel(PrintModelId.MTRevaluationRetail)]
+	[PrintModel(PrintTemplateDocumentTypeSE.MTRevaluationRetailConst)]
 	public class MTRevaluationRetail : TradeDocumentPrintWrapper
 	{
 		[PrintDataMember("Company")]

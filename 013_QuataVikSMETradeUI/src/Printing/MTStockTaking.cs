@@ -1,12 +1,13 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
 	/// <summary>
 	/// Print model for a stocktaking document; it keeps accounted and actual totals side by side.
 	/// </summary>
-	[PrintModel(PrintModelId.MTStockTaking)]
+	[PrintModel(PrintTemplateDocumentTypeSE.MTStockTakingConst)]
 	public class MTStockTaking : TradeDocumentPrintWrapper
 	{
 		[PrintDataMember("Company")]

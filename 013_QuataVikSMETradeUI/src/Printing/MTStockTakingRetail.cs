@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -7,7 +8,7 @@ namespace QuataVik.SME.Trade.UI.Printing
 	/// Retail stocktaking print model; its fields and names match MTStockTaking, so keep the two in
 	/// step when changing either.
 	/// </summary>
-	[PrintModel(PrintModelId.MTStockTakingRetail)]
+	[PrintModel(PrintTemplateDocumentTypeSE.MTStockTakingRetailConst)]
 	public class MTStockTakingRetail : TradeDocumentPrintWrapper
 	{
 		[PrintDataMember("Company")]

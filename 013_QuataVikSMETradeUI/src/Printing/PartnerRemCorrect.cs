@@ -1,11 +1,12 @@
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
 	/// <summary>
 	/// Print model for correcting a partner balance, shown in AMD and in another currency.
 	/// </summary>
-	[PrintModel(PrintModelId.PartnerRemCorrect)]
+	[PrintModel(PrintTemplateDocumentTypeSE.PartnerRemCorrectConst)]
 	public class PartnerRemCorrect : TradeDocumentPrintWrapper
 	{
 		[PrintDataMember("DocNumber")]

@@ -1,11 +1,12 @@
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
 	/// <summary>
 	/// Print model for moving a balance from a sender partner to a receiver partner.
 	/// </summary>
-	[PrintModel(PrintModelId.PartnerRemMove)]
+	[PrintModel(PrintTemplateDocumentTypeSE.PartnerRemMoveConst)]
 	public class PartnerRemMove : TradeDocumentPrintWrapper
 	{
 		[PrintDataMember("DocNumber")]

@@ -1,6 +1,7 @@
 using System;
 using QuataVik.SME.Common.Printing;
 using QuataVik.SME.Core.UI.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing;
 
@@ -8,7 +9,7 @@ namespace QuataVik.SME.Trade.UI.Printing;
 /// Print model for a payment order; each property is published to the print template under the key
 /// given in its PrintDataMember attribute, so renaming a key breaks templates that use it.
 /// </summary>
-[PrintModel(DataModels.PayOrder)]
+[PrintModel(PrintTemplateDocumentTypeSE.PayOrderConst)]
 public class PayOrder : TradeDocumentPrintWrapper
 {
 	#region Public Properties

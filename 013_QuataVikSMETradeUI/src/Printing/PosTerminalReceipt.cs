@@ -5,6 +5,7 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Trade.Common.Models.PrintableElements;
 using System.ComponentModel;
 using QuataVik.SME.Common.Models.Caches;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -12,7 +13,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// Print model for a payment terminal slip. It only passes along the company details, the
     /// header image and the slip text.
     /// </summary>
-    [PrintModel(MessageCategoryCode.PosTerminalReceipt)]
+    [PrintModel(PrintTemplateDocumentTypeSE.PosTerminalReceiptConst)]
     public class PosTerminalReceipt : TradeDocumentPrintWrapper
     {
         private readonly Common.Models.PrintableElements.PosTerminalReceipt _doc;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Printing;
 using QuataVik.SME.Core.UI.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing;
 
@@ -10,7 +11,7 @@ namespace QuataVik.SME.Trade.UI.Printing;
 /// Print model for a received-service act; template keys come from the PrintDataMember attributes,
 /// not the property names.
 /// </summary>
-[PrintModel(DataModels.ReceivedService)]
+[PrintModel(PrintTemplateDocumentTypeSE.ReceivedServiceConst)]
 public class ReceivedService : TradeDocumentPrintWrapper
 {
 	#region Public Properties

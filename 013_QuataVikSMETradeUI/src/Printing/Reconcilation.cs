@@ -3,13 +3,14 @@ using System.ComponentModel;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Printing;
 using QuataVik.SME.Core.UI.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing;
 
 /// <summary>
 /// Print model for a partner reconciliation act; template keys come from the attributes.
 /// </summary>
-[PrintModel(DataModels.Reconcilation)]
+[PrintModel(PrintTemplateDocumentTypeSE.ReconciliationConst)]
 public class Reconcilation : TradeDocumentPrintWrapper
 {
 	#region Public Properties

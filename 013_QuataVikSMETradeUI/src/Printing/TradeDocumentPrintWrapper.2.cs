@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using QuataVik.SME.Common.Printing;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.Printing
 {
@@ -7,7 +8,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// The form identifier ties this model to the ID card print form, and List holds one card per
     /// row.
     /// </summary>
-    [PrintModel((short)PF.MT_IDCard)]
+    [PrintModel(PrintTemplateDocumentTypeSE.IDCardConst)]
     public class IDCard : TradeDocumentPrintWrapper
     {
         [PrintDataMember("List")]
@@ -30,7 +31,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// The model for the invoice for payment. TotalSum is a preformatted string and Summa is the
     /// numeric total, so the two must be filled consistently.
     /// </summary>
-    [PrintModel((short)PF.MT_InvoiceForPay)]
+    [PrintModel(PrintTemplateDocumentTypeSE.InvoiceForPayConst)]
     public class InvoiceForPay : TradeDocumentPrintWrapper
     {
         [PrintDataMember("Formula")]
@@ -83,7 +84,7 @@ namespace QuataVik.SME.Trade.UI.Printing
     /// <summary>
     /// The label print model. The key MTLIST is uppercase and must match the template exactly.
     /// </summary>
-    [PrintModel((short)PF.MT_Label)]
+    [PrintModel(PrintTemplateDocumentTypeSE.LabelConst)]
     public class Label : TradeDocumentPrintWrapper
     {
         [PrintDataMember("MTLIST", typeof(LabelRow))]

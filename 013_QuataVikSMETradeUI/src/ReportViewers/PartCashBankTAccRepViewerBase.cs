@@ -1,4 +1,5 @@
 using QuataVik.SME.Common;
+using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Controls;
 using QuataVik.SME.Core.UI.Report;

@@ -26,7 +26,7 @@ namespace QuataVik.SME.Trade.UI.Services
                 var request = new CardCreateRequest
                 {
                     CardNumber = contractRow.DiscountCard.Trim(),
-                    BarCode = UserControls.MCRInfo.GetInstance().Prefix + contractRow.DiscountCard.Trim() + UserControls.MCRInfo.GetInstance().Suffix,
+                    BarCode = CustomUIElements.UserControls.MCRInfo.GetInstance().Prefix + contractRow.DiscountCard.Trim() + CustomUIElements.UserControls.MCRInfo.GetInstance().Suffix,
                     BonusPercent = contractRow.Bonus,
                     CardHolder = partnerCacheRow.Caption.Trim(),
                     ValidPeriodStart = contractRow.BonusCardValidPeriodStart.ToDateTime(),
@@ -55,7 +55,7 @@ namespace QuataVik.SME.Trade.UI.Services
                 var request = new CardCreateRequest
                 {
                     CardNumber = contractRow.DiscountCard.Trim(),
-                    BarCode = UserControls.MCRInfo.GetInstance().Prefix + contractRow.DiscountCard.Trim() + UserControls.MCRInfo.GetInstance().Suffix,
+                    BarCode = CustomUIElements.UserControls.MCRInfo.GetInstance().Prefix + contractRow.DiscountCard.Trim() + CustomUIElements.UserControls.MCRInfo.GetInstance().Suffix,
                     BonusPercent = contractRow.Bonus,
                     CardHolder = contractRow.PartnerName.Trim(),
                     ValidPeriodStart = contractRow.BonusCardValidPeriodStart.ToDateTime(),

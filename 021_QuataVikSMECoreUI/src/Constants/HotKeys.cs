@@ -48,6 +48,8 @@ public struct HotKeys
         public static KeyGesture Control_F9 { get; } = new KeyGesture(Key.F9, ModifierKeys.Control, "Ctrl + F9");
         public static KeyGesture Control_F12 { get; } = new KeyGesture(Key.F12, ModifierKeys.Control, "Ctrl + F12");
         public static KeyGesture Control_O { get; } = new KeyGesture(Key.O, ModifierKeys.Control, "Ctrl + O");
+        public static KeyGesture Control_D5 { get; } = new KeyGesture(Key.D5, ModifierKeys.Control, "Ctrl + 5");
+        public static KeyGesture Control_D7 { get; } = new KeyGesture(Key.D7, ModifierKeys.Control, "Ctrl + 7");
 
         /// <summary>
         /// Shift_Insert takes the same key as Single.Insert, so a handler may see either gesture.

@@ -40,9 +40,9 @@ namespace QuataVik.SME.Core.UI.Controls
         };
         LayoutItem layoutItem = new LayoutItem();
         if (i == 0)
-          layoutItem.Label = (object) Properties.Resources.SortBy1;
+          layoutItem.Label = (object) QuataVik.SME.Common.Resources.SortBy1;
         else
-          layoutItem.Label = (object) Properties.Resources.SortBy2;
+          layoutItem.Label = (object) QuataVik.SME.Common.Resources.SortBy2;
         ((Panel) layoutGroup).Children.Add((UIElement) layoutItem);
         this._cbColumns[i] = new ComboBoxEdit();
         layoutItem.Content = (UIElement) this._cbColumns[i];
@@ -59,14 +59,14 @@ namespace QuataVik.SME.Core.UI.Controls
         layoutItem.Content = (UIElement) this._cbColumnsOrder[i];
         ((FrameworkElement) this._cbColumnsOrder[i]).Name = "CB_ColumnsOrder" + i.ToString();
         ((FrameworkElement) this._cbColumnsOrder[i]).Tag = (object) i;
-        this._cbColumnsOrder[i].Items.Add((object) Properties.Resources.Ascending);
-        this._cbColumnsOrder[i].Items.Add((object) Properties.Resources.Descending);
+        this._cbColumnsOrder[i].Items.Add((object) QuataVik.SME.Common.Resources.Ascending);
+        this._cbColumnsOrder[i].Items.Add((object) QuataVik.SME.Common.Resources.Descending);
         ((LookUpEditBase) this._cbColumnsOrder[i]).SelectedIndex = 0;
         ((ButtonEdit) this._cbColumnsOrder[i]).IsTextEditable = new bool?(false);
         ((Panel) this.lcOrderBy).Children.Insert(((Panel) this.lcOrderBy).Children.Count - childCount, (UIElement) layoutGroup);
       }
-      ((ContentControl) this.ButtonClearAll).Content = (object) Properties.Resources.ClearWord;
-      ((ContentControl) this.ButtonReset).Content = (object) Properties.Resources.Reset;
+      ((ContentControl) this.ButtonClearAll).Content = (object) QuataVik.SME.Common.Resources.ClearWord;
+      ((ContentControl) this.ButtonReset).Content = (object) QuataVik.SME.Common.Resources.Reset;
       // Handling starts only after all rows are built, so setting the default SelectedIndex during
       // construction triggers nothing.
       this._handleSelectedIndexChanged = true;
@@ -84,7 +84,7 @@ namespace QuataVik.SME.Core.UI.Controls
           // Index 0 is always this placeholder, so SelectedIndex 0 means "no column" and GetOrder
           // only reads indexes above 0.
           Name = "",
-          Caption = "(" + Properties.Resources.NotSelected + ")"
+          Caption = "(" + QuataVik.SME.Common.Resources.NotSelected + ")"
         }
       };
       // Entries follow the order of the given list. Names that are not in PotentiallyColumns are

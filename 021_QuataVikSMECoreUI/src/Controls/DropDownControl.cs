@@ -17,6 +17,10 @@ public partial class DropDownControl : UserControl, INotifyPropertyChanged
 {
 	private IDropDownView _idv;
 	public bool CheckValue { get; set; } = true;
+	/// <summary>
+	/// Marks the field that holds the parent record's key (a directory dialog's code field).
+	/// </summary>
+	public bool IsParentData { get; set; }
 	private bool _suppressValidation;
 
 	public delegate void BrowseBeginEventHandler(object sender);

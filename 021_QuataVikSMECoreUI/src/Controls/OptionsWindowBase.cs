@@ -519,7 +519,7 @@ namespace QuataVik.SME.Core.UI.Controls
 			// only this one.
 			DataControlBase.AllowInfiniteGridSize = true;
 			control.ItemsSource = this._docTemplates;
-			DocumentGridColumn gridColumn1 = control.AddStringColumn("Group", QuataVik.SME.Common.Resources.Group);
+			DocumentGridColumn gridColumn1 = control.AddStringColumn("Group", QuataVik.SME.Common.Resources.Group, 50);
 			gridColumn1.Visible = false;
 			gridColumn1.ShowInColumnChooser = false;
 			if (this.GroupTemplatesByTypes)
@@ -531,12 +531,12 @@ namespace QuataVik.SME.Core.UI.Controls
 				control.Grid.CollapseAllGroups();
 				control.Grid.ExpandGroupRow(-1);
 			}
-			DocumentGridColumn gridColumn2 = control.AddStringColumn("ParamCaption", QuataVik.SME.Common.Resources.DocumentType, width: 50);
+			DocumentGridColumn gridColumn2 = control.AddStringColumn("ParamCaption", QuataVik.SME.Common.Resources.DocumentType, 50);
 			gridColumn2.Width = SizeCalculator.WidthForString(25);
 			gridColumn2.AllowMoving = DefaultBoolean.False;
 			gridColumn2.AllowEditing = DefaultBoolean.True;
 			gridColumn2.ReadOnly = true;
-			DocumentGridColumn gridColumn3 = control.AddDropDownColumn("NewValue", QuataVik.SME.Common.Resources.PrintTemplate, 20, visible: false, showButton: false);
+			DocumentGridColumn gridColumn3 = control.AddDropDownColumn("NewValue", QuataVik.SME.Common.Resources.PrintTemplate, 20);
 			gridColumn3.Width = SizeCalculator.WidthForString(15);
 			gridColumn3.AllowMoving = DefaultBoolean.False;
 			gridColumn3.AllowEditing = DefaultBoolean.True;
@@ -589,7 +589,7 @@ namespace QuataVik.SME.Core.UI.Controls
 				toolTip: this._menuItemDocNum.Header.ToString());
 			DataControlBase.AllowInfiniteGridSize = true;
 			control.ItemsSource = gridParamValueRowList;
-			DocumentGridColumn gridColumn1 = control.AddStringColumn("Group", QuataVik.SME.Common.Resources.Group);
+			DocumentGridColumn gridColumn1 = control.AddStringColumn("Group", QuataVik.SME.Common.Resources.Group, 50);
 			gridColumn1.Visible = false;
 			gridColumn1.ShowInColumnChooser = false;
 			if (this.GroupDocNumsByTypes)
@@ -598,11 +598,11 @@ namespace QuataVik.SME.Core.UI.Controls
 				control.Grid.CollapseAllGroups();
 				control.Grid.ExpandGroupRow(-1);
 			}
-			DocumentGridColumn gridColumn2 = control.AddStringColumn("ParamCaption", QuataVik.SME.Common.Resources.DocumentType);
+			DocumentGridColumn gridColumn2 = control.AddStringColumn("ParamCaption", QuataVik.SME.Common.Resources.DocumentType, 50);
 			gridColumn2.AllowMoving = DefaultBoolean.False;
 			gridColumn2.AllowEditing = DefaultBoolean.True;
 			gridColumn2.ReadOnly = true;
-			DocumentGridColumn gridColumn3 = control.AddStringColumn("NewValue", QuataVik.SME.Common.Resources.Number, width: 12, editable: true);
+			DocumentGridColumn gridColumn3 = control.AddStringColumn("NewValue", QuataVik.SME.Common.Resources.Number, 12);
 			gridColumn3.AllowMoving = DefaultBoolean.False;
 			gridColumn3.AllowEditing = DefaultBoolean.True;
 			// Document numbers can be edited only by administrators or by the contract type held
@@ -926,7 +926,7 @@ namespace QuataVik.SME.Core.UI.Controls
 		protected static string? GetControlValue(Control control)
 		{
 			return control is DateEditControl dateEditControl ?
-				Convertor.ConvertDateOnlyToString((object)dateEditControl.EditValue) : Convert.ToString(ControlsHelper.GetControlValue(control));
+				Convertor.ConvertDateOnlyToString(dateEditControl.EditValue) : Convert.ToString(ControlsHelper.GetControlValue(control));
 		}
 
 		protected static LayoutItemWithRequired AddLayoutItem(LayoutGroup? container, UIElement myControl, string caption, HorizontalAlignment horizontalAlignment)
@@ -1061,7 +1061,7 @@ namespace QuataVik.SME.Core.UI.Controls
 			CommonEventHandlers.AddIsRequiredBinding(dropDownCommentControl, layoutItemWithRequired);
 			dropDownCommentControl.IsRequired = isRequired;
 			dropDownCommentControl.DataView = (IDropDownView) idv;
-			dropDownCommentControl.MaxLength = (int) length;
+			dropDownCommentControl.MaxLength = length;
 			dropDownCommentControl.MinWidth = 5.0;
 			dropDownCommentControl.Owner = (Window) this;
 			dropDownCommentControl.Text = "";
@@ -1069,7 +1069,7 @@ namespace QuataVik.SME.Core.UI.Controls
 			// fill their row.
 			if (horizontalAlignment != HorizontalAlignment.Stretch)
 				dropDownCommentControl.Width = (double) SizeCalculator.WidthForString((int) length);
-			TabValidationHelper.RegisterControl((DropDownControl) dropDownCommentControl);
+			TabValidationHelper.RegisterControl(dropDownCommentControl);
 			return dropDownCommentControl;
 		}
 

@@ -61,7 +61,7 @@ public class SpecialDateButton : Button
         browser.Show();
         // A negative index means no row was chosen, and both editors stay unchanged.
         if (browser.SelectedRowIndex < 0) return;
-        var caption = source.GetRowByIndex(browser.SelectedRowIndex).Caption;
+        var caption = source.Data[browser.SelectedRowIndex].Caption;
         // The first 8 characters of the caption give the start date and the last 8 give the end
         // date, for example "01.03.24 - 31.03.24".
         if (DateControl != null) DateControl.EditValue = DDMMYYToDate(caption.Left(8)).ToDateOnly();

@@ -41,7 +41,7 @@ namespace QuataVik.SME.Core.UI.DBIntegrity
             selected.Width = 50;
             selected.AllowSorting = DefaultBoolean.False;
 
-            var caption = _integrityElementsGrid.AddStringColumn("IntegrityElementName", "");
+            var caption = _integrityElementsGrid.AddStringColumn("IntegrityElementName", "", 100);
             caption.AllowEditing = DefaultBoolean.True;
             TableView view = _integrityElementsGrid.View;
             view.AllowMoveColumnToDropArea = false;

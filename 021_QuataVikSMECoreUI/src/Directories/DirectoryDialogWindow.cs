@@ -421,15 +421,15 @@ namespace QuataVik.SME.Core.UI.Directories
         {
             _dataItemNames.Add(definition.Name);
             return AddDropDownControl(definition.Name, definition.Caption, idv,
-                definition.IsRequired, allowAdditionButtons: allowAdditionButtons, isFolder: false, isShowComment: isShowComment, codeWidth: codeWidth, isNew: isNew, helpText: helpText);
+                definition.IsRequired, allowAdditionButtons: allowAdditionButtons, isShowComment: isShowComment, codeLength: codeWidth, isNew: isNew, helpText: helpText);
         }
 
-        public override DropDownControl AddDropDownControl(LayoutGroup container, FieldDefinition definition, IDropDownView idv, bool allowAdditionButtons = false, bool showComment = true, int codeWidth = -1, bool isNew = false, string helpText = "")
+        public override DropDownControl AddDropDownControl(LayoutGroup container, FieldDefinition definition, IDropDownView idv, bool allowAdditionButtons = false, bool isShowComment = true, int codeWidth = -1, bool isNew = false, string helpText = "")
         {
             _dataItemNames.Add(definition.Name);
             return AddDropDownControl(container, definition.Name, definition.Caption,
-                idv, definition.IsRequired, allowAdditionButtons: allowAdditionButtons, isFolder: false,
-                isShowComment: showComment, codeWidth: codeWidth, isNew:isNew, helpText: helpText);
+                idv, definition.IsRequired, allowAdditionButtons: allowAdditionButtons,
+                isShowComment: isShowComment, codeWidth: codeWidth, isNew:isNew, helpText: helpText);
         }
 
         public MemoEditControl AddMemoControl(FieldDefinition definition, HorizontalAlignment horizontalAlignment = HorizontalAlignment.Left, bool isNew = false, string helpText = "")

@@ -130,7 +130,7 @@ namespace QuataVik.SME.Core.UI.Documents
 
             // These three controls are given a null parent, so they sit outside the tabs and stay
             // visible whichever tab is open.
-            _suppDate = AddDateControl(null, CommonResources.DeliveryDate);
+            _suppDate = AddDateControl(null, CommonResources.DeliveryDate, false);
             _supplierName = AddStringControl(null, Definition.Fields["SupplierName"], System.Windows.HorizontalAlignment.Stretch);
             _supplierTaxCode = AddStringControl(null, Definition.Fields["SupplierTIN"], System.Windows.HorizontalAlignment.Stretch);
 
@@ -139,13 +139,13 @@ namespace QuataVik.SME.Core.UI.Documents
             var generalTab = AddTabbedGroup(ti, CommonResources.General, "General");
 
             _baseInvSubMissionDate = AddDateControl(generalTab, Definition.Fields["BaseDate"]);
-            var baseInvoiceGroup = AddLayoutGroup(generalTab);
+            var baseInvoiceGroup = AddLayoutGroup(generalTab, LayoutGroupView.Group, System.Windows.Controls.Orientation.Horizontal);
             _baseTaxInvoiceSeries = AddStringControl(baseInvoiceGroup, Definition.Fields["BaseSeries"]);
             _baseTaxInvoiceNumber = AddStringControl(baseInvoiceGroup, Definition.Fields["BaseNumber"]);
             _submissionDate = AddDateControl(generalTab, Definition.Fields["SubMissionDate"]);
             _taxInvForm = AddNumericControl(generalTab, Definition.Fields["BehalfOf"], true);
             _taxInvForm.ControlVisibility = Visibility.Collapsed;
-            _taxInvFormName = AddStringControl(generalTab, CommonResources.TaxInvoicesForm, false);
+            _taxInvFormName = AddStringControl(generalTab, CommonResources.TaxInvoicesForm, false, 100);
             // The form-of-invoice item is shown only for the four goods and services types listed
             // here, and the layout item that holds the editor is hidden for every other type. The
             // editor itself is always collapsed, because the caption field below shows the value
@@ -158,7 +158,7 @@ namespace QuataVik.SME.Core.UI.Documents
 
                 (_taxInvForm.Parent as LayoutItemWithRequired).Visibility = Visibility.Collapsed;
             }
-            var invoiceGroup = AddLayoutGroup(generalTab);
+            var invoiceGroup = AddLayoutGroup(generalTab, LayoutGroupView.Group, System.Windows.Controls.Orientation.Horizontal);
             _taxInvoiceSeries = AddStringControl(invoiceGroup, Definition.Fields["Series"]);
             _taxInvoiceNumber = AddStringControl(invoiceGroup, Definition.Fields["TaxNumber"]);
             _comment = AddStringControl(generalTab, Definition.Fields["AdditionalInfo"], System.Windows.HorizontalAlignment.Stretch);
@@ -200,7 +200,7 @@ namespace QuataVik.SME.Core.UI.Documents
 
             var inventoryTab = AddTabbedGroup(ti, CommonResources.ItemList, "Pricelist");
 
-            _grid = AddGrid(inventoryTab, Definition.Grids["Items"], System.Windows.HorizontalAlignment.Stretch);
+            _grid = AddGrid(inventoryTab, Definition.Grids["Items"], System.Windows.HorizontalAlignment.Stretch, System.Windows.VerticalAlignment.Stretch);
             _grid.Name = "TaxDocumentGrid";
             // The item list shows exactly the received document's lines, so adding, deleting and
             // duplicating rows are all turned off.
@@ -254,7 +254,7 @@ namespace QuataVik.SME.Core.UI.Documents
                 ? PO.Type == Convert.ToInt16(TaxAccAndInvoiceDocsTypeSE.Excise.Value)
                 : PO.Type == Convert.ToInt16(TaxAccAndInvoiceOldDocsTypeSE.Excise.Value);
 
-            var col_ItemVolume = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["Volume"], numbersAfter: true);
+            var col_ItemVolume = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["Volume"]);
             col_ItemVolume.Visible = isServiceDocument;
             col_ItemVolume.ShowInColumnChooser = col_ItemVolume.Visible;
             col_ItemVolume.ReadOnly = true;
@@ -262,31 +262,31 @@ namespace QuataVik.SME.Core.UI.Documents
             var col_ItemQuantity = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["Quantity"], true, true);
             col_ItemQuantity.ReadOnly = true;
 
-            var col_ItemPrice = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["Price"], numbersAfter: true);
+            var col_ItemPrice = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["Price"]);
             col_ItemPrice.ReadOnly = true;
 
-            var col_ItemDiscount = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["Discount"], numbersAfter: true);
+            var col_ItemDiscount = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["Discount"]);
             col_ItemDiscount.ReadOnly = true;
 
             var col_ItemSum = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["Sum"], true, true);
             col_ItemSum.ReadOnly = true;
 
-            var col_ItemTarePrice = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["TarePrice"], numbersAfter: true);
+            var col_ItemTarePrice = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["TarePrice"]);
             col_ItemTarePrice.Visible = isServiceDocument;
             col_ItemTarePrice.ShowInColumnChooser = col_ItemTarePrice.Visible;
             col_ItemTarePrice.ReadOnly = true;
 
-            var col_ItemExciseRate = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["ExciseRate"], numbersAfter: true);
+            var col_ItemExciseRate = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["ExciseRate"]);
             col_ItemExciseRate.Visible = isServiceDocument;
             col_ItemExciseRate.ShowInColumnChooser = col_ItemExciseRate.Visible;
             col_ItemExciseRate.ReadOnly = true;
 
-            var col_ItemExciseSum = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["Excise"], numbersAfter: true);
+            var col_ItemExciseSum = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["Excise"]);
             col_ItemExciseSum.Visible = isServiceDocument;
             col_ItemExciseSum.ShowInColumnChooser = col_ItemExciseSum.Visible;
             col_ItemExciseSum.ReadOnly = true;
 
-            var col_ItemVAT = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["VAT"], numbersAfter: true);
+            var col_ItemVAT = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["VAT"]);
             col_ItemVAT.ReadOnly = true;
 
             var col_ItemVATSum = _grid.AddNumberColumn(Definition.Grids["Items"].Columns["SumVAT"], true, true);
@@ -302,7 +302,7 @@ namespace QuataVik.SME.Core.UI.Documents
             col_ItemTotalSum.ReadOnly = true;
 
             // This hidden RowId column is kept out of the column chooser.
-            var col_rowID = _grid.AddNumberColumn("RowId", "RowId");
+            var col_rowID = _grid.AddNumberColumn("RowId", "RowId", 10);
             col_rowID.Visible = false;
             col_rowID.ShowInColumnChooser = false;
             _cpaCodeCol = _grid.AddStringColumn(Definition.Grids["Items"].Columns["CPACode"], true);
@@ -322,8 +322,8 @@ namespace QuataVik.SME.Core.UI.Documents
             _receivedTaxInvoiceList = new ObservableCollection<SpecificationRow>();
             _grid.ItemsSource = _receivedTaxInvoiceList;
 
-            _summaVAT = AddNumericControl(inventoryTab, Definition.Fields["TotalVAT"],numbersAfter: true,horizontalAlignment: System.Windows.HorizontalAlignment.Right);
-            _summa = AddNumericControl(inventoryTab, Definition.Fields["TotalSum"], numbersAfter: true, horizontalAlignment: System.Windows.HorizontalAlignment.Right);
+            _summaVAT = AddNumericControl(inventoryTab, Definition.Fields["TotalVAT"],horizontalAlignment: System.Windows.HorizontalAlignment.Right);
+            _summa = AddNumericControl(inventoryTab, Definition.Fields["TotalSum"], horizontalAlignment: System.Windows.HorizontalAlignment.Right);
         }
 
         protected override void SetControlsReadonly()

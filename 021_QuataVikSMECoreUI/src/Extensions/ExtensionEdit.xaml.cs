@@ -310,7 +310,7 @@ namespace QuataVik.SME.Core.UI.Extensions
         {
             _extensionTabsGrid.AddDropDownColumn(nameof(TabDescription.CaptionId), Common.Resources.CaptionId, _stringResourcesView, true);
             _extensionTabsGrid.View.CellValueChanged += View_CellValueChanged;
-            _extensionTabsGrid.AddStringColumn(nameof(TabDescription.Header), Common.Resources.Name, 50, checkForNullValues: true).ReadOnly = true;
+            _extensionTabsGrid.AddStringColumn(nameof(TabDescription.Header), Common.Resources.Name, 50).ReadOnly = true;
             _extensionTabsGrid.AddBooleanColumn(nameof(TabDescription.IsSystem), Common.Resources.System).ReadOnly = true;
             _extensionTabsGrid.AddingRow += ExtensionTabsGrid_AddingRow;
             _extensionTabsGrid.Grid.CurrentItemChanged += Grid_CurrentItemChanged;
@@ -358,7 +358,7 @@ namespace QuataVik.SME.Core.UI.Extensions
         private void PopulateGroupGridColumns()
         {
             double width = SizeCalculator.WidthForString(_extensionFieldGridColumnLength);
-            var nameColumn = _extensionGroupsGrid.AddStringColumn(nameof(UIGroupDescription.Name), Common.Resources.Code, 50, checkForNullValues: true);
+            var nameColumn = _extensionGroupsGrid.AddStringColumn(nameof(UIGroupDescription.Name), Common.Resources.Code, 50);
             nameColumn.Width = width;
             nameColumn.CellTemplate = (DataTemplate)Settings.GenericResources["ExtensionFieldCodeTemplate"];
             var captionIdColumn = _extensionGroupsGrid.AddDropDownColumn(nameof(UIGroupDescription.CaptionId), Common.Resources.CaptionId, _stringResourcesView, true);
@@ -383,15 +383,15 @@ namespace QuataVik.SME.Core.UI.Extensions
         private void PopulateFieldsGridColumns()
         {
             double width = SizeCalculator.WidthForString(_extensionFieldGridColumnLength);
-            var nameColumn = _extensionFieldsGrid.AddStringColumn(nameof(ExtensionField.Name), Common.Resources.Code, 10, checkForNullValues: true);
+            var nameColumn = _extensionFieldsGrid.AddStringColumn(nameof(ExtensionField.Name), Common.Resources.Code, 10);
             nameColumn.CellTemplate = (DataTemplate) Settings.GenericResources["ExtensionFieldCodeTemplate"];
             _extensionFieldsGrid.AddDropDownColumn(nameof(ExtensionField.CaptionId), Common.Resources.CaptionId, _stringResourcesView, true).Width =
                 SizeCalculator.WidthForString(_extensionFieldGridColumnLength);
-            var typeColumn = _extensionFieldsGrid.AddDropDownColumn(nameof(ExtensionField.Type), Common.Resources.Type, new SmartEnum(typeof(FieldTypeSE), displayValue: true));
+            var typeColumn = _extensionFieldsGrid.AddDropDownColumn(nameof(ExtensionField.Type), Common.Resources.Type, new SmartEnum(typeof(FieldTypeSE)));
             var editAttributesButton6 = (CommandButtonInfo)typeColumn.AddAdditionalButton("t_edit_16.svg", Common.Resources.EditAttributes);
             editAttributesButton6.Click += new SafeEventHandler<RoutedEventArgs>(EditAttributesButton_Click).Handler;
             typeColumn.Width = width;
-            var dropDownType = _extensionFieldsGrid.AddDropDownColumn(nameof(ExtensionField.DropDownType), Common.Resources.DropDown, new SmartEnum(typeof(DropDownControlTypeSE), displayValue: true));
+            var dropDownType = _extensionFieldsGrid.AddDropDownColumn(nameof(ExtensionField.DropDownType), Common.Resources.DropDown, new SmartEnum(typeof(DropDownControlTypeSE)));
             var editAttributesButton7 = (CommandButtonInfo) dropDownType.AddAdditionalButton("t_edit_16.svg", Common.Resources.EditAttributes);
             editAttributesButton7.Click += new SafeEventHandler<RoutedEventArgs>(FieldDropDownEdit_Click).Handler;
             dropDownType.Width = SizeCalculator.WidthForString(_extensionFieldGridColumnLength);
@@ -486,7 +486,7 @@ namespace QuataVik.SME.Core.UI.Extensions
                     switch (groupEl)
                     {
                         case UIField field:
-                            _extensionFields.Add(new ExtensionField(field, group: group.Name));
+                            _extensionFields.Add(new ExtensionField(field, groupCaption: group.Name));
                             break;
                         case UIGroup innerGroup:
                             InitGroupElements(innerGroup, parentGroup: group.Name);
@@ -806,7 +806,7 @@ namespace QuataVik.SME.Core.UI.Extensions
                     var valSelected = modalBrowser.Show();
                     if (valSelected)
                     {
-                        groupRow.Group = singleElements.GetRowByIndex(modalBrowser.SelectedRowIndex).Name;
+                        groupRow.Group = singleElements.Data[modalBrowser.SelectedRowIndex].Name;
                         _extensionGroupsGrid.Grid.RefreshRow(_extensionGroupsGrid.View.FocusedRowHandle);
                     }
                 }

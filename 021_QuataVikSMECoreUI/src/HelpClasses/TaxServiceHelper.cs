@@ -1603,25 +1603,24 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                 List<TaxService.Models.Invoices.InvoiceBase> taxInvoices = Settings.TaxService.Client.Dispatcher.GetInvoicesFromXML(xmlFileName);
                 foreach (var invoice in taxInvoices)
                 {
-                    // Each invoice's type is compared after casting the InvoiceDocType value to
-                    // XMLInvoiceDocType, so the two enums must keep the same underlying numbers.
+                    // Each invoice's type is compared with its XMLInvoiceDocType value.
                     // Types not listed here are dropped from the result without notice.
-                    if (invoice.InvoiceType == (TaxService.Enums.XMLInvoiceDocType)TaxService.Models.Invoices.InvoiceDocType.GoodsInvoice)
+                    if (invoice.InvoiceType == TaxService.Enums.XMLInvoiceDocType.Goods)
                     {
                         // The conversion is called through Settings.TaxServiceHelper rather than
                         // directly, because this method is static. An override registered there
                         // will therefore be used here too.
                         taxDocuments.Add(Settings.TaxServiceHelper.ConvertTaxInvoiceToTaxDocument((TaxService.Models.Invoices.Good)invoice)); 
                     }
-                    else if (invoice.InvoiceType == (TaxService.Enums.XMLInvoiceDocType)TaxService.Models.Invoices.InvoiceDocType.ExciseInvoice)
+                    else if (invoice.InvoiceType == TaxService.Enums.XMLInvoiceDocType.Excise)
                     {
                         taxDocuments.Add(Settings.TaxServiceHelper.ConvertTaxInvoiceToTaxDocument((TaxService.Models.Invoices.Excise)invoice));
                     }
-                    else if (invoice.InvoiceType == (TaxService.Enums.XMLInvoiceDocType)TaxService.Models.Invoices.InvoiceDocType.ServicesInvoice)
+                    else if (invoice.InvoiceType == TaxService.Enums.XMLInvoiceDocType.Services)
                     {
                         taxDocuments.Add(Settings.TaxServiceHelper.ConvertTaxInvoiceToTaxDocument((TaxService.Models.Invoices.Service)invoice));
                     }
-                    else if (invoice.InvoiceType == (TaxService.Enums.XMLInvoiceDocType)TaxService.Models.Invoices.InvoiceDocType.LeasingInvoice)
+                    else if (invoice.InvoiceType == TaxService.Enums.XMLInvoiceDocType.Leasing)
                     {
                         taxDocuments.Add(Settings.TaxServiceHelper.ConvertTaxInvoiceToTaxDocument((TaxService.Models.Invoices.Leasing)invoice));
                     }
@@ -1636,15 +1635,15 @@ namespace QuataVik.SME.Core.UI.HelpClasses
                     // Goods, services and transportation accounting documents are converted here.
                     // Other accounting document types, including the EEU export and traceable
                     // goods overloads defined above, are never produced by XML loading.
-                    if (accDoc.AccountingDocumentType == (TaxService.Enums.XMLAccDocType)TaxService.Models.AccDocs.AccDocDocType.GoodsAccounting)
+                    if (accDoc.AccountingDocumentType == TaxService.Enums.XMLAccDocType.AccDocGoods)
                     {
                         taxDocuments.Add(Settings.TaxServiceHelper.ConvertTaxAccDocToTaxDocument((TaxService.Models.AccDocs.AccDocGoods)accDoc));
                     }
-                    else if (accDoc.AccountingDocumentType == (TaxService.Enums.XMLAccDocType)TaxService.Models.AccDocs.AccDocDocType.ServicesAccounting)
+                    else if (accDoc.AccountingDocumentType == TaxService.Enums.XMLAccDocType.AccDocServices)
                     {
                         taxDocuments.Add(Settings.TaxServiceHelper.ConvertTaxAccDocToTaxDocument((TaxService.Models.AccDocs.AccDocServices)accDoc));
                     }
-                    else if (accDoc.AccountingDocumentType == (TaxService.Enums.XMLAccDocType)TaxService.Models.AccDocs.AccDocDocType.Transportation)
+                    else if (accDoc.AccountingDocumentType == TaxService.Enums.XMLAccDocType.AccDocTransportation)
                     {
                         taxDocuments.Add(Settings.TaxServiceHelper.ConvertTaxAccDocToTaxDocument((TaxService.Models.AccDocs.AccDocTransportation)accDoc));
                     }

@@ -342,7 +342,7 @@ namespace QuataVik.SME.Core.UI.MetaData
         /// Loads a document's stored values into every registered control and sets each control's
         /// read-only state from its own source, overriding any earlier SetExtensionUIReadOnly call.
         /// </summary>
-        public void LoadDataToExtensionControls(Common.MetaData.DocumentExtension extension)
+        public void LoadDataToExtensionControls(UI.DocumentExtension extension)
         {
             bool readOnly;
             foreach (var control in _extensionControls)

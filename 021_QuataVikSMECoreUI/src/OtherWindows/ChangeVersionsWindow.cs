@@ -17,9 +17,9 @@ public class ChangeVersionsWindow
             Caption = "Change versions",
             Name = "ChangeDBVersion"
         };
-        ((TextEditExt)formChangeVersion.AddStringControl("DBVersion", "DB version")).EditValue = Settings.ParametersService.DBVersionNew();
-        ((TextEditExt)formChangeVersion.AddStringControl("DBVersionChangeNum", "DB change number", readOnly: false)).EditValue = Settings.ParametersService.DBVersionChangeNum();
-        var UIVersion = formChangeVersion.AddStringControl("UIVersion", "UI version");
+        ((TextEditExt)formChangeVersion.AddStringControl("DBVersion", "DB version", 20)).EditValue = Settings.ParametersService.DBVersionNew();
+        ((TextEditExt)formChangeVersion.AddStringControl("DBVersionChangeNum", "DB change number", 20)).EditValue = Settings.ParametersService.DBVersionChangeNum();
+        var UIVersion = formChangeVersion.AddStringControl("UIVersion", "UI version", 20);
         // UI version values are kept in the registry per database name, while DB values come from
         // the parameters service.
         var UIversions = RegistryHelper.ReadDictionaryFromRegistry("UIVersions");
@@ -27,7 +27,7 @@ public class ChangeVersionsWindow
         {
             ((TextEditExt)UIVersion).EditValue = v1;
         }
-        var UIVersionChangeNum = formChangeVersion.AddStringControl("UIVersionChangeNum", "UI change number", readOnly: false);
+        var UIVersionChangeNum = formChangeVersion.AddStringControl("UIVersionChangeNum", "UI change number", 20);
         var UIVersionChangeNums = RegistryHelper.ReadDictionaryFromRegistry("UIVersionChangeNums");
         if (UIVersionChangeNums.TryGetValue(Settings.LoginService.Database, out var v2))
         {

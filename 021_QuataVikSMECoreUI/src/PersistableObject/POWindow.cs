@@ -395,7 +395,7 @@ where T : Common.Models.PersistableObject, new()
         {
             //Для создания пользовательских полей, необходимо добавить две группы на первую вкладку
             DXTabControl tabControl = TabControls.Count > 0 ? (DXTabControl)TabControls[0].Parent : AddTabControl(null);
-            var tabbedPageGroup = AddTabbedGroup(tabControl, Extensions.DefaultTabCaption, Extensions.DefaultTabName, "", SmartEnums.FeatureStatusTypeSE.New);
+            var tabbedPageGroup = AddTabbedGroup(tabControl, Common.Constants.Extensions.DefaultTabCaption, Common.Constants.Extensions.DefaultTabName, "", SmartEnums.FeatureStatusTypeSE.New);
             var layoutGroup = AddLayoutGroup(tabbedPageGroup, LayoutGroupView.Group, Orientation.Horizontal, "");
             _createUserDefinedFields = AddButton(layoutGroup, "layout_add16.svg", CommonResources.CreateUserDefinedFields, "", "",
                     false, System.Windows.HorizontalAlignment.Left, "", true, CommonResources.UDFieldsCreationExplantation);
@@ -506,7 +506,7 @@ where T : Common.Models.PersistableObject, new()
             {
                 //Для создания пользовательских полей, необходимо добавить группу на первую вкладку
                 DXTabControl tabControl = TabControls.Count > 0 ? (DXTabControl)TabControls[0].Parent : AddTabControl(null);
-                var tabbedPageGroup = AddTabbedGroup(tabControl, Extensions.DefaultTabCaption, Extensions.DefaultTabName, "", null);
+                var tabbedPageGroup = AddTabbedGroup(tabControl, Common.Constants.Extensions.DefaultTabCaption, Common.Constants.Extensions.DefaultTabName, "", null);
                 AddInfoMessageControl(tabbedPageGroup, CommonResources.UDFieldsCreationExplantation, "information_32.svg", System.Windows.HorizontalAlignment.Left,
                     VerticalAlignment.Top, "");
                 _createUserDefinedFields = AddButton(tabbedPageGroup, "layout_add16.svg", CommonResources.CreateUserDefinedFields, "", "",

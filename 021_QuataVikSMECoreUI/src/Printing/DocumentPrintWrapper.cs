@@ -24,6 +24,18 @@ namespace QuataVik.SME.Core.UI.Printing
             return _template;
         }
 
+        /// <summary>
+        /// The report binds to a one-item list holding this wrapper (typed as the wrapper's own
+        /// class, so the report sees its print fields); the returned text names the file.
+        /// </summary>
+        public virtual string InitXtraReportDataSource(ref object dataSource)
+        {
+            var list = (System.Collections.IList)Activator.CreateInstance(typeof(System.ComponentModel.BindingList<>).MakeGenericType(GetType()));
+            list.Add(this);
+            dataSource = list;
+            return string.Empty;
+        }
+
         public TemplateSubstitution GetTemplateSubstitution()
         {
             return new TemplateSubstitution(Settings.ParametersService, this);

@@ -101,7 +101,7 @@ namespace QuataVik.SME.Core.UI.ReportViewers
 
             IDropDownService dropDownService = Settings.ServiceProvider.GetRequiredService<IDropDownService>();
             _account = paraDialog.AddDropDownControl("Account", Resources.Account, dropDownService
-                .CreateDropDown((short)TextSubjects.ForeignCurrencyAccount), true, false, false, true, -1, false, "");
+                .CreateDropDown(QuataVik.SME.Common.SmartEnums.DropDownTypeSE.AccountInBanksConst), true, false, false, true, -1, false, "");
             _account.Code = useParamValues ? Account : "";
 
             _showInNCC = paraDialog.AddBooleanControl("ShowInNCC", string.Format(Resources.ShowInNCC, "AMD"), true);

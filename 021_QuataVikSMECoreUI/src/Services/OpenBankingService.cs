@@ -356,11 +356,10 @@ namespace QuataVik.SME.Core.UI.Services
 			if (BanksClients.TryGetValue(SettlementAccountHelper.GetBankMainCode(accountNumber),
 					out var client))
 			{
-				return (T) await client.LocalPaymentManager.GetNew(new GetNewPaymentParams
-				{
-					PayerAccount = accountNumber,
-					PaymentMode = PaymentMode.Beneficiary
-				});
+				var payment = await client.LocalPaymentManager.GetNew();
+				payment.Model.PayerAccount = accountNumber;
+				payment.Model.PaymentMode = PaymentMode.Beneficiary;
+				return (T) payment;
 			}
 
 			return null;
@@ -469,7 +468,7 @@ namespace QuataVik.SME.Core.UI.Services
 			if (BanksClients.TryGetValue(SettlementAccountHelper.GetBankMainCode(accountNumber),
 					out var client))
 			{
-				return (T) await client.LocalPaymentManager.GetForEdit(docId, throwNotExists);
+				return (T) await client.LocalPaymentManager.GetForEdit(docId);
 			}
 
 			return null;
@@ -491,8 +490,7 @@ namespace QuataVik.SME.Core.UI.Services
 			bool throwNotExists)
 			where T : DocumentDetails<LocalPayment>, new()
 		{
-			return (T) await BanksClients[bankCode].LocalPaymentManager.GetDetails(docId,
-				throwNotExists);
+			return (T) await BanksClients[bankCode].LocalPaymentManager.GetDetails(docId);
 		}
 
 		T IOpenBankingService.GetMultiplePaymentDetails<T>(string bankCode, Guid docId,
@@ -508,8 +506,7 @@ namespace QuataVik.SME.Core.UI.Services
 			bool throwNotExists)
 			where T : DocumentDetails<MultiplePayment>, new()
 		{
-			return (T) await BanksClients[bankCode].MultiplePaymentManager.GetDetails(docId,
-				throwNotExists);
+			return (T) await BanksClients[bankCode].MultiplePaymentManager.GetDetails(docId);
 		}
 
 		/// <summary>
@@ -729,7 +726,7 @@ namespace QuataVik.SME.Core.UI.Services
 			if (BanksClients.TryGetValue(SettlementAccountHelper.GetBankMainCode(accountNumber),
 					out var client))
 			{
-				return (T) await client.CardTransferManager.GetForEdit(docId, throwNotExists);
+				return (T) await client.CardTransferManager.GetForEdit(docId);
 			}
 
 			return null;
@@ -744,8 +741,7 @@ namespace QuataVik.SME.Core.UI.Services
 		}
 
 		/// <summary>
-		/// Budget payment templates are requested by account number alone, unlike local payments,
-		/// which pass a params object.
+		/// Budget payments start blank like the other payments; the payer account is then set.
 		/// </summary>
 		private async Task<T> GetNewBudgetPaymentAsync<T>(string accountNumber)
 			where T : DocumentForEdit<BudgetaryPayment>, new()
@@ -753,7 +749,9 @@ namespace QuataVik.SME.Core.UI.Services
 			if (BanksClients.TryGetValue(SettlementAccountHelper.GetBankMainCode(accountNumber),
 					out var client))
 			{
-				return (T) await client.BudgetaryPaymentManager.GetNew(accountNumber);
+				var payment = await client.BudgetaryPaymentManager.GetNew();
+				payment.Model.PayerAccount = accountNumber;
+				return (T) payment;
 			}
 
 			return null;
@@ -776,7 +774,7 @@ namespace QuataVik.SME.Core.UI.Services
 			if (BanksClients.TryGetValue(SettlementAccountHelper.GetBankMainCode(accountNumber),
 					out var client))
 			{
-				return (T) await client.BudgetaryPaymentManager.GetForEdit(docId, throwNotExists);
+				return (T) await client.BudgetaryPaymentManager.GetForEdit(docId);
 			}
 
 			return null;
@@ -799,8 +797,7 @@ namespace QuataVik.SME.Core.UI.Services
 			bool throwNotExists)
 			where T : DocumentDetails<BudgetaryPayment>, new()
 		{
-			return (T) await BanksClients[bankCode].BudgetaryPaymentManager.GetDetails(docId,
-				throwNotExists);
+			return (T) await BanksClients[bankCode].BudgetaryPaymentManager.GetDetails(docId);
 		}
 
 		/// <summary>
@@ -887,13 +884,11 @@ namespace QuataVik.SME.Core.UI.Services
 			if (BanksClients.TryGetValue(SettlementAccountHelper.GetBankMainCode(accountNumber),
 					out var client))
 			{
-				// Multiple payments are created in Remittance mode, whereas single local payments
-				// use External mode.
-				return (T) await client.MultiplePaymentManager.GetNew(new GetNewMultiplePaymentParams
-				{
-					PayerAccount = accountNumber,
-					PaymentMode = PaymentMode.PayeeList
-				});
+				// A multiple payment carries no payment mode, whereas single local payments use
+				// Beneficiary mode.
+				var payment = await client.MultiplePaymentManager.GetNew();
+				payment.Model.PayerAccount = accountNumber;
+				return (T) payment;
 			}
 
 			return null;
@@ -916,7 +911,7 @@ namespace QuataVik.SME.Core.UI.Services
 			if (BanksClients.TryGetValue(SettlementAccountHelper.GetBankMainCode(accountNumber),
 					out var client))
 			{
-				return (T) await client.MultiplePaymentManager.GetForEdit(docId, throwNotExists);
+				return (T) await client.MultiplePaymentManager.GetForEdit(docId);
 			}
 
 			return null;
@@ -1046,8 +1041,7 @@ namespace QuataVik.SME.Core.UI.Services
 			return await UBBClient.DocumentsManager.GetDocuments(
 				startDate,
 				endDate,
-				paymentMode: "P",
-				accountNumber: accountNumber);
+				payerAccount: accountNumber);
 
 		}
 
@@ -1107,9 +1101,10 @@ namespace QuataVik.SME.Core.UI.Services
 				var transactions = await UBBClient.AccountManager.GetAccountTransactions(
 					accountNumber,
 					true,
-					transactionFilterOption: transactionFilterOption,
-					startDate: startDate,
-					endDate: endDate);
+					null,
+					transactionFilterOption,
+					startDate,
+					endDate);
 				result = (List<AccountTransaction>)transactions;
 			}
 			catch (NotFoundException)
@@ -1139,8 +1134,7 @@ namespace QuataVik.SME.Core.UI.Services
 
 				result = await UBBClient.DocumentsManager.GetDocuments(
 					startDate,
-					endDate,
-					paymentMode: "A");
+					endDate);
 			}
 			catch (NotFoundException)
 			{
@@ -1254,7 +1248,7 @@ namespace QuataVik.SME.Core.UI.Services
 					out ApiClient UBBClient);
 
 			var credits = await UBBClient.CreditManager.GetCreditsOnlineDataList(ids, 
-				CreditAccessLevels.View, true, includeCustomerKind: true);
+				CreditAccessLevels.View, true);
 			return credits;
 		}
 

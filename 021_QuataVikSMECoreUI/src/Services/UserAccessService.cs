@@ -33,7 +33,7 @@ public class UserAccessService : IUserAccessService
         {
             accessibleSubsystems.Add(new SubsystemAccess
             {
-                SubsystemId = (short)Subsystems.User,
+                SubsystemId = QuataVik.SME.Trade.Common.SmartEnums.SubsystemTypesSE.UserAWPConst,
                 IsPartly = true,
             });
         }

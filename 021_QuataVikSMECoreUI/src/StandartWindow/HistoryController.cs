@@ -175,6 +175,15 @@ public class HistoryItem(HistoryItem.ItemCategory itemCategory)
         Transactions = 7
     }
 
+    /// <summary>
+    /// History types of the trade notifications; a Transactions entry has no click action, so the
+    /// number only tells entries apart (100-103 and 108 are taken by HistoryItemClick's types).
+    /// </summary>
+    public enum History_Types
+    {
+        TypeTransferMt = 104
+    }
+
     public enum RemoveMode
     {
         None = 0,

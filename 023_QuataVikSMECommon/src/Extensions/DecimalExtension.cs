@@ -11,7 +11,7 @@ public static class DecimalExtension
     /// Negative precision rounds to the left of the decimal point, e.g. RoundAs(1250m, -2) scales
     /// by 0.01 to 12.5, rounds away from zero to 13, then divides back to 1300.
     /// </summary>
-    public static decimal RoundAs(this decimal number, int precision) {
+    public static decimal RoundAs(this decimal number, int precision = 2) {
         if (precision < 0) {
             // Math.Pow works in double; for negative powers of ten the converted multiplier must
             // be exact enough that dividing back gives the intended multiple.

@@ -322,6 +322,8 @@ namespace DevExpress.XtraReports.UI
     /// <summary>A report read from a layout file and filled from its data source.</summary>
     public class XtraReport : XRControl
     {
+        /// <summary>The version of the designer that wrote the report's layout.</summary>
+        public string Version { get; set; }
         public BandCollection Bands { get; } = new BandCollection();
         public object DataSource { get; set; }
         public string DisplayName { get; set; }

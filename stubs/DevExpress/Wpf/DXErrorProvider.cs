@@ -18,10 +18,10 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     }
 
     /// <summary>Marks a property whose change is to be validated.</summary>
-    [AttributeUsage(AttributeTargets.Property)]
+    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
     public class NotifyPropertyValidationAttribute : Attribute { }
 
     /// <summary>Marks a property whose validation is forced when the row is validated.</summary>
-    [AttributeUsage(AttributeTargets.Property)]
+    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
     public class NotifyForceValidationAttribute : Attribute { }
 }

@@ -542,9 +542,9 @@ namespace DevExpress.Xpf.Editors
 
     public class HyperlinkEditRequestNavigationEventArgs : RoutedEventArgs
     {
-        public HyperlinkEditRequestNavigationEventArgs(object value, object navigationUrl) => (Value, NavigationUrl) = (value, navigationUrl);
+        public HyperlinkEditRequestNavigationEventArgs(object value, string navigationUrl) => (Value, NavigationUrl) = (value, navigationUrl);
         public object Value { get; }
-        public object NavigationUrl { get; }
+        public string NavigationUrl { get; }
     }
 
     public abstract class BaseItemsControlStyleSettings : DependencyObject { }

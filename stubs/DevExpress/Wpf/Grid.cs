@@ -308,7 +308,7 @@ namespace DevExpress.Xpf.Grid
         public SummaryItemType SummaryType { get; set; }
         public string DisplayFormat { get; set; }
         public string ShowInColumn { get; set; }
-        public GridSummaryCalculationMode CalculationMode { get; set; }
+        public GridSummaryCalculationMode? CalculationMode { get; set; }
         public bool Visible { get; set; } = true;
     }
 
@@ -534,6 +534,7 @@ namespace DevExpress.Xpf.Grid
         public void HideColumnChooser() => IsColumnChooserVisible = false;
         public void UnselectCell(int rowHandle, GridColumn column) { }
         public TableViewHitInfo CalcHitInfo(DependencyObject d) => new TableViewHitInfo();
+        public TableViewHitInfo CalcHitInfo(Point point) => new TableViewHitInfo();
         public FrameworkElement GetCellElementByRowHandleAndColumn(int rowHandle, ColumnBase column) => null;
     }
 
@@ -624,6 +625,15 @@ namespace DevExpress.Xpf.Grid
         public void ExpandAllGroups() { }
         public void CollapseAllGroups() { }
         public void UngroupBy(GridColumn column) => column.GroupIndex = -1;
+
+        /// <summary>Makes the column the next grouping level (the stand-in draws no merged groups).</summary>
+        public void GroupBy(GridColumn column, bool mergeWithPreviousGroup = false)
+        {
+            if (column != null && !column.IsGrouped) column.GroupIndex = GroupCount;
+        }
+
+        public void GroupBy(string fieldName, bool mergeWithPreviousGroup = false) =>
+            GroupBy(Columns.GetColumnByFieldName(fieldName) ?? Columns[fieldName], mergeWithPreviousGroup);
         public void ClearSorting() { SortInfo.Clear(); foreach (var c in Columns) c.SortOrder = ColumnSortOrder.None; }
         public void SortBy(GridColumn column, ColumnSortOrder order) { column.SortOrder = order; SortInfo.Add(new GridSortInfo { FieldName = column.FieldName }); }
         public void ClearColumnFilter(string fieldName) => FilterString = null;

@@ -125,5 +125,7 @@ namespace DevExpress.Mvvm.Native
                 action(item);
             }
         }
+
+        public static System.Collections.ObjectModel.ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> source) => new(source);
     }
 }

@@ -101,18 +101,27 @@ namespace DevExpress.Xpf.Core
 
         public static SplashScreenManager Create(Func<Window> createWindow, DXSplashScreenViewModel viewModel) => new(createWindow, viewModel);
 
+        /// <summary>Shows the splash window: State reads Open once this returns, and, as the manager opens
+        /// it on its own, StateChanged reports the change to Open afterwards (if it is still shown).
+        /// The splash does not stay the application's main window.</summary>
         public void ShowOnStartup()
         {
             _window = _createWindow();
             _window.DataContext = ViewModel;
             _window.Show();
+            if (Application.Current?.MainWindow == _window) Application.Current.MainWindow = null;
             Active = this;
-            State = SplashScreenState.Open;
+            var old = _state;
+            _state = SplashScreenState.Open;
+            System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(new Action(() =>
+            {
+                if (_window != null) StateChanged?.Invoke(this, new PropertyValueChangedEventArgs<SplashScreenState>(old, SplashScreenState.Open));
+            }));
         }
 
         public void Close()
         {
-            if (State != SplashScreenState.Open) return;
+            if (_window == null) return;
             State = SplashScreenState.Closing;
             _window?.Close();
             _window = null;
@@ -124,7 +133,7 @@ namespace DevExpress.Xpf.Core
     /// <summary>The splash screen that is open, if any.</summary>
     public static class DXSplashScreen
     {
-        public static bool IsActive => SplashScreenManager.Active?.State == SplashScreenState.Open;
+        public static bool IsActive => SplashScreenManager.Active != null;
 
         public static void Close() => SplashScreenManager.Active?.Close();
     }

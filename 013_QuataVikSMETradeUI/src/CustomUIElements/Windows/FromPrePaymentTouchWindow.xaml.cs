@@ -220,7 +220,7 @@ public partial class FromPrePaymentTouchWindow : ThemedWindow
 				TB_CardHolderName.Text = PartnerCacheRow.Caption + " (" + PartnerContractCacheRow.Caption + ")";
 				// The balance is fetched from the trade service on each display, so showing a card
 				// makes a remote call.
-				var getCurrentPartnerRemByContract = TradeSettings.CreateTradeClient().CommonServices.GetCurrentPartnerRemByContract(PartnerCacheRow.Id, PartnerContractCacheRow.Contract);
+				var getCurrentPartnerRemByContract = TradeSettings.CreateTradeClient().CommonServices.GetCurrentPartnerRemByContract(PartnerCacheRow.Id, PartnerContractCacheRow.Contract, PartnerContractCacheRow.CurrCode);
 				TB_PartSumma.Text = getCurrentPartnerRemByContract.SummCurr.CurrencyFormat();
 				// A negative balance is shown red, lighter on the dark theme; zero and positive
 				// use the normal text colour.

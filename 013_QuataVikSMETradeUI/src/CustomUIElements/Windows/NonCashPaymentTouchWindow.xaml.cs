@@ -72,13 +72,13 @@ public partial class NonCashPaymentTouchWindow
         // bracketed suffix is added below.
         switch (NonCashPaymentType)
         {
-            case NonCashPaymentTypeForSaleWindow.POSTerminal1:
+            case NonCashPaymentTypeForSaleWindow.BankCardWithECRPOS:
                 posTerminalType = POSTerminalHelpers.GetPOSTerminalTypeCaptionByCode("1");
                 break;
-            case NonCashPaymentTypeForSaleWindow.POSTerminal2:
+            case NonCashPaymentTypeForSaleWindow.BankCardWithIngenicoPOS:
                 posTerminalType = POSTerminalHelpers.GetPOSTerminalTypeCaptionByCode("2");
                 break;
-            case NonCashPaymentTypeForSaleWindow.POSTerminal4:
+            case NonCashPaymentTypeForSaleWindow.BankCardWithFeitianPOS:
                 posTerminalType = POSTerminalHelpers.GetPOSTerminalTypeCaptionByCode("4");
                 break;
         }
@@ -261,16 +261,16 @@ public partial class NonCashPaymentTouchWindow
             switch (terminalType)
             {
                 case "0":
-                    NonCashPaymentType = NonCashPaymentTypeForSaleWindow.POSTerminal;
+                    NonCashPaymentType = NonCashPaymentTypeForSaleWindow.BankCardWithNoPOS;
                     break;
                 case "1":
-                    NonCashPaymentType = NonCashPaymentTypeForSaleWindow.POSTerminal1;
+                    NonCashPaymentType = NonCashPaymentTypeForSaleWindow.BankCardWithECRPOS;
                     break;
                 case "2":
-                    NonCashPaymentType = NonCashPaymentTypeForSaleWindow.POSTerminal2;
+                    NonCashPaymentType = NonCashPaymentTypeForSaleWindow.BankCardWithIngenicoPOS;
                     break;
                 case "4":
-                    NonCashPaymentType = NonCashPaymentTypeForSaleWindow.POSTerminal4;
+                    NonCashPaymentType = NonCashPaymentTypeForSaleWindow.BankCardWithFeitianPOS;
                     break;
             }
 

@@ -366,7 +366,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
                     // The balance is fetched from the trade service each time the contract
                     // changes, not from the cache.
                     var summ = TradeSettings.CreateTradeClient()
-                        .CommonServices.GetCurrentPartnerRemByContract(PartnerCacheRow.Id, PartnerContractCacheRow.Contract);
+                        .CommonServices.GetCurrentPartnerRemByContract(PartnerCacheRow.Id, PartnerContractCacheRow.Contract, PartnerContractCacheRow.CurrCode);
                     TB_PartSumma.Text = summ.SummCurr.CurrencyFormat();
                     // A negative balance is shown in red, in a lighter shade for the dark theme.
                     if (summ.SummCurr < 0)

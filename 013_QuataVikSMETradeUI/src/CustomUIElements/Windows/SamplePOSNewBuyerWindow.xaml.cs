@@ -202,11 +202,11 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
             if (!string.IsNullOrWhiteSpace(TE_CardCode.Text))
             {
                 TradeSettings.CreateTradeClient()
-                    .CommonServices.CheckUserCardsForUnique(TE_CardCode.Text, -1);
+                    .CommonServices.CheckUserCardsForUnique(TE_CardCode.Text, -1, false);
                 TradeSettings.CreateTradeClient().CommonServices
-                    .CheckDiscountCardForUnique(TE_CardCode.Text, -1, "");
+                    .CheckDiscountCardForUnique(TE_CardCode.Text, -1, "", false);
                 TradeSettings.CreateTradeClient().CommonServices
-                    .CheckEmployeeCardForUnique(TE_CardCode.Text, -1);
+                    .CheckEmployeeCardForUnique(TE_CardCode.Text, -1, false);
             }
             // An empty discount field means 0 percent. It is not an error.
             if (string.IsNullOrWhiteSpace(DiscountPercentTextEdit.Text))

@@ -219,9 +219,9 @@ public class B2BProductsCheck : TradeDataView<B2BProductsCheckDataProvider.DataR
             // captions because the labels on the left cover both columns.
             var horizontalLayoutGroup = dialog.AddHorizontalLayoutGroup(null, spacerMinHeight: 4);
             var verticalLayoutGroupDir = dialog.AddVerticalLayoutGroup(horizontalLayoutGroup,
-                caption: Resources.DataStoredInDB);
+                header: Resources.DataStoredInDB);
             var verticalLayoutGroupB2B = dialog.AddVerticalLayoutGroup(horizontalLayoutGroup,
-                caption: Resources.DataStoredInB2B);
+                header: Resources.DataStoredInB2B);
             
             var captionDir = dialog.AddStringControl(verticalLayoutGroupDir, "CaptionDB", Resources.Name, 200);
             captionDir.Text = dataRow.CaptionDB;
@@ -305,7 +305,7 @@ public class B2BProductsCheck : TradeDataView<B2BProductsCheckDataProvider.DataR
             noteContainer.Children.Add(identifyByCodeNote);
             noteContainer.Children.Add(identifyByCodeLabel);
             
-            var groupBox = AddVerticalLayoutGroup(null, caption: TradeResources.VarianceFieldsSelection);
+            var groupBox = AddVerticalLayoutGroup(null, header: TradeResources.VarianceFieldsSelection);
             groupBox.HorizontalAlignment = HorizontalAlignment.Stretch;
             _caption = AddBooleanControl(groupBox, "CheckForCaption", CommonResources.Name);
             _caption.IsChecked = useParamValues && dataView.CheckForCaption;

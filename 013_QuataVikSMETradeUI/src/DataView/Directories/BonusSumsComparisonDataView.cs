@@ -6,7 +6,10 @@ using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Core.UI.Documents;
 using DevExpress.Xpf.LayoutControl;
 using static QuataVik.SME.Trade.UI.DataViewDataProvider.BonusSumsComparisonDataProvider;
+using QuataVik.SME.Trade.UI.DataViewDataProvider;
+using ResourcesSME = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using QuataVik.SME.Trade.Common.Parameters;
 
 namespace QuataVik.SME.Trade.UI.DataView.Directories;
 

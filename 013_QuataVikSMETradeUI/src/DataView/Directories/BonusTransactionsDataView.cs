@@ -175,18 +175,18 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories
 				{
 					AddStoreValuesButton(layoutGroup);
 				}
-				_startDate = AddDateControl(layoutGroup, "StartDate", CommonResources.DatePeriod, stretch: false, readOnly: false, focus: !useParamValues);
+				_startDate = AddDateControl(layoutGroup, "StartDate", CommonResources.DatePeriod);
 				// Without useParamValues the dialog starts from the environment's default period
 				// rather than the list's current one.
 				_startDate.EditValue = (useParamValues ? _dataView.StartDate : HostingEnvironment.DateBegin);
-				_endDate = AddDateControl(layoutGroup, "EndDate", string.Empty, stretch: false, readOnly: false, focus: !useParamValues);
+				_endDate = AddDateControl(layoutGroup, "EndDate", string.Empty);
 				_endDate.EditValue = (useParamValues ? _dataView.EndDate : HostingEnvironment.DateEnd);
 				AddSpecialDateButton(layoutGroup, _startDate, _endDate);
 				_cardNumber = AddStringControl("CardNumber", TradeResources.DiscountCardCode, 255);
 				// A fresh dialog starts with an empty card number. The parameter is mandatory, so
 				// a card must be entered.
 				_cardNumber.Text = (useParamValues ? _dataView.CardNumber : string.Empty);
-				_showDeleted = AddBooleanControl("ShowDeleted", TradeResources.ShowDeleted, spanCol: true);
+				_showDeleted = AddBooleanControl("ShowDeleted", TradeResources.ShowDeleted);
 				_showDeleted.IsChecked = (useParamValues ? dataView.ShowDeleted : false);
 			}
 

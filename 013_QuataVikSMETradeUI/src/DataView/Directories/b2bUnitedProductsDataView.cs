@@ -158,7 +158,7 @@ public class b2bUnitedProductsDataView : b2bUnitedProductsBase
 		base.ShowTransactions(showAtRight);
 		// The height is set after the base call, so the panel opens at the same 60 as the default
 		// size.
-		CurrentViewPanel?.TotalsPanelHeight = 60;
+		HostingEnvironment.CurrentViewPanel?.TotalsPanelHeight = 60;
 	}
 
 	public override string TransactionsPanelCaption => Resources.b2bSystem;
@@ -167,7 +167,7 @@ public class b2bUnitedProductsDataView : b2bUnitedProductsBase
 
 	public override void InitContextFunctions()
 	{
-		var sender = CurrentViewPanel;
+		var sender = HostingEnvironment.CurrentViewPanel;
 		if (sender == null) return;
 		base.InitContextFunctions();
 

@@ -36,7 +36,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Offline
 			AddParameter("StartDate", Resources.DatePeriodBegin, null, "dd/MM/yy", true);
 			AddParameter("EndDate", Resources.DatePeriodEnd, null, "dd/MM/yy", true);
 			AddParameter("SyncState", Resources.SyncState, "", "", false, new SmartEnum(typeof(LocalDBDocumentSyncStateSE),
-				null, false, '0', false, ValueMember.SEValue, CaptionMember.SE, null, null, true, null));
+				null, false, '0', false, ValueMember.Code, CaptionMember.Caption, null, null, true, null));
 			AddParameter("DocState", Resources.DocumentState, "", "", false, new Trade.UI.DropDown.DocumentState());
 
 			AddConditionalFormatting();
@@ -125,8 +125,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Offline
 							TS.DocumentStateSE.Draft.Value.ToString(),
 							TS.DocumentStateSE.Processed.Value.ToString()
 						],
-						false, '0', false, ValueMember.SEValue, CaptionMember.SE, null, null, true, null),
-					comboBoxReadOnly: !useParamValues, inheritWidthFromSibling: true);
+						false, '0', false, ValueMember.Code, CaptionMember.Caption, null, null, true, null));
 				// A null DocState, or a dialog opened without parameter values, falls back to
 				// DraftOrProcessed.
 				_docState.Code = useParamValues && dataView.DocState != null ? Convert.ToString(dataView.DocState) : TS.DocumentStateSE.DraftOrProcessed.ValueUI;
@@ -136,8 +135,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Offline
 							LocalDBDocumentSyncStateSE.Sent.Value.ToString(),
 							LocalDBDocumentSyncStateSE.NotSent.Value.ToString()
 						],
-						false, '0', false, ValueMember.SEValue, CaptionMember.SE, null, null, true, null),
-					comboBoxReadOnly: !useParamValues, inheritWidthFromSibling: true);
+						false, '0', false, ValueMember.Code, CaptionMember.Caption, null, null, true, null));
 				// An empty code leaves the upload-state filter unset.
 				_syncState.Code = useParamValues ? dataView.SyncState : "";
 			}

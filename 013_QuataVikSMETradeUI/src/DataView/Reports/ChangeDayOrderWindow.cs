@@ -93,7 +93,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 
             // The initial value is set after EditValueChanged is attached, so the neighbours are
             // filled in as the window opens.
-            _current.Text = TradeSettings.CreateTradeClient().CommonServices.GetDocumentDescription(_isn, Common.Constants.Common.DocumentDescriptionMode.DocOrderNum);
+            _current.Text = TradeSettings.CreateTradeClient().CommonServices.GetDocumentDescription(_isn, SME.Common.Constants.Common.DocumentDescriptionMode.ChangeDayOrderNumber);
             _value.Value = _documentOrderNumber;
 
             this.Activated += new SafeEventHandler<EventArgs>(ChangeDayOrderWindow_WindowActivated).Handler;
@@ -112,7 +112,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             var nextDocumentIsn = TradeSettings.CreateTradeClient().CommonServices.GetNextDocumentByOrderNumber(orderNumber, _documentDate, true, _isn);
             if (nextDocumentIsn != null)
             {
-                _next.Text = TradeSettings.CreateTradeClient().CommonServices.GetDocumentDescription(nextDocumentIsn.Value, Common.Constants.Common.DocumentDescriptionMode.DocOrderNum);
+                _next.Text = TradeSettings.CreateTradeClient().CommonServices.GetDocumentDescription(nextDocumentIsn.Value, SME.Common.Constants.Common.DocumentDescriptionMode.ChangeDayOrderNumber);
             }
             else
             {
@@ -124,7 +124,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             var previousDocumentIsn = TradeSettings.CreateTradeClient().CommonServices.GetNextDocumentByOrderNumber(orderNumber, _documentDate, false, _isn);
             if (previousDocumentIsn != null)
             {
-                _previous.Text = TradeSettings.CreateTradeClient().CommonServices.GetDocumentDescription(previousDocumentIsn.Value, Common.Constants.Common.DocumentDescriptionMode.DocOrderNum);
+                _previous.Text = TradeSettings.CreateTradeClient().CommonServices.GetDocumentDescription(previousDocumentIsn.Value, SME.Common.Constants.Common.DocumentDescriptionMode.ChangeDayOrderNumber);
             }
             else
             {

@@ -53,23 +53,21 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 
             // isLastInGroup is set on the supplier, customer and sales consultant drop-downs but
             // not on the others.
-            _supplier = AddDropDownControl(userSettingsGroup, "Supplier", QuataVik.SME.Common.Resources.Supplier, new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "", true),
-                                           isLastInGroup: true);
+            _supplier = AddDropDownControl(userSettingsGroup, "Supplier", QuataVik.SME.Common.Resources.Supplier, new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "", true));
             _supplier.Code = _paramsBySelectedUser[Definitions.DefaultSupplier.Id];
 
             // The extra true argument makes the customer filter differ from the supplier filter
             // above, which passes only three arguments.
-            _customer = AddDropDownControl(userSettingsGroup, "Customer", QuataVik.SME.Common.Resources.Buyer, new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "", false, true),
-                                           isLastInGroup: true);
+            _customer = AddDropDownControl(userSettingsGroup, "Customer", QuataVik.SME.Common.Resources.Buyer, new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "", false, true));
             _customer.Code = _paramsBySelectedUser[Definitions.DefaultCustomer.Id];
 
-            _buyingPriceType = AddDropDownControl(userSettingsGroup, "BuyingPriceType", Trade.Common.Resources.BuyingPriceType, new PriceTypes());
+            _buyingPriceType = AddDropDownControl(userSettingsGroup, "BuyingPriceType", Trade.Common.Resources.BuyingPriceType, new DropDown.PriceTypes());
             _buyingPriceType.Code = _paramsBySelectedUser[Definitions.DefaultBuyingPrice.Id];
 
-            _salePriceType = AddDropDownControl(userSettingsGroup, "SalePriceType", Trade.Common.Resources.SalePriceType, new PriceTypes());
+            _salePriceType = AddDropDownControl(userSettingsGroup, "SalePriceType", Trade.Common.Resources.SalePriceType, new DropDown.PriceTypes());
             _salePriceType.Code = _paramsBySelectedUser[Definitions.DefaultSalePrice.Id];
 
-            _discountPriceType = AddDropDownControl(userSettingsGroup, "DiscountPriceType", Trade.Common.Resources.DiscountPriceType, new PriceTypes());
+            _discountPriceType = AddDropDownControl(userSettingsGroup, "DiscountPriceType", Trade.Common.Resources.DiscountPriceType, new DropDown.PriceTypes());
             _discountPriceType.Code = _paramsBySelectedUser[Definitions.DefaultDiscountPrice.Id];
 
             _cash = AddDropDownControl(userSettingsGroup, "Cash", QuataVik.SME.Common.Resources.Cash, new Cashes());
@@ -85,11 +83,11 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             
             _curr = AddDropDownControl(userSettingsGroup, "Curr", QuataVik.SME.Common.Resources.Curr, new Currency());
             _curr.Code = _paramsBySelectedUser[Definitions.DefaultMTBillCurr.Id];
-            _salesConsultant = AddDropDownControl(userSettingsGroup, "SalesConsultant", Trade.Common.Resources.SalesConsultant, new Employees(), isLastInGroup: true);
+            _salesConsultant = AddDropDownControl(userSettingsGroup, "SalesConsultant", Trade.Common.Resources.SalesConsultant, new Employees());
             _salesConsultant.Code = _paramsBySelectedUser[Definitions.DefaultSalesConsultant.Id];
             _userAWP = AddDropDownControl(userSettingsGroup, "UserAWP", QuataVik.SME.Common.Resources.UserAWP, new AWPDefinitions());
             _userAWP.Code = _paramsBySelectedUser[QuataVik.SME.Common.Parameters.Definitions.UserAWPNavigatorName.Id];
-            _showOnlyUserAWP = AddBooleanControl(userSettingsGroup, "ShowOnlyUserAWP", Trade.Common.Resources.ShowOnlyUserAWP, autoSize: false);
+            _showOnlyUserAWP = AddBooleanControl(userSettingsGroup, "ShowOnlyUserAWP", Trade.Common.Resources.ShowOnlyUserAWP);
             _showOnlyUserAWP.IsChecked = _paramsBySelectedUser[Definitions.ShowOnlyUserAWP.Id].CBool();
             // Scanner mode is placed in mainGroup, outside the collapsible defaults box, so it
             // stays visible when that box is collapsed.
@@ -101,10 +99,10 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 
             var дocConstraintsGroup = AddTabedGroup(mainTabControl, Trade.Common.Resources.DocConstraints);
             
-            _useCurrentDateInDocs = AddBooleanControl(дocConstraintsGroup, "UseCurrDateInDocs", Trade.Common.Resources.UseCurrentDate, autoSize: false);
+            _useCurrentDateInDocs = AddBooleanControl(дocConstraintsGroup, "UseCurrDateInDocs", Trade.Common.Resources.UseCurrentDate);
             
             LayoutGroupExt userRightsDateConstraintsGroupG = AddHorizontalLayoutGroup(дocConstraintsGroup, LayoutGroupView.Group, Trade.Common.Resources.DocConstraints, spaceBetweenItems: 4);
-            _dateBegin = AddDateControl(userRightsDateConstraintsGroupG, "DateBegin", QuataVik.SME.Common.Resources.OptionWorkPeriod, autoSize: false);
+            _dateBegin = AddDateControl(userRightsDateConstraintsGroupG, "DateBegin", QuataVik.SME.Common.Resources.OptionWorkPeriod);
 
             // Blank stored dates are skipped, so the editor stays empty instead of failing to
             // parse. Non-blank values are expected as year, month and day, for example "20240131".
@@ -115,7 +113,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 
             // The end date has an empty caption because it shares one horizontal row with the
             // begin date, whose caption labels both.
-            _dateEnd = AddDateControl(userRightsDateConstraintsGroupG, "DateEnd", string.Empty, autoSize: false);
+            _dateEnd = AddDateControl(userRightsDateConstraintsGroupG, "DateEnd", string.Empty);
 
             // The end date follows the same rule as the begin date. An empty or whitespace value
             // leaves the editor empty.
@@ -242,7 +240,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 
             // The column is created with width 250 and fixed width. The next line then overrides
             // the width to 600 so long right names fit.
-            _paramNameCol = _userRightsGrid.AddStringColumn("ParamName", "", 250, fixedWidth: true);
+            _paramNameCol = _userRightsGrid.AddStringColumn("ParamName", "", 250);
             _paramNameCol.Width = 600;
             _paramNameCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
@@ -313,10 +311,10 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             _showPoleDisplay = AddBooleanControl(mтBillGroup, "ShowPoleDisplay", Trade.Common.Resources.PoleDisplay);
             _showPoleDisplay.IsChecked = _paramsBySelectedUser[Definitions.ShowPoleDisplay.Id].CBool();
 
-            _mtCheckPriceType = AddDropDownControl(mтBillGroup, "MTCheckPriceType", Trade.Common.Resources.PriceType, new PriceTypes());
+            _mtCheckPriceType = AddDropDownControl(mтBillGroup, "MTCheckPriceType", Trade.Common.Resources.PriceType, new DropDown.PriceTypes());
             _mtCheckPriceType.Code = _paramsBySelectedUser[Definitions.DefaultMTCheckPriceType.Id];
 
-            _mtCheckDiscountPriceType = AddDropDownControl(mтBillGroup, "MTCheckDiscountPriceType", Trade.Common.Resources.DiscountPriceType, new PriceTypes());
+            _mtCheckDiscountPriceType = AddDropDownControl(mтBillGroup, "MTCheckDiscountPriceType", Trade.Common.Resources.DiscountPriceType, new DropDown.PriceTypes());
             _mtCheckDiscountPriceType.Code = _paramsBySelectedUser[Definitions.DefaultMTCheckDiscountPriceType.Id];
             
             _allowChangeMTBillGoodRow = AddBooleanControl(mтBillGroup, "AllowChangeMTBillGoodRow", Trade.Common.Resources.AllowChangeGoodRow);
@@ -563,7 +561,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             // it is still being edited, and Changed sees it after commit.
             _mtBillFieldTableView.CellValueChanged += MTBillFieldTableView_CellValueChanged;
             _mtBillFieldTableView.CellValueChanging += MTBillFieldTableView_CellValueChanging;
-            _rowCol = _mtBillFieldsGrid.AddStringColumn("Row", QuataVik.SME.Common.Resources.Name, 250, fixedWidth: true);
+            _rowCol = _mtBillFieldsGrid.AddStringColumn("Row", QuataVik.SME.Common.Resources.Name, 250);
             _rowCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             _showCol = _mtBillFieldsGrid.AddBooleanColumn("Show", Trade.Common.Resources.Showing);
             _editCol = _mtBillFieldsGrid.AddBooleanColumn("Edit", Trade.Common.Resources.MTBillFields);
@@ -648,7 +646,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             _mtBillColsTableView.CellValueChanging += MTBillColsTableView_CellValueChanging;
             // _paramNameCol and _paramValueCol are reused. From here on they refer to the columns
             // of the bill columns grid, not the user rights grid.
-            _paramNameCol = _mtBillColsGrid.AddStringColumn("ParamName", "", 250, fixedWidth: true);
+            _paramNameCol = _mtBillColsGrid.AddStringColumn("ParamName", "", 250);
             _paramNameCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 
             _paramValueCol = _mtBillColsGrid.AddBooleanColumn("ParamValue", "");
@@ -940,7 +938,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             _mtBillOperAdjustmentsTableView.IsColumnMenuEnabled = false;
             // The command column is fixed at width 50 and cannot be edited, so only the hotkey and
             // button cells change.
-            _operationCol = _mtBillOperAdjustmentsGrid.AddStringColumn("Operation", Trade.Common.Resources.Command, 50, fixedWidth: true);
+            _operationCol = _mtBillOperAdjustmentsGrid.AddStringColumn("Operation", Trade.Common.Resources.Command, 50);
             _operationCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             // Hotkey values are limited to the HotKeysSE smart enum. A stored code outside that
             // enum will not match any entry in the drop-down.

@@ -26,7 +26,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
     /// operation, and amounts shown in local currency, foreign currency or both depending on
     /// ReportCurrTypes.
     /// </summary>
-    [DataView((short)DocumentTypeID.PartnersTurnOver)]
+    [DataView(DataProviderTypeSE.PartnersTurnOverConst)]
     public class PartnersTurnOver : TradeDataView<PartnersTurnOverDataProvider.DataRow, PartnersTurnOverDataProvider.Param>
     {
         /// <summary>

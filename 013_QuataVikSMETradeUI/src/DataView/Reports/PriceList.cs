@@ -21,7 +21,6 @@ using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Common.Extensions;
 using Resources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
-using CoreResources = QuataVik.SME.Core.UI.Resources;
 using CommonResources = QuataVik.SME.Common.Resources;
 
 

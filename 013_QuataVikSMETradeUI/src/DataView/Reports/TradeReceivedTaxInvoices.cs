@@ -20,7 +20,7 @@ using System.Windows.Input;
 
 namespace QuataVik.SME.Trade.UI.DataView.Reports
 {
-    [DataViewAttribute((short)DocumentTypeID.ReceivedTaxInvoices)]
+    [DataViewAttribute(DataProviderTypeSE.ReceivedTaxInvoicesConst)]
     public class TradeReceivedTaxInvoices : ReceivedTaxInvoices
     {
         #region Контекстные функции и иструменты представления

@@ -62,7 +62,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
         {
             if (HostingEnvironment.CurrentViewPanel.FocusedRow() != null)
             {
-                var wnd = new UserWindow((UsersDataProvider.DataRow)HostingEnvironment.CurrentViewPanel.FocusedRow(), DialogWindowMode.View, HostingEnvironment);
+                var wnd = new UserWindow((UsersDataProvider.DataRow)HostingEnvironment.CurrentViewPanel.FocusedRow(), DialogWindowMode.ViewMode, HostingEnvironment);
                 wnd.ShowDialog();
             }
         }

@@ -9,6 +9,7 @@ using static QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using System;
 using CommonResources = QuataVik.SME.Common.Resources;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.UI.DataViews.Reports
 {
@@ -16,7 +17,7 @@ namespace QuataVik.SME.Trade.UI.DataViews.Reports
     /// Report of document history, filtered by document date, operation date, document type and
     /// user; parameters are gathered through a custom dialog.
     /// </summary>
-    [DataView(DirectoryTypeGR.DocsLog)]
+    [DataView(DataProviderTypeSE.DocsLogConst)]
     public class DocsLog : DataView<DocsLogDataProvider.DataRow, DocsLogDataProvider.Param>
     {
         #region [data view creation and binding]
@@ -203,7 +204,7 @@ namespace QuataVik.SME.Trade.UI.DataViews.Reports
                     AddStoreValuesButton(group);
                 }
 
-                _docStartDate = AddDateControl(group, "DocStartDate", CommonResources.DatePeriod, useParamValues: useParamValues, labelPosition: CommonResources.DatePeriodBegin);
+                _docStartDate = AddDateControl(group, "DocStartDate", CommonResources.DatePeriod, labelPosition: CommonResources.DatePeriodBegin);
                 // On a fresh open the controls show the working period instead of the last used
                 // values.
                 _docStartDate.EditValue = useParamValues ? dataView.ParamDocStartDate : HostingEnvironment.DateBegin;
@@ -212,9 +213,9 @@ namespace QuataVik.SME.Trade.UI.DataViews.Reports
                 AddSpecialDateButton(group, _docStartDate, _docEndDate);
 
                 group = AddHorizontalLayoutGroup();
-                _opStartDate = AddDateControl(group, "OpStartDate", CommonResources.OperationDatePeriod, useParamValues: useParamValues);
+                _opStartDate = AddDateControl(group, "OpStartDate", CommonResources.OperationDatePeriod);
                 _opStartDate.EditValue = useParamValues ? dataView.ParamOpStartDate : null;
-                _opEndDate = AddDateControl(group, "OpEndDate", useParamValues: useParamValues);
+                _opEndDate = AddDateControl(group, "OpEndDate");
                 _opEndDate.EditValue = useParamValues ? dataView.ParamOpEndDate : null;
                 AddSpecialDateButton(group, _opStartDate, _opEndDate);
 

@@ -6,12 +6,13 @@ using QuataVik.SME.Core.UI.Navigation;
 using QuataVik.SME.Trade.UI.Navigation;
 using QuataVik.SME.Client.Models;
 using static QuataVik.SME.Core.UI.Settings;
+using QuataVik.SME.Trade.Common.SmartEnums;
 
 
 namespace QuataVik.SME.Trade.UI.DataViews.Reports
 {
-    [DataView(DirectoryTypeGR.UserAccess)]
-    public class UserAccess : Core.UI.DataViews.Reports.UserAccess
+    [DataView(DataProviderTypeSE.UsersAccessConst)]
+    public class UserAccess : Core.UI.DataViews.UserAccess
     {
         public UserAccess(string userName, int? localUserId)
             : base(userName, localUserId)

@@ -7,7 +7,6 @@ using QuataVik.SME.Trade.UI;
 using System.Linq;
 using System.Text;
 using static QuataVik.SME.Common.Extensions.StringExtensions;
-using static QuataVik.SME.Core.UI.Settings.Enums;
 
 namespace QuataVik.SME.Trade.UI.Devices.Terminal
 {
@@ -36,7 +35,7 @@ namespace QuataVik.SME.Trade.UI.Devices.Terminal
                 // price (cut to 10) and transliterated code (cut to 20).
                 sb.Append(sourceRow.BarCode.Mid(1, 20)).Append("\t")
                 .Append(sourceRow.Name.Trim().TranslitArmenian().Mid(1, 50)).Append("\t")
-                .Append(price.Price.NumberFormat().Mid(1, 10)).Append("\t")
+                .Append(price.Price.NumberFormat(16, 2).Mid(1, 10)).Append("\t")
                 .Append(sourceRow.Code.Trim().TranslitArmenian().Mid(1, 20));
                 return sb.ToString();
             }

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using static QuataVik.SME.Core.UI.Settings.Enums;
 
 namespace QuataVik.SME.Trade.UI.Devices.Terminal
 {
@@ -40,8 +39,8 @@ namespace QuataVik.SME.Trade.UI.Devices.Terminal
                 sb.Append("P").Append(";")
                 .Append(sourceRow.BarCode.Mid(1, 64)).Append(";")
                 .Append(sourceRow.Name.Trim().Mid(1, 128)).Append(";")
-                .Append(price.Price.NumberFormat()).Append(";")
-                .Append(sourceRow.Quantity.Value.NumberFormat()).Append(";")
+                .Append(price.Price.NumberFormat(16, 2)).Append(";")
+                .Append(sourceRow.Quantity.Value.NumberFormat(16, 3)).Append(";")
                 .Append(";").Append(";");
                 return sb.ToString();
             }

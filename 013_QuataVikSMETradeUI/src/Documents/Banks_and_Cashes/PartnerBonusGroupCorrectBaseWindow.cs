@@ -328,13 +328,13 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
             if (string.IsNullOrWhiteSpace(_currCode.Code))
             {
                 ControlsHelper.SetFocus(_currCode, true);
-                throw new ASException(TradeCommon.Resources.ValidateEmptyCurrCode);
+                throw new ASException(QuataVik.SME.Trade.Common.Resources.ValidateEmptyCurrCode);
             }
 
             if (CoreSettings.CoreCacheService.Currency.GetItem(_currCode.Code) == null)
             {
                 ControlsHelper.SetFocus(_currCode, true);
-                throw new ASException(string.Format(TradeCommon.Resources.NotInCurr, _currCode.Code));
+                throw new ASException(string.Format(QuataVik.SME.Trade.Common.Resources.NotInCurr, _currCode.Code));
             }
 
             // The add, edit and duplicate dialogs all require a valid, non-empty document date.
@@ -353,7 +353,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
             else
             {
                 ControlsHelper.SetFocus(_date, true);
-                MessageBox.Show(SME.Common.Resources.ValidateEmptyDate, TradeCommon.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+                MessageBox.Show(SME.Common.Resources.ValidateEmptyDate, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 
@@ -366,7 +366,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
                 {
                     // Read-only rows open the same dialog in View mode, and the grid is then not
                     // refreshed even if the dialog returns true.
-                    PartnerBonusGroupCorrectRowAddEditDialog<T> partBonusGroupCorrectRowEditDialog = new(e.AllowEdit ? DialogWindowMode.Editor : DialogWindowMode.View, this, row);
+                    PartnerBonusGroupCorrectRowAddEditDialog<T> partBonusGroupCorrectRowEditDialog = new(e.AllowEdit ? DialogWindowMode.EditMode : DialogWindowMode.ViewMode, this, row);
                     e.RowEdited = Convert.ToBoolean(partBonusGroupCorrectRowEditDialog.Invoke());
                     if (e.AllowEdit && e.RowEdited)
                     {
@@ -377,7 +377,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
             else
             {
                 ControlsHelper.SetFocus(_date, true);
-                MessageBox.Show(SME.Common.Resources.ValidateEmptyDate, TradeCommon.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+                MessageBox.Show(SME.Common.Resources.ValidateEmptyDate, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 
@@ -401,7 +401,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
             else
             {
                 ControlsHelper.SetFocus(_date, true);
-                MessageBox.Show(SME.Common.Resources.ValidateEmptyDate, TradeCommon.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+                MessageBox.Show(SME.Common.Resources.ValidateEmptyDate, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 

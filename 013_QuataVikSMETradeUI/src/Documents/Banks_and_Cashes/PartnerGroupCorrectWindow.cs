@@ -26,6 +26,7 @@ using DevExpress.Xpf.Bars;
 using QuataVik.SME.Common.Models;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Trade.Common.Models.Caches;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
 {
@@ -60,7 +61,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
             _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
             _docNum.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
             _docNum.AllowMagicButton = true;
-            _docNum.MagicToolTip = Resources.DocNextNumbers;
+            _docNum.MagicToolTip = CommonResources.DocNextNumbers;
 
             _currCode = AddDropDownControl(null, Definition.Fields["CurrCode"], new Currency(true), showCaption: true);
             _currCode.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrCode_EditValueChanged, this).Handler;
@@ -178,7 +179,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
                     }
                     else
                     {
-                        throw new ASException(Resources.ValidateEmptyDate);
+                        throw new ASException(CommonResources.ValidateEmptyDate);
                     }
                 }
                 catch (Exception ex)
@@ -206,7 +207,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
                 // a rate change never alters the amounts the user typed in the document currency.
                 foreach (var partRemSpec in _partRemList)
                 {
-                    partRemSpec.SummaNCC = PriceHelper.GetSumNNC(partRemSpec.Summa, new ExchangeRate(_currExChngRate.Base, _currExChngRate.Rate));
+                    partRemSpec.SummaNCC = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(partRemSpec.Summa, new ExchangeRate(_currExChngRate.Base, _currExChngRate.Rate));
                 }
                 _partRemGrid.Grid.RefreshData();
             }
@@ -360,7 +361,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
             {
                 if (_currExChngRate.DoValidate() && _currCode.Code != "AMD")
                 {
-                    specRow.SummaNCC = PriceHelper.GetSumNNC(Convert.ToDecimal(e.Value), new ExchangeRate(_currExChngRate.Base, _currExChngRate.Rate));
+                    specRow.SummaNCC = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(Convert.ToDecimal(e.Value), new ExchangeRate(_currExChngRate.Base, _currExChngRate.Rate));
                 }
                 else
                 {
@@ -396,7 +397,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
             BarSubItem barSubItemDocuments = new();
             // The jump-to button opens the all-documents journal; its parameters are set in
             // LoadDataToControls and SetReportBarButtonsProperties.
-            _barButtonJumpTo = new ReportBarButtonItem((short)Trade.Common.SmartEnums.DataProviderTypeSE.AllDocumentsJournal, false, Resources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
+            _barButtonJumpTo = new ReportBarButtonItem((short)Trade.Common.SmartEnums.DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupReports!, ref barSubItemDocuments);
 
             // The journals sub-item shows only its icon, with no caption.

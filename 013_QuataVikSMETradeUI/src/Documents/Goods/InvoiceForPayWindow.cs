@@ -36,6 +36,9 @@ using Resources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 using CommonParametersExtensions = QuataVik.SME.Common.Parameters.ParametersExtensions;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -266,14 +269,14 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _docNum.MagicClick += new ButtonEditExt.MagicClickEventHandler(new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler);
             _docNum.EditValueChanged += new DevExpress.Xpf.Editors.EditValueChangedEventHandler(new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler);
             _docNum.AllowMagicButton = true;
-            _docNum.MagicToolTip = Resources.DocNextNumbers;
+            _docNum.MagicToolTip = CommonResources.DocNextNumbers;
 
             _buyer = AddDropDownControl(null, ((PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"]).PartnerFieldDefinition, new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "", false, true), true, true, HorizontalAlignment.Stretch, false, "");
             _buyer.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(Buyer_EditValueChanged, this).Handler);
 
             LayoutGroupExt barCodeLG = AddLayoutGroup(null, DevExpress.Xpf.LayoutControl.LayoutGroupView.Group, Orientation.Horizontal, "");
 
-            _barCode = AddStringControl(barCodeLG, Resources.BarCode + " (F2)", false, 20, HorizontalAlignment.Stretch, "", "", false, "");
+            _barCode = AddStringControl(barCodeLG, CommonResources.BarCode + " (F2)", false, 20, HorizontalAlignment.Stretch, "", "", false, "");
             _barCode.KeyDown += new System.Windows.Input.KeyEventHandler(new SafeDocumentEventHandler<System.Windows.Input.KeyEventArgs>(BarCode_KeyDown, this).Handler);
             _barCode.NullText = TradeResources.BarCodeAndCodeInputNullText;
 
@@ -285,7 +288,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             #region General
 
-            DevExpress.Xpf.LayoutControl.LayoutGroup lgGeneral = AddTabbedGroup(_tabs, Resources.General, "General", "Tab");
+            DevExpress.Xpf.LayoutControl.LayoutGroup lgGeneral = AddTabbedGroup(_tabs, CommonResources.General, "General", "Tab");
             _currCode = AddDropDownControl(lgGeneral, Definition.Fields["CurrCode"], new QuataVik.SME.Core.UI.DropDowns.Currency(true), false, true, HorizontalAlignment.Stretch, false, "");
             _currCode.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrCode_EditValueChanged, this).Handler);
 
@@ -311,7 +314,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             #region Lists
 
-            DevExpress.Xpf.LayoutControl.LayoutGroup lgPriceList = AddTabbedGroup(_tabs, Resources.ItemList, "PriceList", "Tab");
+            DevExpress.Xpf.LayoutControl.LayoutGroup lgPriceList = AddTabbedGroup(_tabs, CommonResources.ItemList, "PriceList", "Tab");
             // The index is captured right after this tab is added, so scans can switch back to it.
             _priceListTabControlIndex = _tabs.Items.Count - 1;
 
@@ -355,7 +358,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _invoiceTableView.FocusedRowHandleChanged += new FocusedRowHandleChangedEventHandler(_focusedRowHandleChangedEvent.Handler);
             _invoiceTableView.CellValueChanged += new CellValueChangedEventHandler(new SafeDocumentEventHandler<CellValueChangedEventArgs>(MTInvoiceTableView_CellValueChanged, this).Handler);
             _invoiceTableView.ShowingEditor += new ShowingEditorEventHandler(new SafeDocumentEventHandler<ShowingEditorEventArgs>(MTInvoiceTableView_ShowingEditor, this).Handler);
-            _invoiceGrid.ToolTip = Resources.ItemList;
+            _invoiceGrid.ToolTip = CommonResources.ItemList;
 
             // The discount price-type button exists only with manual discounts. Other code
             // touching it must use the same check.
@@ -448,7 +451,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _totalSumma.EditValueChanged += new DevExpress.Xpf.Editors.EditValueChangedEventHandler(new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(TotalSumma_EditValueChanging, this).Handler);
 
             // The initial VAT type depends on localization. OnNew may override it from parameters.
-            if (Settings.Localization == Localizations.Armenian)
+            if (Settings.Localization == Localizations.Armenia)
             {
                 _vatType.Code = "1";
             }
@@ -467,7 +470,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             #region Supplier
 
-            DevExpress.Xpf.LayoutControl.LayoutGroup lgSupplier = AddTabbedGroup(_tabs, Resources.Supplier, "Supplier", "Tab");
+            DevExpress.Xpf.LayoutControl.LayoutGroup lgSupplier = AddTabbedGroup(_tabs, CommonResources.Supplier, "Supplier", "Tab");
             _supplierName = AddStringControl(lgSupplier, Definition.Fields["SupplierName"], HorizontalAlignment.Stretch, false, "");
             _supplierLegalAddress = AddStringControl(lgSupplier, Definition.Fields["SupplierLegalAddress"], HorizontalAlignment.Stretch, false, "");
 
@@ -492,7 +495,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             #region Buyer
 
-            DevExpress.Xpf.LayoutControl.LayoutGroup lgBuyer = AddTabbedGroup(_tabs, Resources.Buyer, "Buyer", "Tab");
+            DevExpress.Xpf.LayoutControl.LayoutGroup lgBuyer = AddTabbedGroup(_tabs, CommonResources.Buyer, "Buyer", "Tab");
             _buyerName = AddStringControl(lgBuyer, Definition.Fields["BuyerName"], HorizontalAlignment.Stretch, false, "");
             _buyerLegalAddress = AddStringControl(lgBuyer, Definition.Fields["BuyerLegalAddress"], HorizontalAlignment.Stretch, false, "");
             _buyerBusinessAddress = AddComboBoxControl(lgBuyer, Definition.Fields["BuyerBusinessAddress"], (IEnumerable<string>)null, HorizontalAlignment.Stretch, false, "");
@@ -898,9 +901,9 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (string.IsNullOrWhiteSpace(_currCode.Code) || _currCode.Code == "AMD" || !_currCode.DoValidate())
             {
                 _currExChngRate.IsReadOnly = true;
-                _priceCol.Header = Resources.Price;
-                _discountPriceCol.Header = Resources.DiscountedPrice;
-                _summaCol.Header = Resources.Summa;
+                _priceCol.Header = CommonResources.Price;
+                _discountPriceCol.Header = CommonResources.DiscountedPrice;
+                _summaCol.Header = CommonResources.Summa;
 
                 _currExChngRate.Rate = 1;
                 _currExChngRate.Base = 1;
@@ -908,9 +911,9 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             else
             {
                 _currExChngRate.IsReadOnly = false;
-                _priceCol.Header = Resources.FCPrice;
+                _priceCol.Header = CommonResources.FCPrice;
                 _discountPriceCol.Header = TradeResources.FCDiscPrice;
-                _summaCol.Header = Resources.FCSumma;
+                _summaCol.Header = CommonResources.FCSumma;
                 CurrCodeValueChanged();
             }
             _currExChngRate.DoValidate();
@@ -960,7 +963,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             {
                 PartnerCacheRow partnerCacheRow = TradeSettings.TradeCacheService.Partner.GetItem(_buyer.Code, true);
 
-                if ((Settings.Localization == Localizations.Armenian) || !_buyerName.IsReadOnly)
+                if ((Settings.Localization == Localizations.Armenia) || !_buyerName.IsReadOnly)
                 {
                     _buyerName.Text = partnerCacheRow.Caption;
                 }
@@ -973,7 +976,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 BindPartnerDataViews(partnerCacheRow);
 
-                if ((Settings.Localization == Localizations.Armenian) || !_buyerTaxCode.IsReadOnly)
+                if ((Settings.Localization == Localizations.Armenia) || !_buyerTaxCode.IsReadOnly)
                 {
                     _buyerTaxCode.Text = partnerCacheRow.TaxCode;
                 }
@@ -1000,7 +1003,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             }
             else
             {
-                if ((Settings.Localization == Localizations.Armenian) || !_buyerName.IsReadOnly)
+                if ((Settings.Localization == Localizations.Armenia) || !_buyerName.IsReadOnly)
                 {
                     _buyerName.Text = "";
                 }
@@ -1010,7 +1013,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 _buyerSettlAcc.Code = "";
 
-                if ((Settings.Localization == Localizations.Armenian) || !_buyerTaxCode.IsReadOnly)
+                if ((Settings.Localization == Localizations.Armenia) || !_buyerTaxCode.IsReadOnly)
                 {
                     _buyerTaxCode.Text = "";
                 }
@@ -1089,7 +1092,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (!_date.DoValidate())
             {
                 ControlsHelper.SetFocus(_date, true);
-                throw new ASException(Resources.ValidateEmptyDate);
+                throw new ASException(CommonResources.ValidateEmptyDate);
             }
 
             _invoicesList.Add(new InvoiceForPaySpecificationRow
@@ -1151,7 +1154,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         if (!_date.DoValidate() || _date.EditValue == null)
                         {
                             ControlsHelper.SetFocus(_date, true);
-                            throw new ASException(Resources.ValidateEmptyDate);
+                            throw new ASException(CommonResources.ValidateEmptyDate);
                         }
 
                         bool IsNegativeBalanceAllowed = TradeSettings.CreateTradeClient().CommonServices.IsNegativExpAllow(invoiceForPayGridRow.Storage);
@@ -1724,7 +1727,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 if (string.IsNullOrWhiteSpace(_storage.Code))
                 {
                     ControlsHelper.SetFocus((Control)_storage, true);
-                    throw new ASException(string.Format(Resources.FieldIsEmpty, Resources.Storage));
+                    throw new ASException(string.Format(CommonResources.FieldIsEmpty, CommonResources.Storage));
                 }
 
                 if (!_storage.DoValidate())
@@ -1817,7 +1820,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (!_date.DoValidate())
             {
                 ControlsHelper.SetFocus(_date, true);
-                throw new ASException(Resources.ValidateEmptyDate);
+                throw new ASException(CommonResources.ValidateEmptyDate);
             }
 
             InvoiceForPaySpecificationRow mtInvGridRow;
@@ -1990,7 +1993,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             this.CreateRibbonPageGroupActions();
             this.CreateRibbonPageGroupReports();
 
-            _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.AllDocumentsJournal.Value, false, Resources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
+            _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.AllDocumentsJournal.Value, false, CommonResources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
         }
 
@@ -2233,18 +2236,18 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // AMD. For AMD the exchange rate is forced to 1/1.
             if (string.IsNullOrWhiteSpace(_currCode.Code) || _currCode.Code == "AMD" || !_currCode.DoValidate())
             {
-                _priceCol.Header = Resources.Price;
-                _discountPriceCol.Header = Resources.DiscountedPrice;
-                _summaCol.Header = Resources.Summa;
+                _priceCol.Header = CommonResources.Price;
+                _discountPriceCol.Header = CommonResources.DiscountedPrice;
+                _summaCol.Header = CommonResources.Summa;
 
                 _currExChngRate.Rate = 1;
                 _currExChngRate.Base = 1;
             }
             else
             {
-                _priceCol.Header = Resources.FCPrice;
+                _priceCol.Header = CommonResources.FCPrice;
                 _discountPriceCol.Header = TradeResources.FCDiscPrice;
-                _summaCol.Header = Resources.FCSumma;
+                _summaCol.Header = CommonResources.FCSumma;
             }
 
             // Discount controls are hidden only when discounts are switched off and no loaded row
@@ -2316,7 +2319,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (!_date.DoValidate() || _date.EditValue == null)
             {
                 ControlsHelper.SetFocus(_date, true);
-                throw new ASException(Resources.ValidateEmptyDate);
+                throw new ASException(CommonResources.ValidateEmptyDate);
             }
 
             UpdateDiscountPrices();
@@ -2499,7 +2502,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     if (!_date.DoValidate() || _date.EditValue == null)
                     {
                         ControlsHelper.SetFocus(_date, true);
-                        throw new ASException(Resources.ValidateEmptyDate);
+                        throw new ASException(CommonResources.ValidateEmptyDate);
                     }
 
                     GoodsFilter selectDataView = new GoodsFilter(true, ItemTypesSE.Goods.Value, "", false, "", true, "");
@@ -2583,7 +2586,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 {
                     if (Convert.ToDecimal(e.OldValue) != 0 || GetDiscountUse())
                     {
-                        if (MessageBox.Show(string.Format(Resources.ComfirmDiscountChange), Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
+                        if (MessageBox.Show(string.Format(CommonResources.ComfirmDiscountChange), Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
                         {
                             CalculateDiscount(_invoicesList, Convert.ToDecimal(e.NewValue), true, false, "");
                             CalcSummAndSummVAT();
@@ -2760,7 +2763,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 if (!_date.DoValidate())
                 {
                     ControlsHelper.SetFocus(_date, true);
-                    throw new ASException(Resources.ValidateEmptyDate);
+                    throw new ASException(CommonResources.ValidateEmptyDate);
                 }
 
                 FilteredSearch filteredSearch = new FilteredSearch()

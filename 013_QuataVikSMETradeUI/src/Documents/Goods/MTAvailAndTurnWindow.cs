@@ -23,6 +23,7 @@ using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
 using TradeCache = QuataVik.SME.Trade.Common.Models.Caches;
 using Resources = QuataVik.SME.Trade.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
@@ -74,7 +75,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         {
             Mode = mode;
             Name = "AvailAndTurn";
-            Caption = Resources.AvailabilityAndTurn;
+            Caption = TradeResources.AvailabilityAndTurn;
 
             SizeToContent = SizeToContent.Manual;
 
@@ -205,7 +206,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 _mtCodeControl.EditAdditionalValueChanged += new DropDownControl.EditAdditionalValueChangedEventHandler(new SafeEventHandler<EventArgs>(MTCode_EditAdditionalValueChanged).Handler);
                 _mtCodeControl.ClickDropDown += new DropDownControl.ClickDropDownEventHandler(new SafeEventHandler<DropDownControlEventArgs>(MTCode_ClickDropDown).Handler);
 
-                _qntUnitControl = AddDropDownControl("QntUnit", Resources.QntUnit, new DropDown.MTQntUnits(_mtCode, false, false, "", Common.SmartEnums.ItemTypesSE.Goods.Value,
+                _qntUnitControl = AddDropDownControl("QntUnit", TradeResources.QntUnit, new DropDown.MTQntUnits(_mtCode, false, false, "", Common.SmartEnums.ItemTypesSE.Goods.Value,
                     true), required: true);
 
                 _qntUnitControl.ClickDropDown += new DropDownControl.ClickDropDownEventHandler(new SafeEventHandler<DropDownControlEventArgs>(QntUnit_ClickDropDown).Handler);
@@ -273,11 +274,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 producerColumn.Width = 100;
                 producerColumn.ReadOnly = true;
                 producerColumn.Visible = Settings.ParametersService.ShowPartyProducer();
-                DocumentGridColumn property1Column = _partiesGrid.AddStringColumn("Property1", Resources.Attribute1, readOnly: true);
+                DocumentGridColumn property1Column = _partiesGrid.AddStringColumn("Property1", TradeResources.Attribute1, readOnly: true);
                 property1Column.Width = 100;
                 property1Column.ReadOnly = true;
                 property1Column.Visible = Settings.ParametersService.ShowPartyProperty1();
-                DocumentGridColumn property2Column = _partiesGrid.AddStringColumn("Property2", Resources.Attribute2, readOnly: true);
+                DocumentGridColumn property2Column = _partiesGrid.AddStringColumn("Property2", TradeResources.Attribute2, readOnly: true);
                 property2Column.Width = 100;
                 property2Column.ReadOnly = true;
                 property2Column.Visible = Settings.ParametersService.ShowPartyProperty2();
@@ -297,7 +298,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 MinWidth = SizeCalculator.Width(620);
                 MinHeight = SizeCalculator.Height(250);
 
-                LayoutGroup extraLayoutTabPurchases = AddTabedGroup(extraLayoutTabControl, Resources.Purchases);
+                LayoutGroup extraLayoutTabPurchases = AddTabedGroup(extraLayoutTabControl, TradeResources.Purchases);
                 extraLayoutTabPurchases.Name = "PurchasesTab";
 
                 // Purchases and sales are both gated by the availability permission, not by
@@ -335,14 +336,14 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 DocumentGridColumn docNumColumn = _purchasesGrid.AddStringColumn("DocNum", QuataVik.SME.Common.Resources.DocNumber, 12);
                 docNumColumn.Width = 100;
                 docNumColumn.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
-                DocumentGridColumn docTypeColumn = _purchasesGrid.AddStringColumn("DocTypeCaption", Resources.MatRepOperationType);
+                DocumentGridColumn docTypeColumn = _purchasesGrid.AddStringColumn("DocTypeCaption", TradeResources.MatRepOperationType);
                 docTypeColumn.Width = 100;
                 docTypeColumn.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 _purchasesGrid.AddNumberColumn("Quantity", QuataVik.SME.Common.Resources.Quantity, 13, 3, false, true, true, false).AllowEditing = DevExpress.Utils.DefaultBoolean.False;
-                DocumentGridColumn costColumnPurchases = _purchasesGrid.AddNumberColumn("Cost", QuataVik.SME.Common.Resources.Price + " " + Resources.WithNDS, 16, 2, false, false, true, false);
+                DocumentGridColumn costColumnPurchases = _purchasesGrid.AddNumberColumn("Cost", QuataVik.SME.Common.Resources.Price + " " + TradeResources.WithNDS, 16, 2, false, false, true, false);
                 costColumnPurchases.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 costColumnPurchases.Visible = Settings.ParametersService.ShowGoodsCostInReportsAndDocs();
-                DocumentGridColumn summaColumn = _purchasesGrid.AddNumberColumn("CostSummWithVAT", QuataVik.SME.Common.Resources.Summa + " " + Resources.WithNDS, 16, 2, false, true, true, false);
+                DocumentGridColumn summaColumn = _purchasesGrid.AddNumberColumn("CostSummWithVAT", QuataVik.SME.Common.Resources.Summa + " " + TradeResources.WithNDS, 16, 2, false, true, true, false);
                 summaColumn.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 summaColumn.Visible = Settings.ParametersService.ShowGoodsCostInReportsAndDocs();
                 _purchasesGrid.AddStringColumn("Storage", QuataVik.SME.Common.Resources.Storage, 5).AllowEditing = DevExpress.Utils.DefaultBoolean.False;
@@ -368,19 +369,19 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 DocumentGridColumn partyDocProducerColumn = _purchasesGrid.AddStringColumn("PartyDocProducer", QuataVik.SME.Common.Resources.Producer);
                 partyDocProducerColumn.Width = 100;
                 partyDocProducerColumn.Visible = Settings.ParametersService.ShowPartyProducer();
-                DocumentGridColumn partyDocPropertyType1Column = _purchasesGrid.AddStringColumn("PartyDocPropertyType1", Resources.AttributeType1, 4);
+                DocumentGridColumn partyDocPropertyType1Column = _purchasesGrid.AddStringColumn("PartyDocPropertyType1", TradeResources.AttributeType1, 4);
                 partyDocPropertyType1Column.Width = 100;
                 partyDocPropertyType1Column.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 partyDocPropertyType1Column.Visible = Settings.ParametersService.ShowPartyProperty1();
-                DocumentGridColumn partyDocPropertyValue1Column = _purchasesGrid.AddStringColumn("PartyDocPropertyValue1", Resources.AttributeValue + " 1");
+                DocumentGridColumn partyDocPropertyValue1Column = _purchasesGrid.AddStringColumn("PartyDocPropertyValue1", TradeResources.AttributeValue + " 1");
                 partyDocPropertyValue1Column.Width = 100;
                 partyDocPropertyValue1Column.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 partyDocPropertyValue1Column.Visible = Settings.ParametersService.ShowPartyProperty1();
-                DocumentGridColumn partyDocPropertyType2Column = _purchasesGrid.AddStringColumn("PartyDocPropertyType2", Resources.AttributeType2, 4);
+                DocumentGridColumn partyDocPropertyType2Column = _purchasesGrid.AddStringColumn("PartyDocPropertyType2", TradeResources.AttributeType2, 4);
                 partyDocPropertyType2Column.Width = 100;
                 partyDocPropertyType2Column.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 partyDocPropertyType2Column.Visible = Settings.ParametersService.ShowPartyProperty2();
-                DocumentGridColumn partyDocPropertyValue2Column = _purchasesGrid.AddStringColumn("PartyDocPropertyValue2", Resources.AttributeValue + " 2");
+                DocumentGridColumn partyDocPropertyValue2Column = _purchasesGrid.AddStringColumn("PartyDocPropertyValue2", TradeResources.AttributeValue + " 2");
                 partyDocPropertyValue2Column.Width = 100;
                 partyDocPropertyValue2Column.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 partyDocPropertyValue2Column.Visible = Settings.ParametersService.ShowPartyProperty2();
@@ -430,14 +431,14 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 _salesGrid.AddDateColumn("DocDate", QuataVik.SME.Common.Resources.DateWord).AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 _salesGrid.AddStringColumn("DocNum", QuataVik.SME.Common.Resources.DocNumber, 12).AllowEditing = DevExpress.Utils.DefaultBoolean.False;
-                DocumentGridColumn opNameColumn = _salesGrid.AddStringColumn("OpName", Resources.MatRepOperationType, 1);
+                DocumentGridColumn opNameColumn = _salesGrid.AddStringColumn("OpName", TradeResources.MatRepOperationType, 1);
                 opNameColumn.Width = 100;
                 opNameColumn.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 _salesGrid.AddNumberColumn("Quantity", QuataVik.SME.Common.Resources.Quantity, 13, 3, false, true, true, false).AllowEditing = DevExpress.Utils.DefaultBoolean.False;
-                DocumentGridColumn salePriceWithVATColumn = _salesGrid.AddNumberColumn("SalePriceWithVAT", QuataVik.SME.Common.Resources.MTTAccSalePrice + " " + Resources.WithNDS, 16, 2, false, false, true, false);
+                DocumentGridColumn salePriceWithVATColumn = _salesGrid.AddNumberColumn("SalePriceWithVAT", QuataVik.SME.Common.Resources.MTTAccSalePrice + " " + TradeResources.WithNDS, 16, 2, false, false, true, false);
                 salePriceWithVATColumn.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 salePriceWithVATColumn.Visible = Settings.ParametersService.ShowGoodsCostInReportsAndDocs();
-                DocumentGridColumn saleSummWithVATColumn = _salesGrid.AddNumberColumn("SaleSummWithVAT", Resources.SaleSum + " " + Resources.WithNDS, 16, 2, false, true, true, false);
+                DocumentGridColumn saleSummWithVATColumn = _salesGrid.AddNumberColumn("SaleSummWithVAT", TradeResources.SaleSum + " " + TradeResources.WithNDS, 16, 2, false, true, true, false);
                 saleSummWithVATColumn.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 saleSummWithVATColumn.Visible = Settings.ParametersService.ShowGoodsCostInReportsAndDocs();
                 _salesGrid.AddStringColumn("Storage", QuataVik.SME.Common.Resources.Storage, 5).AllowEditing = DevExpress.Utils.DefaultBoolean.False;
@@ -452,7 +453,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 commentColumnSales.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 _salesGrid.AddDateColumn("IncomeDate", QuataVik.SME.Common.Resources.IncomeDateShort).AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 _salesGrid.AddStringColumn("PartyDocNum", QuataVik.SME.Common.Resources.DocNumber, 12).AllowEditing = DevExpress.Utils.DefaultBoolean.False;
-                DocumentGridColumn partyDocTypeColumnSales = _salesGrid.AddStringColumn("PartyDocType", Resources.MatRepOperationType, 1);
+                DocumentGridColumn partyDocTypeColumnSales = _salesGrid.AddStringColumn("PartyDocType", TradeResources.MatRepOperationType, 1);
                 partyDocTypeColumnSales.Width = 100;
                 partyDocTypeColumnSales.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 DocumentGridColumn partyPartCaptionColumnSales = _salesGrid.AddStringColumn("PartyPartCaption", QuataVik.SME.Common.Resources.Supplier);
@@ -471,19 +472,19 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 DocumentGridColumn partyDocProducerColumnSales = _salesGrid.AddStringColumn("PartyDocProducer", QuataVik.SME.Common.Resources.Producer);
                 partyDocProducerColumnSales.Width = 100;
                 partyDocProducerColumnSales.Visible = Settings.ParametersService.ShowPartyProducer();
-                DocumentGridColumn partyDocPropertyType1ColumnSales = _salesGrid.AddStringColumn("PartyDocPropertyType1", Resources.AttributeType1, 4);
+                DocumentGridColumn partyDocPropertyType1ColumnSales = _salesGrid.AddStringColumn("PartyDocPropertyType1", TradeResources.AttributeType1, 4);
                 partyDocPropertyType1ColumnSales.Width = 100;
                 partyDocPropertyType1ColumnSales.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 partyDocPropertyType1ColumnSales.Visible = Settings.ParametersService.ShowPartyProperty1();
-                DocumentGridColumn partyDocPropertyValue1ColumnSales = _salesGrid.AddStringColumn("PartyDocPropertyValue1", Resources.AttributeValue + " 1");
+                DocumentGridColumn partyDocPropertyValue1ColumnSales = _salesGrid.AddStringColumn("PartyDocPropertyValue1", TradeResources.AttributeValue + " 1");
                 partyDocPropertyValue1ColumnSales.Width = 100;
                 partyDocPropertyValue1ColumnSales.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 partyDocPropertyValue1ColumnSales.Visible = Settings.ParametersService.ShowPartyProperty1();
-                DocumentGridColumn partyDocPropertyType2ColumnSales = _salesGrid.AddStringColumn("PartyDocPropertyType2", Resources.AttributeType2, 4);
+                DocumentGridColumn partyDocPropertyType2ColumnSales = _salesGrid.AddStringColumn("PartyDocPropertyType2", TradeResources.AttributeType2, 4);
                 partyDocPropertyType2ColumnSales.Width = 100;
                 partyDocPropertyType2ColumnSales.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 partyDocPropertyType2ColumnSales.Visible = Settings.ParametersService.ShowPartyProperty2();
-                DocumentGridColumn partyDocPropertyValue2ColumnSales = _salesGrid.AddStringColumn("PartyDocPropertyValue2", Resources.AttributeValue + " 2");
+                DocumentGridColumn partyDocPropertyValue2ColumnSales = _salesGrid.AddStringColumn("PartyDocPropertyValue2", TradeResources.AttributeValue + " 2");
                 partyDocPropertyValue2ColumnSales.Width = 100;
                 partyDocPropertyValue2ColumnSales.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 partyDocPropertyValue2ColumnSales.Visible = Settings.ParametersService.ShowPartyProperty2();
@@ -760,7 +761,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 if (mt == null)
                 {
-                    throw new ASException(string.Format(Resources.MaterialNotExist, _mtCodeControl.Code));
+                    throw new ASException(string.Format(TradeResources.MaterialNotExist, _mtCodeControl.Code));
                 }
                 _qntUnitControl.DataView = new DropDown.MTQntUnits(mt.MTCode, false, false, "", ItemTypesSE.Goods.Value, true);
                 _qntUnitControl.Code = mt.Unit;

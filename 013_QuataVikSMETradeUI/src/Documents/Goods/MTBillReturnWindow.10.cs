@@ -26,6 +26,7 @@ using System.Windows;
 using System.Windows.Controls;
 using MTCacheRow = QuataVik.SME.Trade.Common.Models.Caches.MaterialCacheRow;
 using QuataVik.SME.Client.Data;
+using GoodsAvailabilityFilterForInvoices = QuataVik.SME.Trade.UI.DropDown.GoodsAvailabilityFilterForInvoices;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

@@ -37,6 +37,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using TradeMethods = QuataVik.SME.Trade.Common.Methods;
+using MTFavorites = QuataVik.SME.Trade.UI.DropDown.MTFavorites;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -330,7 +331,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             var trdService = TradeSettings.CreateTradeClient();
             // Without any saved favourites the user gets instructions and the browser is not
             // opened.
-            if (!(trdService.CommonServices.FavoriteMTsExists(LoginService.UserId)))
+            if (!(trdService.CommonServices.FavoriteMTsExists(TradeSettings.LoginService.UserId)))
             {
                 QuataVik.SME.Core.UI.MessageBox.Show(QuataVik.SME.Trade.Common.Resources.MTFavoriteInstruction, QuataVik.SME.Common.Resources.RibbonPageFavorites, MessageBoxButton.OK, MessageBoxImage.Information);
                 return;
@@ -341,7 +342,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _mQty_Weight = decimal.One;
 
             var view = new MTFavoritesBrowser(
-                    new MTFavorites(LoginService.UserId, false, false, _priceListType, _date.EditValue.Value, _vatType, _currCode.Code),
+                    new MTFavorites(TradeSettings.LoginService.UserId, false, false, _priceListType, _date.EditValue.Value, _vatType, _currCode.Code),
                     this.AddFromFavorites,
                     _priceListType,
                     _date.EditValue.Value, false, true, false, true);
@@ -376,7 +377,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             // In print-and-new mode the document has to be saved first; if the save fails, nothing
             // is printed and no new document is opened.
-            if (ParametersService.PrintMTCheckAndNew())
+            if (TradeSettings.ParametersService.PrintMTCheckAndNew())
             {
                 if (!PO.StoredInDb || IsChanged)
                 {
@@ -389,7 +390,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             PrintMTBillReturn();
 
-            if (ParametersService.PrintMTCheckAndNew())
+            if (TradeSettings.ParametersService.PrintMTCheckAndNew())
             {
                 // The window moves on to a new document only after printing has run.
                 OnNewAfterSaveUpper();
@@ -402,7 +403,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // screen.
             FillDocument(new StoreRequest());
 
-            string buyerCheckPrintTemplate = ParametersService.RetCheckTemplate();
+            string buyerCheckPrintTemplate = TradeSettings.ParametersService.RetCheckTemplate();
             // With no return-receipt template set, the default template for the MTBill document
             // type is used.
             if (string.IsNullOrWhiteSpace(buyerCheckPrintTemplate))

@@ -16,6 +16,7 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.Services;
 using Microsoft.Win32;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -88,7 +89,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             {
                                 new("TransactionISN", PO.TransactionISN.ToString())
                             };
-                            sr.LogComment = $"{Resources.RecordInDiscountServer} - {PO.TransactionISN}";
+                            sr.LogComment = $"{TradeResources.RecordInDiscountServer} - {PO.TransactionISN}";
                             // Stores only the TransactionISN field and takes the returned
                             // timestamp, so PO stays in step with the saved record.
                             PO.TS = DocumentService.EditFields(PO.ISN, propsWithValues, sr);
@@ -109,7 +110,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     };
                     // TransactionISN was already cleared above, so the log shows the empty Guid
                     // and not the deleted ISN.
-                    sr.LogComment = $"{Resources.DeleteFromDiscountServer} - {PO.TransactionISN}";
+                    sr.LogComment = $"{TradeResources.DeleteFromDiscountServer} - {PO.TransactionISN}";
                     PO.TS = DocumentService.EditFields(PO.ISN, propsWithValues, sr);
                     #endregion
                 }

@@ -28,6 +28,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -220,7 +221,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 				propValidators.Add(nameof(DiscountPrice), (row, info) => { ValidateDiscountPrice((MTRetFromCustSpecificationRow)row, info); });
 				propValidators.Add(nameof(Summa), (row, info) => { ValidateSumma((MTRetFromCustSpecificationRow)row, info); });
 
-				if (ParametersService.UseMarking())
+				if (TradeSettings.ParametersService.UseMarking())
 				{
 					propValidators.Add(nameof(MarkingStatus), (documentGridRow, errorInfo) =>
 					{
@@ -258,7 +259,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 					if (row.MarkingList.Count > row.Quantity)
 					{
 						info.ErrorType = ErrorType.Critical;
-						info.ErrorText = Resources.GreaterMarkingListCount;
+						info.ErrorText = CommonResources.GreaterMarkingListCount;
 					}
 
 					// The mismatch flag is set only for materials with CheckMarking. This applies
@@ -280,7 +281,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 				// this check.
 				if (!window.IsOfflineDoc && row.ItemType == GoodsTypesSE.Good.Value && row.IsStorageRequired)
 				{
-					TradePropertyValidator.ValidateStorage(row.Storage, info, Resources.Storage);
+					TradePropertyValidator.ValidateStorage(row.Storage, info, CommonResources.Storage);
 				}
 			}
 
@@ -302,11 +303,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 				// zero.
 				if (!row.IsDeleted)
 				{
-					QuataVik.SME.Core.UI.Documents.PropertyValidator.PositiveValidate(row.Quantity, info, Resources.Quantity);
+					QuataVik.SME.Core.UI.Documents.PropertyValidator.PositiveValidate(row.Quantity, info, CommonResources.Quantity);
 				}
 				else
 				{
-					QuataVik.SME.Core.UI.Documents.PropertyValidator.NonNegativeValidate(row.Quantity, info, Resources.Quantity);
+					QuataVik.SME.Core.UI.Documents.PropertyValidator.NonNegativeValidate(row.Quantity, info, CommonResources.Quantity);
 				}
 			}
 
@@ -317,18 +318,18 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 				// price.
 				if (!row.IsDeleted && !row.IsGift)
 				{
-					QuataVik.SME.Core.UI.Documents.PropertyValidator.PositiveValidate(row.BeginPrice, info, Resources.MTTAccSalePrice);
+					QuataVik.SME.Core.UI.Documents.PropertyValidator.PositiveValidate(row.BeginPrice, info, CommonResources.MTTAccSalePrice);
 				}
 				else
 				{
-					QuataVik.SME.Core.UI.Documents.PropertyValidator.NonNegativeValidate(row.BeginPrice, info, Resources.MTTAccSalePrice);
+					QuataVik.SME.Core.UI.Documents.PropertyValidator.NonNegativeValidate(row.BeginPrice, info, CommonResources.MTTAccSalePrice);
 				}
 			}
 
 			//Цена со скидкой с НДС
 			private static void ValidateDiscountPrice(MTRetFromCustSpecificationRow row, ErrorInfo info)
 			{
-				QuataVik.SME.Core.UI.Documents.PropertyValidator.NonNegativeValidate(row.DiscountPrice, info, Resources.DiscountedPrice);
+				QuataVik.SME.Core.UI.Documents.PropertyValidator.NonNegativeValidate(row.DiscountPrice, info, CommonResources.DiscountedPrice);
 			}
 
 			//Сумма по строке с НДС со скидкой
@@ -338,11 +339,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 				// Every other row needs a positive sum.
 				if (row.IsDeleted || row.Discount == 100 || row.IsGift)
 				{
-					QuataVik.SME.Core.UI.Documents.PropertyValidator.NonNegativeValidate(row.Summa, info, Resources.Summa);
+					QuataVik.SME.Core.UI.Documents.PropertyValidator.NonNegativeValidate(row.Summa, info, CommonResources.Summa);
 				}
 				else
 				{
-					QuataVik.SME.Core.UI.Documents.PropertyValidator.PositiveValidate(row.Summa, info, Resources.Summa);
+					QuataVik.SME.Core.UI.Documents.PropertyValidator.PositiveValidate(row.Summa, info, CommonResources.Summa);
 				}
 			}
 		}

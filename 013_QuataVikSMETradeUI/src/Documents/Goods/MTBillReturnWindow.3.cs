@@ -24,6 +24,7 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.LayoutControl;
 using QuataVik.SME.Trade.Client;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods {
     public partial class MTBillReturnWindow : TradeDocumentWindow<MTBillReturn>
@@ -100,7 +101,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods {
                 // not available to this user. The code is still kept in the field.
                 if (!string.IsNullOrWhiteSpace(_cashDesk.Code) && TradeSettings.TradeCacheService.Cash.GetItem(_cashDesk.Code) != null && !TradeSettings.CreateTradeClient().CommonServices.IsCashDeskAvailable(_cashDesk.Code))
                 {
-                    MessageBox.Show(String.Format(Resources.CashDeskNotAvailForUser, Settings.LoginService.UserName, _cashDesk.Code), Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+                    MessageBox.Show(String.Format(TradeResources.CashDeskNotAvailForUser, Settings.LoginService.UserName, _cashDesk.Code), TradeResources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
             }
 
@@ -113,7 +114,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods {
             // empty.
             if (!TradeSettings.CreateTradeClient().CommonServices.IsStorageAvailable(TradeSettings.ParametersService.DefaultStorage()))
             {
-                MessageBox.Show(String.Format(Resources.StorageNotAvailForUser, Settings.LoginService.UserName, TradeSettings.ParametersService.DefaultStorage()), Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information, MessageBoxResult.OK);
+                MessageBox.Show(String.Format(TradeResources.StorageNotAvailForUser, Settings.LoginService.UserName, TradeSettings.ParametersService.DefaultStorage()), Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information, MessageBoxResult.OK);
                 _storage.Code = "";
             }
             else if (string.IsNullOrWhiteSpace(_storage.Code))
@@ -346,7 +347,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods {
             ((LayoutItemWithRequired)_summaPrePayment.Parent).Visibility = Visibility.Collapsed;
             ((LayoutItemWithRequired)_summaPayByBonus.Parent).Visibility = Visibility.Collapsed;
 
-            (_summaChange.Parent as LayoutItem).Label = Resources.ForReturn;
+            (_summaChange.Parent as LayoutItem).Label = TradeResources.ForReturn;
             ((LayoutItemWithRequired)_summaChange.Parent).Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#dd0326");
             _summaChange.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#dd0326");
 

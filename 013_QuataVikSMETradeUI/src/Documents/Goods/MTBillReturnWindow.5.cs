@@ -41,7 +41,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // Draft and deleted documents stay editable even when the window is opened in
             // view-only mode.
             bool docCanChange = State == DocumentStateSE.Draft.Value || State == DocumentStateSE.Deleted.Value;
-            var onlyView = _viewMode == WindowViewMode.ViewOnly && !docCanChange;
+            var onlyView = _viewMode == WindowViewMode.View && !docCanChange;
 
             // Once any receipt number is in _ecrCheckNum, the document counts as printed and most
             // editing is locked, whatever the view mode is.

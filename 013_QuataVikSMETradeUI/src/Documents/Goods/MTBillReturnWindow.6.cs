@@ -25,6 +25,7 @@ using DevExpress.Xpf.Printing;
 using System;
 using System.Windows;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using GoodsAvailabilityFilter = QuataVik.SME.Trade.UI.DropDown.GoodsAvailabilityFilter;
 
 #endregion
 

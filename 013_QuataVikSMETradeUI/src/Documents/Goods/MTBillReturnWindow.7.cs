@@ -33,6 +33,7 @@ using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
 using IDropDownView = QuataVik.SME.Core.UI.DataViews.IDropDownView;
 using QuataVik.SME.Trade.Common.Models.Caches;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -225,9 +226,9 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
       if (!MarkingHelpers.IsGoodMarkable(mtBillReturnGridRow.ItemCode, _useMarking, mtBillReturnGridRow.MarkingList.Count != 0, _date.EditValue.Value, out isItemMarkable))
       {
         if (String.IsNullOrWhiteSpace(mtBillReturnGridRow.ItemCode))
-          throw new ASException(Resources.ValidateEmptyCode);
+          throw new ASException(CommonResources.ValidateEmptyCode);
 
-        QuataVik.SME.Core.UI.MessageBox.Show(Resources.NotMarkable, Settings.ProgramName,
+        QuataVik.SME.Core.UI.MessageBox.Show(CommonResources.NotMarkable, Settings.ProgramName,
           MessageBoxButton.OK, MessageBoxImage.Information, MessageBoxResult.OK);
         return;
       }
@@ -460,7 +461,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
       {
         e.Cancel = true;
         _date.SetFocus(true);
-        throw new ASException(Resources.ValidateEmptyDate);
+        throw new ASException(CommonResources.ValidateEmptyDate);
       }
       var dataView = (DocumentsJournal)e.DataView;
       dataView.PartnerCode = _partner.Code;

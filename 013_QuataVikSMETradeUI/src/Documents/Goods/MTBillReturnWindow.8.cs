@@ -25,6 +25,7 @@ using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
+using DocumentHelpers = QuataVik.SME.Trade.UI.Helpers.DocumentHelpers;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

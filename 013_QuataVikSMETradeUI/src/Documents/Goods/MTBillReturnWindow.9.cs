@@ -24,6 +24,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Ardalis.SmartEnum;
 using static QuataVik.SME.Core.UI.Settings;
+using GoodsAvailabilityFilterForInvoices = QuataVik.SME.Trade.UI.DropDown.GoodsAvailabilityFilterForInvoices;
 
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods

@@ -24,6 +24,7 @@ using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.Helpers;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Resources = QuataVik.SME.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -49,7 +50,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 var storeRequest = new StoreRequest
                 {
                     IsDataChanged = true,
-                    LogComment = Resources.IsRefunded,
+                    LogComment = CommonResources.IsRefunded,
                     WithoutGrids = true,
                     WithoutValidation = true,
                     WithoutAccessCheck = true,
@@ -77,17 +78,17 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // so a document dated yesterday is refused even if the local clock disagrees.
             if (_date.EditValue != TradeSettings.CreateTradeClient().CommonServices.GetServerDate().ToDateOnly())
             {
-                throw new ASException(Resources.DocDateNotCurrent);
+                throw new ASException(CommonResources.DocDateNotCurrent);
             }
 
             if (cashRow == null)
             {
-                throw new ASException(Resources.ValidEmptyCash);
+                throw new ASException(CommonResources.ValidEmptyCash);
             }
 
             if (string.IsNullOrWhiteSpace(_baseECRCheckNum))
             {
-                MessageBox.Show(Resources.ValidateEmptyECRNumForBaseDoc, Settings.ProgramName,
+                MessageBox.Show(CommonResources.ValidateEmptyECRNumForBaseDoc, Settings.ProgramName,
                     MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
@@ -101,15 +102,15 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             {
                 MessageBox.Show(string.Format(
                     QuataVik.SME.Trade.Common.Resources.ValidateECROperatorOrECROperatorPin,
-                    _cashDesk.Code), Resources.ECRReturnCheck,
+                    _cashDesk.Code), CommonResources.ECRReturnCheck,
                     MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
             if (!cashRow.ECROperator.IsNumeric())
             {
-                MessageBox.Show(Resources.ECRInitFailed,
-                    Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(CommonResources.ECRInitFailed,
+                    CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
@@ -117,14 +118,14 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // only when both are blank is this an error rather than a message.
             if (string.IsNullOrWhiteSpace(baseDocECRCRN) && string.IsNullOrWhiteSpace(cashRow.ECRCrn))
             {
-                throw new ASException(string.Format(Resources.FieldIsEmpty, Resources.ECRCrn));
+                throw new ASException(string.Format(CommonResources.FieldIsEmpty, CommonResources.ECRCrn));
             }
 
             // Deleted documents are rejected before the save step below, which would otherwise try
             // to store them again.
             if (State == DocumentStateSE.Deleted.Value)
             {
-                MessageBox.Show(Resources.MustBeSaveDocBeforePrintECRCheck, Resources.ECRReturnCheck,
+                MessageBox.Show(CommonResources.MustBeSaveDocBeforePrintECRCheck, CommonResources.ECRReturnCheck,
                     MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
@@ -142,7 +143,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             if (_ecr == null)
             {
-                MessageBox.Show(Resources.ECRInitFailed, Resources.ECRReturnCheck,
+                MessageBox.Show(CommonResources.ECRInitFailed, CommonResources.ECRReturnCheck,
                     MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
@@ -170,7 +171,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // return.
             if (plCard + cash + payByBonus + credit + prePayment == decimal.Zero)
             {
-                MessageBox.Show(QuataVik.SME.Trade.Common.Resources.ReturnSumsNotSet, Resources.ECRReturnCheck,
+                MessageBox.Show(QuataVik.SME.Trade.Common.Resources.ReturnSumsNotSet, CommonResources.ECRReturnCheck,
                     MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
@@ -179,14 +180,14 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // greater-than cases are split only to show different messages.
             if (plCard + cash + payByBonus + credit + prePayment < _summa.Value)
             {
-                MessageBox.Show(QuataVik.SME.Trade.Common.Resources.ReturnSumLessThanTotalSum, Resources.ECRReturnCheck,
+                MessageBox.Show(QuataVik.SME.Trade.Common.Resources.ReturnSumLessThanTotalSum, CommonResources.ECRReturnCheck,
                     MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
             if (plCard + cash + payByBonus + credit + prePayment > _summa.Value)
             {
-                MessageBox.Show(QuataVik.SME.Trade.Common.Resources.ReturnSumGreaterThanTotalSum, Resources.ECRReturnCheck,
+                MessageBox.Show(QuataVik.SME.Trade.Common.Resources.ReturnSumGreaterThanTotalSum, CommonResources.ECRReturnCheck,
                     MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
@@ -197,28 +198,28 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (plCard > _baseECRSummPLCard)
             {
                 MessageBox.Show(QuataVik.SME.Trade.Common.Resources.ReturnByCardSumGreaterThanBaseDocByCardSum,
-                    Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                    CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
             if (prePayment > _baseECRSummPrePayment)
             {
                 MessageBox.Show(QuataVik.SME.Trade.Common.Resources.ReturnByPrePaymentSumGreaterThanBaseDocByPrePaymentSum,
-                    Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                    CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
             if (cash > _baseECRSummCash)
             {
                 MessageBox.Show(QuataVik.SME.Trade.Common.Resources.ReturnByCashSumGreaterThanBaseDocByCashSum,
-                    Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                    CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
             if (credit > _baseECRSummCredit)
             {
                 MessageBox.Show(QuataVik.SME.Trade.Common.Resources.ReturnByCreditSumGreaterThanBaseDocByCreditSum,
-                    Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+                    CommonResources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
@@ -275,7 +276,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 && !ParametersExtensions.PrintECRAndProductCheck(Settings.ParametersService)
                 && !fillXInBonus)
             {
-                _viewMode = WindowViewMode.New;
+                _viewMode = WindowViewMode.NewCreate;
                 base.OnNewAfterSaveUpper();
             }
         }
@@ -431,10 +432,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 _infoItemName.Text = row.ItemName.Trim();
                 _infoFormula.Text = $"{
-                    row.Quantity.CurrencyFormat(shortCount: row.Quantity == Decimal.Floor(row.Quantity) ? (short)0 : (short)3)} {
+                    row.Quantity.CurrencyFormat(16, row.Quantity == Decimal.Floor(row.Quantity) ? (short)0 : (short)3)} {
                     row.UnitBrief.Trim()} x {
-                    row.Price.CurrencyFormat(shortCount: row.Price == decimal.Floor(row.Price) ? (short)0 : (short)2)} = {
-                    summa.CurrencyFormat(shortCount: summa == decimal.Floor(summa) ? (short)0 : (short)2)}";
+                    row.Price.CurrencyFormat(16, row.Price == decimal.Floor(row.Price) ? (short)0 : (short)2)} = {
+                    summa.CurrencyFormat(16, summa == decimal.Floor(summa) ? (short)0 : (short)2)}";
 
                 if (ParametersExtensions.EnableSubstituteItems(Settings.ParametersService))
                 {
@@ -658,7 +659,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             out PartnerCacheRow partnerCacheRow);
 
                         sumLoyalBon = TradeSettings.CreateTradeClient().CommonServices.GetAccRem(
-                            QuataVik.SME.Trade.Common.CommonConst.AccountingsTypes.Play,
+                            QuataVik.SME.Trade.Common.CommonConst.AccountingsTypes.Bonus,
                             _contract,
                             partnerCacheRow.Id,
                             _currCode.Code,

@@ -102,7 +102,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 			{
 				if (_paramUseDiscount)
 				{
-					mtBill.DiscountPrice = mtBill.DiscountPrice.RoundPrice(priceTypeRoundDegree, clientRetailCalc: true);
+					mtBill.DiscountPrice = mtBill.DiscountPrice.RoundPrice(priceTypeRoundDegree);
 					// With no list price, Price is rebuilt from DiscountPrice and a discount
 					// percent. The material's own discount overrides the header percent whenever
 					// it is non-zero.
@@ -144,7 +144,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 			}
 			else
 			{
-				mtBill.Price = mtBill.Price.RoundPrice(priceTypeRoundDegree, clientRetailCalc: true);
+				mtBill.Price = mtBill.Price.RoundPrice(priceTypeRoundDegree);
 				mtBill.Summa = (mtBill.Price * mtBill.Quantity).RoundAs();
 			}
 		}
@@ -179,7 +179,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 						// is "2" or "5". With price 100 at 20%, the new price is 100 plus the VAT
 						// from CalcVATAmountByType.
 						mtBill.Price += PriceHelper.CalcVATAmountByType(mtBill.Price, "1", mtBill.VAT.Value);
-						mtBill.Price = mtBill.Price.RoundPrice(_priceListTypeRoundDgr, clientRetailCalc: true);
+						mtBill.Price = mtBill.Price.RoundPrice(_priceListTypeRoundDgr);
 					}
 					mtBill.Summa = (mtBill.Quantity * mtBill.Price).RoundAs();
 				}
@@ -200,7 +200,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 						// VAT is removed from the price using type "5" for document VAT types "1",
 						// "3" and "4".
 						mtBillRow.Price -= PriceHelper.CalcVATAmountByType(mtBillRow.Price, "5", mtBillRow.VAT.Value);
-						mtBillRow.Price = mtBillRow.Price.RoundPrice(_priceListTypeRoundDgr, clientRetailCalc: true);
+						mtBillRow.Price = mtBillRow.Price.RoundPrice(_priceListTypeRoundDgr);
 					}
 					mtBillRow.Summa = (mtBillRow.Quantity * mtBillRow.Price).RoundAs();
 				}
@@ -299,7 +299,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 				{
 					priceForGivenPriceListAndVATType = PriceHelper.GetPriceForUnit(unitCodeOld, unitCodeNew, mtBillGridRow.Price, mtBillGridRow.ItemCode);
 				}
-				mtBillGridRow.Price = priceForGivenPriceListAndVATType.RoundPrice(_priceListTypeRoundDgr, clientRetailCalc: true);
+				mtBillGridRow.Price = priceForGivenPriceListAndVATType.RoundPrice(_priceListTypeRoundDgr);
 			}
 			else
 			{
@@ -309,7 +309,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 				if (barCode != null && oldQntUnit != null)
 				{
 					mtBillGridRow.Price = (mtBillGridRow.Price / oldQntUnit.Coef * qntUnit.Coef).RoundAs();
-					mtBillGridRow.Price = mtBillGridRow.Price.RoundPrice(_priceListTypeRoundDgr, clientRetailCalc: true);
+					mtBillGridRow.Price = mtBillGridRow.Price.RoundPrice(_priceListTypeRoundDgr);
 				}
 			}
 			// When discounts are recalculated automatically for the whole bill, per-row discount
@@ -332,7 +332,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 						if (string.IsNullOrWhiteSpace(DiscountPriceListType))
 						{
 							mtBillGridRow.DiscountPrice = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(_priceListType, _vatType, mtBillGridRow.ItemID, mtBillGridRow.UnitCode, _date.EditValue.Value, _currCode.Code);
-							mtBillGridRow.DiscountPrice = mtBillGridRow.DiscountPrice.RoundPrice(_priceListTypeRoundDgr, clientRetailCalc: true);
+							mtBillGridRow.DiscountPrice = mtBillGridRow.DiscountPrice.RoundPrice(_priceListTypeRoundDgr);
 							// Same rebuild as in UpdateMTInvoicePrices: a zero price is derived
 							// from the discount price and percent.
 							if (mtBillGridRow.Price == 0m)
@@ -521,7 +521,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 	private void MTBillGrid_AddingRowWithDialog(object sender, DocumentGridAddingRowEventArgs e)
 	{
 		ValidateDocFields();
-		GoodsSelectPartyWindow goodsSelectPartyWindow = new GoodsSelectPartyWindow(DialogWindowMode.Add, this);
+		GoodsSelectPartyWindow goodsSelectPartyWindow = new GoodsSelectPartyWindow(DialogWindowMode.NewMode, this);
 		goodsSelectPartyWindow.ShowDialog();
 		int addedRows = goodsSelectPartyWindow.AddedRows;
 		if (addedRows != 0)
@@ -545,7 +545,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 		if (sourceRow != null)
 		{
 			ValidateDocFields();
-			GoodsSelectPartyWindow goodsSelectPartyWindow = new GoodsSelectPartyWindow(DialogWindowMode.Add, this, sourceRow);
+			GoodsSelectPartyWindow goodsSelectPartyWindow = new GoodsSelectPartyWindow(DialogWindowMode.NewMode, this, sourceRow);
 			goodsSelectPartyWindow.ShowDialog();
 			int addedRows = goodsSelectPartyWindow.AddedRows;
 			if (addedRows != 0)
@@ -575,7 +575,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 
 	private bool EditRowWithDialog(bool editMode, bool allowEdit, MTBillSpecificationRow sourceRow)
 	{
-		GoodsSelectPartyWindow goodsSelectPartyWindow = new GoodsSelectPartyWindow(editMode ? DialogWindowMode.Edit : DialogWindowMode.View, this, sourceRow);
+		GoodsSelectPartyWindow goodsSelectPartyWindow = new GoodsSelectPartyWindow(editMode ? DialogWindowMode.EditMode : DialogWindowMode.ViewMode, this, sourceRow);
 		bool rowEdited = Convert.ToBoolean(goodsSelectPartyWindow.ShowDialog());
 		// Rows whose parties were auto-distributed are redistributed after the dialog, whether or
 		// not it was confirmed.

@@ -67,7 +67,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 			// it.
 			if (!_date.DoValidate() || !_date.EditValue.HasValue)
 			{
-				ControlsHelper.SetFocus(_date, focusSelect: true);
+				ControlsHelper.SetFocus(_date, selectAll: true);
 				throw new ASException(QuataVik.SME.Common.Resources.ValidateEmptyDate);
 			}
 			// Empty input opens a goods browser limited to the storage, price list and date. The
@@ -88,7 +88,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 			{
 				_inputValue.Text = "";
 				_realText = "";
-				ControlsHelper.SetFocus(_inputValue, focusSelect: true);
+				ControlsHelper.SetFocus(_inputValue, selectAll: true);
 				return;
 			}
 		}
@@ -143,7 +143,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 		item = TradeSettings.TradeCacheService.Material.GetItem(code);
 		if (item == null)
 		{
-			ControlsHelper.SetFocus(_inputValue, focusSelect: true);
+			ControlsHelper.SetFocus(_inputValue, selectAll: true);
 			throw new ASException(string.Format(QuataVik.SME.Trade.Common.Resources.MaterialNotExist, code));
 		}
 		MTBillSpecificationRow mTBillSpecificationRow = AddItemToList(item, code, fromReader: false, decimal.Zero, "");
@@ -207,7 +207,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 		// value directly.
 		if (!_date.DoValidate() || !_date.EditValue.HasValue)
 		{
-			ControlsHelper.SetFocus(_date, focusSelect: true);
+			ControlsHelper.SetFocus(_date, selectAll: true);
 			throw new ASException(QuataVik.SME.Common.Resources.ValidateEmptyDate);
 		}
 		if (string.IsNullOrWhiteSpace(text))
@@ -246,7 +246,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 			{
 				_inputValue.Text = "";
 				_realText = "";
-				ControlsHelper.SetFocus(_inputValue, focusSelect: true);
+				ControlsHelper.SetFocus(_inputValue, selectAll: true);
 				return;
 			}
 		}
@@ -303,7 +303,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 				MaterialCacheRow materialCacheRow = DocumentHelpers.TryGetItemByBarCode(ref text, out _mQty_Weight, out var _, out var _);
 				if (materialCacheRow == null)
 				{
-					ControlsHelper.SetFocus(_inputValue, focusSelect: true);
+					ControlsHelper.SetFocus(_inputValue, selectAll: true);
 					// For codes starting with "28" or "26", the error message uses the five
 					// characters after the prefix as the item code when the code has at least 13
 					// characters. A shorter code of this kind is reported as too short instead of
@@ -389,7 +389,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 			{
 				_inputValue.Text = "";
 				_realText = "";
-				ControlsHelper.SetFocus(_inputValue, focusSelect: true);
+				ControlsHelper.SetFocus(_inputValue, selectAll: true);
 				throw new ASException(string.Format(QuataVik.SME.Trade.Common.Resources.BarCodesNotExist, eanBarCode));
 			}
 			// A good found by GTIN must also be markable on the document date, or the mark cannot
@@ -444,7 +444,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 				{
 					_inputValue.Text = "";
 					_realText = "";
-					ControlsHelper.SetFocus(_inputValue, focusSelect: true);
+					ControlsHelper.SetFocus(_inputValue, selectAll: true);
 					throw new ASException(QuataVik.SME.Common.Resources.KeyboardLanguageForMarkingScanShouldBeEnglish);
 				}
 			}
@@ -483,7 +483,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 				}
 				_inputValue.Text = "";
 				_realText = "";
-				ControlsHelper.SetFocus(_inputValue, focusSelect: true);
+				ControlsHelper.SetFocus(_inputValue, selectAll: true);
 				// The confirmation window can capture a new scan while it is open. That scan is
 				// replayed through the barcode handler after the field is cleared, so the next
 				// code is not lost.

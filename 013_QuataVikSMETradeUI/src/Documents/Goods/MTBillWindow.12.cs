@@ -24,6 +24,7 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.NavBar;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -39,7 +40,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (_mtBillTableView.Grid.CurrentItem is not MTBillSpecificationRow currentItem || currentItem.IsGift)
                 return;
             if (string.IsNullOrWhiteSpace(_inputValue.Text))
-                throw new ASException(Resources.InputBoxIsEmpty);
+                throw new ASException(TradeResources.InputBoxIsEmpty);
             string vrStr = _inputValue.Text.Trim();
             // A leading "/" means "convert the unit" rather than a minus sign. The remaining
             // digits are still treated as a quantity, and the row's unit is swapped between Unit
@@ -48,7 +49,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (negative) vrStr = vrStr.Substring("/".Length);
 
             if (!vrStr.IsNumeric())
-                throw new ASException(Resources.IsNotNumeric);
+                throw new ASException(TradeResources.IsNotNumeric);
             // IsNumeric has already passed, so a failed TryParse here returns without a message
             // and leaves the input box untouched.
             if (!decimal.TryParse(vrStr, out decimal qty)) return;
@@ -56,7 +57,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // (or 1.234, depending on RoundAs), and every later comparison uses the rounded value.
             decimal roundedQty = qty.RoundAs(3);
             if (roundedQty < 0M)
-                throw new ASException(Resources.ValidateQuantIsPositive);
+                throw new ASException(TradeResources.ValidateQuantIsPositive);
             // The "#" format drops the fractional part, so 1234567890.5 gives ten integer digits
             // and is rejected. Nine integer digits is the upper limit.
             if (roundedQty.ToString("#").Length > 9)
@@ -65,7 +66,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // When the setting forbids changing goods rows, the quantity can only be raised.
             // Lowering it below the current value fails, while entering the same value passes.
             if (!markingRow.IsGift && !_isAllowChangeGoodRowInBill && roundedQty < markingRow.Quantity)
-                throw new ASException(Resources.InputQtyMustBeGreater);
+                throw new ASException(TradeResources.InputQtyMustBeGreater);
             // The quantity is written to the row before the FEFO distribution below runs, because
             // the distribution reads currentItem.Quantity as its total.
             markingRow.Quantity = roundedQty;
@@ -94,7 +95,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     // and the selection is dropped rather than adjusted.
                     if (currentItem.IsPartySelected == true)
                     {
-                        MessageBox.Show(Resources.ForRowSelectedParties, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
+                        MessageBox.Show(TradeResources.ForRowSelectedParties, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
                         PO.MTExpDocSelectedPartiesList.RemoveAll(x => x.GridRow == currentItem.ItemID);
                         currentItem.IsPartySelected = false;
                     }
@@ -177,7 +178,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (material == null)
             {
                 ControlsHelper.SetFocus(_inputValue);
-                throw new ASException(string.Format(Resources.MaterialNotExist, goodsCode));
+                throw new ASException(string.Format(TradeResources.MaterialNotExist, goodsCode));
             }
             MTBillSpecificationRow mtBillGridRow = AddItemToList(material, goodsCode);
             // The RowID match for the batch list is used here. The null test comes after ItemType
@@ -231,7 +232,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // When this setting is on, bonuses cannot be earned on a bill that is already
                 // partly paid with bonuses.
                 if (_noCalcBonusesWhenUseBonus && (decimal)_summaPayByBonus.EditValue != 0)
-                    throw new ASException(Resources.BonusCalcValidate);
+                    throw new ASException(TradeResources.BonusCalcValidate);
 
                 //если выделена хотябы одна строка
                 if (CalcMTBillListRowCount() != 0)
@@ -344,7 +345,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     item.UsedBonus = 0;
                 }
                 SetBuyerInfoToPoleDisplay();
-                throw new ASException(Resources.ContractForCalcBonus);
+                throw new ASException(TradeResources.ContractForCalcBonus);
             }
         }
 
@@ -366,7 +367,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             return;
                     }
                     else
-                        throw new ASException(string.Format(SME.Common.Resources.FieldIsEmpty, Resources.DiscountCardCode));
+                        throw new ASException(string.Format(SME.Common.Resources.FieldIsEmpty, TradeResources.DiscountCardCode));
                 }
                 _isPartContractWithBonus = contract.IsBonusCard;
                 if (_bonusType == BonusTypeSE.ByPercent.Value)
@@ -381,7 +382,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             }
             else
             {
-                throw new ASException(Resources.ContractForUseBonus);
+                throw new ASException(TradeResources.ContractForUseBonus);
             }
         }
 
@@ -400,7 +401,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             if (!_isPartContractWithBonus)     //если у контрагента нет бонусной карты
             {
-                throw new ASException(Resources.ContractForCalcBonus);
+                throw new ASException(TradeResources.ContractForCalcBonus);
             }
 
             PopupCalcEditExt controlBonusSum;
@@ -410,7 +411,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             var dw = new DialogWindow(this)
             {
-                Caption = Resources.AddToBonus,
+                Caption = TradeResources.AddToBonus,
             };
             controlBonusSum = dw.AddNumericControl("BonusSum", SME.Common.Resources.Summa, 16, 2);
             controlBonusSum.EditValue = setOnlyChange ? _summaChange.EditValue : _sumAddBonus;
@@ -485,7 +486,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     {
                         // Without automatic mode, the user has to confirm, because recalculation
                         // replaces the current discounts.
-                        needCalc = MessageBox.Show(Resources.ComfirmDiscountCalc, Settings.ProgramName,
+                        needCalc = MessageBox.Show(TradeResources.ComfirmDiscountCalc, Settings.ProgramName,
                             MessageBoxButton.YesNo, MessageBoxImage.Question,
                             MessageBoxResult.Yes) == MessageBoxResult.Yes;
                     }

@@ -22,6 +22,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
     using System;
     using System.Linq;
     using System.Windows;
+    using MTFavorites = QuataVik.SME.Trade.UI.DropDown.MTFavorites;
     using static QuataVik.SME.Core.UI.Settings;
     using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 
@@ -96,7 +97,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         {
                             row.UnitCode = unitCode;
                             QntUnitCacheRow qntUnit = TradeSettings.TradeCacheService.QntUnit
-                                .GetItem(row.UnitCode, informIfNotExist: false);
+                                .GetItem(row.UnitCode, throwExceptionNotExits: false);
                             row.UnitBrief = qntUnit == null ? "" : qntUnit.Brief;
                         }
 
@@ -111,7 +112,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     }
                     else
                     {
-                        MaterialCacheRow.QntUnitRow materialQntUnitRow = TradeSettings.TradeCacheService.Material.GetQntUnit(row.ItemID, row.UnitCode, informIfNotExist: false);
+                        MaterialCacheRow.QntUnitRow materialQntUnitRow = TradeSettings.TradeCacheService.Material.GetQntUnit(row.ItemID, row.UnitCode, throwExceptionNotExits: false);
                         if (materialQntUnitRow != null)
                         {
                             var param = new Trade.Client.Data.DropDowns.MTRetailQtyAndPriceDataProvider.Param
@@ -252,7 +253,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
         private void AddFromFavorites(string itemCode, string itemUnitCode)
         {
-            var item = TradeSettings.TradeCacheService.Material.GetItem(itemCode, informIfNotExist: false);
+            var item = TradeSettings.TradeCacheService.Material.GetItem(itemCode, throwExceptionNotExits: false);
             // An item code that is missing from the material cache stops the add, with focus moved
             // back to the grid.
             if (item == null)
@@ -337,7 +338,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     short.Parse(PrintTemplateDocumentTypeSE.MTBill.Value), true).Name;
             }
             Settings.ServiceProvider.GetRequiredService<QuataVik.SME.Core.UI.Services.ITemplateSubstitutionService>().
-                PrintPreview(PO, PrintMode.PREWIEW, templateName, CheckPrinterInfo.GetInstance().CheckPrinterName, 1);
+                PrintPreview(PO, PrintMode.PrintPreview, templateName, CheckPrinterInfo.GetInstance().CheckPrinterName, 1);
         }
 
         private void On_SubstituteItemsClick()
@@ -383,7 +384,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // Whether the substitute has the row's current unit decides if the quantity can be
                 // kept.
                 bool newMaterialAllowedMultipleUnits = TradeSettings.TradeCacheService.Material
-                    .GetQntUnit(item.Id, focusedRow.UnitCode, informIfNotExist: false) != null;
+                    .GetQntUnit(item.Id, focusedRow.UnitCode, throwExceptionNotExits: false) != null;
 
                 ChangeItemCodeValue(item.MTCode, focusedRow, newMaterialAllowedMultipleUnits, firstChange: true);
 
@@ -427,7 +428,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             var selectedRow = (MTBillSpecificationRow)_mtBillGrid.Grid.SelectedItem;
             if (selectedRow != null)
             {
-                var material = TradeSettings.TradeCacheService.Material.GetItem(selectedRow.ItemCode, informIfNotExist: false);
+                var material = TradeSettings.TradeCacheService.Material.GetItem(selectedRow.ItemCode, throwExceptionNotExits: false);
                 var qntUnits = material.QntUnits;
                 if (qntUnits.Count > 1)
                 {
@@ -555,7 +556,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     focusedRow.Price = price;
 
                     if (TradeSettings.TradeCacheService.Material.GetItem(focusedRow.ItemCode,
-                        informIfNotExist: false) != null && (!_paramUseDiscount || !_alwaysCalcDiscountAuto))
+                        throwExceptionNotExits: false) != null && (!_paramUseDiscount || !_alwaysCalcDiscountAuto))
                     {
                         CalculateGridRowDiscountPrice(ref focusedRow);
                         CalculateGridRowSummaAndDiscountSumma(ref focusedRow, focusedRow.DiscountPrice == 0);
@@ -563,7 +564,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 }
                 else
                 {
-                    var materialQntUnitRow = TradeSettings.TradeCacheService.Material.GetQntUnit(focusedRow.ItemID, focusedRow.UnitCode, informIfNotExist: false);
+                    var materialQntUnitRow = TradeSettings.TradeCacheService.Material.GetQntUnit(focusedRow.ItemID, focusedRow.UnitCode, throwExceptionNotExits: false);
                     if (materialQntUnitRow == null)
                     {
                         return;
@@ -583,7 +584,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     {
                         focusedRow.Price = price;
                         if (TradeSettings.TradeCacheService.Material.GetItem(focusedRow.ItemCode,
-                            informIfNotExist: false) != null && (!_paramUseDiscount || !_alwaysCalcDiscountAuto))
+                            throwExceptionNotExits: false) != null && (!_paramUseDiscount || !_alwaysCalcDiscountAuto))
                         {
                             CalculateGridRowDiscountPrice(ref focusedRow);
                             CalculateGridRowSummaAndDiscountSumma(ref focusedRow, focusedRow.DiscountPrice == 0);

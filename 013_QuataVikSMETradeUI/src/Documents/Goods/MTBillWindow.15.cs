@@ -34,6 +34,7 @@ using System.Linq;
 using System.Windows;
 using System.Xml.Serialization;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -140,10 +141,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (!Settings.ParametersService.AllowToAddNewBuyerWithNotRegisteredBuyerCard() ||
                 !_isAllowChangeBuyerInBill)
             {
-                throw new ASException(string.Format(Resources.ValidCardNotExist, cardNumber));
+                throw new ASException(string.Format(TradeResources.ValidCardNotExist, cardNumber));
             }
 
-            if (MessageBox.Show(string.Format(Resources.AcceptToAddNewBuyerWithCardCode, cardNumber),
+            if (MessageBox.Show(string.Format(TradeResources.AcceptToAddNewBuyerWithCardCode, cardNumber),
                 Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
             {
                 return false;
@@ -164,7 +165,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             cont.Contract = "000".NextDocNum(3);
             cont.DiscountCard = cardNumber;
             cont.IsDefault = true;
-            cont.Caption = Resources.DefaultContract;
+            cont.Caption = TradeResources.DefaultContract;
             cont.CurrCode = "AMD";
             buyer.PO.PartnerContracts.Add(cont);
             buyer.Owner = Owner;
@@ -216,7 +217,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     // Focus is returned to the input before throwing so the user can scan again
                     // right away.
                     ControlsHelper.SetFocus(_inputValue, true);
-                    throw new ASException(string.Format(Resources.NoAvailablePartiesWithBarcodeInProperty1, barCode));
+                    throw new ASException(string.Format(TradeResources.NoAvailablePartiesWithBarcodeInProperty1, barCode));
                 }
 
                 if (rows.Count == 1)

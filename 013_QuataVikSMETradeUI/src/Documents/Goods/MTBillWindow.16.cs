@@ -16,6 +16,7 @@ using System.Windows;
 using ASException = QuataVik.SME.Core.UI.ASException;
 using Resources = QuataVik.SME.Trade.Common.Resources;
 using Settings = QuataVik.SME.Core.UI.Settings;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -32,7 +33,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 				if (flag2)
 				{
 					ControlsHelper.SetFocus(this._partner, true);
-					throw new ASException(Resources.CreditSaleBuyer);
+					throw new ASException(TradeResources.CreditSaleBuyer);
 				}
 			}
 			// Auto discounts are recalculated first, so the bonus cap is based on the final sum.
@@ -679,7 +680,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 						bool hasSubstitution = TradeSettings.TradeCacheService.Material.HasSubstitution(row.ItemCode);
 						if (hasSubstitution)
 						{
-							this._substitutionInfo.Text = Resources.SubstitutionsExists;
+							this._substitutionInfo.Text = TradeResources.SubstitutionsExists;
 							((LayoutGroup)this._hintImage.Parent).Visibility = Visibility.Visible;
 						}
 						else

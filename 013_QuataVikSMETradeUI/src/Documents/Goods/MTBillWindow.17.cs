@@ -37,6 +37,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
     using Resources = QuataVik.SME.Common.Resources;
     using TradeResources = QuataVik.SME.Trade.Common.Resources;
     using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+    using CommonResources = QuataVik.SME.Common.Resources;
     
     /// <summary>
     /// This is the code-behind class for the specified view.
@@ -47,7 +48,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         {
             DialogWindow dialog = new DialogWindow(null)
             {
-                Caption = Resources.Settings
+                Caption = CommonResources.Settings
             };
             
             dialog.Owner = this;
@@ -59,7 +60,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             LayoutGroupExt partners = dialog.AddHorizontalLayoutGroup(null, DevExpress.Xpf.LayoutControl.LayoutGroupView.Group, "");
             partners.Orientation = System.Windows.Controls.Orientation.Vertical;
             partners.HorizontalAlignment = System.Windows.HorizontalAlignment.Stretch;
-            partners.Header = Resources.Partners;
+            partners.Header = CommonResources.Partners;
             partners.View = DevExpress.Xpf.LayoutControl.LayoutGroupView.GroupBox;
             CheckEditExt applyLastPriceControl = dialog.AddBooleanControl(materialsAndServices, "ApplyLastPrice", TradeResources.ApplyLastPrice);
             applyLastPriceControl.IsChecked = _applyLastPrice;
@@ -170,10 +171,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         return "";
 
                     else if (IsPartySelected.Value)
-                        return Resources.PartySelected;
+                        return CommonResources.PartySelected;
 
                     else
-                        return Resources.AutoSelection;
+                        return CommonResources.AutoSelection;
                 }
             }
 
@@ -206,7 +207,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // services, pass without one.
                 if (row.ItemType == GoodsTypesSE.Good.Value)
                 {
-                    TradePropertyValidator.ValidateStorage(row.Storage, info, Resources.Storage);
+                    TradePropertyValidator.ValidateStorage(row.Storage, info, CommonResources.Storage);
                 }
             }
 
@@ -242,7 +243,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     if (row.MarkingList.Count > row.Quantity)
                     {
                         info.ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical;
-                        info.ErrorText = Resources.GreaterMarkingListCount;
+                        info.ErrorText = CommonResources.GreaterMarkingListCount;
                     }
 
                     if (materialCacheRow.CheckMarking)

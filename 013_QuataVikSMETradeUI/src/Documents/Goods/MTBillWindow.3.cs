@@ -384,7 +384,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         protected override void SetControlsReadonly()
         {
             base.SetControlsReadonly();
-            if (_viewMode == WindowViewMode.ReadOnly)
+            if (_viewMode == WindowViewMode.View)
             {
                 SetControlsDisabledAndReadOnly();
                 if (!IsOfflineDoc)

@@ -88,7 +88,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         // partner.Id and _date.EditValue.Value without a null check, so both must
                         // be set here.
                         TradeSettings.TradeCacheService.Partner.GetContract(_partCode, _contract, out var partner);
-                        bonusBalance = TradeSettings.CreateTradeClient().CommonServices.GetAccRem(AccountingsTypes.BonusOp, _contract, partner.Id, _currCode.Code, _date.EditValue!.Value).SummNcc;
+                        bonusBalance = TradeSettings.CreateTradeClient().CommonServices.GetAccRem(AccountingsTypes.Bonus, _contract, partner.Id, _currCode.Code, _date.EditValue!.Value).SummNcc;
                     }
                 }
             }

@@ -46,6 +46,7 @@ using System.Transactions;
 using System.Windows.Forms;
 using System.Windows.Threading;
 using System.Windows;
+using GoodsAvailabilityFilter = QuataVik.SME.Trade.UI.DropDown.GoodsAvailabilityFilter;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

@@ -29,6 +29,7 @@ using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
 using DevExpress.Xpf.NavBar;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
@@ -87,7 +88,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
     private void OpenMTSelectPartyWindow(MTBillSpecificationRow mtBillGridRow)
     {
         if (string.IsNullOrWhiteSpace(mtBillGridRow.ItemCode))
-            throw new ASException(Resources.ValidateEmptyCode);
+            throw new ASException(CommonResources.ValidateEmptyCode);
 
         var mtRow = TradeSettings.TradeCacheService.Material.GetItem(mtBillGridRow.ItemCode);
         // The row quantity is converted with the coefficient for the row's unit and rounded to 3
@@ -98,7 +99,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
         bool isStoredInDb = StoredInDb && !IsDraftOrDeleted;
 
         if (string.IsNullOrWhiteSpace(mtBillGridRow.Storage))
-            throw new ASException(Resources.ValidateEmptyStorage);
+            throw new ASException(CommonResources.ValidateEmptyStorage);
         MTSelectPartyWindow form = new(mtBillGridRow.Storage, _date.EditValue.Value, mtBillGridRow.ItemCode, mtRow.Unit, mtQty, mtBillGridRow.RowID, isStoredInDb)
         {
             MTExpDocSelectedPartiesList = PO.MTExpDocSelectedPartiesList
@@ -151,9 +152,9 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
         if (!MarkingHelpers.IsGoodMarkable(mtBillGridRow.ItemCode, _useMarking, mtBillGridRow.MarkingList.Count > 0, _date.EditValue.Value, out isRowMarkable))
         {
             if (string.IsNullOrWhiteSpace(mtBillGridRow.ItemCode))
-                throw new ASException(Resources.ValidateEmptyCode);
+                throw new ASException(CommonResources.ValidateEmptyCode);
 
-            MessageBox.Show(Resources.NotMarkable, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
+            MessageBox.Show(CommonResources.NotMarkable, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
             return;
         }
 

@@ -118,7 +118,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         }
                     }
                     var window = new ECRPrintCheckWindow(this, _ecr, cashRow.ECROperator, cashRow.ECROperatorPassword,
-                    cashRow.ShowECRTracking, request, ECRPrintCheckWindow.ECRCheckType.CashReceipt, (window, response) =>
+                    cashRow.ShowECRTracking, request, ECRPrintCheckWindow.ECRCheckType.CashInOut, (window, response) =>
                     {
                         if (!bonus || Settings.ParametersService.PrintPrepaymentCheckSeparately())
                         {
@@ -165,7 +165,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     PO.PrePaymentCashAmount = _summaCashSubtractBonus;
                     PO.PrePaymentCardAmount = _summaPlCardSubtractBonus;
                     var preaymentWindow = new ECRPrintCheckWindow(this, _ecr, cashRow.ECROperator, cashRow.ECROperatorPassword,
-                    cashRow.ShowECRTracking, preaymentRequest, ECRPrintCheckWindow.ECRCheckType.PrePaymentCheck,
+                    cashRow.ShowECRTracking, preaymentRequest, ECRPrintCheckWindow.ECRCheckType.PrePayment,
                     (window, response) =>
                     {
                         if (!Settings.ParametersService.PrintPrepaymentCheckSeparately())
@@ -407,7 +407,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             SetControlsReadonly();
             if (Settings.ParametersService.PrintECRCheckAndNew() && !Settings.ParametersService.PrintECRAndProductCheck() && !fillXInBonus)
             {
-                _viewMode = WindowViewMode.New;
+                _viewMode = WindowViewMode.NewCreate;
                 OnNewAfterSaveUpper();
             }
         }

@@ -30,6 +30,7 @@ using CommunityToolkit.Mvvm.Messaging;
 using DevExpress.Xpf.Grid;
 using Microsoft.Extensions.DependencyInjection;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 

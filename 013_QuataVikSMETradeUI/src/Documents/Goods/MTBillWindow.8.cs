@@ -21,6 +21,7 @@ using BonusTypeSE = QuataVik.SME.Trade.Common.SmartEnums.BonusTypeSE;
 using GoodsTypesSE = QuataVik.SME.Trade.Common.SmartEnums.GoodsTypesSE;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Resources = QuataVik.SME.Trade.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -375,7 +376,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         // the handler never runs for the rejected storage.
                         _storage.Code = e.OldValue.ToString();
                         MessageBox.Show(
-                            string.Format(Resources.StorageNotAvailForUser,
+                            string.Format(TradeResources.StorageNotAvailForUser,
                                 QuataVik.SME.Core.UI.Settings.LoginService.UserName, e.NewValue.ToString()),
                             QuataVik.SME.Core.UI.Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
                         return;
@@ -387,7 +388,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     if (_mtBillList.Count != 0 && !_isShowStorageColInMTBill)
                     {
                         if (_mtBillList.Any(row => row.ItemType == GoodsTypesSE.Good && !string.IsNullOrWhiteSpace(row.Storage) && row.Storage != _storage.Code) &&
-                            MessageBox.Show(Resources.ChangeStorageValues,
+                            MessageBox.Show(TradeResources.ChangeStorageValues,
                                 QuataVik.SME.Core.UI.Settings.ProgramName,
                                 MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) ==
                             MessageBoxResult.No)
@@ -461,7 +462,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         {
                             if (item.ItemType == GoodsTypesSE.Good && item.IsPartySelected != false)
                             {
-                                MessageBox.Show(string.Format(Resources.PartiesValuesChanged, QuataVik.SME.Common.Resources.Storage), Caption,
+                                MessageBox.Show(string.Format(TradeResources.PartiesValuesChanged, QuataVik.SME.Common.Resources.Storage), Caption,
                                     MessageBoxButton.OK, MessageBoxImage.Information);
                                 break;
                             }
@@ -630,7 +631,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             {
                 e.Handled = true;
                 _cashDesk.Code = (string)e.OldValue;
-                MessageBox.Show(string.Format(Resources.CashDeskNotAvailForUser,
+                MessageBox.Show(string.Format(TradeResources.CashDeskNotAvailForUser,
                     QuataVik.SME.Core.UI.Settings.LoginService.UserName, (string)e.NewValue), QuataVik.SME.Core.UI.Settings.ProgramName, MessageBoxButton.OK,
                     MessageBoxImage.Warning);
                 return;
@@ -729,25 +730,25 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         _partner.Code = "";
                         if (_allowUseBonus && cachedContract.IsBonusCard)
                         {
-                            throw new ASException(Resources.BonusCardIsCanceled);
+                            throw new ASException(TradeResources.BonusCardIsCanceled);
                         }
 
-                        throw new ASException(Resources.CardIsCanceled);
+                        throw new ASException(TradeResources.CardIsCanceled);
                     }
 
                     _partner.Code = "";
                     if (_allowUseBonus && cachedContract.IsBonusCard &&
                         Common.Parameters.ParametersExtensions.ConnectTob2bquatavikDiscountServer(QuataVik.SME.Core.UI.Settings.ParametersService))
                     {
-                        throw new ASException(Resources.BonusCardIsNotValidForBSUser);
+                        throw new ASException(TradeResources.BonusCardIsNotValidForBSUser);
                     }
 
                     if (_allowUseBonus && cachedContract.IsBonusCard)
                     {
-                        throw new ASException(Resources.BonusCardIsNotValid);
+                        throw new ASException(TradeResources.BonusCardIsNotValid);
                     }
 
-                    throw new ASException(Resources.CardIsNotValid);
+                    throw new ASException(TradeResources.CardIsNotValid);
                 }
             }
             catch (Exception ex)

@@ -53,6 +53,7 @@ using System.ComponentModel.DataAnnotations;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Resources = QuataVik.SME.Trade.Common.Resources;
 using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 #pragma warning disable 618
 
@@ -105,7 +106,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             }
             else
             {
-                throw new ASException(string.Format(Resources.UserCannotCreateBillReturn, LoginService.UserName));
+                throw new ASException(string.Format(TradeResources.UserCannotCreateBillReturn, LoginService.UserName));
             }
         }
 
@@ -486,11 +487,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     {
                         if (_allowUseBonus && contractRow.IsBonusCard)
                         {
-                            throw new ASException(Resources.BonusCardIsCanceled);
+                            throw new ASException(TradeResources.BonusCardIsCanceled);
                         }
                         else
                         {
-                            throw new ASException(Resources.CardIsCanceled);
+                            throw new ASException(TradeResources.CardIsCanceled);
                         }
                     }
                     else if (!_isPartBonusCardValid)
@@ -501,15 +502,15 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                         if (_allowUseBonus && contractRow.IsBonusCard && ParametersService.ConnectTob2bquatavikDiscountServer())
                         {
-                            throw new ASException(Resources.BonusCardIsNotValidForBSUser);
+                            throw new ASException(TradeResources.BonusCardIsNotValidForBSUser);
                         }
                         else if (_allowUseBonus && contractRow.IsBonusCard)
                         {
-                            throw new ASException(Resources.BonusCardIsNotValid);
+                            throw new ASException(TradeResources.BonusCardIsNotValid);
                         }
                         else
                         {
-                            throw new ASException(Resources.CardIsNotValid);
+                            throw new ASException(TradeResources.CardIsNotValid);
                         }
                     }
                 }
@@ -542,11 +543,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     _partner.Code = "";
                     if (_allowUseBonus && contractRow.IsBonusCard)
                     {
-                        throw new ASException(Resources.BonusCardIsCanceled);
+                        throw new ASException(TradeResources.BonusCardIsCanceled);
                     }
                     else
                     {
-                        throw new ASException(Resources.CardIsCanceled);
+                        throw new ASException(TradeResources.CardIsCanceled);
                     }
                 }
                 else
@@ -555,15 +556,15 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                     if (_allowUseBonus && contractRow.IsBonusCard && ParametersService.ConnectTob2bquatavikDiscountServer())
                     {
-                        throw new ASException(Resources.BonusCardIsNotValidForBSUser);
+                        throw new ASException(TradeResources.BonusCardIsNotValidForBSUser);
                     }
                     else if (_allowUseBonus && contractRow.IsBonusCard)
                     {
-                        throw new ASException(Resources.BonusCardIsNotValid);
+                        throw new ASException(TradeResources.BonusCardIsNotValid);
                     }
                     else
                     {
-                        throw new ASException(Resources.CardIsNotValid);
+                        throw new ASException(TradeResources.CardIsNotValid);
                     }
                 }
             }
@@ -584,7 +585,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // asking.
                 if (_summa.Value != 0.00m && !IsLoadingDataToControls)
                 {
-                    if (MessageBox.Show(Resources.ValidateChangePrices, Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
+                    if (MessageBox.Show(TradeResources.ValidateChangePrices, Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
                     {
                         sumaEqualsZero = true;
                     }

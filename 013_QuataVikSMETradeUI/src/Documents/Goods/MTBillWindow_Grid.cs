@@ -16,6 +16,7 @@ using DevExpress.Xpf.Editors;
 using System.Windows;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Core.UI.Helpers;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -23,7 +24,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
     {
         private void MTBillGrid_RefreshButtons(object sender, EventArgs e)
         {
-            if (IsOfflineDoc || _viewMode == WindowViewMode.OnlyView)
+            if (IsOfflineDoc || _viewMode == WindowViewMode.View)
                 return;
 
             // In full mode with a printed check, or with no auto discount mode, every editing
@@ -150,7 +151,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         }
                         else if (!TradeSettings.CreateTradeClient().CommonServices.IsStorageAvailable(e.Value.ToString()))
                         {
-                            QuataVik.SME.Core.UI.MessageBox.Show(string.Format(Resources.StorageNotAvailForUser, Settings.LoginService.UserName, e.Value.ToString()),
+                            QuataVik.SME.Core.UI.MessageBox.Show(string.Format(TradeResources.StorageNotAvailForUser, Settings.LoginService.UserName, e.Value.ToString()),
                                             Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
                             r.Storage = cellOldValue;
                         }
@@ -328,7 +329,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         {
                             if (r.IsPartySelected == true)
                             {
-                                QuataVik.SME.Core.UI.MessageBox.Show(Resources.ForRowSelectedParties,
+                                QuataVik.SME.Core.UI.MessageBox.Show(TradeResources.ForRowSelectedParties,
                                                 Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
                                 PO.MTExpDocSelectedPartiesList.RemoveAll(x => x.GridRow == r.RowID);
                                 r.IsPartySelected = false;

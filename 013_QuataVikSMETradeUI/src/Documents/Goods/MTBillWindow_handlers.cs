@@ -14,6 +14,7 @@ using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.Helpers;
 using System.Windows;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -216,7 +217,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // An empty bill is repriced without asking.
                 if (_summa.Value != 0.0M)
                 {
-                    if (MessageBox.Show(Resources.ValidateChangeDiscountPrices, Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
+                    if (MessageBox.Show(TradeResources.ValidateChangeDiscountPrices, Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                         QuestionAnswerIsYes = true;
                 }
                 else
@@ -480,7 +481,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 if (!_readOnlyAfterCheckPrint)
                 {
                     ControlsHelper.SetFocus(_partner, true);
-                    throw new ASException(Resources.CreditSaleBuyer);
+                    throw new ASException(TradeResources.CreditSaleBuyer);
                 }
             }
 			// The buyer is validated before automatic discounts are recalculated, so a rejected

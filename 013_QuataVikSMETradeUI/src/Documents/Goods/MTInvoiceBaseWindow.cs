@@ -18,6 +18,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
@@ -100,11 +101,11 @@ public abstract partial class MTInvoiceBaseWindow<T> : TradeDocumentWindow<T>
             // A deleted row may keep a zero quantity. A live row must have a positive quantity.
             if (!row.IsDeleted)
             {
-                PropertyValidator.PositiveValidate(row.Quantity, info, Resources.Quantity);
+                PropertyValidator.PositiveValidate(row.Quantity, info, CommonResources.Quantity);
             }
             else
             {
-                PropertyValidator.NonNegativeValidate(row.Quantity, info, Resources.Quantity);
+                PropertyValidator.NonNegativeValidate(row.Quantity, info, CommonResources.Quantity);
             }
         }
 
@@ -113,18 +114,18 @@ public abstract partial class MTInvoiceBaseWindow<T> : TradeDocumentWindow<T>
             // Gifts and deleted rows may have a zero price. Any other row needs a positive price.
             if (!row.IsDeleted && !row.IsGift)
             {
-                PropertyValidator.PositiveValidate(row.Price, info, Resources.Price);
+                PropertyValidator.PositiveValidate(row.Price, info, CommonResources.Price);
             }
             else
             {
-                PropertyValidator.NonNegativeValidate(row.Price, info, Resources.Price);
+                PropertyValidator.NonNegativeValidate(row.Price, info, CommonResources.Price);
             }
         }
 
         private static void ValidateDiscountPrice(MTInvoiceBaseSpecificationRow row, ErrorInfo info)
         {
             // A zero discounted price is valid, because a 100 % discount produces it.
-            PropertyValidator.NonNegativeValidate(row.DiscountPrice, info, Resources.DiscountedPrice);
+            PropertyValidator.NonNegativeValidate(row.DiscountPrice, info, CommonResources.DiscountedPrice);
         }
 
         private static void ValidateSumma(MTInvoiceBaseSpecificationRow row, ErrorInfo info)
@@ -133,11 +134,11 @@ public abstract partial class MTInvoiceBaseWindow<T> : TradeDocumentWindow<T>
             // because in each of these a positive quantity can still give a zero Summa.
             if (row.IsDeleted || row.Discount == 100 || row.IsGift)
             {
-                PropertyValidator.NonNegativeValidate(row.Summa, info, Resources.Summa);
+                PropertyValidator.NonNegativeValidate(row.Summa, info, CommonResources.Summa);
             }
             else
             {
-                PropertyValidator.PositiveValidate(row.Summa, info, Resources.Summa);
+                PropertyValidator.PositiveValidate(row.Summa, info, CommonResources.Summa);
             }
         }
 
@@ -386,7 +387,7 @@ public abstract partial class MTInvoiceBaseWindow<T> : TradeDocumentWindow<T>
             },
             new FilteredSearchGridColumn
             {
-                Header = Resources.Quantity,
+                Header = CommonResources.Quantity,
                 FieldName = nameof(MTInvoiceBaseSpecificationRow.Quantity),
                 AllowEditing = true,
                 NumericFormat = DecimalExtension.GetCurrencyFormat(13, 3)
@@ -399,7 +400,7 @@ public abstract partial class MTInvoiceBaseWindow<T> : TradeDocumentWindow<T>
                         // An empty currency code or AMD shows the plain price caption. Any other
                         // currency shows the foreign-currency caption.
                         Header = string.IsNullOrWhiteSpace(_currCode) || _currCode == "AMD" ?
-                            Resources.Price : Resources.FCPrice,
+                            CommonResources.Price : CommonResources.FCPrice,
                         FieldName = nameof(MTInvoiceBaseSpecificationRow.Price),
                         AllowEditing = _allowChangeSalePrice,
                         ShowTotalSummary = false,
@@ -407,7 +408,7 @@ public abstract partial class MTInvoiceBaseWindow<T> : TradeDocumentWindow<T>
                     },
                     new FilteredSearchGridColumn()
                     {
-                        Header = Resources.Summa,
+                        Header = CommonResources.Summa,
                         FieldName = nameof(MTInvoiceBaseSpecificationRow.Summa),
                         AllowEditing = false,
                         NumericFormat = DecimalExtension.GetCurrencyFormat(16, 2)

@@ -21,6 +21,7 @@ using DevExpress.Xpf.Bars;
 using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Core.UI.Extensions;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using DocumentHelpers = QuataVik.SME.Trade.UI.Helpers.DocumentHelpers;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -40,7 +41,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     // The fee depends on the row sum, the fee percent, the row VAT, the document
                     // VAT type and the global VAT settings. It must be recomputed whenever any of
                     // these change.
-                    row.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(
+                    row.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(
                                         row.Summa, row.EnvFeePercent, row.VAT.Value, _vatType.Code,
                                         Settings.ParametersService.VAT(),
                                         Settings.ParametersService.VATIncluded());

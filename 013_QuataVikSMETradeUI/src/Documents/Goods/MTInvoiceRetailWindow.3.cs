@@ -38,7 +38,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // that dialog receives this window as its owner.
                 ValidateDocFields();
 
-                var rowWindow = new GoodsSelectPartyWindow(DialogWindowMode.Copy, this, RowCopy);
+                var rowWindow = new GoodsSelectPartyWindow(DialogWindowMode.CreateCopyMode, this, RowCopy);
                 rowWindow.ShowDialog();
                 // AddedRows is zero when the user cancels or adds nothing. In that case the grid
                 // and totals are left as they were.
@@ -69,8 +69,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // The dialog opens read-only when editing is not allowed, so the same handler also
                 // serves to view a row.
                 var rowWindow = new GoodsSelectPartyWindow(e.AllowEdit ?
-                                                              DialogWindowMode.Edit :
-                                                              DialogWindowMode.View, this, currentRow);
+                                                              DialogWindowMode.EditMode :
+                                                              DialogWindowMode.ViewMode, this, currentRow);
                 // ShowDialog returns a nullable bool. Convert.ToBoolean treats null as false, so a
                 // dialog closed without a result counts as not edited.
                 e.RowEdited = Convert.ToBoolean(rowWindow.ShowDialog());

@@ -27,6 +27,7 @@ using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.NavBar;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Settings = QuataVik.SME.Core.UI.Settings;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -94,7 +95,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             // duplicate line, and answering No clears this row and stops.
                             if (!ReferenceEquals(mtInvRGridRow, mtInvREx) && enteredItemCode.TrimEnd() == mtInvREx.ItemCode.TrimEnd())
                             {
-                                if (MessageBox.Show(string.Format(Resources.MTExistInMTList, enteredItemCode), Resources.ProgramName,
+                                if (MessageBox.Show(string.Format(TradeResources.MTExistInMTList, enteredItemCode), TradeResources.ProgramName,
                                         MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.Yes) != MessageBoxResult.No)
                                     break;
                                 mtInvRGridRow.ItemType = "";
@@ -182,7 +183,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         if (_useEnvFees && mtInvRGridRow.ItemType == ItemTypesSE.Goods.Value)
                         {
                             mtInvRGridRow.EnvFeePercent = mtRow.EcoFeeRate;
-                            mtInvRGridRow.EnvFeeSumma = mtInvRGridRow.Summa.GetEnvironmentalFeeAmount(mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+                            mtInvRGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvRGridRow.Summa, mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
                         }
 
                         if (!string.IsNullOrWhiteSpace(_dealTypeKey))
@@ -239,7 +240,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                         if (_useEnvFees && mtInvRGridRow.ItemType == InvoiceRowTypeSE.Goods.Value)
                         {
-                            mtInvRGridRow.EnvFeeSumma = mtInvRGridRow.Summa.GetEnvironmentalFeeAmount(mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+                            mtInvRGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvRGridRow.Summa, mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
                         }
                     }
                 }
@@ -259,7 +260,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 {
                     if (mtInvRGridRow.IsPartySelected == true)
                     {
-                        MessageBox.Show(Resources.ForRowSelectedParties, Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
+                        MessageBox.Show(TradeResources.ForRowSelectedParties, TradeResources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
                     }
                     ((MTInvoiceBase)PO).MTExpDocSelectedPartiesList.RemoveAll(x => x.GridRow == mtInvRGridRow.RowID);
                     mtInvRGridRow.IsPartySelected = false;
@@ -267,7 +268,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 mtInvRGridRow.Summa = (Convert.ToDecimal(e.Value) * Convert.ToDecimal(mtInvRGridRow.DiscountPrice)).RoundAs(2);
                 if (_useEnvFees && mtInvRGridRow.ItemType == InvoiceRowTypeSE.Goods.Value)
                 {
-                    mtInvRGridRow.EnvFeeSumma = mtInvRGridRow.Summa.GetEnvironmentalFeeAmount(mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+                    mtInvRGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvRGridRow.Summa, mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
                 }
             }
 
@@ -279,7 +280,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 if (_useEnvFees && mtInvRGridRow.ItemType == InvoiceRowTypeSE.Goods.Value)
                 {
-                    mtInvRGridRow.EnvFeeSumma = mtInvRGridRow.Summa.GetEnvironmentalFeeAmount(mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+                    mtInvRGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvRGridRow.Summa, mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
                 }
             }
             else if (e.Column == _discountCol)
@@ -288,7 +289,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 mtInvRGridRow.Summa = (Convert.ToDecimal(mtInvRGridRow.DiscountPrice) * Convert.ToDecimal(mtInvRGridRow.Quantity)).RoundAs(2);
                 if (_useEnvFees && mtInvRGridRow.ItemType == InvoiceRowTypeSE.Goods.Value)
                 {
-                    mtInvRGridRow.EnvFeeSumma = mtInvRGridRow.Summa.GetEnvironmentalFeeAmount(mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+                    mtInvRGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvRGridRow.Summa, mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
                 }
             }
             else if (e.Column == _discountPriceCol)
@@ -312,7 +313,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 }
                 if (_useEnvFees && mtInvRGridRow.ItemType == InvoiceRowTypeSE.Goods.Value)
                 {
-                    mtInvRGridRow.EnvFeeSumma = mtInvRGridRow.Summa.GetEnvironmentalFeeAmount(mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+                    mtInvRGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvRGridRow.Summa, mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
                 }
             }
             else if (e.Column == _summaCol)
@@ -333,7 +334,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 }
                 if (_useEnvFees && mtInvRGridRow.ItemType == InvoiceRowTypeSE.Goods.Value)
                 {
-                    mtInvRGridRow.EnvFeeSumma = mtInvRGridRow.Summa.GetEnvironmentalFeeAmount(mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+                    mtInvRGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvRGridRow.Summa, mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
                 }
             }
 
@@ -341,7 +342,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             {
                 // The new percent is taken from the event value because the row may not hold it
                 // yet. The stored EnvFeePercent is not updated here.
-                mtInvRGridRow.EnvFeeSumma = mtInvRGridRow.Summa.GetEnvironmentalFeeAmount(Convert.ToDecimal(e.Value), mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+                mtInvRGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvRGridRow.Summa, Convert.ToDecimal(e.Value), mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
             }
 
             else if (e.Column == _envFeeSummaCol)

@@ -31,6 +31,8 @@ using QuataVik.SME.Common;
 using QuataVik.SME.Common.Parameters;
 using System.Windows.Threading;
 using QuataVik.SME.Core.UI.Extensions;
+using DocumentHelpers = QuataVik.SME.Trade.UI.Helpers.DocumentHelpers;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -163,7 +165,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         // The environmental fee is computed from the row Summa, so it has to
                         // follow the Summa line. It also reads row.VAT.Value, which requires VAT
                         // to be set.
-                        row.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(row.Summa,
+                        row.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(row.Summa,
                             row.EnvFeePercent, row.VAT.Value,
                                 _vatType.Code, QuataVik.SME.Core.UI.Settings.ParametersService.VAT(), QuataVik.SME.Core.UI.Settings.ParametersService.VATIncluded());
                     }
@@ -229,7 +231,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     // price. Going from zero to a value on undiscounted rows applies silently.
                     if (Convert.ToDecimal(e.OldValue) != 0 || GetDiscountUse() != false)
                     {
-                        if (Core.UI.MessageBox.Show(string.Format(Common.Resources.ComfirmDiscountChange), Common.Resources.ProgramName,
+                        if (Core.UI.MessageBox.Show(string.Format(CommonResources.ComfirmDiscountChange), Common.Resources.ProgramName,
                                     MessageBoxButton.YesNo, MessageBoxImage.Question,
                                     MessageBoxResult.Yes) == MessageBoxResult.Yes)
                         {
@@ -515,7 +517,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     (MTInvoiceRetailSpecificationRow)_invoiceRetailTableView.Grid.CurrentItem;
                 if (row != null)
                 {
-                    var userPermissionView = new MTAvailAndTurnWindow(mode: DialogWindowMode.New, ownerWindow: this,
+                    var userPermissionView = new MTAvailAndTurnWindow(mode: DialogWindowMode.NewMode, ownerWindow: this,
                        storageCode: _storage.Code, priceCode: string.Empty,
                        materialID: row.ItemID, materialCode: row.ItemCode, materialUnitCode: row.UnitCode,
                        partnerCode: _partnerContractContainer.PartnerCode.Code);
@@ -526,7 +528,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 {
                     // With no row focused the dialog opens for the storage only. A material ID of
                     // -1 and empty codes stand for "no item".
-                    var userPermissionView = new MTAvailAndTurnWindow(mode: DialogWindowMode.New, ownerWindow: this,
+                    var userPermissionView = new MTAvailAndTurnWindow(mode: DialogWindowMode.NewMode, ownerWindow: this,
                         storageCode: _storage.Code, priceCode: string.Empty,
                         materialID: -1, materialCode: string.Empty,
                         materialUnitCode: string.Empty,
@@ -613,7 +615,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             if (_invoicesRetailList.Count != 0)
             {
-                if (Core.UI.MessageBox.Show(string.Format(Common.Resources.ComfirmDiscountChange), Common.Resources.ProgramName,
+                if (Core.UI.MessageBox.Show(string.Format(CommonResources.ComfirmDiscountChange), Common.Resources.ProgramName,
                         MessageBoxButton.YesNo, MessageBoxImage.Question,
                         MessageBoxResult.Yes) == MessageBoxResult.Yes)
                 {

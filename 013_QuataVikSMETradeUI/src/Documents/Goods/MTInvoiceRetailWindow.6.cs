@@ -31,6 +31,8 @@ using QuataVik.SME.Trade.UI.Helpers;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using Microsoft.Extensions.DependencyInjection;
+using DataProviderTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE;
+using GoodsAvailabilityFilter = QuataVik.SME.Trade.UI.DropDown.GoodsAvailabilityFilter;
 
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
@@ -145,7 +147,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     {
                         e.Handled = true;
                         _totalSumma.Value = Convert.ToDecimal(e.OldValue);
-                        throw new ASException(string.Format(TradeCommon.Resources.BigDifference, 100m));
+                        throw new ASException(string.Format(QuataVik.SME.Trade.Common.Resources.BigDifference, 100m));
                     }
                     // The difference between the entered and computed totals is put wholly into
                     // the VAT sum; for example computed 1000.00 with VAT 166.67 and entered
@@ -353,7 +355,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (!_storage.DoValidate())
             {
                 _storage.SetFocus();
-                throw new ASException(string.Format(TradeCommon.Resources.StorageNotExist, _storage.Code));
+                throw new ASException(string.Format(QuataVik.SME.Trade.Common.Resources.StorageNotExist, _storage.Code));
             }
         }
         void MTinvoiceRetailGrid_DeletedRow(object sender, EventArgs e)

@@ -32,6 +32,7 @@ using System.Windows.Threading;
 using Image = System.Drawing.Image;
 using System.Drawing;
 using QuataVik.SME.Core.UI.Helpers;
+using GoodsFilter = QuataVik.SME.Trade.UI.DropDown.GoodsFilter;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -171,7 +172,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             mtInvGridRow.EnvFeePercent = TradeSettings.TradeCacheService.Material.GetItem(mtInvGridRow.ItemCode)?.EcoFeeRate ?? decimal.Zero;
                             // The fee is worked out from the discounted line sum, so it must
                             // follow the Summa calculation.
-                            mtInvGridRow.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent, (bool)mtInvGridRow.VAT, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+                            mtInvGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent, (bool)mtInvGridRow.VAT, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
                         }
 
                         if (!string.IsNullOrWhiteSpace(_dealTypeKey))
@@ -244,7 +245,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                                             mtInvRGridRow.Summa = (row.Quantity * mtInvRGridRow.DiscountPrice).RoundAs(2);
                                             if (_useEnvFees && mtInvRGridRow.ItemType == InvoiceRowTypeSE.Goods.Value)
                                             {
-                                                mtInvRGridRow.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(mtInvRGridRow.Summa, mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+                                                mtInvRGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvRGridRow.Summa, mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
                                             }
                                             acd.VarianceQuantity = rowQuantity;
                                         }
@@ -260,7 +261,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                                             mtInvRGridRow.Summa = (row.Quantity * mtInvRGridRow.DiscountPrice).RoundAs(2);
                                             if (_useEnvFees && mtInvRGridRow.ItemType == InvoiceRowTypeSE.Goods.Value)
                                             {
-                                                mtInvRGridRow.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(mtInvRGridRow.Summa, mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+                                                mtInvRGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvRGridRow.Summa, mtInvRGridRow.EnvFeePercent, mtInvRGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
                                             }
                                             acd.VarianceQuantity = 0;
                                             // Only a non-negative result settles the variance, so
@@ -425,7 +426,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (calcInvFee)
             {
                 // VAT must be non-null here when the fee is recalculated.
-                row.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(row.Summa, row.EnvFeePercent, row.VAT.Value, vatType, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+                row.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(row.Summa, row.EnvFeePercent, row.VAT.Value, vatType, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
             }
         }
     }

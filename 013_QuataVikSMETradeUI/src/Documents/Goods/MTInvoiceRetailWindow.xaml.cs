@@ -21,6 +21,7 @@ using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.OtherWindows;
 using DevExpress.Xpf.Grid;
 using System.Windows;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
@@ -254,7 +255,7 @@ public partial class MTInvoiceRetailWindow : MTInvoiceBaseWindow<MTInvoiceRetail
         bool isReadOnly = State == DocumentStateSE.Draft || State == DocumentStateSE.Deleted;
         // Controls lock only in Read mode, and then only when the document is neither Draft nor
         // Deleted.
-        bool IsReadOnly = _viewMode == WindowViewMode.Read && isReadOnly != true;
+        bool IsReadOnly = _viewMode == WindowViewMode.View && isReadOnly != true;
 
         _date.IsReadOnly = IsReadOnly;
         _storage.IsReadOnly = IsReadOnly;

@@ -25,6 +25,7 @@ using QuataVik.EMarkReceiptClient;
 using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Trade.UI.Helpers;
+using QuataVik.SME.Common.Extensions;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

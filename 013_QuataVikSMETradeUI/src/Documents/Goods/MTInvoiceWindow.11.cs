@@ -116,15 +116,15 @@ public partial class MTInvoiceWindow : MTInvoiceBaseWindow<MTInvoice>
 
         // The fee is computed only for goods and only when the fee payer parameter is on; it
         // depends on Summa, so it must come after it.
-        if (Parameters.ParametersExtensions.EnvironmentalFeePayer(Settings.ParametersService) && mtInvGridRow.ItemType == _goodsTypes_Goods)
+        if (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.EnvironmentalFeePayer(Settings.ParametersService) && mtInvGridRow.ItemType == _goodsTypes_Goods)
         {
             mtInvGridRow.EnvFeePercent = goodsRow.EcoFeeRate;
             mtInvGridRow.EnvFeeSumma = Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(
                 mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent,
                 mtInvGridRow.VAT.Value,
                 _vatType.Code,
-                Parameters.ParametersExtensions.VAT(Settings.ParametersService),
-                Parameters.ParametersExtensions.VATIncluded(Settings.ParametersService));
+                QuataVik.SME.Common.Parameters.ParametersExtensions.VAT(Settings.ParametersService),
+                QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.VATIncluded(Settings.ParametersService));
         }
 
         // The deal type is set only for VAT types "3" and "4" or for items without VAT, and is
@@ -290,8 +290,8 @@ public partial class MTInvoiceWindow : MTInvoiceBaseWindow<MTInvoice>
             _invoicesList.Clear();
             _maxRowID = 0;
             _storage.Code = baseDocumentMtIncome.Storage;
-            _vatType.Code = Parameters.ParametersExtensions.VATType(Settings.ParametersService);
-            _priceListType.Code = Parameters.ParametersExtensions.DefaultSalePrice(Settings.ParametersService);
+            _vatType.Code = QuataVik.SME.Common.Parameters.ParametersExtensions.VATType(Settings.ParametersService);
+            _priceListType.Code = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.DefaultSalePrice(Settings.ParametersService);
             PO.MTExpDocSelectedPartiesList.Clear();
             foreach (MTIncome.MTIncomeSpecificationRow mtIncomeSpecificationRow in baseDocumentMtIncome.MTList)
             {
@@ -327,8 +327,8 @@ public partial class MTInvoiceWindow : MTInvoiceBaseWindow<MTInvoice>
             _invoicesList.Clear();
             _maxRowID = 0;
             _storage.Code = baseDocumentMtIncomeRetail.Storage;
-            _vatType.Code = Parameters.ParametersExtensions.VATType(Settings.ParametersService);
-            _priceListType.Code = Parameters.ParametersExtensions.DefaultSalePrice(Settings.ParametersService);
+            _vatType.Code = QuataVik.SME.Common.Parameters.ParametersExtensions.VATType(Settings.ParametersService);
+            _priceListType.Code = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.DefaultSalePrice(Settings.ParametersService);
             PO.MTExpDocSelectedPartiesList.Clear();
             foreach (MTIncomeRetail.MTIncomeSpecificationRow mtIncomeSpecificationRow in baseDocumentMtIncomeRetail.MTList)
             {
@@ -439,8 +439,8 @@ public partial class MTInvoiceWindow : MTInvoiceBaseWindow<MTInvoice>
                         mtInvGridRow.EnvFeeSumma =
                             Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa,
                                 mtInvGridRow.EnvFeePercent, mtInvGridRow.VAT.Value, _vatType.Code,
-                                Parameters.ParametersExtensions.VAT(Settings.ParametersService),
-                                Parameters.ParametersExtensions.VATIncluded(Settings.ParametersService));
+                                QuataVik.SME.Common.Parameters.ParametersExtensions.VAT(Settings.ParametersService),
+                                QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.VATIncluded(Settings.ParametersService));
                     }
                 }
 

@@ -7,6 +7,7 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
@@ -81,7 +82,7 @@ public partial class MTInvoiceWindow : MTInvoiceBaseWindow<MTInvoice>
             // Only goods need a storage place; other item types pass without it.
             if (row.ItemType == GoodsTypesSE.Good.Value)
             {
-                TradePropertyValidator.ValidateStorage(row.Storage, info, Resources.Storage, true);
+                TradePropertyValidator.ValidateStorage(row.Storage, info, CommonResources.Storage, true);
             }
         }
 
@@ -107,7 +108,7 @@ public partial class MTInvoiceWindow : MTInvoiceBaseWindow<MTInvoice>
                 if (row.MarkingList.Count > row.Quantity)
                 {
                     info.ErrorType = ErrorType.Critical;
-                    info.ErrorText = Resources.GreaterMarkingListCount;
+                    info.ErrorText = CommonResources.GreaterMarkingListCount;
                 }
 
                 if (material.CheckMarking)

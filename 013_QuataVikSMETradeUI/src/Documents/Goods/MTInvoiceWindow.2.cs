@@ -35,6 +35,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using static QuataVik.SME.Core.UI.Settings;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

@@ -16,6 +16,8 @@ using DevExpress.Xpf.Grid;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using QuataVik.SME.Trade.Common.Parameters;
+using QuataVik.SME.Common.Parameters;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

@@ -31,6 +31,7 @@ using QuataVik.SME.Common.Services;
 using DevExpress.Xpf.Layout.Core;
 using SmartEnum = QuataVik.SME.Core.UI.DropDowns.SmartEnum;
 using PriceHelper = QuataVik.SME.Trade.UI.Helpers.PriceHelper;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -49,10 +50,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (!_date.DoValidate())
             {
                 _date.SetFocus(true);
-                throw new ASException(Resources.ValidateEmptyDate);
+                throw new ASException(CommonResources.ValidateEmptyDate);
             }
 
-            GoodsSelectPartyWindow win = new GoodsSelectPartyWindow(DialogWindowMode.New, this, null);
+            GoodsSelectPartyWindow win = new GoodsSelectPartyWindow(DialogWindowMode.NewMode, this, null);
             win.ShowDialog();
 
             int added = win.AddedRows;
@@ -83,10 +84,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 if (!_date.DoValidate())
                 {
                     _date.SetFocus(true);
-                    throw new ASException(Resources.ValidateEmptyDate);
+                    throw new ASException(CommonResources.ValidateEmptyDate);
                 }
 
-                GoodsSelectPartyWindow win = new GoodsSelectPartyWindow(DialogWindowMode.New, this, currentRow);
+                GoodsSelectPartyWindow win = new GoodsSelectPartyWindow(DialogWindowMode.NewMode, this, currentRow);
                 win.ShowDialog();
 
                 int added = win.AddedRows;
@@ -112,10 +113,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 if (!_date.DoValidate())
                 {
                     _date.SetFocus(true);
-                    throw new ASException(Resources.ValidateEmptyDate);
+                    throw new ASException(CommonResources.ValidateEmptyDate);
                 }
 
-                GoodsSelectPartyWindow win = new GoodsSelectPartyWindow(e.AllowEdit ? DialogWindowMode.Edit : DialogWindowMode.View, this, currentRow);
+                GoodsSelectPartyWindow win = new GoodsSelectPartyWindow(e.AllowEdit ? DialogWindowMode.EditMode : DialogWindowMode.ViewMode, this, currentRow);
                 // ShowDialog returns a nullable bool; Convert turns a null result into false, so
                 // the row counts as edited only when the dialog closed with true.
                 e.RowEdited = Convert.ToBoolean(win.ShowDialog());
@@ -164,7 +165,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // Moving a row is refused while the grid is sorted or filtered, since the visible
             // order would then differ from the list order.
             if (_invoiceGrid.Grid.SortInfo.Count > 0 || _invoiceTableView.Grid.VisibleRowCount != _invoicesList.Count)
-                throw new ASException(Resources.NotAllowRowMoveInSortedGrid);
+                throw new ASException(CommonResources.NotAllowRowMoveInSortedGrid);
 
             var row2move = (MTInvoiceSpecificationRow)_invoiceGrid.Grid.GetRow(e.RowHandle);
             if (row2move != null)
@@ -187,7 +188,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // Row handles match list indexes only when no sort is applied and no rows are filtered
             // out; otherwise RemoveAt/Insert would move a different row than the one shown.
             if (_invoiceGrid.Grid.SortInfo.Count > 0 || _invoiceTableView.Grid.VisibleRowCount != _invoicesList.Count)
-                throw new ASException(Resources.NotAllowRowMoveInSortedGrid);
+                throw new ASException(CommonResources.NotAllowRowMoveInSortedGrid);
 
             var row2move = (MTInvoiceSpecificationRow)_invoiceGrid.Grid.GetRow(e.RowHandle);
             if (row2move != null)
@@ -230,7 +231,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         if (!_date.DoValidate() || !_date.EditValue.HasValue)
                         {
                             _date.SetFocus(true);
-                            throw new ASException(Resources.ValidateEmptyDate);
+                            throw new ASException(CommonResources.ValidateEmptyDate);
                         }
 
                         // Whether negative stock is allowed for the row's storage decides which
@@ -294,12 +295,12 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     if (!_date.DoValidate() || !_date.EditValue.HasValue)
                     {
                         _date.SetFocus(true);
-                        throw new ASException(Resources.ValidateEmptyDate);
+                        throw new ASException(CommonResources.ValidateEmptyDate);
                     }
                     if (string.IsNullOrWhiteSpace(currentRow.Storage))
-                        throw new ASException(Resources.ValidateEmptyStorage);
+                        throw new ASException(CommonResources.ValidateEmptyStorage);
                     if (string.IsNullOrWhiteSpace(currentRow.ItemCode))
-                        throw new ASException(Resources.ValidateEmptyCode);
+                        throw new ASException(CommonResources.ValidateEmptyCode);
 
                     // Quantity is converted to the material's base unit through the unit
                     // coefficient and rounded to 3 decimals, e.g. 2 boxes with coefficient 12.5

@@ -15,6 +15,7 @@ using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.UI.Helpers;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -115,7 +116,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 					var storageIsAvailable = TradeSettings.CreateTradeClient().CommonServices.IsStorageAvailable(type);
 					if (!storageIsAvailable)
 					{
-						MessageBox.Show(string.Format(Resources.StorageNotAvailForUser, Settings.LoginService.UserName, type), Resources.ProgramName, MessageBoxButton.OK,
+						MessageBox.Show(string.Format(TradeResources.StorageNotAvailForUser, Settings.LoginService.UserName, type), TradeResources.ProgramName, MessageBoxButton.OK,
 							MessageBoxImage.Warning);
 						// Without access, the previous warehouse (the old cell value) is put back.
 						mtInvGridRow.Storage = oldType;
@@ -187,7 +188,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 						{
 							if (!ReferenceEquals(mtInvGridRow, invoice) && string.Equals(itemCode, invoice.ItemCode, StringComparison.OrdinalIgnoreCase))
 							{
-								if (MessageBox.Show(string.Format(Resources.MTExistInMTList, itemCode), Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question,
+								if (MessageBox.Show(string.Format(TradeResources.MTExistInMTList, itemCode), Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question,
 									    MessageBoxResult.Yes) != MessageBoxResult.No)
 								{
 									break;
@@ -280,7 +281,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 							if (_useEnvFees && itemType.Type != GoodsTypesSE.Service.Value)
 							{
 								mtInvGridRow.EnvFeePercent = itemType.EcoFeeRate;
-								mtInvGridRow.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa ,mtInvGridRow.EnvFeePercent, 
+								mtInvGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa ,mtInvGridRow.EnvFeePercent, 
 													mtInvGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
 							}
 
@@ -372,7 +373,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
 						if (_useEnvFees && mtInvGridRow.ItemType == _goodsTypes_Goods)
 						{
-							mtInvGridRow.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent,
+							mtInvGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent,
 											mtInvGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
 						}
 					}
@@ -395,7 +396,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 				{
 					if (mtInvGridRow.IsPartySelected == true)
 					{
-						MessageBox.Show(Resources.ForRowSelectedParties, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
+						MessageBox.Show(TradeResources.ForRowSelectedParties, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
 					}
 					PO.MTExpDocSelectedPartiesList.RemoveAll(x => x.GridRow == mtInvGridRow.RowID);
 					mtInvGridRow.IsPartySelected = false;
@@ -405,7 +406,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
 				if (_useEnvFees)
 				{
-					mtInvGridRow.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent, mtInvGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+					mtInvGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent, mtInvGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
 				}
 				_rowInfoChange?.Invoke(mtInvGridRow);
 			}
@@ -434,7 +435,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
 				if (_useEnvFees && mtInvGridRow.ItemType == _goodsTypes_Goods)
 				{
-					mtInvGridRow.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent, mtInvGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+					mtInvGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent, mtInvGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
 				}
 				_rowInfoChange?.Invoke(mtInvGridRow);
 			}
@@ -447,7 +448,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
 				if (_useEnvFees && mtInvGridRow.ItemType == _goodsTypes_Goods)
 				{
-					mtInvGridRow.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent, mtInvGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+					mtInvGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent, mtInvGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
 				}
 				_rowInfoChange?.Invoke(mtInvGridRow);
 			}
@@ -475,7 +476,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
 				if (_useEnvFees && mtInvGridRow.ItemType == _goodsTypes_Goods)
 				{
-					mtInvGridRow.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent, mtInvGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+					mtInvGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent, mtInvGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
 				}
 				_rowInfoChange?.Invoke(mtInvGridRow);
 			}
@@ -504,12 +505,12 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 				_rowInfoChange?.Invoke(mtInvGridRow);
 				if (_useEnvFees && mtInvGridRow.ItemType == _goodsTypes_Goods)
 				{
-					mtInvGridRow.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent, mtInvGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+					mtInvGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent, mtInvGridRow.VAT.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
 				}
 			}
 			else if (e.Column == _envFeePercentCol)
 			{
-				mtInvGridRow.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, Convert.ToDecimal(e.Value), mtInvGridRow.VAT.Value, _vatType.Code,Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+				mtInvGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, Convert.ToDecimal(e.Value), mtInvGridRow.VAT.Value, _vatType.Code,Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
 			}
 			else if (e.Column == _envFeeSummaCol)
 			{
@@ -547,7 +548,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 			{
 				if (_useEnvFees && mtInvGridRow.ItemType == _goodsTypes_Goods)
 				{
-					mtInvGridRow.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent, (bool)e.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
+					mtInvGridRow.EnvFeeSumma = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(mtInvGridRow.Summa, mtInvGridRow.EnvFeePercent, (bool)e.Value, _vatType.Code, Settings.ParametersService.VAT(), Settings.ParametersService.VATIncluded());
 				}
 				// A line with VAT never carries a deal type; see the rule above where the item is
 				// chosen.

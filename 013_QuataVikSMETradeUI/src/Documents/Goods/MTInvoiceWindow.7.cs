@@ -35,6 +35,7 @@ using System.Windows;
 using System.Windows.Controls;
 using static QuataVik.SME.Trade.Common.Models.Documents.MTInvoiceBase;
 using DevExpress.Xpf.Editors;
+using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -213,7 +214,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 MTInvoiceSpecificationRow curRow = (MTInvoiceSpecificationRow)_invoiceTableView.Grid.CurrentItem;
                 if (curRow != null)
                 {
-                    MTAvailAndTurnWindow availAndTurnWindow = new MTAvailAndTurnWindow(DialogWindowMode.ViewData, this, _storage.Code, "", curRow.ItemID,
+                    MTAvailAndTurnWindow availAndTurnWindow = new MTAvailAndTurnWindow(DialogWindowMode.ViewMode, this, _storage.Code, "", curRow.ItemID,
                         curRow.ItemCode, curRow.UnitCode, _buyerContractContainer.PartnerCode.Code);
                     availAndTurnWindow.Invoke();
                 }
@@ -221,7 +222,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 {
                     // With no current row, availability is opened for the whole storage, using
                     // item ID -1 and empty codes.
-                    MTAvailAndTurnWindow availAndTurnWindow = new MTAvailAndTurnWindow(DialogWindowMode.ViewData, this, _storage.Code, "", -1,
+                    MTAvailAndTurnWindow availAndTurnWindow = new MTAvailAndTurnWindow(DialogWindowMode.ViewMode, this, _storage.Code, "", -1,
                         String.Empty, String.Empty, _buyerContractContainer.PartnerCode.Code);
                     availAndTurnWindow.Invoke();
                 }
@@ -360,21 +361,21 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             }
         }
 
-        private void CalculateDiscount(JSDiscType discType = JSDiscType.Percent)
+        private void CalculateDiscount(JSDiscType discType = JSDiscType.JSDT_IN)
         {
             switch (discType)
             {
-                case JSDiscType.Dynamic:
+                case JSDiscType.JSDT_CO:
                     foreach (MTInvoiceSpecificationRow mtRow in _invoicesList)
                     {
                         // Dynamic mode keeps each row's own percent. Price 100 at 12.5% gives a
                         // discount price of 87.50.
                         mtRow.DiscountPrice = (mtRow.Price * (decimal.One - mtRow.Discount / 100)).RoundAs(2);
-                        mtRow.Summa = PriceHelper.CalculateSum(mtRow.DiscountPrice, mtRow.Quantity);
-                        mtRow.DiscountSumma = PriceHelper.CalculateSum(mtRow.Price, mtRow.Quantity) - mtRow.Summa;
+                        mtRow.Summa = QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalculateSum(mtRow.DiscountPrice, mtRow.Quantity);
+                        mtRow.DiscountSumma = QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalculateSum(mtRow.Price, mtRow.Quantity) - mtRow.Summa;
                     }
                     break;
-                case JSDiscType.Static:
+                case JSDiscType.JSDT_CO:
                     foreach (MTInvoiceSpecificationRow mtRow in _invoicesList)
                     {
                         if (mtRow.Price != decimal.Zero)
@@ -388,11 +389,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         {
                             mtRow.Discount = decimal.Zero;
                         }
-                        mtRow.Summa = PriceHelper.CalculateSum(mtRow.DiscountPrice, mtRow.Quantity);
-                        mtRow.DiscountSumma = PriceHelper.CalculateSum(mtRow.Price, mtRow.Quantity) - mtRow.Summa;
+                        mtRow.Summa = QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalculateSum(mtRow.DiscountPrice, mtRow.Quantity);
+                        mtRow.DiscountSumma = QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalculateSum(mtRow.Price, mtRow.Quantity) - mtRow.Summa;
                     }
                     break;
-                case JSDiscType.AcquireByTotalSumma:
+                case JSDiscType.JSDT_CO:
                     foreach (MTInvoiceSpecificationRow mtRow in _invoicesList)
                     {
                         // Rows with zero quantity are skipped entirely, because no unit price can
@@ -411,19 +412,19 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             {
                                 mtRow.Discount = decimal.Zero;
                             }
-                            mtRow.DiscountSumma = PriceHelper.CalculateSum(mtRow.Price, mtRow.Quantity) - mtRow.Summa;
+                            mtRow.DiscountSumma = QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalculateSum(mtRow.Price, mtRow.Quantity) - mtRow.Summa;
                         }
                     }
                     break;
-                case JSDiscType.Percent:
+                case JSDiscType.JSDT_IN:
                     foreach (MTInvoiceSpecificationRow mtRow in _invoicesList)
                     {
                         // Every row gets the same form percentage, overwriting any per-row
                         // discount.
                         mtRow.Discount = Convert.ToDecimal(_discountPercent.EditValue);
                         mtRow.DiscountPrice = (mtRow.Price * (decimal.One - Convert.ToDecimal(_discountPercent.EditValue) / 100)).RoundAs(2);
-                        mtRow.Summa = PriceHelper.CalculateSum(mtRow.DiscountPrice, mtRow.Quantity);
-                        mtRow.DiscountSumma = PriceHelper.CalculateSum(mtRow.Price, mtRow.Quantity) - mtRow.Summa;
+                        mtRow.Summa = QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalculateSum(mtRow.DiscountPrice, mtRow.Quantity);
+                        mtRow.DiscountSumma = QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalculateSum(mtRow.Price, mtRow.Quantity) - mtRow.Summa;
                     }
                     break;
             }
@@ -492,7 +493,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                                             // VAT is added on top here, and removed in the next
                                             // case. Only these transitions are handled; any other
                                             // type pair leaves the price as converted.
-                                            mtInvGridRow.DiscountPrice += PriceHelper.CalcVATAmountByType(mtInvGridRow.DiscountPrice, "1", mtInvGridRow.VAT.Value);
+                                            mtInvGridRow.DiscountPrice += QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalcVATAmountByType(mtInvGridRow.DiscountPrice, "1", mtInvGridRow.VAT.Value);
                                         }
                                         break;
                                     }
@@ -500,7 +501,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                                     {
                                         if (_vatType.Code.InList("1", "3", "4"))
                                         {
-                                            mtInvGridRow.DiscountPrice -= PriceHelper.CalcVATAmountByType(mtInvGridRow.DiscountPrice, "2", mtInvGridRow.VAT.Value);
+                                            mtInvGridRow.DiscountPrice -= QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalcVATAmountByType(mtInvGridRow.DiscountPrice, "2", mtInvGridRow.VAT.Value);
                                         }
                                         break;
                                     }
@@ -565,8 +566,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     // list's degree. Price 80 at 10% gives 72 before rounding.
                     mtInvGridRow.DiscountPrice = Common.Methods.RoundPrice((mtInvGridRow.Price * (100 - mtInvGridRow.Discount)) / 100, _priceListTypeRoundDgr);
                 }
-                mtInvGridRow.Summa = PriceHelper.CalculateSum(mtInvGridRow.DiscountPrice, mtInvGridRow.Quantity);
-                mtInvGridRow.DiscountSumma = PriceHelper.CalculateSum(mtInvGridRow.Price, mtInvGridRow.Quantity) - mtInvGridRow.Summa;
+                mtInvGridRow.Summa = QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalculateSum(mtInvGridRow.DiscountPrice, mtInvGridRow.Quantity);
+                mtInvGridRow.DiscountSumma = QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalculateSum(mtInvGridRow.Price, mtInvGridRow.Quantity) - mtInvGridRow.Summa;
 
             }
             else
@@ -575,7 +576,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 // With discounts off, the sum uses the full price and the discount amount is
                 // always zero.
-                mtInvGridRow.Summa = PriceHelper.CalculateSum(mtInvGridRow.Price, mtInvGridRow.Quantity);
+                mtInvGridRow.Summa = QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalculateSum(mtInvGridRow.Price, mtInvGridRow.Quantity);
                 mtInvGridRow.DiscountSumma = decimal.Zero;
             }
 
@@ -604,7 +605,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // Deleted rows and rows with ItemID -1 are left out of the undiscounted total.
                 if (!mtRow.IsDeleted && mtRow.ItemID != -1)
                 {
-                    beginSumm += PriceHelper.CalculateSum(mtRow.Price, mtRow.Quantity);
+                    beginSumm += QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalculateSum(mtRow.Price, mtRow.Quantity);
                 }
             }
             return beginSumm;

@@ -29,6 +29,7 @@ using Resources = QuataVik.SME.Trade.Common.Resources;
 using SmartEnums = QuataVik.SME.Core.UI.SmartEnums;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using PriceHelper = QuataVik.SME.Trade.UI.Helpers.PriceHelper;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -52,7 +53,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // list's VAT type.
                 if (_totalSumma.Value != 0)
                 {
-                    if (MessageBox.Show(Resources.ValidateChangePrices, Settings.ProgramName,
+                    if (MessageBox.Show(TradeResources.ValidateChangePrices, Settings.ProgramName,
                         MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No)
                        == MessageBoxResult.Yes)
                     {
@@ -347,8 +348,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     // enabled.
                     if (!_anyAutoDiscountModeIsEnabled)
                     {
-                        doCalculate = MessageBox.Show(string.Format(Resources.ComfirmDiscountCalc),
-                            Resources.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes;
+                        doCalculate = MessageBox.Show(string.Format(TradeResources.ComfirmDiscountCalc),
+                            TradeResources.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes;
                     }
 
                     if (doCalculate)

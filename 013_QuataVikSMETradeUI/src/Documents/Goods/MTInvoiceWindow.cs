@@ -32,6 +32,7 @@ using System.Windows.Markup;
 using static QuataVik.SME.Core.UI.Settings;
 using static QuataVik.SME.Trade.Client.TradeClient;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -264,7 +265,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
         private void ShowShowMessageOnDiscount(string message)
         {
-            MessageBox.Show(message, Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information, MessageBoxResult.OK);
+            MessageBox.Show(message, TradeResources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information, MessageBoxResult.OK);
         }
 
         /// <summary>

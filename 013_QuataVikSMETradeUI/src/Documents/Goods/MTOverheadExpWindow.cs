@@ -49,6 +49,7 @@ using TradeResources = QuataVik.SME.Trade.Common.Resources;
 using PriceHelper = QuataVik.SME.Trade.Common.Helpers.PriceHelper;
 using UIPriceHelper = QuataVik.SME.Trade.UI.Helpers.PriceHelper;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using DocumentHelpers = QuataVik.SME.Trade.UI.Helpers.DocumentHelpers;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -511,7 +512,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             // Draft and deleted documents stay editable even when the window was opened read-only.
             bool isEditableForWindowMode = State == DocumentStateSE.Draft.Value || State == DocumentStateSE.Deleted.Value;
-            bool readOnly = _viewMode == WindowViewMode.ReadOnly && !isEditableForWindowMode;
+            bool readOnly = _viewMode == WindowViewMode.View && !isEditableForWindowMode;
 
             _date.IsReadOnly = readOnly;
 
@@ -883,10 +884,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         // For VAT type "2" the entered sum already contains VAT, so the VAT is
                         // taken off before conversion. This keeps summaNNC net for every VAT type.
                         if (_vatType.Code == "2")
-                            summaNNC = PriceHelper.GetSumNNC(_summa.Value - _vatSumma.Value, exChngRate, true);
+                            summaNNC = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(_summa.Value - _vatSumma.Value, exChngRate, true);
                         else
-                            summaNNC = PriceHelper.GetSumNNC(_summa.Value, exChngRate, true);
-                        VATSummaNNC = PriceHelper.GetSumNNC(_vatSumma.Value, exChngRate, true);
+                            summaNNC = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(_summa.Value, exChngRate, true);
+                        VATSummaNNC = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(_vatSumma.Value, exChngRate, true);
                         // NNCCurSumma is the gross (net plus VAT) amount expressed in the currency
                         // returned by ParametersService.MTCurr() at the document date. It is the
                         // target for the DistributedCurrSumma column.
@@ -1393,7 +1394,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // Without a base the total is passed as is; otherwise it is converted before the
             // partner part sum is computed.
             if (_currExChngRate.Base != 0)
-                sumNNC = PriceHelper.GetSumNNC(_totalSumma.Value, new ExchangeRate(_currExChngRate.Base, _currExChngRate.Rate), true);
+                sumNNC = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(_totalSumma.Value, new ExchangeRate(_currExChngRate.Base, _currExChngRate.Rate), true);
             _supplierContractContainer.CalculatePartSumma(sumNNC);
         }
 
@@ -1421,7 +1422,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         private void BaseDocumentSearch_Click(object sender, EditKeyValueChangedEventArgs e)
         {
             if (BaseISN != Guid.Empty)
-                Settings.DocumentService.ShowWindow(BaseISN, WindowViewMode.ReadOnly);
+                Settings.DocumentService.ShowWindow(BaseISN, WindowViewMode.View);
         }
 
         private TradeDocument BaseDocument
@@ -1538,7 +1539,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         UnitCode = item.UnitCode,
                         UnitBrief = item.UnitBrief,
                         Quantity = item.Quantity,
-                        Summa = PriceHelper.GetSumNNC(item.Summa, new ExchangeRate(exChngBase, exChngRate), true),
+                        Summa = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(item.Summa, new ExchangeRate(exChngBase, exChngRate), true),
                         DistributedSumma = 0
                     };
                     //У подтип. документа нет добавленной с. с., поэтому ищем по справочнику
@@ -1570,7 +1571,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         UnitCode = item.UnitCode,
                         UnitBrief = item.UnitBrief,
                         Quantity = item.Quantity,
-                        Summa = PriceHelper.GetSumNNC(item.Summa, new ExchangeRate(exChngBase, exChngRate), true),
+                        Summa = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(item.Summa, new ExchangeRate(exChngBase, exChngRate), true),
                         DistributedSumma = 0
                     };
 
@@ -1616,13 +1617,13 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 bool vis1 = false, vis2 = false, vis3 = false;
                 bool isKnownView = true;
                 short colsView = Convert.ToInt16(_gridViewCols.Code);
-                if (colsView == MTOverheadExpGridColsViewSE.NCC.Value)
+                if (colsView == MTOverheadExpGridColsViewSE.NCCSummWithoutVAT.Value)
                     vis1 = true;
                 else if (colsView == MTOverheadExpGridColsViewSE.NCCSummWithVAT.Value)
                     vis2 = true;
                 else if (colsView == MTOverheadExpGridColsViewSE.CurrSummWithVAT.Value)
                     vis3 = true;
-                else if (colsView == MTOverheadExpGridColsViewSE.NCCSummWithVATAndCurrSummWithVAT.Value)
+                else if (colsView == MTOverheadExpGridColsViewSE.All.Value)
                     vis1 = vis2 = vis3 = true;
                 else
                     isKnownView = false;

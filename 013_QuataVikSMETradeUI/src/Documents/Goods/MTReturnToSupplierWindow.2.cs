@@ -18,11 +18,14 @@ using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
 using static QuataVik.SME.Core.UI.Settings;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
     using Common = QuataVik.SME.Common;
     using Resources = QuataVik.SME.Trade.Common.Resources;
+    using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
     public partial class MTReturnToSupplierWindow : TradeDocumentWindow<MTReturnToSupplier>
     {
@@ -62,10 +65,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             var barCodeGroup = AddLayoutGroup(null, LayoutGroupView.Group, Orientation.Horizontal);
             _barCode = AddStringControl(barCodeGroup, string.Concat(Common.Resources.BarCode, " (F2)"));
             _barCode.KeyDown += new SafeDocumentEventHandler<KeyEventArgs>(BarCode_KeyDown, this).Handler;
-            _barCode.NullText = Resources.BarCodeAndCodeInputNullText;
+            _barCode.NullText = TradeResources.BarCodeAndCodeInputNullText;
             // The same caption serves as the button text and its tooltip. The key hint is part of
             // the text.
-            var caption = string.Concat(Resources.cmdCodeEnter, " (F8)");
+            var caption = string.Concat(TradeResources.cmdCodeEnter, " (F8)");
             _codeEnter = AddButton(barCodeGroup, null, caption, null, caption);
             // The right margin keeps the button off the window edge.
             _codeEnter.Margin = new Thickness(0, 0, 18, 0);
@@ -110,7 +113,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (!LoginService.IsAdmin && ParametersService.DenyAccessToOtherOwnerDocs())
                 ((UIElement)_owner.Parent).Visibility = Visibility.Collapsed;
 
-            var mtListTab = AddTabbedGroup(_tabs, Resources.MTLIST, "MtList", "Tab");
+            var mtListTab = AddTabbedGroup(_tabs, TradeResources.MTLIST, "MtList", "Tab");
             // The tab was just appended, so its index is the last one, Count - 1. This line must
             // stay directly after AddTabbedGroup. Adding another tab in between would record the
             // wrong index.
@@ -133,15 +136,15 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _mtRetToSupGrid.Name = "MTRetToSupGrid";
             // The availability and turnover button and the group addition button have a fixed
             // width of 130.
-            _viewAvailAndTurn = _mtRetToSupGrid.AddButton(null, Resources.AvailAndTurn, Resources.AvailabilityAndTurn, 130);
+            _viewAvailAndTurn = _mtRetToSupGrid.AddButton(null, TradeResources.AvailAndTurn, TradeResources.AvailabilityAndTurn, 130);
             _viewAvailAndTurn.Click += new SafeDocumentEventHandler<RoutedEventArgs>(ViewAvailAndTurn_Click, this).Handler;
-            _filteredSearch = _mtRetToSupGrid.AddButton(null, Resources.GroupAddition, Resources.GroupAddition, 130);
+            _filteredSearch = _mtRetToSupGrid.AddButton(null, TradeResources.GroupAddition, TradeResources.GroupAddition, 130);
             _filteredSearch.Click += new SafeDocumentEventHandler<RoutedEventArgs>(FilteredSearch_Click, this).Handler;
             // The latest purchase price button is added only when goods cost may be shown in
             // reports and documents.
             if (ParametersService.ShowGoodsCostInReportsAndDocs())
             {
-                _fillLatestPurchasePrices = _mtRetToSupGrid.AddButton(null, Resources.FillLatestPurchasePrices, Resources.FillLatestPurchasePrices, 265);
+                _fillLatestPurchasePrices = _mtRetToSupGrid.AddButton(null, TradeResources.FillLatestPurchasePrices, TradeResources.FillLatestPurchasePrices, 265);
                 _fillLatestPurchasePrices.Click += new SafeDocumentEventHandler<RoutedEventArgs>(FillFromLastPurchase_Click, this).Handler;
             }
             // The document requires at least one goods row.
@@ -149,7 +152,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _mtRetToSupGrid.AllowMoveUp = true;
             _mtRetToSupGrid.AllowMoveDown = true;
 
-            _mtRetToSupGrid.ToolTip = Resources.MTLIST;
+            _mtRetToSupGrid.ToolTip = TradeResources.MTLIST;
 
             _mtRetToSupTableView = _mtRetToSupGrid.View;
             _mtRetToSupTableView.CellValueChanged += new SafeDocumentEventHandler<CellValueChangedEventArgs>(MTRetToSupTableView_CellValueChanged, this).Handler;

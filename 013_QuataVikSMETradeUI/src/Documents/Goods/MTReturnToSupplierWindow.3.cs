@@ -28,6 +28,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
     using QuataVik.SME.Core.UI.Documents;
     using QuataVik.SME.Core.UI.Extensions;
     using QuataVik.SME.Trade.Common.SmartEnums;
+    using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
     /// <summary>
     /// Окно документа Возврат материальных ценностей поставщику

@@ -193,7 +193,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 		private void MTRetToSupGrid_AddingRowWithDialog(object sender, DocumentGridAddingRowEventArgs e)
 		{
 			if (!_date.DoValidate()) { ControlsHelper.SetFocus(_date, true); throw new ASException(SME.Common.Resources.ValidateEmptyDate); }
-			var wnd = new GoodsSelectPartyWindow(DialogWindowMode.Add, this, null);
+			var wnd = new GoodsSelectPartyWindow(DialogWindowMode.NewMode, this, null);
 			wnd.ShowDialog();
 
 			int addedRows = wnd.AddedRows;
@@ -216,7 +216,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 			if (_mtRetToSupGrid.Grid.GetRow(e.RowHandle) is MTRetToSupSpecificationRow row)
 			{
 				if (!_date.DoValidate()) { ControlsHelper.SetFocus(_date, true); throw new ASException(SME.Common.Resources.ValidateEmptyDate); }
-				var wnd = new GoodsSelectPartyWindow(DialogWindowMode.Add, this, row);
+				var wnd = new GoodsSelectPartyWindow(DialogWindowMode.NewMode, this, row);
 				wnd.ShowDialog();
 
 				int addedRows = wnd.AddedRows;
@@ -235,7 +235,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 			if (_mtRetToSupGrid.Grid.GetRow(e.RowHandle) is MTRetToSupSpecificationRow row)
 			{
 				if (!_date.DoValidate()) { ControlsHelper.SetFocus(_date, true); throw new ASException(SME.Common.Resources.ValidateEmptyDate); }
-				var wnd = new GoodsSelectPartyWindow(e.AllowEdit ? DialogWindowMode.Edit : DialogWindowMode.View, this, row);
+				var wnd = new GoodsSelectPartyWindow(e.AllowEdit ? DialogWindowMode.EditMode : DialogWindowMode.ViewMode, this, row);
 				// ShowDialog returns bool?, and Convert.ToBoolean turns null into false, so a
 				// closed dialog counts as not edited.
 				e.RowEdited = Convert.ToBoolean(wnd.ShowDialog());

@@ -16,6 +16,7 @@ using DevExpress.Data;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using QuataVik.SME.Core.UI.Controls;
+using System.Windows;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

@@ -28,6 +28,7 @@ using PriceHelper = QuataVik.SME.Trade.UI.Helpers.PriceHelper;
 using Resources = QuataVik.SME.Common.Resources;
 using TradePriceHelper = QuataVik.SME.Trade.Common.Helpers.PriceHelper;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 #pragma warning disable IDE0060
 #pragma warning disable CS8618
@@ -202,7 +203,7 @@ public partial class MTReturnToSupplierWindow : TradeDocumentWindow<MTReturnToSu
                     this._currExChngRate.Base = curr.Base;
                 }
                 else
-                    throw new ASException(Resources.ValidateEmptyDate);
+                    throw new ASException(CommonResources.ValidateEmptyDate);
             }
             catch (Exception ex)
             {
@@ -290,7 +291,7 @@ public partial class MTReturnToSupplierWindow : TradeDocumentWindow<MTReturnToSu
             if ((Convert.ToDecimal(e.OldValue) != 0) || GetDiscountUse())
             {
                 if (MessageBox.Show(
-                    string.Format(Resources.ComfirmDiscountChange),
+                    string.Format(CommonResources.ComfirmDiscountChange),
                     Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question,
                     MessageBoxResult.No) == MessageBoxResult.Yes)
                 {
@@ -354,7 +355,7 @@ public partial class MTReturnToSupplierWindow : TradeDocumentWindow<MTReturnToSu
         // instead.
         if (_currExChngRate.Base != 0)
         {
-            partSum = _totalSumma.Value.GetSumNNC(new ExchangeRate(_currExChngRate.Base,
+            partSum = QuataVik.SME.Trade.Common.Helpers.PriceHelper.GetSumNNC(_totalSumma.Value, new ExchangeRate(_currExChngRate.Base,
                                                 _currExChngRate.Rate));
         }
         _supplierContractContainer.CalculatePartSumma(partSum);
@@ -367,7 +368,7 @@ public partial class MTReturnToSupplierWindow : TradeDocumentWindow<MTReturnToSu
             if (!this._date.DoValidate())
             {
                 this._date.SetFocus();
-                throw new ASException(Resources.ValidateEmptyDate);
+                throw new ASException(CommonResources.ValidateEmptyDate);
             }
             FilteredSearch filteredSearch = new()
             {
@@ -474,7 +475,7 @@ public partial class MTReturnToSupplierWindow : TradeDocumentWindow<MTReturnToSu
                 if (!_date.DoValidate() || !_date.EditValue.HasValue)
                 {
                     _date.SetFocus();
-                    throw new ASException(Resources.ValidateEmptyDate);
+                    throw new ASException(CommonResources.ValidateEmptyDate);
                 }
                 GoodsFilter goodsFilter = new GoodsFilter(true, GoodsTypesSE.Good, "", false, "", true, "");
                 ModalBrowser modalBrowser = new ModalBrowser(goodsFilter)
@@ -567,7 +568,7 @@ public partial class MTReturnToSupplierWindow : TradeDocumentWindow<MTReturnToSu
             else
             {
                 _date.SetFocus();
-                MessageBox.Show(Resources.ValidateEmptyDate, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+                MessageBox.Show(CommonResources.ValidateEmptyDate, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
         catch (Exception ex)

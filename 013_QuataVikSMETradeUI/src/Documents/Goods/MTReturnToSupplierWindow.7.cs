@@ -18,6 +18,7 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System.Collections.ObjectModel;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -66,7 +67,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
         public partial class MTRetToSupSpecificationRow : DocumentGridRow
         {
-            public string PartyMethodName => IsPartySelected ? Resources.PartySelected : Resources.AutoSelection;
+            public string PartyMethodName => IsPartySelected ? CommonResources.PartySelected : CommonResources.AutoSelection;
 
             [ObservableProperty]
             private string storage;
@@ -165,7 +166,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             private static void ValidateQuantity(MTRetToSupSpecificationRow row, ErrorInfo info)
             {
-                Core.UI.Documents.PropertyValidator.PositiveValidate(row.Quantity, info, Resources.Quantity);
+                Core.UI.Documents.PropertyValidator.PositiveValidate(row.Quantity, info, CommonResources.Quantity);
             }
 
             private static void ValidateSumma(MTRetToSupSpecificationRow row, ErrorInfo info)
@@ -174,9 +175,9 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // or full discount, only negative amounts fail, otherwise the amount must be above
                 // zero.
                 if (Settings.ParametersService.AllowPurchaseWith0PriceOr100Percent())
-                    Core.UI.Documents.PropertyValidator.NonNegativeValidate(row.Summa, info, Resources.Summa);
+                    Core.UI.Documents.PropertyValidator.NonNegativeValidate(row.Summa, info, CommonResources.Summa);
                 else
-                    Core.UI.Documents.PropertyValidator.PositiveValidate(row.Summa, info, Resources.Summa);
+                    Core.UI.Documents.PropertyValidator.PositiveValidate(row.Summa, info, CommonResources.Summa);
             }
 
             partial void OnStorageChanged(string value)
@@ -243,11 +244,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // A new column list is built on every read, so callers get an independent copy.
                 get => new()
                 {
-                    new FilteredSearchGridColumn { Header = Resources.Code, FieldName = nameof(MTRetToSupSpecificationRow.MTCode), CustomWidth = 125 },
-                    new FilteredSearchGridColumn { Header = Resources.Name, FieldName = nameof(MTRetToSupSpecificationRow.MTName), CustomWidth = 300 },
+                    new FilteredSearchGridColumn { Header = CommonResources.Code, FieldName = nameof(MTRetToSupSpecificationRow.MTCode), CustomWidth = 125 },
+                    new FilteredSearchGridColumn { Header = CommonResources.Name, FieldName = nameof(MTRetToSupSpecificationRow.MTName), CustomWidth = 300 },
                     new FilteredSearchGridColumn
                     {
-                        Header = Resources.Quantity, FieldName = nameof(MTRetToSupSpecificationRow.Quantity), AllowEditing = true,
+                        Header = CommonResources.Quantity, FieldName = nameof(MTRetToSupSpecificationRow.Quantity), AllowEditing = true,
                         NumericFormat = DecimalExtension.GetCurrencyFormat(13, 3)
                     }
                 };

@@ -8,6 +8,7 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Trade.UI.Documents.Base;
 using QuataVik.SME.Trade.UI.Helpers;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -38,7 +39,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // gets a partial layout.
             if (screenWidth < 1024)
             {
-                throw new ASException(Resources.TouchScreenWithFavoritesMinSizeMustBe1024);
+                throw new ASException(TradeResources.TouchScreenWithFavoritesMinSizeMustBe1024);
             }
             // The favourites column takes 350 below 1280, 600 up to 1600 and 800 above. At 1279
             // the item column keeps about 1279 - 350 = 929, but at 1280 only about 1280 - 600 =
@@ -222,7 +223,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         {
             if (screenWidth < 1024)
             {
-                throw new ASException(Resources.POSWindowMinimumSizeMustBe1024);
+                throw new ASException(TradeResources.POSWindowMinimumSizeMustBe1024);
             }
             if (screenWidth >= 1024 && screenWidth < 1152)
             {
@@ -284,7 +285,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         {
             if (screenWidth < 1024)
             {
-                throw new ASException(Resources.TouchScreenWithFavoritesMinSizeMustBe1024);
+                throw new ASException(TradeResources.TouchScreenWithFavoritesMinSizeMustBe1024);
             }
             if (screenWidth >= 1024 && screenWidth < 1152)
             {

@@ -33,6 +33,7 @@ using System.Windows;
 using QuataVik.SME.Common.Exceptions;
 using QuataVik.SME.Trade.Common.Models;
 using QuataVik.SME.Common.Models.Exchange;
+using QuataVik.SME.Trade.Common.Parameters;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
@@ -55,18 +56,18 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
         var partialAmount = 0M;
         // With the cash bonus print type, the bonus is printed as cash. With other print types,
         // bonus is left out of the paid amounts.
-        if (TradeParameters.ECRCheckPrintBonusType == PrintBonusTypesSE.Cash)
+        if (TradeSettings.ParametersService.ECRCheckPrintBonusType() == PrintBonusTypesSE.Cash)
         {
             paidAmountCash += _summaPayByBonusValue;
         }
 
         // CreditAsCash takes precedence. CreditAsPartial only applies when credit is not printed
         // as cash.
-        if (TradeParameters.ECRCheckPrintCreditAsCash)
+        if (TradeSettings.ParametersService.ECRCheckPrintCreditAsCash())
         {
             paidAmountCash += _summaCreditValue;
         }
-        else if (TradeParameters.ECRCheckPrintCreditAsPartial)
+        else if (TradeSettings.ParametersService.ECRCheckPrintCreditAsPartial())
         {
             partialAmount = _summaCreditValue;
         }
@@ -271,7 +272,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
         var doc = Settings.IsOffline ? Settings.LocalDBDocumentService.Load<MTBill>(_baseDocISN) : Settings.DocumentService.Load<MTBill>(_baseDocISN, (short)DocumentTypeSE.MTBill, true, false);
         var invoiceBaseECRInfo = ECRHelpers.GetECRRowNumByRowIdDictionary(doc.MTList);
         var paidAmountCash = 0M;
-        if (TradeParameters.ECRCheckPrintCreditAsCash)
+        if (TradeSettings.ParametersService.ECRCheckPrintCreditAsCash())
         {
             paidAmountCash += _summaCreditValue;
         }

@@ -66,7 +66,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             var Ecrwindow = new ECRPrintCheckWindow(Window.GetWindow(this), _ecr, cashesCacheRow.ECROperator,
                 cashesCacheRow.ECROperatorPassword, cashesCacheRow.ShowECRTracking,
                 CreatePrePaymentRequest(cashInDocument, posTerminalResponse),
-                ECRPrintCheckWindow.ECRCheckType.Prepayment,
+                ECRPrintCheckWindow.ECRCheckType.PrePayment,
                 (window, response) => ECRHelpers.PrintOnOtherPrinter(window, response, cashesCacheRow, cashInDocument, templateCode),
                 (checkNumber, errorMessage) =>
                 {
@@ -167,7 +167,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             var Ecrwindow = new ECRPrintCheckWindow(Window.GetWindow(this), _ecr, cashesCacheRow.ECROperator,
                 cashesCacheRow.ECROperatorPassword, cashesCacheRow.ShowECRTracking,
-                CreateCashIORequest(tradeDocument, isCashIn, cashesCacheRow.ECROperator), ECRPrintCheckWindow.ECRCheckType.CashIO, null,
+                CreateCashIORequest(tradeDocument, isCashIn, cashesCacheRow.ECROperator), ECRPrintCheckWindow.ECRCheckType.CashInOut, null,
                 (checkNumber, errorMessage) =>
                 {
                     // Cash-in records under ECRCheckNum and cash-out under ECRReturnCheckNum; the

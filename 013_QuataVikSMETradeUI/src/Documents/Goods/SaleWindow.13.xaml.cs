@@ -28,6 +28,7 @@ using System.Windows.Media;
 using System.Windows.Media.TextFormatting;
 using System.Xml.XPath;
 using QuataVik.SME.Trade.Common.SmartEnums;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
@@ -103,7 +104,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
             // 1234567890, which has ten digits and is rejected.
             if (decimal.Truncate(newQuantity).ToString().Length > 9)
             {
-                throw new ASException(Common.Resources.ErrNumberOfDigitsBeforeDecimalPart);
+                throw new ASException(CommonResources.ErrNumberOfDigitsBeforeDecimalPart);
             }
             if (newQuantity < saleRow.Quantity && !Settings.ParametersService.AllowPOSDecreaseQuantity())
             {
@@ -121,7 +122,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
             }
             if (updatedFromLiveWeight)
             {
-                TradeNotificationHelper.ShowTradeDefaultNotification(Common.Resources.Quantity, Trade.Common.Resources.QuantityIsFromElScale, string.Empty);
+                TradeNotificationHelper.ShowTradeDefaultNotification(CommonResources.Quantity, Trade.Common.Resources.QuantityIsFromElScale, string.Empty);
             }
         } catch (Exception ex)
         {
@@ -282,10 +283,10 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
         {
             MaterialInfo.TB_GoodRowDetail.Text =
                 "{0} {1} x {2} = {3}".Format(
-                    saleRow.Quantity.CurrencyFormat(digits: (saleRow.Quantity == decimal.Floor(saleRow.Quantity) ? 0 : 3)),
+                    saleRow.Quantity.CurrencyFormat(16, (short)(saleRow.Quantity == decimal.Floor(saleRow.Quantity) ? 0 : 3)),
                     saleRow.UnitBrief.Trim(),
-                    saleRow.DiscountPrice.CurrencyFormat(digits: (saleRow.DiscountPrice == Decimal.Floor(saleRow.DiscountPrice) ? 0 : 2)),
-                    summa.CurrencyFormat(digits: (summa == Decimal.Floor(summa) ? 0 : 2)));
+                    saleRow.DiscountPrice.CurrencyFormat(16, (short)(saleRow.DiscountPrice == Decimal.Floor(saleRow.DiscountPrice) ? 0 : 2)),
+                    summa.CurrencyFormat(16, (short)(summa == Decimal.Floor(summa) ? 0 : 2)));
         } else
         {
             decimal discountSumma = Math.Abs(saleRow.DiscountSumma);
@@ -294,17 +295,17 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
             string discountSign = saleRow.DiscountSumma >= 0 ? "-" : "+";
             MaterialInfo.TB_GoodRowDetail.Text =
                  "{0} {1} x {2} {3} {4} = {5}".Format(
-                    saleRow.Quantity.CurrencyFormat(digits: (saleRow.Quantity == decimal.Floor(saleRow.Quantity) ? 0 : 3)),
+                    saleRow.Quantity.CurrencyFormat(16, (short)(saleRow.Quantity == decimal.Floor(saleRow.Quantity) ? 0 : 3)),
                     saleRow.UnitBrief.Trim(),
-                    saleRow.Price.CurrencyFormat(digits: (saleRow.Price == Decimal.Floor(saleRow.Price) ? 0 : 2)),
+                    saleRow.Price.CurrencyFormat(16, (short)(saleRow.Price == Decimal.Floor(saleRow.Price) ? 0 : 2)),
                     discountSign,
-                    discountSumma.CurrencyFormat(digits: (saleRow.DiscountSumma == Decimal.Floor(saleRow.DiscountSumma) ? 0 : 2)) +
-                        "(" + saleRow.Discount.CurrencyFormat(digits: (saleRow.Discount == decimal.Floor(saleRow.Discount) ? 0 : 2)) + "%)",
-                    summa.CurrencyFormat(digits: (summa == Decimal.Floor(summa) ? 0 : 2)));
+                    discountSumma.CurrencyFormat(16, (short)(saleRow.DiscountSumma == Decimal.Floor(saleRow.DiscountSumma) ? 0 : 2)) +
+                        "(" + saleRow.Discount.CurrencyFormat(16, (short)(saleRow.Discount == decimal.Floor(saleRow.Discount) ? 0 : 2)) + "%)",
+                    summa.CurrencyFormat(16, (short)(summa == Decimal.Floor(summa) ? 0 : 2)));
         }
         if (TouchMode == POSScreenModesSE.TouchScreenWithFavorites.Value)
         {
-            MaterialInfo.TB_GoodCode.Text = Common.Resources.Code + ": " + saleRow.ItemCode;
+            MaterialInfo.TB_GoodCode.Text = CommonResources.Code + ": " + saleRow.ItemCode;
         }
         if (Settings.ParametersService.ShowStorageAvailabilityOnInfoPanel() || Settings.ParametersService.ShowWholeAvailabilityOnInfoPanel())
         {
@@ -359,7 +360,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
                 if (string.IsNullOrWhiteSpace(StatusBar.TB_Time.Text))
                 {
                     CodeTextEdit.Focus();
-                    throw new ASException(Common.Resources.ValidateEmptyDate);
+                    throw new ASException(CommonResources.ValidateEmptyDate);
                 }
                 bool isMagneticCardRead = false;
                 // Card recognition uses either configured prefixes and length or the magnetic card
@@ -459,7 +460,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
                             CodeTextEdit.Text = string.Empty;
                             _realText = string.Empty;
                             CodeTextEdit.Focus();
-                            throw new ASException(Common.Resources.MarkingNotActive);
+                            throw new ASException(CommonResources.MarkingNotActive);
                         }
                         string markCode = string.Empty;
                         // When markingError is set, the helper is expected to have reported the
@@ -479,7 +480,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
                         if (!MarkingHelpers.IsGoodMarkable(materialRow.MTCode, _useMarking, false,
                             StatusBar.TB_Time.Text.ToDateOnly(), out bool _))
                         {
-                            throw new ASException(Common.Resources.CPAEmptyOrNotMarkable);
+                            throw new ASException(CommonResources.CPAEmptyOrNotMarkable);
                         }
                         if (!string.IsNullOrWhiteSpace(markCode) && _useMarking)
                         {

@@ -120,7 +120,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                                 if (!allowPOSDecreaseQuantity)
                                 {
                                     UserAuthenticationDialogWindow userAuthenticationDialogWindow = new(this,
-                                        Parameters.Definitions.AllowPOSDecreaseQuantity.Id);
+                                        QuataVik.SME.Trade.Common.Parameters.Definitions.AllowPOSDecreaseQuantity.Id);
                                     // A successful authorization here also counts for the row
                                     // deletion below. The cashier is then not asked again if the
                                     // quantity reaches zero.
@@ -147,7 +147,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                                         else
                                         {
                                             UserAuthenticationDialogWindow userAuthenticationDialogWindow = new(this,
-                                                Parameters.Definitions.AllowPOSDeleteRow.Id);
+                                                QuataVik.SME.Trade.Common.Parameters.Definitions.AllowPOSDeleteRow.Id);
                                             if ((bool)userAuthenticationDialogWindow.ShowDialog())
                                             {
                                                 DeleteRowAndRefreshDocumentFields(checkIfMarkingIsAdded);
@@ -353,7 +353,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 }
                 else
                 {
-                    var userAuthenticationDialogWindow = new UserAuthenticationDialogWindow(this, Parameters.Definitions.AllowPOSDeleteRow.Id);
+                    var userAuthenticationDialogWindow = new UserAuthenticationDialogWindow(this, QuataVik.SME.Trade.Common.Parameters.Definitions.AllowPOSDeleteRow.Id);
                     if ((bool)userAuthenticationDialogWindow.ShowDialog())
                     {
                         DeleteRowAndRefreshDocumentFields(saleRowForDelete);

@@ -33,7 +33,7 @@ using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
-public partial class SaleWindow : IScanable, IMagneticCardReadable, IComponentConnector, IStyleConnector
+public partial class SaleWindow : IScanable, IMagneticCardReadable, IComponentConnector
 {
     private void LoadMTReturnFromCustomerDocument(MTReturnFromCustomerBase mtReturnFromCustomerBase)
     {
@@ -60,7 +60,7 @@ public partial class SaleWindow : IScanable, IMagneticCardReadable, IComponentCo
             // The card-selected flag follows whether part of the refund went to a card.
             _nonCashPaymentMethodSelected = doc.ECRReturnByCardSum > 0 ? true : false;
             TotalInfo.TB_CreditSale.Text =
-                doc.SummaCredit.CurrencyFormat(au: 16, counter: 2);
+                doc.SummaCredit.CurrencyFormat(length: 16, precision: 2);
         }
 
         PaymentRefundAccepted = mtReturnFromCustomerBase.PaymentRefundAccepted;
@@ -84,14 +84,14 @@ public partial class SaleWindow : IScanable, IMagneticCardReadable, IComponentCo
             UpdateAccumulatedBonusText();
         }
 
-        TotalInfo.TB_Total.Text = mtReturnFromCustomerBase.Summ.Value.CurrencyFormat(au: 16, counter: 2);
+        TotalInfo.TB_Total.Text = mtReturnFromCustomerBase.Summ.Value.CurrencyFormat(length: 16, precision: 2);
         TotalInfo.TB_FromBonus.Text =
-            mtReturnFromCustomerBase.SummaPayByBonus.CurrencyFormat(au: 16, counter: 2);
-        TotalInfo.TB_Cash.Text = mtReturnFromCustomerBase.ECRReturnByCashSum.CurrencyFormat(au: 16, counter: 2);
+            mtReturnFromCustomerBase.SummaPayByBonus.CurrencyFormat(length: 16, precision: 2);
+        TotalInfo.TB_Cash.Text = mtReturnFromCustomerBase.ECRReturnByCashSum.CurrencyFormat(length: 16, precision: 2);
         TotalInfo.TB_NoCash.Text =
-            mtReturnFromCustomerBase.ECRReturnByCardSum.CurrencyFormat(au: 16, counter: 2);
+            mtReturnFromCustomerBase.ECRReturnByCardSum.CurrencyFormat(length: 16, precision: 2);
         TotalInfo.TB_FromPrePay.Text =
-            mtReturnFromCustomerBase.ECRReturnByPrePaymentSum.CurrencyFormat(au: 16, counter: 2);
+            mtReturnFromCustomerBase.ECRReturnByPrePaymentSum.CurrencyFormat(length: 16, precision: 2);
         // The highest row ID is restored first so gift rows added later continue numbering after
         // the loaded rows.
         _maxRowID = mtReturnFromCustomerBase.MaxRowID;
@@ -112,7 +112,7 @@ public partial class SaleWindow : IScanable, IMagneticCardReadable, IComponentCo
         }
 
         TotalInfo.TB_Discount.Text =
-            totalDiscount.CurrencyFormat(au: 16, counter: 2);
+            totalDiscount.CurrencyFormat(length: 16, precision: 2);
         SetStatusBar_Quantity();
 
         // Without a contract the bonus panel is blanked, overriding anything shown before.
@@ -120,9 +120,9 @@ public partial class SaleWindow : IScanable, IMagneticCardReadable, IComponentCo
         {
             BonusInfo.TB_CardNumber.Text = "";
             BonusInfo.TB_CardHolderName.Text = "";
-            BonusInfo.TB_DiscountPercent.Text = 0M.CurrencyFormat(au: 6, counter: 2);
-            BonusInfo.TB_Bonus.Text = 0M.CurrencyFormat(au: 16, counter: 2);
-            BonusInfo.TB_AccumulatedBonus.Text = 0M.CurrencyFormat(au: 16, counter: 2);
+            BonusInfo.TB_DiscountPercent.Text = 0M.CurrencyFormat(length: 6, precision: 2);
+            BonusInfo.TB_Bonus.Text = 0M.CurrencyFormat(length: 16, precision: 2);
+            BonusInfo.TB_AccumulatedBonus.Text = 0M.CurrencyFormat(length: 16, precision: 2);
         }
 
         SetBuyerInfoToPoleDisplay();
@@ -151,12 +151,12 @@ public partial class SaleWindow : IScanable, IMagneticCardReadable, IComponentCo
     /// DiscountSumma to the undiscounted row amount minus Summa; deleted rows are recalculated but
     /// left out of the displayed total.
     /// </summary>
-    private void CalculateDiscount(JSDiscType discType = JSDiscType.SingleDiscount)
+    private void CalculateDiscount(JSDiscType discType = JSDiscType.JSDT_CO)
     {
         var totalDiscount = new decimal();
         switch (discType)
         {
-            case JSDiscType.PriceOfRow:
+            case JSDiscType.JSDT_DP:
                 foreach (var materialRow in _materialsRowsList)
                 {
                     // Price 200 at 15% gives 200 * 0.85 = 170 before price rounding; Summa for
@@ -174,7 +174,7 @@ public partial class SaleWindow : IScanable, IMagneticCardReadable, IComponentCo
 
                 break;
 
-            case JSDiscType.LineDiscPercent:
+            case JSDiscType.JSDT_IN:
                 foreach (var materialRow in _materialsRowsList)
                 {
                     // A zero price would divide by zero, so the percentage is forced to 0.
@@ -202,7 +202,7 @@ public partial class SaleWindow : IScanable, IMagneticCardReadable, IComponentCo
 
             // Summa is taken as given and spread back to a unit price; rows with zero quantity are
             // skipped entirely and keep their old values.
-            case JSDiscType.SaleTotal:
+            case JSDiscType.JSDT_SM:
                 foreach (var saleRow in _materialsRowsList)
                 {
                     if (saleRow.Quantity != 0)
@@ -231,7 +231,7 @@ public partial class SaleWindow : IScanable, IMagneticCardReadable, IComponentCo
 
                 break;
 
-            case JSDiscType.SingleDiscount:
+            case JSDiscType.JSDT_CO:
                 // The percentage is read from the on-screen text, so it must hold a number
                 // Convert.ToDecimal can parse in the current culture.
                 var discountPercent = Convert.ToDecimal(BonusInfo.TB_DiscountPercent.Text);
@@ -275,7 +275,7 @@ public partial class SaleWindow : IScanable, IMagneticCardReadable, IComponentCo
         }
 
         TotalInfo.TB_Discount.Text =
-            totalDiscount.CurrencyFormat(au: 16, counter: 2);
+            totalDiscount.CurrencyFormat(length: 16, precision: 2);
         GridControl.RefreshData();
     }
 
@@ -470,7 +470,7 @@ public partial class SaleWindow : IScanable, IMagneticCardReadable, IComponentCo
             materialRow.AccumulatedBonus = 0m;
         }
 
-        TotalInfo.TB_CreditSale.Text = 0m.CurrencyFormat(au: 16, counter: 2);
+        TotalInfo.TB_CreditSale.Text = 0m.CurrencyFormat(length: 16, precision: 2);
         UpdateChangeOrPaySum();
         SetPaymentsVisibility();
         OnFocusedRowHandleChanged();

@@ -39,6 +39,7 @@ using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
 using Ardalis.SmartEnum;
+using Definitions = QuataVik.SME.Trade.Common.Parameters.Definitions;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -66,7 +67,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 					// Collects only parameters that are currently off, so each key is added at
 					// most once and values already true are not rewritten.
 					Dictionary<short, string> keyValues = new();
-					if (!ParametersService.AllowPOSRecordReturnFromCustomer())
+					if (!TradeSettings.ParametersService.AllowPOSRecordReturnFromCustomer())
 					{
 						// Returns are unlocked only for a user who may add either a bill return or
 						// a return from customer document.
@@ -74,39 +75,39 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 						    Settings.UserAccessService.GetDocumentPermission(DocumentTypeSE.MTReturnFromCustomer.Value).AllowAdd)
 							keyValues.Add(Definitions.AllowPOSRecordReturnFromCustomer.Id, true.ToString());
 					}
-					if (!ParametersService.AllowPOSDeleteRow())
+					if (!TradeSettings.ParametersService.AllowPOSDeleteRow())
 					{
 						keyValues.Add(Definitions.AllowPOSDeleteRow.Id, true.ToString());
 					}
 					// Decreasing quantity is unlocked only when bill rows may already be changed.
-					if (!ParametersService.AllowPOSDecreaseQuantity() && ParametersService.AllowChangeMTBillGoodRow())
+					if (!TradeSettings.ParametersService.AllowPOSDecreaseQuantity() && TradeSettings.ParametersService.AllowChangeMTBillGoodRow())
 					{
 						keyValues.Add(Definitions.AllowPOSDecreaseQuantity.Id, true.ToString());
 					}
-					if (!ParametersService.AllowPOSInputFromKeyboard())
+					if (!TradeSettings.ParametersService.AllowPOSInputFromKeyboard())
 					{
 						keyValues.Add(Definitions.AllowPOSInputFromKeyboard.Id, true.ToString());
 					}
-					if (!ParametersService.AllowPOSRemoveCard())
+					if (!TradeSettings.ParametersService.AllowPOSRemoveCard())
 					{
 						keyValues.Add(Definitions.AllowPOSRemoveCard.Id, true.ToString());
 					}
-					if (!ParametersService.AllowPOSChooseBuyer())
+					if (!TradeSettings.ParametersService.AllowPOSChooseBuyer())
 					{
 						keyValues.Add(Definitions.AllowPOSChooseBuyer.Id, true.ToString());
 					}
-					if (!ParametersService.AllowPrintMTCheck())
+					if (!TradeSettings.ParametersService.AllowPrintMTCheck())
 					{
 						keyValues.Add(Definitions.AllowPrintMTCheck.Id, true.ToString());
 					}
-					bool allowPOSChangePrice = ParametersService.AllowPOSChangePrice();
-					bool discountUse = ParametersService.DiscountUse();
-					bool allowChangeSalePrices = ParametersService.AllowChangeSalePrices();
-					bool allowChangeDiscountPrice = ParametersService.AllowChangeDiscountPrice();
-					bool alwaysCalcDiscountAuto = ParametersService.AlwaysCalcDiscountAuto();
+					bool allowPOSChangePrice = TradeSettings.ParametersService.AllowPOSChangePrice();
+					bool discountUse = TradeSettings.ParametersService.DiscountUse();
+					bool allowChangeSalePrices = TradeSettings.ParametersService.AllowChangeSalePrices();
+					bool allowChangeDiscountPrice = TradeSettings.ParametersService.AllowChangeDiscountPrice();
+					bool alwaysCalcDiscountAuto = TradeSettings.ParametersService.AlwaysCalcDiscountAuto();
 					// AlwaysCalcDiscountAuto forces automatic discount calculation even when
 					// CalcDiscountAuto is off.
-					bool calcDiscountAuto = ParametersService.CalcDiscountAuto() || alwaysCalcDiscountAuto;
+					bool calcDiscountAuto = TradeSettings.ParametersService.CalcDiscountAuto() || alwaysCalcDiscountAuto;
 					if (!allowPOSChangePrice)
 					{
 						// Price change is unlocked when prices are editable without discounts, or
@@ -134,11 +135,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 				// Only the online path checks today's date against the working period.
 				Settings.CommonCoreHelper.CheckWorkingPeriod(DateTime.Today.Date.ToDateOnly(), null);
 			}
-			if (string.IsNullOrWhiteSpace(ParametersService.DefaultStorage()))
+			if (string.IsNullOrWhiteSpace(TradeSettings.ParametersService.DefaultStorage()))
 			{
 				throw new ASException(String.Format(SME.Common.Resources.FieldIsEmpty, SME.Common.Resources.Storage));
 			}
-			if (string.IsNullOrWhiteSpace(ParametersService.DefaultCash()))
+			if (string.IsNullOrWhiteSpace(TradeSettings.ParametersService.DefaultCash()))
 			{
 				throw new ASException(String.Format(SME.Common.Resources.FieldIsEmpty, SME.Common.Resources.Cash));
 			}
@@ -335,7 +336,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 			_docType = DocumentTypeSE.MTBill;
 			// Retail VAT types 3 and 4 map to 3; 1, 2, 5 and empty map to 5; any other value
 			// leaves _vatType unchanged.
-			switch (ParametersService.VATTypeRetail())
+			switch (TradeSettings.ParametersService.VATTypeRetail())
 			{
 				case "3":
 				case "4":
@@ -430,7 +431,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 					_discountPriceTypeRoundDegree = discountPriceType.Round;
 				}
 
-				PriceHelper.GetPriceListRowVATType(_discountPriceListType, out _discountPriceListVATType, out _discountPriceListCurr);
+				QuataVik.SME.Trade.UI.Helpers.PriceHelper.GetPriceListRowVATType(_discountPriceListType, out _discountPriceListVATType, out _discountPriceListCurr);
 				// The discount price list rate starts at 1/1 and is replaced only when its
 				// currency differs from both the sale currency and AMD and a rate is found.
 				_discountPriceListExchangeRate.Rate = 1;
@@ -479,7 +480,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
 			AddNotXamlEventHandlers();
 
-			if (ParametersService.AutoSave())
+			if (TradeSettings.ParametersService.AutoSave())
 			{
 				// A leftover auto-saved sale is resumed before the auto-save timer is created, so
 				// the resumed document is in place before periodic saving starts; the interval is
@@ -487,7 +488,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 				_lastAutoSavedDocument = (TradeDocument?)Settings.LocalDBDocumentService.GetLastAutoSavedDocument();
 				if (_lastAutoSavedDocument is not null)
 					ContinueAutoSavedSale();
-				_autoSaveTimer = new DispatcherTimer(new TimeSpan(0, 0, ParametersService.AutoSaveInterval()), DispatcherPriority.Background, AutoSaveEventHandler, Dispatcher);
+				_autoSaveTimer = new DispatcherTimer(new TimeSpan(0, 0, TradeSettings.ParametersService.AutoSaveInterval()), DispatcherPriority.Background, AutoSaveEventHandler, Dispatcher);
 			}
 
 			// Fonts are applied last so they also reach the controls added in code above.

@@ -10,6 +10,11 @@ using QuataVik.SME.Trade.UI.DropDown;
 using QuataVik.SME.Trade.UI.DropDownDataProvider;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.SmartEnums;
+using MTFavorites = QuataVik.SME.Trade.UI.DropDown.MTFavorites;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using QuataVik.SME.Trade.Common.Parameters;
+using System.Windows;
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardReadable
 {

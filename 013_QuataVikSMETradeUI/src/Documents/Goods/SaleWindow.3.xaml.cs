@@ -30,6 +30,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
     using QuataVik.SME.Trade.Common.SmartEnums;
 
     using MessageBox = DevExpress.Xpf.Core.DXMessageBox;
+    using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
     public partial class SaleWindow
     {
@@ -214,7 +215,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // stored, and nothing is saved or reset.
                 if (_materialsRowsList.Count == 0)
                 {
-                    throw new ASException(Resources.ValidateEmptyMtList);
+                    throw new ASException(TradeResources.ValidateEmptyMtList);
                 }
 
                 // Draft state keeps the document open for later completion, and WithoutAccessCheck
@@ -232,11 +233,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // The message wording depends on whether this is a sale or a return from a
                 // customer; the sale number is taken from the header text.
                 TradeNotificationHelper.ShowTradeDefaultNotification(
-                    Resources.Defer,
+                    TradeResources.Defer,
                     string.Format(
                         _docIsSale
-                            ? Resources.MTBillDeferd
-                            : Resources.MTRetFromCustomerDeferd,
+                            ? TradeResources.MTBillDeferd
+                            : TradeResources.MTRetFromCustomerDeferd,
                         SaleHeader.TB_SaleNum.Text),
                     string.Empty);
 

@@ -19,6 +19,8 @@ using MessageBoxButton = System.Windows.MessageBoxButton;
 using MessageBoxImage = System.Windows.MessageBoxImage;
 using MessageBoxResult = System.Windows.MessageBoxResult;
 using DevExpress.Xpf.Grid;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
@@ -34,7 +36,7 @@ public partial class SaleWindow
             // buyer here would split the return from its sale.
             if (!_docIsSale && _baseDocISN != Guid.Empty)
             {
-                throw new ASException(Resources.NotAllowChangeCardForReturn);
+                throw new ASException(TradeResources.NotAllowChangeCardForReturn);
             }
 
             _partnerTaxCode = taxCode;
@@ -48,8 +50,8 @@ public partial class SaleWindow
                 // если партнера с данным ИНН в справочнике нет, то открывается форма справочника партнеров с заполнением поля ИНН, и добавлением в справочник нового партнера
                 if (Settings.IsOffline)
                 {
-                    throw new ASException(string.Format(Resources.CurrentOperationIsNotAvailableInOfflineMode,
-                        Resources.NewBuyer));
+                    throw new ASException(string.Format(TradeResources.CurrentOperationIsNotAvailableInOfflineMode,
+                        TradeResources.NewBuyer));
                 }
 
                 // добавление в справочник партнера
@@ -61,14 +63,14 @@ public partial class SaleWindow
                 // The tax number is not unique, so the new partner gets a generated code. The
                 // default contract is then looked up by that code, not by the tax number.
                 partner.Code = Settings.ParametersService.NextPartner();
-                partner.Name = Resources.BuyerAddedFromPOS;
-                partner.FullCaption = Resources.BuyerAddedFromPOS;
+                partner.Name = TradeResources.BuyerAddedFromPOS;
+                partner.FullCaption = TradeResources.BuyerAddedFromPOS;
                 partner.TaxCode = taxCode;
                 partner.Supplier = false;
                 partner.Customer = true;
                 Settings.DirectoryService.Store(partner, new DirStoreRequest
                 {
-                    LogComment = Resources.BuyerAddedFromPOS,
+                    LogComment = TradeResources.BuyerAddedFromPOS,
                     WithoutAccessCheck = Settings.ParametersService.AllowToRegisterNewBuyer()
                 });
 
@@ -117,10 +119,10 @@ public partial class SaleWindow
                             ClearPartnerCard();
                             if (Settings.ParametersService.UseBonus() && _isBonusCard)
                             {
-                                throw new ASException(Resources.BonusCardIsCanceled);
+                                throw new ASException(TradeResources.BonusCardIsCanceled);
                             }
 
-                            throw new ASException(Resources.CardIsCanceled);
+                            throw new ASException(TradeResources.CardIsCanceled);
                         }
 
                         if (!_isPartBonusCardValid)
@@ -132,22 +134,22 @@ public partial class SaleWindow
                             // tests would hide the server-specific text.
                             if (Settings.ParametersService.UseBonus() && _isBonusCard && _connectTob2bquatavikDiscountServer)
                             {
-                                throw new ASException(Resources.BonusCardIsNotValidForBSUser);
+                                throw new ASException(TradeResources.BonusCardIsNotValidForBSUser);
                             }
 
                             if (Settings.ParametersService.UseBonus() && _isBonusCard)
                             {
-                                throw new ASException(Resources.BonusCardIsNotValid);
+                                throw new ASException(TradeResources.BonusCardIsNotValid);
                             }
 
-                            throw new ASException(Resources.CardIsNotValid);
+                            throw new ASException(TradeResources.CardIsNotValid);
                         }
                     }
 
-                    BonusInfo.TB_CardNumber.Text = $"{Resources.OptionsTaxCode} - {taxCode}";
+                    BonusInfo.TB_CardNumber.Text = $"{CommonResources.OptionsTaxCode} - {taxCode}";
                     // The new partner has no card, so the tax number stands in for it. Discount
                     // and all bonus fields start at zero.
-                    BonusInfo.TB_CardHolderName.Text = $"{partner.Name} ({Resources.DefaultContract})";
+                    BonusInfo.TB_CardHolderName.Text = $"{partner.Name} ({TradeResources.DefaultContract})";
                     BonusInfo.TB_DiscountPercent.Text = decimal.Zero.CurrencyFormat(6, 2);
                     BonusInfo.TB_Bonus.Text = decimal.Zero.CurrencyFormat(16, 2);
                     BonusInfo.TB_AccumulatedBonus.Text = decimal.Zero.CurrencyFormat(16, 2);
@@ -281,7 +283,7 @@ public partial class SaleWindow
                             else if (!(Settings.ParametersService.AlwaysCalcDiscountAuto() ||
                                        (Settings.IsOffline && Settings.ParametersService.CalcDiscountAuto())))
                             {
-                                CalculateDiscount(JSDiscType.discObject);
+                                CalculateDiscount(JSDiscType.JSDT_CO);
                             }
                         }
                         else
@@ -380,7 +382,7 @@ public partial class SaleWindow
                     else if (!(Settings.ParametersService.AlwaysCalcDiscountAuto() ||
                                (Settings.IsOffline && Settings.ParametersService.CalcDiscountAuto())))
                     {
-                        CalculateDiscount(JSDiscType.discObject);
+                        CalculateDiscount(JSDiscType.JSDT_CO);
                     }
                 }
                 else
@@ -446,10 +448,10 @@ public partial class SaleWindow
                 ClearPartnerCard();
                 if (Settings.ParametersService.UseBonus() && _isBonusCard)
                 {
-                    throw new ASException(Resources.BonusCardIsCanceled);
+                    throw new ASException(TradeResources.BonusCardIsCanceled);
                 }
 
-                throw new ASException(Resources.CardIsCanceled);
+                throw new ASException(TradeResources.CardIsCanceled);
             }
 
             if (!_isPartBonusCardValid)
@@ -458,15 +460,15 @@ public partial class SaleWindow
                 ClearPartnerCard();
                 if (Settings.ParametersService.UseBonus() && _isBonusCard && _connectTob2bquatavikDiscountServer)
                 {
-                    throw new ASException(Resources.BonusCardIsNotValidForBSUser);
+                    throw new ASException(TradeResources.BonusCardIsNotValidForBSUser);
                 }
 
                 if (Settings.ParametersService.UseBonus() && _isBonusCard)
                 {
-                    throw new ASException(Resources.BonusCardIsNotValid);
+                    throw new ASException(TradeResources.BonusCardIsNotValid);
                 }
 
-                throw new ASException(Resources.CardIsNotValid);
+                throw new ASException(TradeResources.CardIsNotValid);
             }
         }
 
@@ -498,7 +500,7 @@ public partial class SaleWindow
 
         if (byTaxCode)
         {
-            BonusInfo.TB_CardNumber.Text = $"{Resources.OptionsTaxCode} - {cardNumber}";
+            BonusInfo.TB_CardNumber.Text = $"{CommonResources.OptionsTaxCode} - {cardNumber}";
         }
         else
         {
@@ -622,21 +624,21 @@ public partial class SaleWindow
         {
             if (TouchMode == POSScreenModesSE.TouchScreen.Value)
             {
-                _saleTouchModeButtonsPadUserControl.ButtonCardCaption.Text = Resources.ClearWord;
+                _saleTouchModeButtonsPadUserControl.ButtonCardCaption.Text = CommonResources.ClearWord;
                 _saleTouchModeButtonsPadUserControl.ButtonCardCaption.Foreground =
                     (System.Windows.Media.SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom(
                         Settings.IsDarkTheme ? "#fb7376" : "#dd0326");
-                _saleTouchModeButtonsPadUserControl.ButtonCardCaption1.Text = Resources.TheCard;
+                _saleTouchModeButtonsPadUserControl.ButtonCardCaption1.Text = TradeResources.TheCard;
                 _saleTouchModeButtonsPadUserControl.ButtonCardCaption1.Foreground =
                     _saleTouchModeButtonsPadUserControl.ButtonCardCaption.Foreground;
             }
             else if (TouchMode == POSScreenModesSE.TouchScreenWithFavorites.Value)
             {
-                _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCardCaption.Text = Resources.ClearWord;
+                _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCardCaption.Text = CommonResources.ClearWord;
                 _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCardCaption.Foreground =
                     (System.Windows.Media.SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom(
                         Settings.IsDarkTheme ? "#fb7376" : "#dd0326");
-                _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCardCaption1.Text = Resources.TheCard;
+                _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCardCaption1.Text = TradeResources.TheCard;
                 _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCardCaption1.Foreground =
                     _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCardCaption.Foreground;
             }
@@ -647,19 +649,19 @@ public partial class SaleWindow
             {
                 // Without a card, the captions go back to "Buyers / Card" and take the same colour
                 // as the cash button.
-                _saleTouchModeButtonsPadUserControl.ButtonCardCaption.Text = Resources.Buyers;
+                _saleTouchModeButtonsPadUserControl.ButtonCardCaption.Text = TradeResources.Buyers;
                 _saleTouchModeButtonsPadUserControl.ButtonCardCaption.Foreground =
                     _saleTouchModeButtonsPadUserControl.ButtonCash.Foreground;
-                _saleTouchModeButtonsPadUserControl.ButtonCardCaption1.Text = Resources.Card;
+                _saleTouchModeButtonsPadUserControl.ButtonCardCaption1.Text = TradeResources.Card;
                 _saleTouchModeButtonsPadUserControl.ButtonCardCaption1.Foreground =
                     _saleTouchModeButtonsPadUserControl.ButtonCash.Foreground;
             }
             else if (TouchMode == POSScreenModesSE.TouchScreenWithFavorites.Value)
             {
-                _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCardCaption.Text = Resources.Buyers;
+                _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCardCaption.Text = TradeResources.Buyers;
                 _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCardCaption.Foreground =
                     _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCash.Foreground;
-                _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCardCaption1.Text = Resources.Card;
+                _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCardCaption1.Text = TradeResources.Card;
                 _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCardCaption1.Foreground =
                     _saleTouchModeWithFavoritesButtonsPadUserControl.ButtonCash.Foreground;
             }
@@ -674,7 +676,7 @@ public partial class SaleWindow
         if (_saleTotalAmmount != 0)
         {
             var result =
-                MessageBox.Show(Resources.ValidateChangePrices, Resources.ProgramName,
+                MessageBox.Show(TradeResources.ValidateChangePrices, TradeResources.ProgramName,
                     MessageBoxButton.YesNo, MessageBoxImage.Question,
                     MessageBoxResult.No);
             if (result == MessageBoxResult.Yes)
@@ -718,7 +720,7 @@ public partial class SaleWindow
                         Convert.ToDecimal(BonusInfo.TB_DiscountPercent.Text) !=
                         decimal.Zero)
                     {
-                        CalculateDiscount(JSDiscType.discObject);
+                        CalculateDiscount(JSDiscType.JSDT_CO);
                     }
                 }
             }

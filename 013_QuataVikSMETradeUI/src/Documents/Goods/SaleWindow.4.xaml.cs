@@ -32,6 +32,7 @@ using System.Windows.Threading;
 using DateOnly = System.DateOnly;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using QuataVik.SME.Core.UI.SmartEnums;
+using QuataVik.SME.Trade.Common.Parameters;
 
 #endregion namespace
 

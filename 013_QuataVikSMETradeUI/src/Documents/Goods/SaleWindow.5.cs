@@ -25,6 +25,7 @@ using QuataVik.SME.Trade.UI.SmartEnums;
 using QuataVik.SME.Trade.UI.Views;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Utils;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
@@ -307,7 +308,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
             // input.
             if (!_docIsSale && (_baseDocISN != Guid.Empty))
             {
-                throw new ASException(Resources.NotAllowChangeCardForReturn);
+                throw new ASException(TradeResources.NotAllowChangeCardForReturn);
             }
             
             CodeTextEdit.DoValidate();
@@ -326,7 +327,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
                 // The cache lookup uses trimmed text. The error message shows the text as it was
                 // typed.
                 EmployeeCacheRow? employeeByCard = TradeSettings.TradeCacheService.Employee.GetEmployeeByCard(CodeTextEdit.Text.Trim()) 
-                    ?? throw new ASException(string.Format(Resources.ValidCardNotExist, CodeTextEdit.Text));
+                    ?? throw new ASException(string.Format(TradeResources.ValidCardNotExist, CodeTextEdit.Text));
                 
                 _saleConsultantCode = employeeByCard.EmployeeCode;
                 StatusBar.TB_SaleConsultant.Text = employeeByCard.Caption;
@@ -394,9 +395,9 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
             if (TouchMode == POSScreenModesSE.TouchScreen)
             {
                 _saleTouchModeButtonsPadUserControl.ButtonSaleConsultantCaption.Text =
-                    Resources.SaleConsultantCaption;
+                    TradeResources.SaleConsultantCaption;
                 _saleTouchModeButtonsPadUserControl.ButtonSaleConsultantCaption1.Text =
-                    Resources.SaleConsultantCaption1;
+                    TradeResources.SaleConsultantCaption1;
                 _saleTouchModeButtonsPadUserControl.ButtonSaleConsultantCaption1.Visibility = Visibility.Visible;
                 _saleTouchModeButtonsPadUserControl.ButtonSaleConsultantCaption.Foreground =
                     (SolidColorBrush) new BrushConverter().ConvertFrom(Settings.IsDarkTheme ? "#fb7376" : "#dd0326");
@@ -407,7 +408,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
         else if (TouchMode == POSScreenModesSE.TouchScreen)
         {
             _saleTouchModeButtonsPadUserControl.ButtonSaleConsultantCaption.Text =
-                Resources.SalesConsultant;
+                TradeResources.SalesConsultant;
             _saleTouchModeButtonsPadUserControl.ButtonSaleConsultantCaption1.Text =
                 "";
             _saleTouchModeButtonsPadUserControl.ButtonSaleConsultantCaption1.Visibility = Visibility.Collapsed;
@@ -670,7 +671,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
                     // deferred first.
                     if (_materialsRowsList.Count > 0)
                     {
-                        throw new ASException(Resources.BeforExitStoreOrDefer);
+                        throw new ASException(TradeResources.BeforExitStoreOrDefer);
                     }
                     // DialogResult is set before the autosaved copy is deleted. The document is
                     // only removed when exit is allowed.
@@ -715,7 +716,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
 
                 default:
                     // Commands without a handler only show their name in a message box.
-                    QuataVik.SME.Core.UI.MessageBox.Show($"{buttonCommand} call", Resources.ProgramName);
+                    QuataVik.SME.Core.UI.MessageBox.Show($"{buttonCommand} call", TradeResources.ProgramName);
                     break;
             }
         }
@@ -784,7 +785,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
             DocState = DocumentStateSE.Processed.ValueUI
         };
         string shiftState = _shiftAlreadyClosed ? QuataVik.SME.Common.Resources.IsClosed : QuataVik.SME.Common.Resources.IsOpened;
-        string caption = $"{QuataVik.SME.Common.Resources.ECRChecksJournal} - {Resources.CashierShift} N {_currentShiftNum}, {_shiftBeginDate} ({shiftState})";
+        string caption = $"{QuataVik.SME.Common.Resources.ECRChecksJournal} - {TradeResources.CashierShift} N {_currentShiftNum}, {_shiftBeginDate} ({shiftState})";
         var docList = new SalesDocumentsHistoryWindow(this, caption, param);
         docList.ShowDialog();
     }

@@ -32,6 +32,7 @@ using static QuataVik.SME.Trade.UI.Helpers.MarkingHelpers;
 using QuataVik.SME.Common.Services;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using QuataVik.SME.Trade.Common.Models.Directories;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 #endregion
 
@@ -156,7 +157,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     // the catch shows. With no rows the auto-saved document is deleted.
                     if ((_materialsRowsList != null && _materialsRowsList.Count > 0))
                     {
-                        throw new ASException(Resources.BeforExitStoreOrDefer);
+                        throw new ASException(TradeResources.BeforExitStoreOrDefer);
                     }
                     else
                     {
@@ -345,7 +346,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     // shows the message.
                     if (!_shiftAlreadyClosed & (_materialsRowsList.Count > 0))
                     {
-                        throw new ASException(Resources.BeforExitStoreOrDefer);
+                        throw new ASException(TradeResources.BeforExitStoreOrDefer);
                     }
                     e.Cancel = false;
                 }
@@ -578,7 +579,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         TradeSettings.TradeCacheService.Partner.GetContract(_partnerCode, _contract, out PartnerCacheRow partnerRow, false);
 
                         RemSummNcc = TradeSettings.CreateTradeClient().CommonServices.GetAccRem(
-                            CommonConst.AccountingsTypes.C, _contract, partnerRow.Id, _currCode, Convert.ToDateTime(StatusBar.TB_Time.Text).ToDateOnly()).SummNcc;
+                            CommonConst.AccountingsTypes.Part, _contract, partnerRow.Id, _currCode, Convert.ToDateTime(StatusBar.TB_Time.Text).ToDateOnly()).SummNcc;
                     }
 
                     BonusRem = RemSummNcc;
@@ -610,11 +611,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 var cashRow = TradeSettings.TradeCacheService.Cash.GetItem(_defaultCash, false);
                 if (cashRow == null)
                 {
-                    throw new ASException(string.Format(Resources.NotInKassa, _defaultCash));
+                    throw new ASException(string.Format(TradeResources.NotInKassa, _defaultCash));
                 }
                 if (string.IsNullOrWhiteSpace(cashRow.ECROperator) || string.IsNullOrWhiteSpace(cashRow.ECROperatorPassword))
                 {
-                    MessageBox.Show(string.Format(Resources.ValidateECROperatorOrECROperatorPin, _defaultCash), SME.Common.Resources.ECRPrintLastCheckDuplicate,
+                    MessageBox.Show(string.Format(TradeResources.ValidateECROperatorOrECROperatorPin, _defaultCash), SME.Common.Resources.ECRPrintLastCheckDuplicate,
                                 MessageBoxButton.OK, MessageBoxImage.Information);
                     return;
                 }
@@ -695,8 +696,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         {
             try
             {
-                PrintTemplate.PrintTemplateTouchGridControl selectTemplate =
-                    new PrintTemplate.PrintTemplateTouchGridControl(this, new QuataVik.SME.Core.UI.DropDowns.Template((short)_docType,
+                PrintTemplateTouchGridControl selectTemplate =
+                    new PrintTemplateTouchGridControl(this, new QuataVik.SME.Core.UI.DropDowns.Template((short)_docType,
                         PrintTemplateFileFormatSE.XML));
                 // The picker reports the chosen template and copy count through ButtonClick, which
                 // goes to OnPrintClick.

@@ -21,6 +21,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Windows;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -91,13 +92,13 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     catch (Exception ex)
                     {
                         throw new ASException(
-                            Resources.PrintTemplateNotFound,
+                            CommonResources.PrintTemplateNotFound,
                             innerException: ex);
                     }
                 }
 
                 Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>()
-                    .PrintPreview(currentDoc, PrintMode.Preview, templateCodeTextEdit, CustomUIElements.UserControls.CheckPrinterInfo.GetInstance().CheckPrinterName, printCopies: printCopies);
+                    .PrintPreview(currentDoc, PrintMode.PrintPreview, templateCodeTextEdit, CustomUIElements.UserControls.CheckPrinterInfo.GetInstance().CheckPrinterName, printCopies: printCopies);
 
 
 

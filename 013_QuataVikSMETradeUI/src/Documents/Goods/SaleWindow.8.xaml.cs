@@ -7,7 +7,7 @@ using QuataVik.SME.Trade.UI.Documents.Base;
 using QuataVik.SME.Trade.UI.Helpers;
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
-    public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardReadable, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardReadable, System.Windows.Markup.IComponentConnector
     {
         private void PrintCheck()
         {
@@ -277,7 +277,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     throw new ASException(Trade.Common.Resources.CanNotPrintBonusAsPerPaymentWithECRPOS);
                 }
                 ECRPrintCheckWindow window = new ECRPrintCheckWindow(this, _ecr, cashesCacheRow.ECROperator,
-                    cashesCacheRow.ECROperatorPassword, cashesCacheRow.ShowECRTracking, request, _docIsSale ? ECRPrintCheckWindow.ECRCheckType.Sale : ECRPrintCheckWindow.ECRCheckType.Return, (window, response) =>
+                    cashesCacheRow.ECROperatorPassword, cashesCacheRow.ShowECRTracking, request, _docIsSale ? ECRPrintCheckWindow.ECRCheckType.Standard : ECRPrintCheckWindow.ECRCheckType.Return, (window, response) =>
                     {
                         if (!_docIsSale)
                         {
@@ -354,7 +354,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     ECRPrintCheckWindow bonusWindow = new ECRPrintCheckWindow(this, _ecr,
                         cashesCacheRow.ECROperator, cashesCacheRow.ECROperatorPassword,
                         cashesCacheRow.ShowECRTracking, prePaymentRequest, _docIsSale
-                        ? ECRPrintCheckWindow.ECRCheckType.PartialSale : ECRPrintCheckWindow.ECRCheckType.Return, (window, response) =>
+                        ? ECRPrintCheckWindow.ECRCheckType.Standard : ECRPrintCheckWindow.ECRCheckType.Return, (window, response) =>
                         {
                             if (_docIsSale)
                             {

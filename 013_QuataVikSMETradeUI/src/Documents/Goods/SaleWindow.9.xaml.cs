@@ -24,6 +24,7 @@ using System.Windows;
 using System.Windows.Threading;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using QuataVik.SME.Common.Models;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
@@ -88,7 +89,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
                 // Only the TransactionISN field is written, in Draft state. The returned TS is
                 // kept on the loaded document so later saves use the new timestamp.
                 toLoad.TS = Settings.DocumentService.EditFields(toLoad.ISN, valuesToChange,
-                    new StoreRequest { State = DocumentStateSE.Draft, WithoutAccessCheck = true, LogComment = Resources.DeleteFromDiscountServer });
+                    new StoreRequest { State = DocumentStateSE.Draft, WithoutAccessCheck = true, LogComment = TradeResources.DeleteFromDiscountServer });
             }
         }
         else // возврат от покупателя
@@ -129,7 +130,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
                     new("TransactionISN", toLoad.TransactionISN.ToString())
                 };
                 toLoad.TS = Settings.DocumentService.EditFields(toLoad.ISN, valuesToChange,
-                    new StoreRequest { State = DocumentStateSE.Draft, WithoutAccessCheck = true, LogComment = Resources.DeleteFromDiscountServer });
+                    new StoreRequest { State = DocumentStateSE.Draft, WithoutAccessCheck = true, LogComment = TradeResources.DeleteFromDiscountServer });
             }
         }
     }
@@ -178,7 +179,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
 
         if (string.IsNullOrWhiteSpace(ecrOp) || string.IsNullOrWhiteSpace(ecrOpPass))
         {
-            MessageBox.Show(string.Format(Resources.ValidateECROperatorOrECROperatorPin, cashesCacheRow.Code),
+            MessageBox.Show(string.Format(TradeResources.ValidateECROperatorOrECROperatorPin, cashesCacheRow.Code),
                 prepaymentCheck || _docIsSale ? SME.Common.Resources.PrintECRCheck : SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
             return false;
         }
@@ -244,19 +245,19 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
         var allReturnSum = cashCardReturnSum + cashReturnSum + usedBonusSumm + crediterReturnSum + prePaymentReturnSum;
         if (allReturnSum == decimal.Zero)
         {
-            MessageBox.Show(Resources.ReturnSumsNotSet, SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+            MessageBox.Show(TradeResources.ReturnSumsNotSet, SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
             return false;
         }
 
         if (allReturnSum < Convert.ToDecimal(TotalInfo.TB_Total.Text))
         {
-            MessageBox.Show(Resources.ReturnSumLessThanTotalSum, SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+            MessageBox.Show(TradeResources.ReturnSumLessThanTotalSum, SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
             return false;
         }
 
         if (allReturnSum > Convert.ToDecimal(TotalInfo.TB_Total.Text))
         {
-            MessageBox.Show(Resources.ReturnSumGreaterThanTotalSum, SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+            MessageBox.Show(TradeResources.ReturnSumGreaterThanTotalSum, SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
             return false;
         }
 
@@ -264,25 +265,25 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
         // the card refund cannot be more than the base document's card sum.
         if (cashCardReturnSum > baseDoc.SummaPlCard)
         {
-            MessageBox.Show(Resources.ReturnByCardSumGreaterThanBaseDocByCardSum, SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+            MessageBox.Show(TradeResources.ReturnByCardSumGreaterThanBaseDocByCardSum, SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
             return false;
         }
 
         if (prePaymentReturnSum > baseDoc.SummaPrePayment)
         {
-            MessageBox.Show(Resources.ReturnByPrePaymentSumGreaterThanBaseDocByPrePaymentSum, SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+            MessageBox.Show(TradeResources.ReturnByPrePaymentSumGreaterThanBaseDocByPrePaymentSum, SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
             return false;
         }
 
         if (cashReturnSum > baseDoc.SummaCash)
         {
-            MessageBox.Show(Resources.ReturnByCashSumGreaterThanBaseDocByCashSum, SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+            MessageBox.Show(TradeResources.ReturnByCashSumGreaterThanBaseDocByCashSum, SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
             return false;
         }
 
         if (crediterReturnSum > baseDoc.SummaCredit)
         {
-            MessageBox.Show(Resources.ReturnByCreditSumGreaterThanBaseDocByCreditSum, SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
+            MessageBox.Show(TradeResources.ReturnByCreditSumGreaterThanBaseDocByCreditSum, SME.Common.Resources.ECRReturnCheck, MessageBoxButton.OK, MessageBoxImage.Information);
             return false;
         }
         return true;
@@ -324,7 +325,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
         {
             if (string.IsNullOrWhiteSpace(cashesCacheRow.ECRDepWithVAT))
             {
-                throw new ASException(Resources.ECRDepWithVATNotSet);
+                throw new ASException(TradeResources.ECRDepWithVATNotSet);
             }
 
             if (!cashesCacheRow.ECRDepWithVAT.IsNumeric())
@@ -341,7 +342,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
         {
             if (string.IsNullOrWhiteSpace(cashesCacheRow.ECRDepWithOutVAT))
             {
-                throw new ASException(Resources.ECRDepWithOutVATNotSet);
+                throw new ASException(TradeResources.ECRDepWithOutVATNotSet);
             }
 
             if (!cashesCacheRow.ECRDepWithOutVAT.IsNumeric())

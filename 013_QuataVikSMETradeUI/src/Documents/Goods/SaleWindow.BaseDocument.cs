@@ -37,6 +37,8 @@ using QuataVik.SME.Trade.UI.SmartEnums;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using QuataVik.SME.Client.Data;
 using Ardalis.SmartEnum;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods {

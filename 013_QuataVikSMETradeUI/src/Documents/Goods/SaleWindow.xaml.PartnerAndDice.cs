@@ -21,6 +21,7 @@ using QuataVik.SME.Trade.UI.Enums;
 using QuataVik.SME.Trade.UI.Helpers;
 using QuataVik.SME.Trade.UI.SmartEnums;
 using DevExpress.Xpf.Grid;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
@@ -378,7 +379,7 @@ public partial class SaleWindow
             // block still clears the input.
             if (!_docIsSale)
                 if (_baseDocISN != Guid.Empty)
-                    throw new ASException(Resources.NotAllowChangeCardForReturn);
+                    throw new ASException(TradeResources.NotAllowChangeCardForReturn);
 
             CodeTextEdit.DoValidate();
             bool accesAllowed = false;
@@ -390,12 +391,12 @@ public partial class SaleWindow
             if (string.IsNullOrWhiteSpace(_partnerCode))
             {
                 accesAllowed = Settings.ParametersService.AllowPOSInputFromKeyboard();
-                actionId = Parameters.Definitions.AllowPOSInputFromKeyboard.Id;
+                actionId = QuataVik.SME.Trade.Common.Parameters.Definitions.AllowPOSInputFromKeyboard.Id;
             }
             else
             {
                 accesAllowed = Settings.ParametersService.AllowPOSRemoveCard();
-                actionId = Parameters.Definitions.AllowPOSRemoveCard.Id;
+                actionId = QuataVik.SME.Trade.Common.Parameters.Definitions.AllowPOSRemoveCard.Id;
                 isDxClose = true;
             }
 

@@ -20,10 +20,14 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using Resources = QuataVik.SME.Common.Resources;
+using DocumentStateSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentStateSE;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
+using PrintTemplateDocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.PrintTemplateDocumentTypeSE;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
-  public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardReadable, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+  public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardReadable, System.Windows.Markup.IComponentConnector
   {
     private void OnPrintClick(short printCopies = 1, string templateCodeTextEdit = "")
     {
@@ -101,10 +105,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
           }
           catch (Exception ex)
           {
-            throw new ASException(Resources.PrintTemplateNotFound, ex);
+            throw new ASException(CommonResources.PrintTemplateNotFound, ex);
           }
         }
-        Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview((QuataVik.SME.Common.Models.PrintableElements.PrintableElement) document, PrintMode.ToPrinter, templateCodeTextEdit, CheckPrinterInfo.GetInstance().CheckPrinterName, (int) printCopies, true, "");
+        Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview((QuataVik.SME.Common.Models.PrintableElements.PrintableElement) document, QuataVik.SME.Common.Enums.PrintMode.PrintDirect, templateCodeTextEdit, CheckPrinterInfo.GetInstance().CheckPrinterName, (int) printCopies, true, "");
         // Outside save-and-new mode, the window stays on the same document after printing.
         if (!ParametersExtensions.PrintMTCheckAndNew(Settings.ParametersService))
           return;
@@ -139,7 +143,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
       // A check number equal to this literal blocks reprinting and only shows a message.
       if (this._ecrCheckNum == "XXXXXXXX")
       {
-        QuataVik.SME.Core.UI.MessageBox.Show(Resources.ECRMessageForXXXXXXXX, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
+        QuataVik.SME.Core.UI.MessageBox.Show(CommonResources.ECRMessageForXXXXXXXX, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
       }
       else
       {
@@ -151,7 +155,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
           // number.
           if (this._baseDocISN == Guid.Empty)
           {
-            QuataVik.SME.Core.UI.MessageBox.Show(Resources.BaseDocNeedsForECRC, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
+            QuataVik.SME.Core.UI.MessageBox.Show(CommonResources.BaseDocNeedsForECRC, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
             return;
           }
           MTBill mtBill;
@@ -165,12 +169,12 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
           }
           if (string.IsNullOrWhiteSpace(mtBill.ECRCheckNum))
           {
-            QuataVik.SME.Core.UI.MessageBox.Show(Resources.ValidateEmptyECRNumForBaseDoc, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
+            QuataVik.SME.Core.UI.MessageBox.Show(CommonResources.ValidateEmptyECRNumForBaseDoc, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
             return;
           }
           if (mtBill.ECRCheckNum == "XXXXXXXX" || mtBill.PrePaymentECRCheckNum == "XXXXXXXX")
           {
-            QuataVik.SME.Core.UI.MessageBox.Show(Resources.ECRMessageForXXXXXXXX, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
+            QuataVik.SME.Core.UI.MessageBox.Show(CommonResources.ECRMessageForXXXXXXXX, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
             return;
           }
         }
@@ -185,7 +189,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
           {
             if (System.Convert.ToDecimal(this._modernPOSSalePaymentMehtodsPadUserControl.TB_Cash.Text) != 0M)
             {
-              QuataVik.SME.Core.UI.MessageBox.Show(Resources.PayOnlyNonCash, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Hand);
+              QuataVik.SME.Core.UI.MessageBox.Show(CommonResources.PayOnlyNonCash, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Hand);
               return;
             }
           }
@@ -193,7 +197,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
           {
             if (System.Convert.ToDecimal(this._modernPOSSalePaymentMehtodsPadUserControl.TB_Cash.Text) != 0M)
             {
-              QuataVik.SME.Core.UI.MessageBox.Show(Resources.PayOnlyNonCash, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Hand);
+              QuataVik.SME.Core.UI.MessageBox.Show(CommonResources.PayOnlyNonCash, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Hand);
               return;
             }
           }
@@ -206,7 +210,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             {
               if (System.Convert.ToDecimal(this._modernPOSSalePaymentMehtodsPadUserControl.TB_Cash.Text) != 0M)
               {
-                QuataVik.SME.Core.UI.MessageBox.Show(Resources.PayOnlyNonCash, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Hand);
+                QuataVik.SME.Core.UI.MessageBox.Show(CommonResources.PayOnlyNonCash, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
               }
             }
@@ -214,7 +218,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             {
               if (System.Convert.ToDecimal(this._modernPOSSalePaymentMehtodsPadUserControl.TB_Cash.Text) != 0M)
               {
-                QuataVik.SME.Core.UI.MessageBox.Show(Resources.PayOnlyNonCash, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Hand);
+                QuataVik.SME.Core.UI.MessageBox.Show(CommonResources.PayOnlyNonCash, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
               }
             }
@@ -227,7 +231,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
               {
                 if (System.Convert.ToDecimal(this._modernPOSSalePaymentMehtodsPadUserControl.TB_Cash.Text) != 0M)
                 {
-                  QuataVik.SME.Core.UI.MessageBox.Show(Resources.PayOnlyNonCash, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Hand);
+                  QuataVik.SME.Core.UI.MessageBox.Show(CommonResources.PayOnlyNonCash, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Hand);
                   return;
                 }
               }
@@ -235,7 +239,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
               {
                 if (System.Convert.ToDecimal(this._modernPOSSalePaymentMehtodsPadUserControl.TB_Cash.Text) != 0M)
                 {
-                  QuataVik.SME.Core.UI.MessageBox.Show(Resources.PayOnlyNonCash, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Hand);
+                  QuataVik.SME.Core.UI.MessageBox.Show(CommonResources.PayOnlyNonCash, QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Hand);
                   return;
                 }
               }
@@ -273,7 +277,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             this._clonedBill.SummaPrePayment = new decimal?(0M);
             request = this.CreatePrintRequest(cashesCacheRow);
             templateCode = PrintTemplateHelper.CombinePrintTemplateName(18, 3);
-            checkType = ECRPrintCheckWindow.ECRCheckType.SaleReceipt;
+            checkType = ECRPrintCheckWindow.ECRCheckType.Standard;
           }
           else
           {
@@ -296,7 +300,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             }
             request = this.CreateReturnRequest(cashesCacheRow);
             templateCode = PrintTemplateHelper.CombinePrintTemplateName(38, 3);
-            checkType = ECRPrintCheckWindow.ECRCheckType.ReturnReceipt;
+            checkType = ECRPrintCheckWindow.ECRCheckType.Return;
           }
           // The terminal is called only when _posTerminalType is "2". Its RRN and terminal id are
           // copied onto the register request, but only when the terminal returned them.

@@ -328,7 +328,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     var summa = saleRow.Summa;
                     var discountSumma = saleRow.DiscountSumma;
 
-                    if (Parameters.ParametersExtensions.ECRCheckPrintBonusType(Settings.ParametersService) == PrintBonusTypesSE.DiscountAndPrePayment.Value)
+                    if (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ECRCheckPrintBonusType(Settings.ParametersService) == PrintBonusTypesSE.DiscountAndPrePayment.Value)
                     {
                         // With the discount-and-prepayment bonus mode, accumulated bonus is folded
                         // into the discount, so the receipt shows a lower price instead of a
@@ -349,25 +349,25 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     this._clonedBill.MTList[i].Summa = summa;
                     this._clonedBill.MTList[i].DiscountSumma = discountSumma;
 
-                    if (Parameters.ParametersExtensions.PrintECRCheckDiscount(Settings.ParametersService))
+                    if (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.PrintECRCheckDiscount(Settings.ParametersService))
                     {
                         item.price = saleRow.Price;
                         // The discount is sent only when a discount exists. discountType 1 is a
                         // percent, 2 a per-unit price reduction, and 4 a sum.
                         if (discountSumma != 0)
                         {
-                            if (Parameters.ParametersExtensions.ECRDiscountType(Settings.ParametersService) == ECRRowDiscountTypesSE.Percent.Value)
+                            if (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ECRDiscountType(Settings.ParametersService) == ECRRowDiscountTypesSE.Percent.Value)
                             {
                                 item.discount = discount;
                                 item.discountType = 1;
                             }
-                            else if (Parameters.ParametersExtensions.ECRDiscountType(Settings.ParametersService) == ECRRowDiscountTypesSE.Price.Value)
+                            else if (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ECRDiscountType(Settings.ParametersService) == ECRRowDiscountTypesSE.Price.Value)
                             {
                                 // In price-discount mode the discount is the reduction per unit.
                                 // It uses the discount price when that may be edited or the
                                 // quantity is zero, so the division in CalculatePrice never gets a
                                 // zero quantity.
-                                item.discount = saleRow.Price - (Parameters.ParametersExtensions.AllowChangeDiscountPrice(Settings.ParametersService) || saleRow.Quantity == 0 ? discountPrice :
+                                item.discount = saleRow.Price - (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.AllowChangeDiscountPrice(Settings.ParametersService) || saleRow.Quantity == 0 ? discountPrice :
                                     Helpers.PriceHelper.CalculatePrice(summa, saleRow.Quantity));
                                 item.discountType = 2;
                             }
@@ -380,7 +380,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     }
                     else
                     {
-                        if (Parameters.ParametersExtensions.AllowChangeDiscountPrice(Settings.ParametersService) || saleRow.Quantity == 0)
+                        if (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.AllowChangeDiscountPrice(Settings.ParametersService) || saleRow.Quantity == 0)
                         {
                             item.price = discountPrice;
                         }
@@ -454,7 +454,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             decimal summaPlCardValue = this._summaPlCardValue;
 
             // Adding zero leaves the cash sum unchanged in the cash bonus mode.
-            if (Parameters.ParametersExtensions.ECRCheckPrintBonusType(Settings.ParametersService) == PrintBonusTypesSE.Cash.Value)
+            if (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ECRCheckPrintBonusType(Settings.ParametersService) == PrintBonusTypesSE.Cash.Value)
             {
                 summaCashValue += 0m;
             }

@@ -25,6 +25,7 @@ using DevExpress.Xpf.Grid;
 using Arcus2 = QuataVik.SME.Trade.UI.Helpers.Arcus2Helpers;
 using ASettings = QuataVik.SME.Core.UI.Settings;
 using System.Windows.Controls;
+using DocumentTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE;
 
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
@@ -213,7 +214,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     cashesCacheRow.ECROperatorPassword,
                     cashesCacheRow.ShowECRTracking, 
                     CreateCashIORequest(tradeDocument, isCashIn, cashesCacheRow.ECROperator), 
-                    ECRPrintCheckWindow.ECRCheckType.CashIn,
+                    ECRPrintCheckWindow.ECRCheckType.CashInOut,
                     printingStartedOrErrorHappenedEvent: (checkNumber, errorMessage) =>
                     {
                         var properties = new List<PropertyWithValue>();

@@ -79,7 +79,7 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
             _modernPOSSaleableGoodInfoUserControl.TB_GoodCode.Text = SME.Common.Resources.Code + ": " + saleRow.ItemCode;
         }
 
-        if (Parameters.ParametersExtensions.ShowStorageAvailabilityOnInfoPanel(Settings.ParametersService) || Parameters.ParametersExtensions.ShowWholeAvailabilityOnInfoPanel(Settings.ParametersService))
+        if (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowStorageAvailabilityOnInfoPanel(Settings.ParametersService) || QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowWholeAvailabilityOnInfoPanel(Settings.ParametersService))
         {
             SetAvailabilityInformationToPanel(saleRow);
         }
@@ -110,14 +110,14 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
         // _availabilityByGoodIdsDictionary through ref.
         if (!Settings.IsOffline && saleRow.ItemType == GoodsTypesSE.Good.Value)
         {
-            if (Parameters.ParametersExtensions.ShowStorageAvailabilityOnInfoPanel(Settings.ParametersService))
+            if (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowStorageAvailabilityOnInfoPanel(Settings.ParametersService))
             {
                 _modernPOSSaleableGoodInfoUserControl.TB_GoodRemInfo.Text = String.Format("{0}: {1} {2} ",
                     Common.Resources.GoodsRem,
                     MaterialHelpers.GetGoodRemains(true, saleRow.ItemID, saleRow.UnitCode, ref _availabilityByGoodIdsDictionary, saleRow.Storage),
                     saleRow.UnitBrief.Trim());
             }
-            if (Parameters.ParametersExtensions.ShowWholeAvailabilityOnInfoPanel(Settings.ParametersService))
+            if (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowWholeAvailabilityOnInfoPanel(Settings.ParametersService))
             {
                 // A separator is added only when the storage figure was written first, so the
                 // result reads "storage, whole".
@@ -155,12 +155,12 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
                 // Two card formats exist. The new mode matches configured prefixes and,
                 // optionally, a fixed length; the old mode asks the magnetic-card reader and then
                 // extracts the card number from the raw track.
-                if (Parameters.ParametersExtensions.UsePartnerEmployeeSearchNewMode(Settings.ParametersService))
+                if (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.UsePartnerEmployeeSearchNewMode(Settings.ParametersService))
                 {
                     isCodeValidForSearch = DocumentHelpers.IsValidPartnerEmployeeCardCode(code,
-                        Parameters.ParametersExtensions.PartnerEmployeeCardCodePrefixes(Settings.ParametersService),
-                        Parameters.ParametersExtensions.UsePartnerCardLenght(Settings.ParametersService),
-                        Parameters.ParametersExtensions.PartnerCardLenght(Settings.ParametersService));
+                        QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.PartnerEmployeeCardCodePrefixes(Settings.ParametersService),
+                        QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.UsePartnerCardLenght(Settings.ParametersService),
+                        QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.PartnerCardLenght(Settings.ParametersService));
                 }
                 else
                 {
@@ -170,7 +170,7 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
                 {
                     var readEmployee = true;
                     string codeForSearch = code;
-                    if (!Parameters.ParametersExtensions.UsePartnerEmployeeSearchNewMode(Settings.ParametersService))
+                    if (!QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.UsePartnerEmployeeSearchNewMode(Settings.ParametersService))
                     {
                         codeForSearch = CustomUIElements.UserControls.MCRInfo.GetInstance().GetCardNumber(code);
                     }
@@ -193,12 +193,12 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
                         short parameterId = 0;
                         if (!String.IsNullOrWhiteSpace(_partnerCode))
                         {
-                            readEmployee = Parameters.ParametersExtensions.AllowPOSRemoveCard(Settings.ParametersService);
+                            readEmployee = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.AllowPOSRemoveCard(Settings.ParametersService);
                             parameterId = Common.Parameters.Definitions.AllowPOSRemoveCard.Id;
                         }
                         else if (!String.IsNullOrWhiteSpace(_posSearchPanelControl.CodeSearchTextEdit.Text.Trim()))
                         {
-                            readEmployee = Parameters.ParametersExtensions.AllowPOSInputFromKeyboard(Settings.ParametersService);
+                            readEmployee = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.AllowPOSInputFromKeyboard(Settings.ParametersService);
                             parameterId = Common.Parameters.Definitions.AllowPOSInputFromKeyboard.Id;
                         }
                         if (readEmployee)
@@ -404,12 +404,12 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
                 }
 
                 bool isCodeValidForSearch = false;
-                if (Parameters.ParametersExtensions.UsePartnerEmployeeSearchNewMode(Settings.ParametersService))
+                if (QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.UsePartnerEmployeeSearchNewMode(Settings.ParametersService))
                 {
                     isCodeValidForSearch = DocumentHelpers.IsValidPartnerEmployeeCardCode(barCode,
-                        Parameters.ParametersExtensions.PartnerEmployeeCardCodePrefixes(Settings.ParametersService),
-                        Parameters.ParametersExtensions.UsePartnerCardLenght(Settings.ParametersService),
-                        Parameters.ParametersExtensions.PartnerCardLenght(Settings.ParametersService));
+                        QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.PartnerEmployeeCardCodePrefixes(Settings.ParametersService),
+                        QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.UsePartnerCardLenght(Settings.ParametersService),
+                        QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.PartnerCardLenght(Settings.ParametersService));
                 }
                 else
                 {
@@ -419,7 +419,7 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
                 {
                     var readEmployee = true;
                     string codeForSearch = barCode;
-                    if (!Parameters.ParametersExtensions.UsePartnerEmployeeSearchNewMode(Settings.ParametersService))
+                    if (!QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.UsePartnerEmployeeSearchNewMode(Settings.ParametersService))
                     {
                         codeForSearch = CustomUIElements.UserControls.MCRInfo.GetInstance().GetCardNumber(barCode);
                     }
@@ -435,12 +435,12 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
                         short parameterId = 0;
                         if (!String.IsNullOrWhiteSpace(_partnerCode))
                         {
-                            readEmployee = Parameters.ParametersExtensions.AllowPOSRemoveCard(Settings.ParametersService);
+                            readEmployee = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.AllowPOSRemoveCard(Settings.ParametersService);
                             parameterId = Common.Parameters.Definitions.AllowPOSRemoveCard.Id;
                         }
                         else if (!String.IsNullOrWhiteSpace(_posSearchPanelControl.CodeSearchTextEdit.Text.Trim()))
                         {
-                            readEmployee = Parameters.ParametersExtensions.AllowPOSInputFromKeyboard(Settings.ParametersService);
+                            readEmployee = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.AllowPOSInputFromKeyboard(Settings.ParametersService);
                             parameterId = Common.Parameters.Definitions.AllowPOSInputFromKeyboard.Id;
                         }
                         if (readEmployee)

@@ -105,7 +105,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             {
                                 bool userAuthenticated = false;
                                 bool allowPOSDecreaseQuantity =
-                                    ParametersService.AllowPOSDecreaseQuantity();
+                                    TradeSettings.ParametersService.AllowPOSDecreaseQuantity();
                                 if (!allowPOSDecreaseQuantity)
                                 {
                                     // Without the decrease permission a supervisor must
@@ -123,7 +123,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                                     // right; otherwise the row stays with quantity zero and the
                                     // grid is refreshed.
                                     if (markedRow.Quantity == 0 &&
-                                        (ParametersService.AllowPOSDeleteRow() || userAuthenticated ||
+                                        (TradeSettings.ParametersService.AllowPOSDeleteRow() || userAuthenticated ||
                                          new UserAuthenticationDialogWindow(this, Trade.Common.Parameters.Definitions.AllowPOSDeleteRow.Id).ShowDialog().Value))
                                     {
                                         DeleteRowAndRefreshDocumentFields(markedRow);
@@ -200,11 +200,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     // A configured transit cash desk turns the document into a transfer between
                     // desks (operation type 2); with none, it is a plain cash movement (type 1)
                     // that may carry the current buyer's partner and contract.
-                    string cashOutDesk = ParametersService.DefaultTransitCash();
+                    string cashOutDesk = TradeSettings.ParametersService.DefaultTransitCash();
                     TradeDocument doc;
                     if (isCashIn)
                     {
-                        CashIn cashIn = DocumentService.Create<CashIn>((short)DocumentTypeSE.CashIn);
+                        CashIn cashIn = TradeSettings.DocumentService.Create<CashIn>((short)DocumentTypeSE.CashIn);
                         if (string.IsNullOrWhiteSpace(cashOutDesk))
                         {
                             cashIn.OpType = "1";
@@ -225,7 +225,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     }
                     else
                     {
-                        CashOut cashOut = DocumentService.Create<CashOut>((short)DocumentTypeSE.CashOut);
+                        CashOut cashOut = TradeSettings.DocumentService.Create<CashOut>((short)DocumentTypeSE.CashOut);
                         if (string.IsNullOrWhiteSpace(cashOutDesk))
                         {
                             cashOut.OpType = "1";
@@ -264,14 +264,14 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         doc.SummNCC = doc.Summ;
                     }
                     CashCacheRow cash = TradeSettings.TradeCacheService.Cash.GetItem(doc.CashDesk, false);
-                    doc.Owner = LoginService.UserName;
-                    doc.OwnerID = LoginService.UserId;
+                    doc.Owner = TradeSettings.LoginService.UserName;
+                    doc.OwnerID = TradeSettings.LoginService.UserId;
                     // Stored without the access check so a cashier can record cash movements from
                     // the till; the reloaded document supplies the assigned number shown in the
                     // notification.
                     doc = isCashIn
-                        ? DocumentService.StoreAndLoad((CashIn)doc, new StoreRequest { WithoutAccessCheck = true })
-                        : DocumentService.StoreAndLoad((CashOut)doc, new StoreRequest { WithoutAccessCheck = true });
+                        ? TradeSettings.DocumentService.StoreAndLoad((CashIn)doc, new StoreRequest { WithoutAccessCheck = true })
+                        : TradeSettings.DocumentService.StoreAndLoad((CashOut)doc, new StoreRequest { WithoutAccessCheck = true });
                     TradeNotificationHelper.ShowTradeDefaultNotification(isCashIn ? Trade.Common.Resources.CashIn : Trade.Common.Resources.CashOut, isCashIn ? string.Format(Trade.Common.Resources.CashInCreatedNotification, doc.DocNum) : string.Format(Trade.Common.Resources.CashOutCreatedNotification, doc.DocNum));
                     // When the dialog did not request a receipt, the user is asked whether to
                     // print the document through the template service instead; exactly one of the
@@ -280,9 +280,9 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     {
                         if (MessageBox.Show(string.Format(Trade.Common.Resources.PrintDoc, isCashIn ? Trade.Common.Resources.CashIn : Trade.Common.Resources.CashOut), Trade.Common.Resources.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                         {
-                            string printTemplate = ParametersService.GetCurrentUserPrintTemplate(doc.POType);
+                            string printTemplate = TradeSettings.ParametersService.GetCurrentUserPrintTemplate(doc.POType);
                             if (string.IsNullOrWhiteSpace(printTemplate))
-                                MessageBox.Show(string.Format(Trade.Common.Resources.PrintTemplateIsMissing,LoginService.UserName,isCashIn ? Trade.Common.Resources.CashIn : Trade.Common.Resources.CashOut), Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Error);
+                                MessageBox.Show(string.Format(Trade.Common.Resources.PrintTemplateIsMissing,TradeSettings.LoginService.UserName,isCashIn ? Trade.Common.Resources.CashIn : Trade.Common.Resources.CashOut), Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Error);
                             else
                                 Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(doc, PrintMode.PrintDocument, printTemplate, CheckPrinterInfo.GetInstance().CheckPrinterName);
                         }
@@ -306,7 +306,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // Gift rows cannot be deleted by hand here.
             if (row != null && !row.IsGift)
             {
-                if (ParametersService.AllowPOSDeleteRow())
+                if (TradeSettings.ParametersService.AllowPOSDeleteRow())
                 {
                     DeleteRowAndRefreshDocumentFields(row);
 
@@ -390,12 +390,12 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 // Both the general registration right and the right to use an unregistered card
                 // are required; either one missing shows the same card-not-found error.
-                if (!ParametersService.AllowToRegisterNewBuyer())
+                if (!TradeSettings.ParametersService.AllowToRegisterNewBuyer())
                 {
                     throw new ASException(string.Format(Trade.Common.Resources.ValidCardNotExist, cardNumber));
                 }
 
-                if (!ParametersService.AllowToAddNewBuyerWithNotRegisteredBuyerCard())
+                if (!TradeSettings.ParametersService.AllowToAddNewBuyerWithNotRegisteredBuyerCard())
                 {
                     throw new ASException(string.Format(Trade.Common.Resources.ValidCardNotExist, cardNumber));
                 }

@@ -45,6 +45,9 @@ using System.Collections.Concurrent;
 using DevExpress.Xpf.Docking.Base;
 using QuataVik.SME.Trade.Client.Data.Reports;
 using DevExpress.Xpf.Charts;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
+using QuataVik.SME.Common.Parameters;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -97,7 +100,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             {
                 if (_materialsRowsList.Count == 0)
                 {
-                    throw new ASException(Resources.ValidateEmptyMtList);
+                    throw new ASException(TradeResources.ValidateEmptyMtList);
                 }
 
                 // Drafts skip ValidateSaleFromUI, so a partly paid sale can be parked. An empty
@@ -110,8 +113,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 InnerSave(request);
 
-                var notification = TradeNotificationHelper.ShowTradeDefaultNotification(Resources.Defer,
-                    string.Format(_docIsSale ? Resources.MTBillDeferd : Resources.MTRetFromCustomerDeferd, SamplePOSSaleHeader.TB_SaleNum.Text));
+                var notification = TradeNotificationHelper.ShowTradeDefaultNotification(TradeResources.Defer,
+                    string.Format(_docIsSale ? TradeResources.MTBillDeferd : TradeResources.MTRetFromCustomerDeferd, SamplePOSSaleHeader.TB_SaleNum.Text));
 
                 // This is the only call that passes true. The other path, after a completed save,
                 // passes false.
@@ -148,7 +151,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // replaces the current rows.
                 if (_materialsRowsList.Count > 0)
                 {
-                    throw new ASException(Resources.BeforContinueStoreOrDefer);
+                    throw new ASException(TradeResources.BeforContinueStoreOrDefer);
                 }
 
                 // The timer is stopped and the local draft deleted before the dialog opens.
@@ -224,11 +227,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 {
                     if (!_docIsSale)
                     {
-                        SamplePOSSaleHeader.TB_SaleNumCaption.Text = Resources.SaleNumber + " N ";
+                        SamplePOSSaleHeader.TB_SaleNumCaption.Text = TradeResources.SaleNumber + " N ";
                         SamplePOSSaleHeader.TB_SaleNumCaption.Foreground = Settings.IsDarkTheme ? (SolidColorBrush)new BrushConverter().ConvertFrom("#4fad77") : (SolidColorBrush)new BrushConverter().ConvertFrom("#217346");
                         SamplePOSSaleHeader.TB_SaleNum.Foreground = SamplePOSSaleHeader.TB_SaleNumCaption.Foreground;
                         Title = SamplePOSSaleHeader.TB_SaleNumCaption.Text + SamplePOSSaleHeader.TB_SaleNum.Text;
-                        _saleTouchModeButtonsPadUserControl.ButtonReturnCaption.Text = Resources.ReturnWord;
+                        _saleTouchModeButtonsPadUserControl.ButtonReturnCaption.Text = TradeResources.ReturnWord;
                         // This flips the mode only when it differs from the loaded type, so
                         // resuming the same kind of document leaves the header unchanged.
                         _docIsSale = !_docIsSale;
@@ -260,11 +263,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 {
                     if (_docIsSale)
                     {
-                        SamplePOSSaleHeader.TB_SaleNumCaption.Text = Resources.ReturnWord + " N ";
+                        SamplePOSSaleHeader.TB_SaleNumCaption.Text = TradeResources.ReturnWord + " N ";
                         SamplePOSSaleHeader.TB_SaleNumCaption.Foreground = Settings.IsDarkTheme ? (SolidColorBrush)new BrushConverter().ConvertFrom("#fb7376") : (SolidColorBrush)new BrushConverter().ConvertFrom("#dd0326");
                         SamplePOSSaleHeader.TB_SaleNum.Foreground = SamplePOSSaleHeader.TB_SaleNumCaption.Foreground;
                         Title = SamplePOSSaleHeader.TB_SaleNumCaption.Text + SamplePOSSaleHeader.TB_SaleNum.Text;
-                        _saleTouchModeButtonsPadUserControl.ButtonReturnCaption.Text = Resources.Sale;
+                        _saleTouchModeButtonsPadUserControl.ButtonReturnCaption.Text = TradeResources.Sale;
                         _docIsSale = !_docIsSale;
                     }
 
@@ -347,11 +350,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             {
                 if (!_docIsSale)
                 {
-                    SamplePOSSaleHeader.TB_SaleNumCaption.Text = Resources.SaleNumber + " N ";
+                    SamplePOSSaleHeader.TB_SaleNumCaption.Text = TradeResources.SaleNumber + " N ";
                     SamplePOSSaleHeader.TB_SaleNumCaption.Foreground = Settings.IsDarkTheme ? (SolidColorBrush)new BrushConverter().ConvertFrom("#4fad77") : (SolidColorBrush)new BrushConverter().ConvertFrom("#217346");
                     SamplePOSSaleHeader.TB_SaleNum.Foreground = SamplePOSSaleHeader.TB_SaleNumCaption.Foreground;
                     Title = SamplePOSSaleHeader.TB_SaleNumCaption.Text + SamplePOSSaleHeader.TB_SaleNum.Text;
-                    _saleTouchModeButtonsPadUserControl.ButtonReturnCaption.Text = Resources.ReturnWord;
+                    _saleTouchModeButtonsPadUserControl.ButtonReturnCaption.Text = TradeResources.ReturnWord;
                     _docIsSale = !_docIsSale;
                 }
 
@@ -370,11 +373,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             {
                 if (_docIsSale)
                 {
-                    SamplePOSSaleHeader.TB_SaleNumCaption.Text = Resources.ReturnWord + " N ";
+                    SamplePOSSaleHeader.TB_SaleNumCaption.Text = TradeResources.ReturnWord + " N ";
                     SamplePOSSaleHeader.TB_SaleNumCaption.Foreground = Settings.IsDarkTheme ? (SolidColorBrush)new BrushConverter().ConvertFrom("#fb7376") : (SolidColorBrush)new BrushConverter().ConvertFrom("#dd0326");
                     SamplePOSSaleHeader.TB_SaleNum.Foreground = SamplePOSSaleHeader.TB_SaleNumCaption.Foreground;
                     Title = SamplePOSSaleHeader.TB_SaleNumCaption.Text + SamplePOSSaleHeader.TB_SaleNum.Text;
-                    _saleTouchModeButtonsPadUserControl.ButtonReturnCaption.Text = Resources.Sale;
+                    _saleTouchModeButtonsPadUserControl.ButtonReturnCaption.Text = TradeResources.Sale;
                     _docIsSale = !_docIsSale;
                 }
 
@@ -435,40 +438,40 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // empty.
             if (!_materialsRowsList.Any(x => !x.IsDeleted))
             {
-                throw new ASException(Resources.ValidateEmptyMtList);
+                throw new ASException(TradeResources.ValidateEmptyMtList);
             }
 
             // A total of exactly 0 means everything was discounted away, for example a price of
             // 500 with a 100% discount.
             if (!Settings.ParametersService.AllowUse100PercentSale() && Convert.ToDecimal(_modernPOSSaleTotalUserControl.TB_Total.Text) == 0)
             {
-                throw new ASException(Resources.UserCanNotSellWith100PercentDiscount);
+                throw new ASException(TradeResources.UserCanNotSellWith100PercentDiscount);
             }
 
             // Overpaying is allowed, because change is returned. Underpaying is not, for example
             // 1000 paid against a total of 1200.
             if (GetPaidSum() < Convert.ToDecimal(_modernPOSSaleTotalUserControl.TB_Total.Text))
             {
-                throw new ASException(Common.Resources.PaymentsSmallerThanTotal);
+                throw new ASException(CommonResources.PaymentsSmallerThanTotal);
             }
 
             // Non-cash payments may not exceed the total, since change can only be given in cash.
             // For example, a card payment of 1300 against a total of 1200 is rejected.
             if (GetWithoutCashPaidSum() > Convert.ToDecimal(_modernPOSSaleTotalUserControl.TB_Total.Text))
             {
-                throw new ASException(Resources.SummMustBeGreater);
+                throw new ASException(TradeResources.SummMustBeGreater);
             }
 
             // A non-zero card amount needs an acquiring bank partner to post against.
             if (Convert.ToDecimal(_modernPOSSalePaymentMehtodsPadUserControl.TB_NoCash.Text) != 0 && string.IsNullOrWhiteSpace(_bankAcquiringPartner))
             {
-                throw new ASException(Resources.ErrBankAquaringPart);
+                throw new ASException(TradeResources.ErrBankAquaringPart);
             }
 
             // A return that is not linked to a base sale must be refunded fully in cash.
             if (!_docIsSale && _baseDocISN == Guid.Empty && Convert.ToDecimal(_modernPOSSalePaymentMehtodsPadUserControl.TB_NoCash.Text) > 0)
             {
-                throw new ASException(Resources.ReturnByCardSumMustBeZero);
+                throw new ASException(TradeResources.ReturnByCardSumMustBeZero);
             }
         }
 
@@ -484,7 +487,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 if (Convert.ToBoolean(row.HasValidationError))
                 {
-                    throw new ASException(Resources.ErrorInSave);
+                    throw new ASException(CommonResources.ErrorInSave);
                 }
             }
         }

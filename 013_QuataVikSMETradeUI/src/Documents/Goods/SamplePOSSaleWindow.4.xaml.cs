@@ -16,6 +16,7 @@ using DevExpress.Xpf.Grid;
 using System;
 using System.Windows.Controls;
 using System.Windows.Media;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 
@@ -354,11 +355,11 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
         {
             if (_docIsSale)
             {
-                throw new ASException(Resources.BeforReturnStoreOrDefer);
+                throw new ASException(TradeResources.BeforReturnStoreOrDefer);
             }
             else
             {
-                throw new ASException(Resources.BeforSaleStoreOrDefer);
+                throw new ASException(TradeResources.BeforSaleStoreOrDefer);
             }
         }
         // Entering return mode needs either the policy parameter or a supervisor's approval
@@ -397,13 +398,13 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
             // to the sale document type. _docIsSale is set last.
             _docType = DocumentTypeSE.MTBill;
             ((Control)_modernPOSSaleTotalUserControl.SamplePOSTotalsControl).Background = Settings.IsDarkTheme ? (SolidColorBrush)new BrushConverter().ConvertFrom("#49504b") : (SolidColorBrush)new BrushConverter().ConvertFrom("#def0e0");
-            SamplePOSSaleHeader.TB_SaleNumCaption.Text = Resources.SaleNumber + " ";
+            SamplePOSSaleHeader.TB_SaleNumCaption.Text = TradeResources.SaleNumber + " ";
             SamplePOSSaleHeader.TB_SaleNumCaption.Foreground = Settings.IsDarkTheme ? (SolidColorBrush)new BrushConverter().ConvertFrom("#4fad77") : (SolidColorBrush)new BrushConverter().ConvertFrom("#217346");
             SamplePOSSaleHeader.TB_SaleNum.Foreground = SamplePOSSaleHeader.TB_SaleNumCaption.Foreground;
             // The base document reference shown for a return is cleared when going back to sales.
             SamplePOSSaleHeader.TB_BaseDoc.Text = "";
             SetNextDocumentNumber();
-            _saleTouchModeButtonsPadUserControl.ButtonReturnCaption.Text = Resources.ReturnWord;
+            _saleTouchModeButtonsPadUserControl.ButtonReturnCaption.Text = TradeResources.ReturnWord;
             _docIsSale = true;
         }
     }

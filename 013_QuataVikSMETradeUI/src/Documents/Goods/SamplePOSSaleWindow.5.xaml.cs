@@ -31,6 +31,7 @@ using DevExpress.Xpf.Grid.TreeList;
 using Resources = QuataVik.SME.Trade.Common.Resources;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using BasePOSSaleWindow = QuataVik.SME.Trade.UI.Documents.Base.BasePOSSaleWindow;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 #endregion
 
@@ -53,7 +54,7 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
         // sale.
         _baseDocCash = "";
         if (string.IsNullOrWhiteSpace(_posSearchPanelControl.CodeSearchTextEdit.Text)
-            && MessageBox.Show(Resources.ReturnWithoutBase, Resources.ProgramName, MessageBoxButton.YesNo,
+            && MessageBox.Show(TradeResources.ReturnWithoutBase, TradeResources.ProgramName, MessageBoxButton.YesNo,
                     MessageBoxImage.Question, MessageBoxResult.No)
                 == MessageBoxResult.Yes)
             {
@@ -82,7 +83,7 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
             : (SolidColorBrush)new BrushConverter().ConvertFrom("#ffc7ce");
 
 
-        SamplePOSSaleHeader.TB_SaleNumCaption.Text = Resources.ReturnWord + " N ";
+        SamplePOSSaleHeader.TB_SaleNumCaption.Text = TradeResources.ReturnWord + " N ";
         SamplePOSSaleHeader.TB_SaleNumCaption.Foreground = Settings.IsDarkTheme
             ? (SolidColorBrush)new BrushConverter().ConvertFrom("#fb7376")
             : (SolidColorBrush)new BrushConverter().ConvertFrom("#dd0326");
@@ -101,7 +102,7 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
         if (!string.IsNullOrWhiteSpace(_posSearchPanelControl.CodeSearchTextEdit.Text.Trim()))
         {
             SamplePOSSaleHeader.TB_BaseDoc.Text =
-                $" ({Resources.Base} {_posSearchPanelControl.CodeSearchTextEdit.Text.Trim()}) ";
+                $" ({TradeResources.Base} {_posSearchPanelControl.CodeSearchTextEdit.Text.Trim()}) ";
             SamplePOSSaleHeader.TB_BaseDoc.Foreground = SamplePOSSaleHeader.TB_SaleNumCaption.Foreground;
             _posSearchPanelControl.CodeSearchTextEdit.Text = "";
             _realText = "";
@@ -115,7 +116,7 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
         Title = SamplePOSSaleHeader.TB_SaleNumCaption.Text + SamplePOSSaleHeader.TB_SaleNum.Text;
 
         // The return button now reads Sale, so pressing it again switches back.
-        _saleTouchModeButtonsPadUserControl.ButtonReturnCaption.Text = Resources.Sale;
+        _saleTouchModeButtonsPadUserControl.ButtonReturnCaption.Text = TradeResources.Sale;
     }
 
     /// <summary>

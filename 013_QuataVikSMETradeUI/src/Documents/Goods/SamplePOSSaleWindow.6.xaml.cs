@@ -49,7 +49,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         /// <summary>
         /// Пересчет скидки
         /// </summary>
-        private void CalculateDiscount(CommonConst.JSDiscType discType = CommonConst.JSDiscType.DocDiscount)
+        private void CalculateDiscount(CommonConst.JSDiscType discType = CommonConst.JSDiscType.JSDT_CO)
         {
             // Deleted rows are still recalculated, but only rows that are not deleted add to the
             // document discount shown in the totals panel.
@@ -59,7 +59,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // Each row's discount percent drives its discounted price, which is rounded to 2
                 // places and then to the price list rounding degree. Example: price 10.00 at 15%
                 // gives 8.50, and 3 units give a line total of 25.50 and a discount sum of 4.50.
-                case CommonConst.JSDiscType.DiscountPrice:
+                case CommonConst.JSDiscType.JSDT_DP:
                     foreach (var row in _materialsRowsList)
                     {
                         row.DiscountPrice = (row.Price * (1 - row.Discount / 100)).RoundAs(2).RoundPrice(_priceListTypeRoundDgr);
@@ -73,7 +73,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     break;
                 // Here the discounted price is the input and the percent is derived from it.
                 // Example: price 10.00 and discounted price 8.00 give 20%.
-                case CommonConst.JSDiscType.Discount:
+                case CommonConst.JSDiscType.JSDT_IN:
                     foreach (var row in _materialsRowsList)
                     {
                         // A zero price would make the percent a division by zero, so the discount
@@ -96,7 +96,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     break;
                 // Here the line total is the input, and both the discounted price and the percent
                 // are derived from it. Example: a total of 25.50 for 3 units gives 8.50.
-                case CommonConst.JSDiscType.Summ:
+                case CommonConst.JSDiscType.JSDT_SM:
                     foreach (var row in _materialsRowsList)
                     {
                         // Rows with zero quantity are skipped entirely, so their price, percent
@@ -126,7 +126,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // This is the default mode. The document percent typed in the discount panel
                 // overwrites every row's own percent. The text must parse as a decimal, otherwise
                 // Convert throws.
-                case CommonConst.JSDiscType.DocDiscount:
+                case CommonConst.JSDiscType.JSDT_CO:
                     var docDiscount = Convert.ToDecimal(_modernPOSSaleDiscountInfoUserControl.TB_DiscountPercent.Text);
                     for (var row = 0; row < _materialsRowsList.Count; row++)
                     {

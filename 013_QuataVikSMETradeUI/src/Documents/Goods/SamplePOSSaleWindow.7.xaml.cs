@@ -17,6 +17,7 @@ using System.Windows;
 using System.Windows.Controls;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using GoodsAvailabilityFilterDataRow = QuataVik.SME.Trade.Client.Data.DropDowns.GoodsAvailabilityFilterForInvoices.DataRow;
+using MTFavorites = QuataVik.SME.Trade.UI.DropDown.MTFavorites;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 

@@ -39,6 +39,7 @@ using QuataVik.SME.Trade.UI.Printing;
 using Image = System.Windows.Controls.Image;
 using System.Collections.Concurrent;
 using QuataVik.SME.Common.Models.Directories;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -135,7 +136,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                                         {
                                             // A type "1" list price is grossed up by its VAT
                                             // amount when the document VAT type is "2" or "5".
-                                            saleRow.DiscountPrice += saleRow.DiscountPrice.CalcVATAmountByType("1", saleRow.VAT.Value);
+                                            saleRow.DiscountPrice += QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalcVATAmountByType(saleRow.DiscountPrice, "1", saleRow.VAT.Value);
                                         }
 
                                         break;
@@ -146,7 +147,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                                             // A type "2" or "5" list price has its VAT amount
                                             // taken out when the document VAT type is "1", "3" or
                                             // "4"; other combinations leave the price as it is.
-                                            saleRow.DiscountPrice -= saleRow.DiscountPrice.CalcVATAmountByType("5", saleRow.VAT.Value);
+                                            saleRow.DiscountPrice -= QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalcVATAmountByType(saleRow.DiscountPrice, "5", saleRow.VAT.Value);
                                         }
 
                                         break;
@@ -380,7 +381,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // A return tied to a base document cannot have its card changed.
                 if (!_docIsSale && _baseDocISN != Guid.Empty)
                 {
-                    throw new ASException(Resources.NotAllowChangeCardForReturn);
+                    throw new ASException(TradeResources.NotAllowChangeCardForReturn);
                 }
 
                 _posSearchPanelControl.CodeSearchTextEdit.DoValidate();
@@ -394,13 +395,13 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 {
                     allowChangeCard = Settings.ParametersService.AllowPOSInputFromKeyboard();
                     allowChangeCard = Settings.ParametersService.AllowPOSInputFromKeyboard();
-                    parameterId = Parameters.Definitions.AllowPOSInputFromKeyboard.Id;
+                    parameterId = QuataVik.SME.Trade.Common.Parameters.Definitions.AllowPOSInputFromKeyboard.Id;
                 }
                 else
                 {
                     allowChangeCard = Settings.ParametersService.AllowPOSRemoveCard();
                     allowChangeCard = Settings.ParametersService.AllowPOSRemoveCard();
-                    parameterId = Parameters.Definitions.AllowPOSRemoveCard.Id;
+                    parameterId = QuataVik.SME.Trade.Common.Parameters.Definitions.AllowPOSRemoveCard.Id;
                     byCleanButton = true;
                 }
 
@@ -455,7 +456,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     var contract = TradeSettings.TradeCacheService!.Partner.GetDefaultContract(dialog.PartnerCode, out var partnerRow);
                     if (contract.IsBonusCard)
                     {
-                        throw new ASException(Resources.BonusCardIsNotAllowedInSamplePOS);
+                        throw new ASException(TradeResources.BonusCardIsNotAllowedInSamplePOS);
                     }
 
                     FillBuyerFields(contract.DiscountCard, partnerRow!, contract);
@@ -474,7 +475,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             {
                 if (!_docIsSale && _baseDocISN != Guid.Empty)
                 {
-                    throw new ASException(Resources.NotAllowChangeCardForReturn);
+                    throw new ASException(TradeResources.NotAllowChangeCardForReturn);
                 }
 
                 _partnerTaxCode = taxCode;
@@ -487,12 +488,12 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     if (Settings.IsOffline)
                     {
                         throw new ASException(
-                            string.Format(Resources.CurrentOperationIsNotAvailableInOfflineMode, Resources.NewBuyer));
+                            string.Format(TradeResources.CurrentOperationIsNotAvailableInOfflineMode, TradeResources.NewBuyer));
                     }
                     var newPartner = Settings.DirectoryService!.Create<Partner>(DirectoryTypeSE.Partner.Value);
                     newPartner.Code = Settings.ParametersService.NextPartner();
-                    newPartner.Name = Resources.BuyerAddedFromPOS;
-                    newPartner.FullCaption = Resources.BuyerAddedFromPOS;
+                    newPartner.Name = TradeResources.BuyerAddedFromPOS;
+                    newPartner.FullCaption = TradeResources.BuyerAddedFromPOS;
                     newPartner.TaxCode = taxCode;
                     newPartner.Supplier = false;
                     newPartner.Customer = true;
@@ -501,7 +502,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     Settings.DirectoryService!.Store(newPartner,
                         new DirStoreRequest
                         {
-                            LogComment = Resources.BuyerAddedFromPOS,
+                            LogComment = TradeResources.BuyerAddedFromPOS,
                             WithoutAccessCheck = Settings.ParametersService.AllowToRegisterNewBuyer()
                         }, false);
 
@@ -535,19 +536,19 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             if (contract.BonusCardCanceled)
                             {
                                 ClearPartnerCard();
-                                throw new ASException(Resources.CardIsCanceled);
+                                throw new ASException(TradeResources.CardIsCanceled);
                             }
                             if (!_isPartBonusCardValid)
                             {
                                 ClearPartnerCard();
-                                throw new ASException(Resources.CardIsNotValid);
+                                throw new ASException(TradeResources.CardIsNotValid);
                             }
                         }
 
 
                         _modernPOSSaleDiscountInfoUserControl.TB_CardNumber.Text = QuataVik.SME.Common.Resources.OptionsTaxCode + " - " + taxCode;
                         _modernPOSSaleDiscountInfoUserControl.TB_CardHolderName.Text = newPartner.Name + " (" +
-                                                                                       Resources.DefaultContract + ")";
+                                                                                       TradeResources.DefaultContract + ")";
 
                         _modernPOSSaleDiscountInfoUserControl.DiscountGrid.Visibility = Visibility.Visible;
                         _modernPOSSaleDiscountInfoUserControl.TB_DiscountPercent.Text =
@@ -651,7 +652,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                                         (!Settings.IsOffline ||
                                          !Settings.ParametersService.CalcDiscountAuto()))
                                     {
-                                        CalculateDiscount(CommonConst.JSDiscType.RegularBuyer);
+                                        CalculateDiscount(CommonConst.JSDiscType.JSDT_CO);
                                     }
                                 }
                             }
@@ -737,7 +738,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                                     (!Settings.IsOffline ||
                                      !Settings.ParametersService.CalcDiscountAuto()))
                                 {
-                                    CalculateDiscount(CommonConst.JSDiscType.RegularBuyer);
+                                    CalculateDiscount(CommonConst.JSDiscType.JSDT_CO);
                                 }
                             }
                         }

@@ -32,6 +32,8 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.ECRConnector;
 using QuataVik.SME.Client;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
+using CommonResources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -68,13 +70,13 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 if (partnerContract.BonusCardCanceled)
                 {
                     ClearPartnerCard();
-                    throw new ASException(Resources.CardIsCanceled);
+                    throw new ASException(TradeResources.CardIsCanceled);
                 }
 
                 if (!_isPartBonusCardValid)
                 {
                     ClearPartnerCard();
-                    throw new ASException(Resources.CardIsNotValid);
+                    throw new ASException(TradeResources.CardIsNotValid);
                 }
             }
 
@@ -93,7 +95,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             if (byTaxCode)
             {
-                _modernPOSSaleDiscountInfoUserControl.TB_CardNumber.Text = $"{Common.Resources.OptionsTaxCode} - {cardNumber}";
+                _modernPOSSaleDiscountInfoUserControl.TB_CardNumber.Text = $"{CommonResources.OptionsTaxCode} - {cardNumber}";
             }
             else
             {
@@ -122,7 +124,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 {
                     if (partnerContract.IsBonusCard)
                     {
-                        throw new ASException(Resources.BonusCardIsNotAllowedInSamplePOS);
+                        throw new ASException(TradeResources.BonusCardIsNotAllowedInSamplePOS);
                     }
 
                     FillBuyerFields(cardNumber, partnerCacheRow, partnerContract, byTaxCode);
@@ -170,12 +172,12 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         {
             if (!string.IsNullOrWhiteSpace(cardNum))
             {
-                _saleTouchModeButtonsPadUserControl.ButtonCardCaption.Text = $"{Common.Resources.ClearWord} {Resources.TheCard}";
+                _saleTouchModeButtonsPadUserControl.ButtonCardCaption.Text = $"{CommonResources.ClearWord} {TradeResources.TheCard}";
                 _saleTouchModeButtonsPadUserControl.ButtonCardCaption.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom(!Settings.IsDarkTheme ? "#dd0326" : "#fb7376");
             }
             else
             {
-                _saleTouchModeButtonsPadUserControl.ButtonCardCaption.Text = $"{Resources.Buyers} {Resources.Card}";
+                _saleTouchModeButtonsPadUserControl.ButtonCardCaption.Text = $"{TradeResources.Buyers} {TradeResources.Card}";
                 _saleTouchModeButtonsPadUserControl.ButtonCardCaption.Foreground = _saleTouchModeButtonsPadUserControl.ButtonMTFavoritesCaption.Foreground;
             }
         }
@@ -188,7 +190,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // an empty sale the new price list is applied without asking.
             if (_saleTotalAmmount != 0)
             {
-                if (MessageBox.Show(Resources.ValidateChangePrices, Resources.ProgramName,
+                if (MessageBox.Show(TradeResources.ValidateChangePrices, TradeResources.ProgramName,
                         MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
                 {
                     changePrice = true;
@@ -226,7 +228,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         && !Settings.ParametersService.CalcDiscountAuto()
                         && Convert.ToDecimal(_modernPOSSaleDiscountInfoUserControl.TB_DiscountPercent.Text) != 0)
                     {
-                        CalculateDiscount(CommonConst.JSDiscType.documentTotals);
+                        CalculateDiscount(CommonConst.JSDiscType.JSDT_CO);
                     }
                 }
             }
@@ -688,7 +690,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         // or deferred.
                         if (_materialsRowsList != null && _materialsRowsList.Count > 0)
                         {
-                            throw new ASException(Resources.BeforExitStoreOrDefer);
+                            throw new ASException(TradeResources.BeforExitStoreOrDefer);
                         }
                         else
                         {
@@ -721,7 +723,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                     default:
                         // Any command without a handler only shows its name.
-                        MessageBox.Show($"{buttonCommand} call", Resources.ProgramName);
+                        MessageBox.Show($"{buttonCommand} call", TradeResources.ProgramName);
                         break;
 
                 }
@@ -778,9 +780,9 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 DocState = DocumentStateSE.Processed.ValueUI
             };
 
-            string shiftStatusCaption = _shiftAlreadyClosed ? Common.Resources.IsClosed : Common.Resources.IsOpened;
+            string shiftStatusCaption = _shiftAlreadyClosed ? CommonResources.IsClosed : CommonResources.IsOpened;
 
-            string headerText = $"{Common.Resources.ECRChecksJournal} - {Resources.CashierShift} N {_currentShiftNum}, {_shiftBeginDate} ({shiftStatusCaption})";
+            string headerText = $"{CommonResources.ECRChecksJournal} - {TradeResources.CashierShift} N {_currentShiftNum}, {_shiftBeginDate} ({shiftStatusCaption})";
 
             SalesDocumentsHistoryWindow salesDocumentsHistory = new SalesDocumentsHistoryWindow(this, headerText, grdBaseDropDownFilterParameters);
             salesDocumentsHistory.ShowDialog();

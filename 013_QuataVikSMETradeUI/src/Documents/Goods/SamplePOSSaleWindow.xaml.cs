@@ -32,6 +32,7 @@ using System.Windows.Threading;
 using Definitions = QuataVik.SME.Trade.Common.Parameters.Definitions;
 using ParametersExtensions = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions;
 using Resources = QuataVik.SME.Common.Resources;
+using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -146,12 +147,12 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // the check runs before InitializeComponent so no controls are created.
             if (string.IsNullOrWhiteSpace(ParametersExtensions.DefaultStorage(Settings.ParametersService)))
             {
-                throw new ASException(string.Format(Resources.FieldIsEmpty, Resources.Storage));
+                throw new ASException(string.Format(CommonResources.FieldIsEmpty, CommonResources.Storage));
             }
 
             if (string.IsNullOrWhiteSpace(ParametersExtensions.DefaultCash(Settings.ParametersService)))
             {
-                throw new ASException(string.Format(Resources.FieldIsEmpty, Resources.Cash));
+                throw new ASException(string.Format(CommonResources.FieldIsEmpty, CommonResources.Cash));
             }
 
             InitializeComponent();

@@ -68,7 +68,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
 
 			// Tiles for the other subsystems fill the navigator bar, with this page's subsystem
 			// passed in.
-			foreach (var item in SystemsUIList(Trade.Client.Enums.SubSystemTypes.PointOfSaleSS))
+			foreach (var item in BaseView.SystemsUIList(Trade.Client.Enums.SubSystemTypes.PointOfSaleSS))
 			{
 				TileView.TileBar.Items.Add(item);
 			}

@@ -33,7 +33,7 @@ namespace QuataVik.SME.Trade.UI.MetroNavigation.View
 			SalePageTitle.FontSize = 17;
 			Background = Core.UI.Settings.GetBackgroundBrush();
 			// Tiles for the other subsystems fill the navigator bar.
-			foreach (var item in SystemsUIList(Trade.Client.Enums.SubSystemTypes.SalesSS))
+			foreach (var item in BaseView.SystemsUIList(Trade.Client.Enums.SubSystemTypes.SalesSS))
 			{
 				TileView.TileBar.Items.Add(item);
 			}

@@ -253,7 +253,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Cash_Bank
             var Columns = new List<AsRepRowCell>();
             var cell = new AsRepRowCell();
             cell.FontWeight = FontWeights.Bold;
-            cell.FontSize = Convert.ToInt32(CommonSettings.GetFontSize()) + 2;
+            cell.FontSize = Convert.ToInt32(Core.UI.Settings.GetFontSize()) + 2;
             cell.Value = GroupName;
             Columns.Add(cell);
             ReportPanel.AddTableSpanRow(TableName, Columns, AsRepRowStyle.TableRow);

@@ -29,6 +29,7 @@ using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common.Models;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using DirectoryTypeSE = QuataVik.SME.Trade.Common.SmartEnums.DirectoryTypeSE;
+using QuataVik.SME.Trade.Common.Models.Caches;
 
 namespace QuataVik.SME.Trade.UI.DataView.Directories.Goods
 {

@@ -45,7 +45,7 @@ private readonly bool _analyzeByPartners;
 			AddParameter(name: "Group", caption: Trade.Common.Resources.PartnerGroup, defaultValue: string.Empty);
 			// Partners and goods use different criterion enums for the default value, but both are
 			// read back as int indexes by CategorizationCriteria.
-			AddParameter(name: "CategorizationCriteria", caption: Resources.CompareFeature, value: CommonConst.BestSellersCompareMode.Quantity);
+			AddParameter(name: "CategorizationCriteria", caption: Resources.CompareFeature, defaultValue: CommonConst.BestSellersCompareMode.Quantity);
 		}
 		else
 		{
@@ -54,7 +54,7 @@ private readonly bool _analyzeByPartners;
 			AddParameter(name: "CategorizationCriteria", caption: Resources.CompareFeature, defaultValue: CommonConst.BestSellersCompareMode.Quantity);
 		}
 
-		AddParameter(name: "SummaType", caption: Trade.Common.Resources.SummaType, value: CommonConst.SalesSumType.NCC);
+		AddParameter(name: "SummaType", caption: Trade.Common.Resources.SummaType, defaultValue: CommonConst.SalesSumType.NCC);
 		// Default thresholds are 80% for A and 15% for B. What is left, 5% of the total, forms
 		// category C.
 		AddParameter(name: "PercentA", caption: string.Format(Trade.Common.Resources.ABCCategoryPercent, arg0: "A"), defaultValue: 80M);
@@ -144,7 +144,7 @@ private readonly bool _analyzeByPartners;
 			chart.DataSource = kv.Value;
 			// Pie and donut charts take their argument from Name and their series from the ForPie
 			// column. All other chart types use Code as the argument and Name as the series.
-			if (ChartType is not ChartType.DonutPie and not ChartType.Pie) { chart.SetSeriesInfo("Code", "ConsumptionValue", "Name"); }
+			if (ChartType is not ChartType.Pie3D and not ChartType.Pie2D) { chart.SetSeriesInfo("Code", "ConsumptionValue", "Name"); }
 			else { chart.SetSeriesInfo("Name", "ConsumptionValue", "ForPie"); }
 			chart.UpdateLayout();
 			list.Add(chart);
@@ -327,28 +327,28 @@ private readonly bool _analyzeByPartners;
 			// mode.
 			if (!isRefreshMode) { AddStoreValuesButton(linesPeriod); }
 
-            _startDate = AddDateControl(linesPeriod, "DateBegin", CommonResources.DatePeriod, required: false, showCaption: true, showHistoryButton: true, CommonResources.DatePeriodBegin, isLayoutCaption: false);
+            _startDate = AddDateControl(linesPeriod, "DateBegin", CommonResources.DatePeriod, isRequired: false, CommonResources.DatePeriodBegin);
 			_startDate.EditValue = useParamValues ? _dataView.StartDate : Settings.HostingEnvironment.DateBegin;
-            _endDate = AddDateControl(linesPeriod, "DateEnd", string.Empty, required: false, showCaption: true, showHistoryButton: true, CommonResources.DatePeriodEnd, isLayoutCaption: false);
+            _endDate = AddDateControl(linesPeriod, "DateEnd", string.Empty, isRequired: false, CommonResources.DatePeriodEnd);
 			_endDate.EditValue = useParamValues ? _dataView.EndDate : Settings.HostingEnvironment.DateEnd;
 			AddSpecialDateButton(linesPeriod, _startDate, _endDate);
 
 			if (_dataView._analyzeByPartners)
 			{
-				_partnerGroup = AddDropDownControl(name: "Group", caption: Trade.Common.Resources.PartnerGroup, new Trade.UI.DropDown.PartnerGroups(), historyKind: false, popupDropDownIsDefault: false, isLayoutLine: true, isLayoutCaption: true);
+				_partnerGroup = AddDropDownControl(name: "Group", caption: Trade.Common.Resources.PartnerGroup, new Trade.UI.DropDown.PartnerGroups(), isLayoutCaption: true);
 				_partnerGroup.Code = useParamValues ? _dataView.Group : string.Empty;
 			}
 			else
 			{
-				_mtGroup = AddMultiSelectDropDownControl(name: "Group", caption: Trade.Common.Resources.MTGroup, new GoodsGroups(showNotLabeled: true));
+				_mtGroup = AddMultiSelectDropDownControl(name: "Group", caption: Trade.Common.Resources.MTGroup, new GoodsGroups());
 				_mtGroup.SelectedString = useParamValues ? _dataView.Group : string.Empty;
-				_storage = AddMultiSelectDropDownControl(name: "Storage", caption: CommonResources.Storage, new Storages(isShared: true));
+				_storage = AddMultiSelectDropDownControl(name: "Storage", caption: CommonResources.Storage, new Storages());
 				_storage.SelectedString = useParamValues ? _dataView.Storage : string.Empty;
 			}
 
 			AddLine();
 
-			_criteria = new ComboBoxExt { ItemsSource = FiltersHelper.CompareFeaturesList(showAmount: false, showWeight: !_dataView._analyzeByPartners), Width = 170 };
+			_criteria = new ComboBoxExt { ItemsSource = FiltersHelper.CompareFeaturesList(), Width = 170 };
 			AddControl(name: "CategorizationCriteria", caption: Trade.Common.Resources.CategorizationCriteria, _criteria);
 
 			ComboBoxExt comboBoxSumType = new() { ItemsSource = FiltersHelper.SumTypeList() };
@@ -381,7 +381,7 @@ private readonly bool _analyzeByPartners;
 
 			AddLine();
 			
-			_chartType = AddDiagramKind(null, "ChartType", showCaption: true, showHistoryButton: false);
+			_chartType = AddDiagramKind(null, "ChartType");
 			_chartType.SelectedIndex = useParamValues ? (int)_dataView.ChartType : 0;
 			_chartType.Width = 50;
 
@@ -448,12 +448,12 @@ private readonly bool _analyzeByPartners;
 		{
 			// The percent is checked with warnings turned off whenever the value is edited.
 			// Validating the whole dialog is left to DialogValidation.
-			ValidationService.ValidatePercent(name: "PercentA", caption: string.Format(Trade.Common.Resources.ABCCategoryPercent, arg0: "A"), _percentA.Value, showWarnings: false);
+			ValidationService.ValidatePercent(name: "PercentA", caption: string.Format(Trade.Common.Resources.ABCCategoryPercent, arg0: "A"), _percentA.Value);
 		}
 
 		private void PercentB_EditValueChanged(object sender, EditValueChangedEventArgs e)
 		{
-			ValidationService.ValidatePercent(name: "PercentB", caption: string.Format(Trade.Common.Resources.ABCCategoryPercent, arg0: "B"), _percentB.Value, showWarnings: false);
+			ValidationService.ValidatePercent(name: "PercentB", caption: string.Format(Trade.Common.Resources.ABCCategoryPercent, arg0: "B"), _percentB.Value);
 		}
 	}
 	}

@@ -241,7 +241,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                             {
                                 StartDate = HostingEnvironment.DateBegin,
                                 EndDate = HostingEnvironment.DateEnd,
-                                DiagramKind = ChartType.Bar,
+                                DiagramKind = ChartType.Bars2d,
                                 SumType = CommonConst.SalesSumType.NCC,
                                 PeriodType = DatePeriodTypeSE.Month,
                                 GoodGroup = ""
@@ -336,7 +336,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                                 EndDate = HostingEnvironment.DateEnd,
                                 ChartSumType = CommonConst.SalesSumType.NCC,
                                 TopCount = 5,
-                                ChartKind = ChartType.Bar,
+                                ChartKind = ChartType.Bars2d,
                                 ChartCompareMode = CommonConst.BestSellersCompareMode.Sales,
                                 GoodGroup = ""
                             };
@@ -392,7 +392,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                 chart.DataSource = chartRows;
                 // Pie and doughnut charts take Code as the argument and ForPie as the series.
                 // Other kinds plot Caption with one series per Code.
-                if ((BSParams.ChartKind == ChartType.Pie) || (BSParams.ChartKind == ChartType.Doughnut))
+                if ((BSParams.ChartKind == ChartType.Pie2D) || (BSParams.ChartKind == ChartType.Pie3D))
                 {
                     chart.SetSeriesInfo("Code", "Sum", "ForPie");
                 }
@@ -439,7 +439,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                                 StartDate = HostingEnvironment.DateBegin,
                                 EndDate = HostingEnvironment.DateEnd,
                                 PeriodType = DatePeriodTypeSE.Month,
-                                DiagramKind = ChartType.ClusteredBar
+                                DiagramKind = ChartType.Bars2d
                             };
                         }
                     }
@@ -504,7 +504,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                                 StartDate = HostingEnvironment.DateBegin,
                                 EndDate = HostingEnvironment.DateEnd,
                                 PeriodType = DatePeriodTypeSE.Month,
-                                DiagramKind = ChartType.ClusteredBar
+                                DiagramKind = ChartType.Bars2d
                             };
                         }
                     }
@@ -603,7 +603,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
         private void ShowBSReportDialog(object sender, RoutedEventArgs e)
         {
             BestSellersDiagram params_ = InitBestSellersReport();
-            if (params_.ShowDialog())
+            if (params_.ShowDialog(true, true))
             {
                 LoadBestSellers(params_);
             }
@@ -612,7 +612,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
         private void ShowCBReportDialog(object sender, RoutedEventArgs e)
         {
             CashBankDiagram params_ = InitCashBankReport();
-            if (params_.ShowDialog())
+            if (params_.ShowDialog(true, true))
             {
                 LoadCashBank(params_);
             }
@@ -621,7 +621,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
         private void ShowDbReportDialog(object sender, RoutedEventArgs e)
         {
             DebitorsCreditorsDiagram params_ = InitDbCrReport();
-            if (params_.ShowDialog())
+            if (params_.ShowDialog(true, true))
             {
                 LoadDebtorsCreditors(params_);
             }
@@ -630,7 +630,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
         private void ShowSalesReportDialog(object sender, RoutedEventArgs e)
         {
             SalesAnalysisDiagram params_ = InitsalesReport();
-            if (params_.ShowDialog())
+            if (params_.ShowDialog(true, true))
             {
                 LoadSales(params_);
             }

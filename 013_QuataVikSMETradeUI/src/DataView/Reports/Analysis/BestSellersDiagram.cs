@@ -75,7 +75,7 @@ public class BestSellersDiagram : AsReport
 
         AddParameter("GoodGroup", Resources.Group, "");
 
-        AddParameter("ChartKind", Resources.DiagramKind, ChartType.Grid);
+        AddParameter("ChartKind", Resources.DiagramKind, ChartType.Bars2d);
         AddParameter("SumType", Resources.TypeWord, CommonConst.SalesSumType.NCC);
 
         AddParameter("GoodsCompareMode", Resources.CompareFeature, CommonConst.BestSellersCompareMode.Quantity);
@@ -147,7 +147,7 @@ public class BestSellersDiagram : AsReport
 
         dlgBestSellers.AddLine();
 
-        cmb = dlgBestSellers.AddDiagramKind();
+        cmb = dlgBestSellers.AddDiagramKind(null, "cmbDiagramKind");
         cmb.SelectedIndex = (int)ChartKind;
 
         cmb2 = new ComboBoxExt { ItemsSource = FiltersHelper.SumTypeList() };
@@ -265,7 +265,7 @@ public class BestSellersDiagram : AsReport
         ch.DataSource = GetChartRows(StartDate, EndDate, CompareMode, TopCount, Group, SumType, out _, ReportPanel);
         // Pie and doughnut charts use the caption as argument and "ForPie" as series name; other
         // kinds plot by code, with the caption as series.
-        if (ChartKind == ChartType.Pie || ChartKind == ChartType.Doughnut)
+        if (ChartKind == ChartType.Pie2D || ChartKind == ChartType.Pie3D)
             ch.SetSeriesInfo("Caption", "Sum", "ForPie");
         else
             ch.SetSeriesInfo("Code", "Sum", "Caption");

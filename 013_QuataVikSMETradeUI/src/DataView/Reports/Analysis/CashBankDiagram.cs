@@ -58,7 +58,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
       AddParameter("DateEnd", Resources.DatePeriodEnd, Settings.HostingEnvironment.DateEnd, "dd/MM/yy");
       // The chart kind is stored as the enum itself and cast back on read, so whatever writes this
       // entry must store a ChartType.
-      AddParameter("ChartKind", Resources.DiagramKind, ChartType.Line);
+      AddParameter("ChartKind", Resources.DiagramKind, ChartType.Lines);
       AddParameter("CalcPeriod", Resources.ChartsBy, DatePeriodTypeSE.Month.Value);
     }
 
@@ -85,7 +85,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
       dialog.Name = this.Name;
       dialog.HelpId = HelpId;
 
-      var grDates = dialog.AddHorizontalLayoutGroup(null, "");
+      var grDates = dialog.AddHorizontalLayoutGroup(null, header: "");
       // The store-values button is offered only when the report is first opened, not on refresh.
       if (!isRefreshMode)
         dialog.AddStoreValuesButton(grDates);
@@ -100,7 +100,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
 
       dialog.AddLine();
 
-      cmb = dialog.AddDiagramKind(null);
+      cmb = dialog.AddDiagramKind(null, "cmbDiagramKind");
       // The combo index is taken to equal the ChartType value, so the list order from
       // AddDiagramKind must follow the enum order.
       cmb.SelectedIndex = (int)ChartKind;

@@ -54,7 +54,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
       HelpId = "Trade_Reports_Analysis_ReceivableandPayableRem";
       AddParameter("DateBegin", Resources.DatePeriodBegin, Settings.HostingEnvironment.DateBegin, "dd/MM/yy");
       AddParameter("DateEnd", Resources.DatePeriodEnd, Settings.HostingEnvironment.DateEnd, "dd/MM/yy");
-      AddParameter("ChartKind", Resources.DiagramKind, ChartType.Line);
+      AddParameter("ChartKind", Resources.DiagramKind, ChartType.Lines);
       AddParameter("CalcPeriod", Resources.ChartsBy, DatePeriodTypeSE.Month.Value);
     }
 
@@ -81,7 +81,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
       dialog.Name = this.Name;
       dialog.HelpId = HelpId;
 
-      var grDates = dialog.AddHorizontalLayoutGroup(null, "");
+      var grDates = dialog.AddHorizontalLayoutGroup(null, header: "");
       // The store-values button is only added when the dialog is not a refresh.
       if (!isRefreshMode)
         dialog.AddStoreValuesButton(grDates);
@@ -93,7 +93,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
 
       dialog.AddLine();
 
-      cmb = dialog.AddDiagramKind(null);
+      cmb = dialog.AddDiagramKind(null, "cmbDiagramKind");
       // The combo index must line up with the ChartType values, since the same index is cast back
       // on OK.
       cmb.SelectedIndex = (int)ChartKind;

@@ -170,7 +170,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
                 else
                         if (period_type == Common.SmartEnums.DatePeriodTypeSE.Week)
                 {
-                    if (QuataVik.SME.Common.Extensions.DateOnlyExtension.DateDiff(QuataVik.SME.Common.Extensions.DateExtension.Interval.Week, dateBegin, dateEnd) > 36)
+                    if (QuataVik.SME.Common.Extensions.DateOnlyExtension.DateDiff(QuataVik.SME.Common.Extensions.DateExtension.Interval.WeekOfYear, dateBegin, dateEnd) > 36)
                     {
                         args.isValid = false;
                         args.ErrorContent = CommonResources.InvalidWeeksCount;

@@ -4,7 +4,7 @@ using QuataVik.SME.Trade.Client.Data.Reports;
 
 namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
 {
-	[DataView((short)SME.Trade.Common.ViewType.GoodsABCAnalysis)]
+	[DataView(SME.Trade.Common.SmartEnums.DataProviderTypeSE.GoodsABCAnalysisReportConst)]
 	public class GoodsABCAnalysisDataView : ABCAnalysisDataView
 	{
 		/// <summary>

@@ -4,7 +4,7 @@ using QuataVik.SME.Trade.Client.Data.Reports;
 
 namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
 {
-	[DataView((short)SME.Trade.Common.ViewType.PartnersABCAnalysis)]
+	[DataView(SME.Trade.Common.SmartEnums.DataProviderTypeSE.PartnersABCAnalysisReportConst)]
 	public class PartnersABCAnalysisDataView : ABCAnalysisDataView
 	{
 		/// <summary>

@@ -61,7 +61,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
             AddParameter("ItemType", CommonResources.Type, "");
             AddParameter("GoodGroup", CommonResources.Group, "");
             AddParameter("Storage", CommonResources.Storage, "");
-            AddParameter("ChartKind", CommonResources.DiagramKind, ChartType.LineMarkers);
+            AddParameter("ChartKind", CommonResources.DiagramKind, ChartType.Lines);
             AddParameter("SumType", CommonResources.TypeWord, CommonConst.SalesSumType.NCC);
             AddParameter("CalcPeriod", CommonResources.ChartsBy, DatePeriodTypeSE.Month.Value);
         }
@@ -106,7 +106,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
 
             oDialog.AddSpecialDateButton(layGroup, dateBeg, dateEnd);
 
-            var itemType = oDialog.AddDropDownControl("ItemType", CommonResources.TypeWord, new QuataVik.SME.Core.UI.DropDowns.SmartEnum(typeof(QuataVik.SME.Trade.Common.SmartEnums.GoodsTypesSE), addBlank: true));
+            var itemType = oDialog.AddDropDownControl("ItemType", CommonResources.TypeWord, new QuataVik.SME.Core.UI.DropDowns.SmartEnum(typeof(QuataVik.SME.Trade.Common.SmartEnums.GoodsTypesSE)));
             itemType.Code = ItemType;
 
             var goodGroup = oDialog.AddDropDownControl("GoodGroup", CommonResources.Group, new DropDown.GoodsGroups());
@@ -117,7 +117,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports.Analysis
 
             oDialog.AddLine();
 
-            cmb = oDialog.AddDiagramKind();
+            cmb = oDialog.AddDiagramKind(null, "cmbDiagramKind");
             // The ChartType value doubles as the combo index, so the item order in AddDiagramKind
             // must follow the enum.
             cmb.SelectedIndex = (int)ChartKind;

@@ -20,7 +20,7 @@ namespace QuataVik.SME.Trade.Common.SmartEnums
 
         public SphereSE(string name, string value, Func<string> caption) : base(name, value, caption) { }
 
-        public static readonly SphereSE HouseholdAndGrocery = new(nameof(HouseholdAndGrocery), HouseholdAndGroceryConst, () => Resources.HouseholdAndGrocery);
-        public static readonly SphereSE PharmacyProducts = new(nameof(PharmacyProducts), PharmacyProductsConst, () => Resources.PharmacyProducts);        
+        public static readonly SphereSE HouseholdAndGrocery = new(nameof(HouseholdAndGrocery), HouseholdAndGroceryConst, () => QuataVik.SME.Common.Resources.HouseholdAndGrocery);
+        public static readonly SphereSE PharmacyProducts = new(nameof(PharmacyProducts), PharmacyProductsConst, () => QuataVik.SME.Common.Resources.PharmacyProducts);        
     }
 }
