@@ -874,7 +874,7 @@ namespace QuataVik.SME.Trade.UI
                 UseDescriptionForTitle = true
             };
 
-            if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+            if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 _localBackUpPath.Text = folderBrowserDialog.SelectedPath;
             }

@@ -47,11 +47,10 @@ namespace QuataVik.SME.Trade.UI.DataView
             // then by code.
             if (!dvp.IsSorted)
             {
-                dvp.SortInfo.Clear();
                 // Descending order on the flag puts true before false, so the default account tops
                 // the list.
-                dvp.SortInfo.Add(new DevExpress.Xpf.Grid.GridSortInfo(dvp.GetColumn("IsDefault"), DevExpress.Data.ColumnSortOrder.Descending));
-                dvp.SortInfo.Add(new DevExpress.Xpf.Grid.GridSortInfo(dvp.GetColumn("Code"), DevExpress.Data.ColumnSortOrder.Ascending));
+                dvp.Set_ColumnSortOrder("IsDefault", DevExpress.Data.ColumnSortOrder.Descending);
+                dvp.Set_ColumnSortOrder("Code", DevExpress.Data.ColumnSortOrder.Ascending);
             }
         }
         #endregion

@@ -92,7 +92,7 @@ public class BonusOperations : TradeDataView<BonusOperationsDataProvider.DataRow
     => base.Caption ?? "";
 
   public override LoadIndication LoadingIndication
-    => LoadIndication.OnDialogOk;
+    => LoadIndication.None;
 
   public override DataViewParametersDialogWindow CreateDialog(
     bool useParamValues,

@@ -62,7 +62,7 @@ public class BonusRemains : TradeDataView<BonusRemainsDataProvider.DataRow, Bonu
     => base.Caption ?? "";
 
   public override LoadIndication LoadingIndication
-    => LoadIndication.OnDialogOk;
+    => LoadIndication.None;
 
   public override DataViewParametersDialogWindow CreateDialog(
     bool useParamValues,

@@ -46,9 +46,8 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             if (!dvp.IsSorted)
             {
-                dvp.SortInfo.Clear();
                 // Ascending starting sum shows the scale from the lowest threshold upward.
-                dvp.SortInfo.Add(new DevExpress.Xpf.Grid.GridSortInfo(dvp.GetColumn("BeginSum"), DevExpress.Data.ColumnSortOrder.Ascending));
+                dvp.Set_ColumnSortOrder("BeginSum", DevExpress.Data.ColumnSortOrder.Ascending);
             }
         }
 

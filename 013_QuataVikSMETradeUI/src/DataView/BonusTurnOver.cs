@@ -50,7 +50,7 @@ public class BonusTurnOver : TradeDataView<Trade.Client.Data.Reports.BonusTurnOv
 
     public override LoadIndication LoadingIndication
     {
-        get { return LoadIndication.ToFindArchiveAndOpenClipboard; }
+        get { return LoadIndication.None; }
     }
 
     public override string GetDefaultFunction()

@@ -82,7 +82,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         public override bool AllowEditSelected => AllowOperation;
 
-        public override LoadIndication LoadingIndication => LoadIndication.Window;
+        public override LoadIndication LoadingIndication => LoadIndication.Always;
 
         public override void BeforeLoadData(DataViewPanel dvp)
         {

@@ -40,8 +40,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // Codes ascending by default, unless the user has already chosen a sort.
             if (!dvp.IsSorted)
             {
-                dvp.SortInfo.Clear();
-                dvp.SortInfo.Add(new DevExpress.Xpf.Grid.GridSortInfo(dvp.GetColumn("Code"), ColumnSortOrder.Ascending));
+                dvp.Set_ColumnSortOrder("Code", ColumnSortOrder.Ascending);
             }
         }
 

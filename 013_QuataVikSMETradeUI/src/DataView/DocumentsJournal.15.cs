@@ -224,7 +224,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 if (!isRefreshMode && _addSelectCellsTab)
                 {
-                    AddColumnsSelectionTab(tabControl, tabElem);
+                    AddColumnsSelectionTab(tabControl, tabElem, null);
                 }
             }
 

@@ -195,7 +195,7 @@ public abstract partial class DocumentsJournal<R, P> : DocumentDataView<Document
     /// <summary>
     /// Data is loaded only on Refresh or Fill, not automatically when the view opens.
     /// </summary>
-    public override LoadIndication LoadingIndication => LoadIndication.ByButtonRefreshAndFillData;
+    public override LoadIndication LoadingIndication => LoadIndication.None;
     public override bool DialogSupported => true;
     public override bool AllowExport => AllowOperation;
     /// <summary>

@@ -123,7 +123,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         /// As a transaction panel the loading indicator is implicit; otherwise it is explicit.
         /// </summary>
         public override LoadIndication LoadingIndication => ShowAsTransactionPanel == false ?
-        LoadIndication.Explicit : LoadIndication.Implicit;
+        LoadIndication.Always : LoadIndication.None;
 
         /// <summary>
         /// Transactions are shown to admins or to anyone with view rights on either availability

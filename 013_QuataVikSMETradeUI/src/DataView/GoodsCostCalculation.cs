@@ -40,7 +40,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         
         public override string HelpId => "Cost_Calculation_Report";
         
-        public override LoadIndication LoadingIndication => LoadIndication.Local;
+        public override LoadIndication LoadingIndication => LoadIndication.None;
         
         /// <summary>
         /// Key of the purchase document being broken down. Guid.Empty means none is chosen yet. The

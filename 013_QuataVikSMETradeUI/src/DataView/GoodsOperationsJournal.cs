@@ -126,7 +126,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
 		public override List<ViewColumn> PotentiallyColumns => potentiallyColumns;
 
-		public override LoadIndication LoadingIndication => LoadIndication.Load;
+		public override LoadIndication LoadingIndication => LoadIndication.None;
 
 		/// <summary>
 		/// The period title is used only without a document filter. With one, AdditionalCaption
@@ -571,7 +571,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
 				// The column-selection tab is added only on first entry. In single-document mode
 				// tabControl is null here.
-				if (!isRefreshMode) AddColumnsSelectionTab(tabControl, generalGroup);
+				if (!isRefreshMode) AddColumnsSelectionTab(tabControl, generalGroup, null);
 			}
 
 			private void GoodsGroup_EditValueChanged(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)

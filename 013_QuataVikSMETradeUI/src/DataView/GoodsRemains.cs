@@ -389,7 +389,7 @@ namespace QuataVik.SME.Trade.UI.DataView {
         public override LoadIndication LoadingIndication {
             get {
                 // As a transaction panel the data may load without the parameters dialog.
-                var loadingIndication = ShowAsTransactionPanel ? LoadIndication.Optional : LoadIndication.Required;
+                var loadingIndication = ShowAsTransactionPanel ? LoadIndication.None : LoadIndication.None;
                 return loadingIndication;
             }
         }

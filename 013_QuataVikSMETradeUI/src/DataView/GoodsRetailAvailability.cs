@@ -84,7 +84,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         public override string Name => "GoodsRetailAvailability";
 
-        public override LoadIndication LoadingIndication => LoadIndication.OnLoad;
+        public override LoadIndication LoadingIndication => LoadIndication.None;
 
         public override string HelpId => "Sales_Reports_RemainsRetail";
 
@@ -1341,7 +1341,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 if (!isRefreshMode)
                 {
-                    AddColumnsSelectionTab(paramsTab, paramsGroup);
+                    AddColumnsSelectionTab(paramsTab, paramsGroup, null);
                 }
             }
 

@@ -85,7 +85,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             Columns["GroupCodeCaption"].IsSystem = true;
         }
         public override string Name { get { return "GoodsRetailOperationsJournal"; } }
-        public override LoadIndication LoadingIndication { get { return LoadIndication.ShowLoadPanel; } }
+        public override LoadIndication LoadingIndication { get { return LoadIndication.AlwaysInside; } }
         public override String HelpId { get { return "Sales_Reports_OperationsRetail"; } }
         public override bool DialogSupported { get { return true; } }
         public override List<ViewColumn> PotentiallyColumns { get { return potentiallyColumns; } }
@@ -434,7 +434,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 _subTotalType = AddDropDownControl(layoutGroupMain, "SubTotalType", Common.Resources.ShowSubTotals, new SmartEnum(typeof(SubTotalTypesSE)), false, false, !useParamValues, true);
                 _subTotalType.Code = useParamValues ? dataView.SubTotalType : string.Empty;
                 if (!isRefreshMode)
-                    AddColumnsSelectionTab(tabControl, layoutGroupMain);
+                    AddColumnsSelectionTab(tabControl, layoutGroupMain, null);
             }
 
             private void GoodsGroup_EditValueChanged(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)

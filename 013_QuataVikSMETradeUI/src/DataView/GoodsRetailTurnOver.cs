@@ -129,7 +129,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         public override LoadIndication LoadingIndication
         {
-            get { return LoadIndication.StatusBar; }
+            get { return LoadIndication.AlwaysInside; }
         }
 
         public override string HelpId

@@ -43,7 +43,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
         public override LoadIndication LoadingIndication
         {
-            get { return LoadIndication.Progress; }
+            get { return LoadIndication.Always; }
         }
 
         public override string HelpId

@@ -146,7 +146,7 @@ public class GoodsTreeViewRemains : TradeDataView<GoodsRemainsTreeViewDataProvid
 		return true;
 	}
 
-	public override LoadIndication LoadingIndication => LoadIndication.Percent;
+	public override LoadIndication LoadingIndication => LoadIndication.Always;
 
 	public override DataViewParametersDialogWindow CreateDialog(bool useParamValues, bool isRefreshMode)
 	{
@@ -674,7 +674,7 @@ public class GoodsTreeViewRemains : TradeDataView<GoodsRemainsTreeViewDataProvid
 			_priceListTypes.SelectedString = (useParamValues ? _dataView.PriceListTypes : string.Empty);
 			if (!isRefreshMode)
 			{
-				AddColumnsSelectionTab(tab_control, tab_control_group);
+				AddColumnsSelectionTab(tab_control, tab_control_group, null);
 			}
 		}
 

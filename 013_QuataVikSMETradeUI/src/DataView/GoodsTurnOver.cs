@@ -205,7 +205,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         public override string HelpId => "Purchases_Reports_TurnOver";
         public override bool DialogSupported => true;
         public override string Caption => TradeCommon.Resources.MatRepTurnOver + " " + StartDate.FormatDDMMYY() + " - " + EndDate.FormatDDMMYY();
-        public override LoadIndication LoadingIndication => LoadIndication.WithWindow;
+        public override LoadIndication LoadingIndication => LoadIndication.Always;
         /// <summary>
         /// Bulk editing follows the edit right on the goods directory, not on this report.
         /// </summary>

@@ -538,11 +538,11 @@ public class MTFavorites : TradeDirectoryDataView<MTFavoritesDataProvider.DataRo
         // and the mixed list add groups.
         if (OnlyMaterials)
         {
-            dialogWindow = new Directories.MTFavoriteMaterialDialogWindow(UserId, DialogWindowMode.NewMode);
+            dialogWindow = new Trade.UI.Directories.MTFavoriteMaterialDialogWindow(UserId, DialogWindowMode.NewMode);
         }
         else
         {
-            dialogWindow = new Directories.MTFavoritesGroupDialogWindow(UserId, DialogWindowMode.NewMode);
+            dialogWindow = new Trade.UI.Directories.MTFavoritesGroupDialogWindow(UserId, DialogWindowMode.NewMode);
         }
         // This links the dialog to the parent panel so the panel can refresh after an insert.
         dialogWindow.DVPId = ParentViewPanel.Id;

@@ -101,7 +101,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         /// <summary>
         /// In transaction-panel mode the view does not load on open.
         /// </summary>
-        public override LoadIndication LoadingIndication => ShowAsTransactionPanel ? LoadIndication.NoLoad : LoadIndication.Always;
+        public override LoadIndication LoadingIndication => ShowAsTransactionPanel ? LoadIndication.None : LoadIndication.Always;
 
         public override bool AllowEditSelected => AllowEdit;
         public override bool AllowEditCodeOfDirectories => Settings.ParametersService.AllowEditCodeOfDirectories();
@@ -453,7 +453,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // The columns tab is added only on first open and only when a tab control exists.
                 if (!isRefreshMode && _dataView._hasExtension)
                 {
-                    this.AddColumnsSelectionTab(tabControl, generalTabLayout);
+                    this.AddColumnsSelectionTab(tabControl, generalTabLayout, null);
                 }
             }
 

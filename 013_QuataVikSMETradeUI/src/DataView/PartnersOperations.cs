@@ -196,7 +196,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
 		private string InnerCaption => base.Caption ?? "";
 
-		public override LoadIndication LoadingIndication => LoadIndication.Progress;
+		public override LoadIndication LoadingIndication => LoadIndication.Always;
 
 		public PartnersOperations()
 		{

@@ -85,7 +85,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             get { return base.Caption ?? ""; }
         }
 
-        public override LoadIndication LoadingIndication => LoadIndication.Background;
+        public override LoadIndication LoadingIndication => LoadIndication.Always;
 
 
         public override List<ViewColumn> PotentiallyColumns => potentiallyColumns;
@@ -607,7 +607,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 _showLinks.EditValue = useParamValues ? dataView.ShowLinks : false;
 
                 if (!isRefreshMode)
-                    AddColumnsSelectionTab(tabControl, tabPartner);
+                    AddColumnsSelectionTab(tabControl, tabPartner, null);
             }
 
             protected override void DialogValidation(DialogWindowValidationArgs args)

@@ -65,7 +65,7 @@ public class PayOrdJournal : DocumentDataView<PayOrdJournalDataProvider.DataRow,
         }
     }
 
-    public override LoadIndication LoadingIndication => LoadIndication.AsyncOnActiveDataView;
+    public override LoadIndication LoadingIndication => LoadIndication.Always;
 
     public override void InitContextFunctions()
     {

@@ -251,7 +251,7 @@ namespace QuataVik.SME.Trade.UI.DataView
         /// <summary>
         /// Data is loaded after the view is shown.
         /// </summary>
-        public override LoadIndication LoadingIndication { get { return LoadIndication.AfterShow; } }
+        public override LoadIndication LoadingIndication { get { return LoadIndication.None; } }
 
         /// <summary>
         /// Создать диалоговое окно

@@ -105,7 +105,7 @@ public class ReceivedServicesJournal : TradeDataView<ReceivedServicesJournalData
 
 	public override bool AllowDocumentHistory => true;
 
-	public override LoadIndication LoadingIndication => LoadIndication.UI;
+	public override LoadIndication LoadingIndication => LoadIndication.AlwaysInside;
 
 	public override DataViewParametersDialogWindow CreateDialog(bool useParamValues, bool isRefreshMode) {
 		return new DataViewDialog(this, useParamValues, isRefreshMode);

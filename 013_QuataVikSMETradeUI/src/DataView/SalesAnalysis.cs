@@ -182,7 +182,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             Columns["DocType"].Visible = false;
         }
 
-        public override LoadIndication LoadingIndication => LoadIndication.ApplyWords;
+        public override LoadIndication LoadingIndication => LoadIndication.None;
 
         public override void BeforeLoadData(DataViewPanel dvp)
         {
@@ -1194,7 +1194,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // there is no user edit to trigger that handler.
                 if (!isRefreshMode)
                 {
-                    this.AddColumnsSelectionTab(tabControl, generalGroup);
+                    this.AddColumnsSelectionTab(tabControl, generalGroup, null);
                 }
                 else
                 {

@@ -117,7 +117,7 @@ public class SalesAveragePrice : TradeDataView<SalesAveragePriceDataProvider.Dat
 
     public override bool DialogSupported => true;
 
-    public override LoadIndication LoadingIndication => LoadIndication.Time;
+    public override LoadIndication LoadingIndication => LoadIndication.None;
 
     public override DataViewParametersDialogWindow? CreateDialog(bool useParamValues, bool isRefreshMode)
     {

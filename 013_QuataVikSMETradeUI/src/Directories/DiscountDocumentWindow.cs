@@ -239,7 +239,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
       _informationLayoutGroup.Children.Add(_informationTextBlock);
       
       
-      _discountScaleGrid = AddGrid(lg04, Definition.Grids["DiscountScale"], HorizontalAlignment.Stretch);
+      _discountScaleGrid = AddGrid(lg04, Definition.Grids["DiscountScale"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
       _discountScaleTableView = _discountScaleGrid.View;
       _discountScaleGrid.View.Height = 120;
       _discountScaleGrid.AddNumberColumn(Definition.Grids["DiscountScale"].Columns["BeginAmount"]).Width = 200;

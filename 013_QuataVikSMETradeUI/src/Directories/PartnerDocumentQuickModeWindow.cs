@@ -87,7 +87,7 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
             // getter returns null and is retried on the next access.
             if (_definition == null)
             {
-                Settings.DefinitionMappingsService.TryResolveDirectoryDefinition((short)DataProviderTypeSE.Partners, out _definition);
+                Core.UI.Services.DefinitionMappingsService.TryResolveDirectoryDefinition((short)DataProviderTypeSE.Partners, out _definition);
             }
             return _definition;
         }

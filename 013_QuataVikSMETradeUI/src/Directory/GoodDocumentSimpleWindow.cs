@@ -357,7 +357,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             });
 
             var lg = AddTabbedGroup(tabControl, CommonResources.BarCodes, "BarCodes", "Tab");
-            _barCodesGrid = AddGrid(lg, ((PODefinition)Definition).Grids["GoodBarCodes"]);
+            _barCodesGrid = AddGrid(lg, ((PODefinition)Definition).Grids["GoodBarCodes"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
             _barCodesTableView = _barCodesGrid.View;
 
             _newBarCode = _barCodesGrid.AddButton("", SR.NewBarcodeShort, SR.NewBarcode, 110);
@@ -389,7 +389,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _fillCurrentPrices = AddButton(pricesGridHeader, "", SR.FillCurrentPrices, horizontalAlignment: HorizontalAlignment.Left, tooltip: SR.FillCurrentPrices);
             _fillCurrentPrices.Click += new SafeEventHandler<RoutedEventArgs>(FillCurrentPrices_Click).Handler;
 
-            _pricesGrid = AddGrid(lg1_1_1, "");
+            _pricesGrid = AddGrid(lg1_1_1, "", HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
             _pricesGrid.AddStringColumn("Caption", SR.PriceType, 50).AllowEditing = DefaultBoolean.True;
             _pricesGrid.AddNumberColumn("UnitPrice", SR.NewPrices).AllowEditing = DefaultBoolean.False;
             // The alternative-unit price column is editable only outside history view and only for

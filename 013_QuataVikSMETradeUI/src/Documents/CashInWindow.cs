@@ -410,10 +410,10 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_date.IsReadOnly = isReadOnly;
 			_currCode.IsReadOnly = isReadOnly;
 			// The AMD rate is always 1/1, so the rate and NCC sum are locked for AMD.
-			_currExChngRate.IsReadOnly = _currCode.Code == CurrencyCode.AMD || isReadOnly;
+			_currExChngRate.IsReadOnly = _currCode.Code == QuataVik.SME.Common.Constants.Common.NCC || isReadOnly;
 			_baseDocumentControl.IsReadOnly = isReadOnly;
 			_summa.IsReadOnly = isReadOnly;
-			_summaNCC.IsReadOnly = _currCode.Code == CurrencyCode.AMD || isReadOnly;
+			_summaNCC.IsReadOnly = _currCode.Code == QuataVik.SME.Common.Constants.Common.NCC || isReadOnly;
 			_bankAcquiringContainer.IsReadOnly = isReadOnly;
 			_nonCashPaymentMethods.IsReadOnly = isReadOnly;
 			_cashDeskPOSTerminals.IsEnabled = isReadOnly;
@@ -805,7 +805,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				// The flag is lowered while the currency is set, so CurrCode_EditValueChanged does
 				// not ask about recalculating the sum. It is raised again right after.
 				_isAskQuestionConfirmSummChange = false;
-				_currCode.Code = CurrencyCode.AMD;
+				_currCode.Code = QuataVik.SME.Common.Constants.Common.NCC;
 				_isAskQuestionConfirmSummChange = true;
 				if (BaseDocument.ExchangeRate.Base != 0)
 				{
@@ -1331,7 +1331,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 		{
 			if (_currExChngRate.DoValidate())
 			{
-				if (string.IsNullOrWhiteSpace(_currCode.Code) || _currCode.Code == CurrencyCode.AMD || !_currCode.DoValidate())
+				if (string.IsNullOrWhiteSpace(_currCode.Code) || _currCode.Code == QuataVik.SME.Common.Constants.Common.NCC || !_currCode.DoValidate())
 				{
 					_currExChngRate.Rate = 1;
 					_currExChngRate.Base = 1;
@@ -1415,7 +1415,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 		{
 			_currCodeUnitCaption = " ";
 			_currCodeCentCaption = " ";
-			if (string.IsNullOrWhiteSpace(_currCode.Code) || _currCode.Code == CurrencyCode.AMD || !_currCode.DoValidate())
+			if (string.IsNullOrWhiteSpace(_currCode.Code) || _currCode.Code == QuataVik.SME.Common.Constants.Common.NCC || !_currCode.DoValidate())
 			{
 				_currExChngRate.IsReadOnly = true;
 				_currExChngRate.Rate = 1;

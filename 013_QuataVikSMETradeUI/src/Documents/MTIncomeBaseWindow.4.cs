@@ -18,6 +18,7 @@ using System.Windows.Controls;
 using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 using Settings = QuataVik.SME.Core.UI.Settings;
 using TradeCommon = QuataVik.SME.Trade.Common;
+using QuataVik.SME.Core.UI.Extensions;
 
 namespace QuataVik.SME.Trade.UI.Documents;
 

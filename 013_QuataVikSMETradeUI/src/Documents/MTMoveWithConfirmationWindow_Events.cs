@@ -11,6 +11,7 @@ using CommonResources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Trade.Common.Parameters;
+using QuataVik.SME.Core.UI.Helpers;
 namespace QuataVik.SME.Trade.UI.Documents;
 
 public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<MTMoveWithConfirmation>

@@ -5,7 +5,6 @@ using QuataVik.SME.Core.UI.Enums;
 using QuataVik.SME.Core.UI.PersistableObject;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
-using H = QuataVik.SME.Core.UI.Settings.HostingEnvironment;
 using S = QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using System.Text.RegularExpressions;
@@ -27,7 +26,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
     {
         public static void GroupCreateNewCashOutDoc()
         {
-            List<DocumentsJournalDataProvider.DataRow> rows = H.CurrentViewPanel.GetSelectedRows<DocumentsJournalDataProvider.DataRow>();
+            List<DocumentsJournalDataProvider.DataRow> rows = Core.UI.Settings.HostingEnvironment.CurrentViewPanel.GetSelectedRows<DocumentsJournalDataProvider.DataRow>();
             string CurrCode = "";
             decimal NCCSumm = 0, sumOfSumms = 0;
             int PartID = 0;
@@ -128,7 +127,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                     {
                         CashOut.CashDesk = CashCacheRow.Code;
                         CashOut.CurrCode = misc.CurrCode;
-                        CashOut.DocDate = H.CurrentDate;
+                        CashOut.DocDate = Core.UI.Settings.HostingEnvironment.CurrentDate;
                     }
 
                     // A zero total falls back to the last receipt's own sum.
@@ -182,9 +181,9 @@ namespace QuataVik.SME.Trade.UI.Helpers
                     IPOWindow POWindow = S.DocumentService.CreateWindow(CashOut);
                     // The window is linked to this panel only when it shows a documents journal,
                     // presumably so the journal can react to the saved document.
-                    if ((H.CurrentViewPanel != null) && (((DataViewRibbonSupportedPanel)H.CurrentViewPanel).InnerGrid().DataContext is DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>))
+                    if ((Core.UI.Settings.HostingEnvironment.CurrentViewPanel != null) && (((DataViewRibbonSupportedPanel)Core.UI.Settings.HostingEnvironment.CurrentViewPanel).InnerGrid().DataContext is DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>))
                     {
-                        POWindow.DVPID = H.CurrentViewPanel.Id;
+                        POWindow.DVPID = Core.UI.Settings.HostingEnvironment.CurrentViewPanel.Id;
                     }
                     POWindow.Show();
                 }
@@ -196,7 +195,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
         /// </summary>
         public static void GroupCreateNewPayOrderDoc()
         {
-            List<DocumentsJournalDataProvider.DataRow> rows = H.CurrentViewPanel.GetSelectedRows<DocumentsJournalDataProvider.DataRow>();
+            List<DocumentsJournalDataProvider.DataRow> rows = Core.UI.Settings.HostingEnvironment.CurrentViewPanel.GetSelectedRows<DocumentsJournalDataProvider.DataRow>();
             string CurrCode = "";
             decimal NCCSumm = 0, sumOfSumms = 0;
             int PartID = 0;
@@ -273,7 +272,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                     {
                         PayOrder.PayerSettlAcc = AccountInBankCacheRow.SettlAccount;
                         PayOrder.CurrCode = misc.CurrCode;
-                        PayOrder.DocDate = H.CurrentDate;
+                        PayOrder.DocDate = Core.UI.Settings.HostingEnvironment.CurrentDate;
                     }
 
                     if (sumOfSumms == 0)
@@ -328,9 +327,9 @@ namespace QuataVik.SME.Trade.UI.Helpers
                     }
 
                     IPOWindow POWindow = S.DocumentService.CreateWindow(PayOrder);
-                    if ((H.CurrentViewPanel != null) && (((DataViewRibbonSupportedPanel)H.CurrentViewPanel).InnerGrid().DataContext is DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>))
+                    if ((Core.UI.Settings.HostingEnvironment.CurrentViewPanel != null) && (((DataViewRibbonSupportedPanel)Core.UI.Settings.HostingEnvironment.CurrentViewPanel).InnerGrid().DataContext is DocumentsJournal<DocumentsJournalDataProvider.DataRow, DocumentsJournalDataProvider.Param>))
                     {
-                        POWindow.DVPID = H.CurrentViewPanel.Id;
+                        POWindow.DVPID = Core.UI.Settings.HostingEnvironment.CurrentViewPanel.Id;
                     }
                     POWindow.Show();
                 }
@@ -346,7 +345,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             MTIncome doc = S.DocumentService.Create<MTIncome>((short)DocumentTypeSE.MTIncome);
             int rowID = 0;
 
-            if (H.CurrentViewPanel == null)
+            if (Core.UI.Settings.HostingEnvironment.CurrentViewPanel == null)
             {
                 return;
             }
@@ -356,7 +355,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
 
                 // With nothing selected, only the focused or current row is used. Otherwise every
                 // selected row is added.
-                if (!H.CurrentViewPanel.GetSelectedAny())
+                if (!Core.UI.Settings.HostingEnvironment.CurrentViewPanel.GetSelectedAny())
                 {
                     rowID = FillMTIncomeDoc(doc, rowID, isFromTurnOver);
                 }
@@ -389,7 +388,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
         private static int FillMTIncomeDoc(MTIncomeBase doc, int rowID, bool isFromTurnOver = false)
         {
             int resultRowID = rowID;
-            if (H.CurrentViewPanel.DataContext is GoodsRemains || H.CurrentViewPanel.DataContext is GoodsTurnOver || H.CurrentViewPanel.DataContext is GoodsTreeViewRemains)
+            if (Core.UI.Settings.HostingEnvironment.CurrentViewPanel.DataContext is GoodsRemains || Core.UI.Settings.HostingEnvironment.CurrentViewPanel.DataContext is GoodsTurnOver || Core.UI.Settings.HostingEnvironment.CurrentViewPanel.DataContext is GoodsTreeViewRemains)
             {
                 // This can return null, for example when no row is focused, and then no row is
                 // added.
@@ -400,9 +399,9 @@ namespace QuataVik.SME.Trade.UI.Helpers
                     resultRowID = FillMTincome(doc, resultRowID, availabilityRow.Storage, availabilityRow);
                 }
             }
-            else if (H.CurrentViewPanel.DataContext is SalesAnalysis)
+            else if (Core.UI.Settings.HostingEnvironment.CurrentViewPanel.DataContext is SalesAnalysis)
             {
-                if ((SalesAnalysisDataProvider.DataRow)H.CurrentViewPanel.FocusedRow() is SalesAnalysisDataProvider.DataRow dataRow)
+                if ((SalesAnalysisDataProvider.DataRow)Core.UI.Settings.HostingEnvironment.CurrentViewPanel.FocusedRow() is SalesAnalysisDataProvider.DataRow dataRow)
                 {
                     resultRowID = FillMTincome(doc, resultRowID, dataRow.Storage, dataRow);
                 }

@@ -19,7 +19,6 @@ using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DataView;
 using static QuataVik.SME.Client.Data.DataProvider;
-using static QuataVik.SME.Core.UI.Helpers.InitContextFunctionsHelper;
 using static QuataVik.SME.Trade.Common.Models.Documents.MTIncomeBase;
 using static QuataVik.SME.Trade.Common.Models.Documents.MTReturnToSupplier;
 using CommonParameters = QuataVik.SME.Common.Parameters.ParametersExtensions;

@@ -166,7 +166,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 currentRow.EnvFeePercent = goodsFromSource.EcoFeeRate;
                 // The eco-fee is computed from the already discounted row sum, so it must come
                 // after Summa.
-                currentRow.EnvFeeSumma = PriceHelper.GetEnvironmentalFeeAmount(currentRow.Summa, currentRow.EnvFeePercent,
+                currentRow.EnvFeeSumma = Trade.Common.Helpers.PriceHelper.GetEnvironmentalFeeAmount(currentRow.Summa, currentRow.EnvFeePercent,
                     currentRow.VAT.Value, doc.VATType, Settings.ParametersService.VAT(),
                     Settings.ParametersService.VATIncluded());
             }

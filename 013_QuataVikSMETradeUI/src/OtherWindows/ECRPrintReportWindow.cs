@@ -69,10 +69,10 @@ public class ECRPrintReportWindow : DialogWindow
 
         var dateLayoutGroup = AddHorizontalLayoutGroup();
         _startDate = AddDateControl(dateLayoutGroup, "DateBegin", CommonResources.DatePeriod);
-        _startDate.EditValue = HostingEnvironment.CurrentDate.ToDateOnly();
+        _startDate.EditValue = HostingEnvironment.CurrentDate;
 
         _endDate = AddDateControl(dateLayoutGroup, "DateEnd", "");
-        _endDate.EditValue = HostingEnvironment.CurrentDate.ToDateOnly();
+        _endDate.EditValue = HostingEnvironment.CurrentDate;
 
         _cashes = AddDropDownControl(
             "Cashes",

@@ -96,7 +96,7 @@ public class ImportDataFromASAccountantWindow
                 code = item.Elements().FirstOrDefault(e => e.Name.LocalName == "Code")?.Value.Trim();
                 var response =
                     _apiClient.Exchange.Import(new ExchangeRequest(item.Name.LocalName, item.ToString(),
-                        ImportMode.Load));
+                        ImportMode.PreserveState));
                 if (response.Success)
                 {
                     repRows.Add(new ImportDataFromASAccountantReportResult

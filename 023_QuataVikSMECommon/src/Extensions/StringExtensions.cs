@@ -94,6 +94,17 @@ public static class StringExtensions
         return DateTime.ParseExact(source.Trim(), "yyyyMMdd", CultureInfo.InvariantCulture);
     }
 
+    /// <summary>
+    /// Day, month and year in that order, as FormatDDMMYYYY writes them ("15/03/2024"); any of
+    /// '/', '.', '-' may separate them.
+    /// </summary>
+    public static DateTime DDMMYYYYToDate(this string source)
+    {
+        var parts = source.Trim().Split(['/', '.', '-'], StringSplitOptions.RemoveEmptyEntries);
+        return new DateTime(int.Parse(parts[2], CultureInfo.InvariantCulture), int.Parse(parts[1], CultureInfo.InvariantCulture),
+            int.Parse(parts[0], CultureInfo.InvariantCulture));
+    }
+
     public static DateOnly YYYYMMDDToDateOnly(this string source)
     {
         return DateOnly.ParseExact(source.Trim(), "yyyyMMdd", CultureInfo.InvariantCulture);
@@ -115,6 +126,15 @@ public static class StringExtensions
     public static string LeftAlign(this string value, int length)
     {
         return value.PadRight(length).Substring(0, length);
+    }
+
+    /// <summary>
+    /// The text up to the first line break; the whole text when it has none.
+    /// </summary>
+    public static string FirstLine(this string value)
+    {
+        var index = value.IndexOfAny(['\r', '\n']);
+        return index < 0 ? value : value[..index];
     }
 
     /// <summary>

@@ -193,7 +193,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             }.Show(true, true);
         }
 
-        public override LoadIndication LoadingIndication => LoadIndication.LoadThenFilter;
+        public override LoadIndication LoadingIndication => LoadIndication.None;
 
         public override DataViewParametersDialogWindow CreateDialog(bool useParamValues, bool isRefreshMode)
         {

@@ -69,7 +69,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 		{
 			get
 			{
-				return LoadIndication.ClickDialog;
+				return LoadIndication.None;
 			}
 		}
 

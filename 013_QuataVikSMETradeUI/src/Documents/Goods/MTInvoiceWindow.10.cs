@@ -506,7 +506,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                                 // another currency the rate for the document date is fetched and
                                 // applied as total × Rate / Base, rounded to 2. For example, 100
                                 // with Rate 400 and Base 1 gives 40000.00.
-                                if (_currCode.Code == Currency.AMD)
+                                if (_currCode.Code == QuataVik.SME.Common.Constants.Common.NCC)
                                 {
                                     PO.SummNCC = _totalSumma.Value;
                                 }

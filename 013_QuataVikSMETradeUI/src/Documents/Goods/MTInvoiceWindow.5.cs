@@ -32,6 +32,7 @@ using DevExpress.Xpf.Layout.Core;
 using SmartEnum = QuataVik.SME.Core.UI.DropDowns.SmartEnum;
 using PriceHelper = QuataVik.SME.Trade.UI.Helpers.PriceHelper;
 using CommonResources = QuataVik.SME.Common.Resources;
+using QuataVik.SME.Core.UI.Helpers;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {

@@ -7,7 +7,7 @@ namespace QuataVik.EVVOVEX.Common.Language.Extensions
     /// Converts text between Unicode and single-byte legacy Armenian, Russian and Georgian
     /// encodings, where each char holds one byte value from 0 to 255.
     /// </summary>
-    internal static class LanguageExtantions
+    public static class LanguageExtantions
     {
         /// <summary>
         /// Cache for ToArmenianANSICached. Only writes are locked; reads outside the lock run
