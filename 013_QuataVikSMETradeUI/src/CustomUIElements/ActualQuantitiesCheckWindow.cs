@@ -202,7 +202,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
 
             _mtAddLayoutGroup = AddHorizontalLayoutGroup();
             
-            _barCode = AddStringControl(_mtAddLayoutGroup, "BarCode", SME.Common.Resources.BarCode + " (F2)");
+            _barCode = AddStringControl(_mtAddLayoutGroup, "BarCode", SME.Common.Resources.BarCode + " (F2)", 20);
             _codeEnter = AddButton(_mtAddLayoutGroup, "CodeEnter", "", Trade.Common.Resources.cmdCodeEnter + " (F8)");
 
             this.Icon = Settings.HostingEnvironment.Icon;
@@ -243,7 +243,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
             _qcGrid.AddRowIndicator(35);
             _mtCodeCol = _qcGrid.AddDropDownColumn("MTCode", SME.Common.Resources.Code, 60);
             _mtCodeCol.Width = 125;
-            _qcGrid.AddStringColumn("MTName", SME.Common.Resources.Name).AllowEditing = DefaultBoolean.False;
+            _qcGrid.AddStringColumn("MTName", SME.Common.Resources.Name, 200).AllowEditing = DefaultBoolean.False;
             _unitBriefCol = _qcGrid.AddDropDownColumn("UnitBrief", SME.Common.Resources.Unit, 6, false, GlyphKind.Cancel);
             _qcGrid.AddNumberColumn("BaseQuantity", SME.Common.Resources.AccQTY, 13, 3, false, true).AllowEditing = DefaultBoolean.False;
             _actualQuantityCol = _qcGrid.AddNumberColumn("ActualQuantity", SME.Common.Resources.ActualQTY, 13, 3, false, true);

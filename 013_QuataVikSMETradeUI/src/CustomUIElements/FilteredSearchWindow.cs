@@ -390,7 +390,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
             {
                 grid.Columns.Add(GenerateGridColumn(viewColumn, sourceDataView.GetColumnType(viewColumn.Source)));
             }
-            sourceDataView.LoadData(LoadSource.All);
+            sourceDataView.LoadData(LoadSource.None);
             grid.ItemsSource = sourceDataView.Data;
         }
 

@@ -107,7 +107,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                 });
             }
 
-            _quantities = AddTextBlock(ltext);
+            _quantities = AddTextBlock(ltext, "");
             _quantities.TextWrapping = TextWrapping.Wrap;
 
             _markingGrid = AddGridControl(nameof(_markingGrid));
@@ -116,11 +116,11 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
             _markingGrid.DeletingRow += MarkingGrid_DeletingRow;
             _markingGrid.IsVisibleDuplicateButton = false;
 
-            var colMarking = _markingGrid.AddStringColumn("Marking", SME.Common.Resources.MarkingCodes);
+            var colMarking = _markingGrid.AddStringColumn("Marking", SME.Common.Resources.MarkingCodes, 110);
             colMarking.AllowEditing = DefaultBoolean.False;
             colMarking.Width = 220;           
 
-            var colName = _markingGrid.AddStringColumn("Name", SME.Common.Resources.Name);
+            var colName = _markingGrid.AddStringColumn("Name", SME.Common.Resources.Name, 200);
             colName.AllowEditing = DefaultBoolean.False;
             colName.Visible = _eMarkReceipt; 
 

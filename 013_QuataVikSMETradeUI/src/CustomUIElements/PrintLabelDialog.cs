@@ -267,7 +267,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                 // cache, or a null build result, is dropped, so _selectedGoods can hold fewer
                 // entries than _mtList. That count decides the layout in Invoke.
                 _selectedGoods = [];
-                Caches.MaterialCacheRow mtItem;
+                Trade.Common.Models.Caches.MaterialCacheRow mtItem;
                 foreach (PrintLabelWindowGridRow row in _mtList)
                 {
                     mtItem = TradeSettings.TradeCacheService.Material.GetItem(row.MTCode);
@@ -610,8 +610,8 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
             if (_doc != null)
             {
                 bool forAltUnit = Convert.ToBoolean(_forAltUnit.IsChecked);
-                Caches.MaterialCacheRow.QntUnitRow qntUnitRow, qntUnitRowAlt;
-                Caches.MaterialCacheRow mtRow;
+                Trade.Common.Models.Caches.MaterialCacheRow.QntUnitRow qntUnitRow, qntUnitRowAlt;
+                Trade.Common.Models.Caches.MaterialCacheRow mtRow;
                 foreach (PrintLabelWindowGridRow row in _mtList)
                 {
                     mtRow = TradeSettings.TradeCacheService.Material.GetItem(row.MTCode);

@@ -127,13 +127,13 @@ public class BonusTurnOver : TradeDataView<Trade.Client.Data.Reports.BonusTurnOv
                 AddStoreValuesButton(horizontalLayoutGroup);
             }
 
-            _startDate = AddDateControl(horizontalLayoutGroup, "StartDate", CommonResources.DatePeriod, false, true, !useParamValues, labelText: CommonResources.DatePeriodBegin);
+            _startDate = AddDateControl(horizontalLayoutGroup, "StartDate", CommonResources.DatePeriod, false, true, !useParamValues, captionForStoreValue: CommonResources.DatePeriodBegin);
             // A fresh dialog starts from the environment period rather than the view's last
             // period.
             _startDate.EditValue = useParamValues 
                 ? dataView.StartDate 
                 : HostingEnvironment.DateBegin;
-            _endDate = AddDateControl(horizontalLayoutGroup, "EndDate", "", false, true, !useParamValues, labelText: CommonResources.DatePeriodEnd);
+            _endDate = AddDateControl(horizontalLayoutGroup, "EndDate", "", false, true, !useParamValues, captionForStoreValue: CommonResources.DatePeriodEnd);
             _endDate.EditValue = useParamValues
                 ? dataView.EndDate
                 : HostingEnvironment.DateEnd;

@@ -238,7 +238,7 @@ public class CashBankOperationsBase<R, P> : TradeDataView<CashBankOperationsData
                 AddStoreValuesButton(periodGroup);
             }
 
-            _startDate = AddDateControl(periodGroup, "StartDate", CommonResources.DatePeriod, isRequired: false, CommonResources.DatePeriodBegin);
+            _startDate = AddDateControl(periodGroup, "StartDate", CommonResources.DatePeriod, isRequired: false, captionForStoreValue: CommonResources.DatePeriodBegin);
             _startDate.EditValue = useParamValues ? dataView.StartDate : Settings.HostingEnvironment.DateBegin;
             _endDate = AddDateControl(periodGroup, "EndDate", string.Empty, false, true, !useParamValues, CommonResources.DatePeriodEnd);
             _endDate.EditValue = useParamValues ? dataView.EndDate : Settings.HostingEnvironment.DateEnd;
@@ -267,7 +267,7 @@ public class CashBankOperationsBase<R, P> : TradeDataView<CashBankOperationsData
                 _cashBankCode.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(AccInBankCode_EditValueChanged).Handler;
             }
 
-            _currCode = AddDropDownControl(mainControl, "CurrCode", CommonResources.Curr, new Currency(), chSetEnabled: true);
+            _currCode = AddDropDownControl(mainControl, "CurrCode", CommonResources.Curr, new Currency());
 
             // The currency is set before the account code. If assigning the account code raises
             // EditValueChanged, the account's own currency then overwrites this value and locks
@@ -277,7 +277,7 @@ public class CashBankOperationsBase<R, P> : TradeDataView<CashBankOperationsData
 
             AddLine();
 
-            _repCurrType = AddDropDownControl("ReportCurrTypes", CommonResources.ReportCurr, new SmartEnum(typeof(ReportCurrTypesSE)), chTexEditMinWidth: true);
+            _repCurrType = AddDropDownControl("ReportCurrTypes", CommonResources.ReportCurr, new SmartEnum(typeof(ReportCurrTypesSE)));
             // The default "1" matches the constructor's default for ReportCurrTypes, so a new
             // dialog and a new view agree.
             _repCurrType.Code = useParamValues ? dataView.ReportCurrTypes : "1"; 

@@ -190,10 +190,7 @@ public class CashBankRemainsBase<R, P> : TradeDataView<CashBankRemainsDataProvid
                 _accCode = AddDropDownControl(
                 nameof(Code),
                 CommonResources.Cash,
-                new Cashes
-                {
-                    DefaultCash = false,
-                },
+                new Cashes(),
                 isRequired: !useParamValues);
             }
             else
@@ -211,11 +208,7 @@ public class CashBankRemainsBase<R, P> : TradeDataView<CashBankRemainsDataProvid
             _curr = AddDropDownControl(
                 nameof(CurrCode),
                 CommonResources.Curr,
-                new Currency
-                {
-                    IncludeRecordCode = true,
-                    DefaultCurr = false,
-                },
+                new Currency(),
                 isRequired: !useParamValues);
             // The currency is set before the account, so when the account's change handler fires
             // it overwrites the stored currency with the account's own currency instead of being

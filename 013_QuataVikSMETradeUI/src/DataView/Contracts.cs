@@ -524,7 +524,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // Template priority is passed with the chosen template code, so the selected
                 // template decides the layout.
                 Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>()
-                               .PrintPreview(printElement, PrintMode.TemplatePriority, _template.Code);
+                               .PrintPreview(printElement, PrintMode.Print, _template.Code);
             }
 
             private void Partner_EditValueChanged(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)

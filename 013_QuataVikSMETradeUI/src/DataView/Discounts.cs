@@ -16,7 +16,7 @@ using System.Windows.Documents;
 using Control = System.Windows.Controls.Control;
 using Orientation = System.Windows.Controls.Orientation;
 
-[DataView(DocumentType.Discount)]
+[DataView(DataProviderTypeSE.DiscountsConst)]
 public class Discounts : TradeDirectoryDataView<DiscountsDataProvider.DataRow, DiscountsDataProvider.Param>
 {
     //*********************************************************************************************

@@ -244,7 +244,7 @@ public abstract partial class DocumentsJournal<R, P> : DocumentDataView<Document
         taxDocument.DestinationFullAddress = !string.IsNullOrWhiteSpace(invoice.BuyerBusinessAddress) ? invoice.BuyerBusinessAddress.Trim() : invoice.BuyerLegalAddress.Trim();
         // Markings from every marking-table row of the invoice are flattened into one list.
         taxDocument.Markings = invoice.MTList.SelectMany(x => x.MarkingList.ToList()).ToList();
-        FillProductsList(ref taxDocument, invoice, _exportDiscount, _exportCaption);
+        FillProductsList(ref taxDocument, invoice, _exportDiscount, _exportCaption, isSelectedExportTypeGood);
         return taxDocument;
     }
 

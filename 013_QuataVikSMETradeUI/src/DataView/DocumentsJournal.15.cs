@@ -270,7 +270,7 @@ private void ExportMTMoveDocsToTaxService(ref EnumerateErrorsReportViewer errorR
                                     // missing codes.
                                     stopQuestion = true;
                                     showWarning = false;
-                                    throw new ASException($"{QuataVik.SME.Trade.Common.Resources.ClassifierCheck}{Environment.NewLine}{DocumentHelpers.GetDocumentDescription(doc)}");
+                                    throw new ASException($"{QuataVik.SME.Trade.Common.Resources.ClassifierCheck}{Environment.NewLine}{DocumentHelpers.GetDocumentDescription(doc, SME.Common.Constants.Common.DocumentDescriptionMode.Default)}");
                                 }
                                 else
                                 {
@@ -284,7 +284,7 @@ private void ExportMTMoveDocsToTaxService(ref EnumerateErrorsReportViewer errorR
                             {
                                 if (!showWarning)
                                 {
-                                    throw new ASException($"{QuataVik.SME.Trade.Common.Resources.ClassifierCheck}{Environment.NewLine}{DocumentHelpers.GetDocumentDescription(doc)}");
+                                    throw new ASException($"{QuataVik.SME.Trade.Common.Resources.ClassifierCheck}{Environment.NewLine}{DocumentHelpers.GetDocumentDescription(doc, SME.Common.Constants.Common.DocumentDescriptionMode.Default)}");
                                 }
                             }
                         }
@@ -292,7 +292,7 @@ private void ExportMTMoveDocsToTaxService(ref EnumerateErrorsReportViewer errorR
                         {
                             // Any check mode other than DontCheck or Warning rejects the document
                             // without asking.
-                            throw new ASException($"{QuataVik.SME.Trade.Common.Resources.ClassifierCheck}{Environment.NewLine}{DocumentHelpers.GetDocumentDescription(doc)}");
+                            throw new ASException($"{QuataVik.SME.Trade.Common.Resources.ClassifierCheck}{Environment.NewLine}{DocumentHelpers.GetDocumentDescription(doc, SME.Common.Constants.Common.DocumentDescriptionMode.Default)}");
                         }
                     }
                     var taxDoc = CreateTaxDocument(doc);
@@ -323,7 +323,7 @@ private void ExportMTMoveDocsToTaxService(ref EnumerateErrorsReportViewer errorR
                                 {
                                     stopQuestion = true;
                                     showWarning = false;
-                                    throw new ASException($"{QuataVik.SME.Trade.Common.Resources.ClassifierCheck}{Environment.NewLine}{DocumentHelpers.GetDocumentDescription(doc)}");
+                                    throw new ASException($"{QuataVik.SME.Trade.Common.Resources.ClassifierCheck}{Environment.NewLine}{DocumentHelpers.GetDocumentDescription(doc, SME.Common.Constants.Common.DocumentDescriptionMode.Default)}");
                                 }
                                 else
                                 {
@@ -335,13 +335,13 @@ private void ExportMTMoveDocsToTaxService(ref EnumerateErrorsReportViewer errorR
                             {
                                 if (!showWarning)
                                 {
-                                    throw new ASException($"{QuataVik.SME.Trade.Common.Resources.ClassifierCheck}{Environment.NewLine}{DocumentHelpers.GetDocumentDescription(doc)}");
+                                    throw new ASException($"{QuataVik.SME.Trade.Common.Resources.ClassifierCheck}{Environment.NewLine}{DocumentHelpers.GetDocumentDescription(doc, SME.Common.Constants.Common.DocumentDescriptionMode.Default)}");
                                 }
                             }
                         }
                         else
                         {
-                            throw new ASException($"{QuataVik.SME.Trade.Common.Resources.ClassifierCheck}{Environment.NewLine}{DocumentHelpers.GetDocumentDescription(doc)}");
+                            throw new ASException($"{QuataVik.SME.Trade.Common.Resources.ClassifierCheck}{Environment.NewLine}{DocumentHelpers.GetDocumentDescription(doc, SME.Common.Constants.Common.DocumentDescriptionMode.Default)}");
                         }
                     }
                     var taxDoc = CreateTaxDocument(doc, false);

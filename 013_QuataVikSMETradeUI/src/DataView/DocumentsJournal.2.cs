@@ -368,7 +368,7 @@ public abstract partial class DocumentsJournal<R, P> : DocumentDataView<Document
         if (_firstTimeLoad && SelectedRowDocISN != Guid.Empty)
         {
             _firstTimeLoad = false;
-            dvp.SelectByCondition(DevExpress.Data.Filtering.CriteriaOperator.Parse("[ISN] = ?", SelectedRowDocISN));
+            dvp.SelectByCondition(DevExpress.Data.Filtering.CriteriaOperator.Parse("[ISN] = ?", SelectedRowDocISN), false);
             dvp.SetFocus();
         }
     }
@@ -443,7 +443,7 @@ public abstract partial class DocumentsJournal<R, P> : DocumentDataView<Document
             Caption = QuataVik.SME.Common.Resources.EditSelected,
             Name = "EditSelected"
         };
-        form.AddDropDownControl("Owner", QuataVik.SME.Common.Resources.DocOwner, new UsersFilter() ,true, isRequired: false);
+        form.AddDropDownControl("Owner", QuataVik.SME.Common.Resources.DocOwner, new UsersFilter(), isRequired: false);
 
         bool? dialogResult = form.ShowDialog();
         // Null means the dialog closed without a choice; only an explicit confirmation applies the
@@ -454,7 +454,7 @@ public abstract partial class DocumentsJournal<R, P> : DocumentDataView<Document
             // not mandatory.
             EditSelectedRows([
                     new PropertyWithValue("Owner", Convert.ToString(form["Owner"]))
-                ]);
+                ], false);
         }
     }
 

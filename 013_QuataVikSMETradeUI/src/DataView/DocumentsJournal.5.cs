@@ -76,7 +76,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 }
                 // The returned task is discarded on purpose. The method does not wait for the
                 // refresh to finish.
-                _ = viewPanel.Update(list);
+                viewPanel.Update(list);
             }
         }
 

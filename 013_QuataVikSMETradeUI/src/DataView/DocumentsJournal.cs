@@ -387,7 +387,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 			// columns added later are not in it.
 			potentiallyColumns = new List<ViewColumn>();
 			potentiallyColumns.AddRange(Columns.ViewList);
-			potentiallyColumns.AddRange(PartnerCache.GetDataViewColumns(Resources.Partner, columnName: "", "", multiselect: false, isPatron: true, !showPartnerTaxCode, false, isCorrespondent: false));
+			potentiallyColumns.AddRange(PartnerCache.GetDataViewColumns(Resources.Partner, "", "", false, true, !showPartnerTaxCode, false, false));
 		}
 		public override List<ViewColumn> PotentiallyColumns
 		{

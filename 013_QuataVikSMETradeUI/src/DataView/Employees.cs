@@ -322,7 +322,7 @@ public class Employees : TradeDirectoryDataView<EmployeesWithLogDataProvider.Dat
             ITemplateSubstitutionService templateService = Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>();
             // Opens an editable preview with the chosen template instead of printing straight
             // away.
-            templateService.PrintPreview(printableElement, SME.Common.Enums.PrintMode.Editable, _template.Code);
+            templateService.PrintPreview(printableElement, SME.Common.Enums.PrintMode.PrintPreview, _template.Code);
         }
         #endregion
     }

@@ -909,7 +909,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
 
             // Goods missing from the material cache are left out of the labels.
-            PrintLabelDialog printLabelDialog = new(labelRows: labelRows);
+            PrintLabelDialog printLabelDialog = new(selectedGoods: labelRows);
             printLabelDialog.Invoke();
         }
 
@@ -1486,7 +1486,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 doc.PriceListType = Settings.ParametersService.DefaultSalePrice();
                 doc.SupplierName = Settings.ParametersService.CompanyName();
                 doc.SupplierLegalAddress = Settings.ParametersService.CompanyAddress();
-                doc.SupplierSettlAcc = TradeSettings.TradeCacheService.AccountInBank.GetDefaultSettlementAccount();
+                doc.SupplierSettlAcc = TradeSettings.TradeCacheService.AccountInBank.GetDefaultSettlementAccount(true);
                 doc.SupplierTaxCode = Settings.ParametersService.TaxCode();
                 doc.SupplierMngPost = Settings.ParametersService.ManagerPost();
                 doc.SupplierMngName = Settings.ParametersService.ManagerName();
@@ -1970,7 +1970,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 if (string.IsNullOrWhiteSpace(row!.BarCode))
                 {
                     row.BarCode = MaterialHelpers.GenerateInnerBarcode();
-                    Settings.DirectoryService.Store(row);
+                    Settings.DirectoryService.Store(row, new SME.Common.Models.Directories.DirStoreRequest());
 
                     // The stored counter advances after the good is saved, so a failed Store
                     // leaves the counter where it was and the next attempt offers the same value
@@ -2007,7 +2007,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     // The new barcode is the current value of the internal counter itself; the
                     // counter is advanced only after the good has been stored successfully.
                     row.BarCode = Settings.ParametersService.InternalBarcodeNext();
-                    Settings.DirectoryService.Store(row);
+                    Settings.DirectoryService.Store(row, new SME.Common.Models.Directories.DirStoreRequest());
                     // The next counter value is derived from the code just assigned, not from a
                     // fresh read of the parameter, so the stored value always follows the last
                     // code written by this method.
@@ -2123,7 +2123,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                                 newRow.UserId = Settings.CoreCacheService.User.GetItemByName(user.Code).UserId;
 
 
-                                Settings.DirectoryService.Store(newRow);
+                                Settings.DirectoryService.Store(newRow, new SME.Common.Models.Directories.DirStoreRequest());
                                 countAdd++;
                             }
                             catch (ASException ex) when (ex.ErrorCode == 20005)

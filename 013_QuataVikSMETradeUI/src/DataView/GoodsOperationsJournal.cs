@@ -74,8 +74,8 @@ namespace QuataVik.SME.Trade.UI.DataView
 			// and producer cache columns. SetCacheRow fills those cache rows for each data row.
 			potentiallyColumns = new List<ViewColumn>();
 			potentiallyColumns.AddRange(Columns.ViewList);
-			potentiallyColumns.AddRange(Cache.MaterialCache.GetDataViewColumns(TradeResources.MaterialValue));
-			potentiallyColumns.AddRange(Cache.ProducerCache.GetDataViewColumns(Resources.Producer));
+			potentiallyColumns.AddRange(Cache.MaterialCache.GetDataViewColumns(TradeResources.MaterialValue, "", ""));
+			potentiallyColumns.AddRange(Cache.ProducerCache.GetDataViewColumns(Resources.Producer, "", ""));
 		}
 
 		protected override void SetColumnsProperties()
@@ -167,7 +167,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 			// applies to the underlying documents and not to the grid rows.
 			var selectedRows = HostingEnvironment.CurrentViewPanel
 				.GetSelectedOrFocusedRows<GoodsOperationsDataProvider.DataRow>().Select(p => p.Base).ToList();
-			selectedRows.ChangeDocState(DocumentStateSE.Draft);
+			InitContextFunctionsHelper.ChangeDocState(selectedRows, DocumentStateSE.Draft);
 		}
 
 		protected override void SetCacheRow(ExtendableRow row)

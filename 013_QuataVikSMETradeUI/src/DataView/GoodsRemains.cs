@@ -1051,7 +1051,7 @@ namespace QuataVik.SME.Trade.UI.DataView {
             } else if (docType == DocumentTypeSE.MTRevaluation) {
                 InitContextFunctionsHelper.CreateNewMTRevaluationDoc();
             } else if (docType == DocumentTypeSE.InvoiceForPay) {
-                InitContextFunctionsHelper.CreateNewInvoiceForPayDoc(fullAvailabilityOrTurnOver);
+                InitContextFunctionsHelper.CreateNewInvoiceForPayDoc(fullAvailabilityOrTurnOver, false);
             } else if (docType == DocumentTypeSE.MTComplectation) {
                 InitContextFunctionsHelper.CreateNewMTComplectionDoc(RemDate);
             }
@@ -1205,7 +1205,7 @@ namespace QuataVik.SME.Trade.UI.DataView {
 						}
                         // The number advances only when a new document is created. Rows added to
                         // an existing supplier's order consume no number.
-                        nextNum = doc.DocNum!.NextDocNum();
+                        nextNum = doc.DocNum!.NextDocNum(12);
 
                         AddCurrentRowToMTPurchaseOrderList(doc, row);
 

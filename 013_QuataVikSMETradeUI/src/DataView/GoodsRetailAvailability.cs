@@ -63,7 +63,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             FillColumnsFromDataProvider();
             // The raw flag shows as an image indicator. The picture itself loads only on tooltip.
-            Columns["ImageExists"].Converter = new BooleanToImageExists();
+            Columns["ImageExists"].Converter = new Core.UI.Converters.BooleanToImageExists();
             
             potentiallyColumns = [];
             potentiallyColumns.AddRange(Columns.ViewList);
@@ -401,14 +401,14 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 doc.SupplierName = TradeSettings.ParametersService.CompanyName();
                 doc.SupplierLegalAddress = TradeSettings.ParametersService.CompanyAddress();
-                doc.SupplierSettlAcc = TradeSettings.TradeCacheService.AccountInBank.GetDefaultSettlementAccount();
+                doc.SupplierSettlAcc = TradeSettings.TradeCacheService.AccountInBank.GetDefaultSettlementAccount(true);
                 doc.SupplierTaxCode = TradeSettings.ParametersService.TaxCode();
                 doc.SupplierMngPost = TradeSettings.ParametersService.ManagerPost();
                 doc.SupplierMngName = TradeSettings.ParametersService.ManagerName();
                 doc.SupplierChiefAccPost = TradeSettings.ParametersService.ChiefAccountantPost();
                 doc.SupplierChiefAccName = TradeSettings.ParametersService.ChiefAccountantName();
 
-                doc.CreateWindow().Show();
+                Settings.DocumentService.CreateWindow(doc).Show();
             }
             catch (Exception ex)
             {
@@ -663,7 +663,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // payment.
                 doc.SummaChange = doc.Summ;
 
-                doc.CreateWindow().Show();
+                Settings.DocumentService.CreateWindow(doc).Show();
             }
             catch (Exception ex)
             {
@@ -723,7 +723,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 doc.Summ = doc.MTList.Sum(p => Convert.ToDecimal(p.Summa)).RoundAs();
                 doc.Chief = TradeSettings.ParametersService.ChiefAccountantName();
 
-                doc.CreateWindow().Show();
+                Settings.DocumentService.CreateWindow(doc).Show();
             }
             catch (Exception ex)
             {
@@ -774,7 +774,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 doc.Summ = doc.MTList.Sum(p => Convert.ToDecimal(p.Summa)).RoundAs();
                 doc.Chief = TradeSettings.ParametersService.ChiefAccountantName();
 
-                doc.CreateWindow().Show();
+                Settings.DocumentService.CreateWindow(doc).Show();
             }
             catch (Exception ex)
             {
@@ -852,7 +852,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     AddRowToMTStockTakingRetailList(doc, item, FillAvailQty, ref CurrentMTID);
                 }
 
-                doc.CreateWindow().Show();
+                Settings.DocumentService.CreateWindow(doc).Show();
             }
             catch (Exception ex)
             {
@@ -937,7 +937,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 doc.Summ = doc.MTList.Sum(p => p.Summa).RoundAs();
                 doc.Chief = TradeSettings.ParametersService.ChiefAccountantName();
 
-                doc.CreateWindow().Show();
+                Settings.DocumentService.CreateWindow(doc).Show();
             }
             catch (Exception ex)
             {
@@ -1012,7 +1012,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 }
 
                 doc.MaxRowID = CurrentMTID;
-                doc.CreateWindow().Show();
+                Settings.DocumentService.CreateWindow(doc).Show();
             }
             catch (Exception ex)
             {
@@ -1107,14 +1107,14 @@ namespace QuataVik.SME.Trade.UI.DataView
                 doc.SupplierName = TradeSettings.ParametersService.CompanyName();
                 doc.SupplierLegalAddress = TradeSettings.ParametersService.CompanyAddress();
                 doc.SupplierBusinessAddress = TradeSettings.ParametersService.CompanyBusinessAddress();
-                doc.SupplierSettlAcc = TradeSettings.TradeCacheService.AccountInBank.GetDefaultSettlementAccount();
+                doc.SupplierSettlAcc = TradeSettings.TradeCacheService.AccountInBank.GetDefaultSettlementAccount(true);
                 doc.SupplierTaxCode = TradeSettings.ParametersService.TaxCode();
                 doc.SupplierMngPost = TradeSettings.ParametersService.ManagerPost();
                 doc.SupplierMngName = TradeSettings.ParametersService.ManagerName();
                 doc.SupplierChiefAccPost = TradeSettings.ParametersService.ChiefAccountantPost();
                 doc.SupplierChiefAccName = TradeSettings.ParametersService.ChiefAccountantName();
 
-                doc.CreateWindow().Show();
+                Settings.DocumentService.CreateWindow(doc).Show();
             }
             catch (Exception ex)
             {
@@ -1299,7 +1299,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 Caption = Resource.Resources.MTRepRetailAvail;
 
-                var hLayGroup1 = AddHorizontalLayoutGroup(null, Margin: 4);
+                var hLayGroup1 = AddHorizontalLayoutGroup(null);
 
                 if (!isRefreshMode)
                 {

@@ -322,7 +322,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 var showGoodSums = Settings.ParametersService.ShowGoodsCostInReportsAndDocs();
 
-                var layoutGroupParams = AddHorizontalLayoutGroup(controlLabel: "");
+                var layoutGroupParams = AddHorizontalLayoutGroup(header: "");
 
                 // Storing values and the columns tab are only offered when the dialog is not
                 // opened to refresh.
@@ -332,13 +332,13 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // Values entered here are kept as parameters only when the dialog is not filled
                 // from existing parameter values.
                 _startDate = AddDateControl(layoutGroupParams, "StartDate", Common.Resources.DatePeriod, isRequired: true,
-                    controlLabel: Common.Resources.DatePeriodBegin);
+                    captionForStoreValue: Common.Resources.DatePeriodBegin);
                 // A fresh dialog starts from the host's working period; otherwise it shows the
                 // current report values.
                 _startDate.EditValue = useParamValues ? dataView.StartDate : Settings.HostingEnvironment.DateBegin;
 
                 _endDate = AddDateControl(layoutGroupParams, "EndDate", "", isRequired: true,
-                    controlLabel: Common.Resources.DatePeriodEnd);
+                    captionForStoreValue: Common.Resources.DatePeriodEnd);
                 _endDate.EditValue = useParamValues ? dataView.EndDate : Settings.HostingEnvironment.DateEnd;
 
                 AddSpecialDateButton(layoutGroupParams, _startDate, _endDate);

@@ -37,7 +37,7 @@ namespace QuataVik.SME.Trade.UI.DataView
     /// Отчет "Товарный отчет розничной торговли"
     /// </summary>
 
-    [QuataVik.SME.Core.UI.Documents.DataView(DocumentDataLinkType.Report)]
+    [QuataVik.SME.Core.UI.Documents.DataView(Trade.Common.SmartEnums.DataProviderTypeSE.MatRepTurnOverRetailConst)]
 
     public class GoodsRetailTurnOver : TradeDataView<DataRow, GoodsRetailTurnOverDataProvider.Param>
     {
@@ -265,7 +265,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // skipped without notice, and the dialog may open with an empty list.
                 if (row != null && row.Type == GoodsTypesSE.Good)
                 {
-                    labelRow = row.BuildLabelGoodRow();
+                    labelRow = InitContextFunctionsHelper.BuildLabelGoodRow(row);
                     lbr.Add(labelRow);
                 }
             }

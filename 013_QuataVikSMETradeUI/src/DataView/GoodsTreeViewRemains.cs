@@ -407,7 +407,7 @@ public class GoodsTreeViewRemains : TradeDataView<GoodsRemainsTreeViewDataProvid
 		}
 		else if (newDocType == DocumentTypeSE.InvoiceForPay)
 		{
-			InitContextFunctionsHelper.CreateNewInvoiceForPayDoc(onlySelectAvailable);
+			InitContextFunctionsHelper.CreateNewInvoiceForPayDoc(onlySelectAvailable, false);
 		}
 	}
 
@@ -624,7 +624,7 @@ public class GoodsTreeViewRemains : TradeDataView<GoodsRemainsTreeViewDataProvid
 			: base(dataView, null)
 		{
 			_dataView = dataView;
-			_goods = new GoodsFilter(ItemTypesSE.Goods.Value);
+			_goods = new GoodsFilter(itemType: ItemTypesSE.Goods.Value);
 			// The caption reflects the batch flag already stored on the view, not the checkbox
 			// state, so toggling the checkbox while the dialog is open does not change the
 			// caption.
@@ -670,7 +670,7 @@ public class GoodsTreeViewRemains : TradeDataView<GoodsRemainsTreeViewDataProvid
 			_minQtys = AddDropDownControl(tab_control_group, "MinQtys", CommonResources.MinQtys, new SmartEnum(typeof(AvailabilityMinQtysSE)), !useParamValues);
 			_minQtys.Code = (useParamValues ? _dataView.MinQtys : string.Empty);
 			AddLine(tab_control_group);
-			_priceListTypes = AddMultiSelectDropDownControl(tab_control_group, "PriceListTypes", Common.Resources.ShowPricesByPT, new DropDown.PriceTypes(""), !useParamValues, "");
+			_priceListTypes = AddMultiSelectDropDownControl(tab_control_group, "PriceListTypes", Common.Resources.ShowPricesByPT, new DropDown.PriceTypes(""), storeValue: !useParamValues, captionForStoreValue: "");
 			_priceListTypes.SelectedString = (useParamValues ? _dataView.PriceListTypes : string.Empty);
 			if (!isRefreshMode)
 			{

@@ -426,7 +426,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 // Only items of type Good get a label. Other rows are skipped silently, so the
                 // dialog may receive an empty list.
                 if (item != null && item.Type == GoodsTypesSE.Good.Value) {
-                    var labelRow = item.BuildLabelGoodRow();
+                    var labelRow = InitContextFunctionsHelper.BuildLabelGoodRow(item);
                     list.Add(labelRow);
                 }
             }
@@ -765,7 +765,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             }
 
             if (doc != null) {
-                doc.CreateWindow().Show();
+                Settings.DocumentService.CreateWindow(doc).Show();
             }
         }
 

@@ -28,14 +28,14 @@ namespace QuataVik.SME.Trade.UI.DataView
             FillColumnsFromDataProvider();
         }
 
-        public override void BeforeLoadData(DataViewPanel dvp)
+        public override void BeforeLoadData(Core.UI.DataViews.DataViewPanel dvp)
         {
             base.BeforeLoadData(dvp);
-            dvp.SetColumnVisible("MTID", false);
-            dvp.SetColumnVisible("Unit", false);
+            dvp.Set_ColumnVisible("MTID", false);
+            dvp.Set_ColumnVisible("Unit", false);
             if (!dvp.IsSorted)
             {
-                dvp.SetColumnSortOrder("MTCode", DevExpress.Data.ColumnSortOrder.Ascending);
+                dvp.Set_ColumnSortOrder("MTCode", DevExpress.Data.ColumnSortOrder.Ascending);
             }
         }
 

@@ -79,7 +79,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // The goods view must be prepared and loaded before the panel binds, or the panel
             // would show the previous data.
             _goods.BeforeLoadData(dvp);
-            _goods.LoadData(LoadSource.Main);
+            _goods.LoadData(LoadSource.None);
 
             dvp.BindData();
             dvp.SetBarStates();

@@ -121,8 +121,8 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             // Adds bulk-change controls for the minimum and maximum quantity; the two short values
             // are passed to the numeric control as 13 and 3.
-            _ = dialog.AddChangeDemandNumericControl(nameof(OrderMinMaxDataProvider.DataRow.MinQty), CommonResources.MinQty, (short)13, (short)3);
-            _ = dialog.AddChangeDemandNumericControl(nameof(OrderMinMaxDataProvider.DataRow.MaxQty), CommonResources.MaxQty, (short)13, (short)3);
+            dialog.AddChangeDemandNumericControl(nameof(OrderMinMaxDataProvider.DataRow.MinQty), CommonResources.MinQty, (short)13, (short)3);
+            dialog.AddChangeDemandNumericControl(nameof(OrderMinMaxDataProvider.DataRow.MaxQty), CommonResources.MaxQty, (short)13, (short)3);
         }
 
         /// <summary>

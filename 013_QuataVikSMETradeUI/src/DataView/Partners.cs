@@ -59,7 +59,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // followed by the cached partner columns.
             _potentiallyColumns = new List<ViewColumn>();
             _potentiallyColumns.AddRange(Columns.ViewList);
-            _potentiallyColumns.AddRange(PartnerCache.GetDataViewColumns(Resources.Partner, string.Empty));
+            _potentiallyColumns.AddRange(PartnerCache.GetDataViewColumns(Resources.Partner, string.Empty, ""));
         }
 
         public override void BeforeLoadData(DataViewPanel dvp)
@@ -376,7 +376,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             base.AddControlsInEditSelectedDialog(dialog, out doRefresh);
 
             // Multi-selection with editable values lets several partners get a group in one edit.
-            var groups = new PartnerGroups() { SingleSelection = false };
+            var groups = new PartnerGroups();
             dialog.AddChangeDemandDropDownControl(nameof(PartnersWithLogDataProvider.DataRow.Type), Resources.Group, groups);
 
             dialog.AddChangeDemandBooleanControl(nameof(PartnersWithLogDataProvider.DataRow.Supplier), Resources.Supplier);

@@ -379,13 +379,13 @@ namespace QuataVik.SME.Trade.UI.DataView
                 if (_itemType == GoodsTypesSE.Good.Value)
                 {
                     _mtOrServiceCode = AddDropDownControl("MTCode", Common.Resources.MaterialValue, new GoodsFilter(true, ItemTypesSE.Goods));
-                    _mtBarCode = AddDropDownControl("MTBarCode", QuataVik.SME.Common.Resources.BarCode + " (F2)", new MTBarCodes(false, true, false, false));
+                    _mtBarCode = AddDropDownControl("MTBarCode", QuataVik.SME.Common.Resources.BarCode + " (F2)", new DropDown.MTBarCodes(false, true, false, false));
                     WindowValidation += AssignInternalMTCodeValidation;
                 }
                 else
                 {
                     _mtOrServiceCode = AddDropDownControl("ServiceCode", QuataVik.SME.Common.Resources.Service, new GoodsFilter(true, ItemTypesSE.Services));
-                    _mtBarCode = AddDropDownControl("MTBarCode", QuataVik.SME.Common.Resources.BarCode + " (F2)", new MTBarCodes(false, true, false, false));
+                    _mtBarCode = AddDropDownControl("MTBarCode", QuataVik.SME.Common.Resources.BarCode + " (F2)", new DropDown.MTBarCodes(false, true, false, false));
                     WindowValidation += AssignInternalServiceCodeValidation;
                 }
 

@@ -318,11 +318,11 @@ namespace QuataVik.SME.Trade.UI.DataView
 				}
 				// Dates are required only for a new report, not when reopening with the current
 				// parameter values.
-				_startDate = AddDateControl(layoutGroupExt, "StartDate", CommonResources.DatePeriod, isRequired: !useParamValues, CommonResources.DatePeriodBegin);
+				_startDate = AddDateControl(layoutGroupExt, "StartDate", CommonResources.DatePeriod, isRequired: !useParamValues, captionForStoreValue: CommonResources.DatePeriodBegin);
 				// A fresh dialog starts from the session's working period; a refresh keeps the
 				// dates already applied.
 				_startDate.EditValue = (useParamValues ? dataView.StartDate : new DateOnly?(HostingEnvironment.DateBegin));
-				_endDate = AddDateControl(layoutGroupExt, "EndDate", "", isRequired: !useParamValues, CommonResources.DatePeriodEnd);
+				_endDate = AddDateControl(layoutGroupExt, "EndDate", "", isRequired: !useParamValues, captionForStoreValue: CommonResources.DatePeriodEnd);
 				_endDate.EditValue = (useParamValues ? dataView.EndDate : new DateOnly?(HostingEnvironment.DateEnd));
 				AddSpecialDateButton(layoutGroupExt, _startDate, _endDate);
 				DevExpress.Xpf.Core.DXTabControl tabControl = null;

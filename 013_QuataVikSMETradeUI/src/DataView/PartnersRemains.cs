@@ -53,8 +53,8 @@ namespace QuataVik.SME.Trade.UI.DataView
             // cache columns, so users can add directory fields to the grid.
             potentiallyColumns = new List<ViewColumn>();
             potentiallyColumns.AddRange(Columns.ViewList);
-            potentiallyColumns.AddRange(PartnerCache.GetDataViewColumns(Resources.Partner));
-            potentiallyColumns.AddRange(PartnerCache.GetDataViewColumns(Resources.Contract));
+            potentiallyColumns.AddRange(PartnerCache.GetDataViewColumns(Resources.Partner, "", ""));
+            potentiallyColumns.AddRange(PartnerCache.GetDataViewColumns(Resources.Contract, "", ""));
             AddConditionalFormatting();
         }
 
@@ -566,7 +566,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 Name = dataView.Name + (dataView._isShowForReval ? "Reval" : "");
                 HelpId = dataView.HelpId;
 
-                var panel = AddHorizontalLayoutGroup(null, initialWidth: 4);
+                var panel = AddHorizontalLayoutGroup(null);
 
                 if (!isRefreshMode)
                     AddStoreValuesButton(panel);

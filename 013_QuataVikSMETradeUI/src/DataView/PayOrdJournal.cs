@@ -138,7 +138,7 @@ public class PayOrdJournal : DocumentDataView<PayOrdJournalDataProvider.DataRow,
                     {
                         return;
                     }
-                    exportedIds = InternetBankHelper.ExportPaymentsToInternetBank(ibPayments, enumReport);
+                    exportedIds = InternetBankHelper.ExportPaymentsToInternetBank(ibPayments, enumReport, QuataVik.Cloud.Client.PRIVIDEX.IBOperation.ExportPayments);
                 }
                 else
                 {

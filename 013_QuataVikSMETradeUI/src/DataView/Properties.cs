@@ -66,7 +66,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 var prop = (Client.Data.Directories.PropertiesDataProvider.DataRow)HostingEnvironment.CurrentViewPanel.FocusedRow();
                 if (prop != null)
                 {
-                    ((DropDown.PropertyList)new DropDown.PropertyList(prop.Code)).Show();
+                    new ModalBrowser(new DropDown.PropertyList(prop.Code)).Show();
                 }
             }
         }

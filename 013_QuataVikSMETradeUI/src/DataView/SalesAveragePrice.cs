@@ -186,7 +186,7 @@ public class SalesAveragePrice : TradeDataView<SalesAveragePriceDataProvider.Dat
             {
                 continue;
             }
-            labelRow = mat.BuildLabelGoodRow();
+            labelRow = InitContextFunctionsHelper.BuildLabelGoodRow(mat);
             // The label quantity is taken from the report row, not from the material, so one label
             // row per report row carries the sold quantity.
             labelRow.Quantity = row.Quantity;
@@ -306,7 +306,7 @@ public class SalesAveragePrice : TradeDataView<SalesAveragePriceDataProvider.Dat
 
             _goods = new GoodsFilter(itemType: ItemTypesSE.Goods);
 
-            LayoutGroupExt paramGroup = AddHorizontalLayoutGroup(null, LayoutGroupView.GroupBox, "", 4);
+            LayoutGroupExt paramGroup = AddHorizontalLayoutGroup(null, DevExpress.Xpf.LayoutControl.LayoutGroupView.GroupBox, "", 4);
 
             // Storing values as defaults is offered only when the dialog is not opened to refresh
             // an existing report.
@@ -316,21 +316,21 @@ public class SalesAveragePrice : TradeDataView<SalesAveragePriceDataProvider.Dat
             }
 
             _startDate = AddDateControl(paramGroup, nameof(StartDate),
-                               CommonResources.DatePeriod, false, true, caption2: CommonResources.DatePeriodBegin);
+                               CommonResources.DatePeriod, false, true, captionForStoreValue: CommonResources.DatePeriodBegin);
 
             // With stored parameter values the controls show them and are disabled; otherwise they
             // start from the host's default period and empty filters.
             _startDate.EditValue = useParamValues ? dataView.StartDate : HostingEnvironment.DateBegin;
 
             _endDate = AddDateControl(paramGroup, nameof(EndDate),
-                "", false, true, caption2: CommonResources.DatePeriodEnd);
+                "", false, true, captionForStoreValue: CommonResources.DatePeriodEnd);
 
             _endDate.EditValue = useParamValues ? dataView.EndDate : HostingEnvironment.DateEnd;
 
             AddSpecialDateButton(paramGroup, _startDate, _endDate);
 
             _storage = AddMultiSelectDropDownControl(nameof(Storage), CommonResources.Storage,
-                new Storages(isGroup: null, forTransport: true), enabled: !useParamValues);
+                new Storages());
 
             _storage.SelectedString = useParamValues ? dataView.Storage : string.Empty;
 

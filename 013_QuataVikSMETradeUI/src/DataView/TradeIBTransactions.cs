@@ -132,7 +132,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 if (window.Show())
                 {
                     // All chosen rows are linked to the one document picked in the journal.
-                    Guid index = ((DocumentsDataRow)documentsJournal.GetRowByIndex(window.SelectedRowIndex)).ISN;
+                    Guid index = ((DocumentsDataRow)documentsJournal.Data[window.SelectedRowIndex]).ISN;
                     EnumerateErrorsReportViewer viewer = new EnumerateErrorsReportViewer(Resources.EstablishCorrespondenceToExistingDoc, "EstablishCorrespondence");
                     foreach (var r in tr)
                     {
@@ -194,7 +194,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     }
 
                     // The operation is logged even when some mappings failed.
-                    InternetBankHelper.LogIBOperation(ParametersService.TaxCode(), "", IBOperation.Job, (int)DocumentAction.Operation);
+                    InternetBankHelper.LogIBOperation(ParametersService.TaxCode(), "", IBOperation.Job);
                     if (viewer.HasErrors)
                     {
                         viewer.Show(false, true);

@@ -692,13 +692,13 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
             $"DayOfWeek{dayOfWeek}",
             SME.Common.Extensions.DateExtension.DayOfWeekName(dayOfWeek, false, false));
          daysHoursDiscountControls.FirstStartTime =
-            parametersDialog.AddTimeControl(daysHoursDiscountControls.Lg, $"FirstStartTime{dayOfWeek}");
+            parametersDialog.AddTimeControl(daysHoursDiscountControls.Lg, $"FirstStartTime{dayOfWeek}", "");
          daysHoursDiscountControls.FirstEndTime =
-            parametersDialog.AddTimeControl(daysHoursDiscountControls.Lg, $"FirstEndTime{dayOfWeek}");
+            parametersDialog.AddTimeControl(daysHoursDiscountControls.Lg, $"FirstEndTime{dayOfWeek}", "");
          daysHoursDiscountControls.SecondStartTime =
-            parametersDialog.AddTimeControl(daysHoursDiscountControls.Lg, $"SecondStartTime{dayOfWeek}");
+            parametersDialog.AddTimeControl(daysHoursDiscountControls.Lg, $"SecondStartTime{dayOfWeek}", "");
          daysHoursDiscountControls.SecondEndTime =
-            parametersDialog.AddTimeControl(daysHoursDiscountControls.Lg, $"SecondEndTime{dayOfWeek}");
+            parametersDialog.AddTimeControl(daysHoursDiscountControls.Lg, $"SecondEndTime{dayOfWeek}", "");
          
          _daysHoursControlsDictionary.Add(dayOfWeek, daysHoursDiscountControls);
       }

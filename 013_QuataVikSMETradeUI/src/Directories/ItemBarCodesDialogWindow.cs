@@ -49,11 +49,11 @@ namespace QuataVik.SME.Trade.UI.Directories
                 // format.
                 if (ParametersExtensions.InternalBarcodeEANFormat(Settings.ParametersService))
                 {
-                    Settings.ParametersService.SetValue((short)ParameterType.InternalBarcodeNext, ParametersExtensions.InternalBarcodeNext(Settings.ParametersService).NextDocNum(10));
+                    Settings.ParametersService.SetValue((short)ParameterId.InternalBarcodeNext, ParametersExtensions.InternalBarcodeNext(Settings.ParametersService).NextDocNum(10));
                 }
                 else
                 {
-                    Settings.ParametersService.SetValue((short)ParameterType.InternalBarcodeNext, ParametersExtensions.InternalBarcodeNext(Settings.ParametersService).NextDocNum(20));
+                    Settings.ParametersService.SetValue((short)ParameterId.InternalBarcodeNext, ParametersExtensions.InternalBarcodeNext(Settings.ParametersService).NextDocNum(20));
                 }
                 // Cleared so a second validation does not advance the counter twice.
                 _setNextBarCode = false;

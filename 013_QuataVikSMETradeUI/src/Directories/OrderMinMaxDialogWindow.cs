@@ -1,7 +1,6 @@
 using System.Windows;
 using QuataVik.SME.Core.UI.Controls;
 using DevExpress.Xpf.Editors;
-using ValidationType = QuataVik.SME.Core.UI.DialogWindowValidationArgs.ValidationType;
 
 namespace QuataVik.SME.Trade.UI.Directories
 {

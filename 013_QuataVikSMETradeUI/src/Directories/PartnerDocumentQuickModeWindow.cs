@@ -219,7 +219,7 @@ public class PartnerDocumentQuickModeWindow : DirectoryDocumentWindow<Partner>
 
         // The code stays editable in normal edit mode. It is locked only when viewing history or a
         // stored version.
-        _code.IsReadOnly = ViewMode == WindowViewMode.View || ViewMode == WindowViewMode.View;
+        _code.IsReadOnly = _viewMode == WindowViewMode.View || _viewMode == WindowViewMode.View;
 
         // In read-only mode the report and request buttons are disabled regardless of whether the
         // partner is stored.

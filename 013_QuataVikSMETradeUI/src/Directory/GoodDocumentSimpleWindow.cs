@@ -280,9 +280,9 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             imgSource = ImageService.GetImage("cloud_14_gray.svg");
             _img = new DXImage() { Source = imgSource, Width = 14, Height = 14, Margin = new Thickness(-2, 0, -2, 0) };
-            _b2bBarCodeButton = AddButtonInfoToButtonEdit(_barCode, tooltip: $"{CommonResources.FillProductInfoFromb2bByBarCode} (Ctrl+Shift+M)", content: _img);
+            _b2bBarCodeButton = AddButtonInfoToButtonEdit(_barCode, GlyphKind.User, tooltip: $"{CommonResources.FillProductInfoFromb2bByBarCode} (Ctrl+Shift+M)", content: _img);
             _b2bBarCodeButton.Click += new SafeEventHandler<RoutedEventArgs>(B2BBarCodeButton_Click).Handler;
-            _b2bCompareButton = AddButtonInfoToButtonEdit(_barCode, tooltip: CommonResources.ViewGoodFromB2B, content: null);
+            _b2bCompareButton = AddButtonInfoToButtonEdit(_barCode, GlyphKind.User, tooltip: CommonResources.ViewGoodFromB2B, content: null);
             _b2bCompareButton.Click += new SafeEventHandler<RoutedEventArgs>(B2BCompareButton_Click).Handler;
 
             _vat = AddBooleanControl(_lgGeneral, ((PODefinition)Definition).Fields["VAT"]);
@@ -391,11 +391,11 @@ namespace QuataVik.SME.Trade.UI.Directory
 
             _pricesGrid = AddGrid(lg1_1_1, "", HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
             _pricesGrid.AddStringColumn("Caption", SR.PriceType, 50).AllowEditing = DefaultBoolean.True;
-            _pricesGrid.AddNumberColumn("UnitPrice", SR.NewPrices).AllowEditing = DefaultBoolean.False;
+            _pricesGrid.AddNumberColumn("UnitPrice", SR.NewPrices, 16, 2).AllowEditing = DefaultBoolean.False;
             // The alternative-unit price column is editable only outside history view and only for
             // users allowed to operate the prices data provider.
             bool isReadOnly = (_viewMode == WindowViewMode.View) || !Settings.UserAccessService.GetProviderPermission((short)DataProviderTypeSE.MTPrices).AllowOperation;
-            _pricesGrid.AddNumberColumn("AltUnitPrice", SR.NewPrices).AllowEditing = isReadOnly ? DefaultBoolean.False : DefaultBoolean.True;
+            _pricesGrid.AddNumberColumn("AltUnitPrice", SR.NewPrices, 16, 2).AllowEditing = isReadOnly ? DefaultBoolean.False : DefaultBoolean.True;
             // Hidden until a distinct alternative unit is chosen; the unit change handlers toggle
             // it.
             _pricesGrid.Grid.Columns["AltUnitPrice"].Visible = false;
@@ -454,7 +454,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 LargeGlyph = ImageService.GetImage("action_32.svg"),
             };
 
-            _barButtonPricesFormation = new DevExpress.Xpf.Bars.BarButtonItem { Content = SR.PricesFormation, KeyGesture = HotKeys.Control_D5, Glyph = ImageService.GetImage("action_16.svg"), LargeGlyph = ImageService.GetImage("action_32.svg"), };
+            _barButtonPricesFormation = new DevExpress.Xpf.Bars.BarButtonItem { Content = SR.PricesFormation, KeyGesture = HotKeys.WithModifier.Control_D5, Glyph = ImageService.GetImage("action_16.svg"), LargeGlyph = ImageService.GetImage("action_32.svg"), };
             _barManager.Items.Add(_barButtonPricesFormation);
 
             _barButtonPricesFormation.ItemClick += new SafeDocumentEventHandler<DevExpress.Xpf.Bars.ItemClickEventArgs>(BarButtonPriceFormation_ItemClick, this).Handler;
@@ -464,7 +464,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             link.MergeType = DevExpress.Xpf.Bars.BarItemMergeType.Merge;
             _barSubItemActions.ItemLinks.Add(link);
 
-            _barButtonPrintLabel = new DevExpress.Xpf.Bars.BarButtonItem { Content = SR.PrintLabel, KeyGesture = HotKeys.Control_D7, Glyph = ImageService.GetImage("action_16.svg"), LargeGlyph = ImageService.GetImage("action_32.svg"), };
+            _barButtonPrintLabel = new DevExpress.Xpf.Bars.BarButtonItem { Content = SR.PrintLabel, KeyGesture = HotKeys.WithModifier.Control_D7, Glyph = ImageService.GetImage("action_16.svg"), LargeGlyph = ImageService.GetImage("action_32.svg"), };
             _barManager.Items.Add(_barButtonPrintLabel);
 
             _barButtonPrintLabel.ItemClick += new SafeDocumentEventHandler<DevExpress.Xpf.Bars.ItemClickEventArgs>(BarButtonPrintLabel_ItemClick, this).Handler;
@@ -647,7 +647,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
         private void BarButtonPriceFormation_ItemClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
-            new PricesFormationWindow([new PricesFormationWindow.GoodsRow() { Code = PO.Code }]).Invoke();
+            new PricesFormationWindow([new PricesFormationWindow.GoodsRow() { Code = PO.Code }], "PricesFormation" + Name).Invoke();
         }
 
         protected void BarButtonPrintLabel_ItemClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)

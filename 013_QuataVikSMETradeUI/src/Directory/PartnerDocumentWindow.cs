@@ -38,7 +38,7 @@ using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
-    [DirectoryDocumentWindow(DataProviderTypeSE.Partners)]
+    [DirectoryDocumentWindow(Trade.Common.SmartEnums.DirectoryTypeSE.PartnerConst)]
     public partial class PartnerDocumentWindow : DirectoryDocumentWindow<Partner>
     {
         #region documentControls

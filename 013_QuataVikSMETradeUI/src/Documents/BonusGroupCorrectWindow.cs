@@ -87,8 +87,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _date.Margin = new Thickness(0, 0, 10, 0);
             _date.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(Date_EditValueChanged, this).Handler;
             //Номер
-            _docNum = AddButtonEditControl(layoutGroupHeader, Definition.Fields["DocNum"],
-                                               showMagicButton: true);
+            _docNum = AddButtonEditControl(layoutGroupHeader, Definition.Fields["DocNum"]);
             _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(base.DocNum_MagicClick, this).Handler;
             _docNum.EditValueChanged += 
                 new SafeDocumentEventHandler<EditValueChangedEventArgs>(base.DocNum_EditValueChanged, this).Handler;
@@ -96,22 +95,22 @@ namespace QuataVik.SME.Trade.UI.Documents
             _docNum.MagicToolTip = QuataVik.SME.Common.Resources.DocNextNumbers;
 
             //Касса
-            _cashDesk = AddDropDownControl(Definition.Fields["CashDesk"], new Cashes(), required: true);
+            _cashDesk = AddDropDownControl(Definition.Fields["CashDesk"], new Cashes(), isRequired: true);
             _cashDesk.EditValueChanged += CashDesk_EditValueChanged;
             //Номер смены
             _cashierShift = AddStringControl(Definition.Fields["CashierShiftNumber"]);
 
             //Валюта безналичного расчета
             _currCode = AddDropDownControl(Definition.Fields["CurrCode"], new QuataVik.SME.Core.UI.DropDowns.Currency(),
-                                               align: HorizontalAlignment.Right, required: true);
+                                               horizontalAlignment: HorizontalAlignment.Right, isRequired: true);
             //Курс
             _currExChngRate = AddExchangeRateControl(Definition.Fields["ExchangeRate"]);
             #endregion
 
             #region Таблица с суммами бонусов
             //Таблица 
-            _partRemGrid = AddGrid(Definition.Grids["PartRemList"], align: HorizontalAlignment.Stretch,
-                                           valign: VerticalAlignment.Stretch, readOnly: true);
+            _partRemGrid = AddGrid(Definition.Grids["PartRemList"], horizontalAlignment: HorizontalAlignment.Stretch,
+                                           verticalAlignment: VerticalAlignment.Stretch, readOnly: true);
             // The document cannot be saved with an empty partner list.
             _partRemGrid.IsRequired = true;
             _partRemTableView = _partRemGrid.View;
@@ -137,7 +136,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             //Код контрагента
             _partCodeCol = _partRemGrid.AddDropDownColumn(Definition.Grids["PartRemList"].Columns["PartCode"],
                                                           new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption),
-                                                          isPrimaryKey: true, required: true);
+                                                          required: true);
             
             //Наименование контрагента 
             var partNameCol = _partRemGrid.AddStringColumn(Definition.Grids["PartRemList"].Columns["PartName"], true);
@@ -157,7 +156,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             #region Комментарий, Ответственный
             //Комментарий
             List<string> comments = TradeSettings.TradeCacheService.StandardComments.GetCaptionsList();
-            _comment = AddComboBoxControl(Definition.Fields["Comment"], comments, align: HorizontalAlignment.Right);
+            _comment = AddComboBoxControl(Definition.Fields["Comment"], comments, horizontalAlignment: HorizontalAlignment.Right);
             //Ответственный
             _owner = AddDropDownControl(Definition.Fields["Owner"], new QuataVik.SME.Core.UI.DropDowns.UsersFilter());
             _owner.CodeWidth = 12;
@@ -169,7 +168,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // denied, the owner field is hidden entirely rather than made read-only.
             if (!QuataVik.SME.Core.UI.Settings.LoginService.IsAdmin && TradeSettings.ParametersService.DenyAccessToOtherOwnerDocs())
             {
-                _owner.Parent.Visibility = Visibility.Collapsed;
+                ((LayoutItemWithRequired)_owner.Parent).Visibility = Visibility.Collapsed;
             }
             #endregion
         }
@@ -271,14 +270,14 @@ namespace QuataVik.SME.Trade.UI.Documents
                     // The contract list is filtered by the row's partner and the document
                     // currency. An empty partner code is passed through unchanged.
                     var view = new Contracts(row.PartCode, _currCode.Code, false, false, false, false, true);
-                    var browser = new ModalBrowser(view, lookUpMode: false, showButtons: true)
+                    var browser = new ModalBrowser(view)
                     {
                         LookUpValue = e.Value,
                         Owner = e.Owner,
                         Left = e.Left,
                         Top = e.Top
                     };
-                    if (browser.Show(exitFirstCellAfterSearch: false))
+                    if (browser.Show())
                     {
                         e.NewValue = view.ValueMember(browser.SelectedRowIndex);
                         // When the contract is picked before a partner, the partner is filled in

@@ -331,8 +331,8 @@ namespace QuataVik.SME.Trade.UI.Documents
             _bankAcquiringContainer = AddPartnerContractGroupControls(_lgPlCard,
                 (PartnerContractGroupDefinition)Definition.Fields[nameof(CashOut.BankAcquiringPartnerGroup)],
                 _date, _currCode, _summa, _summaNCC);
-            _bankAcquiringContainer.PartnerGroup.Parent.Visibility = Visibility.Collapsed;
-            _bankAcquiringContainer.PartnerGroup.Parent.Visibility = Visibility.Collapsed;
+            ((LayoutItemWithRequired)_bankAcquiringContainer.PartnerGroup.Parent).Visibility = Visibility.Collapsed;
+            ((LayoutItemWithRequired)_bankAcquiringContainer.PartnerGroup.Parent).Visibility = Visibility.Collapsed;
             _nonCashPaymentMethods = AddComboBoxControl(_lgPlCard, Common.Resources.PlasticCart, 1,
                 false, null, HorizontalAlignment.Left, "NonCashPaymentMethods");
             _nonCashPaymentMethods.ItemTemplate = (DataTemplate)(Application.Current.Resources["PlasticCardTemplate"]);
@@ -385,7 +385,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // Non-admins who may not see other users' documents cannot reassign the owner, so the
             // field is hidden.
             if (!Settings.LoginService.IsAdmin && Settings.ParametersService.DenyAccessToOtherOwnerDocs())
-                _owner.Parent.Visibility = Visibility.Collapsed;
+                ((LayoutItemWithRequired)_owner.Parent).Visibility = Visibility.Collapsed;
 
             #endregion
             #region Доп.layout 2
@@ -656,12 +656,12 @@ namespace QuataVik.SME.Trade.UI.Documents
                 if (_opType.Code == "1")
                 {
                     _partnerContractContainer.SetVisibility(Visibility.Visible);
-                    _cashInDesk.Parent.Visibility = Visibility.Collapsed;
-                    _employee.Parent.Visibility = Visibility.Collapsed;
-                    _settlAcc.Parent.Visibility = Visibility.Collapsed;
+                    ((LayoutItemWithRequired)_cashInDesk.Parent).Visibility = Visibility.Collapsed;
+                    ((LayoutItemWithRequired)_employee.Parent).Visibility = Visibility.Collapsed;
+                    ((LayoutItemWithRequired)_settlAcc.Parent).Visibility = Visibility.Collapsed;
                     _lgPlCard.Visibility = Visibility.Collapsed;
                     _lgPOS.Visibility = Visibility.Collapsed;
-                    _settlAccCurrCode.Parent.Visibility = Visibility.Collapsed;
+                    ((LayoutItemWithRequired)_settlAccCurrCode.Parent).Visibility = Visibility.Collapsed;
                     _settlAccCurrCode.EditValue = "";
                     _bankAcquiringContainer.PartnerCode.IsRequired = false;
                     _bankAcquiringContainer.PartnerCode.Code = "";
@@ -678,12 +678,12 @@ namespace QuataVik.SME.Trade.UI.Documents
                 else if (_opType.Code == "2")
                 {
                     _partnerContractContainer.SetVisibility(Visibility.Collapsed);
-                    _cashInDesk.Parent.Visibility = Visibility.Visible;
-                    _employee.Parent.Visibility = Visibility.Visible;
-                    _settlAcc.Parent.Visibility = Visibility.Collapsed;
+                    ((LayoutItemWithRequired)_cashInDesk.Parent).Visibility = Visibility.Visible;
+                    ((LayoutItemWithRequired)_employee.Parent).Visibility = Visibility.Visible;
+                    ((LayoutItemWithRequired)_settlAcc.Parent).Visibility = Visibility.Collapsed;
                     _lgPlCard.Visibility = Visibility.Collapsed;
                     _lgPOS.Visibility = Visibility.Collapsed;
-                    _settlAccCurrCode.Parent.Visibility = Visibility.Collapsed;
+                    ((LayoutItemWithRequired)_settlAccCurrCode.Parent).Visibility = Visibility.Collapsed;
                     _settlAccCurrCode.EditValue = "";
                     _bankAcquiringContainer.PartnerCode.IsRequired = false;
                     _bankAcquiringContainer.PartnerCode.Code = "";
@@ -699,12 +699,12 @@ namespace QuataVik.SME.Trade.UI.Documents
                 else if (_opType.Code == "3")
                 {
                     _partnerContractContainer.SetVisibility(Visibility.Collapsed);
-                    _cashInDesk.Parent.Visibility = Visibility.Collapsed;
-                    _employee.Parent.Visibility = Visibility.Collapsed;
-                    _settlAcc.Parent.Visibility = Visibility.Visible;
+                    ((LayoutItemWithRequired)_cashInDesk.Parent).Visibility = Visibility.Collapsed;
+                    ((LayoutItemWithRequired)_employee.Parent).Visibility = Visibility.Collapsed;
+                    ((LayoutItemWithRequired)_settlAcc.Parent).Visibility = Visibility.Visible;
                     _lgPlCard.Visibility = Visibility.Collapsed;
                     _lgPOS.Visibility = Visibility.Collapsed;
-                    _settlAccCurrCode.Parent.Visibility = Visibility.Visible;
+                    ((LayoutItemWithRequired)_settlAccCurrCode.Parent).Visibility = Visibility.Visible;
                     _settlAccCurrCode.EditValue = "";
                     _bankAcquiringContainer.PartnerCode.IsRequired = false;
                     _bankAcquiringContainer.PartnerCode.Code = "";
@@ -720,9 +720,9 @@ namespace QuataVik.SME.Trade.UI.Documents
                 else
                 {
                     _partnerContractContainer.SetVisibility(Visibility.Visible);
-                    _cashInDesk.Parent.Visibility = Visibility.Collapsed;
-                    _employee.Parent.Visibility = Visibility.Collapsed;
-                    _settlAcc.Parent.Visibility = Visibility.Collapsed;
+                    ((LayoutItemWithRequired)_cashInDesk.Parent).Visibility = Visibility.Collapsed;
+                    ((LayoutItemWithRequired)_employee.Parent).Visibility = Visibility.Collapsed;
+                    ((LayoutItemWithRequired)_settlAcc.Parent).Visibility = Visibility.Collapsed;
                     _lgPlCard.Visibility = Visibility.Visible;
                     _lgPlCard.IsCollapsed = false;
                     _lgPOS.Visibility = Visibility.Visible;
@@ -750,7 +750,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                             _cashDeskPOSTerminals.PopupContent = null;
                         }
                     }
-                    _settlAccCurrCode.Parent.Visibility = Visibility.Collapsed;
+                    ((LayoutItemWithRequired)_settlAccCurrCode.Parent).Visibility = Visibility.Collapsed;
                     _settlAccCurrCode.EditValue = "";
                     _cashInDesk.IsRequired = false;
                     _cashInDesk.Code = "";

@@ -188,7 +188,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // Добавление грида
             _eMarkReceiptGrid = AddGrid(
                 generalTabGroup,
-                Definition!.Grids["MTList"]
+                Definition!.Grids["MTList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch
             );
 
             _eMarkReceiptGrid.AllowMoveUp = true;
@@ -321,7 +321,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _barButtonJumpTo = new ReportBarButtonItem(
                 DataProviderTypeSE.AllDocumentsJournal,
                 false,
-                caption: SME.Common.Resources.JumpTo,
+                content: SME.Common.Resources.JumpTo,
                 iconSource: $"doc_JumpTo_16.svg",
                 glyphSource: $"doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref barSubItem);

@@ -172,10 +172,10 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _quantityUnit = AddDropDownControl(mainLayout1,
                 Definition.Fields["QuantityUnit"],
-                new QntUnits(), //при установке документа на комплектацию можно передавать любую единицу,
+                new QntUnits() //при установке документа на комплектацию можно передавать любую единицу,
                                 //поэтому используем QntUnits VS MTQntUnit 
                                 //(при выборе в гриде списка компонентов будет использоваться свой фильтр MTQntUnit )
-                isRequired: false, isPersistent: true);
+                );
 
             _quantity = AddNumericControl(mainLayout1,
                 Definition.Fields["Quantity"],
@@ -236,7 +236,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtComplectTableView.ShowingEditor += MTComplectTableView_ShowingEditor;
             _mtComplectTableView.CellValueChanged += MTComplectTableView_CellValueChanged;
 
-            _loadComplectPartsList = _mtComplectPartsGrid.AddButton(imageName:"fill_down_16.svg",toolTip: CommonResources.ButtonLoad, content: CommonResources.ButtonLoad);
+            _loadComplectPartsList = _mtComplectPartsGrid.AddButton(imageURI:"fill_down_16.svg",tooltip: CommonResources.ButtonLoad, caption: CommonResources.ButtonLoad);
             _loadComplectPartsList.Click += LoadComplectPartsList_Click;
 
 
@@ -256,7 +256,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             //групповое добавление
             _filteredSearch = _mtComplectPartsGrid.AddButton(
-                imageName: null, toolTip: TradeResources.GroupAddition, content: TradeResources.GroupAddition, width: 130);
+                imageURI: null, tooltip: TradeResources.GroupAddition, caption: TradeResources.GroupAddition, width: 130);
             _filteredSearch.Click += FilteredSearch_Click;
 
             #region . Добавление колонок .
@@ -274,7 +274,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _itemCodeCol.Width = 125;
 
             _itemNameCol = _mtComplectPartsGrid.AddStringColumn(
-                        Definition.Grids["ComplectPartsList"].Columns["ItemName"], isPersistent: true);
+                        Definition.Grids["ComplectPartsList"].Columns["ItemName"]);
             _itemNameCol.Width = 225;
 
             _unitCodeCol = _mtComplectPartsGrid.AddDropDownColumn(
@@ -283,7 +283,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // табличная часть, ед.измерения - служебное поле, чтобы не ходить в кэш за штрих-кодом документа
             DocumentGridColumn gridColumn = _mtComplectPartsGrid.AddStringColumn(
-                        Definition.Grids["ComplectPartsList"].Columns["UnitBrief"], isPersistent: true);
+                        Definition.Grids["ComplectPartsList"].Columns["UnitBrief"]);
             gridColumn.AllowEditing = DefaultBoolean.False;
 
             _quantityCol = _mtComplectPartsGrid.AddNumberColumn(
@@ -321,7 +321,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
 
             _owner = AddDropDownControl(lgLeft, Definition.Fields["Owner"],
-                new UsersFilter(), isRequired: false, isPersistent: true);
+                new UsersFilter());
             _owner.CodeWidth = 12;
             _owner.ShowComment = false;
             _owner.InnerCodeEdit.Width = _owner.InnerCodeEdit.MinWidth;
@@ -357,11 +357,11 @@ namespace QuataVik.SME.Trade.UI.Documents
             _barSubItemJournals.LargeGlyph = Core.UI.ImageService.GetImage("report_32.svg");
 
             _barButtonJumpTo = new ReportBarButtonItem(
-                        DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo, null, imageName: "doc_JumpTo_16.svg", largeImageName: "doc_JumpTo_32.svg");
+                        DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo, null, glyph: "doc_JumpTo_16.svg", largeGlyph: "doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
 
             _barButtonGoodsOperationsJournal = new ReportBarButtonItem(
-                DataProviderTypeSE.GoodsRepOperations.Value, false, TradeResources.MTOperations, null, imageName: "report_16.svg", largeImageName: "report_32.svg");
+                DataProviderTypeSE.GoodsRepOperations.Value, false, TradeResources.MTOperations, null, glyph: "report_16.svg", largeGlyph: "report_32.svg");
             _barButtonGoodsOperationsJournal.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemJournals);
         }
 

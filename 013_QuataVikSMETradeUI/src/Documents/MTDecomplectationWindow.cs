@@ -278,12 +278,12 @@ namespace QuataVik.SME.Trade.UI.Documents
             _barSubItemJournals.LargeGlyph = ImageService.GetImage("report_32.svg");
 
             _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, false,
-                CommonResources.JumpTo, imageName16x16FileName: "doc_JumpTo_16.svg",
-                imageName32x32FileName: "doc_JumpTo_32.svg");
+                CommonResources.JumpTo, glyph: "doc_JumpTo_16.svg",
+                largeGlyph: "doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
             _barButtonGoodsOperationsJournal = new ReportBarButtonItem(DataProviderTypeSE.GoodsRepOperations.Value, false, Trade.Common.Resources.MTOperations,
-                imageName16x16FileName: "report_16.svg",
-                imageName32x32FileName: "report_32.svg");
+                glyph: "report_16.svg",
+                largeGlyph: "report_32.svg");
             _barButtonGoodsOperationsJournal.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemJournals);
         }
 

@@ -304,7 +304,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _docOwner.InnerCodeEdit.Width = _docOwner.InnerCodeEdit.MinWidth;
             if (!QuataVik.SME.Core.UI.Settings.LoginService.IsAdmin && ParametersExtensions.DenyAccessToOtherOwnerDocs(QuataVik.SME.Core.UI.Settings.ParametersService))
                 ((QuataVik.SME.Core.UI.Controls.LayoutItemWithRequired)_docOwner.Parent).Visibility = System.Windows.Visibility.Collapsed;
-            _mtExpenseGrid = AddGrid(general, Definition.Grids["MTList"]);
+            _mtExpenseGrid = AddGrid(general, Definition.Grids["MTList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
             _mtExpenseGrid.AddRowIndicator();
             _filteredSearch = _mtExpenseGrid.AddButton(null, Common.Resources.GroupAddition, Common.Resources.GroupAddition, 130);
             _filteredSearch.Click += new BarEditItemExt.RoutedEventHandler(new SafeDocumentEventHandler<System.Windows.RoutedEventArgs>(this.FilteredSearch_Click, this).Handler);
@@ -312,7 +312,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _codeCol = _mtExpenseGrid.AddDropDownColumn(
                 Definition.Grids["MTList"].Columns["MTCode"],
                 new QuataVik.SME.Trade.UI.DropDown.GoodsAvailabilityFilter(QuataVik.SME.Core.UI.Settings.HostingEnvironment.CurrentDate, _storage.Code, _storageIsRetail, false, false),
-                setOnLostFocus: true,
+                
                 setOnEditValueChanged: true);
             _codeCol.Width = 125;
             _nameCol = _mtExpenseGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"], true);
@@ -497,7 +497,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             base.CreateRibbonPageGroupActions();
             base.CreateRibbonPageGroupReports();
             BarSubItem barSubItemJumpTo = new BarSubItem();
-            _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, CommonResourcesReport: QuataVik.SME.Common.Resources.JumpTo, GlyphList: "doc_JumpTo_16.svg", LargeGlyphList: "doc_JumpTo_32.svg");
+            _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, content: QuataVik.SME.Common.Resources.JumpTo, glyph: "doc_JumpTo_16.svg", largeGlyph: "doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref barSubItemJumpTo);
 
             _barSubItemJournals = new DevExpress.Xpf.Bars.BarSubItem { Content = "", Glyph = ImageService.GetImage("report_16.svg"), LargeGlyph = ImageService.GetImage("report_32.svg") };
@@ -508,9 +508,9 @@ namespace QuataVik.SME.Trade.UI.Documents
             _barButtonDocumentSettings.ItemClick += new DevExpress.Xpf.Bars.ItemClickEventHandler(new SafeDocumentEventHandler<DevExpress.Xpf.Bars.ItemClickEventArgs>(this.BarButtonDocumentSettings_ItemClick, this).Handler);
             _ribbonPageGroupActions.ItemLinks.Add(_barButtonDocumentSettings.CreateLink());
 
-            _barButtonGoodsOperationsJournal = new ReportBarButtonItem(DataProviderTypeSE.GoodsRepOperations.Value, false, Common.Resources.MTOperations, GlyphList: "report_16.svg", LargeGlyphList: "report_32.svg");
+            _barButtonGoodsOperationsJournal = new ReportBarButtonItem(DataProviderTypeSE.GoodsRepOperations.Value, false, Common.Resources.MTOperations, glyph: "report_16.svg", largeGlyph: "report_32.svg");
             _barButtonGoodsOperationsJournal.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemJournals);
-            _barButtonGoodsRetailOperationJournal = new ReportBarButtonItem(DataProviderTypeSE.MatRepOperationsRetail.Value, false, Common.Resources.MTOperationsRetail, GlyphList: "report_16.svg", LargeGlyphList: "report_32.svg");
+            _barButtonGoodsRetailOperationJournal = new ReportBarButtonItem(DataProviderTypeSE.MatRepOperationsRetail.Value, false, Common.Resources.MTOperationsRetail, glyph: "report_16.svg", largeGlyph: "report_32.svg");
             _barButtonGoodsRetailOperationJournal.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemJournals);
         }
 
@@ -1623,7 +1623,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
                 bool allowNegativRemains = TradeSettings.CreateTradeClient().CommonServices.IsNegativExpAllow(_storage.Code);
                 var gaf = new QuataVik.SME.Trade.UI.DropDown.GoodsAvailabilityFilter(_date.EditValue.Value, _storage.Code, _storageIsRetail, false, allowNegativRemains);
-                var d = new ModalBrowser(gaf, selectRow: true)
+                var d = new ModalBrowser(gaf)
                 {
                     LookUpValue = e.Value,
                     Owner = e.Owner,
@@ -1641,7 +1641,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     return;
 
                 var mtqu = new QuataVik.SME.Trade.UI.DropDown.MTQntUnits(row.MTCode, false, false, "", "0");
-                var d = new ModalBrowser(mtqu, selectRow: true)
+                var d = new ModalBrowser(mtqu)
                 {
                     LookUpValue = e.Value,
                     Owner = e.Owner,
@@ -1664,7 +1664,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     if (sprRow != null)
                     {
                         var bd = new QuataVik.SME.Trade.UI.DropDown.MTRetailQtyAndPrice(row.MTCode, sprRow.Coef, _storage.Code, _date.EditValue.Value);
-                        var d = new ModalBrowser(bd, selectRow: true)
+                        var d = new ModalBrowser(bd)
                         {
                             LookUpValue = row.UnitCode,
                             Owner = e.Owner,
@@ -1932,7 +1932,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 }
 
                 var gf = new GoodsFilter(true, ItemTypesSE.Goods.Value);
-                var md = new ModalBrowser(gf, selectRow: true)
+                var md = new ModalBrowser(gf)
                 {
                     Owner = this,
                     WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner

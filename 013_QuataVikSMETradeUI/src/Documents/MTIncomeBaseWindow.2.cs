@@ -57,12 +57,12 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             LayoutGroupExt lgTop = AddLayoutGroup();           
 
-            _date = AddDateControl(lgTop, Definition.Fields["DocDate"], horzAlign: HorizontalAlignment.Left, tooltip: "");
+            _date = AddDateControl(lgTop, Definition.Fields["DocDate"], horizontalAlignment: HorizontalAlignment.Left, tooltip: "");
             _date.Margin = new Thickness(0, 0, 10, 0);
             _date.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(Date_EditValueChanged, this).Handler;
 
             //номер документа
-            _docNum = AddButtonEditControl(lgTop, Definition.Fields["DocNum"], 1, horzAlign: HorizontalAlignment.Left);
+            _docNum = AddButtonEditControl(lgTop, Definition.Fields["DocNum"], 1, horizontalAlignment: HorizontalAlignment.Left);
             _docNum.AllowMagicButton = true;
             _docNum.MagicToolTip = QuataVik.SME.Common.Resources.DocNextNumbers;
             _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
@@ -126,12 +126,12 @@ namespace QuataVik.SME.Trade.UI.Documents
             var lgInvoice = AddLayoutGroup(tabGeneral);
 
             _invoiceNumber = AddStringControl(lgInvoice, Definition.Fields["InvoiceNumber"], HorizontalAlignment.Left);
-            _invoiceDate = AddDateControl(lgInvoice, Definition.Fields["InvoiceDate"], horzAlign: HorizontalAlignment.Left);
+            _invoiceDate = AddDateControl(lgInvoice, Definition.Fields["InvoiceDate"], horizontalAlignment: HorizontalAlignment.Left);
 
             _comment = AddComboBoxControl(tabGeneral, Definition.Fields["Comment"],
                 TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
 
-            _owner = AddDropDownControl(tabGeneral, Definition.Fields["Owner"], new UsersFilter(), horzAlign: HorizontalAlignment.Left, mayBeNull: false);
+            _owner = AddDropDownControl(tabGeneral, Definition.Fields["Owner"], new UsersFilter(), horizontalAlignment: HorizontalAlignment.Left, mayBeNull: false);
             _owner.CodeWidth = 12;
             _owner.ShowComment = false;
             _owner.InnerCodeEdit.Width = _owner.InnerCodeEdit.MinWidth;
@@ -152,8 +152,8 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             LayoutGroupExt lgDoc = AddLayoutGroup(tabMtList);
 
-            LayoutGroupExt lgDocLeft = AddLayoutGroup(lgDoc, view: LayoutGroupView.Group, orient: Orientation.Vertical);
-            LayoutGroupExt lgDocRight = AddLayoutGroup(lgDoc, view: LayoutGroupView.Group, orient: Orientation.Vertical);
+            LayoutGroupExt lgDocLeft = AddLayoutGroup(lgDoc, view: LayoutGroupView.Group, orientation: Orientation.Vertical);
+            LayoutGroupExt lgDocRight = AddLayoutGroup(lgDoc, view: LayoutGroupView.Group, orientation: Orientation.Vertical);
 
             _currCode = AddDropDownControl(lgDocLeft, Definition.Fields["CurrCode"],
                 new Currency(), mayBeNull: false);
@@ -172,11 +172,11 @@ namespace QuataVik.SME.Trade.UI.Documents
             _includeVATInCost = AddBooleanControl(lgDocLeft, Definition.Fields["IncludeVATInCost"], HorizontalAlignment.Left);
 
             _priceListType = AddDropDownControl(lgDocLeft, Definition.Fields["PriceType"],
-                new PriceTypes(), horzAlign: HorizontalAlignment.Left, mayBeNull: false);
+                new PriceTypes(), horizontalAlignment: HorizontalAlignment.Left, mayBeNull: false);
             _priceListType.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(PriceListType_EditValueChanged, this).Handler;
 
             //Данные грида МТ-Листа
-            _mtIncomeGrid = AddGrid(tabMtList, Definition.Grids["MTList"]);
+            _mtIncomeGrid = AddGrid(tabMtList, Definition.Grids["MTList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
 
             _mtIncomeGrid.AddingRow += new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(MTIncomeGrid_AddingRow, this).Handler;
             _mtIncomeGrid.DeletedRow += new SafeDocumentEventHandler<EventArgs>(MTIncomeGrid_DeletedRow, this).Handler;
@@ -191,11 +191,11 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtIncomeGrid.MovingRowDown += new SafeDocumentEventHandler<DocumentGridMovingRowUpOrDownEventArgs>(MTIncomeGrid_MovingRowDown, this).Handler;
             _mtIncomeGrid.RefreshButtons += new SafeDocumentEventHandler<EventArgs>(MTIncomeGrid_RefreshButtons, this).Handler;
 
-            _viewAvailAndTurn = _mtIncomeGrid.AddButton(caption: QuataVik.SME.Trade.Common.Resources.AvailAndTurn, description: QuataVik.SME.Trade.Common.Resources.AvailabilityAndTurn);
+            _viewAvailAndTurn = _mtIncomeGrid.AddButton(caption: QuataVik.SME.Trade.Common.Resources.AvailAndTurn, tooltip: QuataVik.SME.Trade.Common.Resources.AvailabilityAndTurn);
             _viewAvailAndTurn.Click += new SafeDocumentEventHandler<RoutedEventArgs>(ViewAvailAndTurn_Click, this).Handler;
 
             string filteredSearchAdd = QuataVik.SME.Trade.Common.Resources.GroupAddition;
-            _filteredSearch = _mtIncomeGrid.AddButton(filteredSearchAdd, caption: filteredSearchAdd, description: filteredSearchAdd);
+            _filteredSearch = _mtIncomeGrid.AddButton(filteredSearchAdd, caption: filteredSearchAdd, tooltip: filteredSearchAdd);
             _filteredSearch.Click += new SafeDocumentEventHandler<RoutedEventArgs>(FilteredSearch_Click, this).Handler;
 
             // The last purchase price fill button and its two menu items are created only when
@@ -209,10 +209,10 @@ namespace QuataVik.SME.Trade.UI.Documents
                 updateCurrentRowLatestPurchasePricesItem.ItemClick += new SafeEventHandler<ItemClickEventArgs>(UpdateCurrentRowLatestPurchasePrices_ItemClick).Handler;
 
                 _fillLatestPurchasePrices = _mtIncomeGrid.AddSplitButton(
-                    imagePath: "",
-                    description: QuataVik.SME.Trade.Common.Resources.FillLatestPurchasePrices,
+                    imageURI: "",
+                    tooltip: QuataVik.SME.Trade.Common.Resources.FillLatestPurchasePrices,
                     caption: QuataVik.SME.Trade.Common.Resources.FillLatestPurchasePrices,
-                    caption2: true,
+                    
                     imageWidth: 16,
                     imageHeight: 16,
                     items: new[] { updateLatestPurchasePricesItem, updateCurrentRowLatestPurchasePricesItem },
@@ -221,15 +221,15 @@ namespace QuataVik.SME.Trade.UI.Documents
                 _fillLatestPurchasePrices.Click += new SafeDocumentEventHandler<RoutedEventArgs>(FillLatestPurchasePrices_Click, this).Handler;
             }
 
-            _actualQuantitiesCheck = _mtIncomeGrid.AddButton("cheked_all_16.svg", caption: QuataVik.SME.Trade.Common.Resources.ActualQuantitiesCheck, description: QuataVik.SME.Trade.Common.Resources.ActualQuantitiesCheck, containerWidth: 300);
+            _actualQuantitiesCheck = _mtIncomeGrid.AddButton("cheked_all_16.svg", caption: QuataVik.SME.Trade.Common.Resources.ActualQuantitiesCheck, tooltip: QuataVik.SME.Trade.Common.Resources.ActualQuantitiesCheck, width: 300);
 
             // The sale price buttons and the markup, sale price and sale sum columns are created
             // only for document kinds other than a goods receipt; for a goods receipt these fields
             // stay null.
             if (!_isMTIncomeDoc)
             {
-                _fillSalePrices = _mtIncomeGrid.AddButton("fill_down_16.svg", caption: QuataVik.SME.Trade.Common.Resources.SetSalePrices, description: QuataVik.SME.Trade.Common.Resources.SetSalePrices, containerWidth: 180);
-                _saveSalePrices = _mtIncomeGrid.AddButton(caption: QuataVik.SME.Trade.Common.Resources.SaveSalePrices, description: QuataVik.SME.Trade.Common.Resources.SaveSalePrices, containerWidth: 180);
+                _fillSalePrices = _mtIncomeGrid.AddButton("fill_down_16.svg", caption: QuataVik.SME.Trade.Common.Resources.SetSalePrices, tooltip: QuataVik.SME.Trade.Common.Resources.SetSalePrices, width: 180);
+                _saveSalePrices = _mtIncomeGrid.AddButton(caption: QuataVik.SME.Trade.Common.Resources.SaveSalePrices, tooltip: QuataVik.SME.Trade.Common.Resources.SaveSalePrices, width: 180);
             }
 
             _mtIncomeTableView = _mtIncomeGrid.View;
@@ -269,7 +269,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _mtIncomeGrid.AddRowIndicator(35);
             // The code column lists goods and services, including archived items.
-            _codeCol = _mtIncomeGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"], new GoodsFilter(showArchive: true, itemTypeSe: ItemTypesSE.Goods, dataCacheService: null, showServices: true), true, true, false);
+            _codeCol = _mtIncomeGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"], new GoodsFilter(itemTypeSe: ItemTypesSE.Goods, dataCacheService: null, showServices: true), true, true, false);
             _codeCol.Width = 125;
 
             DocumentGridColumn nameCol = _mtIncomeGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"], true);

@@ -295,7 +295,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 FillDocument(request);
 
                 // Goods in the label dialog are opened read-only.
-                PrintLabelDialog printLabelDialog = new PrintLabelDialog(this, PO, null, isEditableGoods:false);
+                PrintLabelDialog printLabelDialog = new PrintLabelDialog(this, PO, null);
                 printLabelDialog.Invoke();
             }
         }

@@ -156,7 +156,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _vatSumma = AddNumericControl(layoutGroup2, Definition.Fields["SummVAT"], true,
                 HorizontalAlignment.Right);
 
-            _mtIncomeImportGrid = AddGrid(tabSecond, Definition.Grids["MTList"]);
+            _mtIncomeImportGrid = AddGrid(tabSecond, Definition.Grids["MTList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
             
             _viewAvailAndTurn = _mtIncomeImportGrid.AddButton(null, TradeResources.AvailAndTurn,
                  TradeResources.AvailabilityAndTurn, MagicButtons.ItemAvailAndTurnWidth);

@@ -117,11 +117,11 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         _docNum.MagicToolTip = CommonResources.DocNextNumbers;
         _docNum.MagicClick += new ButtonEditExt.MagicClickEventHandler(DocNum_MagicClick);
         _docNum.EditValueChanged += new EditValueChangedEventHandler(DocNum_EditValueChanged);
-        _storage = AddDropDownControl(null, Definition.Fields["Storage"], new Storages(null, null), addTextEditNextToIt: true);
+        _storage = AddDropDownControl(null, Definition.Fields["Storage"], new Storages(null, null));
         _storage.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(Storage_EditValueChanged);
 
         LayoutGroupExt barCodeGroup = AddLayoutGroup();
-        _barCode = AddStringControl(barCodeGroup, CommonResources.BarCode + " (F2)", false, maximumLength: 20, fieldName: "Barcode");
+        _barCode = AddStringControl(barCodeGroup, CommonResources.BarCode + " (F2)", false, length: 20, dataItemName: "Barcode");
         _barCode.NullText = TradeResources.BarCodeAndCodeInputNullText;
         _barCode.KeyDown += new KeyEventHandler(BarCode_KeyDown);
         string sEnter = TradeResources.cmdCodeEnter + " (F8)";
@@ -132,7 +132,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         var generalGroup = AddTabbedGroup(_tabs, CommonResources.General, nameof(generalGroup));
         _supplierContractContainer = AddPartnerContractGroupControls(generalGroup, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date);
         _comment = AddComboBoxControl(generalGroup, Definition.Fields["Comment"], TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
-        _owner = AddDropDownControl(generalGroup, Definition.Fields["Owner"], new UsersFilter(), addTextEditNextToIt: true);
+        _owner = AddDropDownControl(generalGroup, Definition.Fields["Owner"], new UsersFilter());
         _owner.CodeWidth = 12;
         _owner.ShowComment = false;
         _owner.InnerCodeEdit.Width = _owner.InnerCodeEdit.MinWidth;
@@ -151,12 +151,12 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         // those controls is guarded by the same check.
         if (PO.CreateType != CreateTypeRetail.ToString())
         {
-            _totalSumma = AddNumericControl(mtListGroup, Definition.Fields["Summ"], true, fieldName: "SUMM", readOnly: true);
-            _vatSumma = AddNumericControl(mtListGroup, Definition.Fields["SummVAT"], true, fieldName: "SUMMVAT", readOnly: true);
-            _currSumma = AddNumericControl(mtListGroup, Definition.Fields["SummaCurr"], true, fieldName: "SUMMACURR", readOnly: true);
+            _totalSumma = AddNumericControl(mtListGroup, Definition.Fields["Summ"], true, dataItemName: "SUMM", readOnly: true);
+            _vatSumma = AddNumericControl(mtListGroup, Definition.Fields["SummVAT"], true, dataItemName: "SUMMVAT", readOnly: true);
+            _currSumma = AddNumericControl(mtListGroup, Definition.Fields["SummaCurr"], true, dataItemName: "SUMMACURR", readOnly: true);
             ((LayoutItemWithRequired)_currSumma.Parent).Label = $"{CommonResources.TotalSum} ({TradeSettings.ParametersService.MTCurr()} )";
         }
-        _mtIncomeRemGrid = AddGrid(mtListGroup, TradeResources.MTLIST);
+        _mtIncomeRemGrid = AddGrid(mtListGroup, TradeResources.MTLIST, HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
         _mtIncomeRemGrid.Name = "MTIncomeRemGrid";
         _viewAvailAndTurn = _mtIncomeRemGrid.AddButton(null, TradeResources.AvailAndTurn, TradeResources.AvailabilityAndTurn
             , width: 140);
@@ -419,8 +419,8 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
             (short)DataProviderTypeSE.AllDocumentsJournal,
             false,
             QuataVik.SME.Common.Resources.JumpTo,
-            image16: "doc_JumpTo_16.svg",
-            largeimage32: "doc_JumpTo_32.svg"
+            glyph: "doc_JumpTo_16.svg",
+            largeGlyph: "doc_JumpTo_32.svg"
         );
         _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
 
@@ -431,16 +431,16 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
             (short)DataProviderTypeSE.GoodsRepOperations,
             false,
             TradeResources.MTOperations,
-            image16: "report_16.svg",
-            largeimage32: "report_32.svg"
+            glyph: "report_16.svg",
+            largeGlyph: "report_32.svg"
         );
         _barButtonGoodsOperationsJournal.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemJournals);
         _barButtonGoodsRetailOperationJournal = new ReportBarButtonItem(
             (short)DataProviderTypeSE.MatRepOperationsRetail,
             false,
             TradeResources.MTOperationsRetail,
-            image16: "report_16.svg",
-            largeimage32: "report_32.svg"
+            glyph: "report_16.svg",
+            largeGlyph: "report_32.svg"
         );
         _barButtonGoodsRetailOperationJournal.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemJournals);
     }

@@ -150,7 +150,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _isMade = AddBooleanControl(padGroup, Definition.Fields["IsMade"], HorizontalAlignment.Right, false, false);
             _isMade.Margin = new Thickness(0, 0, 20, 0);
-            _mtMoveOrderGrid = AddGrid(generalTab, Definition.Grids["MTList"]);
+            _mtMoveOrderGrid = AddGrid(generalTab, Definition.Grids["MTList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
             _mtMoveOrderGrid.AddRowIndicator();
 
             // Поиск с фильтром по группам материала

@@ -149,7 +149,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (!Settings.LoginService.IsAdmin
                 && Settings.ParametersService.DenyAccessToOtherOwnerDocs())
             {
-                _owner.Parent!.Visibility = Visibility.Collapsed;
+                ((LayoutItemWithRequired)_owner.Parent).Visibility = Visibility.Collapsed;
             }
 
             _mtMoveGrid = this.AddGrid(generalGroup, Definition.Grids[nameof(MTMove.MTList)],

@@ -53,7 +53,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
 
         // The navigation button is placed under a local submenu inside the actions group, apart
         // from the reports group.
-        _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo, glyphPath: "doc_JumpTo_16.svg", largeGlyphPath: "doc_JumpTo_32.svg");
+        _barButtonJumpTo = new ReportBarButtonItem(DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo, glyph: "doc_JumpTo_16.svg", largeGlyph: "doc_JumpTo_32.svg");
         _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref barSubItemJumpTo);
 
         // An empty Content makes the submenu show its icon only.
@@ -116,10 +116,10 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
 
 
         //------Reports------------------------
-        _barButtonGoodsOperationsJournal = new ReportBarButtonItem((short)DataProviderTypeSE.GoodsRepOperations, false, QuataVik.SME.Trade.Common.Resources.MTOperations, glyphPath: "report_16.svg", largeGlyphPath: "report_32.svg");
+        _barButtonGoodsOperationsJournal = new ReportBarButtonItem((short)DataProviderTypeSE.GoodsRepOperations, false, QuataVik.SME.Trade.Common.Resources.MTOperations, glyph: "report_16.svg", largeGlyph: "report_32.svg");
         _barButtonGoodsOperationsJournal.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemJournals);
 
-        _barButtonGoodsRetailOperationJournal = new ReportBarButtonItem((short)DataProviderTypeSE.MatRepOperationsRetail, false, QuataVik.SME.Trade.Common.Resources.MTOperationsRetail, glyphPath: "report_16.svg", largeGlyphPath: "report_32.svg");
+        _barButtonGoodsRetailOperationJournal = new ReportBarButtonItem((short)DataProviderTypeSE.MatRepOperationsRetail, false, QuataVik.SME.Trade.Common.Resources.MTOperationsRetail, glyph: "report_16.svg", largeGlyph: "report_32.svg");
         _barButtonGoodsRetailOperationJournal.AddInBarSubItem(ref _ribbonPageGroupReports, ref _barSubItemJournals);
     }
 

@@ -281,7 +281,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				c.FilterPopupMode = FilterPopupMode.CheckedList;
 			}
 			
-			_infoDisplayControls = AddInfoDisplayControls(DocumentTypeSE.MTMoveWithConfirmation, showLineByLineRows: false, showAggregateRows: true, showWarehouse: true, showPriceType: false, showRecipientCard: false, showBarcodeMemberCard: false, relativeInfoPanelSize: 22, generalGroup);
+			_infoDisplayControls = AddInfoDisplayControls(DocumentTypeSE.MTMoveWithConfirmation, relativeInfoPanelSize: 22, generalGroup);
 			_infoDisplay = _infoDisplayControls.InfoDisplay;
 			_infoDisplay.Collapsed += new SafeDocumentEventHandler<EventArgs>(InfoDisplay_Collapsed, this).Handler;
 			_infoItemName = _infoDisplayControls.InfoItemName;

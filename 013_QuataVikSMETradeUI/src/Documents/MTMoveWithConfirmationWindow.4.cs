@@ -17,7 +17,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<QuataVik
 		ValidateDocFields();
 		if (string.IsNullOrWhiteSpace(_storageExpense.Code))
 		{
-			QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_storageExpense, useDispatcher: true);
+			QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_storageExpense);
 			throw new QuataVik.SME.Core.UI.ASException(QuataVik.SME.Common.Resources.ValidEmptyExpenseStorage);
 		}
 		// A new row takes the next free RowID; party entries refer to rows by this ID, so
@@ -46,12 +46,12 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<QuataVik
 		{
 			if (!_date.DoValidate())
 			{
-				QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_date, useDispatcher: true);
+				QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_date);
 				throw new QuataVik.SME.Core.UI.ASException(QuataVik.SME.Common.Resources.ValidateEmptyDate);
 			}
 			if (string.IsNullOrWhiteSpace(_storageExpense.Code))
 			{
-				QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_storageExpense, useDispatcher: true);
+				QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_storageExpense);
 				throw new QuataVik.SME.Core.UI.ASException(QuataVik.SME.Common.Resources.ValidEmptyExpenseStorage);
 			}
 			MTMoveSpecificationRow newRow = new MTMoveSpecificationRow();
@@ -174,12 +174,12 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<QuataVik
 		ValidateInnerDocFields();
 		if (string.IsNullOrWhiteSpace(_storageIncome.Code))
 		{
-			QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_storageIncome, useDispatcher: true);
+			QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_storageIncome);
 			throw new QuataVik.SME.Core.UI.ASException(string.Format(QuataVik.SME.Common.Resources.FieldIsEmpty, QuataVik.SME.Trade.Common.Resources.StorageIn));
 		}
 		if (!_storageIncome.DoValidate())
 		{
-			QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_storageIncome, useDispatcher: true);
+			QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_storageIncome);
 			throw new QuataVik.SME.Core.UI.ASException(string.Format(QuataVik.SME.Trade.Common.Resources.StorageNotExist, _storageIncome.Code));
 		}
 	}
@@ -188,17 +188,17 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<QuataVik
 	{
 		if (!_date.DoValidate())
 		{
-			QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_date, useDispatcher: true);
+			QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_date);
 			throw new QuataVik.SME.Core.UI.ASException(QuataVik.SME.Common.Resources.ValidateEmptyDate);
 		}
 		if (string.IsNullOrWhiteSpace(_storageExpense.Code))
 		{
-			QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_storageExpense, useDispatcher: true);
+			QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_storageExpense);
 			throw new QuataVik.SME.Core.UI.ASException(QuataVik.SME.Common.Resources.ValidEmptyExpenseStorage);
 		}
 		if (!_storageExpense.DoValidate())
 		{
-			QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_storageExpense, useDispatcher: true);
+			QuataVik.SME.Core.UI.Helpers.ControlsHelper.SetFocus(_storageExpense);
 			throw new QuataVik.SME.Core.UI.ASException(string.Format(QuataVik.SME.Trade.Common.Resources.StorageNotExist, _storageExpense.Code));
 		}
 	}
@@ -213,7 +213,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<QuataVik
 			// remaining stock can be chosen.
 			bool negativExpAllow = TradeSettings.CreateTradeClient().CommonServices.IsNegativExpAllow(_storageExpense.Code);
 			GoodsAvailabilityFilter goodsAvailabilityFilter = new GoodsAvailabilityFilter(_date.EditValue.Value, _storageExpense.Code, _storageExpenseIsRetail, setRetailQtyAndPrice: false, negativExpAllow);
-			ModalBrowser modalBrowser = new ModalBrowser(goodsAvailabilityFilter, singleClickSelect: false, allowClosingByEnter: true)
+			ModalBrowser modalBrowser = new ModalBrowser(goodsAvailabilityFilter)
 			{
 				LookUpValue = e.Value,
 				Owner = e.Owner,
@@ -231,8 +231,8 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<QuataVik
 			{
 				return;
 			}
-			MTQntUnits qntUnits = new MTQntUnits(row.MTCode, withoutUnit: false, useColumnHint: false);
-			ModalBrowser unitBrowser = new ModalBrowser(qntUnits, singleClickSelect: false, allowClosingByEnter: true)
+			MTQntUnits qntUnits = new MTQntUnits(row.MTCode);
+			ModalBrowser unitBrowser = new ModalBrowser(qntUnits)
 			{
 				LookUpValue = e.Value,
 				Owner = e.Owner,
@@ -252,7 +252,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<QuataVik
 			{
 				return;
 			}
-			QuataVik.SME.Trade.Common.Models.Caches.MaterialCacheRow.QntUnitRow qntUnit = TradeSettings.TradeCacheService.Material.GetQntUnit(row.MTID, row.UnitCode, throwException: false);
+			QuataVik.SME.Trade.Common.Models.Caches.MaterialCacheRow.QntUnitRow qntUnit = TradeSettings.TradeCacheService.Material.GetQntUnit(row.MTID, row.UnitCode);
 			// With no unit row for this good and unit, no coefficient is available, so no price
 			// list is shown.
 			if (qntUnit == null)
@@ -260,7 +260,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<QuataVik
 				return;
 			}
 			MTRetailQtyAndPrice retailQtyAndPrice = new MTRetailQtyAndPrice(row.MTCode, qntUnit.Coef, _storageExpense.Code, _date.EditValue.Value);
-			ModalBrowser priceBrowser = new ModalBrowser(retailQtyAndPrice, singleClickSelect: false, allowClosingByEnter: true)
+			ModalBrowser priceBrowser = new ModalBrowser(retailQtyAndPrice)
 			{
 				LookUpValue = row.UnitCode,
 				Owner = e.Owner,
@@ -324,7 +324,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<QuataVik
 					row.UnitBrief = item.UnitRow.Brief;
 					if (_distributeByFEFO)
 					{
-						UnitChanged(item.Unit, unitCode, row, withAddToExpDocList: false);
+						UnitChanged(item.Unit, unitCode, row);
 					}
 					// The sum is recomputed from the new base-unit quantity and the current price,
 					// rounded to 2 places.

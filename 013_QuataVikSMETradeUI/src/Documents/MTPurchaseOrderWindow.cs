@@ -123,13 +123,13 @@ namespace QuataVik.SME.Trade.UI.Documents
                 ((LayoutItemWithRequired)_owner.Parent).Visibility = Visibility.Collapsed;
             }
 
-            _mtPurchaseOrderGrid = AddGrid(null, Definition.Grids["MTList"]);
+            _mtPurchaseOrderGrid = AddGrid(null, Definition.Grids["MTList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
             _mtPurchaseOrderGrid.AddingRow += new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(MTPurchaseOrderGrid_AddingRow, this).Handler;
             _mtPurchaseOrderGrid.DuplicatingRow += new SafeDocumentEventHandler<DocumentGridDuplicatingRowEventArgs>(MTPurchaseOrderGrid_DuplicatingRow, this).Handler;
             _mtPurchaseOrderGrid.RefreshButtons += new SafeDocumentEventHandler<EventArgs>(MTPurchaseOrderGrid_RefreshButtons, this).Handler;
-            _viewAvailAndTurn = _mtPurchaseOrderGrid.AddButton(resourceName: TradeResources.AvailAndTurn, toolTipResourceName: TradeResources.AvailabilityAndTurn);
+            _viewAvailAndTurn = _mtPurchaseOrderGrid.AddButton(caption: TradeResources.AvailAndTurn, tooltip: TradeResources.AvailabilityAndTurn);
             _viewAvailAndTurn.Click += new SafeDocumentEventHandler<RoutedEventArgs>(ViewAvailAndTurn_Click, this).Handler;
-            _filteredSearch = _mtPurchaseOrderGrid.AddButton(resourceName: TradeResources.GroupAddition, toolTipResourceName: TradeResources.GroupAddition);
+            _filteredSearch = _mtPurchaseOrderGrid.AddButton(caption: TradeResources.GroupAddition, tooltip: TradeResources.GroupAddition);
             _filteredSearch.Click += new SafeDocumentEventHandler<RoutedEventArgs>(FilteredSearch_Click, this).Handler;
 
             _mtPurchaseOrderTableView = _mtPurchaseOrderGrid.View;
@@ -318,8 +318,8 @@ namespace QuataVik.SME.Trade.UI.Documents
                     (short)DataProviderTypeSE.AllDocumentsJournal,
                     false,
                     CommonResources.JumpTo,
-                    imageName16: "doc_JumpTo_16.svg",
-                    imageName32: "doc_JumpTo_32.svg");
+                    glyph: "doc_JumpTo_16.svg",
+                    largeGlyph: "doc_JumpTo_32.svg");
 
             #endregion
 

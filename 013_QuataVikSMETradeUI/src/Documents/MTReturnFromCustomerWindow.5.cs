@@ -66,11 +66,11 @@ namespace QuataVik.SME.Trade.UI.Documents
                     // the accounting deal types.
                     if (_vatType.Code.InList("1", "2", "5"))
                     {
-                        dropDownView = new SmartEnum(typeof(InvoiceDealTypesSE), null, false, '0', false, ValueMember.Key, CaptionMember.Caption, null, null, true);
+                        dropDownView = new SmartEnum(typeof(InvoiceDealTypesSE), null, false, '0', false, ValueMember.Code, CaptionMember.Caption, null, null, true);
                     }
                     else
                     {
-                        dropDownView = new SmartEnum(typeof(AccDealTypesSE), null, false, '0', false, ValueMember.Key, CaptionMember.Caption, null, null, true);
+                        dropDownView = new SmartEnum(typeof(AccDealTypesSE), null, false, '0', false, ValueMember.Code, CaptionMember.Caption, null, null, true);
                     }
                     ModalBrowser ser = new ModalBrowser(dropDownView) { LookUpValue = e.Value, Owner = e.Owner, Left = e.Left, Top = e.Top };
                     if (ser.Show())

@@ -172,20 +172,20 @@ namespace QuataVik.SME.Trade.UI.Documents
             _baseDocumentControl.BtnClearClicked += new DropDownCommentControl.BtnClearClickedEventHandler(BaseDocumentDelete_Click);
             _baseDocumentControl.BtnSearchClicked += new DropDownCommentControl.BtnSearchClickedEventHandler(BaseDocumentSearch_Click);
 
-            _storage = AddDropDownControl(null, Definition.Fields["Storage"], new Storages(onlyAvailableForCurrentUser: true),
+            _storage = AddDropDownControl(null, Definition.Fields["Storage"], new Storages(),
                 isReadOnly: false,
                 isRequired: true);
             _storage.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(this.Storage_EditValueChanged);
 
             LayoutGroup barCodeLayoutGroup = AddLayoutGroup();
 
-            _barCode = AddStringControl(barCodeLayoutGroup, CommonResources.BarCode + " (F2)", maxLength: 20,
+            _barCode = AddStringControl(barCodeLayoutGroup, CommonResources.BarCode + " (F2)", length: 20,
                 isReadOnly: false);
             _barCode.NullText = TradeResources.BarCodeAndCodeInputNullText;
             _barCode.KeyDown += new KeyEventHandler(this.BarCode_KeyDown);
 
             string buttonText = TradeResources.cmdCodeEnter + " (F8)";           
-            _codeEnter = AddButton(barCodeLayoutGroup, buttonText: buttonText, toolTip: buttonText, isEnabled: true);
+            _codeEnter = AddButton(barCodeLayoutGroup, caption: buttonText, tooltip: buttonText);
             _codeEnter.Margin = new Thickness(0, 0, 18, 0);
             _codeEnter.Click += new RoutedEventHandler(this.CodeEnter_Click);
 
@@ -193,7 +193,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             LayoutGroup tabGroup1 = AddTabbedGroup(tabControl, CommonResources.General, shortCaption: "General", groupKeyForTabOrder: "Tab");
 
-            _currCode = AddDropDownControl(tabGroup1, Definition.Fields["CurrCode"], new Currency(showNationalCurrency: true), isReadOnly: false);
+            _currCode = AddDropDownControl(tabGroup1, Definition.Fields["CurrCode"], new Currency(), isReadOnly: false);
 
             _priceType = AddDropDownControl(tabGroup1, Definition.Fields["PriceType"], new PriceTypes("AMD"), isReadOnly: false);
             _priceType.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(this.PriceType_EditValueChanged);
@@ -214,7 +214,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 }
             }
 
-            _mtRevaluationRetailGrid = AddGrid(tabGroup1, Definition.Grids["MTList"]);
+            _mtRevaluationRetailGrid = AddGrid(tabGroup1, Definition.Grids["MTList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
             _mtRevaluationRetailGrid.IsRequired = true;
 
             _mtRevaluationRetailGrid.AllowMoveUp = true;
@@ -246,18 +246,18 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtCodeCol.Width = 125;
             _mtNameCol = _mtRevaluationRetailGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"], isReadOnly: true);
             _mtNameCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
-            _unitBriefCol = _mtRevaluationRetailGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitBrief"], showButtonWhenReadOnly: false, glyphButtonKind: DevExpress.Xpf.Editors.GlyphKind.Next, showButton: false,
+            _unitBriefCol = _mtRevaluationRetailGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitBrief"], glyphButtonKind: DevExpress.Xpf.Editors.GlyphKind.Next, showButton: false,
             isReadOnly: true); //SIM-A14193
             ((ButtonEditSettings)_unitBriefCol.EditSettings).IsTextEditable = false;
             _quantityCol = _mtRevaluationRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Quantity"],
                 isRequired: true, allowNull: true, isReadOnly: false);
             _quantityCol.AllowEditing = DevExpress.Utils.DefaultBoolean.Default;
             _oldCostCol = _mtRevaluationRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Cost"],
-                showButtonWhenReadOnly: false, allowNull: true, isReadOnly: false);
+                isReadOnly: false);
             _oldCostCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             _oldCostCol.AllowFocus = true; //SIM-A18746
             _newCostCol = _mtRevaluationRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["NewCost"],
-                showButtonWhenReadOnly: false, allowNull: true, isReadOnly: false);
+                isReadOnly: false);
             _mtRevaluationRetailList = [];
 
             // Every column allows sorting and list filtering; either one blocks moving rows up or
@@ -381,7 +381,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 {
                     // The base document is assigned to the property directly, not through BaseISN,
                     // so loading never asks to refill the rows.
-                    BaseDocument = (TradeDocument)TradeSettings.DocumentService.Load(_baseISN, loadOnlyMainDoc: true, isReadOnly: false);
+                    BaseDocument = (TradeDocument)TradeSettings.DocumentService.Load(_baseISN, isReadOnly: false);
                 }
 
                 // The stored highest row ID is restored so new rows do not reuse IDs of saved
@@ -426,10 +426,10 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             base.AddToolbarItems();
 
-            Ribbon.ToolbarItemLinks.Add(_barButtonJumpTo.ConvertForToolbar("t_doc_JumpTo_16.svg", showInFlyout: true));
-            Ribbon.ToolbarItemLinks.Add(_barButtonPrintLabel!.ConvertForToolbar("t_action_16.svg", showInFlyout: true));
-            Ribbon.ToolbarItemLinks.Add(_barButtonImportFromFile!.ConvertForToolbar("t_import_16.svg", showInFlyout: true));
-            Ribbon.ToolbarItemLinks.Add(_barSubItemJournals.ConvertForToolbar("t_report_16.svg", showInFlyout: true));
+            Ribbon.ToolbarItemLinks.Add(_barButtonJumpTo.ConvertForToolbar("t_doc_JumpTo_16.svg"));
+            Ribbon.ToolbarItemLinks.Add(_barButtonPrintLabel!.ConvertForToolbar("t_action_16.svg"));
+            Ribbon.ToolbarItemLinks.Add(_barButtonImportFromFile!.ConvertForToolbar("t_import_16.svg"));
+            Ribbon.ToolbarItemLinks.Add(_barSubItemJournals.ConvertForToolbar("t_report_16.svg"));
         }
 
         protected override void AddItemsToRibbon()
@@ -854,7 +854,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                         ControlsHelper.SetFocus(_date, true);
                         throw new ASException(CommonResources.ValidateEmptyDate);
                     }
-                    DropDown.GoodsFilter goodFilter = new DropDown.GoodsFilter(showBarCodes: true, ItemTypesSE.Goods.Value, "", cantBeDeleted: false);
+                    DropDown.GoodsFilter goodFilter = new DropDown.GoodsFilter(showBarCodes: true, ItemTypesSE.Goods.Value, "");
                     ModalBrowser browser = new ModalBrowser(goodFilter, false, true);
                     browser.Owner = this;
                     browser.WindowStartupLocation = WindowStartupLocation.CenterOwner;
@@ -1023,7 +1023,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                                         // For a price list without VAT, the VAT amount is added on
                                         // top so the new retail price is always shown
                                         // VAT-inclusive, then rounded to 2 places.
-                                        row.NewCost = (newCost + PriceHelper.CalcVATAmountByType(newCost, "1", recalculate: true)).RoundAs(2);
+                                        row.NewCost = (newCost + PriceHelper.CalcVATAmountByType(newCost, "1", true)).RoundAs(2);
                                     }
                                 }
                             }
@@ -1442,7 +1442,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                         else
                         {
                             decimal newCost = GetNewPriceForGridRow(priceList, newRow.MTID, newRow.UnitCode, _exchangeRate!.Rate, _exchangeRate.Base);
-                            newRow.NewCost = (newCost + PriceHelper.CalcVATAmountByType(newCost, "1", recalculate: true)).RoundAs(2);
+                            newRow.NewCost = (newCost + PriceHelper.CalcVATAmountByType(newCost, "1", true)).RoundAs(2);
                         }
                     }
                     else
@@ -1512,7 +1512,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 var search = new FilteredSearch()
                 {
                     FilterDataView = new DropDown.GoodsGroups(true, false),
-                    SearchDataView = new DropDown.GoodsFilter(showBarCodes: true, ItemTypesSE.Goods.Value, "", cantBeDeleted: false),
+                    SearchDataView = new DropDown.GoodsFilter(showBarCodes: true, ItemTypesSE.Goods.Value, ""),
                     ResultsList = new MTRevaluationRetailFilteredSearchList(this)
                 };
 
@@ -1707,7 +1707,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     return;
                 }
 
-                BaseDocument = (TradeDocument)TradeSettings.DocumentService.Load(_baseISN, loadOnlyMainDoc: true, isReadOnly: false);
+                BaseDocument = (TradeDocument)TradeSettings.DocumentService.Load(_baseISN, isReadOnly: false);
                 // Filling from the base document replaces the storage, comment and all rows, so
                 // the user is asked first.
                 if (MessageBox.Show(TradeResources.FillUsingBaseQ, TradeResources.ProgramName, MessageBoxButton.YesNo,
@@ -1741,7 +1741,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 {
                     return newCost;
                 }
-                return (newCost + PriceHelper.CalcVATAmountByType(newCost, "1", recalculate: true)).RoundAs(2);
+                return (newCost + PriceHelper.CalcVATAmountByType(newCost, "1", true)).RoundAs(2);
             }
 
             if (BaseDocument.POType == DocumentTypeSE.MTMove.Value || BaseDocument.POType == DocumentTypeSE.MTMoveWithConfirmation.Value)

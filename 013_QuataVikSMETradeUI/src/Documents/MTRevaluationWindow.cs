@@ -184,7 +184,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (!Settings.LoginService.IsAdmin && Settings.ParametersService.DenyAccessToOtherOwnerDocs())
                 ((LayoutItemWithRequired)_owner.Parent).Visibility = Visibility.Collapsed;
 
-            _mtRevaluationGrid = AddGrid(hlg, Definition.Grids["MTList"]);
+            _mtRevaluationGrid = AddGrid(hlg, Definition.Grids["MTList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
             _mtRevaluationGrid.AllowAdd = false;
             _mtRevaluationGrid.AllowMoveUp = false;
             _mtRevaluationGrid.AllowMoveDown = false;

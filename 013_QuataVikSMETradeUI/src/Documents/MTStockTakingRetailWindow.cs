@@ -63,19 +63,19 @@ namespace QuataVik.SME.Trade.UI.Documents
             _docNum.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
 
             _storage = AddDropDownControl(null, Definition.Fields["Storage"],
-                new DropDown.Storages(retailBased: true), validate: true);
+                new DropDown.Storages());
             _storage.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(Storage_EditValueChanged, this).Handler;
 
-            _goodGroup = AddDropDownControl(null, Definition.Fields["GoodGroup"], new DropDown.GoodsGroups(true, false), validate: true);
+            _goodGroup = AddDropDownControl(null, Definition.Fields["GoodGroup"], new DropDown.GoodsGroups(true, false));
 
             var layoutGroupSearch = AddLayoutGroup();
 
-            _inputValue = AddStringControl(layoutGroupSearch, TradeResources.InputBoxCaption + " (F2)", widtToContent: false);
+            _inputValue = AddStringControl(layoutGroupSearch, TradeResources.InputBoxCaption + " (F2)");
             var buttonContentCodeEnter = TradeResources.cmdCodeEnter + " (F8)";
             _inputValue.NullText = TradeResources.BarCodeAndCodeInputNullText;
             _inputValue.KeyDown += new SafeDocumentEventHandler<KeyEventArgs>(BarCode_KeyDown, this).Handler;
 
-            _codeEnter = AddButton(layoutGroupSearch, null, buttonContentCodeEnter, toolTip: buttonContentCodeEnter);
+            _codeEnter = AddButton(layoutGroupSearch, null, buttonContentCodeEnter, tooltip: buttonContentCodeEnter);
             _codeEnter.MarginExt = new Thickness(0, 0, 18, 0);
             _codeEnter.Click += new SafeDocumentEventHandler<RoutedEventArgs>(CodeEnter_Click, this).Handler;
 
@@ -89,7 +89,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             AddComboBoxControl(layoutGroupGeneral, Definition.Fields["Comment"], TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
 
-            _owner = AddDropDownControl(layoutGroupGeneral, Definition.Fields["Owner"], new Core.UI.DropDowns.UsersFilter(), validate: true);
+            _owner = AddDropDownControl(layoutGroupGeneral, Definition.Fields["Owner"], new Core.UI.DropDowns.UsersFilter());
             _owner.CodeWidth = 12;
             _owner.ShowComment = false;
             _owner.InnerCodeEdit.WidthExt = _owner.InnerCodeEdit.MinWidth;

@@ -85,7 +85,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             LayoutGroup generalTab = AddTabbedGroup(_tabs, SME.Common.Resources.General, "General", "Tab");
 
             _currCode = AddDropDownControl(generalTab, Definition.Fields["CurrCode"],
-                new Currency(includeEmptyRow: true, changeRate: false), false, true, HorizontalAlignment.Stretch);
+                new Currency(), false, true, HorizontalAlignment.Stretch);
             _currCode.EditValueChanged += CurrCode_EditValueChanged;
             _currExChngRate = AddExchangeRateControl(generalTab, Definition.Fields["ExchangeRate"]);
 
@@ -109,7 +109,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             }
 
 
-            _mtStockTakingGrid = AddGrid(generalTab, Definition.Grids["MTList"], autoHeight: true);
+            _mtStockTakingGrid = AddGrid(generalTab, Definition.Grids["MTList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
             _mtStockTakingGrid.AllowMoveUp = true;
             _mtStockTakingGrid.AllowMoveDown = true;
             _mtStockTakingGrid.AllowDuplicate = false;
@@ -124,17 +124,17 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtStockTakingTableView.CellValueChanged += MTStockTakingTableView_CellValueChanged;
             _mtStockTakingTableView.FocusedRowHandleChanged += MTStockTakingTableView_FocusedRowHandleChanged;
 
-            _loadGoodsList = _mtStockTakingGrid.AddButton(iconName: "fill_down_16.svg", description: SME.Common.Resources.ButtonLoad, hint: SME.Common.Resources.ButtonLoad, width: 90);
+            _loadGoodsList = _mtStockTakingGrid.AddButton(imageURI: "fill_down_16.svg", caption: SME.Common.Resources.ButtonLoad, tooltip: SME.Common.Resources.ButtonLoad, width: 90);
             _loadGoodsList.Click += LoadGoodsList_Click;
-            _refreshGoodsList = _mtStockTakingGrid.AddButton(iconName: "refresh_16.svg", description: SME.Common.Resources.Refresh, hint: SME.Common.Resources.Refresh, width: 110);
+            _refreshGoodsList = _mtStockTakingGrid.AddButton(imageURI: "refresh_16.svg", caption: SME.Common.Resources.Refresh, tooltip: SME.Common.Resources.Refresh, width: 110);
             _refreshGoodsList.Click += RefreshGoodsList_Click;
-            _filteredSearch = _mtStockTakingGrid.AddButton(description: Trade.Common.Resources.GroupAddition, hint: Trade.Common.Resources.GroupAddition, width: 130);
+            _filteredSearch = _mtStockTakingGrid.AddButton(caption: Trade.Common.Resources.GroupAddition, tooltip: Trade.Common.Resources.GroupAddition, width: 130);
             _filteredSearch.Click += FilteredSearch_Click;
 
             _mtStockTakingGrid.AddRowIndicator(35);
 
             _codeCol = _mtStockTakingGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"],
-                new GoodsFilter(includeEmptyRow: true, itemType: ItemTypesSE.Goods.Value, "", true, "", true, ""), true);
+                new GoodsFilter(itemType: ItemTypesSE.Goods.Value, "", true, "", true, ""), true);
             _codeCol.Width = 125;
 
             _nameCol = _mtStockTakingGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"],
@@ -915,8 +915,8 @@ namespace QuataVik.SME.Trade.UI.Documents
             var filteredSearchList = new FilteredSearch()
             {
                     
-                FilterDataView = new GoodsGroups(includeEmptyRow: true, changeRate: true),
-                SearchDataView = new GoodsFilter(includeEmptyRow: true, itemType: ItemTypesSE.Goods.Value, "", false, "", true, ""),
+                FilterDataView = new GoodsGroups(),
+                SearchDataView = new GoodsFilter(itemType: ItemTypesSE.Goods.Value, "", false, "", true, ""),
                 ResultsList = new MTStockTakingFilteredSearchList(),
             };
             var window = new FilteredSearchWindow(filteredSearchList, this);

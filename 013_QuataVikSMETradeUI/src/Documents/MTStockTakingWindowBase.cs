@@ -412,7 +412,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 if (row == null)
                     return;
 
-                var dataView = new MTQntUnits(row.MTCode, useMinStorageUnit: true);
+                var dataView = new MTQntUnits(row.MTCode);
 
                 var browser = new ModalBrowser(dataView, false)
                 {
@@ -442,7 +442,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             // The unit column's drop-down is rebuilt for the focused row's item, so it offers only
             // that item's units. A null or blank code is passed as empty.
-            _unitCodeCol.DataView = new MTQntUnits(string.IsNullOrWhiteSpace(itemCode) ? string.Empty : itemCode, useMinStorageUnit: true);
+            _unitCodeCol.DataView = new MTQntUnits(string.IsNullOrWhiteSpace(itemCode) ? string.Empty : itemCode);
         }
 
         /// <summary>

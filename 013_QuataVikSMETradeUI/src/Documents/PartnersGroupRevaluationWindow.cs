@@ -111,7 +111,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				((LayoutItemWithRequired)_owner.Parent).Visibility = Visibility.Collapsed;
 			}
 
-			_partRevalGrid = AddGrid(tabGeneral, Definition.Grids["RevaluationList"]);
+			_partRevalGrid = AddGrid(tabGeneral, Definition.Grids["RevaluationList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
 			_partRevalGrid.AddingRow += new SafeDocumentEventHandler<DocumentGridAddingRowEventArgs>(PartRevalGrid_AddingRow, this).Handler;
 			_partRevalGrid.DuplicatingRow += new SafeDocumentEventHandler<DocumentGridDuplicatingRowEventArgs>(PartRevalGrid_DuplicatingRow, this).Handler;
 			_partRevalGrid.ClickDropDown += new SafeDocumentEventHandler<DocumentGridClickDropDownEventArgs>(PartRevalGrid_ClickDropDown, this).Handler;

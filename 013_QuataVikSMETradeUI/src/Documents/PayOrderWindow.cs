@@ -145,7 +145,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
         group1.VerticalAlignment = VerticalAlignment.Top;
         group1.HorizontalAlignment = HorizontalAlignment.Stretch;
 
-        _payerSettlAcc = AddDropDownControl(group1, Definition.Fields["PayerSettlAcc"], new AccountInBanks(checkHasCode: true), true);
+        _payerSettlAcc = AddDropDownControl(group1, Definition.Fields["PayerSettlAcc"], new AccountInBanks(), true);
         _payerSettlAcc.ShowComment = false;
         _payerSettlAcc.CheckValue = false;
         _payerSettlAcc.EditValueChanged += PayerSettlAcc_EditValueChanged;
@@ -161,7 +161,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
         _currExChngRate = AddExchangeRateControl(topGroup2, Definition.Fields["ExchangeRate"]);
         _currExChngRate.EditValueChanged += CurrExChngRate_EditValueChanged;
 
-        var bottomGroup1 = AddLayoutGroup(null, orientation: Orientation.Horizontal, nameValue: CommonResources.Summa);
+        var bottomGroup1 = AddLayoutGroup(null, orientation: Orientation.Horizontal, header: CommonResources.Summa);
         bottomGroup1.HorizontalAlignment = HorizontalAlignment.Stretch;
 
         _summa = AddNumericControl(bottomGroup1, Definition.Fields["Summ"], true);
@@ -570,7 +570,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
         // value shows an empty text instead.
         _summaValueSpellInfo.Message = !_summa.DoValidate()
             ? ""
-            : ((decimal)_summa.EditValue).STOC(_currCodeUnitCaption, _currCodeCentCaption, manSex: false);
+            : ((decimal)_summa.EditValue).STOC(_currCodeUnitCaption, _currCodeCentCaption);
         _summa.DoValidate();
         _partnerContractContainer.CalculatePartSumma();
     }
@@ -579,7 +579,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
     {
         _summaNCCValueSpellInfo.Message = !_summaNCC.DoValidate()
             ? ""
-            : ((decimal)_summaNCC.EditValue).STOC(TradeResources.Dram, TradeResources.Luma, manSex: false);
+            : ((decimal)_summaNCC.EditValue).STOC(TradeResources.Dram, TradeResources.Luma);
         _summaNCC.DoValidate();
         _partnerContractContainer.CalculatePartSumma();
     }

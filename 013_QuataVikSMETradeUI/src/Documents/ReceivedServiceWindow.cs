@@ -112,7 +112,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
 			_date = AddDateControl(capsLayoutGroup,
 				Definition.Fields["DocDate"],
-				lastInRow: false,
+				
 				labelAlignment: HorizontalAlignment.Left
 			);
 			_date.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(Date_EditValueChanged, this).Handler;
@@ -136,8 +136,8 @@ namespace QuataVik.SME.Trade.UI.Documents
 				null,
 				true,
 				true,
-				showBalance: false,
-				docSummaDefToCurrCode: true,
+				
+				
 				defaultPartner: true);
 			_supplierContractContainer.PartnerCodeEditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(PartnerCodeEditValueChanged, this).Handler;
 			_supplierContractContainer.PartnerCodeEditAdditionalValueChanged += new SafeDocumentEventHandler<System.EventArgs>(PartnerCode_EditAdditionalValueChanged, this).Handler;
@@ -145,7 +145,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
 			_invoiceNumber = AddStringControl(generalLayoutGroup,
 				Definition.Fields["InvoiceNumber"],
-				lastInRow: false,
+				
 				labelAlignment: HorizontalAlignment.Left
 			);
 			_comment = AddComboBoxControl(generalLayoutGroup,
@@ -155,8 +155,8 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_owner = AddDropDownControl(generalLayoutGroup,
 				Definition.Fields["Owner"],
 				new UsersFilter(),
-				lastInRow: false,
-				includeStringValue: true,
+				
+				
 				labelAlignment: HorizontalAlignment.Left
 			);
 			_owner.CodeWidth = 12;
@@ -167,22 +167,22 @@ namespace QuataVik.SME.Trade.UI.Documents
 
 			var priceListGroup = AddTabbedGroup(mainTabControl, CommonResources.ItemList, "PriceList", "Tab");
 
-			var currExChngRateLayoutGroup = AddLayoutGroup(priceListGroup, Orientation: Orientation.Horizontal);
-			_currCode = AddDropDownControl(currExChngRateLayoutGroup, Definition.Fields["CurrCode"], new Core.UI.DropDowns.Currency(defaultLocalCurrency: true), lastInRow: false, includeStringValue: true, labelAlignment: HorizontalAlignment.Stretch);
+			var currExChngRateLayoutGroup = AddLayoutGroup(priceListGroup, orientation: Orientation.Horizontal);
+			_currCode = AddDropDownControl(currExChngRateLayoutGroup, Definition.Fields["CurrCode"], new Core.UI.DropDowns.Currency(), labelAlignment: HorizontalAlignment.Stretch);
 			_currCode.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrCode_EditValueChanged, this).Handler;
 
-			_vatSumma = AddNumericControl(currExChngRateLayoutGroup, Definition.Fields["SummVAT"], lastInRow: true, labelAlignment: HorizontalAlignment.Right);
+			_vatSumma = AddNumericControl(currExChngRateLayoutGroup, Definition.Fields["SummVAT"], labelAlignment: HorizontalAlignment.Right);
 
-			var exchangeRateLayoutGroup = AddLayoutGroup(priceListGroup, Orientation: Orientation.Horizontal);
-			_currExChngRate = AddExchangeRateControl(exchangeRateLayoutGroup, Definition.Fields["ExchangeRate"], lastInRow: false, labelAlignment: HorizontalAlignment.Left);
+			var exchangeRateLayoutGroup = AddLayoutGroup(priceListGroup, orientation: Orientation.Horizontal);
+			_currExChngRate = AddExchangeRateControl(exchangeRateLayoutGroup, Definition.Fields["ExchangeRate"], labelAlignment: HorizontalAlignment.Left);
 			_currExChngRate.EditValueChanged += new SafeDocumentEventHandler<RateEditValueChangedEventArgs>(CurrExChngRate_EditValueChanged, this).Handler;
 
-			_totalSumma = AddNumericControl(exchangeRateLayoutGroup, Definition.Fields["Summ"], lastInRow: true, labelAlignment: HorizontalAlignment.Right);
+			_totalSumma = AddNumericControl(exchangeRateLayoutGroup, Definition.Fields["Summ"], labelAlignment: HorizontalAlignment.Right);
 
-			_vatType = AddDropDownControl(priceListGroup, Definition.Fields["VATType"], new VATTypes(hideDefaultCodeValue: false, containsEmptyRow: false, hideOptionalVat: false), lastInRow: false, includeStringValue: true);
+			_vatType = AddDropDownControl(priceListGroup, Definition.Fields["VATType"], new VATTypes());
 			_vatType.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(VATType_EditValueChanged, this).Handler;
 
-			_priceListType = AddDropDownControl(priceListGroup, Definition.Fields["PriceType"], new PriceTypes(), lastInRow: false, includeStringValue: true, labelAlignment: HorizontalAlignment.Left);
+			_priceListType = AddDropDownControl(priceListGroup, Definition.Fields["PriceType"], new PriceTypes(), labelAlignment: HorizontalAlignment.Left);
 			_priceListType.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(PriceListType_EditValueChanged, this).Handler;
 
 			#region Service List
@@ -203,11 +203,11 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_receivedServiceGrid.AddRowIndicator();
 			_filteredSearch = _receivedServiceGrid.AddButton("", TradeResources.GroupAddition, TradeResources.GroupAddition, 130);
 			_filteredSearch.Click += new SafeDocumentEventHandler<System.Windows.RoutedEventArgs>(FilteredSearch_Click, this).Handler;
-			_servCodeCol = _receivedServiceGrid.AddDropDownColumn(Definition.Grids["ReceivedServiceList"].Columns["ServCode"], new GoodsFilter(showAllGroups: true, serviceType: ItemTypesSE.Services.Value), allowEditing: true, needUpdate: false, allowNull: false);
+			_servCodeCol = _receivedServiceGrid.AddDropDownColumn(Definition.Grids["ReceivedServiceList"].Columns["ServCode"], new GoodsFilter(serviceType: ItemTypesSE.Services.Value), allowEditing: true, needUpdate: false, allowNull: false);
 			_servCodeCol.Width = 125;
 			_servNameCol = _receivedServiceGrid.AddStringColumn(Definition.Grids["ReceivedServiceList"].Columns["ServName"], readOnly: true);
 			_servNameCol.Width = 225;
-			_unitCodeCol = _receivedServiceGrid.AddDropDownColumn(Definition.Grids["ReceivedServiceList"].Columns["UnitCode"], new DropDown.MTQntUnits(goodCode: "", containsEmptyRow: false, defaultValue: "", goodType: ItemTypesSE.Services.Value, needValidate: true),
+			_unitCodeCol = _receivedServiceGrid.AddDropDownColumn(Definition.Grids["ReceivedServiceList"].Columns["UnitCode"], new DropDown.MTQntUnits(goodCode: "", defaultValue: "", goodType: ItemTypesSE.Services.Value, needValidate: true),
 				allowEditing: false, needUpdate: true, allowNull: false);
 			_unitBriefCol = _receivedServiceGrid.AddStringColumn(Definition.Grids["ReceivedServiceList"].Columns["UnitBrief"], readOnly: true);
 			_unitBriefCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
@@ -287,7 +287,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			if (_baseISN == Guid.Empty)
 				BaseDocument = null;
 			else
-				BaseDocument = Settings.DocumentService.Load(_baseISN, edit: false, reportLocking: false);
+				BaseDocument = Settings.DocumentService.Load(_baseISN);
 
 			ChangedCurrCodeOrDate();
 

@@ -122,7 +122,7 @@ public partial class ReconcilationStatementWindow : TradeDocumentWindow<Common.M
         // documents is denied.
         if (!LoginService.IsAdmin && TradeSettings.ParametersService.DenyAccessToOtherOwnerDocs())
         {
-            _owner.Parent.Visibility = Visibility.Collapsed;
+            ((LayoutItemWithRequired)_owner.Parent).Visibility = Visibility.Collapsed;
         }
 
         _tabs = AddTabControl(null);
@@ -417,7 +417,7 @@ public partial class ReconcilationStatementWindow : TradeDocumentWindow<Common.M
     protected override void AddToolbarItems()
     {
         base.AddToolbarItems();
-        Ribbon.ToolbarItemLinks.Add(_barButtonJumpTo.ConvertForToolbar("t_doc_JumpTo_16.svg", includeOnlySvgImage: true));
+        Ribbon.ToolbarItemLinks.Add(_barButtonJumpTo.ConvertForToolbar("t_doc_JumpTo_16.svg"));
     }
     
     protected override void AddItemsToRibbon()

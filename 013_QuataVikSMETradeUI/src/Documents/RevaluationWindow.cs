@@ -103,8 +103,8 @@ public class RevaluationWindow : TradeDocumentWindow<Revaluation>
         base.AddToolbarItems();
         // This relies on AddItemsToRibbon having already created _barButtonJumpTo and filled
         // _barSubItemJournals, otherwise a null button is added.
-        Ribbon.ToolbarItemLinks.Add(_barButtonJumpTo.ConvertForToolbar(aImageNameForToolbarSmall: "t_doc_JumpTo_16.svg"));
-        Ribbon.ToolbarItemLinks.Add(_barSubItemJournals.ConvertForToolbar(aImageNameForToolbarSmall: "t_report_16.svg"));
+        Ribbon.ToolbarItemLinks.Add(_barButtonJumpTo.ConvertForToolbar(glyph: "t_doc_JumpTo_16.svg"));
+        Ribbon.ToolbarItemLinks.Add(_barSubItemJournals.ConvertForToolbar(glyph: "t_report_16.svg"));
     }
     protected override void AddItemsToRibbon()
     {

@@ -151,7 +151,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
                 comment = window.Directory.Name;
                 // Unlike the goods lists, the data is reloaded right away so the tree shows the
                 // saved group at once.
-                LoadData(LoadSource.UI);
+                LoadData(LoadSource.None);
             }
 
             return isDataModified;

@@ -35,11 +35,11 @@ public class LocalDBDocuments : DropDownView<LocalDBDocumentsDataProvider.DataRo
         Columns.Add(nameof(DocumentsDataRow.DocNum), CommonResources.DocNumber);
         Columns.Add("ECRCheckNum", CommonResources.ECRCheckNum);
         Columns.Add(nameof(DocumentsDataRow.DocTypeName), CommonResources.TypeWord);
-        Columns.Add(nameof(DocumentsDataRow.Summ), CommonResources.Summa).Format =
+        Columns.Add(nameof(LocalDBDocumentsDataProvider.DataRow.Summ), CommonResources.Summa).Format =
             DecimalExtension.GetCurrencyFormat(16, 2);
         Columns.Add("Cashdesk", CommonResources.Cash);
-        Columns.Add(nameof(DocumentsDataRow.CashierShiftNumber), Trade.Common.Resources.CashierShiftNum);
-        Columns.Add(nameof(DocumentsDataRow.DocOwner), CommonResources.DocOwner);
+        Columns.Add(nameof(LocalDBDocumentsDataProvider.DataRow.CashierShiftNumber), Trade.Common.Resources.CashierShiftNum);
+        Columns.Add(nameof(LocalDBDocumentsDataProvider.DataRow.DocOwner), CommonResources.DocOwner);
     }
 
     public override string Caption =>

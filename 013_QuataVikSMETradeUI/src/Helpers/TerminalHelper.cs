@@ -71,7 +71,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
 							(IDropDownView)smartEnum, false, true) { WindowStartupLocation = WindowStartupLocation.CenterOwner, Owner = _owner };
 						if (browser.Show())
 						{
-							key = smartEnum.GetRowByIndex(browser.SelectedRowIndex).Code;
+							key = smartEnum.Data[browser.SelectedRowIndex].Code;
 						}
 						else
 						{

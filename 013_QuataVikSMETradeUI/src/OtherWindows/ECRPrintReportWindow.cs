@@ -78,8 +78,8 @@ public class ECRPrintReportWindow : DialogWindow
             "Cashes",
             CommonResources.Cash,
             new Cashes());
-        _ECRDepartment = AddStringControl("ECRDepartment", CommonResources.SectionShort);
-        _ECRCashier = AddStringControl("ECRCashier", CommonResources.ECROperator);
+        _ECRDepartment = AddStringControl("ECRDepartment", CommonResources.SectionShort, 20);
+        _ECRCashier = AddStringControl("ECRCashier", CommonResources.ECROperator, 12);
         // Subscribed before the cash desk code is set, so the assignment below also fills the
         // operator field from that desk.
         _cashes.EditValueChanged += Cashes_EditValueChanged;

@@ -35,7 +35,7 @@ public class LabelPriceDialogWindow : DialogWindow
 
         var coeffGr = AddHorizontalLayoutGroup();
         AddStoreValuesButton(coeffGr);
-        Coeff = AddNumericControl(coeffGr, "Coeff", $"1 {TradeSettings.TradeCacheService.QntUnit.GetItem(unitCode)?.Brief} = ");
+        Coeff = AddNumericControl(coeffGr, "Coeff", $"1 {TradeSettings.TradeCacheService.QntUnit.GetItem(unitCode)?.Brief} = ", 19, 10);
         Coeff.EditValue = labelCoeff;
         // Recomputes only the label-unit price from the sale price already shown, so no price is
         // fetched here.

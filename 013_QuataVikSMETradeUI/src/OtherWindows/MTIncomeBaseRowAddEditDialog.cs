@@ -127,9 +127,9 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 _extraPercent = AddNumericControl("ExtraPercent", QuataVik.SME.Trade.Common.Resources.Extra, 6, 2, isRequired: true);
                 _extraPercent.EditValueChanged += ExtraPercent_EditValueChanged;
                 LayoutGroupExt saleSumAndExtraLayout = base.AddHorizontalLayoutGroup();
-                _salePrice = AddNumericControl(saleSumAndExtraLayout, "SalePrice", QuataVik.SME.Common.Resources.MTTAccSalePrice, isRequired: true);
+                _salePrice = AddNumericControl(saleSumAndExtraLayout, "SalePrice", QuataVik.SME.Common.Resources.MTTAccSalePrice, 16, 2, isRequired: true);
                 _salePrice.EditValueChanged += SalePrice_EditValueChanged;
-                _saleSumma = AddNumericControl(saleSumAndExtraLayout, "SaleSumma","", isRequired: true);
+                _saleSumma = AddNumericControl(saleSumAndExtraLayout, "SaleSumma","", 16, 2, isRequired: true);
                 _saleSumma.IsReadOnly = true;
                 ((System.Windows.Controls.Control)_saleSumma).IsTabStop = false;
             }

@@ -443,7 +443,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                         };
 
                         var responseResult = DataProcessingRequestHelper.Execute<DirectoryDeleteSelectedRequestModel, DirectoryDeleteSelectedResponseModel>
-                        (DataProcessingRequestCommonType.DeleteSelectedDirectories, "DeleteSelectedDirectories", directoryDeleteSelectedRequest);
+                        (DPRType.Other, "DeleteSelectedDirectories", directoryDeleteSelectedRequest);
 
                         if (responseResult.Exceptions is not null && responseResult.Exceptions.Count > 0)
                         {

@@ -29,7 +29,7 @@ public class ScannerMessageBoxWindow : DialogWindow
     {
         Owner = owner;
         Caption = Settings.ProgramName;
-        AddTextBlock(message, TextBlockImage.IMG_Info_Blue);
+        AddTextBlock(message, TextBlockImage.Information);
         // Default focus goes to No so an accidental Enter does not confirm.
         SetFocusOnActivation = _cancelButton;
     }

@@ -309,9 +309,9 @@ public class MTBill : TradeDocumentPrintWrapper
 		}
 
 		ItemListWithDeleted = new();
-		ECRCheck = new Common.Models.PrintableElements.ECRCheckInfo<MTBillGridRow>();
-		ECRCheck.ECRDepWithVAT = new Common.Models.PrintableElements.ECRDepartmentInfo<MTBillGridRow>();
-		ECRCheck.ECRDepWithOutVAT = new Common.Models.PrintableElements.ECRDepartmentInfo<MTBillGridRow>();
+		ECRCheck = new ECRCheckInfo<MTBillGridRow>();
+		ECRCheck.ECRDepWithVAT = new ECRDepartmentInfo<MTBillGridRow>();
+		ECRCheck.ECRDepWithOutVAT = new ECRDepartmentInfo<MTBillGridRow>();
 		ECRCheck.ECRDepWithVAT.ItemList = new BindingList<MTBillGridRow>();
 		ECRCheck.ECRDepWithOutVAT.ItemList = new BindingList<MTBillGridRow>();
 
@@ -556,7 +556,7 @@ public class MTBill : TradeDocumentPrintWrapper
 	public bool PrintPartnerTinOnCheck { get; set; }
 
 	[PrintDataMember("ECRCheck")]
-	public Common.Models.PrintableElements.ECRCheckInfo<MTBillGridRow> ECRCheck { get; set; }
+	public ECRCheckInfo<MTBillGridRow> ECRCheck { get; set; }
 
 	[PrintDataMember("Formula")]
 	public FormulaEngine Formulas { get; set; }

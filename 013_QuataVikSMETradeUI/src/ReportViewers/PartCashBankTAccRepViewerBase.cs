@@ -696,7 +696,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
         decimal _remByDayNCC = 0;
         decimal _endRemCurr = 0, _endRemNCC;
         short _columnSpan = 1;
-        Models.Caches.PartnerCacheRow partCacheRow;
+        Trade.Common.Models.Caches.PartnerCacheRow partCacheRow;
         Dictionary<string, string> contractNameDict = [];
         string keyValueForReportResault = string.Empty;
         if (_isByBonus || _isByPartner)

@@ -235,7 +235,7 @@ namespace QuataVik.SME.Trade.UI.Views
                 // Any loading failure is reported and the window is closed instead of showing an
                 // empty history.
                 _salesDocumentsDropDownView.BeforeLoadData(SalesDocumentsGridControl);
-                _salesDocumentsDropDownView.LoadData(LoadSource.Database);
+                _salesDocumentsDropDownView.LoadData(LoadSource.None);
                 SalesDocumentsGridControl.ItemsSource = _salesDocumentsDropDownView.Data;
                 ReloadReceiptUI();
             }

@@ -139,7 +139,7 @@ namespace QuataVik.SME.Core.UI.Documents
             var generalTab = AddTabbedGroup(ti, CommonResources.General, "General");
 
             _baseInvSubMissionDate = AddDateControl(generalTab, Definition.Fields["BaseDate"]);
-            var baseInvoiceGroup = AddLayoutGroup(generalTab, LayoutGroupView.Group, System.Windows.Controls.Orientation.Horizontal);
+            var baseInvoiceGroup = AddLayoutGroup(generalTab);
             _baseTaxInvoiceSeries = AddStringControl(baseInvoiceGroup, Definition.Fields["BaseSeries"]);
             _baseTaxInvoiceNumber = AddStringControl(baseInvoiceGroup, Definition.Fields["BaseNumber"]);
             _submissionDate = AddDateControl(generalTab, Definition.Fields["SubMissionDate"]);
@@ -158,7 +158,7 @@ namespace QuataVik.SME.Core.UI.Documents
 
                 (_taxInvForm.Parent as LayoutItemWithRequired).Visibility = Visibility.Collapsed;
             }
-            var invoiceGroup = AddLayoutGroup(generalTab, LayoutGroupView.Group, System.Windows.Controls.Orientation.Horizontal);
+            var invoiceGroup = AddLayoutGroup(generalTab);
             _taxInvoiceSeries = AddStringControl(invoiceGroup, Definition.Fields["Series"]);
             _taxInvoiceNumber = AddStringControl(invoiceGroup, Definition.Fields["TaxNumber"]);
             _comment = AddStringControl(generalTab, Definition.Fields["AdditionalInfo"], System.Windows.HorizontalAlignment.Stretch);

@@ -1,3 +1,4 @@
+using QuataVik.EVVOVEX.Common.Language.Extensions;
 using QuataVik.OnlineBanking.Common.Utility;
 using QuataVik.SME.Client;
 using QuataVik.SME.Common;

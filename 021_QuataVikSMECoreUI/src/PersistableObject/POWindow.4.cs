@@ -421,7 +421,7 @@ namespace QuataVik.SME.Core.UI.PersistableObject
 		/// </summary>
 		/// <param name="orientation">вертикальное или горизонтальное расположение элементов в группе</param>
 		/// <param name="header">заголовок группы</param>
-		public LayoutGroupExt AddLayoutGroup(LayoutGroup container, LayoutGroupView view, Orientation orientation, string header = "")
+		public LayoutGroupExt AddLayoutGroup(LayoutGroup container = null, LayoutGroupView view = LayoutGroupView.GroupBox, Orientation orientation = Orientation.Vertical, string header = "")
 		{
 			var lgp = new LayoutGroupExt {View = view, Orientation = orientation};
 			if (!string.IsNullOrWhiteSpace(header))

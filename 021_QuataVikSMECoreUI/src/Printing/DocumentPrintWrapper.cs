@@ -25,6 +25,12 @@ namespace QuataVik.SME.Core.UI.Printing
         }
 
         /// <summary>
+        /// Fills the print fields and returns the wrapper that holds them; a wrapper with nothing
+        /// to compute is its own template data.
+        /// </summary>
+        public virtual DocumentPrintWrapper ConstructTemplate() => this;
+
+        /// <summary>
         /// The report binds to a one-item list holding this wrapper (typed as the wrapper's own
         /// class, so the report sees its print fields); the returned text names the file.
         /// </summary>

@@ -471,6 +471,7 @@ namespace DevExpress.Xpf.Grid
         public event EventHandler<FilterPopupEventArgs> ShowFilterPopup;
         public DataTemplate CheckBoxSelectorColumnHeaderTemplate { get; set; }
         public bool ShowCheckBoxSelectorColumn { get; set; }
+        public bool ShowVerticalLines { get; set; } = true;
         public double CheckBoxSelectorColumnWidth { get; set; }
         public bool ShowCheckBoxSelectorInGroupRow { get; set; }
         public DataTemplate GroupValueTemplate { get; set; }

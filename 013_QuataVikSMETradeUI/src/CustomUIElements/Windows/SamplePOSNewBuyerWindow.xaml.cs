@@ -171,7 +171,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements.Windows
         private void BE_Group_Click(object sender, RoutedEventArgs e)
         {
             PartnerGroups partnerGroups = new("", true, false);
-            TouchGridControlWithExtraButtons<PartnerGroupDataProvider.DataRow> partnerGroupsWindow = new(this, partnerGroups, nameof(PartnerGroupsTouchDialog));
+            TouchGridControlWithExtraButtons<PartnerGroupDataProvider.DataRow> partnerGroupsWindow = new(this, partnerGroups, nameof(QuataVik.SME.Trade.UI.Constants.TradeDialogNames.PartnerGroupsTouchDialog));
             // ShowDialog returns a nullable bool. Only a confirmed dialog with a selected row
             // changes the group.
             if (partnerGroupsWindow.ShowDialog().Value)

@@ -217,7 +217,7 @@ public class B2BProductsCheck : TradeDataView<B2BProductsCheckDataProvider.DataR
             // The two vertical groups sit side by side in one horizontal group so that each local
             // value lines up with its exchange value on the same row; the B2B controls get empty
             // captions because the labels on the left cover both columns.
-            var horizontalLayoutGroup = dialog.AddHorizontalLayoutGroup(null, spacerMinHeight: 4);
+            var horizontalLayoutGroup = dialog.AddHorizontalLayoutGroup(null);
             var verticalLayoutGroupDir = dialog.AddVerticalLayoutGroup(horizontalLayoutGroup,
                 header: Resources.DataStoredInDB);
             var verticalLayoutGroupB2B = dialog.AddVerticalLayoutGroup(horizontalLayoutGroup,
@@ -298,7 +298,7 @@ public class B2BProductsCheck : TradeDataView<B2BProductsCheckDataProvider.DataR
                 VerticalAlignment = VerticalAlignment.Top
             };
             
-            var noteContainer = AddHorizontalLayoutGroup(null, spacerMinHeight: 4);
+            var noteContainer = AddHorizontalLayoutGroup(null);
             noteContainer.HorizontalAlignment = HorizontalAlignment.Left;
             // The fixed width keeps the wrapping note text from widening the dialog.
             noteContainer.Width = 390;

@@ -178,7 +178,7 @@ public class b2bUnitedProductsDataView : b2bUnitedProductsBase
 
 		sender.AddContextSeparator("ContextFunctions");
 		// Import is offered only to users allowed to view the storage list.
-		if (UserAccessService.GetProviderPermission((short)DataProviderTypeSE.StorageList).AllowView)
+		if (UserAccessService.GetProviderPermission((short)DataProviderTypeSE.Storages).AllowView)
 			sender.AddContextFunction("ContextFunctions", "AddGoodFromUnitedProducts", Resources.Import,
 				AddGoodFromUnitedProducts);
 	}

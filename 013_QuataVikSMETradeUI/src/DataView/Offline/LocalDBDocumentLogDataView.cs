@@ -24,7 +24,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Offline
             // The document is loaded once here only to build the caption, so the caption does not
             // follow later edits to the document.
             var doc = Settings.LocalDBDocumentService.Load(isn);
-            string documentType = DocumentHelpers.ConfigureDocumentDescription(SME.Common.Constants.Common.DocumentDescriptionMode.Caption,
+            string documentType = DocumentHelpers.ConfigureDocumentDescription(SME.Common.Constants.Common.DocumentDescriptionMode.Default,
                 Common.SmartEnums.DocumentTypeSE.FromValue(doc.POType).Caption, doc.DocNum, doc.DocDate, 0, 0);
             _caption = string.Format(Resources.DocumentLogCaption, documentType);
 

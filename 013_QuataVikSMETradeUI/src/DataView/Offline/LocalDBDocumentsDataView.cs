@@ -25,7 +25,7 @@ using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.DataView.Offline
 {
-	[Core.UI.Documents.DataView((short)DataViewSettings.OfflineDocumentsDataView)]
+	[Core.UI.Documents.DataView(TS.DataProviderTypeSE.LocalDBDocumentsConst)]
 	public class LocalDBDocumentsDataView : DataView<LocalDBDocumentsDataProvider.DataRow,LocalDBDocumentsDataProvider.Param>
 	{
 		public LocalDBDocumentsDataView()
@@ -104,7 +104,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Offline
 				Name = dataView.Name;
 				HelpId = dataView.HelpId;
 
-				LayoutGroupExt dateGroup = AddHorizontalLayoutGroup(horizontalSpace: 4);
+				LayoutGroupExt dateGroup = AddHorizontalLayoutGroup(itemSpace: 4);
 				if (!isRefreshMode) AddStoreValuesButton(dateGroup);
 
 				_startDate = AddDateControl(dateGroup, "StartDate", CommonResources.DatePeriod, false, false, !useParamValues, CommonResources.DatePeriodBegin);

@@ -83,7 +83,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             
             _curr = AddDropDownControl(userSettingsGroup, "Curr", QuataVik.SME.Common.Resources.Curr, new Currency());
             _curr.Code = _paramsBySelectedUser[Definitions.DefaultMTBillCurr.Id];
-            _salesConsultant = AddDropDownControl(userSettingsGroup, "SalesConsultant", Trade.Common.Resources.SalesConsultant, new Employees());
+            _salesConsultant = AddDropDownControl(userSettingsGroup, "SalesConsultant", Trade.Common.Resources.SalesConsultant, new DropDown.Employees());
             _salesConsultant.Code = _paramsBySelectedUser[Definitions.DefaultSalesConsultant.Id];
             _userAWP = AddDropDownControl(userSettingsGroup, "UserAWP", QuataVik.SME.Common.Resources.UserAWP, new AWPDefinitions());
             _userAWP.Code = _paramsBySelectedUser[QuataVik.SME.Common.Parameters.Definitions.UserAWPNavigatorName.Id];
@@ -101,7 +101,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             
             _useCurrentDateInDocs = AddBooleanControl(дocConstraintsGroup, "UseCurrDateInDocs", Trade.Common.Resources.UseCurrentDate);
             
-            LayoutGroupExt userRightsDateConstraintsGroupG = AddHorizontalLayoutGroup(дocConstraintsGroup, LayoutGroupView.Group, Trade.Common.Resources.DocConstraints, spaceBetweenItems: 4);
+            LayoutGroupExt userRightsDateConstraintsGroupG = AddHorizontalLayoutGroup(дocConstraintsGroup, LayoutGroupView.Group, Trade.Common.Resources.DocConstraints, itemSpace: 4);
             _dateBegin = AddDateControl(userRightsDateConstraintsGroupG, "DateBegin", QuataVik.SME.Common.Resources.OptionWorkPeriod);
 
             // Blank stored dates are skipped, so the editor stays empty instead of failing to
@@ -418,14 +418,14 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             _ecrDiscountType.Code = _paramsBySelectedUser[Definitions.ECRDiscountType.Id];
 
             _asECRCheckItemCode = AddDropDownControl(ecrCheckOptionsGroup, "ASECRCheckItemCode", QuataVik.SME.Common.Resources.ASECRCheckItemCode,
-                                      new SmartEnum(typeof(ECRCheckItemCodeSE), columnHeader2: QuataVik.SME.Common.Resources.Description));
+                                      new SmartEnum(typeof(ECRCheckItemCodeSE), captionColumnCaption: QuataVik.SME.Common.Resources.Description));
             _asECRCheckItemCode.Code = _paramsBySelectedUser[Definitions.ASECRCheckItemCode.Id];
             // Code and name sources for the register check are both required, so the dialog
             // expects a value in each.
             _asECRCheckItemCode.IsRequired = true;
 
             _asECRCheckItemName = AddDropDownControl(ecrCheckOptionsGroup, "ASECRCheckItemName", QuataVik.SME.Common.Resources.ASECRCheckItemName,
-                                      new SmartEnum(typeof(ECRCheckItemNameSE), columnHeader2: QuataVik.SME.Common.Resources.Description));
+                                      new SmartEnum(typeof(ECRCheckItemNameSE), captionColumnCaption: QuataVik.SME.Common.Resources.Description));
             _asECRCheckItemName.Code = _paramsBySelectedUser[Definitions.ASECRCheckItemName.Id];
             _asECRCheckItemName.IsRequired = true;
             System.Windows.Controls.Label mtBillECRInfoLabel = new ();
@@ -668,7 +668,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             mtBillCommandsOptionsGroup.IsCollapsible = true;
             mtBillCommandsOptionsGroup.IsCollapsed = true;
 
-            _setMTBillDefaultHotKeys = AddButton(mtBillCommandsOptionsGroup, "SetMTBillDefaultHotKeys", buttonImage: null, caption: QuataVik.SME.Common.Resources.DefaultValues, width: 16, height: 16);
+            _setMTBillDefaultHotKeys = AddButton(mtBillCommandsOptionsGroup, "SetMTBillDefaultHotKeys", imageURI: null, caption: QuataVik.SME.Common.Resources.DefaultValues, imgWidth: 16, imgHeight: 16);
             // The next statement casts the button's parent to LayoutItemWithRequired to clear its
             // label. It throws if AddButton ever places the button in another kind of container.
             _setMTBillDefaultHotKeys.Click += SetMTBillDefaultHotKeys_Click;

@@ -62,7 +62,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 
             potentiallyColumns = new List<ViewColumn>();
             potentiallyColumns.AddRange(Columns.ViewList);
-            potentiallyColumns.AddRange(PartnerCache.GetDataViewColumns(Resources.Partner));
+            potentiallyColumns.AddRange(PartnerCache.GetDataViewColumns(Resources.Partner, "", ""));
         }
 
         /// <summary>

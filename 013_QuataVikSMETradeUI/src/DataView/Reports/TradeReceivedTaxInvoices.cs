@@ -95,7 +95,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
                 TaxServiceResponse response = Settings.TaxServiceHelper.MapReceivedTaxDocuments(listTaxInvoices);
                 foreach (var row in response.Items)
                 {
-                    reportRows.Add(Settings.TaxServiceHelper.BuildResultRow(row.IsAssigned, row.SerialNumReason));
+                    reportRows.Add(Core.UI.HelpClasses.TaxServiceHelper.BuildResultRow(row.IsAssigned, row.SerialNumReason));
                 }
 
                 // The summary parameters go in this order: title, not-assigned count, assigned

@@ -98,7 +98,7 @@ namespace QuataVik.SME.Trade.UI.DataViews.Reports
             ParametersProvider.OpEndDate = ParamOpEndDate;
             // The selected type string is converted into a list of short codes; an empty selection
             // gives no type filter.
-            ParametersProvider.DocType = ParamDocType.ConvertSelected<short>();
+            ParametersProvider.DocType = ParamDocType.ConvertSelected<short>().ToString();
             // An empty or unknown user name finds no cached user, so -1 is sent as the "no user"
             // value.
             ParametersProvider.UserId = CoreCacheService.User.GetItemByName(ParamUserName)?.UserId ?? -1;
@@ -204,18 +204,18 @@ namespace QuataVik.SME.Trade.UI.DataViews.Reports
                     AddStoreValuesButton(group);
                 }
 
-                _docStartDate = AddDateControl(group, "DocStartDate", CommonResources.DatePeriod, labelPosition: CommonResources.DatePeriodBegin);
+                _docStartDate = AddDateControl(group, "DocStartDate", CommonResources.DatePeriod, captionForStoreValue: CommonResources.DatePeriodBegin);
                 // On a fresh open the controls show the working period instead of the last used
                 // values.
                 _docStartDate.EditValue = useParamValues ? dataView.ParamDocStartDate : HostingEnvironment.DateBegin;
-                _docEndDate = AddDateControl(group, "DocEndDate", labelPosition: CommonResources.DatePeriodEnd, useParamValues: useParamValues);
+                _docEndDate = AddDateControl(group, "DocEndDate", "", captionForStoreValue: CommonResources.DatePeriodEnd);
                 _docEndDate.EditValue = useParamValues ? dataView.ParamDocEndDate : HostingEnvironment.DateEnd;
                 AddSpecialDateButton(group, _docStartDate, _docEndDate);
 
                 group = AddHorizontalLayoutGroup();
                 _opStartDate = AddDateControl(group, "OpStartDate", CommonResources.OperationDatePeriod);
                 _opStartDate.EditValue = useParamValues ? dataView.ParamOpStartDate : null;
-                _opEndDate = AddDateControl(group, "OpEndDate");
+                _opEndDate = AddDateControl(group, "OpEndDate", "");
                 _opEndDate.EditValue = useParamValues ? dataView.ParamOpEndDate : null;
                 AddSpecialDateButton(group, _opStartDate, _opEndDate);
 

@@ -1,4 +1,5 @@
 using System.Text;
+using QuataVik.EVVOVEX.Common.Language.Extensions;
 
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Trade.Common;

@@ -57,19 +57,19 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
             _date = AddDateControl(headerGroup, Definition.Fields["DocDate"]);
             _date.Margin = new System.Windows.Thickness(0, 0, 10, 0);
             _date.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(Date_EditValueChanged, this).Handler;
-            _docNum = AddButtonEditControl(headerGroup, Definition.Fields["DocNum"], defaultFocus: true);
+            _docNum = AddButtonEditControl(headerGroup, Definition.Fields["DocNum"]);
             _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
             _docNum.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
             _docNum.AllowMagicButton = true;
             _docNum.MagicToolTip = CommonResources.DocNextNumbers;
 
-            _currCode = AddDropDownControl(null, Definition.Fields["CurrCode"], new Currency(true), showCaption: true);
+            _currCode = AddDropDownControl(null, Definition.Fields["CurrCode"], new Currency(true));
             _currCode.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrCode_EditValueChanged, this).Handler;
 
             _currExChngRate = AddExchangeRateControl(null, Definition.Fields["ExchangeRate"]);
             _currExChngRate.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrExChngRate_EditValueChanged, this).Handler;
 
-            _partRemGrid = AddGrid(null, Definition.Grids["PartRemList"], stretch: true, fill: true);
+            _partRemGrid = AddGrid(null, Definition.Grids["PartRemList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
             _partRemGrid.Name = "PartRemGrid";
             _partRemGrid.IsRequired = true;
             _partRemTableView = _partRemGrid.View;
@@ -98,14 +98,14 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
             var comments = TradeSettings.TradeCacheService.StandardComments.GetCaptionsList();
             _comment = AddComboBoxControl(null, Definition.Fields["Comment"], comments);
 
-            _owner = AddDropDownControl(null, Definition.Fields["Owner"], new UsersFilter(), showCaption: true);
+            _owner = AddDropDownControl(null, Definition.Fields["Owner"], new UsersFilter());
             _owner.CodeWidth = 12;
             _owner.ShowComment = false;
             _owner.InnerCodeEdit.Width = _owner.InnerCodeEdit.MinWidth;
 
             if (!Settings.LoginService.IsAdmin && Settings.ParametersService.DenyAccessToOtherOwnerDocs())
             {
-                _owner.Parent.Visibility = System.Windows.Visibility.Collapsed;
+                ((LayoutItemWithRequired)_owner.Parent).Visibility = System.Windows.Visibility.Collapsed;
             }
         }
 

@@ -195,11 +195,11 @@ public partial class BasePOSSaleWindow : Window
 				// code of the wrong kind fails.
 				if (row.ItemType == ItemTypesSE.Goods.Value)
 				{
-					TradePropertyValidator.ValidateGoodCode(row.ItemCode, info, QuataVik.SME.Common.Resources.Code, notServiceValidate: true, notGoodsValidate: false);
+					TradePropertyValidator.ValidateGoodCode(row.ItemCode, info, QuataVik.SME.Common.Resources.Code);
 				}
 				else
 				{
-					TradePropertyValidator.ValidateGoodCode(row.ItemCode, info, QuataVik.SME.Common.Resources.Code, notServiceValidate: false, notGoodsValidate: true);
+					TradePropertyValidator.ValidateGoodCode(row.ItemCode, info, QuataVik.SME.Common.Resources.Code);
 				}
 			}
 		}

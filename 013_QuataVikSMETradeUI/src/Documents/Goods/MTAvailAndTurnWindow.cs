@@ -189,25 +189,25 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 }
 
                 _storageControl = AddDropDownControl("Storage", QuataVik.SME.Common.Resources.Storage,
-                    new DropDown.Storages(showEmptyStorage: true), defaultEmpty: false);
+                    new DropDown.Storages());
 
                 _supplier = AddDropDownControl("Supplier", QuataVik.SME.Common.Resources.Supplier, new DropDown.PartnersFilter(
-                    DropDown.PartnersFilter.ShowPartnersModeType.CodeCaption, showEmptyPartner: true));
+                    DropDown.PartnersFilter.ShowPartnersModeType.CodeCaption));
 
                 _buyer = AddDropDownControl("Buyer", QuataVik.SME.Common.Resources.Buyer, new DropDown.PartnersFilter(
-                    DropDown.PartnersFilter.ShowPartnersModeType.CodeCaption, byuers: true));
+                    DropDown.PartnersFilter.ShowPartnersModeType.CodeCaption));
 
-                _mtGroup = AddDropDownControl("MTGroup", QuataVik.SME.Common.Resources.Group, new DropDown.GoodsGroups(showEmptyMTGroup: true));
+                _mtGroup = AddDropDownControl("MTGroup", QuataVik.SME.Common.Resources.Group, new DropDown.GoodsGroups());
                 _mtGroup.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(new SafeEventHandler<EditValueChangedEventArgs>(MTGroup_EditValueChanged).Handler);
 
                 _mtCodeControl = AddDropDownControl("MTCode", QuataVik.SME.Common.Resources.Code,
-                    new DropDown.GoodsFilter(showEmptyMaterials: true, itemTypeFilter: Common.SmartEnums.ItemTypesSE.Goods.Value,
+                    new DropDown.GoodsFilter(itemTypeFilter: Common.SmartEnums.ItemTypesSE.Goods.Value,
                     mtGroup: ""), required: true, highlightRequired: true, tabStop: true, tabIndex: 8);
                 _mtCodeControl.EditAdditionalValueChanged += new DropDownControl.EditAdditionalValueChangedEventHandler(new SafeEventHandler<EventArgs>(MTCode_EditAdditionalValueChanged).Handler);
                 _mtCodeControl.ClickDropDown += new DropDownControl.ClickDropDownEventHandler(new SafeEventHandler<DropDownControlEventArgs>(MTCode_ClickDropDown).Handler);
 
                 _qntUnitControl = AddDropDownControl("QntUnit", TradeResources.QntUnit, new DropDown.MTQntUnits(_mtCode, false, false, "", Common.SmartEnums.ItemTypesSE.Goods.Value,
-                    true), required: true);
+                    true), isRequired: true);
 
                 _qntUnitControl.ClickDropDown += new DropDownControl.ClickDropDownEventHandler(new SafeEventHandler<DropDownControlEventArgs>(QntUnit_ClickDropDown).Handler);
                 _qntUnitControl.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(new SafeEventHandler<EditValueChangedEventArgs>(QntUnit_EditValueChanged).Handler);
@@ -226,8 +226,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     ((DXTabItem)extraLayoutTabControl.Items[0]).Visibility = Visibility.Collapsed;
                 }
 
-                _refreshAvail = AddButton(extraLayoutTabAvail, "RefreshAvail", "refresh_32.svg", QuataVik.SME.Common.Resources.Refresh,
-                    size16: 16, size32: 16);
+                _refreshAvail = AddButton(extraLayoutTabAvail, "RefreshAvail", "refresh_32.svg", QuataVik.SME.Common.Resources.Refresh);
 
                 ((LayoutItem)_refreshAvail.Parent).Label = "";
                 _refreshAvail.IsTabStop = true;
@@ -310,8 +309,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 LayoutGroup layuotPurchases = AddHorizontalLayoutGroup(extraLayoutTabPurchases);
 
-                _refreshPurchases = AddButton(layuotPurchases, "RefreshPurchaes", "refresh_32.svg", QuataVik.SME.Common.Resources.Refresh,
-                    size16: 16, size32: 16);
+                _refreshPurchases = AddButton(layuotPurchases, "RefreshPurchaes", "refresh_32.svg", QuataVik.SME.Common.Resources.Refresh);
 
                 ((LayoutItem)_refreshPurchases.Parent).Label = "";
                 _refreshPurchases.IsTabStop = true;
@@ -407,8 +405,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 LayoutGroup layuotSales = AddHorizontalLayoutGroup(extraLayoutTabSales);
 
-                _refreshSales = AddButton(layuotSales, "RefreshSales", "refresh_32.svg", QuataVik.SME.Common.Resources.Refresh,
-                    size16: 16, size32: 16);
+                _refreshSales = AddButton(layuotSales, "RefreshSales", "refresh_32.svg", QuataVik.SME.Common.Resources.Refresh);
 
                 ((LayoutItem)_refreshSales.Parent).Label = "";
                 _refreshSales.IsTabStop = true;

@@ -81,7 +81,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     if (string.IsNullOrWhiteSpace(barCode))
                     {
                         AddItemToList(TradeSettings.TradeCacheService.Material.GetItem(mtCode),
-                            mtCode, false, decimal.Zero, mtBarCodes.GetRowByIndex(formDialog.SelectedRowIndex).QntUnit);
+                            mtCode, false, decimal.Zero, mtBarCodes.Data[formDialog.SelectedRowIndex].QntUnit);
                         return;
                     }
                 }
@@ -491,9 +491,9 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 _retail,
                 barCode,
                 "",
-                showQuantGoods: true,
-                showSetComponents: false,
-                showMTInclInPrList: true,
+                
+                
+                
                 showMTExclFromPrList: true);
             var formDialog = new ModalBrowser(view, false, true)
             {

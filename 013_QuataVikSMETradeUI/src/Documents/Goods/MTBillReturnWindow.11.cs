@@ -414,7 +414,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             var templateService = QuataVik.SME.Core.UI.Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>();
             // Printing is silent, straight to the configured receipt printer, without a preview.
-            templateService.PrintPreview(PO, PrintMode.Silent, buyerCheckPrintTemplate, CheckPrinterInfo.GetInstance().CheckPrinterName);
+            templateService.PrintPreview(PO, PrintMode.PrintDirect, buyerCheckPrintTemplate, CheckPrinterInfo.GetInstance().CheckPrinterName);
         }
 
         /// <summary>

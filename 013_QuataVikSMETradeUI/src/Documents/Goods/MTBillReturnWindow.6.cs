@@ -159,7 +159,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     mtRetFromCustSpecificationRow.ItemID = materialCacheRow.Id;
                     string unitCode = "";
 
-                    MTBarCodeDataProvider.DataRow row = mtBarCodesDI.GetRowByIndex(b.SelectedRowIndex);
+                    MTBarCodeDataProvider.DataRow row = mtBarCodesDI.Data[b.SelectedRowIndex];
                     mtRetFromCustSpecificationRow.BarCode = row.BarCode;
                     if (string.IsNullOrWhiteSpace(mtRetFromCustSpecificationRow.BarCode))
                     {

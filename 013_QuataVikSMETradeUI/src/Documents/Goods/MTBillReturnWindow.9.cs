@@ -328,11 +328,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         mTRetailQtyAndPrice.LoadData();
                         // One stock price is used as is. Several prices make the user pick one,
                         // and cancelling aborts the add. With no rows the price stays 0.
-                        if (mTRetailQtyAndPrice.RowsCount == 1)
+                        if (mTRetailQtyAndPrice.Data.Count == 1)
                         {
                             salePrice = decimal.Parse(mTRetailQtyAndPrice.CommentMember(0));
                         }
-                        else if (mTRetailQtyAndPrice.RowsCount > 1)
+                        else if (mTRetailQtyAndPrice.Data.Count > 1)
                         {
                             var modalBrowser = new ModalBrowser(mTRetailQtyAndPrice) { Owner = this, WindowStartupLocation = WindowStartupLocation.CenterOwner };
                             if (modalBrowser.Show())
@@ -420,11 +420,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             {
                                 var mTRetailQtyAndPrice = new MTRetailQtyAndPrice(materialCacheRow.MTCode, qnt.Coef, _storage.Code, _date.EditValue.Value);
                                 mTRetailQtyAndPrice.LoadData();
-                                if (mTRetailQtyAndPrice.RowsCount == 1)
+                                if (mTRetailQtyAndPrice.Data.Count == 1)
                                 {
                                     salePrice = decimal.Parse(mTRetailQtyAndPrice.CommentMember(0));
                                 }
-                                else if (mTRetailQtyAndPrice.RowsCount > 1)
+                                else if (mTRetailQtyAndPrice.Data.Count > 1)
                                 {
                                     var modalBrowser = new ModalBrowser(mTRetailQtyAndPrice) { Owner = this, WindowStartupLocation = WindowStartupLocation.CenterOwner };
                                     if (modalBrowser.Show())

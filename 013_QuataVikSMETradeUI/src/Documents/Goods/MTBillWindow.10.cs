@@ -359,7 +359,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 							{
 								mtBillGridRow.Discount = (((decimal?)100m * (mtBillGridRow.Price - mtBillGridRow.DiscountPrice)) / mtBillGridRow.Price).RoundAs();
 							}
-							CalculateGridRowSummaAndDiscountSumma(ref mtBillGridRow, updatePrice: false);
+							CalculateGridRowSummaAndDiscountSumma(ref mtBillGridRow);
 						}
 						else
 						{
@@ -370,7 +370,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 				}
 				else
 				{
-					CalculateGridRowSummaAndDiscountSumma(ref mtBillGridRow, updatePrice: false);
+					CalculateGridRowSummaAndDiscountSumma(ref mtBillGridRow);
 				}
 			}
 			else if (!_paramUseDiscount || !_alwaysCalcDiscountAuto)

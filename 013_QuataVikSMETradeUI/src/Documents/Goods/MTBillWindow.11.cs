@@ -73,7 +73,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 			// Empty input opens a goods browser limited to the storage, price list and date. The
 			// chosen value then skips the card-code checks, because it is known to be an item
 			// code.
-			GoodsAvailabilityFilterForInvoices goodsAvailabilityFilterForInvoices = new GoodsAvailabilityFilterForInvoices(_date.EditValue.Value, _storage.Code, _priceListType, _retail, "", "", fillMain: true, onlyMain: false, distributByFEFO: true, useCache: true);
+			GoodsAvailabilityFilterForInvoices goodsAvailabilityFilterForInvoices = new GoodsAvailabilityFilterForInvoices(_date.EditValue.Value, _storage.Code, _priceListType, _retail, "", "");
 			ModalBrowser modalBrowser = new ModalBrowser(goodsAvailabilityFilterForInvoices)
 			{
 				Owner = this,
@@ -227,7 +227,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 				if (string.IsNullOrWhiteSpace(text))
 				{
 					MaterialCacheRow item = TradeSettings.TradeCacheService.Material.GetItem(text2);
-					mTBillSpecificationRow = AddItemToList(item, text2, fromReader: false, decimal.Zero, mTBarCodes.GetRowByIndex(modalBrowser.SelectedRowIndex).QntUnit);
+					mTBillSpecificationRow = AddItemToList(item, text2, fromReader: false, decimal.Zero, mTBarCodes.Data[modalBrowser.SelectedRowIndex].QntUnit);
 					if (mTBillSpecificationRow.ItemType == GoodsTypesSE.Good.Value && mTBillSpecificationRow != null && _distributByFEFO)
 					{
 						((MTInvoiceBase)PO).MTExpDocSelectedPartiesList.RemoveAll((PartyRow x) => x.GridRow == mTBillSpecificationRow.RowID);

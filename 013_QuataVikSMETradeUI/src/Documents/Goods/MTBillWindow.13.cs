@@ -258,7 +258,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // back to the grid.
             if (item == null)
             {
-                ControlsHelper.SetFocus(_mtBillGrid.Grid, focusForce: true);
+                ControlsHelper.SetFocus(_mtBillGrid.Grid);
                 throw new ASException(string.Format(Trade.Common.Resources.MaterialNotExist, itemCode));
             }
 
@@ -366,7 +366,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (!_date.DoValidate() || !_date.EditValue.HasValue)
                 throw new ASException(QuataVik.SME.Common.Resources.ValidateEmptyDate);
             var materialDropDown = new GoodsAvailabilityFilterForInvoices(_date.EditValue.Value, _storage.Code, _priceListType,
-                _retail, "", substituteItemsGroup, true, false, informMaterialOrDictRestriction: true, informDictsRestriction: true);
+                _retail, "", substituteItemsGroup, true, false);
             var browser = new ModalBrowser(materialDropDown, false, true)
             {
                 Owner = this,
@@ -386,7 +386,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 bool newMaterialAllowedMultipleUnits = TradeSettings.TradeCacheService.Material
                     .GetQntUnit(item.Id, focusedRow.UnitCode, throwExceptionNotExits: false) != null;
 
-                ChangeItemCodeValue(item.MTCode, focusedRow, newMaterialAllowedMultipleUnits, firstChange: true);
+                ChangeItemCodeValue(item.MTCode, focusedRow, newMaterialAllowedMultipleUnits);
 
                 // If the substitute has no unit matching the row's unit, the quantity is reset to
                 // zero and the sums are recalculated. A zero quantity also skips the batch
@@ -441,12 +441,12 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     if (currentIndex + 1 == qntUnits.Count)
                     {
                         selectedRow.UnitCode = qntUnits[0].QntUnit;
-                        UnitChanged(selectedRow.UnitCode, oldUnitCode, ref selectedRow, firstChange: true);
+                        UnitChanged(selectedRow.UnitCode, oldUnitCode, ref selectedRow);
                     }
                     else
                     {
                         selectedRow.UnitCode = qntUnits[currentIndex + 1].QntUnit;
-                        UnitChanged(selectedRow.UnitCode, oldUnitCode, ref selectedRow, firstChange: true);
+                        UnitChanged(selectedRow.UnitCode, oldUnitCode, ref selectedRow);
                     }
                     ControlsHelper.SetFocus(_mtBillTableView, true);
                     CalculateDocumentSumma();

@@ -367,14 +367,14 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     if (retailPrice == 0)
                     {
                         MTRetailQtyAndPrice gm = new MTRetailQtyAndPrice(materialCacheRow.MTCode, qUnit.Coef, _storage.Code, _date.EditValue.Value);
-                        gm.LoadData(LoadSource.FirstLoad);
-                        if (gm.RowsCount == 1)
+                        gm.LoadData(LoadSource.None);
+                        if (gm.Data.Count == 1)
                         {
                             // CommentMember holds the price as text, and decimal.Parse throws if
                             // that text is not a number in the current culture.
                             price = decimal.Parse(gm.CommentMember(0));
                         }
-                        else if (gm.RowsCount > 1)
+                        else if (gm.Data.Count > 1)
                         {
                             ModalBrowser res = new ModalBrowser(gm) { Owner = this, WindowStartupLocation = WindowStartupLocation.CenterOwner };
                             if (res.Show())
@@ -465,12 +465,12 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             if (retailPrice == 0)
                             {
                                 MTRetailQtyAndPrice gm = new MTRetailQtyAndPrice(materialCacheRow.MTCode, qUnit.Coef, _storage.Code, _date.EditValue.Value);
-                                gm.LoadData(LoadSource.FirstLoad);
-                                if (gm.RowsCount == 1)
+                                gm.LoadData(LoadSource.None);
+                                if (gm.Data.Count == 1)
                                 {
                                     price = decimal.Parse(gm.CommentMember(0));
                                 }
-                                else if (gm.RowsCount > 1)
+                                else if (gm.Data.Count > 1)
                                 {
                                     ModalBrowser res = new ModalBrowser(gm) { Owner = this, WindowStartupLocation = WindowStartupLocation.CenterOwner };
                                     if (res.Show())

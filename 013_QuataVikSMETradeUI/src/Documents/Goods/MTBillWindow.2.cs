@@ -106,7 +106,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             // Currency is shown for information only and is disabled, so the document currency
             // cannot be changed from this window.
-            _currCode = AddDropDownControl(containerForMainPropsControls, Definition.Fields["CurrCode"], new Currency(withNominal: true), enableAutoComplete: false);
+            _currCode = AddDropDownControl(containerForMainPropsControls, Definition.Fields["CurrCode"], new Currency());
             _currCode.IsEnabled = false;
             // When the storage column is shown in the grid, the filter gets false; otherwise it
             // gets null. The header storage and the per-row storage column are configured as
@@ -120,7 +120,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // and only when the parameter shows it in the bill.
             if (!_isShowStorageColInMTBill && ParametersService.ShowStorageInMTBill()) { _storage.IsRequired = true; }
 
-            _cashDesk = AddDropDownControl(containerForMainPropsControls, Definition.Fields["CashDesk"], new Cashes(withce: true));
+            _cashDesk = AddDropDownControl(containerForMainPropsControls, Definition.Fields["CashDesk"], new Cashes());
             _cashDesk.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(CashDesk_EditValueChanged, this).Handler;
             _cashierShift = AddStringControl(containerForMainPropsControls, Definition.Fields["CashierShiftNumber"]);
             _cashierShift.Width = 223;
@@ -131,7 +131,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _partner.ClickDropDown += new SafeDocumentEventHandler<DropDownControlEventArgs>(Partner_ClickDropDown, this).Handler;
             _partner.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(Partner_EditValueChanged, this).Handler;
             _printPartnerTinOnCheck = AddBooleanControl(containerForMainPropsControls, Definition.Fields["PrintPartnerTinOnCheck"]);
-            _salesConsultant = AddDropDownControl(containerForMainPropsControls, Definition.Fields["SalesConsultant"], new Employees(true), isRequired: true);
+            _salesConsultant = AddDropDownControl(containerForMainPropsControls, Definition.Fields["SalesConsultant"], new Employees(true));
 
             // container for the sums
             var containerForSums = AddLayoutGroup(container, LayoutGroupView.Group, Orientation.Vertical);
@@ -447,7 +447,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // BillSpecification begin
 
             // MTBillList grid
-            _mtBillGrid = AddGrid(null, Definition.Grids["MTList"]);
+            _mtBillGrid = AddGrid(null, Definition.Grids["MTList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
 
             // Grid row operations each route through a window handler, so adding, moving,
             // duplicating and deleting rows can keep totals, marking and discounts consistent.
@@ -750,7 +750,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _lgDiscountLogs.IsCollapsible = true;
             _lgDiscountLogs.IsCollapsed = true;
 
-            _discountlogsGrid = AddGrid(_lgDiscountLogs, TradeResources.DiscountLogsJournal);
+            _discountlogsGrid = AddGrid(_lgDiscountLogs, TradeResources.DiscountLogsJournal, HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
             _discountlogsGrid.AllowAdd = false;
             _discountlogsGrid.AllowDelete = false;
             _discountlogsGrid.AllowDuplicate = false;
@@ -919,7 +919,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             }
 
             // Focus goes to the input field, so a barcode can be scanned right away.
-            ControlsHelper.SetFocus(_inputValue, forceSetFocus: true);
+            ControlsHelper.SetFocus(_inputValue);
 
             PreviewKeyDown += new SafeDocumentEventHandler<KeyEventArgs>(DocumentWindow_PreviewKeyDown, this).Handler;
 

@@ -130,7 +130,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             if (_currCode.Code == "AMD")
             {
-                _currCode.Parent.Visibility = Visibility.Collapsed;
+                ((LayoutItemWithRequired)_currCode.Parent).Visibility = Visibility.Collapsed;
             }
 
             _summaCash.Value = PO.SummaCash ?? decimal.Zero;
@@ -173,22 +173,22 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // never collapsed here, so their visibility for zero amounts comes from earlier setup.
             if (_summaPlCard.Value != decimal.Zero)
             {
-                _summaPlCard.Parent.Visibility = Visibility.Visible;
+                ((LayoutItemWithRequired)_summaPlCard.Parent).Visibility = Visibility.Visible;
             }
 
             if (_summaCredit.Value != decimal.Zero)
             {
-                _summaCredit.Parent.Visibility = Visibility.Visible;
+                ((LayoutItemWithRequired)_summaCredit.Parent).Visibility = Visibility.Visible;
             }
 
             if (_summaPrePayment.Value != decimal.Zero)
             {
-                _summaPrePayment.Parent.Visibility = Visibility.Visible;
+                ((LayoutItemWithRequired)_summaPrePayment.Parent).Visibility = Visibility.Visible;
             }
 
             if(_addedBonus.Value != decimal.Zero)
             {
-                _addedBonus.Parent.Visibility = Visibility.Visible;
+                ((LayoutItemWithRequired)_addedBonus.Parent).Visibility = Visibility.Visible;
             }
 
             //--------------------Լրացման մասը
@@ -296,27 +296,27 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // branches collapse it.
             if (!_allowUseBonus && _summaPayByBonus.EditValue.ToDecimal() == decimal.Zero && !_storedBonus)
             {
-                _summaPayByBonus.Parent.Visibility = Visibility.Collapsed;
+                ((LayoutItemWithRequired)_summaPayByBonus.Parent).Visibility = Visibility.Collapsed;
             }
             else if (_summaPayByBonus.Value != decimal.Zero)
             {
-                _summaPayByBonus.Parent.Visibility = Visibility.Visible;
+                ((LayoutItemWithRequired)_summaPayByBonus.Parent).Visibility = Visibility.Visible;
             }
             else
             {
-                _summaPayByBonus.Parent.Visibility = Visibility.Collapsed;
+                ((LayoutItemWithRequired)_summaPayByBonus.Parent).Visibility = Visibility.Collapsed;
             }
 
             //Скидка
             if (_paramUseDiscount || GetDiscountUse())
             {
                 _mDiscountUse = true;
-                _discountPercent.Parent.Visibility = Visibility.Visible;
+                ((LayoutItemWithRequired)_discountPercent.Parent).Visibility = Visibility.Visible;
             }
             else
             {
                 _mDiscountUse = false;
-                _discountPercent.Parent.Visibility = Visibility.Collapsed;
+                ((LayoutItemWithRequired)_discountPercent.Parent).Visibility = Visibility.Collapsed;
                 _discountCol.Visible = false;
                 _discountCol.ShowInColumnChooser = false;
                 _discountPriceCol.Visible = false;

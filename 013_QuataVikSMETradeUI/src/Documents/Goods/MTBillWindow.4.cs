@@ -429,10 +429,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // Retail bills filter availability one way and wholesale bills the other. Items
                 // with no stock are excluded from the pick list.
                 GoodsAvailabilityFilter mtGoodsAvailabiltiy = new GoodsAvailabilityFilter(_date.EditValue.Value,
-                    currentStorage, _retail, !_retail, allowWithoutRest : false);
+                    currentStorage, _retail, !_retail);
 
                 ModalBrowser modalBrowser =
-                    new ModalBrowser(mtGoodsAvailabiltiy, closeOnRowDblClick: false, closeOnCtrlEnter: true)
+                    new ModalBrowser(mtGoodsAvailabiltiy)
                     {
                         LookUpValue = e.Value,
                         Owner = e.Owner,
@@ -455,7 +455,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 Storages storages = new Storages(false, null);
                 ModalBrowser modalBrowser =
-                    new ModalBrowser(storages, closeOnRowDblClick: false, closeOnCtrlEnter: true)
+                    new ModalBrowser(storages)
                     {
                         LookUpValue = e.Value,
                         Owner = e.Owner,
@@ -476,7 +476,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 MTBarCodes mTBarCodes = new MTBarCodes(false, true, showMTInclInPrList: QuataVik.SME.Core.UI.Settings.ParametersService.ShowMTInclInPrList(), true);
                 ModalBrowser modalBrowser =
-                    new ModalBrowser(mTBarCodes, closeOnRowDblClick: false, closeOnCtrlEnter: true)
+                    new ModalBrowser(mTBarCodes)
                     {
                         LookUpValue = e.Value,
                         Owner = e.Owner,
@@ -497,7 +497,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     row.ItemName = materialRow.Caption;
                     row.ItemID = materialRow.Id;
 
-                    var rowMTBarcode = mTBarCodes.GetRowByIndex(modalBrowser.SelectedRowIndex);
+                    var rowMTBarcode = mTBarCodes.Data[modalBrowser.SelectedRowIndex];
                     row.BarCode = rowMTBarcode.BarCode;
                     string unitCode;
                     // A row with no barcode takes the unit from the picked browser row. A barcode
@@ -655,7 +655,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             {
                                 MTRetailQtyAndPrice mtQtyAndPriceForRetail = new MTRetailQtyAndPrice(row.ItemCode, quntUnit.Coef, row.Storage, docDate: _date.EditValue.Value);
                                 ModalBrowser modalBrowser =
-                                    new ModalBrowser(mtQtyAndPriceForRetail, closeOnRowDblClick: false, closeOnCtrlEnter: true)
+                                    new ModalBrowser(mtQtyAndPriceForRetail)
                                     {
                                         LookUpValue = row.UnitCode,
                                         Owner = e.Owner,

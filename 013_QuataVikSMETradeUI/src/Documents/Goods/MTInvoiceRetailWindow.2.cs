@@ -185,7 +185,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _dealType.ClickDropDown += new SafeDocumentEventHandler<DropDownControlEventArgs>(DealType_ClickDropDown, this).Handler;
 
             // The item list is marked required, so the document needs at least one row.
-            _invoiceRetailGrid = AddGrid(invoicesGroup, Definition.Grids["MTList"]);
+            _invoiceRetailGrid = AddGrid(invoicesGroup, Definition.Grids["MTList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
             _invoiceRetailGrid.IsRequired = true;
             _invoiceRetailGrid.AllowMoveUp = true;
             _invoiceRetailGrid.AllowMoveDown = true;

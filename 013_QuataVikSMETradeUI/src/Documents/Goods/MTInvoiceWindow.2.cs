@@ -82,7 +82,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     // BaseDocTypes is empty, so the definition must list at least one base type.
                     DocType = ((TradeDocDefinition)Definition).BaseDocTypes.First().ToString().PadLeft(2, '0'),
                     DocState = DocumentStateSE.DraftOrProcessed.ValueUI
-                }, (short)50, alignment: HorizontalAlignment.Stretch, name: "BaseDocumentControl");
+                }, (short)50, horizontalAlignment: HorizontalAlignment.Stretch, name: "BaseDocumentControl");
             _baseDocumentControl.ShowClearButton = true;
             _baseDocumentControl.ShowSearchButton = true;
             // The base document can only be chosen through the journal, search or clear buttons,

@@ -285,7 +285,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         return;
                     // VAT types 1 and 2 take deal types from InvoiceDealTypesSE; all other types
                     // use AccDealTypesSE.
-                    SmartEnum dropDown = new(_vatType.Code.InList("1", "2") ? typeof(InvoiceDealTypesSE) : typeof(AccDealTypesSE), null, false, '0', false, ValueMember.KeyWithTypeChar, CaptionMember.Caption, null, null);
+                    SmartEnum dropDown = new(_vatType.Code.InList("1", "2") ? typeof(InvoiceDealTypesSE) : typeof(AccDealTypesSE), null, false, '0', false, ValueMember.ValueUI, CaptionMember.Caption, null, null);
                     var br = new ModalBrowser(dropDown) { LookUpValue = e.Value, Owner = e.Owner, Left = e.Left, Top = e.Top };
                     if (br.Show())
                         currentRow.DealType = (string)dropDown.KeyMember(br.SelectedRowIndex);

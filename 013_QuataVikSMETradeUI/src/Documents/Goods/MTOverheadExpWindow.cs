@@ -760,18 +760,18 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         // net and adds VAT on top.
                         if (VATTypeOldValue == "3" || VATTypeOldValue == "4")
                         {
-                            _vatSumma.EditValue = UIPriceHelper.CalcVATAmountByType(_summa.Value, "1");
+                            _vatSumma.EditValue = UIPriceHelper.CalcVATAmountByType(_summa.Value, "1", true);
                         }
                         else if (VATTypeOldValue == "2")
                         {
                             // Moving from "2" to "1" strips the included VAT from the sum, so the
                             // sum becomes net.
-                            _vatSumma.EditValue = UIPriceHelper.CalcVATAmountByType(_summa.Value, "2");
+                            _vatSumma.EditValue = UIPriceHelper.CalcVATAmountByType(_summa.Value, "2", true);
                             _summa.EditValue = Convert.ToDecimal(_summa.EditValue) - Convert.ToDecimal(_vatSumma.EditValue);
                         }
                         else
                         {
-                            _vatSumma.EditValue = UIPriceHelper.CalcVATAmountByType(_summa.Value, "1");
+                            _vatSumma.EditValue = UIPriceHelper.CalcVATAmountByType(_summa.Value, "1", true);
                         }
                         _totalSumma.EditValue = Convert.ToDecimal(_vatSumma.EditValue) + Convert.ToDecimal(_summa.EditValue);
                     }
@@ -780,18 +780,18 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     {
                         if (VATTypeOldValue == "3" || VATTypeOldValue == "4")
                         {
-                            _vatSumma.EditValue = UIPriceHelper.CalcVATAmountByType(_summa.Value, "1");
+                            _vatSumma.EditValue = UIPriceHelper.CalcVATAmountByType(_summa.Value, "1", true);
                             // Moving to "2" from a net type adds VAT into the sum, so the sum
                             // becomes VAT-inclusive.
                             _summa.EditValue = Convert.ToDecimal(_vatSumma.EditValue) + Convert.ToDecimal(_summa.EditValue);
                         }
                         else if (VATTypeOldValue == "2")
                         {
-                            _vatSumma.EditValue = UIPriceHelper.CalcVATAmountByType(_summa.Value, "2");
+                            _vatSumma.EditValue = UIPriceHelper.CalcVATAmountByType(_summa.Value, "2", true);
                         }
                         else
                         {
-                            _vatSumma.EditValue = UIPriceHelper.CalcVATAmountByType(_summa.Value, "1");
+                            _vatSumma.EditValue = UIPriceHelper.CalcVATAmountByType(_summa.Value, "1", true);
                             _summa.EditValue = Convert.ToDecimal(_vatSumma.EditValue) + Convert.ToDecimal(_summa.EditValue);
                         }
                         _totalSumma.EditValue = _summa.EditValue;
@@ -805,7 +805,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             _vatSumma.EditValue = 0m;
                             // Moving from "2" to "3"/"4" strips the VAT the sum contained; moving
                             // between "3" and "4" changes nothing.
-                            _summa.EditValue = Convert.ToDecimal(_summa.EditValue) - UIPriceHelper.CalcVATAmountByType(_summa.Value, "2");
+                            _summa.EditValue = Convert.ToDecimal(_summa.EditValue) - UIPriceHelper.CalcVATAmountByType(_summa.Value, "2", true);
                         }
                         else if (VATTypeOldValue != "3" && VATTypeOldValue != "4")
                         {
@@ -832,7 +832,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // VAT is computed only for types "1" and "2"; other types force it to zero.
             if (_vatType.Code.Trim().InList("1", "2"))
             {
-                _vatSumma.EditValue = UIPriceHelper.CalcVATAmountByType(Convert.ToDecimal(_summa.EditValue), _vatType.Code);
+                _vatSumma.EditValue = UIPriceHelper.CalcVATAmountByType(Convert.ToDecimal(_summa.EditValue), _vatType.Code, true);
             }
             else
             {
@@ -1149,7 +1149,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     break;
                 case SummaTypes.DistributedSumma:
                     {
-                        decimal VATSumma = UIPriceHelper.CalcVATAmountByType(mtOverheadExpGridRow.DistributedSumma, _vatType.Code);
+                        decimal VATSumma = UIPriceHelper.CalcVATAmountByType(mtOverheadExpGridRow.DistributedSumma, _vatType.Code, true);
 
                         // DistributedVATSumma holds the gross amount (net plus VAT), not the VAT
                         // alone. Example: net 100 with VAT 20 stores 120, and with base 1 and rate
@@ -1163,7 +1163,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         // A gross entry is split using the VAT-inclusive calculation, so type "1"
                         // is mapped to "2" here.
                         string VATTypeNCode = _vatType.Code == "1" || _vatType.Code == "2" ? "2" : _vatType.Code;
-                        decimal VATSumma = UIPriceHelper.CalcVATAmountByType(mtOverheadExpGridRow.DistributedVATSumma, VATTypeNCode);
+                        decimal VATSumma = UIPriceHelper.CalcVATAmountByType(mtOverheadExpGridRow.DistributedVATSumma, VATTypeNCode, true);
 
                         mtOverheadExpGridRow.DistributedSumma = mtOverheadExpGridRow.DistributedVATSumma - VATSumma;
                         mtOverheadExpGridRow.DistributedCurrSumma = (mtOverheadExpGridRow.DistributedVATSumma * exChngBase / exChngRate).RoundAs(2);
@@ -1175,7 +1175,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         mtOverheadExpGridRow.DistributedVATSumma = (mtOverheadExpGridRow.DistributedCurrSumma * exChngRate / exChngBase).RoundAs(2);
                         // Going back from currency to gross reverses the rate; the net amount then
                         // follows from the gross.
-                        decimal VATSumma = UIPriceHelper.CalcVATAmountByType(mtOverheadExpGridRow.DistributedVATSumma, _vatType.Code);
+                        decimal VATSumma = UIPriceHelper.CalcVATAmountByType(mtOverheadExpGridRow.DistributedVATSumma, _vatType.Code, true);
                         mtOverheadExpGridRow.DistributedSumma = mtOverheadExpGridRow.DistributedVATSumma - VATSumma;
                     }
                     break;

@@ -164,7 +164,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             _mtRetToSupGrid.AddRowIndicator();
 
-            _storageCol = _mtRetToSupGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["Storage"], new Storages(), autoPopulatingColumn: false);
+            _storageCol = _mtRetToSupGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["Storage"], new Storages());
             // The goods code column uses a goods filter drop-down with empty initial text.
             _mtCodeCol = _mtRetToSupGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"], new GoodsFilter(true, setText: ""), true);
             _mtCodeCol.Width = 125;
@@ -180,9 +180,9 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // Quantity, price, discount, discounted price and sum raise recalculation events when
             // edited, so the row values stay consistent.
             _quantityCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Quantity"], required: true, autoCalcEvent: true);
-            _priceCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Price"], autoCalcEvent: true);
-            _discountCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Discount"], autoCalcEvent: true);
-            _discountPriceCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["DiscountPrice"], autoCalcEvent: true);
+            _priceCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Price"]);
+            _discountCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Discount"]);
+            _discountPriceCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["DiscountPrice"]);
             _summaCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Summa"], required: true, autoCalcEvent: true);
             _salePriceCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["SalePrice"], false, true, true);
             // The sale price and sale sum are shown for information only and cannot be edited.
@@ -222,8 +222,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             // The VAT sum and the total are right-aligned under the grid.
             _vatSumma =
-                AddNumericControl(mtListTab, Definition.Fields["SummVAT"], true, HorizontalAlignment: HorizontalAlignment.Right);
-            _totalSumma = AddNumericControl(mtListTab, Definition.Fields["Summ"], true, HorizontalAlignment: HorizontalAlignment.Right);
+                AddNumericControl(mtListTab, Definition.Fields["SummVAT"], true, horizontalAlignment: HorizontalAlignment.Right);
+            _totalSumma = AddNumericControl(mtListTab, Definition.Fields["Summ"], true, horizontalAlignment: HorizontalAlignment.Right);
 
             // These two assignments must stay after _totalSumma and _currCode are created. They
             // hand the container the real controls that did not exist when it was built.

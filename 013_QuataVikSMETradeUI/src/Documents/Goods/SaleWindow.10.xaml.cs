@@ -552,7 +552,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
         var cashRow = TradeSettings.TradeCacheService.Cash.GetItem(tradeDocument.CashDesk, false);
         // The base document's register number is passed on, so the refund prints on the register
         // that printed the prepayment.
-        if (!ECRPreliminaryChecksAndInitialization(cashRow, useECRParameter: true,
+        if (!ECRPreliminaryChecksAndInitialization(cashRow,
                 printPrePaymentReturnWindow.BaseDocument.ECRCRN))
         {
             return;

@@ -56,7 +56,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         /// </summary>
         private void PrintPrepaymentCheck(CashIn cashInDocument, CashCacheRow cashesCacheRow, PosTerminalResponse posTerminalResponse, long poscrn)
         {
-            if (ECRPreliminaryChecksAndInitialization(cashesCacheRow, showAlerts: true) is false)
+            if (ECRPreliminaryChecksAndInitialization(cashesCacheRow) is false)
             {
                 return;
             }
@@ -160,7 +160,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         /// </summary>
         private void PrintCashIOCheck(TradeDocument tradeDocument, CashCacheRow cashesCacheRow, bool isCashIn)
         {
-            if (ECRPreliminaryChecksAndInitialization(cashesCacheRow, showAlerts: true) is false)
+            if (ECRPreliminaryChecksAndInitialization(cashesCacheRow) is false)
             {
                 return;
             }

@@ -271,11 +271,11 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
 				CalculateSaleRowDiscountPrice(ref saleRow);
 				// The discount or bonus sum is refreshed for returns, and for sales only when the
 				// row has no discount price yet.
-				CalculateSaleRowSummaAndDiscountSumma(saleRow, !_docIsSale || saleRow.DiscountPrice == 0m, isUpdateCalcSale: false);
+				CalculateSaleRowSummaAndDiscountSumma(saleRow, !_docIsSale || saleRow.DiscountPrice == 0m);
 			}
 			else
 			{
-				CalculateSaleRowSummaAndDiscountSumma(saleRow, withUpdateDiscountOrBonusSum: false, isUpdateCalcSale: false);
+				CalculateSaleRowSummaAndDiscountSumma(saleRow);
 			}
 		}
 		else
@@ -304,7 +304,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
 		string? barCode = null;
 		if (isBarCode)
 		{
-			if (TradeSettings.TradeCacheService.Material.GetItemByBarCode(identificValue, out unit, showDeletedItems: false) != null)
+			if (TradeSettings.TradeCacheService.Material.GetItemByBarCode(identificValue, out unit) != null)
 			{
 				barCode = identificValue;
 			}
@@ -312,7 +312,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
 		else
 		{
 			unit = string.IsNullOrWhiteSpace(qntUnit) ? materialCacheRow.Unit : qntUnit;
-			barCode = TradeSettings.TradeCacheService.Material.GetBarCode(materialCacheRow.Id, unit, deletedIsShowed: false)?.BarCode;
+			barCode = TradeSettings.TradeCacheService.Material.GetBarCode(materialCacheRow.Id, unit)?.BarCode;
 		}
 
 		// Wholesale documents and services are priced from the price list. Retail goods are priced
@@ -359,13 +359,13 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
 					paramDropDown.LoadData();
 					// One stock price is taken as is; several make the user choose. With none, the
 					// price stays 0.
-					if (paramDropDown.RowsCount == 1)
+					if (paramDropDown.Data.Count == 1)
 					{
 						price = Convert.ToDecimal(paramDropDown.CommentMember(0));
 					}
 					else
 					{
-						if (paramDropDown.RowsCount > 1)
+						if (paramDropDown.Data.Count > 1)
 						{
 							ModalBrowser modalBrowser = new(paramDropDown)
 							{
@@ -476,13 +476,13 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
 						{
 							MTRetailQtyAndPrice paramDropDown = new(materialCacheRow.MTCode, qntUnit2.Coef, _defaultStorage, StatusBar.TB_Time.Text.ToDateOnly());
 							paramDropDown.LoadData();
-							if (paramDropDown.RowsCount == 1)
+							if (paramDropDown.Data.Count == 1)
 							{
 								price = Convert.ToDecimal(paramDropDown.CommentMember(0));
 							}
 							else
 							{
-								if (paramDropDown.RowsCount > 1)
+								if (paramDropDown.Data.Count > 1)
 								{
 									ModalBrowser modalBrowser = new(paramDropDown)
 									{
@@ -544,7 +544,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
 
 						saleRow = new SaleRow();
 						FillSaleWindowSaleRow(saleRow, materialCacheRow, materialCacheRow.Unit, price, _qty_Weight);
-						barCodeRow = TradeSettings.TradeCacheService.Material.GetBarCode(materialCacheRow.Id, materialCacheRow.Unit, deletedIsShowed: false);
+						barCodeRow = TradeSettings.TradeCacheService.Material.GetBarCode(materialCacheRow.Id, materialCacheRow.Unit);
 						if (barCodeRow != null)
 						{
 							saleRow.BarCode = barCodeRow.BarCode;

@@ -56,7 +56,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     // _deferredISN is set before loading, so the reload knows which stored
                     // document the draft replaces.
                     this._deferredISN = docISN;
-                    this.LoadMTBillDocument(mTBill, showMessages: false);
+                    this.LoadMTBillDocument(mTBill);
                 }
 
                 // mTBill is read here even when the load above returned null, so a missing

@@ -204,7 +204,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         /// <param name="isCashIn">true - если Внесение, false - если Выемка</param>
         private void PrintCashIOCheck(TradeDocument tradeDocument, CashCacheRow cashesCacheRow, bool isCashIn)
         {
-            if (!ECRPreliminaryChecksAndInitialization(cashesCacheRow, printedAmountIsMT: true)) return;
+            if (!ECRPreliminaryChecksAndInitialization(cashesCacheRow)) return;
 
             ECRPrintCheckWindow ecrCashInOutCheckPrint = 
                 new ECRPrintCheckWindow(

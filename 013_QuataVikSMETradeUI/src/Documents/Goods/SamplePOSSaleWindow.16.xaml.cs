@@ -284,7 +284,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             if (string.IsNullOrWhiteSpace(printTemplate))
                                 MessageBox.Show(string.Format(Trade.Common.Resources.PrintTemplateIsMissing,TradeSettings.LoginService.UserName,isCashIn ? Trade.Common.Resources.CashIn : Trade.Common.Resources.CashOut), Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Error);
                             else
-                                Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(doc, PrintMode.PrintDocument, printTemplate, CheckPrinterInfo.GetInstance().CheckPrinterName);
+                                Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>().PrintPreview(doc, PrintMode.PrintDirect, printTemplate, CheckPrinterInfo.GetInstance().CheckPrinterName);
                         }
                     }
                     if (getAmount.Print)

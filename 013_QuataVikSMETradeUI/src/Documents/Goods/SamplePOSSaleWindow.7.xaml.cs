@@ -330,15 +330,15 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
                     var dlg = new MTRetailQtyAndPrice(materialCacheRow.MTCode, qntUnitRow.Coef, _defaultStorage,
                         StringExtensions.ToDateOnly(StatusBar.TB_Time.Text));
 
-                    dlg.LoadData(LoadSource.Server);
+                    dlg.LoadData(LoadSource.None);
 
                     // With exactly one price it is taken without asking. With zero rows Price
                     // stays 0.
-                    if (dlg.RowsCount == 1)
+                    if (dlg.Data.Count == 1)
                     {
                         Price = Convert.ToDecimal(dlg.CommentMember(0));
                     }
-                    else if (dlg.RowsCount > 1)
+                    else if (dlg.Data.Count > 1)
                     {
                         var dlg1 = new ModalBrowser(dlg, false, true)
                         {
@@ -468,13 +468,13 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
                                     _defaultStorage,
                                     StringExtensions.ToDateOnly(StatusBar.TB_Time.Text));
 
-                                dlg.LoadData(LoadSource.Server);
+                                dlg.LoadData(LoadSource.None);
 
-                                if (dlg.RowsCount == 1)
+                                if (dlg.Data.Count == 1)
                                 {
                                     Price = Convert.ToDecimal(dlg.CommentMember(0));
                                 }
-                                else if (dlg.RowsCount > 1)
+                                else if (dlg.Data.Count > 1)
                                 {
                                     var dlg1 = new ModalBrowser(dlg, false, true)
                                     {

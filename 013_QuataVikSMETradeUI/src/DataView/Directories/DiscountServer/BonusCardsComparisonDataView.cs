@@ -111,7 +111,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories.DiscountServer
                         // The server card is written first, then the stored discount-server data
                         // for the partner contract is updated.
                         DiscountServerService.CreateCardInfo(partnerRow, contractRow);
-                        TradeSettings.CreateTradeClient().CommonServices.EditDiscountServerData(partnerRow.Id, contractRow.Contract);
+                        TradeSettings.CreateTradeClient().CommonServices.EditDiscountServerData(partnerRow.Id, contractRow.Contract, true);
                     }
                 }
             }

@@ -295,7 +295,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Directories.Goods
                             {
                                 SegmentCode = row.Segment
                             };
-                            var list = new GoodsBySegmentDataProvider(TradeSettings.CreateTradeClient()).Execute(goodsBySegment).Rows;
+                            var list = new GoodsBySegmentDataProvider(TradeSettings.CreateTradeClient()).Execute(goodsBySegment, null).Rows;
                             // A hash set keeps the segment filter linear when the goods list is
                             // long.
                             var myCodes = list.Select(g => g.MTCode).ToHashSet();

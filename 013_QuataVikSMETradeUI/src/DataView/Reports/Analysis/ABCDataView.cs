@@ -327,15 +327,15 @@ private readonly bool _analyzeByPartners;
 			// mode.
 			if (!isRefreshMode) { AddStoreValuesButton(linesPeriod); }
 
-            _startDate = AddDateControl(linesPeriod, "DateBegin", CommonResources.DatePeriod, isRequired: false, CommonResources.DatePeriodBegin);
+            _startDate = AddDateControl(linesPeriod, "DateBegin", CommonResources.DatePeriod, isRequired: false, captionForStoreValue: CommonResources.DatePeriodBegin);
 			_startDate.EditValue = useParamValues ? _dataView.StartDate : Settings.HostingEnvironment.DateBegin;
-            _endDate = AddDateControl(linesPeriod, "DateEnd", string.Empty, isRequired: false, CommonResources.DatePeriodEnd);
+            _endDate = AddDateControl(linesPeriod, "DateEnd", string.Empty, isRequired: false, captionForStoreValue: CommonResources.DatePeriodEnd);
 			_endDate.EditValue = useParamValues ? _dataView.EndDate : Settings.HostingEnvironment.DateEnd;
 			AddSpecialDateButton(linesPeriod, _startDate, _endDate);
 
 			if (_dataView._analyzeByPartners)
 			{
-				_partnerGroup = AddDropDownControl(name: "Group", caption: Trade.Common.Resources.PartnerGroup, new Trade.UI.DropDown.PartnerGroups(), isLayoutCaption: true);
+				_partnerGroup = AddDropDownControl(name: "Group", caption: Trade.Common.Resources.PartnerGroup, new Trade.UI.DropDown.PartnerGroups());
 				_partnerGroup.Code = useParamValues ? _dataView.Group : string.Empty;
 			}
 			else
@@ -373,10 +373,10 @@ private readonly bool _analyzeByPartners;
 			_criteria.SelectedIndex = useParamValues ? _dataView.CategorizationCriteria : 0;
 
 			_percentA = AddNumericControl(name: "PercentA", caption: string.Format(Trade.Common.Resources.ABCCategoryPercent, arg0: "A"), 
-				precision: 2, maxLength: 6, isLayoutLine: true, isLayoutCaption: false, useCurrencyMask: false);
+				precision: 2, length: 6, useCurrencyFormat: false);
 			_percentA.Value = useParamValues ? _dataView.PercentA : 80M;
 			_percentB = AddNumericControl(name: "PercentB", caption: string.Format(Trade.Common.Resources.ABCCategoryPercent, arg0: "B"),
-				precision: 2, maxLength: 6, isLayoutLine: true, isLayoutCaption: false, useCurrencyMask: false);
+				precision: 2, length: 6, useCurrencyFormat: false);
 			_percentB.Value = useParamValues ? _dataView.PercentB : 15M;
 
 			AddLine();
