@@ -285,14 +285,12 @@ public class CashBankOperationsBase<R, P> : TradeDataView<CashBankOperationsData
             if (_dataView._isCashDeskOp)
             {
                 _docTypes = AddMultiSelectDropDownControl("DocType", CommonResources.DocumentType, 
-                    new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.CashDocument)), 
-                    chSetEnabled: !useParamValues);
+                    new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.CashDocument)));
             }
             else
             {
                 _docTypes = AddMultiSelectDropDownControl("DocType", CommonResources.DocumentType,
-                    new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.BankDocument)),
-                    chSetEnabled: !useParamValues);
+                    new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.BankDocument)));
             }
 
             _docTypes.SelectedString = useParamValues ? dataView.DocType : string.Empty;

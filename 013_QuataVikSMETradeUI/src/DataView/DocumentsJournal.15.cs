@@ -145,7 +145,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                     if (!dataView._isPurchaseOrderDocs && !dataView._isSentInvoicesForPayment && !dataView._isReconciliationStatementDoc && !dataView._isBillDocuments)
                     {
                         _ = AddMultiSelectDropDownControl(tabElem, "DocTypes", CommonResources.TypeWord,
-                            new QuataVik.SME.Core.UI.DropDowns.DocumentType(CommonHelpers.GetDocumentTypesByReportType(dataView._reportType, true, Settings.ParametersService.UseMarking()), true, true),
+                            new QuataVik.SME.Core.UI.DropDowns.DocumentType(CommonHelpers.GetDocumentTypesByReportType(dataView._reportType, true, Settings.ParametersService.UseMarking())),
                             false, !useParamValues).SelectedString = useParamValues ? dataView.DocTypeParam : string.Empty;
                     }
                     if (!dataView._isTransportationDocuments)

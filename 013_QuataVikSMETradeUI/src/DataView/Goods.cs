@@ -1185,7 +1185,7 @@ namespace QuataVik.SME.Trade.UI.DataView
             // VAT is summed per row by each row's VAT flag and rounded once at the end; e.g. rows
             // 100.00 and 50.00 with only the first VAT-able give VAT computed on 100.00 alone.
             doc.SummVAT = doc.MTList
-                .Sum(p => p.Summa.CalcVATAmountByType(doc.VATType, Convert.ToBoolean(p.VAT))).RoundAs(2);
+                .Sum(p => PriceHelper.CalcVATAmountByType(p.Summa, doc.VATType, Convert.ToBoolean(p.VAT))).RoundAs(2);
 
             // The income total adds VAT on top of the row sums, unlike the invoice and import
             // totals below which are the row sums alone.
@@ -1245,11 +1245,11 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             // DiscountPrice and Summa are derived after Discount and Price are final, so
             // reordering these steps would compute them from stale values.
-            specRow.DiscountPrice = specRow.Price.CalculateDiscountPrice(specRow.Discount);
+            specRow.DiscountPrice = PriceHelper.CalculateDiscountPrice(specRow.Price, specRow.Discount);
             specRow.VAT = currentRow.VAT;
             specRow.Country = currentRow.Country;
             specRow.Producer = currentRow.Producer;
-            specRow.Summa = specRow.DiscountPrice.CalculateSum(specRow.Quantity);
+            specRow.Summa = PriceHelper.CalculateSum(specRow.DiscountPrice, specRow.Quantity);
 
             return specRow;
         }
@@ -1290,7 +1290,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                         // vatAmount is a percentage here (the system VAT rate or 0), not a money
                         // amount.
                         vatAmount = specRow.VAT ? vatValue : 0;
-                        specRow.Summa = specRow.Price.CalculateSum(specRow.Quantity);
+                        specRow.Summa = PriceHelper.CalculateSum(specRow.Price, specRow.Quantity);
                         // The customs amount converts the row sum with the document's rate over
                         // its base; e.g. sum 100, rate 400, base 1 → 40000.00.
                         specRow.CustomSumma = (specRow.Summa * doc.ExchangeRate.Rate / doc.ExchangeRate.Base).RoundAs(2);
@@ -1304,7 +1304,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 doc.MaxRowID = currentRowId;
                 doc.SummVAT = doc.MTList
-                .Sum(p => p.Summa.CalcVATAmountByType(doc.VATType, p.VAT)).RoundAs(2);
+                .Sum(p => PriceHelper.CalcVATAmountByType(p.Summa, doc.VATType, p.VAT)).RoundAs(2);
 
                 // The import total is the plain sum of row sums, without the VAT added in the
                 // income case.
@@ -1540,7 +1540,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
             doc.MaxRowID = currentRowId;
             doc.SummVAT = doc.MTList
-                .Sum(p => p.Summa.CalcVATAmountByType(doc.VATType, p.VAT.HasValue && p.VAT.Value)).RoundAs(2);
+                .Sum(p => PriceHelper.CalcVATAmountByType(p.Summa, doc.VATType, p.VAT.HasValue && p.VAT.Value)).RoundAs(2);
 
             doc.Summ = (doc.MTList
                             .Sum(p => p.Summa))
@@ -1716,7 +1716,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 doc.MaxRowID = currentRowId;
                 doc.SummVAT = doc.MTList
-                    .Sum(p => p.Summa.CalcVATAmountByType(doc.VATType, p.VAT.HasValue && p.VAT.Value)).RoundAs(2);
+                    .Sum(p => PriceHelper.CalcVATAmountByType(p.Summa, doc.VATType, p.VAT.HasValue && p.VAT.Value)).RoundAs(2);
 
                 doc.Summ = (doc.MTList
                                 .Sum(p => p.Summa))

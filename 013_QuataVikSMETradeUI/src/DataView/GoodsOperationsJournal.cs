@@ -521,7 +521,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 					docs.Remove(DocumentTypeSE.MTMoveWithConfirmation.Value);
 
 				_docTypes = AddMultiSelectDropDownControl(generalGroup, "DocTypes", TradeResources.MatRepOperationType,
-					new DocumentType(docs), required: !useParamValues);
+					new DocumentType(docs), isRequired: !useParamValues);
 				_docTypes.SelectedString = useParamValues ? dataView.DocTypes : string.Empty;
 
 				AddLine(generalGroup);

@@ -397,7 +397,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 							DocumentTypeSE.MTRevaluation.Value,
 							DocumentTypeSE.MTRevaluationRetail.Value,
 							DocumentTypeSE.MTIncomeRem.Value
-                        }, false, false, Common.Models.SmartEnums.CaptionMember.Caption
+                        }, Common.Models.SmartEnums.CaptionMember.Caption
                     ), false, !useParamValues);
 
                 _docTypes.SelectedString = useParamValues ? dataView.DocTypes : String.Empty;

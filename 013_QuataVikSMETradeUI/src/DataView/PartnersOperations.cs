@@ -362,7 +362,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 				// A new report defaults to code "1", the same default registered for the
 				// parameter.
 				_repCurrType.Code = (useParamValues ? dataView.ReportCurrTypes : "1");
-				_docTypes = AddMultiSelectDropDownControl(layoutGroup, "DocType", CommonResources.DocumentType, new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.PartnerDocument), searchRequired: false, allowCashDocuments: false), isRequired: !useParamValues);
+				_docTypes = AddMultiSelectDropDownControl(layoutGroup, "DocType", CommonResources.DocumentType, new DocumentType(CommonHelpers.GetDocumentTypesByReportType(ReportTypesSE.PartnerDocument)), isRequired: !useParamValues);
 				_docTypes.SelectedString = (useParamValues ? dataView.DocType : string.Empty);
 				AddLine(layoutGroup);
 				_showLinks = AddBooleanControl(layoutGroup, "ShowLinks", Common.Resources.ActivateLinksForCodeColumn, !useParamValues);

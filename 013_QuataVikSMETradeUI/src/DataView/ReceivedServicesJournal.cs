@@ -195,7 +195,7 @@ public class ReceivedServicesJournal : TradeDataView<ReceivedServicesJournalData
 			// Only these three document types can be chosen; ItemCode_ClickDropDown relies on the
 			// same list.
 			_docTypes = [DocumentTypeSE.MTIncome.Value, DocumentTypeSE.MTIncomeRetail.Value, DocumentTypeSE.ReceivedService.Value];
-			_docType = AddDropDownControl("DocType", CommonResources.DocumentType, new Core.UI.DropDowns.DocumentType(_docTypes, false, false, CaptionMember.FullCaption), true, !useParamValues, false, true);
+			_docType = AddDropDownControl("DocType", CommonResources.DocumentType, new Core.UI.DropDowns.DocumentType(_docTypes, CaptionMember.FullCaption), true, !useParamValues, false, true);
 			// The default type is received services, stored as the plain number string without
 			// padding.
 			_docType.Code = useParamValues ? dataView.DocType : DocumentTypeSE.ReceivedService.Value.ToString();

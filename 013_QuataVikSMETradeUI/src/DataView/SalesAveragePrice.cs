@@ -359,8 +359,7 @@ public class SalesAveragePrice : TradeDataView<SalesAveragePriceDataProvider.Dat
 
             _docType = AddMultiSelectDropDownControl(nameof(DocType),
                 Trade.Common.Resources.MatRepOperationType,
-                new DocumentType(arrDocType),
-                enabled: !useParamValues);
+                new DocumentType(arrDocType));
 
             _docType.SelectedString = useParamValues ? dataView.DocType : string.Empty;
 

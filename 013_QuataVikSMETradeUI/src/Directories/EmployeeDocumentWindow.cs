@@ -129,7 +129,7 @@ namespace QuataVik.SME.Trade.UI.Directories
 
             // The documents-journal report is filtered by this employee's code, which is set just
             // before each run.
-            _barButtonDocumentsJournal = new ReportBarButtonItem((short)Client.Reports.DataProviderTypeSE.AllDocumentsJournal, true, CommonResources.DocumentsJournal);
+            _barButtonDocumentsJournal = new ReportBarButtonItem((short)Trade.Common.SmartEnums.DataProviderTypeSE.AllDocumentsJournal, true, CommonResources.DocumentsJournal);
             _barButtonDocumentsJournal.AddInBarSubItem(ref _ribbonPageGroupJournals, ref _barSubItemJournals);
         }
 

@@ -88,7 +88,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // silently.
             foreach (var item in DocumentTypeSE.List)
             {
-                if (TradeSettings.DefinitionMappingsService.TryResolveDocumentDefinition(item.Value, out DocDefinition? DocDef))
+                if (Core.UI.Services.DefinitionMappingsService.TryResolveDocumentDefinition(item.Value, out DocDefinition? DocDef))
                 {
                     if (DocDef is TradeDocDefinition TradeDocDef)
                     {

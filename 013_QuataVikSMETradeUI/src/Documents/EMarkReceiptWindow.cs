@@ -322,8 +322,8 @@ namespace QuataVik.SME.Trade.UI.Documents
                 DataProviderTypeSE.AllDocumentsJournal,
                 false,
                 content: SME.Common.Resources.JumpTo,
-                iconSource: $"doc_JumpTo_16.svg",
-                glyphSource: $"doc_JumpTo_32.svg");
+                glyph: $"doc_JumpTo_16.svg",
+                largeGlyph: $"doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref barSubItem);
         }
 
@@ -407,7 +407,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     SearchDataView = new GoodsFilter(true),
                     ResultsList = new EMarkReceiptFilteredSearchList()
                 },
-                owner: this);
+                owner: this, isBasketMode: false);
             var result = filteredSearchWindow.ShowDialog();
 
             // При закрытии через Ок, всегда будет не null

@@ -893,7 +893,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     FilterDataView = new GoodsGroups(true, true),
                     SearchDataView = new GoodsFilter(true, "0", "", false, "", true, ""),
                     ResultsList = resultList
-                }, this);
+                }, this, false);
                 if (fsw.ShowDialog().Value)
                 {
                     foreach (DocumentGridRow row in fsw.BasketResult)

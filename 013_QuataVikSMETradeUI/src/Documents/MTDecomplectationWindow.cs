@@ -207,8 +207,9 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtComplectPartsGrid.AddRowIndicator();
 
             _itemCodeCol = _mtComplectPartsGrid.AddDropDownColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.ItemCode)],
-                new GoodsFilter(true, ItemTypesSE.Goods.Value, "", false, "", true),
-                isReadOnly: true, showCaption: false);
+                new GoodsFilter(true, ItemTypesSE.Goods.Value, "", false, "", true)
+                );
+            _itemCodeCol.ReadOnly = true;
             _itemCodeCol.Width = 125;
 
             DocumentGridColumn? itemNameCol = _mtComplectPartsGrid.AddStringColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.ItemName)],
@@ -218,15 +219,19 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _unitCodeCol = _mtComplectPartsGrid.AddDropDownColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.UnitCode)],
                 isReadOnly: true);
-            DocumentGridColumn? unitCodeColBrief = _mtComplectPartsGrid.AddStringColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.UnitBrief)], isReadOnly: true);
+            DocumentGridColumn? unitCodeColBrief = _mtComplectPartsGrid.AddStringColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.UnitBrief)]);
+            unitCodeColBrief.ReadOnly = true;
             unitCodeColBrief.AllowEditing = DefaultBoolean.True;
 
-            _quantityCol = _mtComplectPartsGrid.AddNumberColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.Quantity)],
-                isReadOnly: true, isClearTextOnZeros: true);
-            _pricePart = _mtComplectPartsGrid.AddNumberColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.PricePart)],
-                isReadOnly: true, isClearTextOnZeros: true);
-            _summaPart = _mtComplectPartsGrid.AddNumberColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.SummaPart)],
-                isReadOnly: true, isClearTextOnZeros: true);
+            _quantityCol = _mtComplectPartsGrid.AddNumberColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.Quantity)]
+                );
+            _quantityCol.ReadOnly = true;
+            _pricePart = _mtComplectPartsGrid.AddNumberColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.PricePart)]
+                );
+            _pricePart.ReadOnly = true;
+            _summaPart = _mtComplectPartsGrid.AddNumberColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.SummaPart)]
+                );
+            _summaPart.ReadOnly = true;
             _useLifeCol = _mtComplectPartsGrid.AddDateColumn("UseLife", Trade.Common.Resources.UseLife, false);
             _useLifeCol.Visible = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowPartyUSEABLEDATE(Settings.ParametersService);
             _useLifeCol.ShowInColumnChooser = _useLifeCol.Visible;
@@ -237,7 +242,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _producerCol = _mtComplectPartsGrid.AddDropDownColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.Producer)], new
                     Producer()
-                , isReadOnly: false);
+                );
             _producerCol.Width = (int)SizeCalculator.WidthForString(5);
             _producerCol.Visible = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowPartyProducer(Settings.ParametersService);
             _producerCol.ShowInColumnChooser = _producerCol.Visible;

@@ -304,7 +304,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _docOwner.InnerCodeEdit.Width = _docOwner.InnerCodeEdit.MinWidth;
             if (!QuataVik.SME.Core.UI.Settings.LoginService.IsAdmin && ParametersExtensions.DenyAccessToOtherOwnerDocs(QuataVik.SME.Core.UI.Settings.ParametersService))
                 ((QuataVik.SME.Core.UI.Controls.LayoutItemWithRequired)_docOwner.Parent).Visibility = System.Windows.Visibility.Collapsed;
-            _mtExpenseGrid = AddGrid(general, Definition.Grids["MTList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
+            _mtExpenseGrid = AddGrid(general, Definition.Grids["MTList"], System.Windows.HorizontalAlignment.Stretch, System.Windows.VerticalAlignment.Stretch);
             _mtExpenseGrid.AddRowIndicator();
             _filteredSearch = _mtExpenseGrid.AddButton(null, Common.Resources.GroupAddition, Common.Resources.GroupAddition, 130);
             _filteredSearch.Click += new BarEditItemExt.RoutedEventHandler(new SafeDocumentEventHandler<System.Windows.RoutedEventArgs>(this.FilteredSearch_Click, this).Handler);

@@ -390,7 +390,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                             // The unit suggested for this price list type and document date takes
                             // priority. When none is returned, the material's base unit is used.
                             row.UnitCode = TradeSettings.CreateTradeClient().CommonServices
-                                .GetMTQntUnitByMTIDPriceTypeAndDocDate(row.MTID, _priceListType.Code, (DateTime)_date.EditValue);
+                                .GetMTQntUnitByMTIDPriceTypeAndDocDate(row.MTID, _priceListType.Code, _date.EditValue.Value);
                             if (string.IsNullOrWhiteSpace(row.UnitCode))
                             {
                                 row.UnitCode = material.Unit;
@@ -402,7 +402,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                             _unitCodeCol.DataView = new MTQntUnits(material.MTCode);
                             row.Price = TradeSettings.CreateTradeClient().CommonServices
                                 .GetPriceForGivenPriceListAndVATType(_priceListType.Code, "1", row.MTID, row.UnitCode,
-                                    (DateTime)_date.EditValue, _currCode.Code);
+                                    _date.EditValue.Value, _currCode.Code);
                             // The sum is always quantity times price rounded to 2 places. Example:
                             // 3 at 10.555 gives 31.67.
                             row.Summa = (row.Quantity * row.Price).RoundAs(2);
@@ -468,7 +468,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                             {
                                 PricesDataProvider.DataRow priceRow =
                                     TradeSettings.CreateTradeClient().CommonServices.GetPrice(_priceListType.Code,
-                                        row.MTID, row.UnitCode, (DateTime)_date.EditValue, _currCode.Code);
+                                        row.MTID, row.UnitCode, _date.EditValue.Value, _currCode.Code);
                                 if (priceRow.Price != 0)
                                 {
                                     row.Price = priceRow.Price;

@@ -1129,7 +1129,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
                 SearchDataView = new GoodsFilter(true, ((ItemTypesSE)ItemTypesSE.Goods).Value, "", false, "", true, ""),
                 ResultsList = new MTIncomeRemFilteredSearchList(this)
             };
-            FilteredSearchWindow wnd = new FilteredSearchWindow(viewModel, this);
+            FilteredSearchWindow wnd = new FilteredSearchWindow(viewModel, this, false);
             // Rows are taken from the basket only when the dialog is confirmed.
             if (wnd.ShowDialog().Value)
             {

@@ -990,7 +990,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     FilterDataView = new GoodsGroups(true, true),
                     SearchDataView = new GoodsFilter(true, ItemTypesSE.Goods.Value, "", false),
                     ResultsList = new MTMoveOrderFilteredSearchList()
-                }, this);
+                }, this, false);
             if (searchWnd.ShowDialog().Value)
             {
                 // Basket rows come from MTMoveOrderFilteredSearchList and are added as they are,

@@ -382,7 +382,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             if (!String.IsNullOrWhiteSpace(_supplierCode.Code))
                 filteredSearch.FilteredSearchDataView = new GoodsFilter(true, ItemTypesSE.Goods, "", false, "", true, _supplierCode.Code);
 
-            var filteredSearchWindow = new FilteredSearchWindow(filteredSearch, this);
+            var filteredSearchWindow = new FilteredSearchWindow(filteredSearch, this, false);
 
             if (filteredSearchWindow.ShowDialog() == true)
             {

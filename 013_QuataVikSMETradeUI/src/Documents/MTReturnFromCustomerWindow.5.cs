@@ -204,7 +204,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                             // The price comes from the document's price list and VAT mode for the
                             // item's base unit, on the document date and in the document currency.
                             // The quantity is not reset, so the sum is recalculated at once.
-                            row.Price = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(_priceListType.Code, _vatType.Code, row.ItemID, row.UnitCode, (DateTime)_date.EditValue, _currCode.Code);
+                            row.Price = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(_priceListType.Code, _vatType.Code, row.ItemID, row.UnitCode, _date.EditValue.Value, _currCode.Code);
                             row.Summa = PriceHelper.CalculateSum(row.Price, row.Quantity);
                             row.UsedBonus = 0;
                             row.AccumulatedBonus = 0;
@@ -295,7 +295,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                         }
                         else
                         {
-                            decimal priceOfUnit = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(_priceListType.Code, _vatType.Code, row.ItemID, e.Value.ToString(), (DateTime)_date.EditValue, _currCode.Code);
+                            decimal priceOfUnit = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(_priceListType.Code, _vatType.Code, row.ItemID, e.Value.ToString(), _date.EditValue.Value, _currCode.Code);
                             if (priceOfUnit != 0)
                             {
                                 row.Price = priceOfUnit;
@@ -585,7 +585,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 {
                     if (_date.DoValidate())
                     {
-                        ExchangeRate exchRate = TradeSettings.CreateTradeClient().CommonServices.GetExchangeRates(_currCode.Code, (DateTime)_date.EditValue);
+                        ExchangeRate exchRate = TradeSettings.CreateTradeClient().CommonServices.GetExchangeRates(_currCode.Code, _date.EditValue.Value);
                         _currExChngRate.Rate = exchRate.Rate;
                         _currExChngRate.Base = exchRate.Base;
                     }

@@ -244,7 +244,8 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtCodeCol = _mtRevaluationRetailGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"], new DropDown.GoodsFilter(showBarCodes: true, ItemTypesSE.Goods.Value),
                 showButtonWhenReadOnly: true, isReadOnly: false, isTextEditable: false);
             _mtCodeCol.Width = 125;
-            _mtNameCol = _mtRevaluationRetailGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"], isReadOnly: true);
+            _mtNameCol = _mtRevaluationRetailGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"]);
+            _mtNameCol.ReadOnly = true;
             _mtNameCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             _unitBriefCol = _mtRevaluationRetailGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitBrief"], glyphButtonKind: DevExpress.Xpf.Editors.GlyphKind.Next, showButton: false,
             isReadOnly: true); //SIM-A14193

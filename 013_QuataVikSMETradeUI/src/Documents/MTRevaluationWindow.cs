@@ -212,7 +212,8 @@ namespace QuataVik.SME.Trade.UI.Documents
             _unitCodeCol.AllowEditing = DefaultBoolean.True;
             _unitBriefCol = _mtRevaluationGrid.AddStringColumn(Definition.Grids["MTList"].Columns["UnitBrief"], true);
             _unitBriefCol.AllowEditing = DefaultBoolean.True;
-            _quantityCol = _mtRevaluationGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Quantity"], isReadOnly: true);
+            _quantityCol = _mtRevaluationGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Quantity"]);
+            _quantityCol.ReadOnly = true;
             _costCol = _mtRevaluationGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Cost"]);
             _costCol.AllowEditing = DefaultBoolean.True;
             _costWithVATCol = _mtRevaluationGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["CostWithVAT"]);

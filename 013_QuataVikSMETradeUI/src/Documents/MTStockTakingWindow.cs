@@ -145,22 +145,26 @@ namespace QuataVik.SME.Trade.UI.Documents
             _unitCodeCol = _mtStockTakingGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitCode"],
                 new MTQntUnits("", includeEmptyRow: false, showAltUnitOnTop: false, "", "0", true), false, true);
              
-            ColumnBase unitBriefCol = _mtStockTakingGrid.AddStringColumn(Definition.Grids["MTList"].Columns["UnitBrief"], allowEditing: true);
+            ColumnBase unitBriefCol = _mtStockTakingGrid.AddStringColumn(Definition.Grids["MTList"].Columns["UnitBrief"]);
+            unitBriefCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
             unitBriefCol.AllowEditing = DefaultBoolean.False;
 
             _accQuantityCol = _mtStockTakingGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["AccQuantity"]);
             _accQuantityCol.AllowEditing = DefaultBoolean.False;
 
             _actualQuantityCol = _mtStockTakingGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["ActualQuantity"]);
-            _varianceQuantityCol = _mtStockTakingGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["VarianceQuantity"], isVisible: false);
+            _varianceQuantityCol = _mtStockTakingGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["VarianceQuantity"]);
+            _varianceQuantityCol.Visible = false;
             _varianceQuantityCol.AllowEditing = DefaultBoolean.False;
             _accSumCol = _mtStockTakingGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["AccSum"]);
             _accSumCol.AllowEditing = DefaultBoolean.False;
 
             _priceCol = _mtStockTakingGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Price"]);
-            _salePriceCol = _mtStockTakingGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["SalePrice"], isVisible: false);
+            _salePriceCol = _mtStockTakingGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["SalePrice"]);
+            _salePriceCol.Visible = false;
             _actualSumCol = _mtStockTakingGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["ActualSum"]);
-            _saleSumCol = _mtStockTakingGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["SaleSum"], isVisible: false);
+            _saleSumCol = _mtStockTakingGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["SaleSum"]);
+            _saleSumCol.Visible = false;
 
             _mtStockTakingList = new ObservableCollection<MTStockTakingSpecificationRow>();
             foreach (GridColumn column in _mtStockTakingGrid.Grid.Columns)
@@ -919,7 +923,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 SearchDataView = new GoodsFilter(itemType: ItemTypesSE.Goods.Value, "", false, "", true, ""),
                 ResultsList = new MTStockTakingFilteredSearchList(),
             };
-            var window = new FilteredSearchWindow(filteredSearchList, this);
+            var window = new FilteredSearchWindow(filteredSearchList, this, false);
             window.ShowDialog();
 
             if (window.DialogResult.Value)

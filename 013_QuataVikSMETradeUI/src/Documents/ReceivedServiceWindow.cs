@@ -205,15 +205,20 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_filteredSearch.Click += new SafeDocumentEventHandler<System.Windows.RoutedEventArgs>(FilteredSearch_Click, this).Handler;
 			_servCodeCol = _receivedServiceGrid.AddDropDownColumn(Definition.Grids["ReceivedServiceList"].Columns["ServCode"], new GoodsFilter(serviceType: ItemTypesSE.Services.Value), allowEditing: true, needUpdate: false, allowNull: false);
 			_servCodeCol.Width = 125;
-			_servNameCol = _receivedServiceGrid.AddStringColumn(Definition.Grids["ReceivedServiceList"].Columns["ServName"], readOnly: true);
+			_servNameCol = _receivedServiceGrid.AddStringColumn(Definition.Grids["ReceivedServiceList"].Columns["ServName"]);
+			_servNameCol.ReadOnly = true;
 			_servNameCol.Width = 225;
 			_unitCodeCol = _receivedServiceGrid.AddDropDownColumn(Definition.Grids["ReceivedServiceList"].Columns["UnitCode"], new DropDown.MTQntUnits(goodCode: "", defaultValue: "", goodType: ItemTypesSE.Services.Value, needValidate: true),
 				allowEditing: false, needUpdate: true, allowNull: false);
-			_unitBriefCol = _receivedServiceGrid.AddStringColumn(Definition.Grids["ReceivedServiceList"].Columns["UnitBrief"], readOnly: true);
+			_unitBriefCol = _receivedServiceGrid.AddStringColumn(Definition.Grids["ReceivedServiceList"].Columns["UnitBrief"]);
+			_unitBriefCol.ReadOnly = true;
 			_unitBriefCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
-			_quantityCol = _receivedServiceGrid.AddNumberColumn(Definition.Grids["ReceivedServiceList"].Columns["Quantity"], allowEditing: true, needUpdate: true, allowNull: false);
-			_priceCol = _receivedServiceGrid.AddNumberColumn(Definition.Grids["ReceivedServiceList"].Columns["Price"], allowEditing: false, needUpdate: true, allowNull: false);
-			_summaCol = _receivedServiceGrid.AddNumberColumn(Definition.Grids["ReceivedServiceList"].Columns["Summa"], allowEditing: true, needUpdate: true, allowNull: false); // for FC
+			_quantityCol = _receivedServiceGrid.AddNumberColumn(Definition.Grids["ReceivedServiceList"].Columns["Quantity"]);
+			_quantityCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
+			_priceCol = _receivedServiceGrid.AddNumberColumn(Definition.Grids["ReceivedServiceList"].Columns["Price"]);
+			_priceCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
+			_summaCol = _receivedServiceGrid.AddNumberColumn(Definition.Grids["ReceivedServiceList"].Columns["Summa"]); // for FC
+			_summaCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
 			_vatCol = _receivedServiceGrid.AddBooleanColumn(Definition.Grids["ReceivedServiceList"].Columns["VAT"]);
 			_vatCol.Width = 45;
 
@@ -897,7 +902,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				FilterDataView = new GoodsGroups(true, true),
 				SearchDataView = new GoodsFilter(true, ItemTypesSE.Services.Value, "", false, "", true, ""),
 				ResultsList = new ReceivedServicesFilteredSearchList()
-			}, this);
+			}, this, false);
 			bool? dialogResult = filteredSearch.ShowDialog();
 			if (dialogResult.HasValue && dialogResult.Value)
 			{

@@ -45,7 +45,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
             }
 
             // The provider gets its own trade client created here.
-            DataProvider = new GoodsWithPricesDataProvider(TradeSettings.CreateTradeClient());
+            DataProvider = new Trade.Client.Data.DropDowns.GoodsWithPrices(TradeSettings.CreateTradeClient());
             FillColumnsFromDataProvider();
             Columns["GroupPath"].Visible = false;
         }

@@ -8,7 +8,7 @@ namespace QuataVik.SME.Trade.UI.DropDown;
 /// <summary>
 /// Счета контрагентов
 /// </summary>
-[DropDownAttribute(DropDownInstanceType.Single)]
+[DropDownAttribute(Trade.Common.SmartEnums.DropDownTypeSE.PartnerAccountInBanksConst)]
 public class PartnerAccountInBank : DropDownView<DataRow, Param>
 {
     public string PartnerCode { get; set; }
@@ -22,7 +22,7 @@ public class PartnerAccountInBank : DropDownView<DataRow, Param>
     public PartnerAccountInBank(string partnerCode = "")
     {
         PartnerCode = partnerCode;
-        DataProvider = new PartnerAccountsInBankDataProvider();
+        DataProvider = new DropDownDataProvider.PartnerAccountsInBankDataProvider();
         FillColumnsFromDataProvider();
 
         if (!ShowPartColumn)

@@ -17,7 +17,7 @@ public class PartnerGroups : DropDownView<DataRow, Param>
     /// </summary>
     public PartnerGroups(string parentAccount = "", bool showAsTree = true, bool filteredSearch = false, bool applyDefaultDataViewDefinition = true)
     {
-        DataProvider = new PartnerGroupDataProvider();
+        DataProvider = new DropDownDataProvider.PartnerGroupDataProvider();
 
         if (filteredSearch)
         {

@@ -1,5 +1,6 @@
 using QuataVik.SME.Client.Data;
 using QuataVik.SME.Common.Models.Data;
+using QuataVik.SME.Trade.Common.Models.Caches;
 using System.Collections.Generic;
 using System.Linq;
 using CommonResources = QuataVik.SME.Common.Resources;

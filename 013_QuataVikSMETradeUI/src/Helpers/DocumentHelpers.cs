@@ -224,7 +224,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             var trigger = new MultiDataTrigger();
             var condition1 = new Condition
             {
-                Binding = new Binding(nameof(ASGridProperties.SelectionState)),
+                Binding = new Binding("SelectionState"),
                 Value = "None"
             };
 

@@ -182,7 +182,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
 
             var price = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(
                 doc.PriceListType, doc.VATType, row.MTID,
-                row.UnitCode, doc.DocDate);
+                row.UnitCode, doc.DocDate, "AMD");
             mtList.Price = price;
 
             // Price, then discounted price, then sum, in that order, since each is computed from

@@ -123,7 +123,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                         "2",
                         currentRow.MTID,
                         currentRow.UnitCode,
-                        doc.DocDate
+                        doc.DocDate, "AMD"
                     ), priceListTypeRoundDgr)
                 };
 

@@ -133,7 +133,7 @@ public partial class InitContextFunctionsHelper
                     // The wait cursor is cleared only on success. If ChangeDocState or Update
                     // throws, the cursor stays overridden.
                     Mouse.OverrideCursor = Cursors.Wait;
-                    Settings.DocumentService.ChangeDocState(isns[0], state);
+                    Settings.DocumentService.ChangeDocState(isns[0], state, false);
                     Settings.HostingEnvironment.CurrentViewPanel.Update(isns[0]);
                     Mouse.OverrideCursor = null;
                     isDone = true;

@@ -200,7 +200,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                                     SegmentCode = item.Segment!
                                 };
 
-                                var rows = new GoodsBySegmentDataProvider(TradeSettings.CreateTradeClient()).Execute(param).Rows;
+                                var rows = new GoodsBySegmentDataProvider(TradeSettings.CreateTradeClient()).Execute(param, null).Rows;
                                 var myCodes = rows.Select(x => x.MTCode).ToHashSet();
                                 var list = new List<MaterialCacheRow>();
                                 list.AddRange(goods.Where(g => myCodes.Contains(g.MTCode)));

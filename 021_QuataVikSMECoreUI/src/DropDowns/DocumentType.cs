@@ -14,4 +14,12 @@ public class DocumentType : SmartEnum
     public DocumentType() : base(Services.DefinitionMappingsService.GetPartialSmartEnum(nameof(DocumentTypeSE)))
     {
     }
+
+    /// <summary>
+    /// Only the given document types; each code is the type's number as text.
+    /// </summary>
+    public DocumentType(List<short> documentTypes, Common.Models.SmartEnums.CaptionMember captionMember = Common.Models.SmartEnums.CaptionMember.Caption)
+        : base(Services.DefinitionMappingsService.GetPartialSmartEnum(nameof(DocumentTypeSE)), documentTypes.ConvertAll(t => t.ToString()), captionMember: captionMember)
+    {
+    }
 }

@@ -11,6 +11,11 @@ public static class DecimalExtension
     /// Negative precision rounds to the left of the decimal point, e.g. RoundAs(1250m, -2) scales
     /// by 0.01 to 12.5, rounds away from zero to 13, then divides back to 1300.
     /// </summary>
+    /// <summary>
+    /// A missing value stays missing.
+    /// </summary>
+    public static decimal? RoundAs(this decimal? number, int precision = 2) => number?.RoundAs(precision);
+
     public static decimal RoundAs(this decimal number, int precision = 2) {
         if (precision < 0) {
             // Math.Pow works in double; for negative powers of ten the converted multiplier must

@@ -21,6 +21,16 @@ public static class Extensions
     public static List<string> SplitSelected(this string strList) => strList.SplitSelected<string>();
 
     /// <summary>
+    /// List&lt;T&gt;.FindIndex for any list (an ObservableCollection, for one): the first match, or -1.
+    /// </summary>
+    public static int FindIndex<T>(this IList<T> list, Predicate<T> match)
+    {
+        for (var i = 0; i < list.Count; i++)
+            if (match(list[i])) return i;
+        return -1;
+    }
+
+    /// <summary>
     /// One selected code as T; a blank selection gives T's default.
     /// </summary>
     public static T ConvertSelected<T>(this string value) =>

@@ -69,7 +69,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
             _currExChngRate = AddExchangeRateControl(null, Definition.Fields["ExchangeRate"]);
             _currExChngRate.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrExChngRate_EditValueChanged, this).Handler;
 
-            _partRemGrid = AddGrid(null, Definition.Grids["PartRemList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
+            _partRemGrid = AddGrid(null, Definition.Grids["PartRemList"], System.Windows.HorizontalAlignment.Stretch, System.Windows.VerticalAlignment.Stretch);
             _partRemGrid.Name = "PartRemGrid";
             _partRemGrid.IsRequired = true;
             _partRemTableView = _partRemGrid.View;

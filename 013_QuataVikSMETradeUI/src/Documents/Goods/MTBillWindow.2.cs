@@ -589,7 +589,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _barCodeCol.Width = 120;
             _itemCodeCol = _mtBillGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["ItemCode"], new GoodsFilter(true, "0", "", false, "", true, ""), true, true);
             _itemCodeCol.Width = 125;
-            _itemNameCol = _mtBillGrid.AddStringColumn(Definition.Grids["MTList"].Columns["ItemName"], isReadOnly: true);
+            _itemNameCol = _mtBillGrid.AddStringColumn(Definition.Grids["MTList"].Columns["ItemName"]);
+            _itemNameCol.ReadOnly = true;
             _itemNameCol.Width = 225;
             _unitCodeCol = _mtBillGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitCode"], false);
             _unitCol = _mtBillGrid.AddStringColumn(Definition.Grids["MTList"].Columns["UnitBrief"], true);
@@ -641,7 +642,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             _partyCol = _mtBillGrid.AddDropDownColumn("PartyMethodName", CommonResources.Party, 19, readOnly: false, GlyphKind.Info);
             ((ButtonEditSettings)_partyCol.EditSettings).IsTextEditable = false;
-            _rowDescCol = _mtBillGrid.AddStringColumn(Definition.Grids["MTList"].Columns["RowDescription"], isReadOnly: true);
+            _rowDescCol = _mtBillGrid.AddStringColumn(Definition.Grids["MTList"].Columns["RowDescription"]);
+            _rowDescCol.ReadOnly = true;
             _rowDescCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
 
             foreach (FormatConditionBase item in ConditionalFormattingHelper.ConvertConditions(CreateFormatingList()))

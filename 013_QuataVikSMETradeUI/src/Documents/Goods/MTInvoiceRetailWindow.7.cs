@@ -112,7 +112,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             try
             {
                 ValidateDocFields();
-                FilteredSearchWindow fsw = new FilteredSearchWindow(new FilteredSearch {FilterDataView = new GoodsGroups(true), SearchDataView = new GoodsFilter(true, ItemTypesSE.Goods.Value), ResultsList = new MTInvoiceBaseFilteredSearchList<MTInvoiceRetailSpecificationRow>(_currCode.Code, _vatType.Code, _date.EditValue.Value) }, this);
+                FilteredSearchWindow fsw = new FilteredSearchWindow(new FilteredSearch {FilterDataView = new GoodsGroups(true), SearchDataView = new GoodsFilter(true, ItemTypesSE.Goods.Value), ResultsList = new MTInvoiceBaseFilteredSearchList<MTInvoiceRetailSpecificationRow>(_currCode.Code, _vatType.Code, _date.EditValue.Value) }, this, false);
                 if (fsw.ShowDialog().Value)
                 {
                     foreach (MTInvoiceRetailSpecificationRow wl in fsw.BasketResult)
@@ -151,7 +151,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             }
                         }
                         else
-                        { mtInvGridRow.Price = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(_priceListType, _vatType.Code, mtInvGridRow.ItemID, mtInvGridRow.UnitCode, (DateTime)_date.EditValue, _currCode.Code); }
+                        { mtInvGridRow.Price = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(_priceListType, _vatType.Code, mtInvGridRow.ItemID, mtInvGridRow.UnitCode, _date.EditValue.Value, _currCode.Code); }
 
                         if (!_useDiscount) { mtInvGridRow.Discount = 0; }
                         else

@@ -181,7 +181,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         mtRetToSupGridRow.MTName = vMaterial.Caption;
                         // The unit comes from the price list for the document date. If none is set
                         // there, the material's base unit is used instead.
-                        mtRetToSupGridRow.UnitCode = TradeSettings.CreateTradeClient().CommonServices.GetMTQntUnitByMTIDPriceTypeAndDocDate(mtRetToSupGridRow.MTID, _priceListType.Code, (DateTime)_date.EditValue);
+                        mtRetToSupGridRow.UnitCode = TradeSettings.CreateTradeClient().CommonServices.GetMTQntUnitByMTIDPriceTypeAndDocDate(mtRetToSupGridRow.MTID, _priceListType.Code, _date.EditValue.Value);
 
                         if (string.IsNullOrWhiteSpace(mtRetToSupGridRow.UnitCode))
                         {
@@ -197,7 +197,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                         // The price follows the price list, the document VAT type, the unit, the
                         // date and the currency.
-                        mtRetToSupGridRow.Price = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(_priceListType.Code, _vatType.Code, mtRetToSupGridRow.MTID, mtRetToSupGridRow.UnitCode, (DateTime)_date.EditValue, _currCode.Code);
+                        mtRetToSupGridRow.Price = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(_priceListType.Code, _vatType.Code, mtRetToSupGridRow.MTID, mtRetToSupGridRow.UnitCode, _date.EditValue.Value, _currCode.Code);
 
                         // The document discount is applied to a new line only when returns allow
                         // discounts. Otherwise the row keeps its current discount.
@@ -291,7 +291,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                             if (!string.IsNullOrWhiteSpace(_priceListType.Code))
                             {
-                                PricesDataProvider.DataRow vPrices = TradeSettings.CreateTradeClient().CommonServices.GetPrice(_priceListType.Code, mtRetToSupGridRow.MTID, vQntUnit.Code, (DateTime)_date.EditValue, _currCode.Code);
+                                PricesDataProvider.DataRow vPrices = TradeSettings.CreateTradeClient().CommonServices.GetPrice(_priceListType.Code, mtRetToSupGridRow.MTID, vQntUnit.Code, _date.EditValue.Value, _currCode.Code);
                                 // A zero price-list price for the new unit means no entry, so the
                                 // current price is converted from the old unit instead.
                                 if (vPrices.Price == 0)
@@ -303,7 +303,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                                     mtRetToSupGridRow.Price = vPrices.Price;
                                 }
                                 //Установили цену без учета стоимости(цена по прайсу)
-                                decimal vPriceWithNAT = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(_priceListType.Code, _vatType.Code, mtRetToSupGridRow.MTID, vQntUnit.Code, (DateTime)_date.EditValue, _currCode.Code);
+                                decimal vPriceWithNAT = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(_priceListType.Code, _vatType.Code, mtRetToSupGridRow.MTID, vQntUnit.Code, _date.EditValue.Value, _currCode.Code);
                                 // The VAT-adjusted price-list price wins when it is nonzero;
                                 // otherwise the price set just above stays.
                                 if (vPriceWithNAT != decimal.Zero)
@@ -359,7 +359,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 if (mtRetToSupGridRow.Price == decimal.Zero && !string.IsNullOrWhiteSpace(_priceListType.Code))
                 {
                     // Пересчитаем цену
-                    mtRetToSupGridRow.Price = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(_priceListType.Code, _vatType.Code, mtRetToSupGridRow.MTID, mtRetToSupGridRow.UnitCode, (DateTime)_date.EditValue, _currCode.Code);
+                    mtRetToSupGridRow.Price = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(_priceListType.Code, _vatType.Code, mtRetToSupGridRow.MTID, mtRetToSupGridRow.UnitCode, _date.EditValue.Value, _currCode.Code);
                     mtRetToSupGridRow.DiscountPrice = (mtRetToSupGridRow.Price - mtRetToSupGridRow.Price * mtRetToSupGridRow.Discount / 100).RoundAs(2);
                 }
                 // The new value is taken from the event args, not from the row property.

@@ -125,7 +125,7 @@ public partial class MTSelectPartyWindow
         #region Поля ввода
         _storage = new DropDownControl();
         var layoutItem = AddLayoutItem(SME.Common.Resources.Storage);
-        _storage.AddIsRequiredBinding(layoutItem);
+        CommonEventHandlers.AddIsRequiredBinding(_storage, layoutItem);
         _storage.AllowAdditionButtons = false;
         _storage.DataView = new Storages(null, null);
         _storage.Owner = this;
@@ -137,7 +137,7 @@ public partial class MTSelectPartyWindow
 
         _mtCode = new DropDownControl();
         layoutItem = AddLayoutItem(SME.Common.Resources.Code);
-        _mtCode.AddIsRequiredBinding(layoutItem);
+        CommonEventHandlers.AddIsRequiredBinding(_mtCode, layoutItem);
         _mtCode.AllowAdditionButtons = false;
         _mtCode.CodeWidth = 8;
         _mtCode.DataView = new GoodsFilter(true, ItemTypesSE.Goods.Value);
@@ -150,7 +150,7 @@ public partial class MTSelectPartyWindow
 
         layoutItem = AddLayoutItem(Common.Resources.QntUnit);
         _qntUnit = new TextEditExt();
-        _qntUnit.AddIsRequiredBinding(layoutItem);
+        CommonEventHandlers.AddIsRequiredBinding(_qntUnit, layoutItem);
         _qntUnit.IsRequired = true;
         _qntUnit.IsReadOnly = true;
         _qntUnit.MaxLength = 6;
@@ -174,14 +174,14 @@ public partial class MTSelectPartyWindow
         column.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
         column.Visible = Settings.ParametersService.ShowPartyIncomeDate();
 
-        column = _partiesGrid.AddNumberColumn("Cost", SME.Common.Resources.MtCurCost, 16, 2, isReadOnly: false, allowPositiveOnly: false);
+        column = _partiesGrid.AddNumberColumn("Cost", SME.Common.Resources.MtCurCost, 16, 2, true);
         column.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
         column.Visible = Settings.ParametersService.ShowGoodsCostInReportsAndDocs();
 
-        column = _partiesGrid.AddNumberColumn("Qty", SME.Common.Resources.Availability, 16, 3, isReadOnly: false, allowPositiveOnly: true);
+        column = _partiesGrid.AddNumberColumn("Qty", SME.Common.Resources.Availability, 16, 3);
         column.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
 
-        _quantityCol = _partiesGrid.AddNumberColumn("ExpQty", SME.Common.Resources.Quantity, 13, 3, isReadOnly: false, allowPositiveOnly: true);
+        _quantityCol = _partiesGrid.AddNumberColumn("ExpQty", SME.Common.Resources.Quantity, 13, 3);
 
         column = _partiesGrid.AddStringColumn("PartnerCode", SME.Common.Resources.Supplier, 20, true);
         column.Width = 100;

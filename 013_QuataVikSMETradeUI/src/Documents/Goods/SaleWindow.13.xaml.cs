@@ -226,7 +226,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
             if (materialRow is null)
             {
                 CodeTextEdit.Focus();
-                throw new ASException(Trade.Common.Resources.MaterialNotExist.Format(itemCode));
+                throw new ASException(string.Format(Trade.Common.Resources.MaterialNotExist, itemCode));
             }
             SaleRow newRow = AddItemToList(materialRow, itemCode);
             if (_useMarking)
@@ -282,7 +282,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
         if (saleRow.Discount == 0)
         {
             MaterialInfo.TB_GoodRowDetail.Text =
-                "{0} {1} x {2} = {3}".Format(
+                string.Format("{0} {1} x {2} = {3}",
                     saleRow.Quantity.CurrencyFormat(16, (short)(saleRow.Quantity == decimal.Floor(saleRow.Quantity) ? 0 : 3)),
                     saleRow.UnitBrief.Trim(),
                     saleRow.DiscountPrice.CurrencyFormat(16, (short)(saleRow.DiscountPrice == Decimal.Floor(saleRow.DiscountPrice) ? 0 : 2)),
@@ -294,7 +294,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
             // surcharge and shows as "+", always with the absolute amount.
             string discountSign = saleRow.DiscountSumma >= 0 ? "-" : "+";
             MaterialInfo.TB_GoodRowDetail.Text =
-                 "{0} {1} x {2} {3} {4} = {5}".Format(
+                 string.Format("{0} {1} x {2} {3} {4} = {5}",
                     saleRow.Quantity.CurrencyFormat(16, (short)(saleRow.Quantity == decimal.Floor(saleRow.Quantity) ? 0 : 3)),
                     saleRow.UnitBrief.Trim(),
                     saleRow.Price.CurrencyFormat(16, (short)(saleRow.Price == Decimal.Floor(saleRow.Price) ? 0 : 2)),
@@ -432,7 +432,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
                             CodeTextEdit.Text = string.Empty;
                             _realText = string.Empty;
                             CodeTextEdit.Focus();
-                            throw new ASException(Trade.Common.Resources.BarCodeNotExist.Format(barCode));
+                            throw new ASException(string.Format(Trade.Common.Resources.BarCodeNotExist, barCode));
                         } 
                         // Non-weight goods that need marking cannot be sold from a plain barcode;
                         // the marking code has to be scanned.
@@ -475,7 +475,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
                             CodeTextEdit.Text = string.Empty;
                             _realText = string.Empty;
                             CodeTextEdit.Focus();
-                            throw new ASException(Trade.Common.Resources.BarCodesNotExist.Format(markCode));
+                            throw new ASException(string.Format(Trade.Common.Resources.BarCodesNotExist, markCode));
                         }
                         if (!MarkingHelpers.IsGoodMarkable(materialRow.MTCode, _useMarking, false,
                             StatusBar.TB_Time.Text.ToDateOnly(), out bool _))

@@ -308,7 +308,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
           {
             if (this._docIsSale)
             {
-              response = this.PayWithArcus2IfChosen((MTBill) tradeDocument);
+              response = PayWithArcus2IfChosen((MTBill) tradeDocument);
               if (response != null && !string.IsNullOrWhiteSpace(response.RRN))
               {
                 PrintReceiptRequest printSaleRequest = (PrintReceiptRequest) request;
@@ -360,7 +360,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
           chError = ecrPrintCheckWindow.Succeeded;
           if (chError)
           {
-            this.UpdateDocumentAfterCheckPrint(tradeDocument, ecrPrintCheckWindow.CheckNumber, ecrPrintCheckWindow.ECRCrn, false, false);
+            UpdateDocumentAfterCheckPrint(tradeDocument, ecrPrintCheckWindow.CheckNumber, ecrPrintCheckWindow.ECRCrn, false, false);
             if (!Settings.IsOffline)
               TradeSettings.CreateTradeClient().CommonServices.SetCompanyData(tradeDocument.CashDesk, ecrPrintCheckWindow.TaxCode, ecrPrintCheckWindow.CompanyName, ecrPrintCheckWindow.CompanyAddress, ecrPrintCheckWindow.ECRCrn);
             // Confirmation happens only after the fiscal check succeeded, so a terminal payment is
@@ -391,7 +391,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             {
               try
               {
-                this.CancelArcus2PaymentIfDone(response, (MTBill) tradeDocument);
+                CancelArcus2PaymentIfDone(response, (MTBill) tradeDocument);
                 this.MakeDocumentDraftAndReloadIt(tradeDocument.ISN);
               }
               catch (Exception)

@@ -18,7 +18,7 @@ using ResXTrade = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Core.UI.DataViews.Reports;
 
-[DataView(ViewId.IBMerchantStatements)]
+[DataView(QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE.IBMerchantStatementsConst)]
 public class IBMerchantStatements : DataView<DataProvider.DataRow, DataProvider.Param>
 {
     public IBMerchantStatements() : base()
@@ -49,7 +49,7 @@ public class IBMerchantStatements : DataView<DataProvider.DataRow, DataProvider.
 
     public override string HelpId => "MerchantStatement";
 
-    public override string Name => nameof(ViewId.IBMerchantStatements);
+    public override string Name => nameof(QuataVik.SME.Trade.Common.SmartEnums.DataProviderTypeSE.IBMerchantStatements);
 
     public override bool DialogSupported => true;
 
