@@ -125,7 +125,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     if (prFormReqProps.Count > 0)
                     {
                         PriceFormationRequestModel priceFormModel = new PriceFormationRequestModel() { Properties = prFormReqProps };
-                        DataProcessingRequestHelper.ExecuteThroughHandler<PriceFormationRequestModel, DirectoryStoreRequestModel<Price>>(DPRType.MTIncome, "PriceFormation", priceFormModel, true);
+                        DataProcessingRequestHelper.ExecuteThroughHandler<PriceFormationRequestModel, DirectoryStoreRequestModel<Price>>(DPRType.Other, "PriceFormation", priceFormModel, true);
                         TradeSettings.TradeCacheService.CurrentPrices.Refresh();
                     }
                 }
@@ -453,7 +453,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                             // The request runs here directly, while AfterStore uses
                             // ExecuteThroughHandler. The success message is shown even when no
                             // line qualified.
-                            DataProcessingRequestHelper.Execute<PriceFormationRequestModel, DirectoryStoreRequestModel<Price>>(DPRType.MTIncome, "PriceFormation", priceFormModel, 1);
+                            DataProcessingRequestHelper.Execute<PriceFormationRequestModel, DirectoryStoreRequestModel<Price>>(DPRType.Other, "PriceFormation", priceFormModel, 1);
                             TradeSettings.TradeCacheService.CurrentPrices.Refresh();
                         }
                         MessageBox.Show(CommonResources.OperationSucceeded);

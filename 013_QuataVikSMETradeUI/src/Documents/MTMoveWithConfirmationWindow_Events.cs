@@ -12,6 +12,7 @@ using TradeResources = QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Core.UI.Helpers;
+using QuataVik.SME.Trade.UI.Helpers;
 namespace QuataVik.SME.Trade.UI.Documents;
 
 public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<MTMoveWithConfirmation>

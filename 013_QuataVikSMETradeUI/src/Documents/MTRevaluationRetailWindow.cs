@@ -172,7 +172,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _baseDocumentControl.BtnClearClicked += new DropDownCommentControl.BtnClearClickedEventHandler(BaseDocumentDelete_Click);
             _baseDocumentControl.BtnSearchClicked += new DropDownCommentControl.BtnSearchClickedEventHandler(BaseDocumentSearch_Click);
 
-            _storage = AddDropDownControl(null, Definition.Fields["Storage"], new Storages(),
+            _storage = AddDropDownControl(null, Definition.Fields["Storage"], new Storages(checkViewOrOperationAccess: true),
                 isReadOnly: false,
                 isRequired: true);
             _storage.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(this.Storage_EditValueChanged);

@@ -63,7 +63,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _docNum.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
 
             _storage = AddDropDownControl(null, Definition.Fields["Storage"],
-                new DropDown.Storages());
+                new DropDown.Storages(isRetail: true));
             _storage.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(Storage_EditValueChanged, this).Handler;
 
             _goodGroup = AddDropDownControl(null, Definition.Fields["GoodGroup"], new DropDown.GoodsGroups(true, false));

@@ -39,7 +39,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
 {
     public class DocumentHelpers
     {
-        public static string GetDocumentDescription(TradeDocument doc, DocumentDescriptionMode mode, string ecrCheckNum = "")
+        public static string GetDocumentDescription(TradeDocument doc, DocumentDescriptionMode mode = DocumentDescriptionMode.Default, string ecrCheckNum = "")
         {
             if (doc == null)
             {

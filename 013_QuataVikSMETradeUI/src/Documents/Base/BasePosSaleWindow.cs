@@ -195,11 +195,11 @@ public partial class BasePOSSaleWindow : Window
 				// code of the wrong kind fails.
 				if (row.ItemType == ItemTypesSE.Goods.Value)
 				{
-					TradePropertyValidator.ValidateGoodCode(row.ItemCode, info, QuataVik.SME.Common.Resources.Code);
+					TradePropertyValidator.ValidateGoodCode(row.ItemCode, info, QuataVik.SME.Common.Resources.Code, verifyingOnlyGoods: true, verifyingOnlyService: false);
 				}
 				else
 				{
-					TradePropertyValidator.ValidateGoodCode(row.ItemCode, info, QuataVik.SME.Common.Resources.Code);
+					TradePropertyValidator.ValidateGoodCode(row.ItemCode, info, QuataVik.SME.Common.Resources.Code, verifyingOnlyGoods: false, verifyingOnlyService: true);
 				}
 			}
 		}

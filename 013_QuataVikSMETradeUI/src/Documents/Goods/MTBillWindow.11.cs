@@ -146,7 +146,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 			ControlsHelper.SetFocus(_inputValue, selectAll: true);
 			throw new ASException(string.Format(QuataVik.SME.Trade.Common.Resources.MaterialNotExist, code));
 		}
-		MTBillSpecificationRow mTBillSpecificationRow = AddItemToList(item, code, fromReader: false, decimal.Zero, "");
+		MTBillSpecificationRow mTBillSpecificationRow = AddItemToList(item, code, barCode: false, decimal.Zero, "");
 		if (mTBillSpecificationRow.ItemType == GoodsTypesSE.Good.Value && mTBillSpecificationRow != null && _distributByFEFO)
 		{
 			((MTInvoiceBase)PO).MTExpDocSelectedPartiesList.RemoveAll((PartyRow x) => x.GridRow == mTBillSpecificationRow.RowID);
@@ -227,7 +227,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 				if (string.IsNullOrWhiteSpace(text))
 				{
 					MaterialCacheRow item = TradeSettings.TradeCacheService.Material.GetItem(text2);
-					mTBillSpecificationRow = AddItemToList(item, text2, fromReader: false, decimal.Zero, mTBarCodes.Data[modalBrowser.SelectedRowIndex].QntUnit);
+					mTBillSpecificationRow = AddItemToList(item, text2, barCode: false, decimal.Zero, mTBarCodes.Data[modalBrowser.SelectedRowIndex].QntUnit);
 					if (mTBillSpecificationRow.ItemType == GoodsTypesSE.Good.Value && mTBillSpecificationRow != null && _distributByFEFO)
 					{
 						((MTInvoiceBase)PO).MTExpDocSelectedPartiesList.RemoveAll((PartyRow x) => x.GridRow == mTBillSpecificationRow.RowID);
@@ -324,7 +324,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 				{
 					throw new ASException(QuataVik.SME.Trade.Common.Resources.ScanDataMatrix);
 				}
-				mTBillSpecificationRow = AddItemToList(materialCacheRow, text, fromReader: true, decimal.Zero, "");
+				mTBillSpecificationRow = AddItemToList(materialCacheRow, text, barCode: true, decimal.Zero, "");
 				if (mTBillSpecificationRow.ItemType == GoodsTypesSE.Good.Value && mTBillSpecificationRow != null && _distributByFEFO)
 				{
 					((MTInvoiceBase)PO).MTExpDocSelectedPartiesList.RemoveAll((PartyRow x) => x.GridRow == mTBillSpecificationRow.RowID);
@@ -394,12 +394,12 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 			}
 			// A good found by GTIN must also be markable on the document date, or the mark cannot
 			// be attached to it.
-			if (!MarkingHelpers.IsGoodMarkable(materialCacheRow2.MTCode, _useMarking, hasMarking: false, _date.EditValue.Value, out var isRowMarkable2))
+			if (!MarkingHelpers.IsGoodMarkable(materialCacheRow2.MTCode, _useMarking, markingListHasValue: false, _date.EditValue.Value, out var isRowMarkable2))
 			{
 				throw new ASException(QuataVik.SME.Common.Resources.CPAEmptyOrNotMarkable);
 			}
 			mTBillSpecificationRow.IsRowMarkable = isRowMarkable2;
-			mTBillSpecificationRow = AddItemToList(materialCacheRow2, eanBarCode, fromReader: true, decimal.Zero, "");
+			mTBillSpecificationRow = AddItemToList(materialCacheRow2, eanBarCode, barCode: true, decimal.Zero, "");
 			if (mTBillSpecificationRow.ItemType == GoodsTypesSE.Good.Value)
 			{
 				if (_distributByFEFO)

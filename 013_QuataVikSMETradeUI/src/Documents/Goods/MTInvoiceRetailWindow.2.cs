@@ -78,7 +78,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // Passing null as the group leaves placement to the helper, and the same holds for
             // _storage. The value is bound to MTInvoiceRetail.BaseDocumentControl, and up to 50
             // characters of detail name are shown.
-            _baseDocumentControl = AddDropDownCommentControl(null, SME.Common.Resources.BaseDoc, dropDown: baseDocumentsJournal, lenDetailName: 50, bindingName: nameof(MTInvoiceRetail.BaseDocumentControl));
+            _baseDocumentControl = AddDropDownCommentControl(null, SME.Common.Resources.BaseDoc, idv: baseDocumentsJournal, lenDetailName: 50, bindingName: nameof(MTInvoiceRetail.BaseDocumentControl));
             _baseDocumentControl.ClickDropDown += new SafeDocumentEventHandler<DropDownControlEventArgs>(BaseDocumentControl_ClickDropDown, this).Handler;
             _baseDocumentControl.EditKeyValueChanged += new SafeDocumentEventHandler<EditKeyValueChangedEventArgs>(BaseDocumentControl_EditKeyValueChanged, this).Handler;
             _baseDocumentControl.BtnClearClicked += new SafeDocumentEventHandler<EditKeyValueChangedEventArgs>(BaseDocumentDelete_Click, this).Handler;
@@ -377,7 +377,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             // The ID document type isn't tied to a Definition field. It uses a resource caption
             // and the IdentityTypeSE list.
-            _buyerIDDocType = AddDropDownControl(buyerTab, Common.Resources.IDDocTypes, dropDown: new SmartEnum(typeof(IdentityTypeSE)));
+            _buyerIDDocType = AddDropDownControl(buyerTab, Common.Resources.IDDocTypes, idv: new SmartEnum(typeof(IdentityTypeSE)));
             _buyerPassport = AddStringControl(buyerTab, Definition.Fields["BuyerPassport"]);
 
             _buyerAdditionalData = AddComboBoxControl(buyerTab, Definition.Fields["BuyerAdditionalData"], comments);

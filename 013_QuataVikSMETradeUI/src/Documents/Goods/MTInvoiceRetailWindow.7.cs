@@ -1,4 +1,5 @@
 using System;
+using Ardalis.SmartEnum;
 using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Collections.ObjectModel;

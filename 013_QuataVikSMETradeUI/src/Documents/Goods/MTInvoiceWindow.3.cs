@@ -239,7 +239,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             // An empty, domestic or invalid currency code counts as domestic, and the rate and
             // base are set to 1 so that amounts are taken unconverted.
-            if (string.IsNullOrWhiteSpace(_currCode.Code) || _currCode.Code == TradeSettings.ParametersService.DefaultDomesticCurrency() || !_currCode.DoValidate())
+            if (string.IsNullOrWhiteSpace(_currCode.Code) || _currCode.Code == QuataVik.SME.Common.Constants.Common.NCC || !_currCode.DoValidate())
             {
                 _priceCol.Header = QuataVik.SME.Common.Resources.Price;
                 _discountPriceCol.Header = QuataVik.SME.Common.Resources.DiscountedPrice;
@@ -488,7 +488,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _barCode.IsReadOnly = readOnly;
             _codeEnter.IsEnabled = !readOnly;
             _currCode.IsReadOnly = readOnly;
-            _currExChngRate.IsReadOnly = readOnly || _currCode.Code == TradeSettings.ParametersService.DefaultDomesticCurrency();
+            _currExChngRate.IsReadOnly = readOnly || _currCode.Code == QuataVik.SME.Common.Constants.Common.NCC;
             _buyerContractContainer.IsReadOnly = readOnly;
 
             _baseDocumentControl.IsReadOnly = readOnly;
