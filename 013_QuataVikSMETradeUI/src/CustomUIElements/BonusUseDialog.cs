@@ -77,7 +77,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
 
             BuyerContainer = new PartnerContractGroupControls(this);
             BuyerContainer.ConstructDlgUI(vert, true, SME.Common.Resources.Buyer, false, true, true, true, "", Common.Resources.AccumulatedBonus, true, false, _connectTob2bquatavikDiscountServerforBonusSum, "");
-            BuyerContainer.PartnerGroup.Parent.Visibility = Visibility.Collapsed; //movedTobePartnerGroup - Hide
+            ((UIElement)BuyerContainer.PartnerGroup.Parent).Visibility = Visibility.Collapsed; //movedTobePartnerGroup - Hide
             _bonusCard = AddStringControl("DiscountCard", TradeResources.DiscountCardCode, 50, false);
             _bonusCard.IsReadOnly = true;
             if (!String.IsNullOrWhiteSpace(_buyerCode))

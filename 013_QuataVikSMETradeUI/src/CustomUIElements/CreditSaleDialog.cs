@@ -66,7 +66,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
             // Контрагент и его договор
             _buyerContainer = new PartnerContractGroupControls(this);
             _buyerContainer.ConstructDlgUI(vert, true, SME.Common.Resources.Buyer, false, true, true, true, "", "", false, true, false, "", true);
-            _buyerContainer.PartnerGroup.Parent.Visibility = Visibility.Collapsed; //movedTobePartnerGroup - Hide
+            ((UIElement)_buyerContainer.PartnerGroup.Parent).Visibility = Visibility.Collapsed; //movedTobePartnerGroup - Hide
             _discountCard = AddStringControl("DiscountCard", TradeResources.DiscountCardCode, 50, false);
             _discountCard.IsReadOnly = true;
             // A card is looked up only when a buyer code exists. With no buyer or no matching

@@ -12,6 +12,7 @@ namespace QuataVik.SME.Trade.UI.Directories
     using QuataVik.SME.Trade.Client.Data.Directories;
     using QuataVik.SME.Trade.Common.Models.Caches;
     using QuataVik.SME.Trade.Common.SmartEnums;
+    using QuataVik.SME.Trade.Common.Models.Directories;
 
     /// <summary>
     /// Диалоговое окно Минимальные Максимальные остатки "Норматив запаса".

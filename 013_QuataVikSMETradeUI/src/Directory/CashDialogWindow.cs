@@ -211,7 +211,7 @@ public class CashDialogWindow : DirectoryDialogWindow<Cash>
 	/// <param name="mode"><see cref="DialogWindowMode"/></param>
 	/// <param name="owner"><see cref="Window"/></param>
 	/// <param name="fromPOS">Метод вызван из POS </param>
-	public CashDialogWindow(Cash directory, DialogWindowMode mode = DialogWindowMode.NewMode, Window? owner = null, bool fromPOS = false) : base(directory, mode, owner)
+	public CashDialogWindow(Cash directory, DialogWindowMode mode, Window? owner, bool fromPOS) : base(directory, mode, owner)
 	{
 		_fromPOS = fromPOS;
 	}

@@ -73,7 +73,7 @@ using CommonResources = QuataVik.SME.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Directory
 {
-    [DirectoryDocumentWindow(DirectoryWindowStyleType.WithSubDirectories)]
+    [DirectoryDocumentWindow(DirectoryTypeSE.GoodsConst)]
     public partial class GoodDocumentSimpleWindow : DirectoryDocumentWindow<Good>
     {
         private ButtonEditExt _name;

@@ -318,7 +318,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 SummaNCC_EditValueChanged();
             }
 
-            if (_viewMode == WindowViewMode.Create)
+            if (_viewMode == WindowViewMode.NewCreate)
             {
                 _operType.Code = "1";
                 if (string.IsNullOrWhiteSpace(_accountCode.Code))

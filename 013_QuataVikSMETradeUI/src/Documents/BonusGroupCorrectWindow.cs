@@ -135,8 +135,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             //Код контрагента
             _partCodeCol = _partRemGrid.AddDropDownColumn(Definition.Grids["PartRemList"].Columns["PartCode"],
-                                                          new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption),
-                                                          required: true);
+                                                          new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption));
             
             //Наименование контрагента 
             var partNameCol = _partRemGrid.AddStringColumn(Definition.Grids["PartRemList"].Columns["PartName"], true);
@@ -156,7 +155,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             #region Комментарий, Ответственный
             //Комментарий
             List<string> comments = TradeSettings.TradeCacheService.StandardComments.GetCaptionsList();
-            _comment = AddComboBoxControl(Definition.Fields["Comment"], comments, horizontalAlignment: HorizontalAlignment.Right);
+            _comment = AddComboBoxControl(null, Definition.Fields["Comment"], comments, horizontalAlignment: HorizontalAlignment.Right);
             //Ответственный
             _owner = AddDropDownControl(Definition.Fields["Owner"], new QuataVik.SME.Core.UI.DropDowns.UsersFilter());
             _owner.CodeWidth = 12;

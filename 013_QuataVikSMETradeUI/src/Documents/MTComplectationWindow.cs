@@ -269,8 +269,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _itemCodeCol = _mtComplectPartsGrid.AddDropDownColumn(
                         Definition.Grids["ComplectPartsList"].Columns["ItemCode"],
-                        new GoodsFilter(true, "0", "", false, "", true, ""),
-                        isRequired: true, isPersistent: true);
+                        new GoodsFilter(true, "0", "", false, "", true, ""));
             _itemCodeCol.Width = 125;
 
             _itemNameCol = _mtComplectPartsGrid.AddStringColumn(
@@ -278,8 +277,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _itemNameCol.Width = 225;
 
             _unitCodeCol = _mtComplectPartsGrid.AddDropDownColumn(
-                        Definition.Grids["ComplectPartsList"].Columns["UnitCode"],
-                        isRequired: true, isPersistent: false);
+                        Definition.Grids["ComplectPartsList"].Columns["UnitCode"]);
 
             // табличная часть, ед.измерения - служебное поле, чтобы не ходить в кэш за штрих-кодом документа
             DocumentGridColumn gridColumn = _mtComplectPartsGrid.AddStringColumn(
@@ -287,11 +285,9 @@ namespace QuataVik.SME.Trade.UI.Documents
             gridColumn.AllowEditing = DefaultBoolean.False;
 
             _quantityCol = _mtComplectPartsGrid.AddNumberColumn(
-                        Definition.Grids["ComplectPartsList"].Columns["Quantity"],
-                        isRequired: true, isPersistent: true);
+                        Definition.Grids["ComplectPartsList"].Columns["Quantity"]);
             _summaCol = _mtComplectPartsGrid.AddNumberColumn(
-                        Definition.Grids["ComplectPartsList"].Columns["Summa"],
-                        isRequired: true, isPersistent: true);
+                        Definition.Grids["ComplectPartsList"].Columns["Summa"]);
             _summaCol.Visible = Settings.ParametersService.ShowGoodsCostInReportsAndDocs();
             _summaCol.ShowInColumnChooser = _summaCol.Visible;
 

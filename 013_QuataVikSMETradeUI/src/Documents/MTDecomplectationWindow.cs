@@ -212,13 +212,13 @@ namespace QuataVik.SME.Trade.UI.Documents
             _itemCodeCol.ReadOnly = true;
             _itemCodeCol.Width = 125;
 
-            DocumentGridColumn? itemNameCol = _mtComplectPartsGrid.AddStringColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.ItemName)],
-                isReadOnly: true);
+            DocumentGridColumn? itemNameCol = _mtComplectPartsGrid.AddStringColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.ItemName)]);
+            itemNameCol.ReadOnly = true;
             itemNameCol.AllowEditing = DefaultBoolean.True;
             itemNameCol.Width = 225;
 
-            _unitCodeCol = _mtComplectPartsGrid.AddDropDownColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.UnitCode)],
-                isReadOnly: true);
+            _unitCodeCol = _mtComplectPartsGrid.AddDropDownColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.UnitCode)]);
+            _unitCodeCol.ReadOnly = true;
             DocumentGridColumn? unitCodeColBrief = _mtComplectPartsGrid.AddStringColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.UnitBrief)]);
             unitCodeColBrief.ReadOnly = true;
             unitCodeColBrief.AllowEditing = DefaultBoolean.True;
@@ -235,8 +235,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _useLifeCol = _mtComplectPartsGrid.AddDateColumn("UseLife", Trade.Common.Resources.UseLife, false);
             _useLifeCol.Visible = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowPartyUSEABLEDATE(Settings.ParametersService);
             _useLifeCol.ShowInColumnChooser = _useLifeCol.Visible;
-            _countryCol = _mtComplectPartsGrid.AddDropDownColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.Country)], new Countries(),
-                isReadOnly: false);
+            _countryCol = _mtComplectPartsGrid.AddDropDownColumn(Definition.Grids[nameof(MTDecomplectation.ComplectPartsList)].Columns[nameof(MTDecomplectationSpecificationRow.Country)], new Countries());
             _countryCol.Visible = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowPartyCountry(Settings.ParametersService);
             _countryCol.ShowInColumnChooser = _countryCol.Visible;
 
@@ -1010,7 +1009,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     QntUnitCacheRow? unitRow = TradeSettings.TradeCacheService.Material.GetQntUnit(mt, _quantityUnit.Code, false);
                     // Converts the document quantity into the kit's base unit; a unit with no
                     // coefficient row counts as 1, so 5 pieces stay 5.
-                    quantity *= unitRow?.Coef ?? 1;
+                    quantity *= mt.QntUnits?.FirstOrDefault(u => u.QntUnit == unitRow?.Code)?.Coef ?? 1;
                     List<MaterialCacheRow.ComplectPartRow>? cmpParts = TradeSettings.TradeCacheService.Material.GetItem(mt.MTCode, false).ComplectParts;
                     if (cmpParts.Count > 0)
                     {
@@ -1401,60 +1400,49 @@ namespace QuataVik.SME.Trade.UI.Documents
             [ObservableProperty]
             private int itemID = -1;
 
-            [ObservableProperty,
-            PropertyValidator(nameof(ValidateGoodCode))]
+            [ObservableProperty]
             private string itemCode = string.Empty;
 
             [ObservableProperty]
             private string itemName = string.Empty;
 
-            [ObservableProperty,
-             PropertyValidator(nameof(ValidateUnitCode))]
+            [ObservableProperty]
             private string unitCode = string.Empty;
 
             [ObservableProperty]
             private string unitBrief = string.Empty;
 
-            [ObservableProperty,
-             PropertyValidator(nameof(ValidateQuantity))]
+            [ObservableProperty]
             private decimal quantity = 0;
 
-            [ObservableProperty,
-             PropertyValidator(nameof(ValidatePricePart))]
+            [ObservableProperty]
             private decimal pricePart = 0;
 
-            [ObservableProperty,
-             PropertyValidator(nameof(ValidateSummaPart))]
+            [ObservableProperty]
             private decimal summaPart = 0;
 
             [ObservableProperty]
             private DateOnly? useLife = null;
 
-            [ObservableProperty,
-             PropertyValidator(nameof(ValidateCountry))]
+            [ObservableProperty]
             private string country = string.Empty;
 
-            [ObservableProperty,
-             PropertyValidator(nameof(ValidateProducer))]
+            [ObservableProperty]
             private string producer = string.Empty;
 
             [ObservableProperty]
             private string producerCaption = string.Empty;
 
-            [ObservableProperty,
-            PropertyValidator(nameof(ValidateProperty1))]
+            [ObservableProperty]
             private string property1 = string.Empty;
 
-            [ObservableProperty,
-             PropertyValidator(nameof(ValidateProperty1Caption))]
+            [ObservableProperty]
             private string property1Caption = string.Empty;
 
-            [ObservableProperty,
-             PropertyValidator(nameof(ValidateProperty2))]
+            [ObservableProperty]
             private string property2 = string.Empty;
 
-            [ObservableProperty,
-            PropertyValidator(nameof(ValidateProperty2Caption))]
+            [ObservableProperty]
             private string property2Caption = string.Empty;
 
             [ObservableProperty]
@@ -1462,6 +1450,24 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             [ObservableProperty]
             private short rowNum = 0;
+
+            static MTDecomplectationSpecificationRow()
+            {
+                RegisterPropertyValidators(typeof(MTDecomplectationSpecificationRow), true, new Dictionary<string, Action<DocumentGridRow, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo>>
+                {
+                    { nameof(ItemCode), ValidateGoodCode },
+                    { nameof(UnitCode), ValidateUnitCode },
+                    { nameof(Quantity), ValidateQuantity },
+                    { nameof(PricePart), ValidatePricePart },
+                    { nameof(SummaPart), ValidateSummaPart },
+                    { nameof(Country), ValidateCountry },
+                    { nameof(Producer), ValidateProducer },
+                    { nameof(Property1), ValidateProperty1 },
+                    { nameof(Property1Caption), ValidateProperty1Caption },
+                    { nameof(Property2), ValidateProperty2 },
+                    { nameof(Property2Caption), ValidateProperty2Caption }
+                });
+            }
 
             #region Валидация полей
 

@@ -93,13 +93,13 @@ namespace QuataVik.SME.Trade.UI.Documents
             //Склад - Документ можно проводить только на склад, который доступен для редактирования пользователя.
             if (_isMTIncomeDoc)
                 _storage = AddDropDownControl(null, Definition.Fields["Storage"],
-                    new Storages(false), mayBeNull: false);
+                    new Storages(false));
             else
                 _storage = AddDropDownControl(null, Definition.Fields["Storage"],
-                    new Storages(), mayBeNull: false);
+                    new Storages());
 
             LayoutGroupExt lgInput = AddLayoutGroup();
-            _inputValue = AddStringControl(lgInput, QuataVik.SME.Trade.Common.Resources.InputBoxCaption + " (F2)");
+            _inputValue = AddStringControl(lgInput, QuataVik.SME.Trade.Common.Resources.InputBoxCaption + " (F2)", false, 20);
             string sCodeEnterBtn = QuataVik.SME.Trade.Common.Resources.cmdCodeEnter + " (F8)";
             _inputValue.NullText = QuataVik.SME.Trade.Common.Resources.BarCodeNameAndCodeInputNullText;
             _inputValue.KeyDown += new SafeDocumentEventHandler<KeyEventArgs>(InputValue_KeyDown, this).Handler;
@@ -116,7 +116,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _tabs = AddTabControl();
             LayoutGroup tabGeneral = AddTabbedGroup(_tabs, QuataVik.SME.Common.Resources.General, "General");
 
-            _supplierContractContainer = AddPartnerContractGroupControls(tabGeneral, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date);
+            _supplierContractContainer = AddPartnerContractGroupControls(tabGeneral, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date, null, null);
             // The partner code is not mandatory in this window.
             _supplierContractContainer.PartnerCode.IsRequired = false;
             _supplierContractContainer.PartnerCodeEditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(PartnerCode_EditValueChanged, this).Handler;
@@ -131,7 +131,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _comment = AddComboBoxControl(tabGeneral, Definition.Fields["Comment"],
                 TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
 
-            _owner = AddDropDownControl(tabGeneral, Definition.Fields["Owner"], new UsersFilter(), horizontalAlignment: HorizontalAlignment.Left, mayBeNull: false);
+            _owner = AddDropDownControl(tabGeneral, Definition.Fields["Owner"], new UsersFilter(), horizontalAlignment: HorizontalAlignment.Left);
             _owner.CodeWidth = 12;
             _owner.ShowComment = false;
             _owner.InnerCodeEdit.Width = _owner.InnerCodeEdit.MinWidth;
@@ -156,7 +156,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             LayoutGroupExt lgDocRight = AddLayoutGroup(lgDoc, view: LayoutGroupView.Group, orientation: Orientation.Vertical);
 
             _currCode = AddDropDownControl(lgDocLeft, Definition.Fields["CurrCode"],
-                new Currency(), mayBeNull: false);
+                new Currency());
             _currCode.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(CurrCode_EditValueChanged, this).Handler;
 
             _discountPercent = AddNumericControl(lgDocRight, Definition.Fields["Discount"], true, HorizontalAlignment.Right);
@@ -165,14 +165,14 @@ namespace QuataVik.SME.Trade.UI.Documents
             _currExChngRate = AddExchangeRateControl(lgDocLeft, Definition.Fields["ExchangeRate"], HorizontalAlignment.Left);
             _currExChngRate.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(CurrExChngRate_EditValueChanged, this).Handler;
 
-            _totalSumma = AddNumericControl(lgDocRight, Definition.Fields["Summ"], readOnly: true, halignment: HorizontalAlignment.Right);
+            _totalSumma = AddNumericControl(lgDocRight, Definition.Fields["Summ"], true, HorizontalAlignment.Right);
 
             _vatType = AddDropDownControl(lgDocLeft, Definition.Fields["VATType"],
-                new VATTypes(), mayBeNull: false);
+                new VATTypes());
             _includeVATInCost = AddBooleanControl(lgDocLeft, Definition.Fields["IncludeVATInCost"], HorizontalAlignment.Left);
 
             _priceListType = AddDropDownControl(lgDocLeft, Definition.Fields["PriceType"],
-                new PriceTypes(), horizontalAlignment: HorizontalAlignment.Left, mayBeNull: false);
+                new PriceTypes(), horizontalAlignment: HorizontalAlignment.Left);
             _priceListType.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(PriceListType_EditValueChanged, this).Handler;
 
             //Данные грида МТ-Листа
@@ -365,7 +365,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _trust = AddStringControl(tabAdditional, Definition.Fields["Trust"]);
 
             _mediator = AddDropDownControl(tabAdditional, Definition.Fields["Mediator"],
-                new Employees(), mayBeNull: false);
+                new Employees());
 
             _machine = AddStringControl(tabAdditional, Definition.Fields["Machine"]);
             _chief = AddStringControl(tabAdditional, Definition.Fields["Chief"]);

@@ -69,11 +69,11 @@ namespace QuataVik.SME.Trade.UI.Documents
             }
 
             var layoutGroupExt2 = AddLayoutGroup();
-            _barCode = AddStringControl(layoutGroupExt2, $"{CommonResources.BarCode} (F2)");
+            _barCode = AddStringControl(layoutGroupExt2, $"{CommonResources.BarCode} (F2)", false, 20);
             _barCode.NullText = TradeResources.BarCodeAndCodeInputNullText;
             _barCode.KeyDown += BarCode_KeyDown;
             string TboxText = $"{TradeResources.cmdCodeEnter} (F8)";
-            _codeEnter = AddButton(layoutGroupExt2, null, TboxText, TboxText, true, HorizontalAlignment.Left);
+            _codeEnter = AddButton(layoutGroupExt2, null, TboxText, null, TboxText, true, HorizontalAlignment.Left);
             _codeEnter.Click += OnCodeEnter_Click;
 
             _tabs = AddTabControl();

@@ -130,7 +130,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
 
         _tabs = AddTabControl();
         var generalGroup = AddTabbedGroup(_tabs, CommonResources.General, nameof(generalGroup));
-        _supplierContractContainer = AddPartnerContractGroupControls(generalGroup, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date);
+        _supplierContractContainer = AddPartnerContractGroupControls(generalGroup, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date, null, null);
         _comment = AddComboBoxControl(generalGroup, Definition.Fields["Comment"], TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
         _owner = AddDropDownControl(generalGroup, Definition.Fields["Owner"], new UsersFilter());
         _owner.CodeWidth = 12;

@@ -130,7 +130,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<MTMoveWi
   private void BaseDocumentSearch_Click(object? sender, EditKeyValueChangedEventArgs e)
   {
     if (BaseISN != Guid.Empty)
-      Settings.DocumentService.ShowWindow(BaseISN, WindowViewMode.DefMode);
+      Settings.DocumentService.ShowWindow(BaseISN, WindowViewMode.View);
   }
 
   /// <summary>

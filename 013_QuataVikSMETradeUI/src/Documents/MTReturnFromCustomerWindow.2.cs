@@ -65,7 +65,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_codeEnter.Click += CodeEnter_Click;
 			_tabs = AddTabControl();
 			var GeneralGroup = AddTabbedGroup(_tabs, CommonResources.General, "General");
-			_buyerContractContainer = AddPartnerContractGroupControls(GeneralGroup, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date);
+			_buyerContractContainer = AddPartnerContractGroupControls(GeneralGroup, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date, null, null);
 			_buyerContractContainer.PartnerCodeEditValueChanged += PartnerCodeEditValueChanged;
 			_buyerContractContainer.ContractCodeEditValueChanged += ContractCodeEditValueChanged;
 			_salesConsultant = AddDropDownControl(GeneralGroup, Definition.Fields["SalesConsultant"], new Employees(true));
@@ -223,7 +223,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			var BuyerGroup = AddTabbedGroup(_tabs, CommonResources.Buyer, "Buyer");
 			_buyerName = AddStringControl(BuyerGroup, Definition.Fields["BuyerName"]);
 			_buyerLegalAddress = AddStringControl(BuyerGroup, Definition.Fields["BuyerLegalAddress"]);
-			_buyerBusinessAddress = AddComboBoxControl(BuyerGroup, Definition.Fields["BuyerBusinessAddress"]);
+			_buyerBusinessAddress = AddComboBoxControl(BuyerGroup, Definition.Fields["BuyerBusinessAddress"], (IEnumerable<string>)null);
 			_buyerSettlAcc = AddDropDownControl(BuyerGroup, Definition.Fields["BuyerSettlAcc"], new DropDown.PartnerAccountInBank(), false, true);
 			_buyerSettlAcc.CheckValue = false;
 			_buyerTaxCode = AddStringControl(BuyerGroup, Definition.Fields["BuyerTaxCode"]);

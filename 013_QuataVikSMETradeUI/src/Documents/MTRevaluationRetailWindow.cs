@@ -193,14 +193,14 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             LayoutGroup tabGroup1 = AddTabbedGroup(tabControl, CommonResources.General, shortCaption: "General", groupKeyForTabOrder: "Tab");
 
-            _currCode = AddDropDownControl(tabGroup1, Definition.Fields["CurrCode"], new Currency(), isReadOnly: false);
+            _currCode = AddDropDownControl(tabGroup1, Definition.Fields["CurrCode"], new Currency());
 
-            _priceType = AddDropDownControl(tabGroup1, Definition.Fields["PriceType"], new PriceTypes("AMD"), isReadOnly: false);
+            _priceType = AddDropDownControl(tabGroup1, Definition.Fields["PriceType"], new PriceTypes("AMD"));
             _priceType.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(this.PriceType_EditValueChanged);
 
             _comment = AddComboBoxControl(tabGroup1, Definition.Fields["Comment"], TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
 
-            _owner = AddDropDownControl(tabGroup1, Definition.Fields["Owner"], new UsersFilter(), isReadOnly: false);
+            _owner = AddDropDownControl(tabGroup1, Definition.Fields["Owner"], new UsersFilter());
             _owner.CodeWidth = 12;
             _owner.ShowComment = false;
             _owner.InnerCodeEdit.Width = _owner.InnerCodeEdit.MinWidth;
@@ -250,15 +250,12 @@ namespace QuataVik.SME.Trade.UI.Documents
             _unitBriefCol = _mtRevaluationRetailGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitBrief"], glyphButtonKind: DevExpress.Xpf.Editors.GlyphKind.Next, showButton: false,
             isReadOnly: true); //SIM-A14193
             ((ButtonEditSettings)_unitBriefCol.EditSettings).IsTextEditable = false;
-            _quantityCol = _mtRevaluationRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Quantity"],
-                isRequired: true, allowNull: true, isReadOnly: false);
+            _quantityCol = _mtRevaluationRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Quantity"]);
             _quantityCol.AllowEditing = DevExpress.Utils.DefaultBoolean.Default;
-            _oldCostCol = _mtRevaluationRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Cost"],
-                isReadOnly: false);
+            _oldCostCol = _mtRevaluationRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Cost"]);
             _oldCostCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             _oldCostCol.AllowFocus = true; //SIM-A18746
-            _newCostCol = _mtRevaluationRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["NewCost"],
-                isReadOnly: false);
+            _newCostCol = _mtRevaluationRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["NewCost"]);
             _mtRevaluationRetailList = [];
 
             // Every column allows sorting and list filtering; either one blocks moving rows up or

@@ -1640,7 +1640,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 if (_baseDocument == null)
                     _baseDocumentControl.Text = "";
                 else
-                    _baseDocumentControl.Text = _baseDocument.GetDocumentDescription();
+                    _baseDocumentControl.Text = DocumentHelpers.GetDocumentDescription(_baseDocument);
             }
         }
 

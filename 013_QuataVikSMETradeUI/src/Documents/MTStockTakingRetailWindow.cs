@@ -54,7 +54,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             var layoutGroupLeft = AddLayoutGroup();
 
             _date = AddDateControl(layoutGroupLeft, Definition.Fields["DocDate"]);
-            _date.MarginExt = new Thickness(0, 0, 10, 0);
+            _date.Margin = new Thickness(0, 0, 10, 0);
 
             _docNum = AddButtonEditControl(layoutGroupLeft, Definition.Fields["DocNum"], 1);
             _docNum.AllowMagicButton = true;
@@ -70,13 +70,13 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             var layoutGroupSearch = AddLayoutGroup();
 
-            _inputValue = AddStringControl(layoutGroupSearch, TradeResources.InputBoxCaption + " (F2)");
+            _inputValue = AddStringControl(layoutGroupSearch, TradeResources.InputBoxCaption + " (F2)", false, 20);
             var buttonContentCodeEnter = TradeResources.cmdCodeEnter + " (F8)";
             _inputValue.NullText = TradeResources.BarCodeAndCodeInputNullText;
             _inputValue.KeyDown += new SafeDocumentEventHandler<KeyEventArgs>(BarCode_KeyDown, this).Handler;
 
             _codeEnter = AddButton(layoutGroupSearch, null, buttonContentCodeEnter, tooltip: buttonContentCodeEnter);
-            _codeEnter.MarginExt = new Thickness(0, 0, 18, 0);
+            _codeEnter.Margin = new Thickness(0, 0, 18, 0);
             _codeEnter.Click += new SafeDocumentEventHandler<RoutedEventArgs>(CodeEnter_Click, this).Handler;
 
             _tabs = AddTabControl();
@@ -92,7 +92,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _owner = AddDropDownControl(layoutGroupGeneral, Definition.Fields["Owner"], new Core.UI.DropDowns.UsersFilter());
             _owner.CodeWidth = 12;
             _owner.ShowComment = false;
-            _owner.InnerCodeEdit.WidthExt = _owner.InnerCodeEdit.MinWidth;
+            _owner.InnerCodeEdit.Width = _owner.InnerCodeEdit.MinWidth;
 
             if (!Settings.LoginService.IsAdmin && Settings.ParametersService.DenyAccessToOtherOwnerDocs())
             {
@@ -131,11 +131,11 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _codeCol = _mtStockTakingGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"],
                 new DropDown.GoodsFilter(includeNameAndBarCode: true, ItemTypesSE.Goods.Value, "", true, "", true, ""), true, false, false);
-            _codeCol.WidthExt = 125;
+            _codeCol.Width = 125;
 
             _nameCol = _mtStockTakingGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"], true);
             _nameCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
-            _nameCol.WidthExt = 225;
+            _nameCol.Width = 225;
 
             _unitCodeCol = _mtStockTakingGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitCode"], new DropDown.MTQntUnits("", false, false, "", "0", true), false, true, false);
             _mtStockTakingGrid.AddStringColumn(Definition.Grids["MTList"].Columns["UnitBrief"], true).AllowEditing = DevExpress.Utils.DefaultBoolean.False;

@@ -137,8 +137,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 new GoodsFilter(itemType: ItemTypesSE.Goods.Value, "", true, "", true, ""), true);
             _codeCol.Width = 125;
 
-            _nameCol = _mtStockTakingGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"],
-                allowEditing: true);
+            _nameCol = _mtStockTakingGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"]);
             _nameCol.AllowEditing = DefaultBoolean.False;
             _nameCol.Width = 225;
 

@@ -96,7 +96,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
             }
             else
             {
-                _baseDocumentControl.Text = _baseDocument.GetDocumentDescription();
+                _baseDocumentControl.Text = DocumentHelpers.GetDocumentDescription(_baseDocument);
             }
         }
     }

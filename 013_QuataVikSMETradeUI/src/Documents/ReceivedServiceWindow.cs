@@ -113,7 +113,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_date = AddDateControl(capsLayoutGroup,
 				Definition.Fields["DocDate"],
 				
-				labelAlignment: HorizontalAlignment.Left
+				horizontalAlignment: HorizontalAlignment.Left
 			);
 			_date.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(Date_EditValueChanged, this).Handler;
 
@@ -146,7 +146,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_invoiceNumber = AddStringControl(generalLayoutGroup,
 				Definition.Fields["InvoiceNumber"],
 				
-				labelAlignment: HorizontalAlignment.Left
+				horizontalAlignment: HorizontalAlignment.Left
 			);
 			_comment = AddComboBoxControl(generalLayoutGroup,
 				Definition.Fields["Comment"],
@@ -157,7 +157,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				new UsersFilter(),
 				
 				
-				labelAlignment: HorizontalAlignment.Left
+				horizontalAlignment: HorizontalAlignment.Left
 			);
 			_owner.CodeWidth = 12;
 			_owner.ShowComment = false;
@@ -168,21 +168,21 @@ namespace QuataVik.SME.Trade.UI.Documents
 			var priceListGroup = AddTabbedGroup(mainTabControl, CommonResources.ItemList, "PriceList", "Tab");
 
 			var currExChngRateLayoutGroup = AddLayoutGroup(priceListGroup, orientation: Orientation.Horizontal);
-			_currCode = AddDropDownControl(currExChngRateLayoutGroup, Definition.Fields["CurrCode"], new Core.UI.DropDowns.Currency(), labelAlignment: HorizontalAlignment.Stretch);
+			_currCode = AddDropDownControl(currExChngRateLayoutGroup, Definition.Fields["CurrCode"], new Core.UI.DropDowns.Currency(), horizontalAlignment: HorizontalAlignment.Stretch);
 			_currCode.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(CurrCode_EditValueChanged, this).Handler;
 
-			_vatSumma = AddNumericControl(currExChngRateLayoutGroup, Definition.Fields["SummVAT"], labelAlignment: HorizontalAlignment.Right);
+			_vatSumma = AddNumericControl(currExChngRateLayoutGroup, Definition.Fields["SummVAT"], horizontalAlignment: HorizontalAlignment.Right);
 
 			var exchangeRateLayoutGroup = AddLayoutGroup(priceListGroup, orientation: Orientation.Horizontal);
-			_currExChngRate = AddExchangeRateControl(exchangeRateLayoutGroup, Definition.Fields["ExchangeRate"], labelAlignment: HorizontalAlignment.Left);
+			_currExChngRate = AddExchangeRateControl(exchangeRateLayoutGroup, Definition.Fields["ExchangeRate"], horizontalAlignment: HorizontalAlignment.Left);
 			_currExChngRate.EditValueChanged += new SafeDocumentEventHandler<RateEditValueChangedEventArgs>(CurrExChngRate_EditValueChanged, this).Handler;
 
-			_totalSumma = AddNumericControl(exchangeRateLayoutGroup, Definition.Fields["Summ"], labelAlignment: HorizontalAlignment.Right);
+			_totalSumma = AddNumericControl(exchangeRateLayoutGroup, Definition.Fields["Summ"], horizontalAlignment: HorizontalAlignment.Right);
 
 			_vatType = AddDropDownControl(priceListGroup, Definition.Fields["VATType"], new VATTypes());
 			_vatType.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(VATType_EditValueChanged, this).Handler;
 
-			_priceListType = AddDropDownControl(priceListGroup, Definition.Fields["PriceType"], new PriceTypes(), labelAlignment: HorizontalAlignment.Left);
+			_priceListType = AddDropDownControl(priceListGroup, Definition.Fields["PriceType"], new PriceTypes(), horizontalAlignment: HorizontalAlignment.Left);
 			_priceListType.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(PriceListType_EditValueChanged, this).Handler;
 
 			#region Service List

@@ -103,7 +103,7 @@ public partial class ReconcilationStatementWindow : TradeDocumentWindow<Common.M
         _docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
         _docNum.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
 
-        _partnerContractContainer = AddPartnerContractGroupControls(topGroup, Definition.Fields["PartnerContractGroup"] as PartnerContractGroupDefinition, _date);
+        _partnerContractContainer = AddPartnerContractGroupControls(topGroup, Definition.Fields["PartnerContractGroup"] as PartnerContractGroupDefinition, _date, null, null);
         _partnerContractContainer.PartnerCode.IsRequired = true;
 
         var datesGroup = AddLayoutGroup(topGroup, LayoutGroupView.GroupBox, Orientation.Horizontal, "");

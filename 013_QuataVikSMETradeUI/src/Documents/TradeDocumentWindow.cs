@@ -132,7 +132,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // window's value and read-only handling can reach it through the overrides above.
             var control = new PartnerContractGroupControls(this);
             control.ConstructUI(container, docDateControl, docCurrCodeControl, docSummaControl, docSummaNCCControl, partnerCaption, isFilterBySuppliers, isFilterByCustomers, isVisibleSummaPart, showOnlyBonusContracts, contractCaption, isShowContractCurrCode, isShowSummaDebt, showOnlyCurCodeNCC, isContractRequired, allowPartnerAdditionalButtons, dataItemName);
-            AddControl(control, partnerCaption, dataItemName: dataItemName);
+            AddControl(control, partnerCaption, null, dataItemName: dataItemName);
             return control;
         }
 

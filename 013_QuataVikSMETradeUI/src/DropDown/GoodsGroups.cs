@@ -10,7 +10,7 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.Directory;
 using static QuataVik.SME.Trade.UI.DropDownDataProvider.GoodGroupDataProvider;
 using CommonResources = QuataVik.SME.Trade.Common.Resources;
-using Settings = QuataVik.SME.Trade.UI.Common.Settings;
+using Settings = QuataVik.SME.Core.UI.Settings;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Trade.UI.DropDownDataProvider;
 

@@ -14,7 +14,7 @@ namespace QuataVik.SME.Trade.UI.Helpers;
 /// </summary>
 public static class PartnerContractHelper
 {
-    public static PartnerContractRow AddDefaultContract(string cardCode, decimal discontPercent, bool isBonusCard, decimal bonusPercent)
+    public static PartnerContractRow AddDefaultContract(string cardCode, decimal discontPercent, bool isBonusCard = false, decimal bonusPercent = 0)
     {
         var partnerContract = new PartnerContractRow
         {

@@ -295,9 +295,9 @@ namespace QuataVik.SME.Trade.UI.Services
         {
             return bonusType switch
             {
-                (int)DiscountServerTransactionOpType.Accumulation => Resources.BonusOperationAccumulate,
-                (int)DiscountServerTransactionOpType.Correction => Resources.BonusOperationCorrection,
-                (int)DiscountServerTransactionOpType.Consumption => Resources.BonusOperationUse,
+                (int)OpType.Accumulation => Resources.BonusOperationAccumulate,
+                (int)OpType.Correction => Resources.BonusOperationCorrection,
+                (int)OpType.Use => Resources.BonusOperationUse,
                 _ => string.Empty,
             };
         }
@@ -415,5 +415,15 @@ namespace QuataVik.SME.Trade.UI.Services
                     updatedCards.Add(cardInfo.CardNumber);
             }
         }
+    }
+
+    /// <summary>
+    /// Document codes of the discount server's bonus transactions, as DecodeBonusDocType reads them.
+    /// </summary>
+    public enum DiscountServerDocType
+    {
+        Bill = 1,
+        ReturnBill = 2,
+        Correction = 3,
     }
 }

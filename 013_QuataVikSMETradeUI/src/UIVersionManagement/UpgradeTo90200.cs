@@ -13,7 +13,7 @@ namespace QuataVik.SME.Trade.UI.UIVersionManagement
         /// <summary>
         /// Removes both version values together, only when UIVersion exists.
         /// </summary>
-        [Change(order: 1)]
+        [Change(number: 1)]
         public void DeleteOldRegistryKeysForVersion()
         {
             string KeyName = Settings.RegistryKey;

@@ -16,7 +16,7 @@ namespace QuataVik.SME.Trade.UI.UIVersionManagement
         /// Switches a missing or Keyboard touch mode setting to SampleScreen; other saved modes are
         /// kept.
         /// </summary>
-        [Change(order: 1)]
+        [Change(number: 1)]
         public void TemporaryDeletePOSKeyboardModeFromUI()
         {
             string KeyName = Settings.RegistryKey + @"\CashierDisplay";
@@ -37,7 +37,7 @@ namespace QuataVik.SME.Trade.UI.UIVersionManagement
         /// <summary>
         /// Runs after the screen mode change because of its higher order value.
         /// </summary>
-        [Change(order: 2)]
+        [Change(number: 2)]
         public void AddWin11Theme()
         {
             UpgradeTo.AddWin11ThemeBase();

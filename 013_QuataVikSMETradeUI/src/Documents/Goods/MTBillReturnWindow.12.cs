@@ -248,7 +248,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
       bool isRowMarkable;
       // A row that is not markable gets an empty status; otherwise the status is derived from the
       // number of scanned marks compared with the quantity.
-      row.MarkingStatus = !MarkingHelpers.IsGoodMarkable(row.ItemCode, _useMarking, row.MarkingList.Count != 0, dateTime, out isRowMarkable) ? "" : MarkingHelper.GetMarkingStatus(row.MarkingList.Count, row.Quantity);
+      row.MarkingStatus = !MarkingHelpers.IsGoodMarkable(row.ItemCode, _useMarking, row.MarkingList.Count != 0, dateTime.ToDateOnly(), out isRowMarkable) ? "" : MarkingHelper.GetMarkingStatus(row.MarkingList.Count, row.Quantity);
       row.IsRowMarkable = isRowMarkable;
     }
 

@@ -281,7 +281,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 				// this check.
 				if (!window.IsOfflineDoc && row.ItemType == GoodsTypesSE.Good.Value && row.IsStorageRequired)
 				{
-					TradePropertyValidator.ValidateStorage(row.Storage, info, CommonResources.Storage);
+					TradePropertyValidator.ValidateStorage(row.Storage, info, CommonResources.Storage, true);
 				}
 			}
 

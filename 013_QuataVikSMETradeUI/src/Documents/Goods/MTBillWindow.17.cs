@@ -207,7 +207,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // services, pass without one.
                 if (row.ItemType == GoodsTypesSE.Good.Value)
                 {
-                    TradePropertyValidator.ValidateStorage(row.Storage, info, CommonResources.Storage);
+                    TradePropertyValidator.ValidateStorage(row.Storage, info, CommonResources.Storage, true);
                 }
             }
 

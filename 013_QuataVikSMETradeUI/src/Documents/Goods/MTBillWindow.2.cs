@@ -640,7 +640,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _accumulatedBonusCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             _accumulatedBonusCol.AllowFocus = false;
 
-            _partyCol = _mtBillGrid.AddDropDownColumn("PartyMethodName", CommonResources.Party, 19, readOnly: false, GlyphKind.Info);
+            _partyCol = _mtBillGrid.AddDropDownColumn("PartyMethodName", CommonResources.Party, 19, glyphKind: GlyphKind.Info);
             ((ButtonEditSettings)_partyCol.EditSettings).IsTextEditable = false;
             _rowDescCol = _mtBillGrid.AddStringColumn(Definition.Grids["MTList"].Columns["RowDescription"]);
             _rowDescCol.ReadOnly = true;
@@ -761,16 +761,16 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _discountlogsGrid.IsVisibleViewEditButton = false;
 
             _discountlogsGrid.AddNumberColumn("RowNumber", TradeResources.RowNumber, 5, 0, false, false, true,false);
-            _discountlogsGrid.AddStringColumn("GoodCode", CommonResources.Code, 20, isReadOnly: true).Width = 125;
-            _discountlogsGrid.AddStringColumn("GoodCaption", CommonResources.Name, 200, isReadOnly: true).Width = 225;
-            _discountlogsGrid.AddStringColumn("DiscountGroupCode", TradeResources.DiscountGroup, 5, isReadOnly: true);
+            _discountlogsGrid.AddStringColumn("GoodCode", CommonResources.Code, 20).Width = 125;
+            _discountlogsGrid.AddStringColumn("GoodCaption", CommonResources.Name, 200).Width = 225;
+            _discountlogsGrid.AddStringColumn("DiscountGroupCode", TradeResources.DiscountGroup, 5);
             _discountlogsGrid.AddNumberColumn("DiscountGroupPriority", TradeResources.Priority, 3, 0, false, false, false,false);
-            _discountlogsGrid.AddStringColumn("GroupMergeMethodCaption", TradeResources.DiscountsMergeMethod, 200, isReadOnly: true).Width = 225;
-            _discountlogsGrid.AddStringColumn("DiscountCode", TradeResources.Discount, 5, isReadOnly: true);
-            _discountlogsGrid.AddStringColumn("DiscountCaption", TradeResources.DiscountCaption, 5, isReadOnly: true);
+            _discountlogsGrid.AddStringColumn("GroupMergeMethodCaption", TradeResources.DiscountsMergeMethod, 200).Width = 225;
+            _discountlogsGrid.AddStringColumn("DiscountCode", TradeResources.Discount, 5);
+            _discountlogsGrid.AddStringColumn("DiscountCaption", TradeResources.DiscountCaption, 5);
             _discountlogsGrid.AddNumberColumn("DiscountPriority", TradeResources.Priority, 3, 0, false, false, false,false);
             _discountlogsGrid.AddNumberColumn("DiscountedSum", TradeResources.DiscountSumm, 16, 2, false, false, true,false);
-            _discountlogsGrid.AddNumberColumn("Percent", CommonResources.DiscountPercent, 6, 2, isReadOnly: true, false, true,false);
+            _discountlogsGrid.AddNumberColumn("Percent", CommonResources.DiscountPercent, 6, 2, false, false, true,false);
             // Keeping the log in a BindingList means adding or clearing entries refreshes the grid
             // without rebinding.
             _discountLogsList = new BindingList<DiscountLogRow>();

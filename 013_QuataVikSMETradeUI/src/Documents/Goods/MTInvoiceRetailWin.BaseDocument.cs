@@ -364,7 +364,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         {
             // Nothing opens when there is no base document.
             if (BaseISN != Guid.Empty)
-                Settings.DocumentService.ShowWindow(BaseISN, WindowViewMode.Show);
+                Settings.DocumentService.ShowWindow(BaseISN, WindowViewMode.View);
         }
 
         private TradeDocument BaseDocument

@@ -96,7 +96,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // Строка ввода штриход кода и кода 
             var itemGroup = AddLayoutGroup();
             // The F2 in the caption is only label text. No key binding is set up in this method.
-            _barCode = AddStringControl(itemGroup, $"{SME.Common.Resources.BarCode} (F2)");
+            _barCode = AddStringControl(itemGroup, $"{SME.Common.Resources.BarCode} (F2)", false, 20);
             _barCode.KeyDown += new SafeDocumentEventHandler<KeyEventArgs>(BarCode_KeyDown, this).Handler;
             // Хинт на штрихкоде
             _barCode.NullText = Common.Resources.BarCodeAndCodeInputNullText;
@@ -117,7 +117,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
 
             // Условия продажи
-            _partnerContractContainer = AddPartnerContractGroupControls(generalTab, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date);
+            _partnerContractContainer = AddPartnerContractGroupControls(generalTab, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date, null, null);
             // These partner and contract events come from the container, not from single controls.
             // The window reacts to a change of partner code, of its additional value, and of
             // contract.
@@ -244,12 +244,12 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _unitCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
 
             _quantityCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Quantity"]);
-            _priceCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Price"], isRequired: false, addCalcEdit: true);
+            _priceCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Price"], addCalcEdit: true);
             _priceCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
-            _discountCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Discount"], isRequired: false);
-            _discountPriceCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["DiscountPrice"], isRequired: false);
+            _discountCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Discount"]);
+            _discountPriceCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["DiscountPrice"]);
             _summaCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Summa"]);
-            _envFeePercentCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["EnvFeePercent"], isRequired: false);
+            _envFeePercentCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["EnvFeePercent"]);
             _envFeeSummaCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["EnvFeeSumma"]);
 
             _vatCol = _invoiceRetailGrid.AddBooleanColumn(Definition.Grids["MTList"].Columns["VAT"]);
@@ -324,7 +324,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _partnerContractContainer.DocCurrCodeControl = _currCode;
 
             // Поставщик
-            var supplierTab = AddTabbedGroup(_tabs, SME.Common.Resources.Supplier, nameof(MTInvoiceRetail.Supplier));
+            var supplierTab = AddTabbedGroup(_tabs, SME.Common.Resources.Supplier, "Supplier");
 
             _supplierName = AddStringControl(supplierTab, Definition.Fields["SupplierName"]);
             _supplierLegalAddress = AddStringControl(supplierTab, Definition.Fields["SupplierLegalAddress"]);
@@ -354,11 +354,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _supplierAdditionalData = AddComboBoxControl(supplierTab, Definition.Fields["SupplierAdditionalData"], comments);
 
             // Покупатель
-            var buyerTab = AddTabbedGroup(_tabs, SME.Common.Resources.Buyer, nameof(MTInvoiceRetail.Buyer));
+            var buyerTab = AddTabbedGroup(_tabs, SME.Common.Resources.Buyer, "Buyer");
 
             _buyerName = AddStringControl(buyerTab, Definition.Fields["BuyerName"]);
             _buyerLegalAddress = AddStringControl(buyerTab, Definition.Fields["BuyerLegalAddress"]);
-            _buyerBusinessAddress = AddComboBoxControl(buyerTab, Definition.Fields["BuyerBusinessAddress"]);
+            _buyerBusinessAddress = AddComboBoxControl(buyerTab, Definition.Fields["BuyerBusinessAddress"], (IEnumerable<string>)null);
 
             _buyerSettlAcc = AddDropDownControl(buyerTab, Definition.Fields["BuyerSettlAcc"], new PartnerAccountInBank());
             _buyerSettlAcc.CheckValue = false;

@@ -179,7 +179,7 @@ public partial class MTInvoiceWindow : MTInvoiceBaseWindow<MTInvoice>
     {
         if (BaseISN != Guid.Empty)
         {
-            Settings.DocumentService.ShowWindow(BaseISN, WindowViewMode.Show);
+            Settings.DocumentService.ShowWindow(BaseISN, WindowViewMode.View);
         }
     }
 

@@ -403,7 +403,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             LayoutGroup buyerLO = AddTabbedGroup(_tabs, QuataVik.SME.Common.Resources.Buyer, "Buyer", "Tab");
             _buyerName = AddStringControl(buyerLO, Definition.Fields["BuyerName"]);
             _buyerLegalAddress = AddStringControl(buyerLO, Definition.Fields["BuyerLegalAddress"]);
-            _buyerBusinessAddress = AddComboBoxControl(buyerLO, Definition.Fields["BuyerBusinessAddress"]);
+            _buyerBusinessAddress = AddComboBoxControl(buyerLO, Definition.Fields["BuyerBusinessAddress"], (IEnumerable<string>)null);
             _buyerSettlAcc = AddDropDownControl(buyerLO, Definition.Fields["BuyerSettlAcc"], new PartnerAccountInBank());
             _buyerSettlAcc.CheckValue = false;
             _buyerTaxCode = AddStringControl(buyerLO, Definition.Fields["BuyerTaxCode"]);

@@ -479,7 +479,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             // Fields are locked only in viewer mode and only while the document is neither a draft
             // nor deleted.
-            bool readOnly = (_viewMode == WindowViewMode.Viewer && !docStateIsWorkState);
+            bool readOnly = (_viewMode == WindowViewMode.View && !docStateIsWorkState);
             // The marking window takes the same lock as the grid.
             _readOnlyMarkingWindow = readOnly;
 

@@ -162,7 +162,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             DXTabControl tabControl = AddTabControl();
 
             LayoutGroup generalTabGroup = AddTabbedGroup(tabControl, CommonResources.General, "General", "Tab");
-            _supplierContractContainer = AddPartnerContractGroupControls(generalTabGroup, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date);
+            _supplierContractContainer = AddPartnerContractGroupControls(generalTabGroup, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date, null, null);
             _supplierContractContainer.PartnerCodeEditValueChanged += new PartnerContractGroupControls.PartnerCodeEditValueChangedEventHandler(PartnerCodeEditValueChanged);
             _supplierContractContainer.PartnerCodeEditAdditionalValueChanged += new PartnerContractGroupControls.PartnerCodeEditAdditionalValueChangedEventHandler(PartnerCode_EditAdditionalValueChanged);
             _supplierContractContainer.ContractCodeEditValueChanged += new PartnerContractGroupControls.ContractCodeEditValueChangedEventHandler(ContractCodeEditValueChanged);

@@ -63,7 +63,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _baseDocumentControl.BtnSearchClicked += new SafeDocumentEventHandler<EditKeyValueChangedEventArgs>(BaseDocumentSearch_Click, this).Handler;
 
             var barCodeGroup = AddLayoutGroup(null, LayoutGroupView.Group, Orientation.Horizontal);
-            _barCode = AddStringControl(barCodeGroup, string.Concat(Common.Resources.BarCode, " (F2)"));
+            _barCode = AddStringControl(barCodeGroup, string.Concat(Common.Resources.BarCode, " (F2)"), false, 20);
             _barCode.KeyDown += new SafeDocumentEventHandler<KeyEventArgs>(BarCode_KeyDown, this).Handler;
             _barCode.NullText = TradeResources.BarCodeAndCodeInputNullText;
             // The same caption serves as the button text and its tooltip. The key hint is part of
@@ -79,7 +79,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // _currCode and _totalSumma are only created further down, so at this point these
             // fields have not yet been assigned by this method. Lines 188 and 189 pass the
             // finished controls to the container afterwards.
-            _supplierContractContainer = AddPartnerContractGroupControls(mainTab, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date, _currCode, totalSummaControl: _totalSumma);
+            _supplierContractContainer = AddPartnerContractGroupControls(mainTab, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date, _currCode, docSummaControl: _totalSumma);
             _supplierContractContainer.PartnerCodeEditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(SupplierCodeEditValueChanged, this).Handler;
             _supplierContractContainer.PartnerCodeEditAdditionalValueChanged += new SafeDocumentEventHandler<EventArgs>(SupplierCode_EditAdditionalValueChanged, this).Handler;
             _supplierContractContainer.ContractCodeEditValueChanged += new SafeDocumentEventHandler<EventArgs>(SupplierContractCodeEditValueChanged, this).Handler;
@@ -173,21 +173,21 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             mtNameColumn.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             mtNameColumn.Width = 225;
             // The unit is required. Its focus event is turned off.
-            _unitCodeCol = _mtRetToSupGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitCode"], required: true, glyph: GlyphKind.Cancel, isGotFocusEventEnabled: false);
+            _unitCodeCol = _mtRetToSupGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitCode"], glyphKind: GlyphKind.Cancel, isGotFocusEventEnabled: false);
             _unitCol = _mtRetToSupGrid.AddStringColumn(Definition.Grids["MTList"].Columns["UnitBrief"], true);
             // The short unit name follows the chosen unit code and is read-only.
             _unitCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             // Quantity, price, discount, discounted price and sum raise recalculation events when
             // edited, so the row values stay consistent.
-            _quantityCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Quantity"], required: true, autoCalcEvent: true);
+            _quantityCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Quantity"]);
             _priceCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Price"]);
             _discountCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Discount"]);
             _discountPriceCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["DiscountPrice"]);
-            _summaCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Summa"], required: true, autoCalcEvent: true);
+            _summaCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Summa"]);
             _salePriceCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["SalePrice"], false, true, true);
             // The sale price and sale sum are shown for information only and cannot be edited.
             _salePriceCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
-            _saleSummaCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["SaleSumma"], required: true, autoCalcEvent: true);
+            _saleSummaCol = _mtRetToSupGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["SaleSumma"]);
             _saleSummaCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             _vatCol = _mtRetToSupGrid.AddBooleanColumn(Definition.Grids["MTList"].Columns["VAT"]);
             _vatCol.Width = 45;
@@ -242,7 +242,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             var supTab = AddTabbedGroup(_tabs, Common.Resources.Supplier, "Supplier", "Tab");
             _buyerName = AddStringControl(supTab, Definition.Fields["BuyerName"]);
             _buyerLegalAddress = AddStringControl(supTab, Definition.Fields["BuyerLegalAddress"]);
-            _buyerBusinessAddress = AddComboBoxControl(supTab, Definition.Fields["BuyerBusinessAddress"]);
+            _buyerBusinessAddress = AddComboBoxControl(supTab, Definition.Fields["BuyerBusinessAddress"], (IEnumerable<string>)null);
             _buyerSettlAcc = AddDropDownControl(supTab, Definition.Fields["BuyerSettlAcc"], new PartnerAccountInBank());
             // The supplier's bank account is not checked against the list, so values outside it
             // are accepted.

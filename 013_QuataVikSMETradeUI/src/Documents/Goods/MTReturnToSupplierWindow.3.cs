@@ -166,7 +166,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         private void BaseDocumentSearch_Click(object sender, EditKeyValueChangedEventArgs e)
         {
             if (BaseISN != Guid.Empty)
-                Settings.DocumentService.ShowWindow(BaseISN);
+                Settings.DocumentService.ShowWindow(BaseISN, QuataVik.SME.Core.UI.Enums.WindowViewMode.View);
         }
 
         private Document BaseDocument

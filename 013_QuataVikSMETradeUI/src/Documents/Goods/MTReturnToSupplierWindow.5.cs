@@ -17,6 +17,7 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using QuataVik.SME.Core.UI.Controls;
 using System.Windows;
+using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 
 namespace QuataVik.SME.Trade.UI.Documents.Goods
 {
@@ -83,7 +84,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     }
                     else if (!TradeSettings.CreateTradeClient().CommonServices.IsStorageAvailable(e.Value.ToString()))
                     {
-                        MessageBox.Show(string.Format(Common.Resources.StorageNotAvailForUser, LoginService.UserName, e.Value.ToString()), Settings.ProgramName, icon: MessageBoxImage.Warning);
+                        MessageBox.Show(string.Format(Common.Resources.StorageNotAvailForUser, LoginService.UserName, e.Value.ToString()), Settings.ProgramName, MessageBoxButton.OK, icon: MessageBoxImage.Warning);
                         // Put back the previous storage so the row never holds one the user cannot
                         // access.
                         mtRetToSupGridRow.Storage = vOldValue;
@@ -350,7 +351,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 // first entry from zero does not.
                 if (Convert.ToDecimal(e.OldValue) != Convert.ToDecimal(e.Value) && Convert.ToDecimal(e.OldValue) != decimal.Zero && mtRetToSupGridRow.IsPartySelected)
                 {
-                    MessageBox.Show(Common.Resources.ForRowSelectedParties, Settings.ProgramName, icon: MessageBoxImage.Information);
+                    MessageBox.Show(Common.Resources.ForRowSelectedParties, Settings.ProgramName, MessageBoxButton.OK, icon: MessageBoxImage.Information);
                     PO.MTExpDocSelectedPartiesList.RemoveAll(x => x.GridRow == mtRetToSupGridRow.RowID);
                     mtRetToSupGridRow.IsPartySelected = false;
                 }
@@ -458,7 +459,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (!_date.DoValidate() || !_date.EditValue.HasValue)
             {
                 _date.SetFocus(true);
-                MessageBox.Show(SME.Common.Resources.ValidateEmptyDate, Settings.ProgramName, icon: MessageBoxImage.Warning);
+                MessageBox.Show(SME.Common.Resources.ValidateEmptyDate, Settings.ProgramName, MessageBoxButton.OK, icon: MessageBoxImage.Warning);
             }
 
 

@@ -2,6 +2,7 @@ using QuataVik.SME.Client;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Models.Caches;
 using QuataVik.SME.Common.SmartEnums;
+using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.Documents;
 using QuataVik.SME.Trade.Common.Models.Caches;

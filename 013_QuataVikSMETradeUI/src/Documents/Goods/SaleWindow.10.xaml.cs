@@ -89,9 +89,9 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
             useExtPOS = _posTerminalType != POSTerminalTypesSE.ECRPOS,
             PaymentSystem =
                 _posTerminalType == POSTerminalTypesSE.ECRPOS
-                    ? NonCashPaymentHelpers.GetECRPaymentSystem(_nonCashPaymentMethodSelected
+                    ? NonCashPaymentHelpers.GetECRPaymentSystem((NonCashPaymentType)(_nonCashPaymentMethodSelected
                         ? _nonCashPaymentMethod
-                        : _nonCashPaymentMethodForECRPOS)
+                        : _nonCashPaymentMethodForECRPOS))
                     : null,
             partnerTin = _partnerTaxCode,
             items = items,

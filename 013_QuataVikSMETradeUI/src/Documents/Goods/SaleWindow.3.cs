@@ -15,6 +15,7 @@ using CommonResources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Trade.Common.Parameters;
 using System.Windows;
+using MessageBox = QuataVik.SME.Core.UI.MessageBox;
 namespace QuataVik.SME.Trade.UI.Documents.Goods;
 public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardReadable
 {
