@@ -241,7 +241,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _filteredSearch.Click += this.FilteredSearch_Click;
 
             _mtRevaluationRetailGrid.AddRowIndicator();
-            _mtCodeCol = _mtRevaluationRetailGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"], new DropDown.GoodsFilter(showBarCodes: true, ItemTypesSE.Goods.Value),
+            _mtCodeCol = _mtRevaluationRetailGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"], new DropDown.GoodsFilter(true, ItemTypesSE.Goods.Value),
                 showButtonWhenReadOnly: true, isReadOnly: false, isTextEditable: false);
             _mtCodeCol.Width = 125;
             _mtNameCol = _mtRevaluationRetailGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"]);
@@ -852,7 +852,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                         ControlsHelper.SetFocus(_date, true);
                         throw new ASException(CommonResources.ValidateEmptyDate);
                     }
-                    DropDown.GoodsFilter goodFilter = new DropDown.GoodsFilter(showBarCodes: true, ItemTypesSE.Goods.Value, "");
+                    DropDown.GoodsFilter goodFilter = new DropDown.GoodsFilter(true, ItemTypesSE.Goods.Value, "");
                     ModalBrowser browser = new ModalBrowser(goodFilter, false, true);
                     browser.Owner = this;
                     browser.WindowStartupLocation = WindowStartupLocation.CenterOwner;
@@ -1510,7 +1510,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 var search = new FilteredSearch()
                 {
                     FilterDataView = new DropDown.GoodsGroups(true, false),
-                    SearchDataView = new DropDown.GoodsFilter(showBarCodes: true, ItemTypesSE.Goods.Value, ""),
+                    SearchDataView = new DropDown.GoodsFilter(true, ItemTypesSE.Goods.Value, ""),
                     ResultsList = new MTRevaluationRetailFilteredSearchList(this)
                 };
 

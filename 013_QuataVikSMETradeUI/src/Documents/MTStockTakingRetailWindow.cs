@@ -130,7 +130,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtStockTakingGrid.AddRowIndicator(35);
 
             _codeCol = _mtStockTakingGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"],
-                new DropDown.GoodsFilter(includeNameAndBarCode: true, ItemTypesSE.Goods.Value, "", true, "", true, ""), true, false, false);
+                new DropDown.GoodsFilter(true, ItemTypesSE.Goods.Value, "", true, "", true, ""), true, false, false);
             _codeCol.Width = 125;
 
             _nameCol = _mtStockTakingGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"], true);

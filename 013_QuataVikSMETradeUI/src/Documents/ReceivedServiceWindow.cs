@@ -203,7 +203,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_receivedServiceGrid.AddRowIndicator();
 			_filteredSearch = _receivedServiceGrid.AddButton("", TradeResources.GroupAddition, TradeResources.GroupAddition, 130);
 			_filteredSearch.Click += new SafeDocumentEventHandler<System.Windows.RoutedEventArgs>(FilteredSearch_Click, this).Handler;
-			_servCodeCol = _receivedServiceGrid.AddDropDownColumn(Definition.Grids["ReceivedServiceList"].Columns["ServCode"], new GoodsFilter(serviceType: ItemTypesSE.Services.Value), allowEditing: true, needUpdate: false, allowNull: false);
+			_servCodeCol = _receivedServiceGrid.AddDropDownColumn(Definition.Grids["ReceivedServiceList"].Columns["ServCode"], new GoodsFilter(itemType: ItemTypesSE.Services.Value), allowEditing: true, needUpdate: false, allowNull: false);
 			_servCodeCol.Width = 125;
 			_servNameCol = _receivedServiceGrid.AddStringColumn(Definition.Grids["ReceivedServiceList"].Columns["ServName"]);
 			_servNameCol.ReadOnly = true;

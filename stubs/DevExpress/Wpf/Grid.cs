@@ -155,6 +155,7 @@ namespace DevExpress.Xpf.Grid
     {
         public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
         public bool AllowPrinting { get; set; } = true;
+        public bool TabStop { get; set; } = true;
         public ColumnGroupInterval GroupInterval { get; set; }
         public int GroupIndex { get; set; } = -1;
         public int GroupLevel => GroupIndex;

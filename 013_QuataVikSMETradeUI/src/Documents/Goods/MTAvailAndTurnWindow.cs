@@ -201,8 +201,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 _mtGroup.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(new SafeEventHandler<EditValueChangedEventArgs>(MTGroup_EditValueChanged).Handler);
 
                 _mtCodeControl = AddDropDownControl("MTCode", QuataVik.SME.Common.Resources.Code,
-                    new DropDown.GoodsFilter(itemTypeFilter: Common.SmartEnums.ItemTypesSE.Goods.Value,
-                    mtGroup: ""), required: true, highlightRequired: true, tabStop: true, tabIndex: 8);
+                    new DropDown.GoodsFilter(itemType: Common.SmartEnums.ItemTypesSE.Goods.Value,
+                    group: ""), required: true, highlightRequired: true, tabStop: true, tabIndex: 8);
                 _mtCodeControl.EditAdditionalValueChanged += new DropDownControl.EditAdditionalValueChangedEventHandler(new SafeEventHandler<EventArgs>(MTCode_EditAdditionalValueChanged).Handler);
                 _mtCodeControl.ClickDropDown += new DropDownControl.ClickDropDownEventHandler(new SafeEventHandler<DropDownControlEventArgs>(MTCode_ClickDropDown).Handler);
 

@@ -108,7 +108,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     }
                     else
                     {
-                        dropDownView = new GoodsFilter(showGroups:true, _goodsTypes_Goods, currentGoodsTypes: "", showSearchBarCodeNotFoundRow: false, "", showClearDataButton: true);
+                        dropDownView = new GoodsFilter(true, _goodsTypes_Goods, currentGoodsTypes: "", showSearchBarCodeNotFoundRow: false, "", showClearDataButton: true);
                     }
 
                     var browser = new ModalBrowser(dropDownView) { Owner = this, WindowStartupLocation = WindowStartupLocation.CenterOwner };
