@@ -799,7 +799,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			// This document type is always received in AMD. Its credit sum is converted at its own
 			// rate: SummaCredit × Rate / Base, rounded to 2 places. For example, 100 × 400 / 1
 			// gives 40000.00. A zero Base takes the credit sum unchanged.
-			if (BaseDocument.POType == DocTypes.TDOC_ERCC)
+			if (BaseDocument.POType == DocumentTypeSE.MTBillConst)
 			{
 				var mtbill = (MTBill)BaseDocument;
 				// The flag is lowered while the currency is set, so CurrCode_EditValueChanged does
@@ -831,13 +831,13 @@ namespace QuataVik.SME.Trade.UI.Documents
 			// Назначение платежа
 			switch (BaseDocument.POType)
 			{
-				case DocTypes.TDOC_ERCC:
+				case DocumentTypeSE.MTBillConst:
 					_payBase.EditValue = Trade.Common.Resources.DocMTBill + " N " + BaseDocument.DocNum.Trim() +
 										 ", " + SME.Common.Resources.DateShort + " " +
 										 BaseDocument.DocDate.FormatDDMMYY();
 					break;
 
-				case DocTypes.TDOC_ReceivableInvoice:
+				case DocumentTypeSE.MTInvoiceConst:
 					string invNumStr;
 					if (!string.IsNullOrWhiteSpace(BaseDocument.InvoiceNumber))
 					{
@@ -852,14 +852,14 @@ namespace QuataVik.SME.Trade.UI.Documents
 										 BaseDocument.DocDate.FormatDDMMYY();
 					break;
 
-				case DocTypes.TDOC_RETAILINVOICE:
+				case DocumentTypeSE.MTSaleRetailConst:
 					_payBase.EditValue = SME.Common.Resources.DocInvoiceRetailShort +
 										 " N " + BaseDocument.DocNum.Trim() + ", " +
 										 SME.Common.Resources.DateShort + " " +
 										 BaseDocument.DocDate.FormatDDMMYY();
 					break;
 
-				case DocTypes.TDOC_PayableInvoice:
+				case DocumentTypeSE.InvoiceForPayConst:
 					_payBase.EditValue = SME.Common.Resources.InvoiceForPay + " N " + BaseDocument.DocNum.Trim() + ", " +
 										 SME.Common.Resources.DateShort + " " +
 										 BaseDocument.DocDate.FormatDDMMYY();
@@ -878,14 +878,14 @@ namespace QuataVik.SME.Trade.UI.Documents
 
 			//Назначение документа
 			_comment.EditValue = BaseDocument.Comment;
-			if (BaseDocument.POType == DocTypes.TDOC_PAYORDER)
+			if (BaseDocument.POType == DocumentTypeSE.PayOrdConst)
 			{
 				var payOrder = (PayOrder)BaseDocument;
 
 				_payerName.EditValue = payOrder.ReceiverName;
 				_comment.EditValue = payOrder.PaymentAim;
 			}
-			else if (BaseDocument.POType == DocTypes.TDOC_CSHREX)
+			else if (BaseDocument.POType == DocumentTypeSE.CashOutConst)
 			{
 				var cashOut = (CashOut)BaseDocument;
 				_cash.Code = cashOut.CashDesk;
@@ -893,7 +893,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				_payAppendix.EditValue = cashOut.Appendix;
 				_opType.Code = CashInOpTypesSE.FromPartner.Value;
 			}
-			else if (BaseDocument.POType == DocTypes.TDOC_PayableInvoice)
+			else if (BaseDocument.POType == DocumentTypeSE.InvoiceForPayConst)
 			{
 				var payableInvoice = (InvoiceForPay)BaseDocument;
 				_partnerContractContainer.PartnerCode.Code = payableInvoice.PartnerContractGroup.PartnerCode;

@@ -165,7 +165,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _comment = AddComboBoxControl(pageGeneral, Definition.Fields[nameof(MTDecomplectation.Comment)],
                                                 TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
 
-            _owner = AddDropDownControl(pageGeneral, Definition.Fields[nameof(DocHead.Owner)],
+            _owner = AddDropDownControl(pageGeneral, Definition.Fields[nameof(MTDecomplectation.Owner)],
                 new UsersFilter(), false, true, HorizontalAlignment.Left
                  );
             _owner.CodeWidth = 12;

@@ -165,7 +165,7 @@ public partial class MTIncomeBaseWindow<T> : TradeDocumentWindow<T> where T : MT
                  BaseDocument.POType != 16 &&
                  BaseDocument.POType != 21))
             {
-                var defaultStorage = DefaultStorage(ParametersService);
+                var defaultStorage = ParametersService.DefaultStorage();
                 if (!string.IsNullOrWhiteSpace(defaultStorage))
                 {
                     // For this document kind, the default storage is used only if it is not a
@@ -198,11 +198,11 @@ public partial class MTIncomeBaseWindow<T> : TradeDocumentWindow<T> where T : MT
                 // defaults are assigned, so that setting defaults does not prompt the user. It is
                 // switched back on afterwards.
                 _isAskQuestionConfirmSummChange = false;
-                _priceListType.Code = DefaultBuyingPrice(ParametersService);
+                _priceListType.Code = ParametersService.DefaultBuyingPrice();
 
                 if (string.IsNullOrWhiteSpace(_vatType.Code))
                 {
-                    _vatType.Code = VATType(ParametersService);
+                    _vatType.Code = ParametersService.VATType();
                 }
 
                 _isAskQuestionConfirmSummChange = true;
@@ -235,7 +235,7 @@ public partial class MTIncomeBaseWindow<T> : TradeDocumentWindow<T> where T : MT
                 }
                 else
                 {
-                    var defaultSupplier = DefaultSupplier(ParametersService);
+                    var defaultSupplier = ParametersService.DefaultSupplier();
                     if (!string.IsNullOrWhiteSpace(defaultSupplier))
                     {
                         var partner = TradeSettings.TradeCacheService.Partner.GetItem(defaultSupplier);
@@ -255,7 +255,7 @@ public partial class MTIncomeBaseWindow<T> : TradeDocumentWindow<T> where T : MT
                     }
                 }
 
-                _chief.EditValue = ChiefAccountantName(ParametersService);
+                _chief.EditValue = ParametersService.ChiefAccountantName();
             }
         }
         else
@@ -509,7 +509,7 @@ public partial class MTIncomeBaseWindow<T> : TradeDocumentWindow<T> where T : MT
 
         // A zero total becomes acceptable when the parameter allows it or when any loaded row
         // already has a zero sum, so such saved documents can still be opened and saved.
-        _allowPurchaseWith0PriceOr100Percent = AllowPurchaseWith0PriceOr100Percent(ParametersService) ||
+        _allowPurchaseWith0PriceOr100Percent = ParametersService.AllowPurchaseWith0PriceOr100Percent() ||
                                                _mtIncomeList.Any(row => row.Summa == 0);
 
         _totalSumma.IsRequired = !_allowPurchaseWith0PriceOr100Percent;
@@ -521,7 +521,7 @@ public partial class MTIncomeBaseWindow<T> : TradeDocumentWindow<T> where T : MT
             CreateBasedOnDoc();
         }
 
-        if (ShowGoodsCostInReportsAndDocs(ParametersService) && ShowLastPurchasePrices)
+        if (ParametersService.ShowGoodsCostInReportsAndDocs() && ShowLastPurchasePrices)
         {
             SetLastPurchaseInfoToColumn();
         }

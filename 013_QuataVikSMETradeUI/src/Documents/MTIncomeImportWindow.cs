@@ -64,7 +64,7 @@ public partial class MTIncomeImportWindow : TradeDocumentWindow<MTIncomeImport>
 
     public ObservableCollection<MTIncomeImportSpecificationRow>? _mtIncomeImportList;
 
-    private DocumentGridColumn? _codeCol, _unitCodeCol, _quantityCol, _lastPurchasePriceCol, _variancePercentCol, _priceCol, _summaCol, _customSummaCol, _customPercentCol, _customDutyCol, _vatCol, _vatSummaCol, _useLifeCol, _countryCol, _producerCol, _property1Col, _property2Col, _rowDescCol;
+    private DocumentGridColumn? _codeCol, _nameCol, _unitCodeCol, _unitBriefCol, _quantityCol, _lastPurchasePriceCol, _variancePercentCol, _priceCol, _summaCol, _customSummaCol, _customPercentCol, _customDutyCol, _vatCol, _vatSummaCol, _useLifeCol, _countryCol, _producerCol, _property1Col, _property2Col, _rowDescCol;
 
     private PopupCalcEditExt _totalSumma;
     private PopupCalcEditExt _customDuty;

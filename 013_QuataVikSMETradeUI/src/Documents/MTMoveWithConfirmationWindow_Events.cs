@@ -52,7 +52,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<MTMoveWi
     }
     catch (Exception exception)
     {
-      ErrorHandler(exception, true);
+      Settings.ErrorHandler(exception, true);
     }
   }
   #endregion TerminalImporter

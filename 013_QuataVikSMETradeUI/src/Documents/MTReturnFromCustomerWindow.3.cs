@@ -55,7 +55,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 		protected override void OnNew()
 		{
 			base.OnNew();
-			_date.EditValue = HostingEnvironment.CurrentDate;
+			_date.EditValue = Settings.HostingEnvironment.CurrentDate;
 			_owner.Code = TradeSettings.LoginService.UserName;
 			CashDesk_EditValueForLoad();
 
@@ -227,7 +227,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			}
 			else
 			{
-				_baseDocument = (TradeDocument)(object)DocumentService.Load(_baseISN, true, false);
+				_baseDocument = (TradeDocument)(object)Settings.DocumentService.Load(_baseISN, true, false);
 			}
 
 			if (IsOfflineDoc == false)

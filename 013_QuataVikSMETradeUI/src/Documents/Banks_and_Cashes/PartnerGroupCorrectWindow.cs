@@ -417,8 +417,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
             _barButtonJumpTo.PropertyWithValues = new()
             {
                 new PropertyWithValue("DocTypeParam", PO.POType.ToString()),
-                new PropertyWithValue("StartDate", Doc.DocDate.ToString()),
-                new PropertyWithValue("EndDate", Doc.DocDate.ToString()),
+                new PropertyWithValue("StartDate", PO.DocDate.ToString()),
+                new PropertyWithValue("EndDate", PO.DocDate.ToString()),
                 new PropertyWithValue("SelectedRowDocISN", PO.ISN.ToString())
             };
 

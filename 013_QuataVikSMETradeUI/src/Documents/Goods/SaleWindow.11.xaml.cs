@@ -135,11 +135,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             var request = new ECRConnector.Utilities.PrintReceiptRequest
             {
-                mode = TypeOfCheck.SALE_Prepayment,
-                paidAmount = ConvertHelper.ToDouble(summNCC),
-                partialAmount = ConvertHelper.ToDouble(0),
-                prePaymentAmount = ConvertHelper.ToDouble(0),
-                paidAmountCard = ConvertHelper.ToDouble(summCardForNA),               
+                mode = ECRConnector.Utilities.PrintReceiptRequest.PRINT_MODE_PREPAYMENT,
+                paidAmount = Convert.ToDouble(summNCC),
+                partialAmount = Convert.ToDouble(0),
+                prePaymentAmount = Convert.ToDouble(0),
+                paidAmountCard = Convert.ToDouble(summCardForNA),               
                 PaymentSystem = pm,
                 useExtPOS = cashInDocument.POSTerminalType != POSTerminalTypesSE.ECRPOS.Value
             };

@@ -212,7 +212,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 // When the price-list currency differs from the VAT mapping of the document,
                 // prices are converted to the other VAT type before discounts are recalculated.
-                if (priceListCurr != VATAndRetailVATMapping(_vatType))
+                if (priceListCurr != _vatType.VATAndRetailVATMapping())
                 {
                     VATTypeValidate(priceListCurr);
                 }
