@@ -154,7 +154,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 			mTBillSpecificationRow.IsPartySelected = true;
 			if (_immediatlyEditRow)
 			{
-				EditRowWithDialog(openDlg: true, isNewRow: true, mTBillSpecificationRow);
+				EditRowWithDialog(true, true, mTBillSpecificationRow);
 			}
 		}
 		// With automatic discounts on, discounts are recalculated after every added row, so totals
@@ -332,7 +332,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 					mTBillSpecificationRow.IsPartySelected = true;
 					if (_immediatlyEditRow)
 					{
-						EditRowWithDialog(openDlg: true, isNewRow: true, mTBillSpecificationRow);
+						EditRowWithDialog(true, true, mTBillSpecificationRow);
 					}
 				}
 			}
@@ -409,7 +409,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 					mTBillSpecificationRow.IsPartySelected = true;
 					if (_immediatlyEditRow)
 					{
-						EditRowWithDialog(openDlg: true, isNewRow: true, mTBillSpecificationRow);
+						EditRowWithDialog(true, true, mTBillSpecificationRow);
 					}
 				}
 				// The scanned mark is attached only when a GTIN was extracted and the good is

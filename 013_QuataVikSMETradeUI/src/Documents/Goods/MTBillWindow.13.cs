@@ -203,9 +203,9 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         // unit and quantity. That is why it runs after the add.
                         DistributeQtyByExpiredDate(rowID: row.RowID,
                             storage: _storage.Code,
-                            mtCode: row.ItemCode,
+                            goodCode: row.ItemCode,
                             unitCode: row.UnitCode,
-                            mtQty: row.Quantity);
+                            quantity: row.Quantity);
 
                         row.IsPartySelected = true;
                     }
@@ -270,10 +270,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 PO.MTExpDocSelectedPartiesList.RemoveAll(x => x.GridRow == MTBillGridRow.RowID);
                 DistributeQtyByExpiredDate(rowID: MTBillGridRow.RowID,
                     storage: _storage.Code,
-                    mtCode: item.MTCode,
+                    goodCode: item.MTCode,
                     unitCode: MTBillGridRow.UnitCode,
-                    mtQty: MTBillGridRow.Quantity,
-                    unitCodeCache: item.Unit);
+                    quantity: MTBillGridRow.Quantity,
+                    baseUnit: item.Unit);
                 MTBillGridRow.IsPartySelected = true;
             }
             if (_paramUseDiscount && _alwaysCalcDiscountAuto)
@@ -404,10 +404,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     PO.MTExpDocSelectedPartiesList.RemoveAll(x => x.GridRow == focusedRow.RowID);
                     DistributeQtyByExpiredDate(rowID: focusedRow.RowID,
                         storage: focusedRow.Storage,
-                        mtCode: focusedRow.ItemCode,
+                        goodCode: focusedRow.ItemCode,
                         unitCode: focusedRow.UnitCode,
-                        mtQty: focusedRow.Quantity,
-                        unitCodeCache: item.Unit);
+                        quantity: focusedRow.Quantity,
+                        baseUnit: item.Unit);
                     focusedRow.IsPartySelected = true;
                 }
                 if (_paramUseDiscount && _alwaysCalcDiscountAuto)

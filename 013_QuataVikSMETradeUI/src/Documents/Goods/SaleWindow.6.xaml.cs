@@ -681,7 +681,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (_docIsSale &&
                 !string.IsNullOrWhiteSpace(Settings.ParametersService.MTCheckTemplate())
                 ||
-                (_docType == DocumentTypeSE.MTBillReturn.Value &&
+                (_docType == QuataVik.SME.Trade.Common.SmartEnums.DocumentTypeSE.MTBillReturn.Value &&
                 !string.IsNullOrWhiteSpace(Settings.ParametersService.RetCheckTemplate())))
             {
                 OnPrintClick(1, "");
