@@ -127,7 +127,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				Expression = "[VarianceQuantity] = 0.0m",
 				FieldName = "VarianceQuantity",
 				ApplyToRow = false,
-				Format = new UserDefinedFormat { IconUri = "accept_16.svg" }.CreateDevExFormat()
+				Format = ConditionalFormattingHelper.CreateDevExFormat(new UserDefinedFormat { IconUri = "accept_16.svg" })
 			};
 			
 			// Uses "<> 0.0m" so that both shortages and surpluses of received goods are flagged
@@ -137,7 +137,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				Expression = "[VarianceQuantity] <> 0.0m",
 				FieldName = "VarianceQuantity",
 				ApplyToRow = false,
-				Format = new UserDefinedFormat { IconUri = "warning_circle_16.svg" }.CreateDevExFormat()
+				Format = ConditionalFormattingHelper.CreateDevExFormat(new UserDefinedFormat { IconUri = "warning_circle_16.svg" })
 			};
 			
 			_mtMoveWithConfirmationTableView.FormatConditions.Add(formatExpressionCloseMatches);
