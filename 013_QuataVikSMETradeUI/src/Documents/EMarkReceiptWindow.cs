@@ -1443,7 +1443,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                             Header = TradeAllDocDefinitions.EMarkReceipt.Grids["MTList"].Columns["Quantity"].Caption,
                             FieldName = "Quantity",
                             AllowEditing = true,
-                            NumericFormat = DecimalExtension.GetCurrencyFormat((short)EntitiesEnum.First, (short)TableFields.Quantity)
+                            NumericFormat = DecimalExtension.GetCurrencyFormat(13, 3)
                         },
                     ];
                 }

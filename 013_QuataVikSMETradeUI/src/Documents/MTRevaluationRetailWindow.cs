@@ -499,7 +499,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _barButtonGoodsRetailOperationJournal.PropertyWithValues =
             [
-                new PropertyWithValue(ReportDataProviderIDs.DocISN, PO.ISN.ToString()),
+                new PropertyWithValue("DocISN", PO.ISN.ToString()),
                 new PropertyWithValue("AdditionalCaption", GetReportsAdditionalCaption())
             ];
         }

@@ -95,7 +95,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                                      };
                 if (journalBrowser.Show())
                 {
-                    documentRef = EntityID.Parse<Guid>(documentsJournal.KeyMember(journalBrowser.SelectedRowIndex));
+                    documentRef = (Guid)documentsJournal.KeyMember(journalBrowser.SelectedRowIndex);
                 }
 
                 // Guid.Empty means the journal was cancelled, so no return bill is created.

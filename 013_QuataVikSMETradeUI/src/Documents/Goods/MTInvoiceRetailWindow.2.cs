@@ -377,7 +377,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             // The ID document type isn't tied to a Definition field. It uses a resource caption
             // and the IdentityTypeSE list.
-            _buyerIDDocType = AddDropDownControl(buyerTab, Common.Resources.IDDocTypes, idv: new SmartEnum(typeof(IdentityTypeSE)));
+            _buyerIDDocType = AddDropDownControl(buyerTab, Common.Resources.IDDocTypes, false, idv: new SmartEnum(typeof(IdentityTypeSE)));
             _buyerPassport = AddStringControl(buyerTab, Definition.Fields["BuyerPassport"]);
 
             _buyerAdditionalData = AddComboBoxControl(buyerTab, Definition.Fields["BuyerAdditionalData"], comments);

@@ -38,7 +38,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 var condition = new AsCondititionFormat()
                 {
                     Expression = "[Quantity] <> 0.0m And [IsRowMarkable] = True",
-                    FieldName = nameof(MTInvoiceGrid.Quantity),
+                    FieldName = nameof(MTInvoiceSpecificationRow.Quantity),
                     FormatName = "Custom",
                     ApplyToRow = false,
                     CustomFormat = new UserDefinedFormat { IconUri = "datamatrix_blue_16.svg" },
@@ -50,7 +50,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 condition = new AsCondititionFormat()
                 {
                     Expression = "[MarkingHasMismatch] = True",
-                    FieldName = nameof(MTInvoiceGrid.Quantity),
+                    FieldName = nameof(MTInvoiceSpecificationRow.Quantity),
                     FormatName = "Custom",
                     ApplyToRow = false,
                     CustomFormat = new UserDefinedFormat { IconUri = "datamatrix_red_16.svg" },
@@ -68,7 +68,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 condition = new AsCondititionFormat()
                 {
                     Expression = "[MarkingHasMismatch] = True",
-                    FieldName = nameof(MTInvoiceGrid.MarkingStatus),
+                    FieldName = nameof(MTInvoiceSpecificationRow.MarkingStatus),
                     FormatName = "Custom",
                     ApplyToRow = false,
                     CustomFormat = udf,

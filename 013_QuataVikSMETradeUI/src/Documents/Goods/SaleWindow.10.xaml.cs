@@ -553,7 +553,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
         // The base document's register number is passed on, so the refund prints on the register
         // that printed the prepayment.
         if (!ECRPreliminaryChecksAndInitialization(cashRow,
-                printPrePaymentReturnWindow.BaseDocument.ECRCRN))
+                baseDocECRCRN: printPrePaymentReturnWindow.BaseDocument.ECRCRN))
         {
             return;
         }
