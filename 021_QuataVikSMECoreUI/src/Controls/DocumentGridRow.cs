@@ -538,4 +538,43 @@ public class DocumentGridRow : ObservableObject, IDXDataErrorInfo
 	/// lock.
 	/// </summary>
 	public static readonly Dictionary<Type, ValidatorsDescription> Validators = new();
+
+	/// <summary>
+	/// Per row type: a property and the properties whose cached validation its change drops, from the
+	/// [NotifyPropertyChangedForValidation] fields of the row.
+	/// </summary>
+	private static readonly ConcurrentDictionary<Type, Dictionary<string, string[]>> _validationDependents = new();
+
+	protected override void OnPropertyChanged(System.ComponentModel.PropertyChangedEventArgs e)
+	{
+		base.OnPropertyChanged(e);
+		var dependents = _validationDependents.GetOrAdd(GetType(), type => type
+			.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+			.Select(f => (Field: f, Attribute: f.GetCustomAttribute<NotifyPropertyChangedForValidationAttribute>()))
+			.Where(p => p.Attribute != null)
+			.ToDictionary(p => ObservablePropertyName(p.Field.Name), p => p.Attribute.Properties.Prepend(ObservablePropertyName(p.Field.Name)).ToArray()));
+		if (e.PropertyName != null && dependents.TryGetValue(e.PropertyName, out var properties))
+		{
+			ResetForceValidationBit(properties);
+		}
+	}
+
+	/// <summary>
+	/// The property name the [ObservableProperty] generator gives a field: "_code" -> "Code".
+	/// </summary>
+	private static string ObservablePropertyName(string fieldName)
+	{
+		var name = fieldName.StartsWith("m_") ? fieldName[2..] : fieldName.TrimStart('_');
+		return char.ToUpperInvariant(name[0]) + name[1..];
+	}
+}
+
+/// <summary>
+/// On an [ObservableProperty] field of a <see cref="DocumentGridRow"/>: a change of the property drops
+/// its cached validation result and those of the properties named, so they are validated again.
+/// </summary>
+[AttributeUsage(AttributeTargets.Field)]
+public sealed class NotifyPropertyChangedForValidationAttribute(params string[] properties) : Attribute
+{
+	public string[] Properties { get; } = properties;
 }
