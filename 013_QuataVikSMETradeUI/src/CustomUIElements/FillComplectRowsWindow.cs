@@ -105,48 +105,42 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
             if (_doc.POType == DocumentTypeSE.MTInvoice.Value)
             {
                 _storage = AddDropDownControl(
-                    coontrolName: "_storage",
-                    caption: SME.Common.Resources.Storage,
-                    dataView: new Storages(copyToMTStorage: false),
-                    mandatory: true,
-                    alwaysInEditMode: false,
-                    selectAllOnFocus: true);
+                    "_storage",
+                    SME.Common.Resources.Storage,
+                    new Storages(),
+                    isRequired: true);
                 _storage.Code = _storageField;
             }
 
             _goodGroup = AddDropDownControl(
-                coontrolName: "_goodGroup",
-                caption: SME.Common.Resources.Group,
-                dataView: new GoodsGroups(
-                    useRoot: true,
-                    useCache: false));
+                "_goodGroup",
+                SME.Common.Resources.Group,
+                new GoodsGroups());
 
             _goodCode = AddDropDownControl(
-                coontrolName: "_goodCode",
-                caption: Trade.Common.Resources.MaterialValue,
-                dataView: new Complects(),
-                mandatory: true,
-                width: 8);
+                "_goodCode",
+                Trade.Common.Resources.MaterialValue,
+                new Complects(),
+                isRequired: true,
+                codeLength: 8);
             _goodCode.ClickDropDown += new SafeEventHandler<DropDownControlEventArgs>(GoodCode_ClickDropDown).Handler;
             _goodCode.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(GoodCode_EditValueChanged).Handler;
 
             _qntUnits = AddDropDownControl(
-                coontrolName: "_qntUnits",
-                caption: Trade.Common.Resources.QntUnit,
-                dataView: new MTQntUnits(
-                    mtCode: "",
-                    mtCodeRequired: false,
-                    groupCodeAllowed: true,
-                    groupCode: ""),
-                mandatory: true);
+                "_qntUnits",
+                Trade.Common.Resources.QntUnit,
+                new MTQntUnits(
+                    "",
+                    group: ""),
+                isRequired: true);
             _qntUnits.ClickDropDown += new SafeEventHandler<DropDownControlEventArgs>(QntUnits_ClickDropDown).Handler;
 
             _quantity = AddNumericControl(
-                controlName: "_quantity",
-                caption: SME.Common.Resources.Quantity,
-                precision: 13,
-                scale: 3,
-                mandatory: true);
+                "_quantity",
+                SME.Common.Resources.Quantity,
+                13,
+                3,
+                isRequired: true);
 
             // Precedence makes this (_isUseDiscount && !_calcDiscountAuto) || _useDiscount != 0.
             // FillComplectRows repeats the same test before reading _discountPercent, so the two
@@ -154,11 +148,11 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
             if (_isUseDiscount && !_calcDiscountAuto || _useDiscount != 0)
             {
                 _discountPercent = AddNumericControl(
-                    controlName: "_discountPercent",
-                    caption: SME.Common.Resources.DiscountPercent,
-                    precision: 6,
-                    scale: 2,
-                    mandatory: false,
+                    "_discountPercent",
+                    SME.Common.Resources.DiscountPercent,
+                    6,
+                    2,
+                    false,
                     true);
                 _discountPercent.Value = _discPercent;
             }
@@ -171,7 +165,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
             // Narrows the kit list to the selected group only when the group field validates.
             // Otherwise every kit is offered.
             var complects = new Complects(_goodGroup.DoValidate() ? _goodGroup.Code : "");
-            var modalBrowser = new ModalBrowser(complects, initializeGridLayouter: true)
+            var modalBrowser = new ModalBrowser(complects)
             {
                 LookUpValue = _goodCode.Code,
                 Owner = e.Owner,
@@ -198,7 +192,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                 {
                     // With a valid kit chosen, units are limited to that material and preset to
                     // its default unit and discount.
-                    _qntUnits.DataView = new MTQntUnits(row.MTCode, mtCodeRequired:false, groupCodeAllowed: false);
+                    _qntUnits.DataView = new MTQntUnits(row.MTCode);
                     _qntUnits.Code = row.Unit;
                     
                     if (this._discountPercent != null)
@@ -209,7 +203,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
             }
             else
             {
-                this._qntUnits.DataView = new MTQntUnits(groupCode: this._goodGroup.DoValidate() ? this._goodGroup.Code : "");
+                this._qntUnits.DataView = new MTQntUnits(group: this._goodGroup.DoValidate() ? this._goodGroup.Code : "");
             }
 
             // Clears a unit that no longer fits the new unit list, or any unit when no kit is
@@ -227,7 +221,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
                 return;
             }
             
-            var mtQntUnits = new MTQntUnits("", groupCode: this._goodGroup.DoValidate() ? this._goodGroup.Code : "");
+            var mtQntUnits = new MTQntUnits("", group: this._goodGroup.DoValidate() ? this._goodGroup.Code : "");
             var modalBrowser = new ModalBrowser(mtQntUnits)
             {
                 Owner = e.Owner,

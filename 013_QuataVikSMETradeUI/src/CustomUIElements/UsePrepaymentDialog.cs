@@ -53,6 +53,42 @@ public partial class UsePrepaymentDialog : DialogWindow
 		InnerInitialize();
 	}
 
+	/// <summary>
+	/// Builds the sum with its fill buttons, the payer check box (not in edit mode) and the payer's
+	/// partner and contract, which start from the earlier prepayment payer or the sale's buyer.
+	/// </summary>
+	private void InnerInitialize()
+	{
+		Caption = Trade.Common.Resources.UsePrePayment;
+		WindowValidation += UsePrePaymentDialog_WindowValidation;
+
+		var sumGroup = AddHorizontalLayoutGroup();
+		_prePaymentSum = AddNumericControl(sumGroup, "PrePaymentSum", Trade.Common.Resources.PrePayment, 16, 2, true);
+		_prePaymentSum.EditValue = EnteredPrePaymentSum;
+		_prePaymentSum.IsReadOnly = _editMode;
+		var fillDebtItem = new BarButtonItem { Content = Trade.Common.Resources.DebtSum };
+		fillDebtItem.ItemClick += new SafeEventHandler<ItemClickEventArgs>(FillDebtButton_ItemClick).Handler;
+		var autoFill = AddSplitButton(sumGroup, "AutoFill", "fill_left_16.svg", SME.Common.Resources.ButtonLoad, popupItems: new[] { fillDebtItem });
+		autoFill.Click += new SafeEventHandler<RoutedEventArgs>(AutoFillButton_Click).Handler;
+
+		if (!_editMode)
+		{
+			_editPartner = AddBooleanControl("EditPartner", Trade.Common.Resources.EditPartner);
+			_editPartner.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(EditPartner_EditValueChanged).Handler;
+		}
+
+		_buyerContainer = new PartnerContractGroupControls(this);
+		_buyerContainer.ConstructDlgUI(AddVerticalLayoutGroup(), false, isFilterByCustomers: true, isShowSummaDebt: true);
+		_buyerContainer.PartnerCodeEditValueChanged += PartnerCodeEditValueChanged;
+		_buyerContainer.ContractCodeEditValueChanged += ContractCodeEditValueChanged;
+		_buyerContainer.PartnerCode.Code = string.IsNullOrWhiteSpace(PrepaymentPartnerCode) ? _buyerCode : PrepaymentPartnerCode;
+		_buyerContainer.Contract.Code = string.IsNullOrWhiteSpace(PrepaymentContractCode) ? _contractCode : PrepaymentContractCode;
+		_buyerContainer.PartnerCode.IsReadOnly = true;
+		_buyerContainer.Contract.IsReadOnly = true;
+
+		SetFocusOnActivation = _prePaymentSum;
+	}
+
 	private void FillDebtButton_ItemClick(object sender, ItemClickEventArgs e)
 	{
 		SumAutoFill(fillDebt: true);

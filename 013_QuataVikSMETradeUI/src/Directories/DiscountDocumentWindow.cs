@@ -186,7 +186,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
       
       _name = AddStringControl(null, Definition.Fields["Name"], HorizontalAlignment.Stretch);
       
-      _discountGroup = AddDropDownControl(null, Definition.Fields["DiscountGroupCode"], new DiscountGroups(""), false, true);
+      _discountGroup = AddDropDownControl(null, Definition.Fields["DiscountGroupCode"], new DropDown.DiscountGroups(""), false, true);
       
       var lg02 = AddLayoutGroup(null, LayoutGroupView.Group, Orientation.Horizontal);
       
@@ -262,7 +262,7 @@ public partial class DiscountDocumentWindow : DirectoryDocumentWindow<Common.Mod
       _isDistrInProportion = AddBooleanControl(lg04, Definition.Fields["IsDistrInProportion"]);
       _isMultiple = AddBooleanControl(lg04, Definition.Fields["IsMultiple"]);
       
-      _discountPriceType = AddDropDownControl(lg04, Definition.Fields["PriceType"], new PriceTypes(""), false, true);
+      _discountPriceType = AddDropDownControl(lg04, Definition.Fields["PriceType"], new DropDown.PriceTypes(""), false, true);
       
       _message = AddMemoControl(lg04, Definition.Fields["Message"]);
       

@@ -43,7 +43,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         // ---------------------------------------------------------------------
         protected override void ConstructUI()
         {
-            _code = AddButtonEditControl(Definition.Fields["Code"], Definitions.Code.MinLength, false);
+            _code = AddButtonEditControl(Definition.Fields["Code"], 1, false);
             _code.AllowMagicButton = true;
             _code.MagicToolTip = SME.Common.Resources.CodeNextNumbers;
             // The magic button offers the next free code numbers.

@@ -33,7 +33,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _code.MagicToolTip = SME.Common.Resources.CodeNextNumbers;
             _code.MagicClick += Code_MagicClick;
             _name = AddStringControl(Definition.Fields[nameof(DiscountGroup.Name)]);
-            _type = AddSmartEnumDropDownControl(Definition.Fields[nameof(DiscountGroup.Type)], dropDownControlType: DropDownControlType.ComboBox);
+            _type = AddSmartEnumDropDownControl(Definition.Fields[nameof(DiscountGroup.Type)]);
             _priority = AddSpinEditControl(Definition.Fields[nameof(DiscountGroup.Priority)]);
 
             // When editing, focus starts on the name, because the code field is read-only in that

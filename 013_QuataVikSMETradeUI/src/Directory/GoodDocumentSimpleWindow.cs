@@ -363,7 +363,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             _newBarCode = _barCodesGrid.AddButton("", SR.NewBarcodeShort, SR.NewBarcode, 110);
 
             _barCodeQntUnitCodeColumn = _barCodesGrid.AddDropDownColumn(((PODefinition)Definition).Grids["GoodBarCodes"].Columns["UnitCode"],
-                new MTQntUnits(PO.Code, false, false, "", "0", true));
+                new DropDown.MTQntUnits(PO.Code, false, false, "", "0", true));
             _barCodeQntUnitCodeColumn.Width = 150;
 
             DocumentGridColumn column = _barCodesGrid.AddStringColumn(((PODefinition)Definition).Grids["GoodBarCodes"].Columns["Brief"], true);
@@ -1226,7 +1226,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                 // good's own quantity units.
                 if (e.Value != null)
                 {
-                    var quntUnits = new MTQntUnits(PO.Code, false, false, "", "0", true);
+                    var quntUnits = new DropDown.MTQntUnits(PO.Code, false, false, "", "0", true);
 
                     var browser = new ModalBrowser(quntUnits)
                     {
@@ -1637,7 +1637,7 @@ namespace QuataVik.SME.Trade.UI.Directory
         {
             if (!string.IsNullOrWhiteSpace(_code.Text))
             {
-                var browser = new OrderMinMax { MTCode = _code.Text };
+                var browser = new DataView.OrderMinMax { MTCode = _code.Text };
                 browser.Show(false, false, null, true);
             }
         }

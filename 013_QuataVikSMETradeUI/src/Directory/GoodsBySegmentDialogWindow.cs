@@ -42,7 +42,7 @@ namespace QuataVik.SME.Trade.UI.Directory
 
         protected override void ConstructUI()
         {
-            _itemType = AddDropDownControl("ItemType", CommonResources.TypeWord, new SmartEnum(typeof(GoodsTypesSE)) { ItemName = "EnumGoodsType", });
+            _itemType = AddDropDownControl("ItemType", CommonResources.TypeWord, new SmartEnum(typeof(GoodsTypesSE)));
             _itemType.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(ItemType_EditValueChanged).Handler;
             
             _segmentCode = AddDropDownControl(Definition.Fields["Code"], new DropDown.Segments());

@@ -713,7 +713,7 @@ namespace QuataVik.SME.Trade.UI.Directory
                                 Owner = this,
                                 WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen,
                             };
-                            if (modalBrowser.Show(false) && dropDownView.TryGetRowByIndex(modalBrowser.SelectedRowIndex, out var row))
+                            if (modalBrowser.Show(false) && dropDownView.Data.ElementAtOrDefault(modalBrowser.SelectedRowIndex) is { } row)
                             {
                                 FillControlsValuesFromPartner(row);
                             }

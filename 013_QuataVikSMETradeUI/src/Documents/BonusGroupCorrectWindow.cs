@@ -95,22 +95,23 @@ namespace QuataVik.SME.Trade.UI.Documents
             _docNum.MagicToolTip = QuataVik.SME.Common.Resources.DocNextNumbers;
 
             //Касса
-            _cashDesk = AddDropDownControl(Definition.Fields["CashDesk"], new Cashes(), isRequired: true);
+            _cashDesk = AddDropDownControl(null, Definition.Fields["CashDesk"], new Cashes());
+            _cashDesk.IsRequired = true;
             _cashDesk.EditValueChanged += CashDesk_EditValueChanged;
             //Номер смены
-            _cashierShift = AddStringControl(Definition.Fields["CashierShiftNumber"]);
+            _cashierShift = AddStringControl(null, Definition.Fields["CashierShiftNumber"]);
 
             //Валюта безналичного расчета
-            _currCode = AddDropDownControl(Definition.Fields["CurrCode"], new QuataVik.SME.Core.UI.DropDowns.Currency(),
-                                               horizontalAlignment: HorizontalAlignment.Right, isRequired: true);
+            _currCode = AddDropDownControl(null, Definition.Fields["CurrCode"], new QuataVik.SME.Core.UI.DropDowns.Currency(),
+                                               horizontalAlignment: HorizontalAlignment.Right);
             //Курс
-            _currExChngRate = AddExchangeRateControl(Definition.Fields["ExchangeRate"]);
+            _currExChngRate = AddExchangeRateControl(null, Definition.Fields["ExchangeRate"]);
             #endregion
 
             #region Таблица с суммами бонусов
             //Таблица 
-            _partRemGrid = AddGrid(Definition.Grids["PartRemList"], horizontalAlignment: HorizontalAlignment.Stretch,
-                                           verticalAlignment: VerticalAlignment.Stretch, readOnly: true);
+            _partRemGrid = AddGrid(null, Definition.Grids["PartRemList"], horizontalAlignment: HorizontalAlignment.Stretch,
+                                           verticalAlignment: VerticalAlignment.Stretch);
             // The document cannot be saved with an empty partner list.
             _partRemGrid.IsRequired = true;
             _partRemTableView = _partRemGrid.View;
@@ -157,7 +158,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             List<string> comments = TradeSettings.TradeCacheService.StandardComments.GetCaptionsList();
             _comment = AddComboBoxControl(null, Definition.Fields["Comment"], comments, horizontalAlignment: HorizontalAlignment.Right);
             //Ответственный
-            _owner = AddDropDownControl(Definition.Fields["Owner"], new QuataVik.SME.Core.UI.DropDowns.UsersFilter());
+            _owner = AddDropDownControl(null, Definition.Fields["Owner"], new QuataVik.SME.Core.UI.DropDowns.UsersFilter());
             _owner.CodeWidth = 12;
             _owner.ShowComment = false;
             // Shrinks the owner code box to its minimum width, because the comment part of the
@@ -181,8 +182,8 @@ namespace QuataVik.SME.Trade.UI.Documents
             _barButtonJumpTo.PropertyWithValues = new List<PropertyWithValue>(4)
             {
                 new("DocTypeParam", PO.POType.ToString())
-                , new("StartDate", Document.DocDate.ToString())
-                , new("EndDate", Document.DocDate.ToString())
+                , new("StartDate", PO.DocDate.ToString())
+                , new("EndDate", PO.DocDate.ToString())
                 , new("SelectedRowDocISN", PO.ISN.ToString())
             };
         }
@@ -427,8 +428,8 @@ namespace QuataVik.SME.Trade.UI.Documents
             _barButtonJumpTo.PropertyWithValues = new List<PropertyWithValue>(4)
             {
                 new("DocTypeParam", PO.POType.ToString())
-                , new("StartDate", Document.DocDate.ToString())
-                , new("EndDate", Document.DocDate.ToString())
+                , new("StartDate", PO.DocDate.ToString())
+                , new("EndDate", PO.DocDate.ToString())
                 , new("SelectedRowDocISN", PO.ISN.ToString())
             };
 

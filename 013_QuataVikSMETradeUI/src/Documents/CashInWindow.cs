@@ -368,7 +368,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				var nonCashInfo =
 							 TradeSettings.TradeCacheService.Cash
 								  .GetNonCashInfoListByCashCode(_cash.Code)
-							 .FirstOrDefault(x => x.Type == NonCashInfoTypes.POSTerminal);
+							 .FirstOrDefault(x => x.Type == 5);
 				if (nonCashInfo != null)
 				{
 					PO.POSTerminalType = nonCashInfo.Device;
@@ -446,7 +446,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				var nonCashInfo =
 							TradeSettings.TradeCacheService.Cash
 								 .GetNonCashInfoListByCashCode(_cash.Code)
-							.FirstOrDefault(x => x.Type == NonCashInfoTypes.POSTerminal);
+							.FirstOrDefault(x => x.Type == 5);
 				if (nonCashInfo != null)
 				{
 					PO.POSTerminalType = nonCashInfo.Device;
@@ -749,7 +749,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				}
 				else
 				{
-					_baseDocumentControl.Text = DocumentHelpers.GetDocumentDescription(_baseDocument, SME.Common.Constants.Common.DocumentDescriptionMode.FULL, "");
+					_baseDocumentControl.Text = DocumentHelpers.GetDocumentDescription(_baseDocument, SME.Common.Constants.Common.DocumentDescriptionMode.TypeDateNum, "");
 				}
 			}
 		}
@@ -1525,8 +1525,8 @@ namespace QuataVik.SME.Trade.UI.Documents
 				// The template is for the service check that ECRHelpers.PrintOnOtherPrinter prints
 				// on a non-fiscal printer.
 				string templateCode = PrintTemplateHelper.
-					CombinePrintTemplateName((short)PrintingObject.POAsECRServiceCheck,
-											 (short)ServiceCheckTemplateTypes.Payment);
+					CombinePrintTemplateName((int)DocumentTypeSE.CashIn.Value,
+											 3);
 				var prePaymentRequest = CreatePrePaymentRequest(posTerminalResponse);
 				ecrPrintCheckWindow = new ECRPrintCheckWindow(this, _ecr, cashRow.ECROperator, cashRow.ECROperatorPassword, cashRow.ShowECRTracking,
 															  prePaymentRequest,
@@ -1893,7 +1893,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				}
 
 				var nonCashInfo = nonCashInfoItems
-					.FirstOrDefault(x => x.Type == NonCashInfoTypes.POSTerminal);
+					.FirstOrDefault(x => x.Type == 5);
 
 				if (nonCashInfo != null)
 				{

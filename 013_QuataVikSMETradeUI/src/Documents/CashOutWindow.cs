@@ -174,7 +174,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 else
                 {
                     _baseDocumentControl.Text =
-                        DocumentHelpers.GetDocumentDescription(_baseDocument, QuataVik.SME.Common.Constants.Common.DocumentDescriptionMode.StandartWithOutRepresentationType);
+                        DocumentHelpers.GetDocumentDescription(_baseDocument, QuataVik.SME.Common.Constants.Common.DocumentDescriptionMode.DateNum);
                 }
             }
         }
@@ -466,7 +466,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             /// Вносим изменения
             if (_date.EditValue == QuataVik.SME.Common.Constants.Common.DefaultDate ||
-                _viewMode == WindowViewMode.MagicNew)
+                _viewMode == WindowViewMode.Copy)
             {
                 _date.EditValue = Settings.HostingEnvironment.CurrentDate;
 
@@ -570,7 +570,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             //Если документ создается на основе базового, то заполняем поля из базового документа 
             if (_baseISN != Guid.Empty && !PO.StoredInDb
-                && _viewMode != WindowViewMode.MagicNew)
+                && _viewMode != WindowViewMode.Copy)
             {
                 CreateBasedOnDoc();
                 SetCashierShiftNumber();

@@ -176,7 +176,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                         BringMovesType = _bringMovesType.Code,
                         DocTypes = selectedDocuments,
                     };
-                    var paramsDocumentReProcess = DataProcessingRequestHelper.Execute<DocumentsReProcessParam, DocumentsReProcessResult>(DPRType.DocumentsReProcess, "DocumentsReProcess", param, 1);
+                    var paramsDocumentReProcess = DataProcessingRequestHelper.Execute<DocumentsReProcessParam, DocumentsReProcessResult>(DPRType.Other, "DocumentsReProcess", param, 1);
                     // With errors the date is not saved here; the parameters are reloaded so the
                     // window reflects whatever the repost left behind, and the caller can show
                     // ReportErrorList.

@@ -350,8 +350,8 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             base.SetControlsReadonly();
 
-            // Web access editing keeps the state set by the base class and skips every lock below.
-            if (_viewMode == WindowViewMode.WebAccessEdit)
+            // Delete mode keeps the state set by the base class and skips every lock below.
+            if (_viewMode == WindowViewMode.Delete)
             {
                 return;
             }
@@ -732,14 +732,15 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             var markingWindow = new MarkingSelectWindow(
                 owner: this,
-                isDocAccepted: (PO.StoredInDb && !IsDraftOrDeleted) ||
+                viewMode: (PO.StoredInDb && !IsDraftOrDeleted) ||
                                !string.IsNullOrWhiteSpace(_eMarkReceiptNumber.Text),
                 isRowMarkable: gridRow.IsRowMarkable,
-                materialCode: gridRow.Code,
-                materialName: gridRow.Name,
-                markingList: gridRow.MarkingList,
-                documentMarkingList: markingList,
-                markingQuantity: gridRow.Quantity
+                itemCode: gridRow.Code,
+                itemName: gridRow.Name,
+                markings: gridRow.MarkingList,
+                allMarkings: markingList,
+                baseQuantity: gridRow.Quantity,
+                eMarkReceipt: true
             );
 
             var markingWindowResult = markingWindow.ShowDialog();

@@ -178,8 +178,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 );
 
             _quantity = AddNumericControl(mainLayout1,
-                Definition.Fields["Quantity"],
-                isRequired: true);
+                Definition.Fields["Quantity"]);
 
             // 2-ой столбец
 
@@ -293,7 +292,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _partyMethodCol = _mtComplectPartsGrid.AddDropDownColumn(
                 "PartyMethodName",
-                CommonResources.Party, imageIndex: 19);
+                CommonResources.Party, 19);
             ((ButtonEditSettings)_partyMethodCol.EditSettings).IsTextEditable = false;
 
             _mtComplectPartsList = new System.Collections.ObjectModel.ObservableCollection<MTComplectationSpecificationRow>();            

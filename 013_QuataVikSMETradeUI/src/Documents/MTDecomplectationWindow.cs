@@ -124,12 +124,12 @@ namespace QuataVik.SME.Trade.UI.Documents
             _docNum.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
 
             _storageExpense = AddDropDownControl(null, Definition.Fields[nameof(MTDecomplectation.StorageExpense)], goodsFilter,
-                                        isRequired: false, isPrimaryFocusControl: true, HorizontalAlignment.Stretch
+                                        horizontalAlignment: HorizontalAlignment.Stretch
                                         );
             _storageExpense.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(StorageExpense_EditValueChanged, this).Handler;
 
             _storageIncome = AddDropDownControl(null, Definition.Fields[nameof(MTDecomplectation.StorageIncome)], goodsFilter,
-                                        isRequired: false, isPrimaryFocusControl: true, HorizontalAlignment.Stretch
+                                        horizontalAlignment: HorizontalAlignment.Stretch
                                         );
 
             LayoutGroup? bottomGroup = AddLayoutGroup(null, LayoutGroupView.Group, Orientation.Horizontal, "");
@@ -145,15 +145,15 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _complect = AddDropDownControl(pageGeneral, Definition.Fields[nameof(MTDecomplectation.MTComplectCode)], new
                     Complects("")
-                , isRequired: true, isPrimaryFocusControl: true, HorizontalAlignment.Stretch);
+                , horizontalAlignment: HorizontalAlignment.Stretch);
             _complect.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(Complect_EditValueChanged, this).Handler;
 
             _quantityUnit = AddDropDownControl(pageGeneral, Definition.Fields[nameof(MTDecomplectation.QuantityUnit)], new
                     QntUnits()
-                , isRequired: false, isPrimaryFocusControl: true, HorizontalAlignment.Stretch);
+                , horizontalAlignment: HorizontalAlignment.Stretch);
 
             _quantity = AddNumericControl(pageGeneral, Definition.Fields[nameof(MTDecomplectation.Quantity)],
-                                    isRequired: true, HorizontalAlignment.Left);
+                                    horizontalAlignment: HorizontalAlignment.Left);
 
             _partyMethod = AddDropDownCommentControl(pageGeneral, CommonResources.Party, isRequired: true, new StandardComments()
                                                         , (byte)19, HorizontalAlignment.Stretch
@@ -402,7 +402,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 PO.IsPartySelected = false;
                 _partyMethod.Text = _partyMethodName;
             }
-            if (_viewMode != WindowViewMode.FindReferred)
+            if (_viewMode != WindowViewMode.Copy)
             {
                 string? defaultStorageCode = QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.DefaultStorage(Settings.ParametersService);
                 if (!string.IsNullOrWhiteSpace(defaultStorageCode))
@@ -477,8 +477,8 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             base.SetControlsReadonly();
 
-            // Delete-mark mode keeps whatever read-only state the base class set.
-            if (_viewMode == WindowViewMode.DeleteMark) return; 
+            // Delete mode keeps whatever read-only state the base class set.
+            if (_viewMode == WindowViewMode.Delete) return; 
                         
             bool isDraftOrDeleted = State == DocumentStateSE.Draft.Value || State == DocumentStateSE.Deleted.Value;
             // Fields lock only when editing a stored document that is neither draft nor deleted;
@@ -1006,10 +1006,10 @@ namespace QuataVik.SME.Trade.UI.Documents
                 decimal quantity = _quantity.Value;
                 if (mt is not null)
                 {
-                    QntUnitCacheRow? unitRow = TradeSettings.TradeCacheService.Material.GetQntUnit(mt, _quantityUnit.Code, false);
+                    MaterialCacheRow.QntUnitRow? unitRow = TradeSettings.TradeCacheService.Material.GetQntUnit(mt, _quantityUnit.Code, false);
                     // Converts the document quantity into the kit's base unit; a unit with no
                     // coefficient row counts as 1, so 5 pieces stay 5.
-                    quantity *= mt.QntUnits?.FirstOrDefault(u => u.QntUnit == unitRow?.Code)?.Coef ?? 1;
+                    quantity *= unitRow?.Coef ?? 1;
                     List<MaterialCacheRow.ComplectPartRow>? cmpParts = TradeSettings.TradeCacheService.Material.GetItem(mt.MTCode, false).ComplectParts;
                     if (cmpParts.Count > 0)
                     {

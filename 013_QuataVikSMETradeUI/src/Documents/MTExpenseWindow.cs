@@ -311,9 +311,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _codeCol = _mtExpenseGrid.AddDropDownColumn(
                 Definition.Grids["MTList"].Columns["MTCode"],
-                new QuataVik.SME.Trade.UI.DropDown.GoodsAvailabilityFilter(QuataVik.SME.Core.UI.Settings.HostingEnvironment.CurrentDate, _storage.Code, _storageIsRetail, false, false),
-                
-                setOnEditValueChanged: true);
+                new QuataVik.SME.Trade.UI.DropDown.GoodsAvailabilityFilter(QuataVik.SME.Core.UI.Settings.HostingEnvironment.CurrentDate, _storage.Code, _storageIsRetail, false, false));
             _codeCol.Width = 125;
             _nameCol = _mtExpenseGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"], true);
             _nameCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
@@ -328,7 +326,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _summaCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             _summaCol.Visible = ParametersExtensions.ShowGoodsCostInReportsAndDocs(QuataVik.SME.Core.UI.Settings.ParametersService);
             _summaCol.ShowInColumnChooser = _summaCol.Visible;
-            _partyCol = _mtExpenseGrid.AddDropDownColumn("PartyMethodName", QuataVik.SME.Common.Resources.Party, in_short_fieldWidth: 19, _Button: DevExpress.Xpf.Editors.GlyphKind.Search);
+            _partyCol = _mtExpenseGrid.AddDropDownColumn("PartyMethodName", QuataVik.SME.Common.Resources.Party, 19, glyphKind: DevExpress.Xpf.Editors.GlyphKind.Search);
             ((DevExpress.Xpf.Editors.Settings.ButtonEditSettings)_partyCol.EditSettings).IsTextEditable = false;
 
             foreach (DevExpress.Xpf.Grid.GridColumn col in _mtExpenseGrid.Grid.Columns)
@@ -497,7 +495,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             base.CreateRibbonPageGroupActions();
             base.CreateRibbonPageGroupReports();
             BarSubItem barSubItemJumpTo = new BarSubItem();
-            _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, content: QuataVik.SME.Common.Resources.JumpTo, glyph: "doc_JumpTo_16.svg", largeGlyph: "doc_JumpTo_32.svg");
+            _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, false, QuataVik.SME.Common.Resources.JumpTo, glyph: "doc_JumpTo_16.svg", largeGlyph: "doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref barSubItemJumpTo);
 
             _barSubItemJournals = new DevExpress.Xpf.Bars.BarSubItem { Content = "", Glyph = ImageService.GetImage("report_16.svg"), LargeGlyph = ImageService.GetImage("report_32.svg") };
@@ -540,7 +538,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // A copy keeps its rows; when distribution by expiry date is on, batches are allocated
             // again for all of them after the old list is cleared.
-            if (_viewMode != WindowViewMode.CopyCreateOnBase)
+            if (_viewMode != WindowViewMode.Copy)
             {
                 _chiefAccountant.EditValue = ParametersExtensions.ChiefAccountantName(QuataVik.SME.Core.UI.Settings.ParametersService);
             }
@@ -816,7 +814,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _maxRowID = PO.MaxRowID;
 
             // An unsaved document opened with a base is filled from it, except when it is a copy.
-            if (BaseISN != Guid.Empty && !StoredInDb && _viewMode != WindowViewMode.CopyCreateOnBase)
+            if (BaseISN != Guid.Empty && !StoredInDb && _viewMode != WindowViewMode.Copy)
                 CreateBasedOnDoc();
 
             _barButtonJumpTo.PropertyWithValues = [new PropertyWithValue("DocTypeParam", PO.POType.ToString().PadLeft(2, '0')), new PropertyWithValue("StartDate", PO.DocDate.ToString()), new PropertyWithValue("EndDate", PO.DocDate.ToString()), new PropertyWithValue("SelectedRowDocISN", PO.ISN.ToString())];
@@ -830,7 +828,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             base.SetControlsReadonly();
 
-            if (_viewMode == WindowViewMode.Selector)
+            if (_viewMode == WindowViewMode.Delete)
                 return;
             
             bool isDraftOrDeleted = State == DocumentStateSE.Draft.Value || State == DocumentStateSE.Deleted.Value;

@@ -36,7 +36,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
                         // The dialog opens read-only when the grid does not allow editing; the row
                         // is refreshed and totals recalculated only after a saved edit.
-                        windowMode = e.AllowEdit ? DialogWindowMode.Save : DialogWindowMode.ViewMode;
+                        windowMode = e.AllowEdit ? DialogWindowMode.EditMode : DialogWindowMode.ViewMode;
 
                         MTIncomeBaseRowAddEditDialog<T> incomeRowDialog = new MTIncomeBaseRowAddEditDialog<T>(windowMode, this, row);
 

@@ -57,7 +57,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             LayoutGroupExt lgTop = AddLayoutGroup();           
 
-            _date = AddDateControl(lgTop, Definition.Fields["DocDate"], horizontalAlignment: HorizontalAlignment.Left, tooltip: "");
+            _date = AddDateControl(lgTop, Definition.Fields["DocDate"], horizontalAlignment: HorizontalAlignment.Left);
             _date.Margin = new Thickness(0, 0, 10, 0);
             _date.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(Date_EditValueChanged, this).Handler;
 
@@ -213,11 +213,9 @@ namespace QuataVik.SME.Trade.UI.Documents
                     tooltip: QuataVik.SME.Trade.Common.Resources.FillLatestPurchasePrices,
                     caption: QuataVik.SME.Trade.Common.Resources.FillLatestPurchasePrices,
                     
-                    imageWidth: 16,
-                    imageHeight: 16,
-                    items: new[] { updateLatestPurchasePricesItem, updateCurrentRowLatestPurchasePricesItem },
-                    defaultSecondButtonVisible: false,
-                    maxDropdownWidth: 265);
+                    imgWidth: 16,
+                    imgHeight: 16,
+                    popupItems: new[] { updateLatestPurchasePricesItem, updateCurrentRowLatestPurchasePricesItem });
                 _fillLatestPurchasePrices.Click += new SafeDocumentEventHandler<RoutedEventArgs>(FillLatestPurchasePrices_Click, this).Handler;
             }
 
@@ -269,7 +267,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             _mtIncomeGrid.AddRowIndicator(35);
             // The code column lists goods and services, including archived items.
-            _codeCol = _mtIncomeGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"], new GoodsFilter(itemTypeSe: ItemTypesSE.Goods, dataCacheService: null, showServices: true), true, true, false);
+            _codeCol = _mtIncomeGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"], new GoodsFilter(itemType: ItemTypesSE.All.Value), true, true, false);
             _codeCol.Width = 125;
 
             DocumentGridColumn nameCol = _mtIncomeGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"], true);

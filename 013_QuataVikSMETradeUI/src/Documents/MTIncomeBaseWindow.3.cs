@@ -139,12 +139,12 @@ namespace QuataVik.SME.Trade.UI.Documents
                     (MTIncomeBaseWindow<T>.MTIncomeSpecificationRow)((DataControlBase)((GridViewBase)_mtIncomeTableView).Grid).CurrentItem;
                 if (currRow != null)
                 {
-                    MTAvailAndTurnWindow window = new MTAvailAndTurnWindow(DialogWindowMode.Select, this, _storage.Code, _supplierContractContainer.PartnerCode.Code, currRow.MTID, currRow.MTCode, currRow.UnitCode, "");
+                    MTAvailAndTurnWindow window = new MTAvailAndTurnWindow(DialogWindowMode.ViewMode, this, _storage.Code, _supplierContractContainer.PartnerCode.Code, currRow.MTID, currRow.MTCode, currRow.UnitCode, "");
                     window.Invoke();
                 }
                 else
                 {
-                    MTAvailAndTurnWindow window = new MTAvailAndTurnWindow(DialogWindowMode.Select, this, _storage.Code, _supplierContractContainer.PartnerCode.Code, -1, String.Empty, String.Empty, "");
+                    MTAvailAndTurnWindow window = new MTAvailAndTurnWindow(DialogWindowMode.ViewMode, this, _storage.Code, _supplierContractContainer.PartnerCode.Code, -1, String.Empty, String.Empty, "");
                     window.Invoke();
                 }
             }

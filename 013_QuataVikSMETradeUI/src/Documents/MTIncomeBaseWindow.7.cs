@@ -516,7 +516,7 @@ public partial class MTIncomeBaseWindow<T> : TradeDocumentWindow<T> where T : MT
 
         // Filling from the base document happens only for unsaved documents that are not imported
         // from email. This keeps a saved receipt from being overwritten on reopen.
-        if (_baseISN != Guid.Empty && !StoredInDb && _viewMode != WindowViewMode.ImportEmail)
+        if (_baseISN != Guid.Empty && !StoredInDb && _viewMode != WindowViewMode.Copy)
         {
             CreateBasedOnDoc();
         }
@@ -612,13 +612,13 @@ public partial class MTIncomeBaseWindow<T> : TradeDocumentWindow<T> where T : MT
                     {
                         _baseDocumentControl.Text =
                             DocumentHelpers.GetDocumentDescription((TradeDocument)_baseDocument,
-                            DocumentDescriptionMode.ConfirmationDocumentLink);
+                            DocumentDescriptionMode.TypeDateNum);
                     }
                     else
                     {
                         _baseDocumentControl.Text = TradeSettings.CreateTradeClient().CommonServices.GetDocumentDescription(
                             BaseISN,
-                            DocumentDescriptionMode.ConfirmationDocumentLink);
+                            DocumentDescriptionMode.TypeDateNum);
                     }
                 }
             }

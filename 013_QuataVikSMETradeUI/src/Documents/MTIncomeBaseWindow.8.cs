@@ -44,7 +44,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 case var _ when poType == (short)DocumentTypeSE.ReceivedTaxInvoice:
                     var receivedTaxInvoice = (ReceivedTaxInvoice)BaseDocument;
                     var isTransportationService = receivedTaxInvoice.Type == Convert.ToInt16("3");
-                    var supp = TradeSettings.TradeCacheService.Partner.GetList(_partCache => _partCache.PartCode == receivedTaxInvoice.Receiver.PartCode).FirstOrDefault();
+                    var supp = TradeSettings.TradeCacheService.Partner.GetList(_partCache => _partCache.TaxCode == receivedTaxInvoice.SupplierTIN).FirstOrDefault();
                     if (supp != null)
                     {
                         _supplierContractContainer.PartnerCode.Code = supp.PartCode;
@@ -303,8 +303,8 @@ namespace QuataVik.SME.Trade.UI.Documents
                     break;
 
                 //Եկամուտների օրդեր, Ծախսերի օրդեր
-                case var _ when poType == (short)DocumentTypeSE.IncomeOrder:
-                case var _ when poType == (short)DocumentTypeSE.OutlayOrder:
+                case var _ when poType == (short)DocumentTypeSE.MTBill:
+                case var _ when poType == (short)DocumentTypeSE.MTInvoice:
                     var invoice = (MTInvoiceBase)BaseDocument;
                     _comment.EditValue = BaseDocument.Comment;
                     _vatType.Code = invoice.VATType;

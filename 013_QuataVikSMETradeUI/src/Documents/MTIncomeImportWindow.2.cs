@@ -27,7 +27,6 @@ using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
 using DevGridColumn = DevExpress.Xpf.Grid.GridColumn;
 using QuataVik.SME.Core.UI.SmartEnums;
-using QuataVik.ECRConnector;
 using CommonResources = QuataVik.SME.Common.Resources;
 using TradeResources = QuataVik.SME.Trade.Common.Resources;
 using QuataVik.SME.Common.Parameters;
@@ -159,16 +158,16 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtIncomeImportGrid = AddGrid(tabSecond, Definition.Grids["MTList"], HorizontalAlignment.Stretch, VerticalAlignment.Stretch);
             
             _viewAvailAndTurn = _mtIncomeImportGrid.AddButton(null, TradeResources.AvailAndTurn,
-                 TradeResources.AvailabilityAndTurn, MagicButtons.ItemAvailAndTurnWidth);
+                 TradeResources.AvailabilityAndTurn);
             _viewAvailAndTurn.Click += ViewAvailAndTurn_Click;
 
             _filteredSearch = _mtIncomeImportGrid.AddButton(TradeResources.GroupAddition,
-                TradeResources.GroupAddition, "", MagicButtons.GrpAdditionWidth);
+                TradeResources.GroupAddition, "");
             _filteredSearch.Click += FilteredSearch_Click;
 
 
-            _actualQuantitiesCheck = _mtIncomeImportGrid.AddButton(SmartEnumGlyphController.GetIconByName(MenuAlias.ActualQuantitiesCheck.ToString()).ToString(), TradeResources.ActualQuantitiesCheck,
-                TradeResources.ActualQuantitiesCheck, MagicButtons.ActualQuantitiesCheck);
+            _actualQuantitiesCheck = _mtIncomeImportGrid.AddButton("cheked_all_16.svg", TradeResources.ActualQuantitiesCheck,
+                TradeResources.ActualQuantitiesCheck, 300);
             _actualQuantitiesCheck.Click += ActualQuantitiesCheck_Click;
 
             _mtIncomeImportGrid.Name = "MTIncomeImportGrid";
@@ -185,7 +184,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 FieldName = "VariancePercent",
                 Expression = "[VariancePercent] <= 0.0m",
                 ApplyToRow = false,
-                Format = ConditionalFormattingHelper.CreateDevExFormat(new UserDefinedFormat() { IconUri = SmartEnumGlyphController.GetIconByName(IconsAlias.AcceptIcon16.ToString()).ToString() }),
+                Format = ConditionalFormattingHelper.CreateDevExFormat(new UserDefinedFormat() { IconUri = QuataVik.SME.Core.UI.Constants.ImageURIs.Accept16 }),
             });
 
             _mtIncomeImportTableView.FormatConditions.Add(new FormatCondition()
@@ -195,20 +194,20 @@ namespace QuataVik.SME.Trade.UI.Documents
                 ApplyToRow = false,
                 Format = ConditionalFormattingHelper.CreateDevExFormat(new UserDefinedFormat()
                 { 
-                    IconUri = SmartEnumGlyphController.GetIconByName(IconsAlias.WarningCircleIcon16.ToString()).ToString()
+                    IconUri = QuataVik.SME.Core.UI.Constants.ImageURIs.WarningCircle16
                 })
             });
 
             // The row indicator is added before any data column, so it sits leftmost.
-            _mtIncomeImportGrid.AddRowIndicator(ID_COLUMN_DEFAULT_WIDTH);
+            _mtIncomeImportGrid.AddRowIndicator(35);
             _codeCol = _mtIncomeImportGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"],
-            new GoodsFilter(true, ItemTypesSE.Goods.Value), "", true);
-            _codeCol.Width = COLUMN_WIDTH_DEFAULT;
+            new GoodsFilter(true, ItemTypesSE.Goods.Value), true);
+            _codeCol.Width = 125;
 
             _nameCol = _mtIncomeImportGrid.AddStringColumn(
                 Definition.Grids["MTList"].Columns["MTName"]);
             _nameCol.AllowEditing = DefaultBoolean.True;
-            _nameCol.Width = COLUMN_WIDTH_NAME_DEFAULT;
+            _nameCol.Width = 225;
 
             _unitCodeCol = _mtIncomeImportGrid.AddDropDownColumn(
                 Definition.Grids["MTList"].Columns["UnitCode"],
@@ -241,7 +240,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 Definition.Grids["MTList"].Columns["CustomDuty"]);
             _vatCol = _mtIncomeImportGrid.AddBooleanColumn(
                 Definition.Grids["MTList"].Columns["VAT"]);
-            _vatCol.Width = COLUMN_WIDTH_5;
+            _vatCol.Width = 45;
 
             _vatSummaCol = _mtIncomeImportGrid.AddNumberColumn(
                 Definition.Grids["MTList"].Columns["VATSumma"]);
@@ -262,27 +261,27 @@ namespace QuataVik.SME.Trade.UI.Documents
             _producerCol = _mtIncomeImportGrid.AddDropDownColumn(
                 Definition.Grids["MTList"].Columns["Producer"],
                 new DropDown.Producer());
-            _producerCol.Width = CalculateWidth(Utilities.WIDTH_FOR_5_SYMBOLS);
+            _producerCol.Width = SizeCalculator.WidthForString(5);
             _producerCol.Visible = Settings.ParametersService.ShowPartyProducer();
             _producerCol.ShowInColumnChooser = _producerCol.Visible;
 
             // One PropertyList instance is shared by both property columns.
             var propertyList = new PropertyList();
-            _property1Col = _mtIncomeImportGrid.AddDropDownCommentColumn(Definition.Grids["MTList"].Columns["Property1Caption"], propertyList, TITLE_WIDTH_DEFAULT, true, GlyphKind.More);
+            _property1Col = _mtIncomeImportGrid.AddDropDownCommentColumn(Definition.Grids["MTList"].Columns["Property1Caption"], propertyList, 50, true, GlyphKind.More);
 
             // With own processing set, the drop-down click for the property columns goes to the
             // grid's ClickDropDown event, handled by MTIncomeImportGrid_ClickDropDown below,
             // instead of the default drop-down.
             _property1Col.IsOwnProcessingClickDropDown = true;
-            _property1Col.Width = CalculateWidth(Utilities.PROPERTY_SYMBOLS_WIDTH);
+            _property1Col.Width = SizeCalculator.WidthForString(25);
             _property1Col.Visible = Settings.ParametersService.ShowPartyProperty1();
             _property1Col.ShowInColumnChooser = _property1Col.Visible;
 
             _property2Col = _mtIncomeImportGrid.AddDropDownCommentColumn(
                 Definition.Grids["MTList"].Columns["Property2Caption"],
-                propertyList, TITLE_WIDTH_DEFAULT, true, GlyphKind.More);
+                propertyList, 50, true, GlyphKind.More);
             _property2Col.IsOwnProcessingClickDropDown = true;
-            _property2Col.Width = CalculateWidth(Utilities.PROPERTY_SYMBOLS_WIDTH);
+            _property2Col.Width = SizeCalculator.WidthForString(25);
             _property2Col.Visible = Settings.ParametersService.ShowPartyProperty2();
             _property2Col.ShowInColumnChooser = _property2Col.Visible;
 
@@ -315,7 +314,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtIncomeImportGrid.EditingRowWithDialog += MTIncomeImportGrid_EditingRowWithDialog;
             // Goods cost is shown in the info panel only when the cost-in-reports parameter is on
             // and last purchase prices are off, so the two are never shown together.
-            _infoDisplayControls = new InfoDisplayControls(this,DocumentTypeSE.MTIncomeImport, false, true, true, Settings.ParametersService.ShowGoodsCostInReportsAndDocs() && !_showLastPurchasePrices, true, false, INFO_DISPLAY_HEIGHT_DEFAULT);
+            _infoDisplayControls = new InfoDisplayControls(this,DocumentTypeSE.MTIncomeImport, false, true, true, Settings.ParametersService.ShowGoodsCostInReportsAndDocs() && !_showLastPurchasePrices, true, false);
             _infoDisplayControls.ConstructUI(tabSecond);
             // _infoDisplay and _infoItemName are only available after
             // _infoDisplayControls.ConstructUI has built them on the goods tab.
@@ -353,7 +352,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtIncomeImportTableView.CellValueChanged += MTIncomeImportTableView_CellValueChanged;
             // The handler is kept in a field, so the same instance that is subscribed here is
             // available to the rest of the window.
-            _focusedRowHandleChangedEvent = MTIncomeImportTableView_FocusedRowHandleChanged;
+            _focusedRowHandleChangedEvent = new SafeDocumentEventHandler<FocusedRowHandleChangedEventArgs>(MTIncomeImportTableView_FocusedRowHandleChanged, this);
             _mtIncomeImportTableView.FocusedRowHandleChanged += _focusedRowHandleChangedEvent.Handler;
             _mtIncomeImportTableView.ShowingEditor += MTIncomeImportTableView_ShowingEditor;
             // The collapsed state is applied after the Collapsed handler is attached, so

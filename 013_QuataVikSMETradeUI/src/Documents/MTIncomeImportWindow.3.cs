@@ -507,6 +507,46 @@ namespace QuataVik.SME.Trade.UI.Documents
             AddMTToListNewRow(goodRow, unitCode, unitBrief, quantity);
         }
 
+        /// <summary>
+        /// Appends a new row for the material, numbered with the next free RowID, fills it and
+        /// selects its Quantity cell.
+        /// </summary>
+        private void AddMTToListNewRow(MaterialCacheRow goodRow, string unitCode, string unitBrief, decimal quantity = 1)
+        {
+            MTIncomeImportSpecificationRow newRow = new MTIncomeImportSpecificationRow(this) { RowID = _maxRowID };
+            _mtIncomeImportList.Add(newRow);
+            _maxRowID++;
+            FillMTIncGridRow(newRow, goodRow, unitCode, unitBrief, quantity);
+            int handle = _mtIncomeImportGrid.Grid.GetRowHandleByListIndex(_mtIncomeImportList.Count - 1);
+            _mtIncomeImportGrid.Grid.RefreshRow(handle);
+            POWindow<MTIncomeImport>.SelectCellInGrid(_mtIncomeImportTableView, _mtIncomeImportGrid, handle, "Quantity");
+            _mtIncomeImportGrid.ConfigureButtons();
+        }
+
+        /// <summary>
+        /// Fills the row from the material and adds the quantity (a merged row grows by it, a new
+        /// row starts from 0); the sum, customs values and header totals are then recalculated.
+        /// </summary>
+        private void FillMTIncGridRow(MTIncomeImportSpecificationRow mtIncGridRow, MaterialCacheRow goodRow, string unitCode,
+            string unitBrief, decimal quantity = 1)
+        {
+            mtIncGridRow.UnitCode = unitCode;
+            mtIncGridRow.UnitBrief = unitBrief;
+            if (goodRow != null)
+            {
+                mtIncGridRow.MTCode = goodRow.MTCode;
+                mtIncGridRow.MTID = goodRow.Id;
+                mtIncGridRow.MTName = goodRow.Caption;
+                mtIncGridRow.VAT = goodRow.VAT;
+                mtIncGridRow.Country = goodRow.Country;
+                mtIncGridRow.Producer = goodRow.Producer;
+            }
+            mtIncGridRow.Quantity += quantity;
+            mtIncGridRow.Summa = (mtIncGridRow.Quantity * mtIncGridRow.Price).RoundAs(2);
+            UpdateCustomSumms(mtIncGridRow);
+            CalcSummAndSummVAT();
+        }
+
         protected override void AddToolbarItems()
         {
             // The base toolbar items come first, and the window's own buttons follow in this

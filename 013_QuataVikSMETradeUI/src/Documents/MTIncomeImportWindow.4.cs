@@ -414,8 +414,8 @@ namespace QuataVik.SME.Trade.UI.Documents
         protected override void SetControlsReadonly()
         {
             base.SetControlsReadonly();
-            // A NewWithPM window keeps whatever the base class set.
-            if (_viewMode == WindowViewMode.NewWithPM)
+            // A delete-mode window keeps whatever the base class set.
+            if (_viewMode == WindowViewMode.Delete)
                 return;
             _totalSumma.IsReadOnly = true;
             _customDuty.IsReadOnly = true;

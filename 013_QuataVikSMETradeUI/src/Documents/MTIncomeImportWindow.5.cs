@@ -114,7 +114,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 else
                 {
                     Goods.MTAvailAndTurnWindow window = new Goods.MTAvailAndTurnWindow(DialogWindowMode.ViewMode, this, _storage.Code,
-                        _supplierContractContainer.PartnerCode.Code);
+                        _supplierContractContainer.PartnerCode.Code, -1, "", "");
                     window.Invoke();
 
                 }

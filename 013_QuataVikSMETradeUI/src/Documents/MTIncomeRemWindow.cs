@@ -291,7 +291,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         _owner.Code = TradeSettings.LoginService.UserName;
         ChangedCurrCodeOrDate();
         //Не при импорте.
-        if (_viewMode != WindowViewMode.FormatOperationImportFromExcel)
+        if (_viewMode != WindowViewMode.Copy)
         {
             //заполняем дефолтными значениями склад и поставщика из параметров.
             string sDefaultStorage = Trade.Common.Parameters.ParametersExtensions.DefaultStorage(TradeSettings.ParametersService);
@@ -470,8 +470,8 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
     protected override void SetControlsReadonly()
     {
         base.SetControlsReadonly();
-        // In Join mode the base class settles read-only state and nothing here is overridden.
-        if (_viewMode == WindowViewMode.Join) return;
+        // In delete mode the base class settles read-only state and nothing here is overridden.
+        if (_viewMode == WindowViewMode.Delete) return;
         if (PO.CreateType != CreateTypeRetail.ToString())
         {
             _totalSumma.IsReadOnly = true;

@@ -134,7 +134,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _codeEnter.Margin = new Thickness(0, 0, 18, 0);
             _codeEnter.Click += new RoutedEventHandler(new SafeDocumentEventHandler<RoutedEventArgs>(CodeEnter_Click, this).Handler);
             DXTabControl tabControl = AddTabControl(null);
-            LayoutGroupExt generalTab = AddTabbedGroup(tabControl, CommonResources.General, "General");
+            LayoutGroup generalTab = AddTabbedGroup(tabControl, CommonResources.General, "General");
             AddComboBoxControl(generalTab, Definition.Fields["Comment"], TradeSettings.TradeCacheService.StandardComments.GetList().Select(p => p.Name));
             LayoutGroupExt padGroup = AddLayoutGroup(generalTab, LayoutGroupView.Group);
             _owner = AddDropDownControl(padGroup, Definition.Fields["Owner"], new UsersFilter(), false, true);
@@ -345,7 +345,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             bool isDraftOrDeleted = State == DocumentStateSE.Draft.Value || State == DocumentStateSE.Deleted.Value;
             // Controls are locked only in view-or-choice mode for documents that are neither draft
             // nor deleted.
-            bool isReadonly = _viewMode == WindowViewMode.ViewOrChoice && !isDraftOrDeleted;
+            bool isReadonly = _viewMode == WindowViewMode.View && !isDraftOrDeleted;
             _date.IsReadOnly = isReadonly;
             _supplyDate.IsReadOnly = isReadonly;
             _storageIncome.IsReadOnly = isReadonly;

@@ -161,7 +161,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             // The handler is kept in a field rather than attached anonymously, so it can be
             // detached and attached again later.
             _focusedRowHandleChangedEvent =
-                new SafeDocumentEventHandler<FocusedRowHandleChangedEventArgs>(MTMoveTableView_FocusedRowHandleChanged, this).Handler;
+                new SafeDocumentEventHandler<FocusedRowHandleChangedEventArgs>(MTMoveTableView_FocusedRowHandleChanged, this);
             _mtMoveTableView.FocusedRowHandleChanged += _focusedRowHandleChangedEvent.Handler;
 
             _mtMoveGrid.AddRowIndicator();
@@ -244,7 +244,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // The lot column is bound by property name rather than through the grid definition,
             // and it is picked only through its search drop-down.
-            _partyCol = _mtMoveGrid.AddDropDownColumn(nameof("PartyMethodName"),
+            _partyCol = _mtMoveGrid.AddDropDownColumn("PartyMethodName",
                 CommonResources.Party, 19, false, GlyphKind.Search, false);
             _partyCol.EditSettings.IsTextEditable = false;
 
@@ -288,8 +288,8 @@ namespace QuataVik.SME.Trade.UI.Documents
                 false,
                 false,
                 false,
-                infoPanelMaxHeight: 22,
-                rootLayout: generalGroup);
+                22,
+                generalGroup);
             _infoDisplay = _infoDisplayControls.InfoDisplay;
             _infoDisplay.Collapsed += new SafeDocumentEventHandler<EventArgs>(InfoDisplay_Collapsed, this).Handler;
             _infoItemName = _infoDisplayControls.InfoItemName;

@@ -37,7 +37,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove> {
 		MTMoveSpecificationRow gridRow = (MTMoveSpecificationRow)_mtMoveGrid.Grid.GetRow(e.RowHandle);
 		if (gridRow != null) {
 			ValidateDocFields();
-			GoodsSelectPartyWindow _selectAndCopyRowWindow = new GoodsSelectPartyWindow(DialogWindowMode.AddFromSelf, this, gridRow);
+			GoodsSelectPartyWindow _selectAndCopyRowWindow = new GoodsSelectPartyWindow(DialogWindowMode.NewMode, this, gridRow);
 			_selectAndCopyRowWindow.ShowDialog();
 			int addedRows = _selectAndCopyRowWindow.AddedRows;
 			if (addedRows != 0) {
@@ -67,7 +67,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove> {
 						_sourceRow.MTCode,
 						_sourceRow.UnitCode,
 						_sourceRow.Quantity,
-						out _selectedQty, "");
+						ref _selectedQty, "");
 				// Under FEFO the amount is the value returned by the distribution, not price ×
 				// quantity.
 				_sourceRow.Summa = _selectedQty;
@@ -154,7 +154,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove> {
 			// Whether the expense storage allows negative stock decides which goods the
 			// availability filter offers.
 			bool _isNegativeExpense = TradeSettings.CreateTradeClient().CommonServices.IsNegativExpAllow(_storageExpense.Code);
-			GoodsAvailabilityFilter _view = new GoodsAvailabilityFilter(_date.EditValue.Value, _storageExpense.Code, _storageExpenseIsRetail, lookUpExistPartyOnly: false, _isNegativeExpense);
+			GoodsAvailabilityFilter _view = new GoodsAvailabilityFilter(_date.EditValue.Value, _storageExpense.Code, _storageExpenseIsRetail, false, _isNegativeExpense);
 			ModalBrowser _browser = new ModalBrowser(_view) {
 				LookUpValue = e.Value,
 				Owner = e.Owner,
@@ -321,7 +321,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove> {
 						// retail one, or out of a retail storage.
 						if (!_storageExpenseIsRetail) {
 							if (_storageIncomeIsRetail) {
-								mtMoveGridRow.Price = PriceHelper.GetPriceForGivenPriceListAndVATType(_pricesTypes.Code, "2", mtMoveGridRow.MTID, mtMoveGridRow.UnitCode, _date.EditValue.Value);
+								mtMoveGridRow.Price = PriceHelper.GetPriceForGivenPriceListAndVATType(_pricesTypes.Code, "2", mtMoveGridRow.MTID, mtMoveGridRow.UnitCode, _date.EditValue.Value, "AMD");
 							}
 						} else {
 							MaterialCacheRow.QntUnitRow _qntUnitRow = TradeSettings.TradeCacheService.Material.GetQntUnit(mtMoveGridRow.MTID, mtMoveGridRow.UnitCode, false);
@@ -359,7 +359,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove> {
 							mtMoveGridRow.MTCode,
 							mtMoveGridRow.UnitCode,
 							mtMoveGridRow.Quantity,
-							out _selectedQty);
+							ref _selectedQty);
 						mtMoveGridRow.Summa = _selectedQty;
 						mtMoveGridRow.IsPartySelected = true;
 					}
@@ -435,7 +435,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove> {
 
 						decimal _selectedQty = 0;
 
-						DistributeQtyByExpiredDate(mtMoveGridRow.RowID, _storageExpense.Code, mtMoveGridRow.MTCode, mtMoveGridRow.UnitCode, Convert.ToDecimal(e.Value), out _selectedQty);
+						DistributeQtyByExpiredDate(mtMoveGridRow.RowID, _storageExpense.Code, mtMoveGridRow.MTCode, mtMoveGridRow.UnitCode, Convert.ToDecimal(e.Value), ref _selectedQty);
 						mtMoveGridRow.Summa = _selectedQty;
 						mtMoveGridRow.IsPartySelected = true;
 
@@ -451,7 +451,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove> {
 				}else if (_distributeByFEFO){
 					decimal _selectedQty = 0;
 
-					DistributeQtyByExpiredDate(mtMoveGridRow.RowID, _storageExpense.Code, mtMoveGridRow.MTCode, mtMoveGridRow.UnitCode, Convert.ToDecimal(e.Value), out _selectedQty);
+					DistributeQtyByExpiredDate(mtMoveGridRow.RowID, _storageExpense.Code, mtMoveGridRow.MTCode, mtMoveGridRow.UnitCode, Convert.ToDecimal(e.Value), ref _selectedQty);
 					mtMoveGridRow.Summa = _selectedQty;
 					mtMoveGridRow.IsPartySelected = true;
 				}

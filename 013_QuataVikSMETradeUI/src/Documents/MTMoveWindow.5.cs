@@ -223,8 +223,8 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
 
         // The last positional false sits between the named arguments createSpoilges and the
         // currency code, so its meaning depends on the constructor's parameter order.
-        var pfWindow = new OtherWindows.PricesFormationWindow(goodsList, $"PricesFormation{Name}", cacheMaterial: true, createSpoilges: false, 
-            false, "AMD", selectedMaterialsList, this, displayItemsCount: false, allowOrderColumnsInGrid: false);
+        var pfWindow = new OtherWindows.PricesFormationWindow(goodsList, $"PricesFormation{Name}", true, false, 
+            false, "AMD", selectedMaterialsList, this, false, false);
         pfWindow.Invoke();
     }
 
@@ -320,7 +320,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
             if (_baseDocument == null)
                 _baseDocumentControl.Text = "";
             else
-                _baseDocumentControl.Text = Hdl.GetDocumentDescription(_baseDocument, DocumentDescriptionMode.NameNumberDate);
+                _baseDocumentControl.Text = Hdl.GetDocumentDescription(_baseDocument, QuataVik.SME.Common.Constants.Common.DocumentDescriptionMode.TypeDateNum);
         }
     }
 

@@ -403,7 +403,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			if (string.IsNullOrWhiteSpace(_storageExpense.Code))
 			{
 				ControlsHelper.SetFocus(_storageExpense, true);
-				throw new ASException(BasisOrganizationsResources.ValidEmptyExpenseStorage);
+				throw new ASException(SME.Common.Resources.ValidEmptyExpenseStorage);
 			}
 
 			FilteredSearchWindow w = new FilteredSearchWindow(
@@ -639,7 +639,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				if (!_date.DoValidate() || _date.EditValue is null)
 				{
                     ControlsHelper.SetFocus(_date, true);
-					throw new ASException(BasisOrganizationsResources.ValidateEmptyDate);
+					throw new ASException(SME.Common.Resources.ValidateEmptyDate);
 				}
 
 				GoodsFilter goodsFilter = new GoodsFilter(true, ItemTypesSE.Goods.Value, "", false, "", true, "");

@@ -311,11 +311,11 @@ namespace QuataVik.SME.Trade.UI.Documents
 				// querying remains.
 				_infoDisplayControls.SetAccBalance(string.IsNullOrWhiteSpace(_storageExpense.Code)
 						? 0
-						: row.UpdateRemainsOnInfoPanel.GetGoodRemains(row.MTID, row.UnitCode, ref _availabilityByGoodId,
+						: MaterialHelpers.GetGoodRemains(row.UpdateRemainsOnInfoPanel, row.MTID, row.UnitCode, ref _availabilityByGoodId,
 							_storageExpense.Code), true);
 				_infoDisplayControls.SetAccUnitBrief(row.UnitBrief);
 				// The empty warehouse code is passed for the total balance across all warehouses.
-				_infoDisplayControls.SetWholeBalance(row.UpdateRemainsOnInfoPanel.GetGoodRemains(row.MTID, row.UnitCode, ref _availabilityByGoodId, ""), true);
+				_infoDisplayControls.SetWholeBalance(MaterialHelpers.GetGoodRemains(row.UpdateRemainsOnInfoPanel, row.MTID, row.UnitCode, ref _availabilityByGoodId, ""), true);
 				_infoDisplayControls.SetWholeUnitBrief(row.UnitBrief);
 				// Remains are fetched only once per row; later calls still go through
 				// GetGoodRemains but with this flag cleared.

@@ -513,7 +513,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
     private void MTMoveGrid_AddingRowWithDialog(object sender, DocumentGridAddingRowEventArgs e)
     {
         ValidateDocFields();
-        var goodsSelectPartyWindow = new OtherWindows.GoodsSelectPartyWindow(DialogWindowMode.MultiSelect, this, null);
+        var goodsSelectPartyWindow = new OtherWindows.GoodsSelectPartyWindow(DialogWindowMode.NewMode, this, null);
         goodsSelectPartyWindow.ShowDialog();
         var count = goodsSelectPartyWindow.AddedRows;
         if (count != 0)

@@ -227,7 +227,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			
 
 			_priceCol =
-				_mtMoveWithConfirmationGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Price"], editable: false, eye: true, price: true);
+				_mtMoveWithConfirmationGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Price"]);
 
 			_summaCol =
 				_mtMoveWithConfirmationGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Summa"], true);
@@ -281,7 +281,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				c.FilterPopupMode = FilterPopupMode.CheckedList;
 			}
 			
-			_infoDisplayControls = AddInfoDisplayControls(DocumentTypeSE.MTMoveWithConfirmation, relativeInfoPanelSize: 22, generalGroup);
+			_infoDisplayControls = AddInfoDisplayControls(DocumentTypeSE.MTMoveWithConfirmation, fontSizeLarge: 22, container: generalGroup);
 			_infoDisplay = _infoDisplayControls.InfoDisplay;
 			_infoDisplay.Collapsed += new SafeDocumentEventHandler<EventArgs>(InfoDisplay_Collapsed, this).Handler;
 			_infoItemName = _infoDisplayControls.InfoItemName;

@@ -116,7 +116,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<QuataVik
 		if (((DevExpress.Xpf.Grid.DataControlBase)_mtMoveWithConfirmationGrid.Grid).GetRow(e.RowHandle) is MTMoveSpecificationRow sourceRow)
 		{
 			ValidateDocFields();
-			GoodsSelectPartyWindow goodsSelectPartyWindow = new GoodsSelectPartyWindow(e.AllowEdit ? QuataVik.SME.Core.UI.DialogWindowMode.Editing : QuataVik.SME.Core.UI.DialogWindowMode.Viewing, this, sourceRow);
+			GoodsSelectPartyWindow goodsSelectPartyWindow = new GoodsSelectPartyWindow(e.AllowEdit ? QuataVik.SME.Core.UI.DialogWindowMode.EditMode : QuataVik.SME.Core.UI.DialogWindowMode.ViewMode, this, sourceRow);
 			e.RowEdited = Convert.ToBoolean(goodsSelectPartyWindow.ShowDialog());
 			// Parties tied to this row are removed before redistributing, so the FEFO spread
 			// replaces the old selection rather than adding to it.
@@ -212,7 +212,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<QuataVik
 			// Whether negative stock is allowed at the expense storage decides if goods with no
 			// remaining stock can be chosen.
 			bool negativExpAllow = TradeSettings.CreateTradeClient().CommonServices.IsNegativExpAllow(_storageExpense.Code);
-			GoodsAvailabilityFilter goodsAvailabilityFilter = new GoodsAvailabilityFilter(_date.EditValue.Value, _storageExpense.Code, _storageExpenseIsRetail, setRetailQtyAndPrice: false, negativExpAllow);
+			GoodsAvailabilityFilter goodsAvailabilityFilter = new GoodsAvailabilityFilter(_date.EditValue.Value, _storageExpense.Code, _storageExpenseIsRetail, false, negativExpAllow);
 			ModalBrowser modalBrowser = new ModalBrowser(goodsAvailabilityFilter)
 			{
 				LookUpValue = e.Value,

@@ -363,7 +363,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             }
 
             // The window's layout key is made unique per window by appending Name.
-            new PricesFormationWindow(goodsList, "PricesFormation" + Name, true, false, false, selectedMaterialsRowsList: selectedMaterialsRows, parent : this).Invoke();
+            new PricesFormationWindow(goodsList, "PricesFormation" + Name, true, false, false, docMTList: selectedMaterialsRows, ownWindow : this).Invoke();
         }
 
         private void BarButtonImportFromFile_ItemClick(object sender, ItemClickEventArgs e)

@@ -109,7 +109,7 @@ public partial class MTMoveWithConfirmationWindow : TradeDocumentWindow<MTMoveWi
         return;
       }
       _baseDocumentControl.Text = DocumentHelpers.GetDocumentDescription(
-        uj, DocumentDescriptionMode.NumberAndDate, "");
+        uj, QuataVik.SME.Common.Constants.Common.DocumentDescriptionMode.DateNum, "");
     }
   }
 

@@ -207,9 +207,9 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtPurchaseOrderGrid.ItemsSource = _mtPurchaseOrderList;
 
             // Rows are pulled from the base document only for a new, unsaved document that has a
-            // base and is not opened with a lock. Once the document is stored, reopening it loads
+            // base and is not a copy. Once the document is stored, reopening it loads
             // the saved rows and does not pull them again.
-            if ((PO.BaseISN != Guid.Empty) && !PO.StoredInDb && (_viewMode != WindowViewMode.OpenWithLock))
+            if ((PO.BaseISN != Guid.Empty) && !PO.StoredInDb && (_viewMode != WindowViewMode.Copy))
                 CreateBasedOnDoc();
 
             // Jump-to opens the journal with both start and end set to this document's date and
@@ -348,9 +348,9 @@ namespace QuataVik.SME.Trade.UI.Documents
         protected override void SetControlsReadonly()
         {
             base.SetControlsReadonly();
-            // A window opened to create a document from a base keeps whatever read-only state the
+            // A window in delete mode keeps whatever read-only state the
             // base class set. None of the restrictions below apply to it.
-            if (_viewMode == WindowViewMode.CreateBasedOn) return;
+            if (_viewMode == WindowViewMode.Delete) return;
 
             // The e-mail is never typed by hand in the other modes. It comes from the supplier's
             // partner record.
@@ -406,11 +406,11 @@ namespace QuataVik.SME.Trade.UI.Documents
             // so only the supplier narrows it.
             if (row != null)
             {
-                availAndTurnWindow = new MTAvailAndTurnWindow(DialogWindowMode.OpenWithLock, this, "", _supplierCode.Code, row.MTID, row.MTCode, row.UnitCode, "");
+                availAndTurnWindow = new MTAvailAndTurnWindow(DialogWindowMode.ViewMode, this, "", _supplierCode.Code, row.MTID, row.MTCode, row.UnitCode, "");
             }
             else
             {
-                availAndTurnWindow = new MTAvailAndTurnWindow(DialogWindowMode.OpenWithLock, this, "", _supplierCode.Code, -1, "", "", "");
+                availAndTurnWindow = new MTAvailAndTurnWindow(DialogWindowMode.ViewMode, this, "", _supplierCode.Code, -1, "", "", "");
             }
             availAndTurnWindow.Invoke();
         }

@@ -25,7 +25,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 		protected override void ConstructUI()
 		{
 			base.ConstructUI();
-			_tradeConstVAT = TradeParameters.VAT;
+			_tradeConstVAT = QuataVik.SME.Common.Parameters.ParametersExtensions.VAT(TradeSettings.ParametersService);
 			_paramCurrCode = TradeSettings.ParametersService.MTCurr();
 			LayoutGroupExt docGeneralUpGroup = AddLayoutGroup(null, LayoutGroupView.Group, System.Windows.Controls.Orientation.Horizontal);
 			_date = AddDateControl(docGeneralUpGroup, Definition.Fields["DocDate"]);

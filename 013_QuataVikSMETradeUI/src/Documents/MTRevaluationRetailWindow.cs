@@ -172,15 +172,12 @@ namespace QuataVik.SME.Trade.UI.Documents
             _baseDocumentControl.BtnClearClicked += new DropDownCommentControl.BtnClearClickedEventHandler(BaseDocumentDelete_Click);
             _baseDocumentControl.BtnSearchClicked += new DropDownCommentControl.BtnSearchClickedEventHandler(BaseDocumentSearch_Click);
 
-            _storage = AddDropDownControl(null, Definition.Fields["Storage"], new Storages(checkViewOrOperationAccess: true),
-                isReadOnly: false,
-                isRequired: true);
+            _storage = AddDropDownControl(null, Definition.Fields["Storage"], new Storages(checkViewOrOperationAccess: true));
             _storage.EditValueChanged += new DropDownControl.EditValueChangedEventHandler(this.Storage_EditValueChanged);
 
             LayoutGroup barCodeLayoutGroup = AddLayoutGroup();
 
-            _barCode = AddStringControl(barCodeLayoutGroup, CommonResources.BarCode + " (F2)", length: 20,
-                isReadOnly: false);
+            _barCode = AddStringControl(barCodeLayoutGroup, CommonResources.BarCode + " (F2)", false, 20);
             _barCode.NullText = TradeResources.BarCodeAndCodeInputNullText;
             _barCode.KeyDown += new KeyEventHandler(this.BarCode_KeyDown);
 
@@ -191,7 +188,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             DXTabControl tabControl = AddTabControl(null);
 
-            LayoutGroup tabGroup1 = AddTabbedGroup(tabControl, CommonResources.General, shortCaption: "General", groupKeyForTabOrder: "Tab");
+            LayoutGroup tabGroup1 = AddTabbedGroup(tabControl, CommonResources.General, name: "General", prefix: "Tab");
 
             _currCode = AddDropDownControl(tabGroup1, Definition.Fields["CurrCode"], new Currency());
 
@@ -241,14 +238,14 @@ namespace QuataVik.SME.Trade.UI.Documents
             _filteredSearch.Click += this.FilteredSearch_Click;
 
             _mtRevaluationRetailGrid.AddRowIndicator();
-            _mtCodeCol = _mtRevaluationRetailGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"], new DropDown.GoodsFilter(true, ItemTypesSE.Goods.Value),
-                showButtonWhenReadOnly: true, isReadOnly: false, isTextEditable: false);
+            _mtCodeCol = _mtRevaluationRetailGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"], new DropDown.GoodsFilter(true, ItemTypesSE.Goods.Value));
+            ((ButtonEditSettings)_mtCodeCol.EditSettings).IsTextEditable = false;
             _mtCodeCol.Width = 125;
             _mtNameCol = _mtRevaluationRetailGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"]);
             _mtNameCol.ReadOnly = true;
             _mtNameCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
-            _unitBriefCol = _mtRevaluationRetailGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitBrief"], glyphButtonKind: DevExpress.Xpf.Editors.GlyphKind.Next, showButton: false,
-            isReadOnly: true); //SIM-A14193
+            _unitBriefCol = _mtRevaluationRetailGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitBrief"], glyphKind: DevExpress.Xpf.Editors.GlyphKind.Next); //SIM-A14193
+            _unitBriefCol.ReadOnly = true;
             ((ButtonEditSettings)_unitBriefCol.EditSettings).IsTextEditable = false;
             _quantityCol = _mtRevaluationRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Quantity"]);
             _quantityCol.AllowEditing = DevExpress.Utils.DefaultBoolean.Default;
@@ -285,7 +282,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _date.EditValue = HostingEnvironment.CurrentDate;
             _owner.Code = TradeSettings.LoginService.UserName;
 
-            if (_viewMode != WindowViewMode.TemplateOnNew)
+            if (_viewMode != WindowViewMode.Copy)
             {
                 // A default storage is applied only when not starting from a base document, and
                 // only when it is retail and available to the user.
@@ -347,7 +344,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             base.SetControlsReadonly();
 
-            if (_viewMode == WindowViewMode.TemplateOnNew) return;
+            if (_viewMode == WindowViewMode.Delete) return;
             _currCode.IsReadOnly = true;
 
             // Draft and deleted documents stay editable even in view mode.
@@ -366,9 +363,12 @@ namespace QuataVik.SME.Trade.UI.Documents
         protected override void LoadDataToControls()
         {
             base.LoadDataToControls();
-            // Events are silenced while loading so the base document setter and row property
-            // changes do not prompt or recalculate.
-            using (PersistableObjectEventSilencer silencer = this.BeingLoadedFromDb.StartSilence())
+            // Events are silenced while loading (the window's loading flag, which document
+            // handlers read) so the base document setter and row property changes do not prompt
+            // or recalculate.
+            bool wasLoading = IsLoadingDataToControls;
+            IsLoadingDataToControls = true;
+            try
             {
                 _baseISN = PO.BaseISN;
                 if (_baseISN == Guid.Empty)
@@ -379,7 +379,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 {
                     // The base document is assigned to the property directly, not through BaseISN,
                     // so loading never asks to refill the rows.
-                    BaseDocument = (TradeDocument)TradeSettings.DocumentService.Load(_baseISN, isReadOnly: false);
+                    BaseDocument = (TradeDocument)TradeSettings.DocumentService.Load(_baseISN);
                 }
 
                 // The stored highest row ID is restored so new rows do not reuse IDs of saved
@@ -418,6 +418,10 @@ namespace QuataVik.SME.Trade.UI.Documents
                     new PropertyWithValue("SelectedRowDocISN", PO.ISN.ToString())
                 ];
             }
+            finally
+            {
+                IsLoadingDataToControls = wasLoading;
+            }
         }
 
         protected override void AddToolbarItems()
@@ -442,8 +446,8 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // The jump-to button must exist before AddToolbarItems and LoadDataToControls, which
             // use it without a null check.
-            _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, isPersonal: false, CommonResources.JumpTo,
-                glyphImageName: QuataVik.SME.Core.UI.Constants.ImageURIs.DocJumpTo16, largeGlyphImageName: QuataVik.SME.Core.UI.Constants.ImageURIs.DocJumpTo32);
+            _barButtonJumpTo = new ReportBarButtonItem((short)DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo,
+                glyph: QuataVik.SME.Core.UI.Constants.ImageURIs.DocJumpTo16, largeGlyph: QuataVik.SME.Core.UI.Constants.ImageURIs.DocJumpTo32);
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
 
             _barSubItemActions.Content = string.Empty;
@@ -480,8 +484,8 @@ namespace QuataVik.SME.Trade.UI.Documents
             _ribbonPageGroupActions.ItemLinks.Add(_barButtonImportFromFile.CreateLink());
             this.Ribbon.ToolbarItemLinks.Add(_barButtonImportFromFile.CreateLink());
 
-            _barButtonGoodsRetailOperationJournal = new ReportBarButtonItem((short)DataProviderTypeSE.MatRepOperationsRetail, isPersonal: false, TradeResources.MTOperationsRetail,
-                glyphImageName: QuataVik.SME.Core.UI.Constants.ImageURIs.Report16, largeGlyphImageName: QuataVik.SME.Core.UI.Constants.ImageURIs.Report32);
+            _barButtonGoodsRetailOperationJournal = new ReportBarButtonItem((short)DataProviderTypeSE.MatRepOperationsRetail, false, TradeResources.MTOperationsRetail,
+                glyph: QuataVik.SME.Core.UI.Constants.ImageURIs.Report16, largeGlyph: QuataVik.SME.Core.UI.Constants.ImageURIs.Report32);
             _barButtonGoodsRetailOperationJournal.AddInBarSubItem(ref this._ribbonPageGroupReports, ref _barSubItemJournals);
         }
 
@@ -1681,7 +1685,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 }
                 else
                 {
-                    _baseDocumentControl.Text = DocumentHelpers.GetDocumentDescription(_baseDocument, DocumentDescriptionMode.Full, "");
+                    _baseDocumentControl.Text = DocumentHelpers.GetDocumentDescription(_baseDocument, DocumentDescriptionMode.TypeDateNum, "");
                 }
             }
         }
@@ -1705,7 +1709,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                     return;
                 }
 
-                BaseDocument = (TradeDocument)TradeSettings.DocumentService.Load(_baseISN, isReadOnly: false);
+                BaseDocument = (TradeDocument)TradeSettings.DocumentService.Load(_baseISN);
                 // Filling from the base document replaces the storage, comment and all rows, so
                 // the user is asked first.
                 if (MessageBox.Show(TradeResources.FillUsingBaseQ, TradeResources.ProgramName, MessageBoxButton.YesNo,
@@ -1833,7 +1837,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             {
                 // Code and unit are validated on every row, so each row must hold a known good and
                 // one of its units.
-                RegisterPropertyValidators(typeof(MTRevaluationRetailSpecificationRow), forceEachColumnValidation: true,
+                RegisterPropertyValidators(typeof(MTRevaluationRetailSpecificationRow), cacheValidationResults: false,
                     new Dictionary<string, Action<DocumentGridRow, DevExpress.XtraEditors.DXErrorProvider.ErrorInfo>>()
                     {
                             {nameof(MTCode), (row, info) => ValidateGoodCode((MTRevaluationRetailSpecificationRow)row,info) },

@@ -401,7 +401,7 @@ namespace QuataVik.SME.Trade.UI.Documents
         {
             base.SetControlsReadonly();
 
-            if (_viewMode == WindowViewMode.Revert)
+            if (_viewMode == WindowViewMode.Delete)
                 return;
 
             bool isDelOrDraft = State == DocumentStateSE.Draft.Value || State == DocumentStateSE.Deleted.Value;

@@ -127,7 +127,7 @@ namespace QuataVik.SME.Trade.UI.Documents {
 				if (_partnerRow != null) {
 					// Only the contract-currency balance is taken. Setting _summa then triggers
 					// Summa_EditValueChanged, which fills the national amount.
-					SummCurrSummNccPair tt = TradeSettings.CreateTradeClient().CommonServices.GetCurrentPartnerRemByContract(_partnerRow.Id, _decrease_PartnerContractContainer.Contract.Code);
+					SummCurrSummNccPair tt = TradeSettings.CreateTradeClient().CommonServices.GetCurrentPartnerRemByContract(_partnerRow.Id, _decrease_PartnerContractContainer.Contract.Code, "");
 					_summa.EditValue = tt.SummCurr;
 				} else
 					_summa.EditValue = 0m;

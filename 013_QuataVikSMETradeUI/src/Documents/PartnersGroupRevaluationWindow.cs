@@ -89,7 +89,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			LayoutGroup basicGroup = AddLayoutGroup(tabGeneral);
 			_date = AddDateControl(basicGroup, Definition.Fields["DocDate"]);
 			_date.Margin = new Thickness(0, 0, 10, 0);
-			_docNum = AddButtonEditControl(basicGroup, Definition.Fields["DocNum"], isRequired: true);
+			_docNum = AddButtonEditControl(basicGroup, Definition.Fields["DocNum"]);
 			_docNum.MagicClick += new SafeDocumentEventHandler<MagicClickEventArgs>(DocNum_MagicClick, this).Handler;
 			_docNum.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(DocNum_EditValueChanged, this).Handler;
 			_docNum.AllowMagicButton = true;

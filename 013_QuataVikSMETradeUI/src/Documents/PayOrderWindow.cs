@@ -60,7 +60,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
     private DropDownControl _docOwner;
     private TextEditExt _payerName;
     private TextEditExt _payerTaxCode;
-    private TextEditExt _payerBankCaption;
+    private TextEdit _payerBankCaption;
     private DropDownControl _payerSettlAcc;
     private DropDownControl _currCode;
     private ExchangeRateControl _currExChngRate;
@@ -72,7 +72,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
     private TextEditExt _receiverName;
     private TextEditExt _receiverTaxCode;
     private DropDownControl _receiverLegalStatus;
-    private TextEditExt _receiverBankCaption;
+    private TextEdit _receiverBankCaption;
     private DropDownControl _receiverSettlAcc;
     private ComboBoxEditExt _paymentAim;
     private PartnerAccountInBank _partnerAccountInBank;
@@ -114,7 +114,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
         _date.Margin = new Thickness(0, 0, 10, 0);
         _date.EditValueChanged += Date_EditValueChanged;
 
-        _docNum = AddButtonEditControl(topGroup1, Definition.Fields["DocNum"], FcsAction.AddingForDataProvide, additionalInfo: AddingDataProvider.None);
+        _docNum = AddButtonEditControl(topGroup1, Definition.Fields["DocNum"]);
         _docNum.AllowMagicButton = true;
         _docNum.MagicToolTip = CommonResources.DocNextNumbers;
         _docNum.MagicClick += DocNum_MagicClick;
@@ -150,7 +150,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
         _payerSettlAcc.CheckValue = false;
         _payerSettlAcc.EditValueChanged += PayerSettlAcc_EditValueChanged;
 
-        _payerBankCaption = AddStringControl(group1, TradeResources.Bank);
+        _payerBankCaption = AddStringControl(group1, TradeResources.Bank, false, 50);
         _payerBankCaption.IsTabStop = false;
 
         _payerTaxCode = AddStringControl(topGroup2, Definition.Fields["PayerTaxCode"]);
@@ -166,12 +166,12 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
 
         _summa = AddNumericControl(bottomGroup1, Definition.Fields["Summ"], true);
         _summa.EditValueChanged += Summa_EditValueChanged;
-        _summaValueSpellInfo = AddInfoMessageControl(bottomGroup1);
+        _summaValueSpellInfo = AddInfoMessageControl(bottomGroup1, "", "");
         _summaValueSpellInfo.MessageTitle = CommonResources.SummaInWords;
 
         _summaNCC = AddNumericControl(bottomGroup1, Definition.Fields["SummNCC"], true);
         _summaNCC.EditValueChanged += SummaNCC_EditValueChanged;
-        _summaNCCValueSpellInfo = AddInfoMessageControl(bottomGroup1);
+        _summaNCCValueSpellInfo = AddInfoMessageControl(bottomGroup1, "", "");
         _summaNCCValueSpellInfo.MessageTitle = CommonResources.SummaInWords;
 
         var bottomGroup2 = AddLayoutGroup(null, orientation: Orientation.Vertical);
@@ -193,7 +193,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
         _receiverSettlAcc.CheckValue = false;
         _receiverSettlAcc.EditValueChanged += ReceiverSettlAcc_EditValueChanged;
 
-        _receiverBankCaption = AddStringControl(group2, TradeResources.Bank);
+        _receiverBankCaption = AddStringControl(group2, TradeResources.Bank, false, 50);
         _receiverBankCaption.IsTabStop = false;
 
         _receiverTaxCode = AddStringControl(bottomGroup2, Definition.Fields["ReceiverTaxCode"]);
@@ -587,9 +587,9 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
     protected override void CreateChildDocument(short childDocType, PayOrder baseDoc)
     {
         base.CreateChildDocument(childDocType, baseDoc);
-        var t = DocumentTypeSE.Get<DocumentTypeSE>(childDocType);
+        var t = (DocumentTypeSE)childDocType;
         // Follow-up documents are created from this order only for these three child types.
-        if (t == DocumentTypeSE.SaleOrder || t == DocumentTypeSE.SaleInvoice || t == DocumentTypeSE.ClientReceipt)
+        if (t == DocumentTypeSE.CashIn || t == DocumentTypeSE.BankIn || t == DocumentTypeSE.BankOut)
         {
             CreateBasedOnDocHelper.CreateDocument(t, PO.ISN, DVPID);
         }

@@ -247,7 +247,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			// When copying to another database, the values that came with the copy are kept, so
 			// defaults are set only otherwise. A default supplier is used only if the cache marks
 			// that partner as a supplier.
-			if (_viewMode != WindowViewMode.CopyInDifferentDatabase)
+			if (_viewMode != WindowViewMode.Copy)
 			{
 				// установка значения по умолчанию только при условии если это не копирование в другую базу
 				_currCode.Code = "AMD";
@@ -321,7 +321,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
 			// Rows are filled from the base document only for a new, unsaved document, and never
 			// when copying to another database. This replaces any loaded rows.
-			if (_baseISN != Guid.Empty && !StoredInDb && _viewMode != WindowViewMode.CopyInDifferentDatabase)
+			if (_baseISN != Guid.Empty && !StoredInDb && _viewMode != WindowViewMode.Copy)
 				CreateBasedOnDoc();
 
 			_supplierContractContainer.ValueChangedForLoadDoc();

@@ -335,7 +335,7 @@ public partial class ReconcilationStatementWindow : TradeDocumentWindow<Common.M
             newRow.BaseDocISN = sourceRow.BaseISN;
             newRow.ContractCode = sourceRow.AccountCode;
             newRow.TransactionComment = sourceRow.Comment;
-            newRow.BaseDocDescr = TradeSettings.CreateTradeClient().CommonServices.GetDocumentDescription(sourceRow.BaseISN, DocumentDescriptionMode.OnlyDocNumCodeComment);
+            newRow.BaseDocDescr = TradeSettings.CreateTradeClient().CommonServices.GetDocumentDescription(sourceRow.BaseISN, DocumentDescriptionMode.Default);
             // Same rule as the balance: contract currency amounts when a contract is chosen,
             // otherwise the plain amounts, so that the grid sums match the start and end balances.
             if (!string.IsNullOrWhiteSpace(_partnerContractContainer.Contract.Code))

@@ -138,7 +138,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
         protected override void SetControlReadonly(Control control, bool value)
         {
-            if (control is QuataVik.SME.Trade.UI.CustomUIElements.UserControls.PartnerContractGroupControls partnerContractControls)
+            if (control is PartnerContractGroupControls partnerContractControls)
             {
                 PopupCalcEditExt summaPartCalcEdit = partnerContractControls.SummaPart;
 
@@ -203,7 +203,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
             // When the parameter denies access to other owners' documents, the linked list is
             // limited to this document's owner. A null owner leaves it unfiltered.
-            linkedDocsWnd.DocOwner = ParametersExtensions.DenyAccessToOtherOwnerDocs(Settings.ParametersService) ? ((TradeDocument)PO).Owner : (long?)null;
+            linkedDocsWnd.DocOwner = ParametersExtensions.DenyAccessToOtherOwnerDocs(Settings.ParametersService) ? ((TradeDocument)PO).Owner : null;
             linkedDocsWnd.Show();
             // Focus goes to the list's view after Show, so the keyboard can be used in it at once.
             Keyboard.Focus(linkedDocsWnd.DVP);

@@ -48,7 +48,7 @@ namespace QuataVik.SME.Trade.UI.Documents {
 			private static void ValidateStorage(MTRetFromCustSpecificationRow row, ErrorInfo info) {
 				// Storage is checked only for goods in a document that is not offline; service
 				// rows and offline documents may leave it empty.
-				if (!row.DocWindow.IsOfflineDoc && row.ItemType == ItemTypesSE.Goods.Value) {
+				if (!((MTReturnFromCustomerWindow)row.DocWindow).IsOfflineDoc && row.ItemType == ItemTypesSE.Goods.Value) {
 					TradePropertyValidator.ValidateStorage(row.Storage, info, QuataVik.SME.Common.Resources.Storage, true);
 				}
 			}

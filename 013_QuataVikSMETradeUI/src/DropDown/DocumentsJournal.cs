@@ -528,7 +528,7 @@ namespace QuataVik.SME.Trade.UI.DropDown
                     {
                         // The type list is limited to the base document types, when they were
                         // given.
-                        _docTypes = AddMultiSelectDropDownControl("DocType", CommonResources.TypeWord, new DocumentType(dataView._baseDocTypes, true), false);
+                        _docTypes = AddMultiSelectDropDownControl("DocType", CommonResources.TypeWord, dataView._baseDocTypes == null ? new DocumentType() : new DocumentType(dataView._baseDocTypes), false);
                         _docTypes.SelectedString = _dataView.DocType;
                     }
 

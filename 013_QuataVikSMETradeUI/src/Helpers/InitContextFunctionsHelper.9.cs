@@ -375,7 +375,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 {
                     // An unknown barcode in the goods directory offers to create the goods from
                     // the shared catalogue; anywhere else it is an error.
-                    if (Settings.HostingEnvironment.CurrentViewPanel.DataContext is Goods)
+                    if (Settings.HostingEnvironment.CurrentViewPanel.DataContext is DataView.Goods)
                     {
                         if (TradeMessageBox.Show(CommonResources.FindeInUnitedProducts, Resources.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
                         {

@@ -256,7 +256,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 			}
 			else if (value == (short)UserAccessIdSE.LocalDBDocumnets)
 			{
-				new LocalDBDocumentsDataView().Show(checkOpenedReports: false, checkAllowOperation: false);
+				new LocalDBDocumentsDataView().Show();
 			}
 			else if (value == (short)UserAccessIdSE.ExportForElScalesAndTerminals)
 			{
@@ -265,39 +265,39 @@ public class NavigationBarsController : NavigationBarsControllerBase
 			}
 			else if (value == (short)UserAccessIdSE.SalesAnalysisBestSellersReport)
 			{
-				BestSellersDiagram bestSellersDiagram = new BestSellersDiagram(showDiagram: true);
+				BestSellersDiagram bestSellersDiagram = new BestSellersDiagram();
 				if (subsystem.HasValue)
 				{
 					bestSellersDiagram.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				bestSellersDiagram.Show(checkOpenedReports: false, checkAllowOperation: false);
+				bestSellersDiagram.Show();
 			}
 			else if (value == (short)UserAccessIdSE.CashBankAnalysisReport)
 			{
-				CashBankDiagram cashBankDiagram = new CashBankDiagram(showDiagram: true);
+				CashBankDiagram cashBankDiagram = new CashBankDiagram();
 				if (subsystem.HasValue)
 				{
 					cashBankDiagram.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				cashBankDiagram.Show(checkOpenedReports: false, checkAllowOperation: false);
+				cashBankDiagram.Show();
 			}
 			else if (value == (short)UserAccessIdSE.SalesAnalysisDiagram)
 			{
-				SalesAnalysisDiagram salesAnalysisDiagram = new SalesAnalysisDiagram(showDiagram: true);
+				SalesAnalysisDiagram salesAnalysisDiagram = new SalesAnalysisDiagram();
 				if (subsystem.HasValue)
 				{
 					salesAnalysisDiagram.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				salesAnalysisDiagram.Show(checkOpenedReports: false, checkAllowOperation: false);
+				salesAnalysisDiagram.Show();
 			}
 			else if (value == (short)UserAccessIdSE.AnalysisDebtorsCreditorsRems)
 			{
-				DebitorsCreditorsDiagram debitorsCreditorsDiagram = new DebitorsCreditorsDiagram(showDiagram: true);
+				DebitorsCreditorsDiagram debitorsCreditorsDiagram = new DebitorsCreditorsDiagram();
 				if (subsystem.HasValue)
 				{
 					debitorsCreditorsDiagram.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				debitorsCreditorsDiagram.Show(checkOpenedReports: false, checkAllowOperation: false);
+				debitorsCreditorsDiagram.Show();
 			}
 			else if (value == (short)UserAccessIdSE.AnalysisDashBoard)
 			{

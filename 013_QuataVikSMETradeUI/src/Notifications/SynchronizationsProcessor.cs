@@ -189,7 +189,7 @@ namespace QuataVik.SME.Trade.UI.Notifications
                 var localDBDocumentsInfo = collection.Select(group => new OfflineDBInfoDocInfo
                 {
                     DocDate = group.Key.DocDate.ToDateTime(),
-                    DocType = group.Key.DocType,
+                    DocType = group.Key.DocType.ToString(),
                     Total = group.Count(),
                     NotSynchronized = group.Count(doc => doc.SyncState == LocalDBDocumentSyncStateSE.NotSent.Value)
                 }).ToList();

@@ -46,7 +46,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
             var weightInfo = WeightItemInfo.GetInstance();
             // Without a weight unit the export cannot tell weighed goods apart, so the dialog is
             // left without any controls.
-            if (weightInfo.Unit.IsNullOrWhiteSpace())
+            if (string.IsNullOrWhiteSpace(weightInfo.Unit))
             {
                 MessageBox.Show(TradeResources.ErrForExportToScaleMustBeSetUnit, Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Information);
                 return;

@@ -251,7 +251,7 @@ public partial class GoodsSelectPartyWindow : ThemedWindow
 
         // A blank VAT type on the bill falls back to "5", so the rest of the dialog never sees an
         // empty VAT type for a bill.
-        _vatType = mtBillWindow._vatType.IsNullOrWhiteSpace() ? "5" : mtBillWindow._vatType;
+        _vatType = string.IsNullOrWhiteSpace(mtBillWindow._vatType) ? "5" : mtBillWindow._vatType;
         // The bill has no currency selector here, so the currency code is fixed. The document
         // currency rate and base are still copied from the bill for the discount price list
         // conversion.

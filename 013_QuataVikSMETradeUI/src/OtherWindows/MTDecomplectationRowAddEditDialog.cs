@@ -59,7 +59,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                                          && mode != DialogWindowMode.ViewMode;
             if (_allowAddRowAndNotViewMode)
             {
-                var mt = TradeSettings.TradeCacheService.Material.GetItem(key: mtDecomplectation._complect.Code, showDialogIfNotFoundedInCache: false);
+                var mt = TradeSettings.TradeCacheService.Material.GetItem(mtDecomplectation._complect.Code, false);
                 if (mt != null)
                 {
                     _mtComplectPartsRows = mt.ComplectParts;
@@ -408,7 +408,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
                 item.ItemCode = mt.MTCode;
                 item.ItemName = mt.Caption;
                 item.UnitCode = _qntUnit.Code;
-                var unit = TradeSettings.TradeCacheService.QntUnit.GetItem(codeOfUnit: item.UnitCode, showDialogIfNotFoundedInCache: false);
+                var unit = TradeSettings.TradeCacheService.QntUnit.GetItem(item.UnitCode, false);
                 if (unit != null)
                 {
                     item.UnitBrief = unit.Brief;

@@ -100,17 +100,17 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
             if (_existDiscountControls)
             {
-                _price = AddNumericControl(_incomeWindow.Definition.Grids["MTList"].Columns["Price"], isRequired: true);
+                (_price = AddNumericControl(_incomeWindow.Definition.Grids["MTList"].Columns["Price"])).IsRequired = true;
                 _discountPercent = AddNumericControl(_incomeWindow.Definition.Grids["MTList"].Columns["Discount"]);
                 _discountPercent.EditValueChanged += DiscountPercent_EditValueChanged;
-                _discountPrice = AddNumericControl(_incomeWindow.Definition.Grids["MTList"].Columns["DiscountPrice"], isRequired: true);
+                (_discountPrice = AddNumericControl(_incomeWindow.Definition.Grids["MTList"].Columns["DiscountPrice"])).IsRequired = true;
                 _discountPrice.EditValueChanged += DiscountPrice_EditValueChanged;
                 _summa = AddNumericControl(_incomeWindow.Definition.Grids["MTList"].Columns["Summa"]);
             }
             else
             {
                 LayoutGroupExt priceAndSuumaLayout = base.AddHorizontalLayoutGroup();
-                _price = AddNumericControl(priceAndSuumaLayout, _incomeWindow.Definition.Grids["MTList"].Columns["Price"], isRequired: true);
+                (_price = AddNumericControl(priceAndSuumaLayout, _incomeWindow.Definition.Grids["MTList"].Columns["Price"])).IsRequired = true;
                 _summa = AddNumericControl(priceAndSuumaLayout, _incomeWindow.Definition.Grids["MTList"].Columns["Summa"]);
 
             }

@@ -53,6 +53,21 @@ namespace QuataVik.SME.Trade.UI.Views
             AddColumn("SummaryOfOtherSums");
             SalesDocumentsGridControl.View.ShowSearchPanel(true);
         }
+
+        /// <summary>
+        /// Adds the list's column to the grid as the drop-down list shows it; a sum column also
+        /// gets its footer total.
+        /// </summary>
+        private void AddColumn(string name, bool isSum = true)
+        {
+            var gridColumn = Mapper.Convert(_salesDocumentsDropDownView.Columns[name], _salesDocumentsDropDownView.GetColumnType);
+            SalesDocumentsGridControl.Columns.Add(gridColumn);
+            if (isSum)
+            {
+                SalesDocumentsTableView.ShowTotalSummary = true;
+                SalesDocumentsGridControl.TotalSummary.Add(new GridSummaryItem { FieldName = gridColumn.FieldName, DisplayFormat = gridColumn.EditSettings?.DisplayFormat, SummaryType = DevExpress.Data.SummaryItemType.Sum });
+            }
+        }
         /// <summary>
         /// Replaces the grid's own search: a row stays visible if any text field contains the
         /// search string, or any sum field does once commas are stripped from both sides.

@@ -310,7 +310,7 @@ namespace QuataVik.SME.Core.UI.Controls
         /// <param name="length"></param>
         /// <param name="trimValue"></param>
         /// <returns></returns>
-        public DocumentGridColumn AddStringColumn(string propertyName, string caption, short length, bool trimValue = true)
+        public DocumentGridColumn AddStringColumn(string propertyName, string caption, short length = 0, bool trimValue = true)
         {
             DocumentGridColumn gridColumn = CreateGridColumn(propertyName, caption, trimValue);
             gridColumn.AutoFilterCondition = AutoFilterCondition.Contains;

@@ -9,6 +9,7 @@ namespace QuataVik.SME.Core.UI.Enums
         NewAfterSave = 2,
         Edit = 3,
         View = 4,
-        Copy = 5
+        Copy = 5,
+        Delete = 6
     }
 }

@@ -105,6 +105,11 @@ public static class StringExtensions
             int.Parse(parts[0], CultureInfo.InvariantCulture));
     }
 
+    /// <summary>
+    /// A date shown as text (a status bar's document date), read as Convert.ToDateTime reads it.
+    /// </summary>
+    public static DateOnly ToDateOnly(this string source) => DateOnly.FromDateTime(Convert.ToDateTime(source));
+
     public static DateOnly YYYYMMDDToDateOnly(this string source)
     {
         return DateOnly.ParseExact(source.Trim(), "yyyyMMdd", CultureInfo.InvariantCulture);

@@ -130,7 +130,7 @@ public partial class NonCashPaymentTouchWindow
             this.ReleaseBackButton();
             return;
         }
-        this.SumPopupCalcEdit.ForwardSymbolFromPadToTextEditPanel(((ButtonNumericClickEventArgs)e).ButtonText, 2);
+        Helpers.UIHelper.ForwardSymbolFromPadToTextEditPanel(this.SumPopupCalcEdit, ((ButtonNumericClickEventArgs)e).ButtonText, 2);
     }
 
     /// <summary>

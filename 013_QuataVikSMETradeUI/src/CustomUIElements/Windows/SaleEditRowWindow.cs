@@ -109,7 +109,7 @@ public partial class SaleEditRowWindow : ThemedWindow, ASCore.UI.IScanable
         // a row that already holds codes stay markable.
         SaleRow.IsRowMarkable = Helpers.MarkingHelpers.IsGoodMarkable(SaleRow.ItemCode,
             Settings.ParametersService.UseMarking(),
-            SaleRow.MarkingList.Count != 0, documentDate: _documentDate.ToDateOnly(), out _);
+            SaleRow.MarkingList.Count != 0, docDate: _documentDate.ToDateOnly(), out _);
 
         _isMarkingListVisible = Settings.ParametersService.UseMarking() && SaleRow.IsRowMarkable;
         if (_isMarkingListVisible)

@@ -341,8 +341,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
             // Without one they only warn and do not open.
             if (_date.DoValidate() && _date.EditValue.HasValue)
             {
-                PartnerBonusGroupCorrectRowAddEditDialog<T> partGroupCorrectRowAddEditDialog = new(DialogWindowMode.Selection, this, null);
-                partGroupCorrectRowAddEditDialog.Invoke();
+                PartnerBonusGroupCorrectRowAddEditDialog<T> partGroupCorrectRowAddEditDialog = new(DialogWindowMode.NewMode, this, null);
+                partGroupCorrectRowAddEditDialog.ShowDialog();
                 // The grid is refreshed only when the dialog reports added rows. The dialog adds
                 // to _partRemList itself.
                 if (partGroupCorrectRowAddEditDialog.AddedRows > 0)
@@ -367,7 +367,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
                     // Read-only rows open the same dialog in View mode, and the grid is then not
                     // refreshed even if the dialog returns true.
                     PartnerBonusGroupCorrectRowAddEditDialog<T> partBonusGroupCorrectRowEditDialog = new(e.AllowEdit ? DialogWindowMode.EditMode : DialogWindowMode.ViewMode, this, row);
-                    e.RowEdited = Convert.ToBoolean(partBonusGroupCorrectRowEditDialog.Invoke());
+                    e.RowEdited = Convert.ToBoolean(partBonusGroupCorrectRowEditDialog.ShowDialog());
                     if (e.AllowEdit && e.RowEdited)
                     {
                         _partRemGrid.Grid.RefreshData();
@@ -390,8 +390,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
                 {
                     // Duplicating with a dialog opens it in Selection mode prefilled from the
                     // source row. Any rows are added by the dialog, not here.
-                    PartnerBonusGroupCorrectRowAddEditDialog<T> partBonusGroupCorrectRowAddEditDialog = new(DialogWindowMode.Selection, this, row);
-                    partBonusGroupCorrectRowAddEditDialog.Invoke();
+                    PartnerBonusGroupCorrectRowAddEditDialog<T> partBonusGroupCorrectRowAddEditDialog = new(DialogWindowMode.NewMode, this, row);
+                    partBonusGroupCorrectRowAddEditDialog.ShowDialog();
                     if (partBonusGroupCorrectRowAddEditDialog.AddedRows > 0)
                     {
                         _partRemGrid.Grid.RefreshData();

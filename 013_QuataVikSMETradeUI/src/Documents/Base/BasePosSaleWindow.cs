@@ -350,9 +350,9 @@ public partial class BasePOSSaleWindow : Window
 					ValidateMarkingListCount((SaleRow)row, info);
 				});
 			}
-			// With forceCheckOnlyChangedProperty, only properties whose force bit was reset are
+			// With cacheValidationResults, only properties whose force bit was reset are
 			// checked again, which is why each change handler below resets its bit.
-			RegisterPropertyValidators(typeof(SaleRow), forceCheckOnlyChangedProperty: true, dictionary);
+			RegisterPropertyValidators(typeof(SaleRow), cacheValidationResults: true, dictionary);
 		}
 
 		partial void OnItemCodeChanged(string value)
@@ -410,7 +410,7 @@ public partial class BasePOSSaleWindow : Window
 
 	public bool FullScreen { get; protected set; }
 
-	protected DocNumOfferSource _docNumOfferSource = DocNumOfferSource.Invoice;
+	protected DocNumOfferSource _docNumOfferSource = DocNumOfferSource.FromParam;
 
 	protected TradeDocument _lastAutoSavedDocument;
 

@@ -202,7 +202,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 _mtCodeControl = AddDropDownControl("MTCode", QuataVik.SME.Common.Resources.Code,
                     new DropDown.GoodsFilter(itemType: Common.SmartEnums.ItemTypesSE.Goods.Value,
-                    group: ""), required: true, highlightRequired: true, tabStop: true, tabIndex: 8);
+                    group: ""), isRequired: true);
                 _mtCodeControl.EditAdditionalValueChanged += new DropDownControl.EditAdditionalValueChangedEventHandler(new SafeEventHandler<EventArgs>(MTCode_EditAdditionalValueChanged).Handler);
                 _mtCodeControl.ClickDropDown += new DropDownControl.ClickDropDownEventHandler(new SafeEventHandler<DropDownControlEventArgs>(MTCode_ClickDropDown).Handler);
 
@@ -422,8 +422,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 _salesStartDate = AddDateControl(layuotSales, "SalesStartDate", QuataVik.SME.Common.Resources.DatePeriod, false,
                     true, false, QuataVik.SME.Common.Resources.DatePeriodBegin);
 
-                _salesEndDate = AddDateControl(layuotSales, "SalesEndDate", lableText: "", required: false,
-                    highlightRequired: true, changed: false, lableToolTip: QuataVik.SME.Common.Resources.DatePeriodEnd);
+                _salesEndDate = AddDateControl(layuotSales, "SalesEndDate", caption: "", isRequired: false);
 
                 AddSpecialDateButton(layuotSales, _salesStartDate, _salesEndDate);
 

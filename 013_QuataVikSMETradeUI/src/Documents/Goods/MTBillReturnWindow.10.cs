@@ -490,11 +490,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 _priceListType,
                 _retail,
                 barCode,
-                "",
-                
-                
-                
-                showMTExclFromPrList: true);
+                "");
             var formDialog = new ModalBrowser(view, false, true)
             {
                 Owner = this,

@@ -242,7 +242,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
     {
       if (row == null)
         return;
-      DateTime? editValue = this._date.EditValue;
+      DateTime? editValue = this._date.EditValue.ToDateTime();
       // Assumes the document date has a value; an empty date throws here.
       DateTime dateTime = editValue.Value;
       bool isRowMarkable;

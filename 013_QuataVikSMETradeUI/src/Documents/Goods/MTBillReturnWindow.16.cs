@@ -288,13 +288,13 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 			private static void ValidateGoodCode(MTRetFromCustSpecificationRow row, ErrorInfo info)
 			{
 				TradePropertyValidator.ValidateGoodCode(row.ItemCode,  info,
-					Definition.TradeAllDocDefinitions.MTBillReturn.Grids["MTList"].Columns["ItemCode"] as StringFieldDefinition);
+					Common.Documents.Definition.TradeAllDocDefinitions.MTBillReturn.Grids["MTList"].Columns["ItemCode"] as StringFieldDefinition);
 			}
 
 			private static void ValidateUnitCode(MTRetFromCustSpecificationRow row, ErrorInfo info)
 			{
 				TradePropertyValidator.ValidateGoodUnitCode(row.UnitCode, row.ItemCode, info,
-				Definition.TradeAllDocDefinitions.MTBillReturn.Grids["MTList"].Columns["UnitCode"]);
+				Common.Documents.Definition.TradeAllDocDefinitions.MTBillReturn.Grids["MTList"].Columns["UnitCode"]);
 			}
 
 			private static void ValidateQuantity(MTRetFromCustSpecificationRow row, ErrorInfo info)

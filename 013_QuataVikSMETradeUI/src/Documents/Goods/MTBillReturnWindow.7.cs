@@ -541,7 +541,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
           if (this._printECRCheck != null)
             this._printECRCheck.IsEnabled = !String.IsNullOrWhiteSpace(_baseECRCheckNum);
-          this._baseDocument.Text = DocumentHelpers.GetDocumentDescription(_mBaseDocument, QuataVik.SME.Common.Constants.Common.DocumentDescriptionMode.TradeDocumentWithComment, _baseECRCheckNum);
+          this._baseDocument.Text = DocumentHelpers.GetDocumentDescription(_mBaseDocument, QuataVik.SME.Common.Constants.Common.DocumentDescriptionMode.CashRegister, _baseECRCheckNum);
         }
       }
     }

@@ -122,7 +122,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 						{
 							// DiscountPrice 90 with Discount 10 gives Price 90 * 100 / 90 = 100. A
 							// discount of 100 divides by zero.
-							mtBill.Price = (mtBill.DiscountPrice * 100m / ((decimal?)100m - mtBill.Discount)).RoundAs();
+							mtBill.Price = (mtBill.DiscountPrice * 100m / (100m - mtBill.Discount)).RoundAs();
 						}
 						else
 						{
@@ -133,7 +133,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 					{
 						// With a list price, the percent is derived from the two prices. Price 100
 						// with DiscountPrice 90 gives 10.
-						mtBill.Discount = (((decimal?)100m * (mtBill.Price - mtBill.DiscountPrice)) / mtBill.Price).RoundAs();
+						mtBill.Discount = ((100m * (mtBill.Price - mtBill.DiscountPrice)) / mtBill.Price).RoundAs();
 					}
 				}
 				mtBill.Summa = (mtBill.Quantity * mtBill.DiscountPrice).RoundAs();
@@ -348,7 +348,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 								}
 								if (mtBillGridRow.Discount != 0m)
 								{
-									mtBillGridRow.Price = (mtBillGridRow.DiscountPrice * 100m / ((decimal?)100m - mtBillGridRow.Discount)).RoundAs();
+									mtBillGridRow.Price = (mtBillGridRow.DiscountPrice * 100m / (100m - mtBillGridRow.Discount)).RoundAs();
 								}
 								else
 								{
@@ -357,7 +357,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 							}
 							else
 							{
-								mtBillGridRow.Discount = (((decimal?)100m * (mtBillGridRow.Price - mtBillGridRow.DiscountPrice)) / mtBillGridRow.Price).RoundAs();
+								mtBillGridRow.Discount = ((100m * (mtBillGridRow.Price - mtBillGridRow.DiscountPrice)) / mtBillGridRow.Price).RoundAs();
 							}
 							CalculateGridRowSummaAndDiscountSumma(ref mtBillGridRow);
 						}

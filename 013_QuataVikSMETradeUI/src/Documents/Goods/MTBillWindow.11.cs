@@ -212,7 +212,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
 		}
 		if (string.IsNullOrWhiteSpace(text))
 		{
-			MTBarCodes mTBarCodes = new MTBarCodes(justOne: false, multiSelect: true, ParametersExtensions.ShowMTInclInPrList(QuataVik.SME.Core.UI.Settings.ParametersService));
+			MTBarCodes mTBarCodes = new MTBarCodes(false, true, ParametersExtensions.ShowMTInclInPrList(QuataVik.SME.Core.UI.Settings.ParametersService));
 			ModalBrowser modalBrowser = new ModalBrowser(mTBarCodes)
 			{
 				Owner = this,

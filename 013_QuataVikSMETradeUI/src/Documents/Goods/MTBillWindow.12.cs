@@ -235,7 +235,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     throw new ASException(TradeResources.BonusCalcValidate);
 
                 //если выделена хотябы одна строка
-                if (CalcMTBillListRowCount() != 0)
+                if (CalcMTBillListRowCount(false) != 0)
                 {
                     if (!_useBonusExtension)
                     {
@@ -477,7 +477,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         {
             if (_discount == null || !_discount.IsEnabled) return;
 
-            if (CalcMTBillListRowCount() != 0)
+            if (CalcMTBillListRowCount(false) != 0)
             {
                 if (!_useDiscountExtension)
                 {

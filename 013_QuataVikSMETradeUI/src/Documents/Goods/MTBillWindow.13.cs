@@ -51,8 +51,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             {
                 FilterDataView = new GoodsGroups(true, true),
                 SearchDataView = new GoodsAvailabilityFilterForInvoices(_date.EditValue.Value, _storage.Code, _priceListType,
-                    _retail, searchSubString: "", searchSubString2: "", true, true,
-                    informMaterialOrDictRestriction: true, informDictsRestriction: true),
+                    _retail, "", "", true, true),
                 ResultsList = new MTInvoiceBaseFilteredSearchList<MTBillSpecificationRow>(_currCode.Code, _vatType,
                     _date.EditValue.Value, !_retail, _priceListType, _priceListTypeRoundDgr, _priceCol.AllowEditing != DevExpress.Utils.DefaultBoolean.False)
             };
@@ -317,7 +316,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // starts a new document.
             if (ParametersExtensions.PrintMTCheckAndNew(ParametersService))
             {
-                _viewMode = WindowViewMode.Insert;
+                _viewMode = WindowViewMode.NewAfterSave;
                 base.OnNewAfterSaveUpper();
             }
 
@@ -432,7 +431,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 var qntUnits = material.QntUnits;
                 if (qntUnits.Count > 1)
                 {
-                    int currentIndex = qntUnits.IndexOf(x => x.QntUnit == selectedRow.UnitCode);
+                    int currentIndex = qntUnits.FindIndex(x => x.QntUnit == selectedRow.UnitCode);
                     string oldUnitCode = selectedRow.UnitCode;
                     // The selected unit cycles through the material's units and wraps back to the
                     // first. For example, with three units and the current one at index 2, the

@@ -339,7 +339,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             {
                 if (_applyLastPrice && !isBarCode)
                 {
-                    price = _priceListType.GetPriceCalcForUnitByPriceList(_vatType, materialCacheRow.MTCode, unit, _date.EditValue.Value, _currCode.Code);
+                    price = PriceHelper.GetPriceCalcForUnitByPriceList(_priceListType, _vatType, materialCacheRow.MTCode, unit, _date.EditValue.Value, _currCode.Code);
                 }
                 else
                 {
@@ -350,7 +350,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     // material has a distinct alternative unit.
                     if (price == 0 && materialCacheRow.Unit != materialCacheRow.AltUnit)
                     {
-                        price = _priceListType.GetPriceCalcForUnitByPriceList(_vatType, materialCacheRow.MTCode, unit, _date.EditValue.Value, _currCode.Code);
+                        price = PriceHelper.GetPriceCalcForUnitByPriceList(_priceListType, _vatType, materialCacheRow.MTCode, unit, _date.EditValue.Value, _currCode.Code);
                     }
                 }
 

@@ -100,9 +100,9 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _nonCashPaymentId = AddStringControl(_paymentSystemLayout, Definition.Fields["PaymentId"]);
             _nonCashPaymentId.Width = 223;
 
-            _paymentStatusImage = AddImageControl(_paymentSystemLayout, 20, 20, isReadOnly: false, controlMargin: false, stickToData: false,
+            _paymentStatusImage = AddImageControl(_paymentSystemLayout, 20, 20,
                 showMenuMode: ShowMenuMode.Hover, showLoadDialogOnClickMode: ShowLoadDialogOnClickMode.Always, stretch: Stretch.Uniform,
-                verticalAlignment: VerticalAlignment.Center, horizontalAlignment: HorizontalAlignment.Left, label: "PaymentStatusImage");
+                verticalAlignment: VerticalAlignment.Center, horizontalAlignment: HorizontalAlignment.Left, name: "PaymentStatusImage");
 
             // Currency is shown for information only and is disabled, so the document currency
             // cannot be changed from this window.
@@ -127,7 +127,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             // The buyer list is filtered to AMD contracts and the field is required, so a bill
             // cannot be saved without a buyer.
-            _partner = AddDropDownControl(containerForMainPropsControls, CommonResources.Buyer, false, mode: new Contracts(loadModes: "", currCode: "AMD"), isRequired: true, defaultFilterName: "Buyer");
+            _partner = AddDropDownControl(containerForMainPropsControls, CommonResources.Buyer, isRequired: true, idv: new Contracts(currCode: "AMD"));
             _partner.ClickDropDown += new SafeDocumentEventHandler<DropDownControlEventArgs>(Partner_ClickDropDown, this).Handler;
             _partner.EditValueChanged += new SafeDocumentEventHandler<EditValueChangedEventArgs>(Partner_EditValueChanged, this).Handler;
             _printPartnerTinOnCheck = AddBooleanControl(containerForMainPropsControls, Definition.Fields["PrintPartnerTinOnCheck"]);
@@ -170,7 +170,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _addedBonus.IsTabStop = false;
             ((LayoutItemWithRequired)_addedBonus.Parent).Visibility = Visibility.Collapsed;
 
-            _summaCash = AddNumericControl(containerForSums, Definition.Fields["SummaCash"], true, horizontalAlignment: HorizontalAlignment.Right, label: "SummaCash");
+            _summaCash = AddNumericControl(containerForSums, Definition.Fields["SummaCash"], true, horizontalAlignment: HorizontalAlignment.Right, name: "SummaCash");
 
             // The hotkey hint is added to the label only when no auto-discount mode is on. In that
             // mode a separate cash button below shows the hotkey instead.
@@ -287,7 +287,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // The caption includes the hotkey only when one is configured, and the same pattern is
             // used for every button hint below.
             _inputValue = AddStringControl(containerForInput, TradeResources.InputBoxCaption + (string.IsNullOrWhiteSpace(ParametersService.MTBillInputValueHotKey()) ? "" : " (" + ParametersService.MTBillInputValueHotKey() + ")"),
-                                                                                                           labelWidth: 110, controlHorizontalAlignment: HorizontalAlignment.Stretch, label: "InputValue");
+                                                                                                           false, 0, HorizontalAlignment.Stretch, name: "InputValue");
             // Text entered here is checked before it is accepted, and Enter and other keys are
             // handled separately in the KeyDown handler.
             _inputValue.PreviewTextInput += new SafeDocumentEventHandler<TextCompositionEventArgs>(InputValue_PreviewTextInput, this).Handler;
@@ -583,7 +583,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _storageCol = _mtBillGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["Storage"], false);
             // The barcode dropdown handles its own click, because the grid has to process the
             // choice instead of the default dropdown behaviour.
-            _barCodeCol = _mtBillGrid.AddDropDownCommentColumn(Definition.Grids["MTList"].Columns["BarCode"], new MTBarCodes(false, true, false, true), upperLimit: 20, isTitleColumn: true);
+            _barCodeCol = _mtBillGrid.AddDropDownCommentColumn(Definition.Grids["MTList"].Columns["BarCode"], new MTBarCodes(false, true, false, true), length: 20);
 
             _barCodeCol.IsOwnProcessingClickDropDown = true; // Т.к. для грида.
             _barCodeCol.Width = 120;

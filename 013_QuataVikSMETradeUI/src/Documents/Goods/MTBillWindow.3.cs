@@ -294,7 +294,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _usedBonusSummCol.ShowInColumnChooser = _usedBonusSummCol.Visible;
             // The bonus payment field is shown only when it holds a non-zero amount; both other
             // branches collapse it.
-            if (!_allowUseBonus && _summaPayByBonus.EditValue.ToDecimal() == decimal.Zero && !_storedBonus)
+            if (!_allowUseBonus && Convert.ToDecimal(_summaPayByBonus.EditValue) == decimal.Zero && !_storedBonus)
             {
                 ((LayoutItemWithRequired)_summaPayByBonus.Parent).Visibility = Visibility.Collapsed;
             }

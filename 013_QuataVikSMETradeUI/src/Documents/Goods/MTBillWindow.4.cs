@@ -474,7 +474,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 if (row == null)
                     return;
 
-                MTBarCodes mTBarCodes = new MTBarCodes(false, true, showMTInclInPrList: QuataVik.SME.Core.UI.Settings.ParametersService.ShowMTInclInPrList(), true);
+                MTBarCodes mTBarCodes = new MTBarCodes(false, true, isShowOnlyInclInPriceList: QuataVik.SME.Core.UI.Settings.ParametersService.ShowMTInclInPrList(), true);
                 ModalBrowser modalBrowser =
                     new ModalBrowser(mTBarCodes)
                     {
@@ -653,7 +653,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                             var quntUnit = TradeSettings.TradeCacheService.Material.GetQntUnit(row.ItemID, row.UnitCode);
                             if (quntUnit != null)
                             {
-                                MTRetailQtyAndPrice mtQtyAndPriceForRetail = new MTRetailQtyAndPrice(row.ItemCode, quntUnit.Coef, row.Storage, docDate: _date.EditValue.Value);
+                                MTRetailQtyAndPrice mtQtyAndPriceForRetail = new MTRetailQtyAndPrice(row.ItemCode, quntUnit.Coef, row.Storage, date: _date.EditValue.Value);
                                 ModalBrowser modalBrowser =
                                     new ModalBrowser(mtQtyAndPriceForRetail)
                                     {

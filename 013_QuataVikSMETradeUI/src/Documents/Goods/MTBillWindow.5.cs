@@ -93,7 +93,7 @@ public partial class MTBillWindow : MTInvoiceBaseWindow<MTBill>
         var mtRow = TradeSettings.TradeCacheService.Material.GetItem(mtBillGridRow.ItemCode);
         // The row quantity is converted with the coefficient for the row's unit and rounded to 3
         // decimals. For example, 2 with a coefficient of 12 gives 24.000.
-        var mtQty = (mtBillGridRow.Quantity * mtBillGridRow.ItemCode.GetMTQntUnitCoeff(mtBillGridRow.UnitCode, true)).RoundAs(3);
+        var mtQty = (mtBillGridRow.Quantity * PriceHelper.GetMTQntUnitCoeff(mtBillGridRow.ItemCode, mtBillGridRow.UnitCode, true)).RoundAs(3);
 
         // Drafts and deleted documents are passed to the party window as not stored.
         bool isStoredInDb = StoredInDb && !IsDraftOrDeleted;

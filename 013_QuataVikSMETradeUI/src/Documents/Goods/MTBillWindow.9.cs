@@ -312,7 +312,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // Codes from every row are passed in, so the selection window can see codes already
             // used elsewhere in the bill.
             var UITags = _mtBillList.SelectMany(row => row.MarkingList).ToList();
-            var markingWindow = new MarkingSelectWindow(this, _readOnlyAfterCheckPrint, currentItem.IsRowMarkable, currentItem.ItemCode, currentItem.ItemName, markingList: currentItem.MarkingList, UITags: UITags, quantity: currentItem.Quantity, sale: false);
+            var markingWindow = new MarkingSelectWindow(this, _readOnlyAfterCheckPrint, currentItem.IsRowMarkable, currentItem.ItemCode, currentItem.ItemName, currentItem.MarkingList, UITags, currentItem.Quantity);
 
             if (markingWindow.ShowDialog().Value)
             {
@@ -416,7 +416,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         {
             if (_isShowPoleDisplay)
             {
-                int RowCount = CalcMTBillListRowCount();
+                int RowCount = CalcMTBillListRowCount(false);
 
                 // With no rows the display is cleared. The argument is true only when no partner
                 // code is set.

@@ -86,14 +86,14 @@ public abstract partial class MTInvoiceBaseWindow<T> : TradeDocumentWindow<T>
         private static void ValidateGoodCode(MTInvoiceBaseSpecificationRow row, ErrorInfo info)
         {
             TradePropertyValidator.ValidateGoodCode(row.ItemCode, info,
-                (StringFieldDefinition)Definition.InvoiceBase.Grid.Columns["ItemCode"], false, false);
+                (StringFieldDefinition)Common.Documents.Definition.InvoiceBase.Grid.Columns["ItemCode"], false, false);
         }
 
         private static void ValidateUnitCode(MTInvoiceBaseSpecificationRow row,
             ErrorInfo info)
         {
             TradePropertyValidator.ValidateGoodUnitCode(row.UnitCode, row.ItemCode, info,
-                Definition.InvoiceBase.Grid.Columns["UnitCode"]);
+                Common.Documents.Definition.InvoiceBase.Grid.Columns["UnitCode"]);
         }
 
         private static void ValidateQuantity(MTInvoiceBaseSpecificationRow row, ErrorInfo info)
@@ -375,13 +375,13 @@ public abstract partial class MTInvoiceBaseWindow<T> : TradeDocumentWindow<T>
         [
             new FilteredSearchGridColumn
             {
-                Header = Definition.InvoiceBase.Grid.Columns["ItemCode"].Caption,
+                Header = Common.Documents.Definition.InvoiceBase.Grid.Columns["ItemCode"].Caption,
                 FieldName = "ItemCode",
                 CustomWidth = 125
             },
             new FilteredSearchGridColumn
             {
-                Header = Definition.InvoiceBase.Grid.Columns["ItemName"].Caption,
+                Header = Common.Documents.Definition.InvoiceBase.Grid.Columns["ItemName"].Caption,
                 FieldName = "ItemName",
                 CustomWidth = 300
             },

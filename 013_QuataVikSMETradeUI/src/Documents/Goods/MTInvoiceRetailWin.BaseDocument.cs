@@ -381,10 +381,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 if (_baseDocument.POType == DocumentTypeSE.ReceivedTaxInvoice.Value)
                     _baseDocumentControl.Text = DocumentHelpers.GetDocumentDescription(
-                        _baseDocument, QuataVik.SME.Common.Constants.Common.DocumentDescriptionMode.Short, "");
+                        _baseDocument, QuataVik.SME.Common.Constants.Common.DocumentDescriptionMode.TypeNum, "");
                 else
                     _baseDocumentControl.Text = DocumentHelpers.GetDocumentDescription(
-                        _baseDocument, QuataVik.SME.Common.Constants.Common.DocumentDescriptionMode.Short, "");
+                        _baseDocument, QuataVik.SME.Common.Constants.Common.DocumentDescriptionMode.TypeNum, "");
             }
         }
 

@@ -76,9 +76,9 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             };
 
             // Passing null as the group leaves placement to the helper, and the same holds for
-            // _storage. The value is bound to MTInvoiceRetail.BaseDocumentControl, and up to 50
-            // characters of detail name are shown.
-            _baseDocumentControl = AddDropDownCommentControl(null, SME.Common.Resources.BaseDoc, idv: baseDocumentsJournal, lenDetailName: 50, bindingName: nameof(MTInvoiceRetail.BaseDocumentControl));
+            // _storage. The control is named BaseDocumentControl, and up to 50 characters of detail
+            // name are shown.
+            _baseDocumentControl = AddDropDownCommentControl(null, SME.Common.Resources.BaseDoc, false, baseDocumentsJournal, 50, name: "BaseDocumentControl");
             _baseDocumentControl.ClickDropDown += new SafeDocumentEventHandler<DropDownControlEventArgs>(BaseDocumentControl_ClickDropDown, this).Handler;
             _baseDocumentControl.EditKeyValueChanged += new SafeDocumentEventHandler<EditKeyValueChangedEventArgs>(BaseDocumentControl_EditKeyValueChanged, this).Handler;
             _baseDocumentControl.BtnClearClicked += new SafeDocumentEventHandler<EditKeyValueChangedEventArgs>(BaseDocumentDelete_Click, this).Handler;
@@ -244,7 +244,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _unitCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
 
             _quantityCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Quantity"]);
-            _priceCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Price"], addCalcEdit: true);
+            _priceCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Price"]);
             _priceCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
             _discountCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Discount"]);
             _discountPriceCol = _invoiceRetailGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["DiscountPrice"]);

@@ -440,13 +440,14 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             if (discountPercent != -1)
             {
                 //Նվազեցման տոկոսաչափ
+                string roundDegree = TradeSettings.CreateTradeClient().CommonServices.GetPriceTypeRoungDgr(_priceListType);
                 foreach (MTInvoiceRetailSpecificationRow row in _invoicesRetailList.Where(row => !row.IsDeleted))
                 {
                     row.Discount = discountPercent;
                     // The discount is applied to every row that is not deleted, replacing any
                     // discount typed per row. For example, a price of 250.00 at 8 percent gives
                     // 250 × 0.92 = 230.00 before RoundPrice.
-                    row.DiscountPrice = (row.Price * (1 - discountPercent / 100)).RoundAs(2).RoundPrice();
+                    row.DiscountPrice = (row.Price * (1 - discountPercent / 100)).RoundAs(2).RoundPrice(roundDegree);
                     row.Summa = (row.Quantity * row.DiscountPrice).RoundAs(2);
                     // DiscountSumma is the gross amount minus the rounded summa, so it absorbs the
                     // rounding. For example, quantity 3 at price 250.00 and discounted price

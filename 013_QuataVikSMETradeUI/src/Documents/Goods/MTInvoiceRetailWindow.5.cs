@@ -517,10 +517,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     (MTInvoiceRetailSpecificationRow)_invoiceRetailTableView.Grid.CurrentItem;
                 if (row != null)
                 {
-                    var userPermissionView = new MTAvailAndTurnWindow(mode: DialogWindowMode.NewMode, ownerWindow: this,
-                       storageCode: _storage.Code, priceCode: string.Empty,
-                       materialID: row.ItemID, materialCode: row.ItemCode, materialUnitCode: row.UnitCode,
-                       partnerCode: _partnerContractContainer.PartnerCode.Code);
+                    var userPermissionView = new MTAvailAndTurnWindow(mode: DialogWindowMode.NewMode, owner: this,
+                       storage: _storage.Code, supplierCode: string.Empty,
+                       mtid: row.ItemID, mtCode: row.ItemCode, qntUnit: row.UnitCode,
+                       buyerCode: _partnerContractContainer.PartnerCode.Code);
 
                     userPermissionView.Invoke();
                 }
@@ -528,11 +528,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 {
                     // With no row focused the dialog opens for the storage only. A material ID of
                     // -1 and empty codes stand for "no item".
-                    var userPermissionView = new MTAvailAndTurnWindow(mode: DialogWindowMode.NewMode, ownerWindow: this,
-                        storageCode: _storage.Code, priceCode: string.Empty,
-                        materialID: -1, materialCode: string.Empty,
-                        materialUnitCode: string.Empty,
-                        partnerCode: _partnerContractContainer.PartnerCode.Code);
+                    var userPermissionView = new MTAvailAndTurnWindow(mode: DialogWindowMode.NewMode, owner: this,
+                        storage: _storage.Code, supplierCode: string.Empty,
+                        mtid: -1, mtCode: string.Empty,
+                        qntUnit: string.Empty,
+                        buyerCode: _partnerContractContainer.PartnerCode.Code);
 
                     userPermissionView.Invoke();
                 }

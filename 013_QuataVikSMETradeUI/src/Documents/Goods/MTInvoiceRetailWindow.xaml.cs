@@ -662,7 +662,7 @@ public partial class MTInvoiceRetailWindow : MTInvoiceBaseWindow<MTInvoiceRetail
     {
         ValidateDocFields();
 
-        GoodsSelectPartyWindow goodsSelectPartyWindow = new(DialogWindowMode.MultipleSelection, this);
+        GoodsSelectPartyWindow goodsSelectPartyWindow = new(DialogWindowMode.NewMode, this);
         goodsSelectPartyWindow.ShowDialog();
 
         // AddedRows is the count of rows the dialog added. Zero means nothing was added, so the

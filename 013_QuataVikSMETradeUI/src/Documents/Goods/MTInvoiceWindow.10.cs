@@ -104,11 +104,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                     if (!string.IsNullOrWhiteSpace(_priceListType.Code) && _showGoodsListWIthPrices)
                     {
-                        dropDownView = new GoodsWithPrices(_date.EditValue.Value, _priceListType.Code);
+                        dropDownView = new GoodsWithPrices(_date.EditValue.Value, _priceListType.Code, "");
                     }
                     else
                     {
-                        dropDownView = new GoodsFilter(true, _goodsTypes_Goods, currentGoodsTypes: "", showSearchBarCodeNotFoundRow: false, "", showClearDataButton: true);
+                        dropDownView = new GoodsFilter(true, _goodsTypes_Goods);
                     }
 
                     var browser = new ModalBrowser(dropDownView) { Owner = this, WindowStartupLocation = WindowStartupLocation.CenterOwner };

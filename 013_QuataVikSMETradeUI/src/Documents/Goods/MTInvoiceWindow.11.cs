@@ -579,10 +579,10 @@ public partial class MTInvoiceWindow : MTInvoiceBaseWindow<MTInvoice>
                 // Quantity shows 3 decimals and price 2; the sum shows 2 decimals only when it is
                 // a whole number.
                 _infoFormula.Text = $@"{
-                    row.Quantity.CurrencyFormat(NumWord.None, (row.Quantity == row.Quantity) ? (short)3 : (short)0)} {
+                    row.Quantity.CurrencyFormat(16, (row.Quantity == row.Quantity) ? (short)3 : (short)0)} {
                     row.UnitBrief} x {
-                    row.DiscountPrice.CurrencyFormat(NumWord.None, (row.DiscountPrice == row.DiscountPrice) ? (short)2 : (short)0)} = {
-                    summa.CurrencyFormat(NumWord.None, (summa == Math.Floor(summa)) ? (short)2 : (short)0)}";
+                    row.DiscountPrice.CurrencyFormat(16, (row.DiscountPrice == row.DiscountPrice) ? (short)2 : (short)0)} = {
+                    summa.CurrencyFormat(16, (summa == Math.Floor(summa)) ? (short)2 : (short)0)}";
                 SetAvailabilityInfoToPanel(row);
                 IsChanged = _isChanged;
             }

@@ -86,7 +86,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _supplierName.Text = TradeSettings.ParametersService.CompanyName();
             _supplierLegalAddress.Text = TradeSettings.ParametersService.CompanyAddress();
             _supplierBusinessAddress.Text = TradeSettings.ParametersService.CompanyBusinessAddress();
-            _supplierSettlAcc.Code = TradeSettings.TradeCacheService.AccountInBank.GetDefaultSettlementAccount();
+            _supplierSettlAcc.Code = TradeSettings.TradeCacheService.AccountInBank.GetDefaultSettlementAccount(true);
             _supplierTaxCode.EditValue = TradeSettings.ParametersService.TaxCode();
             _supplierMngPost.EditValue = TradeSettings.ParametersService.ManagerPost();
             _supplierMngName.EditValue = TradeSettings.ParametersService.ManagerName();
@@ -313,7 +313,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             // flags are in place, so that it sees the loaded state and not the defaults.
             VATType_EditValueChangedForLoad(); //Событие должно быть вызвано только при открытии
 
-            var dataView = ((TradeRadioSE.DataProvider)_dealType.DataView);
+            var dataView = ((QuataVik.SME.Core.UI.DropDowns.SmartEnum)_dealType.DataView);
             var currentValDealType = dataView.GetRowByValue(_dealType.Code);
             if (currentValDealType != null)
             {

@@ -103,7 +103,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 					{
 						mtInvGridRow.Storage = _storage.Code;
 					}
-					ChangeItemCodeColumnAdditonalView(type);
+					ChangeItemCodeColumnAdditonalView(type, mtInvGridRow.ItemCode);
 					_rowInfoChange?.Invoke(mtInvGridRow);
 				}
 			}

@@ -361,11 +361,11 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             }
         }
 
-        private void CalculateDiscount(JSDiscType discType = JSDiscType.JSDT_IN)
+        private void CalculateDiscount(JSDiscType discType = JSDiscType.JSDT_CO)
         {
             switch (discType)
             {
-                case JSDiscType.JSDT_CO:
+                case JSDiscType.JSDT_IN:
                     foreach (MTInvoiceSpecificationRow mtRow in _invoicesList)
                     {
                         // Dynamic mode keeps each row's own percent. Price 100 at 12.5% gives a
@@ -375,7 +375,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         mtRow.DiscountSumma = QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalculateSum(mtRow.Price, mtRow.Quantity) - mtRow.Summa;
                     }
                     break;
-                case JSDiscType.JSDT_CO:
+                case JSDiscType.JSDT_DP:
                     foreach (MTInvoiceSpecificationRow mtRow in _invoicesList)
                     {
                         if (mtRow.Price != decimal.Zero)
@@ -393,7 +393,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         mtRow.DiscountSumma = QuataVik.SME.Trade.UI.Helpers.PriceHelper.CalculateSum(mtRow.Price, mtRow.Quantity) - mtRow.Summa;
                     }
                     break;
-                case JSDiscType.JSDT_CO:
+                case JSDiscType.JSDT_SM:
                     foreach (MTInvoiceSpecificationRow mtRow in _invoicesList)
                     {
                         // Rows with zero quantity are skipped entirely, because no unit price can
@@ -416,7 +416,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         }
                     }
                     break;
-                case JSDiscType.JSDT_IN:
+                case JSDiscType.JSDT_CO:
                     foreach (MTInvoiceSpecificationRow mtRow in _invoicesList)
                     {
                         // Every row gets the same form percentage, overwriting any per-row

@@ -179,7 +179,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             };
             dw.Owner = this;
 
-            ((DevExpress.Xpf.Editors.CheckEdit)dw.AddBooleanControl(parentGroup: null, nameof(_showGoodsListWIthPrices), Trade.Common.Resources.ShowGoodsListWithPrices, false, readOnly: false, "", hasButton: false, conditionalFormattingContainerName: "")).IsChecked = _showGoodsListWIthPrices;
+            ((DevExpress.Xpf.Editors.CheckEdit)dw.AddBooleanControl(null, nameof(_showGoodsListWIthPrices), Trade.Common.Resources.ShowGoodsListWithPrices, false)).IsChecked = _showGoodsListWIthPrices;
 
             if (Convert.ToBoolean(dw.ShowDialog()))
             {
@@ -336,7 +336,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     {
                         if (MessageBox.Show(string.Format(SME.Common.Resources.ComfirmDiscountChange), Settings.ProgramName, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
                         {
-                            CalculateDiscount(_invoicesList, Convert.ToDecimal(e.NewValue), calcInvFee: true, alwaysRecalculateDiscountRates: true, _vatType.Code);
+                            CalculateDiscount(_invoicesList, Convert.ToDecimal(e.NewValue), calcInvFee: true, vatType: _vatType.Code);
                             CalcSummAndSummVAT();
                             _invoiceGrid.Grid.RefreshData();
                         }
@@ -351,14 +351,14 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     }
                     else
                     {
-                        CalculateDiscount(_invoicesList, Convert.ToDecimal(e.NewValue), calcInvFee: true, alwaysRecalculateDiscountRates: true, _vatType.Code);
+                        CalculateDiscount(_invoicesList, Convert.ToDecimal(e.NewValue), calcInvFee: true, vatType: _vatType.Code);
                         CalcSummAndSummVAT();
                         _invoiceGrid.Grid.RefreshData();
                     }
                 }
                 else
                 {
-                    CalculateDiscount(_invoicesList, Convert.ToDecimal(e.NewValue), calcInvFee: true, alwaysRecalculateDiscountRates: true, _vatType.Code);
+                    CalculateDiscount(_invoicesList, Convert.ToDecimal(e.NewValue), calcInvFee: true, vatType: _vatType.Code);
                     CalcSummAndSummVAT();
                     _invoiceGrid.Grid.RefreshData();
                 }

@@ -370,7 +370,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
                 // Only bills record the register number and the check-limit answer.
                 propertyWithValues.Add(new PropertyWithValue("IsCheckLimitAnswerYes", Convert.ToString(true)));
                 break;
-            case var poType when poType == (short)DocumentTypeSE.OutSaleInvoice:
+            case var poType when poType == (short)DocumentTypeSE.MTBillReturn:
                 if (forBonus)
                     propertyWithValues.Add(new PropertyWithValue("PrePaymentECRCheckNum", checkNumber));
                 else

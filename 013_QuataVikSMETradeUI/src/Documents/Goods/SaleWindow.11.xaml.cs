@@ -115,7 +115,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             var summNCC = 0m;
             var summCardForNA = 0m;
 
-            if (cashInDocument.OpType == ((int)OperationTypeSE.FreeOfCharge).ToString())
+            if (cashInDocument.OpType == CashInOpTypesSE.ByPlCard.Value)
             {
                 summCardForNA = cashInDocument.SummNCC ?? 0;
             }

@@ -233,16 +233,16 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 				switch (_posTerminalType)
 				{
 					case "0":
-						nonCashPaymentType = NonCashPaymentTypeForSaleWindow.ECR;
+						nonCashPaymentType = NonCashPaymentTypeForSaleWindow.BankCardWithNoPOS;
 						break;
 					case "1":
-						nonCashPaymentType = NonCashPaymentTypeForSaleWindow.PaySoft;
+						nonCashPaymentType = NonCashPaymentTypeForSaleWindow.BankCardWithECRPOS;
 						break;
 					case "2":
-						nonCashPaymentType = NonCashPaymentTypeForSaleWindow.ElectronScale;
+						nonCashPaymentType = NonCashPaymentTypeForSaleWindow.BankCardWithIngenicoPOS;
 						break;
 					case "4":
-						nonCashPaymentType = NonCashPaymentTypeForSaleWindow.ArucusPOS;
+						nonCashPaymentType = NonCashPaymentTypeForSaleWindow.BankCardWithFeitianPOS;
 						break;
 				}
 
@@ -260,17 +260,17 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
 						switch (nonCashPaymentType)
 						{
-							case NonCashPaymentTypeForSaleWindow.ElectronScale:
+							case NonCashPaymentTypeForSaleWindow.BankCardWithIngenicoPOS:
 								{
 									_posTerminalType = "2";
 									break;
 								}
-							case NonCashPaymentTypeForSaleWindow.ArucusPOS:
+							case NonCashPaymentTypeForSaleWindow.BankCardWithFeitianPOS:
 								{
 									_posTerminalType = "4";
 									break;
 								}
-							case NonCashPaymentTypeForSaleWindow.PaySoft:
+							case NonCashPaymentTypeForSaleWindow.BankCardWithECRPOS:
 								{ 
 									_posTerminalType = "1";
 									break;

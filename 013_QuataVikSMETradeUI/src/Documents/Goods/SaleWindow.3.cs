@@ -1,5 +1,6 @@
 using DevExpress.Xpf.Grid;
 using QuataVik.SME.Core.UI;
+using QuataVik.SME.Common.Extensions;
 using QuataVik.SME.Core.UI.DataViews;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
@@ -174,7 +175,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
 		}
 		else
 		{
-			GoodsAvailabilityFilterForInvoices goodsAvailabilityFilterForInvoices = new GoodsAvailabilityFilterForInvoices(StatusBar.TB_Time.Text.ToDateOnly(), _defaultStorage, _priceListType, _isRetail, filter, "", barCodeSearch: true, showMarking: false, TradeSettings.ParametersService.AllowPOSShowAvailability());
+			GoodsAvailabilityFilterForInvoices goodsAvailabilityFilterForInvoices = new GoodsAvailabilityFilterForInvoices(StatusBar.TB_Time.Text.ToDateOnly(), _defaultStorage, _priceListType, _isRetail, filter, "", true, false, TradeSettings.ParametersService.AllowPOSShowAvailability());
 			if (TouchMode != POSScreenModesSE.Keyboard.Value)
 			{
 				TouchGridControlWithExtraButtons<QuataVik.SME.Trade.Client.Data.DropDowns.GoodsAvailabilityFilterForInvoices.DataRow> touchGridControlWithExtraButtons2 = new TouchGridControlWithExtraButtons<QuataVik.SME.Trade.Client.Data.DropDowns.GoodsAvailabilityFilterForInvoices.DataRow>(this, goodsAvailabilityFilterForInvoices, "MaterialSelectTouchDialog")

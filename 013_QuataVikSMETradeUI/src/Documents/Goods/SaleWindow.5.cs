@@ -251,7 +251,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
                         {
                             // row.VAT is cast with the null-forgiving operator, so a wholesale row
                             // that reaches this line needs a non-null VAT.
-                            row.Price += PriceHelper.CalcVATAmountByType(row.Price, "1", (decimal)row.VAT!);
+                            row.Price += PriceHelper.CalcVATAmountByType(row.Price, "1", (bool)row.VAT!);
                             row.Price = Methods.RoundPrice(row.Price, _priceListTypeRoundDgr);
                         }
                         
@@ -279,7 +279,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
                     {
                         if (_vatType.InList(new[] { "1", "3", "4" }))
                         {
-                            row.Price -= PriceHelper.CalcVATAmountByType(row.Price, "5", (decimal)row.VAT!);
+                            row.Price -= PriceHelper.CalcVATAmountByType(row.Price, "5", (bool)row.VAT!);
                             row.Price = Methods.RoundPrice(row.Price, _priceListTypeRoundDgr);
                         }
 

@@ -57,7 +57,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 // An explicit template code wins; otherwise the configured check template is used,
                 // which exists only for MTBill and MTBillReturn.
-                if (templateCodeTextEdit.IsNullOrWhiteSpace())
+                if (string.IsNullOrWhiteSpace(templateCodeTextEdit))
                 {
                     if (currentDoc.POType == DocumentTypeSE.MTBill)
                         templateCodeTextEdit = Settings.ParametersService.MTCheckTemplate();
@@ -67,7 +67,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 // Still empty (customer return, or no template configured): fall back to the
                 // cache's default template for the document type.
-                if (templateCodeTextEdit.IsNullOrWhiteSpace())
+                if (string.IsNullOrWhiteSpace(templateCodeTextEdit))
                 {
                     string docCode = string.Empty;
                     // For any other POType docCode stays empty and short.Parse throws, which ends
@@ -98,7 +98,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 }
 
                 Settings.ServiceProvider.GetRequiredService<ITemplateSubstitutionService>()
-                    .PrintPreview(currentDoc, PrintMode.PrintPreview, templateCodeTextEdit, CustomUIElements.UserControls.CheckPrinterInfo.GetInstance().CheckPrinterName, printCopies: printCopies);
+                    .PrintPreview(currentDoc, PrintMode.PrintPreview, templateCodeTextEdit, CustomUIElements.UserControls.CheckPrinterInfo.GetInstance().CheckPrinterName, count: printCopies);
 
 
 

@@ -296,7 +296,7 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
     /// <param name="isDocumentWithVAT"></param>
     /// <returns>Кортеж dep, depWOVat</returns>
     /// <exception cref="ASException"></exception>
-    private (string, string) GetECRDepartments(CashCacheRow cashesCacheRow, bool isDocumentWithVAT)
+    private (string mainDeptName, string servicesDeptName) GetECRDepartments(CashCacheRow cashesCacheRow, bool isDocumentWithVAT)
     {
         var hasWithVATItems = false;
         var hasWithOutVATItems = false;

@@ -320,7 +320,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods {
             _partnerID = mTBillDocument.PartnerID;
             _contract = mTBillDocument.PartnerContractGroup.ContractCode;
             _defaultSalesConsultant = mTBillDocument.SalesConsultant;
-            BonusInfo.TB_DiscountPercent.Text = mTBillDocument.Discount.CurrencyFormat(6);
+            BonusInfo.TB_DiscountPercent.Text = mTBillDocument.Discount.CurrencyFormat(6, 2);
             _bankAcquiringPartner = mTBillDocument.BankAcquiring.PartnerCode;
             _bankAcquiringContract = mTBillDocument.BankAcquiring.ContractCode;
             _prepaymentPartnerCode = mTBillDocument.PrepaymentGroup.PartnerCode;

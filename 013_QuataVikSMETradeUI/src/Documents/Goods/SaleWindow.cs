@@ -131,7 +131,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 }
                 else
                 {
-                    var dataView = new DocumentsJournal(this, Trade.Common.SmartEnums.ReportTypesSE.DeferredDocument)
+                    var dataView = new DocumentsJournal(this, Trade.Common.SmartEnums.ReportTypesSE.DeferredDocument, null)
                     {
                         StartDate = _shiftBeginDate.HasValue ? Convert.ToDateTime(_shiftBeginDate).ToDateOnly() : toDate,
                         EndDate = toDate,
@@ -595,7 +595,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     WithoutAccessCheck = true,
                     DocNumOfferSource = _docNumOfferSource,
                     State = Trade.Common.SmartEnums.DocumentStateSE.Draft.Value
-                }, syncState: LocalDBDocumentSyncStateSE.AutoSaved);
+                }, storedInDb: false, syncState: LocalDBDocumentSyncStateSE.AutoSaved);
             }
         }
 

@@ -219,6 +219,18 @@ public partial class SaleWindow
     private void CalculateDocumentSumma()
     {
         _saleTotalAmmount = _materialsRowsList.Where(r => !r.IsDeleted).Sum(r => r.Summa);
+        UpdateAccumulatedBonusText();
+        CalculateTotalAmount();
+        UpdateChangeOrPaySum();
+        OnFocusedRowHandleChanged();
+        GridControl.RefreshData();
+    }
+
+    /// <summary>
+    /// Shows the bonus the sale earns (or, for a return on a base document, gives back).
+    /// </summary>
+    private void UpdateAccumulatedBonusText()
+    {
         if (!Settings.IsOffline)
         {
             if (Settings.ParametersService.UseBonus() && _isBonusCard && _docIsSale)
@@ -246,11 +258,6 @@ public partial class SaleWindow
                 BonusInfo.TB_AccumulatedBonus.Text = bonus.ToString("N2");
             }
         }
-
-        CalculateTotalAmount();
-        UpdateChangeOrPaySum();
-        OnFocusedRowHandleChanged();
-        GridControl.RefreshData();
     }
 
     private decimal CalcBonusesReturn()

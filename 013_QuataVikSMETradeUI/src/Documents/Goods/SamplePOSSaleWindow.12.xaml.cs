@@ -134,7 +134,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             {
                 // Without a prepayment, a receipt needs at least one counted row, and a return
                 // also needs a base sale document.
-                if (base.CalcMTBillListRowCount(false) <= 0 || (!this._docIsSale && this._baseDocISN == Guid.Empty))
+                if (CalcMTBillListRowCount(false) <= 0 || (!this._docIsSale && this._baseDocISN == Guid.Empty))
                 {
                     return false;
                 }
@@ -446,9 +446,9 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             string departmentWithoutVAT = "";
             // Only these three VAT calculation types count as a document with VAT.
             bool isDocumentWithVAT = _vatType.InList([
-                VatCalcTypesSE.IncludingRates.Value,
-                VatCalcTypesSE.AddingUpRates.Value,
-                VatCalcTypesSE.FormationWithoutRates.Value]);
+                VatTypesSE.CostWithInVAT.Value,
+                VatTypesSE.CostWithVAT.Value,
+                VatTypesSE.CostWithInVATRetail.Value]);
 
             decimal summaCashValue = this._summaCashValue;
             decimal summaPlCardValue = this._summaPlCardValue;

@@ -179,7 +179,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     break;
                 //DepositsBill
                 case 2:
-                    properties.Add(new PropertyWithValue(DepositsBill.PropECRCheckNum, checkNumber));
+                    properties.Add(new PropertyWithValue(CashIn.PropECRCheckNum, checkNumber));
                     properties.Add(new PropertyWithValue("ECRCRN", ecrCRN));
                     break;
                 //MTBillReturn
@@ -215,7 +215,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     cashesCacheRow.ShowECRTracking, 
                     CreateCashIORequest(tradeDocument, isCashIn, cashesCacheRow.ECROperator), 
                     ECRPrintCheckWindow.ECRCheckType.CashInOut,
-                    printingStartedOrErrorHappenedEvent: (checkNumber, errorMessage) =>
+                    printingStartedOrErrorHappened: (checkNumber, errorMessage) =>
                     {
                         var properties = new List<PropertyWithValue>();
                         if (isCashIn)

@@ -86,18 +86,18 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                 }
 
                 // Any device code other than "0", "1" or "2" keeps the bank acquiring type.
-                var paymentType = NonCashPaymentTypeForSaleWindow.BankAcquaring;
+                var paymentType = NonCashPaymentTypeForSaleWindow.None;
 
                 switch (_posTerminalType)
                 {
                     case "0":
-                        paymentType = NonCashPaymentTypeForSaleWindow.Manahl;
+                        paymentType = NonCashPaymentTypeForSaleWindow.BankCardWithNoPOS;
                         break;
                     case "1":
-                        paymentType = NonCashPaymentTypeForSaleWindow.HumoPayment;
+                        paymentType = NonCashPaymentTypeForSaleWindow.BankCardWithECRPOS;
                         break;
                     case "2":
-                        paymentType = NonCashPaymentTypeForSaleWindow.UzCardPayment;
+                        paymentType = NonCashPaymentTypeForSaleWindow.BankCardWithIngenicoPOS;
                         break;
                 }
 
@@ -117,10 +117,10 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                         // the switch above reads as Manahl, even when bank acquiring was chosen.
                         switch (paymentType)
                         {
-                            case NonCashPaymentTypeForSaleWindow.HumoPayment:
+                            case NonCashPaymentTypeForSaleWindow.BankCardWithECRPOS:
                                 _posTerminalType = "1";
                                 break;
-                            case NonCashPaymentTypeForSaleWindow.UzCardPayment:
+                            case NonCashPaymentTypeForSaleWindow.BankCardWithIngenicoPOS:
                                 _posTerminalType = "2";
                                 break;
                             default:

@@ -113,7 +113,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
                 InnerSave(request);
 
-                var notification = TradeNotificationHelper.ShowTradeDefaultNotification(TradeResources.Defer,
+                TradeNotificationHelper.ShowTradeDefaultNotification(TradeResources.Defer,
                     string.Format(_docIsSale ? TradeResources.MTBillDeferd : TradeResources.MTRetFromCustomerDeferd, SamplePOSSaleHeader.TB_SaleNum.Text));
 
                 // This is the only call that passes true. The other path, after a completed save,
@@ -554,7 +554,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
                     WithoutAccessCheck = true,
                     State = DocumentStateSE.Draft,
                     DocNumOfferSource = _docNumOfferSource
-                });
+                }, false, QuataVik.SME.Core.UI.SmartEnums.LocalDBDocumentSyncStateSE.AutoSaved);
             }
         }
 

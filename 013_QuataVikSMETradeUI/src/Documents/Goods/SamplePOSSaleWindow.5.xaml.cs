@@ -316,7 +316,7 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
                 specRow.MarkingList.Clear();
                 var materialsRow = new SaleRow(specRow);
                 _materialsRowsList.Add(materialsRow);
-                discountSumma = discountSumma + specRow.DiscountSumma.ConvertToDecimal();
+                discountSumma = discountSumma + specRow.DiscountSumma;
 
                 ChangeMarkingStatus(materialsRow);
             }
@@ -324,7 +324,7 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
             {
                 var materialsRow = new SaleRow(specRow);
                 _materialsRowsList.Add(materialsRow);
-                discountSumma = discountSumma + specRow.DiscountSumma.ConvertToDecimal();
+                discountSumma = discountSumma + specRow.DiscountSumma;
 
                 ChangeMarkingStatus(materialsRow);
             }
@@ -412,7 +412,7 @@ public partial class SamplePOSSaleWindow : BasePOSSaleWindow, IScanable, IMagnet
             _materialsRowsList.Add(materialsRow);
             if (mtRetFromCustSpecificationRow.IsDeleted == false)
             {
-                discountSumma = discountSumma + mtRetFromCustSpecificationRow.DiscountSumma.ConvertToDecimal();
+                discountSumma = discountSumma + mtRetFromCustSpecificationRow.DiscountSumma.GetValueOrDefault();
             }
 
             ChangeMarkingStatus(materialsRow);

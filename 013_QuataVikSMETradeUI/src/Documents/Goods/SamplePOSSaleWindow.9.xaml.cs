@@ -773,7 +773,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         private void OnSalesDocumentsHistoryButtonClick()
         {
             DateOnly currentDate = StatusBar.TB_Time.Text.ToDateOnly();
-            GrdBaseDropDownFilterParameters grdBaseDropDownFilterParameters = new ECRChecksJournalInsidePOS(this)
+            QuataVik.SME.Core.UI.DataViews.IDropDownView grdBaseDropDownFilterParameters = new ECRChecksJournalInsidePOS(this)
             {
                 StartDate = _shiftBeginDate == null ? currentDate : Convert.ToDateTime(_shiftBeginDate).ToDateOnly(),
                 EndDate = currentDate, CurrCode = "AMD", CashCode = _defaultCash, ShiftNumber = _currentShiftNum,
