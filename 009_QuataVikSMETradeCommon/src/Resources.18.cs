@@ -443,4 +443,14 @@ public static partial class Resources
         : LanguageService.IsRussian
             ? "Сумма возврата кредитной оплаты больше суммы кредитной оплаты документа основания"
             : "Returning credit amount is greater than credit amount in base document";
+
+    /// <summary>
+    /// {0} is the caption of the discount-server setting. The texts are written for the contract
+    /// dialog's warning; no earlier text exists.
+    /// </summary>
+    public static string ConnectTob2bquatavikDiscountServerIsFalse => LanguageService.IsArmenian
+        ? "Բոնուսներն օգտագործվում են, սակայն «{0}» պարամետրն անջատված է․ պայմանագրի բոնուսային դաշտերը չեն ցուցադրվում։"
+        : LanguageService.IsRussian
+            ? "Бонусы используются, но параметр «{0}» выключен: бонусные поля договора не отображаются."
+            : "Bonuses are in use, but \"{0}\" is off: the contract's bonus fields are not shown.";
 }

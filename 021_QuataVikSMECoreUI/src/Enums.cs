@@ -143,7 +143,12 @@ namespace QuataVik.SME.Core.UI
         ViewMode,
         DeleteMode,
         CreateCopyMode,
-        CreateCopyModeWithNext
+        CreateCopyModeWithNext,
+        Locate,
+        AssignMode,
+        Printing,
+        Data,
+        Joining
     }
 
     public enum TextBlockImage

@@ -157,7 +157,7 @@ namespace QuataVik.SME.Trade.UI.CustomUIElements
 
                     // Deleted and gift rows are left out. The quantity is cast to int, so a
                     // fractional quantity such as 2.7 becomes 2.
-                    case short poType when poType == DocumentTypeSE.MTInvoice.Value || poType == DocumentTypeSE.MTInvoicePrepayment.Value:
+                    case short poType when poType == DocumentTypeSE.MTInvoice.Value || poType == DocumentTypeSE.InvoiceForPay.Value:
                         foreach (MTInvoiceBase.MTInvoiceSpecificationRow row in ((MTInvoiceBase)_doc).MTList)
                         {
                             if (!row.IsDeleted && !row.IsGift)

@@ -257,7 +257,7 @@ public class CashBankOperationsBase<R, P> : TradeDataView<CashBankOperationsData
 
             if (_dataView._isCashDeskOp)
             {
-                _cashBankCode = AddDropDownControl(mainControl, "CashBankCode", CommonResources.Cash, new Cashes());
+                _cashBankCode = AddDropDownControl(mainControl, "CashBankCode", CommonResources.Cash, new DropDown.Cashes());
             }
             else
             {

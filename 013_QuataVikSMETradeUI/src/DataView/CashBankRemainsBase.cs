@@ -190,7 +190,7 @@ public class CashBankRemainsBase<R, P> : TradeDataView<CashBankRemainsDataProvid
                 _accCode = AddDropDownControl(
                 nameof(Code),
                 CommonResources.Cash,
-                new Cashes(),
+                new DropDown.Cashes(),
                 isRequired: !useParamValues);
             }
             else

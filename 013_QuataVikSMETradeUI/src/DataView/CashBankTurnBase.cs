@@ -181,7 +181,7 @@ namespace QuataVik.SME.Trade.UI.DataView
 
                 if (dataView._isCashDeskTurn)
                 {
-                    _accCode = AddDropDownControl(main, "Code", CommonResources.Cash, new Cashes(), false, false, !useParamValues);
+                    _accCode = AddDropDownControl(main, "Code", CommonResources.Cash, new DropDown.Cashes(), false, false, !useParamValues);
                 }
                 else
                 {

@@ -217,7 +217,7 @@ namespace QuataVik.SME.Trade.UI.DataView
                 _endDate.EditValue = useParamValues ? dataView.EndDate : Settings.HostingEnvironment.DateEnd;
                 AddSpecialDateButton(hlg, _startDate, _endDate);
 
-                _cashCode = AddDropDownControl(nameof(ECRCheckList.CashCode), CommonResources.Cash, new Cashes(false, false), false, false, !useParamValues);
+                _cashCode = AddDropDownControl(nameof(ECRCheckList.CashCode), CommonResources.Cash, new DropDown.Cashes(false, false), false, false, !useParamValues);
                 // Empty code means no cash desk filter; the same applies to partner, employee and
                 // state.
                 _cashCode.Code = useParamValues ? dataView.CashCode : "";

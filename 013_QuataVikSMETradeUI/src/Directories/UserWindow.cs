@@ -43,7 +43,7 @@ namespace QuataVik.SME.Trade.UI.Directories
             _cardNumber = AddStringControl(
                 "CardNumber", Common.Resources.UserCardNumber, 50, false, false);
             _pin = AddPasswordControl("PIN", 
-                SME.Common.Resources.PINCode, 4, false, false);
+                SME.Common.Resources.PINCode, QuataVik.SME.Common.Constants.Common.LenUserPIN, false, false);
             // Both PIN boxes start empty so that a new user saves an empty PIN when nothing is
             // typed.
             _pin.EditValue = string.Empty;
@@ -51,7 +51,7 @@ namespace QuataVik.SME.Trade.UI.Directories
             // as changed.
             _pin.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(PinChanged).Handler;
             _confirmPin = AddPasswordControl("ConfirmPIN", 
-                "Подтверждение ПИН-кода", 4, false, false);
+                "Подтверждение ПИН-кода", QuataVik.SME.Common.Constants.Common.LenUserPIN, false, false);
             _confirmPin.EditValueChanged += new SafeEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(PinChanged).Handler;
             _confirmPin.EditValue = string.Empty;
         }

@@ -72,7 +72,7 @@ namespace QuataVik.SME.Trade.UI.Directory
             // stay hidden.
             if (ParametersExtensions.UseBonus(Settings.ParametersService) && ParametersExtensions.ConnectTob2bquatavikDiscountServer((Settings.ParametersService)) == false)
             {
-                MessageBox.Show(string.Format(QuataVik.SME.Trade.Common.Resources.ConnectTob2bquatavikDiscountServerIsFalse, QuataVik.SME.Trade.Common.Parameters.Definitions.ConnectTob2bquatavikDiscountServer.Caption), QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+                Core.UI.MessageBox.Show(string.Format(QuataVik.SME.Trade.Common.Resources.ConnectTob2bquatavikDiscountServerIsFalse, QuataVik.SME.Trade.Common.Parameters.Definitions.ConnectTob2bquatavikDiscountServer.Caption), QuataVik.SME.Trade.Common.Resources.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
             _partCode = AddDropDownControl(Definition.Fields[nameof(Contract.PartCode)], new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption), true, true, -1);
             _partCode.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(PartCode_EditValueChanged).Handler;

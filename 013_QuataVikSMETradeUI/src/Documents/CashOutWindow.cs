@@ -307,6 +307,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                 _date, _currCode, _summa, _summaNCC, true, true);
             _partnerContractContainer.PartnerCodeEditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(PartnerCodeEditValueChanged, this).Handler;
             _partnerContractContainer.PartnerCodeEditAdditionalValueChanged += new SafeDocumentEventHandler<EventArgs>(PartnerCode_EditAdditionalValueChanged, this).Handler;
+            _partnerContractContainer.ContractCodeEditValueChanged += new SafeDocumentEventHandler<EventArgs>(ContractCodeEditValueChanged_EditAdditionalValueChanged, this).Handler;
 
             // Касса прихода
             _cashInDesk = AddDropDownControl(lgPartnerContract, Definition.Fields[nameof(CashOut.CashInDesk)],

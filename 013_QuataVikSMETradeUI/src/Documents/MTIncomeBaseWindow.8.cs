@@ -304,7 +304,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 
                 //Եկամուտների օրդեր, Ծախսերի օրդեր
                 case var _ when poType == (short)DocumentTypeSE.MTBill:
-                case var _ when poType == (short)DocumentTypeSE.MTInvoice:
+                case var _ when poType == (short)DocumentTypeSE.MTSaleRetail:
                     var invoice = (MTInvoiceBase)BaseDocument;
                     _comment.EditValue = BaseDocument.Comment;
                     _vatType.Code = invoice.VATType;

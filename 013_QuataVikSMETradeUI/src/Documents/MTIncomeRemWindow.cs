@@ -57,6 +57,12 @@ using CommonResources = QuataVik.SME.Common.Resources;
 [DocumentWindow(24)]
 public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
 {
+    /// <summary>
+    /// PO.CreateType values of the retail variant (no purchase prices or totals) and the storno
+    /// variant (no sale prices). The numbers are a guess: no file gives the stored values.
+    /// </summary>
+    public const short CreateTypeRetail = 2;
+    public const short CreateTypeStorno = 3;
     public DropDownControl _storage;
     TextEditExt _barCode;
     System.Windows.Controls.Button _codeEnter;
@@ -129,7 +135,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         _codeEnter.Click += new RoutedEventHandler(OnCodeEnter_Click);
 
         _tabs = AddTabControl();
-        var generalGroup = AddTabbedGroup(_tabs, CommonResources.General, nameof(generalGroup));
+        var generalGroup = AddTabbedGroup(_tabs, CommonResources.General, "generalGroup");
         _supplierContractContainer = AddPartnerContractGroupControls(generalGroup, (PartnerContractGroupDefinition)Definition.Fields["PartnerContractGroup"], _date, null, null);
         _comment = AddComboBoxControl(generalGroup, Definition.Fields["Comment"], TradeSettings.TradeCacheService.StandardComments.GetCaptionsList());
         _owner = AddDropDownControl(generalGroup, Definition.Fields["Owner"], new UsersFilter());
@@ -142,7 +148,7 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         {
             ((LayoutItemWithRequired)_owner.Parent).Visibility = System.Windows.Visibility.Collapsed;
         }
-        var mtListGroup = AddTabbedGroup(_tabs, TradeResources.MTLIST, nameof(mtListGroup));
+        var mtListGroup = AddTabbedGroup(_tabs, TradeResources.MTLIST, "mtListGroup");
 
         // The materials tab was just added last, so its index is the last one. Barcode and code
         // entry switch to it.
@@ -151,9 +157,9 @@ public partial class MTIncomeRemWindow : TradeDocumentWindow<MTIncomeRem>
         // those controls is guarded by the same check.
         if (PO.CreateType != CreateTypeRetail.ToString())
         {
-            _totalSumma = AddNumericControl(mtListGroup, Definition.Fields["Summ"], true, dataItemName: "SUMM", readOnly: true);
-            _vatSumma = AddNumericControl(mtListGroup, Definition.Fields["SummVAT"], true, dataItemName: "SUMMVAT", readOnly: true);
-            _currSumma = AddNumericControl(mtListGroup, Definition.Fields["SummaCurr"], true, dataItemName: "SUMMACURR", readOnly: true);
+            _totalSumma = AddNumericControl(mtListGroup, Definition.Fields["Summ"], true);
+            _vatSumma = AddNumericControl(mtListGroup, Definition.Fields["SummVAT"], true);
+            _currSumma = AddNumericControl(mtListGroup, Definition.Fields["SummaCurr"], true);
             ((LayoutItemWithRequired)_currSumma.Parent).Label = $"{CommonResources.TotalSum} ({TradeSettings.ParametersService.MTCurr()} )";
         }
         _mtIncomeRemGrid = AddGrid(mtListGroup, TradeResources.MTLIST, HorizontalAlignment.Stretch, VerticalAlignment.Stretch);

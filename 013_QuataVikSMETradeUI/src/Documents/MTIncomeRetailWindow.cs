@@ -110,7 +110,7 @@ namespace QuataVik.SME.Trade.UI.Documents
                                 PriceType = priceType,
                                 QntUnit = item.UnitCode,
                                 Curr = priceTypeCurrency,
-                                ItemPrice = Methods.RoundPrice(PriceHelper.FormPriceToSave(item, priceVATType, _constVAT, _vatType.Code), roundDegree, roundToUpper.ToBoolean()),
+                                ItemPrice = Methods.RoundPrice(PriceHelper.FormPriceToSave(item, priceVATType, _constVAT, _vatType.Code), roundDegree, Convert.ToBoolean(roundToUpper)),
                                 Comment = comment,
                                 MTCodeOld = item.MTCode,
                                 QntUnitOld = item.UnitCode,

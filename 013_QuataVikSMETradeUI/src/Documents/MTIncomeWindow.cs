@@ -147,9 +147,9 @@ namespace QuataVik.SME.Trade.UI.Documents
         protected override void CreateChildDocument(short childDocType, MTIncome baseDoc)
         {
             base.CreateChildDocument(childDocType, baseDoc);
-            // Invoice and price-increase documents are also created through the helper from this
-            // receipt, after the base handling.
-            if ((DocumentType)childDocType == DocumentType.Invoice || (DocumentType)childDocType == DocumentType.PriceIncrease)
+            // Purchase-order and confirmed-move documents (children the base switch leaves out) are
+            // also created through the helper from this receipt, after the base handling.
+            if (childDocType == DocumentTypeSE.MTPurchaseOrder.Value || childDocType == DocumentTypeSE.MTMoveWithConfirmation.Value)
             {
                 CreateBasedOnDocHelper.CreateDocument((DocumentTypeSE)childDocType, PO.ISN, DVPID);
             }

@@ -221,8 +221,6 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
             selectedMaterialsList.Add(selectedMaterialsRow);
         }
 
-        // The last positional false sits between the named arguments createSpoilges and the
-        // currency code, so its meaning depends on the constructor's parameter order.
         var pfWindow = new OtherWindows.PricesFormationWindow(goodsList, $"PricesFormation{Name}", true, false, 
             false, "AMD", selectedMaterialsList, this, false, false);
         pfWindow.Invoke();

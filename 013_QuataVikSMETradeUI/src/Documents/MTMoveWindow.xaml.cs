@@ -172,7 +172,7 @@ public partial class MTMoveWindow : TradeDocumentWindow<MTMove>
     protected override void SetControlsReadonly()
     {
         base.SetControlsReadonly();
-        if(_viewMode == WindowViewMode.RowSelect) return;
+        if(_viewMode == WindowViewMode.Select) return;
         _pricesTypes.IsReadOnly = _storageExpenseIsRetail;
 
         SetMotorVehicleReadOnlyProperty();

@@ -162,7 +162,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_summaCol = _mtRetFromCustGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["Summa"], true, true);
 			_vatCol = _mtRetFromCustGrid.AddBooleanColumn(Definition.Grids["MTList"].Columns["VAT"]);
 			_vatCol.Width = 45; 
-			_dealTypeCol = _mtRetFromCustGrid.AddDropDownColumn("DealTypeCaption", QuataVik.SME.Common.Resources.DealType);
+			_dealTypeCol = _mtRetFromCustGrid.AddDropDownColumn("DealTypeCaption", QuataVik.SME.Common.Resources.DealType, 1);
 			((DevExpress.Xpf.Editors.Settings.ButtonEditSettings)_dealTypeCol.EditSettings).IsTextEditable = false;
 			_costPriceCol = _mtRetFromCustGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["CostPrice"], false, true);
 			_costPriceVATCol = _mtRetFromCustGrid.AddNumberColumn(Definition.Grids["MTList"].Columns["CostPriceVAT"], false, true);
@@ -289,7 +289,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_baseECRByCashSum = AddNumericControl(mainTabGroup, Definition.Fields["BaseECRByCashSum"], true);
 			_baseECRByCardSum = AddNumericControl(mainTabGroup, Definition.Fields["BaseECRByCardSum"], true);
 			_baseECRByPrePaymentSum = AddNumericControl(mainTabGroup, Definition.Fields["BaseECRByPrePaymentSum"], true);
-			_returnECRTotalSum = AddNumericControl(reductionTabGroup, QuataVik.SME.Trade.Common.Resources.DocumentsTotal, false);
+			_returnECRTotalSum = AddNumericControl(reductionTabGroup, QuataVik.SME.Trade.Common.Resources.DocumentsTotal, false, 16, 2);
 			_printECRCheck = AddButton(reductionTabGroup, null, $"{CommonResources.ECRC} (F3)", $"{CommonResources.ECRCheck} (F3)", "");
 			_printECRCheck.Click += PrintECRCheck_Click;
 			#endregion

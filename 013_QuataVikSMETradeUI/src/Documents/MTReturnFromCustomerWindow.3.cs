@@ -229,6 +229,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 			{
 				_baseDocument = (TradeDocument)(object)Settings.DocumentService.Load(_baseISN, true, false);
 			}
+			_baseDocumentControl.Text = Helpers.DocumentHelpers.GetDocumentDescription(_baseDocument);
 
 			if (IsOfflineDoc == false)
 			{

@@ -134,7 +134,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _mtStockTakingGrid.AddRowIndicator(35);
 
             _codeCol = _mtStockTakingGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"],
-                new GoodsFilter(itemType: ItemTypesSE.Goods.Value, "", true, "", true, ""), true);
+                new GoodsFilter(true, ItemTypesSE.Goods.Value, "", true, "", true, ""), true);
             _codeCol.Width = 125;
 
             _nameCol = _mtStockTakingGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"]);
@@ -142,7 +142,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             _nameCol.Width = 225;
 
             _unitCodeCol = _mtStockTakingGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitCode"],
-                new MTQntUnits("", includeEmptyRow: false, showAltUnitOnTop: false, "", "0", true), false, true);
+                new MTQntUnits("", false, false, "", "0", true), false, true);
              
             ColumnBase unitBriefCol = _mtStockTakingGrid.AddStringColumn(Definition.Grids["MTList"].Columns["UnitBrief"]);
             unitBriefCol.AllowEditing = DevExpress.Utils.DefaultBoolean.True;
@@ -919,7 +919,7 @@ namespace QuataVik.SME.Trade.UI.Documents
             {
                     
                 FilterDataView = new GoodsGroups(),
-                SearchDataView = new GoodsFilter(itemType: ItemTypesSE.Goods.Value, "", false, "", true, ""),
+                SearchDataView = new GoodsFilter(true, ItemTypesSE.Goods.Value, "", false, "", true, ""),
                 ResultsList = new MTStockTakingFilteredSearchList(),
             };
             var window = new FilteredSearchWindow(filteredSearchList, this, false);

@@ -385,7 +385,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
         ChangeBankCaption(_receiverSettlAcc, _receiverBankCaption);
     }
 
-    private static void ChangeBankCaption(DropDownControl settlAccControl, TextEditExt bankControl)
+    private static void ChangeBankCaption(DropDownControl settlAccControl, TextEdit bankControl)
     {
         // The caption is cleared first so that an unknown or empty account never leaves the
         // previous bank shown.
@@ -489,7 +489,7 @@ public class PayOrderWindow : TradeDocumentWindow<PayOrder>
     protected override void SetControlsReadonly()
     {
         base.SetControlsReadonly();
-        if (_viewMode == WindowViewMode.PrintView)
+        if (_viewMode == WindowViewMode.Print)
         {
             return;
         }

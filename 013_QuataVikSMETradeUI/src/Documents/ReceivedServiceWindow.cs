@@ -135,10 +135,7 @@ namespace QuataVik.SME.Trade.UI.Documents
 				_totalSumma,
 				null,
 				true,
-				true,
-				
-				
-				defaultPartner: true);
+				true);
 			_supplierContractContainer.PartnerCodeEditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(PartnerCodeEditValueChanged, this).Handler;
 			_supplierContractContainer.PartnerCodeEditAdditionalValueChanged += new SafeDocumentEventHandler<System.EventArgs>(PartnerCode_EditAdditionalValueChanged, this).Handler;
 			_supplierContractContainer.ContractCodeEditValueChanged += new SafeDocumentEventHandler<System.EventArgs>(ContractCodeEditValueChanged, this).Handler;
@@ -203,13 +200,14 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_receivedServiceGrid.AddRowIndicator();
 			_filteredSearch = _receivedServiceGrid.AddButton("", TradeResources.GroupAddition, TradeResources.GroupAddition, 130);
 			_filteredSearch.Click += new SafeDocumentEventHandler<System.Windows.RoutedEventArgs>(FilteredSearch_Click, this).Handler;
-			_servCodeCol = _receivedServiceGrid.AddDropDownColumn(Definition.Grids["ReceivedServiceList"].Columns["ServCode"], new GoodsFilter(itemType: ItemTypesSE.Services.Value), allowEditing: true, needUpdate: false, allowNull: false);
+			_servCodeCol = _receivedServiceGrid.AddDropDownColumn(Definition.Grids["ReceivedServiceList"].Columns["ServCode"], new GoodsFilter(itemType: ItemTypesSE.Services.Value));
 			_servCodeCol.Width = 125;
 			_servNameCol = _receivedServiceGrid.AddStringColumn(Definition.Grids["ReceivedServiceList"].Columns["ServName"]);
 			_servNameCol.ReadOnly = true;
 			_servNameCol.Width = 225;
-			_unitCodeCol = _receivedServiceGrid.AddDropDownColumn(Definition.Grids["ReceivedServiceList"].Columns["UnitCode"], new DropDown.MTQntUnits(goodCode: "", defaultValue: "", goodType: ItemTypesSE.Services.Value, needValidate: true),
-				allowEditing: false, needUpdate: true, allowNull: false);
+			_unitCodeCol = _receivedServiceGrid.AddDropDownColumn(Definition.Grids["ReceivedServiceList"].Columns["UnitCode"], new DropDown.MTQntUnits(goodCode: "", itemType: ItemTypesSE.Services.Value),
+				false, isOwnProcessingClickDropDown: true);
+			_unitCodeCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
 			_unitBriefCol = _receivedServiceGrid.AddStringColumn(Definition.Grids["ReceivedServiceList"].Columns["UnitBrief"]);
 			_unitBriefCol.ReadOnly = true;
 			_unitBriefCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;

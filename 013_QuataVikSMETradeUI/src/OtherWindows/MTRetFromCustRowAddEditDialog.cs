@@ -95,10 +95,10 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 
 		public bool? Invoke()
 		{
-			_itemType = AddDropDownControl(_mtRetFromCustWindow.Definition.Grids["MTList"].Columns["ItemType"], new QuataVik.SME.Core.UI.DropDowns.SmartEnum(typeof(GoodsTypesSE)), false, true, Incomplete: false);
+			_itemType = AddDropDownControl(_mtRetFromCustWindow.Definition.Grids["MTList"].Columns["ItemType"], new QuataVik.SME.Core.UI.DropDowns.SmartEnum(typeof(GoodsTypesSE)), false, true);
 			_itemType.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(ItemType_EditValueChanged).Handler;
 
-			_storage = AddDropDownControl(_mtRetFromCustWindow.Definition.Grids["MTList"].Columns["Storage"], new DropDown.Storages(), false, true, Incomplete: false);
+			_storage = AddDropDownControl(_mtRetFromCustWindow.Definition.Grids["MTList"].Columns["Storage"], new DropDown.Storages(), false, true);
 			_storage.Code = _mtRetFromCustWindow._storage.Code;
 			_storage.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(Storage_EditValueChanged).Handler;
 
@@ -154,7 +154,7 @@ namespace QuataVik.SME.Trade.UI.OtherWindows
 				_vat.EditValueChanged += new SafeEventHandler<EditValueChangedEventArgs>(VAT_EditValueChanged).Handler;
 			}
 
-			_dealType = AddDropDownControl(_mtRetFromCustWindow.Definition.Grids["MTList"].Columns["DealType"], new QuataVik.SME.Core.UI.DropDowns.SmartEnum(_vatTypeExist ? typeof(InvoiceDealTypesSE) : typeof(AccDealTypesSE), null, false, '0', false, ValueMember.ValueUI), false, true, Incomplete: false);
+			_dealType = AddDropDownControl(_mtRetFromCustWindow.Definition.Grids["MTList"].Columns["DealType"], new QuataVik.SME.Core.UI.DropDowns.SmartEnum(_vatTypeExist ? typeof(InvoiceDealTypesSE) : typeof(AccDealTypesSE), null, false, '0', false, ValueMember.ValueUI), false, true);
 
 			if (_costColVisible && QuataVik.SME.Trade.Common.Parameters.ParametersExtensions.ShowPartyUSEABLEDATE(Settings.ParametersService))
 			{

@@ -99,9 +99,9 @@ public class PartCashBankTAccRepViewerBase : AsReport
             // The date controls receive the negation of _isShowFromTurns as one of their options,
             // so opening from turnovers changes how the period controls are set up.
             bool _isShowFromTurns = _tAccountRepViewer._isShowFromTurns;
-            _dateBegin = AddDateControl(_dialogLayout, nameof(_tAccountRepViewer.DateBegin), CommonResources.DatePeriod, false, true, !_isShowFromTurns, AsParameterCell.GetLocalizedName(CommonResources.DatePeriodBegin));
+            _dateBegin = AddDateControl(_dialogLayout, nameof(_tAccountRepViewer.DateBegin), CommonResources.DatePeriod, false, true, !_isShowFromTurns, CommonResources.DatePeriodBegin);
             _dateBegin.EditValue = useParamValues ? _tAccountRepViewer.DateBegin : Settings.HostingEnvironment.DateBegin;
-            _dateEnd = AddDateControl(_dialogLayout, nameof(_tAccountRepViewer.DateEnd), "", false, true, !_isShowFromTurns, AsParameterCell.GetLocalizedName(CommonResources.DatePeriodEnd));
+            _dateEnd = AddDateControl(_dialogLayout, nameof(_tAccountRepViewer.DateEnd), "", false, true, !_isShowFromTurns, CommonResources.DatePeriodEnd);
             _dateEnd.EditValue = useParamValues ? _tAccountRepViewer.DateEnd : Settings.HostingEnvironment.DateEnd;
             AddSpecialDateButton(_dialogLayout, _dateBegin, _dateEnd);
             
@@ -178,7 +178,7 @@ public class PartCashBankTAccRepViewerBase : AsReport
 
             if (!_tAccountRepViewer._isByBonus && !_tAccountRepViewer._isByPartner)
             {
-                _partCode = AddDropDownControl(nameof(_tAccountRepViewer.PartnerCode), CommonResources.Partner, new DropDown.PartnersShort(), false, false, !useParamValues);
+                _partCode = AddDropDownControl(nameof(_tAccountRepViewer.PartnerCode), CommonResources.Partner, new DropDown.PartnersFilter(), false, false, !useParamValues);
                 _partCode.Code = useParamValues ? _tAccountRepViewer.PartnerCode : string.Empty;
             }
 

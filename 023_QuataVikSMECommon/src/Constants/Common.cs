@@ -29,7 +29,9 @@ public static class Common
 		Default = TypeNum,
 		CashIn = 5,
 		CashOut = 6,
-		CashRegister = 7
+		CashRegister = 7,
+		WithoutAutonow = 8,
+		BriefDifferentValues = 9
 	}
 
 	/// <summary>
@@ -166,7 +168,10 @@ public static class Common
 		Idram = 6,
 		InecoPay = 7,
 		EasyPay = 8,
-		Telcell = 9
+		Telcell = 9,
+		BankCredit = 12,
+		AmeriaBranch = 13,
+		Prasslor = 14
 	}
 
 	public enum NonCashPaymentTypeForSaleWindow : short

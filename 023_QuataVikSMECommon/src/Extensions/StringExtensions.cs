@@ -106,6 +106,19 @@ public static class StringExtensions
     }
 
     /// <summary>
+    /// Armenian letters in Latin ones (AnyAscii's romanization); other characters are kept. With
+    /// toUpper the result is upper-cased (the flag's meaning is read from its callers: a terminal
+    /// file takes the default, a scale's second name keeps the case).
+    /// </summary>
+    public static string TranslitArmenian(this string value, bool toUpper = true)
+    {
+        var sb = new StringBuilder(value.Length);
+        foreach (var c in value)
+            sb.Append(c is >= '\u0531' and <= '\u058F' or >= '\uFB13' and <= '\uFB17' ? AnyAscii.Transliteration.Transliterate(c.ToString()) : c.ToString());
+        return toUpper ? sb.ToString().ToUpperInvariant() : sb.ToString();
+    }
+
+    /// <summary>
     /// A date shown as text (a status bar's document date), read as Convert.ToDateTime reads it.
     /// </summary>
     public static DateOnly ToDateOnly(this string source) => DateOnly.FromDateTime(Convert.ToDateTime(source));

@@ -70,7 +70,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
             _discountPriceType = AddDropDownControl(userSettingsGroup, "DiscountPriceType", Trade.Common.Resources.DiscountPriceType, new DropDown.PriceTypes());
             _discountPriceType.Code = _paramsBySelectedUser[Definitions.DefaultDiscountPrice.Id];
 
-            _cash = AddDropDownControl(userSettingsGroup, "Cash", QuataVik.SME.Common.Resources.Cash, new Cashes());
+            _cash = AddDropDownControl(userSettingsGroup, "Cash", QuataVik.SME.Common.Resources.Cash, new DropDown.Cashes());
             _cash.Code = _paramsBySelectedUser[Definitions.DefaultCash.Id];
 
             // The receipt device drop-down is built only when marking is in use according to

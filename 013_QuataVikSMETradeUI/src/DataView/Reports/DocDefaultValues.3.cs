@@ -31,7 +31,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
         {
             LayoutGroup tabGroup = AddTabedGroup(tabControl, Trade.Common.Resources.PointOfSalePOS);
 
-            _transitCash = AddDropDownControl(tabGroup, "TransitCash", Trade.Common.Resources.TransitCashDesk, new Cashes(true, false), false, false, false, true);
+            _transitCash = AddDropDownControl(tabGroup, "TransitCash", Trade.Common.Resources.TransitCashDesk, new DropDown.Cashes(true, false), false, false, false, true);
             // Preselects the transit cash desk already stored for the selected user.
             _transitCash.Code = _paramsBySelectedUser[Definitions.DefaultTransitCash.Id];
 

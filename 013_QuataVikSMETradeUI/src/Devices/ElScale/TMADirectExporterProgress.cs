@@ -4,6 +4,7 @@ using System.Linq;
 using QuataVik.ElScaleConnector;
 using QuataVik.SME.Common;
 using QuataVik.SME.Common.Extensions;
+using QuataVik.SME.Common.Models.Directories;
 using QuataVik.SME.Common.Models.Job;
 using QuataVik.SME.Core.UI;
 using QuataVik.SME.Core.UI.ExceptionDispatch;
@@ -20,6 +21,7 @@ using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Trade.UI.DataViewDataProvider;
 using DateExtension = QuataVik.SME.Common.Extensions.DateExtension;
 using Resources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Devices.ElScale;
 

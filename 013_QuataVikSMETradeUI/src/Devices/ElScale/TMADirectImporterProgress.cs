@@ -11,6 +11,7 @@ using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.UI.DataViewDataProvider;
 using DateExtension = QuataVik.SME.Common.Extensions.DateExtension;
 using Resources = QuataVik.SME.Common.Resources;
+using TradeResources = QuataVik.SME.Trade.Common.Resources;
 
 namespace QuataVik.SME.Trade.UI.Devices.ElScale;
 

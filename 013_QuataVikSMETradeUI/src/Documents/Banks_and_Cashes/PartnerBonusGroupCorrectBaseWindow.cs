@@ -388,7 +388,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Banks_and_Cashes
                 PartBonusGroupCorrectSpecificationRow row = (PartBonusGroupCorrectSpecificationRow)_partRemGrid.Grid.GetRow(e.RowHandle);
                 if (row != null)
                 {
-                    // Duplicating with a dialog opens it in Selection mode prefilled from the
+                    // Duplicating with a dialog opens it in NewMode prefilled from the
                     // source row. Any rows are added by the dialog, not here.
                     PartnerBonusGroupCorrectRowAddEditDialog<T> partBonusGroupCorrectRowAddEditDialog = new(DialogWindowMode.NewMode, this, row);
                     partBonusGroupCorrectRowAddEditDialog.ShowDialog();

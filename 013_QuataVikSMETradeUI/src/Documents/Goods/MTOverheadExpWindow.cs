@@ -134,7 +134,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _date.EditValueChanged += new DateEditControl.EditValueChangedEventHandler(Date_EditValueChanged);
             _date.Margin = new Thickness(0, 0, 10, 0);
 
-            _docNum = AddButtonEditControl(firstRow, Definition.Fields["DocNum"], ButtonEditSettingFlags.ShowGenerateButton, HorizontalAlignment.Left, false);
+            _docNum = AddButtonEditControl(firstRow, Definition.Fields["DocNum"], 1, HorizontalAlignment.Left, false);
             _docNum.MagicClick += new ButtonEditExt.MagicClickEventHandler(DocNum_MagicClick);
             _docNum.EditValueChanged += new DevExpress.Xpf.Editors.EditValueChangedEventHandler(DocNum_EditValueChanged);
             _docNum.AllowMagicButton = true;
@@ -231,7 +231,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             _mtOverheadExpGrid.AddRowIndicator();
 
-            _includeCol = _mtOverheadExpGrid.AddBooleanColumn(nameof(MTOverheadExp.MTOverheadExpSpecificationRow.Include));
+            _includeCol = _mtOverheadExpGrid.AddBooleanColumn(nameof(MTOverheadExp.MTOverheadExpSpecificationRow.Include), "");
             _includeCol.Width = 20;
             _includeCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False; 
             _includeCol.AllowSorting = DevExpress.Utils.DefaultBoolean.True;
@@ -1275,7 +1275,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _barButtonJumpTo = new(DataProviderTypeSE.AllDocumentsJournal, false, CommonResources.JumpTo, null, "doc_JumpTo_16.svg", "doc_JumpTo_32.svg");
             _barButtonJumpTo.AddInBarSubItem(ref _ribbonPageGroupActions, ref _barSubItemActions);
 
-            _barSubItemJournals.Content = TradeResources.JournalProvider;
+            _barSubItemJournals.Content = CommonResources.Journals;
             _barSubItemJournals.Glyph = ImageService.GetImage("report_16.svg");
             _barSubItemJournals.LargeGlyph = ImageService.GetImage("report_32.svg");
 

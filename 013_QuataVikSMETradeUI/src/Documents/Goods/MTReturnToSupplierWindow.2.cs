@@ -166,14 +166,14 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 
             _storageCol = _mtRetToSupGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["Storage"], new Storages());
             // The goods code column uses a goods filter drop-down with empty initial text.
-            _mtCodeCol = _mtRetToSupGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"], new GoodsFilter(true, setText: ""), true);
+            _mtCodeCol = _mtRetToSupGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["MTCode"], new GoodsFilter(true), true);
             _mtCodeCol.Width = 125;
             var mtNameColumn = _mtRetToSupGrid.AddStringColumn(Definition.Grids["MTList"].Columns["MTName"], true);
             // The name comes from the chosen goods item and is not edited directly.
             mtNameColumn.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
             mtNameColumn.Width = 225;
             // The unit is required. Its focus event is turned off.
-            _unitCodeCol = _mtRetToSupGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitCode"], glyphKind: GlyphKind.Cancel, isGotFocusEventEnabled: false);
+            _unitCodeCol = _mtRetToSupGrid.AddDropDownColumn(Definition.Grids["MTList"].Columns["UnitCode"], glyphKind: GlyphKind.Cancel);
             _unitCol = _mtRetToSupGrid.AddStringColumn(Definition.Grids["MTList"].Columns["UnitBrief"], true);
             // The short unit name follows the chosen unit code and is read-only.
             _unitCol.AllowEditing = DevExpress.Utils.DefaultBoolean.False;
@@ -192,7 +192,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             _vatCol = _mtRetToSupGrid.AddBooleanColumn(Definition.Grids["MTList"].Columns["VAT"]);
             _vatCol.Width = 45;
             // The party is set through the drop-down only. Its text cannot be typed.
-            _partyCol = _mtRetToSupGrid.AddDropDownColumn("PartyMethodName", Common.Resources.Party, 19, glyph: GlyphKind.Apply, isGotFocusEventEnabled: false);
+            _partyCol = _mtRetToSupGrid.AddDropDownColumn("PartyMethodName", Common.Resources.Party, 19, glyphKind: GlyphKind.Apply);
             ((ButtonEditSettings)_partyCol.EditSettings).IsTextEditable = false;
 
             // The list starts empty. Rows are added through the grid events below.

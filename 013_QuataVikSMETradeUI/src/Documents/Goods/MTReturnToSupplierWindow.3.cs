@@ -89,6 +89,27 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             }
         }
 
+        private void SupplierCodeEditValueChanged(object sender, EditValueChangedEventArgs e) => BuyerCodeEditValueChanged();
+
+        private void SupplierCode_EditAdditionalValueChanged(object sender, EventArgs e) => BuyerCodeEditValueChanged();
+
+        private void SupplierContractCodeEditValueChanged(object sender, EventArgs e) => ContractCodeEditValueChanged();
+
+        /// <summary>
+        /// A storage the user may not use is refused: the old code is put back with a warning.
+        /// </summary>
+        private void Storage_EditValueChanged(object sender, EditValueChangedEventArgs e)
+        {
+            string newValue = Convert.ToString(e.NewValue);
+            if (_storage.IsReadOnly || string.IsNullOrWhiteSpace(newValue) || TradeSettings.TradeCacheService.Storage.GetItem(newValue, false) == null
+                || TradeSettings.CreateTradeClient().CommonServices.IsStorageAvailable(newValue))
+                return;
+            e.Handled = true;
+            _storage.Code = Convert.ToString(e.OldValue);
+            MessageBox.Show(string.Format(QuataVik.SME.Trade.Common.Resources.StorageNotAvailForUser, Settings.LoginService.UserName, newValue),
+                Settings.ProgramName, MessageBoxButton.OK, MessageBoxImage.Warning);
+        }
+
         private void ContractCodeEditValueChanged()
         {
             // Price type, discount, VAT type and currency are taken from the contract only when

@@ -84,13 +84,13 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 		{
 			base.CreateChildDocument(childDocType, baseDoc);
 			// Only these two child types are created here; other types are left to the base call.
-			if (childDocType == DocumentTypeSE.InvTransExp.Value)
+			if (childDocType == DocumentTypeSE.MTIncome.Value)
 			{
-				CreateBasedOnDocHelper.CreateDocument(DocumentTypeSE.InvTransExp, PO.ISN, DVPID);
+				CreateBasedOnDocHelper.CreateDocument(DocumentTypeSE.MTIncome, PO.ISN, DVPID);
 			}
-			else if (childDocType == DocumentTypeSE.MatPartValueInv.Value)
+			else if (childDocType == DocumentTypeSE.MTIncomeRetail.Value)
 			{
-				CreateBasedOnDocHelper.CreateDocument(DocumentTypeSE.MatPartValueInv, PO.ISN, DVPID);
+				CreateBasedOnDocHelper.CreateDocument(DocumentTypeSE.MTIncomeRetail, PO.ISN, DVPID);
 			}
 		}
 
@@ -276,8 +276,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 					bool isNegativExpAllow = TradeSettings.CreateTradeClient().CommonServices.IsNegativExpAllow(mTRow.Storage);
 
 					var browserData = new GoodsAvailabilityFilter(_date.EditValue.Value, mTRow.Storage,
-						isRetail: TradeSettings.TradeCacheService.Storage.GetItem(mTRow.Storage)?.Retail ?? false,
-						isLiteFilterAllow: false, isNegativExpAllow, showTransferedMt: "");
+						TradeSettings.TradeCacheService.Storage.GetItem(mTRow.Storage)?.Retail ?? false,
+						false, isNegativExpAllow, "");
 
 					var browser = new ModalBrowser(browserData)
 					{

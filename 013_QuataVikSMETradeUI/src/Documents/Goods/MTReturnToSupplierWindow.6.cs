@@ -429,14 +429,14 @@ public partial class MTReturnToSupplierWindow : TradeDocumentWindow<MTReturnToSu
             if (row != null)
             {
                 MTAvailAndTurnWindow _MTAvailAndTurnWindow = new MTAvailAndTurnWindow(
-                    DialogWindowMode.ModalWithData, this, row.Storage,
+                    DialogWindowMode.ViewMode, this, row.Storage,
                     _supplierContractContainer.PartnerCode.Code, row.MTID, row.MTCode, row.UnitCode);
                 _MTAvailAndTurnWindow.Invoke();
             }
             else
             {
                 MTAvailAndTurnWindow _MTAvailAndTurnWindow = new MTAvailAndTurnWindow(
-                    DialogWindowMode.ModalWithData, this, "",
+                    DialogWindowMode.ViewMode, this, "",
                     _supplierContractContainer.PartnerCode.Code, -1, "", "");
                 _MTAvailAndTurnWindow.Invoke();
             }
@@ -521,6 +521,60 @@ public partial class MTReturnToSupplierWindow : TradeDocumentWindow<MTReturnToSu
     }
 
     private void CodeEnter_Click(object sender, RoutedEventArgs e) => this.On_CodeEnterClick();
+
+    private void BarCode_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+    {
+        // Enter adds the scanned barcode's item; the barcode's unit and quantity come with it.
+        if (e.Key != System.Windows.Input.Key.Enter || System.Windows.Input.Keyboard.Modifiers != System.Windows.Input.ModifierKeys.None
+            || _barCode.IsReadOnly || string.IsNullOrWhiteSpace(_barCode.Text))
+            return;
+        string barCode = _barCode.Text.Trim();
+        MaterialCacheRow item = QuataVik.SME.Trade.UI.Helpers.DocumentHelpers.TryGetItemByBarCode(ref barCode, out decimal quantity, out string unitCode, out _);
+        if (item == null)
+        {
+            _barCode.SetFocus();
+            throw new ASException(string.Format(CommonResources.ErrBarCodeNotExist, barCode));
+        }
+        AddMTToList(item, quantity, unitCode);
+        _barCode.Text = "";
+        CalcSummAndSummVAT();
+        _vatSumma.DoValidate();
+        RowInfoChange?.Invoke(_mtRetToSupList[^1]);
+    }
+
+    /// <summary>
+    /// Adds the quantity to the row of the same item, unit and storage, else appends a row priced
+    /// from the document's price list, VAT type, date and currency; the row's quantity cell is
+    /// selected.
+    /// </summary>
+    private void AddMTToList(MaterialCacheRow item, decimal quantity, string unitCode)
+    {
+        if (string.IsNullOrWhiteSpace(unitCode))
+            unitCode = item.Unit;
+        int index = _mtRetToSupList.FindIndex(x => x.MTID == item.Id && x.UnitCode == unitCode && x.Storage == _storage.Code);
+        MTRetToSupSpecificationRow row = index >= 0 ? _mtRetToSupList[index] : new MTRetToSupSpecificationRow
+        {
+            IsPartySelected = false,
+            Storage = _storage.Code,
+            RowID = _maxRowID,
+            MTID = item.Id,
+            MTCode = item.MTCode,
+            UnitCode = unitCode,
+            Price = TradeSettings.CreateTradeClient().CommonServices.GetPriceForGivenPriceListAndVATType(_priceListType.Code, _vatType.Code, item.Id, unitCode, _date.EditValue.Value, _currCode.Code),
+            Discount = _isParamAllowDiscountInReturn ? _discountPercent.Value : 0m,
+            VAT = _vatType.Code.Trim().InList("1", "2") && item.VAT
+        };
+        if (index < 0)
+        {
+            _mtRetToSupList.Add(row);
+            _maxRowID++;
+            index = _mtRetToSupList.Count - 1;
+        }
+        row.Quantity += quantity;
+        row.DiscountPrice = (row.Price - row.Price * row.Discount / 100).RoundAs(2);
+        row.Summa = (row.Quantity * row.DiscountPrice).RoundAs(2);
+        SelectCellInGrid(_mtRetToSupTableView, _mtRetToSupGrid, _mtRetToSupGrid.Grid.GetRowHandleByListIndex(index), "Quantity");
+    }
 
     private void FillFromLastPurchase_Click(object sender, RoutedEventArgs e)
     {

@@ -13,6 +13,7 @@ using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Caches;
 using QuataVik.SME.Trade.Common.Parameters;
 using QuataVik.SME.Trade.UI.CustomUIElements;
+using QuataVik.SME.Trade.UI.CustomUIElements.Windows;
 using QuataVik.SME.Trade.UI.CustomUIElements.UserControls;
 using QuataVik.SME.Trade.UI.Documents.Base;
 using QuataVik.SME.Trade.UI.Helpers;
@@ -506,4 +507,320 @@ public partial class SaleWindow : BasePOSSaleWindow, IScanable, IMagneticCardRea
         }
     }
 
+    // The row editing, quantity, price and unit steps below are SamplePOSSaleWindow's, on this
+    // window's grid (GridControl) and code box (CodeTextEdit).
+    private void EditRow(SaleRow row, SaleWindowHelper.CurrentFocusedField focusedField, bool editMode = true)
+    {
+        var editRowWindow = new SaleEditRowWindow(this, row,
+                                                  !_docIsSale, TouchMode != POSScreenModesSE.Keyboard.Value,
+                                                  _isRetail, _priceListType, _priceListTypeRoundDgr, _vatType, Convert.ToDateTime(StatusBar.TB_Time.Text),
+                                                  _currCode, focusedField,
+                                                  _materialsRowsList.SelectMany(g => g.MarkingList).ToList(), true, editMode);
+        if (editRowWindow.ShowDialog().Value)
+        {
+            row.UnitCode = editRowWindow.UnitCode;
+            row.UnitBrief = editRowWindow.TE_Unit.Text;
+            var barCodeRow = TradeSettings.TradeCacheService.Material.GetBarCode(row.ItemID, row.UnitCode);
+            row.BarCode = barCodeRow == null ? "" : barCodeRow.BarCode;
+            // Marking codes are cleared and then refilled from the edit window, so the row holds
+            // only the codes confirmed there.
+            row.MarkingList.Clear();
+
+            if (!Settings.ParametersService.PriceRecalcFromSumm())
+            {
+                // The quantity from the edit window is applied only when it increases, and never
+                // for weight goods.
+                if (row.Quantity < editRowWindow.Quantity)
+                {
+                    var mat = TradeSettings.TradeCacheService.Material.GetItem(row.ItemCode);
+                    var isItemWeight = mat?.IsWeight ?? false;
+                    if (!isItemWeight)
+                    {
+                        ChangeQuantityAndRefreshGrid(row, editRowWindow.Quantity);
+                    }
+                }
+                ChangePriceAndRefreshGrid(row, editRowWindow.Price, true);
+            }
+            else
+            {
+                CalculateSaleRowSummaAndDiscountSumma(row, true, true);
+            }
+
+            foreach (string markingCode in editRowWindow.MarkingList)
+            {
+                row.MarkingList.Add(markingCode);
+            }
+        }
+
+        if (_docIsSale && Settings.ParametersService.DiscountUse() && Settings.ParametersService.AlwaysCalcDiscountAuto() && !Settings.IsOffline)
+            AutoCalculateDiscount();
+        GridControl.RefreshData();
+        UpdateChangeOrPaySum();
+        if (_materialsRowsList.Count == 0)
+        {
+            RowInfoChangedEvent?.Invoke(null);
+        }
+        CalculateDocumentSumma();
+        SetStatusBar_Quantity();
+    }
+
+    private void IncreaseDecreaseQuantity(bool increase = true)
+    {
+        if (GridControl.CurrentItem != null)
+        {
+            try
+            {
+                var saleRow = GridControl.CurrentItem as SaleRow;
+                // Deleted rows keep their quantity.
+                if (!saleRow.IsDeleted)
+                {
+                    if (increase)
+                    {
+                        saleRow.Quantity++;
+                    }
+                    else
+                    {
+                        // The quantity is decreased by one but never goes below zero.
+                        if (saleRow.Quantity != 0) saleRow.Quantity = Math.Max(0, saleRow.Quantity - 1);
+                    }
+                    ChangeQuantityAndRefreshGrid(saleRow, saleRow.Quantity);
+                }
+            }
+            catch (Exception ex)
+            {
+                Settings.ErrorHandler(ex);
+            }
+        }
+    }
+
+    private void ChangeQuantityAndRefreshGrid(SaleRow saleRow, decimal quantity)
+    {
+        if (saleRow != null)
+        {
+            // A changed quantity drops the bonus used on the row.
+            if (saleRow.Quantity != 0)
+            {
+                saleRow.UsedBonus = 0;
+            }
+
+            saleRow.Quantity = quantity;
+
+            if (Settings.ParametersService.DiscountUse())
+            {
+                if (Settings.ParametersService.AlwaysCalcDiscountAuto() && _docIsSale && !Settings.IsOffline)
+                    AutoCalculateDiscount();
+                else
+                    CalculateSaleRowSummaAndDiscountSumma(saleRow, false, false);
+            }
+            else
+                CalculateSaleRowSumma(saleRow);
+
+            GridControl.RefreshData();
+            CalculateDocumentSumma();
+            SetStatusBar_Quantity();
+            RowInfoChangedEvent?.Invoke(saleRow);
+        }
+        // The code box is cleared and refocused even when the row is null, so the next scan
+        // starts clean.
+        CodeTextEdit.Text = "";
+        _realText = "";
+        CodeTextEdit.Focus();
+    }
+
+    private void ChangePriceAndRefreshGrid(SaleRow saleRow, decimal price, bool fromEditRowWindow = false)
+    {
+        saleRow.Price = price;
+        saleRow.BeginSumma = (saleRow.Quantity * saleRow.Price).RoundAs(2);
+        if (Settings.ParametersService.DiscountUse())
+        {
+            // With the discount extension active, the discounted price is only reset to the new
+            // price, and no discount is calculated here.
+            if (Settings.ParametersService.DiscountExtensionUse() && _docIsSale && !Settings.IsOffline)
+            {
+                saleRow.DiscountPrice = saleRow.Price;
+            }
+            else
+            {
+                if (Settings.ParametersService.AlwaysCalcDiscountAuto() && _docIsSale && !Settings.IsOffline)
+                    AutoCalculateDiscount();
+                else
+                {
+                    // A discount price list sets the discounted price, so the percent follows
+                    // from the two prices.
+                    if (_docIsSale && !string.IsNullOrWhiteSpace(_discountPriceListCurr) && saleRow.Price != 0)
+                    {
+                        saleRow.Discount = (100 * (saleRow.Price - saleRow.DiscountPrice) / saleRow.Price).RoundAs(2);
+                    }
+                    CalculateSaleRowSummaAndDiscountSumma(saleRow, !_docIsSale || string.IsNullOrWhiteSpace(_discountPriceListCurr) || saleRow.DiscountPrice == 0, fromEditRowWindow);
+                }
+            }
+        }
+        else
+            CalculateSaleRowSumma(saleRow);
+        GridControl.RefreshData();
+        CalculateDocumentSumma();
+        RowInfoChangedEvent?.Invoke(saleRow);
+        CodeTextEdit.Text = "";
+        CodeTextEdit.Focus();
+    }
+
+    private void SetStatusBar_Quantity()
+    {
+        // The status bar quantity counts only rows that are neither deleted nor gifts.
+        StatusBar.TB_QTY.Text = _materialsRowsList.Where(r => (!r.IsDeleted && !r.IsGift)).Sum(r => r.Quantity).CurrencyFormat(13, 3);
+    }
+
+    private void OnPriceButtonClick()
+    {
+        CodeTextEdit.DoValidate();
+        // Prices of a return based on a sale cannot be changed.
+        if (!_docIsSale && _baseDocISN != Guid.Empty)
+        {
+            throw new ASException(Trade.Common.Resources.NotAllowChangePriceForReturn);
+        }
+        // Gift rows cannot have their price edited.
+        if (GridControl.CurrentItem != null && !(GridControl.CurrentItem as SaleRow).IsGift)
+        {
+            try
+            {
+                // An empty code box opens the row editor on the price.
+                if (string.IsNullOrWhiteSpace(CodeTextEdit.Text))
+                {
+                    EditRow(GridControl.CurrentItem as SaleRow, SaleWindowHelper.CurrentFocusedField.SalePrice, true);
+                }
+                else
+                {
+                    if (!CodeTextEdit.Text.Trim().IsNumeric())
+                    {
+                        throw new ASException(Trade.Common.Resources.IsNotNumeric);
+                    }
+                    if (!decimal.TryParse(CodeTextEdit.Text.Trim(), out var strvalue))
+                    {
+                        return;
+                    }
+
+                    decimal price = Convert.ToDecimal(strvalue).RoundAs(2);
+
+                    if (price < 0)
+                        throw new ASException(Trade.Common.Resources.ValidatePriceIsPositive);
+
+                    // Only up to 9 digits are allowed before the decimal point.
+                    if (decimal.Truncate(price).ToString().Length > 9)
+                        throw new ASException(CommonResources.ErrNumberOfDigitsBeforeDecimalPart);
+
+                    if (Settings.ParametersService.AllowPOSChangePrice())
+                        ChangePriceAndRefreshGrid(GridControl.CurrentItem as SaleRow, price);
+                    else
+                    {
+                        // Without permission, a user with the right must confirm the change, and
+                        // the price is applied only if that dialog succeeds.
+                        UserAuthenticationDialogWindow authWindow = new UserAuthenticationDialogWindow(this, Trade.Common.Parameters.Definitions.AllowPOSChangePrice.Id);
+                        if (authWindow.ShowDialog().Value)
+                            ChangePriceAndRefreshGrid(GridControl.CurrentItem as SaleRow, price);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Settings.ErrorHandler(ex);
+            }
+            finally
+            {
+                CodeTextEdit.Text = "";
+                _realText = "";
+            }
+        }
+    }
+
+    private void UnitEdit(SaleRow row, string unitCodeOld)
+    {
+        UnitChanged(row, unitCodeOld);
+        // The new unit must exist in the cache, because Brief is read without a null check.
+        var unit = TradeSettings.TradeCacheService.QntUnit.GetItem(row.UnitCode);
+        row.UnitBrief = unit.Brief;
+
+        // Depending on the parameter, either the price drives the total or the total drives the
+        // price.
+        if (!Settings.ParametersService.PriceRecalcFromSumm())
+        {
+            ChangePriceAndRefreshGrid(row, row.Price, true);
+        }
+        else
+        {
+            CalculateSaleRowSummaAndDiscountSumma(row, true, true);
+        }
+
+        if (_docIsSale && Settings.ParametersService.DiscountUse() && Settings.ParametersService.AlwaysCalcDiscountAuto() && !Settings.IsOffline)
+            AutoCalculateDiscount();
+        GridControl.RefreshData();
+        UpdateChangeOrPaySum();
+        if (_materialsRowsList.Count == 0)
+        {
+            RowInfoChangedEvent?.Invoke(null);
+        }
+        CalculateDocumentSumma();
+        SetStatusBar_Quantity();
+    }
+
+    /// <summary>
+    /// The bonus the sale earns, by the bonus accumulation method (MTBillWindow's rules on this
+    /// window's rows); each row's AccumulatedBonus is written too. Deleted and gift rows, items
+    /// that ignore bonus and, unless the parameter allows it, discounted rows earn none.
+    /// </summary>
+    private decimal CalcBonuses()
+    {
+        decimal result = 0m;
+        bool byPercent = Settings.ParametersService.BonusType() == BonusTypeSE.ByPercent.Value;
+        bool forDiscounted = Settings.ParametersService.AccumulateBonusForDiscountedGoods();
+        var rows = _materialsRowsList.Where(r => !r.IsDeleted && !r.IsGift).ToList();
+        bool Earns(SaleRow r) => (forDiscounted || r.Discount == 0m) && !TradeSettings.TradeCacheService.Material.IsBonusIgnoredForItem(r.ItemCode);
+        switch (Settings.ParametersService.BonusAccumulationMethod())
+        {
+            // By item: each material has its own percent (Bonus) or points per unit (Point).
+            case "1":
+                foreach (var row in rows)
+                {
+                    var item = TradeSettings.TradeCacheService.Material.GetItem(row.ItemCode, false);
+                    if (item == null)
+                        continue;
+                    row.AccumulatedBonus = Earns(row) ? (byPercent ? row.Summa * item.Bonus / 100m : row.Quantity * item.Point).RoundAs(2) : 0m;
+                    result += row.AccumulatedBonus;
+                }
+                return result;
+            // By scale: the service gives one percent or one amount for the whole sale; -1 means
+            // nothing applies.
+            case "2":
+                result = TradeSettings.CreateTradeClient().CommonServices.CalculateBonusByScale(Settings.ParametersService.BonusType(), _saleTotalAmmount);
+                if (result == -1m)
+                    return result;
+                foreach (var row in rows)
+                    row.AccumulatedBonus = Earns(row) && (byPercent || _saleTotalAmmount != 0m)
+                        ? (byPercent ? row.Summa * result / 100m : row.Summa / _saleTotalAmmount * result).RoundAs(2) : 0m;
+                if (!byPercent)
+                    AddBonusRemainderToLastRow(rows, result);
+                return rows.Sum(r => r.AccumulatedBonus);
+            // By the partner contract's percent or points.
+            case "3":
+                if (!byPercent && _partContractBonusPercentOrPoint == 0m)
+                    return result;
+                foreach (var row in rows)
+                    row.AccumulatedBonus = Earns(row) && (byPercent || _saleTotalAmmount != 0m)
+                        ? (byPercent ? row.Summa * _partContractBonusPercentOrPoint / 100m : row.Summa / _saleTotalAmmount * _partContractBonusPercentOrPoint).RoundAs(2) : 0m;
+                if (!byPercent)
+                    AddBonusRemainderToLastRow(rows, _partContractBonusPercentOrPoint);
+                return rows.Sum(r => r.AccumulatedBonus);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Points shared out by line sum are rounded per row; the rounding remainder goes to the last
+    /// row that earned bonus, so the rows add up to the points.
+    /// </summary>
+    private static void AddBonusRemainderToLastRow(List<SaleRow> rows, decimal points)
+    {
+        var last = rows.LastOrDefault(r => r.AccumulatedBonus > 0m);
+        if (last != null)
+            last.AccumulatedBonus += points - rows.Sum(r => r.AccumulatedBonus);
+    }
 }

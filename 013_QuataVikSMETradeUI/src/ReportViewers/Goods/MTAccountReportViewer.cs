@@ -324,9 +324,7 @@ namespace QuataVik.SME.Trade.UI.ReportViewers.Goods
                                                         , new DropDown.GoodsFilter(
                                                             itemType: ItemTypesSE.Goods
                                                             , group: _goodGroup.Code)
-                                                        , false
-                                                        , isRequired: !useParamValues
-                                                        , maxLinesCount: 8);
+                                                        , isRequired: !useParamValues);
                 _goodCode.ClickDropDown += GoodCode_ClickDropDown;
                 _goodCode.Code = useParamValues ? GoodCode : string.Empty;
             }
