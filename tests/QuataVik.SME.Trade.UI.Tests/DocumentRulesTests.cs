@@ -1,13 +1,15 @@
 using QuataVik.SME.Trade.Client.Data.Directories;
 using QuataVik.SME.Trade.Common.Models.Caches;
+using DevExpress.XtraEditors.DXErrorProvider;
+using QuataVik.SME.Trade.UI.CustomUIElements;
 using QuataVik.SME.Trade.UI.Helpers;
 using Xunit;
 
 namespace QuataVik.SME.Trade.UI.Tests;
 
 /// <summary>
-/// Issue 14: a document row's sums as the document windows compute them, and which goods a
-/// segment-bound discount reaches.
+/// Issue 14: a document row's sums as the document windows compute them, which goods a
+/// segment-bound discount reaches, and the check of counted quantities.
 /// </summary>
 public class DocumentRulesTests
 {
@@ -39,5 +41,20 @@ public class DocumentRulesTests
         discount.SegmentNegation = true;
         Assert.False(discount.IsGoodInMySegment(1, rows));
         Assert.True(discount.IsGoodInMySegment(2, rows));
+    }
+
+    [Fact]
+    public void CountedQuantityMayNotBeNegativeAndTheCorrectedRowPasses()
+    {
+        var row = new ActualQuantitiesCheck.ActualQuantitiesCheckRow { MTCode = "A", UnitCode = "pc", ActualQuantity = -1m };
+        var info = new ErrorInfo();
+
+        row.Validate(info);
+        Assert.Equal(ErrorType.Critical, info.ErrorType);
+        Assert.True(row.HasValidationError);
+
+        row.ActualQuantity = 0m;
+        row.Validate(new ErrorInfo());
+        Assert.False(row.HasValidationError);
     }
 }

@@ -1,5 +1,6 @@
 using QuataVik.SME.Common.CustomTypes;
 using QuataVik.SME.Trade.Common.SmartEnums;
+using QuataVik.SME.Trade.UI.Devices.Terminal;
 using QuataVik.SME.Trade.UI.Helpers;
 using Xunit;
 
@@ -7,7 +8,8 @@ namespace QuataVik.SME.Trade.UI.Tests;
 
 /// <summary>
 /// Issue 13: the markup of a receipt's sale price, the discount card code check, the card
-/// terminal setting of a cash desk and the touch keypad's number entry.
+/// terminal setting of a cash desk, a data collection terminal's file and the touch keypad's
+/// number entry.
 /// </summary>
 public class PriceAndDeviceTests
 {
@@ -44,6 +46,23 @@ public class PriceAndDeviceTests
         }
 
         Assert.Equal(POSTerminalTypesSE.None.Caption, POSTerminalHelpers.GetPOSTerminalTypeCaptionByCode("9"));
+    }
+
+    [Fact]
+    public void TerminalFileGivesARowPerLineAndAnUnreadOrOverlongLineIsRejectedWithItsNumber()
+    {
+        var file = Path.GetTempFileName();
+        File.WriteAllLines(file, ["P;4600000000017;3", "", "garbled", "P;" + new string('1', 21) + ";x"]);
+        var handler = new HoneywellHandler();
+        var rows = handler.Deserialize(file).ToList();
+        File.Delete(file);
+
+        Assert.Equal(3, rows.Count);
+        Assert.Equal(("4600000000017", 3m, 1), (rows[0].BarCode, rows[0].Quantity!.Value, rows[0].LineNumber));
+        Assert.Null(rows[1]);
+        Assert.Null(rows[2].Quantity);
+        Assert.Equal(-1, Assert.Throws<TerminalHandlerException>(() => handler.Validate(false, rows[1], out _, out _)).LineNumber);
+        Assert.Equal(3, Assert.Throws<TerminalHandlerException>(() => handler.Validate(false, rows[2], out _, out _)).LineNumber);
     }
 
     [Fact]

@@ -472,37 +472,64 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 }
                 else
                 {
+                    // The target currency's rate, as the server variant fetches it; the price type's
+                    // own rate is needed only when its prices are not in AMD.
+                    decimal targetCurRate, targetCurBase;
                     if (Settings.IsOffline)
                     {
-                        var currRow = Settings.CoreCacheService.CurrentExchangeRates.GetItem(priceTypeCache.CurrCode);
+                        var currRow = Settings.CoreCacheService.CurrentExchangeRates.GetItem(curr);
                         if (currRow == null)
                         {
-                            throw new ASException($"{Common.Resources.ValidateCurCount} \r\n {priceTypeCache.CurrCode} - {date.FormatDDMMYY()}");
+                            throw new ASException($"{Common.Resources.ValidateCurCount} \r\n {curr} - {date.FormatDDMMYY()}");
                         }
 
-                        curRate = currRow.Rate;
-                        curBase = currRow.Base;
+                        targetCurRate = currRow.Rate;
+                        targetCurBase = currRow.Base;
                     }
                     else
                     {
-                        //validate normal cur
-                        var exchangeRates = TradeSettings.CreateTradeClient().CommonServices.GetExchangeRates(priceTypeCache.CurrCode, date);
-                        curRate = exchangeRates.Rate;
-                        curBase = exchangeRates.Base;
+                        //validate cur
+                        var exchangeRates = TradeSettings.CreateTradeClient().CommonServices.GetExchangeRates(curr, date);
+                        targetCurRate = exchangeRates.Rate;
+                        targetCurBase = exchangeRates.Base;
 
-                        if (curBase == 0)
+                        if (targetCurBase == 0)
                         {
-                            throw new ASException($"{Common.Resources.ValidateCurCount} \r\n {priceTypeCache.CurrCode} - {date.FormatDDMMYY()}");
+                            throw new ASException($"{Common.Resources.ValidateCurCount} \r\n {curr} - {date.FormatDDMMYY()}");
                         }
                     }
 
                     if (priceTypeCache.CurrCode != "AMD")
                     {
-                        result.Price = (curRate * result.Price / curBase / (curRate * curBase)).RoundAs(2);
+                        if (Settings.IsOffline)
+                        {
+                            var currRow = Settings.CoreCacheService.CurrentExchangeRates.GetItem(priceTypeCache.CurrCode);
+                            if (currRow == null)
+                            {
+                                throw new ASException($"{Common.Resources.ValidateCurCount} \r\n {priceTypeCache.CurrCode} - {date.FormatDDMMYY()}");
+                            }
+
+                            curRate = currRow.Rate;
+                            curBase = currRow.Base;
+                        }
+                        else
+                        {
+                            //validate normal cur
+                            var exchangeRates = TradeSettings.CreateTradeClient().CommonServices.GetExchangeRates(priceTypeCache.CurrCode, date);
+                            curRate = exchangeRates.Rate;
+                            curBase = exchangeRates.Base;
+
+                            if (curBase == 0)
+                            {
+                                throw new ASException($"{Common.Resources.ValidateCurCount} \r\n {priceTypeCache.CurrCode} - {date.FormatDDMMYY()}");
+                            }
+                        }
+
+                        result.Price = (curRate * result.Price / curBase / (targetCurRate * targetCurBase)).RoundAs(2);
                     }
                     else
                     {
-                        result.Price = (result.Price / (curRate * curBase)).RoundAs(2);
+                        result.Price = (result.Price / (targetCurRate * targetCurBase)).RoundAs(2);
                     }
                 }
             }

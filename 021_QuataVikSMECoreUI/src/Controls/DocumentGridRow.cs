@@ -541,7 +541,8 @@ public class DocumentGridRow : ObservableObject, IDXDataErrorInfo
 
 	/// <summary>
 	/// Per row type: a property and the properties whose cached validation its change drops, from the
-	/// [NotifyPropertyChangedForValidation] fields of the row.
+	/// [NotifyPropertyChangedForValidation], [NotifyForceValidation] and [NotifyPropertyValidation]
+	/// fields of the row.
 	/// </summary>
 	private static readonly ConcurrentDictionary<Type, Dictionary<string, string[]>> _validationDependents = new();
 
@@ -550,9 +551,10 @@ public class DocumentGridRow : ObservableObject, IDXDataErrorInfo
 		base.OnPropertyChanged(e);
 		var dependents = _validationDependents.GetOrAdd(GetType(), type => type
 			.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-			.Select(f => (Field: f, Attribute: f.GetCustomAttribute<NotifyPropertyChangedForValidationAttribute>()))
-			.Where(p => p.Attribute != null)
-			.ToDictionary(p => ObservablePropertyName(p.Field.Name), p => p.Attribute.Properties.Prepend(ObservablePropertyName(p.Field.Name)).ToArray()));
+			.Where(f => f.IsDefined(typeof(NotifyPropertyChangedForValidationAttribute)) || f.IsDefined(typeof(NotifyForceValidationAttribute))
+				|| f.IsDefined(typeof(NotifyPropertyValidationAttribute)))
+			.ToDictionary(f => ObservablePropertyName(f.Name), f => (f.GetCustomAttribute<NotifyPropertyChangedForValidationAttribute>()?.Properties ?? [])
+				.Prepend(ObservablePropertyName(f.Name)).ToArray()));
 		if (e.PropertyName != null && dependents.TryGetValue(e.PropertyName, out var properties))
 		{
 			ResetForceValidationBit(properties);
@@ -578,3 +580,17 @@ public sealed class NotifyPropertyChangedForValidationAttribute(params string[] 
 {
 	public string[] Properties { get; } = properties;
 }
+
+/// <summary>
+/// On an [ObservableProperty] field of a <see cref="DocumentGridRow"/>: the property is validated again
+/// after each change (its cached validation result is dropped).
+/// </summary>
+[AttributeUsage(AttributeTargets.Field)]
+public sealed class NotifyForceValidationAttribute : Attribute { }
+
+/// <summary>
+/// On an [ObservableProperty] field of a <see cref="DocumentGridRow"/>: a change of the property is
+/// validated (its cached validation result is dropped).
+/// </summary>
+[AttributeUsage(AttributeTargets.Field)]
+public sealed class NotifyPropertyValidationAttribute : Attribute { }

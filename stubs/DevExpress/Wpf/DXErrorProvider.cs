@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.DXErrorProvider (not served): the error description a data row
-// fills in and the interfaces and attributes the project's rows carry. No validation logic of its own.
+// fills in and the interface the project's rows implement. No validation logic of its own.
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
     public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
@@ -16,12 +16,4 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         void GetPropertyError(string propertyName, ErrorInfo info);
         void GetError(ErrorInfo info);
     }
-
-    /// <summary>Marks a property whose change is to be validated.</summary>
-    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
-    public class NotifyPropertyValidationAttribute : Attribute { }
-
-    /// <summary>Marks a property whose validation is forced when the row is validated.</summary>
-    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
-    public class NotifyForceValidationAttribute : Attribute { }
 }
