@@ -327,7 +327,8 @@ public class ElScaleAndTerminalHelper
             }
             // Zero means success. Any nonzero code is turned into text through
             // DecodeMassakErrorCode.
-            int massakResult = massak.DeleteGoods();
+            int massakResult = massak.GetDevice(row.ExportFile, row.Name); // the row's scale, as export and import choose it
+            if (massakResult == 0) massakResult = massak.DeleteGoods();
             if (massakResult != 0)
             {
                 throw new ASException(DecodeMassakErrorCode(massakResult));

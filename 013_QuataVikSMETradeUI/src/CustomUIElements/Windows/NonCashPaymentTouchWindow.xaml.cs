@@ -22,6 +22,8 @@ public partial class NonCashPaymentTouchWindow
     public string AcquaringContract { get; private set; }
     public string AcquaringPartner { get; private set; }
     public decimal Amount { get; private set; }
+    public string POSTerminalID { get; set; } = "";
+    public string POSTerminalAddress { get; set; } = "";
     
     private string _cashDesk = "";
     public NonCashPaymentTouchWindow(Window windowOwner, bool isSaleDocument, decimal amount, short nonCashPaymentMethod, NonCashPaymentTypeForSaleWindow nonCashPaymentTypeForSaleWindow, string bankAcquiringPartner, string bankAcquiringContract)
@@ -248,6 +250,8 @@ public partial class NonCashPaymentTouchWindow
                     AcquaringContract = nonCashInfo.Contract;
                     terminalType = nonCashInfo.Device;
                     NonCashPaymentMethod = nonCashInfo.ECRPaymentMethod;
+                    POSTerminalID = nonCashInfo.POSTerminalID;
+                    POSTerminalAddress = nonCashInfo.POSTerminalAddress;
                 }
                 else
                 {

@@ -252,7 +252,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 				// always opens.
 				if (nonCashInfoList.Count != 1 || paidSum == decimal.Zero)
 				{
-					var frmPlCardAcquaring = new NonCashPaymentTouchWindow(this, _docIsSale, sum, _nonCashPaymentMethod, nonCashPaymentType, _bankAcquiringPartner, _bankAcquiringContract);
+					var frmPlCardAcquaring = new NonCashPaymentTouchWindow(this, _docIsSale, sum, _nonCashPaymentMethod, nonCashPaymentType, _bankAcquiringPartner, _bankAcquiringContract) { POSTerminalID = _posTerminalID, POSTerminalAddress = _posTerminalAddress };
 					if (frmPlCardAcquaring.ShowDialog().Value)
 					{
 						TotalInfo.TB_NoCash.Text = frmPlCardAcquaring.Amount.CurrencyFormat();
@@ -283,6 +283,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
 						}
 						_bankAcquiringPartner = frmPlCardAcquaring.AcquaringPartner;
 						_bankAcquiringContract = frmPlCardAcquaring.AcquaringContract;
+						_posTerminalID = frmPlCardAcquaring.POSTerminalID;
+						_posTerminalAddress = frmPlCardAcquaring.POSTerminalAddress;
 						_nonCashPaymentMethod = frmPlCardAcquaring.NonCashPaymentMethod;
 						_nonCashPaymentId = "";
 						_paymentAccepted = false;
