@@ -4,6 +4,7 @@ using QuataVik.SME.Common.PersistableObject;
 using QuataVik.SME.Trade.Common.Directories.Definition;
 using QuataVik.SME.Trade.Common.Documents.Definition;
 using QuataVik.SME.Trade.Common.Helpers;
+using QuataVik.SME.Trade.Common.Models.Directories;
 using QuataVik.SME.Trade.Common.SmartEnums;
 
 namespace QuataVik.SME.Trade.Common.Tests;
@@ -46,6 +47,20 @@ public class TradeDefinitionTests
 
         Assert.Equal(typeof(CashOutOpTypesSE), opType.SmartEnumType);
         Assert.True(opType.IsRequired);
+    }
+
+    [Fact]
+    public void ScaleCardFieldsAreTheModelsPropertiesWithTheirTypes()
+    {
+        var definition = TradeAllDirectoryDefinitions.ElScaleOrTerminal;
+
+        Assert.Contains("ExportFile", definition.Fields.Keys);
+        foreach (var field in definition.Fields.Values)
+        {
+            var type = typeof(ElScaleOrTerminal).GetProperty(field.Name)!.PropertyType;
+            Assert.True(type == typeof(bool) == field is BoolFieldDefinition, field.Name);
+            if (field is NumberFieldDefinition number) Assert.Equal(type, number.Type);
+        }
     }
 
     [Fact]

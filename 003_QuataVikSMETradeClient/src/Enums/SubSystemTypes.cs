@@ -15,7 +15,8 @@ public enum SubSystemTypes : short
   eInvoicingSS = 8,
   PointOfSaleSS = 7,
   AdminTools = 9,
-  // The user's own workstation tree, and the fixed id of the system tree on the navigation page.
+  // The user's own workstation tree: kept under subsystem 100, its root command is 5000, and the
+  // navigation page asks for it by that root when shown for SystemUI, the same subsystem.
   UserAWP = 100,
-  SystemUI = 5000
+  SystemUI = UserAWP
 }

@@ -403,7 +403,6 @@ namespace DevExpress.Spreadsheet
     public class Row : CellRange
     {
         internal Row(Worksheet worksheet, int index) : base(worksheet, 0, index, Worksheet.MaxColumnIndex, index) { }
-        public int Index => TopRowIndex;
         public IEnumerable<Cell> ExistingCells => ExistingCellsInRange();
     }
 

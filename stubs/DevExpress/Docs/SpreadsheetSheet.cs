@@ -14,7 +14,7 @@ namespace DevExpress.Spreadsheet
 
     public enum CellValueType { None, Boolean, Numeric, DateTime, Text }
 
-    public enum CalculationMode { Automatic, AutomaticExceptTables, Manual }
+    public enum CalculationMode { Automatic, Manual }
 
     public enum MergeCellsMode { Default, IgnoreIntersections }
 
@@ -239,7 +239,6 @@ namespace DevExpress.Spreadsheet
         public float Top { get; set; }
         public float Bottom { get; set; }
         public float Header { get; set; }
-        public float Footer { get; set; }
     }
 
     public class WorksheetView
@@ -299,11 +298,9 @@ namespace DevExpress.Spreadsheet
         public WorksheetHeaderFooterOptions HeaderFooterOptions { get; } = new WorksheetHeaderFooterOptions();
         public SheetAutoFilter AutoFilter { get; } = new SheetAutoFilter();
         public List<int> HorizontalPageBreaks { get; } = new List<int>();
-        public IReadOnlyList<CellRange> PrintRanges => printRanges;
         public int FrozenRows { get; private set; }
         public bool IsProtected => ProtectionPassword != null;
         public int Index => Workbook?.Worksheets.IndexOf(this) ?? -1;
-        public bool IsRowHidden(int index) => hiddenRows.Contains(index);
 
         private CellRange selectedCell;
 

@@ -15,7 +15,7 @@ namespace DevExpress.XtraPrinting
 
     public enum TextExportMode { Value, Text }
 
-    public enum XlsxExportMode { SingleFile, SingleFilePageByPage, DifferentFiles }
+    public enum XlsxExportMode { SingleFile }
 
     public class XlsxExportOptions
     {

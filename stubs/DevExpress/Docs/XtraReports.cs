@@ -9,7 +9,7 @@ using DevExpress.XtraPrinting;
 namespace DevExpress.Drawing
 {
     [Flags]
-    public enum DXFontStyle { Regular = 0, Bold = 1, Italic = 2, Underline = 4, Strikeout = 8 }
+    public enum DXFontStyle { Regular = 0, Bold = 1, Italic = 2, Underline = 4 }
 
     public class DXFont
     {
@@ -28,23 +28,23 @@ namespace DevExpress.Drawing.Printing
 
 namespace DevExpress.Export
 {
-    public enum ExportType { Default, DataAware, WYSIWYG }
+    public enum ExportType { Default, DataAware }
 }
 
 namespace DevExpress.XtraPrinting
 {
     public enum TextAlignment
     {
-        TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight,
-        TopJustify, MiddleJustify, BottomJustify
+        TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, BottomLeft, BottomRight,
+        TopJustify
     }
 
     [Flags]
     public enum BorderSide { None = 0, Left = 1, Top = 2, Right = 4, Bottom = 8, All = Left | Top | Right | Bottom }
 
-    public enum BorderDashStyle { Solid, Dash, Dot, DashDot, DashDotDot, Double }
+    public enum BorderDashStyle { Solid, Dot }
 
-    public enum PageInfo { None, Number, NumberOfTotal, RomLowNumber, RomHiNumber, DateTime, UserName }
+    public enum PageInfo { None, Number, DateTime, UserName }
 
     /// <summary>Space inside a control's borders, in units of the given dots per inch.</summary>
     public readonly struct PaddingInfo
@@ -67,7 +67,6 @@ namespace DevExpress.XtraPrinting
     public class BookmarkNode
     {
         public string Text { get; set; }
-        public List<BookmarkNode> Nodes { get; } = new List<BookmarkNode>();
     }
 
     /// <summary>The pages a report builds; the stand-in builds none, so it holds only bookmarks the code adds.</summary>
@@ -189,7 +188,6 @@ namespace DevExpress.XtraReports.UI
         public string Name { get; set; }
         public DXFont Font { get; set; }
         public System.Drawing.Color BackColor { get; set; }
-        public System.Drawing.Color ForeColor { get; set; }
         public System.Drawing.Color BorderColor { get; set; }
         public BorderSide Borders { get; set; }
         public float BorderWidth { get; set; }
@@ -209,9 +207,7 @@ namespace DevExpress.XtraReports.UI
         public BorderDashStyle BorderDashStyle { get; set; }
         public float BorderWidth { get; set; }
         public PaddingInfo Padding { get; set; }
-        public bool CanGrow { get; set; } = true;
         public bool WordWrap { get; set; } = true;
-        public string StyleName { get; set; }
         public List<XRBinding> DataBindings { get; } = new List<XRBinding>();
         public string Text { get; set; }
         public DXFont Font { get; set; }
@@ -255,7 +251,6 @@ namespace DevExpress.XtraReports.UI
     {
         public string Format { get; set; }
         public PageInfo PageInfo { get; set; }
-        public string TextFormatString { get; set; }
     }
 
     public class XRPageBreak : XRControl { }

@@ -51,14 +51,11 @@ namespace DevExpress.XtraRichEdit.API.Native
 
     public enum DocumentProtectionType { None, AllowComments }
 
-    public class DocumentPosition
-    {
-    }
+    public class DocumentPosition { }
 
     public class DocumentRange
     {
         public DocumentPosition Start { get; } = new DocumentPosition();
-        public DocumentPosition End { get; } = new DocumentPosition();
         public bool Contains(DocumentPosition position) => throw StandIn.NotSupported("the document model");
     }
 

@@ -35,14 +35,14 @@ namespace DevExpress.Xpf.Bars
 
     public enum BarItemMergeType { Default, Add, AddSeparator, Append, Copy, Replace, Remove, MergeItems, Merge, MergeWithSameItem, Root }
 
-    public enum BarItemAlignment { Default, Near, Far }
+    public enum BarItemAlignment { Default, Far }
 
     public enum BarItemAutoSizeMode { Default, None, Content, Fill, MinWidth }
 
-    public enum GlyphSize { Default, Small, Large, Custom }
+    public enum GlyphSize { Default, Small }
 
     [Flags]
-    public enum RibbonItemStyles { Default = 0, Large = 1, SmallWithText = 2, SmallWithoutText = 4, All = 7 }
+    public enum RibbonItemStyles { Default = 0, Large = 1, SmallWithText = 2, SmallWithoutText = 4 }
 
     /// <summary>The tooltip of a bar item: its header and content items.</summary>
     public class SuperTip
@@ -56,8 +56,6 @@ namespace DevExpress.Xpf.Bars
     }
 
     public class SuperTipHeaderItem : SuperTipItemBase { }
-
-    public class SuperTipItem : SuperTipItemBase { }
 
     public abstract class BarItem : FrameworkContentElement, IBarItem
     {
@@ -202,7 +200,7 @@ namespace DevExpress.Xpf.Bars
         public static bool GlobalSkipUniquenessCheck { get; set; }
     }
 
-    public enum ContextMenuOpenReason { LeftClick, RightClick, Keyboard }
+    public enum ContextMenuOpenReason { LeftClick, RightClick }
 
     public static class ContextMenuManager
     {
@@ -218,7 +216,6 @@ namespace DevExpress.Xpf.Bars
             DependencyProperty.RegisterAttached("ItemLinkIndex", typeof(int), typeof(BarItemLinkActionBase), new FrameworkPropertyMetadata(-1));
 
         public static void SetItemLinkIndex(DependencyObject element, int index) => element.SetValue(ItemLinkIndexProperty, index);
-        public static int GetItemLinkIndex(DependencyObject element) => (int)element.GetValue(ItemLinkIndexProperty);
     }
 
     public static class BarPopupBase
@@ -260,7 +257,6 @@ namespace DevExpress.Xpf.Bars
         public event ItemClickEventHandler ItemClick;
 
         public static void SetShowGlyphsInPopupMenus(DependencyObject element, bool value) => element.SetValue(ShowGlyphsInPopupMenusProperty, value);
-        public static bool GetShowGlyphsInPopupMenus(DependencyObject element) => (bool)element.GetValue(ShowGlyphsInPopupMenusProperty);
 
         public static void SetDXContextMenu(UIElement element, PopupMenu menu) => element.SetValue(DXContextMenuProperty, menu);
         public static PopupMenu GetDXContextMenu(UIElement element) => (PopupMenu)element.GetValue(DXContextMenuProperty);
@@ -308,7 +304,6 @@ namespace DevExpress.Xpf.Bars
 
     public class BarMergeEventArgs : RoutedEventArgs
     {
-        public BarManager ChildBarManager { get; init; }
         public bool Cancel { get; set; }
     }
 }

@@ -6,9 +6,9 @@ using System.Windows.Controls;
 
 namespace DevExpress.Xpf.Charts
 {
-    public enum HorizontalPosition { Left, Center, Right, LeftOutside, RightOutside }
+    public enum HorizontalPosition { Left, Center, Right }
 
-    public enum VerticalPosition { Top, Center, Bottom, TopOutside, BottomOutside }
+    public enum VerticalPosition { Top, Center, Bottom, BottomOutside }
 
     public enum LayoutDirection { Horizontal, Vertical }
 

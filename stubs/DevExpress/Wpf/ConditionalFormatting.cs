@@ -5,7 +5,7 @@ using System.Windows.Media;
 
 namespace DevExpress.Xpf.Core.ConditionalFormatting
 {
-    public enum ConditionRule { None, Equal, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, Expression }
+    public enum ConditionRule { None, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual }
 
     public enum TopBottomRule { TopItems, TopPercent, BottomItems, BottomPercent, AboveAverage, BelowAverage }
 
@@ -55,7 +55,6 @@ namespace DevExpress.Xpf.Grid
     {
         public ConditionRule ValueRule { get; set; }
         public object Value1 { get; set; }
-        public object Value2 { get; set; }
     }
 
     public class TopBottomRuleFormatCondition : FormatConditionBase

@@ -12,7 +12,7 @@ namespace DevExpress.Xpf.Core
 
     public enum WindowTitleAlignment { Left, Center }
 
-    public enum WindowKind { Normal, Ribbon, Tabbed }
+    public enum WindowKind { Normal, Ribbon }
 
     public class ThemedWindow : Window
     {
@@ -57,7 +57,7 @@ namespace DevExpress.Xpf.Core
 
     public class DXBorder : Border { }
 
-    public enum ScrollBars { None, Horizontal, Vertical, Both, Auto }
+    public enum ScrollBars { None, Horizontal, Vertical, Auto }
 
     public class TabControlSelectionChangedEventArgs : RoutedEventArgs
     {
@@ -106,17 +106,7 @@ namespace DevExpress.Xpf.Core
         public DXTabControl Owner => ItemsControl.ItemsControlFromItemContainer(this) as DXTabControl;
     }
 
-    public class LoadingDecorator : Decorator
-    {
-        public static readonly DependencyProperty IsSplashScreenShownProperty =
-            DependencyProperty.Register(nameof(IsSplashScreenShown), typeof(bool?), typeof(LoadingDecorator));
-
-        public bool? IsSplashScreenShown
-        {
-            get => (bool?)GetValue(IsSplashScreenShownProperty);
-            set => SetValue(IsSplashScreenShownProperty, value);
-        }
-    }
+    public class LoadingDecorator : Decorator { }
 
     public class ScrollViewerBase : ScrollViewer { }
 
@@ -136,7 +126,6 @@ namespace DevExpress.Xpf.Core
             DependencyProperty.RegisterAttached("ScrollBarMode", typeof(ScrollBarMode), typeof(ScrollBarExtensions));
 
         public static void SetScrollBarMode(DependencyObject element, ScrollBarMode mode) => element.SetValue(ScrollBarModeProperty, mode);
-        public static ScrollBarMode GetScrollBarMode(DependencyObject element) => (ScrollBarMode)element.GetValue(ScrollBarModeProperty);
     }
 }
 

@@ -2,7 +2,7 @@
 // fills in and the interface the project's rows implement. No validation logic of its own.
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
+    public enum ErrorType { None, Default, Warning, Critical }
 
     public class ErrorInfo
     {

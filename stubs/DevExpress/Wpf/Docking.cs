@@ -11,21 +11,21 @@ namespace DevExpress.Xpf.Docking
     using DevExpress.Xpf.Docking.Base;
     using DevExpress.Xpf.Layout.Core;
 
-    public enum ClosingBehavior { Default, HideToClosedPanelsCollection, ImmediatelyRemove }
+    public enum ClosingBehavior { Default, ImmediatelyRemove }
 
-    public enum MDIMergeStyle { Default, Always, WhenLoaded, WhenChildActivated, Never }
+    public enum MDIMergeStyle { Default, Always }
 
-    public enum FloatingMode { Window, Desktop, Adorner }
+    public enum FloatingMode { Window, Desktop }
 
     public enum DockingViewStyle { Default, Light, VS2010 }
 
-    public enum CaptionAlignMode { Default, AlignInGroup, AutoSize, Custom }
+    public enum CaptionAlignMode { Default }
 
-    public enum ClosePageButtonShowMode { Default, InTabControlHeader, InAllTabPageHeaders, InActiveTabPageHeader, InAllTabPagesAndTabControlHeader, InActiveTabPageAndTabControlHeader, NoWhere }
+    public enum ClosePageButtonShowMode { Default, InAllTabPageHeaders }
 
-    public enum MDIStyle { Default, Tabbed, MDI }
+    public enum MDIStyle { Default, Tabbed }
 
-    public enum TabHeaderLayoutType { Default, Scroll, MultiLine, Trim, Stretch, SingleLine }
+    public enum TabHeaderLayoutType { Default, Stretch, SingleLine }
 
     /// <summary>Docks, activates and closes the manager's items; the stand-in moves items between
     /// groups and keeps the active one, with no floating or drawing.</summary>
@@ -233,7 +233,6 @@ namespace DevExpress.Xpf.Docking.Base
 
     public class ShowingMenuEventArgs : RoutedEventArgs
     {
-        public ShowingMenuEventArgs(DevExpress.Xpf.Bars.PopupMenu menu, object targetElement) => (Menu, TargetElement) = (menu, targetElement);
         public DevExpress.Xpf.Bars.PopupMenu Menu { get; }
         public object TargetElement { get; }
         public DevExpress.Xpf.Bars.BarItemCollection ActionList { get; } = new DevExpress.Xpf.Bars.BarItemCollection();

@@ -23,7 +23,6 @@ namespace DevExpress.Xpf.Editors
 
     public class EditValueChangingEventArgs : RoutedEventArgs
     {
-        public EditValueChangingEventArgs(object oldValue, object newValue) => (OldValue, NewValue) = (oldValue, newValue);
         public object OldValue { get; }
         public object NewValue { get; }
         public bool IsCancel { get; set; }
@@ -48,7 +47,6 @@ namespace DevExpress.Xpf.Editors
 
     public class SpinEventArgs : RoutedEventArgs
     {
-        public SpinEventArgs(bool isSpinUp) => IsSpinUp = isSpinUp;
         public bool IsSpinUp { get; }
     }
 
@@ -66,19 +64,15 @@ namespace DevExpress.Xpf.Editors
         public object EditValue { get; set; }
     }
 
-    public class EditorEventArgs : RoutedEventArgs
-    {
-        public EditorEventArgs(BaseEdit editor) => Editor = editor;
-        public BaseEdit Editor { get; }
-    }
+    public class EditorEventArgs : RoutedEventArgs { }
 
-    public enum EditMode { Standalone, InplaceActive, InplaceInactive }
+    public enum EditMode { Standalone, InplaceInactive }
 
     public enum PostMode { Immediate, Delayed }
 
-    public enum SearchPanelParseMode { Mixed, And, Or, Exact, Contains }
+    public enum SearchPanelParseMode { Mixed, Contains }
 
-    public enum AutoCompleteType { Default, None, Strong, Optimistic }
+    public enum AutoCompleteType { Default, None, Strong }
 
     public enum ContentDisplayMode { None, Value, Content }
 
@@ -92,9 +86,9 @@ namespace DevExpress.Xpf.Editors
 
     public enum ShowLoadDialogOnClickMode { Default, Auto, Always, Never }
 
-    public enum ShowMenuMode { Hover, Always, Never }
+    public enum ShowMenuMode { Hover, Always }
 
-    public enum MaskType { None, Numeric, RegEx, DateTime, Simple }
+    public enum MaskType { None, Numeric, RegEx, DateTime }
 
     public enum GlyphKind { None, DropDown, Search, Cancel, Apply, Next, Refresh, Reload, User, Backward, Blank, Down, Edit, Ellipsis, Find, First, Forward, Info, Last, More, Plus, Regular, Right }
 
@@ -150,13 +144,6 @@ namespace DevExpress.Xpf.Editors
 
         /// <summary>Raised before EditValue changes from the editor; the handlers may cancel it.</summary>
         public event EditValueChangingEventHandler EditValueChanging;
-
-        protected bool RaiseEditValueChanging(object oldValue, object newValue)
-        {
-            var args = new EditValueChangingEventArgs(oldValue, newValue);
-            EditValueChanging?.Invoke(this, args);
-            return !args.IsCancel;
-        }
 
         /// <summary>Selects the whole text; the stand-in has no text selection of its own.</summary>
         public virtual void SelectAll() { }
@@ -294,7 +281,6 @@ namespace DevExpress.Xpf.Editors
     public class ButtonInfo : CommandButtonInfo
     {
         public object Content { get; set; }
-        public System.Windows.Input.ICommand Command { get; set; }
         public object CommandParameter { get; set; }
         public GlyphKind GlyphKind { get; set; }
     }
@@ -464,15 +450,9 @@ namespace DevExpress.Xpf.Editors
         public Stretch Stretch { get; set; } = Stretch.Uniform;
     }
 
-    public class DateEdit : PopupBaseEdit
-    {
-        public DateTime DateTime { get => EditValue is DateTime date ? date : default; set => EditValue = value; }
-    }
+    public class DateEdit : PopupBaseEdit { }
 
-    public class PopupColorEdit : PopupBaseEdit
-    {
-        public Color Color { get => EditValue is Color color ? color : Colors.Transparent; set => EditValue = value; }
-    }
+    public class PopupColorEdit : PopupBaseEdit { }
 
     public class SpinButtonInfo : ButtonInfo
     {
@@ -497,12 +477,9 @@ namespace DevExpress.Xpf.Editors
 
     public abstract class BaseProgressBarStyleSettings : DependencyObject { }
 
-    public class ProgressBarStyleSettings : BaseProgressBarStyleSettings { }
-
     public class ProgressBarMarqueeStyleSettings : BaseProgressBarStyleSettings
     {
         public double AccelerateRatio { get; set; }
-        public TimeSpan Duration { get; set; }
     }
 
     public class ProgressBarEdit : BaseEdit
@@ -542,7 +519,6 @@ namespace DevExpress.Xpf.Editors
 
     public class HyperlinkEditRequestNavigationEventArgs : RoutedEventArgs
     {
-        public HyperlinkEditRequestNavigationEventArgs(object value, string navigationUrl) => (Value, NavigationUrl) = (value, navigationUrl);
         public object Value { get; }
         public string NavigationUrl { get; }
     }
@@ -614,7 +590,6 @@ namespace DevExpress.Xpf.Editors.Settings
     {
         public IEnumerable ItemsSource { get; set; }
         public string DisplayMember { get; set; }
-        public string ValueMember { get; set; }
         public DataTemplate ItemTemplate { get; set; }
     }
 
@@ -640,7 +615,7 @@ namespace DevExpress.Xpf.Editors.Settings
 
 namespace DevExpress.Xpf.Editors.Validation.Native
 {
-    public enum UpdateEditorSource { DoValidate, EnterKeyPressed, LostFocus, TextInput, ValueChanging, ValueSaving }
+    public enum UpdateEditorSource { DoValidate, LostFocus, ValueChanging, ValueSaving }
 }
 
 namespace DevExpress.Xpf.Editors.Validation
@@ -650,7 +625,7 @@ namespace DevExpress.Xpf.Editors.Validation
 
 namespace DevExpress.Xpf.Editors.DateNavigator
 {
-    public enum DateNavigatorCalendarView { Month, Year, Years, YearsRange }
+    public enum DateNavigatorCalendarView { Month, Year }
 
     public class DateNavigator : Control
     {
@@ -675,7 +650,6 @@ namespace DevExpress.Xpf.ExpressionEditor
     /// <summary>The editor of a column's expression; the stand-in keeps the expression text.</summary>
     public class ExpressionEditorControl : Control
     {
-        public string Expression { get; set; }
         public ExpressionEditorContext Context { get; } = new ExpressionEditorContext();
     }
 

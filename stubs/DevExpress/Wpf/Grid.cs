@@ -23,47 +23,46 @@ namespace DevExpress.Xpf.Grid
 
     public enum MultiSelectMode { None, Row, Cell, MultipleRow }
 
-    public enum EditorButtonShowMode { ShowOnlyInEditor, ShowForFocusedCell, ShowForFocusedRow, ShowAlways }
+    public enum EditorButtonShowMode { ShowOnlyInEditor, ShowForFocusedCell }
 
-    public enum EditorShowMode { Default, MouseDown, MouseDownFocused, MouseUp, MouseUpFocused }
+    public enum EditorShowMode { Default, MouseDown, MouseDownFocused }
 
     public enum NewItemRowPosition { None, Top, Bottom }
 
-    public enum ItemsSourceErrorInfoShowMode { None, Row, Cell, RowAndCell }
+    public enum ItemsSourceErrorInfoShowMode { None, Row }
 
     public enum ScrollingMode { Smart, Normal, Immediate }
 
-    public enum ShowSearchPanelMode { Default, Always, Never }
+    public enum ShowSearchPanelMode { Default, Always }
 
     public enum SearchPanelPosition { Default, Top, OverGroupPanel, Far, Bottom, Column }
 
-    public enum AutoFilterCondition { Default, Like, Equals, Contains }
+    public enum AutoFilterCondition { Default, Like, Contains }
 
     public enum GroupSummaryDisplayMode { Default, AlignByColumns }
 
-    public enum FilterPopupMode { Default, List, CheckedList, Custom, Excel }
+    public enum FilterPopupMode { Default, List, CheckedList, Excel }
 
     public enum CardLayout { Rows, Columns }
 
     public enum FixedStyle { None, Left, Right }
 
 
-    public enum ColumnGroupInterval { Default, Value, Date, DateMonth, DateYear, Alphabetical, DisplayText }
+    public enum ColumnGroupInterval { Default, Value, Date, DisplayText }
 
-    public enum GridSummaryCalculationMode { AllRows, SelectedRows, Mixed }
+    public enum GridSummaryCalculationMode { AllRows, SelectedRows }
 
-    public enum GridMenuType { Column, RowCell, TotalSummary, GroupPanel, FixedTotalSummary, GroupSummary, Band }
+    public enum GridMenuType { Column, RowCell, TotalSummary }
 
     public enum ClipboardCopyMode { Default, None, ExcludeHeader, IncludeHeader }
 
     [Flags]
     public enum UseLightweightTemplates { None = 0, Row = 1, GroupRow = 2, SummaryRow = 4, GroupSummaryRow = 8, All = Row | GroupRow | SummaryRow | GroupSummaryRow }
 
-    public enum SelectionState { None, Focused, Selected, Highlighted, FocusedAndSelected }
+    public enum SelectionState { None, Focused, Selected, FocusedAndSelected }
 
     public class RowFilterEventArgs : RoutedEventArgs
     {
-        public RowFilterEventArgs(int listSourceRowIndex) => ListSourceRowIndex = listSourceRowIndex;
         public int ListSourceRowIndex { get; }
         public bool Visible { get; set; }
         public new bool Handled { get; set; }
@@ -93,8 +92,6 @@ namespace DevExpress.Xpf.Grid
     public abstract class ColumnBase : BaseColumn, INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
-
-        protected void RaisePropertyChanged(string propertyName) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
         public static readonly DependencyProperty SortIndexProperty =
             DependencyProperty.Register(nameof(SortIndex), typeof(int), typeof(ColumnBase), new FrameworkPropertyMetadata(-1));
@@ -145,7 +142,6 @@ namespace DevExpress.Xpf.Grid
 
     public class GridTotalSummaryData
     {
-        public GridTotalSummaryData(GridColumn column, GridSummaryItem item, object value) => (Column, Item, Value) = (column, item, value);
         public GridColumn Column { get; }
         public GridSummaryItem Item { get; }
         public object Value { get; }
@@ -175,8 +171,6 @@ namespace DevExpress.Xpf.Grid
 
     public class CellValueChangedEventArgs : RoutedEventArgs
     {
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value, object oldValue, object row) =>
-            (RowHandle, Column, Value, OldValue, Row) = (rowHandle, column, value, oldValue, row);
         public int RowHandle { get; }
         public GridColumn Column { get; }
         public object Value { get; }
@@ -188,8 +182,6 @@ namespace DevExpress.Xpf.Grid
 
     public class RowEventArgs : RoutedEventArgs
     {
-        public RowEventArgs(int rowHandle, object row) => (RowHandle, Row) = (rowHandle, row);
-        public int RowHandle { get; }
         public object Row { get; }
     }
 
@@ -228,24 +220,15 @@ namespace DevExpress.Xpf.Grid
             DependencyProperty.RegisterAttached("IsRecursive", typeof(bool), typeof(TreeListSummarySettings), new FrameworkPropertyMetadata(true));
 
         public static void SetIsRecursive(DependencyObject item, bool value) => item.SetValue(IsRecursiveProperty, value);
-        public static bool GetIsRecursive(DependencyObject item) => (bool)item.GetValue(IsRecursiveProperty);
     }
 
     /// <summary>The header of a grid column.</summary>
     public class GridColumnHeader : ContentControl { }
 
-    /// <summary>The element that shows a grid cell's content.</summary>
-    public class GridCellContentPresenter : ContentPresenter { }
-
-    public class FocusedRowHandleChangedEventArgs : RoutedEventArgs
-    {
-        public FocusedRowHandleChangedEventArgs(int rowHandle) => RowHandle = rowHandle;
-        public int RowHandle { get; }
-    }
+    public class FocusedRowHandleChangedEventArgs : RoutedEventArgs { }
 
     public class ShowingEditorEventArgs : RoutedEventArgs
     {
-        public ShowingEditorEventArgs(int rowHandle, GridColumn column) => (RowHandle, Column) = (rowHandle, column);
         public int RowHandle { get; }
         public GridColumn Column { get; }
         public object Row { get; init; }
@@ -255,17 +238,13 @@ namespace DevExpress.Xpf.Grid
 
     public class ColumnHeaderClickEventArgs : RoutedEventArgs
     {
-        public ColumnHeaderClickEventArgs(GridColumn column) => Column = column;
         public GridColumn Column { get; }
-        public bool AllowSorting { get; set; } = true;
     }
 
     public delegate void ColumnHeaderClickEventHandler(object sender, ColumnHeaderClickEventArgs e);
 
     public class GridColumnDataEventArgs : EventArgs
     {
-        public GridColumnDataEventArgs(GridControl source, GridColumn column, int listSourceRowIndex, bool isGetData, object value) =>
-            (Source, Column, ListSourceRowIndex, IsGetData, Value) = (source, column, listSourceRowIndex, isGetData, value);
         public GridControl Source { get; }
         public GridColumn Column { get; }
         public int ListSourceRowIndex { get; }
@@ -316,9 +295,7 @@ namespace DevExpress.Xpf.Grid
     public class GridSortInfo
     {
         public GridSortInfo() { }
-        public GridSortInfo(string fieldName, ColumnSortOrder sortOrder) => (FieldName, SortOrder) = (fieldName, sortOrder);
         public string FieldName { get; set; }
-        public ColumnSortOrder SortOrder { get; set; }
     }
 
     /// <summary>Base of the grid and tree controls: rows are the items of ItemsSource, and a row
@@ -450,7 +427,7 @@ namespace DevExpress.Xpf.Grid
             throw new NotSupportedException("The DevExpress stand-in writes no text file.");
     }
 
-    public enum TableViewHitTest { None, Row, RowCell, Indicator, ColumnHeader, ColumnHeaderPanel, GroupPanel, FilterPanel, TotalSummary }
+    public enum TableViewHitTest { None, Row, Indicator, ColumnHeader, FilterPanel }
 
     public class TableViewHitInfo
     {
@@ -720,7 +697,7 @@ namespace DevExpress.Xpf.Utils.Themes
 
 namespace DevExpress.Xpf.Grid
 {
-    public enum TreeDerivationMode { Selfreference, ChildNodesSelector, HierarchicalDataTemplate }
+    public enum TreeDerivationMode { Selfreference, ChildNodesSelector }
 
     public class TreeListNode
     {
@@ -751,7 +728,7 @@ namespace DevExpress.Xpf.Grid
         }
     }
 
-    public enum TreeListFilteringMode { Default, Nodes, ParentBranch, EntireBranch }
+    public enum TreeListFilteringMode { Default }
 
     public class TreeListNodeEventArgs : RoutedEventArgs
     {
@@ -826,14 +803,12 @@ namespace DevExpress.Xpf.Grid
 
     public class CanSelectRowEventArgs : RoutedEventArgs
     {
-        public int RowHandle { get; init; }
         public object Row { get; init; }
         public bool CanSelectRow { get; set; } = true;
     }
 
     public class CanUnselectRowEventArgs : RoutedEventArgs
     {
-        public int RowHandle { get; init; }
         public object Row { get; init; }
         public bool CanUnselectRow { get; set; } = true;
     }
@@ -885,14 +860,12 @@ namespace DevExpress.Xpf.Grid
 
     public class StartRecordDragEventArgs : RoutedEventArgs
     {
-        public object[] Records { get; init; }
         public DragDropEffects AllowedEffects { get; set; } = DragDropEffects.Move;
         public bool AllowDrag { get; set; } = true;
     }
 
     public class CompleteRecordDragDropEventArgs : RoutedEventArgs
     {
-        public object[] Records { get; init; }
         public DragDropEffects Effects { get; set; }
     }
 
@@ -978,7 +951,6 @@ namespace DevExpress.Xpf.Grid.TreeList
     /// <summary>A tree row as an image selector sees it: the node and the item it shows.</summary>
     public class TreeListRowData
     {
-        public TreeListRowData(TreeListNode node) => Node = node;
         public TreeListNode Node { get; }
         public object Row => Node?.Content;
     }
@@ -992,7 +964,7 @@ namespace DevExpress.Xpf.Grid.TreeList
         public object Value { get; set; }
     }
 
-    public enum TreeListViewHitTest { None, Row, RowBorder, RowCell, RowIndicator, ExpandButton }
+    public enum TreeListViewHitTest { None, Row, RowBorder }
 
     public class TreeListViewHitInfo : TableViewHitInfo
     {

@@ -10,11 +10,11 @@ namespace DevExpress.Xpf.LayoutControl
 
     public enum LayoutItemLabelPosition { Default, Left, Top }
 
-    public enum TileSize { Small, Large, ExtraSmall, ExtraLarge }
+    public enum TileSize { Small, Large }
 
-    public enum GroupBoxState { Normal, Minimized, Maximized }
+    public enum GroupBoxState { Normal, Maximized }
 
-    public enum GroupBoxDisplayMode { Normal, Light, Header }
+    public enum GroupBoxDisplayMode { Normal, Header }
 
     /// <summary>A group of items stacked in its Orientation.</summary>
     public class LayoutGroup : StackPanel
@@ -60,8 +60,6 @@ namespace DevExpress.Xpf.LayoutControl
     {
         public static readonly DependencyProperty AllowHorizontalSizingProperty =
             DependencyProperty.RegisterAttached("AllowHorizontalSizing", typeof(bool), typeof(LayoutControl));
-
-        public static bool GetAllowHorizontalSizing(UIElement element) => (bool)element.GetValue(AllowHorizontalSizingProperty);
         public static void SetAllowHorizontalSizing(UIElement element, bool value) => element.SetValue(AllowHorizontalSizingProperty, value);
 
         public static readonly DependencyProperty AllowVerticalSizingProperty =

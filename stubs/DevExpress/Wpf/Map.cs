@@ -92,7 +92,6 @@ namespace DevExpress.Xpf.Map
 
     public class MapItemSelectionChangedEventArgs : EventArgs
     {
-        public MapItemSelectionChangedEventArgs(List<object> selection) => Selection = selection;
         public List<object> Selection { get; }
     }
 

@@ -38,12 +38,11 @@ namespace DevExpress.Mvvm
 
     public abstract class ViewModelBase : BindableBase { }
 
-    public enum NotificationResult { Activated, UserCanceled, TimedOut, ApplicationHidden, Dropped }
+    public enum NotificationResult { Activated, Dropped }
 
     public interface INotification
     {
         Task<NotificationResult> ShowAsync();
-        void Hide();
     }
 }
 

@@ -36,7 +36,6 @@ namespace DevExpress.Xpf.NavBar
 
     public class NavPaneExpandedChangingEventArgs : RoutedEventArgs
     {
-        public NavPaneExpandedChangingEventArgs(bool isExpanded) => IsExpanded = isExpanded;
         public bool IsExpanded { get; }
         public bool Cancel { get; set; }
     }
@@ -60,7 +59,6 @@ namespace DevExpress.Xpf.NavBar
         public DataTemplate OverflowGroupTemplate { get; set; }
         public event RoutedEventHandler Click;
         public bool IsOverflowPanelVisible { get; set; } = true;
-        public bool IsExpanded { get; set; } = true;
         public event EventHandler<NavPaneExpandedChangingEventArgs> NavPaneExpandedChanging;
     }
 

@@ -27,7 +27,7 @@ namespace DevExpress.Xpf.Printing
 {
     using System.Windows;
 
-    public enum TargetType { None, Text, Panel, Image, Table }
+    public enum TargetType { None, Text, Panel, Image }
 
     /// <summary>How an element of a printed template is exported: attached values the stand-in keeps.</summary>
     public static class ExportSettings
@@ -47,7 +47,6 @@ namespace DevExpress.Xpf.Printing
         public PrintableControlLink(object printableControl) => PrintableControl = printableControl;
         public object PrintableControl { get; }
         public DataTemplate ReportHeaderTemplate { get; set; }
-        public DataTemplate PageHeaderTemplate { get; set; }
         public DataTemplate PageFooterTemplate { get; set; }
         public object ReportHeaderData { get; set; }
         public object PageHeaderData { get; set; }

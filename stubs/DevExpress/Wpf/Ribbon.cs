@@ -8,13 +8,13 @@ using DevExpress.Xpf.Bars;
 
 namespace DevExpress.Xpf.Ribbon
 {
-    public enum RibbonStyle { Office2007, Office2010, Office2019, TabletOffice, OfficeSlim }
+    public enum RibbonStyle { Office2007, Office2010, Office2019 }
 
     public enum RibbonQuickAccessToolbarShowMode { Default, ShowAbove, ShowBelow, AboveRibbon, BelowRibbon, Hide }
 
-    public enum SelectedPageOnMerging { ParentSelectedPage, ChildSelectedPage }
+    public enum SelectedPageOnMerging { ParentSelectedPage }
 
-    public enum RibbonMergeType { Add, MergeItems, Replace, Remove, Name, Repeated }
+    public enum RibbonMergeType { Add, MergeItems, Name, Repeated }
 
     public delegate void RibbonPopupMenuShowingEventHandler(object sender, RibbonPopupMenuShowingEventArgs e);
 
@@ -43,9 +43,6 @@ namespace DevExpress.Xpf.Ribbon
         public SelectedPageOnMerging SelectedPageOnMerging { get; set; }
 
         public event RibbonPopupMenuShowingEventHandler RibbonPopupMenuShowing;
-
-        public void Merge(RibbonControl child) { if (!_mergedChildren.Contains(child)) _mergedChildren.Add(child); }
-        public void UnMerge(RibbonControl child) => _mergedChildren.Remove(child);
         public bool IsMergedChild(RibbonControl child) => _mergedChildren.Contains(child);
     }
 
@@ -100,7 +97,6 @@ namespace DevExpress.Xpf.Ribbon
 
     public class RibbonPopupMenuShowingEventArgs : RoutedEventArgs
     {
-        public RibbonPopupMenuShowingEventArgs(PopupMenu menu, BarItemLinkBase link) => (Menu, Link) = (menu, link);
         public PopupMenu Menu { get; }
         public BarItemLinkBase Link { get; }
         public bool Cancel { get; set; }

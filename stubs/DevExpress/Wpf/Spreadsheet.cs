@@ -7,15 +7,14 @@ using DevExpress.Spreadsheet;
 
 namespace DevExpress.Xpf.Spreadsheet
 {
-    public enum CommandBarStyle { Empty, Bars, Ribbon }
+    public enum CommandBarStyle { Empty, Ribbon }
 
     public enum ShowCellToolTipMode { None, PointedCell }
 
-    public enum SpreadsheetMenuType { CellGeneral, RowHeader, ColumnHeader, SheetTab }
+    public enum SpreadsheetMenuType { CellGeneral }
 
     public class SpreadsheetUnhandledExceptionEventArgs : EventArgs
     {
-        public SpreadsheetUnhandledExceptionEventArgs(Exception exception) => Exception = exception;
         public Exception Exception { get; }
         public bool Handled { get; set; }
     }
@@ -83,7 +82,6 @@ namespace DevExpress.Xpf.Spreadsheet.Menu
 {
     public class PopupMenuShowingEventArgs : RoutedEventArgs
     {
-        public PopupMenuShowingEventArgs(SpreadsheetMenuType menuType, DevExpress.Xpf.Bars.PopupMenu menu) => (MenuType, Menu) = (menuType, menu);
         public SpreadsheetMenuType MenuType { get; }
         public DevExpress.Xpf.Bars.PopupMenu Menu { get; }
     }

@@ -165,7 +165,7 @@ namespace DevExpress.Mvvm
 
 namespace DevExpress.Mvvm.UI
 {
-    public enum NotificationTemplate { LongText, ShortHeaderAndLongText, LongHeaderAndShortText, ShortHeaderAndTwoTextFields, ModernNotification }
+    public enum NotificationTemplate { LongText, ShortHeaderAndLongText, LongHeaderAndShortText, ModernNotification }
 
     public enum PredefinedNotificationDuration { Default, Long, Short }
 
@@ -196,7 +196,6 @@ namespace DevExpress.Mvvm.UI
             public Notification(object content) => Content = content;
             public object Content { get; }
             public Task<NotificationResult> ShowAsync() => Task.FromResult(NotificationResult.Dropped);
-            public void Hide() { }
         }
     }
 }

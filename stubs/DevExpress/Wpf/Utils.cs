@@ -16,10 +16,10 @@ namespace DevExpress.Data
 
 namespace DevExpress.Data.Filtering.Helpers
 {
-    public enum ClauseType { Equals, DoesNotEqual, Greater, GreaterOrEqual, Less, LessOrEqual, BeginsWith, EndsWith, Contains, DoesNotContain, Like, NotLike }
+    public enum ClauseType { Equals, Greater, GreaterOrEqual, Less, LessOrEqual, BeginsWith, EndsWith, Contains, DoesNotContain, Like, NotLike }
 }
 
 namespace DevExpress.Data.Filtering
 {
-    public enum FilterCondition { Default, Contains, StartsWith, Like, Equals }
+    public enum FilterCondition { Default, Contains, StartsWith, Like }
 }

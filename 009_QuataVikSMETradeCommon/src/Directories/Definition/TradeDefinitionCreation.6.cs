@@ -55,8 +55,8 @@ public static partial class TradeDefinitionCreation
         definition.AddFieldDefinition(new StringFieldDefinition("Name", () => QuataVik.SME.Common.Resources.Name, 50));
         definition.AddFieldDefinition(new BoolFieldDefinition("IsActive", () => Resources.IsActive));
         definition.AddFieldDefinition(new SmartEnumFieldDefinition("ElType", () => Resources.DeviceType, typeof(DeviceTypesSE), true, true, 0, null, null));
-        // Model, price list and the alternative-unit export field are kept to 2, 2 and 1
-        // characters; values longer than that do not fit the layout.
+        // Model and price list are kept to 2 characters; values longer than that do not fit the
+        // layout.
         definition.AddFieldDefinition(new StringFieldDefinition("ElModel", () => Resources.DeviceModel, 2));
         // Unlike the device type above, this smart-enum field passes false as its first flag, as
         // does the export-code field below.
@@ -68,7 +68,14 @@ public static partial class TradeDefinitionCreation
         definition.AddFieldDefinition(new StringFieldDefinition("Group", () => QuataVik.SME.Common.Resources.Group, 5, isRequired: false));
         definition.AddFieldDefinition(new StringFieldDefinition("Segment", () => Resources.Segment, 5, isRequired: false));
         definition.AddFieldDefinition(new StringFieldDefinition("PriceList", () => QuataVik.SME.Common.Resources.PriceList, 2));
-        definition.AddFieldDefinition(new StringFieldDefinition("ExportForAdditionalQntUnit", () => Resources.ExportForAltUnit, 1, isRequired: false));
+        definition.AddFieldDefinition(new BoolFieldDefinition("ExportForAdditionalQntUnit", () => Resources.ExportForAltUnit));
+        // The file or folder to export to, or "ip:port" for the directly connected scales.
+        definition.AddFieldDefinition(new StringFieldDefinition("ExportFile", () => QuataVik.SME.Common.Resources.ExportFile, 255, isRequired: false));
+        definition.AddFieldDefinition(new StringFieldDefinition("Password", () => QuataVik.SME.Common.Resources.Password, 50, isRequired: false));
+        definition.AddFieldDefinition(new NumberFieldDefinition("WeightLabelN", () => Resources.PrintLabelN, 3, 0, true, false, typeof(int)));
+        definition.AddFieldDefinition(new NumberFieldDefinition("WeightBarCodeN", () => Resources.PrintBarCodeN, 3, 0, true, false, typeof(int)));
+        definition.AddFieldDefinition(new NumberFieldDefinition("PieceLabelN", () => Resources.PrintLabelN, 3, 0, true, false, typeof(int)));
+        definition.AddFieldDefinition(new NumberFieldDefinition("PieceBarCodeN", () => Resources.PrintBarCodeN, 3, 0, true, false, typeof(int)));
         definition.AddFieldDefinition(new BoolFieldDefinition("DeleteAllItemsBeforeExporting", () => Resources.EraseBeforeExporting));
         definition.AddFieldDefinition(new DateFieldDefinition("ExportDate", () => Resources.ExportDate, isRequired: false));
         return definition;
