@@ -442,30 +442,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
                     if (priceTypeCache.CurrCode != "AMD")
                     {
                         //get currency exchange rate and calculte price
-                        if (Settings.IsOffline)
-                        {
-                            // An offline currency with no cached rate is reported the same way as
-                            // a zero base online.
-                            var currRow = Settings.CoreCacheService.CurrentExchangeRates.GetItem(priceTypeCache.CurrCode);
-                            if (currRow == null)
-                            {
-                                throw new ASException($"{Common.Resources.ValidateCurCount} \r\n {priceTypeCache.CurrCode} - {date.FormatDDMMYY()}");
-                            }
-
-                            curRate = currRow.Rate;
-                            curBase = currRow.Base;
-                        }
-                        else
-                        {
-                            var exchangeRates = TradeSettings.CreateTradeClient().CommonServices.GetExchangeRates(priceTypeCache.CurrCode, date);
-                            curRate = exchangeRates.Rate;
-                            curBase = exchangeRates.Base;
-
-                            if (curBase == 0)
-                            {
-                                throw new ASException($"{Common.Resources.ValidateCurCount} \r\n {priceTypeCache.CurrCode} - {date.FormatDDMMYY()}");
-                            }
-                        }
+                        (curRate, curBase) = GetExchangeRate(priceTypeCache.CurrCode);
 
                         result.Price = (curRate * result.Price / curBase).RoundAs(2);
                     }
@@ -474,57 +451,11 @@ namespace QuataVik.SME.Trade.UI.Helpers
                 {
                     // The target currency's rate, as the server variant fetches it; the price type's
                     // own rate is needed only when its prices are not in AMD.
-                    decimal targetCurRate, targetCurBase;
-                    if (Settings.IsOffline)
-                    {
-                        var currRow = Settings.CoreCacheService.CurrentExchangeRates.GetItem(curr);
-                        if (currRow == null)
-                        {
-                            throw new ASException($"{Common.Resources.ValidateCurCount} \r\n {curr} - {date.FormatDDMMYY()}");
-                        }
-
-                        targetCurRate = currRow.Rate;
-                        targetCurBase = currRow.Base;
-                    }
-                    else
-                    {
-                        //validate cur
-                        var exchangeRates = TradeSettings.CreateTradeClient().CommonServices.GetExchangeRates(curr, date);
-                        targetCurRate = exchangeRates.Rate;
-                        targetCurBase = exchangeRates.Base;
-
-                        if (targetCurBase == 0)
-                        {
-                            throw new ASException($"{Common.Resources.ValidateCurCount} \r\n {curr} - {date.FormatDDMMYY()}");
-                        }
-                    }
+                    var (targetCurRate, targetCurBase) = GetExchangeRate(curr);
 
                     if (priceTypeCache.CurrCode != "AMD")
                     {
-                        if (Settings.IsOffline)
-                        {
-                            var currRow = Settings.CoreCacheService.CurrentExchangeRates.GetItem(priceTypeCache.CurrCode);
-                            if (currRow == null)
-                            {
-                                throw new ASException($"{Common.Resources.ValidateCurCount} \r\n {priceTypeCache.CurrCode} - {date.FormatDDMMYY()}");
-                            }
-
-                            curRate = currRow.Rate;
-                            curBase = currRow.Base;
-                        }
-                        else
-                        {
-                            //validate normal cur
-                            var exchangeRates = TradeSettings.CreateTradeClient().CommonServices.GetExchangeRates(priceTypeCache.CurrCode, date);
-                            curRate = exchangeRates.Rate;
-                            curBase = exchangeRates.Base;
-
-                            if (curBase == 0)
-                            {
-                                throw new ASException($"{Common.Resources.ValidateCurCount} \r\n {priceTypeCache.CurrCode} - {date.FormatDDMMYY()}");
-                            }
-                        }
-
+                        (curRate, curBase) = GetExchangeRate(priceTypeCache.CurrCode);
                         result.Price = (curRate * result.Price / curBase / (targetCurRate * targetCurBase)).RoundAs(2);
                     }
                     else
@@ -535,6 +466,31 @@ namespace QuataVik.SME.Trade.UI.Helpers
             }
 
             return result;
+
+            // A currency's rate and base on the date: offline from the rate cache, online from the
+            // server. An offline currency with no cached rate is reported the same way as a zero
+            // base online.
+            (decimal Rate, decimal Base) GetExchangeRate(string currCode)
+            {
+                if (Settings.IsOffline)
+                {
+                    var currRow = Settings.CoreCacheService.CurrentExchangeRates.GetItem(currCode);
+                    if (currRow == null)
+                    {
+                        throw new ASException($"{Common.Resources.ValidateCurCount} \r\n {currCode} - {date.FormatDDMMYY()}");
+                    }
+
+                    return (currRow.Rate, currRow.Base);
+                }
+
+                var exchangeRates = TradeSettings.CreateTradeClient().CommonServices.GetExchangeRates(currCode, date);
+                if (exchangeRates.Base == 0)
+                {
+                    throw new ASException($"{Common.Resources.ValidateCurCount} \r\n {currCode} - {date.FormatDDMMYY()}");
+                }
+
+                return (exchangeRates.Rate, exchangeRates.Base);
+            }
         }
 
         /// <summary>
