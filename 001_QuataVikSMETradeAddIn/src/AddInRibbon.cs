@@ -289,9 +289,9 @@ namespace QuataVik.SME.Trade.AddIn
         {
           MessageBox.Show("Error calculating report!");
         }
-        // On failure the mode is reset through TradeSettings.CalcMode and the session is ended,
-        // but the Excel Calculation setting is not restored to automatic.
-        TradeSettings.CalcMode = 0;
+        // On failure the connector's mode is reset and the session is ended, but the Excel
+        // Calculation setting is not restored to automatic.
+        TradeSettings.Connector.CalcMode = 0;
         TradeSettings.Connector.EndSession();
 
       }

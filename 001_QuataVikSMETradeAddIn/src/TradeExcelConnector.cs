@@ -1510,9 +1510,8 @@ namespace QuataVik.SME.Trade.AddIn
 
             if (InitFormulaEngine())
             {
-                // Sends a fixed "0" as the discount argument to the group sale sum route.
-                return FormulaEngine.TMTGroupSaleSum(SummaType, MTGroups, Convert.ToDateTime(lStartDate),
-                    Convert.ToDateTime(lEndDate), Storages, Partners, OpTypes, "0");
+                return FormulaEngine.TMTGroupSaleDiscountSum(SummaType, MTGroups, Convert.ToDateTime(lStartDate),
+                    Convert.ToDateTime(lEndDate), Storages, Partners, OpTypes);
             }
 
             return 0;
@@ -2354,7 +2353,7 @@ namespace QuataVik.SME.Trade.AddIn
             DateTime lEndDate = endDate == null ? TradeSettings.gDateEnd : Convert.ToDateTime(endDate);
 
             return InitFormulaEngine()
-                ? FormulaEngine.TTurnPrOperByGroup(opType, prGroup, lStartDate, lEndDate, cur, supplier, customer)
+                ? FormulaEngine.TCurTurnPrOperByGroup(opType, prGroup, lStartDate, lEndDate, cur, supplier, customer)
                 : 0;
         }
 
@@ -2396,7 +2395,7 @@ namespace QuataVik.SME.Trade.AddIn
             DateTime lEndDate = endDate == null ? TradeSettings.gDateEnd : Convert.ToDateTime(endDate);
 
             return InitFormulaEngine()
-                ? FormulaEngine.TTurnPrOperByContract(opType, partner, contract, lStartDate, lEndDate)
+                ? FormulaEngine.TCurTurnPrOperByContract(opType, partner, contract, lStartDate, lEndDate)
                 : 0;
         }
 

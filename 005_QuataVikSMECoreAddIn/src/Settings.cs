@@ -254,6 +254,7 @@ namespace QuataVik.SME.Core.AddIn
             // other than "true" or "false".
             PrilaLorLogin = Convert.ToBoolean(GetConfigValue("PrilaLorLogin"));
             PrilaLorLoginBaseURL = GetConfigValue("PrilaLorLoginBaseURL") ?? "";
+            b2bCloudBaseAddress = GetConfigValue("B2BCloudBaseAddress");
         }
 
         /// <summary>

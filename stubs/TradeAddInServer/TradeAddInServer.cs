@@ -3,6 +3,8 @@
 // of AuthenticationClient (/api/Login, /api/Login/ACS), FormulaEngineRoutes (/api/FormulaEngine/...) and
 // ExchangeRoutes (/api/TradeExchange/...) from the data it was given. Point the add-in's service
 // address (Settings.ServiceAddress) at BaseAddress.
+// Formula values are the figures a test gives it (a list parameter sums the figures of its items);
+// the name and code lookups are answered from the entities imported.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,6 +13,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 using System.Threading;
 
 namespace QuataVik.Stubs.TradeAddInServer
@@ -22,10 +25,13 @@ namespace QuataVik.Stubs.TradeAddInServer
         private readonly List<FormulaValue> _formulaValues = new List<FormulaValue>();
         private readonly object _lock = new object();
 
+        private readonly Dictionary<string, User> _users = new Dictionary<string, User>();
+
         /// <summary>
-        /// Sign-in tokens the server accepts at /api/Login, with the user name each belongs to.
+        /// Databases whose key is a demo key: a sign-in to one must carry the demo flag, and a sign-in
+        /// with the flag is refused for any other.
         /// </summary>
-        public Dictionary<string, string> Users { get; } = new Dictionary<string, string>();
+        public HashSet<int> DemoDatabases { get; } = new HashSet<int>();
 
         /// <summary>
         /// Entities taken by the exchange routes, in order.
@@ -47,8 +53,19 @@ namespace QuataVik.Stubs.TradeAddInServer
         }
 
         /// <summary>
-        /// The value a formula function gives when the request carries these parameter values
-        /// (query values, or the top-level fields of the body with lists joined by commas).
+        /// A sign-in token the server accepts at /api/Login and /api/Login/ACS, with the user it belongs
+        /// to and the ids of the databases it may open.
+        /// </summary>
+        public void AddUser(string idToken, string userName, params int[] databaseIds)
+        {
+            lock (_lock)
+                _users[idToken] = new User { Name = userName, Databases = databaseIds };
+        }
+
+        /// <summary>
+        /// A figure a formula function gives when the request carries these parameter values (query
+        /// values, or the top-level fields of the body with lists joined by commas). A request whose
+        /// parameter is a comma list gets the sum of the figures given for its items.
         /// </summary>
         public void AddFormulaValue(string function, object value, IDictionary<string, string> parameters = null)
         {
@@ -105,21 +122,25 @@ namespace QuataVik.Stubs.TradeAddInServer
 
         /// <summary>
         /// /api/Login takes the user's sign-in token as IdToken, /api/Login/ACS an administrator's
-        /// as ADToken; both are looked up in Users.
+        /// as ADToken; both are looked up among the users, and the database (DBId) must be one the
+        /// token may open. The demo flag, which only /api/Login carries, must match the database.
         /// </summary>
         private void Login(HttpListenerResponse response, string body, string tokenField)
         {
             using (var request = JsonDocument.Parse(body))
             {
-                string idToken = request.RootElement.TryGetProperty(tokenField, out var t) ? t.GetString() : null;
-                if (idToken == null || !Users.TryGetValue(idToken, out var userName))
+                var root = request.RootElement;
+                string idToken = root.TryGetProperty(tokenField, out var t) ? t.GetString() : null;
+                int dbId = root.TryGetProperty("DBId", out var db) ? db.GetInt32() : 0;
+                if (idToken == null || !_users.TryGetValue(idToken, out var user) || !user.Databases.Contains(dbId)
+                    || (root.TryGetProperty("DemoMode", out var demo) && demo.GetBoolean() != DemoDatabases.Contains(dbId)))
                 {
                     Send(response, 401, new { Error = "Sign-in refused" });
                     return;
                 }
                 string accessToken = Guid.NewGuid().ToString("N");
-                _tokens[accessToken] = userName;
-                Send(response, 200, new { AccessToken = accessToken, UserName = userName, Roles = new object[0] });
+                _tokens[accessToken] = user.Name;
+                Send(response, 200, new { AccessToken = accessToken, UserName = user.Name, Roles = new object[0] });
             }
         }
 
@@ -136,17 +157,77 @@ namespace QuataVik.Stubs.TradeAddInServer
                 Send(response, 200, true);
                 return;
             }
-            var match = _formulaValues.LastOrDefault(v => v.Function.Equals(function, StringComparison.OrdinalIgnoreCase)
-                && v.Parameters.All(p => parameters.TryGetValue(p.Key, out var given) && given == p.Value));
-            if (match == null)
+            var lookups = Lookups.Where(l => l[0].Equals(function, StringComparison.OrdinalIgnoreCase)).ToList();
+            if (lookups.Count > 0)
+            {
+                string answer = lookups.Select(l => Lookup(l, parameters)).FirstOrDefault(a => a != null);
+                Send(response, answer == null ? 204 : 200, answer);
+                return;
+            }
+            var matches = _formulaValues.Where(v => v.Function.Equals(function, StringComparison.OrdinalIgnoreCase)
+                && v.Parameters.All(p => parameters.TryGetValue(p.Key, out var given) && given.Split(',').Contains(p.Value))).ToList();
+            if (matches.Count == 0)
                 Send(response, 204, null);
+            else if (matches.All(v => v.Value is decimal || v.Value is int || v.Value is double))
+                Send(response, 200, matches.Sum(v => Convert.ToDecimal(v.Value)));
             else
-                Send(response, 200, match.Value);
+                Send(response, 200, matches.Last().Value);
+        }
+
+        /// <summary>
+        /// The name and code lookups: function, entity type, the field answered, then each query value
+        /// with the field it must equal ("?" before a query value that may be left out). "A|B" is field
+        /// A, or B when the query's isFullName or isAltUnit is true.
+        /// </summary>
+        private static readonly string[][] Lookups =
+        {
+            new[] { "TGetPartNameByCode", "Partner", "Name|LongName", "partnerCode=Code" },
+            new[] { "TGetPartCodeByTaxCode", "Partner", "Code", "taxCode=TaxCode" },
+            new[] { "TGetPartCodeByPassport", "Partner", "Code", "passport=Passport" },
+            new[] { "TGetMTNameByCode", "Goods", "Name|LongName", "mtCode=Code" },
+            new[] { "TGetMTCodeByName", "Goods", "Code", "mtName=Name|LongName" },
+            new[] { "TGetMTCPACodeByMTCode", "Goods", "CPACode", "mtCode=Code" },
+            new[] { "TGetMTDescriptionByMTCode", "Goods", "Description", "mtCode=Code" },
+            new[] { "TGetMTGroupCodeByMTCode", "Goods", "Group", "mtCode=Code" },
+            new[] { "TGetMTCodeByMTExternalCode", "Goods", "Code", "externalCode=ExternalCode" },
+            new[] { "TGetMTExternalCodeByMTCode", "Goods", "ExternalCode", "code=Code" },
+            new[] { "TGetMTUnitByCode", "Goods", "Unit|AltUnit", "mtCode=Code" },
+            new[] { "TGetMTCodeByBarCode", "Goods", "Code", "barCode=BarCode" },
+            new[] { "TGetMTCodeByBarCode", "MTBarCode", "GoodsCode", "barCode=BarCode" },
+            new[] { "TGetMTUnitCodeByMTBarCode", "Goods", "Unit", "barCode=BarCode" },
+            new[] { "TGetMTUnitCodeByMTBarCode", "MTBarCode", "Unit", "barCode=BarCode" },
+            new[] { "TGetMTBarCodeByCodeAndUnit", "Goods", "BarCode", "mtCode=Code", "?unit=Unit" },
+            new[] { "TGetMTBarCodeByCodeAndUnit", "MTBarCode", "BarCode", "mtCode=GoodsCode", "?unit=Unit" },
+        };
+
+        private string Lookup(string[] lookup, Dictionary<string, string> parameters)
+        {
+            bool second = parameters.Any(p => (p.Key.Equals("isFullName", StringComparison.OrdinalIgnoreCase)
+                || p.Key.Equals("isAltUnit", StringComparison.OrdinalIgnoreCase)) && p.Value == "true");
+            Func<string, string> field = f => f.Split('|')[second && f.Contains("|") ? 1 : 0];
+            var entity = Imported.FirstOrDefault(e => e.Type == lookup[1] && lookup.Skip(3).All(condition =>
+            {
+                string[] pair = condition.Split('=');
+                string key = pair[0].TrimStart('?');
+                if (!parameters.TryGetValue(key, out var given))
+                    return pair[0].StartsWith("?");
+                return given == Field(e, field(pair[1]));
+            }));
+            return entity == null ? null : Field(entity, field(lookup[2]));
+        }
+
+        private static string Field(ImportedEntity entity, string name)
+        {
+            if (name == "Code")
+                return entity.Code;
+            using (var document = JsonDocument.Parse(entity.Json))
+                return document.RootElement.TryGetProperty(name, out var value) && value.ValueKind == JsonValueKind.String ? value.GetString() : null;
         }
 
         /// <summary>
         /// ExcelImport takes a new entity and refuses a second one of the same type and code;
-        /// ExcelEdit changes one it has; the code-only edits rename one it has.
+        /// ExcelEdit changes one it has; the code-only edits rename one it has;
+        /// ExcelImportSettlementAccount adds the accounts to a partner it has.
         /// </summary>
         private void Exchange(HttpListenerResponse response, string route, string body, Dictionary<string, string> query)
         {
@@ -177,6 +258,22 @@ namespace QuataVik.Stubs.TradeAddInServer
                 };
             }
             var existing = received.Code == null ? null : Imported.FirstOrDefault(e => e.Type == received.Type && e.Code == received.Code);
+            if (route.Equals("ExcelImportSettlementAccount", StringComparison.OrdinalIgnoreCase))
+            {
+                if (existing == null)
+                {
+                    Send(response, 200, new { Success = false, Message = $"No {received.Type} with code {received.Code}" });
+                    return;
+                }
+                var partner = JsonNode.Parse(existing.Json).AsObject();
+                if (!(partner["SettlementAccounts"] is JsonArray accounts))
+                    partner["SettlementAccounts"] = accounts = new JsonArray();
+                foreach (var account in JsonNode.Parse(received.Json)["SettlementAccounts"].AsArray())
+                    accounts.Add(account.DeepClone());
+                existing.Json = partner.ToJsonString();
+                Send(response, 200, new { Success = true });
+                return;
+            }
             if (route.Equals("ExcelEdit", StringComparison.OrdinalIgnoreCase))
             {
                 if (existing == null)
@@ -228,6 +325,12 @@ namespace QuataVik.Stubs.TradeAddInServer
         public void Dispose()
         {
             _listener.Close();
+        }
+
+        private class User
+        {
+            public string Name;
+            public int[] Databases;
         }
 
         private class FormulaValue

@@ -14,7 +14,7 @@ class Program
     {
         using (var server = new TradeAddInServer())
         {
-            server.Users["id-token-anna"] = "Anna";
+            server.AddUser("id-token-anna", "Anna", 7);
             server.AddFormulaValue("TGetCompanyName", "Ararat LLC");
 
             var excel = new Excel.Application();
@@ -25,6 +25,8 @@ class Program
             // What the cloud login form leaves once the user picked a database.
             Settings.ServiceAddress = server.BaseAddress;
             Settings.IdToken = "id-token-anna";
+            Settings.Database = "Shop";
+            Settings.DatabaseId = 7;
             Settings.IsLoggedIn = true;
 
             Excel.Range cell = excel.Workbooks.Add().ActiveSheet.get_Range("A1");

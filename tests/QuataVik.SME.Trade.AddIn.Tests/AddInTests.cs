@@ -27,7 +27,7 @@ namespace QuataVik.SME.Trade.AddIn.Tests
             _addIn = new ThisAddIn(new Microsoft.Office.Tools.Excel.ApplicationFactory(), new HostServices(_excel));
             _addIn.Start();
             _connector = (TradeExcelConnector)_addIn.GetAutomationObject();
-            _server.Users["id-token-anna"] = "Anna";
+            _server.AddUser("id-token-anna", "Anna", 7);
         }
 
         /// <summary>
@@ -111,7 +111,8 @@ namespace QuataVik.SME.Trade.AddIn.Tests
         public void FormulaValueComesFromTheServerIntoACell()
         {
             SignIn("id-token-anna");
-            _server.AddFormulaValue("TMTRemSum", 125.5m, new Dictionary<string, string> { { "Materials", "M1,M2" }, { "Storages", "S1" }, { "SummaType", "2" } });
+            _server.AddFormulaValue("TMTRemSum", 100m, new Dictionary<string, string> { { "Materials", "M1" }, { "Storages", "S1" }, { "SummaType", "2" } });
+            _server.AddFormulaValue("TMTRemSum", 25.5m, new Dictionary<string, string> { { "Materials", "M2" }, { "Storages", "S1" }, { "SummaType", "2" } });
             Excel.Range cell = _excel.Workbooks.Add().ActiveSheet.get_Range("B2");
 
             cell.Formula = "=TMTRemSum(2,\"M1,M2\",,\"S1\")";
@@ -129,6 +130,46 @@ namespace QuataVik.SME.Trade.AddIn.Tests
 
             _connector.CalcMode = 1;
             Assert.Equal("", _connector.TGetCompanyName());
+        }
+
+        [Fact]
+        public void FormulasGiveValuesAgainAfterACalculationFails()
+        {
+            SignIn("id-token-anna");
+            _server.AddFormulaValue("TGetCompanyName", "Ararat LLC");
+            Ribbon ribbon = _addIn.LoadRibbon();
+
+            // With no workbook open the calculation fails and says so.
+            using (AnswerMessageBoxes())
+                ribbon.Click("CalculateReport");
+
+            Assert.Equal("Ararat LLC", _connector.TGetCompanyName());
+        }
+
+        [Fact]
+        public void GroupSaleDiscountSumAsksForTheDiscountNotTheSale()
+        {
+            SignIn("id-token-anna");
+            var groups = new Dictionary<string, string> { { "MTGroups", "G1" }, { "SummaType", "2" } };
+            _server.AddFormulaValue("TMTGroupSaleSum", 500m, groups);
+            _server.AddFormulaValue("TMTGroupSaleDiscountSum", 12m, groups);
+
+            Assert.Equal(12m, _connector.TMTGroupSaleDiscountSum(Enums.SummaTypes.NCCSummWithVAT, "G1"));
+        }
+
+        [Fact]
+        public void CurrencyTurnoversByGroupAndContractAskForTheCurrencyFigures()
+        {
+            SignIn("id-token-anna");
+            var group = new Dictionary<string, string> { { "PrGroup", "PG1" }, { "Cur", "USD" } };
+            _server.AddFormulaValue("TTurnPrOperByGroup", 16000m, group);
+            _server.AddFormulaValue("TCurTurnPrOperByGroup", 40m, group);
+            var contract = new Dictionary<string, string> { { "Partner", "P1" }, { "Contract", "C1" } };
+            _server.AddFormulaValue("TTurnPrOperByContract", 8000m, contract);
+            _server.AddFormulaValue("TCurTurnPrOperByContract", 20m, contract);
+
+            Assert.Equal(40m, _connector.TCurTurnPrOperByGroup("USD", 1, "PG1"));
+            Assert.Equal(20m, _connector.TCurTurnPrOperByContract(1, "P1", "C1"));
         }
 
         [Fact]
