@@ -2,6 +2,7 @@ using QuataVik.TaxService;
 using QuataVik.TaxService.Enums;
 using QuataVik.TaxService.Models.AccDocs;
 using QuataVik.TaxService.Models.Invoices;
+using System.Text.Json.Nodes;
 using Xunit;
 
 namespace QuataVik.TaxService.Tests;
@@ -118,5 +119,76 @@ public class TaxServiceClientTests : IDisposable
 
         Assert.Null(await client.Goods.GetAsync(Guid.NewGuid(), throwException: false));
         Assert.NotEqual(shortToken, client.Token);
+    }
+
+    [Fact]
+    public async Task GoodsLineWithACpaCodeTravelsAsTheServicesClassifier()
+    {
+        var classifierId = Guid.NewGuid();
+        server.Classifiers.Add(new JsonObject { ["id"] = Guid.NewGuid().ToString(), ["code"] = "10.61.21", ["name"] = "Flour" });
+        server.Classifiers.Add(new JsonObject { ["id"] = classifierId.ToString(), ["code"] = "10.71.11", ["name"] = "Bread" });
+        using var client = new TaxServiceClient(Tin, Login, Password, connectToTestServer: true);
+        var invoice = NewGoodsInvoice();
+        invoice.Items[0].Classifier = "10.71.11";
+
+        await client.Goods.CreateDraftAsync(invoice);
+
+        Assert.Equal(classifierId.ToString(), (string)server.Document("goods", invoice.Id)["items"][0]["classifierId"]);
+        Assert.Equal("10.71.11", Assert.Single((await client.Goods.GetAsync(invoice.Id, loadItems: true)).Items).Classifier);
+    }
+
+    [Fact]
+    public async Task DraftJournalListsTheDraftsOfTheDayAndLosesARemovedOne()
+    {
+        using var client = new TaxServiceClient(Tin, Login, Password, connectToTestServer: true);
+        var kept = NewGoodsInvoice();
+        var removed = NewGoodsInvoice();
+        await client.Goods.CreateDraftAsync(kept);
+        await client.Goods.CreateDraftAsync(removed);
+
+        var drafts = await client.Invoice.GetDraftInvoicesAsync(createdStartDate: DateTime.Today, createdEndDate: DateTime.Today);
+        Assert.Equal(new[] { kept.Id, removed.Id }.OrderBy(i => i), drafts.Select(d => d.Id).OrderBy(i => i));
+        Assert.All(drafts, d => Assert.Equal(InvoiceType.Goods, d.InvoiceType));
+
+        await client.Dispatcher.RemoveDraftAsync(InvoiceType.Goods, removed.Id);
+
+        Assert.Equal(kept.Id, Assert.Single(await client.Invoice.GetDraftInvoicesAsync(createdStartDate: DateTime.Today, createdEndDate: DateTime.Today)).Id);
+        Assert.Empty(await client.Invoice.GetDraftInvoicesAsync(createdStartDate: DateTime.Today.AddDays(-3), createdEndDate: DateTime.Today.AddDays(-1)));
+    }
+
+    [Fact]
+    public async Task ReceivedInvoicesAreTheIssuedOnesToThisBuyerInTheIssueDates()
+    {
+        JsonObject Issued(string buyerTin, string issuedAt) => new JsonObject
+        {
+            ["id"] = Guid.NewGuid().ToString(), ["status"] = "ISSUED", ["supplierTin"] = "05555555", ["supplierName"] = "Mill LLC",
+            ["buyerTin"] = buyerTin, ["issuedAt"] = issuedAt, ["serialNo"] = "A" + buyerTin
+        };
+        var ours = Issued(Tin, "2026-03-05T10:00:00.000+04:00");
+        server.Add("goods", ours);
+        server.Add("goods", Issued("07654321", "2026-03-05T10:00:00.000+04:00"));
+        server.Add("goods", Issued(Tin, "2026-04-05T10:00:00.000+04:00"));
+        using var client = new TaxServiceClient(Tin, Login, Password, connectToTestServer: true);
+
+        var received = await client.Invoice.GetReceivedInvoicesAsync(new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
+
+        var doc = Assert.Single(received);
+        Assert.Equal(Guid.Parse((string)ours["id"]), doc.Id);
+        Assert.Equal("Mill LLC", doc.SupplierName);
+        Assert.Equal(Status.Issued, doc.Status);
+    }
+
+    [Fact]
+    public async Task TaxpayerLookupNamesAKnownTinAndGivesNullForAnUnknownOne()
+    {
+        server.Taxpayers.Add(new JsonObject { ["tin"] = "07654321", ["name"] = "Buyer", ["organizationalType"] = "LLC", ["vatNumber"] = "123456789", ["status"] = "01" });
+        using var client = new TaxServiceClient(Tin, Login, Password, connectToTestServer: true);
+
+        var buyer = await client.GetTinInfoAsync("07654321", new DateTime(2026, 3, 5));
+
+        Assert.Equal("Buyer", buyer.Name);
+        Assert.Equal("123456789", buyer.VatNumber);
+        Assert.Equal(Resources.Get(ResourceKey.Active), buyer.StatusMessage);
+        Assert.Null(await client.GetTinInfoAsync("09999999"));
     }
 }
