@@ -24,6 +24,21 @@ public class B2BClientTests
     }
 
     [Fact]
+    public void Organization_lookups_by_tax_code_and_name_pick_from_the_servers_organizations()
+    {
+        using var server = new B2BStandIn("token-1");
+        server.Organizations.Add(new JsonObject { ["TaxCode"] = "01234567", ["FullName"] = "First Mill" });
+        server.Organizations.Add(new JsonObject { ["TaxCode"] = "07654321", ["FullName"] = "Second Bakery", ["LegalAddress"] = new JsonObject { ["FullPath"] = "Yerevan, Abovyan 1" } });
+        using var client = new B2BClient("token-1", server.BaseAddress);
+
+        Assert.Equal("Second Bakery", client.BusinessUnits.GetOrganization("07654321").FullName);
+        Assert.Null(client.BusinessUnits.GetOrganization("09999999"));
+        Assert.Equal("First Mill", Assert.Single(client.BusinessUnits.GetOrganizations(new OrganizationRequest { TaxCode = "01234567" })).FullName);
+        var byName = Assert.Single(client.BusinessUnits.GetOrganizations(new OrganizationRequest { Name = "bakery", IncludeAddresses = true }));
+        Assert.Equal("Yerevan, Abovyan 1", byName.LegalAddress.FullPath);
+    }
+
+    [Fact]
     public void Server_error_becomes_B2BException_with_the_user_message_and_codes()
     {
         using var server = new B2BStandIn("token-1");
