@@ -41,6 +41,26 @@ public class EMarkApiClientTests : IDisposable
     }
 
     [Fact]
+    public void ScannedDataMatrixActivatesTheDeviceAndGivesTheTokensPrintingNeeds()
+    {
+        var options = new EMarkOptions { BaseUrl = _server.BaseAddress };
+        var client = new EMarkApiClient(options);
+
+        var datamatrix = client.GetDatamatrix();
+        Assert.NotEmpty(datamatrix.imagebytes);
+        Assert.False(client.CheckActivation().activated);
+        Assert.Throws<InvalidOperationException>(() => client.Print(Receipt("0104850001234567215abc")));
+
+        _server.Scan(datamatrix.datamatrix_file_id);
+
+        Assert.True(client.CheckActivation().activated);
+        Assert.Equal("CRN-77", options.CRN);
+        Assert.True(client.UploadMetadata(datamatrix.datamatrix_file_id, "Shop 1", [1, 2, 3], "logo.png"));
+        Assert.Equal("Shop 1", _server.App(datamatrix.datamatrix_file_id)!.Value.Name);
+        Assert.True(client.Print(Receipt("0104850001234567215abc")).succeed);
+    }
+
+    [Fact]
     public void RefusedReceiptThrowsWithServiceCodeAndItem()
     {
         _client.Print(Receipt("0104850001234567215abc"));
