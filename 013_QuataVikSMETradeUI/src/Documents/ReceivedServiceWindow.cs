@@ -112,7 +112,6 @@ namespace QuataVik.SME.Trade.UI.Documents
 
 			_date = AddDateControl(capsLayoutGroup,
 				Definition.Fields["DocDate"],
-				
 				horizontalAlignment: HorizontalAlignment.Left
 			);
 			_date.EditValueChanged += new SafeDocumentEventHandler<DevExpress.Xpf.Editors.EditValueChangedEventArgs>(Date_EditValueChanged, this).Handler;
@@ -152,8 +151,6 @@ namespace QuataVik.SME.Trade.UI.Documents
 			_owner = AddDropDownControl(generalLayoutGroup,
 				Definition.Fields["Owner"],
 				new UsersFilter(),
-				
-				
 				horizontalAlignment: HorizontalAlignment.Left
 			);
 			_owner.CodeWidth = 12;

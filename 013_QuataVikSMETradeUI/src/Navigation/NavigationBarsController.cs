@@ -192,9 +192,8 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				{
 					mTAccountReportViewer.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				// The permission was settled above, so Show is told to skip its own open-report
-				// and allow-operation checks.
-				mTAccountReportViewer.Show( );
+				// The permission was settled above, so Show opens the report with no check of its own.
+				mTAccountReportViewer.Show();
 			}
 			else if (value == (short)UserAccessIdSE.PartRepCard)
 			{
@@ -207,7 +206,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				{
 					partnerTAccountReportViewer.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				partnerTAccountReportViewer.Show( );
+				partnerTAccountReportViewer.Show();
 			}
 			else if (value == (short)UserAccessIdSE.BonusTAccount)
 			{
@@ -216,7 +215,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				{
 					bonusTAccountReportViewer.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				bonusTAccountReportViewer.Show( );
+				bonusTAccountReportViewer.Show();
 			}
 			else if (value == (short)UserAccessIdSE.CashDeskTAccount)
 			{
@@ -225,7 +224,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				{
 					cashTAccountReportViewer.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				cashTAccountReportViewer.Show( );
+				cashTAccountReportViewer.Show();
 			}
 			else if (value == (short)UserAccessIdSE.BankTAccount)
 			{
@@ -234,7 +233,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				{
 					bankTAccountReportViewer.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				bankTAccountReportViewer.Show( );
+				bankTAccountReportViewer.Show();
 			}
 			else if (value == (short)UserAccessIdSE.ECRReport)
 			{
@@ -243,7 +242,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				{
 					eCRReportViewer.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				eCRReportViewer.Show( );
+				eCRReportViewer.Show();
 			}
 			else if (value == (short)UserAccessIdSE.CashierShiftReport)
 			{
@@ -252,7 +251,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 				{
 					cashierShiftReportViewer.AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 				}
-				cashierShiftReportViewer.Show( );
+				cashierShiftReportViewer.Show();
 			}
 			else if (value == (short)UserAccessIdSE.LocalDBDocumnets)
 			{
@@ -326,7 +325,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 					{
 						((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)draftTaxInvoices).AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 					}
-					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)draftTaxInvoices).Show( );
+					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)draftTaxInvoices).Show();
 				}
 			}
 			else if (value == (short)UserAccessIdSE.TaxServiceAccDocsDraft)
@@ -338,7 +337,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 					{
 						((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)draftAccDocs).AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 					}
-					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)draftAccDocs).Show( );
+					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)draftAccDocs).Show();
 				}
 			}
 			else if (value == (short)UserAccessIdSE.TaxServiceTaxInvoicesReceived)
@@ -350,7 +349,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 					{
 						((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)tradeReceivedTaxInvoices).AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 					}
-					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)tradeReceivedTaxInvoices).Show( );
+					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)tradeReceivedTaxInvoices).Show();
 				}
 			}
 			else if (value == (short)UserAccessIdSE.TaxServiceAccDocsReceived)
@@ -362,7 +361,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 					{
 						((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)tradeReceivedAccDocs).AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 					}
-					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)tradeReceivedAccDocs).Show( );
+					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)tradeReceivedAccDocs).Show();
 				}
 			}
 			else if (value == (short)UserAccessIdSE.TaxServiceTaxInvoicesSubmitted)
@@ -374,7 +373,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 					{
 						((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)submittedTaxInvoices).AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 					}
-					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)submittedTaxInvoices).Show( );
+					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)submittedTaxInvoices).Show();
 				}
 			}
 			else if (value == (short)UserAccessIdSE.TaxServiceAccDocsSubmitted)
@@ -386,7 +385,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 					{
 						((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)submittedAccDocs).AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 					}
-					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)submittedAccDocs).Show( );
+					((DataView<TaxBaseDataProvider.DataRow, TaxBaseDataProvider.Param>)submittedAccDocs).Show();
 				}
 			}
 			else if (value == (short)UserAccessIdSE.AssignTaxInvNums)
@@ -453,7 +452,7 @@ public class NavigationBarsController : NavigationBarsControllerBase
 						{
 							((AsReport)bankAccountStatementReportViewer).AllowOperation = ASFramework.Settings.UserAccessService.GetNavigatorNodePermission(subsystem.Value, command).AllowOperation;
 						}
-						((AsReport)bankAccountStatementReportViewer).Show( );
+						((AsReport)bankAccountStatementReportViewer).Show();
 						return;
 					}
 					if (value == (short)UserAccessIdSE.DebugFinalizeTracer)

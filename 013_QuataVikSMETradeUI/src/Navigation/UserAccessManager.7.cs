@@ -46,8 +46,6 @@ namespace QuataVik.SME.Trade.UI.Navigation
                                                 commandType:AWPCommandType.SystemCall );
 
 
-            // This is the only node in the method built with isFeature set to true. The other
-            // constructor calls leave that argument out.
             workTableNode = new AsNavigationTreeNode((short)UserAccessIdSE.AnalysisReports,
                                                      Resources.Reports,
                                                      "report_16.svg",

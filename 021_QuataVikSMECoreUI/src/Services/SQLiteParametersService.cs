@@ -147,10 +147,6 @@ namespace QuataVik.SME.Core.UI.Services
 			}
 		}
 
-		/// <summary>
-		/// userId -1 targets the general row; isDefault removes the user override so reads fall
-		/// back to the general value.
-		/// </summary>
 		public override void SetValues(List<ParameterStoreRequestModel> requestModel)
 		{
 			foreach (var parameter in requestModel)
@@ -171,6 +167,10 @@ namespace QuataVik.SME.Core.UI.Services
 		public override Dictionary<short, string> GetGeneralValuesFromService() => throw new NotSupportedException();
 		public override List<ParameterForUsersResponseModel> GetValuesForUsersFromService(short paramId) => throw new NotSupportedException();
 
+		/// <summary>
+		/// userId -1 targets the general row; isDefault removes the user override so reads fall
+		/// back to the general value.
+		/// </summary>
 		public override void SetValue(short id, string value, int userId = -1, bool isDefault = false)
 		{
 			if (userId == -1)

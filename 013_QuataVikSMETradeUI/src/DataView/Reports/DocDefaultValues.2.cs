@@ -51,8 +51,6 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
 
             _storage.Code = _paramsBySelectedUser[Definitions.DefaultStorage.Id];
 
-            // isLastInGroup is set on the supplier, customer and sales consultant drop-downs but
-            // not on the others.
             _supplier = AddDropDownControl(userSettingsGroup, "Supplier", QuataVik.SME.Common.Resources.Supplier, new PartnersFilter(PartnersFilter.ShowPartnersModeType.CodeCaption, "", true));
             _supplier.Code = _paramsBySelectedUser[Definitions.DefaultSupplier.Id];
 
