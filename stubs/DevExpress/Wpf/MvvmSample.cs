@@ -1,3 +1,6 @@
+// Stand-in for DevExpress.Xpf.Core.MvvmSample (not served), the module navigation 013's metro
+// navigation screens stand on: a root that holds module descriptions (a view model type and its
+// view type), shows one module at a time and keeps persistent modules alive between visits.
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -5,9 +8,6 @@ using System.Windows.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 
-// The module navigation the metro navigation screens stand on (their files name it
-// DevExpress.Xpf.Core.MvvmSample): a root that holds module descriptions (a view model type and
-// its view type), shows one module at a time and keeps persistent modules alive between visits.
 namespace DevExpress.Xpf.Core.MvvmSample
 {
     /// <summary>A module the root can show: the view model type and the view that shows it.</summary>
