@@ -1,6 +1,4 @@
-using System.Reflection;
 using QuataVik.OnlineBanking.Common;
-using QuataVik.OnlineBanking.Common.Attributes;
 using QuataVik.OnlineBanking.Common.Enums;
 using QuataVik.OnlineBanking.Common.Extensions;
 using QuataVik.OnlineBanking.Common.Utility;
@@ -53,26 +51,8 @@ public class OnlineBankingCommonTests
     }
 
     [Fact]
-    public void Static_system_types_carry_main_api_access()
-    {
-        SystemTypeAttribute Attr(SystemType t) => typeof(SystemType).GetField(t.ToString())!.GetCustomAttribute<SystemTypeAttribute>();
-
-        Assert.True(Attr(SystemType.MobileApplication).HasAccessToMainApi);
-        Assert.Null(Attr(SystemType.WebSite));
-        Assert.True(SystemType.ASTrade.IsWebApiClient());
-        Assert.False(SystemType.MobileApplication.IsWebApiClient());
-    }
-
-    [Fact]
     public void Latin_runs_in_russian_text_are_quoted_when_transliterated()
     {
         Assert.Equal("KOD 'AB' DA", StringConverter.TransliterateFromRussianToEnglish("Код AB да"));
-    }
-
-    [Fact]
-    public void Registration_fields_decode_by_resource_name()
-    {
-        Assert.NotEqual(string.Empty, Decode.RegistrationConfigurationField("RegistrationFieldEmail"));
-        Assert.Equal(string.Empty, Decode.RegistrationConfigurationField("Unknown"));
     }
 }

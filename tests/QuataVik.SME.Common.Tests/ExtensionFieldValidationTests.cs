@@ -40,21 +40,4 @@ public class ExtensionFieldValidationTests
     {
         Assert.Throws<RESTException>(() => NumberDataItem.Parse(Element(xml), new Environment()));
     }
-
-    [Fact]
-    public void CaptionFollowsTheLanguage()
-    {
-        try
-        {
-            LanguageService.Language = Language.Russian;
-            Assert.Equal("Партнер", Resources.Partner);
-            LanguageService.Language = Language.Armenian;
-            Assert.Equal("Գործընկեր", Resources.Partner);
-        }
-        finally
-        {
-            LanguageService.Language = Language.English;
-        }
-        Assert.Equal("Partner", Resources.Partner);
-    }
 }

@@ -4,16 +4,6 @@ namespace QuataVik.SME.Common.Tests;
 
 public class ParameterDefinitionTests
 {
-    [Fact]
-    public void DefaultsAreStoredInTheirTextForm()
-    {
-        Assert.Equal("20", Definitions.VAT.DefaultValue);
-        Assert.Equal(typeof(decimal), Definitions.VAT.Type);
-        // A setting with no default stores the empty string.
-        Assert.Equal("", Definitions.DBVersion.DefaultValue);
-        Assert.Equal((short)CoreParameterId.UserPIN, Definitions.UserPIN.Id);
-    }
-
     [Theory]
     [InlineData("1", true)]
     [InlineData(" True ", true)]

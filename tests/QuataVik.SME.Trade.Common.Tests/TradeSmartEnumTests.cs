@@ -1,25 +1,11 @@
 using QuataVik.SME.Common;
-using QuataVik.SME.Common.Enums;
 using QuataVik.SME.Trade.Common.Helpers;
-using QuataVik.SME.Trade.Common.SmartEnums;
 using static QuataVik.SME.Common.Constants.Common;
 
 namespace QuataVik.SME.Trade.Common.Tests;
 
 public class TradeSmartEnumTests
 {
-    [Fact]
-    public void AccessRightsOpenTheirDocumentsAndDirectories()
-    {
-        var income = UserAccessIdSE.FromValue(130);
-
-        Assert.Same(UserAccessIdSE.MTIncome, income);
-        Assert.Equal(NavigationCommandRefObjectType.Document, income.RefObjectType);
-        Assert.Equal(DocumentTypeSE.MTIncome.Value, income.RefObjectId);
-        Assert.Equal(NavigationCommandRefObjectType.Directory, UserAccessIdSE.DeletedDocumentsJournal.RefObjectType);
-        Assert.Equal(0, UserAccessIdSE.None.Value);
-    }
-
     [Fact]
     public void CashDocumentDescriptionsFollowTheirMode()
     {

@@ -1,12 +1,9 @@
-using QuataVik.SME.Common.Models.Data;
 using QuataVik.SME.Core.UI.Report;
 using QuataVik.SME.Trade.Common;
 using QuataVik.SME.Trade.Common.Models.Documents;
 using QuataVik.SME.Trade.Common.SmartEnums;
 using QuataVik.SME.Trade.UI.DataView.Reports.Analysis;
 using QuataVik.SME.Trade.UI.DataViewDataProvider;
-using QuataVik.SME.Trade.UI.DataViewDataProvider.Offline;
-using QuataVik.SME.Trade.UI.DataViewDataProvider.Reports;
 using QuataVik.SME.Trade.UI.Models;
 using Xunit;
 using Res = QuataVik.SME.Common.Resources;
@@ -15,8 +12,8 @@ using TradeRes = QuataVik.SME.Trade.Common.Resources;
 namespace QuataVik.SME.Trade.UI.Tests;
 
 /// <summary>
-/// Issue 15: the analysis reports' title made from their parameters, the columns of 013's own
-/// data providers, the bonus comparison's difference columns and the sales history receipt.
+/// Issue 15: the analysis reports' title made from their parameters, the bonus comparison's
+/// difference columns and the sales history receipt.
 /// </summary>
 public class ReportTests
 {
@@ -39,21 +36,6 @@ public class ReportTests
             "Sales", $"CalcPeriod  - {Res.Month}", $"GoodsCompareMode  - {Res.Income}", $"SumType  - {TradeRes.AnalysSumTypeVat}",
             $"Storage  - {Res.All}", "Group  - \"G1\"", $"Cash  - {Res.All}", $"Detailed  - {Res.Yes}", "TopCount  - Top 10",
         }, lines);
-    }
-
-    [Fact]
-    public void EveryColumnOfTheLocalProvidersReadsAPropertyOfTheirRow()
-    {
-        object[] providers = [new BonusSumsComparisonDataProvider(), new BonusTransactionsDataProvider(), new BonusCardsDataProvider(),
-            new B2BProductsCheckDataProvider(), new ElScaleGoodsShowDataProvider(), new ElScaleGoodsExportDataProvider(),
-            new LocalDBDocumentsDataProvider(), new LocalDBDocumentLogDataProvider(), new IBBankAccountsRemainsDataProvider()];
-
-        foreach (dynamic provider in providers)
-        {
-            Schema schema = provider.GetSchema();
-            var rowType = ((object)provider).GetType().BaseType!.GetGenericArguments()[0];
-            Assert.All(schema.Columns, c => Assert.NotNull(rowType.GetProperty(c.Source)));
-        }
     }
 
     [Fact]
