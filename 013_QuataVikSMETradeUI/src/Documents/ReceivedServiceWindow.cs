@@ -141,7 +141,6 @@ namespace QuataVik.SME.Trade.UI.Documents
 
 			_invoiceNumber = AddStringControl(generalLayoutGroup,
 				Definition.Fields["InvoiceNumber"],
-				
 				horizontalAlignment: HorizontalAlignment.Left
 			);
 			_comment = AddComboBoxControl(generalLayoutGroup,
