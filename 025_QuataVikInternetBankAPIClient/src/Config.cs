@@ -37,6 +37,21 @@ namespace QuataVik.InternetBank.APIClient
 
             ApiUrls[Bank.Demo] = "https://internetbank.vendor.example:9443/InternetBank/api/";
             ApiCredentials[Bank.Demo] = "<DEMO_API_CREDENTIALS>";
+
+            ApiUrls[Bank.Ameria] = "https://online.bank-eight.example/InternetBank/Api";
+            ApiCredentials[Bank.Ameria] = "<BANK_EIGHT_API_CREDENTIALS>";
+
+            ApiUrls[Bank.Ararat] = "https://online.bank-nine.example/InternetBank/Api";
+            ApiCredentials[Bank.Ararat] = "<BANK_NINE_API_CREDENTIALS>";
+
+            ApiUrls[Bank.ArmSwiss] = "https://online.bank-ten.example/InternetBank/Api";
+            ApiCredentials[Bank.ArmSwiss] = "<BANK_TEN_API_CREDENTIALS>";
+
+            ApiUrls[Bank.Byblos] = "https://online.bank-eleven.example/InternetBank/Api";
+            ApiCredentials[Bank.Byblos] = "<BANK_ELEVEN_API_CREDENTIALS>";
+
+            ApiUrls[Bank.AEB] = "https://online.bank-twelve.example/InternetBank/Api";
+            ApiCredentials[Bank.AEB] = "<BANK_TWELVE_API_CREDENTIALS>";
         }
     }
 }

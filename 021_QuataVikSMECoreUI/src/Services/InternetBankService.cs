@@ -115,6 +115,7 @@ public class InternetBankService : IInternetBankService
             }
             catch (SecureAuthenticationRequiredException ex)
             {
+                request.Challenge = ex.Challenge;
                 loginResponse = new InternetBankLoginResponse()
                 {
                     ResponseType = InternetBankResponseTypes.SecureAuthenticationRequired,
