@@ -141,4 +141,28 @@ public class InternetBankClientTests : IDisposable
         var invalid = Assert.Throws<ApiValidationException>(() => client.AccountManager.GetAccountTransactions(AccountNo, new DateTime(2026, 4, 1), new DateTime(2026, 3, 1)));
         Assert.Equal("DateFrom", Assert.Single(invalid.Error.FieldErrors).Field);
     }
+
+    [Fact]
+    public void TheStatementReportOfADollarAccountGetsItsDetailsAMDAmountsAndBalances()
+    {
+        const string usdAccount = "2470012345670002";
+        bank.AddUser("dollars", new InternetBankStandIn.User("pa55", null, false, usdAccount));
+        bank.AddAccount(usdAccount, new InternetBankStandIn.Account("USD", 300m, "Dollars"));
+        bank.AddTransaction(usdAccount, new(new DateTime(2026, 3, 2), 0, 200m, "USD", "Invoice"));
+        bank.AddTransaction(usdAccount, new(new DateTime(2026, 3, 20), 50m, 0, "USD", "Fee"));
+        bank.AddTransaction(usdAccount, new(new DateTime(2026, 4, 5), 25m, 0, "USD", "Fee"));
+        bank.AmdRates["USD"] = 387.5m;
+        var client = NewClient();
+        client.Login("dollars", "pa55");
+
+        // The order the account statement report reads them in.
+        var details = client.AccountManager.GetAccountDeatils(usdAccount);
+        var rows = client.AccountManager.GetAccountTransactions(usdAccount, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
+        var balances = client.AccountManager.GetAccountBalances(usdAccount, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
+
+        Assert.Equal(("USD", 300m), (details.Currency, details.Balance));
+        Assert.Equal(new[] { (0m, 0m, 200m, 77500m), (50m, 19375m, 0m, 0m) }, rows.Select(r => (r.DebitAmount, r.DebitAmountAMD, r.CreditAmount, r.CreditAmountAMD)));
+        // 300 now: 175 before March's net 125 in, 325 before April's 25 out.
+        Assert.Equal((175m, 325m), (balances.OpeningBalance, balances.ClosingBalance));
+    }
 }
