@@ -2,6 +2,8 @@ using System.Web;
 using OpenBankingStub;
 using QuataVik.OpenBanking.Api.Client;
 using QuataVik.OpenBanking.Api.Client.Core;
+using QuataVik.OpenBanking.Api.Common;
+using QuataVik.OnlineBanking.Common.Enums;
 using Xunit;
 
 namespace QuataVik.OpenBanking.Api.Client.Tests;
@@ -82,5 +84,40 @@ public class OpenBankingClientTests
 
         Assert.Equal((accessToken, "revoked"), (client.AccessToken, client.RefreshToken));
         Assert.Equal(0, server.RefreshGrants);
+    }
+
+    [Fact]
+    public async Task TheBankListIsReadWithoutLoginWithEachBanksStatus()
+    {
+        using var server = new OpenBankingServer(ClientId, Secret, [], [new("157", "Bank one", true, "accounts"), new("151", "Bank two", false)]);
+        // As the bank screens ask which banks open banking serves: a client with no credentials.
+        var client = new ApiClient(server.AuthUrl, server.ApiUrl, "", "", null, "en-US");
+
+        var banks = await client.BankManager.GetBanks();
+
+        Assert.Equal(new[] { ("157", BankStatus.Active, 1), ("151", BankStatus.Inactive, 0) }, banks.Select(b => (b.Id, b.Status, b.AvailableModules.Count)));
+    }
+
+    [Fact]
+    public async Task TheStatementReportOfADollarAccountGetsTheAccountItsAMDAmountsAndBalances()
+    {
+        const string usd = "1570000012345602";
+        using var server = Server();
+        server.Transactions.Add(new(usd, new DateTime(2026, 3, 2), 0, 15m, "Invoice"));
+        server.Transactions.Add(new(usd, new DateTime(2026, 3, 20, 13, 45, 0), 5m, 0, "Fee"));
+        server.Transactions.Add(new(usd, new DateTime(2026, 4, 5), 2.5m, 0, "Fee"));
+        server.AmdRates["USD"] = 387.5m;
+        var client = await LogIn(server);
+
+        // The order the account statement report reads them in, as OpenBankingService asks.
+        var account = await client.AccountManager.GetAccount(usd);
+        var rows = await client.AccountManager.GetAccountTransactions(usd, true, null, TransactionFilterOption.All, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
+        var balance = await client.AccountManager.GetAccountBalancesByDate(usd, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
+
+        Assert.Equal(("USD", 20m), (account.Currency, account.CurrentBalance));
+        Assert.Equal(new[] { (0m, 0m, 15m, 5812.5m, new DateTime(2026, 3, 2)), (5m, 1937.5m, 0m, 0m, new DateTime(2026, 3, 20)) },
+            rows.Select(r => (r.DebitAmount, r.DebitAmountAMD, r.CreditAmount, r.CreditAmountAMD, r.OperationDate)));
+        // 20 now: 12.5 before March's net 7.5 in, 22.5 before April's 2.5 out.
+        Assert.Equal((12.5m, 22.5m), (balance.OpeningBalance, balance.ClosingBalance));
     }
 }
