@@ -1,5 +1,6 @@
 using QuataVik.SME.Client;
 using QuataVik.SME.Client.Data;
+using QuataVik.SME.Client.Data.Reports;
 using QuataVik.SME.Client.Models.Documents;
 using QuataVik.SME.Common.Models.Authentication;
 using QuataVik.SME.Common.Models.Documents;
@@ -21,6 +22,12 @@ public class ApiClientTests : IDisposable
             ["22000", "First bank", "FBAMAM22"],
             ["16000", "Second bank", null],
             ["11500", "Третий банк", "TBAMAM22"],
+        ]);
+        _server.AddDataSet("Users", [("UserId", 9), ("Name", 0), ("Caption", 0), ("Login", 7)],
+        [
+            [7, "anna", "Anna", true],
+            [8, "aram", "Aram", false],
+            [9, "lilit", "Lilit", true],
         ]);
         _client = new ApiClient(_server.BaseUrl, null, null, null) { Culture = new System.Globalization.CultureInfo("hy-AM") };
     }
@@ -116,5 +123,46 @@ public class ApiClientTests : IDisposable
 
         Assert.Equal(401, error.StatusCode);
         Assert.Equal("Unauthorized", error.Message);
+    }
+
+    [Fact]
+    public async Task StartGetsAnApplicationTokenAndTheDatabaseUpgrade()
+    {
+        await LogInAsync();
+        _server.AddWorkstation("fp-1");
+        _server.SetVersions("7.2", "7.1");
+
+        Assert.Equal(3, _client.ApplicationToken.GetApplicationToken("fp-1").Split('.').Length);
+        Assert.Equal("7.1 -> 7.2", _client.AppManager.CheckDbUpgrade());
+        Assert.Equal(403, Assert.Throws<ApiException>(() => _client.ApplicationToken.GetApplicationToken("fp-2")).StatusCode);
+    }
+
+    [Fact]
+    public async Task ListRowsAreReadByKeyWithTheAskedColumns()
+    {
+        await LogInAsync();
+        var users = new UsersDataProvider(_client);
+
+        var rows = users.Execute(new UsersDataProvider.Param(), new ExecutionSettings(), [8], false, ["UserId", "Name"]).Rows;
+
+        var row = Assert.Single(rows);
+        Assert.Equal((8, "aram", null), (row.UserId, row.Name, row.Caption));
+    }
+
+    [Fact]
+    public async Task ListJobIsFilteredByItsParametersAndReportsItsProgress()
+    {
+        await LogInAsync();
+        var users = new UsersDataProvider(_client) { Settings = new ExecutionSettings { ShowProgress = true, UseRowsBinarySerializer = true } };
+        var param = new UsersDataProvider.Param { UserId = 9 };
+        HashSet<string> columns = ["UserId", "Caption"];
+
+        var job = users.GetSchemaAndEnqueue(param, users.Settings, columns);
+        (users.Schema, users.JobId) = (job.Schema, job.Id);
+        var result = await users.LongExecuteAsync(param, users.Settings, null, false, columns);
+
+        var row = Assert.Single(result.Rows);
+        Assert.Equal((9, null, "Lilit"), (row.UserId, row.Name, row.Caption));
+        Assert.NotNull(result.Progress?.EndDate);
     }
 }

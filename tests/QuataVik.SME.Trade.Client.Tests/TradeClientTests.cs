@@ -1,6 +1,9 @@
+using QuataVik.SME.Client.Models.Directories;
 using QuataVik.SME.Client.Models.Documents;
 using QuataVik.SME.Common.Models.Authentication;
+using QuataVik.SME.Trade.Common.Models.Directories;
 using QuataVik.SME.Trade.Common.Models.Documents;
+using QuataVik.SME.Trade.Common.SmartEnums;
 using Stubs.AppServer;
 using Xunit;
 
@@ -40,5 +43,41 @@ public class TradeClientTests : IDisposable
 
         var read = Assert.IsType<CashIn>(loaded);
         Assert.Equal(("17", 5000m, "Aram", "01"), (read.DocNum, read.Summ, read.PayerName, read.CashDesk));
+    }
+
+    [Fact]
+    public void NewDocumentIsCreatedNumberedStoredAndLoadedByItsType()
+    {
+        var type = DocumentTypeSE.CashIn.Value;
+        _server.AddDocumentType(type, nameof(CashIn));
+
+        var created = Assert.IsType<CashIn>(_client.DocumentRoutes.Create(type));
+        created.DocNum = _client.DocumentRoutes.GetNextDocNum(type, "").Key;
+        created.Summ = 700m;
+        var stored = _client.DocumentRoutes.Store(new DocumentStoreRequestModel<CashIn> { Document = created });
+        var loaded = _client.DocumentRoutes.Load<CashIn>(stored.Document.ISN, type, true);
+
+        Assert.Equal(("1", 700m, type), (loaded.DocNum, loaded.Summ, loaded.POType));
+        Assert.Equal("2", _client.DocumentRoutes.GetNextDocNum(type, "").Key);
+        Assert.Throws<QuataVik.SME.Client.ApiException>(() => _client.DocumentRoutes.Load<CashIn>(stored.Document.ISN, (short)(type + 1), true));
+    }
+
+    [Fact]
+    public void DirectoryCardIsCreatedStoredAndLoadedByCode()
+    {
+        var type = DirectoryTypeSE.Partner.Value;
+        _server.AddDirectoryType(type, nameof(Partner));
+
+        var partner = _client.DirectoryRoutes.Create<Partner>(type);
+        partner.Code = "P01";
+        partner.Name = "Ani LLC";
+        partner.TaxCode = "01234567";
+        var stored = _client.DirectoryRoutes.Store(new DirectoryStoreRequestModel<Partner> { Directory = partner });
+        var again = _client.DirectoryRoutes.Store(new DirectoryStoreRequestModel<Partner> { Directory = partner });
+        var loaded = _client.DirectoryRoutes.Load<Partner>(type, "P01");
+
+        Assert.Null(stored.Exceptions);
+        Assert.Equal((1, "Ani LLC", "01234567", type), (loaded.Id, loaded.Name, loaded.TaxCode, loaded.POType));
+        Assert.Equal("Code", Assert.Single(again.Exceptions).FieldName);
     }
 }
