@@ -65,7 +65,8 @@ public class SpreadsheetTemplateSubstitutorXlsxTests
     {
         var unknown = new Workbook();
         unknown.Worksheets[0][0, 0].Value = "%Nope.Name";
-        Assert.Throws<InvalidTemplateException>(() => new Substitutor(Items(1)).FillTables(unknown));
+        var unknownError = Assert.Throws<InvalidTemplateException>(() => new Substitutor(Items(1)).FillTables(unknown));
+        Assert.Equal("Invalid grid substitution Nope.", unknownError.Message);
 
         var substitution = Items(1);
         substitution.GridSubstitutions.Add("Other").AddColumn("Name", "Name");

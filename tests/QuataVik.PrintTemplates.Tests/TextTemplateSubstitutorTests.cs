@@ -32,18 +32,18 @@ public class TextTemplateSubstitutorTests
         var result = Fill("Invoice #No, #Note\n%Items.Name x %Items.Qty;\nEnd");
 
         var nl = Environment.NewLine;
-        Assert.Equal("Invoice 17, paid\nTea x 2;" + nl + "Milk x 1;" + nl + "End", result);
+        Assert.Equal("Invoice 17, paid\nTea x 2;" + nl + "Milk x 1;" + nl + "\nEnd", result);
     }
 
     [Fact]
-    public void TableLineOfEmptyGridIsDroppedWithItsBreak()
+    public void TableLineOfEmptyGridIsDroppedButItsBreakStays()
     {
         var substitution = Invoice();
         substitution.GridSubstitutions.Add("None").AddColumn("Name", "Name");
 
         var result = new TextTemplateSubstitutor(substitution, true).GetContent(Encoding.UTF8.GetBytes("A\n%None.Name\nB"));
 
-        Assert.Equal("A\nB", result);
+        Assert.Equal("A\n\nB", result);
     }
 
     [Fact]
@@ -51,7 +51,7 @@ public class TextTemplateSubstitutorTests
     {
         Assert.Equal("#Missing", Fill("#Missing").Trim());
         var error = Assert.Throws<InvalidTemplateException>(() => Fill("#Missing", check: true));
-        Assert.Equal("Invalid substitution element.", error.Message);
+        Assert.Equal("Invalid substitution element Missing.", error.Message);
     }
 
     [Fact]

@@ -118,8 +118,6 @@ namespace QuataVik.PrintTemplates
                     gridName,
                     match.Value);
                 findStart = match.Index + match.Length;
-                // The rows end with their own line breaks, so the template line's break is skipped.
-                if (findStart < fileContent.Length && fileContent[findStart] == '\n') findStart++;
             }
 
             ResultBuilder.Append(fileContent.Substring(findStart, fileContent.Length - findStart));
@@ -164,7 +162,7 @@ namespace QuataVik.PrintTemplates
             }
 
             var findStart = 0;
-            // With zero records the line is dropped entirely, line break included.
+            // With zero records the line's text is dropped; the break after it stays.
             for (int rowNumber = 0; rowNumber < grid.RowCount; rowNumber++)
             {
                 foreach (var m in columnMatches.Cast<Match>())
@@ -175,8 +173,8 @@ namespace QuataVik.PrintTemplates
                     findStart = m.Index + m.Length;
                 }
 
-                // AppendLine adds Environment.NewLine, which replaces the template line's original
-                // break, e.g. CRLF on Windows.
+                // AppendLine ends each row with Environment.NewLine; the template line's own break
+                // still follows the last row.
                 ResultBuilder.AppendLine(templateText.Substring(findStart,
                     templateText.Length - findStart));
                 findStart = 0;
