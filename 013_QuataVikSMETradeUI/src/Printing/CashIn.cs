@@ -7,11 +7,63 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 namespace QuataVik.SME.Trade.UI.Printing
 {
     /// <summary>
-    /// Print model for a cash receipt. It has no build logic, so the caller fills every field.
+    /// Print model for a cash receipt. The caller fills its fields; the receipt printed offline
+    /// after the register carries only the register's check.
     /// </summary>
     [PrintModel(PrintTemplateDocumentTypeSE.CashInConst)]
     public class CashIn : TradeDocumentPrintWrapper
     {
+        private readonly Common.Models.PrintableElements.ECRCheckInfo<Common.Models.Caches.CashCacheRow> _ecrCheck;
+
+        public CashIn() { }
+
+        public CashIn(Common.Models.PrintableElements.ECRCheckInfo<Common.Models.Caches.CashCacheRow> ecrCheck, TemplatesCacheRow template)
+            : base(template)
+        {
+            _ecrCheck = ecrCheck;
+        }
+
+        public override Core.UI.Printing.DocumentPrintWrapper ConstructTemplate()
+        {
+            ECRCheck = CheckOf(_ecrCheck);
+            return this;
+        }
+
+        /// <summary>The register's check in the print model's form, for the cash receipt and the cash payout.</summary>
+        internal static ECRCheckInfo<CashRow> CheckOf(Common.Models.PrintableElements.ECRCheckInfo<Common.Models.Caches.CashCacheRow> check)
+        {
+            ECRDepartmentInfo<CashRow> Department(Common.Models.PrintableElements.ECRDepartmentInfo<Common.Models.Caches.CashCacheRow> dep) => new()
+            {
+                Code = dep.Code,
+                Name = dep.Name,
+                Type = new CodeCaption { Code = dep.Type.Code, Name = dep.Type.Name },
+                Summ = dep.Summ,
+                SummaVAT = dep.SummaVAT,
+                ItemList = new(dep.ItemList.Select(r => new CashRow { Code = r.Code, Caption = r.Caption }).ToList()),
+                RowCount = dep.ItemList.Count,
+            };
+            return new ECRCheckInfo<CashRow>
+            {
+                Address = check.Address,
+                ChangeSum = check.ChangeSum,
+                ECRCRN = check.ECRCRN,
+                ECRSN = check.ECRSN,
+                FiscalNum = check.FiscalNum,
+                LotteryNum = check.LotteryNum,
+                Prize = check.Prize,
+                ECRCheckNum = check.ECRCheckNum,
+                PrePaymentECRCheckNum = check.PrePaymentECRCheckNum,
+                CompanyName = check.CompanyName,
+                Time = check.Time,
+                TaxCode = check.TaxCode,
+                Total = check.Total,
+                ECROperator = new CodeCaption { Code = check.ECROperator.Code, Name = check.ECROperator.Name },
+                EMarksCount = check.EMarksCount,
+                VerificationNumber = check.VerificationNumber,
+                ECRDepWithVAT = Department(check.ECRDepWithVAT),
+                ECRDepWithOutVAT = Department(check.ECRDepWithOutVAT),
+            };
+        }
         [PrintDataMember("ECRCheck")]
         public ECRCheckInfo<CashRow> ECRCheck { get; set; }
 

@@ -8,11 +8,28 @@ using QuataVik.SME.Trade.Common.SmartEnums;
 namespace QuataVik.SME.Trade.UI.Printing
 {
     /// <summary>
-    /// Print model for a cash payout. It has no build logic, so the caller fills every field.
+    /// Print model for a cash payout. The caller fills its fields; the payout printed offline
+    /// after the register carries only the register's check.
     /// </summary>
     [PrintModel(Trade.Common.SmartEnums.PrintTemplateDocumentTypeSE.CashOutConst)]
     public class CashOut : TradeDocumentPrintWrapper
     {
+        private readonly Common.Models.PrintableElements.ECRCheckInfo<Common.Models.Caches.CashCacheRow> _ecrCheck;
+
+        public CashOut() { }
+
+        public CashOut(Common.Models.PrintableElements.ECRCheckInfo<Common.Models.Caches.CashCacheRow> ecrCheck, TemplatesCacheRow template)
+            : base(template)
+        {
+            _ecrCheck = ecrCheck;
+        }
+
+        public override Core.UI.Printing.DocumentPrintWrapper ConstructTemplate()
+        {
+            ECRCheck = Printing.CashIn.CheckOf(_ecrCheck);
+            return this;
+        }
+
         [PrintDataMember("ECRCheck")]
         public ECRCheckInfo<CashRow> ECRCheck { get; set; }
 

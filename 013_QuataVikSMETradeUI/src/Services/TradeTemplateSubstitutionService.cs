@@ -54,6 +54,14 @@ namespace QuataVik.SME.Trade.UI.Services
             {
                 return new Printing.PosTerminalReceipt((Common.Models.PrintableElements.PosTerminalReceipt)printableElement, template).ConstructTemplate();
             }
+            else if (printableElement is CashInWithECRResponse cashInResponse)
+            {
+                return new Printing.CashIn(cashInResponse.CashInECRCheck, template).ConstructTemplate();
+            }
+            else if (printableElement is CashOutWithECRResponse cashOutResponse)
+            {
+                return new Printing.CashOut(cashOutResponse.CashOutECRCheck, template).ConstructTemplate();
+            }
 
             // Any other element uses the base wrapper.
             return base.GetDocumentPrintWrapperOffline(printableElement, template);

@@ -118,7 +118,7 @@ public partial class TemplateSubstitutionService : ITemplateSubstitutionService
     }
 
     /// <summary>
-    /// Preview, direct print and XML modes all map to PRNX; any other mode throws.
+    /// Printing, preview, saving and XML modes all map to PRNX; any other mode throws.
     /// </summary>
     public static PrintTemplateFileFormatSE ConvertPrintModeToFileFormat(PrintMode mode)
     {
@@ -128,8 +128,10 @@ public partial class TemplateSubstitutionService : ITemplateSubstitutionService
             PrintMode.ExportToWord => PrintTemplateFileFormatSE.DOCX,
             PrintMode.ExportToPdf => PrintTemplateFileFormatSE.PDF,
             PrintMode.XML => PrintTemplateFileFormatSE.PRNX,
+            PrintMode.Print => PrintTemplateFileFormatSE.PRNX,
             PrintMode.PrintPreview => PrintTemplateFileFormatSE.PRNX,
             PrintMode.PrintDirect => PrintTemplateFileFormatSE.PRNX,
+            PrintMode.Save => PrintTemplateFileFormatSE.PRNX,
             _ => throw new RESTException(Resources.InvalidFileFormat),
         };
     }
@@ -325,7 +327,7 @@ public partial class TemplateSubstitutionService : ITemplateSubstitutionService
                 }
             }
 
-            if (mode is PrintMode.PrintPreview or PrintMode.PrintDirect)
+            if (mode is PrintMode.Print or PrintMode.PrintDirect)
             {
                 // Repeats count times; a count of zero or below zero never reaches zero by
                 // decrement, so only positive values are bounded.
@@ -333,7 +335,7 @@ public partial class TemplateSubstitutionService : ITemplateSubstitutionService
                 {
                     if (fileFormat == PrintTemplateFileFormatSE.PRNX)
                     {
-                        if (mode is PrintMode.PrintPreview)
+                        if (mode is PrintMode.Print)
                         {
                             PreviewWindow.Print(fileName);
                         }
@@ -376,7 +378,7 @@ public partial class TemplateSubstitutionService : ITemplateSubstitutionService
                     }
                 }
             }
-            else if (mode == PrintMode.XML && fileFormat == PrintTemplateFileFormatSE.PRNX)
+            else if (mode is PrintMode.PrintPreview or PrintMode.XML && fileFormat == PrintTemplateFileFormatSE.PRNX)
             {
                 var previewWindow = new PreviewWindow(null, fileName, printerName, pageSettings != null);
                 previewWindow.Show();

@@ -315,8 +315,12 @@ namespace DevExpress.XtraReports.UI
     }
 
     /// <summary>A report read from a layout file and filled from its data source.</summary>
-    public class XtraReport : XRControl
+    public class XtraReport : XRControl, ISupportInitialize
     {
+        /// <summary>The designer code brackets its set-up with these; the stand-in keeps no layout to defer.</summary>
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         /// <summary>The version of the designer that wrote the report's layout.</summary>
         public string Version { get; set; }
         public BandCollection Bands { get; } = new BandCollection();

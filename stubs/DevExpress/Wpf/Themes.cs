@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress WPF theme, splash screen, notification and vector-image services (not served):
-// the theme name and palettes are kept as values, the splash window is the one the caller builds, notifications
-// are not shown (they end as Dropped) and vector images are not rendered. Nothing is drawn by the stand-in.
+// the theme name and palettes are kept as values (the built-in themes carry the entries the program reads, as
+// plain colours), the splash window is the one the caller builds, notifications are not shown (they end as
+// Dropped) and vector images are not rendered. Nothing is drawn by the stand-in.
 using System.Windows;
 using System.Windows.Media;
 using DevExpress.Mvvm;
@@ -38,14 +39,41 @@ namespace DevExpress.Xpf.Core
         public string DisplayName { get; }
         public IDictionary<string, object> Palette { get; }
 
-        public static LightweightTheme Win11Light { get; } = new("Win11Light");
-        public static LightweightTheme Win11Dark { get; } = new("Win11Dark");
-        public static LightweightTheme Office2019Colorful { get; } = new("Office2019Colorful");
-        public static LightweightTheme Office2019Black { get; } = new("Office2019Black");
-        public static LightweightTheme Office2019ColorfulBrickwork { get; } = new("Office2019ColorfulBrickwork");
-        public static LightweightTheme Office2019BlackBrickwork { get; } = new("Office2019BlackBrickwork");
-        public static LightweightTheme Office2019ColorfulSpruceLeaves { get; } = new("Office2019ColorfulSpruceLeaves");
-        public static LightweightTheme Office2019BlackSpruceLeaves { get; } = new("Office2019BlackSpruceLeaves");
+        public static LightweightTheme Win11Light { get; } = new("Win11Light", null, LightPalette("#005FB8"));
+        public static LightweightTheme Win11Dark { get; } = new("Win11Dark", null, DarkPalette("#60CDFF"));
+        public static LightweightTheme Office2019Colorful { get; } = new("Office2019Colorful", null, LightPalette("#2B579A"));
+        public static LightweightTheme Office2019Black { get; } = new("Office2019Black", null, DarkPalette("#4A8BD4"));
+        public static LightweightTheme Office2019ColorfulBrickwork { get; } = new("Office2019ColorfulBrickwork", null, LightPalette("#A4373A"));
+        public static LightweightTheme Office2019BlackBrickwork { get; } = new("Office2019BlackBrickwork", null, DarkPalette("#D05A5D"));
+        public static LightweightTheme Office2019ColorfulSpruceLeaves { get; } = new("Office2019ColorfulSpruceLeaves", null, LightPalette("#217346"));
+        public static LightweightTheme Office2019BlackSpruceLeaves { get; } = new("Office2019BlackSpruceLeaves", null, DarkPalette("#3FA36B"));
+
+        private static IDictionary<string, object> LightPalette(string accent) =>
+            PaletteOf("#FFFFFF", "#F3F3F3", "#C6C6C6", "#FFFFFF", "#262626", accent);
+
+        private static IDictionary<string, object> DarkPalette(string accent) =>
+            PaletteOf("#262626", "#333333", "#545454", "#1F1F1F", "#F0F0F0", accent);
+
+        /// <summary>The palette entries the program reads: window, control and editor backgrounds, border,
+        /// foreground, and the theme's accent as the hover border and the focus colour.</summary>
+        private static IDictionary<string, object> PaletteOf(string window, string control, string border, string editor,
+            string foreground, string accent)
+        {
+            static Color C(string value) => (Color)ColorConverter.ConvertFromString(value);
+            static Brush B(string value) { var brush = new SolidColorBrush(C(value)); brush.Freeze(); return brush; }
+            return new Dictionary<string, object>
+            {
+                ["Brush.Window.Background"] = B(window),
+                ["Brush.Control.Background"] = B(control),
+                ["Brush.Border"] = B(border),
+                ["Brush.Editor.Background"] = B(editor),
+                ["Brush.Foreground"] = B(foreground),
+                ["Brush.HoverBorder"] = B(accent),
+                ["Color.Foreground"] = C(foreground),
+                ["Color.HoverBorder"] = C(accent),
+                ["Color.Focused"] = C(accent),
+            };
+        }
 
         /// <summary>A new theme under <paramref name="name"/>: the base theme's palette with the given colours put over it.</summary>
         public static LightweightTheme OverridePalette(LightweightTheme baseTheme, string name, bool useSvgImages, string displayName,
