@@ -1,6 +1,8 @@
 // Stand-in for the card payment terminal (a device, not rebuilt): a WebSocket server on
-// 127.0.0.1 that answers the JSON messages QuataVik.TorviLia sends. It approves a sale or refund
-// while the card holds enough funds, refuses it otherwise, and sends "wait" first when asked.
+// 127.0.0.1 that answers the JSON messages QuataVik.TorviLia sends. It approves a sale while the
+// card holds enough funds and keeps a journal of sales: a refund needs a sale's RRN and at most
+// what is left of it, a sale (by its CRN) is voided once and not after a settlement, and a
+// settlement answers with the totals since the last one. It sends "wait" first when asked.
 using System.Net;
 using System.Net.WebSockets;
 using System.Text;
@@ -14,6 +16,14 @@ public sealed class TerminalStandIn : IDisposable
     private readonly HttpListener _listener = new();
     private readonly CancellationTokenSource _stop = new();
     private long _rrn;
+    private readonly List<Operation> _journal = new();
+
+    private sealed class Operation
+    {
+        public string Kind, Rrn;
+        public long Crn, Amount, Refunded;
+        public bool Voided, Settled;
+    }
 
     /// <summary>Funds on the card, in coins; a sale above them is refused with response code 51.</summary>
     public long CardFunds { get; set; }
@@ -76,7 +86,9 @@ public sealed class TerminalStandIn : IDisposable
             lock (Received) Received.Add(request);
             if (WaitSeconds > 0)
                 await Send(ws, new JsonObject { ["operation"] = "wait", ["timeout"] = WaitSeconds, ["result"] = true });
-            await Send(ws, Answer(request));
+            JsonObject answer;
+            lock (_journal) answer = Answer(request);
+            await Send(ws, answer);
         }
     }
 
@@ -84,18 +96,45 @@ public sealed class TerminalStandIn : IDisposable
     {
         var operation = (string)request["operation"]!;
         long amount = request["amount"]?.GetValue<long>() ?? 0;
-        var answer = new JsonObject { ["operation"] = operation, ["CRN"] = request["CRN"]?.GetValue<long>() ?? 0 };
+        long crn = request["CRN"]?.GetValue<long>() ?? 0;
+        var answer = new JsonObject { ["operation"] = operation, ["CRN"] = crn };
+        var rrn = Interlocked.Increment(ref _rrn).ToString("D12");
         switch (operation)
         {
             case "sale":
                 if (amount > CardFunds)
                     return Refuse(answer, "51", "Insufficient funds");
                 CardFunds -= amount;
+                _journal.Add(new Operation { Kind = "sale", Rrn = rrn, Crn = crn, Amount = amount });
                 break;
             case "refund":
-                if (string.IsNullOrEmpty((string?)request["rrn"]))
-                    return Refuse(answer, "12", "Invalid transaction");
+                var sold = _journal.LastOrDefault(o => o.Kind == "sale" && o.Rrn == (string?)request["rrn"]);
+                if (sold is null)
+                    return Refuse(answer, "25", "Unable to locate record");
+                if (sold.Voided || amount > sold.Amount - sold.Refunded)
+                    return Refuse(answer, "13", "Invalid amount");
+                sold.Refunded += amount;
                 CardFunds += amount;
+                _journal.Add(new Operation { Kind = "refund", Rrn = rrn, Crn = crn, Amount = amount });
+                break;
+            case "void":
+                var sale = _journal.LastOrDefault(o => o.Kind == "sale" && o.Crn == crn);
+                if (sale is null)
+                    return Refuse(answer, "25", "Unable to locate record");
+                if (sale.Voided || sale.Settled)
+                    return Refuse(answer, "12", "Invalid transaction");
+                sale.Voided = true;
+                amount = sale.Amount - sale.Refunded;
+                CardFunds += amount;
+                break;
+            case "settlement":
+                var open = _journal.Where(o => !o.Settled).ToList();
+                var sales = open.Where(o => o.Kind == "sale" && !o.Voided).ToList();
+                var refunds = open.Where(o => o.Kind == "refund").ToList();
+                open.ForEach(o => o.Settled = true);
+                amount = sales.Sum(o => o.Amount) - refunds.Sum(o => o.Amount);
+                answer["merchantReceipt"] = $"Sales: {sales.Count} {sales.Sum(o => o.Amount) / 100m:0.00}\n" +
+                    $"Refunds: {refunds.Count} {refunds.Sum(o => o.Amount) / 100m:0.00}\nTotal: {amount / 100m:0.00}";
                 break;
             case "ping":
             case "test":
@@ -107,7 +146,7 @@ public sealed class TerminalStandIn : IDisposable
         answer["responseCode"] = "00";
         answer["responseText"] = "Approved";
         answer["amount"] = amount;
-        answer["rrn"] = Interlocked.Increment(ref _rrn).ToString("D12");
+        answer["rrn"] = rrn;
         return answer;
     }
 

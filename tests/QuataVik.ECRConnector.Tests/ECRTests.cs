@@ -61,6 +61,58 @@ public class ECRTests : IDisposable
     }
 
     [Fact]
+    public void XReportTotalsTheDaysReceiptsAndCashIn()
+    {
+        var ecr = LoggedIn();
+        ecr.PrintReceipt((int)PrintMode.Product, TwoItems(), paidAmount: 1000);
+        ecr.PrintCashInOut(50, true, 3, "Cash in");
+
+        Assert.Equal(SUM_MUST_BE_GREATER_THAN_ZERO_DURING_CASH_IN_OUT,
+            Assert.Throws<ECRException>(() => ecr.PrintCashInOut(0, false, 3, "Cash out")).ErrCode);
+        ecr.PrintFiscalReport(DateTime.UtcNow.Date, DateTime.UtcNow.Date, reportType: (int)FiscalReportTypes.X);
+
+        var report = Assert.Single(_register.Reports);
+        Assert.Equal(1, (int)report["reportType"]!);
+        Assert.Equal(1, (int)report["receipts"]!);
+        Assert.Equal(901m, (decimal)report["sales"]!);
+        Assert.Equal(50m, (decimal)report["cashIn"]!);
+        Assert.Equal(0m, (decimal)report["cashOut"]!);
+    }
+
+    [Fact]
+    public void ReturnFindsTheSoldReceiptAndRefusesAnUnknownOneAndMoreThanWasSold()
+    {
+        var ecr = LoggedIn();
+        var sold = ecr.PrintReceipt((int)PrintMode.Product, TwoItems(), paidAmount: 1000);
+        PrintReturnReceiptRequest Return(int ticket) => new()
+        {
+            crn = sold.crn, returnTicketId = ticket, cashAmountForReturn = 301m,
+            returnItemList = [new ReturnItem { rpid = 0, quantity = 2 }]
+        };
+
+        var returned = ecr.PrintReturnReceipt(Return(sold.rseq));
+
+        Assert.Equal(301, returned.total);
+        Assert.Equal(2, returned.rseq);
+        Assert.Equal(RETURN_RECEIPT_DOES_NOT_EXIST, Assert.Throws<ECRException>(() => ecr.PrintReturnReceipt(Return(99))).ErrCode);
+        Assert.Equal(RECEIPT_RETURN_INVALID_QUANTITY_FOR_ITEM, Assert.Throws<ECRException>(() => ecr.PrintReturnReceipt(Return(sold.rseq))).ErrCode);
+    }
+
+    [Fact]
+    public void RowDiscountsLowerTheTotalThatMustBePaid()
+    {
+        var ecr = LoggedIn();
+        var items = TwoItems();
+        (items[0].discount, items[0].discountType) = (10m, (int)ProductDiscountType.Percent);
+        (items[1].discount, items[1].discountType) = (100m, (int)ProductDiscountType.Total);
+
+        var receipt = ecr.PrintReceipt((int)PrintMode.Product, items, paidAmount: 770.9);
+
+        Assert.Equal(770.9, receipt.total);
+        Assert.Equal(0, receipt.change);
+    }
+
+    [Fact]
     public void TooLongProductNameIsRefusedBeforeSending()
     {
         var ecr = LoggedIn();

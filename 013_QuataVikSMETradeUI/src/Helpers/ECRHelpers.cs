@@ -105,7 +105,7 @@ namespace QuataVik.SME.Trade.UI.Helpers
             // checks.
             if (TradeSettings.ParametersService.PrintECRCheckOnCheckPrinter())
             {
-                if (currentWindow.CheckType == ECRPrintCheckWindow.ECRCheckType.Report)
+                if (currentWindow.CheckType != ECRPrintCheckWindow.ECRCheckType.Report)
                 {
                     // With tracking shown, errors are owned by this window; otherwise by its
                     // owner.

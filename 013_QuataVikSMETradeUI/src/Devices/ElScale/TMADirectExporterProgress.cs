@@ -351,6 +351,13 @@ public class TMADirectExporterProgress
 
             // Only valid rows are sent; an empty list is still uploaded when none passed.
             tmA.Upload(sendList);
+            // Upload marks each item the scale took; the rows of the sent items (the ones with a
+            // scale code, in the same order) show that result.
+            foreach (var (sent, resultRow) in sendList.Zip(ResultRows.Where(r => r.CodeInScale != null)))
+            {
+                resultRow.Exported = sent.Exported;
+                resultRow.ErrorComment = sent.ErrorComment;
+            }
 
             phaseSend.EndDate = DateTime.Now;
             _progress.ProcessPhase(phaseSend);

@@ -325,7 +325,8 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
         }
 
         /// <summary>
-        /// The bill overload reverses SummNCC on type 2, while the purchase used SummaPlCard.
+        /// The bill overload reverses the card part SummaPlCard on type 2, the sum the purchase
+        /// charged.
         /// </summary>
         private static void CancelPOSTerminalPaymentIfDone(PosTerminalResponse posTerminalResponse, MTBill mtBillDocuemnt, long poscrn)
         {
@@ -335,7 +336,7 @@ namespace QuataVik.SME.Trade.UI.Documents.Goods
             }
             if (mtBillDocuemnt.POSTerminalType == "2")
             {
-                Arcus2Helpers.Cancel(mtBillDocuemnt.POSTerminalID, (decimal)mtBillDocuemnt.SummNCC, posTerminalResponse.RRN);
+                Arcus2Helpers.Cancel(mtBillDocuemnt.POSTerminalID, (decimal)mtBillDocuemnt.SummaPlCard, posTerminalResponse.RRN);
                 return;
             }
             if (mtBillDocuemnt.POSTerminalType == "4")
