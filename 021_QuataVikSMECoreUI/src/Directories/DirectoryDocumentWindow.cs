@@ -96,7 +96,7 @@ public class DirectoryDocumentWindow<T> : POWindow<T>, IDirectoryDocumentWindow
         _ribbonPageForOther.IsVisible = false;
         _barButtonShowISN.IsVisible   = false;
     }
-    public DirectoryDocumentWindow(T doc) : base()
+    public DirectoryDocumentWindow(T doc) : base(doc)
     {
         _ribbonPageForOther.IsVisible = false;
         _barButtonShowISN.IsVisible   = false;

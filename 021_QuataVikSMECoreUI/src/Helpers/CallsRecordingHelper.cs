@@ -742,14 +742,15 @@ namespace QuataVik.SME.Core.UI.Helpers
         private static string GetDataViewAccessIdName(short dataViewId)
         {
             // The dynamic access means the RefObjectType, RefObjectId and Name members are checked
-            // only at run time. The first entry whose type is DataView and whose id matches wins.
-            // Null is returned when none match, and callers then leave the folder name without a
-            // prefix.
+            // only at run time. The first entry that names a data provider (kind DataProvider or
+            // Directory) and whose id matches wins. Null is returned when none match, and callers
+            // then leave the folder name without a prefix.
             var dataViewTypes = (List<object>)TypeExtensions.GetSmartEnumFields(DefinitionMappingsService.GetPartialSmartEnum(nameof(UserAccessIdSE)));
 
             foreach (dynamic dataViewType in dataViewTypes)
             {
-                if (dataViewType.RefObjectType == NavigationCommandRefObjectType.DataProvider && dataViewType.RefObjectId == dataViewId)
+                if ((dataViewType.RefObjectType == NavigationCommandRefObjectType.DataProvider || dataViewType.RefObjectType == NavigationCommandRefObjectType.Directory)
+                    && dataViewType.RefObjectId == dataViewId)
                 {
                     return Convert.ToString(dataViewType.Name);
                 }

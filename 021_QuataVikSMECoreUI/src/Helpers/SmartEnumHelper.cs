@@ -203,9 +203,10 @@ namespace QuataVik.SME.Core.UI.Helpers
         {
             foreach (var item in DefinitionMappingsService.GetPartialSmartEnum(typeof(UserAccessIdSE).Name).GetSmartEnumFields())
             {
-                // Only entries that refer to a data provider count, and the first such entry for
-                // that provider id is returned.
-                if (item.RefObjectType == NavigationCommandRefObjectType.DataProvider && dataProviderType == item.RefObjectId)
+                // Only entries that refer to a data provider (kind DataProvider or Directory) count,
+                // and the first such entry for that provider id is returned.
+                if ((item.RefObjectType == NavigationCommandRefObjectType.DataProvider || item.RefObjectType == NavigationCommandRefObjectType.Directory)
+                    && dataProviderType == item.RefObjectId)
                     return item.Value;
             }
             return 0;

@@ -143,7 +143,9 @@ namespace QuataVik.SME.Core.UI.Navigation
                     // less, do nothing.
                     if (userAccess != null && userAccess.RefObjectType != null && userAccess.RefObjectId > 0)
                     {
-                        if (userAccess.RefObjectType == NavigationCommandRefObjectType.DataProvider)
+                        // 009's Directory kind names a data-provider type, as 023's DataProvider does.
+                        if (userAccess.RefObjectType == NavigationCommandRefObjectType.DataProvider
+                            || userAccess.RefObjectType == NavigationCommandRefObjectType.Directory)
                         {
                             dynamic window = Settings.DataViewService.CreateDataView(userAccess.RefObjectId);
                             // With no subsystem, or subsystem 100, the window keeps its own

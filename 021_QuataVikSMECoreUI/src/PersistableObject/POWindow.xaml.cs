@@ -47,6 +47,10 @@ namespace QuataVik.SME.Core.UI.PersistableObject
         public POWindow(T po)
         {
             PO = po;
+            if (PO == null)
+            {
+                GetPO();
+            }
             if (DefinitionMappingsService.IsDocumentWindow(GetType(), out short docType)
                 && DefinitionMappingsService.TryResolveDocumentDefinition(docType, out var docDefinition))
             {

@@ -8,6 +8,6 @@ public enum NavigationCommandRefObjectType
   DataProvider = 1,
   Document,
   Directory,
-  Navigator = Document,
-  TreeNodesDataProvider
+  TreeNodesDataProvider,
+  Navigator = Document
 }

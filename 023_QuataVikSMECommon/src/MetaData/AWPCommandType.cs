@@ -11,6 +11,9 @@ public enum AWPCommandType {
 	/// </summary>
 	Tree = 2,
 	UserCommand = 3,
-	ActionAWP = 4,
+	/// <summary>
+	/// The kind the navigator runs (choice, context menu, favourites): the kind its nodes carry.
+	/// </summary>
+	ActionAWP = SystemCall,
 	ASWindowType = 5
 }

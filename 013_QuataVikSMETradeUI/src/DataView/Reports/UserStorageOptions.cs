@@ -13,7 +13,7 @@ namespace QuataVik.SME.Trade.UI.DataView.Reports
     /// Read-only directory view of the warehouses available to one user, built the same way as the
     /// cash desk view.
     /// </summary>
-    [QuataVik.SME.Core.UI.Documents.DataView(40)]
+    [QuataVik.SME.Core.UI.Documents.DataView(DataProviderTypeSE.UserStorageOptionsAccessConst)]
     public class UserStorageOptions : TradeDirectoryDataView<UserStorageOptionsDataProvider.DataRow, UserStorageOptionsDataProvider.Param>
     {
         private readonly int _userId;
