@@ -43,6 +43,7 @@ namespace QuataVik.SME.Core.UI.PersistableObject
         /// page), the status bar and the layout the fields go into; ConstructUI fills in captions
         /// and visibility on Show. The definition comes from the window's registration
         /// ([DocumentWindow] or [DirectoryDocumentWindow] type), unless a subclass overrides it.
+        /// A window made without an object gets a new one from GetPO.
         /// </summary>
         public POWindow(T po)
         {
