@@ -15,5 +15,8 @@ public enum AWPCommandType {
 	/// The kind the navigator runs (choice, context menu, favourites): the kind its nodes carry.
 	/// </summary>
 	ActionAWP = SystemCall,
-	ASWindowType = 5
+	/// <summary>
+	/// The kind a navigator node dropped on the ribbon must carry to become a favourite.
+	/// </summary>
+	ASWindowType = SystemCall
 }
