@@ -1,8 +1,9 @@
 // Stand-in for the fiscal cash register (a device, not rebuilt) that QuataVik.ECRConnector talks
 // to over TCP: a listener on 127.0.0.1 that reads the connector's framed, 3DES-ciphered JSON
 // requests, logs cashiers in with the register password and their pins, prints product receipts
-// (with their rows' discounts) for the departments it was given, returns of them, cash in/out and
-// X/Z reports of its journal, refusing what the register would refuse.
+// (with their rows' discounts) for the departments it was given, returns of them, cash in/out,
+// X/Z reports of its journal, its receipt template (header and cashier) and syncs of its journal,
+// refusing what the register would refuse.
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
@@ -17,7 +18,7 @@ public sealed class EcrStandIn : IDisposable
     private static readonly byte[] RequestHeader = { 0xD5, 0x80, 0xD4, 0xB4, 0xD5, 0x84, 0x00, 0x07 };
     private const byte OpListOpsAndDeps = 0x01, OpLogin = 0x02, OpLogout = 0x03, OpPrintReceipt = 0x04,
         OpPrintLastReceipt = 0x05, OpPrintReturnReceipt = 0x06, OpPrintFiscalReport = 0x09, OpPrintCashInOut = 0x0B,
-        OpGetDateAndTime = 0x0C;
+        OpGetDateAndTime = 0x0C, OpPrintTemplate = 0x0D, OpSync = 0x0E;
     private const long Day = 24 * 3600 * 1000;
 
     private readonly TcpListener _listener = new(IPAddress.Loopback, 0);
@@ -29,6 +30,7 @@ public sealed class EcrStandIn : IDisposable
     // Every receipt, return and cash in/out printed, for the reports; sold receipts by number.
     private readonly List<Entry> _journal = new();
     private readonly Dictionary<int, Entry> _sales = new();
+    private int _synced;
 
     private sealed class Entry
     {
@@ -63,6 +65,12 @@ public sealed class EcrStandIn : IDisposable
 
     /// <summary>X (1) and Z (2) reports printed so far, with the totals the register printed.</summary>
     public List<JsonObject> Reports { get; } = new();
+
+    /// <summary>Receipt templates printed so far: the register's header and the cashier who printed it.</summary>
+    public List<JsonObject> Templates { get; } = new();
+
+    /// <summary>Syncs done so far: how many journal entries each sent on that no sync had sent before.</summary>
+    public List<int> Syncs { get; } = new();
 
     public void AddCashier(int id, string name, string pin) => _cashiers[id] = (name, pin);
 
@@ -166,6 +174,18 @@ public sealed class EcrStandIn : IDisposable
                 return PrintFiscalReport(request);
             case OpPrintLastReceipt:
                 return (Receipts.Count == 0 ? 176 : 200, null);
+            case OpPrintTemplate:
+                // Inside a session only (session key), so cashierId is a logged-in cashier.
+                Templates.Add(new JsonObject
+                {
+                    ["taxpayer"] = Taxpayer, ["address"] = Address, ["tin"] = Tin, ["crn"] = Crn, ["sn"] = SerialNumber,
+                    ["cashier"] = _cashiers[cashierId].Name
+                });
+                return (200, null);
+            case OpSync:
+                Syncs.Add(_journal.Count - _synced);
+                _synced = _journal.Count;
+                return (200, null);
             case OpGetDateAndTime:
                 return (200, new JsonObject { ["dt"] = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss") });
             default:

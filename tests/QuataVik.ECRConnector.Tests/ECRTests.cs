@@ -113,6 +113,33 @@ public class ECRTests : IDisposable
     }
 
     [Fact]
+    public void PrintsTheTemplateWithTheRegistersHeaderAndTheCashier()
+    {
+        var ecr = LoggedIn();
+
+        ecr.PrintTemplate();
+
+        var template = Assert.Single(_register.Templates);
+        Assert.Equal("53219870", (string)template["crn"]!);
+        Assert.Equal("02577413", (string)template["tin"]!);
+        Assert.Equal("Cashier", (string)template["cashier"]!);
+        Assert.Empty(_register.Receipts);
+    }
+
+    [Fact]
+    public void SyncSendsOnTheJournalEntriesNotSentBefore()
+    {
+        var ecr = LoggedIn();
+        ecr.PrintReceipt((int)PrintMode.Product, TwoItems(), paidAmount: 1000);
+        ecr.PrintCashInOut(50, true, 3, "Cash in");
+
+        ecr.SyncECR();
+        ecr.SyncECR();
+
+        Assert.Equal([2, 0], _register.Syncs);
+    }
+
+    [Fact]
     public void TooLongProductNameIsRefusedBeforeSending()
     {
         var ecr = LoggedIn();
