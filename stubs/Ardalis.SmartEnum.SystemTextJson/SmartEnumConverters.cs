@@ -10,8 +10,6 @@ namespace Ardalis.SmartEnum.SystemTextJson
         where TEnum : SmartEnum<TEnum, TValue>
         where TValue : IEquatable<TValue>, IComparable<TValue>
     {
-        public override bool HandleNull => false;
-
         public override TEnum Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
         {
             var value = JsonSerializer.Deserialize<TValue>(ref reader, options);
@@ -31,8 +29,6 @@ namespace Ardalis.SmartEnum.SystemTextJson
         where TEnum : SmartEnum<TEnum, TValue>
         where TValue : IEquatable<TValue>, IComparable<TValue>
     {
-        public override bool HandleNull => false;
-
         public override TEnum Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
         {
             var name = reader.GetString();

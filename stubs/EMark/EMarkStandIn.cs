@@ -6,9 +6,8 @@
 // not activated; {id}/metadata keeps the name and icon posted for an activated device (404 for
 // another id). These three routes need no token.
 // print sells codes that are known and not sold yet (else RCT_003 unknown / RCT_007 already
-// printed), find_receipt_by_code and get_receipt read the receipts it printed, return_receipt takes
-// back sold codes (RCT_008 when already returned), refresh-token issues a new token pair. Calls
-// need a Bearer of the issued token or refresh token (the client sends either), else 401.
+// printed), find_receipt_by_code and get_receipt read the receipts it printed, refresh-token issues
+// a new token pair. Calls need a Bearer of the issued token or refresh token (the client sends either), else 401.
 using System.Net;
 using System.Text;
 using System.Text.Json.Nodes;
@@ -23,14 +22,13 @@ public sealed class EMarkStandIn : IDisposable
     private readonly HttpListener _listener = new();
     private readonly HashSet<string> _codes = new();
     private readonly Dictionary<string, int> _sold = new();
-    private readonly HashSet<string> _returned = new();
     private readonly Dictionary<int, JsonArray> _receipts = new();
     // Device ids handed out by datamatrix, and whether the receipt app has scanned each one.
     private readonly Dictionary<Guid, bool> _devices = new();
     private readonly Dictionary<Guid, (string Name, byte[] Icon)> _apps = new();
 
     public string BaseAddress { get; }
-    public string Crn { get; }
+    private string Crn { get; }
     public string Token { get; private set; }
     public string RefreshToken { get; private set; }
 
@@ -126,7 +124,6 @@ public sealed class EMarkStandIn : IDisposable
             switch (path)
             {
                 case "ext_app/api/v1/print": Print(ctx, body!["receipt"]!.AsArray()); return;
-                case "ext_app/api/v1/return_receipt": Return(ctx, body!); return;
                 case "ext_app/api/v1/find_receipt_by_code": Find(ctx, (string)body!["code"]!); return;
                 case "ext_app/api/v1/get_receipt":
                     var id = (int)body!["receipt_id"]!;
@@ -217,27 +214,6 @@ public sealed class EMarkStandIn : IDisposable
         Write(ctx, 200, Receipt(id));
     }
 
-    private void Return(HttpListenerContext ctx, JsonNode body)
-    {
-        var id = (int)body["receipt_id"]!;
-        foreach (var code in Codes(body["receipt"]!.AsArray()))
-        {
-            if (!_sold.TryGetValue(code, out var soldIn) || soldIn != id)
-            {
-                Refuse(ctx, "RCT_001", code);
-                return;
-            }
-            if (_returned.Contains(code))
-            {
-                Refuse(ctx, "RCT_008", code);
-                return;
-            }
-        }
-        foreach (var code in Codes(body["receipt"]!.AsArray()))
-            _returned.Add(code);
-        Write(ctx, 200, Receipt(id));
-    }
-
     private void Find(HttpListenerContext ctx, string code)
     {
         if (!_sold.TryGetValue(code, out var id))
@@ -245,9 +221,7 @@ public sealed class EMarkStandIn : IDisposable
             Refuse(ctx, "RCT_001", code);
             return;
         }
-        var found = Receipt(id);
-        found["returned"] = _returned.Contains(code);
-        Write(ctx, 200, found);
+        Write(ctx, 200, Receipt(id));
     }
 
     private JsonObject Receipt(int id) =>

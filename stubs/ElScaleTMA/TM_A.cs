@@ -10,8 +10,8 @@ namespace QuataVik.ElScaleConnector
     {
         private static readonly ConcurrentDictionary<string, List<TM_AItem>> Scales = new();
 
-        public string IP { get; set; }
-        public int Port { get; set; }
+        private string IP { get; }
+        private int Port { get; }
 
         /// <summary>
         /// Expects "host:port", as Mertech and Cas read it; any other shape leaves IP null and Port 0.

@@ -9,13 +9,9 @@ namespace Microsoft.Office.Core
 
     public interface IRibbonUI
     {
-        void Invalidate();
     }
 
     public interface IRibbonControl
     {
-        string Id { get; }
-        object Context { get; }
-        string Tag { get; }
     }
 }

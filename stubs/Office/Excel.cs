@@ -11,13 +11,13 @@ using System.Text.RegularExpressions;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    public enum XlCalculation { xlCalculationAutomatic = -4105, xlCalculationManual = -4135, xlCalculationSemiautomatic = 2 }
+    public enum XlCalculation { xlCalculationAutomatic = -4105, xlCalculationManual = -4135 }
 
-    public enum XlFindLookIn { xlFormulas = -4123, xlValues = -4163, xlComments = -4144 }
+    public enum XlFindLookIn { xlFormulas = -4123, xlValues = -4163 }
 
-    public enum XlLinkType { xlLinkTypeExcelLinks = 1, xlLinkTypeOLELinks = 2 }
+    public enum XlLinkType { xlLinkTypeExcelLinks = 1 }
 
-    public enum XlWindowState { xlMaximized = -4137, xlNormal = -4143 }
+    public enum XlWindowState { xlMaximized = -4137 }
 
     public enum XlFileFormat { xlExcel8 = 56 }
 
@@ -65,7 +65,7 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         public void Quit()
         {
-            foreach (Workbook workbook in Workbooks.Cast<Workbook>().ToList())
+            foreach (Workbook workbook in Workbooks.All.ToList())
                 workbook.Close();
         }
 
@@ -81,13 +81,12 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Window
     {
-        public XlWindowState WindowState { get; set; } = XlWindowState.xlNormal;
+        public XlWindowState WindowState { get; set; }
     }
 
     public class AddIn
     {
         public string Name { get; internal set; }
-        public string FullName { get; internal set; }
         public bool Installed { get; set; }
     }
 
@@ -100,15 +99,13 @@ namespace Microsoft.Office.Interop.Excel
 
         internal AddIns(List<AddIn> items) { _items = items; }
 
-        public int Count => _items.Count;
-
-        public AddIn this[object Index] => Index is int i ? _items[i - 1]
-            : _items.FirstOrDefault(a => string.Equals(System.IO.Path.GetFileNameWithoutExtension(a.Name), Index.ToString(), StringComparison.OrdinalIgnoreCase))
+        public AddIn this[object Index] =>
+            _items.FirstOrDefault(a => string.Equals(System.IO.Path.GetFileNameWithoutExtension(a.Name), Index.ToString(), StringComparison.OrdinalIgnoreCase))
               ?? throw new ArgumentException("No add-in named " + Index);
 
         public AddIn Add(string Filename, object CopyFile)
         {
-            var addIn = new AddIn { Name = System.IO.Path.GetFileName(Filename.Replace('\\', '/')), FullName = Filename };
+            var addIn = new AddIn { Name = System.IO.Path.GetFileName(Filename.Replace('\\', '/')) };
             _items.Add(addIn);
             return addIn;
         }
@@ -121,7 +118,7 @@ namespace Microsoft.Office.Interop.Excel
         internal AddIns2(List<AddIn> items) : base(items) { }
     }
 
-    public class Workbooks : IEnumerable
+    public class Workbooks
     {
         private readonly Application _application;
         private readonly List<Workbook> _items = new List<Workbook>();
@@ -167,7 +164,7 @@ namespace Microsoft.Office.Interop.Excel
                 _application.ActiveWorkbook = _items.LastOrDefault();
         }
 
-        public IEnumerator GetEnumerator() => _items.GetEnumerator();
+        internal IEnumerable<Workbook> All => _items;
     }
 
     public class Workbook
@@ -214,7 +211,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Sheets : IEnumerable
+    public class Sheets
     {
         private readonly Workbook _workbook;
         private readonly List<Worksheet> _items = new List<Worksheet>();
@@ -223,7 +220,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public int Count => _items.Count;
 
-        public Worksheet this[object Index] => Index is string name ? _items.First(s => s.Name == name) : _items[Convert.ToInt32(Index) - 1];
+        public Worksheet this[object Index] => _items[Convert.ToInt32(Index) - 1];
 
         public Worksheet Add()
         {
@@ -231,8 +228,6 @@ namespace Microsoft.Office.Interop.Excel
             _items.Add(sheet);
             return sheet;
         }
-
-        public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
     public class Worksheet
@@ -252,7 +247,7 @@ namespace Microsoft.Office.Interop.Excel
             Name = name;
         }
 
-        public Workbook Parent { get; }
+        internal Workbook Parent { get; }
         public string Name { get; set; }
         public bool ProtectContents { get; set; }
 
@@ -366,7 +361,7 @@ namespace Microsoft.Office.Interop.Excel
     }
 
     /// <summary>
-    /// The font of a range: Bold reads the first cell and sets the whole rectangle.
+    /// The font of a range: Bold sets the whole rectangle.
     /// </summary>
     public class Font
     {
@@ -376,7 +371,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public object Bold
         {
-            get => _range.GetFormat("Bold") ?? false;
             set => _range.Worksheet.Formats.Add((_range, "Bold", value));
         }
     }
@@ -406,9 +400,9 @@ namespace Microsoft.Office.Interop.Excel
             _byColumns = byColumns;
         }
 
-        public Worksheet Worksheet { get; }
-        public int Row { get; }
-        public int Column { get; }
+        internal Worksheet Worksheet { get; }
+        internal int Row { get; }
+        internal int Column { get; }
         internal int LastRow { get; }
         internal int LastColumn { get; }
 
@@ -445,12 +439,6 @@ namespace Microsoft.Office.Interop.Excel
         {
             get => FirstCell.Value;
             set => FirstCell.Value = value;
-        }
-
-        public object Value
-        {
-            get => Value2;
-            set => Value2 = value;
         }
 
         public bool Locked

@@ -13,8 +13,7 @@ namespace Microsoft.VisualStudio.Tools.Applications.Runtime
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class StartupObjectAttribute : Attribute
     {
-        public StartupObjectAttribute(int index) { Index = index; }
-        public int Index { get; }
+        public StartupObjectAttribute(int index) { }
     }
 }
 
@@ -22,7 +21,6 @@ namespace Microsoft.Office.Tools
 {
     public interface IHostItemProvider
     {
-        object GetHostObject(Type primaryType, string primaryCookie);
     }
 
     /// <summary>
@@ -49,17 +47,15 @@ namespace Microsoft.Office.Tools
 
     public class CustomTaskPaneCollection : IDisposable
     {
-        public bool Initializing { get; private set; }
-        public void BeginInit() => Initializing = true;
-        public void EndInit() => Initializing = false;
+        public void BeginInit() { }
+        public void EndInit() { }
         public void Dispose() { }
     }
 
     public class SmartTagCollection : IDisposable
     {
-        public bool Initializing { get; private set; }
-        public void BeginInit() => Initializing = true;
-        public void EndInit() => Initializing = false;
+        public void BeginInit() { }
+        public void EndInit() { }
         public void Dispose() { }
     }
 
@@ -80,10 +76,7 @@ namespace Microsoft.Office.Tools
         protected AddInBase(Factory factory, IServiceProvider serviceProvider, string primaryCookie, string identifier)
         {
             _serviceProvider = serviceProvider;
-            Identifier = identifier;
         }
-
-        public string Identifier { get; }
 
         public event EventHandler Startup;
         public event EventHandler Shutdown;
@@ -157,10 +150,6 @@ namespace Microsoft.Office.Tools
 
         public XDocument Markup { get; }
 
-        public int Invalidations { get; private set; }
-
-        public void Invalidate() => Invalidations++;
-
         /// <summary>
         /// Clicks the control with this id: calls its onAction callback with the control.
         /// </summary>
@@ -168,7 +157,7 @@ namespace Microsoft.Office.Tools
         {
             XElement control = Markup.Descendants().FirstOrDefault(e => (string)e.Attribute("id") == controlId)
                 ?? throw new ArgumentException("No ribbon control " + controlId);
-            Invoke((string)control.Attribute("onAction"), new RibbonControl(controlId, (string)control.Attribute("tag")));
+            Invoke((string)control.Attribute("onAction"), new RibbonControl());
         }
 
         internal void Invoke(string callback, object argument)
@@ -186,10 +175,6 @@ namespace Microsoft.Office.Tools
 
         private class RibbonControl : IRibbonControl
         {
-            public RibbonControl(string id, string tag) { Id = id; Tag = tag; }
-            public string Id { get; }
-            public object Context => null;
-            public string Tag { get; }
         }
     }
 }

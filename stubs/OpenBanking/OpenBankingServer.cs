@@ -50,11 +50,11 @@ public sealed class OpenBankingServer : IDisposable
         _ = Task.Run(Serve);
     }
 
-    public string BaseUrl { get; }
+    string BaseUrl { get; }
     public string AuthUrl => BaseUrl + "auth/";
     public string ApiUrl => BaseUrl + "api/";
-    public List<StubAccount> Accounts { get; }
-    public List<StubBank> Banks { get; }
+    List<StubAccount> Accounts { get; }
+    List<StubBank> Banks { get; }
     public List<StubTransaction> Transactions { get; } = new();
 
     /// <summary>AMD for one unit of a currency, for the AMD amounts of a statement.</summary>

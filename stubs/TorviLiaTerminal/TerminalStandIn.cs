@@ -136,9 +136,6 @@ public sealed class TerminalStandIn : IDisposable
                 answer["merchantReceipt"] = $"Sales: {sales.Count} {sales.Sum(o => o.Amount) / 100m:0.00}\n" +
                     $"Refunds: {refunds.Count} {refunds.Sum(o => o.Amount) / 100m:0.00}\nTotal: {amount / 100m:0.00}";
                 break;
-            case "ping":
-            case "test":
-                break;
             default:
                 return Refuse(answer, "40", "Function not supported");
         }

@@ -28,12 +28,6 @@ namespace QuataVik.Stubs.TradeAddInServer
         private readonly Dictionary<string, User> _users = new Dictionary<string, User>();
 
         /// <summary>
-        /// Databases whose key is a demo key: a sign-in to one must carry the demo flag, and a sign-in
-        /// with the flag is refused for any other.
-        /// </summary>
-        public HashSet<int> DemoDatabases { get; } = new HashSet<int>();
-
-        /// <summary>
         /// Entities taken by the exchange routes, in order.
         /// </summary>
         public List<ImportedEntity> Imported { get; } = new List<ImportedEntity>();
@@ -123,7 +117,8 @@ namespace QuataVik.Stubs.TradeAddInServer
         /// <summary>
         /// /api/Login takes the user's sign-in token as IdToken, /api/Login/ACS an administrator's
         /// as ADToken; both are looked up among the users, and the database (DBId) must be one the
-        /// token may open. The demo flag, which only /api/Login carries, must match the database.
+        /// token may open. The server knows no demo database, so a sign-in with the demo flag (which
+        /// only /api/Login carries) is refused.
         /// </summary>
         private void Login(HttpListenerResponse response, string body, string tokenField)
         {
@@ -133,7 +128,7 @@ namespace QuataVik.Stubs.TradeAddInServer
                 string idToken = root.TryGetProperty(tokenField, out var t) ? t.GetString() : null;
                 int dbId = root.TryGetProperty("DBId", out var db) ? db.GetInt32() : 0;
                 if (idToken == null || !_users.TryGetValue(idToken, out var user) || !user.Databases.Contains(dbId)
-                    || (root.TryGetProperty("DemoMode", out var demo) && demo.GetBoolean() != DemoDatabases.Contains(dbId)))
+                    || (root.TryGetProperty("DemoMode", out var demo) && demo.GetBoolean()))
                 {
                     Send(response, 401, new { Error = "Sign-in refused" });
                     return;
@@ -250,11 +245,9 @@ namespace QuataVik.Stubs.TradeAddInServer
                 var root = entity.RootElement;
                 received = new ImportedEntity
                 {
-                    Route = route,
                     Type = root.TryGetProperty("$exchangemodeltype", out var type) ? type.GetString() : "",
                     Code = root.TryGetProperty("Code", out var code) && code.ValueKind == JsonValueKind.String ? code.GetString() : null,
-                    Json = root.GetRawText(),
-                    RequestParamJSON = model.RootElement.TryGetProperty("RequestParamJSON", out var p) ? p.GetString() : null
+                    Json = root.GetRawText()
                 };
             }
             var existing = received.Code == null ? null : Imported.FirstOrDefault(e => e.Type == received.Type && e.Code == received.Code);
@@ -343,10 +336,9 @@ namespace QuataVik.Stubs.TradeAddInServer
 
     public class ImportedEntity
     {
-        public string Route { get; set; }
         public string Type { get; set; }
         public string Code { get; set; }
-        public string Json { get; set; }
+        internal string Json { get; set; }
         public string RequestParamJSON { get; set; }
     }
 }

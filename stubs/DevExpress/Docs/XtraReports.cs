@@ -9,26 +9,24 @@ using DevExpress.XtraPrinting;
 namespace DevExpress.Drawing
 {
     [Flags]
-    public enum DXFontStyle { Regular = 0, Bold = 1, Italic = 2, Underline = 4 }
+    public enum DXFontStyle { Regular = 0, Bold = 1 }
 
+    /// <summary>A font the program names; nothing is drawn, so the stand-in keeps none of it.</summary>
     public class DXFont
     {
-        public DXFont(string name, float size, DXFontStyle style = DXFontStyle.Regular) => (Name, Size, Style) = (name, size, style);
+        public DXFont(string name, float size, DXFontStyle style = DXFontStyle.Regular) { }
         public static implicit operator DXFont(System.Drawing.Font font) => font == null ? null : new DXFont(font.Name, font.Size, (DXFontStyle)(int)font.Style);
-        public string Name { get; }
-        public float Size { get; }
-        public DXFontStyle Style { get; }
     }
 }
 
 namespace DevExpress.Drawing.Printing
 {
-    public enum DXPaperKind { Custom, Letter, Legal, A3, A4, A5 }
+    public enum DXPaperKind { Custom, A4 }
 }
 
 namespace DevExpress.Export
 {
-    public enum ExportType { Default, DataAware }
+    public enum ExportType { DataAware }
 }
 
 namespace DevExpress.XtraPrinting
@@ -40,23 +38,17 @@ namespace DevExpress.XtraPrinting
     }
 
     [Flags]
-    public enum BorderSide { None = 0, Left = 1, Top = 2, Right = 4, Bottom = 8, All = Left | Top | Right | Bottom }
+    public enum BorderSide { Left = 1, Top = 2, Right = 4, Bottom = 8, All = Left | Top | Right | Bottom }
 
-    public enum BorderDashStyle { Solid, Dot }
+    public enum BorderDashStyle { Dot }
 
-    public enum PageInfo { None, Number, DateTime, UserName }
+    public enum PageInfo { DateTime }
 
-    /// <summary>Space inside a control's borders, in units of the given dots per inch.</summary>
+    /// <summary>Space inside a control's borders; nothing is laid out, so the stand-in keeps none of it.</summary>
     public readonly struct PaddingInfo
     {
-        public PaddingInfo(int left, int right, int top, int bottom, float dpi = 100f) =>
-            (Left, Right, Top, Bottom, Dpi) = (left, right, top, bottom, dpi);
+        public PaddingInfo(int left, int right, int top, int bottom, float dpi = 100f) { }
         public PaddingInfo(int all, float dpi = 100f) : this(all, all, all, all, dpi) { }
-        public int Left { get; }
-        public int Right { get; }
-        public int Top { get; }
-        public int Bottom { get; }
-        public float Dpi { get; }
     }
 
     public class XlsxExportOptionsEx : XlsxExportOptions
@@ -97,22 +89,9 @@ namespace DevExpress.XtraPrinting
         public bool Landscape { get; set; }
         public PageMarginsF Margins { get; } = new PageMarginsF();
 
-        /// <summary>The paper's size in hundredths of an inch, turned for landscape.</summary>
-        public System.Drawing.SizeF PageSize
-        {
-            get
-            {
-                var (w, h) = PaperKind switch
-                {
-                    DevExpress.Drawing.Printing.DXPaperKind.Letter => (850f, 1100f),
-                    DevExpress.Drawing.Printing.DXPaperKind.Legal => (850f, 1400f),
-                    DevExpress.Drawing.Printing.DXPaperKind.A3 => (1169f, 1654f),
-                    DevExpress.Drawing.Printing.DXPaperKind.A5 => (583f, 827f),
-                    _ => (827f, 1169f)
-                };
-                return Landscape ? new System.Drawing.SizeF(h, w) : new System.Drawing.SizeF(w, h);
-            }
-        }
+        /// <summary>The paper's size in hundredths of an inch (A4, the one paper kind the program sets), turned for
+        /// landscape.</summary>
+        private System.Drawing.SizeF PageSize => Landscape ? new(1169f, 827f) : new(827f, 1169f);
 
         /// <summary>The page less its margins, in hundredths of an inch.</summary>
         public System.Drawing.SizeF UsablePageSize =>
@@ -136,8 +115,7 @@ namespace DevExpress.XtraPrinting
 
     public class PrintToolBase
     {
-        public PrintToolBase(PrintingSystemBase printingSystem) => PrintingSystem = printingSystem;
-        public PrintingSystemBase PrintingSystem { get; }
+        public PrintToolBase(PrintingSystemBase printingSystem) { }
         public void Print() => throw StandIn.NotSupported("printing");
     }
 }
@@ -147,8 +125,7 @@ namespace DevExpress.XtraPrintingLinks
     /// <summary>Links a printable component (such as a rich-text server) to a printing system.</summary>
     public class PrintableComponentLinkBase : IDisposable
     {
-        public PrintableComponentLinkBase(PrintingSystemBase printingSystem) => PrintingSystem = printingSystem;
-        public PrintingSystemBase PrintingSystem { get; }
+        public PrintableComponentLinkBase(PrintingSystemBase printingSystem) { }
         public object Component { get; set; }
         public void CreateDocument() => throw StandIn.NotSupported("building a printed document");
         public void Dispose() { }
@@ -162,23 +139,18 @@ namespace DevExpress.XtraReports.UI
     /// <summary>Page margins in hundredths of an inch.</summary>
     public class DXMargins
     {
-        public DXMargins(int left, int right, int top, int bottom) => (Left, Right, Top, Bottom) = (left, right, top, bottom);
+        public DXMargins(int left, int right) => (Left, Right) = (left, right);
         public static implicit operator DXMargins(System.Drawing.Printing.Margins margins) =>
-            margins == null ? null : new DXMargins(margins.Left, margins.Right, margins.Top, margins.Bottom);
+            margins == null ? null : new DXMargins(margins.Left, margins.Right);
         public int Left { get; set; }
         public int Right { get; set; }
-        public int Top { get; set; }
-        public int Bottom { get; set; }
     }
 
     /// <summary>A data binding of a control's property to a field of the report's data source.</summary>
     public class XRBinding
     {
         public XRBinding(string propertyName, object dataSource, string dataMember, string formatString = null) =>
-            (PropertyName, DataSource, DataMember, FormatString) = (propertyName, dataSource, dataMember, formatString);
-        public string PropertyName { get; }
-        public object DataSource { get; }
-        public string DataMember { get; }
+            FormatString = formatString;
         public string FormatString { get; set; }
     }
 
@@ -191,7 +163,6 @@ namespace DevExpress.XtraReports.UI
         public System.Drawing.Color BorderColor { get; set; }
         public BorderSide Borders { get; set; }
         public float BorderWidth { get; set; }
-        public PaddingInfo Padding { get; set; }
         public TextAlignment TextAlignment { get; set; }
     }
 
@@ -260,7 +231,6 @@ namespace DevExpress.XtraReports.UI
         public float Weight { get; set; } = 1;
         public bool Multiline { get; set; }
         public string XlsxFormatString { get; set; }
-        public XRTableRow Row { get; internal set; }
     }
 
     public class XRTableCellCollection : List<XRTableCell> { }
@@ -328,7 +298,7 @@ namespace DevExpress.XtraReports.UI
         public string DisplayName { get; set; }
         public string ScriptsSource { get; set; }
         public PrintingSystemBase PrintingSystem { get; } = new PrintingSystemBase();
-        public DXMargins Margins { get; set; } = new DXMargins(100, 100, 100, 100);
+        public DXMargins Margins { get; set; } = new DXMargins(100, 100);
         public bool Landscape { get; set; }
         public int PageWidth { get; set; } = 827;
         public int PageHeight { get; set; } = 1169;

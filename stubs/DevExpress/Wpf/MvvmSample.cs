@@ -28,7 +28,7 @@ namespace DevExpress.Xpf.Core.MvvmSample
         /// <summary>A persistent module is created once and shown again on later visits.</summary>
         public bool IsPersistentModule { get; set; }
 
-        public MvvmRoot Root { get; internal set; }
+        internal MvvmRoot Root { get; set; }
 
         protected virtual void InitializeCommands() { }
     }
@@ -76,7 +76,7 @@ namespace DevExpress.Xpf.Core.MvvmSample
         }
 
         /// <summary>Shows the module of the given type in its view; a type with no description shows nothing.</summary>
-        public void ShowModule(Type moduleType)
+        internal void ShowModule(Type moduleType)
         {
             var description = Modules.FirstOrDefault(m => m.ModuleType == moduleType);
             if (description == null) return;

@@ -17,36 +17,32 @@ namespace DevExpress.Xpf.Core
 
     public static class ApplicationThemeHelper
     {
-        private static readonly HashSet<PreloadCategories> _preloaded = new();
-
         public static string ApplicationThemeName { get; set; } = string.Empty;
 
-        /// <summary>Marks the categories' theme resources as loaded; the stand-in has none to load.</summary>
-        public static void Preload(params PreloadCategories[] categories) => _preloaded.UnionWith(categories);
+        /// <summary>Loads the categories' theme resources; the stand-in has none to load.</summary>
+        public static void Preload(params PreloadCategories[] categories) { }
     }
 
     /// <summary>A theme: its name and its palette of named colours and brushes.</summary>
     public class LightweightTheme
     {
-        public LightweightTheme(string name, string displayName = null, IDictionary<string, object> palette = null)
+        private LightweightTheme(string name, IDictionary<string, object> palette)
         {
             Name = name;
-            DisplayName = displayName ?? name;
-            Palette = new Dictionary<string, object>(palette ?? new Dictionary<string, object>());
+            Palette = new Dictionary<string, object>(palette);
         }
 
         public string Name { get; }
-        public string DisplayName { get; }
         public IDictionary<string, object> Palette { get; }
 
-        public static LightweightTheme Win11Light { get; } = new("Win11Light", null, LightPalette("#005FB8"));
-        public static LightweightTheme Win11Dark { get; } = new("Win11Dark", null, DarkPalette("#60CDFF"));
-        public static LightweightTheme Office2019Colorful { get; } = new("Office2019Colorful", null, LightPalette("#2B579A"));
-        public static LightweightTheme Office2019Black { get; } = new("Office2019Black", null, DarkPalette("#4A8BD4"));
-        public static LightweightTheme Office2019ColorfulBrickwork { get; } = new("Office2019ColorfulBrickwork", null, LightPalette("#A4373A"));
-        public static LightweightTheme Office2019BlackBrickwork { get; } = new("Office2019BlackBrickwork", null, DarkPalette("#D05A5D"));
-        public static LightweightTheme Office2019ColorfulSpruceLeaves { get; } = new("Office2019ColorfulSpruceLeaves", null, LightPalette("#217346"));
-        public static LightweightTheme Office2019BlackSpruceLeaves { get; } = new("Office2019BlackSpruceLeaves", null, DarkPalette("#3FA36B"));
+        public static LightweightTheme Win11Light { get; } = new("Win11Light", LightPalette("#005FB8"));
+        public static LightweightTheme Win11Dark { get; } = new("Win11Dark", DarkPalette("#60CDFF"));
+        public static LightweightTheme Office2019Colorful { get; } = new("Office2019Colorful", LightPalette("#2B579A"));
+        public static LightweightTheme Office2019Black { get; } = new("Office2019Black", DarkPalette("#4A8BD4"));
+        public static LightweightTheme Office2019ColorfulBrickwork { get; } = new("Office2019ColorfulBrickwork", LightPalette("#A4373A"));
+        public static LightweightTheme Office2019BlackBrickwork { get; } = new("Office2019BlackBrickwork", DarkPalette("#D05A5D"));
+        public static LightweightTheme Office2019ColorfulSpruceLeaves { get; } = new("Office2019ColorfulSpruceLeaves", LightPalette("#217346"));
+        public static LightweightTheme Office2019BlackSpruceLeaves { get; } = new("Office2019BlackSpruceLeaves", DarkPalette("#3FA36B"));
 
         private static IDictionary<string, object> LightPalette(string accent) =>
             PaletteOf("#FFFFFF", "#F3F3F3", "#C6C6C6", "#FFFFFF", "#262626", accent);
@@ -79,7 +75,7 @@ namespace DevExpress.Xpf.Core
         public static LightweightTheme OverridePalette(LightweightTheme baseTheme, string name, bool useSvgImages, string displayName,
             IDictionary<string, Color> colors)
         {
-            var theme = new LightweightTheme(name, displayName, baseTheme.Palette);
+            var theme = new LightweightTheme(name, baseTheme.Palette);
             foreach (var pair in colors)
             {
                 theme.Palette[pair.Key] = pair.Value;
@@ -90,9 +86,8 @@ namespace DevExpress.Xpf.Core
 
     public static class LightweightThemeManager
     {
-        private static readonly Dictionary<string, LightweightTheme> _themes = new();
-
-        public static void RegisterTheme(LightweightTheme theme) => _themes[theme.Name] = theme;
+        /// <summary>Makes the theme selectable by name; the stand-in draws with no theme, so it keeps none.</summary>
+        public static void RegisterTheme(LightweightTheme theme) { }
     }
 
     public class ThemedWindowThemeKeyExtension : DevExpress.Xpf.Utils.Themes.ThemeKeyExtensionBase<ThemedWindowThemeKeys> { }
@@ -111,7 +106,7 @@ namespace DevExpress.Xpf.Core
 
         internal static SplashScreenManager Active { get; private set; }
 
-        public DXSplashScreenViewModel ViewModel { get; }
+        private DXSplashScreenViewModel ViewModel { get; }
 
         public SplashScreenState State
         {
@@ -119,9 +114,8 @@ namespace DevExpress.Xpf.Core
             private set
             {
                 if (_state == value) return;
-                var old = _state;
                 _state = value;
-                StateChanged?.Invoke(this, new PropertyValueChangedEventArgs<SplashScreenState>(old, value));
+                StateChanged?.Invoke(this, new PropertyValueChangedEventArgs<SplashScreenState>(value));
             }
         }
 
@@ -139,11 +133,10 @@ namespace DevExpress.Xpf.Core
             _window.Show();
             if (Application.Current?.MainWindow == _window) Application.Current.MainWindow = null;
             Active = this;
-            var old = _state;
             _state = SplashScreenState.Open;
             System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(new Action(() =>
             {
-                if (_window != null) StateChanged?.Invoke(this, new PropertyValueChangedEventArgs<SplashScreenState>(old, SplashScreenState.Open));
+                if (_window != null) StateChanged?.Invoke(this, new PropertyValueChangedEventArgs<SplashScreenState>(SplashScreenState.Open));
             }));
         }
 
@@ -173,8 +166,7 @@ namespace DevExpress.Mvvm
 
     public class PropertyValueChangedEventArgs<T> : EventArgs
     {
-        public PropertyValueChangedEventArgs(T oldValue, T newValue) => (OldValue, NewValue) = (oldValue, newValue);
-        public T OldValue { get; }
+        internal PropertyValueChangedEventArgs(T newValue) => NewValue = newValue;
         public T NewValue { get; }
     }
 
@@ -183,21 +175,19 @@ namespace DevExpress.Mvvm
     {
         private string _status;
         private bool _isIndeterminate = true;
-        private double _progress;
 
         public string Status { get => _status; set => SetProperty(ref _status, value); }
         public bool IsIndeterminate { get => _isIndeterminate; set => SetProperty(ref _isIndeterminate, value); }
-        public double Progress { get => _progress; set => SetProperty(ref _progress, value); }
     }
 }
 
 namespace DevExpress.Mvvm.UI
 {
-    public enum NotificationTemplate { LongText, ShortHeaderAndLongText, LongHeaderAndShortText, ModernNotification }
+    public enum NotificationTemplate { ShortHeaderAndLongText, LongHeaderAndShortText, ModernNotification }
 
     public enum PredefinedNotificationDuration { Default, Long, Short }
 
-    public enum NotificationPosition { TopRight, BottomRight }
+    public enum NotificationPosition { BottomRight }
 
 
     /// <summary>Builds the program's toast notifications from its settings. The stand-in shows none: each ends as Dropped.</summary>
@@ -214,15 +204,13 @@ namespace DevExpress.Mvvm.UI
         public string ApplicationName { get; set; }
         public string ApplicationId { get; set; }
 
-        public INotification CreateCustomNotification(object viewModel) => new Notification(viewModel);
+        public INotification CreateCustomNotification(object viewModel) => new Notification();
 
         public INotification CreatePredefinedNotification(string text1, string text2, string text3, ImageSource image = null) =>
-            new Notification(new[] { text1, text2, text3 });
+            new Notification();
 
         private sealed class Notification : INotification
         {
-            public Notification(object content) => Content = content;
-            public object Content { get; }
             public Task<NotificationResult> ShowAsync() => Task.FromResult(NotificationResult.Dropped);
         }
     }
@@ -230,16 +218,14 @@ namespace DevExpress.Mvvm.UI
 
 namespace DevExpress.Utils.Svg
 {
-    /// <summary>A vector image read from a file; the stand-in keeps its address only.</summary>
+    /// <summary>A vector image read from a file; the stand-in renders none, so it keeps nothing of it.</summary>
     public class SvgImage
     {
-        public SvgImage(Uri uri) => Uri = uri;
-        public Uri Uri { get; }
     }
 
     public static class SvgImageHelper
     {
-        public static SvgImage CreateImage(Uri uri) => new(uri);
+        public static SvgImage CreateImage(Uri uri) => new();
     }
 }
 
