@@ -28,6 +28,12 @@ namespace QuataVik.Stubs.TradeAddInServer
         private readonly Dictionary<string, User> _users = new Dictionary<string, User>();
 
         /// <summary>
+        /// Databases whose key is a demo key: a sign-in to one must carry the demo flag, and a sign-in
+        /// with the flag is refused for any other.
+        /// </summary>
+        public HashSet<int> DemoDatabases { get; } = new HashSet<int>();
+
+        /// <summary>
         /// Entities taken by the exchange routes, in order.
         /// </summary>
         public List<ImportedEntity> Imported { get; } = new List<ImportedEntity>();
@@ -117,8 +123,7 @@ namespace QuataVik.Stubs.TradeAddInServer
         /// <summary>
         /// /api/Login takes the user's sign-in token as IdToken, /api/Login/ACS an administrator's
         /// as ADToken; both are looked up among the users, and the database (DBId) must be one the
-        /// token may open. The server knows no demo database, so a sign-in with the demo flag (which
-        /// only /api/Login carries) is refused.
+        /// token may open. The demo flag, which only /api/Login carries, must match the database.
         /// </summary>
         private void Login(HttpListenerResponse response, string body, string tokenField)
         {
@@ -128,7 +133,7 @@ namespace QuataVik.Stubs.TradeAddInServer
                 string idToken = root.TryGetProperty(tokenField, out var t) ? t.GetString() : null;
                 int dbId = root.TryGetProperty("DBId", out var db) ? db.GetInt32() : 0;
                 if (idToken == null || !_users.TryGetValue(idToken, out var user) || !user.Databases.Contains(dbId)
-                    || (root.TryGetProperty("DemoMode", out var demo) && demo.GetBoolean()))
+                    || (root.TryGetProperty("DemoMode", out var demo) && demo.GetBoolean() != DemoDatabases.Contains(dbId)))
                 {
                     Send(response, 401, new { Error = "Sign-in refused" });
                     return;
@@ -339,6 +344,5 @@ namespace QuataVik.Stubs.TradeAddInServer
         public string Type { get; set; }
         public string Code { get; set; }
         internal string Json { get; set; }
-        public string RequestParamJSON { get; set; }
     }
 }
